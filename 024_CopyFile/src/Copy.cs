@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+
+namespace CopyFile
+{
+    class Copy
+    {
+        static void Main(string[] args)
+        {
+            // Missing arguments throw here and are caught below, so the program exits without
+            // output.
+            try
+            {
+                bool fileExist = System.IO.File.Exists(args[0]);
+                if (fileExist)
+                {
+                    // Passing false makes Copy throw when the destination exists, so nothing is
+                    // overwritten.
+                    System.IO.File.Copy(args[0], args[1], false);
+                }
+            }
+            catch (Exception ex)
+            {
+                string msg = ex.Message;
+                
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace RALNOZA.WELVIRIO.MacroEngine.Models
+{
+    /// <summary>
+    /// Adds nothing to BaseElement; the type alone marks the wrapped element as an input.
+    /// </summary>
+    public class InputElement : BaseElement
+    {
+        public InputElement(FrameworkElement element)
+            : base(element)
+        {
+        }
+    }
+}

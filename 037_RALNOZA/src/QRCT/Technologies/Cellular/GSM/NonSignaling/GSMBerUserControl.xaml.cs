@@ -1,0 +1,57 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+
+namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
+{
+    /// <summary>
+    /// Interaction logic for GSMBerUserControl.xaml
+    /// </summary>
+    public partial class GSMBerUserControl : UserControl, ISubscriber<PanelMessages>, ICommunication
+    {
+        /// <summary>
+        /// Same signature as SendMessage, so that method can be given to the inner control.
+        /// </summary>
+        private delegate void DelegateMessageSend(ControlArea controlArea,
+                                                  string messageType,
+                                                  object suppliedData);
+
+        public GSMBerUserControl()
+        {
+            // Creates GSMNonSignalingUserCtl, which the following lines depend on.
+            InitializeComponent();
+
+            this.GSMNonSignalingUserCtl.ApplyTechnologySpecificSettings();
+
+            DelegateMessageSend mySendDelegate = new DelegateMessageSend(this.SendMessage);
+            // Outgoing messages from the inner control pass through this panel to the host.
+            this.GSMNonSignalingUserCtl.MessageSendDelegate = mySendDelegate;
+        }
+
+        public InitiateMessageSendDelegate InitiateMessageSend { get; set; }
+
+        public bool OnMessageRecieved(string messageType, object suppliedData)
+        {
+            bool retVal = false;
+
+            return retVal;
+        }
+
+        public void OnMessage(PanelMessages message)
+        {
+            
+        }
+
+        /// <summary>
+        /// The host must assign InitiateMessageSend before any send.
+        /// </summary>
+        private void SendMessage(ControlArea controlArea, string messageType, object suppliedData)
+        {
+            this.InitiateMessageSend(controlArea, messageType, suppliedData);
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System.Windows;
+using System.Windows.Controls;
+using RALNOZA.QRCT.ModuleLib.Files;
+using ImageLibrary;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Application;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.Technologies.Cellular.FTM;
+using RALNOZA.QRCT.Validation;
+using RALNOZA.QRCT.Resources.Strings;
+using RALNOZA.QRCT.Config.DataAccess.SettingsStore;
+
+namespace RALNOZA.QRCT.Technologies.Cellular.HDR
+{
+    /// <summary>
+    /// Interaction logic for HDRRFTestSub1UserControl.xaml
+    /// </summary>
+    public partial class HDRRFTestSub1UserControl : UserControl, ISubscriber<PanelMessages>, ICommunication
+    {
+        #region Public Properties
+        /// <summary>
+        /// The parent must set this before the hosted control sends anything, because SendMessage
+        /// invokes it with no null check.
+        /// </summary>
+        public InitiateMessageSendDelegate InitiateMessageSend { get; set; }
+        #endregion
+
+
+        /// <summary>
+        /// Always returns false, whatever the message type or data, null included.
+        /// </summary>
+        public bool OnMessageRecieved(string messageType, object suppliedData)
+        {
+            bool returnStatus = false;
+            return returnStatus;
+        }
+
+        #region MessageBusMessageEvents
+
+        /// <summary>
+        /// Entry Point for Messages published from the message bus.
+        /// </summary>
+        public void OnMessage(PanelMessages message)
+        {
+        }
+        #endregion
+
+        #region Message Sending Delegates
+
+        /// <summary>
+        /// Delegate Handler for relaying messages to the parent control.
+        /// </summary>
+        delegate void Dele_Message_Send(ControlArea controlArea, string messageType, object suppliedData);
+        /// <summary>
+        /// Method to relay messages to the parent control.
+        /// </summary>
+
+        private void SendMessage(ControlArea controlArea, string messageType, object suppliedData)
+        {
+            // Hands all three arguments to the parent unchanged.
+            InitiateMessageSend(controlArea, messageType, suppliedData);
+        }
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// InitializeComponent has to run first, because rfTestCommandsCtrl is created by the XAML
+        /// load and is null until then.
+        /// </summary>
+        private void InitializeClassMembers()
+        {
+            InitializeComponent();
+            rfTestCommandsCtrl.ApplyTechnologySpecificSettings();
+        }
+
+        /// <summary>
+        /// Constructor for the panel control.
+        /// </summary>
+        public HDRRFTestSub1UserControl()
+        {
+            // This must come before the delegate is assigned below, since rfTestCommandsCtrl only
+            // exists after this call.
+            InitializeClassMembers();
+            Dele_Message_Send dele_send_message = new Dele_Message_Send(SendMessage);
+            // Messages from the hosted control go through SendMessage up to InitiateMessageSend.
+            rfTestCommandsCtrl.MessageSendDelegate = dele_send_message;
+        }
+        #endregion
+    }
+}

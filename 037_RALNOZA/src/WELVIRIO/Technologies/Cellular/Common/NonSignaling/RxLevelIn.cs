@@ -1,0 +1,13 @@
+using RALNOZA.WELVIRIO.ModuleLib;
+
+namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+{
+    /// <summary>
+    /// A single Order(1) byte makes up the entire request payload.
+    /// </summary>
+    class RxLevelIn
+    {
+        [Order(1)]
+        public byte RxLevelChain { get; set; }
+    }
+}

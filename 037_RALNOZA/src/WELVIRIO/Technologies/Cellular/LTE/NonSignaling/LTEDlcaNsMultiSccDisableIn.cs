@@ -1,0 +1,13 @@
+using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+
+namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE.NonSignaling
+{
+    /// <summary>
+    /// Disabling multiple secondary carriers takes only the carrier configuration byte.
+    /// </summary>
+    class LTEDlcaNsMultiSccDisableIn
+    {
+        [Order(1)]
+        public byte CarrierCfg { get; set; }
+    }
+}

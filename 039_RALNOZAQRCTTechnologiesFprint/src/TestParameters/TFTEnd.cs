@@ -1,0 +1,44 @@
+using System;
+
+namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
+{
+    /// <summary>
+    /// The end bias voltage for the TFT test, with ID 2.
+    /// </summary>
+    class TFTEnd : TestParameterMillivolts
+    {
+        public override string Description
+        {
+            get
+            {
+                return "Sets the end bias voltage for the TFT test";
+            }
+        }
+        
+        public override UInt16 ID
+        {
+            get
+            {
+                return 2;
+            }
+        }
+
+        public override string Name
+        {
+            get
+            {
+                return "TEST_TFT_END";
+            }
+        }
+
+        /// <summary>
+        /// Only checks that the text parses as a number. A negative value or one over 65.535 V
+        /// passes here, but ToUshort throws an exception on it.
+        /// </summary>
+        public override bool isValid()
+        {
+            double value;
+            return double.TryParse(Value, out value);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using RALNOZA.WELVIRIO.ImageLibrary.Icons;
+using RALNOZA.WELVIRIO.PlatformConfiguration.ViewModel;
+using RALNOZA.WPF.Controls.CustomControls;
+using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
+
+namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl.Toolbar.SecondaryToolbars
+{
+    /// <summary>
+    /// Interaction logic for SearchView.xaml
+    /// </summary>
+    public partial class SearchView : QUserControl
+    {
+        /// <summary>
+        /// Holds only the named search toolbar from the markup, with no logic here.
+        /// </summary>
+        public SearchView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
+{
+    /// <summary>
+    /// Interaction logic for AddView.xaml
+    /// </summary>
+    public partial class AddView : UserControl
+    {
+        public AddView()
+        {
+            InitializeComponent();
+        }
+    }
+}

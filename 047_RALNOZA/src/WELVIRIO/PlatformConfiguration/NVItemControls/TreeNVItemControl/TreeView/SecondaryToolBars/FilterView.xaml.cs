@@ -1,0 +1,14 @@
+using RALNOZA.WPF.Controls.CustomControls;
+namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
+{
+    /// <summary>
+    /// Interaction logic for FilterView.xaml
+    /// </summary>
+    public partial class FilterView : QUserControl
+    {
+        public FilterView()
+        {
+            InitializeComponent();
+        }
+    }
+}

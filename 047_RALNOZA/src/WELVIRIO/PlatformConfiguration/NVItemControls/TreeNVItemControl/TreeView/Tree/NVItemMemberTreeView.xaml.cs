@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
+{
+    /// <summary>
+    /// Interaction logic for NVItemMemberTreeView.xaml
+    /// </summary>
+    public partial class NvItemMemberTreeView : UserControl
+    {
+        public NvItemMemberTreeView()
+        {
+            InitializeComponent();
+        }
+    }
+}

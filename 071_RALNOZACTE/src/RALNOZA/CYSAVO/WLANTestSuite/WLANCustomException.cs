@@ -1,0 +1,33 @@
+using System;
+using RALNOZA.TILib.InterfaceDefinitions;
+using System.Runtime.Serialization;
+
+namespace RALNOZA.CYSAVO.WLANTestSuite
+{
+    [Serializable]
+    public class WLANCustomException : Exception
+    {
+        public WLANCustomException()
+        {
+        }
+
+        public WLANCustomException(string ExceptionMessage) : base(ExceptionMessage) 
+        { 
+        }
+
+        /// <summary>
+        /// Keeps the original error as InnerException.
+        /// </summary>
+        public WLANCustomException(string ExceptionMessage, Exception innerException) : base(ExceptionMessage, innerException) 
+        { 
+        }
+
+        /// <summary>
+        /// Deserialization calls this constructor, so without it the exception cannot be rebuilt
+        /// after crossing a process boundary.
+        /// </summary>
+        protected WLANCustomException(SerializationInfo serialInfo, StreamingContext streamContext) : base(serialInfo, streamContext)
+        {
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using RALNOZA.TILib;
+using QC.QMSLPhone;
+
+namespace RALNOZA.CTE.WlanDutControl
+{
+    #region Structures
+
+    /// <summary>
+    /// Last transmit settings used by a device, kept so a later call can repeat them with one value
+    /// changed.
+    /// </summary>
+    public class DutTxSettings
+    {
+        /// <summary>
+        /// Values of 2000 and above are taken as a frequency in MHz, lower values as a channel
+        /// number; the default 2412 is therefore a frequency.
+        /// </summary>
+        public uint channel;
+        public Phone.WLAN_Gen6_ChannelBondingState cbState;
+        public Phone.WLAN_DataRate rate;
+        public bool ldpcRate;
+        public bool bSTBCmode;
+        public bool short11b_nGuard;
+        public TxPowerControlMode pwrCtlMode;
+        public double powerLevel;
+        public uint gain;
+        public uint digitalGain;
+        public DPDSetting dpdMode;
+        public ushort payloadSize;
+        public int txChain;
+        public AntennaSetting antenna;
+        /// <summary>
+        /// phy165Mode is not set in the constructor and so starts at 0.
+        /// </summary>
+        public uint phy165Mode;
+
+        public DutTxSettings()
+        {
+            channel = 2412;
+            cbState = Phone.WLAN_Gen6_ChannelBondingState.WLAN_20_MHZ;
+            rate = Phone.WLAN_DataRate.WLAN_DRATE_OFDM_6MBPS;
+            ldpcRate = false;
+            short11b_nGuard = false;
+            pwrCtlMode = TxPowerControlMode.CLPC;
+            powerLevel = 10;
+            gain = 0;
+            digitalGain = 0;
+            dpdMode = DPDSetting.Enabled;
+            payloadSize = 1000;
+            txChain = 0;
+            antenna = AntennaSetting.ANTENNA0;
+        }
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Common control surface for a device under test: start and stop transmit, set up receive,
+    /// read and clear receive counters, and release the connection.
+    /// </summary>
+    public interface IWlanDut
+    {
+        void SetUpTx(uint channel, Phone.WLAN_Gen6_ChannelBondingState cbState, Phone.WLAN_DataRate rate, bool ldpcRate, bool short11b_nGuard, TxPowerControlMode pwrCtlMode, double powerLevel, uint gain, uint digitalGain, DPDSetting dpdMode, ushort payloadSize, int txChain);
+        void SetTxPower(double powerLevel);
+        void TurnOffTX(uint channel, Phone.WLAN_CHAIN_MASK txChain);
+        void SetUpRx(uint channel, Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain);
+        /// <summary>
+        /// Counts and RSSI are returned through out parameters; an implementation may fill
+        /// totalMacPktCount from another counter when the chip reports no separate MAC count.
+        /// </summary>
+        void GetRxReport(int rxChain, out uint totalPktCount, out uint totalMacPktCount, out uint crcErrPktCount, out uint secErrPktCount, out double rssiDbm);
+        void ResetRxPacketCounts(uint channel, uint channel2, Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain);
+        void Disconnect();
+    }
+}

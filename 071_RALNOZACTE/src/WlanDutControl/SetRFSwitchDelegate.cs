@@ -1,0 +1,8 @@
+using RALNOZA.QMSLPhone;
+namespace RALNOZA.CTE.WlanDutControl
+{
+    /// <summary>
+    /// Called to set the RF switch path for the chains in chainmask.
+    /// </summary>
+    public delegate void SetRFSwitchDelegate(Phone.WLAN_CHAIN_MASK chainmask);
+}

@@ -1,0 +1,26 @@
+namespace RALNOZA.CTE.WPAN_15p4TestSuite
+{
+    using RALNOZA.QTMDotNetKernelInterface;
+    using RALNOZA.TILib.ResourceManager;
+    using RALNOZA.TILib.InstrumentManager;
+    using RALNOZA.TILib.RadioTester;
+    using RALNOZA.TILib.PowerProbe;
+    using RALNOZA.TILib.Gps;
+    using QC.QMSLPhone;
+
+    using System.Security.Cryptography;
+
+
+    /// <summary>
+    /// Holds no state or members. The constructor does nothing, so creating an instance has no side
+    /// effects.
+    /// </summary>
+    public class WPAN_15p4TestSuite
+    {
+        #region Public Functions
+        public WPAN_15p4TestSuite()
+        {
+        }
+        #endregion
+    }
+}

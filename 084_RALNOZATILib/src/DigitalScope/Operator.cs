@@ -1,0 +1,13 @@
+namespace RALNOZA.TILib.DigitalScope
+{
+    /// <summary>
+    /// Arithmetic used to combine two sources in a math waveform.
+    /// </summary>
+    public enum Operator
+    {
+        Add,
+        Subtract,
+        Multiply,
+        Divide,
+    }
+}

@@ -1,0 +1,11 @@
+namespace RALNOZA.TILib.DigitalScope
+{
+    /// <summary>
+    /// Edge or pulse polarity.
+    /// </summary>
+    public enum Polarity
+    {
+        Positive,
+        Negative
+    }
+}

@@ -1,0 +1,11 @@
+namespace RALNOZA.TILib.DigitalScope
+{
+    /// <summary>
+    /// Auto triggers without a trigger event, Normal waits for one.
+    /// </summary>
+    public enum TriggerMode
+    {
+        Normal,
+        Auto,
+    }
+}

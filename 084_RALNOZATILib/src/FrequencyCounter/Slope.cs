@@ -1,0 +1,11 @@
+namespace RALNOZA.TILib.FrequencyCounter
+{
+    /// <summary>
+    /// Edge used for external arming.
+    /// </summary>
+    public enum Slope
+    {
+        Positive,
+        Negative,
+    }
+}

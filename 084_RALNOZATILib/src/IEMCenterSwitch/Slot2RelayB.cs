@@ -1,0 +1,9 @@
+namespace RALNOZA.TILib.IEMCenterSwitch
+{
+    public enum Slot2RelayB
+    {
+        NC,
+        NO,
+    }
+
+}

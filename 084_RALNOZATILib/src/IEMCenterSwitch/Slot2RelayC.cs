@@ -1,0 +1,9 @@
+namespace RALNOZA.TILib.IEMCenterSwitch
+{
+    public enum Slot2RelayC
+    {
+        NC,
+        NO,
+    }
+
+}

@@ -1,0 +1,8 @@
+namespace RALNOZA.TILib.IEMCenterSwitch
+{
+    public enum Slot2RelayD
+    {
+        NC,
+        NO,
+    }
+}

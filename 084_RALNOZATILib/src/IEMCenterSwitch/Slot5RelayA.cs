@@ -1,0 +1,12 @@
+namespace RALNOZA.TILib.IEMCenterSwitch
+{
+    public enum Slot5RelayA
+    {
+        S1,
+        S2,
+        S3,
+        S4,
+        S5,
+        S6,
+    }
+}

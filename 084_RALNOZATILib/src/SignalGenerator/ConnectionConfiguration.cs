@@ -1,0 +1,11 @@
+namespace RALNOZA.TILib.SignalGenerator
+{
+    /// <summary>
+    /// Values start at 1, so zero is not a member.
+    /// </summary>
+    public enum ConnectionConfiguration
+    {
+        CICO = 1,
+        CIAO = 2
+    }
+}

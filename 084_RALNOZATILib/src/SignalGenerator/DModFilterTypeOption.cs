@@ -1,0 +1,22 @@
+namespace RALNOZA.TILib.SignalGenerator
+{
+    /// <summary>
+    /// UserFIR selects user-supplied coefficients in place of a built-in filter shape.
+    /// </summary>
+    public enum DModFilterTypeOption
+    {
+        RNYQuist,
+        NYQuist,
+        GAUSsian,
+        RECTangle,
+        IS95,
+        IS95_EQ,
+        IS95_MOD,
+        IS95_MOD_EQ,
+        WCDMa,
+        AC4Fm,
+        IS2000SR3DS,
+        UGGaussian,
+        UserFIR
+    }
+}

@@ -1,0 +1,11 @@
+namespace RALNOZA.TILib.WCNTester
+{
+    public enum WLAN_P_TRANSMIT_POWER_CLASS
+    {
+        CLASS_A,
+        CLASS_B,
+        CLASS_C,
+        CLASS_D
+    }
+
+}

@@ -1,0 +1,8 @@
+namespace RALNOZA.TILib.WiGigTester
+{
+    public enum ChannelEstimationOption
+    {
+        preambleOnly = 1,
+        fullpacketEstimate = 3
+    }
+}

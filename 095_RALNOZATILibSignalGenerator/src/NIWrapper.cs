@@ -1,0 +1,33 @@
+using System;
+using System.Reflection;
+
+namespace RALNOZA.TILib.SignalGenerator
+{
+    /// <summary>
+    /// Holds one loaded assembly in a static field shared by all callers and derived classes.
+    /// </summary>
+    public class NIWrapper
+    {
+        protected static Assembly assembly;
+        //** ****************************************************
+        //**
+        //** Function to Load the Assembly
+        //**
+        //** ****************************************************
+        /// <summary>
+        /// Function to Load the Assembly
+        /// </summary>
+        public static void LoadAssembly(string assemblyPath, string assemblyFile)
+        {
+
+            // Adds a trailing backslash so that the folder and file name join correctly. A null
+            // path throws NullReferenceException.
+            if (!assemblyPath.EndsWith("\\"))
+                assemblyPath = assemblyPath + "\\";
+
+            // LoadFile requires an absolute path. Each call replaces the previously held assembly.
+            assembly = Assembly.LoadFile(assemblyPath + assemblyFile);
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace RALNOZA.WPF.Controls
+{
+    /// <summary>
+    /// Separator subclass that exists only as a distinct type for styles to target.
+    /// </summary>
+    public class QToolbarMenuDivider : Separator
+    {
+        public QToolbarMenuDivider()
+        {
+
+        }
+    }
+}

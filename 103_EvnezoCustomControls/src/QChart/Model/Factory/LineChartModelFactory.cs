@@ -1,0 +1,80 @@
+namespace EVNEZO.CustomControls.QChart.Model.Factory
+{
+    using EVNEZO.CustomControls.QChart.Interface;
+    using EVNEZO.CustomControls.QChart.Model.Concrete;
+    using EVNEZO.CustomControls.QCommunicator;
+
+    /// <summary>
+    /// Provides Line chart
+    /// </summary>
+    public class LineChartModelFactory
+    {
+        /// <summary>
+        /// The line chart factory object
+        /// </summary>
+        private static readonly object lineChartFactoryObj = new object();
+
+        /// <summary>
+        /// The line chart model object
+        /// </summary>
+        private static readonly object lineChartModelObj = new object();
+
+        /// <summary>
+        /// The line chart factory
+        /// </summary>
+        private static LineChartModelFactory lineChartFactory;
+
+        /// <summary>
+        /// The line chart model
+        /// </summary>
+        private static LineChartModel lineChartModel;
+
+        /// <summary>
+        /// Prevents a default instance of the <see cref="LineChartModelFactory"/> class from being created.
+        /// </summary>
+        private LineChartModelFactory()
+        {
+        }
+
+        /// <summary>
+        /// Gets the instance.
+        /// </summary>
+        /// <value>
+        /// The instance.
+        /// </value>
+        public static LineChartModelFactory Instance
+        {
+            get
+            {
+                lock (lineChartFactoryObj)
+                {
+                    if (lineChartFactory == null)
+                    {
+                        lineChartFactory = new LineChartModelFactory();
+                    }
+                }
+
+                return lineChartFactory;
+            }
+        }
+
+        /// <summary>
+        /// Gets the line chart.
+        /// </summary>
+        /// <returns></returns>
+        public ChartModelBase GetLineChart(QCommunicatorBase communicator)
+        {
+            lock (lineChartModelObj)
+            {
+                // The line model is a process-wide singleton, and only the first caller's
+                // communicator is used to build it.
+                if (lineChartModel == null)
+                {
+                    lineChartModel = new LineChartModel(communicator);
+                }
+            }
+
+            return lineChartModel;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace SELSATRO.Framework
+{
+    public enum TrafficEndType
+    {
+        Source,
+        Destination
+    }
+
+    public enum TrafficGenStatus 
+    {
+        Success,
+        Fail
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using SELSATRO.Framework;
+
+namespace SELSATRO.CYNENIA.BT.Packets
+{
+    /// <summary>
+    /// Command Complete event for Configure Data Path: only the common rows.
+    /// </summary>
+    public class CommandCompleteForConfigureDataPathInfo : PacketInfoBase
+    {	
+        public CommandCompleteForConfigureDataPathInfo(CommandCompleteForConfigureDataPath packet) : base(packet)
+        {
+            UpdateFieldInfoFromPacket();
+        }
+
+		public override string Name
+		{
+			get { return "Command Complete For Configure Data Path"; }
+        }
+		
+		public override string DisplayGroup
+		{
+			get { return "Host Control and Baseband"; }
+		}
+		
+		public override void UpdateFieldInfoFromPacket()
+		{
+            CommandCompleteForConfigureDataPath packet = (CommandCompleteForConfigureDataPath)this.packet;
+			fieldInfoList.Clear();
+			
+			fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue(packet.UserFields.NumHciCommandPackets, 8), "", "", "", true, false, false, DataEntryMode.Tested));
+			// Read-only row; the setter branch throws.
+			fieldInfoList.Add(new PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue(packet.UserFields.CommandOpcode, 16), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packet.UserFields.CommandOpcode)), "", "", false, true, false, DataEntryMode.Tested));
+			fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(packet.UserFields.Status, 8), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(packet.UserFields.Status)), "", "", true, false, false, DataEntryMode.Tested));
+		}
+		
+		public override void UpdatePacketFromFieldInfo(int index, string value)
+		{
+            CommandCompleteForConfigureDataPath packet = (CommandCompleteForConfigureDataPath)this.packet;
+            int fieldInfoIndex = -1;
+            // The branch order must follow the row order: 0 count, 1 opcode, 2 status.
+            if (index == ++fieldInfoIndex)
+            {
+                packet.UserFields.NumHciCommandPackets = Convert.ToUInt32(value, 16);
+            }
+            else if (index == ++fieldInfoIndex)
+            {
+                // Opcode edits are refused.
+                throw new Exception("Tried to set non-settable field CommandOpcode");
+            }
+            else if (index == ++fieldInfoIndex)
+            {
+                packet.UserFields.Status = Convert.ToUInt32(value, 16);
+            }
+		}
+	}
+}

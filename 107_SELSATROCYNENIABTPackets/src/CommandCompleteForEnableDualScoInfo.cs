@@ -1,0 +1,128 @@
+using System;
+
+using System.Windows.Forms;
+
+using SELSATRO.Framework;
+using SELSATRO.CYNENIA.BT.Packets;
+
+namespace SELSATRO.CYNENIA.BT.Packets
+{
+    /// <summary>
+    /// Summary description for CommandCompleteForEnableDualScoInfo.
+    /// </summary>
+    public class CommandCompleteForEnableDualScoInfo : PacketInfoBase
+    {
+        /// <summary>
+        /// Builds the field list immediately so the info object can be displayed as soon as it is
+        /// constructed.
+        /// </summary>
+        public CommandCompleteForEnableDualScoInfo(CommandCompleteForEnableDualSco packet)
+            : base(packet)
+        {
+            UpdateFieldInfoFromPacket();
+        }
+
+        public override string Name
+        {
+            get
+            {
+                return "Command Complete For Enable Dual Sco";
+            }
+        }
+
+        public override string DisplayGroup
+        {
+            get
+            {
+                return "Vendor Specific";
+            }
+        }
+
+        /// <summary>
+        /// Field order here (count, opcode, status) must match the index order in
+        /// UpdatePacketFromFieldInfo.
+        /// </summary>
+        public override void UpdateFieldInfoFromPacket()
+        {
+            CommandCompleteForEnableDualSco packet = (CommandCompleteForEnableDualSco)base.packet;
+
+            fieldInfoList.Clear();
+
+
+            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets",
+                              "",
+                              8,
+                              this.FormatValue(packet.UserFields.NumHciCommandPackets, 8, false),
+                              "",
+                              "",
+                              "",
+                              true,
+                              false,
+                              false,
+                              DataEntryMode.String));
+
+
+            // The opcode is the only field with the editable flag set to false, and it is the one
+            // the setter refuses.
+            fieldInfoList.Add(new PacketFieldInfo("Command OpCode",
+                              CommandOpcodeInfo.CommandOpcodeToDescription(),
+                              16,
+                              this.FormatValue(packet.UserFields.CommandOpcode, 16, false),
+                              CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packet.UserFields.CommandOpcode)),
+                              "",
+                              "",
+                              false,
+                              true,
+                              false,
+                              DataEntryMode.String));
+
+
+            fieldInfoList.Add(new PacketFieldInfo("Status",
+                              ErrorCodeInfo.ErrorCodeToDescription(),
+                              8,
+                              this.FormatValue(packet.UserFields.Status, 8, false),
+                              ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(packet.UserFields.Status)),
+                              "",
+                              "",
+                              true,
+                              false,
+                              false,
+                              DataEntryMode.String));
+
+
+        }
+
+        /// <summary>
+        /// An index beyond the last field falls through every branch and changes nothing.
+        /// </summary>
+        public override void UpdatePacketFromFieldInfo(int index, string value)
+        {
+            CommandCompleteForEnableDualSco packet = (CommandCompleteForEnableDualSco)base.packet;
+
+            int fieldCount = -1;
+            // Index 0 is the command packet count; each branch returns so later checks are
+            // skipped.
+            if (index == ++fieldCount)
+            {
+                packet.UserFields.NumHciCommandPackets = Convert.ToUInt32(value, 16);
+                return;
+            }
+
+            // Index 1 is the opcode, which is display-only, so any attempt to set it throws.
+            if (index == ++fieldCount)
+            {
+                throw new Exception("Tried to set non-settable field CommandOpcode");
+            }
+
+            if (index == ++fieldCount)
+            {
+                // Parsed as hex, so "12" stores 18; values wider than 8 bits are accepted as they
+                // are.
+                packet.UserFields.Status = Convert.ToUInt32(value, 16);
+                return;
+            }
+
+        }
+
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using SELSATRO.Framework;
+
+namespace SELSATRO.CYNENIA.BT.Packets
+{
+    /// <summary>
+    /// Field view for the command-complete event of the set-scan-response-data sub-command.
+    /// UpdatePacketFromFieldInfo decodes indexes in the Add order below.
+    /// </summary>
+    public class CommandCompleteForLeMultiAdvtSetScanRespDataMultiInfo : PacketInfoBase
+    {
+        /// <summary>
+        /// Creates a new Command Complete For Le Multi Advt Set Scan Resp Data Multi packet info from a packet.
+        /// </summary>
+        /// <param name="packet">The packet</param>
+        public CommandCompleteForLeMultiAdvtSetScanRespDataMultiInfo(CommandCompleteForLeMultiAdvtSetScanRespDataMulti packet)
+            : base(packet)
+        {
+            UpdateFieldInfoFromPacket();
+        }
+
+        /// <summary>
+        /// The name of the packet: Command Complete For Le Multi Advt Set Scan Resp Data Multi .
+        /// </summary>
+        public override string Name
+        {
+            get { return "Command Complete For Le Multi Advt Set Scan Resp Data Multi"; }
+        }
+
+        /// <summary>
+        /// The groups that this profile applies to
+        /// </summary>
+        public override string DisplayGroup
+        {
+            get { return "Vendor Specific"; }
+        }
+
+        /// <summary>
+        /// Updates the field info list from the data in the packet.
+        /// </summary>
+        public override void UpdateFieldInfoFromPacket()
+        {
+            CommandCompleteForLeMultiAdvtSetScanRespDataMulti packetTyped = (CommandCompleteForLeMultiAdvtSetScanRespDataMulti)packet;
+
+            // Cleared first so that a rebuild keeps exactly the four fields listed here.
+            fieldInfoList.Clear();
+
+            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets",
+                "", 8,
+                FormatValue(packetTyped.UserFields.NumHciCommandPackets, 8), "",
+                "", "", true, false, false, DataEntryMode.NormalTextBox));
+
+            // The 16-bit opcode is added with its first flag false, so an edit at index 1 throws.
+            fieldInfoList.Add(new PacketFieldInfo("Command OpCode",
+                CommandOpcodeInfo.CommandOpcodeToDescription(), 16,
+                FormatValue(packetTyped.UserFields.CommandOpcode, 16), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packetTyped.UserFields.CommandOpcode)),
+                "", "", false, true, false, DataEntryMode.NormalTextBox));
+
+            fieldInfoList.Add(new PacketFieldInfo("Status",
+                ErrorCodeInfo.ErrorCodeToDescription(), 8,
+                FormatValue(packetTyped.UserFields.Status, 8), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(packetTyped.UserFields.Status)),
+                "", "", true, false, false, DataEntryMode.NormalTextBox));
+
+            // The sub-command opcode stays read-only in the event too; an edit at index 3 throws.
+            fieldInfoList.Add(new PacketFieldInfo("Multi_advt_opcode",
+                "Set_Scan_Resp_Data_Multi_Sub_Cmd", 8,
+                FormatValue(packetTyped.UserFields.MultiAdvtOpcode, 8), "",
+                "", "", false, false, false, DataEntryMode.NormalTextBox));
+
+        }
+
+        /// <summary>
+        /// Takes the data from this field info and send it back to the packet
+        /// </summary>
+        /// <param name="index">The field to update</param>
+        /// <param name="value">The new value</param>
+        public override void UpdatePacketFromFieldInfo(int index, string value)
+        {
+            CommandCompleteForLeMultiAdvtSetScanRespDataMulti packetTyped = (CommandCompleteForLeMultiAdvtSetScanRespDataMulti)packet;
+
+            // Starts at -1 so that the first pre-increment tests index 0. An index above 3 matches
+            // no branch and changes nothing.
+            int indexOffset = -1;
+
+            // Values are parsed as hex, so non-hex input throws FormatException.
+            if (index == ++indexOffset)
+                packetTyped.UserFields.NumHciCommandPackets = Convert.ToUInt32(value, 16);
+            else if (index == ++indexOffset)
+                throw new Exception("Tried to set non-settable field CommandOpcode");
+            else if (index == ++indexOffset)
+                packetTyped.UserFields.Status = Convert.ToUInt32(value, 16);
+            else if (index == ++indexOffset)
+                throw new Exception("Tried to set non-settable field MultiAdvtOpcode");
+        }
+
+    }
+
+}

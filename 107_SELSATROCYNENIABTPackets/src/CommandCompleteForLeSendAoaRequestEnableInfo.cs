@@ -1,0 +1,69 @@
+using System;
+using SELSATRO.Framework;
+using SELSATRO.CYNENIA.BT.Packets;
+
+
+namespace SELSATRO.CYNENIA.BT.Packets
+{
+    ///*******************************************************************************
+    public class CommandCompleteForLeSendAoaRequestEnableInfo : PacketInfoBase
+    {
+        ///*******************************************************************************
+        public CommandCompleteForLeSendAoaRequestEnableInfo(CommandCompleteForLeSendAoaRequestEnable packet) : base(packet)
+        {
+            // Rows are built at construction so the viewer has them before any edit is made.
+            UpdateFieldInfoFromPacket();
+        }
+
+        ///*******************************************************************************
+        public override string Name
+        {
+            get { return "Command Complete For Le Send Aoa Request Enable"; }
+        }
+
+        ///*******************************************************************************
+        public override string DisplayGroup
+        {
+            get { return "LE Controller"; }
+        }
+
+        ///*******************************************************************************
+        public override void UpdateFieldInfoFromPacket()
+        {
+            CommandCompleteForLeSendAoaRequestEnable tPacket = (CommandCompleteForLeSendAoaRequestEnable) packet;
+            // Clearing first keeps a refresh from appending a second set of rows.
+            fieldInfoList.Clear();
+            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue(tPacket.UserFields.NumHciCommandPackets, 8)));
+            // This row is marked not settable, matching the exception thrown for index 1 when an
+            // edit is applied.
+            fieldInfoList.Add(new PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue(tPacket.UserFields.CommandOpcode, 16), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(tPacket.UserFields.CommandOpcode)), "", "", false, true));
+            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(tPacket.UserFields.Status, 8), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(tPacket.UserFields.Status))));
+        }
+
+        ///*******************************************************************************
+        public override void UpdatePacketFromFieldInfo(int index, string value)
+        {
+            CommandCompleteForLeSendAoaRequestEnable tPacket = (CommandCompleteForLeSendAoaRequestEnable) packet;
+            // Starting at -1 with a pre-increment maps index 0 to the first row, 1 to the second
+            // and 2 to the third.
+            int fieldInfoCounter = -1;
+            if (index == ++fieldInfoCounter)
+            {
+                tPacket.UserFields.NumHciCommandPackets = Convert.ToUInt32(value, 16); 
+                return;
+            }
+            if (index == ++fieldInfoCounter)
+            {
+                // Any edit to the opcode row is refused with an exception instead of writing the
+                // value.
+                throw new Exception("Tried to set non-settable field CommandOpcode");
+            }
+            if (index == ++fieldInfoCounter)
+            {
+                // Status is parsed as hex; an index past 2 matches no branch and changes nothing.
+                tPacket.UserFields.Status = Convert.ToUInt32(value, 16); 
+                return;
+            }
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using SELSATRO.Framework;
+
+namespace SELSATRO.CYNENIA.BT.Packets
+{
+	/// <summary>
+	/// Describes the command-complete reply for set-event-mask: count, echoed opcode and status.
+	/// </summary>
+	public class CommandCompleteForLeSetEventMaskInfo:PacketInfoBase
+	{
+		public CommandCompleteForLeSetEventMaskInfo(CommandCompleteForLeSetEventMask packet):base(packet)
+		{
+			UpdateFieldInfoFromPacket();
+		}
+
+
+		public override string Name
+		{
+	      get{ return "Command Complete For Le Set Event Mask";}
+		}
+
+
+		public override string DisplayGroup
+		{
+			get{ return "LE Controller";}
+		}
+
+
+
+        #region IPacketInfo Members
+
+        public override void UpdateFieldInfoFromPacket()
+		{
+			CommandCompleteForLeSetEventMask packet = (CommandCompleteForLeSetEventMask)(this.packet);
+
+			fieldInfoList.Clear();
+
+			// Edit indices follow this order: 0 count, 1 opcode, 2 status.
+			fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets",
+				"",
+				8,
+				FormatValue(packet.UserFields.NumHciCommandPackets,8,false),
+				"","","",
+				true,false,
+				false,DataEntryMode.Default));
+
+			fieldInfoList.Add(new PacketFieldInfo("Command OpCode",
+				CommandOpcodeInfo.CommandOpcodeToDescription(),
+				16,
+				FormatValue(packet.UserFields.CommandOpcode,16,false),
+				CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packet.UserFields.CommandOpcode)),
+				"","",
+				false,true,
+				false,DataEntryMode.Default));
+
+			fieldInfoList.Add(new PacketFieldInfo("Status",
+				ErrorCodeInfo.ErrorCodeToDescription(),
+				8,
+				FormatValue(packet.UserFields.Status,8,false),
+				ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(packet.UserFields.Status)),
+				"","",
+				true,false,
+				false,DataEntryMode.Default));
+
+		}
+
+	    public override void UpdatePacketFromFieldInfo(int index,string value)
+		{
+			CommandCompleteForLeSetEventMask packet = (CommandCompleteForLeSetEventMask)(this.packet);
+
+		    int tempIndex=-1;
+
+	        // Each else-if consumes one index, so Status stays at 2 even though the opcode branch
+	        // throws.
+	        if(index==++tempIndex)
+				packet.UserFields.NumHciCommandPackets=Convert.ToUInt32(value,16);
+
+	        else if(index==++tempIndex)
+				throw new Exception("Tried to set non-settable field CommandOpcode");
+
+	        else if(index==++tempIndex)
+				packet.UserFields.Status=Convert.ToUInt32(value,16);
+
+		}
+        #endregion
+
+	}
+}

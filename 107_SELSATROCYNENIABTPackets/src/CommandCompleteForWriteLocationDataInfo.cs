@@ -1,0 +1,78 @@
+using System;
+
+using SELSATRO.Framework;
+#pragma warning disable 219
+
+namespace SELSATRO.CYNENIA.BT.Packets
+{
+  /// <summary>
+  /// Descriptor for the Command Complete event answering Write Location Data. It has only the
+  /// common header fields.
+  /// </summary>
+  public class CommandCompleteForWriteLocationDataInfo : PacketInfoBase
+  {
+    public CommandCompleteForWriteLocationDataInfo(CommandCompleteForWriteLocationData packet)
+      : base(packet)
+    {
+      UpdateFieldInfoFromPacket();
+    }
+
+    public override string Name
+    {
+      get { return "Command Complete For Write Location Data"; }
+    }
+
+    public override string DisplayGroup
+    {
+      get { return "Host Control and Baseband"; }
+    }
+
+    public override void UpdateFieldInfoFromPacket()
+    {
+      CommandCompleteForWriteLocationData packet = (CommandCompleteForWriteLocationData)this.packet;
+
+      // Cleared so a refresh doesn't duplicate the header fields.
+      fieldInfoList.Clear();
+
+      fieldInfoList.Add(new PacketFieldInfo("Num HCI" +
+" Command Packets", @"", 8, FormatValue(packet.UserFields.NumHciCommandPackets, 8), @"", "", "", true, false, false, DataEntryMode.ByteSequence));
+
+      fieldInfoList.Add(new PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue(packet.UserFields.CommandOpcode, 16), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packet.UserFields.CommandOpcode)), @"", @"", false, true, false, DataEntryMode.ByteSequence));
+
+      fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(packet.UserFields.Status, 8), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(packet.UserFields.Status)), @"", @"", true, false, false, DataEntryMode.ByteSequence));
+
+    }
+
+    public override void UpdatePacketFromFieldInfo(int index, string value)
+    {
+      CommandCompleteForWriteLocationData packet = (CommandCompleteForWriteLocationData)this.packet;
+
+      // Index 0 is the packet count, 1 the opcode and 2 the status, in the same order as the list.
+      int i = -1;
+
+      i++;
+      if ((index == i))
+      {
+        // Hex parse, for example "01" gives 1. Bad text throws, and the value is not checked
+        // against the 8-bit width.
+        packet.UserFields.NumHciCommandPackets = Convert.ToUInt32(value, 16);
+        return;
+      }
+
+      i++;
+      if ((index == i))
+      {
+        // The opcode is listed as not settable, so an edit to it throws.
+        throw new Exception("Tried to set non-settable field CommandOpcode");
+      }
+
+      i++;
+      if ((index == i))
+      {
+        packet.UserFields.Status = Convert.ToUInt32(value, 16);
+        return;
+      }
+
+    }
+  }
+}

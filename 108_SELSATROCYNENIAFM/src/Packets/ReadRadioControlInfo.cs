@@ -1,0 +1,63 @@
+using System;
+using SELSATRO.Framework;
+using System.Xml.Serialization;
+
+namespace SELSATRO.CYNENIA.FM.Packets
+{
+	/// <summary>
+	/// Packet information class for the ReadRadioControl packet
+	/// </summary>
+	public class ReadRadioControlInfo : PacketInfoBase
+	{
+		/// <summary>
+		/// The field list is built at construction so the editor can read it at once.
+		/// </summary>
+		public ReadRadioControlInfo(ReadRadioControl packet)
+			: base(packet)
+		{
+			UpdateFieldInfoFromPacket();
+		}
+
+		/// <summary>
+		/// The name of the packet
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "Read Radio Control";
+			}
+		}
+
+		/// <summary>
+		/// Display group that this packet belongs in
+		/// </summary>
+		public override string DisplayGroup
+		{
+			get
+			{
+				return "Status";
+			}
+		}
+
+		/// <summary>
+		/// Takes the User fields from the packet and adds them to the fieldInfoList
+		/// </summary>
+		public override void UpdateFieldInfoFromPacket()
+		{
+			// This packet exposes no editable fields, so the list stays empty.
+			ReadRadioControl p = (ReadRadioControl)packet;
+			fieldInfoList.Clear();
+		}
+
+		/// <summary>
+		/// Sets an individual user field value from the string value passed in based on the
+		/// index in the fieldInfoList
+		/// </summary>
+		/// <param name="index">Index of the field to set</param>
+		/// <param name="value">String value to parse</param>
+		public override void UpdatePacketFromFieldInfo(int index, string value)
+		{
+		}
+	}
+}

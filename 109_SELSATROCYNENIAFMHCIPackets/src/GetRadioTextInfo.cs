@@ -1,0 +1,46 @@
+using SELSATRO.Framework;
+
+namespace SELSATRO.CYNENIA.FMHCI.Packets
+{
+    /// <summary>
+    /// Describes the Get Radio Text command, which has no parameters and lists no fields.
+    /// </summary>
+    public class GetRadioTextInfo : PacketInfoBase
+    {
+        public GetRadioTextInfo(GetRadioText packet) : base(packet)
+        {
+            UpdateFieldInfoFromPacket();
+        }
+
+        public override string Name
+        {
+            get
+            {
+                return "Get Radio Text";
+            }
+        }
+
+        public override string DisplayGroup
+        {
+            get
+            {
+                return "Receiver Control";
+            }
+        }
+
+        public override void UpdateFieldInfoFromPacket()
+        {
+            GetRadioText packetObj = (GetRadioText)packet;
+
+            // The list is cleared so the view always shows zero rows.
+            fieldInfoList.Clear();
+        }
+
+        /// <summary>
+        /// Left empty because there are no fields to edit.
+        /// </summary>
+        public override void UpdatePacketFromFieldInfo(int index, string value)
+        {
+        }
+    }
+}

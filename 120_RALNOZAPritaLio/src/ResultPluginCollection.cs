@@ -1,0 +1,15 @@
+using System.Collections.ObjectModel;
+using RALNOZA.PritaLio.PritaLioInterface;
+
+namespace RALNOZA.PritaLio
+{
+    /// <summary>
+    /// Collection of ResultsPlugins
+    /// It is a custom collection to support 
+    /// WPF Observable Collection
+    /// </summary>
+    public class ResultPluginCollection : ObservableCollection<ResultsPlugin>
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Windows.Forms;
+using QMSL_CommandCenter;
+
+namespace QRCT.GUI
+{
+    /// <summary>
+    /// Takes the command text to show on screen.
+    /// </summary>
+    delegate void setCmdTextDisplayCallback(String text);
+}

@@ -1,0 +1,4 @@
+namespace RALNOZA.QRCT.ModuleLib.Interfaces
+{
+    public delegate void LogReceivedEventHandler(object sender, LogReceivedEventArgs e);
+}

@@ -1,0 +1,12 @@
+namespace QSEQCtrl.Enums
+{
+    /// <summary>
+    /// Names the tree level a toggle applies to: test plan, section group or segment group.
+    /// </summary>
+    public enum ToggleTypeEnum
+    {
+        TestPlan,
+        SectionGroup,
+        SegmentGroup
+    }
+}

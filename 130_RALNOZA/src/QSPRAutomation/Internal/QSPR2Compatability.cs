@@ -1,0 +1,56 @@
+namespace RALNOZA.QSPRAutomation.Internal
+{
+    using System.Collections.Generic;
+
+    using RALNOZA.QSPRAutomation;
+    using RALNOZA.QSPRAutomationInterface;
+    using RALNOZA.QTMInterface;
+
+    class QSPR2Compatability
+    {
+        private Dictionary<int, int> testStatusMap = new Dictionary<int, int>();
+
+        private enum QSPR2TreeStatus
+        {
+            Idle,
+            Queued,
+            TargetQueued,
+            Running,
+            Stopped,
+            Warning,
+            Pass,
+            Fail,
+            Fatal,
+            Paused,
+            Aborted,
+            Looping,
+            Final,
+            Skipped,
+            UserUpdatne,
+            Unqueued,
+            Reset,
+            PassAndFail,
+            StatusMax   //must be last
+        }
+
+        public QSPR2Compatability()
+        {
+            this.UpdatStatuseMap();    
+        }
+
+        public int GetMappedTestStatus(RALNOZA.QTMInterface.TestResult result)
+        {
+            return this.testStatusMap[(int)result];
+        }
+
+        private void UpdatStatuseMap()
+        {
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Passed, (int)QSPR2TreeStatus.Pass);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Failed, (int)QSPR2TreeStatus.Fail);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.InProgress, (int)QSPR2TreeStatus.Running);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Cancelled, (int)QSPR2TreeStatus.Fatal);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.ContinueOnFail, (int)QSPR2TreeStatus.Paused);
+        }
+
+    }
+}

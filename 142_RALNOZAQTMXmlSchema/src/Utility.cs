@@ -1,0 +1,42 @@
+using System;
+
+/// \package RALNOZA.QTMXmlSchema
+/// 
+/// \brief This class is a blob of various supporting methods that can prove useful in other places.
+/// 
+
+namespace RALNOZA.QTMXmlSchema
+{
+    class Utility
+    {
+        /// <summary>
+        /// Same sentinel as ParamResult.ERROR_VALUE and XmlTags.ERROR_VAL; keep the three equal if
+        /// one changes.
+        /// </summary>
+        private const double ERROR_NO = -9999;
+        /// <summary>
+        /// Private useless constructor 
+        /// </summary>
+        private Utility()
+        {
+        }
+
+        /// <summary>
+        /// Returns a nullable double given an object
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static double? ConvertObjToDouble(object value)
+        {
+            try
+            {
+                return Convert.ToDouble(value);
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+    }
+}
