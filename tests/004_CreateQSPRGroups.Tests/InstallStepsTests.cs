@@ -1,0 +1,42 @@
+using System;
+using Microsoft.Win32;
+using Tests.Shared;
+using Xunit;
+
+namespace CreateQSPRGroups.Tests
+{
+    /// <summary>
+    /// The install steps on a machine with and without the .NET 4 Client Profile key. Under Mono
+    /// the registry is Mono's own file store, so the key is set up here as Windows would have it;
+    /// the groups steps then reach the WinNT directory provider, which Mono lacks, and their
+    /// failures are logged, as on a Windows machine that refuses them.
+    /// </summary>
+    public class InstallStepsTests
+    {
+        private const string ClientKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Client";
+        private readonly Type program = ProgramEntry.ProgramType("004_CreateQSPRGroups", "CreateQSPRGroups.Program");
+
+        [Fact]
+        public void InstallRunsThroughAllStepsWhenTheFrameworkIsThere()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ClientKey))
+            {
+                key.SetValue("Version", "4.8.04084");
+            }
+
+            var run = ProgramEntry.Run(program, null);
+
+            Assert.Equal(0, run.ExitCode);
+        }
+
+        [Fact]
+        public void InstallStopsWithoutTheClientProfile()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(ClientKey, false);
+
+            var error = Assert.Throws<Exception>(() => ProgramEntry.Run(program, null));
+
+            Assert.Contains(".NET Framework 4.0 Client Profile is REQUIRED", error.Message);
+        }
+    }
+}
