@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using Microsoft.Win32;
 using Tests.Shared;
 using Xunit;
@@ -32,11 +34,14 @@ namespace CreateQSPRGroups.Tests
         [Fact]
         public void InstallStopsWithoutTheClientProfile()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(ClientKey, false);
+            string emptyRegistry = Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(emptyRegistry);
+            var environment = new Dictionary<string, string> { { "MONO_REGISTRY_PATH", emptyRegistry } };
 
-            var error = Assert.Throws<Exception>(() => ProgramEntry.Run(program, null));
+            var run = ProgramEntry.StartWith(environment, program.Assembly.Location, emptyRegistry, null);
 
-            Assert.Contains(".NET Framework 4.0 Client Profile is REQUIRED", error.Message);
+            Assert.NotEqual(0, run.ExitCode);
+            Assert.Contains(".NET Framework 4.0 Client Profile is REQUIRED", run.Output);
         }
     }
 }

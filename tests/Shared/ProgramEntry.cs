@@ -45,6 +45,12 @@ namespace Tests.Shared
         /// </summary>
         public static (int ExitCode, string Output) Start(string exePath, string workingDirectory, string input, params string[] args)
         {
+            return StartWith(null, exePath, workingDirectory, input, args);
+        }
+
+        /// <summary>The same, with environment variables set for that process alone.</summary>
+        public static (int ExitCode, string Output) StartWith(System.Collections.Generic.IDictionary<string, string> environment, string exePath, string workingDirectory, string input, params string[] args)
+        {
             var start = new System.Diagnostics.ProcessStartInfo("mono")
             {
                 Arguments = "\"" + exePath + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")),
@@ -55,6 +61,13 @@ namespace Tests.Shared
                 RedirectStandardError = true,
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (environment != null)
+            {
+                foreach (var variable in environment)
+                {
+                    start.EnvironmentVariables[variable.Key] = variable.Value;
+                }
+            }
             using (var process = System.Diagnostics.Process.Start(start))
             {
                 process.StandardInput.Write(input ?? string.Empty);
