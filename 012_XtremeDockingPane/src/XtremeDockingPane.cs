@@ -518,11 +518,9 @@ namespace XtremeDockingPane {
     }
     
     /// <summary>
-    /// TypeLibType 16 hides these delegates from type-library browsers, and ComVisible(false) keeps
-    /// them out of COM. Each delegate's parameter list must stay the same as its event in
+    /// ComVisible(false) keeps these delegates out of COM. Each delegate's parameter list must stay the same as its event in
     /// _DDockingPaneEvents, including the ref parameters.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_AttachPaneEventHandler([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Pane Item);
 
@@ -530,11 +528,9 @@ namespace XtremeDockingPane {
     /// The four ref parameters carry the handler's changes back, in the same way as
     /// GetClientBordersWidth.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_GetClientBordersWidthEventHandler(ref int Left, ref int Top, ref int Right, ref int Bottom);
 
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_ResizeEventHandler();
 
@@ -542,22 +538,18 @@ namespace XtremeDockingPane {
     /// Cancel is ref here as well. Changing it to a by-value parameter would drop the handler's
     /// answer.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_ActionEventHandler(DockingPaneAction Action, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Pane Pane, ref bool Cancel);
 
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_ResizeClientEventHandler(int Left, int Top, int Right, int Bottom);
 
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_RClickEventHandler([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Pane Pane);
 
     /// <summary>
     /// Handled must stay ref so that the handler's answer reaches the component.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DDockingPaneEvents_PanePopupMenuEventHandler([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Pane Pane, int X, int Y, ref bool Handled);
     #endregion

@@ -375,12 +375,12 @@ namespace XtremeDockingPane
         }
   
         /// <summary>
-        /// Runs the Finalize cleanup now and suppresses the later finalizer call, so the cleanup
+        /// Runs the finalizer cleanup now and suppresses the later finalizer call, so the cleanup
         /// runs once.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -10,7 +10,7 @@ namespace XtremeReportControl
     /// Connects handlers to the field chooser's outgoing event interface through the COM
     /// connection-point mechanism.
     /// </summary>
-    internal sealed class _DFieldChooserEvents_EventProvider 
+    internal sealed partial class _DFieldChooserEvents_EventProvider 
         :
         _DFieldChooserEvents_Event
         , IDisposable
@@ -62,7 +62,7 @@ namespace XtremeReportControl
 
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

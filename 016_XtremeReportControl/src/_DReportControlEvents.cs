@@ -5,22 +5,17 @@ namespace XtremeReportControl {
     /// <summary>
     /// Handler delegates like this one hold the same parameter lists as the matching
     /// _DReportControlEvents methods. The event sink forwards each call to them, so a change on one
-    /// side must be made on the other as well. TypeLibType 16 marks them as hidden from
-    /// type-library browsing.
+    /// side must be made on the other as well.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_ColumnClickEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportColumn Column);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_RowRClickEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_RowDblClickEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_SelectionChangedEventHandler();
     
@@ -28,18 +23,15 @@ namespace XtremeReportControl {
     /// KeyCode is passed by ref, so a handler may change or clear the key before the control acts
     /// on it. Shift holds the modifier state as a short.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_KeyDownEventHandler(ref short KeyCode, short Shift);
     
     /// <summary>
     /// KeyCode is by ref here too, matching KeyDown, so the two signatures stay identical.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_KeyUpEventHandler(ref short KeyCode, short Shift);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_ItemCheckEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item);
     
@@ -47,15 +39,12 @@ namespace XtremeReportControl {
     /// Metrics is passed as an interface, so setting its properties changes how this item is drawn
     /// for the current row. It is only meaningful during the call.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_BeforeDrawRowEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItemMetrics Metrics);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_ColumnOrderChangedEventHandler();
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_SortOrderChangedEventHandler();
     
@@ -63,7 +52,6 @@ namespace XtremeReportControl {
     /// ValueChanged carries Row, Column and Item in the same order as ValueChanging and
     /// RequestEdit, so these handlers can share lookup code.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_ValueChangedEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportColumn Column, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item);
     
@@ -71,7 +59,6 @@ namespace XtremeReportControl {
     /// Button is the in-place button that was pressed, passed as an interface reference owned by
     /// the control.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_InplaceButtonDownEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportInplaceButton Button);
     
@@ -79,15 +66,12 @@ namespace XtremeReportControl {
     /// Button and Shift are short flag values, and x and y are int coordinates. MouseDown and
     /// MouseUp share this exact layout.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_MouseMoveEventHandler(short Button, short Shift, int x, int y);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_MouseDownEventHandler(short Button, short Shift, int x, int y);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_MouseUpEventHandler(short Button, short Shift, int x, int y);
     
@@ -97,7 +81,6 @@ namespace XtremeReportControl {
     /// 20, right 110, bottom 40 makes a 100 by 20 area. The control reads DoDefault back after the
     /// call to decide whether its own drawing of the item still runs.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_DrawItemEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportColumn Column, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_HANDLE")] int hDC, int left, int top, int right, int bottom, ref bool DoDefault);
     
@@ -106,11 +89,9 @@ namespace XtremeReportControl {
     /// Width is the width available for measuring with the given hDC. The handle is an int, so it
     /// stays 32-bit even when the process is 64-bit.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_MeasureRowEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_HANDLE")] int hDC, int Width, ref int Height);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_RowExpandedEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row);
     
@@ -118,7 +99,6 @@ namespace XtremeReportControl {
     /// Cancel is marked both In and Out so the control's value reaches the handler and is copied
     /// back afterwards. Setting it to true stops the editor from opening for that cell.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_RequestEditEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportColumn Column, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] ref bool Cancel);
     
@@ -127,7 +107,6 @@ namespace XtremeReportControl {
     /// which is marshaled as a VARIANT, or set Cancel to true to reject the edit. The value passed
     /// in is the candidate value, not the value already stored.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_ValueChangingEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRow Row, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportColumn Column, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecordItem Item, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object NewValue, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Out()] ref bool Cancel);
     
@@ -136,7 +115,6 @@ namespace XtremeReportControl {
     /// CancelOperation is a by-ref VARIANT rather than a bool. To cancel, a handler assigns a value
     /// into that object, and the control reads it back after the call.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_BeforeCopyToTextEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecord Record, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string strText, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object CancelOperation);
     
@@ -144,7 +122,6 @@ namespace XtremeReportControl {
     /// Unlike the copy event, strText comes in by value here. Changes a handler makes to it are not
     /// seen by the control. Only CancelOperation flows back.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_BeforePasteFromTextEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecord Record, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string strText, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object CancelOperation);
     
@@ -152,7 +129,6 @@ namespace XtremeReportControl {
     /// CancelOperation is a by-ref VARIANT, as in the text copy and paste events. Any value
     /// assigned to it is marshaled back to the control when the handler returns.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DReportControlEvents_BeforePasteEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ReportRecord Record, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object CancelOperation);
     

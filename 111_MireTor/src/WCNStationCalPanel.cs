@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Resources;
 using System.Drawing;
 using System.IO;
+using MireTor.WCNStationCal;
 
 namespace MireTor
 {

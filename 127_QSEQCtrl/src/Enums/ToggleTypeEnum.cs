@@ -5,8 +5,8 @@ namespace QSEQCtrl.Enums
     /// </summary>
     public enum ToggleTypeEnum
     {
-        TestPlan,
-        SectionGroup,
-        SegmentGroup
+        TEST_PLAN,
+        SECTION_GROUP,
+        SEGMENT_GROUP
     }
 }
