@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace RALNOZA.WPF.Controls
+namespace RALNOZA.WPF.Controls.CustomControls
 {
 
     public class QButtonSmall : QButton

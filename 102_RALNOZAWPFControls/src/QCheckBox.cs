@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WPF.Controls
+namespace RALNOZA.WPF.Controls.CustomControls
 {
     public class QCheckBox : CheckBox
     {

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-namespace RALNOZA.WPF.Controls
+namespace RALNOZA.WPF.Controls.CustomControls
 {
     public class QComboBox : ComboBox
     {

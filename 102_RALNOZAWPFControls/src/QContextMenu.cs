@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WPF.Controls
+namespace RALNOZA.WPF.Controls.CustomControls
 {
     /// <summary>
     /// Context menu that applies the "MenuContextMenu" style from the menu theme dictionary.

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace RALNOZA.WPF.Controls
+namespace RALNOZA.WPF.Controls.CustomControls
 {
     public class QDataGrid : DataGrid
     {

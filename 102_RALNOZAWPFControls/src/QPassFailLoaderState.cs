@@ -1,4 +1,4 @@
-namespace RALNOZA.WPF.Controls
+namespace RALNOZA.WPF.Controls.CustomControls
 {
     /// <summary>
     /// Explicit values keep each state's number fixed: Running 0, Passed 1, Failed 2, Stopped 3.

@@ -537,7 +537,7 @@ namespace Evnezo.CustomControls.WindowDock
             _isDragStarted = false;
             var dockPane = tabPage.DockPane;
             var dockingManager = this.GetVisualParent<DockingManager>();
-            var header = dockPane.Header.GetPaneHeaderAsTabHeader();
+            var header = HeaderHelper.GetPaneHeaderAsTabHeader(dockPane.Header);
             var floatingWindow = new FloatingWindow(dockPane, dockingManager)
             {
                 Content = dockPane.Content,

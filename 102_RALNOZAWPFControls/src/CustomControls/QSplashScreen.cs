@@ -10,7 +10,7 @@ namespace RALNOZA.WPF.Controls.CustomControls
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
 
-    using Common.Helpers;
+    using RALNOZA.WPF.Controls.Common.Helpers;
 
     /// <summary>
     /// This class is use for display the Splash screen.

@@ -7,7 +7,6 @@ using System.Text;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Logs;
-using RALNOZA.QRCT.QMCCInterfaceLib.ClassStructureBridge;
 using RALNOZA.QRCT.QMCCInterfaceLib.Utilities;
 using Microsoft.Win32;
 using xml = System.Xml.Serialization;
@@ -167,14 +166,14 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
             // Without it, the mode falls back to QMSL so that port enumeration can still run.
             if ((LibraryMode == QmslLibraryMode.QPST) && (!IsQPSTServerPresent()))
             {
-                LibraryMode = QmslLibraryMode.QMSL;
+                LibraryMode = QmslLibraryMode.QMSL_INTERNAL;
             }
 
             #endregion If previous connection mode uses QPST, while No QPST Server is running, than switch to Browse for Device with Enumerated Ports
 
             // QMSL and QPST both enumerate ports through the library. Any other mode, including
             // NOT_SELECTED, leaves status false and leaves comPortListOut untouched.
-            if ((LibraryMode == QmslLibraryMode.QMSL) || (LibraryMode == QmslLibraryMode.QPST))
+            if ((LibraryMode == QmslLibraryMode.QMSL_INTERNAL) || (LibraryMode == QmslLibraryMode.QPST))
             {
                 // The library mode must be pushed to the library before the port list call, so
                 // that the call follows the mode chosen above.
@@ -196,7 +195,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
                     comPortListOut = outputObject.ComPorts;
                 }
             }
-            else if (LibraryMode == QmslLibraryMode.TCPIP)
+            else if (LibraryMode == QmslLibraryMode.QMSL_TCPIP_Server)
             {
                 ActiveComPortsOut outputObject = new ActiveComPortsOut();
                 outputObject.ComPorts = new List<ushort>();
@@ -241,7 +240,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
                     InitialConnectionTimeoutInSec = timeoutSec
                 };
 
-                if ((LibraryMode == QmslLibraryMode.QMSL) || (LibraryMode == QmslLibraryMode.QPST))
+                if ((LibraryMode == QmslLibraryMode.QMSL_INTERNAL) || (LibraryMode == QmslLibraryMode.QPST))
                 {
                     //This will not be called, but if it is called, it should fail
                     //since QMSL and QPST clients cannot use ConnectServer function.
@@ -250,7 +249,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
                                                                  GetSortedListFromCommandObject(inputObject),
                                                                  inputObject);
                 }
-                else if (LibraryMode == QmslLibraryMode.TCPIP)
+                else if (LibraryMode == QmslLibraryMode.QMSL_TCPIP_Server)
                 {
                     apiErrorCodeOut = QmccCommandManager.CallAPI("ConnectServer_TCPIP",
                                                                  GetSortedListFromCommandObject(inputObjectTCPIP),
@@ -605,7 +604,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
             // NOT_SELECTED is never sent to the library; it is replaced by TCPIP for this call
             // only, and the LibraryMode property keeps its value.
             if (LibraryMode == QmslLibraryMode.NOT_SELECTED)
-                inputObject.LibraryMode = (byte)QmslLibraryMode.TCPIP;
+                inputObject.LibraryMode = (byte)QmslLibraryMode.QMSL_TCPIP_Server;
 
             apiErrorCodeOut = QmccCommandManager.CallAPI("QLIB_SetLibraryMode",
                                                           GetSortedListFromCommandObject(inputObject), inputObject);
@@ -739,28 +738,28 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
         /// </summary>
         public ModemFamily DecodeMPSSString(string MPSS_Build_ID)
         {
-            ModemFamily result = ModemFamily.UNDEFINED;
+            ModemFamily result = ModemFamily.UNKNOWN;
 
             if(MPSS_Build_ID.Contains("MPSS.CE"))
-                return ModemFamily.P_MPSS_8960;
+                return ModemFamily.CE;
             else if(MPSS_Build_ID.Contains("MPSS.HE"))
-                return ModemFamily.P_MPSS_8930;
+                return ModemFamily.HE;
             else if(MPSS_Build_ID.Contains("MPSS.AT"))
-                return ModemFamily.P_MPSS_8626;
+                return ModemFamily.AT;
             else if(MPSS_Build_ID.Contains("MPSS.TH"))
-                return ModemFamily.P_MPSS_MDM_8974;
+                return ModemFamily.TH;
             else if(MPSS_Build_ID.Contains("MPSS.TA"))
-                return ModemFamily.P_MPSS_MDM_9x25;
+                return ModemFamily.TA;
             else if(MPSS_Build_ID.Contains("MPSS.JO"))
-                return ModemFamily.P_MPSS_8084;
+                return ModemFamily.JO;
             else if(MPSS_Build_ID.Contains("MPSS.BO"))
-                return ModemFamily.P_MPSS_8916;
+                return ModemFamily.BO;
             else if(MPSS_Build_ID.Contains("MPSS.TR"))
-                return ModemFamily.P_MPSS_8994;
+                return ModemFamily.TR;
             else if(MPSS_Build_ID.Contains("MPSS.DPM"))
-                return ModemFamily.P_MPSS_9x45;
+                return ModemFamily.DPM;
             else if(MPSS_Build_ID.Contains("MPSS.DI"))
-                return ModemFamily.P_MPSS_9x35;
+                return ModemFamily.DI;
             else if(MPSS_Build_ID.Contains("MPSS.HI"))
             {
                 // Within MPSS.HI, versions 1.0, 2.0 and 4.0 are handled explicitly, and every
@@ -768,15 +767,15 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
                 // "MPSS.HI.1.01".
                 if(MPSS_Build_ID.Contains("MPSS.HI.1.0"))
                 {
-                    return ModemFamily.P_MPSS_9x55_HI2;
+                    return ModemFamily.HI10;
                 }
                 else if(MPSS_Build_ID.Contains("MPSS.HI.2.0") || MPSS_Build_ID.Contains("MPSS.HI.4.0"))
                 {
-                    return ModemFamily.P_MPSS_9x55_HL;
+                    return ModemFamily.HI20AndAbove;
                 }
                 else
                 {
-                    return ModemFamily.P_MPSS_9x55_HI;
+                    return ModemFamily.HI;
                 }
             }
             else
@@ -790,7 +789,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
 
         private ModemFamily Decode_MPSS_Build_ID_From_Custom_File(string MPSS_Build_ID)
         {
-            ModemFamily result = ModemFamily.UNDEFINED;
+            ModemFamily result = ModemFamily.UNKNOWN;
 
             ///User might want to decode Build ID's that do not conform to QISC standard. Such build ID's can be decoded
             ///using the file "OEM_MPSS_Build_ID_Decoder.xml". If this file
@@ -829,12 +828,12 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
                     if(fs != null)
                         fs.Close();
 
-                    result = ModemFamily.UNDEFINED;
+                    result = ModemFamily.UNKNOWN;
                 }
             }
             else
             {
-                result = ModemFamily.UNDEFINED;
+                result = ModemFamily.UNKNOWN;
             }
 
             return result;

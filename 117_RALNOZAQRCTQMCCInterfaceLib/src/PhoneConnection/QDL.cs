@@ -28,6 +28,16 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
 
         public QmslLibraryMode LibraryMode { get; set; }
 
+        public byte EnableQMSLTextLog(string filename)
+        {
+            return QmccCommandManager.EnableQmslTextLogging(filename);
+        }
+
+        public byte DisableQMSLTextLog()
+        {
+            return QmccCommandManager.DisableQmslTextLogging();
+        }
+
         public ApplicationConstants.QRCTDIAGType DIAGType
         {
             get

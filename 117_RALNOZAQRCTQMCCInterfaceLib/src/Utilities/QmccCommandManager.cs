@@ -2670,8 +2670,8 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
             try
             {
                 // Each char is narrowed to one signed byte, so ASCII text is passed unchanged, for
-                // example 'A' becomes 65. No terminator byte is added.
-                sbyte[] sArray = new sbyte[valString.Length];
+                // example 'A' becomes 65. The extra last byte stays 0 and ends the string.
+                sbyte[] sArray = new sbyte[valString.Length + 1];
                 byte returnValue = 0;
                 fixed (sbyte* pValString = sArray)
                 {

@@ -42,7 +42,7 @@ namespace RALNOZA.QRCT.ModuleLib.Constants
         /// <summary>
         /// Stored as the enum member's name, so renaming that member changes the saved default.
         /// </summary>
-        public static string THEME = ThemeName.MetroBlue.ToString();
+        public static string THEME = ThemeName.Dark.ToString();
         public static string TreeNVLoadType = "Grid";
     }
 }

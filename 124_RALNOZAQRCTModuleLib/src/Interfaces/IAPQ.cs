@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using System.Reflection;
-using RALNOZA.QRCT.ModuleLib.Classes;
 
 namespace RALNOZA.QRCT.ModuleLib.Interfaces
 {

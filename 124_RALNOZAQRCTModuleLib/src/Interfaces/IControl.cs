@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.WPFControls;
 
 namespace RALNOZA.QRCT.ModuleLib.Interfaces
 {
@@ -25,24 +24,6 @@ namespace RALNOZA.QRCT.ModuleLib.Interfaces
         PlatformConfigurationPanel
     }
     
-
-    public interface IQRCTControl
-    {
-        PanelCollection PanelCollection { get; set; }
-
-        string Description { get; }
-        UserControl UserControl { get; }
-    }
-
-    /// <summary>
-    /// The typed members hide the UserControl and Description members of IQRCTControl, so an
-    /// implementation has to provide both forms.
-    /// </summary>
-    public interface IQRCTControlEx<T>:IQRCTControl
-    {
-        string Description { get;  }
-        T UserControl{ get;  }
-    }
 
     
 }

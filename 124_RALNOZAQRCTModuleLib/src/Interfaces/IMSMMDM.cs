@@ -1,6 +1,5 @@
 namespace RALNOZA.QRCT.ModuleLib.Interfaces
 {
-    using RALNOZA.QRCT.ModuleLib.Classes;
     using System;
     using System.Collections.Generic;
     using System.Reflection;

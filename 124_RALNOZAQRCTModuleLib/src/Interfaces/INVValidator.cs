@@ -12,12 +12,5 @@ namespace RALNOZA.QRCT.ModuleLib.Interfaces
         void ValidateToHtml(string nvFile, string rfcFile, List<string> nvDefinitionFiles, out string htmlFile);
     }
 
-    public enum ValidationRules
-    {
-        None,
-        NotAvailable,
-        NotEqual
-    }
-
     
 }

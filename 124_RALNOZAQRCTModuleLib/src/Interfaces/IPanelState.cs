@@ -1,5 +1,4 @@
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.WPFControls;
 
 namespace RALNOZA.QRCT.ModuleLib.Interfaces
 {

@@ -1,4 +1,4 @@
-using RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
+using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using System.Collections.Generic;

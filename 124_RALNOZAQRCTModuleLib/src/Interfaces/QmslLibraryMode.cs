@@ -21,6 +21,18 @@ namespace RALNOZA.QRCT.ModuleLib.Interfaces
 
         /// <summary> Open a new QMSL port using NORTENIX </summary>
         [Description("NORTENIX")]
-        NORTENIX
+        NORTENIX,
+
+        [Description("Not selected")]
+        NOT_SELECTED,
+
+        [Description("Static interface")]
+        STATIC_INT,
+
+        [Description("Android")]
+        ANDROID,
+
+        [Description("ELBERIA")]
+        ELBERIA
     };
 }

@@ -8,8 +8,6 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Data;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory.Config;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Interfaces.CustomXML;
 using RALNOZA.QRCT.ModuleLib.Interfaces.Localization;
@@ -136,7 +134,7 @@ namespace RALNOZA.QRCT.ModuleLib.Module
         {
             try
             {
-                if (Directory.Exists(ConfigManager.Config.AppSettings.CustomXMLFolder) && File.Exists(m_customXMLPath))
+                if (Directory.Exists(ConfigFactory.ConfigManager.Config.AppSettings.CustomXMLFolder) && File.Exists(m_customXMLPath))
                 {
                     Category category = GetCustomXMLCategory();
                     if (!m_categoryMap.ContainsKey(ApplicationConstants.CUSTOM_XML_CATEGORY_NAME.ToLower()))
@@ -174,7 +172,7 @@ namespace RALNOZA.QRCT.ModuleLib.Module
                         ICustomXML module = (ICustomXML)Activator.CreateInstance(type);
                         ICustomXML customXML = module as ICustomXML;
                         List<string> customXMLFolderPaths = new List<string>();
-                        customXMLFolderPaths.Add(ConfigManager.Config.AppSettings.CustomXMLFolder);
+                        customXMLFolderPaths.Add(ConfigFactory.ConfigManager.Config.AppSettings.CustomXMLFolder);
                         IEnumerable<IQRCTControlEx<UserControl>> customXMLList = customXML.GetCustomXMLList(customXMLFolderPaths);
                         foreach (IQRCTControlEx<UserControl> item in customXMLList)
                         {
@@ -210,7 +208,7 @@ namespace RALNOZA.QRCT.ModuleLib.Module
             // name without extension.
             if (IsInternalBuild)
             {
-                List<string> configuredModuleDlls = ConfigManager.Config.ModuleSettings.BlackListModules;
+                List<string> configuredModuleDlls = ConfigFactory.ConfigManager.Config.ModuleSettings.BlackListModules;
                 if (configuredModuleDlls.Any())
                 {
                     files = files.Where(c => !configuredModuleDlls.Contains(Path.GetFileNameWithoutExtension(c))).ToArray();
@@ -450,7 +448,7 @@ namespace RALNOZA.QRCT.ModuleLib.Module
                 {
                     ModuleCreationCompleted(this, new ModulesCreatedEventArgs(true));
                     isModuleCreatedNotified = true;
-                    AppUtilities.ApplyTheme(ConfigManager.Config.UserConfigurationSettings.Theme);
+                    AppUtilities.ApplyTheme(ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Theme);
                 }
             }
         }

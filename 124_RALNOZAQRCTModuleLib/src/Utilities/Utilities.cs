@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages;
-using RALNOZA.QRCT.ModuleLib.Task;
 using Evnezo.CustomControls;
 using RALNOZA.WPF.Controls.CustomControls;
 

@@ -1,6 +1,5 @@
 using QSEQCtrl.Enums;
 using QSEQ_TestRecord_Schema;
-using QSEQTestRecordComponent.Events;
 using QSEQTestRecordComponent.Properties;
 using System;
 using System.Windows;

@@ -14,7 +14,7 @@ namespace EVNEZO.CustomControls.BeamPlot.Utility
         /// </summary>
         /// <param name="enumItem">enumeration item</param>
         /// <returns>enumeration description</returns>
-        public static string GetDescription(Enum enumItem)
+        public static string GetDescription(System.Enum enumItem)
         {
             // Falls back to the enum's own name when the member has no Description attribute.
             DescriptionAttribute[] attributes = GetDescriptionAttributes(GetFieldInfo(enumItem));
@@ -33,7 +33,7 @@ namespace EVNEZO.CustomControls.BeamPlot.Utility
         /// </summary>
         /// <param name="enumItem">enumuration item</param>
         /// <returns>field info object</returns>
-        public static FieldInfo GetFieldInfo(Enum enumItem)
+        public static FieldInfo GetFieldInfo(System.Enum enumItem)
         {
             return enumItem.GetType().GetField(enumItem.ToString());
         }

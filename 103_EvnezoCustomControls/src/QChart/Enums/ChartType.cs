@@ -12,6 +12,7 @@ namespace EVNEZO.CustomControls.QChart.Enums
         Line,
         Scatter,
         Bar,
-        HeatMap
+        HeatMap,
+        Unknown
     }
 }

@@ -10,7 +10,7 @@ namespace ELBERIA.QMSL_CommandCenter
 	/// Typed parameters and APICall all use the one dispatcher in m_pCmdDispatcher. Reset calls
 	/// ClearParams on that same dispatcher.
 	/// </summary>
-	public unsafe class QMSL_CommandCenter
+	public unsafe partial class QMSL_CommandCenter
 	{
 		public QMSL_CommandCenter()
 		{

@@ -1,5 +1,5 @@
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
+using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 using RALNOZA.QRCT.ModuleLib.Module;
 
 namespace RALNOZA.QRCT.ModuleLib.Messages.Panel

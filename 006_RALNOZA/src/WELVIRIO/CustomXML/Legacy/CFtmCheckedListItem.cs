@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// A checked-list entry read from XML. Its text value is also kept parsed as a ulong.

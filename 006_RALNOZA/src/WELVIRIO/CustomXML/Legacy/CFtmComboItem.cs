@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// A combo entry serialized as XML attributes. The default constructor sets both strings to

@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// A label paired with any value object. ToString gives "label - value", e.g. "Gain - 3".

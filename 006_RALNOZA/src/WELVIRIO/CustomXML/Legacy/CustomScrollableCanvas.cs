@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     public class CustomScrollableCanvas:Canvas
     {

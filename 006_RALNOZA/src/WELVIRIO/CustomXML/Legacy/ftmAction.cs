@@ -3,11 +3,11 @@ using System.Collections;
 using System.Windows.Controls;
 using System.Runtime.InteropServices;
 using RALNOZA.WPF.Controls;
-using RALNOZA.WPF.CustomControls;
+using RALNOZA.WPF.Controls.CustomControls;
 using System.Collections.Generic;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// Holds the input and output values of one device test call. It turns them into typed values
@@ -328,7 +328,7 @@ namespace RALNOZA.WELVIRIO.CustomXML.Legacy
         {
             for (int i = 0; i< input.Count; i++)
             {
-                if (input[i].GetType().FullName == "RALNOZA.WELVIRIO.CustomXML.Legacy.ftmCtrlData") 
+                if (input[i].GetType().FullName == "RALNOZA.QRCT.CustomXML.Legacy.ftmCtrlData") 
                 {
                     System.Windows.Controls.Control ctrl = ((ftmCtrlData)input[i]).ctrl;
                     if (ctrl.GetType().FullName == "System.Windows.Controls.TextBox")
@@ -373,8 +373,8 @@ namespace RALNOZA.WELVIRIO.CustomXML.Legacy
             {
                 for (i = 0; i < count; i++)
                 {
-                    if (output[i].GetType().FullName != "RALNOZA.WELVIRIO.CustomXML.Legacy.ftmCtrlStreamByte"
-                        && output[i].GetType().FullName != "RALNOZA.WELVIRIO.CustomXML.Legacy.ftmCtrlStreamBits")
+                    if (output[i].GetType().FullName != "RALNOZA.QRCT.CustomXML.Legacy.ftmCtrlStreamByte"
+                        && output[i].GetType().FullName != "RALNOZA.QRCT.CustomXML.Legacy.ftmCtrlStreamBits")
                     {
                         LoggerFactory.Logger.LogMessage("Invalid control type", LogCategory.Error);
                         continue;

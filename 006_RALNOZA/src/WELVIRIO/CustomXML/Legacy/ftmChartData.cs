@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Controls;
 using RALNOZA.WPF.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// One chart sample with its title, chart choice and line style. A new instance is active by

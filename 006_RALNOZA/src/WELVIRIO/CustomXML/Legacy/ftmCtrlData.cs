@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Controls;
 using RALNOZA.WPF.Controls;
-using RALNOZA.WPF.CustomControls;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.WPF.Controls.CustomControls;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// A value bound to an on-screen control. Reading data pulls the current value from the

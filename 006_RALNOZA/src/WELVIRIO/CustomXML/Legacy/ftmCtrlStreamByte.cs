@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 using RALNOZA.WPF.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// A control-bound output value placed at a byte offset in a returned stream.

@@ -1,9 +1,9 @@
 using System.Windows.Controls;
 using RALNOZA.WPF.Controls;
-using RALNOZA.WPF.CustomControls;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.WPF.Controls.CustomControls;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// Base for every value taking part in a call. The size decides how ftmAction converts data.

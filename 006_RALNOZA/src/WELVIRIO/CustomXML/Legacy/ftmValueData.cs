@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 using RALNOZA.WPF.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Logs;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// A fixed value not tied to a control. The value is kept exactly as passed in, and only

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.ModuleLib.Constant;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Targets;
 
-namespace RALNOZA.WELVIRIO.CustomXML.Legacy
+namespace RALNOZA.QRCT.CustomXML.Legacy
 {
     /// <summary>
     /// Base class for any generic test API. 

@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.MacroEngine.Models
+namespace RALNOZA.QRCT.MacroEngine.Models
 {
     /// <summary>
     /// Wraps a WPF element; Name stays null when the element's own name is empty or whitespace, so

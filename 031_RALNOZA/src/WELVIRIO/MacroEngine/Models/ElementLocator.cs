@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace RALNOZA.WELVIRIO.MacroEngine.Models
+namespace RALNOZA.QRCT.MacroEngine.Models
 {
     /// <summary>
     /// Serialized as elements; Index tells apart controls that share a Name and ControlType.

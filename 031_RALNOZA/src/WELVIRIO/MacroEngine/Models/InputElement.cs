@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.MacroEngine.Models
+namespace RALNOZA.QRCT.MacroEngine.Models
 {
     /// <summary>
     /// Adds nothing to BaseElement; the type alone marks the wrapped element as an input.

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Xml.Serialization;
 
-namespace RALNOZA.WELVIRIO.MacroEngine.Models
+namespace RALNOZA.QRCT.MacroEngine.Models
 {
     public class MacroManager
     {

@@ -52,7 +52,7 @@ namespace EVNEZO.CustomControls.QChart.Model.Concrete
                     {
                         // Heat maps need their colour hash before drawing, so the draw request is
                         // sent later from HeatHashCalculate.
-                        this.communicator.Broadcast(BroadCastMessage.SetCurrentChartModel);
+                        this.communicator.Broadcast(BroadCastMessage.SetCurrentChartModel, null);
                     }
                     else
                     {

@@ -1,0 +1,340 @@
+/* Stand-in for the native half of QMSL_CommandCenter.dll (the QMSL phone library behind the
+ * ELBERIA.QMSL_CommandCenter managed classes) and for the phone it talks to. The phone keeps the
+ * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs) and answers
+ * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+
+typedef struct { int kind; int64_t i; double d; char *s; unsigned char *b; int blen; } value_t; /* kind: 0 int, 1 double, 2 string, 3 bytes */
+
+#define MAXV 256
+typedef struct { value_t in[MAXV]; int nin; value_t out[MAXV]; int nout; int outpos; unsigned char resp[512]; int resplen; } dispatcher_t;
+
+/* ---- the phone ---- */
+static int phone_port = -1;                 /* COM port the phone sits on */
+static int connected, com_port = -1, library_mode, target_type, diag_type, phone_mode = 2 /* MODE_RESET_F */, ftm_boot, ftm_protocol;
+static int64_t esn = 0x80A1B2C3;
+typedef struct { int ch, slave, addr; uint32_t val; } reg_t;
+static reg_t regs[1024]; static int nregs;
+typedef struct { char path[260]; unsigned char *data; long len; int dir; } efs_t;
+static efs_t efs[256]; static int nefs;
+typedef struct { int id; char name[64]; char value[256]; } nv_t;
+static nv_t nv[2048]; static int nnv;
+static char *text_log[256]; static int ntext; static int text_logging; static char text_log_file[260];
+static int f3_logging;
+
+/* Resource id under which the phone answers a user defined transport (UDT). */
+static const char *udt_resource(void) { const char *r = getenv("QMSL_STANDIN_UDT_RESOURCE"); return r ? r : "standin"; }
+
+static int port_of_phone(void)
+{
+    if (phone_port < 0) { const char *p = getenv("QMSL_STANDIN_COMPORT"); phone_port = p ? atoi(p) : 5; }
+    return phone_port;
+}
+
+static void log_line(const char *fmt, const char *a, int b)
+{
+    char line[300];
+    if (!text_logging || ntext >= 256) return;
+    snprintf(line, sizeof line, fmt, a, b);
+    text_log[ntext++] = strdup(line);
+    if (text_log_file[0]) { FILE *f = fopen(text_log_file, "a"); if (f) { fprintf(f, "%s\n", line); fclose(f); } }
+}
+
+/* ---- dispatcher ---- */
+void *qcc_new_dispatcher(void) { return calloc(1, sizeof(dispatcher_t)); }
+void *qcc_new_log_manager(void) { return calloc(1, 16); }
+void *qcc_alloc(uint32_t size) { return calloc(1, size); }
+void qcc_free(void *p) { free(p); }
+
+static void free_values(value_t *v, int n) { for (int k = 0; k < n; k++) { free(v[k].s); free(v[k].b); memset(&v[k], 0, sizeof v[k]); } }
+
+uint8_t qcc_clear(dispatcher_t *d)
+{
+    free_values(d->in, d->nin); free_values(d->out, d->nout);
+    d->nin = d->nout = d->outpos = 0;
+    return 1;
+}
+
+static value_t *add_in(dispatcher_t *d) { return d->nin < MAXV ? &d->in[d->nin++] : NULL; }
+uint8_t qcc_add_int(dispatcher_t *d, int64_t v) { value_t *x = add_in(d); if (!x) return 0; x->kind = 0; x->i = v; return 1; }
+uint8_t qcc_add_double(dispatcher_t *d, double v) { value_t *x = add_in(d); if (!x) return 0; x->kind = 1; x->d = v; return 1; }
+uint8_t qcc_add_string(dispatcher_t *d, const char *v) { value_t *x = add_in(d); if (!x) return 0; x->kind = 2; x->s = strdup(v ? v : ""); return 1; }
+uint8_t qcc_add_bytes(dispatcher_t *d, const unsigned char *v, int len)
+{
+    value_t *x = add_in(d); if (!x) return 0;
+    x->kind = 3; x->b = malloc(len > 0 ? len : 1); x->blen = len; if (len > 0) memcpy(x->b, v, len);
+    return 1;
+}
+uint8_t qcc_add_ptr(dispatcher_t *d, void *p) { return qcc_add_int(d, (int64_t)(intptr_t)p); }
+
+static int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].kind == 1 ? (int64_t)d->in[k].d : d->in[k].i) : 0; }
+static const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
+static void out_int(dispatcher_t *d, int64_t v) { if (d->nout < MAXV) { d->out[d->nout].kind = 0; d->out[d->nout++].i = v; } }
+static void out_str(dispatcher_t *d, const char *v) { if (d->nout < MAXV) { d->out[d->nout].kind = 2; d->out[d->nout++].s = strdup(v); } }
+
+static reg_t *find_reg(int ch, int slave, int addr, int create)
+{
+    for (int k = 0; k < nregs; k++) if (regs[k].ch == ch && regs[k].slave == slave && regs[k].addr == addr) return &regs[k];
+    if (!create || nregs >= 1024) return NULL;
+    regs[nregs].ch = ch; regs[nregs].slave = slave; regs[nregs].addr = addr; regs[nregs].val = 0;
+    return &regs[nregs++];
+}
+
+static efs_t *find_efs(const char *path)
+{
+    for (int k = 0; k < nefs; k++) if (strcmp(efs[k].path, path) == 0) return &efs[k];
+    return NULL;
+}
+
+static const char *mode_name(int mode)
+{
+    switch (mode) { case 0: return "OFFLINE_A"; case 1: return "OFFLINE_D"; case 2: return "RESET"; case 3: return "FTM"; case 4: return "ONLINE"; default: return "UNKNOWN"; }
+}
+
+/* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
+static int run(dispatcher_t *d, const char *name, int execute)
+{
+    const char *n = strncmp(name, "QLIB_", 5) == 0 ? name + 5 : name;
+    int need_phone = strcmp(n, "SetLibraryMode") && strcmp(n, "SetTargetType") && strcmp(n, "SetDiagType")
+                     && strcmp(n, "GetAvailablePhonesPortList") && strcmp(n, "ConnectServer") && strcmp(n, "ConnectServer_TCPIP")
+                     && strcmp(n, "IsPhoneConnected") && strcmp(n, "DisconnectAllServers")
+                     && strcmp(n, "ConnectServerWithUserDefinedTransport") && strcmp(n, "ConnectServerWithWaitByHandleID")
+                     && strcmp(n, "ConnectServerNortenix");
+#define API(x) if (strcmp(n, x) == 0)
+    if (!execute)
+    {
+        static const char *known[] = { "SetLibraryMode", "SetTargetType", "SetDiagType", "GetAvailablePhonesPortList", "ConnectServer",
+            "ConnectServer_TCPIP", "ConnectServerWithUserDefinedTransport", "ConnectServerWithWaitByHandleID", "ConnectServerNortenix", "IsPhoneConnected", "DisconnectAllServers", "DIAG_CONTROL_F", "ChangeFTM_BootMode",
+            "GetPhoneOperatingMode_String", "DIAG_READ_ESN_F", "DIAG_EXT_BUILD_ID_F", "FTM_COMMON_ACTIVATE_FTM_PROTOCOL",
+            "FTM_RFFE_READWRITE_CMD", "FTM_RFFE_MULTIBYTE_READWRITE_CMD", "EfsWrite", "EfsRead", "EfsMkDir", "EfsRmDir", "EfsDelete", NULL };
+        for (int k = 0; known[k]; k++) if (strcmp(n, known[k]) == 0) return 1;
+        return 0;
+    }
+    if (need_phone && !connected) return 0;
+    API("SetLibraryMode") { library_mode = (int)in_int(d, 0); return 1; }
+    API("SetTargetType") { target_type = (int)in_int(d, 0); return 1; }
+    API("SetDiagType") { diag_type = (int)in_int(d, 0); return 1; }
+    API("GetAvailablePhonesPortList") { out_int(d, 1); out_int(d, port_of_phone()); return 1; }
+    API("ConnectServer") { if (in_int(d, 0) != port_of_phone()) return 0; connected = 1; com_port = (int)in_int(d, 0); return 1; }
+    API("ConnectServer_TCPIP") { connected = 1; com_port = atoi(in_str(d, 0)); return 1; }
+    API("ConnectServerWithUserDefinedTransport") { if (strcmp(in_str(d, 1), udt_resource()) != 0) return 0; connected = 1; com_port = -1; return 1; }
+    /* The library takes the handle connection under both of these names. */
+    if (strcmp(n, "ConnectServerWithWaitByHandleID") == 0 || strcmp(n, "ConnectServerNortenix") == 0) { if (in_int(d, 0) != port_of_phone() || in_int(d, 1) != 1) return 0; connected = 1; com_port = (int)in_int(d, 0); return 1; }
+    API("IsPhoneConnected") { return connected; }
+    API("DisconnectAllServers") { connected = 0; com_port = -1; return 1; }
+    API("DIAG_CONTROL_F") { phone_mode = (int)in_int(d, 0); return 1; }
+    API("ChangeFTM_BootMode") { ftm_boot = (int)in_int(d, 0); return 1; }
+    API("GetPhoneOperatingMode_String") { out_str(d, mode_name(phone_mode)); return 1; }
+    API("DIAG_READ_ESN_F") { out_int(d, esn); return 1; }
+    API("DIAG_EXT_BUILD_ID_F") { char sw[64]; snprintf(sw, sizeof sw, "STANDIN.%s.%d", mode_name(phone_mode), com_port);
+        out_int(d, 0x0950E1); out_int(d, 4020); out_str(d, sw); out_str(d, "STANDIN_PHONE"); return 1; }
+    API("FTM_COMMON_ACTIVATE_FTM_PROTOCOL") { if (phone_mode != 3) return 0; ftm_protocol = 1; return 1; }
+    API("FTM_RFFE_READWRITE_CMD") {
+        /* mode, read?, channel, slave, address, data, speed */
+        reg_t *r = find_reg((int)in_int(d, 2), (int)in_int(d, 3), (int)in_int(d, 4), in_int(d, 1) == 0);
+        if (in_int(d, 1)) out_int(d, r ? (r->val & 0xFF) : 0); else r->val = (uint32_t)in_int(d, 5) & 0xFF;
+        return 1; }
+    API("FTM_RFFE_MULTIBYTE_READWRITE_CMD") {
+        /* mode, read?, channel, slave, address, count, data[4], speed: count bytes from address on */
+        int count = (int)in_int(d, 5), ch = (int)in_int(d, 2), slave = (int)in_int(d, 3), addr = (int)in_int(d, 4);
+        for (int w = 0; w < 4; w++)
+        {
+            uint32_t word = 0;
+            for (int k = 0; k < 4; k++)
+            {
+                int at = w * 4 + k; if (at >= count) break;
+                reg_t *r = find_reg(ch, slave, addr + at, in_int(d, 1) == 0);
+                if (in_int(d, 1)) word |= (uint32_t)(r ? r->val & 0xFF : 0) << (8 * k);
+                else r->val = ((uint32_t)in_int(d, 6 + w) >> (8 * k)) & 0xFF;
+            }
+            if (in_int(d, 1)) out_int(d, word);
+        }
+        return 1; }
+    API("EfsWrite") {
+        FILE *f = fopen(in_str(d, 0), "rb"); if (!f) return 0;
+        efs_t *e = find_efs(in_str(d, 1)); if (!e) { if (nefs >= 256) { fclose(f); return 0; } e = &efs[nefs++]; snprintf(e->path, sizeof e->path, "%s", in_str(d, 1)); }
+        free(e->data); fseek(f, 0, SEEK_END); e->len = ftell(f); fseek(f, 0, SEEK_SET);
+        e->data = malloc(e->len > 0 ? e->len : 1); e->len = (long)fread(e->data, 1, e->len, f); e->dir = 0; fclose(f); return 1; }
+    API("EfsRead") {
+        efs_t *e = find_efs(in_str(d, 0)); if (!e || e->dir) return 0;
+        FILE *f = fopen(in_str(d, 1), "wb"); if (!f) return 0; fwrite(e->data, 1, e->len, f); fclose(f); return 1; }
+    API("EfsMkDir") { if (find_efs(in_str(d, 0)) || nefs >= 256) return 0; snprintf(efs[nefs].path, sizeof efs[nefs].path, "%s", in_str(d, 0)); efs[nefs++].dir = 1; return 1; }
+    if (strcmp(n, "EfsRmDir") == 0 || strcmp(n, "EfsDelete") == 0) {
+        efs_t *e = find_efs(in_str(d, 0)); if (!e || e->dir != (strcmp(n, "EfsRmDir") == 0)) return 0;
+        free(e->data); *e = efs[--nefs]; return 1; }
+#undef API
+    return 0;
+}
+
+uint8_t qcc_dispatch(dispatcher_t *d, const char *name)
+{
+    int status = run(d, name, 1);
+    d->outpos = 0;
+    /* The response packet of the call: its outputs packed little-endian, as a SendSync reply. */
+    d->resplen = 0;
+    for (int k = 0; k < d->nout && d->resplen + 8 <= (int)sizeof d->resp; k++)
+        if (d->out[k].kind == 0) { memcpy(d->resp + d->resplen, &d->out[k].i, 8); d->resplen += 8; }
+    log_line("%s returned %d", name, status);
+    return (uint8_t)status;
+}
+
+uint8_t qcc_exists(dispatcher_t *d, const char *name) { return (uint8_t)run(d, name, 0); }
+
+static value_t *next_out(dispatcher_t *d) { return d->outpos < d->nout ? &d->out[d->outpos++] : NULL; }
+int64_t qcc_get_int(dispatcher_t *d) { value_t *v = next_out(d); return v ? (v->kind == 1 ? (int64_t)v->d : v->i) : 0; }
+double qcc_get_double(dispatcher_t *d) { value_t *v = next_out(d); return v ? (v->kind == 1 ? v->d : (double)v->i) : 0; }
+int qcc_get_string(dispatcher_t *d, char *buf, int len)
+{
+    value_t *v = next_out(d); const char *s = v && v->kind == 2 ? v->s : "";
+    snprintf(buf, len, "%s", s); return (int)strlen(s);
+}
+uint8_t qcc_get_bytes(dispatcher_t *d, unsigned char *buf, int len)
+{
+    value_t *v = next_out(d); if (!v || v->kind != 3) return 0;
+    memcpy(buf, v->b, v->blen < len ? v->blen : len); return 1;
+}
+int64_t qcc_resp_int(dispatcher_t *d, int offset, int size)
+{
+    int64_t v = 0;
+    if (offset < 0 || offset + size > d->resplen) return 0;
+    memcpy(&v, d->resp + offset, size); return v;
+}
+
+/* ---- QMSL text log and F3 messages ---- */
+uint8_t qcc_enable_text_log(const char *file, uint32_t type) { (void)type; text_logging = 1; snprintf(text_log_file, sizeof text_log_file, "%s", file ? file : ""); return 1; }
+uint8_t qcc_disable_text_log(void) { text_logging = 0; text_log_file[0] = 0; return 1; }
+uint32_t qcc_num_text_logs(void) { return (uint32_t)ntext; }
+int qcc_pop_text_log(char *buf, int len)
+{
+    if (ntext == 0) { buf[0] = 0; return 0; }
+    snprintf(buf, len, "%s", text_log[0]); free(text_log[0]);
+    memmove(text_log, text_log + 1, (--ntext) * sizeof text_log[0]); return 1;
+}
+uint8_t qcc_enable_f3(int enable) { if (!connected) return 0; f3_logging = enable; return 1; }
+uint32_t qcc_num_f3(void) { return 0; }
+
+/* ---- NV items ---- */
+/* Result codes as QMSL's NV tool set numbers them. */
+enum { NV_OK = 0, NV_FAILED_TO_LOAD_DEF = 4, NV_INDEX_OUT_OF_BOUND = 8, NV_NOT_DEFINED = 9, NV_REDEFINED = 13, NV_FAILED_TO_OPEN_SRC = 14 };
+static int nv_missing(int by_id) { return by_id ? NV_NOT_DEFINED : NV_INDEX_OUT_OF_BOUND; }
+uint8_t qcc_nv_clear_values(void) { for (int k = 0; k < nnv; k++) nv[k].value[0] = 0; return 1; }
+uint8_t qcc_nv_clear_defs(void) { nnv = 0; return 1; }
+
+static nv_t *nv_at(int index, int by_id)
+{
+    if (!by_id) return index >= 0 && index < nnv ? &nv[index] : NULL;
+    for (int k = 0; k < nnv; k++) if (nv[k].id == index) return &nv[k];
+    return NULL;
+}
+
+/* A definition file lists items as <NvItem id="N" name="..."/>; a source file as <NvItem id="N">value</NvItem>. */
+static uint8_t nv_read(const char *path, int defs, int *count, int *err)
+{
+    FILE *f = fopen(path, "rb"); char *text, *p; long len; int n = 0, redefined = 0;
+    if (!f) { *count = 0; *err = defs ? NV_FAILED_TO_LOAD_DEF : NV_FAILED_TO_OPEN_SRC; return 0; }
+    fseek(f, 0, SEEK_END); len = ftell(f); fseek(f, 0, SEEK_SET);
+    text = calloc(1, len + 1); len = (long)fread(text, 1, len, f); fclose(f);
+    for (p = strstr(text, "<NvItem"); p; p = strstr(p + 1, "<NvItem"))
+    {
+        char *id = strstr(p, "id=\""); if (!id) break;
+        int nid = atoi(id + 4);
+        if (defs)
+        {
+            nv_t *e = nv_at(nid, 1); if (e) redefined = 1; else { if (nnv >= 2048) break; e = &nv[nnv++]; e->id = nid; e->value[0] = 0; }
+            char *nm = strstr(p, "name=\""); e->name[0] = 0;
+            if (nm) { char *q = strchr(nm + 6, '"'); int l = q ? (int)(q - nm - 6) : 0; if (l > 63) l = 63; memcpy(e->name, nm + 6, l); e->name[l] = 0; }
+            n++;
+        }
+        else
+        {
+            nv_t *e = nv_at(nid, 1); char *gt = strchr(id, '>'), *end = gt ? strstr(gt, "</NvItem>") : NULL;
+            if (!e || !end) continue;
+            int l = (int)(end - gt - 1); if (l > 255) l = 255; memcpy(e->value, gt + 1, l); e->value[l] = 0; n++;
+        }
+    }
+    free(text); *count = n; *err = redefined ? NV_REDEFINED : n > 0 || defs ? NV_OK : NV_NOT_DEFINED; return 1;
+}
+uint8_t qcc_nv_load_defs(const char *path, int *count, int *err) { return nv_read(path, 1, count, err); }
+uint8_t qcc_nv_load_values(const char *path, int *count, int *err) { return nv_read(path, 0, count, err); }
+uint8_t qcc_nv_write_values(const char *path, int *err)
+{
+    FILE *f = fopen(path, "w"); if (!f) { *err = NV_FAILED_TO_OPEN_SRC; return 0; }
+    fprintf(f, "<NvSource>\n");
+    for (int k = 0; k < nnv; k++) fprintf(f, "  <NvItem id=\"%d\" name=\"%s\">%s</NvItem>\n", nv[k].id, nv[k].name, nv[k].value);
+    fprintf(f, "</NvSource>\n"); fclose(f); *err = NV_OK; return 1;
+}
+uint8_t qcc_nv_num_defs(int *count) { *count = nnv; return 1; }
+uint8_t qcc_nv_name(int index, char *buf, int len, int *rc)
+{
+    nv_t *e = nv_at(index, 0); if (!e) { *rc = NV_INDEX_OUT_OF_BOUND; buf[0] = 0; return 0; }
+    snprintf(buf, len, "%s", e->name); *rc = NV_OK; return 1;
+}
+uint8_t qcc_nv_definition(int index, char *buf, int len, int *rc)
+{
+    nv_t *e = nv_at(index, 0); if (!e) { *rc = NV_INDEX_OUT_OF_BOUND; buf[0] = 0; return 0; }
+    snprintf(buf, len, "%s,%d", e->name, e->id); *rc = NV_OK; return 1;
+}
+uint8_t qcc_nv_get(int index, int by_id, char *buf, int len, int *rc)
+{
+    nv_t *e = nv_at(index, by_id); if (!e) { *rc = nv_missing(by_id); buf[0] = 0; return 0; }
+    snprintf(buf, len, "%s", e->value); *rc = NV_OK; return 1;
+}
+uint8_t qcc_nv_set(int index, int by_id, const char *value, int *rc)
+{
+    nv_t *e = nv_at(index, by_id); if (!e) { *rc = nv_missing(by_id); return 0; }
+    snprintf(e->value, sizeof e->value, "%s", value); *rc = NV_OK; return 1;
+}
+uint8_t qcc_nv_size(int index, int *size, int *rc)
+{
+    nv_t *e = nv_at(index, 0); if (!e) { *rc = NV_INDEX_OUT_OF_BOUND; *size = 0; return 0; }
+    *size = (int)strlen(e->value); *rc = NV_OK; return 1;
+}
+
+/* ---- exports 117 calls through DllImport("QMSL_CommandCenter.dll") / ("QMSL_MSVC10R.dll") ---- */
+typedef void (*lw_log_cb)(const char *);
+int LicenseCheck(const char *product, const char *feature, char *error, lw_log_cb cb)
+{
+    (void)product; (void)feature;
+    snprintf(error, 1024, "No licence server: licence refused");
+    if (cb) cb("No licence server: licence refused");
+    return 0;
+}
+void GetLimeVersion(char *version) { snprintf(version, 16, "stand-in"); }
+
+uint8_t GetAvailablePhonesHandleIDList(uint32_t protocol, uint32_t *n, uint64_t *devices, uint64_t *protocols, uint32_t *desc_len, char **desc, uint32_t *error)
+{
+    /* desc holds the caller's buffers, each desc_len bytes: the description is copied into them. */
+    (void)protocol;
+    if (*n < 1) { *n = 1; *error = 1; return 0; }
+    devices[0] = (uint64_t)port_of_phone(); protocols[0] = 1;
+    if (desc && desc[0] && *desc_len > 0) snprintf(desc[0], *desc_len, "Stand-in phone (COM%d)", port_of_phone());
+    *n = 1; *error = 0; return 1;
+}
+uint8_t QLIB_GetAvailablePhonesHandleIDList(uint32_t protocol, uint32_t *n, uint64_t *devices, uint64_t *protocols, uint32_t *desc_len, char **desc, uint32_t *error)
+{
+    return GetAvailablePhonesHandleIDList(protocol, n, devices, protocols, desc_len, desc, error);
+}
+uint8_t QLIB_GetComPortNumber(uint32_t context, uint16_t *port) { (void)context; if (!connected) return 0; port[0] = (uint16_t)com_port; return 1; }
+
+/* ---- log collection: the log codes the phone is asked to stream ---- */
+static int active_logs[64]; static int nactive;
+uint8_t qcc_log_start(int code)
+{
+    for (int k = 0; k < nactive; k++) if (active_logs[k] == code) return 1;
+    if (!connected || nactive >= 64) return 0;
+    active_logs[nactive++] = code; return 1;
+}
+uint8_t qcc_log_stop(int code)
+{
+    for (int k = 0; k < nactive; k++) if (active_logs[k] == code) { active_logs[k] = active_logs[--nactive]; return 1; }
+    return 0;
+}
+uint8_t qcc_log_stop_all_diag(void)
+{
+    int stopped = 0;
+    for (int k = 0; k < nactive; ) if (active_logs[k] < 0x1000000) { active_logs[k] = active_logs[--nactive]; stopped = 1; } else k++;
+    return (uint8_t)stopped;
+}
