@@ -117,8 +117,8 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
             // report generation.
             CleanupLogFolder();
 
-            logger.WriteLog("Using dataminer.net for report generation", LogType.INFO);
-            textLogger.WriteLog("Using dataminer.net for report generation", LogType.INFO);
+            logger.WriteLog("Using dataminer.net for report generation", LogType.Information);
+            textLogger.WriteLog("Using dataminer.net for report generation", LogType.Information);
 
             //Verify if custom plugins path is specified
             string customPluginsFolderPath = GetPluginsFolderPath(args);
@@ -129,8 +129,8 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
                 reportGenerator = new ReportGenerator();
             else
             {
-                logger.WriteLog("Using custom plugin folder path = " + customPluginsFolderPath, LogType.INFO);
-                textLogger.WriteLog("Using custom plugin folder path = " + customPluginsFolderPath, LogType.INFO);
+                logger.WriteLog("Using custom plugin folder path = " + customPluginsFolderPath, LogType.Information);
+                textLogger.WriteLog("Using custom plugin folder path = " + customPluginsFolderPath, LogType.Information);
                 reportGenerator = new ReportGenerator(customPluginsFolderPath);
             }
 
@@ -169,7 +169,7 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
             if (!args.Contains(NoLogDataminerRun))
                 Task.Factory.StartNew(() => LogDataminerRun(string.Join(" ", args), System.Reflection.Assembly.GetExecutingAssembly().Location));
 
-            textLogger.WriteLog("Dataminer Command : " + reportGenerator.ReportEnviornment, LogType.INFO);
+            textLogger.WriteLog("Dataminer Command : " + reportGenerator.ReportEnviornment, LogType.Information);
 
             // ExcelFormatter is the default when -outputPlugin was not given or had no value.
             if (string.IsNullOrEmpty(reportGenerator.ReportSettingsInfo.OutputPluginName))
@@ -245,13 +245,13 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
             }
             catch (Exception e)
             {
-                logger.WriteLog(e.ToString(), LogType.ERROR);
+                logger.WriteLog(e.ToString(), LogType.Error);
             }
         }
 
         static void WriteVersionInformation()
         {
-            logger.WriteLog("Dataminer.net version: " + SharedLibrary.CommonFunctions.GetAssemblyVersion(Assembly.GetExecutingAssembly()), LogType.INFO);
+            logger.WriteLog("Dataminer.net version: " + SharedLibrary.CommonFunctions.GetAssemblyVersion(Assembly.GetExecutingAssembly()), LogType.Information);
         }
 
         static void WriteHelp()
@@ -301,7 +301,7 @@ USAGE:
     -scl                  Suppress the custom limits legends on line charts
     -expr<Operand1, Operand2, Operator>		Pre Data Transformation plugin
     -delimiter<delimiterStringInQuotes> used in conjunction with -outputPlugin CSVFormatter to specify a delimiter  Note:  When specifying a directory as a <source> argument all files in that directory will be processed.";
-            logger.WriteLog(helpText, LogType.INFO);
+            logger.WriteLog(helpText, LogType.Information);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ USAGE:
                         else
                         {
                             retVal = false;
-                            logger.WriteLog("Format descriptor path " + formatDescriptorFile + " is invalid ", LogType.ERROR);
+                            logger.WriteLog("Format descriptor path " + formatDescriptorFile + " is invalid ", LogType.Error);
 
                         }
                         currentIndex++;
@@ -482,7 +482,7 @@ USAGE:
                         else
                         {
                             retVal = false;
-                            logger.WriteLog("Limit descriptor path " + limitDescriptorFile + " is invalid ", LogType.ERROR);
+                            logger.WriteLog("Limit descriptor path " + limitDescriptorFile + " is invalid ", LogType.Error);
 
                         }
                         currentIndex++;
@@ -914,7 +914,7 @@ USAGE:
                 // decompressed.
                 if (Path.GetExtension(fileName) == ".cxml")
                 {
-                    logger.WriteLog("This file is compressed! Decompressing...", LogType.INFO);
+                    logger.WriteLog("This file is compressed! Decompressing...", LogType.Information);
                     // The item stores the path of the decompressed output, not the path of the
                     // compressed file.
                     string extractPath = SharedLibrary.CommonFunctions.DecompressCXML(fileName);
@@ -942,7 +942,7 @@ USAGE:
         /// <param name="coll"></param>
         static void AddFolder(List<FileSystemItem> coll, string dir, bool includeSubFolder)
         {
-            logger.WriteLog("Adding Folder..", LogType.INFO);
+            logger.WriteLog("Adding Folder..", LogType.Information);
             DirectoryInfo di = new DirectoryInfo(dir);
             FolderItem folder = new FolderItem() { FullPath = di.FullName };
             if (includeSubFolder)

@@ -121,7 +121,7 @@ namespace RALNOZA.ELNEVIK.DM.ApplicationsManager
         /// </summary>
         internal void InitializePlugins()
         {
-            PluginMessage msg = new PluginMessage { MessageType = PluginMessageTypes.Initialize };
+            PluginMessage msg = new PluginMessage { MessageType = PluginMessageTypes.InitializePlugin };
             BroadcastMessageToAllPlugins(msg);
         }
 

@@ -127,7 +127,7 @@ namespace RALNOZA.ELNEVIK.DM.AutomationLayer
             }
             set
             {
-               loggerList = value;
+               CreateTempInstance.LoggerList = value;
                 
             }
         }

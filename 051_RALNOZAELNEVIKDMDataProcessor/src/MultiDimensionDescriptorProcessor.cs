@@ -6,6 +6,9 @@ using System.Linq;
 using RALNOZA.ELNEVIK.DM.DataStructures;
 using System.Data;
 using RALNOZA.ELNEVIK.DM.SharedLibrary;
+using FormatDescriptorStructure = RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
+using InputDataStructure = RALNOZA.ELNEVIK.DM.DataStructures.InputDataStructure;
+using OutputDataStructure = RALNOZA.ELNEVIK.DM.DataStructures.OutputDataStructure;
 namespace RALNOZA.ELNEVIK.DM.DataProcessor
 {
     public class MultiDimensionDescriptorProcessor : IDescriptorProcessor

@@ -8,7 +8,9 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures
         Warning,
         Error,
         Verbose,
-        Status
+        Status,
+        Information,
+        Diagnostics
     }
 
     public interface ILogger

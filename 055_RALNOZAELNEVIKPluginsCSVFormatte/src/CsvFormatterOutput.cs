@@ -36,7 +36,7 @@ namespace RALNOZA.ELNEVIK.Plugins.CSVFormatter
         {
             Stopwatch stopWatch = new Stopwatch();
             stopWatch.Start();
-            OnWriteLog("Started Processing using custom output formatter plugin", LogType.INFO);
+            OnWriteLog("Started Processing using custom output formatter plugin", LogType.Information);
             try
             {
                 // An unset OutputPath falls back to a temporary directory, and the chosen path is
@@ -54,12 +54,12 @@ namespace RALNOZA.ELNEVIK.Plugins.CSVFormatter
 
                 WriteDescriptorDataToCsv(descriptorData, reportSettings);
 
-                OnWriteLog("Output files generated at : " + base.OutputPath, LogType.INFO);
+                OnWriteLog("Output files generated at : " + base.OutputPath, LogType.Information);
 
                 // Open output file in explorer
                 if (reportSettings.OpenOutputFiles)
                 {
-                    OnWriteLog("Opening directory: " + base.OutputPath, LogType.INFO);
+                    OnWriteLog("Opening directory: " + base.OutputPath, LogType.Information);
                     // Starting a process with a directory path opens it in the shell's file
                     // browser.
                     System.Diagnostics.Process.Start(base.OutputPath);
@@ -69,7 +69,7 @@ namespace RALNOZA.ELNEVIK.Plugins.CSVFormatter
             {
                 // The error is logged and the exception passed on to the caller, so a failure is
                 // both recorded and still seen by the host.
-                OnWriteLog("Error Processing in custom output formatter plugin", LogType.ERROR);
+                OnWriteLog("Error Processing in custom output formatter plugin", LogType.Error);
                 throw ex;
             }
             finally
@@ -77,7 +77,7 @@ namespace RALNOZA.ELNEVIK.Plugins.CSVFormatter
                 // Elapsed time is logged in the finally block, so it appears on both success and
                 // failure.
                 stopWatch.Stop();
-                OnWriteLog("Time taken to generate output files: " + stopWatch.Elapsed.ToString(), LogType.INFO);
+                OnWriteLog("Time taken to generate output files: " + stopWatch.Elapsed.ToString(), LogType.Information);
             }
         }
 
@@ -297,7 +297,7 @@ namespace RALNOZA.ELNEVIK.Plugins.CSVFormatter
 		public override void GenerateOutputDataAfterPluginProcessing(DescriptorAppliedData descriptorData, ReportSettings reportSettings)
         {
             // This plugin does all its work in GenerateReport, so this step only logs.
-            OnWriteLog("No dataprocessing for csv output plugin", LogType.DEBUG);
+            OnWriteLog("No dataprocessing for csv output plugin", LogType.Diagnostics);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.ComponentModel.Composition;
 using RALNOZA.ELNEVIK.DM.DataStructures;
 using RALNOZA.ELNEVIK.DM.SharedLibrary;
+using PluginDataStructure = RALNOZA.ELNEVIK.DM.DataStructures.PluginDataStructure;
 using System.Data;
 using System.Collections.Concurrent;
 

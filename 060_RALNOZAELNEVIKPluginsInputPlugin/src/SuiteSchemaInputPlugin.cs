@@ -326,26 +326,26 @@ namespace RALNOZA.ELNEVIK.Plugins.InputPlugins
                             groupName = string.Empty;
                         }
 
-                        Tuple<UnitInformation, Dictionary<string, TestInfo>> data = inputDataFromFilesArray[i];
-                        currentInputData.UnitInfoDict.Add(runId, data.Item1);
+                        Tuple<UnitInformation, Dictionary<string, TestInfo>> fileData = inputDataFromFilesArray[i];
+                        currentInputData.UnitInfoDict.Add(runId, fileData.Item1);
 
                         // An existing GROUP_NAME from the file wins over the grouping information.
-                        if (data.Item1.UnitDataItemsDict != null && !data.Item1.UnitDataItemsDict.ContainsKey("GROUP_NAME"))
+                        if (fileData.Item1.UnitDataItemsDict != null && !fileData.Item1.UnitDataItemsDict.ContainsKey("GROUP_NAME"))
                         {
-                            data.Item1.UnitDataItemsDict.Add("GROUP_NAME", groupName);
+                            fileData.Item1.UnitDataItemsDict.Add("GROUP_NAME", groupName);
                         }
 
-                        foreach (KeyValuePair<string, TestInfo> testNameInfoKVP in data.Item2)
+                        foreach (KeyValuePair<string, TestInfo> testNameInfoKVP in fileData.Item2)
                         {
                             foreach (TestRunInfo testRunInfo in testNameInfoKVP.Value.TestRunsList)
                             {
                                 // These keys are added with Add, so a file parameter literally
                                 // named RUN_ID or UUT_ID would throw here.
                                 testRunInfo.ParamsDict.Add("RUN_ID", new ParamInfo() { StrVal = runId.ToString() });
-                                testRunInfo.ParamsDict.Add("UUT_ID", new ParamInfo() { StrVal = data.Item1.SerialNumber });
+                                testRunInfo.ParamsDict.Add("UUT_ID", new ParamInfo() { StrVal = fileData.Item1.SerialNumber });
 
                                 testRunInfo.RunId = runId;
-                                testRunInfo.UUT_ID = data.Item1.SerialNumber;
+                                testRunInfo.UUT_ID = fileData.Item1.SerialNumber;
                             }
 
                             // Tests with the same name across files are merged into one TestInfo,
@@ -370,7 +370,7 @@ namespace RALNOZA.ELNEVIK.Plugins.InputPlugins
 
                 sw.Stop();
 
-                OnWriteLog("Time taken to load source data: " + sw.Elapsed.ToString(), LogType.Info);
+                OnWriteLog("Time taken to load source data: " + sw.Elapsed.ToString(), LogType.Information);
 
                 #endregion Process Extracted Data
 

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The data processor reads the raw histogram values (HistogramStatsData.Vals)
+[assembly: InternalsVisibleTo("051_RALNOZAELNEVIKDMDataProcessor")]
