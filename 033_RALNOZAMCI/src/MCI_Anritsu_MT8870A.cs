@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RALNOZA.MultiplexControlInterface;
 using System.Text.RegularExpressions;
 
 namespace RALNOZA.MCI
