@@ -65,6 +65,14 @@ namespace RALNOZA.TILib.NFCTester
             }
         }
 
+        /// <summary>
+        /// The NFC tester has one RF port, so there is no routing to set.
+        /// </summary>
+        public void SetRFPortRouting(RFPortRouting routingOption)
+        {
+            throw new Exception("SetRFPortRouting() not supported");
+        }
+
         public void DisconnectToTester()
         {
            HWInterface.Close();
@@ -192,7 +200,7 @@ namespace RALNOZA.TILib.NFCTester
 
         /// <summary>
         /// Sets up the tester for one kind of test. The resonator command goes out first, but
-        /// ANSWER_TO_RESONANCE then sends "ANT:RES OFF" again, so for that test the last setting
+        /// FREQ_SWEEP_TEST then sends "ANT:RES OFF" again, so for that test the last setting
         /// wins whatever ResType was. Enum values that match no case send no command and leave the
         /// instrument's earlier setting in place.
         /// </summary>
@@ -212,19 +220,19 @@ namespace RALNOZA.TILib.NFCTester
 
             switch (ResType)
             {
-                case NFC_RESONATOR_ENUM.RESONATOR_N:
+                case NFC_RESONATOR_ENUM.OFF:
                     WriteString("ANT:RES OFF");
                     break;
 
-                case NFC_RESONATOR_ENUM.R3_CAL_3M56:
+                case NFC_RESONATOR_ENUM.RES_13_56MHZ:
                     WriteString("ANT:RES R13M56");
                     break;
 
-                case NFC_RESONATOR_ENUM.T2T_1M5:
+                case NFC_RESONATOR_ENUM.RES_15MHZ:
                     WriteString("ANT:RES R15M");
                     break;
 
-                case NFC_RESONATOR_ENUM.T5T_T4AT_6M1:
+                case NFC_RESONATOR_ENUM.RES_16_1MHZ:
                     WriteString("ANT:RES R16M1");
                     break;
 
@@ -236,10 +244,10 @@ namespace RALNOZA.TILib.NFCTester
             // Picks the routing. Resonance uses the transmit/receive port as a CW analyser with no
             // monitor port. Initiator and target tests capture on the monitor port through the
             // transceiver, and the protocol source is the opposite role to the device under test.
-            // INIT_TEST sets the instrument as target.
+            // INITIATOR_TEST sets the instrument as target.
             switch (NFCTestType)
             {
-                case NFC_TEST_TYPE_ENUM.ANSWER_TO_RESONANCE:
+                case NFC_TEST_TYPE_ENUM.FREQ_SWEEP_TEST:
                     WriteString("PORT:RES MON, OFF");
                     WriteString("PORT:RES TR, ANAL, CWG");
 
@@ -247,7 +255,7 @@ namespace RALNOZA.TILib.NFCTester
                     WriteString("ANT:RES OFF");
                     break;
 
-                case NFC_TEST_TYPE_ENUM.INIT_TEST:
+                case NFC_TEST_TYPE_ENUM.INITIATOR_TEST:
                     WriteString("PORT:RES MON, ANAL");
                     WriteString("PORT:RES TR, XCVR");
                     WriteString("PROT:SOUR TARG");
@@ -275,19 +283,19 @@ namespace RALNOZA.TILib.NFCTester
 
             switch (NFCtype)
             {
-                case NFC_PROTOCOL_ENUM.TYPE_A:
+                case NFC_PROTOCOL_ENUM.NFCA:
                     WriteString("PROT:STAN NFCA");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_B:
+                case NFC_PROTOCOL_ENUM.NFCB:
                     WriteString("PROT:STAN NFCB");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_F:
+                case NFC_PROTOCOL_ENUM.NFCF:
                     WriteString("PROT:STAN NFCF");
                     break;
 
-                case NFC_PROTOCOL_ENUM.NFCIP1:
+                case NFC_PROTOCOL_ENUM.NFCP2P:
                     WriteString("PROT:STAN NFCP2P");
                     break;
 
@@ -298,15 +306,15 @@ namespace RALNOZA.TILib.NFCTester
             
             switch (DataRate)
             {
-                case NFC_DATA_RATE_ENUM.R106:
+                case NFC_DATA_RATE_ENUM.RATE_R106:
                     WriteString("PROT:DRAT R106");
                     break;
 
-                case NFC_DATA_RATE_ENUM.R212:
+                case NFC_DATA_RATE_ENUM.RATE_R212:
                     WriteString("PROT:DRAT R212");
                     break;
 
-                case NFC_DATA_RATE_ENUM.R424:
+                case NFC_DATA_RATE_ENUM.RATE_R424:
                     WriteString("PROT:DRAT R424");
                     break;
 
@@ -322,7 +330,7 @@ namespace RALNOZA.TILib.NFCTester
             {
                 // Unlike CalibrateTester, the sweep frequencies here go out without the 1e6
                 // scaling. Callers must pass them in the unit the instrument expects, not in MHz.
-                case NFC_TEST_TYPE_ENUM.ANSWER_TO_RESONANCE:
+                case NFC_TEST_TYPE_ENUM.FREQ_SWEEP_TEST:
                     WriteString(String.Format("FSW:LEV {0}", FSLevel));
                     WriteString(String.Format("FSW:STAR {0}", FreqStart));
                     WriteString(String.Format("FSW:STEP {0}", FreqStep));
@@ -330,7 +338,7 @@ namespace RALNOZA.TILib.NFCTester
                     WriteString("FSW:TIME:AUTO ON");
                     break;
 
-                case NFC_TEST_TYPE_ENUM.INIT_TEST:
+                case NFC_TEST_TYPE_ENUM.INITIATOR_TEST:
                     // The initiator capture uses a 0.5 trigger timeout and a 6 µs gap, with load
                     // modulation attenuation at zero. These are fixed and not taken from the
                     // caller.
@@ -513,7 +521,7 @@ namespace RALNOZA.TILib.NFCTester
         /// <summary>
         /// Measures the device acting as initiator while the instrument listens as target. Which
         /// fields are filled depends on NFCtype. Types B and F fill the modulation, rise and fall
-        /// times and overshoot values. Types A and NFCIP1 fill modulation values plus the timing
+        /// times and overshoot values. Types NFCA and NFCP2P fill modulation values plus the timing
         /// parameters t1 to t5. All times are converted from seconds to µs, so 2.5e-6 gives 2.5.
         /// </summary>
         public void InitiatorTest(NFC_PROTOCOL_ENUM NFCtype, out double Field_Strength, out double Meas_Data_Rate, out double Modulation_Index, out double Modulation_Depth,
@@ -545,19 +553,19 @@ namespace RALNOZA.TILib.NFCTester
             WriteString("CONF:SOUR INIT");
             switch (NFCtype)
             {
-                case NFC_PROTOCOL_ENUM.TYPE_A:
+                case NFC_PROTOCOL_ENUM.NFCA:
                     WriteString("CONF:STAN NFCA");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_B:
+                case NFC_PROTOCOL_ENUM.NFCB:
                     WriteString("CONF:STAN NFCB");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_F:
+                case NFC_PROTOCOL_ENUM.NFCF:
                     WriteString("CONF:STAN NFCF");
                     break;
 
-                case NFC_PROTOCOL_ENUM.NFCIP1:
+                case NFC_PROTOCOL_ENUM.NFCP2P:
                     WriteString("CONF:STAN NFCP2P");
                     break;
 
@@ -601,7 +609,7 @@ namespace RALNOZA.TILib.NFCTester
                 throw new WCNCustomException(String.Format("FETCH:SYNC? Failed! No Polling signals detected!"));
             }
 
-            if ((NFCtype == NFC_PROTOCOL_ENUM.TYPE_B) || (NFCtype == NFC_PROTOCOL_ENUM.TYPE_F))
+            if ((NFCtype == NFC_PROTOCOL_ENUM.NFCB) || (NFCtype == NFC_PROTOCOL_ENUM.NFCF))
             {
                 WriteString("FETC:TXQ?");
                 tempResponse = Receive();
@@ -661,7 +669,7 @@ namespace RALNOZA.TILib.NFCTester
                     }
                 }
             }
-            else if ((NFCtype == NFC_PROTOCOL_ENUM.TYPE_A) || (NFCtype == NFC_PROTOCOL_ENUM.NFCIP1))
+            else if ((NFCtype == NFC_PROTOCOL_ENUM.NFCA) || (NFCtype == NFC_PROTOCOL_ENUM.NFCP2P))
             {
                 WriteString("FETC:TXQ?");
                 tempResponse = Receive();
@@ -833,19 +841,19 @@ namespace RALNOZA.TILib.NFCTester
             WriteString("CONF:SOUR INIT");
             switch (NFCtype)
             {
-                case NFC_PROTOCOL_ENUM.TYPE_A:
+                case NFC_PROTOCOL_ENUM.NFCA:
                     WriteString("CONF:STAN NFCA");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_B:
+                case NFC_PROTOCOL_ENUM.NFCB:
                     WriteString("CONF:STAN NFCB");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_F:
+                case NFC_PROTOCOL_ENUM.NFCF:
                     WriteString("CONF:STAN NFCF");
                     break;
 
-                case NFC_PROTOCOL_ENUM.NFCIP1:
+                case NFC_PROTOCOL_ENUM.NFCP2P:
                     WriteString("CONF:STAN NFCP2P");
                     break;
 
@@ -980,19 +988,19 @@ namespace RALNOZA.TILib.NFCTester
             WriteString("CONF:SOUR TARG");
             switch (NFCtype)
             {
-                case NFC_PROTOCOL_ENUM.TYPE_A:
+                case NFC_PROTOCOL_ENUM.NFCA:
                     WriteString("CONF:STAN NFCA");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_B:
+                case NFC_PROTOCOL_ENUM.NFCB:
                     WriteString("CONF:STAN NFCB");
                     break;
 
-                case NFC_PROTOCOL_ENUM.TYPE_F:
+                case NFC_PROTOCOL_ENUM.NFCF:
                     WriteString("CONF:STAN NFCF");
                     break;
 
-                case NFC_PROTOCOL_ENUM.NFCIP1:
+                case NFC_PROTOCOL_ENUM.NFCP2P:
                     WriteString("CONF:STAN NFCP2P");
                     break;
 

@@ -146,7 +146,7 @@ namespace RALNOZA.TILib.PowerMeter
                 }
 
                 string command;
-                if (this.systemType == PMCallBoxSystemType.PMCallBoxSystemType_LTE)
+                if (this.systemType == PMCallBoxSystemType.LTE)
                 {
                     // LTE sets the uplink frequency with ULFREQ. Every other standard uses TXFREQ.
                     // freq is in MHz, so 1950 is sent as "ULFREQ 1950MHZ".
@@ -301,7 +301,7 @@ namespace RALNOZA.TILib.PowerMeter
                     this.ReadString();
 
                     /*Measure power and also update the input labels*/
-                    if (this.systemType == PMCallBoxSystemType.PMCallBoxSystemType_LTE)
+                    if (this.systemType == PMCallBoxSystemType.LTE)
                     {
                         this.WriteString("POWER? AVG");
                     }
@@ -420,7 +420,7 @@ namespace RALNOZA.TILib.PowerMeter
 
                 // WCDMA has separate uplink, downlink and auxiliary external-loss switches. The
                 // other standards use a single EXTLOSSW switch.
-                if (this.systemType == PMCallBoxSystemType.PMCallBoxSystemType_WCDMA)
+                if (this.systemType == PMCallBoxSystemType.WCDMA)
                 {
                     this.WriteString("ULEXTLOSSW OFF");
                     this.WriteString("DLEXTLOSSW OFF");
@@ -466,21 +466,21 @@ namespace RALNOZA.TILib.PowerMeter
 
                 switch (sysType)
                 {
-                    case PMCallBoxSystemType.PMCallBoxSystemType_CDMA2K:
+                    case PMCallBoxSystemType.CDMA2K:
                         moduleName = "CDMA2K";
                         // CDMA2K is always forced to the 1X sub-standard, which is checked and
                         // applied once the standard switch is done.
                         c2kSTD = "C2KSTD 1X";
                         break;
-                    case PMCallBoxSystemType.PMCallBoxSystemType_GSM:
+                    case PMCallBoxSystemType.GSM:
                         moduleName = "GSM";
                         MaxInputLevel = 39.8;  //in dBm
                         MinInputLevel = -29.8;  //in dBm
                         break;
-                    case PMCallBoxSystemType.PMCallBoxSystemType_WCDMA:
+                    case PMCallBoxSystemType.WCDMA:
                         moduleName = "WCDMA";
                         break;
-                    case PMCallBoxSystemType.PMCallBoxSystemType_LTE:
+                    case PMCallBoxSystemType.LTE:
                         moduleName = "LTE";
                         break;
                     default:
@@ -535,7 +535,7 @@ namespace RALNOZA.TILib.PowerMeter
 
                 /*If this a CDMA test exmode contains the substring (1X) then the
                  *instrument is already set for CDMA 1X else switch to 1X */
-                if (sysType == PMCallBoxSystemType.PMCallBoxSystemType_CDMA2K)
+                if (sysType == PMCallBoxSystemType.CDMA2K)
                 {
                     this.WriteString("C2KSTD?");
                     response = this.ReadString();
@@ -578,19 +578,19 @@ namespace RALNOZA.TILib.PowerMeter
                 // STDSEL? reply and the first match wins.
                 if (response.Contains("CDMA2K"))
                 {
-                    sysType = PMCallBoxSystemType.PMCallBoxSystemType_CDMA2K;
+                    sysType = PMCallBoxSystemType.CDMA2K;
                 }
                 else if (response.Contains("GSM"))
                 {
-                    sysType = PMCallBoxSystemType.PMCallBoxSystemType_GSM;
+                    sysType = PMCallBoxSystemType.GSM;
                 }
                 else if (response.Contains("WCDMA"))
                 {
-                    sysType = PMCallBoxSystemType.PMCallBoxSystemType_WCDMA;
+                    sysType = PMCallBoxSystemType.WCDMA;
                 }
                 else if (response.Contains("LTE"))
                 {
-                    sysType = PMCallBoxSystemType.PMCallBoxSystemType_LTE;
+                    sysType = PMCallBoxSystemType.LTE;
                 }
                 else
                 {
@@ -621,19 +621,19 @@ namespace RALNOZA.TILib.PowerMeter
                 }
                 switch (this.systemType)
                 {
-                    case PMCallBoxSystemType.PMCallBoxSystemType_CDMA2K:
+                    case PMCallBoxSystemType.CDMA2K:
                         //Turns off all the cdma2000 measurements
                         this.WriteString("APP_MEAS OFF;PWR_MEAS OFF;MOD_MEAS OFF;CODE_MEAS OFF;GPWR_MEAS OFF;OBW_MEAS OFF;SPR_MEAS OFF;FER_MEAS OFF");
                         break;
-                    case PMCallBoxSystemType.PMCallBoxSystemType_WCDMA:
+                    case PMCallBoxSystemType.WCDMA:
                         //Turns off all the WCDMA measurements
                         this.WriteString("PWR_MEAS OFF;FREQ_MEAS OFF;ADJ_MEAS OFF;OBW_MEAS OFF;MOD_MEAS OFF;SMASK_MEAS OFF;PCDE_MEAS OFF;BER_MEAS OFF;BLER_MEAS OFF");
                         break;
-                    case PMCallBoxSystemType.PMCallBoxSystemType_GSM:
+                    case PMCallBoxSystemType.GSM:
                         //turn off all the GSM measurements
                         this.WriteString("PWR_MEAS OFF;MOD_MEAS OFF;TEMP_MEAS OFF;VSTIME_MEAS OFF;ORFSSW_MEAS OFF;ORFSMD_MEAS OFF;BER_MEAS OFF");
                         break;
-                    case PMCallBoxSystemType.PMCallBoxSystemType_LTE:
+                    case PMCallBoxSystemType.LTE:
                         //Turns off all the LTE measuremnets
                         this.WriteString("ALLMEASITEMS_OFF");
                         break;
@@ -661,7 +661,7 @@ namespace RALNOZA.TILib.PowerMeter
             }
 
             // For CDMA2K, ARFLVL is switched off before the input level is written.
-            if (this.systemType == PMCallBoxSystemType.PMCallBoxSystemType_CDMA2K)
+            if (this.systemType == PMCallBoxSystemType.CDMA2K)
             {
                 this.WriteString("ARFLVL OFF");
             }

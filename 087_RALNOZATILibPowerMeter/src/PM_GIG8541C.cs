@@ -229,11 +229,11 @@ namespace RALNOZA.TILib.PowerMeter
                 this.WriteString("CS");
 
                 //Set the units: LG=log (dBm), LN=Watts (units of measurement)
-                if (unit == PMUnit.PMUnit_DBM)     // Set the unit to dBm.
+                if (unit == PMUnit.DBM)     // Set the unit to dBm.
                 {
                     this.WriteString("LG");
                 }
-                else if (unit == PMUnit.PMUnit_WATT)     // Set the unit to Watts.
+                else if (unit == PMUnit.MW)     // Set the unit to Watts.
                 {
                     this.WriteString("LN");
                 }
@@ -266,13 +266,13 @@ namespace RALNOZA.TILib.PowerMeter
 
                 switch (sensorMode)
                 {
-                    case PMSensorMode.PMSensorMode_Continuous: // Mode = CW = Continuous Wave (does not indicate any modulation mode)
+                    case PMSensorMode.CW: // Mode = CW = Continuous Wave (does not indicate any modulation mode)
                         command = "CW A";
                         break;
-                    case PMSensorMode.PMSensorMode_AvgBurst:// Mode = MAP = Mean Average Power
+                    case PMSensorMode.MAP:// Mode = MAP = Mean Average Power
                         command = "MAP A";
                         break;
-                    case PMSensorMode.PMSensorMode_PeakBurst: //Mode = BAP = Burst Average Power
+                    case PMSensorMode.BAP: //Mode = BAP = Burst Average Power
                         command = "BAP A";
                         break;
                     default:

@@ -174,7 +174,7 @@ namespace RALNOZA.TILib.PowerMeter
                 // runs.
                 if (unit == PMUnit.DBM)
 				    WriteString("CALC:UNIT DBM");
-                else if (unit == PMUnit.W)
+                else if (unit == PMUnit.MW)
                     WriteString("CALC:UNIT W");
 
                 string errMsg;

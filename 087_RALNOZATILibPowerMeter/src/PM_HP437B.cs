@@ -199,7 +199,7 @@ namespace RALNOZA.TILib.PowerMeter
 					case PMUnit.DBM:
 						WriteString("LG");
 						break;
-                    case PMUnit.W:
+                    case PMUnit.MW:
 						WriteString("LN");
 						break;
                     default:

@@ -74,7 +74,7 @@ namespace RALNOZA.TILib.PowerMeter
 			// entry left by earlier commands.
 			if (unit == PMUnit.DBM)
 				WriteString("UNIT1:POW DBM");
-            else if (unit == PMUnit.W)
+            else if (unit == PMUnit.MW)
                 WriteString("UNIT1:POW W");
 
 			string errMsg;

@@ -81,9 +81,9 @@ namespace RALNOZA.TILib.PowerMeter
 		/// </summary>
 		public void SetUnit(PMUnit unit)
 		{
-            if (unit == PMUnit.dBm)
+            if (unit == PMUnit.DBM)
                 WriteString("UNIT1:POW DBM");
-            else if (unit == PMUnit.Watts)
+            else if (unit == PMUnit.MW)
                 WriteString("UNIT1:POW W");
 
             string errMsg;

@@ -70,7 +70,7 @@ namespace RALNOZA.TILib.PowerMeter
 		{
             if (unit == PMUnit.DBM)
 				WriteString("UNIT:POW DBM\n");
-            else if (unit == PMUnit.W)
+            else if (unit == PMUnit.MW)
                 WriteString("UNIT:POW W\n");
 
 			string errMsg;

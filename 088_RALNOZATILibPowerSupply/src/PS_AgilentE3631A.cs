@@ -1,5 +1,4 @@
 using RALNOZA.TILib.CustomException;
-using RALNOZA.TILib.InterfaceDefinitions.GpibInterface;
 
 namespace RALNOZA.TILib.PowerSupply
 {

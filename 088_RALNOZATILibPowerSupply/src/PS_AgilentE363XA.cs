@@ -1,6 +1,5 @@
 using System;
 using RALNOZA.TILib.CustomException;
-using RALNOZA.TILib.InterfaceDefinitions.GpibInterface;
 using RALNOZA.TILib.GenericInterface;
 
 namespace RALNOZA.TILib.PowerSupply

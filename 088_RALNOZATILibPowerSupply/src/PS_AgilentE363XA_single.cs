@@ -1,7 +1,6 @@
 using System;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.CustomException;
-using RALNOZA.TILib.InterfaceDefinitions.GpibInterface;
 using RALNOZA.TILib.GenericInterface;
 
 namespace RALNOZA.TILib.PowerSupply

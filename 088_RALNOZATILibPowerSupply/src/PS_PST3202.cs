@@ -1,6 +1,5 @@
 using System;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.NIDCPower;
 
 
 namespace RALNOZA.TILib.PowerSupply

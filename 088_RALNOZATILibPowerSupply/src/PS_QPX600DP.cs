@@ -1,5 +1,4 @@
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.NIDCPower;
 using System;
 using RALNOZA.TILib.CustomException;
 

@@ -12,7 +12,7 @@ using RALNOZA.TILib.Logger;
 namespace RALNOZA.TILib.WCNRFSwitchBox
 {
     /// WCN RF Switch Box using an 8 SPDT USB switch matrix
-    public class WCNSWBox_FX10_Y7944_1 : IWCNRFSwitchBox
+    public class WCNSWBox_FX10_Y7944_1 : IWCNRFSwitchBox, IInstrument
     {
         /// <summary>
         /// hwInterface is stored for the interface but not used by this class.
@@ -220,9 +220,9 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
         /// </summary>
         public void SetFMPath(FM_ANTENNA antennaPath)
         {
-            // Switch 8 carries only FM. Any antenna value other than FM_ANTENNA_1 selects position
+            // Switch 8 carries only FM. Any antenna value other than HEADSET selects position
             // 2.
-            if (antennaPath == FM_ANTENNA.FM_ANTENNA_1)
+            if (antennaPath == FM_ANTENNA.HEADSET)
             {
                 this.rfSwitchBox.SetSwitchPosition((int)SWITCH_NUM.SWITCH_NUM_8, (int)SWITCH_POS.SWITCH_POS_1);
             }
@@ -235,56 +235,56 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
         /// <summary>
         /// SetWLANPath
         /// </summary>
-        public void SetWLANPath(ChainMask wlanChainMask, WLAN_DIVERSITY_ANTENNA diversityAntenna = WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_1, WLAN_TX_RX_PORT wlanPort = WLAN_TX_RX_PORT.TX_RX_1)
+        public void SetWLANPath(ChainMask wlanChainMask, WLAN_DIVERSITY_ANTENNA diversityAntenna = WLAN_DIVERSITY_ANTENNA.A, WLAN_TX_RX_PORT wlanPort = WLAN_TX_RX_PORT.TX)
         {
             // Each chain uses its own first-stage switch (1 to 4), then switch 5 or 6 to pair
             // chains, then switch 7. Position 1 or 2 on the first-stage switch selects diversity
             // antenna A or B.
-            if (wlanChainMask == ChainMask.Chain0)
+            if (wlanChainMask == ChainMask.Chain_1)
             {
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_1)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.A)
                 {
                     SetPath_WLAN_1A();
                 }
-                // A diversity value other than DIV_1 or DIV_2 changes no switch and raises no
+                // A diversity value other than A or B changes no switch and raises no
                 // error for a supported chain.
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_2)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.B)
                 {
                     SetPath_WLAN_1B();
                 }
                
             }
-            if (wlanChainMask == ChainMask.Chain1)
+            if (wlanChainMask == ChainMask.Chain_2)
             {
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_1)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.A)
                 {
                     SetPath_WLAN_2A();
                 }
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_2)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.B)
                 {
                     SetPath_WLAN_2B();
                 }
               
             }
-            if (wlanChainMask == ChainMask.Chain2)
+            if (wlanChainMask == ChainMask.Chain_3)
             {
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_1)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.A)
                 {
                     SetPath_WLAN_3A();
                 }
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_2)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.B)
                 {
                     SetPath_WLAN_3B();
                 }
             }
 
-            if (wlanChainMask == ChainMask.Chain3)
+            if (wlanChainMask == ChainMask.Chain_4)
             {
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_1)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.A)
                 {
                     SetPath_WLAN_4A();
                 }
-                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_2)
+                if (diversityAntenna == WLAN_DIVERSITY_ANTENNA.B)
                 {
                     SetPath_WLAN_4B();
                 }
@@ -294,10 +294,10 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
             // exclusive, so no switch moves before this throws. The wlanPort value is not used by
             // this switch box.
             if (
-                wlanChainMask != ChainMask.Chain0 &&
-                wlanChainMask != ChainMask.Chain1 &&
-                wlanChainMask != ChainMask.Chain2 &&
-                wlanChainMask != ChainMask.Chain3
+                wlanChainMask != ChainMask.Chain_1 &&
+                wlanChainMask != ChainMask.Chain_2 &&
+                wlanChainMask != ChainMask.Chain_3 &&
+                wlanChainMask != ChainMask.Chain_4
                 )
             {
                 throw new WCNCustomException("Selected chain mas configuration is not supported by this switch box! Please check the inputs");
@@ -330,7 +330,7 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
     }
 
     //This is a generic extension class allowing use of command line automation for switch control. This specific implementation tries to support use of scripts for the command
-    public class WCNSWBox_CLI:IWCNRFSwitchBox
+    public class WCNSWBox_CLI:IWCNRFSwitchBox, IInstrument
     {
         /// <summary>
         /// hwInterface is stored for the interface but not used by this class.
@@ -473,7 +473,7 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
         /// <param name="wlanChainMask"></param>
         /// <param name="diversityAntenna"></param>
         /// <param name="wlanPort"></param>
-        public void SetWLANPath(ChainMask wlanChainMask, WLAN_DIVERSITY_ANTENNA diversityAntenna = WLAN_DIVERSITY_ANTENNA.ANTENNA_DIV_1, WLAN_TX_RX_PORT wlanPort = WLAN_TX_RX_PORT.TX_RX_1)
+        public void SetWLANPath(ChainMask wlanChainMask, WLAN_DIVERSITY_ANTENNA diversityAntenna = WLAN_DIVERSITY_ANTENNA.A, WLAN_TX_RX_PORT wlanPort = WLAN_TX_RX_PORT.TX)
         {
             CheckExeFileParam();
             Process process = new Process();
@@ -533,7 +533,7 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
             process.EnableRaisingEvents = false;
             process.StartInfo.FileName = fileName;
             process.StartInfo.Arguments = arguments;
-            Log.Add(new Message(MessageType.High, "KickStartProcess", (process.StartInfo.FileName + " " + process.StartInfo.Arguments)));
+            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "KickStartProcess", (process.StartInfo.FileName + " " + process.StartInfo.Arguments)));
             if (directory != null)
             {
                 process.StartInfo.WorkingDirectory = directory;
@@ -553,7 +553,7 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
         private void WaitForProcessToExit(Process process, int timeout)
         {
             
-            Log.Add(new Message(MessageType.High, "WaitForProcessToExit", (process.StartInfo.FileName + " wait for exit with timeout " + timeout + "ms")));
+            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "WaitForProcessToExit", (process.StartInfo.FileName + " wait for exit with timeout " + timeout + "ms")));
             // WaitForExit returns false when the timeout elapses and that result is dropped, so a
             // process still running is read as if it had finished. ReadToEnd on its streams then
             // blocks until the process closes them.
@@ -568,7 +568,7 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
             }
             //All Ok! .. lets continue            
             StreamReader stRdr = process.StandardOutput;
-            Log.Add(new Message(MessageType.High, "WaitForProcessToExit", "Output data from process" + (stRdr.ReadToEnd())));            
+            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "WaitForProcessToExit", "Output data from process" + (stRdr.ReadToEnd())));            
         }
         #endregion
     }

@@ -1538,7 +1538,7 @@ namespace RALNOZA.TILib.WiGigTester
                 double totalLength = intervalLength * 0.5;
                 double subLength = intervalLength * 0.25;
 
-                SetHwTriggerStyle(WiGigHWTriggerStyle.Trigger_Internal);
+                SetHwTriggerStyle(WiGigHWTriggerStyle.FREE);
                 SendCommand(string.Format("QCOM:WIGig:SENSe:CW:INT:MEAS {0},{1},{2},{3},{4}", _activeDutPortMask, intervalLength + 1.3, subLength, totalLength, intervalNumbers));
 
                 // Waits 1 s so the internally triggered interval measurement can produce results
@@ -1575,7 +1575,7 @@ namespace RALNOZA.TILib.WiGigTester
 
                 // Adjust Reference level to below trigger level
                 SetReferenceLevel(referenceLevel);
-                SetHwTriggerStyle(WiGigHWTriggerStyle.Trigger_Video);
+                SetHwTriggerStyle(WiGigHWTriggerStyle.POWER);
                 SetTrigerLevel(trigerLevel);
                 SendCommand("QCOM:UNIT:TIME us");			// must change units to microsecs for SetIntervalMeasure();
                 SendCommand(string.Format("QCOM:WIGig:SENSe:CW:INT:MEAS {0},{1},{2},{3},{4}", _activeDutPortMask, intervalLength + 1.3, subLength, totalLength, intervalNumbers));
@@ -1832,13 +1832,13 @@ namespace RALNOZA.TILib.WiGigTester
                 // Absolute position
                 switch (absolutePosition)
                 {
-                    case WiGigAbsolutePosition.PeakMarker:
+                    case WiGigAbsolutePosition.PEAK:
                         {
                             string command = string.Format("QCOM:WIGig:SENSe:SPECtrum:MARKer:PEAK {0}", _activeDutPortMask);
                             SendCommand(command);
                         }
                         break;
-                    case WiGigAbsolutePosition.AbsoluteFrequency:
+                    case WiGigAbsolutePosition.USER_DEFINED_FREQUENCY:
                         {
                             string command = string.Format("QCOM:WIGig:SENSe:SPECtrum:MARKer:FREQuency {0},{1}{2}", _activeDutPortMask, frequency, unit);
                             SendCommand(command);
@@ -1849,7 +1849,7 @@ namespace RALNOZA.TILib.WiGigTester
                 // Position offset
                 switch (offSet)
                 {
-                    case WiGigPositionOffset.NextPeak:
+                    case WiGigPositionOffset.NEXT_PEAK:
                         {
                             string command = string.Format("QCOM:WIGig:SENSe:SPECtrum:MARKer:PEAK:NEXt {0}", _activeDutPortMask);
                             SendCommand(command);
@@ -1859,7 +1859,7 @@ namespace RALNOZA.TILib.WiGigTester
                         // Unknown offsets throw. They are checked after the absolute-position
                         // command has already been sent.
                         throw new ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
-                    case WiGigPositionOffset.OriginalMarker:
+                    case WiGigPositionOffset.NONE:
                         break;
                 }
             }

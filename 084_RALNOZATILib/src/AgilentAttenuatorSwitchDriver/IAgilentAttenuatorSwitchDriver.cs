@@ -6,10 +6,10 @@ namespace RALNOZA.TILib.AgilentAttenuatorSwitchDriver
 	/// </summary>
 	public enum AttenuatorLocation
 	{
-		Bank1X,
-		Bank1Y,
-		Bank2X,
-		Bank2Y
+		X,
+		Y,
+		X2,
+		Y2
 	}
 
 	public enum AttenuatorType
@@ -18,22 +18,22 @@ namespace RALNOZA.TILib.AgilentAttenuatorSwitchDriver
 		/// NA is the first member, so an AttenuatorType that was never set reads as NA.
 		/// </summary>
 		NA,
-		AG8494g,
-		AG8495g,
-		AG8495k,
-		AG8496g,
-		AG8497k,
-		AG84904k,
-		AG84905m,
-		AG84906k,
-		AG84907k,
-		AG84908m
+		AG8494G,
+		AG8495G,
+		AG8495K,
+		AG8496G,
+		AG8497K,
+		AG84904K,
+		AG84905M,
+		AG84906K,
+		AG84907K,
+		AG84908M
 	}
 
 	public enum Bank
 	{
-		Bank1,
-		Bank2
+		A,
+		B
 	}
 
 	public enum SupplyVoltage
@@ -42,9 +42,9 @@ namespace RALNOZA.TILib.AgilentAttenuatorSwitchDriver
 		/// OFF is the default value of 0; USER is the last member.
 		/// </summary>
 		OFF,
-		P5v,
-		P15v,
-		P24v,
+		P5,
+		P15,
+		P24,
 		USER
 	}
 

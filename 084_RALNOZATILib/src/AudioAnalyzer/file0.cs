@@ -106,6 +106,7 @@ namespace RALNOZA.TILib.AudioAnalyzer
     }
 
 
+    #if false // FilterTable is also defined in IAudioAnalyzer.cs; that copy is built
     /// <summary>
     /// Members are numbered from OFF at 0 in declaration order. Code that converts this enum to an
     /// index or stores it as an integer depends on that order, so new filters belong at the end.
@@ -165,8 +166,10 @@ namespace RALNOZA.TILib.AudioAnalyzer
         FM_10_Term,
         FM_15kHz_1_1500_Hz,
     }		// Filter Table
+    #endif
 
 
+    #if false // GeneratorChannel is also defined in IAudioAnalyzer.cs; that copy is built
     /// <summary>
     /// Channels start at 1, and Common is 3. Unlike the measurement channel enum, this one has a
     /// third value that addresses both outputs together.
@@ -177,7 +180,9 @@ namespace RALNOZA.TILib.AudioAnalyzer
         ChannelTwo,
         Common,
     }
+    #endif
 
+    #if false // GeneratorFunctionMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorFunctionMode
 	{
 		FunctShapeSine,
@@ -188,7 +193,9 @@ namespace RALNOZA.TILib.AudioAnalyzer
 		SINEWAF_SINE,
 		FunctAmplVariable
 	}
+    #endif
 
+    #if false // GeneratorPlayModes is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorPlayModes
 	{
 		OFF,
@@ -196,6 +203,7 @@ namespace RALNOZA.TILib.AudioAnalyzer
 		SYNC,
 		NONSYNC,
 	}
+    #endif
 
     /// <summary>
     /// GeneratorVoltageMode declares the same four members in the same order, so a cast between the
@@ -209,20 +217,25 @@ namespace RALNOZA.TILib.AudioAnalyzer
         RATIO_TO,
 	}
 
+    #if false // GeneratorAmplVarMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorAmplVarMode
     {
         OFF,
         AMPL_VAR_CH1,
         AMPL_VAR_CH2_TP_1_INV,
     }
+    #endif
 		
+    #if false // FFTGraphSelect is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FFTGraphSelect
     {
         FFTMODE_GRAPH_1,
         FFTMODE_GRAPH_2,
         FFTMODE_BOTH,
     }
+    #endif
 
+    #if false // FFTGraphYSource is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FFTGraphYSource
     {
         OFF,
@@ -242,7 +255,9 @@ namespace RALNOZA.TILib.AudioAnalyzer
         FILE_TRACE_A,
         FILE_TRACE_B,
     }
+    #endif
 
+    #if false // FFTSize is also defined in IAudioAnalyzer.cs; that copy is built
     /// <summary>
     /// Each value is the FFT length in points, always a power of two from 2^10 to 2^18. The value
     /// can be used directly as a count, for example _4K is 4096 points.
@@ -259,13 +274,17 @@ namespace RALNOZA.TILib.AudioAnalyzer
         _128K = 131072,
         _256K = 262144
     }
+    #endif
 
+    #if false // FFTWinFunction is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FFTWinFunction
     {
         UNIFORM,
         FLATTOP,
     }
+    #endif
 
+    #if false // FFTAvgMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FFTAvgMode
     {
         MODE_OFF,
@@ -273,12 +292,15 @@ namespace RALNOZA.TILib.AudioAnalyzer
         MOVING_AVERAGING,
         RMS_MEAN_MODE,
     }
+    #endif
 
+    #if false // FFTGraphSpacing is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FFTGraphSpacing
     {
         Linear,
         Logarithmic,
     }
+    #endif
 
     public enum SweepGraphScanMode
     {
@@ -325,30 +347,38 @@ namespace RALNOZA.TILib.AudioAnalyzer
         dB
     }
 
+    #if false // GeneratorInsMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorInsMode
     {
         ANALOG,
         AES,
     }
+    #endif
 
+    #if false // GeneratorOutputType is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorOutputType
     {
         BALANCED,
         UNBALANCED,
         BNC,
     }
+    #endif
 
+    #if false // GeneratorGnd is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorGnd
     { 
         FLOAT,
         GND,
     }
+    #endif
 
+    #if false // GeneratorVoltRange is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorVoltRange
     {
         LOW_DIST,
         NORMAL_DIST,
     }
+    #endif
 
     public enum SourceVoltagelabel
     {
@@ -356,6 +386,7 @@ namespace RALNOZA.TILib.AudioAnalyzer
         dBV,
     }
 
+    #if false // GeneratorChannelPlayModes is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorChannelPlayModes
     {
         RIGHT,
@@ -363,20 +394,26 @@ namespace RALNOZA.TILib.AudioAnalyzer
         SWAP,
         MONO,
     }
+    #endif
 
+    #if false // GeneratorDelayUnits is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorDelayUnits
     {
         s,
         ms,
         us,
     }
+    #endif
 
+    #if false // GeneratorRestartMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorRestartMode
     {
         MANUAL,
         AUTO,
     }
+    #endif
 
+    #if false // GeneratorVoltageMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorVoltageMode
     {
         V_PEAK,
@@ -384,18 +421,23 @@ namespace RALNOZA.TILib.AudioAnalyzer
         REFERRED_TO,
         RATIO_TO,
     }
+    #endif
 
+    #if false // GeneratorFilterChannelMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorFilterChannelMode
     {
         FORWARD,
         REVERSE,
     }
+    #endif
 
+    #if false // GeneratorBandWidth is also defined in IAudioAnalyzer.cs; that copy is built
     public enum GeneratorBandWidth
     {
         WIDE,
         NARROW,
     }
+    #endif
     #endregion
 
     public enum InputMonitor
@@ -422,6 +464,7 @@ namespace RALNOZA.TILib.AudioAnalyzer
 
     #endregion
 
+    #if false // FreqPhase is also defined in IAudioAnalyzer.cs; that copy is built
     /// <summary>
     /// The trailing semicolon after the brace is allowed by C# and has no effect.
     /// </summary>
@@ -432,20 +475,25 @@ namespace RALNOZA.TILib.AudioAnalyzer
         CHANNEL_2,
         CH1_CALCULATED,
     };
+    #endif
 
+    #if false // FreqSettling is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FreqSettling
     {
         NORMAL    = 0,
         FAST,
         AUTOMATIC,
     }
+    #endif
 
+    #if false // AliveHold is also defined in IAudioAnalyzer.cs; that copy is built
     public enum AliveHold
     {
         Alive,
         Hold,
         Freeze,
     }
+    #endif
 
     public enum LevelMonRef
     {
@@ -467,11 +515,13 @@ namespace RALNOZA.TILib.AudioAnalyzer
         _60Hz_max,
     }
 
+    #if false // FundamentalMode is also defined in IAudioAnalyzer.cs; that copy is built
     public enum FundamentalMode
     {
         MEASURE  = 0,
         VALUE,
     }
+    #endif
 
     /// <summary>
     /// The values are written out explicitly, so reordering the members does not change the numbers

@@ -97,6 +97,7 @@ namespace RALNOZA.TILib.Callbox
         NONE
     }
 
+    #if false // BLERResult is also defined in ICallBox.cs; that copy is built
     /// <summary>
     /// Check integrity before using the ratio and counts. Only 0 marks a valid measurement, and -1
     /// means the measurement overflowed and integrity was not calculated.
@@ -127,6 +128,7 @@ namespace RALNOZA.TILib.Callbox
         /// </summary>
         public double blockErrorCount;
     }
+    #endif
 
     #endregion
 
@@ -453,6 +455,7 @@ namespace RALNOZA.TILib.Callbox
         LOOP
     }
 
+    #if false // GSM_LoopbackType is also defined in ICallBox.cs; that copy is built
     /// <summary>
     /// GSM loopback types.
     /// </summary>
@@ -463,6 +466,7 @@ namespace RALNOZA.TILib.Callbox
     	LBTYPE_B,
     	LBTYPE_C 
     }
+    #endif
 
     /// <summary>
     /// GSM BER measurement types.

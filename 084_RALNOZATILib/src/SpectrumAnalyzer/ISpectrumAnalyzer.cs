@@ -1,5 +1,3 @@
-using ESA;
-using IQflexHelper;
 
 namespace RALNOZA.TILib.SpectrumAnalyzer
 {   

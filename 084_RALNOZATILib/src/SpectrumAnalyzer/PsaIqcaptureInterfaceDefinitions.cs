@@ -8,6 +8,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         void GetIqCaptureData(double sampleRate, int numSamples, bool attenAutoFlag, double atten, double refLevel, 
             out double[] Idata, out double[] Qdata);
     }
+    #if false // SA_IQ_CAPTURE_TRIGGER_MODE is also defined in ISpectrumAnalyzerTypes.cs; that copy is built
     public enum SA_IQ_CAPTURE_TRIGGER_MODE
     {
         SA_IQ_AUTO = 0,
@@ -15,4 +16,5 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         SA_IQ_EXT1 = 2,
         SA_IQ_SARM = 3
     }
+    #endif
 }

@@ -25,6 +25,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         void GetInputCorrection(out double loss);
     }
 
+    #if false // ConnectionConfiguration is also defined in ISpectrumAnalyzer.cs; that copy is built
     public enum ConnectionConfiguration
     {
         BypassCableLTE700 = 0,  // Bypass cable 839 LTE 700
@@ -35,22 +36,28 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         Connector2 = 5          // Connected to Connector 2 (Bypass cable LTE700 841)
         
     }
+    #endif
 
     // Swept Measurement
     // averaging type - see AveragingMode 0:NONE, 1:RMS, 2:LOG, 3:SCALAR
+    #if false // AveragingMode is also defined in ISpectrumAnalyzer.cs; that copy is built
     public enum AveragingMode
     {
 	    NONE = 0, RMS =1 , LOG =2 , SCALAR = 3
     }
+    #endif
 
     // Trigger Source - 0:FREE, 1:EXTERNAL, 2:IF
+    #if false // TriggerSource is also defined in ISpectrumAnalyzerTypes.cs; that copy is built
     public enum TriggerSource
     {
 	    FREE = 0 , EXTERNAL = 1 , IF = 2
     }
+    #endif
 
 
     #region  EVM
+    #if false // CodeDomainPowerParams is also defined in ISpectrumAnalyzer.cs; that copy is built
     public struct CodeDomainPowerParams
     {
         public AveragingMode averageTerminationControl;
@@ -62,6 +69,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 	    public CDPCodeOffsetType codeOffset;
 	    public TriggerSource triggerSource;
     }
+    #endif
 
     public enum CDPSpreadCodeLengthType
     {
@@ -83,6 +91,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 	    OFFSET_48 = 4
     }
 
+    #if false // CodeDomainPowerResults is also defined in ISpectrumAnalyzer.cs; that copy is built
     public struct CodeDomainPowerResults
     {
 	    public double absChannelPwr;        //: absolute or reference power of active Walsh codes.
@@ -95,6 +104,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 	    public double[] tfci_1Slot;
         public double[] tfci_SlotX;
     }
+    #endif
 
     #endregion
 }

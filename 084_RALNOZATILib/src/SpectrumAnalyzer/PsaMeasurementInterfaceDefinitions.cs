@@ -29,6 +29,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
  /* GSM  */
 
+    #if false // SA_GSM_BAND_TYPE is also defined in ISpectrumAnalyzerTypes.cs; that copy is built
     public enum SA_GSM_BAND_TYPE
     { 
         SA_GSM_BAND_850=0,
@@ -38,12 +39,15 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         SA_GSM_BAND_900_RAILWAY=4,
         SA_GSM_BAND_1800_DUAL=5
     }
+    #endif
 
+    #if false // SA_GSM_DEVICE_TYPE is also defined in ISpectrumAnalyzerTypes.cs; that copy is built
     public enum SA_GSM_DEVICE_TYPE
     { 
         SA_GSM_DEVICE_BS=0,
         SA_GSM_DEVICE_MS=1 
     }
+    #endif
 
     // Auto, Normal, Max, Min, Sample, Pavg - 0,1,2,3,4,5
     public enum MaskDetection
@@ -57,6 +61,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     }
 
 
+    #if false // GSMTransmitPwrConfig is also defined in SAACPStructures.cs; that copy is built
     public struct GSMTransmitPwrConfig
     {
 	    public int averageCount;
@@ -66,6 +71,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 	    public TriggerSource triggerSource;
 	    public DutyCycle dutyCycle;
     }
+    #endif
 
     // TDMA range location index - 0:TB1, 1:TB2, 2:TB3, 3:TB4, 4:TB5, 5:TB6, 6:TB7, 7:TB8, 8:USER_RANGE
     public enum PulseRangeLocationType
@@ -89,6 +95,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         TX_POWR_DUTY_CYCLE_1_8 = 1
     }
 
+    #if false // GSMORFSConfig is also defined in SAACPStructures.cs; that copy is built
     public struct GSMORFSConfig
     {
 	    public int averageCount;
@@ -102,6 +109,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 	    public TriggerSource triggerSource;
 	    public DutyCycle dutyCycle;
     }
+    #endif
     // see ORFS_Mode - N1918A: FAST_POWER_VS_TIME=0, FAST_SPECTRUM=1, PRECISION_POWER_VS_TIME=2, PRECISION_SPECTRUM=3
     // N1911A: STANDARD=0, PRECISION=1, PRECISION_NO_FCS=2
     public enum ORFSMode
@@ -123,6 +131,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     }
 
     // Results for GSM ORFS 
+    #if false // SAGSMORFSResult is also defined in SAACPStructures.cs; that copy is built
     public struct SAGSMORFSResult
     {
 	    public double rangeIndex;
@@ -139,5 +148,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 		public double resultCenterPowerCenterbandDB;
 		public double resultCenterPowerLowSidebandDB;
     }
+    #endif
 
 }

@@ -3,6 +3,7 @@ using System.Linq;
 namespace RALNOZA.TILib.SpectrumAnalyzer
 {
 /* PVT MEASUREMENTS */
+    #if false // PowerVsTimeParams is also defined in PSANR5520Structures.cs; that copy is built
     public struct PowerVsTimeParams
     {
 	    public PvtMaskReferencePoint maskReferencePoint;
@@ -17,6 +18,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 	    public double burstRegionLowerMargin;
 	    public double burstRegionUpperMargin;
     }
+    #endif
     // mask - 0: TRIGGER, 1: RISE, 2: CENTER
     //TriggerSource - 0: TRG_FREE, 1: TRG_EXTERNAL, 2: TRG_IF
     //PvtMaskLimitTestMode - 0:off, 1:RELATIVE
@@ -24,6 +26,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
     #region Channel Power
 
+    #if false // ChannelPowerParams is also defined in SAACPStructures.cs; that copy is built
     public struct ChannelPowerParams
     {
         
@@ -52,6 +55,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public double symbolRate; //This key is to set, or to get, the Channel Power filter symbol rate value (range from 1e-8 to 1e+10)
 
     }
+    #endif
 
     public enum ChannelPowerDetector
     {

@@ -536,6 +536,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         SCALAR = 5
     }
 
+    #if false // ChannelPowerResults is also defined in ISpectrumAnalyzer.cs; that copy is built
     public struct ChannelPowerResults
     {
         public double channelPower;
@@ -545,6 +546,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public int measPoints;
         public double ifpk;
     }
+    #endif
 
     public struct OccupiedBandwidthParams
     {

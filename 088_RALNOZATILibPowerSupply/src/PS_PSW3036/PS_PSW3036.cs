@@ -1,6 +1,5 @@
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.NIDCPower;
 using System;
 
 namespace RALNOZA.TILib.PowerSupply.PS_PSW3036

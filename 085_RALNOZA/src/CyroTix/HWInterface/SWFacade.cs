@@ -1,4 +1,5 @@
-using Logger = RALNOZA.CyroTix.Logger;
+using Logger = RALNOZA.TILib.Logger;
+using RALNOZA.TILib.HWInterface;
 
 namespace RALNOZA.CyroTix.HWInterface
 {

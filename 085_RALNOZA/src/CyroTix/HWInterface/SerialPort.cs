@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
-using RALNOZA.CyroTix.Logger;
+using RALNOZA.TILib.Logger;
+using RALNOZA.TILib.HWInterface;
 
 namespace RALNOZA.CyroTix.HWInterface
 {

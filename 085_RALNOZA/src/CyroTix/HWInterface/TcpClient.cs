@@ -1,7 +1,8 @@
 namespace RALNOZA.CyroTix.HWInterface
 {
 	using System;
-	using Logger;
+	using RALNOZA.TILib.Logger;
+	using RALNOZA.TILib.HWInterface;
 	using System.Net.Sockets;
 	using System.Threading;
 	using System.Text;

@@ -606,6 +606,14 @@ namespace RALNOZA.TILib.HWInterface
         }
 
         /// <summary>
+        /// GPIB has no count of waiting bytes.
+        /// </summary>
+        public int GetAvailableBytes()
+        {
+            throw new NotSupportedException("NIGPIB.GetAvailableBytes(): GPIB has no count of waiting bytes.");
+        }
+
+        /// <summary>
         /// Goes through Read(1), which also logs the raw data and opens the device when needed. An
         /// empty array fails on the index and is reported like any other failure.
         /// </summary>

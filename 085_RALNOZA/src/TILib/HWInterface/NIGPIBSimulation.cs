@@ -189,6 +189,14 @@ namespace RALNOZA.TILib.HWInterface
         }
 
         /// <summary>
+        /// No data is ever waiting on the simulated card.
+        /// </summary>
+        public int GetAvailableBytes()
+        {
+            return 0;
+        }
+
+        /// <summary>
         /// Forms a read of a byte from the device.
         /// </summary>
         /// <returns>The data given in the read.</returns>

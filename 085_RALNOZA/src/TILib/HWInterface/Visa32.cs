@@ -263,6 +263,17 @@ namespace RALNOZA.TILib.HWInterface
 		}
 		// -----------------------------------------------------------------
 		/// <summary>
+		/// Number of bytes waiting to be read (VI_ATTR_ASRL_AVAIL_NUM).
+		/// </summary>
+		public int GetAvailableBytes()
+		{
+			if(IsOpen()==false) Open();
+			uint count=0;
+			GetAttribute(0x3FFF00AC, ref count);
+			return (int)count;
+		}
+		// -----------------------------------------------------------------
+		/// <summary>
 		/// Read Byte from GPIB and return it as a byte.
 		/// </summary>
 		/// <returns>The device response as a byte type.</returns>

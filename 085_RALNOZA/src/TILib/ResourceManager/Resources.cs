@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.Logger;
-using RALNOZA.TILib.ExceptionDefinitions;
 using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.InstrumentConfigureFile;

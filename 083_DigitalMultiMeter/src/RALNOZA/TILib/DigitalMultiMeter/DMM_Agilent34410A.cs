@@ -518,8 +518,8 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 		/// </summary>
 		protected TemperatureSetting TemperatureSettingFactory()
 		{
-			return new TemperatureSetting(TemperatureUnits.Celsius, 
-				ProbeType.Thermistor, ThermistorResistor.R5000 );
+			return new TemperatureSetting(TemperatureUnits.Celcius, 
+				ProbeType.THERmistor, ThermistorResistor.Res5000 );
 		}
 	}
 }

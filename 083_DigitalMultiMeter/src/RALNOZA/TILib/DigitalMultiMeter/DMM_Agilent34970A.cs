@@ -417,7 +417,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             WriteString("CONF:TEMP TC," + useTempSetting.thermocoupleType + ",(@" + Channel + ")");
             // The FIX branch sends the fixed temperature value. Every other junction sends its
             // enum name as the junction type.
-            if (useTempSetting.referenceJunction == ReferenceJunction.FIX)
+            if (useTempSetting.referenceJunction == ReferenceJunction.Fixed)
             {
                 WriteString("TEMP:TRAN:TC:RJUN " + useTempSetting.referenceJunctionFixed);
             }
@@ -883,9 +883,9 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             // These are the defaults for a channel with no stored temperature setting: Celsius,
             // type K, internal junction, fixed junction temperature 0.0.
             TemperatureSetting setting = new TemperatureSetting (
-                TemperatureUnits.C,
+                TemperatureUnits.Celcius,
                 ThermocoupleType.K,
-                ReferenceJunction.INT,
+                ReferenceJunction.Internal,
                 0.0);
             return setting;
         }

@@ -145,7 +145,7 @@ namespace RALNOZA.TILib.RFSwitch
 
                     throw (new ArgumentOutOfRangeException("switchIndex", exceptionMsg));
                 }
-                return (SwitchType.FourPort);
+                return (SwitchType.SPDT);
             }
             catch (Exception e)
             {

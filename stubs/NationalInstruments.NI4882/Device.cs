@@ -1,0 +1,205 @@
+// Stand-in for NI-488.2's NationalInstruments.NI4882.Device (the members the GPIB interfaces call
+// through reflection). Each board/primary/secondary address is one instrument that keeps the state
+// its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it, with the rules of the
+// stand-in Visa32 library: headers compare in SCPI short form, "HEADER a,b" also answers
+// "HEADER? a" with b, an unknown query queues -113 and answers nothing, so the read times out;
+// SYST:ERR? reads the error queue, *CLS clears it, *OPC? answers 1 (every operation completes at
+// once). A message may hold several commands separated by ';'; a leading ':' (the root) is dropped.
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace NationalInstruments.NI4882
+{
+    public class Device : IDisposable
+    {
+        private class Instrument
+        {
+            public readonly Dictionary<string, string> State = new Dictionary<string, string>();
+            public readonly Queue<string> Replies = new Queue<string>();
+            public readonly Queue<string> Errors = new Queue<string>();
+        }
+
+        private static readonly Dictionary<string, Instrument> instruments = new Dictionary<string, Instrument>();
+        private readonly Instrument instrument;
+        private readonly string address;
+        private bool disposed;
+
+        public Device(int boardNumber, byte primaryAddress, byte secondaryAddress)
+        {
+            address = boardNumber + "::" + primaryAddress + "::" + secondaryAddress;
+            lock (instruments)
+            {
+                if (!instruments.TryGetValue(address, out instrument))
+                {
+                    instrument = new Instrument();
+                    instruments[address] = instrument;
+                }
+            }
+            IOTimeout = 13;
+            DefaultBufferSize = 1024;
+        }
+
+        /// <summary>NI timeout code (13 = 10 s).</summary>
+        public int IOTimeout { get; set; }
+
+        public int DefaultBufferSize { get; set; }
+
+        public void Clear()
+        {
+            Check();
+            instrument.Replies.Clear();
+        }
+
+        /// <summary>Status byte: MAV (0x10) while a reply waits to be read.</summary>
+        public short SerialPoll()
+        {
+            Check();
+            return (short)(instrument.Replies.Count > 0 ? 0x10 : 0);
+        }
+
+        public void Write(string data)
+        {
+            Check();
+            foreach (string line in data.Split('\n'))
+            {
+                foreach (string unit in line.Split(';'))
+                {
+                    Execute(unit.Trim());
+                }
+            }
+        }
+
+        public void Write(byte[] data)
+        {
+            Write(Encoding.ASCII.GetString(data));
+        }
+
+        public string ReadString()
+        {
+            Check();
+            if (instrument.Replies.Count == 0)
+            {
+                throw new GpibException("Timeout: the instrument at " + address + " has nothing to send.");
+            }
+            return instrument.Replies.Dequeue() + "\n";
+        }
+
+        public string ReadString(int count)
+        {
+            string reply = ReadString();
+            if (reply.Length > count)
+            {
+                instrument.Replies.Enqueue(reply.Substring(count));
+                reply = reply.Substring(0, count);
+            }
+            return reply;
+        }
+
+        public byte[] ReadByteArray(int count)
+        {
+            return Encoding.ASCII.GetBytes(ReadString(count));
+        }
+
+        public void Dispose()
+        {
+            disposed = true;
+        }
+
+        private void Check()
+        {
+            if (disposed)
+            {
+                throw new ObjectDisposedException("Device " + address);
+            }
+        }
+
+        private void Execute(string unit)
+        {
+            if (unit.Length == 0)
+            {
+                return;
+            }
+            int space = unit.IndexOfAny(new[] { ' ', '\t' });
+            string header = (space < 0 ? unit : unit.Substring(0, space)).TrimStart(':');
+            string args = space < 0 ? "" : unit.Substring(space + 1).Trim();
+            bool query = header.EndsWith("?");
+            string key = ShortForm(query ? header.Substring(0, header.Length - 1) : header);
+
+            if (key == "*CLS")
+            {
+                instrument.Errors.Clear();
+                return;
+            }
+            if (query && (key.EndsWith("SYST:ERR") || key.EndsWith("SYST:ERR:ALL")))
+            {
+                if (instrument.Errors.Count == 0)
+                {
+                    instrument.Replies.Enqueue("0,\"No error\"");
+                }
+                else if (key.EndsWith("ALL"))
+                {
+                    instrument.Replies.Enqueue(string.Join(",", instrument.Errors.ToArray()));
+                    instrument.Errors.Clear();
+                }
+                else
+                {
+                    instrument.Replies.Enqueue(instrument.Errors.Dequeue());
+                }
+                return;
+            }
+            if (query)
+            {
+                string value;
+                if (instrument.State.TryGetValue(args.Length > 0 ? key + " " + args : key, out value))
+                {
+                    instrument.Replies.Enqueue(value);
+                }
+                else if (key == "*IDN")
+                {
+                    instrument.Replies.Enqueue("Stand-in,GPIB instrument," + address + ",1.0");
+                }
+                else if (key == "*OPC")
+                {
+                    instrument.Replies.Enqueue("1");
+                }
+                else
+                {
+                    instrument.Errors.Enqueue("-113,\"Undefined header\"");
+                }
+                return;
+            }
+            instrument.State[key] = args;
+            int comma = args.IndexOf(',');
+            if (comma >= 0)
+            {
+                instrument.State[key + " " + args.Substring(0, comma).Trim()] = args.Substring(comma + 1).Trim();
+            }
+        }
+
+        /// <summary>SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel.</summary>
+        private static string ShortForm(string header)
+        {
+            var parts = header.Split(':');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                string p = parts[i];
+                int letters = 0;
+                while (letters < p.Length && char.IsLetter(p[letters]))
+                {
+                    letters++;
+                }
+                int keep = letters > 4 ? ("AEIOUaeiou".IndexOf(p[3]) >= 0 ? 3 : 4) : letters;
+                parts[i] = (p.Substring(0, keep) + p.Substring(letters)).ToUpperInvariant();
+            }
+            return string.Join(":", parts);
+        }
+    }
+
+    public class GpibException : Exception
+    {
+        public GpibException(string message) : base(message)
+        {
+        }
+    }
+}
