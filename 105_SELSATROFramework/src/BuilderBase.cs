@@ -30,11 +30,11 @@ namespace SELSATRO.Framework {
         protected List<WorkerThreadBase> workerThreads = new List<WorkerThreadBase>();
 
         /// <summary>
-        /// The packet list is stored in the field aa. Derived builders must assign aa for
+        /// The packet list is stored in the field packetList. Derived builders must assign packetList for
         /// PacketList to return anything.
         /// </summary>
-        public PacketListBase PacketList { get { return this.aa; } }
-        protected PacketListBase aa;
+        public PacketListBase PacketList { get { return this.packetList; } }
+        protected PacketListBase packetList;
 
         public APIBase API { get { return this.api; } }
         protected APIBase api;

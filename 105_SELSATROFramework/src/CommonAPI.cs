@@ -69,9 +69,9 @@ namespace SELSATRO.Framework {
         }
 
         public virtual void SetSleepMode(ConnectionSpecificProtocolInfo.SleepModeState sleepMode) {
-            // USB links accept only AWAKE. Any other mode is logged as a warning and dropped
+            // USB links accept only IN_BAND_ALWAYS_AWAKE. Any other mode is logged as a warning and dropped
             // without changing the cached state.
-            if (this.connection != null && this.connection is ConnectionUsbBase && sleepMode != ConnectionSpecificProtocolInfo.SleepModeState.AWAKE) {
+            if (this.connection != null && this.connection is ConnectionUsbBase && sleepMode != ConnectionSpecificProtocolInfo.SleepModeState.IN_BAND_ALWAYS_AWAKE) {
                 this.logger.NotifyObserver(new LogMessage(LogMessageType.Warning, String.Format("Sleep mode " + sleepMode + " not supported for USB connection.")));
                 return;
             }

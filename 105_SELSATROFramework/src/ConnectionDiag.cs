@@ -115,7 +115,7 @@ namespace SELSATRO.Framework
 
         public void Receive(ushort logCode)
         {
-            LogMessage logMessage;
+            QC.QMSLPhone.DiagLogMessage logMessage;
 
             // When messages are queued, every one for this log code goes to observers until the
             // library reports none left.

@@ -12,7 +12,7 @@ namespace SELSATRO.Framework
     public abstract class GooierBase
     {
         [DllImport("user32.dll")]
-        public static extern bool SetWindowText(IntPtr hWnd, string lpString);
+        public static extern bool SetWindowText(int hWnd, string lpString);
 
         [DllImport("user32.dll")]
         public static extern int GetActiveWindow();
@@ -25,7 +25,7 @@ namespace SELSATRO.Framework
 
         protected readonly List<ToolStripStatusLabel> customToolStripStatusLabels = new List<ToolStripStatusLabel>();
 
-        protected readonly string technology;
+        protected readonly string technologyName;
         protected readonly int mainWindowHandle;
 
         string titleBarMessage;
@@ -42,7 +42,7 @@ namespace SELSATRO.Framework
 
         public string TechnologyName
         {
-            get { return technology; }
+            get { return technologyName; }
         }
 
         public string TitleBarMessage
@@ -78,7 +78,7 @@ namespace SELSATRO.Framework
 
         public GooierBase(string technologyName, Logger logger)
         {
-            technology = technologyName;
+            this.technologyName = technologyName;
             this.logger = logger;
             // Records whichever window is active when this object is built, as returned by
             // GetActiveWindow.

@@ -213,7 +213,7 @@ namespace SELSATRO.Framework
         /// <param name="valueList">The value list.</param>
         /// <param name="includeSpaces">if set to <c>true</c> [include spaces].</param>
         /// <returns></returns>
-        protected string FormatValue(List<uint> valueList, int lengthBits, bool includeSpaces)
+        protected string FormatValue(List<uint> valueList, int lengthBits, bool includeSpaces = false)
         {
             StringBuilder valueStringBuilder = new StringBuilder();
             int spaceCount = 0;
@@ -255,7 +255,7 @@ namespace SELSATRO.Framework
         /// <param name="valueList">The value list.</param>
         /// <param name="includeSpaces">if set to <c>true</c> [include spaces].</param>
         /// <returns></returns>
-        protected string FormatValue(List<uint> valueList, int startIndex, int lengthBits, bool includeSpaces)
+        protected string FormatValue(List<uint> valueList, int startIndex, int lengthBits, bool includeSpaces = false)
         {
             StringBuilder valueStringBuilder = new StringBuilder();
             int spaceCount = 0;
@@ -308,7 +308,7 @@ namespace SELSATRO.Framework
         /// <param name="lengthBits">Length bits.</param>
         /// <param name="valueString">The value string.</param>
         /// <param name="littleEndian">Is the order of bytes Little Endian.</param>
-        protected void FormatValueList(List<uint> valueList, int startIndex, int lengthBits, string valueString, bool littleEndian)
+        protected void FormatValueList(List<uint> valueList, int startIndex, int lengthBits, string valueString, bool littleEndian = false)
         {
             // valueString is expected to hold exactly byteLength bytes, most significant first;
             // fewer bytes make valueBytes index out of range.

@@ -10,7 +10,9 @@ namespace SELSATRO.Framework
         ERROR,
         RETURN,
         BREAK,
-        CONTINUE
+        CONTINUE,
+        JALLANOR_OK = OK,
+        JALLANOR_ERROR = ERROR
     }
     public delegate JallanorResult JallanorCommandDelegate(string[] args);
     public  enum JallanorFreeProcSpecialValue
@@ -20,6 +22,7 @@ namespace SELSATRO.Framework
         /// </summary>
         STATIC = 0,
         VOLATILE = 1,
-        DYNAMIC = 3
+        DYNAMIC = 3,
+        JALLANOR_VOLATILE = VOLATILE
     }
 }

@@ -9,6 +9,9 @@ namespace SELSATRO.Framework
         Warning,
         Info,
         Verbose,
-        RawData
+        RawData,
+        // The names the technologies' code uses for these types
+        ERROR = Error, Fail = Error, Warn = Warning, INFO = Info, Information = Info, MESSAGE = Info, Status = Info,
+        Debug = Verbose, InComing = RawData, OutGoing = RawData
     }
 }

@@ -34,6 +34,11 @@ namespace SELSATRO.Framework
         /// </summary>
         private bool skipNextPacket = false;
 
+        /// <summary>
+        /// The wait when a caller names none.
+        /// </summary>
+        public const int DefaultTimeoutMilliseconds = 1000;
+
         public ModeAgnosticDataReceiver(APIBase api)
         {
             this.api = api;
@@ -143,7 +148,7 @@ namespace SELSATRO.Framework
         /// <param name="packetType">The packet type that we want to receive</param>
         /// <returns>The next packet that matches the specified type to be received</returns>
         /// <exception cref="TimeoutException">Thrown when waiting for too long, based upon the specified timeout value</exception>
-        public PacketBase Receive(Type packetType, int timeoutMilliseconds)
+        public PacketBase Receive(Type packetType, int timeoutMilliseconds = DefaultTimeoutMilliseconds)
         {
             if (packetReceiveMode == PacketReceiveMode.Synchronous)
             {
@@ -208,7 +213,7 @@ namespace SELSATRO.Framework
         /// <param name="packetTypes">The set of packet types that we want to receive</param>
         /// <returns>The next packet that matches one of the specified types to be received</returns>
         /// <exception cref="TimeoutException">Thrown when waiting for too long, based upon the specified timeout value</exception>
-        public PacketBase Receive(Type[] packetTypes, int timeoutMilliseconds)
+        public PacketBase Receive(Type[] packetTypes, int timeoutMilliseconds = DefaultTimeoutMilliseconds)
         {
             if (packetReceiveMode == PacketReceiveMode.Synchronous)
             {
@@ -273,7 +278,7 @@ namespace SELSATRO.Framework
         /// <param name="packetTypes">The set of packet types that we want to receive all of</param>
         /// <returns>A collection of received packets that match each one of the specified types</returns>
         /// <exception cref="TimeoutException">Thrown when waiting for too long, based upon the specified timeout value</exception>
-        public List<PacketBase> ReceiveAll(Type[] packetTypes, int timeoutMilliseconds)
+        public List<PacketBase> ReceiveAll(Type[] packetTypes, int timeoutMilliseconds = DefaultTimeoutMilliseconds)
         {
             if (packetReceiveMode == PacketReceiveMode.Synchronous)
             {

@@ -10,8 +10,6 @@ using System.Threading;
 
 using SELSATRO.Framework;
 using QC.QMSLPhone;
-using QC.QMSLPhone.Phone;
-using QC.QMSLPhone.ConnectionProvider;
 
 using System.Runtime.InteropServices; //needed for 'StrCmpLogicalW'
 
@@ -449,7 +447,7 @@ namespace SELSATRO.Framework
         private Handshake serialSelectedHandShake = Handshake.None;
         #endregion
         #region Usb Member Variables
-        private UsbDeviceInfo usbSelectedDeviceInfo = null;
+        private UsbDeviceInfo usbSelectedDeviceInfo;
         private string usbSelectedDeviceInfoPath = "";
         private List<UsbDeviceInfo> usbDisplayedDeviceList = new List<UsbDeviceInfo>();
         #endregion
@@ -1036,6 +1034,7 @@ namespace SELSATRO.Framework
             DIAG,
             TCP,
             MAXIMUM,
+            Serial = SERIAL, Diag = DIAG,
         };
         #endregion
 

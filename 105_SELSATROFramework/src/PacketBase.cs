@@ -8,7 +8,7 @@ namespace SELSATRO.Framework
     /// framework library to create packets which can be converted to textual strings and vice-versa.
     /// Also <see cref="IDeepCopyable{T}"/> provides the mechanism of <see cref="PacketBase"/>'s <see cref="PacketBase.DeepCopy"/>.
     /// </summary>
-    public abstract class PacketBase : IDeepCopyable<PacketBase>
+    public abstract partial class PacketBase : IDeepCopyable<PacketBase>
     {
         /// <summary>
         /// Kept outside the packet's bit form; only DeepCopy carries it across, and it is never

@@ -16,6 +16,7 @@ namespace SELSATRO.Framework
         public bool LittleEndianTransport;
         public bool OmittedFromTransport;
         public DataEntryMode DataEntryMode;
+        public bool IsVendorDefinedValue;
         
         /// <summary>
         /// Initializes a new packet field with specified values
@@ -55,8 +56,9 @@ namespace SELSATRO.Framework
         /// </param>
         public PacketFieldInfo(string parameterName,
                 string description, int length, string value,
-                string valueNote, string minValueHex, string maxValueHex, bool settable,
-                bool littleEndianTransport, bool omitFromTransport, DataEntryMode dataEntryMode) {
+                string valueNote = "", string minValueHex = "", string maxValueHex = "", bool settable = true,
+                bool littleEndianTransport = false, bool omitFromTransport = false, DataEntryMode dataEntryMode = DataEntryMode.RightAlignedHex,
+                bool isVendorDefinedValue = false) {
             // No value is checked here. Length, Value, MinValueHex and MaxValueHex are stored as
             // given, even when they disagree with each other.
             ParameterName = parameterName;
@@ -70,6 +72,7 @@ namespace SELSATRO.Framework
             LittleEndianTransport = littleEndianTransport;
             OmittedFromTransport = omitFromTransport;
             this.DataEntryMode = dataEntryMode;
+            IsVendorDefinedValue = isVendorDefinedValue;
         }
 
         /// <summary>
@@ -81,7 +84,7 @@ namespace SELSATRO.Framework
             // added here and to the constructor, or copies will lose it.
             return new PacketFieldInfo(ParameterName, Description,
                 Length, Value, ValueNote, MinValueHex, MaxValueHex, Settable,
-                LittleEndianTransport, OmittedFromTransport, DataEntryMode);
+                LittleEndianTransport, OmittedFromTransport, DataEntryMode, IsVendorDefinedValue);
         }
     }
 }

@@ -106,7 +106,7 @@ namespace SELSATRO.Framework
                     // argument name in PascalCase, e.g. "max_speed" becomes "MaxSpeed"; names with
                     // an indexer such as "slot-id[0]" are tried only after that, using the part
                     // before '['.
-                    SetProperty(propertyInfo, userFieldsValue, parameterValueString, packet.Info.FieldInfoList.Find(packetFieldInfo =>
+                    SetProperty(propertyInfo, userFieldsValue, parameterValueString, (packet.Info.FieldInfoList.Find(packetFieldInfo =>
                         {
                             string[] packetFieldBits = packetFieldInfo.ParameterName.Replace(UIMEMBER_LINKER, UIMEMBER_LINKER_REPLACEMENT).Replace(UIMEMBER_DELIMITER, UIMEMBER_DELIMITER_REPLACEMENT).Split(new[] { UIMEMBER_DELIMITER_REPLACEMENT }, StringSplitOptions.RemoveEmptyEntries);
                             return string.Join(string.Empty, packetFieldBits.Select(s => string.Concat(char.ToUpper(s[0]), s.ToLower().Remove(0, 1)))) == parameterName;
@@ -118,7 +118,7 @@ namespace SELSATRO.Framework
                                 return string.Join(string.Empty, packetFieldBits.Select(s => string.Concat(char.ToUpper(s[0]), s.ToLower().Remove(0, 1)))) == parameterName;
                             }
                             return false;
-                        }).DataEntryMode);
+                        })).DataEntryMode);
                     setParameterCount++;
                 }
                 else

@@ -143,9 +143,9 @@ namespace SELSATRO.Framework
 			{
 				// Notification payload: byte 0 picks the action; for I2CRead, byte 1 is the read
 				// length.
-				if (packetData.bytes[0] == (int)UARTToI2CNotification.I2CRead)
+				if (packetData.bytes[0] == (int)PacketDataNotification.SendReadRequest)
 					this.SendI2CRead((byte)packetData.bytes[1]);
-				else if (packetData.bytes[0] == (int)UARTToI2CNotification.FlushOutGoingData)
+				else if (packetData.bytes[0] == (int)PacketDataNotification.FlushData)
 					this.FlushOutgoingData();
 				else
 					throw new Exception("Unsupported packet data notification: " + (packetData.bytes[0]).ToString());
@@ -303,7 +303,7 @@ namespace SELSATRO.Framework
 
 						if (!this.ignoreInterrupts)
 						{
-							IncomingPacketData interruptNotification = new IncomingPacketData(PacketDataType.Notification, (byte)UARTToI2CNotification.InterruptReceived);
+							IncomingPacketData interruptNotification = new IncomingPacketData(PacketDataType.Notification, (byte)PacketDataNotification.GotInterruptIndication);
 							this.receiveDataNotifier.NotifyObservers(interruptNotification);
 						}
 						else

@@ -235,7 +235,7 @@ namespace SELSATRO.Framework
 				if (adjustedTimeout < 0)
 					break;
 			}
-			throw new TimeoutException("Timeout waiting for one of a list of packets: " + Conversions.GenericArrayToString(packetTypes));
+			throw new TimeoutException("Timeout waiting for one of a list of packets: " + Conversions.GenericArrayToString<Type>(packetTypes));
 		}
 
 		public List<PacketBase> ReceiveAllTypesInList(Type[] packetTypes, TimeSpan timeout)
@@ -301,7 +301,7 @@ namespace SELSATRO.Framework
 					break;
 			}
 
-			throw new TimeoutException("Timeout waiting for all packets in a list: " + Conversions.GenericArrayToString(packetTypes));
+			throw new TimeoutException("Timeout waiting for all packets in a list: " + Conversions.GenericArrayToString<Type>(packetTypes));
 		}
 
 		public PacketBase ReceiveOnePatternInList(PacketMatchPattern[] packetMatchPatterns, TimeSpan timeout)
@@ -341,7 +341,7 @@ namespace SELSATRO.Framework
 					break;
 			}
 
-			throw new TimeoutException("Timeout waiting for one of a list of packet patterns: " + Conversions.GenericArrayToString(packetMatchPatterns));
+			throw new TimeoutException("Timeout waiting for one of a list of packet patterns: " + Conversions.GenericArrayToString<PacketMatchPattern>(packetMatchPatterns));
 		}
 
 		public void SetQueueRejectTypeList(List<Type> typeList)

@@ -20,7 +20,7 @@ namespace SELSATRO.CYNENIA.ZigBee
     /// zigBeeRemoteDeviceInfoList: row 0 is the local-device header and each later row is one
     /// remote device.
     /// </summary>
-    public class ZigBeeGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public class ZigBeeGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         #region Protected Variables
 

@@ -1,6 +1,6 @@
 using System;
 using SELSATRO.Framework;
-using SELSATRO.Framework.APIBase;
+using static SELSATRO.Framework.APIBase;
 using SELSATRO.CYNENIA.FM.Packets;
 
 namespace SELSATRO.CYNENIA.FM

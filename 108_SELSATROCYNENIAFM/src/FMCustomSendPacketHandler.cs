@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SELSATRO.Framework;
-using SELSATRO.Framework.APIBase;
+using static SELSATRO.Framework.APIBase;
 using SELSATRO.CYNENIA.FM.Packets;
 
 namespace SELSATRO.CYNENIA.FM

@@ -163,6 +163,7 @@ namespace SELSATRO.CYNENIA.FMHCI.Packets
         InvalidDefaultDataModeValue
     };
 
+#if false // ErrorCodeType.cs holds the fuller ErrorCodeEnum (wire values and ErrorCodeInfo); this repeat stays out.
     /// <summary>
     /// The trailing Invalid value is one past the largest code.
     /// </summary>
@@ -181,6 +182,7 @@ namespace SELSATRO.CYNENIA.FMHCI.Packets
         PARAMETER_OUT_OF_MANDATORY_RANGE = 10,
         InvalidErrorCodeValue
     };
+#endif
 
     public enum InjectionSideEnum
     {

@@ -11,6 +11,7 @@ namespace SELSATRO.CYNENIA.FMHCI.Packets
         /// Indicates the ErrorCode value when the Error Status is SUCCESS.
         /// </summary>
         SUCCESS = 0x00,
+        Success = SUCCESS,
 
         /// <summary>
         /// Indicates an attempt to create, disconnect, or modify a transmitter flow with

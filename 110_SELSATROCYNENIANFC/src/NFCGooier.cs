@@ -12,7 +12,7 @@ namespace SELSATRO.CYNENIA.NFC
 	/// the connection, and keeps the open/close controls in step with connection state
 	/// notifications.
 	/// </summary>
-	public class NFCGooier : GooierBase, IObserver<ConnectionStateChangeInfo>
+	public class NFCGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>
 	{
 		protected const string menuTextOpenConnection	= "Open Connection";
 		protected const string menuTextCloseConnection= "Close Connection";

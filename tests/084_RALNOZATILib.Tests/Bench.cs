@@ -4,6 +4,9 @@ using System.Linq;
 using System.Reflection;
 using RALNOZA.TILib.ResourceManager;
 
+// The ResourceManager is one per process: its configuration and drivers are shared by every test.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RALNOZATILib.Tests
 {
     /// <summary>

@@ -8,6 +8,7 @@ namespace SELSATRO.CYNENIA.ZigBee.Packets
   public enum AssociationStatusEnum
   {
     Association_Successful = 0x00,
+    SUCCESS = Association_Successful,
     PAN_AT_CAPACITY = 0x01,
     PAN_ACCESS_DENIED = 0x02,
     RESERVED = 0x03,

@@ -1,6 +1,5 @@
 using System;
 using SELSATRO.Framework;
-using SELSATRO.CYNENIA.Utilities;
 
 namespace SELSATRO.CYNENIA.ZigBee.Packets
 {

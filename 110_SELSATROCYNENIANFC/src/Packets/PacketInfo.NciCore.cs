@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FrameworkHelper = SELSATRO.Framework.Helper;
 
 namespace SELSATRO.CYNENIA.NFC.Packets
 {
@@ -62,7 +61,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              CoreConnCreateCmd.UserFieldsWrapper.DestinationTypeInfo.DestinationTypeToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.DestinationType, 8),
-                                                             CoreConnCreateCmd.UserFieldsWrapper.DestinationTypeInfo.DestinationTypeToString((CoreConnCreateCmd.UserFieldsWrapper.DestinationType)CoreConnCreateCmd.UserFieldsWrapper.DestinationTypeInfo.ValueToDestinationType(p.UserFields.DestinationType))));
+                                                             CoreConnCreateCmd.UserFieldsWrapper.DestinationTypeInfo.DestinationTypeToString((CoreConnCreateCmd.UserFieldsWrapper.DestinationTypeEnum)CoreConnCreateCmd.UserFieldsWrapper.DestinationTypeInfo.ValueToDestinationType(p.UserFields.DestinationType))));
             
             // This only shows the count as it is stored. The loop below walks the real list
             // length, so a count that disagrees with the list still shows every entry, and no
@@ -80,7 +79,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                                      CoreConnCreateCmd.DestinationSpecificParameterSubField.TypeInfo.TypeToDescription(),
                                                                      8,
                                                                      FormatValue(p.UserFields.DestinationSpecificParameterList[i].Type, 8),
-                                                                     CoreConnCreateCmd.DestinationSpecificParameterSubField.TypeInfo.TypeToString((CoreConnCreateCmd.DestinationSpecificParameterSubField.Type)CoreConnCreateCmd.DestinationSpecificParameterSubField.TypeInfo.ValueToType(p.UserFields.DestinationSpecificParameterList[i].Type))));
+                                                                     CoreConnCreateCmd.DestinationSpecificParameterSubField.TypeInfo.TypeToString((CoreConnCreateCmd.DestinationSpecificParameterSubField.TypeEnum)CoreConnCreateCmd.DestinationSpecificParameterSubField.TypeInfo.ValueToType(p.UserFields.DestinationSpecificParameterList[i].Type))));
 
                     fieldInfoList.Add(new Framework.PacketFieldInfo(("Length[" + i.ToString() + "]"),
                                                                      "Length of Value (m).",
@@ -224,7 +223,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
             // The 32–255 range is only descriptive text. Nothing here checks the edited value
             // against it.
@@ -237,7 +236,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCreditsInfo.InitialNumberOfCreditsToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.InitialNumberOfCredits, 8),
-                                                             CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCreditsInfo.InitialNumberOfCreditsToString((CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCredits)CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCreditsInfo.ValueToInitialNumberOfCredits(p.UserFields.InitialNumberOfCredits))));
+                                                             CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCreditsInfo.InitialNumberOfCreditsToString((CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCreditsEnum)CoreConnCreateRsp.UserFieldsWrapper.InitialNumberOfCreditsInfo.ValueToInitialNumberOfCredits(p.UserFields.InitialNumberOfCredits))));
             
             // The whole byte is shown, including the upper four bits that the description calls
             // RFU. It is not masked to the Conn ID nibble.
@@ -411,7 +410,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
         }
 
@@ -595,7 +594,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
         }
 
@@ -670,7 +669,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
             fieldInfoList.Add(new Framework.PacketFieldInfo("Conn ID",
                                                              "The identifier of the Logical Connection where the error occurred. The four least significant bits of the octet SHALL contain the Conn ID as defined in Table 4. The four most significant bits are RFU.",

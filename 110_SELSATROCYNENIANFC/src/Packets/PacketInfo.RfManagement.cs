@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FrameworkHelper = SELSATRO.Framework.Helper;
 
 namespace SELSATRO.CYNENIA.NFC.Packets
 {
@@ -70,19 +69,19 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                                  RfProtocolsInfo.RfProtocolsToDescription(),
                                                                  8,
                                                                  FormatValue(p.UserFields.MappingConfigurationList[i].RfProtocol, 8),
-                                                                 RfProtocolsInfo.RfProtocolsToString((RfProtocols)RfProtocolsInfo.ValueToRfProtocols(p.UserFields.MappingConfigurationList[i].RfProtocol))));
+                                                                 RfProtocolsInfo.RfProtocolsToString((RfProtocolsEnum)RfProtocolsInfo.ValueToRfProtocols(p.UserFields.MappingConfigurationList[i].RfProtocol))));
 
                 fieldInfoList.Add(new Framework.PacketFieldInfo(("Mode[" + i.ToString() + "]"),
                                                                  RfDiscoverMapCmd.MappingConfigurationSubField.ModeInfo.ModeToDescription(),
                                                                  8,
                                                                  FormatValue(p.UserFields.MappingConfigurationList[i].Mode, 8),
-                                                                 RfDiscoverMapCmd.MappingConfigurationSubField.ModeInfo.ModeToString((RfDiscoverMapCmd.MappingConfigurationSubField.Mode)RfDiscoverMapCmd.MappingConfigurationSubField.ModeInfo.ValueToMode(p.UserFields.MappingConfigurationList[i].Mode))));
+                                                                 RfDiscoverMapCmd.MappingConfigurationSubField.ModeInfo.ModeToString((RfDiscoverMapCmd.MappingConfigurationSubField.ModeEnum)RfDiscoverMapCmd.MappingConfigurationSubField.ModeInfo.ValueToMode(p.UserFields.MappingConfigurationList[i].Mode))));
 
                 fieldInfoList.Add(new Framework.PacketFieldInfo(("RF Interface[" + i.ToString() + "]"),
                                                                  RfInterfacesInfo.RfInterfacesToDescription(),
                                                                  8,
                                                                  FormatValue(p.UserFields.MappingConfigurationList[i].RfInterface, 8),
-                                                                 RfInterfacesInfo.RfInterfacesToString((RfInterfaces)RfInterfacesInfo.ValueToRfInterfaces(p.UserFields.MappingConfigurationList[i].RfInterface))));
+                                                                 RfInterfacesInfo.RfInterfacesToString((RfInterfacesEnum)RfInterfacesInfo.ValueToRfInterfaces(p.UserFields.MappingConfigurationList[i].RfInterface))));
             }
         }
 
@@ -182,7 +181,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
 		}
 
@@ -258,7 +257,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              MoreFieldValuesInfo.MoreFieldValuesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.More, 8),
-                                                             MoreFieldValuesInfo.MoreFieldValuesToString((MoreFieldValues)MoreFieldValuesInfo.ValueToMoreFieldValues(p.UserFields.More))));
+                                                             MoreFieldValuesInfo.MoreFieldValuesToString((MoreFieldValuesEnum)MoreFieldValuesInfo.ValueToMoreFieldValues(p.UserFields.More))));
             
             // The description requires at least one entry, but an empty list is still shown here,
             // with just the two header fields.
@@ -274,7 +273,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                                  TlvCodingForListenModeRoutingInfo.TlvCodingForListenModeRoutingToDescription(),
                                                                  8,
                                                                  FormatValue(p.UserFields.RoutingEntryList[i].Type, 8),
-                                                                 TlvCodingForListenModeRoutingInfo.TlvCodingForListenModeRoutingToString((TlvCodingForListenModeRouting)TlvCodingForListenModeRoutingInfo.ValueToTlvCodingForListenModeRouting(p.UserFields.RoutingEntryList[i].Type))));
+                                                                 TlvCodingForListenModeRoutingInfo.TlvCodingForListenModeRoutingToString((TlvCodingForListenModeRoutingEnum)TlvCodingForListenModeRoutingInfo.ValueToTlvCodingForListenModeRouting(p.UserFields.RoutingEntryList[i].Type))));
 
                 fieldInfoList.Add(new Framework.PacketFieldInfo(("Length[" + i.ToString() + "]"),
                                                                  "The length of Value (x).",
@@ -408,7 +407,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
 		}
 
@@ -542,7 +541,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
                                                              StatusCodesInfo.StatusCodesToDescription(),
                                                              8,
                                                              FormatValue(p.UserFields.Status, 8),
-                                                             StatusCodesInfo.StatusCodesToString((StatusCodes)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
+                                                             StatusCodesInfo.StatusCodesToString((StatusCodesEnum)StatusCodesInfo.ValueToStatusCodes(p.UserFields.Status))));
             
 		}
 

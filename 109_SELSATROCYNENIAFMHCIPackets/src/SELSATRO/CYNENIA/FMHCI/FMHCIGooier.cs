@@ -14,7 +14,7 @@ namespace SELSATRO.CYNENIA.FMHCI
     /// GUI for the FM HCI plug-in: menu and toolbar for opening and closing connections and loading
     /// NVM, patch and spur table files, plus connection state updates from the API.
     /// </summary>
-    public class FMHCIGooier : GooierBase, IObserver<ConnectionStateChangeInfo>
+    public class FMHCIGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>
     {
         public FMHCIGooier(string            technologyName,
                              Logger            logger,

@@ -386,12 +386,12 @@ namespace SELSATRO.CYNENIA.FMHCI
         // executed. Using receiveDataNotifierPostProcessing, we can get the
         // packet after it is received to store it somewhere, do something with
         // it, etc.
-        public void RegisterReceiveDataObserverPostProcessing(IObserver<IncomingPacketData> observer)
+        public void RegisterReceiveDataObserverPostProcessing(SELSATRO.Framework.IObserver<IncomingPacketData> observer)
         {
             receiveDataNotifierPostProcessing.RegisterObserver(observer);
         }
 
-        public void UnregisterReceiveDataObserverPostProcessing(IObserver<IncomingPacketData> observer)
+        public void UnregisterReceiveDataObserverPostProcessing(SELSATRO.Framework.IObserver<IncomingPacketData> observer)
         {
             receiveDataNotifierPostProcessing.UnregisterObserver(observer);
         }

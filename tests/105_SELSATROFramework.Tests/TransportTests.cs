@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using QC.QMSLPhone;
+using SELSATRO.Framework;
+using Xunit;
+
+namespace SELSATRO.Framework.Tests
+{
+    public class TransportTests
+    {
+        private static ConnectionDiag OpenDiag(List<IncomingPacketData> received)
+        {
+            ConnectionDiag connection = new ConnectionDiag();
+            connection.RegisterReceiveDataObserver(new GenericObserver<IncomingPacketData>(received.Add));
+            connection.Open("COM1", LibraryModeEnum.q2k, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD);
+            return connection;
+        }
+
+        [Fact]
+        public void Diag_FtmRequestGoesThroughThePhone_AndItsEchoComesBackWithoutWarning()
+        {
+            List<IncomingPacketData> received = new List<IncomingPacketData>();
+            ConnectionDiag connection = OpenDiag(received);
+            byte[] request = { 0x4B, 0x0B, 0x05, 0x00, 0x00, 0x00, 0x03, 0x00 };
+
+            connection.Send(new OutgoingPacketData(request));
+
+            Assert.True(connection.IsOpen());
+            Assert.Equal(request, received.Single().bytes);
+            connection.Close();
+            Assert.False(connection.IsOpen());
+        }
+
+        [Fact]
+        public void Diag_CommandThePhoneRefuses_GivesBadCommandAndAWarning()
+        {
+            List<IncomingPacketData> received = new List<IncomingPacketData>();
+            ConnectionDiag connection = OpenDiag(received);
+
+            connection.Send(new OutgoingPacketData(new byte[] { 0x7E, 0x01 }));
+
+            Assert.Equal(new byte[] { 0x13, 0x7E, 0x01 }, received[0].bytes);
+            Assert.Equal(PacketDataType.WarningMessage, received[1].type);
+            connection.Close();
+        }
+
+        [Fact]
+        public void Diag_AsyncLogsOfConfiguredCodes_AreDrainedByTheLogCodeNotification()
+        {
+            List<IncomingPacketData> received = new List<IncomingPacketData>();
+            ConnectionDiag connection = OpenDiag(received);
+            connection.ConfigureAsyncReceive(new ushort[] { 6571 });
+            connection.Send(new OutgoingPacketData(new byte[] { 0x4B, 0x0B, 0x20, 0x00, 0xAA }));
+            received.Clear();
+
+            connection.Send(new OutgoingPacketData(PacketDataType.Notification, BitConverter.GetBytes((ushort)6571)));
+
+            byte[] log = received.Single().bytes;
+            Assert.Equal(new object[] { (byte)0x10, (ushort)6571, (byte)0xAA }, new object[] { log[0], BitConverter.ToUInt16(log, 6), log.Last() });
+            connection.Close();
+        }
+
+        [Fact]
+        public void Diag_OpenOnAPortWithoutPhone_FailsAndStaysClosed()
+        {
+            ConnectionDiag connection = new ConnectionDiag();
+            Assert.ThrowsAny<Exception>(() => connection.Open("COM9", LibraryModeEnum.q2k, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD));
+            Assert.False(connection.IsOpen());
+            Assert.Throws<Exception>(() => connection.Send(new OutgoingPacketData(new byte[] { 0x4B })));
+        }
+
+        [Fact]
+        public void Diag_PortNamesComeFromThePhonesAttached()
+        {
+            Assert.Equal(new[] { "COM1" }, ConnectionDiag.GetPortNames(LibraryModeEnum.q2k, 4));
+        }
+
+        private class FtmProtocol : ProtocolDiagBase
+        {
+            public override ushort FtmCommandCode { get { return 5; } }
+        }
+
+        [Fact]
+        public void DiagProtocol_WrapsDataInDiagAndFtmHeaders_AndDropsOtherKinds()
+        {
+            FtmProtocol protocol = new FtmProtocol();
+            List<OutgoingPacketData> sent = new List<OutgoingPacketData>();
+            protocol.RegisterSendDataObserver(new GenericObserver<OutgoingPacketData>(sent.Add));
+
+            protocol.Send(new OutgoingPacketData(new byte[] { 0xAA, 0xBB }));
+            protocol.Send(new OutgoingPacketData(PacketDataType.Notification, (byte)1));
+
+            Assert.Equal(new byte[] { 0x4B, 0x0B, 0x05, 0x00, 0x02, 0x00, 0xAA, 0xBB }, sent.Single().bytes);
+        }
+    }
+}
