@@ -199,8 +199,8 @@ namespace COMKERNELLib
 
         public void Dispose()
         {
-            // This runs the cleanup now, and SuppressFinalize stops it from running a second time.
-            Finalize();
+            // This runs the finalizer cleanup now, and SuppressFinalize stops it from running a second time.
+            ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -819,11 +819,11 @@ namespace HIVECOMKERNELLib {
         }
         
         /// <summary>
-        /// Dispose calls Finalize directly, then suppresses the finalizer so the garbage collector
+        /// Dispose runs the finalizer cleanup directly, then suppresses the finalizer so the garbage collector
         /// does not run it a second time.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -1722,6 +1722,24 @@ namespace RALNOZA.QTMInterface
         /// New rows are enabled by default.
         /// </summary>
         public bool EnableRow = true;
+
+        public string LoopName = "";
+
+        public string LoopValues = "";
+    }
+
+    /// <summary>
+    /// Class DataLoggingInfo to turn data logging of a test parameter on or off
+    /// </summary>
+    public class DataLoggingInfo
+    {
+        public string TestName = "";
+
+        public string ParamName = "";
+
+        public bool Enable = false;
+
+        public bool IsTestIndex = false;
     }
 
     /// <summary>
@@ -1734,7 +1752,7 @@ namespace RALNOZA.QTMInterface
         public string TestName = "";
 
         /// <summary>
-        /// A new loop has a count of 0 and type NONE until the values are set.
+        /// A new loop has a count of 0 and type None until the values are set.
         /// </summary>
         public int Count = 0;
 
@@ -1742,7 +1760,7 @@ namespace RALNOZA.QTMInterface
 
         public string ParameterValue = "";
 
-        public LoopTypes LoopType = LoopTypes.NONE;
+        public LoopTypes LoopType = LoopTypes.None;
 
         public bool IsTestIndex = false;
 

@@ -79,6 +79,11 @@ namespace RALNOZA.QTMInterface
         /// </summary>
         QsprHidden,
         OnTestMsgRetryDone,
+        OnAllLoggingDone,
+        OnWindowRectangle,
+        OnLoggingPluginComplete,
+        OnRunResumed,
+        OnTMSPluginInitialized,
     }
 
     /// <summary>

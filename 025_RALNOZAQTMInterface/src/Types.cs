@@ -569,6 +569,23 @@ namespace RALNOZA.QTMInterface
         public string SerialNumber;
         public string ErrorCode;
         public bool IsLinkedRoot;
+        public TestResultDetails ResultDetails;
+        [System.Xml.Serialization.XmlIgnore]
+        public Hashtable TesterConfiguration;
+    }
+
+    /// <summary>
+    /// Details a test DLL adds to its current result (QTMInfo.SetCurrent...).
+    /// </summary>
+    [Serializable]
+    public struct TestResultDetails
+    {
+        public string LogFilePath;
+        public string Comments;
+        public string ErrCode;
+        public string ErrDescription;
+        public string Warning;
+        public string IRID;
     }
 
     public struct UnitEndData

@@ -224,14 +224,15 @@ namespace RALNOZA.QSPRTestCaseKernel
         /// </summary>
         public bool LoadTests(List<TestContainer> containers, ref string listOfTests, ref bool hideTests)
         {
-            // The engine works on a copy, so listOfTests is changed only by the merge below; the
-            // copy is passed on from one container to the next.
-            string tmp = listOfTests;
+            // The engine works on a copy, so listOfTests is changed only by the merge below; each
+            // container starts with an empty copy, so a skipped engine adds nothing.
+            string tmp;
 
             bool result = true;
 
             foreach (TestContainer container in containers)
             {
+                tmp = "";
                 switch (container.Type)
                 {
                     #region DotNet

@@ -7,10 +7,6 @@ using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using System.Data;
 using System.Threading;
-using EvnezoScpiMultiplexControlImp;
-using McEvnezoScpiXml;
-using MuxMapping;
-using MuxMapping.mux;
 
 
 namespace RALNOZA.MultiplexManager
@@ -39,7 +35,7 @@ namespace RALNOZA.MultiplexManager
                 //loads MM file
                 string fileName = "";
 
-                Env.GlobalVariable.GetGlobalVariable("MULTIPLEX_MANAGER_CONFIG_FILE", ref fileName);
+                Env.GlobalVariable.GetGlobalVariable("MULTIPLEX_MANAGER_CONFIG_FILE", out fileName);
                 // Falls back to two fixed install locations when the global is unset or points to
                 // a missing file, and stores the path that is found back into the global.
                 if (!File.Exists(fileName))

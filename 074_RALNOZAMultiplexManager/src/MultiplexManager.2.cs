@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Collections;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using RALNOZA.MultiplexControlInterface;
 using System.Runtime.InteropServices;
 
 namespace RALNOZA.MultiplexManager

@@ -1,10 +1,6 @@
 using RALNOZA.QTMDotNetKernelInterface;
 
-using McEvnezoScpiXml;
-using EvnezoScpiMultiplexControlImp;
 using System.Threading;
-using MuxMapping;
-using MuxMapping.mux;
 
 namespace RALNOZA.MultiplexManager
 {
@@ -36,7 +32,7 @@ namespace RALNOZA.MultiplexManager
             Description = "Specifies whether to get the input parameters for this test from QSPR Global Variables" +
                 " or from the Test Tree Input Parameters themselves. If QSPR_GLOBAL_VARIABLES is selected, the QSPR GVs" +
                 " MULTIPLEX_MANAGER_CONFIG_FILE and DUT_INDEX will be used.")]
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file which specifies" +
                 " DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "DUT_Number", DefaultValue = "1", Description = "The name of the mutex to unlock" +
@@ -52,7 +48,7 @@ namespace RALNOZA.MultiplexManager
             Description = "Specifies whether to get the input parameters for this test from QSPR Global Variables" +
                 " or from the Test Tree Input Parameters themselves. If QSPR_GLOBAL_VARIABLES is selected, the QSPR GVs" +
                 " MULTIPLEX_MANAGER_CONFIG_FILE, DUT_INDEX, and XTT_TIMEOUT will be used.")]
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file" +
                 " which specifies DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "DUT_Number", DefaultValue = "1", Description = "The name of the mutex to lock" +
@@ -72,7 +68,7 @@ namespace RALNOZA.MultiplexManager
             Description = "Specifies whether to get the input parameters for this test from QSPR Global Variables" +
                 " or from the Test Tree Input Parameters themselves. If QSPR_GLOBAL_VARIABLES is selected, the QSPR GVs" +
                 " MULTIPLEX_MANAGER_CONFIG_FILE and DUT_INDEX will be used.")]
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file which specifies" +
                 " DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "DUT_Number", DefaultValue = "1", Description = "The specific DUT path to switch to.")]
@@ -87,7 +83,7 @@ namespace RALNOZA.MultiplexManager
                 Requested_RF_Ports, "");
         }
 
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file" +
                 " which specifies DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "Requested_RF_Ports", DefaultValue = "C0_WCDMA_TX0,C0_WCDMA_RX0,C0_WCDMA_RX1,C0_LTE_TX0,C0_LTE_RX0,C0_LTE_RX1,C1_LTE_RX0,C1_LTE_RX1,C0_GSM_TX0,C0_GSM_RX0,C1_GSM_TX0,C1_GSM_RX0,C0_CDMA_TX0,C0_CDMA_RX0,C0_CDMA_RX1,C0_TDSCDMA_TX0,C0_TDSCDMA_RX0,C0_TDSCDMA_RX1",
@@ -109,13 +105,13 @@ namespace RALNOZA.MultiplexManager
             Description = "Specifies whether to get the input parameters for this test from QSPR Global Variables" +
                 " or from the Test Tree Input Parameters themselves. If QSPR_GLOBAL_VARIABLES is selected, the QSPR GV" +
                 " MULTIPLEX_MANAGER_CONFIG_FILE will be used.")]
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file which specifies" +
                 " DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "DUT_Number", DefaultValue = "1", Description = "The specific DUT path to switch to.")]
-        [QTMParameter(ArgumentName = "Tx_Antenna_Numbers", DefaultValue = "WWAN_ANT1", Description = "Comma separate list of Antenna Identifier in Multipex Manager Configuration File", IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "Rx_Antenna_Numbers", DefaultValue = "WWAN_ANT1,WWAN_ANT2", Description = "Comma separate list of Antenna Identifier in Multipex Manager Configuration File", IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "Technology_Code", DefaultValue = "", Description = "EVNEZO SCPI Technology Code", IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "Tx_Antenna_Numbers", DefaultValue = "WWAN_ANT1", Description = "Comma separate list of Antenna Identifier in Multipex Manager Configuration File", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Rx_Antenna_Numbers", DefaultValue = "WWAN_ANT1,WWAN_ANT2", Description = "Comma separate list of Antenna Identifier in Multipex Manager Configuration File", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Technology_Code", DefaultValue = "", Description = "EVNEZO SCPI Technology Code", IOType = ParameterIOType.Input)]
         public bool SwitchPathByAntennaNumbers(InputParameterSource Input_Parameter_Source, string Multiplex_Manager_Config_File,
             int DUT_Number, string Tx_Antenna_Numbers, string Rx_Antenna_Numbers, string Technology_Code)
         {
@@ -127,7 +123,7 @@ namespace RALNOZA.MultiplexManager
             Description = "Specifies whether to get the input parameters for this test from QSPR Global Variables" +
                 " or from the Test Tree Input Parameters themselves. If QSPR_GLOBAL_VARIABLES is selected, the QSPR GV" +
                 " MULTIPLEX_MANAGER_CONFIG_FILE will be used.")]
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file which specifies" +
                 " DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "DUT_Number", DefaultValue = "1", Description = "The specific DUT path to switch to.")]
@@ -137,7 +133,7 @@ namespace RALNOZA.MultiplexManager
             return mm.SetPortsPathsGlobalVariableImp(Input_Parameter_Source, Multiplex_Manager_Config_File, DUT_Number);
         }
 
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file which specifies" +
                 " DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "DUT_Number", DefaultValue = "1", Description = "The specific DUT path to switch to.")]
@@ -154,13 +150,13 @@ namespace RALNOZA.MultiplexManager
             Description = "Specifies whether to get the input parameters for this test from QSPR Global Variables" +
                 " or from the Test Tree Input Parameters themselves. If QSPR_GLOBAL_VARIABLES is selected, the QSPR GV" +
                 " MULTIPLEX_MANAGER_CONFIG_FILE will be used.")]
-        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FilePath,
+        [QTMParameter(ArgumentName = "Multiplex_Manager_Config_File", DefaultValue = "", DisplayHint = DisplayHints.FILE,
             Description = "Full path and filename for the Multiplex Manager configuration file which specifies" +
                 " DUT grouping and multiplexer information.")]
         [QTMParameter(ArgumentName = "Dut_IDs", Description = "Comma separated list of DUT IDs defined in" +
-                " the Multiplex Manager configuration file.", IOType = ParameterIOType.OUTPUT)]
+                " the Multiplex Manager configuration file.", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "Group_IDs", Description = "Comma separated list of Group IDs defined" +
-                " in the Multiplex Manager configuration file.", IOType = ParameterIOType.OUTPUT)]
+                " in the Multiplex Manager configuration file.", IOType = ParameterIOType.Output)]
         public bool GetDutAndGroupIDs(InputParameterSource Input_Parameter_Source, string Multiplex_Manager_Config_File, 
             out string Dut_IDs, out string Group_IDs)
         {

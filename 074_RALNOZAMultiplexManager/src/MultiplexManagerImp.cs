@@ -122,7 +122,7 @@ namespace RALNOZA.MultiplexManager
             try
             {
                 LogHeader("UnlockResource");
-                if (Input_Parameter_Source == InputParameterSource.GlobalVariable)
+                if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
                 {
                     Multiplex_Manager_Config_File = CfgFilenameFromGV;
                     DUT_Number = DutIndexFromGV;
@@ -155,7 +155,7 @@ namespace RALNOZA.MultiplexManager
             try
             {
                 LogHeader("LockResource");
-                if (Input_Parameter_Source == InputParameterSource.GlobalVariable)
+                if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
                 {
                     Multiplex_Manager_Config_File = CfgFilenameFromGV;
                     DUT_Number = DutIndexFromGV;
@@ -164,7 +164,7 @@ namespace RALNOZA.MultiplexManager
                 DutCfg DutConfig = AllDutInfo.GetDutInfo(Multiplex_Manager_Config_File, DUT_Number);
                 int NumDutsInGroup = AllDutInfo.GetNumDutsInGroup(DutConfig.GroupID);
 
-                if (Input_Parameter_Source == InputParameterSource.GlobalVariable)
+                if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
                 {
                     // Tree timeout is the total time allowed to run the tree and does not include an hints driver's communication time.
                     int Tree_Timeout = 0;
@@ -734,7 +734,7 @@ namespace RALNOZA.MultiplexManager
             {
                 LogHeader("SwitchPath"); StartTPLContext("SwitchPath");
 
-                if (Input_Parameter_Source == InputParameterSource.GlobalVariable)
+                if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
                 {
                     Multiplex_Manager_Config_File = CfgFilenameFromGV;
                     DUT_Number = DutIndexFromGV;
@@ -1032,7 +1032,7 @@ namespace RALNOZA.MultiplexManager
             try
             {
 
-                if (Input_Parameter_Source == InputParameterSource.GlobalVariable)
+                if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
                 {
                     Multiplex_Manager_Config_File = CfgFilenameFromGV;
                 }

@@ -1,8 +1,4 @@
 using RALNOZA.QTMDotNetKernelInterface;
-using EvnezoScpiMultiplexControlImp;
-using McEvnezoScpiXml;
-using MuxMapping;
-using MuxMapping.mux;
 
 namespace RALNOZA.MultiplexManager
 {

@@ -214,7 +214,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 				// Debug messages are forwarded only for MSG_DEBUG and only after
 				// SEND_QSPR_DEBUG_MESSAGES turned forwarding on. The trace level goes out as its
 				// int value.
-				if(msgType==DebugMsgType.MSG_DEBUG && sendQsprDebugMessages)
+				if(msgType==DebugMsgType.OnTextMsg && sendQsprDebugMessages)
 				{
 					DebugInfo debugInfo = (DebugInfo) msgInfo;
 
@@ -245,7 +245,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 			bool resultIsNull = false;
 			try
 			{
-				if (msgData.msgType == TestMsgType.EVT_PHONE_DONE)
+				if (msgData.msgType == TestMsgType.OnUnitEnd)
 				{
 					AppendToLog("Got " + msgData.msgType.ToString() + " message");
 				}
@@ -261,7 +261,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 				// goes out with ParamResult null, and TesterConfiguration is always dropped. This
 				// changes the MsgData instance itself, so HandleTestMessageReceived and the
 				// logging in the catch see the stripped values.
-				if(msgData.msgType==TestMsgType.EVT_PHONE_START)
+				if(msgData.msgType==TestMsgType.OnUnitStart)
 				{
                     if(msgData.ParamResult != null)
                     {
@@ -287,7 +287,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 
 				// Result messages go out twice: once as the XML string above and once as the
 				// MsgData object here.
-				if(msgData.msgType==TestMsgType.MSG_RESULT)
+				if(msgData.msgType==TestMsgType.OnTestResult)
 				{
 					qsprAutomation.HandleTestMessageReceived(msgData);
 				}
@@ -416,7 +416,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 				AppendToLog("SendMenuMessageToQSPR(" + message + ")");
 				TTDPluginEventArgs args = new TTDPluginEventArgs();
 				args.Key = message;
-				args.MessageCategory = CallbackCategory.MENU_COMMAND;
+				args.MessageCategory = CallbackCategory.MENU_MESSAGE;
 				// This must be done in a thread other than the one that calls this method since QSPR will not allow plug-ins to quit
 				// within another plugin's thread.
 				Thread th = new Thread(new ParameterizedThreadStart(CallOnTTDPluginHandler));
@@ -449,7 +449,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 				// SPECIAL_COMMAND is the default for every case, and only "Exit" changes it. Key
 				// stays the raw message unless a case overwrites it, so unknown commands reach the
 				// host unchanged through default.
-				args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+				args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 				string[] delimeter = { "_$_" };
 				string[] strings = null;
 				switch(message)
@@ -518,13 +518,13 @@ namespace RALNOZA.QSPRAutomation.Internal
 						setSNInfo.PhoneIndex = int.Parse(strings[1]);
 
 						args.Key = "Set Serial Number";
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Message = setSNInfo;
 						break;
 					}
 					case "Synchronize":
 					{
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Synchronize";
 						args.Message = additionalInformation;
 
@@ -544,7 +544,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 						userInput.Label = strings[1];//text to be displayed
 						userInput.UserInput = strings[2];//value to be used in test tree					
 
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Set User Input";
 						args.Message = userInput;
 
@@ -574,7 +574,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 					case "Open":
 					{
 						string testPlanPath = additionalInformation;
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Open";
 						args.Message = testPlanPath;
 						break;
@@ -582,7 +582,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 					case "Open Test Plan":
 					{
 						string testPlanPath = additionalInformation;
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Open Test Plan";
 						args.Message = testPlanPath;
 						break;
@@ -590,7 +590,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 					case "Select Tests By Index":
 					{
 						string indices = additionalInformation;
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Select Tests By Index";
 						args.Message = indices;
 						break;
@@ -598,27 +598,27 @@ namespace RALNOZA.QSPRAutomation.Internal
 					case "Select Tests By Name":
 					{
 						string names = additionalInformation;
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Select Tests By Name";
 						args.Message = names;
 						break;
 					}
 					case "New":
 					{
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "New";
 						break;
 					}
 					case "Exit":
 					{
-						args.MessageCategory = CallbackCategory.MENU_COMMAND;
+						args.MessageCategory = CallbackCategory.MENU_MESSAGE;
 						args.Key = "Exit";
 						break;
 					}
 					case "Set Root Name":
 					{
 						string rootName = additionalInformation;
-						args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+						args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 						args.Key = "Set Root Name";
 						args.Message = rootName;
 						break;
@@ -814,11 +814,11 @@ namespace RALNOZA.QSPRAutomation.Internal
                             importTestsInfo.InsertInFolder = true;
                             if (inserPosition.CompareTo("First") == 0)  // The user wants to insert the folder at the top of the list
                             {
-                                importTestsInfo.InsertPosition = Position.POS_FIRST;
+                                importTestsInfo.InsertPosition = Position.First;
                             }
                             else
                             {
-                                importTestsInfo.InsertPosition = Position.POS_LAST;
+                                importTestsInfo.InsertPosition = Position.Last;
                             }
                         }
 						// Only the exact "False" or "True" sets RemoveRootFolder. Any other text
@@ -913,12 +913,12 @@ namespace RALNOZA.QSPRAutomation.Internal
 							bool isTestIndex = Boolean.Parse(infoArray[3]);
 							if (infoArray[2].ToLower() == "last")
 							{
-                                createFolderInfo = new CreateFolderInfo(infoArray[0], infoArray[1], Position.POS_LAST);
+                                createFolderInfo = new CreateFolderInfo(infoArray[0], infoArray[1], Position.Last);
 								createFolderInfo.IsTestIndex = isTestIndex;
 							}
 							else if (infoArray[2].ToLower() == "first")
 							{
-								createFolderInfo = new CreateFolderInfo(infoArray[0], infoArray[1], Position.POS_FIRST);
+								createFolderInfo = new CreateFolderInfo(infoArray[0], infoArray[1], Position.First);
 								createFolderInfo.IsTestIndex = isTestIndex;
 							}
 							else
@@ -948,19 +948,19 @@ namespace RALNOZA.QSPRAutomation.Internal
 							switch (infoArray[4])
 							{
 								case "1":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT;
+									loopInfo.LoopType = LoopTypes.CountDown;
 									break;
 								case "2":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT_UNTIL_PASS;
+									loopInfo.LoopType = LoopTypes.Forever;
 									break;
 								case "3":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT_UNTIL_PASS_THEN_EXIT;
+									loopInfo.LoopType = LoopTypes.Forever;
 									break;
 								case "4":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT_UNTIL_FAIL;
+									loopInfo.LoopType = LoopTypes.Forever;
 									break;
 								default:
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_NONE;
+									loopInfo.LoopType = LoopTypes.None;
 									break;
 							}
 							loopInfo.IsTestIndex = Boolean.Parse(infoArray[5]);
@@ -993,19 +993,19 @@ namespace RALNOZA.QSPRAutomation.Internal
 							switch (infoArray[4])
 							{
 								case "1":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT;
+									loopInfo.LoopType = LoopTypes.CountDown;
 									break;
 								case "2":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT_UNTIL_PASS;
+									loopInfo.LoopType = LoopTypes.Forever;
 									break;
 								case "3":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT_UNTIL_PASS_THEN_EXIT;
+									loopInfo.LoopType = LoopTypes.Forever;
 									break;
 								case "4":
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_COUNT_UNTIL_FAIL;
+									loopInfo.LoopType = LoopTypes.Forever;
 									break;
 								default:
-									loopInfo.LoopType = LoopTypes.LOOP_TYPE_NONE;
+									loopInfo.LoopType = LoopTypes.None;
 									break;
 							}
 							loopInfo.InFolderName = infoArray[5];
@@ -1272,7 +1272,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 						}
 						else if (strings[1].CompareTo("HiveTest") == 0)
 						{
-							testContainerInfo.testType = QTMTestTypes.HIVETest;
+							testContainerInfo.testType = QTMTestTypes.HiveTest;
 						}
 						else if (strings[1].CompareTo("ScriptTest") == 0)
 						{
@@ -1280,7 +1280,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 						}
 						else if (strings[1].CompareTo("LabVIEWTest") == 0)
 						{
-							testContainerInfo.testType = QTMTestTypes.LabViewTest;
+							testContainerInfo.testType = QTMTestTypes.LabVIEWTest;
 						}
 						else if (strings[1].CompareTo("DotNetTest") == 0)
 						{
@@ -1306,19 +1306,19 @@ namespace RALNOZA.QSPRAutomation.Internal
 						// Position codes: 0 at, 1 in front, 2 first, 3 last.
 						if (strings[3] == "0")
 						{
-							addTestInfo.position = Position.POS_AT;
+							addTestInfo.position = Position.NextSibling;
 						}
 						else if (strings[3] == "1")
 						{
-							addTestInfo.position = Position.POS_INFRONT;
+							addTestInfo.position = Position.PreviousSibling;
 						}
 						else if (strings[3] == "2")
 						{
-							addTestInfo.position = Position.POS_FIRST;
+							addTestInfo.position = Position.First;
 						}
 						else if (strings[3] == "3")
 						{
-							addTestInfo.position = Position.POS_LAST;
+							addTestInfo.position = Position.Last;
 						}
 						else
 						{
@@ -1435,7 +1435,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 
 						CreateConditionInfo createConditionInfo = new CreateConditionInfo();
 
-						createConditionInfo.conditionBasedOn = ConditionBasedOn.ParamCondition;
+						createConditionInfo.conditionBasedOn = ConditionBasedOn.TestParameterValue;
 
 						createConditionInfo.conditionName = strings[0];
 
@@ -1497,7 +1497,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 
 						CreateConditionInfo createConditionInfo = new CreateConditionInfo();
 
-						createConditionInfo.conditionBasedOn = ConditionBasedOn.TestResultCondition;
+						createConditionInfo.conditionBasedOn = ConditionBasedOn.TestResult;
 
 						createConditionInfo.conditionName = strings[0];
 
@@ -1544,7 +1544,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 
 						CreateConditionInfo createConditionInfo = new CreateConditionInfo();
 
-						createConditionInfo.conditionBasedOn = ConditionBasedOn.HiveGlobalCondition;
+						createConditionInfo.conditionBasedOn = ConditionBasedOn.GlobalVariable;
 
 						createConditionInfo.conditionName = strings[0];
 
@@ -1630,7 +1630,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 						// Fields 4 and 5 must be present in every call, but they are read only for
 						// post-test conditions. The branch target is read only when the action is
 						// BranchToTest.
-						if (setConditionInfo.conditionType == TestConditionType.POST_TEST_CONDITION)
+						if (setConditionInfo.conditionType == TestConditionType.PostCondition)
 						{
 							int action = -1;
 							if( !int.TryParse(strings[4], out action ) )
@@ -1643,7 +1643,7 @@ namespace RALNOZA.QSPRAutomation.Internal
 							}
 							setConditionInfo.action = (PostConditionAction) action;
 
-							if (setConditionInfo.action == PostConditionAction.BranchToTest)
+							if (setConditionInfo.action == PostConditionAction.Branch)
 							{
 								setConditionInfo.branchToTestName = strings[5];
 							}
@@ -2329,7 +2329,7 @@ namespace RALNOZA.QSPRAutomation.Internal
                 AppendToLog("GetTestTreeStatus()");
                 TTDPluginEventArgs args = new TTDPluginEventArgs();
 
-                args.MessageCategory = CallbackCategory.SPECIAL_COMMAND;
+                args.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
                 args.Key = "Get GoNoGo Status";
 
                 CallbackResultInfo results = OnTTDPluginHandler(this, args);

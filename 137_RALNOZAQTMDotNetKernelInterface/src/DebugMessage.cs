@@ -11,6 +11,10 @@ namespace RALNOZA.QTMDotNetKernelInterface
 	public delegate void DotNetClearAllEventHandler();
     public delegate void DotNetSaveAllEventHandler(bool appendText);
     public delegate void DotNetHTMLWindowEventHandler(string htmlWindowName, HTMLCommand command, string textStr);
+    public delegate void DotNetGenericMessageEventHandler(string messageType, GenericTestData data, byte pluginTypes, string pluginNames);
+    public delegate void DotNetGenericParamMessageEventHandler(string messageType, string id, string name, string value, string units,
+        string lowerLimit, string upperLimit, byte pluginTypes, string pluginNames);
+    public delegate void DotNetCustomMessageEventHandler(object messageData, byte pluginTypes, string pluginNames);
 	#endregion Delegates
 
 	/// <summary>
@@ -93,14 +97,14 @@ namespace RALNOZA.QTMDotNetKernelInterface
 		{
 			if (OnPrintDebug != null)
 			{
-				// The flag picks Header or Body; the values are forwarded unchanged.
+				// The flag picks HeaderInfo or RowInfo; the values are forwarded unchanged.
 				if (IsHeader)
 				{
-					OnPrintDebug(debugWindowName, PrintMsgOptions.Header, Values);
+					OnPrintDebug(debugWindowName, PrintMsgOptions.HeaderInfo, Values);
 				}
 				else
 				{
-					OnPrintDebug(debugWindowName, PrintMsgOptions.Body, Values);
+					OnPrintDebug(debugWindowName, PrintMsgOptions.RowInfo, Values);
 				}
 			}
 		}
@@ -109,8 +113,8 @@ namespace RALNOZA.QTMDotNetKernelInterface
             if (OnPrintDebug != null)
             {
                 // Filtering reuses the print event: the column header travels as the only element
-                // of Values, tagged SetFilter.
-                OnPrintDebug(debugWindowName, PrintMsgOptions.SetFilter, ColumnHeaderName);
+                // of Values, tagged FilterColInfo.
+                OnPrintDebug(debugWindowName, PrintMsgOptions.FilterColInfo, ColumnHeaderName);
             }
         }
                 
@@ -135,7 +139,7 @@ namespace RALNOZA.QTMDotNetKernelInterface
                 // The timestamp is local time taken when the call is made, not when a handler
                 // runs.
                 info.SystemTime = System.DateTime.Now;
-                OnTpl2WindowMsg(debugWindowName, Tpl2Command.PrintMsg, info);
+                OnTpl2WindowMsg(debugWindowName, Tpl2Command.PrintMessage, info);
             }
         }
         public static void TPLSaveToFile(string debugWindowName, string fileName)
@@ -144,7 +148,7 @@ namespace RALNOZA.QTMDotNetKernelInterface
             {
                 Tpl2Info info = new Tpl2Info();
                 info.SaveFileName = fileName;
-                OnTpl2WindowMsg(debugWindowName, Tpl2Command.SaveFile, info);
+                OnTpl2WindowMsg(debugWindowName, Tpl2Command.SaveToTPL2, info);
             }
         }
         public static void TPLStartTest(string debugWindowName, string testName)
@@ -200,7 +204,7 @@ namespace RALNOZA.QTMDotNetKernelInterface
             {
                 // The window name is always "HTML", so handlers keyed on another name never see
                 // navigation.
-                OnHTMLWindowMsg("HTML", HTMLCommand.Navigate, URL);
+                OnHTMLWindowMsg("HTML", HTMLCommand.HTML_NAVIGATE, URL);
             }
         }
         /// <summary>

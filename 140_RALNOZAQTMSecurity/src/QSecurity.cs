@@ -525,6 +525,11 @@ namespace RALNOZA.QTMSecurity
 		{
 			get {return impersonating;}
 		}
+		// The configuration knows only the Windows-group and password modes, so security is never off.
+		public static bool IsSecurityDisabled
+		{
+			get {return false;}
+		}
 		public static bool IsOperator
 		{
 			get {return (userAccessLevel >= AccessLevel.Operator);}
@@ -634,6 +639,27 @@ namespace RALNOZA.QTMSecurity
 	#endregion
 	#region UserAccessLevelChangedEventHandler
 	public delegate void UserAccessLevelChangedEventHandler(object sender, UserAccessLevelChangedEventArgs e);
+	#endregion
+	#region UserAccessLevelChangedEventArgs
+	public class UserAccessLevelChangedEventArgs : EventArgs
+	{
+		private AccessLevel userAccessLevel;
+		public UserAccessLevelChangedEventArgs(AccessLevel userAccessLevel)
+		{
+			this.userAccessLevel = userAccessLevel;
+		}
+		public AccessLevel UserAccessLevel
+		{
+			get { return userAccessLevel; }
+		}
+	}
+	#endregion
+	#region QGroupsCollection
+	// The security groups (QGroups) whose members may edit a tree.
+	[Serializable]
+	public class QGroupsCollection : List<string>
+	{
+	}
 	#endregion
 	#region LogonTypes
 	public enum LogonTypes : uint

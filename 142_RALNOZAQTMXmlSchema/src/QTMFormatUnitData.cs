@@ -23,7 +23,7 @@ namespace RALNOZA.QTMXmlSchema
 
         #region Enumerations
 
-        public enum Result { Failed, Passed, Exception }
+        public enum Result { Failed, Passed, Exception, Unknown }
 
         public enum ExtendedDataType
 		{

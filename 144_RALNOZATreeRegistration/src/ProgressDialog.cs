@@ -307,7 +307,7 @@ namespace RALNOZA.TreeRegistration
 					// XML carries it.
 					qtmTreeInfo.UpdateRegisteredMachine(SystemInformation.ComputerName);
 					
-					if( treeXMLRegistration.RegisterTree( sqlConnection, qtmTreeInfo.XmlDoc.OuterXml, comment, createdBy, ref strError ) )
+					if( treeXMLRegistration.RegisterTree( sqlConnection, qtmTreeInfo.XmlDoc.OuterXml, comment, createdBy, out strError ) )
 					{
 						SetStatusBarText( "Registration Done" );
 						SetStatusText( "Tree Registered with ID: " + treeXMLRegistration.TreeStringID + "(" + treeXMLRegistration.TreeID + ")" );

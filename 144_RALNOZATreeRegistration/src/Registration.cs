@@ -94,7 +94,7 @@ namespace RALNOZA.TreeRegistration
                 // Access levels not listed leave the controls as they are.
                 switch (e.UserAccessLevel)
                 {
-                    case AccessLevel.ReadWrite:
+                    case AccessLevel.Engineer:
 
                         btnChangeDatabaseSetup.Enabled = true;
                         btnRegisterTree.Enabled = true;
@@ -103,8 +103,8 @@ namespace RALNOZA.TreeRegistration
                         txtComment.Enabled = true;
                         break;
 
-                    case AccessLevel.NoAccess:
-                    case AccessLevel.ReadOnly:
+                    case AccessLevel.Operator:
+                    case AccessLevel.Technician:
 
                         btnChangeDatabaseSetup.Enabled = false;
                         btnRegisterTree.Enabled = false;
@@ -303,11 +303,11 @@ namespace RALNOZA.TreeRegistration
         private void btnRegister_Click(object sender, EventArgs e)
         {
             // This only tells the host that registration is requested. Nothing is registered here.
-            if (QSecurity.UserAccessLevel == AccessLevel.ReadWrite)
+            if (QSecurity.UserAccessLevel == AccessLevel.Engineer)
             {
                 // Plugin execution starts here. We use the event to that notifies the parent node of the state change
                 TTDPluginEventArgs m_messageArgs = new TTDPluginEventArgs();
-                m_messageArgs.MessageCategory = CallbackCategory.Generic;
+                m_messageArgs.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
                 m_messageArgs.Key = "Registration Begin";
                 m_messageArgs.Message = ("Registration will start");
                 OnTTDPluginHandler(this, m_messageArgs);
@@ -415,7 +415,7 @@ namespace RALNOZA.TreeRegistration
         {
             try
             {
-                if (QSecurity.UserAccessLevel == AccessLevel.ReadWrite)
+                if (QSecurity.UserAccessLevel == AccessLevel.Engineer)
                 {
                     ConfigSerial.SaveConfiguration(currentConfig);
                 }
@@ -595,7 +595,7 @@ namespace RALNOZA.TreeRegistration
             try
             {
                 SqlConnection currentConnection = null;
-                if (QSecurity.UserAccessLevel == AccessLevel.ReadWrite)
+                if (QSecurity.UserAccessLevel == AccessLevel.Engineer)
                 {
                     // A database named "No DB" is treated the same as the no-database option. A
                     // null connection tells the progress dialog not to use a database.
@@ -676,7 +676,7 @@ namespace RALNOZA.TreeRegistration
         private void SendStatus(string status)
         {
             TTDPluginEventArgs m_messageArgs = new TTDPluginEventArgs();
-            m_messageArgs.MessageCategory = CallbackCategory.Generic;
+            m_messageArgs.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
             switch (status)
             {
                 case SUCCESS:

@@ -21,28 +21,28 @@ namespace SampleDotNet
         /// <summary>
         /// The input setter keeps the caller's array, so later changes to it are visible here.
         /// </summary>
-        [QTMParameter(ParameterIOType.input, TestList = "IntegerArrayTest", DefaultValue="5",NumberOfElements=5, UnitOfMeasure="dBm")]
+        [QTMParameter(ParameterIOType.Input, TestList = "IntegerArrayTest", DefaultValue="5",NumberOfElements=5, UnitOfMeasure="dBm")]
         public int[] IntArray
         {
             set { intArray = value; }
         }
                 
         private int[] intArrayOutput;
-        [QTMParameter(ParameterIOType.output, TestList = "IntegerArrayTest", LowerLimit="0", UpperLimit="100", DefaultValue="5", NumberOfElements=5, UnitOfMeasure="dBm")]
+        [QTMParameter(ParameterIOType.Output, TestList = "IntegerArrayTest", LowerLimit="0", UpperLimit="100", DefaultValue="5", NumberOfElements=5, UnitOfMeasure="dBm")]
         public int[] IntArrayOutput
         {
             get { return intArrayOutput ; }
         }
 
         private string strIn;
-        [QTMParameter(ParameterIOType.input, TestList = "StringTest", DefaultValue="IN", NumberOfElements=1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "StringTest", DefaultValue="IN", NumberOfElements=1)]
         public string StrInput
         {
             set { strIn = value; }
         }
 
         private string strOut;
-        [QTMParameter(ParameterIOType.output, TestList = "StringTest", DefaultValue="OUT", NumberOfElements=1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "StringTest", DefaultValue="OUT", NumberOfElements=1)]
         public string StrOutput
         {
             get { return strOut; }
@@ -51,21 +51,21 @@ namespace SampleDotNet
         
 
         private double voltage;
-        [QTMParameter(ParameterIOType.input, TestList = "TestA,EnumTest", DefaultValue = "10",NumberOfElements = 1, UnitOfMeasure = "Volts")]
+        [QTMParameter(ParameterIOType.Input, TestList = "TestA,EnumTest", DefaultValue = "10",NumberOfElements = 1, UnitOfMeasure = "Volts")]
         public double Voltage
         {
             set { voltage = value; }
         }
 
         private double power;
-        [QTMParameter(ParameterIOType.input, TestList = "TestA,EnumTest", DefaultValue = "20", NumberOfElements = 1, UnitOfMeasure="dBm")]
+        [QTMParameter(ParameterIOType.Input, TestList = "TestA,EnumTest", DefaultValue = "20", NumberOfElements = 1, UnitOfMeasure="dBm")]
         public double Power
         {
             set { power = value; }
         }
 
         private double measuredValue;
-        [QTMParameter(ParameterIOType.output, TestList = "TestA,TestB,EnumTest", DefaultValue = "100", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "TestA,TestB,EnumTest", DefaultValue = "100", NumberOfElements = 1)]
         public double MeasuredValue
         {
             get { return measuredValue; }

@@ -230,7 +230,7 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
                     }
                     if (!string.IsNullOrEmpty(csvFolderPath))
                     {
-                        unitData.WriteCSV(csvFolderPath);
+                        unitData.WriteCSV(System.IO.Path.GetFileName(qsprFilePath), csvFolderPath, string.Empty, string.Empty);
                         // This path uses the source file's name in the CSV folder. It is composed
                         // here and is not returned by WriteCSV.
                         this.currentQsprToCsvFilePath = System.IO.Path.Combine(csvFolderPath, System.IO.Path.GetFileName(qsprFilePath));
@@ -913,11 +913,11 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
                 if (data.U != null)
                     units = data.U; // can't idenfity what format U is in
 
-                qtmData.AddParamToCurrentTest(parameterName: data.N,
-                                              units: units,
-                                              value: tempForTest,
-                                              maxLimit: results.Limits.Max,
-                                              minLimit: results.Limits.Min);
+                qtmData.AddParamToCurrentTest(paramName: data.N,
+                                              unitOfMeasure: units,
+                                              paramValue: tempForTest,
+                                              upperLimit: results.Limits.Max,
+                                              lowerLimit: results.Limits.Min);
             }            
         }
 
@@ -1112,7 +1112,7 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
                 // from the file itself. The extended data type and tree type are fixed.
                 qtmData.AddStandardConfig(serialNumber, unitResult, startTime.ToString(), stopTime.ToString(),
                                           qsprTestsCollection.Tester.Type.Replace(" SUITE", ""), TreeID, qsprTestsCollection.Tester.Name, MCN,
-                                          string.Empty, QTMFormatUnitData.ExtendedDataType.Extended, string.Empty, treeFileName, "DVT",
+                                          string.Empty, QTMFormatUnitData.ExtendedDataType.Yes, string.Empty, treeFileName, "DVT",
                                           MachineName, RegisteredMachine, string.Empty, string.Empty, string.Empty,
                                           SiteKey, Database, Server, SiteTreeID);
             }
@@ -1638,17 +1638,17 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
                 {
                     treeFileName = sessionDataRow["TreeFileName"].ToString();
                 }
-                qsprObj.AddConfiguration(uut_SN: sessionDataRow["UUT_SN"].ToString(),
-                                         testerId: sessionDataRow["TesterID"].ToString(),
+                qsprObj.AddConfiguration(serialNumber: sessionDataRow["UUT_SN"].ToString(),
+                                         testerID: sessionDataRow["TesterID"].ToString(),
                                          dvtFlag : sessionDataRow["DvtFlag"].ToString(),
-                                         startTime: startDateTime,
-                                         stopTime: stopDateTime,
-                                         testResult: sessionDataRow["GlobalResult"].ToString(),
+                                         startDateTime: startDateTime,
+                                         stopDateTime: stopDateTime,
+                                         globalResult: sessionDataRow["GlobalResult"].ToString(),
                                          treeFileName: treeFileName,
-                                         treeHash : null,
-                                         swbuildName: swBuildID,
-                                         dllInfo: dllInfo,
-                                         xuei: workstation);                
+                                         uncFileName : null,
+                                         swBuildId: swBuildID,
+                                         swDllsDict: dllInfo,
+                                         workStation: workstation);                
             }
         }
 
@@ -1678,12 +1678,12 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
                     DateTime.TryParse(paramDataRows[0]["TestStopTime"].ToString(), out stopTime);
                     TimeSpan.TryParse(paramDataRows[0]["TestDuration"].ToString(), out duration);
                     qsprObj.AddTest(testName: paramDataRows[0]["TestName"].ToString(),
-                                    realTestName: paramDataRows[0]["RealName"].ToString(),
-                                    testPath: paramDataRows[0]["TestPath"].ToString(),
+                                    nodeName: paramDataRows[0]["RealName"].ToString(),
+                                    extendedName: paramDataRows[0]["TestPath"].ToString(),
                                     testResult: paramDataRows[0]["TestResult"].ToString(),
-                                    startTime: startTime,
-                                    stopTime: stopTime,
-                                    duration: duration);
+                                    testStartTime: startTime,
+                                    testStopTime: stopTime,
+                                    testDuration: duration);
                 }
                 else
                 {

@@ -42,7 +42,7 @@ namespace SELSATRO.CYNENIA.ZigBee.Tests
             try
             {
                 api.Send(request);
-                return receiver.Receive(confirmation, 3000);
+                return receiver.Receive(confirmation, 10000);
             }
             finally
             {

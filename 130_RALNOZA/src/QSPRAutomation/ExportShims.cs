@@ -16,7 +16,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.ClearLogDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.ClearLogDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke()
@@ -27,7 +27,7 @@ namespace RALNOZA.QSPRAutomation
                 target();
             }
 
-            public static RALNOZA.QSPRAutomation.ClearLogDelegate Wrap(RALNOZA.QSPRAutomation.ClearLogDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.ClearLogDelegate Wrap(RALNOZA.QSPRAutomation.Internal.ClearLogDelegate handler)
             {
                 // Every call builds a new shim, so wrapping the same handler twice gives two
                 // delegates that do not compare equal. Keep the delegate returned here if it must
@@ -39,7 +39,7 @@ namespace RALNOZA.QSPRAutomation
                 // The returned delegate points at DoInvoke on a MarshalByRefObject, so it is the
                 // shim, not the handler's owner, that gets marshaled by reference to the other
                 // domain. The handler's owner therefore never has to be remotable itself.
-                return new RALNOZA.QSPRAutomation.ClearLogDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.ClearLogDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -64,7 +64,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.AppendToLogDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.AppendToLogDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(string logMessage)
@@ -74,13 +74,13 @@ namespace RALNOZA.QSPRAutomation
                 target(logMessage);
             }
 
-            public static RALNOZA.QSPRAutomation.AppendToLogDelegate Wrap(RALNOZA.QSPRAutomation.AppendToLogDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.AppendToLogDelegate Wrap(RALNOZA.QSPRAutomation.Internal.AppendToLogDelegate handler)
             {
                 AppendToLogShim shim = new AppendToLogShim();
                 shim.target = handler;
                 // The result has the same delegate type as the input, so the caller can subscribe
                 // it anywhere the unwrapped handler would fit.
-                return new RALNOZA.QSPRAutomation.AppendToLogDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.AppendToLogDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -102,7 +102,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.SendMenuMessageToQSPRDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.SendMenuMessageToQSPRDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(string message)
@@ -110,11 +110,11 @@ namespace RALNOZA.QSPRAutomation
                 target(message);
             }
 
-            public static RALNOZA.QSPRAutomation.SendMenuMessageToQSPRDelegate Wrap(RALNOZA.QSPRAutomation.SendMenuMessageToQSPRDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.SendMenuMessageToQSPRDelegate Wrap(RALNOZA.QSPRAutomation.Internal.SendMenuMessageToQSPRDelegate handler)
             {
                 SendMenuMessageToQSPRShim shim = new SendMenuMessageToQSPRShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.SendMenuMessageToQSPRDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.SendMenuMessageToQSPRDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -136,7 +136,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.SendSpecialMessageToQSPRDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.SendSpecialMessageToQSPRDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public object DoInvoke(string message, string additionalInformation)
@@ -146,13 +146,13 @@ namespace RALNOZA.QSPRAutomation
                 return target(message, additionalInformation);
             }
 
-            public static RALNOZA.QSPRAutomation.SendSpecialMessageToQSPRDelegate Wrap(RALNOZA.QSPRAutomation.SendSpecialMessageToQSPRDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.SendSpecialMessageToQSPRDelegate Wrap(RALNOZA.QSPRAutomation.Internal.SendSpecialMessageToQSPRDelegate handler)
             {
                 SendSpecialMessageToQSPRShim shim = new SendSpecialMessageToQSPRShim();
                 shim.target = handler;
                 // Since the wrapped delegate returns a value, only the last handler's result
                 // reaches the caller if several are combined on one event.
-                return new RALNOZA.QSPRAutomation.SendSpecialMessageToQSPRDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.SendSpecialMessageToQSPRDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -174,7 +174,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.SetGlobalVariableDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.SetGlobalVariableDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public bool DoInvoke(string variableName, string value)
@@ -184,11 +184,11 @@ namespace RALNOZA.QSPRAutomation
                 return target(variableName, value);
             }
 
-            public static RALNOZA.QSPRAutomation.SetGlobalVariableDelegate Wrap(RALNOZA.QSPRAutomation.SetGlobalVariableDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.SetGlobalVariableDelegate Wrap(RALNOZA.QSPRAutomation.Internal.SetGlobalVariableDelegate handler)
             {
                 SetGlobalVariableShim shim = new SetGlobalVariableShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.SetGlobalVariableDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.SetGlobalVariableDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -210,7 +210,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.GetGlobalVariableDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.GetGlobalVariableDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public string DoInvoke(string variableName)
@@ -220,11 +220,11 @@ namespace RALNOZA.QSPRAutomation
                 return target(variableName);
             }
 
-            public static RALNOZA.QSPRAutomation.GetGlobalVariableDelegate Wrap(RALNOZA.QSPRAutomation.GetGlobalVariableDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.GetGlobalVariableDelegate Wrap(RALNOZA.QSPRAutomation.Internal.GetGlobalVariableDelegate handler)
             {
                 GetGlobalVariableShim shim = new GetGlobalVariableShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.GetGlobalVariableDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.GetGlobalVariableDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -246,7 +246,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.GetTestTreeStatusDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.GetTestTreeStatusDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public int DoInvoke()
@@ -256,11 +256,11 @@ namespace RALNOZA.QSPRAutomation
                 return target();
             }
 
-            public static RALNOZA.QSPRAutomation.GetTestTreeStatusDelegate Wrap(RALNOZA.QSPRAutomation.GetTestTreeStatusDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.GetTestTreeStatusDelegate Wrap(RALNOZA.QSPRAutomation.Internal.GetTestTreeStatusDelegate handler)
             {
                 GetTestTreeStatusShim shim = new GetTestTreeStatusShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.GetTestTreeStatusDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.GetTestTreeStatusDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -282,7 +282,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.SendMessageFromQSPRDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.SendMessageFromQSPRDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(string serializedMessage)
@@ -292,11 +292,11 @@ namespace RALNOZA.QSPRAutomation
                 target(serializedMessage);
             }
 
-            public static RALNOZA.QSPRAutomation.SendMessageFromQSPRDelegate Wrap(RALNOZA.QSPRAutomation.SendMessageFromQSPRDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.SendMessageFromQSPRDelegate Wrap(RALNOZA.QSPRAutomation.Internal.SendMessageFromQSPRDelegate handler)
             {
                 SendMessageFromQSPRShim shim = new SendMessageFromQSPRShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.SendMessageFromQSPRDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.SendMessageFromQSPRDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -318,7 +318,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.SetConfigInfoDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.SetConfigInfoDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(bool clearPrevious, string variableName, string value, bool includeInTestResults)
@@ -328,11 +328,11 @@ namespace RALNOZA.QSPRAutomation
                 target(clearPrevious, variableName, value, includeInTestResults);
             }
 
-            public static RALNOZA.QSPRAutomation.SetConfigInfoDelegate Wrap(RALNOZA.QSPRAutomation.SetConfigInfoDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.SetConfigInfoDelegate Wrap(RALNOZA.QSPRAutomation.Internal.SetConfigInfoDelegate handler)
             {
                 SetConfigInfoShim shim = new SetConfigInfoShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.SetConfigInfoDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.SetConfigInfoDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -354,7 +354,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.SendDebugMessageFromQSRPDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.SendDebugMessageFromQSRPDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(string windowName, string text, int traceLevel)
@@ -364,11 +364,11 @@ namespace RALNOZA.QSPRAutomation
                 target(windowName, text, traceLevel);
             }
 
-            public static RALNOZA.QSPRAutomation.SendDebugMessageFromQSRPDelegate Wrap(RALNOZA.QSPRAutomation.SendDebugMessageFromQSRPDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.SendDebugMessageFromQSRPDelegate Wrap(RALNOZA.QSPRAutomation.Internal.SendDebugMessageFromQSRPDelegate handler)
             {
                 SendDebugMessageFromQSPRShim shim = new SendDebugMessageFromQSPRShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.SendDebugMessageFromQSRPDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.SendDebugMessageFromQSRPDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -390,7 +390,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.GlobalVaiablesModifiedDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.GlobalVaiablesModifiedDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(string variableName, string value)
@@ -399,11 +399,11 @@ namespace RALNOZA.QSPRAutomation
                 target(variableName, value);
             }
 
-            public static RALNOZA.QSPRAutomation.GlobalVaiablesModifiedDelegate Wrap(RALNOZA.QSPRAutomation.GlobalVaiablesModifiedDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.GlobalVaiablesModifiedDelegate Wrap(RALNOZA.QSPRAutomation.Internal.GlobalVaiablesModifiedDelegate handler)
             {
                 GlobalVaiablesModifiedShim shim = new GlobalVaiablesModifiedShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.GlobalVaiablesModifiedDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.GlobalVaiablesModifiedDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -425,7 +425,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.TestMessageReceivedDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.TestMessageReceivedDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public void DoInvoke(object message)
@@ -435,11 +435,11 @@ namespace RALNOZA.QSPRAutomation
                 target(message);
             }
 
-            public static RALNOZA.QSPRAutomation.TestMessageReceivedDelegate Wrap(RALNOZA.QSPRAutomation.TestMessageReceivedDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.TestMessageReceivedDelegate Wrap(RALNOZA.QSPRAutomation.Internal.TestMessageReceivedDelegate handler)
             {
                 TestMessageShim shim = new TestMessageShim();
                 shim.target = handler;
-                return new RALNOZA.QSPRAutomation.TestMessageReceivedDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.TestMessageReceivedDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.
@@ -461,7 +461,7 @@ namespace RALNOZA.QSPRAutomation
             { }
 
             //Delegate which will be invoked when interface publishes event
-            private RALNOZA.QSPRAutomation.PingDelegate target;
+            private RALNOZA.QSPRAutomation.Internal.PingDelegate target;
 
             //Any parameters and return values will need to be serialized.  
             public string DoInvoke(string message)
@@ -471,13 +471,13 @@ namespace RALNOZA.QSPRAutomation
                 return target(message);
             }
 
-            public static RALNOZA.QSPRAutomation.PingDelegate Wrap(RALNOZA.QSPRAutomation.PingDelegate handler)
+            public static RALNOZA.QSPRAutomation.Internal.PingDelegate Wrap(RALNOZA.QSPRAutomation.Internal.PingDelegate handler)
             {
                 PingShim shim = new PingShim();
                 shim.target = handler;
                 // Like the other shims, this wrapper never expires, so it stays reachable for
                 // pings even after long idle periods.
-                return new RALNOZA.QSPRAutomation.PingDelegate(shim.DoInvoke);
+                return new RALNOZA.QSPRAutomation.Internal.PingDelegate(shim.DoInvoke);
             }
 
             //Don't let .NET Remoting time this object out when no longer used.

@@ -478,7 +478,7 @@ namespace RALNOZA.QSPRAutomationInterface
         /// </summary>
         private void ProcessTestMessageReceived(object message)
         {
-            if ((RALNOZA.QTMInterface.TestMsgType)message == RALNOZA.QTMInterface.TestMsgType.QSPRTMSPluginInitialized)
+            if ((RALNOZA.QTMInterface.TestMsgType)message == RALNOZA.QTMInterface.TestMsgType.OnTMSPluginInitialized)
             {
                 if (TMSPluginInitializedDelegate != null)
                 {

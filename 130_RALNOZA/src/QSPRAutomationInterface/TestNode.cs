@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using RALNOZA.QTMInterface;
 using RALNOZA.QSPRAutomation.Internal;
 using RALNOZA.QSPRAutomation;
-using RALNOZA.QSPRAutomation.Interface;
 
 namespace RALNOZA.QSPRAutomationInterface
 {
@@ -1333,7 +1332,7 @@ namespace RALNOZA.QSPRAutomationInterface
       lastCallInfo = "GetNextNode()";
       // Next is the following node in the whole tree, which differs from NextSibling used by
       // GetNextSibling, which stays within the same folder.
-      string nextIndex = qsprInstance.GetNode(testIndex, NextNodePosition.Next);
+      string nextIndex = qsprInstance.GetNode(testIndex, NextNodePosition.NextNode);
       if (nextIndex != null)
       {
         TestNode test;

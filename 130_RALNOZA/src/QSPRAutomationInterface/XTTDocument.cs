@@ -462,12 +462,12 @@ namespace RALNOZA.QSPRAutomationInterface
             lastCallInfo = "SetImportTestsPosition(" + pos + ")";
             if (pos == 0)
             {
-                importTestPosition = Position.Position_Before;
+                importTestPosition = Position.PreviousSibling;
                 return 1;
             }
             else if (pos == 1)
             {
-                importTestPosition = Position.Position_After;
+                importTestPosition = Position.NextSibling;
                 return 1;
             }
             lastError = "Failed to set import test position, an invalid value was specified";
@@ -752,7 +752,7 @@ namespace RALNOZA.QSPRAutomationInterface
             lastCallInfo = "AddCTSDll(" + dllPath + ")";
             // Each AddXxx method below differs only in the test type passed in. Keep the
             // validation and error handling in step across all of them.
-            if (qsprInstance.AddTestContainer(dllPath, QTMTestTypes.QTM_CTS_TEST))
+            if (qsprInstance.AddTestContainer(dllPath, QTMTestTypes.CTSTest))
             {
                 return 1;
             }
@@ -773,7 +773,7 @@ namespace RALNOZA.QSPRAutomationInterface
             }
 
             lastCallInfo = "AddSUITEDll(" + dllPath + ")";
-            if (qsprInstance.AddTestContainer(dllPath, QTMTestTypes.QTM_SUITE_TEST))
+            if (qsprInstance.AddTestContainer(dllPath, QTMTestTypes.HiveTest))
             {
                 return 1;
             }
@@ -794,7 +794,7 @@ namespace RALNOZA.QSPRAutomationInterface
             }
 
             lastCallInfo = "AddScriptTest(" + filePath + ")";
-            if (qsprInstance.AddTestContainer(filePath, QTMTestTypes.QTM_COM_TEST))
+            if (qsprInstance.AddTestContainer(filePath, QTMTestTypes.ScriptTest))
             {
                 return 1;
             }
@@ -815,7 +815,7 @@ namespace RALNOZA.QSPRAutomationInterface
             }
             lastCallInfo = "AddLabViewVI(" + filePath + ")";
 
-            if (qsprInstance.AddTestContainer(filePath, QTMTestTypes.QTM_LV_TEST))
+            if (qsprInstance.AddTestContainer(filePath, QTMTestTypes.LabVIEWTest))
             {
                 return 1;
             }
@@ -835,7 +835,7 @@ namespace RALNOZA.QSPRAutomationInterface
                 return 0;
             }
             lastCallInfo = "AddDotNetDll(" + dllPath + ")";
-            if (qsprInstance.AddTestContainer(dllPath, QTMTestTypes.QTM_DOTNET_TEST))
+            if (qsprInstance.AddTestContainer(dllPath, QTMTestTypes.DotNetTest))
             {
                 return 1;
             }
@@ -1212,7 +1212,7 @@ namespace RALNOZA.QSPRAutomationInterface
         {
             try
             {
-                if (msgData.msgType == TestMsgType.TEST_MSG_GONOGO_STARTED)
+                if (msgData.msgType == TestMsgType.OnSessionStart)
                 {
                     // Starts each unit at "no pass". If a run never sends a DONE with a pass
                     // result, GoNoGoDone reports 0.
@@ -1236,12 +1236,12 @@ namespace RALNOZA.QSPRAutomationInterface
                         GoNoGoStartWithCount( msgData.time, (int) msgData.ParamResult );
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_GONOGO_DONE)
+                else if (msgData.msgType == TestMsgType.OnSessionStop)
                 {
                     // Abort and power-down are logged and announced as a bail-out, but they are
                     // not failures. The pass/fail check below is a separate if, not an else, so
                     // these results leave goNoGoResult at 0 and skip the failed/passed log line.
-                    if (msgData.Result == TestResult.QTM_ABORT || msgData.Result == TestResult.QTM_POWER_DOWN)
+                    if (msgData.Result == TestResult.Exception || msgData.Result == TestResult.IgnoreSession)
                     {
                         qsprInstance.AppendToLocalLog(instanceIdentifier + " bailed out");
                         goNoGoResult = 0;
@@ -1254,18 +1254,18 @@ namespace RALNOZA.QSPRAutomationInterface
 
                     // Only a pass result sets 1. Any result other than the four checked here
                     // leaves the value from STARTED in place, which is 0.
-                    if (msgData.Result == TestResult.QTM_FAIL)
+                    if (msgData.Result == TestResult.Failed)
                     {
                         qsprInstance.AppendToLocalLog(instanceIdentifier + " failed");
                         goNoGoResult = 0;
                     }
-                    else if (msgData.Result == TestResult.QTM_PASS)
+                    else if (msgData.Result == TestResult.Passed)
                     {
                         qsprInstance.AppendToLocalLog(instanceIdentifier + " passed");
                         goNoGoResult = 1;
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_ALL_LOGGING_DONE)
+                else if (msgData.msgType == TestMsgType.OnAllLoggingDone)
                 {
                     // GoNoGoDone fires on ALL_LOGGING_DONE rather than on GONOGO_DONE. This gives
                     // logging plugins time to finish before the caller acts on the verdict. If
@@ -1276,21 +1276,21 @@ namespace RALNOZA.QSPRAutomationInterface
                         GoNoGoDone(goNoGoResult);
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_WINDOW_RECTANGLE)
+                else if (msgData.msgType == TestMsgType.OnWindowRectangle)
                 {
                     // Window-rectangle messages are passed back to the instance's own handler
                     // instead of being raised as a COM event.
                     if (qsprInstance.TestMessageReceived != null)
                         qsprInstance.TestMessageReceived(msgData);
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_LOGGING_PLUGIN_COMPLETE)
+                else if (msgData.msgType == TestMsgType.OnLoggingPluginComplete)
                 {
                     if (LoggingDone != null)
                     {
                         LoggingDone(msgData.TestFullPath);
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_START)
+                else if (msgData.msgType == TestMsgType.OnTestStart)
                 {
                     qsprInstance.AppendToLocalLog("Sending on test start message " + msgData.TestFullPath);
 
@@ -1301,20 +1301,20 @@ namespace RALNOZA.QSPRAutomationInterface
                         TestStarted(msgData.ErrorCode, msgData.TestFullPath);
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_RESULT)
+                else if (msgData.msgType == TestMsgType.OnTestResult)
                 {
                     qsprInstance.AppendToLocalLog("Sending on test result message " + msgData.TestFullPath);
                     // Abort and fail always raise TestDone with status 0. A pass raises it with
                     // status 1 only when pass messages are enabled. Any other result raises
                     // nothing.
-                    if (msgData.Result == TestResult.QTM_ABORT || msgData.Result == TestResult.QTM_FAIL )
+                    if (msgData.Result == TestResult.Exception || msgData.Result == TestResult.Failed )
                     {
                         if (TestDone != null)
                         {
                             TestDone(msgData.TestFullPath, 0);
                         }
                     }
-                    if (msgData.Result == TestResult.QTM_PASS)
+                    if (msgData.Result == TestResult.Passed)
                     {
                         // if TestAllDoneMessages is off, then don't process pass messages
                         if (sendAllTestDoneMessages == true)
@@ -1327,25 +1327,25 @@ namespace RALNOZA.QSPRAutomationInterface
                     }
                     
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_GONOGO_NOT_STARTED)
+                else if (msgData.msgType == TestMsgType.OnGoNoGoDidNotStart)
                 {
                     if (GoNoGoDidNotStart != null)
                     {
                         GoNoGoDidNotStart(msgData.ErrorCode);
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_HIDEWINDOW)
+                else if (msgData.msgType == TestMsgType.QsprHidden)
                 {
                     qsprInstance.HideWindow();
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_RUN_PAUSED)
+                else if (msgData.msgType == TestMsgType.OnBreak)
                 {
                     if (XTTPause != null)
                     {
                         XTTPause();
                     }
                 }
-                else if (msgData.msgType == TestMsgType.TEST_MSG_RUN_RESUMED)
+                else if (msgData.msgType == TestMsgType.OnRunResumed)
                 {
                     if (XTTResume != null)
                     {
@@ -1504,7 +1504,7 @@ namespace RALNOZA.QSPRAutomationInterface
         /// <summary>
         /// Default insertion point for ImportTests until SetImportTestsPosition changes it.
         /// </summary>
-        private Position importTestPosition = Position.Position_After;
+        private Position importTestPosition = Position.NextSibling;
         private bool sendAllTestDoneMessages = true;
         private bool sendAllTestStartMessages = true;
 

@@ -47,9 +47,9 @@ namespace RALNOZA.QSPRAutomation.Internal
         {
             this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Passed, (int)QSPR2TreeStatus.Pass);
             this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Failed, (int)QSPR2TreeStatus.Fail);
-            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.InProgress, (int)QSPR2TreeStatus.Running);
-            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Cancelled, (int)QSPR2TreeStatus.Fatal);
-            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.ContinueOnFail, (int)QSPR2TreeStatus.Paused);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Running, (int)QSPR2TreeStatus.Running);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Exception, (int)QSPR2TreeStatus.Fatal);
+            this.testStatusMap.Add((int)RALNOZA.QTMInterface.TestResult.Pausing, (int)QSPR2TreeStatus.Paused);
         }
 
     }

@@ -69,7 +69,7 @@ namespace RALNOZA.QSPRAutomation.Internal
         private int connectDelayMs = 3000;
 
         // Configuration.
-        private RALNOZA.QTMInterface.Position folderInsertPosition = RALNOZA.QTMInterface.Position.posAppendToLast;
+        private RALNOZA.QTMInterface.Position folderInsertPosition = RALNOZA.QTMInterface.Position.Last;
         private bool removeRootFolder = true;
 
         public delegate void AppendToLocalLogDelegate(string instanceIdentifer, string message);
@@ -875,11 +875,11 @@ namespace RALNOZA.QSPRAutomation.Internal
             // returns false.
             if (insertPosition == 0)
             {
-                this.folderInsertPosition = Position.posInsertBefore;
+                this.folderInsertPosition = Position.First;
             }
             else if (insertPosition == 1)
             {
-                this.folderInsertPosition = Position.posAppendToLast;
+                this.folderInsertPosition = Position.Last;
             }
             else
             {
@@ -1089,30 +1089,30 @@ namespace RALNOZA.QSPRAutomation.Internal
             // it, for example "T1_$_Never".
             string msg = (testName + this.messageArgSeparator);
 
-            if (skipSequenceEnum == SkipRunSequence.skipAlways)
+            if (skipSequenceEnum == SkipRunSequence.Always)
             {
                 msg += "Always";
             }
 
-            if (skipSequenceEnum == SkipRunSequence.skipNever)
+            if (skipSequenceEnum == SkipRunSequence.Never)
             {
                 msg += "Never";
             }
 
-            if (skipSequenceEnum == SkipRunSequence.skipOnFail)
+            if (skipSequenceEnum == SkipRunSequence.Fail)
             {
                 msg += "Fail";
             }
 
-            if (skipSequenceEnum == SkipRunSequence.skipOnPass)
+            if (skipSequenceEnum == SkipRunSequence.Pass)
             {
                 msg += "Pass";
             }
-            if (skipSequenceEnum == SkipRunSequence.skipOnPass)
+            if (skipSequenceEnum == SkipRunSequence.Locked)
             {
                 msg += "Locked";
             }
-            if (skipSequenceEnum == SkipRunSequence.skipOnPass)
+            if (skipSequenceEnum == SkipRunSequence.LinkedToAnotherDocument)
             {
                 msg += "LinkedToAnotherDocument";
             }

@@ -1,0 +1,35 @@
+namespace COMKERNELLib
+{
+    internal sealed partial class _IKernelEvents_EventProvider
+    {
+        ~_IKernelEvents_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point.
+        private void ReleaseSinks()
+        {
+            bool fLock = false;
+            try
+            {
+                System.Threading.Monitor.Enter(this, ref fLock);
+                if (m_ConnectionPoint == null)
+                    return;
+                foreach (_IKernelEvents_SinkHelper tmpSink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                if (fLock)
+                    System.Threading.Monitor.Exit(this);
+            }
+        }
+    }
+}

@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+
+using RALNOZA.QTMDotNetKernelInterface;
+using RALNOZA.QTMDotNetKernelInterface.Environment;
+
+namespace RALNOZA.QTMDotNetKernel
+{
+    public delegate void DotNetTestDoneEventHandler(string testName, int testResult, object parameters);
+
+    /// <summary>
+    /// Runs the tests of .NET test DLLs. A test is a public bool method of a [QTMTestClass] class, named
+    /// "ClassFullName.MethodName"; its parameters are the [QTMParameter] properties whose TestList names the
+    /// method and the method's own arguments. Parameter arrays are object[12, n], one column a parameter:
+    /// 0 name, 1 data type, 2 number of elements, 3 value, 4 IO type, 5 upper limit, 6 lower limit,
+    /// 7 unit, 8 description, 9 constraints, 10 display hint, 11 not used.
+    /// </summary>
+    public class DotNetKernel
+    {
+        public const int iFailed = 0;
+        public const int iPassed = 1;
+        public const int iException = 2;
+        public const string INPUT = "Input";
+        public const string OUTPUT = "Output";
+        private const int PARAM_ROWS = 12;
+
+        public event DotNetTestDoneEventHandler OnTestDone;
+
+        private readonly Dictionary<string, MethodInfo> tests = new Dictionary<string, MethodInfo>();
+        // One instance a test class, so the state a test leaves is seen by the next test of that class.
+        private readonly Dictionary<Type, object> testObjects = new Dictionary<Type, object>();
+        private readonly QSPREnvironment environment = new QSPREnvironment();
+        private object[,] lastTestParamResults;
+
+        public DotNetKernel()
+        {
+        }
+
+        #region Load
+
+        /// <summary>
+        /// Loads the DLL file and returns its tests, comma separated, in listOfTests. With testPlanOnly only
+        /// the tests marked CanAddToTestPlan are listed. hideTests reports the assembly's QTMAssembly setting.
+        /// </summary>
+        public bool LoadTestDLL(string dllFullName, ref string listOfTests, bool testPlanOnly, ref bool hideTests)
+        {
+            try
+            {
+                Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(dllFullName));
+                QTMAssembly assemblyAttribute = (QTMAssembly)Attribute.GetCustomAttribute(assembly, typeof(QTMAssembly));
+                if (assemblyAttribute != null)
+                    hideTests = assemblyAttribute.HideTests;
+
+                List<string> names = new List<string>();
+                foreach (Type type in assembly.GetTypes())
+                {
+                    if (!type.IsClass || type.IsAbstract || !Attribute.IsDefined(type, typeof(QTMTestClass)))
+                        continue;
+                    foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                    {
+                        if (method.ReturnType != typeof(bool) || method.IsSpecialName)
+                            continue;
+                        QTMTest testAttribute = (QTMTest)Attribute.GetCustomAttribute(method, typeof(QTMTest));
+                        if (testAttribute != null && !testAttribute.IsQTMTest)
+                            continue;
+                        if (testPlanOnly && (testAttribute == null || !testAttribute.CanAddToTestPlan))
+                            continue;
+                        string testName = type.FullName + "." + method.Name;
+                        if (tests.ContainsKey(testName))
+                            continue;
+                        tests[testName] = method;
+                        names.Add(testName);
+                    }
+                }
+
+                listOfTests = string.Join(",", names.ToArray());
+                return true;
+            }
+            catch (Exception e)
+            {
+                DebugMessage.Write("DotNetKernel", "LoadTestDLL failed for " + dllFullName + ": " + e.Message, System.Diagnostics.TraceLevel.Error);
+                return false;
+            }
+        }
+
+        #endregion
+
+        #region Parameters
+
+        /// <summary>
+        /// The parameters of a loaded test with their default values.
+        /// </summary>
+        public bool GetAllParamInfo(string testName, ref object objParams)
+        {
+            MethodInfo method;
+            if (!tests.TryGetValue(testName, out method))
+                return false;
+
+            List<ParamEntry> entries = GetParamEntries(method);
+            object[,] info = new object[PARAM_ROWS, entries.Count];
+            for (int i = 0; i < entries.Count; i++)
+                entries[i].Fill(info, i, entries[i].Attribute == null ? "" : entries[i].Attribute.DefaultValue);
+            objParams = info;
+            return true;
+        }
+
+        /// <summary>
+        /// The parameters and values of the last test run (the layout of GetAllParamInfo).
+        /// </summary>
+        public bool GetResultsParamInfo(ref object objResult)
+        {
+            objResult = lastTestParamResults;
+            return true;
+        }
+
+        private class ParamEntry
+        {
+            public string Name;
+            public Type Type;
+            public bool IsOutput;
+            public QTMParameter Attribute;
+            public PropertyInfo Property;
+            public int ArgumentIndex = -1;
+
+            public void Fill(object[,] info, int column, object value)
+            {
+                Type elementType = Type.IsArray ? Type.GetElementType() : Type;
+                int numberOfElements = Attribute == null || Attribute.NumberOfElements < 1 ? 1 : Attribute.NumberOfElements;
+                info[0, column] = Name;
+                info[1, column] = DataTypeName(elementType);
+                info[2, column] = numberOfElements;
+                info[3, column] = value;
+                info[4, column] = IsOutput ? OUTPUT : INPUT;
+                info[5, column] = Attribute == null ? "" : Attribute.UpperLimit;
+                info[6, column] = Attribute == null ? "" : Attribute.LowerLimit;
+                info[7, column] = Attribute == null ? "" : Attribute.UnitOfMeasure;
+                info[8, column] = Attribute == null ? "" : Attribute.Description;
+                info[9, column] = Attribute == null ? "" : Attribute.Constraints;
+                info[10, column] = Attribute == null ? 0 : (int)Attribute.DisplayHint;
+                info[11, column] = false;
+            }
+        }
+
+        private static List<ParamEntry> GetParamEntries(MethodInfo method)
+        {
+            List<ParamEntry> entries = new List<ParamEntry>();
+            foreach (PropertyInfo property in method.DeclaringType.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                foreach (QTMParameter attribute in property.GetCustomAttributes(typeof(QTMParameter), true))
+                {
+                    if (!InTestList(attribute.TestList, method.Name))
+                        continue;
+                    ParamEntry entry = new ParamEntry();
+                    entry.Name = property.Name;
+                    entry.Type = property.PropertyType;
+                    entry.IsOutput = attribute.IOType == ParameterIOType.Output;
+                    entry.Attribute = attribute;
+                    entry.Property = property;
+                    entries.Add(entry);
+                    break;
+                }
+            }
+
+            QTMParameter[] argumentAttributes = (QTMParameter[])method.GetCustomAttributes(typeof(QTMParameter), true);
+            ParameterInfo[] arguments = method.GetParameters();
+            for (int i = 0; i < arguments.Length; i++)
+            {
+                ParamEntry entry = new ParamEntry();
+                entry.Name = arguments[i].Name;
+                entry.IsOutput = arguments[i].IsOut;
+                entry.Type = arguments[i].ParameterType.IsByRef ? arguments[i].ParameterType.GetElementType() : arguments[i].ParameterType;
+                entry.ArgumentIndex = i;
+                entry.Attribute = Array.Find(argumentAttributes, a => a.ArgumentName == arguments[i].Name);
+                entries.Add(entry);
+            }
+            return entries;
+        }
+
+        private static bool InTestList(string testList, string testName)
+        {
+            foreach (string name in (testList ?? "").Split(','))
+            {
+                if (name.Trim() == testName)
+                    return true;
+            }
+            return false;
+        }
+
+        private static string DataTypeName(Type type)
+        {
+            if (type == typeof(int)) return "Int";
+            if (type == typeof(DataTable)) return "DataTable";
+            if (type.IsEnum) return "String";
+            if (type.IsPrimitive || type == typeof(string) || type == typeof(decimal)) return type.Name;
+            return "Unknown";
+        }
+
+        #endregion
+
+        #region Run
+
+        /// <summary>
+        /// Sets the input values of objParameters (row 3, in the layout of GetAllParamInfo), runs the test and
+        /// returns the parameters with the output values in objResults. The test passes when it returns true.
+        /// </summary>
+        public int RunTest(string testName, ref object objParameters, ref object objResults)
+        {
+            int result;
+            object[,] parameters = (object[,])objParameters;
+            object[,] results = (object[,])parameters.Clone();
+            try
+            {
+                MethodInfo method;
+                if (!tests.TryGetValue(testName, out method))
+                    throw new ArgumentException(testName + " is not a loaded test");
+
+                object testObject = GetTestObject(method.DeclaringType);
+                List<ParamEntry> entries = GetParamEntries(method);
+                object[] arguments = new object[method.GetParameters().Length];
+
+                foreach (ParamEntry entry in entries)
+                {
+                    if (entry.IsOutput)
+                        continue;
+                    object value = ConvertValue(GetValue(parameters, entry.Name), entry.Type);
+                    if (entry.ArgumentIndex >= 0)
+                        arguments[entry.ArgumentIndex] = value;
+                    else if (entry.Property.CanWrite)
+                        entry.Property.SetValue(testObject, value, null);
+                }
+
+                bool passed = (bool)method.Invoke(testObject, arguments);
+                result = passed ? iPassed : iFailed;
+
+                for (int i = 0; i < entries.Count; i++)
+                {
+                    ParamEntry entry = entries[i];
+                    if (!entry.IsOutput)
+                        continue;
+                    object value = entry.ArgumentIndex >= 0 ? arguments[entry.ArgumentIndex]
+                        : (entry.Property.CanRead ? entry.Property.GetValue(testObject, null) : null);
+                    SetValue(results, entry.Name, ValueToString(value));
+                }
+            }
+            catch (Exception e)
+            {
+                Exception error = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                DebugMessage.Write("DotNetKernel", testName + ": " + error.Message, System.Diagnostics.TraceLevel.Error);
+                result = iException;
+            }
+
+            lastTestParamResults = results;
+            objResults = results;
+            if (OnTestDone != null)
+                OnTestDone(testName, result, results);
+            return result;
+        }
+
+        private object GetTestObject(Type type)
+        {
+            object testObject;
+            if (!testObjects.TryGetValue(type, out testObject))
+            {
+                ConstructorInfo withEnvironment = type.GetConstructor(new Type[] { typeof(QSPREnvironment) });
+                testObject = withEnvironment != null ? withEnvironment.Invoke(new object[] { environment }) : Activator.CreateInstance(type);
+                testObjects[type] = testObject;
+            }
+            return testObject;
+        }
+
+        private static object GetValue(object[,] parameters, string name)
+        {
+            for (int i = 0; i < parameters.GetLength(1); i++)
+            {
+                if ((string)parameters[0, i] == name)
+                    return parameters[3, i];
+            }
+            throw new ArgumentException("No value given for parameter " + name);
+        }
+
+        private static void SetValue(object[,] parameters, string name, object value)
+        {
+            for (int i = 0; i < parameters.GetLength(1); i++)
+            {
+                if ((string)parameters[0, i] == name)
+                    parameters[3, i] = value;
+            }
+        }
+
+        /// <summary>
+        /// Values arrive as text (arrays comma separated) and are converted to the parameter's type.
+        /// </summary>
+        private static object ConvertValue(object value, Type type)
+        {
+            if (value == null || type.IsInstanceOfType(value))
+                return value;
+            string text = value.ToString();
+            if (type.IsArray)
+            {
+                Type elementType = type.GetElementType();
+                string[] items = text.Split(',');
+                Array array = Array.CreateInstance(elementType, items.Length);
+                for (int i = 0; i < items.Length; i++)
+                    array.SetValue(ConvertValue(items[i].Trim(), elementType), i);
+                return array;
+            }
+            if (type.IsEnum)
+                return Enum.Parse(type, text.Trim(), true);
+            return Convert.ChangeType(text.Trim(), type, CultureInfo.InvariantCulture);
+        }
+
+        private static string ValueToString(object value)
+        {
+            if (value == null)
+                return "";
+            Array array = value as Array;
+            if (array != null)
+            {
+                List<string> items = new List<string>();
+                foreach (object item in array)
+                    items.Add(ValueToString(item));
+                return string.Join(",", items.ToArray());
+            }
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        #endregion
+    }
+}

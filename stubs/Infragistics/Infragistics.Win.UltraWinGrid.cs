@@ -1,0 +1,426 @@
+// Stand-in for Infragistics NetAdvantage for Windows Forms, namespace Infragistics.Win.UltraWinGrid.
+// UltraGrid is a DataGridView bound to the same data source; its rows and cells are views on the
+// DataGridView's rows and cells. Layout settings are kept as set; only the members the project uses.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    #region Enums
+
+    public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
+    public enum ColumnStyle { Default, Edit, DropDown, DropDownList, CheckBox }
+    public enum AllowAddNew { Default, No, Yes, TemplateOnBottom, TemplateOnTop }
+    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
+    public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
+    public enum SelectType { Default, None, Single, Extended }
+    public enum RowConnectorStyle { Default, None, Dotted, Dashed, Solid }
+    public enum ScrollBounds { Default, ScrollToLastItem, ScrollToFill }
+    public enum ScrollStyle { Default, Deferred, Immediate }
+
+    #endregion
+
+    #region Events
+
+    public class InitializeLayoutEventArgs : EventArgs
+    {
+        public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
+        public UltraGridLayout Layout { get; private set; }
+    }
+
+    public class RowEventArgs : EventArgs
+    {
+        public RowEventArgs(UltraGridRow row) { Row = row; }
+        public UltraGridRow Row { get; private set; }
+    }
+
+    public class CellEventArgs : EventArgs
+    {
+        public CellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; private set; }
+    }
+
+    public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
+    public delegate void RowEventHandler(object sender, RowEventArgs e);
+    public delegate void CellEventHandler(object sender, CellEventArgs e);
+
+    #endregion
+
+    #region Layout
+
+    public class ColumnHeader
+    {
+        public int VisiblePosition { get; set; }
+    }
+
+    public class UltraGridColumn
+    {
+        public UltraGridColumn(string key)
+        {
+            Key = key;
+            Header = new ColumnHeader();
+        }
+
+        public string Key { get; private set; }
+        public ColumnHeader Header { get; private set; }
+        public int Width { get; set; }
+        public ColumnStyle Style { get; set; }
+        public ValueList ValueList { get; set; }
+    }
+
+    public class ColumnsCollection : IEnumerable
+    {
+        private readonly List<UltraGridColumn> columns = new List<UltraGridColumn>();
+
+        public void AddRange(object[] columnsToAdd)
+        {
+            foreach (UltraGridColumn column in columnsToAdd)
+                columns.Add(column);
+        }
+
+        public UltraGridColumn this[int index]
+        {
+            get { return columns[index]; }
+        }
+
+        public UltraGridColumn this[string key]
+        {
+            get
+            {
+                UltraGridColumn column = columns.Find(c => c.Key == key);
+                if (column == null)
+                    throw new ArgumentException("Key not found: " + key);
+                return column;
+            }
+        }
+
+        public int Count
+        {
+            get { return columns.Count; }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return columns.GetEnumerator();
+        }
+    }
+
+    public class UltraGridBand
+    {
+        public UltraGridBand(string key, int parentIndex)
+        {
+            Key = key;
+            Columns = new ColumnsCollection();
+        }
+
+        public string Key { get; private set; }
+        public ColumnsCollection Columns { get; private set; }
+    }
+
+    public class BandsCollection : IEnumerable
+    {
+        private readonly List<UltraGridBand> bands = new List<UltraGridBand>();
+
+        public void Add(UltraGridBand band)
+        {
+            bands.Add(band);
+        }
+
+        public UltraGridBand this[int index]
+        {
+            get { return bands[index]; }
+        }
+
+        public int Count
+        {
+            get { return bands.Count; }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return bands.GetEnumerator();
+        }
+    }
+
+    public class UltraGridOverride
+    {
+        public AllowAddNew AllowAddNew { get; set; }
+        public AllowColMoving AllowColMoving { get; set; }
+        public AllowColSwapping AllowColSwapping { get; set; }
+        public DefaultableBoolean AllowDelete { get; set; }
+        public DefaultableBoolean AllowUpdate { get; set; }
+        public Appearance CardAreaAppearance { get; set; }
+        public Appearance HeaderAppearance { get; set; }
+        public Appearance RowAppearance { get; set; }
+        public Appearance RowSelectorAppearance { get; set; }
+        public Appearance SelectedRowAppearance { get; set; }
+        public int RowSelectorWidth { get; set; }
+        public int RowSpacingBefore { get; set; }
+        public SelectType SelectTypeCell { get; set; }
+        public SelectType SelectTypeCol { get; set; }
+    }
+
+    public class UltraGridLayout
+    {
+        public UltraGridLayout()
+        {
+            BandsSerializer = new BandsCollection();
+            Override = new UltraGridOverride();
+        }
+
+        public Appearance Appearance { get; set; }
+        public AutoFitStyle AutoFitStyle { get; set; }
+        /// <summary>The bands the designer code adds.</summary>
+        public BandsCollection BandsSerializer { get; private set; }
+        public BandsCollection Bands
+        {
+            get { return BandsSerializer; }
+        }
+        public int InterBandSpacing { get; set; }
+        public UltraGridOverride Override { get; private set; }
+        public Color RowConnectorColor { get; set; }
+        public RowConnectorStyle RowConnectorStyle { get; set; }
+        public ScrollBounds ScrollBounds { get; set; }
+        public ScrollStyle ScrollStyle { get; set; }
+    }
+
+    #endregion
+
+    #region Rows and cells
+
+    public class UltraGridCell
+    {
+        private readonly DataGridViewCell cell;
+
+        internal UltraGridCell(DataGridViewCell cell)
+        {
+            this.cell = cell;
+        }
+
+        public object Value
+        {
+            get { return cell.Value; }
+            set { cell.Value = value; }
+        }
+
+        public void Activate()
+        {
+            cell.DataGridView.CurrentCell = cell;
+        }
+    }
+
+    public class CellsCollection
+    {
+        private readonly DataGridViewRow row;
+
+        internal CellsCollection(DataGridViewRow row)
+        {
+            this.row = row;
+        }
+
+        public UltraGridCell this[int index]
+        {
+            get { return new UltraGridCell(row.Cells[index]); }
+        }
+
+        public UltraGridCell this[string key]
+        {
+            get { return new UltraGridCell(row.Cells[key]); }
+        }
+    }
+
+    public class UltraGridRow
+    {
+        internal UltraGridRow(DataGridViewRow row)
+        {
+            GridRow = row;
+        }
+
+        internal DataGridViewRow GridRow { get; private set; }
+
+        public CellsCollection Cells
+        {
+            get { return new CellsCollection(GridRow); }
+        }
+
+        public bool Selected
+        {
+            get { return GridRow.Selected; }
+            set { GridRow.Selected = value; }
+        }
+
+        public int Index
+        {
+            get { return GridRow.Index; }
+        }
+
+        public override bool Equals(object obj)
+        {
+            UltraGridRow other = obj as UltraGridRow;
+            return other != null && other.GridRow == GridRow;
+        }
+
+        public override int GetHashCode()
+        {
+            return GridRow.GetHashCode();
+        }
+    }
+
+    /// <summary>
+    /// The data rows of the grid; the DataGridView's row for adding new data is not one of them.
+    /// </summary>
+    public class RowsCollection : IEnumerable
+    {
+        private readonly DataGridView grid;
+
+        internal RowsCollection(DataGridView grid)
+        {
+            this.grid = grid;
+        }
+
+        private List<UltraGridRow> DataRows
+        {
+            get
+            {
+                List<UltraGridRow> rows = new List<UltraGridRow>();
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    if (!row.IsNewRow)
+                        rows.Add(new UltraGridRow(row));
+                }
+                return rows;
+            }
+        }
+
+        public int Count
+        {
+            get { return DataRows.Count; }
+        }
+
+        public UltraGridRow this[int index]
+        {
+            get { return DataRows[index]; }
+        }
+
+        public int IndexOf(UltraGridRow row)
+        {
+            return row == null ? -1 : DataRows.IndexOf(row);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return DataRows.GetEnumerator();
+        }
+    }
+
+    public class SelectedRowsCollection
+    {
+        private readonly DataGridView grid;
+
+        internal SelectedRowsCollection(DataGridView grid)
+        {
+            this.grid = grid;
+        }
+
+        public int Count
+        {
+            get { return grid.SelectedRows.Count; }
+        }
+    }
+
+    public class Selected
+    {
+        internal Selected(DataGridView grid)
+        {
+            Rows = new SelectedRowsCollection(grid);
+        }
+
+        public SelectedRowsCollection Rows { get; private set; }
+    }
+
+    #endregion
+
+    public class UltraGrid : DataGridView
+    {
+        private readonly UltraGridLayout displayLayout = new UltraGridLayout();
+
+        public event InitializeLayoutEventHandler InitializeLayout;
+        public event RowEventHandler AfterRowInsert;
+        public event CellEventHandler CellChange;
+
+        public UltraGrid()
+        {
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // Mono's DataGridView loses a row added to the bound table while its add-row line is
+            // shown, so rows are added through the data source only.
+            AllowUserToAddRows = false;
+        }
+
+        public UltraGridLayout DisplayLayout
+        {
+            get { return displayLayout; }
+        }
+
+        public new RowsCollection Rows
+        {
+            get { return new RowsCollection(this); }
+        }
+
+        public Selected Selected
+        {
+            get { return new Selected(this); }
+        }
+
+        public UltraGridRow ActiveRow
+        {
+            get { return CurrentRow == null ? null : new UltraGridRow(CurrentRow); }
+            set { CurrentCell = value.GridRow.Cells[0]; }
+        }
+
+        /// <summary>
+        /// Commits the edit in progress to the data source.
+        /// </summary>
+        public void UpdateData()
+        {
+            EndEdit();
+            if (DataSource != null && BindingContext != null)
+                BindingContext[DataSource, DataMember].EndCurrentEdit();
+        }
+
+        public void DeleteSelectedRows(bool displayPrompt)
+        {
+            List<DataGridViewRow> rows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in SelectedRows)
+            {
+                if (!row.IsNewRow)
+                    rows.Add(row);
+            }
+            foreach (DataGridViewRow row in rows)
+                base.Rows.Remove(row);
+        }
+
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            base.OnDataBindingComplete(e);
+            if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset && InitializeLayout != null)
+                InitializeLayout(this, new InitializeLayoutEventArgs(displayLayout));
+        }
+
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            base.OnUserAddedRow(e);
+            if (AfterRowInsert != null && e.Row.Index > 0)
+                AfterRowInsert(this, new RowEventArgs(new UltraGridRow(base.Rows[e.Row.Index - 1])));
+        }
+
+        protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+        {
+            base.OnCurrentCellDirtyStateChanged(e);
+            if (CellChange != null && CurrentCell != null)
+                CellChange(this, new CellEventArgs(new UltraGridCell(CurrentCell)));
+        }
+    }
+}
