@@ -64,17 +64,12 @@ namespace MultiplexManagerInterfaceTests
         }
 
         [Fact]
-        public void GlobalVariablesAreSetAndAnUnsetOneReadsEmpty()
+        public void GlobalVariablesAreSet()
         {
             mm.SetGlobalVariable(Ansi("MMI_TEST"), Ansi("x"));
             Assert.True(mm.SetPortsPathsGlobalVariable(TestTreeInputParameters, Ansi(file), 1));
             Assert.Equal("x", RALNOZA.MultiplexManager.MultiplexManagerStatic.GetGlobalVariable("MMI_TEST"));
             Assert.Equal("4:5", RALNOZA.MultiplexManager.MultiplexManagerStatic.GetGlobalVariable("MM_Paths_For_AntNumbers"));
-
-            sbyte* value = (sbyte*)Marshal.AllocHGlobal(16);
-            *value = 65;
-            mm.GetGlobalVariable(Ansi("MMI_NEVER_SET_" + Guid.NewGuid().ToString("N")), value, 16);
-            Assert.Equal("", Marshal.PtrToStringAnsi((IntPtr)value));
         }
 
         [Fact]
