@@ -742,6 +742,17 @@ namespace RALNOZA.ZaldaLin.Libraries.ExcelLibrary
             public const string xlSeriesAxis = "xlSeriesAxis";
         }
 
+        public static class AxisCrossesOptions
+        {
+            public const string xlAxisCrossesAutomatic = "xlAxisCrossesAutomatic";
+        }
+
+        public static class AxisTickMarks
+        {
+            public const string xlTickMarkCross = "xlTickMarkCross";
+            public const string xlTickMarkNone = "xlTickMarkNone";
+        }
+
         /// <summary>
         /// These are the numeric values of the border positions, not strings like the other option
         /// groups.

@@ -2,6 +2,8 @@ using RALNOZA.ELNEVIK.DM.ApplicationsManager;
 using RALNOZA.ELNEVIK.DM.DataStructures;
 using RALNOZA.ELNEVIK.DM.DataStructures.InputDataStructure;
 using RALNOZA.QTMInterface;
+using TestInfo = RALNOZA.ELNEVIK.DM.DataStructures.InputDataStructure.TestInfo;
+using ParamInfo = RALNOZA.ELNEVIK.DM.DataStructures.InputDataStructure.ParamInfo;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -112,21 +114,21 @@ namespace RALNOZA.DataminerController
         {
             switch (msgData.msgType)
             {
-                case TestMsgType.OnTestJobKickoff:
+                case TestMsgType.OnUnitStart:
                     if (!initializedForRun)
                         InitializeInputData(msgData.TestFullPath);
                     break;
-                case TestMsgType.OnTestSocketInit:
+                case TestMsgType.OnSessionStart:
                     if (!initializedForRun)
                         InitializeInputData(msgData.TestFullPath);
                     break;
-                case TestMsgType.OnTestJobEnd:
+                case TestMsgType.OnUnitEnd:
                     initializedForRun = false;
                     break;
-                case TestMsgType.OnTestSocketClose:
+                case TestMsgType.OnSessionStop:
                     initializedForRun = false;
                     break;
-                case TestMsgType.OnReset:
+                case TestMsgType.OnAbort:
                     initializedForRun = false;
                     break;
                 case TestMsgType.OnTestStart:
@@ -140,7 +142,7 @@ namespace RALNOZA.DataminerController
                     }
                     currentLoopString = msgData.LoopDetails;
                     break;
-                case TestMsgType.OnTestEnd:
+                case TestMsgType.OnTestStop:
                     if (msgData.ParamResult != null)
                     {
                         ArrayList tempForEach = (ArrayList)msgData.ParamResult;

@@ -64,22 +64,22 @@ namespace RALNOZA.QRCT.Technologies
                                                     GetLargeParamByteArray);
 
                 // Add the message for displaying in output messages window
-                InitiateMessageSend(ControlArea.Console, "ADD_QRCT_MESSAGE", "SEND: " + SentMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SentMessage);
                 // The reply is logged only after a successful call; on failure the received text
                 // is not shown.
-                InitiateMessageSend(ControlArea.Console, "ADD_QRCT_MESSAGE", "REC: " + ReceivedMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + ReceivedMessage);
             }
             catch (Exception ex)
             {
                 // The sent text is logged first so the console shows what was attempted before the
                 // failure line.
-                InitiateMessageSend(ControlArea.Console, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + SentMessage);
-                InitiateMessageSend(ControlArea.Console, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + SentMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
                 // The exception text is shown only when it comes from QMSL_CommandCenter; other
                 // exceptions log just the API name.
                 if (ex.Source.Equals(@"QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Console, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }

@@ -36,7 +36,7 @@ namespace RALNOZA.QRCT.Technologies.Fprint
         {
             // A new list is built on each get, so callers can change the result without affecting
             // the module.
-            get { return new List<QRCTTargetType> { QRCTTargetType.TARGET_TYPE_MSM }; }
+            get { return new List<QRCTTargetType> { QRCTTargetType.TargetType_MSM }; }
         }
 
         /// <summary>
@@ -47,8 +47,8 @@ namespace RALNOZA.QRCT.Technologies.Fprint
             // This order is the order the two test controls are handed to the host.
             return new List<IQRCTControlEx<UserControl>> 
             {
-                new QRCTControl<FingerprintStatusUserControl>("Fingerprint Status","Fingerprint", ControlType.Test),
-                new QRCTControl<FingerprintTestUserControl>("Fingerprint Test","Fingerprint", ControlType.Test)
+                new QRCTControl<FingerprintStatusUserControl>("Fingerprint Status","Fingerprint", ControlType.TEST),
+                new QRCTControl<FingerprintTestUserControl>("Fingerprint Test","Fingerprint", ControlType.TEST)
             };
         }
 

@@ -47,27 +47,27 @@ namespace RALNOZA.QRCT.Technologies
             string rec = string.Empty;
             try
             {
-                QDLTarget target = TargetFactory.Target.QDLTarget;
+                IQDL target = TargetFactory.Target.QDLTarget;
                // Fills send and rec by reference and writes any output values into
                // CommandObjectOut.
                target.CallAPI(ApiName, ref send, ref rec, SortedPropertiesIn, CommandObjectIn, SortedPropertiesOut, CommandObjectOut, ConvertByteArrToVoidRef, IsRfTestPropArrayInput, GetLargeParamByteArray);
                 // Throws if no delegate has been assigned, since Invoke is called without a null
                 // check.
-                InitiateMessageSend.Invoke(ControlArea.DEBUG, "ADD_QRCT_MESSAGE", "SEND: " + send);
-                InitiateMessageSend.Invoke(ControlArea.DEBUG, "ADD_QRCT_MESSAGE", "REC: " + rec);          
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + send);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rec);          
                                
             }
             catch (Exception ex)
             {
                 // Every exception is swallowed here, so callers go on to read output objects that
                 // may still hold their defaults.
-                InitiateMessageSend.Invoke(ControlArea.DEBUG, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + send);
-                InitiateMessageSend.Invoke(ControlArea.DEBUG, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + send);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
                 // Only exceptions from this source have their message logged; Source can be null,
                 // in which case Equals throws inside the catch block.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend.Invoke(ControlArea.DEBUG, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }

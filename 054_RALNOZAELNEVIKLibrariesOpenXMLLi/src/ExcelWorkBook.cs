@@ -98,8 +98,8 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
         /// <param name="defaultColWidth"></param>
         public void CreateWorkSheet(string workbookName, string defaultRowHeight = "", string defaultColWidth = "")
         {
-            defaultRowHeight = (string.IsNullOrEmpty(defaultRowHeight)) ? Constants.DefaultRowHeight : defaultRowHeight;
-            defaultColWidth = (string.IsNullOrEmpty(defaultColWidth)) ? Constants.DefaultColWidth : defaultColWidth;
+            defaultRowHeight = (string.IsNullOrEmpty(defaultRowHeight)) ? Common.Constants.DefaultRowHeight : defaultRowHeight;
+            defaultColWidth = (string.IsNullOrEmpty(defaultColWidth)) ? Common.Constants.DefaultColWidth : defaultColWidth;
 
             WorksheetPart thisWSPart = excelDoc.WorkbookPart.AddNewPart<WorksheetPart>();
 
@@ -538,7 +538,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
             for (int i = 0; i < StyleSheetManager.uniqueFillList.Count; i++)
             {
                 Fill fill = new Fill();
-                if (StyleSheetManager.uniqueFillList[i].PatternFillType != OXPatternFillValues.None)
+                if (StyleSheetManager.uniqueFillList[i].PatternFillType != OXPatternFillValues.NoFill)
                 {
                     PatternFill pfill = new PatternFill();
                     if (StyleSheetManager.uniqueFillList[i].PatternFillType == OXPatternFillValues.SolidFill)
@@ -586,7 +586,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                     {
                         LeftBorder leftBorder = new LeftBorder()
                         {
-                            Style = StyleSheetManager.uniqueBorderList[i].LeftBorder.BorderStyle,
+                            Style = (BorderStyleValues)StyleSheetManager.uniqueBorderList[i].LeftBorder.BorderStyle,
                             Color = new Color { Rgb = new HexBinaryValue() { Value = "FF" + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(StyleSheetManager.uniqueBorderList[i].LeftBorder.Color.A, StyleSheetManager.uniqueBorderList[i].LeftBorder.Color.R, StyleSheetManager.uniqueBorderList[i].LeftBorder.Color.G, StyleSheetManager.uniqueBorderList[i].LeftBorder.Color.B)).Replace("#", "") }, }
                         };
                         border.Append(leftBorder);
@@ -606,7 +606,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                     {
                         RightBorder rightBorder = new RightBorder
                         {
-                            Style = StyleSheetManager.uniqueBorderList[i].RightBorder.BorderStyle,
+                            Style = (BorderStyleValues)StyleSheetManager.uniqueBorderList[i].RightBorder.BorderStyle,
                             Color = new Color { Rgb = new HexBinaryValue() { Value = "FF" + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(StyleSheetManager.uniqueBorderList[i].RightBorder.Color.A, StyleSheetManager.uniqueBorderList[i].RightBorder.Color.R, StyleSheetManager.uniqueBorderList[i].RightBorder.Color.G, StyleSheetManager.uniqueBorderList[i].RightBorder.Color.B)).Replace("#", "") }, }
                         };
                         border.Append(rightBorder);
@@ -627,7 +627,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                     {
                         TopBorder topBorder = new TopBorder()
                         {
-                            Style = StyleSheetManager.uniqueBorderList[i].TopBorder.BorderStyle,
+                            Style = (BorderStyleValues)StyleSheetManager.uniqueBorderList[i].TopBorder.BorderStyle,
                             Color = new Color { Rgb = new HexBinaryValue() { Value = "FF" + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(StyleSheetManager.uniqueBorderList[i].TopBorder.Color.A, StyleSheetManager.uniqueBorderList[i].TopBorder.Color.R, StyleSheetManager.uniqueBorderList[i].TopBorder.Color.G, StyleSheetManager.uniqueBorderList[i].TopBorder.Color.B)).Replace("#", "") }, }
                         };
                         border.Append(topBorder);
@@ -648,7 +648,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                     {
                         BottomBorder bottomBorder = new BottomBorder
                         {
-                            Style = StyleSheetManager.uniqueBorderList[i].BottomBorder.BorderStyle,
+                            Style = (BorderStyleValues)StyleSheetManager.uniqueBorderList[i].BottomBorder.BorderStyle,
                             Color = new Color { Rgb = new HexBinaryValue() { Value = "FF" + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(StyleSheetManager.uniqueBorderList[i].BottomBorder.Color.A, StyleSheetManager.uniqueBorderList[i].BottomBorder.Color.R, StyleSheetManager.uniqueBorderList[i].BottomBorder.Color.G, StyleSheetManager.uniqueBorderList[i].BottomBorder.Color.B)).Replace("#", "") }, }
                         };
                         border.Append(bottomBorder);
@@ -668,7 +668,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                     {
                         DiagonalBorder diagonalBorder = new DiagonalBorder()
                         {
-                            Style = StyleSheetManager.uniqueBorderList[i].DiagonalBorder.BorderStyle,
+                            Style = (BorderStyleValues)StyleSheetManager.uniqueBorderList[i].DiagonalBorder.BorderStyle,
                             Color = new Color { Rgb = new HexBinaryValue() { Value = "FF" + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(StyleSheetManager.uniqueBorderList[i].DiagonalBorder.Color.A, StyleSheetManager.uniqueBorderList[i].DiagonalBorder.Color.R, StyleSheetManager.uniqueBorderList[i].DiagonalBorder.Color.G, StyleSheetManager.uniqueBorderList[i].DiagonalBorder.Color.B)).Replace("#", "") }, }
                         };
                         border.Append(diagonalBorder);
@@ -747,8 +747,8 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                 if (fillIndx > 0) fillIndx = fillIndx + 1; // skip the two default fills
                 if (alignIndex >= 0)
                 {
-                    alignStyles.Horizontal = StyleSheetManager.uniqueAlignmentList[alignIndex].HorizontalAlignment;
-                    alignStyles.Vertical = StyleSheetManager.uniqueAlignmentList[alignIndex].VerticalAlignment;
+                    alignStyles.Horizontal = (HorizontalAlignmentValues)StyleSheetManager.uniqueAlignmentList[alignIndex].HorizontalAlignment;
+                    alignStyles.Vertical = (VerticalAlignmentValues)StyleSheetManager.uniqueAlignmentList[alignIndex].VerticalAlignment;
                     alignStyles.WrapText = StyleSheetManager.uniqueAlignmentList[alignIndex].IsWrapped;
                     CellFormat cellFormat = new CellFormat
                     {
@@ -1930,7 +1930,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                 }
                 if (dispProps.OXObjectFill != null)
                 {
-                    if (dispProps.OXObjectFill.PatternFillType != OXPatternFillValues.None)
+                    if (dispProps.OXObjectFill.PatternFillType != OXPatternFillValues.NoFill)
                     {
                         fillIndex = StyleSheetManager.GenerateFillIndex(dispProps.OXObjectFill);
                     }

@@ -46,7 +46,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     scattterSeries.MarkerOptions.MarkerSize = 5;
                     scattterSeries.MarkerOptions.MarkerType = markerSelection[markerIndex];
                     scattterSeries.MarkerOptions.MarkerFill = new OXFill { FillColor = ColorTranslator.FromHtml(markerColor) };
-                    scattterSeries.MarkerOptions.MarkerLine = new OXChartBorder { BorderStyle = OXChartBorderColorType.SolidColor, BorderSolidColor = ColorTranslator.FromHtml(markerColor) };
+                    scattterSeries.MarkerOptions.MarkerLine = new OXChartBorder { BorderStyle = OXChartBorderColorType.Solid, BorderSolidColor = ColorTranslator.FromHtml(markerColor) };
                 }
                 else
                 {
@@ -55,11 +55,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 // A weight of zero hides the connecting line, leaving only markers if they are on.
                 if (ser.weight == 0)
                 {
-                    scattterSeries.DataSeries.BorderStyle = OXChartBorderColorType.NoBorder;
+                    scattterSeries.DataSeries.BorderStyle = OXChartBorderColorType.NoLine;
                 }
                 else
                 {
-                    scattterSeries.DataSeries.BorderStyle = OXChartBorderColorType.SolidColor;
+                    scattterSeries.DataSeries.BorderStyle = OXChartBorderColorType.Solid;
                     scattterSeries.DataSeries.BorderSolidColor = ColorTranslator.FromHtml(markerColor);
                     // Weight is scaled by 10000 into line width units, so a weight of 2 gives
                     // 20000.
@@ -70,7 +70,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             else
             {
                 scattterSeries.MarkerOptions.MarkerType = OXMarkerTypes.None;
-                scattterSeries.DataSeries.BorderStyle = OXChartBorderColorType.SolidColor;
+                scattterSeries.DataSeries.BorderStyle = OXChartBorderColorType.Solid;
                 scattterSeries.DataSeries.BorderSolidColor = ColorTranslator.FromHtml(markerColor);
                 // Fallback line width matching a weight of 0.3175 under the scaling above.
                 scattterSeries.DataSeries.BorderSize = 3175;

@@ -10,11 +10,8 @@ using RALNOZA.ELNEVIK.DM.DataStructures.PluginDataStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures.OutputDataStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DataGrid;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts;
-using DataGridTheme = RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DataGrid.DataGridTheme;
-using RALNOZA.ELNEVIK.Extensions;
 using RALNOZA.ELNEVIK.DM.SharedLibrary;
 
 
@@ -65,7 +62,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             OXDisplayStyleProperties disProp = new OXDisplayStyleProperties
             {
                 OXObjectFont = new OXFont { FontColor = Color.Black, FontSize = 8, FontName = "Arial" },
-                OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.Solid, FillColor = ColorTranslator.FromHtml("#C0C0C0") }
+                OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.SolidFill, FillColor = ColorTranslator.FromHtml("#C0C0C0") }
             };
             OXDisplayStyleProperties disPropGrayColorNoBck = new OXDisplayStyleProperties
             {
@@ -81,7 +78,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             OXDisplayStyleProperties failFill = new OXDisplayStyleProperties
             {
                 OXObjectFont = new OXFont { FontColor = Color.Black, FontSize = 8, FontName = "Arial" },
-                OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.Solid, FillColor = Color.Red }
+                OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.SolidFill, FillColor = Color.Red }
             };
 
             OXDisplayStyleProperties priorFailFill = new OXDisplayStyleProperties
@@ -207,7 +204,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                     cellStyle.Add(ConvertAlpha(j + 1) + (colStartIndex + 1), new OXDisplayStyleProperties
                                     {
                                         OXObjectFont = new OXFont { FontColor = Color.Black, FontSize = 8, FontName = "Arial" },
-                                        OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.Solid, FillColor = ColorTranslator.FromHtml(fillColor) }
+                                        OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.SolidFill, FillColor = ColorTranslator.FromHtml(fillColor) }
                                     });
                                 }
                                 else
@@ -312,7 +309,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
 
                             chartSeries.ChartSeriesType = sg.ChartSeriesType;
-                            chartSeries.SeriesType = sg.IsSecondarySeries ? OXSeriesTypes.SecondaryAxis : OXSeriesTypes.PrimaryAxis;
+                            chartSeries.SeriesType = sg.IsSecondarySeries ? OXSeriesTypes.Secondary : OXSeriesTypes.Primary;
                             chartSeries.SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, "A$" + (startGraphRowPos + 1 + i));
                             chartSeries.ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName,
                                                                     ConvertAlpha(colPos + 1) + "$" + (startGraphRowPos + 1 + i),
@@ -342,7 +339,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 }
 
                                 chartSeries.ChartSeriesType = sg.ChartSeriesType;
-                                chartSeries.SeriesType = sg.IsSecondarySeries ? OXSeriesTypes.SecondaryAxis : OXSeriesTypes.PrimaryAxis;
+                                chartSeries.SeriesType = sg.IsSecondarySeries ? OXSeriesTypes.Secondary : OXSeriesTypes.Primary;
                                 chartSeries.SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, "A$" + (startGraphRowPos + 1 + i));
                                 chartSeries.ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName,
                                                                 ConvertAlpha(colPos + 1) + "$" + (startGraphRowPos + 1 + i),
@@ -358,7 +355,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             if (lineMarkersCount == 1 && !reportSettings.SuppressStatisticsPlot)
                             {
                                 OXLineChartSeries TestLimitAvgSeries = new OXLineChartSeries();
-                                TestLimitAvgSeries.SeriesType = OXSeriesTypes.PrimaryAxis;
+                                TestLimitAvgSeries.SeriesType = OXSeriesTypes.Primary;
                                 TestLimitAvgSeries.SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, "A$" + (startGraphRowPos + 1 + i));
                                 TestLimitAvgSeries.SeriesTextValue = "Average";
                                 TestLimitAvgSeries.ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName,
@@ -549,8 +546,8 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     };
                     if ((strLegeOption == "0") || (reportSettings.SuppressLegends))
                     {
-                        combinedChart.ChartLegend.LegendPosition = OXLegendPositionValues.Hide;
-                        legPosVal = OXLegendPositionValues.Hide;
+                        combinedChart.ChartLegend.LegendPosition = OXLegendPositionValues.off;
+                        legPosVal = OXLegendPositionValues.off;
                     }
                     else if (strLegeOption == "1")
                     {
@@ -619,7 +616,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     combinedChart.PrimaryYAxis = new OXValueAxis { PrimaryYAxisTitle = primaryAxisTitle };
                     if (combinedChart.ChartSeriesList != null && combinedChart.ChartSeriesList.Count > 0)
                     {
-                        if (combinedChart.ChartSeriesList.Exists(chrt => chrt.SeriesType == OXSeriesTypes.SecondaryAxis))
+                        if (combinedChart.ChartSeriesList.Exists(chrt => chrt.SeriesType == OXSeriesTypes.Secondary))
                             combinedChart.SecondaryYAxis = new OXValueAxis { SecondaryYAxisTitle = ld.SecondaryYAxisTitle };
                     }
 
@@ -667,7 +664,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                         for (int ac = 0; ac < OXStatsLineChartList.Count; ac++)
                         {
-                            OXStatsLineChartList[ac].CreateLineChart(OXLineChartStyles.Line, new OXChartPosition { rowStartPos = 0, rowEndPos = 0, colStartPos = 0, colEndPos = 0 }, OXStatsLineChartList[ac]);
+                            OXStatsLineChartList[ac].CreateLineChart(OXLineChartStyles.StandardLine, new OXChartPosition { rowStartPos = 0, rowEndPos = 0, colStartPos = 0, colEndPos = 0 }, OXStatsLineChartList[ac]);
 
                             OXStatsLineChartList[ac].ChartXAxis = CommmonXAxisForCharts;
                             OXStatsLineChartList[ac].ChartXAxis.PrimaryXAxisTitle = xAxisTitle;
@@ -702,7 +699,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             {
                                 OXStatsLineChartList[ac].ChartSeriesList.RemoveRange(0, OXStatsLineChartList[ac].ChartSeriesList.Count - 255);
 
-                                OnWriteLog?.Invoke("Number of line chart series exceeded maximum excel limit, not all series are printed in Worksheet " + workSheetName + " for chart " + ld.Name, LogType.Info);
+                                OnWriteLog?.Invoke("Number of line chart series exceeded maximum excel limit, not all series are printed in Worksheet " + workSheetName + " for chart " + ld.Name, LogType.Information);
                             };
                         }
                         if (OXStatsLineChartList != null && OXStatsLineChartList.Count > 0)

@@ -10,7 +10,6 @@ using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 using RALNOZA.ELNEVIK.DM.DataStructures.LimitDescriptorDataStructure;
 using System.Drawing;
 using System.ComponentModel.Composition;
-using RALNOZA.ELNEVIK.DM.DataStructures.WorkItemDataStructure;
 
 namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 {
@@ -24,7 +23,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 int rowPosition = rowPos;
                 OXDisplayStyleProperties columnFormatting = new OXDisplayStyleProperties() { RowHeight = "11.25", 
                     OXObjectFill = new OXFill() { FillColor = Color.LightGray, 
-                        PatternFillType = OXPatternFillValues.Solid}, 
+                        PatternFillType = OXPatternFillValues.SolidFill}, 
                     OXObjectFont = new OXFont() { FontName = "Arial", FontSize = 9, IsBold = false, 
                         FontColor = Color.Black }, 
                     OXMLObjectAlignment = new OXAlignment() { IsWrapped = true, 
@@ -76,7 +75,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             Dictionary<string, string> violationsDict = new Dictionary<string, string>();
             string maxColumn = totalSColumns.ToString();
             int minColumn = sd.SummaryTbl.Columns.IndexOf("Min") + 1;
-            List<WorkSheetDetails.OXColumn> columns = new List<WorkSheetDetails.OXColumn>();
+            List<OXColumn> columns = new List<OXColumn>();
             Dictionary<int, OXDisplayStyleProperties> summaryHeaderCellFormat = new Dictionary<int, OXDisplayStyleProperties>();
             Dictionary<string, OXDisplayStyleProperties> formatSpecifics = new Dictionary<string, OXDisplayStyleProperties>();
             OXDisplayStyleProperties titleStyle = new OXDisplayStyleProperties
@@ -85,7 +84,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 OXObjectFill = new OXFill()
                 {
                     FillColor = ColorTranslator.FromHtml("#003366"),
-                    PatternFillType = OXPatternFillValues.Solid
+                    PatternFillType = OXPatternFillValues.SolidFill
                 },
                 OXObjectFont = new OXFont()
                 {
@@ -140,11 +139,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             {
                 List<LimitGroupType> customLimitTypes = new List<LimitGroupType>();
                 // Custom limit colours are used only when custom or automatic limits are turned on
-                // and at least one active group exists.
+                // and at least one limit group is given.
                 if ((reportSettings.ShowCustomLimits || reportSettings.AutoLimitDescriptor))
                 {
                     if(reportSettings.CustomLimitTypes != null && reportSettings.CustomLimitTypes.Count > 0)
-                        customLimitTypes = reportSettings.CustomLimitTypes.FindAll(cl => cl.IsActive);
+                        customLimitTypes = reportSettings.CustomLimitTypes;
                 }
                 for (int i = 0; i < sd.DataViolationsDict.Count; i++)
                 {
@@ -162,11 +161,9 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     violationTblColumn = violationTblColumn.Substring(violationTblColumn.LastIndexOf("_")+1);
                     if (customLimitTypes != null && customLimitTypes.Count > 0)
                     {
-                        // Find returns null when no active limit group's operator matches the
-                        // violation value, and reading Color then throws. The match compares the
-                        // operator converted from the group's drop-down label with the value
-                        // stored for this violation key.
-                        violationColor = customLimitTypes.Find(lgt => LimitDescriptor.ApplyLimitFilter.ConvertDropDownLabelToOperator(lgt.LimitGroupName) == sd.DataViolationsDict[sd.DataViolationsDict.Keys.ToList()[i]]).Color;
+                        // Find returns null when no limit group's name matches the violation
+                        // value stored for this key, and reading Color then throws.
+                        violationColor = customLimitTypes.Find(lgt => lgt.Name == sd.DataViolationsDict[sd.DataViolationsDict.Keys.ToList()[i]]).Color;
                     }
                     else
                     {
@@ -192,8 +189,8 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             #region Declaring and Assigning Column Data
             // Columns before "Min" get width 21 and the rest width 8. If there is no "Min" column,
             // minColumn is 0, so the first range ends at -1 and the second starts at 0.
-            columns.Add(new WorkSheetDetails.OXColumn() { StartIndex = "1", EndIndex = (minColumn -1).ToString() , ColWidth = 21 });
-            columns.Add(new WorkSheetDetails.OXColumn() { StartIndex = minColumn.ToString(), EndIndex = maxColumn, ColWidth = 8 });
+            columns.Add(new OXColumn() { StartIndex = "1", EndIndex = (minColumn -1).ToString() , ColWidth = 21 });
+            columns.Add(new OXColumn() { StartIndex = minColumn.ToString(), EndIndex = maxColumn, ColWidth = 8 });
             openXMLwriter.AddCustomHeightColumnsToSheet(columns); 
             #endregion
            
@@ -233,7 +230,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         OXObjectFill = new OXFill()
                         {
                             FillColor = ColorTranslator.FromHtml(sd.SummaryTbl.Columns[col].ExtendedProperties["Color"].ToString()),
-                            PatternFillType = OXPatternFillValues.Solid
+                            PatternFillType = OXPatternFillValues.SolidFill
                         }
                     });
                 
@@ -285,7 +282,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 OXObjectFill = new OXFill()
                                 {
                                     FillColor = ColorTranslator.FromHtml(violationsDict[(ConvertAlpha((col + 1)) + (rowCount))]),
-                                    PatternFillType = OXPatternFillValues.Solid
+                                    PatternFillType = OXPatternFillValues.SolidFill
                                 },
                                 OXObjectFont = new OXFont()
                                 {

@@ -97,7 +97,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                         RightBorder = new OXCellRightBorder() { BorderStyle = OXCellBorderStyles.Thin, Color = Color.Black },
                                         },
 
-                                        OXObjectFill = new OXFill() { FillColor = ColorTranslator.FromHtml(wd.DataTbl.Columns[i].ExtendedProperties["Color"].ToString()), PatternFillType = OXPatternFillValues.Solid }
+                                        OXObjectFill = new OXFill() { FillColor = ColorTranslator.FromHtml(wd.DataTbl.Columns[i].ExtendedProperties["Color"].ToString()), PatternFillType = OXPatternFillValues.SolidFill }
                                     }
                                  );
 
@@ -147,10 +147,9 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             {
                                 if (reportSettings.CustomLimitTypes != null && reportSettings.CustomLimitTypes.Count > 0)
                                 {
-                                    // Only limit groups whose Min and Max are both -1 supply the
-                                    // violation colour. When several match, the first one's Color
-                                    // is used for every flagged cell.
-                                    customGroupList = reportSettings.CustomLimitTypes.FindAll(c => c.Min == -1 && c.Max == -1);
+                                    // The first limit group's Color is used for every flagged
+                                    // cell.
+                                    customGroupList = reportSettings.CustomLimitTypes;
                                 }
                                 
                             }
@@ -169,7 +168,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 // the list is empty, violations fall back to the fixed red hex.
                                 if (customGroupList != null && customGroupList.Count > 0)
                                 {
-                                    colorHex = customGroupList.Find(c => c.Min == -1 && c.Max == -1).Color;
+                                    colorHex = customGroupList[0].Color;
                                 }
                                 else
                                 {
@@ -225,7 +224,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                         RightBorder = new OXCellRightBorder() { BorderStyle = OXCellBorderStyles.Thin, Color = Color.Black },
                                     },
 
-                                    OXObjectFill = new OXFill() { FillColor = ColorTranslator.FromHtml(colorSeqDict[ConvertAlpha(i + colPos) + (oldRowPosition + j)]), PatternFillType = OXPatternFillValues.Solid },
+                                    OXObjectFill = new OXFill() { FillColor = ColorTranslator.FromHtml(colorSeqDict[ConvertAlpha(i + colPos) + (oldRowPosition + j)]), PatternFillType = OXPatternFillValues.SolidFill },
 
                                     CellFormatType = numFormat
                                 }
@@ -272,7 +271,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                         RowHeight = @"1",
 
-                        OXObjectFill = new OXFill() { FillColor = Color.White, PatternFillType = OXPatternFillValues.Solid },
+                        OXObjectFill = new OXFill() { FillColor = Color.White, PatternFillType = OXPatternFillValues.SolidFill },
 
                         OXObjectFont = new OXFont()
                         {
@@ -303,7 +302,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                         RowHeight = @"50.25",
 
-                        OXObjectFill = new OXFill() { FillColor = Color.White, PatternFillType = OXPatternFillValues.Solid },
+                        OXObjectFill = new OXFill() { FillColor = Color.White, PatternFillType = OXPatternFillValues.SolidFill },
                             
                         OXObjectFont = new OXFont()
                         {
@@ -335,7 +334,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                         RowHeight = @"22.75",
 
-                        OXObjectFill = new OXFill() { FillColor = Color.White, PatternFillType = OXPatternFillValues.Solid },
+                        OXObjectFill = new OXFill() { FillColor = Color.White, PatternFillType = OXPatternFillValues.SolidFill },
 
                         OXObjectFont = new OXFont()
                         {
@@ -440,7 +439,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             else
             {
                  // This warning is logged only when the card or its table is null.
-                 WriteLog("This wide summary card did not have data to process", LogType.warning);
+                 WriteLog("This wide summary card did not have data to process", LogType.Warning);
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RALNOZA.ELNEVIK.Plugins.OuputPlugins.CSV;
 using System.Linq;
 using RALNOZA.ELNEVIK.DM.DataStructures.PluginDataStructure;
 using RALNOZA.ELNEVIK.Plugins.OuputPlugins;
@@ -11,10 +10,8 @@ using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 using System.Drawing;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts;
-using RALNOZA.ELNEVIK.DM.DataStructures.PivotModelingStructures;
 using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Drawing;
 
 namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 {
@@ -26,7 +23,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             // every series range below is built from this value, so the chart points at the table
             // just written.
             int rowBeginOfChart = rowPosition;
-            OXDisplayStyleProperties tHeaderFormat = new OXDisplayStyleProperties { OXObjectFont = new OXFont { FontColor = Color.Black, FontSize = 8, FontName = "Arial" }, OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.Solid, FillColor = ColorTranslator.FromHtml("#C0C0C0") } };
+            OXDisplayStyleProperties tHeaderFormat = new OXDisplayStyleProperties { OXObjectFont = new OXFont { FontColor = Color.Black, FontSize = 8, FontName = "Arial" }, OXObjectFill = new OXFill { PatternFillType = OXPatternFillValues.SolidFill, FillColor = ColorTranslator.FromHtml("#C0C0C0") } };
             OXDisplayStyleProperties tBodyFormat = new OXDisplayStyleProperties { OXObjectFont = new OXFont { FontColor = Color.Black, FontSize = 8, FontName = "Arial" } };
             // An empty table writes nothing and leaves colPos and rowPosition unchanged, but an
             // empty chart is still built and added to chartList.
@@ -109,7 +106,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             }
                             lastRes = res;
                             lastPlotBy = plotting;
-                            series.SeriesType = sprop.axisIndex == 1 ? OXSeriesTypes.ScatterLinePrimaryAxis : OXSeriesTypes.ScatterLineSecondaryAxis;
+                            series.SeriesType = sprop.axisIndex == 1 ? OXSeriesTypes.Primary : OXSeriesTypes.Secondary;
                         }
                         // X values are read from this column and Y values from the next column.
                         // Example: i = 2 gives X from ConvertAlpha(3) and Y from ConvertAlpha(4).
@@ -154,7 +151,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 }
                 else
                 {
-                    OnWriteLog("Number of line chart series exceeded maximum excel limit, not all series are printed in Worksheet " + workSheetName + " for chart " + scd.Name, LogType.WARN);
+                    OnWriteLog("Number of line chart series exceeded maximum excel limit, not all series are printed in Worksheet " + workSheetName + " for chart " + scd.Name, LogType.Warning);
                 }
             }
 
@@ -167,7 +164,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             }
             if (legendPos == "0" || reportSEttings.SuppressLegends)
             {
-                lineChart.ChartLegend.LegendPosition = OXLegendPositionValues.None;
+                lineChart.ChartLegend.LegendPosition = OXLegendPositionValues.off;
             }
             else if (legendPos == "1")
             {
@@ -195,7 +192,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             lineChart.ChartXAxis.IsNoMajorGridLineTrue = true;
             if (lineChart.ChartSeriesList != null && lineChart.ChartSeriesList.Count > 0)
             {
-                if (lineChart.ChartSeriesList.Exists(chrt => chrt.SeriesType == OXSeriesTypes.ScatterLineSecondaryAxis))
+                if (lineChart.ChartSeriesList.Exists(chrt => chrt.SeriesType == OXSeriesTypes.Secondary))
                 {
                     // The secondary Y axis is created only when at least one series was assigned
                     // to axis index other than 1.

@@ -231,7 +231,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             OxHistogramChart ochart = new OxHistogramChart(((OutputData)hd).Name);
 
             //Create a histogram chart
-            ochart.CreateHistogramChart(OXHistogramChartStyles.None, new OXChartPosition() { rowStartPos = 0, colStartPos = 0, rowEndPos = 0, colEndPos = 0 }, ochart);
+            ochart.CreateHistogramChart(OXHistogramChartStyles.StandardNormalDistribution, new OXChartPosition() { rowStartPos = 0, colStartPos = 0, rowEndPos = 0, colEndPos = 0 }, ochart);
 
             //Set Chart Title
             ((OXChart)ochart).ChartTitle = ((OutputData)hd).Name;
@@ -271,7 +271,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             CategoryAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName, ConvertAlpha(1) + "$" + (distTableStart + 1),
                                 ConvertAlpha(1) + "$" + (distTableStart + hd.DistributionTbl.Rows.Count)),
                             SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, ConvertAlpha(i + 1) + "$" + distTableStart),
-                            SeriesType = OXSeriesTypes.Bar,
+                            SeriesType = OXSeriesTypes.Primary,
                             ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName, ConvertAlpha(i + 1) + "$" + (distTableStart + 1),
                                 ConvertAlpha(i + 1) + "$" + (distTableStart + hd.DistributionTbl.Rows.Count)),
                             MarkerOptions = new OXMarker()
@@ -283,7 +283,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             },
                             DataSeries = new OXChartBorder()
                             {
-                                BorderStyle = OXChartBorderColorType.No_Color,
+                                BorderStyle = OXChartBorderColorType.NoLine,
                                 BorderSolidColor = markerColors[colorIndex]
                             }
                         };
@@ -301,7 +301,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             CategoryAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName, ConvertAlpha(1) + "$" + (distTableStart + 1),
                                 ConvertAlpha(1) + "$" + (distTableStart + hd.DistributionTbl.Rows.Count)),
                             SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, ConvertAlpha(i + 1) + "$" + distTableStart),
-                            SeriesType = OXSeriesTypes.Line,
+                            SeriesType = OXSeriesTypes.Secondary,
                             ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName, ConvertAlpha(i + 1) + "$" + (distTableStart + 1),
                                 ConvertAlpha(i + 1) + "$" + (distTableStart + hd.DistributionTbl.Rows.Count)),
                             MarkerOptions = new OXMarker()
@@ -310,7 +310,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             },
                             DataSeries = new OXChartBorder()
                             {
-                                BorderStyle = OXChartBorderColorType.One_Solid_Color,
+                                BorderStyle = OXChartBorderColorType.Solid,
                                 BorderSolidColor = markerColors[colorIndex],
                                 BorderSize = 25400,
                                 Smoothed=true
@@ -329,7 +329,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             CategoryAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName, ConvertAlpha(1) + "$" + distTableStart,
                                 ConvertAlpha(1) + "$" + (distTableStart + hd.DistributionTbl.Rows.Count)),
                             SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, ConvertAlpha(i + 1) + "$" + distTableStart),
-                            SeriesType = OXSeriesTypes.Line,
+                            SeriesType = OXSeriesTypes.Secondary,
                             ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName, ConvertAlpha(i + 1) + "$" + (distTableStart + 1),
                                 ConvertAlpha(i + 1) + "$" + (distTableStart + hd.DistributionTbl.Rows.Count)),
                             MarkerOptions = new OXMarker()
@@ -340,12 +340,12 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 },
                                 MarkerLine = new OXChartBorder()
                                 {
-                                    BorderStyle = OXChartBorderColorType.No_Color
+                                    BorderStyle = OXChartBorderColorType.NoLine
                                 }
                             },
                             DataSeries = new OXChartBorder()
                             {
-                                BorderStyle = OXChartBorderColorType.One_Solid_Color,
+                                BorderStyle = OXChartBorderColorType.Solid,
                                 BorderSolidColor = Color.Black,
                                 BorderSize = 12700
                             }
@@ -380,11 +380,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
             if (legend == "0" || reportSettings.SuppressLegends)
             {
-                ochart.ChartLegend.LegendPosition = OXLegendPositionValues.None;
+                ochart.ChartLegend.LegendPosition = OXLegendPositionValues.off;
             }
             else if (legend == "1")
             {
-                ochart.ChartLegend.LegendPosition = OXLegendPositionValues.TopRight;
+                ochart.ChartLegend.LegendPosition = OXLegendPositionValues.Right;
             }
             else if (legend == "2")
             {
@@ -412,14 +412,14 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 int endIndex = 0;
                 if (displayComponents)
                 {
-                    startIndex = ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Bar)).Count;
-                    endIndex = startIndex + ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Line)).Count +
-                        ochart.LineChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Line)).Count;
+                    startIndex = ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Primary)).Count;
+                    endIndex = startIndex + ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Secondary)).Count +
+                        ochart.LineChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Secondary)).Count;
                 }
                 else
                 {
-                    startIndex = ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Bar)).Count;
-                    endIndex = ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Line)).Count;
+                    startIndex = ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Primary)).Count;
+                    endIndex = ochart.BarChartSeriesList.FindAll(ds => (ds.SeriesType == OXSeriesTypes.Secondary)).Count;
                 }
 
                 ochart.ChartLegend.DeleteLegendPositions = new List<int>();

@@ -7,8 +7,6 @@ using System.Drawing;
 
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts.BarChart;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts.ScatterChart;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 using RALNOZA.ELNEVIK.DM.DataStructures;
 using RALNOZA.ELNEVIK.DM.DataStructures.OutputDataStructure;
@@ -67,7 +65,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             OXDisplayStyleProperties HeaderStyle = new OXDisplayStyleProperties()
             {
                 OXObjectFont = new OXFont() { FontColor = Color.Black, FontSize = 8, FontName = "Arial" },
-                OXObjectFill = new OXFill() { PatternFillType = OXPatternFillValues.solid, FillColor = System.Drawing.ColorTranslator.FromHtml("#C0C0C0") }
+                OXObjectFill = new OXFill() { PatternFillType = OXPatternFillValues.SolidFill, FillColor = System.Drawing.ColorTranslator.FromHtml("#C0C0C0") }
 
             };
 
@@ -85,7 +83,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             OXDisplayStyleProperties PassingDataCellStyleProperty = new OXDisplayStyleProperties()
             {
                 OXObjectFont = new OXFont() { FontColor = Color.Black, FontSize = 8, FontName="Arial" },
-                OXObjectFill = new OXFill() { PatternFillType = OXPatternFillValues.solid, FillColor = Color.Red }
+                OXObjectFill = new OXFill() { PatternFillType = OXPatternFillValues.SolidFill, FillColor = Color.Red }
             };
 
 
@@ -222,7 +220,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                     lstCellStylePropertyListByAdress.Add(ConvertAlpha(c + 1) + (graphRowPos + 1), new OXDisplayStyleProperties()
                                     {
                                         OXObjectFont = new OXFont() { FontColor = Color.Black, FontSize = 8, FontName="Arial"  },
-                                        OXObjectFill = new OXFill() { PatternFillType = OXPatternFillValues.solid, FillColor = System.Drawing.ColorTranslator.FromHtml(strFillColor) }
+                                        OXObjectFill = new OXFill() { PatternFillType = OXPatternFillValues.SolidFill, FillColor = System.Drawing.ColorTranslator.FromHtml(strFillColor) }
                                     });
                                 }
                                 else
@@ -318,7 +316,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             if (reportSettings.SuppressUnitPoints == false && (unitPlotCount < 254 - unitCount))
                             {
                                 OXLineChartSeries cdata = new OXLineChartSeries();
-                                cdata.SeriesType = lsg.IsSecondarySeries ? OXSeriesTypes.SecondaryYAxisSeries : OXSeriesTypes.PrimaryYAxisSeries;
+                                cdata.SeriesType = lsg.IsSecondarySeries ? OXSeriesTypes.Secondary : OXSeriesTypes.Primary;
                                 // Data row i1 sits at sheet row startGraphRowPos + 1 + i1, because
                                 // startGraphRowPos is the table's first row, which also holds the
                                 // category values.
@@ -338,7 +336,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             if (reportSettings.SuppressAverageSeries == false && unitPlotCount < 254)
                             {
                                 OXLineChartSeries cAvg = new OXLineChartSeries();
-                                cAvg.SeriesType = lsg.IsSecondarySeries ? OXSeriesTypes.SecondaryYAxisSeries : OXSeriesTypes.PrimaryYAxisSeries;
+                                cAvg.SeriesType = lsg.IsSecondarySeries ? OXSeriesTypes.Secondary : OXSeriesTypes.Primary;
                                 cAvg.SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, "A$" + (startGraphRowPos + 1 + i1));
                                 cAvg.ValueAxisReference = String.Format("'{0}'!${1}:${2}", workSheetName,
                                                                        ConvertAlpha(colPos + 1) + "$" + (startGraphRowPos + 1 + i1), ConvertAlpha(lsg.SeriesTbl.Columns.Count) + "$" + (startGraphRowPos + 1 + i1));
@@ -357,7 +355,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 // Statistics series for average - with name as Average
                                 OXLineChartSeries cLines = new OXLineChartSeries();
 
-                                cLines.SeriesType = OXSeriesTypes.PrimaryYAxisSeries;
+                                cLines.SeriesType = OXSeriesTypes.Primary;
 
                                 cLines.SeriesTextReference = String.Format("'{0}'!${1}", workSheetName, "A$" + (startGraphRowPos + 1 + i1));
                                 cLines.SeriesTextValue = "Average";
@@ -567,7 +565,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             xAxisTitle = ld.XAxisTitle;
             //To Create Base Line Graph after writing all data to Worksheet...
 
-            lineChartAttributes.CreateLineChart(OXLineChartStyles.Lines, new OXChartPosition() { rowStartPos = 0, rowEndPos = 0, colStartPos = 0, colEndPos = 0 }, lineChartAttributes);
+            lineChartAttributes.CreateLineChart(OXLineChartStyles.StandardLine, new OXChartPosition() { rowStartPos = 0, rowEndPos = 0, colStartPos = 0, colEndPos = 0 }, lineChartAttributes);
 
             lineChartAttributes.ChartTitle = ld.Name;
             lineChartAttributes.ChartXAxis = xAxis;
@@ -584,8 +582,8 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             // SuppressLegends overrides any configured position.
             if (dispPropLegPos == "0" || reportSettings.SuppressLegends == true)
             {
-                lineChartAttributes.ChartLegend.LegendPosition = OXLegendPositionValues.None;
-                liChartLegPos = OXLegendPositionValues.None;
+                lineChartAttributes.ChartLegend.LegendPosition = OXLegendPositionValues.off;
+                liChartLegPos = OXLegendPositionValues.off;
             }
             else if (dispPropLegPos == "1")
             {
@@ -637,7 +635,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 {
                     // Legend indexes 0 to _elneVikSeries - 1 are the primary-axis unit series, and
                     // these are hidden when units are excluded from the legend.
-                    int _elneVikSeries = chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.PrimaryYAxisSeries).Count;
+                    int _elneVikSeries = chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Primary).Count;
                     int _ctLsgSeriesDeletedElements = 0;
                   
                     lineChartAttributes.ChartLegend.DeleteLegendPositions = new List<int>();
@@ -652,17 +650,17 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         // Hidden secondary-axis unit entries are placed after the primary units,
                         // primary averages and limits. For example, 10 units, 1 average, 2 limits
                         // and no custom limits put them from index 13 onward.
-                        _ctLsgSeriesDeletedElements = _elneVikSeries + chartAvgAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.PrimaryYAxisSeries).Count + chartLmtAttributes.Count + customLimitAttributeList.Count;
+                        _ctLsgSeriesDeletedElements = _elneVikSeries + chartAvgAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Primary).Count + chartLmtAttributes.Count + customLimitAttributeList.Count;
                     }
 
-                    for (int chtAvg = 0; chtAvg < chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.SecondaryYAxisSeries).Count; chtAvg++)
+                    for (int chtAvg = 0; chtAvg < chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Secondary).Count; chtAvg++)
                         lineChartAttributes.ChartLegend.DeleteLegendPositions.Add(_ctLsgSeriesDeletedElements + chtAvg);
 
                 }
                 else
                 {
-                    int _elneVikSeries = chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.PrimaryYAxisSeries).Count;
-                    int chartAvgSeriesonPrimaryCount = chartAvgAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.PrimaryYAxisSeries).Count;
+                    int _elneVikSeries = chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Primary).Count;
+                    int chartAvgSeriesonPrimaryCount = chartAvgAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Primary).Count;
 
                     int _ctLsgSeriesDeletedElements = 0;
                     
@@ -681,10 +679,10 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     }
                     else
                     {
-                        _ctLsgSeriesDeletedElements = _elneVikSeries + chartAvgAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.PrimaryYAxisSeries).Count + chartLmtAttributes.Count + customLimitAttributeList.Count;
+                        _ctLsgSeriesDeletedElements = _elneVikSeries + chartAvgAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Primary).Count + chartLmtAttributes.Count + customLimitAttributeList.Count;
                     }
 
-                    for (int _ctAvgSecSeriesLgndPos = 0; _ctAvgSecSeriesLgndPos < chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.SecondaryYAxisSeries).Count; _ctAvgSecSeriesLgndPos++)
+                    for (int _ctAvgSecSeriesLgndPos = 0; _ctAvgSecSeriesLgndPos < chartUnitDataAttributes.FindAll(ds => ds.SeriesType == OXSeriesTypes.Secondary).Count; _ctAvgSecSeriesLgndPos++)
                         lineChartAttributes.ChartLegend.DeleteLegendPositions.Add(_ctLsgSeriesDeletedElements + _ctAvgSecSeriesLgndPos);
 
 
@@ -702,7 +700,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             // A secondary axis is created only if at least one series on the unit chart uses it.
             if (lineChartAttributes.ChartSeriesList != null && lineChartAttributes.ChartSeriesList.Count > 0)
             {
-                if (lineChartAttributes.ChartSeriesList.Exists(chrt => chrt.SeriesType == OXSeriesTypes.SecondaryYAxisSeries))
+                if (lineChartAttributes.ChartSeriesList.Exists(chrt => chrt.SeriesType == OXSeriesTypes.Secondary))
                 {
                     lineChartAttributes.SecondaryYAxis = new OXValueAxis()
                     {
@@ -751,7 +749,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             {
                 // Every statistics chart reuses the same category axis object as the unit chart,
                 // so the title set here applies to all of them.
-                statsLineChartList[i1].CreateLineChart(OXLineChartStyles.Lines, new OXChartPosition() { rowStartPos = 0, rowEndPos = 0, colStartPos = 0, colEndPos = 0 }, statsLineChartList[i1]);
+                statsLineChartList[i1].CreateLineChart(OXLineChartStyles.StandardLine, new OXChartPosition() { rowStartPos = 0, rowEndPos = 0, colStartPos = 0, colEndPos = 0 }, statsLineChartList[i1]);
                 // Assign the chart graph to the same X axis
                 statsLineChartList[i1].ChartXAxis = xAxis;
                 statsLineChartList[i1].ChartXAxis.PrimaryXAxisTitle = xAxisTitle;

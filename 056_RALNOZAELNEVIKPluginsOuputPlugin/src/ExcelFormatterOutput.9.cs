@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using DataStructuresDM = RALNOZA.ELNEVIK.DM.DataStructures.PluginDataStructure;
 using DataStructuresDMBasics = RALNOZA.ELNEVIK.DM.DataStructures;
-using OpenExcelLibOX = RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.ExcelSheet;
 using OpenChartLibOX = RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts;
 using StdXLSFormatConstLib = RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 
@@ -380,11 +379,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = Color.Red },
                 MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                 {
-                    BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                    BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                     BorderSolidColor = Color.Red
                 }
             };
-            minMaxSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+            minMaxSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
         }
         private void FormatCustomLimitSeries(OpenChartLibOX.OXLineChartSeries customLimitSeries,
             string seriesName, DataStructuresDMBasics.ReportSettings reportSettings)
@@ -412,7 +411,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = markerColor },
                     MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSolidColor = Color.SaddleBrown
                     }
                 };
@@ -426,13 +425,13 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = markerColor },
                     MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSolidColor = Color.SaddleBrown
                     }
                 };
             }
             // Custom limits are drawn as markers only, with no line between them.
-            customLimitSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+            customLimitSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
 
         }
         /// <summary>
@@ -452,14 +451,14 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = markerColors[colorIndex] },
                     MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSolidColor = markerColors[colorIndex]
                     }
                 };
                 // 25400 EMU is 2 points, since there are 12700 EMU per point.
                 avgSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder
                 {
-                    BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                    BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                     BorderSize = 25400,
                     Smoothed = true, //connecting lines for scatter plot
                     BorderSolidColor = markerColors[colorIndex]
@@ -473,12 +472,12 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     MarkerType = markerSelection[markerIndex],
                     MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.AutomaticColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Automatic,
                     }
                 };
                 avgSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder
                 {
-                    BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                    BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                     BorderSize = 25400,
                     Smoothed = true //connecting lines for scatter plot
                 };
@@ -500,7 +499,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = markerColors[colorIndex] },
                     MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSolidColor = markerColors[colorIndex]
                     }
                 };
@@ -513,7 +512,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     MarkerType = markerSelection[markerIndex],
                     MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.AutomaticColor
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Automatic
                     },
                 };
             }
@@ -525,7 +524,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 {
                     dataMaxSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSize = 25400,
                         Smoothed = false, //connecting lines for scatter plot
                     };
@@ -534,7 +533,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 {
                     dataMaxSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSize = 25400,
                         Smoothed = false, //connecting lines for scatter plot
                         BorderSolidColor = markerColors[colorIndex]
@@ -545,7 +544,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             else
             {
                 // Points that are not connected get no line, only markers.
-                dataMaxSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+                dataMaxSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
             }
         }
 
@@ -561,7 +560,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     statsSeries.MarkerOptions = new OpenChartLibOX.OXMarker { MarkerType = OpenChartLibOX.OXMarkerTypes.None };
                     statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSolidColor = colorSelectionSmall[7],
                         Smoothed = true,
                         BorderSize = 25400
@@ -571,7 +570,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     statsSeries.MarkerOptions = new OpenChartLibOX.OXMarker { MarkerType = OpenChartLibOX.OXMarkerTypes.None };
                     statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder
                     {
-                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                         BorderSolidColor = Color.FromArgb(51, 102, 255),
                         Smoothed = true,
                         BorderSize = 25400
@@ -583,10 +582,10 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         MarkerSize = 7,
                         MarkerType = markerSelection[1],
                         MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = ColorTranslator.FromHtml("#99CC00") },
-                        MarkerLine = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        MarkerLine = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                             BorderSolidColor = ColorTranslator.FromHtml("#008000") }
                     };
-                    statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+                    statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
                     break;
                 case "Max":
                     statsSeries.MarkerOptions = new OpenChartLibOX.OXMarker
@@ -594,22 +593,22 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         MarkerSize = 7,
                         MarkerType = markerSelection[2],
                         MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = ColorTranslator.FromHtml("#99CC00") },
-                        MarkerLine = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        MarkerLine = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                             BorderSolidColor = ColorTranslator.FromHtml("#008000")
                         }
                     };
-                    statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+                    statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
                     break;
                 case "Average":
                     statsSeries.MarkerOptions = new OpenChartLibOX.OXMarker
                     {
                         MarkerSize = 7,
                         MarkerType = markerSelection[6],
-                        MarkerLine = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                        MarkerLine = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                             BorderSolidColor = System.Drawing.ColorTranslator.FromHtml("#000080")
                         }
                     };
-                    statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+                    statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
                     break;
                 // Lim_High and Lim_Low reuse the fixed limit styling of red triangles with no
                 // line.
@@ -634,11 +633,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             MarkerFill = new StdXLSFormatConstLib.OXFill { FillColor = markerColors[4] },
                             MarkerLine = new StdXLSFormatConstLib.OXChartBorder
                             {
-                                BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.SolidColor,
+                                BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.Solid,
                                 BorderSolidColor = markerColors[4]
                             }
                         };
-                        statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.None };
+                        statsSeries.DataSeries = new StdXLSFormatConstLib.OXChartBorder { BorderStyle = StdXLSFormatConstLib.OXChartBorderColorType.NoLine };
                     }
                     break;
             }

@@ -7,11 +7,9 @@ using System.ComponentModel.Composition;
 using RALNOZA.ELNEVIK.DM.DataStructures.OutputDataStructure;
 using System.Diagnostics;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary;
-using StatisticsDatastructures = RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Statistics;
 using OutputDataStructures = RALNOZA.ELNEVIK.DM.DataStructures.OutputDataStructure;
 using FormatDescriptorStructures = RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Data;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 using System.Xml.XPath;
 using System.IO;
@@ -34,14 +32,14 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
         /// </summary>
         Dictionary<int, OXMarkerTypes> markerSelection = new Dictionary<int, OXMarkerTypes> 
             { 
-                {0,OXMarkerTypes.circle},
-                {1,OXMarkerTypes.star},
-                {2,OXMarkerTypes.diamond},
-                {3,OXMarkerTypes.triangle},
-                {4,OXMarkerTypes.square},
-                {5,OXMarkerTypes.dash},
-                {6,OXMarkerTypes.dot},
-                {7,OXMarkerTypes.plus},
+                {0,OXMarkerTypes.Circle},
+                {1,OXMarkerTypes.Star},
+                {2,OXMarkerTypes.Diamond},
+                {3,OXMarkerTypes.Triangle},
+                {4,OXMarkerTypes.Square},
+                {5,OXMarkerTypes.Dash},
+                {6,OXMarkerTypes.Dot},
+                {7,OXMarkerTypes.Plus},
             };
         Dictionary<int, Color> markerColors = new Dictionary<int, Color>();
 
@@ -152,7 +150,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
         /// </summary>
         public override void GenerateOutputDataAfterPluginProcessing(DescriptorAppliedData descriptorData, ReportSettings reportSettings)
         {
-            this.OnWriteLog("No dataprocessing for excel output plugin", LogType.Debug);
+            this.OnWriteLog("No dataprocessing for excel output plugin", LogType.Diagnostics);
         }
 
         /// <summary>
@@ -168,7 +166,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             // When no path is given, a temporary .xlsx path is used.
             if (string.IsNullOrEmpty(OutputPath))
             {
-                OutputPath = CommonFunctions.GetTempOutputFilePath("xlsx");
+                OutputPath = CommonFunctions.GetTempOutputDirectoryPath() + ".xlsx";
             }
             else
             {
@@ -214,12 +212,12 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             // Saving happens only after every sheet has been written.
             openXMLwriter.SaveExcelWorkBook();
             ElnevikStopwatch.Stop();
-            OnWriteLog("Excel Export: " + ElnevikStopwatch.Elapsed.ToString(), LogType.Info);
-            OnWriteLog("Excel report generated at : " + OutputPath, LogType.Info);
+            OnWriteLog("Excel Export: " + ElnevikStopwatch.Elapsed.ToString(), LogType.Information);
+            OnWriteLog("Excel report generated at : " + OutputPath, LogType.Information);
                         
             if (reportSettings.OpenOutputFiles == true)
             {
-                OnWriteLog("Opening file : " + OutputPath,LogType.Info);
+                OnWriteLog("Opening file : " + OutputPath,LogType.Information);
                 // Process.Start on a file path opens it with the application associated with
                 // .xlsx.
                 Process.Start(OutputPath);

@@ -1,6 +1,7 @@
 /* Stand-in for the native half of QMSL_CommandCenter.dll (the QMSL phone library behind the
  * ELBERIA.QMSL_CommandCenter managed classes) and for the phone it talks to. The phone keeps the
- * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs) and answers
+ * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, and the test
+ * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
 #include <stdio.h>
@@ -24,6 +25,9 @@ typedef struct { int id; char name[64]; char value[256]; } nv_t;
 static nv_t nv[2048]; static int nnv;
 static char *text_log[256]; static int ntext; static int text_logging; static char text_log_file[260];
 static int f3_logging;
+static int bt_payload, bt_rx_packets;
+static int gnss_nav_mask, mmi_next_mode, mmi_next_sub, fp_params[64], tuner_count; static unsigned char tuner[16][35];
+static int ant_tx_packets, ant_rx_packets, fm_mute, zb_rx_channel, zb_rx_on; static int64_t fm_station;
 
 /* Resource id under which the phone answers a user defined transport (UDT). */
 static const char *udt_resource(void) { const char *r = getenv("QMSL_STANDIN_UDT_RESOURCE"); return r ? r : "standin"; }
@@ -73,6 +77,7 @@ uint8_t qcc_add_ptr(dispatcher_t *d, void *p) { return qcc_add_int(d, (int64_t)(
 static int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].kind == 1 ? (int64_t)d->in[k].d : d->in[k].i) : 0; }
 static const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
 static void out_int(dispatcher_t *d, int64_t v) { if (d->nout < MAXV) { d->out[d->nout].kind = 0; d->out[d->nout++].i = v; } }
+static void out_bytes(dispatcher_t *d, const unsigned char *v, int len) { if (d->nout < MAXV) { value_t *x = &d->out[d->nout++]; x->kind = 3; x->b = malloc(len); memcpy(x->b, v, len); x->blen = len; } }
 static void out_str(dispatcher_t *d, const char *v) { if (d->nout < MAXV) { d->out[d->nout].kind = 2; d->out[d->nout++].s = strdup(v); } }
 
 static reg_t *find_reg(int ch, int slave, int addr, int create)
@@ -165,6 +170,55 @@ static int run(dispatcher_t *d, const char *name, int execute)
     if (strcmp(n, "EfsRmDir") == 0 || strcmp(n, "EfsDelete") == 0) {
         efs_t *e = find_efs(in_str(d, 0)); if (!e || e->dir != (strcmp(n, "EfsRmDir") == 0)) return 0;
         free(e->data); *e = efs[--nefs]; return 1; }
+    /* ---- the phone's short-range radios (ANT, FM, 802.15.4) in FTM test mode ---- */
+    API("FTM_ANT_Reset_Test") { ant_tx_packets = ant_rx_packets = 0; return 1; }
+    /* frequency offset, power, packet rate, packets, device number/type, transmission type, payload[8] */
+    API("FTM_ANT_TX_TEST") { ant_tx_packets = (int)in_int(d, 3); return 1; }
+    API("FTM_ANT_TX_TEST_STATUS") { out_int(d, ant_tx_packets); out_int(d, 0); return 1; }
+    /* frequency offset, packet rate, packets, device number/type, transmission type, payload[8]: the
+       phone hears every packet of the test. */
+    API("FTM_ANT_RX_TEST") { ant_rx_packets = (int)in_int(d, 2); return 1; }
+    API("FTM_ANT_RX_TEST_STATUS") { out_int(d, ant_rx_packets); out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, 0); return 1; }
+    API("FTM_FM_RX_SET_STATION") { fm_station = in_int(d, 0); return 1; }
+    API("FTM_FM_RX_SET_MUTE_MODE") { fm_mute = (int)in_int(d, 0); return 1; }
+    /* station, service available, RSSI, stereo, RDS sync, mute mode, scaled RSSI */
+    API("FTM_FM_RX_GET_STATION_PARAMETERS") { out_int(d, fm_station); out_int(d, fm_station > 0); out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, fm_mute); out_int(d, 0); return 1; }
+    /* flags, mode, channel, payload length, packet type: the phone listens on that channel; with no
+       transmitter beside it, it counts no packets. Stats exist only while a receive test runs. */
+    API("DUT_RX_TEST") { zb_rx_channel = (int)in_int(d, 2); zb_rx_on = 1; return 1; }
+    API("DUT_TEST_OFF") { zb_rx_on = 0; return 1; }
+    API("DUT_RX_STATS") { if (!zb_rx_on) return 0; out_int(d, 0); out_int(d, 0); out_int(d, 0); return 1; }
+    /* Bluetooth CSR8811: the packet type and payload length set are those of the packets the phone
+       counts in a BER test; it receives every packet of the test without error. */
+    API("FTM_BT_CSR8811_WarmReset") { bt_payload = bt_rx_packets = 0; return 1; }
+    API("FTM_BT_CSR8811_SetPacketType") { bt_payload = (int)in_int(d, 1); return 1; }
+    API("FTM_BT_CSR8811_Rx_BER_ON") { bt_rx_packets = (int)in_int(d, 1); return 1; }
+    API("FTM_BT_CSR8811_Get_Rx_Stats") { out_int(d, 0); out_int(d, (int64_t)bt_rx_packets * bt_payload * 8); return 1; }
+    /* GNSS engine (GEN8C with Galileo): it supports GPS, GLONASS, BDS and Galileo (mask 0x33) and
+       navigates on the supported part of the constellations asked for. */
+    API("GPS_GEN8_Get_GNSS_Engine_Revision_long") { out_int(d, 56); return 1; }
+    API("GPS_GEN8_Nav_Set_Config") { gnss_nav_mask = (int)in_int(d, 0) & 0x33; out_int(d, 0x33); out_int(d, gnss_nav_mask); return 1; }
+    /* MMI boot modes: SetMode chooses the mode of the next boot; the phone runs HLOS (0) until then. */
+    API("SetMode") { mmi_next_mode = (int)in_int(d, 0); mmi_next_sub = (int)in_int(d, 1); out_int(d, 0); return 1; }
+    API("GetMode") { out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, mmi_next_mode); out_int(d, mmi_next_sub); return 1; }
+    /* Fingerprint sensor: its identity and the test parameters set on it (by id), read back as text. */
+    API("FTM_SECURITY_ID_SENSOR_READ_SENSOR_ID") { out_str(d, "STANDIN-FPS-0001"); return 1; }
+    API("FTM_SECURITY_ID_SENSOR_SET_TEST_PARAMETER") { int id = (int)in_int(d, 0); if (id < 0 || id >= 64) return 0; fp_params[id] = (int)in_int(d, 1); return 1; }
+    API("FTM_SECURITY_ID_SENSOR_GET_TEST_PARAMETER") { char v[16]; int id = (int)in_int(d, 0); if (id < 0 || id >= 64) return 0; snprintf(v, sizeof v, "%d", fp_params[id]); out_str(d, v); return 1; }
+    /* Antenna tuners: SetTunerProperties(version, antenna, update type, code size, code[8], impedance,
+       aperture, MAAT, AT scenario) programs one antenna; QueryTunerStatus reports the antennas up to
+       the highest programmed, 35 bytes each (antenna, manager, algo, code size, code[8], state, 3 algos,
+       mapping[8], impedance, aperture, ASDIV, reserved[8]). */
+    API("SetTunerProperties") {
+        int ant = (int)in_int(d, 1); if (ant < 0 || ant >= 16) return 0;
+        unsigned char *r = tuner[ant]; memset(r, 0, 35); r[0] = (unsigned char)ant; r[3] = (unsigned char)in_int(d, 3);
+        for (int k = 0; k < 8; k++) r[4 + k] = (unsigned char)in_int(d, 4 + k);
+        r[24] = (unsigned char)in_int(d, 12); r[25] = (unsigned char)in_int(d, 13);
+        if (ant + 1 > tuner_count) tuner_count = ant + 1;
+        return 1; }
+    API("QueryTunerStatus") {
+        int asked = (int)in_int(d, 2), n = tuner_count < asked ? tuner_count : asked;
+        out_int(d, n); out_bytes(d, &tuner[0][0], 16 * 35); return 1; }
 #undef API
     return 0;
 }

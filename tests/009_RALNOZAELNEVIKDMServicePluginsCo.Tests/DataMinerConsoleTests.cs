@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService;
 using Tests.Shared;
 using Xunit;
@@ -172,6 +174,103 @@ namespace DataMinerConsole.Tests
 
             Assert.Contains("Output plugin NoSuchFormatter not found", result.Err);
             Assert.False(Directory.Exists(OutDir));
+        }
+
+        private static string CellText(WorksheetPart sheet, string reference)
+        {
+            // A cell written again stands after the first one: the last one holds
+            return sheet.Worksheet.Descendants<Cell>().Last(cell => cell.CellReference == reference).CellValue.Text;
+        }
+
+        [Fact]
+        public void ExcelJobIsTheDefaultAndWritesSheetsTablesAndCharts()
+        {
+            Run(Data("unit1.xml"), Data("unit2.xml"), "-o", OutDir, "-nolog", "-f", Data("fd.xml"));
+
+            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(OutDir + ".xlsx", false))
+            {
+                var sheets = workbook.WorkbookPart.Workbook.Descendants<Sheet>().ToList();
+                Assert.Equal(new[] { "TestRunInfo", "FD", "Tx" }, sheets.Select(sheet => sheet.Name.Value));
+                var info = (WorksheetPart)workbook.WorkbookPart.GetPartById(sheets[0].Id);
+                Assert.Equal("SN001", CellText(info, "B2"));
+                var tx = (WorksheetPart)workbook.WorkbookPart.GetPartById(sheets[2].Id);
+                Assert.Equal(new[] { "10", "20.5", "10", "19.5" }, new[] { "B11", "C11", "D11", "E11" }.Select(cell => CellText(tx, cell)));
+                Assert.Equal("22.5", CellText(tx, "E12"));
+                Assert.Equal(2, tx.DrawingsPart.ChartParts.Count());
+            }
+        }
+
+        [Fact]
+        public void HistogramOverlayTakesEachBinsShareOfTheNormalDistribution()
+        {
+            Run(Data("unit1.xml"), Data("unit2.xml"), "-o", OutDir, "-nolog", "-f", Data("fd.xml"));
+
+            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(OutDir + ".xlsx", false))
+            {
+                var tx = workbook.WorkbookPart.WorksheetParts.Single(part => part.DrawingsPart != null);
+                Func<string, string> formula = reference => tx.Worksheet.Descendants<Cell>().Last(cell => cell.CellReference == reference).CellFormula.Text;
+                // Mean in B21, StdDev in B22; bins from row 27 to row 39 (the last one "More")
+                Assert.Equal("20.875", CellText(tx, "B21"));
+                Assert.Equal("=NORMDIST(A27,B21,B22,TRUE)", formula("C27"));
+                Assert.Equal("=NORMDIST(A28,B21,B22,TRUE)-NORMDIST(A27,B21,B22,TRUE)", formula("C28"));
+                Assert.Equal("=1-NORMDIST(A38,B21,B22,TRUE)", formula("C39"));
+            }
+        }
+
+        [Theory]
+        [InlineData("report", "report.xlsx")]
+        [InlineData("report.xls", "report.xls")]
+        public void ExcelJobKeepsAGivenExtension(string given, string written)
+        {
+            Run(Data("unit1.xml"), "-o", Path.Combine(workDir, given), "-nolog", "-f", Data("fd.xml"));
+
+            Assert.Equal(new[] { written }, Directory.GetFiles(workDir).Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void JsonJobWritesTheChartSeries()
+        {
+            // The JSON formatter draws with Windows Forms charts: it needs a display (Xvfb)
+            Run(Data("unit1.xml"), Data("unit2.xml"), "-o", OutDir, "-outputPlugin", "JSONFormatter", "-so", "-nolog", "-f", Data("fd.xml"));
+
+            string json = File.ReadAllText(OutDir + "0.json");
+            Assert.Contains("\"SeriesName\":\"Power 1\"", json);
+            Assert.Contains("\"XValue\":\"20\",\"YValue\":\"22.5\"", json);
+        }
+        [Theory]
+        [InlineData(0, 28575, false)]
+        [InlineData(2, 20000, true)]
+        public void SeriesWeightSetsTheScatterLine(int weight, int width, bool drawn)
+        {
+            string fd = Path.Combine(workDir, "fd.xml");
+            File.WriteAllText(fd, File.ReadAllText(Data("fd.xml")).Replace("<DepVar id=\"Power\" />",
+                "<DepVar id=\"Power\" /><DisplayProperties weight=\"" + weight + "\" axisIndex=\"1\" />"));
+
+            Run(Data("unit1.xml"), "-o", OutDir, "-nolog", "-f", fd);
+
+            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(OutDir + ".xlsx", false))
+            {
+                var chart = workbook.WorkbookPart.WorksheetParts.Single(part => part.DrawingsPart != null).DrawingsPart.ChartParts
+                    .Single(part => part.ChartSpace.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ScatterChartSeries>().Any());
+                var line = chart.ChartSpace.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ScatterChartSeries>().First()
+                    .ChartShapeProperties.GetFirstChild<DocumentFormat.OpenXml.Drawing.Outline>();
+                Assert.Equal(width, line.Width.Value);
+                Assert.Equal(drawn, line.GetFirstChild<DocumentFormat.OpenXml.Drawing.SolidFill>() != null);
+                Assert.Equal(!drawn, line.GetFirstChild<DocumentFormat.OpenXml.Drawing.NoFill>() != null);
+            }
+        }
+        [Theory]
+        [InlineData(new string[0], 1)]
+        [InlineData(new[] { "-lup" }, 3)]
+        public void LimitUnitsOptionAddsTheLimitBarsToTheHistogram(string[] options, int barSeries)
+        {
+            Run(new[] { Data("unit1.xml"), Data("unit2.xml") }.Concat(options).Concat(new[] { "-o", OutDir, "-nolog", "-f", Data("fd.xml") }).ToArray());
+
+            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(OutDir + ".xlsx", false))
+            {
+                var charts = workbook.WorkbookPart.WorksheetParts.Single(part => part.DrawingsPart != null).DrawingsPart.ChartParts;
+                Assert.Equal(barSeries, charts.Sum(part => part.ChartSpace.Descendants<DocumentFormat.OpenXml.Drawing.Charts.BarChartSeries>().Count()));
+            }
         }
     }
 }

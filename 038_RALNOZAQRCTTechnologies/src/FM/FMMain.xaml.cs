@@ -521,11 +521,11 @@ namespace RALNOZA.QRCT.Technologies.FM
                     // value above uint.MaxValue throws and is reported through the catch.
                     this.enableReceiverLegacyOptions.BandFreqMin = Convert.ToUInt32(this.tbBandFreqMin.Text.ToString());
                     this.enableReceiverLegacyOptions.BandFreqMax = Convert.ToUInt32(this.tbBandFreqMax.Text.ToString());
-                    this.CallAPI(this.buttonEnableReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), (object)this.enableReceiverLegacyOptions, (System.Collections.Generic.SortedList<int, string>)null, (object)null, false, false, false);
+                    this.CallAPI(this.buttonEnableReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), (object)this.enableReceiverLegacyOptions, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, false, false, false);
                 }
                 catch(Exception ex)
                 {
-                    this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
             else
@@ -557,7 +557,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                 this.enableReceiverOptions.Hlsi = (byte)0;
                 this.enableReceiverOptions.BandFreqMin = Convert.ToUInt32(this.tbBandFreqMin.Text.ToString());
                 this.enableReceiverOptions.BandFreqMax = Convert.ToUInt32(this.tbBandFreqMax.Text.ToString());
-                this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverOptions), (object)this.enableReceiverOptions, (System.Collections.Generic.SortedList<int, string>)null, (object)null, false, false, false);
+                this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverOptions), (object)this.enableReceiverOptions, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, false, false, false);
             }
             else
             {
@@ -569,11 +569,11 @@ namespace RALNOZA.QRCT.Technologies.FM
                     this.enableReceiverLegacyOptions.RdsStd = Convert.ToByte(this.rxRdsStdOptions.ToString());
                     this.enableReceiverLegacyOptions.BandFreqMin = Convert.ToUInt32(this.tbBandFreqMin.Text.ToString());
                     this.enableReceiverLegacyOptions.BandFreqMax = Convert.ToUInt32(this.tbBandFreqMax.Text.ToString());
-                    this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), (object)this.enableReceiverLegacyOptions, (System.Collections.Generic.SortedList<int, string>)null, (object)null, false, false, false);
+                    this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), (object)this.enableReceiverLegacyOptions, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, false, false, false);
                 }
                 catch (Exception ex)
                 {
-                    this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }
@@ -683,7 +683,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
         }
         // M27: enable Audio
@@ -714,7 +714,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
         }
         // M13) Get station parameters
@@ -810,7 +810,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             }
             catch(Exception ex)
             {
-                this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
 
         }
@@ -831,7 +831,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             }
             catch(Exception ex)
             {
-                this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
         }
 
@@ -894,7 +894,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             // The filename is required, and no command is sent without one.
             if (this.tbAudioFileName.Text == "")
             {
-                this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", "Missing filename");
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Missing filename");
             }
             else
             {
@@ -914,7 +914,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                 }
                 catch (Exception ex)
                 {
-                    this.InitiateMessageSend.Invoke(ControlArea.QTxtResponse, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }

@@ -1,3 +1,4 @@
+using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using System;
@@ -36,24 +37,24 @@ namespace RALNOZA.QRCT.Technologies.Fprint.Common
             {
                 // A result of 1 means success. The send string is logged whatever the result.
                 Result = TargetFactory.Target.MSMMDMTarget.CallAPI(command, ref sendString, ref recString, inputParamList, input_parameters, outputParamList, output_parameters, false, false, false);
-                InitiateMessageSend(ControlArea.LOG, LogEntryType.ADD_QRCT_MESSAGE, "SEND: " + sendString);
+                InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + sendString);
                 if (Result == 1)
                 {
-                    InitiateMessageSend(ControlArea.LOG, LogEntryType.ADD_QRCT_MESSAGE, "REC: " + recString);
+                    InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + recString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LOG, LogEntryType.ADD_QRCT_MESSAGE, "Failed: " + command + "()");
+                    InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + command + "()");
                 }
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.LOG, LogEntryType.ADD_QRCT_MESSAGE, "Failed: " + command + "()");
+                InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + command + "()");
                 // The exception message is logged only when the exception comes from
                 // QMSL_CommandCenter. Other exceptions are logged just as "Failed".
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LOG, LogEntryType.ADD_QRCT_MESSAGE, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }            
         }

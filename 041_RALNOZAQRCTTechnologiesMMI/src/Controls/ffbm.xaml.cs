@@ -138,28 +138,28 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls
                 SetModeProperties.SetModeErrorCode = stSetModeOut.uSetModeErrorCode.ToString();
 
                 // The SEND line is always logged first, followed by either REC or Failed.
-                InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("SEND: {0}", strAPIInput));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("SEND: {0}", strAPIInput));
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("REC: {0}", strAPIOutput));
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("REC: {0}", strAPIOutput));
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
                 }
             }
             catch (FormatException fE)
             {
-                InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}().{1}", strAPIName, fE.Message));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}().{1}", strAPIName, fE.Message));
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
                 // The exception message is added only when the exception comes from
                 // QMSL_CommandCenter.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -192,26 +192,26 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls
                 GetModeProperties.GetModeNextMode = stGetModeOut.cGetModeNextMode.ToString();
                 GetModeProperties.GetModeNextSubMode = stGetModeOut.cGetModeNextSubMode.ToString();
 
-                InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("SEND: {0}", strAPIInput));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("SEND: {0}", strAPIInput));
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("REC: {0}", strAPIOutput));
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("REC: {0}", strAPIOutput));
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
                 }
             }
             catch (FormatException fE)
             {
-                InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}().{1}", strAPIName, fE.Message));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}().{1}", strAPIName, fE.Message));
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", string.Format("Failed: {0}()", strAPIName));
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.IDC_EDIT_OUTPUT, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -150,7 +150,7 @@ namespace RALNOZA.QRCT.Technologies.ZigBee15p4
             nvmOptions.FileLocation = tbNVMLocation.Text;
             if (!File.Exists(nvmOptions.FileLocation.ToString()))
             {
-                InitiateMessageSend(ControlArea.DEBUG, "ADD_QRCT_ERROR_MESSAGE", string.Format("NVM File not found @:{0}", nvmOptions.FileLocation.ToString()));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("NVM File not found @:{0}", nvmOptions.FileLocation.ToString()));
                 return;
             }
             CallAPI(((Button)sender).Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(nvmOptions), nvmOptions);

@@ -36,7 +36,8 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
         [XmlAttribute]
         public bool smooth { get; set; }
 
+        /// <summary>1 is the primary axis, as in ResultDataSet; any other value the secondary.</summary>
         [XmlAttribute]
-        public int axisIndex { get; set; }
+        public int axisIndex { get; set; } = 1;
     }
 }

@@ -61,7 +61,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                 ow.WriteStartElement(new ChartShapeProperties());
 
                 // A clear border still writes a width, 28575 EMU (2.25 pt), with no fill.
-                if (chartSeries.DataSeries.BorderStyle == OXChartBorderColorType.Clear)
+                if (chartSeries.DataSeries.BorderStyle == OXChartBorderColorType.NoLine)
                 {
                     attributes = new List<OpenXmlAttribute>();
                     attributes.Add(new OpenXmlAttribute("w", null, "28575"));

@@ -69,9 +69,9 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
             {
                 ow.WriteStartElement(new ChartShapeProperties());
 
-                // Only Default and Solid write an outline, so any other border style leaves the
+                // Only NoLine and Solid write an outline, so any other border style leaves the
                 // shape properties empty.
-                if (scatteredChartSeriesObject.DataSeries.BorderStyle == DisplayStyle.OXChartBorderColorType.Default)
+                if (scatteredChartSeriesObject.DataSeries.BorderStyle == DisplayStyle.OXChartBorderColorType.NoLine)
                 {
                     attributeList = new List<OpenXmlAttribute>();
                     // Line width is in EMUs, where 12700 make one point, so 28575 is 2.25 pt.

@@ -1,9 +1,7 @@
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Serialisers;
 using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle;
 using DocumentFormat.OpenXml;
 using Data = DocumentFormat.OpenXml.Spreadsheet;
 using RALNOZA.ELNEVIK.DM.SharedLibrary;
-using RALNOZA.ELNEVIK.DM.SharedLibrary.SystemSettingsData;
 using DocumentFormat.OpenXml.Packaging;
 
 namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Common

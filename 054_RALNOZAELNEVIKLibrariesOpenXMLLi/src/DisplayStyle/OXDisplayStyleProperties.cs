@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Controls;
 using DocumentFormat.OpenXml;
 
 namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Controls;
 
 namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle
 {

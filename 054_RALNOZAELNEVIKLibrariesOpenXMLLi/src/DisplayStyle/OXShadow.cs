@@ -1,4 +1,3 @@
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Controls;
 using System.Drawing;
 
 namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle

@@ -7,7 +7,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Controls;
 using DocumentFormat.OpenXml.Drawing.Spreadsheet;
 using Cell = DocumentFormat.OpenXml.Spreadsheet.Cell;
 using Fill = DocumentFormat.OpenXml.Spreadsheet.Fill;

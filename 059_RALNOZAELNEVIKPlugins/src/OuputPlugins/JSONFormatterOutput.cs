@@ -11,8 +11,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using RALNOZA.ELNEVIK.DM.DataStructures.PluginDataStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures;
-using RALNOZA.ELNEVIK.DM.DataStructures.ConfigInfoStructure;
-using RALNOZA.ELNEVIK.DM.DataStructures.JobMetaDataStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures.InputDataStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures.LimitDescriptorDataStructure;
@@ -55,17 +53,17 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            OnWriteLog("Started Processing using JSON Formatter Plugin", LogType.FILE);
+            OnWriteLog("Started Processing using JSON Formatter Plugin", LogType.Status);
             try
             {
                 // Chart series must be built before serializing, because the serializer writes the
                 // fields that processing fills in.
                 ProcessOutputDataForJson(descriptorData, reportSettings);
                 SerializeToJsonString(descriptorData, reportSettings);
-                OnWriteLog("JSON files generated at : " + OutputPath, LogType.FILE);
+                OnWriteLog("JSON files generated at : " + OutputPath, LogType.Status);
                 if (reportSettings.OpenOutputFiles)
                 {
-                    OnWriteLog("Opening file : " + OutputPath, LogType.FILE);
+                    OnWriteLog("Opening file : " + OutputPath, LogType.Status);
                     // Process.Start on a path opens it with the shell's associated application. A
                     // folder opens in Explorer.
                     Process.Start(OutputPath);
@@ -75,13 +73,13 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             {
                 // The failure is logged and then passed up to the caller. The finally block still
                 // logs the elapsed time.
-                OnWriteLog("Error Processing in JSON formatter plugin", LogType.ERROR);
+                OnWriteLog("Error Processing in JSON formatter plugin", LogType.Error);
                 throw ex;
             }
             finally
             {
                 sw.Stop();
-                OnWriteLog("JSON Processing: " + sw.Elapsed.ToString(), LogType.FILE);
+                OnWriteLog("JSON Processing: " + sw.Elapsed.ToString(), LogType.Status);
             }
         }
 
@@ -279,7 +277,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                     ProcessCondensedSummaryForJson(condensedSummarydata,reportSettings);
                                     break;
                                 default:
-                                    OnWriteLog("Chart type not supported", LogType.ERROR);
+                                    OnWriteLog("Chart type not supported", LogType.Error);
                                     break;
                             }
                         }
@@ -747,7 +745,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                             scattterSeries.IsMarkerOn = seriesDisplayProperties.markerOn;
                             scattterSeries.IsSmoothLine = seriesDisplayProperties.smooth;
-                            scattterSeries.LineThickness = seriesDisplayProperties.weight;
+                            scattterSeries.LineThickness = (int)seriesDisplayProperties.weight;
                             scattterSeries.SeriesColor = seriesDisplayProperties.color;
                             scattterSeries.SeriesType = (seriesDisplayProperties.axisIndex == 1 ? "Primary" : "Secondary");
                         }
@@ -1159,7 +1157,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 else
                 {
                     scattterSeries.SeriesColor = color;
-                    scattterSeries.LineThickness = seriesDisplayProperties.weight;
+                    scattterSeries.LineThickness = (int)seriesDisplayProperties.weight;
                 }
                 scattterSeries.IsMarkerOn = seriesDisplayProperties.markerOn;
                 scattterSeries.IsSmoothLine = seriesDisplayProperties.smooth;

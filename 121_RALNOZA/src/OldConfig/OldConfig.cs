@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 using System;
+using RALNOZA.OldConfig;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.ComponentModel;

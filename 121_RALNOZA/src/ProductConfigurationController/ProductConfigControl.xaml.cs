@@ -3,10 +3,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using ProductConfigurationController;
-using ConfigRootFolderManager;
-using XMLParser;
 using System.Collections.ObjectModel;
 using MultiLanguageManger;
+using RALNOZA.OldConfig;
 
 namespace ProductConfigurationController
 {
@@ -20,7 +19,7 @@ namespace ProductConfigurationController
         /// equality in productnameComboBox_SelectionChanged, so both places must use this constant.
         /// </summary>
         private const string newProdCfgString = "\"Create New Product Configuration From Current Setting\"";
-        private ProductConfigManager productConfigManager;
+        private global::ProductConfigManager productConfigManager;
         private ConfigRootFolder configfile_scanner;
         public delegate void NewProductConfiguration();
         public event NewProductConfiguration OnNewProductConfiguration;
@@ -66,7 +65,7 @@ namespace ProductConfigurationController
             set { this.productnameComboBox = value; }
         }
 
-        public ProductConfigManager ProductConfigurationManager
+        public global::ProductConfigManager ProductConfigurationManager
         {
             get { return productConfigManager; }
             set { this.productConfigManager = value; }
@@ -83,7 +82,7 @@ namespace ProductConfigurationController
             InitializeComponent();
         }
 
-        public void InitializePage(ConfigRootFolder configfilescanner, ProductConfigManager productconfigmanager)
+        public void InitializePage(ConfigRootFolder configfilescanner, global::ProductConfigManager productconfigmanager)
         {
             try
             {

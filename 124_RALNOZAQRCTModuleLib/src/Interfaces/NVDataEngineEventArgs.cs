@@ -21,6 +21,9 @@ namespace RALNOZA.QRCT.ModuleLib.Interfaces
             Error = 0x04,
             Debug = 0x08,
             Log = 0x10,
+            Status = 0x20,
+            StatusToFile = 0x40,
+            DataIntegrityError = 0x80,
         }
 
         public NVDataEngineLogEventType EventType { get; set; }

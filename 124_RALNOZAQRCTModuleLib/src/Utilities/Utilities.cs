@@ -168,6 +168,15 @@ namespace RALNOZA.QRCT.ModuleLib.Utilities
             return RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.LicenseCheck(productID, featureId, ref errorMsg, LimeError);
         }
 
+        /// <summary>
+        /// Feature sets: each tuple lists feature ids of which at least Item2 are needed. The check
+        /// asks the licence server for the core features against the app features.
+        /// </summary>
+        public static bool IsLicenced(Tuple<List<Guid>, int> coreFeatures, Tuple<List<Guid>, int> appFeatures, ref string errorMsg)
+        {
+            return IsLicenced(string.Join(",", coreFeatures.Item1), string.Join(",", appFeatures.Item1), ref errorMsg);
+        }
+
         public static string GetLimeVersion()
         {
             return RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.GetLimeVersion();

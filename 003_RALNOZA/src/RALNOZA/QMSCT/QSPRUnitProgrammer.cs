@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using RALNOZA.QSPRAutomationInterface;
+using RALNOZA.QUATETRA;
 
 namespace RALNOZA.QMSCT
 {
@@ -462,7 +463,7 @@ namespace RALNOZA.QMSCT
                 {
                     errorMessage = "XTT file is empty";
                     AppendToLog(errorMessage);
-                    Done(m_serialNumber, QTMInterface.TestResult.Fail, errorMessage);
+                    Done(m_serialNumber, QTMInterface.TestResult.Failed, errorMessage);
                     return;
                 }
                 qsprApplication.SetUUTId(1, m_serialNumber);
@@ -518,7 +519,7 @@ namespace RALNOZA.QMSCT
             {
                 AppendToLog("Caught exception.\r\nSource: " + ex.Source + "\r\nMessage: " + ex.Message);
                 errorMessage = "Exception: " + ex.Message;
-                Done(m_serialNumber, QTMInterface.TestResult.Abort, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Exception, errorMessage);
             }
         }
         private void Determine_EventType(WaitHandle[] waitHandles, int eventIndex)
@@ -538,7 +539,7 @@ namespace RALNOZA.QMSCT
                 }
                 int testStoppedTicks = this.currentTestTreeTimeoutSeconds + timeoutWaitHandleManager.Timeout;
                 errorMessage = "Test timed out after " + testStoppedTicks.ToString() + " seconds";
-                Done(m_serialNumber, QTMInterface.TestResult.Fail, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Failed, errorMessage);
                 lastRunTimedOut = true;
                 if (qsprUnitProgrammerSetup.killQsprImmediatelyAfterTimeout)
                 {
@@ -550,38 +551,38 @@ namespace RALNOZA.QMSCT
             }
             else if (eventIndex == 0)
             {
-                Done(m_serialNumber, QTMInterface.TestResult.Pass, "");
+                Done(m_serialNumber, QTMInterface.TestResult.Passed, "");
             }
             else if (eventIndex == 1)
             {
                 errorMessage = "Unit failed";
-                Done(m_serialNumber, QTMInterface.TestResult.Fail, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Failed, errorMessage);
             }
             else if (eventIndex == 2)
             {
                 errorMessage = "Testing aborted";
-                Done(m_serialNumber, QTMInterface.TestResult.Abort, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Exception, errorMessage);
             }
             else if (eventIndex == 3)
             {
                 errorMessage = "QSPR Application exited";
-                Done(m_serialNumber, QTMInterface.TestResult.Abort, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Exception, errorMessage);
             }
             else if (eventIndex == 4)
             {
                 errorMessage = "GoNoGo Did not start";
-                Done(m_serialNumber, QTMInterface.TestResult.Abort, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Exception, errorMessage);
             }
             else if (eventIndex == 5) //  disposingObject
             {
                 AppendToLog("Event index is " + eventIndex.ToString() + ", disposing");
                 errorMessage = "Disposing unit programmer";
-                Done(m_serialNumber, QTMInterface.TestResult.Abort, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Exception, errorMessage);
             }
             else
             {
                 errorMessage = "Unknown event index of " + eventIndex.ToString();
-                Done(m_serialNumber, QTMInterface.TestResult.Abort, errorMessage);
+                Done(m_serialNumber, QTMInterface.TestResult.Exception, errorMessage);
             }
         }
         private void AppendToLog(string logMessage)

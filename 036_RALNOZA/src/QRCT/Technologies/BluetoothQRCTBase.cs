@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.LIBStructWrapper;
 
 namespace RALNOZA.QRCT.Technologies
 {
@@ -45,19 +44,19 @@ namespace RALNOZA.QRCT.Technologies
                 TargetFactory.Target.UDTBluetoothTarget.CallAPI(ApiName, ref cmdSort, ref resSort, SortedPropertiesIn, CommandObjectIn, SortedPropertiesOut, CommandObjectOut, ConvertByteArrToVoidRef, IsRfTestPropArrayInput, GetLargeParamByteArray);
                 // Logging runs only after CallAPI returns, so a reply is never logged without its
                 // request.
-                InitiateMessageSend(ControlArea.MESSAGE_WINDOW, MessageTypeConstants.ADD_QRCT_MESSAGE, "SEND: " + cmdSort);
-                InitiateMessageSend(ControlArea.MESSAGE_WINDOW, MessageTypeConstants.ADD_QRCT_MESSAGE, "REC: " + resSort);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + cmdSort);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + resSort);
             }
             catch (Exception ex)
             {                
-                InitiateMessageSend(ControlArea.MESSAGE_WINDOW, MessageTypeConstants.ADD_QRCT_ERROR_MESSAGE, "SEND: " + cmdSort);
-                InitiateMessageSend(ControlArea.MESSAGE_WINDOW, MessageTypeConstants.ADD_QRCT_ERROR_MESSAGE, "Failed: " + ApiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + cmdSort);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
                 // Only exceptions whose Source is QMSL_CommandCenter have their message shown.
                 // Other errors log just the API name. A null Source would throw here, inside the
                 // catch block.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGE_WINDOW, MessageTypeConstants.ADD_QRCT_ERROR_MESSAGE, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
+using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 
 namespace RALNOZA.QRCT.Tuner
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace RALNOZA.WELVIRIO.Tuner
+namespace RALNOZA.QRCT.Tuner
 {
     /// <summary>
     /// AntStatus

@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Tuner
+namespace RALNOZA.QRCT.Tuner
 {
     class GetTunerStatusInfoOut
     {

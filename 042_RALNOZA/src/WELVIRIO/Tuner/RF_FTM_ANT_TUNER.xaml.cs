@@ -6,14 +6,14 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Runtime.InteropServices;
 
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.DataTypes;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus; 
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.MessageBus; 
 
-namespace RALNOZA.WELVIRIO.Tuner
+namespace RALNOZA.QRCT.Tuner
 {
     /// <summary>
     /// Interaction logic for RF_FTM_ANT_TUNER.xaml
@@ -416,24 +416,24 @@ namespace RALNOZA.WELVIRIO.Tuner
 
                 // The SEND line is always logged, even on failure. REC is logged only when the
                 // result is 1, which this code treats as success.
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "SEND: " + outgoingStringMessage);
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + outgoingStringMessage);
                 if (result == 1)
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "REC: " + incomingStringMessage);
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + incomingStringMessage);
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed: " + QueryTunerStatus.Tag.ToString() + "()");
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + QueryTunerStatus.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed: " + QueryTunerStatus.Tag.ToString() + "()");
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + QueryTunerStatus.Tag.ToString() + "()");
                 // Exception text is shown only when it comes from QMSL_CommandCenter. Other
                 // exceptions leave just the generic Failed line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, ex.Message);
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
 
@@ -508,7 +508,7 @@ namespace RALNOZA.WELVIRIO.Tuner
             }
             catch (Exception ex)
             {
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed in \"RALNOZA.WELVIRIO.Tuner::QueryTunerStatusInformation()\": " + ex.Message);
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed in \"RALNOZA.QRCT.Tuner::QueryTunerStatusInformation()\": " + ex.Message);
             }
 #endregion
         }
@@ -886,22 +886,22 @@ namespace RALNOZA.WELVIRIO.Tuner
                                                                         null,
                                                                         true, false, false);
 
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "SEND: " + outgoingStringMessage);
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + outgoingStringMessage);
                 if (result == 1)
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "REC: " + incomingStringMessage);
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + incomingStringMessage);
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed: " + SetTunerProperties.Tag.ToString() + "()");
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + SetTunerProperties.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed: " + SetTunerProperties.Tag.ToString() + "()");
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + SetTunerProperties.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, ex.Message);
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -1392,22 +1392,22 @@ namespace RALNOZA.WELVIRIO.Tuner
                                                                         null,
                                                                         true, false, false);
 
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "SEND: " + outgoingStringMessage);
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + outgoingStringMessage);
                 if (result == 1)
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "REC: " + incomingStringMessage);
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + incomingStringMessage);
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed: " + SetAllTunerProperties.Tag.ToString() + "()");
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + SetAllTunerProperties.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, "Failed: " + SetAllTunerProperties.Tag.ToString() + "()");
+                InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + SetAllTunerProperties.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend.Invoke(ControlArea.ModuleTerminal, ModuleTerminalMessageType.ADD_WELVIRIO_MESSAGE, ex.Message);
+                    InitiateMessageSend.Invoke(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }

@@ -1,6 +1,8 @@
 namespace RALNOZA.QMSCT
 {
     using RALNOZA.QMSCT.Language;
+    using RALNOZA.OldConfig;
+    using RALNOZA.QUATETRA;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

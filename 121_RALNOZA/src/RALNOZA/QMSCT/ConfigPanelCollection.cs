@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 
-using QTMInterface;
+using RALNOZA.QTMInterface;
 
 namespace RALNOZA.QMSCT {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using RALNOZA.QUATETRA;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -11,7 +12,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using RALNOZA.QTMInterface;
-using QTMSecurityLib;
+using RALNOZA.QTMSecurity;
 
 namespace RALNOZA.QMSCT
 {
@@ -257,7 +258,7 @@ namespace RALNOZA.QMSCT
             ResetDeviceConnectionTime();
             ClearStatus();
 
-            MessageBox.Show(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgDisconnectDevices);
+            MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgDisconnectDevices);
 
             if (nonTreeExecution)
                 StartDeviceSetupProcess();
@@ -269,7 +270,7 @@ namespace RALNOZA.QMSCT
         {
             try
             {
-                if(GetUserInputYesNo(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgAbortPortSetup, RALNOZA.MultiLanguageManger.CommonResource.BoxTittleAbortPortSetup))
+                if(GetUserInputYesNo(MultiLanguageManger.CommonResource.BoxMsgAbortPortSetup, MultiLanguageManger.CommonResource.BoxTittleAbortPortSetup))
                 {
                     if (nonTreeExecution == false)
                         qsprProgrammer.AbortTree();
@@ -350,7 +351,7 @@ namespace RALNOZA.QMSCT
             this.deviceNotification.Stop();
             // SetGuiToStopState runs after this line and clears the label again, so this text is
             // overwritten straight away.
-            label_PanelNumber.Text = (aborted ? RALNOZA.MultiLanguageManger.CommonResource.SetupAborted : RALNOZA.MultiLanguageManger.CommonResource.SetupCompleted);
+            label_PanelNumber.Text = (aborted ? MultiLanguageManger.CommonResource.SetupAborted : MultiLanguageManger.CommonResource.SetupCompleted);
             DisposeQspr();
             SetGuiToStopState();
 
@@ -704,7 +705,7 @@ namespace RALNOZA.QMSCT
                       {
                           // On a failed run the operator may skip the panel, which is recorded as
                           // empty, or abort the whole setup.
-                          if (TestResult.FAIL == testResult)
+                          if (TestResult.Failed == testResult)
                           {
                               string message = "";
                               message = "Test Failed! would you like to Continue?";
@@ -720,7 +721,7 @@ namespace RALNOZA.QMSCT
                                   PortSetupProcessCompleted();
                               }
                           }
-                          else if (TestResult.PASS == testResult)
+                          else if (TestResult.Passed == testResult)
                           {
                               // portReceived holds whatever the last port-info event delivered.
                               // Two-port mode expects "a,b". Example: "5,6" gives 5 at start and 6
@@ -742,13 +743,13 @@ namespace RALNOZA.QMSCT
                                       }
                                       else
                                       {
-                                          MessageBox.Show(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgFailedToGetDualPorts + " " + portReceived);
+                                          MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgFailedToGetDualPorts + " " + portReceived);
                                       }
                                   }
                               }
                               else
                               {
-                                  MessageBox.Show(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgFailedToGetPortNum + " " + portReceived);
+                                  MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgFailedToGetPortNum + " " + portReceived);
                               }
                           }
                       }));
@@ -806,7 +807,7 @@ namespace RALNOZA.QMSCT
             catch
             {
                 // permission problems etc..
-                MessageBox.Show(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgAddRegistryKeyFailed);
+                MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgAddRegistryKeyFailed);
             }
             return false;
         }
@@ -963,7 +964,7 @@ namespace RALNOZA.QMSCT
             RadioButton button = (RadioButton)(sender);
             if (button.Checked && this.twoPortSolution == true)
             {
-                if (GetUserInputYesNo(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgSecondPortLost, RALNOZA.MultiLanguageManger.CommonResource.BoxTittleSecondPortLost))
+                if (GetUserInputYesNo(MultiLanguageManger.CommonResource.BoxMsgSecondPortLost, MultiLanguageManger.CommonResource.BoxTittleSecondPortLost))
                 {
                     SetSinglePortSolution();
 
@@ -1112,7 +1113,7 @@ namespace RALNOZA.QMSCT
                                 }
                                 else
                                 {
-                                    MessageBox.Show(string.Format(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgEDLPortNotFound, EMERGENCY_DOWNLOAD_KEY, onPorts));
+                                    MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgEDLPortNotFound, EMERGENCY_DOWNLOAD_KEY, onPorts));
                                     // On a mismatch both ports are cleared, so the next plug-in
                                     // event is again treated as the download port.
                                     firstPort = 0;
@@ -1147,7 +1148,7 @@ namespace RALNOZA.QMSCT
                                 }
                                 else
                                 {
-                                    MessageBox.Show(string.Format(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgDiagPortNotFound, DIAGNOSTIC_DOWNLOAD_KEY));
+                                    MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgDiagPortNotFound, DIAGNOSTIC_DOWNLOAD_KEY));
                                 }
                             }
                         }
@@ -1178,7 +1179,7 @@ namespace RALNOZA.QMSCT
                             // advanced.
                             if (diagport == 0)
                             {
-                                MessageBox.Show(string.Format(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgConfigDiagPortFailed, diagPortString, onPorts));
+                                MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgConfigDiagPortFailed, diagPortString, onPorts));
                             }
                             else
                             {
@@ -1282,13 +1283,13 @@ namespace RALNOZA.QMSCT
                     timeExpiredMessageBeenDisplayed = true;
                     this.PauseDeviceSetupProcess();
 
-                    if (GetUserInputYesNo(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgTimeExpired, RALNOZA.MultiLanguageManger.CommonResource.BoxTittleTimeExpired) == false)
+                    if (GetUserInputYesNo(MultiLanguageManger.CommonResource.BoxMsgTimeExpired, MultiLanguageManger.CommonResource.BoxTittleTimeExpired) == false)
                     {
                         PortSetupProcessCompleted();
                     }
                     else
                     {
-                        MessageBox.Show(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgConnectDevice);
+                        MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgConnectDevice);
                         ResumeDeviceSetupProcess();
                     }
                     timeExpiredMessageBeenDisplayed = false;
@@ -1391,7 +1392,7 @@ namespace RALNOZA.QMSCT
                     // key then starts over with a fresh value.
                     if (port > 256)
                     {
-                        MessageBox.Show(RALNOZA.MultiLanguageManger.CommonResource.BoxMsgMaxPortValue + " " + 256.ToString() + ".");
+                        MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgMaxPortValue + " " + 256.ToString() + ".");
                         this.workingOnSameCell = false;
                         return;
                     }
@@ -1486,24 +1487,24 @@ namespace RALNOZA.QMSCT
 
         public void UpdateLanguage()
         {
-            groupBox_StartProcess.Text = RALNOZA.MultiLanguageManger.CommonResource.GroupBox_StartProcess;
-            button_Start.Text = RALNOZA.MultiLanguageManger.CommonResource.Button_Start;
-            button_AbortSetupProcess.Text = RALNOZA.MultiLanguageManger.CommonResource.Button_AbortSetupProcess;
+            groupBox_StartProcess.Text = MultiLanguageManger.CommonResource.GroupBox_StartProcess;
+            button_Start.Text = MultiLanguageManger.CommonResource.Button_Start;
+            button_AbortSetupProcess.Text = MultiLanguageManger.CommonResource.Button_AbortSetupProcess;
 
-            groupBox_SkipToPanel.Text = RALNOZA.MultiLanguageManger.CommonResource.GroupBox_SkipToPanel;
-            button_SkipToPrev.Text = RALNOZA.MultiLanguageManger.CommonResource.Button_SkipToPrev;
-            button_SkipToNext.Text = RALNOZA.MultiLanguageManger.CommonResource.Button_SkipToNext;
+            groupBox_SkipToPanel.Text = MultiLanguageManger.CommonResource.GroupBox_SkipToPanel;
+            button_SkipToPrev.Text = MultiLanguageManger.CommonResource.Button_SkipToPrev;
+            button_SkipToNext.Text = MultiLanguageManger.CommonResource.Button_SkipToNext;
 
-            groupBox_PortSetupOptions.Text = RALNOZA.MultiLanguageManger.CommonResource.GroupBox_PortSetupOptions;
-            radioButton_SinglePortSetup.Text = RALNOZA.MultiLanguageManger.CommonResource.RadioButton_SinglePortSetup;
-            radioButton_TwoPortSetup.Text = RALNOZA.MultiLanguageManger.CommonResource.RadioButton_TwoPortSetup;
-            checkBox_ManualPortSetup.Text = RALNOZA.MultiLanguageManger.CommonResource.CheckBox_ManualPortSetup;
-            checkBox_PhysicalAddressMode.Text = RALNOZA.MultiLanguageManger.CommonResource.CheckBox_PhyAddrMode;
-            labelPortDetectionKeyWord.Text = RALNOZA.MultiLanguageManger.CommonResource.LabelPortDetectionKeyWord;
+            groupBox_PortSetupOptions.Text = MultiLanguageManger.CommonResource.GroupBox_PortSetupOptions;
+            radioButton_SinglePortSetup.Text = MultiLanguageManger.CommonResource.RadioButton_SinglePortSetup;
+            radioButton_TwoPortSetup.Text = MultiLanguageManger.CommonResource.RadioButton_TwoPortSetup;
+            checkBox_ManualPortSetup.Text = MultiLanguageManger.CommonResource.CheckBox_ManualPortSetup;
+            checkBox_PhysicalAddressMode.Text = MultiLanguageManger.CommonResource.CheckBox_PhyAddrMode;
+            labelPortDetectionKeyWord.Text = MultiLanguageManger.CommonResource.LabelPortDetectionKeyWord;
 
-            groupBox_Ports.Text = RALNOZA.MultiLanguageManger.CommonResource.GroupBox_Ports;
-            groupBox_Process.Text = RALNOZA.MultiLanguageManger.CommonResource.GroupBox_Process;
-            groupBox_Status.Text = RALNOZA.MultiLanguageManger.CommonResource.GroupBox_Status;
+            groupBox_Ports.Text = MultiLanguageManger.CommonResource.GroupBox_Ports;
+            groupBox_Process.Text = MultiLanguageManger.CommonResource.GroupBox_Process;
+            groupBox_Status.Text = MultiLanguageManger.CommonResource.GroupBox_Status;
         }
 
         #region Dispose and Initialize Component

@@ -9,6 +9,7 @@ using System.Threading;
 using RALNOZA.QMSCT.Language;
 using System.Collections.Generic;
 using RALNOZA.QTMSecurity;
+using RALNOZA.OldConfig;
 using System.Diagnostics;
 
 
@@ -1450,7 +1451,7 @@ namespace RALNOZA.QMSCT
         private void UpdateUIbyAccessLevel(AccessLevel userAccessLevel)
         {
             // Engineers get Setup, all configuration options, security configuration and panel
-            // context menus. Supervisors get the same except all options and security
+            // context menus. Technicians get the same except all options and security
             // configuration. Every other level loses all of these.
             if (userAccessLevel == AccessLevel.Engineer)
             {
@@ -1460,7 +1461,7 @@ namespace RALNOZA.QMSCT
                 menuFileSecurityConfiguration.Visible = true;
                 Security_EnableAllContenxtMenu(true);
             }
-            else if (userAccessLevel == AccessLevel.Supervisor)
+            else if (userAccessLevel == AccessLevel.Technician)
             {
                 menuSetup.Visible = true;
                 this.appConfiguration.ShowAllOption = false;

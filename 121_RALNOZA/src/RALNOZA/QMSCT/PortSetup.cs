@@ -6,7 +6,7 @@ using System.IO;
 using System.Data;
 using System.Windows.Forms;
 using MultiLanguageManger;
-using OldConfig;
+using RALNOZA.OldConfig;
 
 
 namespace RALNOZA.QMSCT

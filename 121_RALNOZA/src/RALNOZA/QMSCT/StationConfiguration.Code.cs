@@ -1,7 +1,8 @@
 using System;
+using RALNOZA.OldConfig;
 using System.Xml.Serialization;
 using System.IO;
-using System.Windows;
+using System.Windows.Forms;
 using System.Collections.Generic;
 
 namespace RALNOZA.QMSCT {
@@ -145,12 +146,12 @@ namespace RALNOZA.QMSCT {
                 //change default value when range overrange
                 //-------------------------------------
                 if ( this.NumberOfPanels < 1 || this.NumberOfPanels > 16 ) {
-                    System.Windows.MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgPanelOverrange);
+                    System.Windows.Forms.MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgPanelOverrange);
                     this.NumberOfPanels =  8;
                 }
 
                 if ( this.NumberOfColumns < 1 || this.NumberOfColumns > 6 ) {
-                    System.Windows.MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgColOverrange);
+                    System.Windows.Forms.MessageBox.Show(MultiLanguageManger.CommonResource.BoxMsgColOverrange);
                     this.NumberOfColumns =  4;
                 }
 
@@ -167,7 +168,7 @@ namespace RALNOZA.QMSCT {
 
                     this.NumberOfPanels = PortMapping.Length;
 
-                    System.Windows.MessageBox.Show(sWarning, MultiLanguageManger.CommonResource.BoxTittleDisplayedPanelWarning);
+                    System.Windows.Forms.MessageBox.Show(sWarning, MultiLanguageManger.CommonResource.BoxTittleDisplayedPanelWarning);
                 }
 
                 //-------------------------------------

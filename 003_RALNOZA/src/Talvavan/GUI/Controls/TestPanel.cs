@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RALNOZA.QMSCT;
+using RALNOZA.QUATETRA;
 using System.Drawing;
 using MultiLanguageManger;
 
@@ -128,7 +129,7 @@ namespace Talvavan.GUI.Controls
             }
         }
         #region UpdateStatus
-        RALNOZA.QMSCT.ProgressBarManager progressBarManager;
+        ProgressBarManager progressBarManager;
 
         public enum PanelStatus
         {

@@ -38,21 +38,21 @@ namespace RALNOZA.QRCT.Technologies
                 // SEND and REC text.
                 if(TargetFactory.Target.QDLTarget != null)
                 
-                TargetFactory.Target.QDLTarget.CallAPI(ApiName, out sendStr, out recStr, SortedPropertiesIn, CommandObjectIn, SortedPropertiesOut, CommandObjectOut, ConvertByteArrToVoidRef, IsRfTestPropArrayInput, GetLargeParamByteArray);
+                TargetFactory.Target.QDLTarget.CallAPI(ApiName, ref sendStr, ref recStr, SortedPropertiesIn, CommandObjectIn, SortedPropertiesOut, CommandObjectOut, ConvertByteArrToVoidRef, IsRfTestPropArrayInput, GetLargeParamByteArray);
                 // InitiateMessageSend must be set before any call; if it is null, this line throws
                 // and the catch block throws again on the same delegate.
-                InitiateMessageSend(ControlArea.TERMINAL, "ADD_QRCT_MESSAGE", "SEND: " + sendStr);
-               InitiateMessageSend(ControlArea.TERMINAL, "ADD_QRCT_MESSAGE", "REC: " + recStr);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sendStr);
+               InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + recStr);
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.TERMINAL, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + sendStr);
-                InitiateMessageSend(ControlArea.TERMINAL, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "SEND: " + sendStr);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + ApiName);
                 // Only errors whose Source is the command center library add their message text;
                 // other failures log just the API name. A null Source would throw here.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.TERMINAL, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
                 }
             }
         }

@@ -1,5 +1,4 @@
 using RALNOZA.QRCT.Technologies.Bluetooth.Common;
-using RALNOZA.QRCT.Technologies.Bluetooth.Utils;
 
 namespace RALNOZA.QRCT.Technologies.Bluetooth
 {

@@ -276,16 +276,16 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
             // Add the returned test stats to the QRCT message window
             string message = test_stats.Concstring;
             int stringLength = message.Length;
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", "");
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", "RX STATS RESULTS");
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "");
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "RX STATS RESULTS");
             // The stats string is logged in fixed slices of 200, 200, 200, 201 and 201 characters,
             // covering offsets 0 to 1001. Substring throws if the string is shorter than 1002
             // characters. Any characters past 1002 are not logged.
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", message.Substring(0, 200));
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", message.Substring(200, 200));
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", message.Substring(400, 200));
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", message.Substring(600, 201));
-            this.InitiateMessageSend(ControlArea.OUTPUT_LOG, "ADD_QRCT_MESSAGE", message.Substring(801, 201));
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", message.Substring(0, 200));
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", message.Substring(200, 200));
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", message.Substring(400, 200));
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", message.Substring(600, 201));
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", message.Substring(801, 201));
 
             // Get total RSSI
             totalRSSIReading =  test_stats.ch1rssiReading +

@@ -740,6 +740,8 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
         public const string TECHNOLOGY_COMMON = "Common";
         //Technology UI model name
         public const string TECHNOLOGY_BLUETOOTH = "Bluetooth";
+        //Command of the CSR8811 Warm Reset button
+        public const string COMMAND_NAME_BT_CSR_WARMRESET = "QLIB_FTM_BT_CSR8811_WarmReset";
         #endregion
     }
 }

@@ -1,14 +1,14 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.Bluetooth.Common;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.Bluetooth.Common;
 using System;
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
+namespace RALNOZA.QRCT.Technologies.Bluetooth
 {
     /// <summary>
     /// Interaction logic for BluetoothLE.xaml
     /// </summary>
-    public partial class BluetoothLE : BluetoothWELVIRIOBase, ICommunication
+    public partial class BluetoothLE : BluetoothQRCTBase, ICommunication
     {
         #region Construction
 
@@ -52,14 +52,14 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
         Bluetooth_LE_TX_V3 leCommandsTxV3 { get; set; }
         Bluetooth_LE_RX_V3 leCommandsRxV3 { get; set; }
         Bluetooth_CapValue leCapValue { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLETxPayloadOptions { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLETxPayloadOptionsV3 { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLETxDataRateOptions { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLERxDataRateOptions { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLETestTypeOptions { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLETestTypeOptionsMain { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLEPHYTypeOptionsV3 { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BLERxPHYTypeOptionsV3 { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLETxPayloadOptions { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLETxPayloadOptionsV3 { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLETxDataRateOptions { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLERxDataRateOptions { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLETestTypeOptions { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLETestTypeOptionsMain { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLEPHYTypeOptionsV3 { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BLERxPHYTypeOptionsV3 { get; set; }
         /// <summary>
         /// Creates one reusable command object per test and binds each combo box to its own view
         /// model. Every start handler overwrites the fields of these shared objects before calling
@@ -80,30 +80,30 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
             leCommandsRxStable = new Bluetooth_LE_RX_2M_StableModulation();
 
             //BLETx Menu Options
-            BLETxPayloadOptions = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLETxPayloadOptions = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLETxPayloadOptions.SetComboBoxDataContext<Constants.BLEPayloadOptions>();
             cbTxLEPayloadType.DataContext = BLETxPayloadOptions;
             cbTxLEPayloadType.SelectedIndex = 0;
 
-            BLETxPayloadOptionsV3 = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLETxPayloadOptionsV3 = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLETxPayloadOptionsV3.SetComboBoxDataContext<Constants.BLEPayloadOptions>();
             cbTxLEPacketPayloadV3.DataContext = BLETxPayloadOptionsV3;
             cbTxLEPacketPayloadV3.SelectedIndex = 0;
 
-            BLETestTypeOptions = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLETestTypeOptions = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLETestTypeOptions.SetComboBoxDataContext<Constants.BLETestType>();
             cbLeTestType.DataContext = BLETestTypeOptions;
             cbLeTestType.SelectedIndex = 0;
 
-            BLETestTypeOptionsMain = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLETestTypeOptionsMain = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLETestTypeOptionsMain.SetComboBoxDataContext<Constants.BLETestTypeMain>();
             cbLeTestTypeMain.DataContext = BLETestTypeOptionsMain;
 
-            BLEPHYTypeOptionsV3 = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLEPHYTypeOptionsV3 = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLEPHYTypeOptionsV3.SetComboBoxDataContext<Constants.BLEDataRateOptionsV3>();
             cbTxLEPHYTypeV3.DataContext = BLEPHYTypeOptionsV3;
 
-            BLERxPHYTypeOptionsV3 = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLERxPHYTypeOptionsV3 = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLERxPHYTypeOptionsV3.SetComboBoxDataContext<Constants.BLEDataRateOptionsV3>();
             cbRxLEPHYTypeV3.DataContext = BLERxPHYTypeOptionsV3;
 
@@ -111,21 +111,21 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
             // The PHY boxes themselves get their defaults in OnApplyTemplate.
             cbLeTestTypeMain.SelectedIndex = 0;
 
-            BLETxDataRateOptions = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLETxDataRateOptions = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLETxDataRateOptions.SetComboBoxDataContext<Constants.BLEDataRateOptions>();
             cbTxLeDataRate.DataContext = BLETxDataRateOptions;
             cbTxLeDataRate.SelectedIndex = 0;
 
-            BLERxDataRateOptions = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BLERxDataRateOptions = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BLERxDataRateOptions.SetComboBoxDataContext<Constants.BLEDataRateOptions>();
             cbRxLeDataRate.DataContext = BLERxDataRateOptions;
             cbRxLeDataRate.SelectedIndex = 0;
             prodTestLETxBurst = new ProdTestLETxBurst();
-            BTLEPayloadOptions = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BTLEPayloadOptions = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BTLEPayloadOptions.SetComboBoxDataContext<Constants.BLEPayloadOptions>();
             cbBTLEPayload_Type.DataContext = BTLEPayloadOptions;
             cbBTLEPayload_Type.SelectedIndex = 0;
-            BTLEPacketTypeOptions = new RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel();
+            BTLEPacketTypeOptions = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
             BTLEPacketTypeOptions.SetComboBoxDataContext<Constants.BLEPacketType>();
             cbBLEPacketType.DataContext = BTLEPacketTypeOptions;
             cbBLEPacketType.SelectedIndex = 0;
@@ -218,12 +218,12 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
                 // Parse and validation failures are reported to the FTM log instead of being
                 // thrown to the UI. The handlers without try/catch do not get this, and bad input
                 // there throws out of the click handler.
-                InitiateMessageSend(ControlArea.FTMLog, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
         }
         ProdTestLETxBurst prodTestLETxBurst { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BTLEPayloadOptions { get; set; }
-        RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BTLEPacketTypeOptions { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BTLEPayloadOptions { get; set; }
+        RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BTLEPacketTypeOptions { get; set; }
         private void buttonProdTestLETxBurst_Click(object sender, RoutedEventArgs e)
         {
             // Convert throws on empty or out-of-range text, and this handler has no catch. Payload
@@ -325,7 +325,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.FTMLog, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
         }
         private void buttonLETXCStartMain_Click(object sender, RoutedEventArgs e)
@@ -359,7 +359,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.FTMLog, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
         }
 

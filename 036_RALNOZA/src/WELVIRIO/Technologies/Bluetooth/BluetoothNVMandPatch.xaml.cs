@@ -6,21 +6,21 @@ using System.Windows.Threading;
 
 using Microsoft.Win32;
 
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.WPF.Controls.CustomControls;
 
-using RALNOZA.WELVIRIO.Technologies.Bluetooth.Common;
+using RALNOZA.QRCT.Technologies.Bluetooth.Common;
 
 using System.IO;
 
 using System.Linq;
 
-namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
+namespace RALNOZA.QRCT.Technologies.Bluetooth
 {
     /// <summary>
     /// Interaction logic for BluetoothNVMandPatch.xaml
     /// </summary>
-    public partial class BluetoothNVMandPatch: BluetoothWELVIRIOBase, ICommunication
+    public partial class BluetoothNVMandPatch: BluetoothQRCTBase, ICommunication
     {
 
         public System.Data.DataView LogMessages
@@ -187,7 +187,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
 
             if (!File.Exists(nvmOptions.NVMFileLocation.ToString()))
             {
-                this.InitiateMessageSend.Invoke(ControlArea.LOGS, "ADD_WELVIRIO_ERROR_MESSAGE", string.Format("NVM File not found @:{0}", (string)nvmOptions.NVMFileLocation.ToString()));
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("NVM File not found @:{0}", (string)nvmOptions.NVMFileLocation.ToString()));
                 return;
             }
 
@@ -221,7 +221,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
 
             if (!File.Exists(patchOptions.PatchFileLocation.ToString()))
             {
-                this.InitiateMessageSend.Invoke(ControlArea.LOGS, "ADD_WELVIRIO_ERROR_MESSAGE", string.Format("Patch File not found @:{0}", (string)patchOptions.PatchFileLocation.ToString()));
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("Patch File not found @:{0}", (string)patchOptions.PatchFileLocation.ToString()));
                 return;
             }
 
@@ -1143,7 +1143,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
             var PoutCalibration = new BT();
             if (!File.Exists(filelocation))
             {
-                this.InitiateMessageSend.Invoke(ControlArea.LOGS, "ADD_WELVIRIO_ERROR_MESSAGE", string.Format("BT Pout Calibration  File not found @:{0}", filelocation));
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("BT Pout Calibration  File not found @:{0}", filelocation));
                 return;
             }
             // The flags come from the power control combo, which is also the data context of the

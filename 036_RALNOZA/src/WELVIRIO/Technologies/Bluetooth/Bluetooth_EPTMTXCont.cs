@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
+namespace RALNOZA.QRCT.Technologies.Bluetooth
 {
     /// <summary>
     /// Parameters for a continuous-transmit test. Order attributes fix each field's position, so

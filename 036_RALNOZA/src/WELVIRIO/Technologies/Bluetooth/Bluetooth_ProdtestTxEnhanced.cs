@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace RALNOZA.WELVIRIO.Technologies.Bluetooth
+namespace RALNOZA.QRCT.Technologies.Bluetooth
 {
     /// <summary>
     /// Parameters for an enhanced production transmit test. Order values 1 to 12 set field

@@ -1,7 +1,7 @@
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.ModuleMMI;
-using RALNOZA.QRCT.Technologies.ModuleMMI.Constants;
+using static RALNOZA.QRCT.Technologies.ModuleMMI.Constants;
 using RALNOZA.QRCT.Technologies.MMI.Common;
 using RALNOZA.QRCT.Technologies.MMI.Controls.Common;
 using System;
@@ -148,12 +148,12 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.FileFolderEdit
                 // file below instead of from an out object.
                 byte bStatus = TargetFactory.Target.MSMMDMTarget.CallAPI(commandName, ref strOutgoingData, ref strIncomingData, null, null, null, null, false, false, true);
 
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "SEND: " + strOutgoingData);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + strOutgoingData);
                 // A status of 1 counts as success; any other value is logged as a failure with the
                 // command name.
                 if (bStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "REC: " + strIncomingData);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + strIncomingData);
                     ListFilesProperties.FilesList.Clear();
                     // The list is filled from this fixed local file, not from strIncomingData. The
                     // list is cleared before the file is opened, so if the file is missing the
@@ -166,19 +166,19 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.FileFolderEdit
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 }
             }
             catch (FormatException ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()." + ex.Message);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()." + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -216,26 +216,26 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.FileFolderEdit
                 SelectSequenceFileProperties.SelectSequenceFileErrorCode = objOutParam.uSelectSequenceFileErrorCode.ToString();
                 SelectSequenceFileProperties.SelectSequenceTestCount = objOutParam.uTestCount.ToString();
 
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "SEND: " + strOutgoingData);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + strOutgoingData);
                 if (bStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "REC: " + strIncomingData);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + strIncomingData);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 }
             }
             catch (FormatException ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()." + ex.Message);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()." + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -274,26 +274,26 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.FileFolderEdit
                 // As with the other commands, the error code is set before the status test and is
                 // shown on success and on failure alike.
                 ReadFileProperties.ReadFileErrorCode = objOutParam.uReadFileErrorCode.ToString();
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "SEND: " + strOutgoingData);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + strOutgoingData);
                 if (bStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "REC: " + strIncomingData);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + strIncomingData);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 }
             }
             catch (FormatException ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()." + ex.Message);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()." + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -331,26 +331,26 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.FileFolderEdit
                     false,
                     false);
                 WriteFileProperties.WriteFileErrorCode = objOutParam.uWriteFileErrorCode.ToString();
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "SEND: " + strOutgoingData);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + strOutgoingData);
                 if (bStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "REC: " + strIncomingData);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + strIncomingData);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 }
             }
             catch (FormatException ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()." + ex.Message);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()." + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -381,26 +381,26 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.FileFolderEdit
                     false,
                     false);
                 EraseAllFilesProperties.EraseAllFilesErrorCode = objOutParam.uEraseAllFilesErrorCode.ToString();
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "SEND: " + strOutgoingData);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + strOutgoingData);
                 if (bStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "REC: " + strIncomingData);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + strIncomingData);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 }
             }
             catch (FormatException ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()." + ex.Message);
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()." + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, "Failed: " + commandName + "()");
+                InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + commandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.NONE, Constants.CustomMessage.QRCTMessage.AddQRCTMessage, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }

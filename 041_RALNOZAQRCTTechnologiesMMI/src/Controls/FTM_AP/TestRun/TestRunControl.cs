@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
-using RALNOZA.QRCT.Technologies.ModuleMMI.Constants;
+using static RALNOZA.QRCT.Technologies.ModuleMMI.Constants;
 using RALNOZA.QRCT.Technologies.MMI.Common;
 using RALNOZA.QRCT.Technologies.MMI.Controls.Common;
 using RALNOZA.QRCT.ModuleLib.Targets;
@@ -208,7 +208,7 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
                 // read from a text file once the call reports success. The final flag differs from
                 // the other handlers (true here, false elsewhere), so keep it when copying this
                 // call.
-                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, out commandObject, out responseObject, null, null, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, true);
+                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, ref commandObject, ref responseObject, null, null, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, true);
 
                 // The error code is copied before result is checked, so it is shown even when the
                 // call fails.
@@ -216,10 +216,10 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
 
                 // The SEND line is logged after the call returns, so it appears before the REC or
                 // Failed line for the same call.
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + commandObject); 
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + commandObject); 
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
                     // Clearing first means a successful call replaces the previous list instead of
                     // adding to it. Clearing also raises SelectionChanged with SelectedIndex -1,
                     // which the selection handler ignores.
@@ -238,23 +238,23 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 }
             }
             catch (System.FormatException formatEx)
             {
                 // A FormatException gets its own message appended so the user can see which input
                 // could not be parsed.
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 // Only exceptions whose Source is QMSL_CommandCenter have their message logged.
                 // For any other exception only the generic Failed line appears.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -279,29 +279,29 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
                 // request. The GUI state and the command sent always match.
                 request.strTestName = SingleTestProperties.SingleTestName = this.singleTestName.Text;
 
-                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, out commandObject, out responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
+                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, ref commandObject, ref responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
                 SingleTestProperties.SingleTestErrorCode = response.uSingleTestErrorCode.ToString();
 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 }
             }
             catch (System.FormatException formatEx)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -332,33 +332,33 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
                 // generic Failed line.
                 request.uTimeOutInS = ushort.Parse(timeout);
                 
-                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, out commandObject, out responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
+                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, ref commandObject, ref responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
                 
                 SingleTestWithWaitProperties.SingleTestWithWaitErrorCode = response.uTestErrorCode.ToString();
                 // Both output fields are copied whatever result is, so a failed call still
                 // overwrites the previous status and error code.
                 SingleTestWithWaitProperties.SingleTestWithWaitTestStatus = response.nTestStatus.ToString();
 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 }
             }
             catch (System.FormatException formatEx)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -384,29 +384,29 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
                 // selected, or the value is not numeric, parsing throws and no command is sent.
                 request.nTestFlag = ulong.Parse(this.ExitTestProperties.ExitTestFlag.ValueSelected);
 
-                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, out commandObject, out responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
+                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, ref commandObject, ref responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
                 ExitTestProperties.ExitTestErrorCode = response.uExitTestErrorCode.ToString();
 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 }
             }
             catch (System.FormatException formatEx)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -433,30 +433,30 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.TestRun
                 request.strKey = this.AppendResultProperties.AppendResultKey = appendResultKey.Text;
                 request.strValue = this.AppendResultProperties.AppendResultValue = appendResultValue.Text;
                 
-                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, out commandObject, out responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
+                byte result = TargetFactory.Target.MSMMDMTarget.CallAPI(APIName, ref commandObject, ref responseObject, CommandObjectParser.GetSortedListFromCommandObject(request), request, CommandObjectParser.GetSortedListFromCommandObject(response), response, false, false, false);
 
                 AppendResultProperties.AppendResultErrorCode = response.uAppendToResErrorCode.ToString();
 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + commandObject);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseObject);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 }
             }
             catch (System.FormatException formatEx)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()." + formatEx.Message);
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + APIName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

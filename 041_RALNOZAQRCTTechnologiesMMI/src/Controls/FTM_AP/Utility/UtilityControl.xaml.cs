@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.QRCT.Technologies.ModuleMMI.Constants;
+using static RALNOZA.QRCT.Technologies.ModuleMMI.Constants;
 using RALNOZA.QRCT.Technologies.MMI.Common;
 using RALNOZA.QRCT.Technologies.MMI.Controls.Common;
 using RALNOZA.QRCT.ModuleLib.Targets;
@@ -202,36 +202,36 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.Utility
 
                 // This line logs the version read, right after the "SE" prefix, before the sent
                 // data line.
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "SE" + readAppVersionObject.strAppVersion + "");
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SE" + readAppVersionObject.strAppVersion + "");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
 
                 // A return of 1 is the only value treated as success; any other byte logs a
                 // failure line in place of the received data, but the fields filled above are
                 // shown either way.
                 if (iValue == 1)
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Informations,
+                    InitiateMessageSend(ControlArea.Log,
                         "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 }
             }
             catch (FormatException Fex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                     "Failed: " + strCommandName + "()" + "." + Fex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 // Exception detail is logged only when the exception came from the command
                 // library, matched by its Source name; Equals is called on Source, so an exception
                 // whose Source is null would throw again from this handler.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -283,29 +283,29 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.Utility
 
                 this.ApUtilityProperties.ApUtilityErrorCode = apUtilityOutObject.uApUtilityErrorCode.ToString();
 
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
 
                 if (iValue == 1)
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Informations,
+                    InitiateMessageSend(ControlArea.Log,
                         "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 }
             }
             catch (FormatException Fex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                     "Failed: " + strCommandName + "()" + "." + Fex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -343,29 +343,29 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.Utility
                 // call succeeded.
                 this.RunAllProperties.RunAllErrorCode = runAllOutObject.uRunAllErrorCode.ToString();
 
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
 
                 if (iValue == 1)
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Informations,
+                    InitiateMessageSend(ControlArea.Log,
                         "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 }
             }
             catch (FormatException Fex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                     "Failed: " + strCommandName + "()" + "." + Fex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -406,29 +406,29 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.Utility
                 this.AppStatusProperties.AppStatusState = appStatusOutObject.cAppState.ToString();
                 this.AppStatusProperties.AppStatusFailCount = appStatusOutObject.iFailCount.ToString();
 
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
 
                 if (iValue == 1)
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Informations,
+                    InitiateMessageSend(ControlArea.Log,
                         "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 }
             }
             catch (FormatException Fex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                     "Failed: " + strCommandName + "()" + "." + Fex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -467,29 +467,29 @@ namespace RALNOZA.QRCT.Technologies.MMI.Controls.FTM_AP.Utility
                 // again.
                 this.ClearAllResultsProperties.ClearAllResultsErrorCode = clearAllResultsOutObject.uClearAllResErrorCode.ToString();
 
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend + "");
 
                 if (iValue == 1)
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived + "");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Informations,
+                    InitiateMessageSend(ControlArea.Log,
                         "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 }
             }
             catch (FormatException Fex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                     "Failed: " + strCommandName + "()" + "." + Fex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCommandName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Informations, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Factories;
-using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Handlers;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
 using Constants = RALNOZA.QRCT.ModuleLib.Constants;
 using NV = RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Logs;
-using RALNOZA.QRCT.ModuleLib.RFC;
 using RALNOZA.QRCT.ModuleLib.RFConfig;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Platform;
 using RALNOZA.QRCT.ModuleLib.PlatformConfiguration;
 using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Messages;
 using RALNOZA.QRCT.PlatformConfiguration.Logs;
@@ -18,7 +15,6 @@ using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Platform;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
-using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.RFC;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
 using RALNOZA.WPF.Controls.CustomControls;
 using System.IO;
@@ -32,6 +28,7 @@ using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformCo
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.PAParamFileNode;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.APTCharFileNode;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.QSEQFileNode;
+using Platform = RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Platform.Platform;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices
 {

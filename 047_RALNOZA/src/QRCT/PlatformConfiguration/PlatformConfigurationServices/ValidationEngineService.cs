@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RALNOZA.QRCT.ModuleLib.Exceptions;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Logs;

@@ -1,20 +1,20 @@
 using System;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.EfsNvItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.FileHistoryItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantNVItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.EFS;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.FileHistory;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantType;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.EfsNvItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.FileHistoryItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantNVItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.EFS;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.FileHistory;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantType;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls
 {
     /// <summary>
     /// Picks the editor view that matches the runtime type of a stored configuration item.

@@ -1,7 +1,7 @@
 using RALNOZA.WPF.Controls.CustomControls;
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl
 {
     public partial class CreateNewNvFileDialogView : QWindow
     {

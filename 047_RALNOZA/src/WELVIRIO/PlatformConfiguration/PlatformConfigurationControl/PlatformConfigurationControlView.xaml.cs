@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl
 { 
     /// <summary>
     /// Interaction logic for PlatformConfigurationControlView.xaml.

@@ -1,8 +1,8 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationData
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationData
 {
     /// <summary>
     /// Maps between persisted Item records and typed tree nodes in both directions. GetNode reads

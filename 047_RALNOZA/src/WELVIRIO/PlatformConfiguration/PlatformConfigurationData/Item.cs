@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationData
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationData
 {
     /// <summary>
     /// Class that will be persisted in PFC file.

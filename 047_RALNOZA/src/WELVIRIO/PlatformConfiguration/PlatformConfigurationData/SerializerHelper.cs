@@ -2,7 +2,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationData
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationData
 {
     /// <summary>
     /// Reads and writes objects as XML files.

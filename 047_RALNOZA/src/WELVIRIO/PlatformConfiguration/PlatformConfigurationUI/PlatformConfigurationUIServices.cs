@@ -1,12 +1,13 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
 using RALNOZA.WPF.Controls;
+using RALNOZA.WPF.Controls.CustomControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shell;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationUI
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI
 {
     public class PlatformConfigurationUIServices
     {

@@ -1,11 +1,11 @@
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.RFCalInput
+namespace RALNOZA.QRCT.PlatformConfiguration.RFCalInput
 {
     /// <summary>
     /// Interaction logic for PAParamControlView.xaml

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System.Globalization;
 using RALNOZA.QRCT.Technologies.ANT.Common;
-using RALNOZA.QRCT.ModuleLib.RadioSystem;
 
 
 namespace RALNOZA.QRCT.Technologies.ANT

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.QRCT.Core.interfaces;
-using RALNOZA.QRCT.Technologies.GNSS.Controls.UDPFilter;
 using System.Collections.Generic;
 
 

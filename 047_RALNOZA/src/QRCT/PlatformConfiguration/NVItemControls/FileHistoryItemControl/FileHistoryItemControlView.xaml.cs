@@ -4,7 +4,7 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
 using System.Windows.Controls;
 using System.Windows;
-using RALNOZA.QRCT.ModuleLib.Interfaces.NVFileVersionHistory;
+using static RALNOZA.QRCT.ModuleLib.Interfaces.NVFileVersionHistory;
 using RALNOZA.WPF.Controls.CustomControls;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.FileHistoryItemControl

@@ -110,7 +110,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
         {
             // Legacy is a flag bit, so the item counts as legacy whenever that bit is set,
             // whatever other attributes it has.
-            return (treeNvItem.NvItem.NVTypeAttributes & TreeNVIndexNodeTypeAttributes.Legacy) != 0;
+            return (treeNvItem.NvItem.NVTypeAttributes & NVItemBase.NVTypeAttributeBitField.LegacyTreeNV) != 0;
         }
 
         /// <summary>

@@ -4,8 +4,8 @@ using System.Reflection;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
 using RALNOZA.QRCT.ModuleLib.Logs;
-using RALNOZA.QRCT.ModuleLib.RFConfig.RFConfigFactory;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
+using static RALNOZA.QRCT.ModuleLib.RFConfig.RFConfigFactory;
+using RALNOZA.QRCT.ModuleLib.Constants;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.Utils
 {
@@ -100,7 +100,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.Utils
                                 // validator is created, so the validator starts with those paths
                                 // set.
                                 var nvEngine = RFConfigController.GetEngineInstance<INVEngine>();
-                                nvEngine.NVDefinition_FullPaths = ConfigManager.Config.AppSettings.NvDefinitionFiles;
+                                nvEngine.NVDefinition_FullPaths = ConfigFactory.ConfigManager.Config.AppSettings.NvDefinitionFiles;
                                 // The implementing type must have a constructor taking the NV
                                 // engine instance.
                                 return (INVValidator) Activator.CreateInstance(t, nvEngine);

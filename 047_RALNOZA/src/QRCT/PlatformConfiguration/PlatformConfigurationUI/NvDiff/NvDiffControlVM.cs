@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using Microsoft.Win32;
 using System.Collections.ObjectModel;
-using RALNOZA.QRCT.ModuleLib.Types;
 using System.Windows.Threading;
 using System.Threading;
 using System.ComponentModel;

@@ -25,7 +25,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvMerge
         {
             get
             {
-                if(_mergeAction == NVEngineMergeAction.OverwriteOrAppend)
+                if(_mergeAction == NVEngineMergeAction.NVOverwriteOrAppend)
                 {
                     return "Overwrite or Append";
                 }
@@ -43,7 +43,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvMerge
 
         public string Information
         {
-            get { return _mergeAction.GetDescriptionOfEnumValue(); }
+            get { return EnumHelper.GetDescriptionOfEnumValue(_mergeAction); }
         }
     }
 }

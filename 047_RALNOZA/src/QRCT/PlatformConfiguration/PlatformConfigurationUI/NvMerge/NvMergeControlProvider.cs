@@ -5,6 +5,7 @@ using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV.Merge;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.Search;
 using RALNOZA.WPF.Controls;
+using RALNOZA.WPF.Controls.CustomControls;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvMerge
 {

@@ -7,6 +7,7 @@ using RALNOZA.QRCT.ModuleLib.RFConfig;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Platform;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.Search;
 using RALNOZA.WPF.Controls;
+using RALNOZA.WPF.Controls.CustomControls;
 using Window = System.Windows.Window;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.RfcDiff

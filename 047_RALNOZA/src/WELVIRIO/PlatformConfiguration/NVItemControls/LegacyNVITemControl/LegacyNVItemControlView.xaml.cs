@@ -1,21 +1,15 @@
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNVITemControl.Toolbar;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl.Toolbar.MainToolbars;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VisibleNVItemControl.Toolbar;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VisibleNVItemControl.Toolbar.Toolbars;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.Aliases;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.Remark;
-using RALNOZA.WELVIRIO.PlatformConfiguration.ViewModel;
+using RALNOZA.QRCT.ImageLibrary.Icons;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNVITemControl.Toolbar;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
 using RALNOZA.WPF.Controls.CustomControls;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl
 {
     /// <summary>
     /// Interaction logic for LegacyNVItemControlView.xaml

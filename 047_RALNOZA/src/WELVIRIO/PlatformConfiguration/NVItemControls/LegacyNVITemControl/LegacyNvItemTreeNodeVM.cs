@@ -1,18 +1,16 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interface;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Misc;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Logs;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.CommonControls;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Services;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.CommonControls;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl
 {
     /// <summary>
     /// ViewModel layer of legacy NV Item tree node model.

@@ -1,10 +1,10 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Services;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System.Collections.ObjectModel;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl
 {
     /// <summary>
     /// ViewModel layer of legacy NV Item tree.

@@ -1,10 +1,10 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Mvvm;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Services
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services
 {
     /// <summary>
     /// Tree operations that set expansion, selection and visibility flags on the node view models

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.CommonControls;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Services;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.CommonControls;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantNVItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantNVItemControl
 {
     /// <summary>
     /// A tree node for one member. Its children are created only when the node is first expanded.

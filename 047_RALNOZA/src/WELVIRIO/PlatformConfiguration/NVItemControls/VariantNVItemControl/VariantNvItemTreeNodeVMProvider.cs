@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RALNOZA.WELVIRIO.PlatformConfiguration.DataVirtualization;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
+using RALNOZA.QRCT.PlatformConfiguration.DataVirtualization;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantNVItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantNVItemControl
 {
     /// <summary>
     /// Supplies root tree nodes page by page for a virtualized list.

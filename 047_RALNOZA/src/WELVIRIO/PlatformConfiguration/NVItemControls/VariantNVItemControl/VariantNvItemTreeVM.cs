@@ -1,12 +1,12 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Mvvm;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Services;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantNVItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantNVItemControl
 {
     /// <summary>
     /// The top-level tree view model for a variant item. Its roots are built by Refresh.

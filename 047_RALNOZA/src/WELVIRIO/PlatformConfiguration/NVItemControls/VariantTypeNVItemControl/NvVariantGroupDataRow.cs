@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.Logs;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl
 {
     /// <summary>
     /// One grid row per RF path/variant. Holds the read-only identity columns and maps each value

@@ -4,15 +4,15 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Mvvm.AttachedProperties;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.CommonControls;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantNVItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantType;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Logs;
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.Mvvm.AttachedProperties;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.CommonControls;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantNVItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantType;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.Logs;
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl
 {
     /// <summary>
     /// Backs the variant group grid. The table it exposes pushes its own cell edits back to the

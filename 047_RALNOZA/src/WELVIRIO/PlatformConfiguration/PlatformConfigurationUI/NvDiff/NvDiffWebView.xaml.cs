@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationUI.NvDiff
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvDiff
 {
     /// <summary>
     /// Interaction logic for NvDiffWebView.xaml

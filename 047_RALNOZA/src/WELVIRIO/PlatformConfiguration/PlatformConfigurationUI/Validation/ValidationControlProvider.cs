@@ -1,12 +1,12 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Platform;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.Search;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Platform;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.Search;
 using RALNOZA.WPF.Controls.CustomControls;
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationUI.Validation
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.Validation
 {
     public class ValidationControlProvider
     {

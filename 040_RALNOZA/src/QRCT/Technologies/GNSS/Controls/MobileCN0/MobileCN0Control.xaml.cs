@@ -150,11 +150,11 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0 {
 
                 // The SEND line is logged even when the call fails, so the log always shows what
                 // was built; REC is logged only on success.
-                InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "SEND: " + buildCmd);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + buildCmd);
                 // A status of 1 is the only value treated as success; any other value logs a
                 // failure and leaves outputs untouched.
                 if (msgStatus == 1) {
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "REC: " + recCmd);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + recCmd);
                     // The collect mode picks which result row is filled, since the single command
                     // returns only one C/N0 and offset pair. Mode 2 and unknown modes update
                     // nothing, leaving the fields as cleared by Start_Click.
@@ -187,17 +187,17 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0 {
                     
                 }
                 else {
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
                     
                 }
             }
             catch (Exception ex) {
-                InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
 
                 // Only exceptions raised by the command layer have their message shown; parse
                 // errors from the combo values log just the generic failure line.
                 if (ex.Source.Equals("QMSL_CommandCenter")) {
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }            
             }
         }
@@ -226,9 +226,9 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0 {
                         pInObj, CommandObjectParser.GetSortedListFromCommandObject(pOutObj),
                         pOutObj, true, true, false);
 
-                InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "SEND: " + buildCmd);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + buildCmd);
                 if (msgStatus == 1) {
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "REC: " + recCmd);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + recCmd);
                     MobileCN0Properties.GPSMbCN0Result = pOutObj.dGpsCNo.ToString();
                     MobileCN0Properties.GPSFreqOffset = pOutObj.iGpsFreqOffset.ToString();
                     MobileCN0Properties.GLOMbCN0Result = pOutObj.dGloCNo.ToString();
@@ -242,14 +242,14 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0 {
                                 
                 }
                 else {
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
                 }
             }
             catch (Exception ex) {
-                InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + commandMsg + "()");
 
                 if (ex.Source.Equals("QMSL_CommandCenter")) {
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -270,7 +270,7 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0 {
         private void cmbGnssMobileCN0CollectMode_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             // GLONASS frequency and hardware IDs only matter for GLONASS collection, so their
             // combos are enabled only in that mode.
-            if (Byte.Parse(MobileCN0Properties.cmbMobileCN0SrchMode.ValueSelected) == (byte)Constants.eMobileCN0_CollectMode.GLONASS) {
+            if (Byte.Parse(MobileCN0Properties.cmbMobileCN0SrchMode.ValueSelected) == (byte)Constants.eMobileCN0_CollectMode.eMobileCN0_CollectMode_GLO) {
                 cmbGLOFreqID.IsEnabled = true;
                 cmbGLOHwID.IsEnabled = true;
             }
@@ -297,7 +297,7 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0 {
                 gdl_SrchMode.Height = new GridLength(30);
 
                 //Allow selecting GLONASS ID only while in GNSS GLONASS Mobile CN0 mode
-                if (Byte.Parse(MobileCN0Properties.cmbMobileCN0SrchMode.ValueSelected) != (byte)Constants.eMobileCN0_CollectMode.GLONASS) {
+                if (Byte.Parse(MobileCN0Properties.cmbMobileCN0SrchMode.ValueSelected) != (byte)Constants.eMobileCN0_CollectMode.eMobileCN0_CollectMode_GLO) {
                     cmbGLOFreqID.IsEnabled = false;
                     cmbGLOHwID.IsEnabled = false;
                 }

@@ -5,11 +5,9 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.Technologies.GNSS;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Objects.Log;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.GNSS.Common;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.Technologies.GNSS.ControlObjects;
 
 namespace RALNOZA.QRCT.Technologies.GNSS.Controls.PrescribedDwell
 {
@@ -273,23 +271,23 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.PrescribedDwell
                 byte bRetVal = TargetFactory.Target.MSMMDMTarget.CallAPI(ApiName, ref stringOut, ref result, CommandObjectParser.GetSortedListFromCommandObject(Req), Req);
                 // The SEND line is logged whether or not the call succeeded. A failure adds a
                 // second line after it.
-                InitiateMessageSend(ControlArea.TOOL_LOG, "ADD_QRCT_MESSAGE", "SEND: " + stringOut);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + stringOut);
 
                 // A return value of 1 means success. Any other value is logged as a failure of
                 // ApiName.
                 if (1 != bRetVal)
                 {
-                    InitiateMessageSend(ControlArea.TOOL_LOG, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
                 }
             }
             catch (Exception ex)
             {
                 // Every exception logs the generic failure line. Only exceptions whose Source is
                 // QMSL_CommandCenter also log their message.
-                InitiateMessageSend(ControlArea.TOOL_LOG, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.TOOL_LOG, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

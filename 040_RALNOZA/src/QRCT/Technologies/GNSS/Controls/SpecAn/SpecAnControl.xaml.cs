@@ -100,17 +100,17 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SpecAn
                 string responseMessage = string.Empty;
 
                 byte status = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.CallAPI(cmdName, ref sentMessage, ref responseMessage, Common.CommandObjectParser.GetSortedListFromCommandObject((object)inputData), (object)inputData, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, true, true, false);
-                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)("SEND: " + sentMessage));
+                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("SEND: " + sentMessage));
                 // Only a status of 1 counts as success. Any other value is logged as a failure,
                 // but the "SEND:" line is logged either way.
                 if ((int)status != 1)
-                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)ex.Message);
+                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)ex.Message);
             }
             
         }
@@ -154,15 +154,15 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SpecAn
                 string responseMessage = string.Empty;
 
                 byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(cmdName, ref sentMessage, ref responseMessage, Common.CommandObjectParser.GetSortedListFromCommandObject((object)inputData), (object)inputData, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, true, true, false);
-                InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)("SEND: " + sentMessage));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("SEND: " + sentMessage));
                 if ((int)status != 1)
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
                 if (e.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.GNSS, "ADD_QRCT_MESSAGE", (object)e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)e.Message);
             }
         }
 

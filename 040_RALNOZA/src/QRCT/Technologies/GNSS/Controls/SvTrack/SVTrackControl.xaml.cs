@@ -135,19 +135,19 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SvTrack
                 // A return value of 1 means success. Any other value is logged as a failure, but
                 // only after the sent string is logged.
                 byte Command = TargetFactory.Target.MSMMDMTarget.CallAPI(ApiName, ref strSend, ref strReceived, CommandObjectParser.GetSortedListFromCommandObject(item), item);
-                InitiateMessageSend(ControlArea.LOG_DISPLAY, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
                 if (Command != 1)
-                    InitiateMessageSend(ControlArea.LOG_DISPLAY, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LOG_DISPLAY, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + ApiName + "()");
                 // The exception text is only shown for errors raised by QMSL_CommandCenter. Parse
                 // failures only log the generic failure line. A null Source would throw inside
                 // this handler.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LOG_DISPLAY, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

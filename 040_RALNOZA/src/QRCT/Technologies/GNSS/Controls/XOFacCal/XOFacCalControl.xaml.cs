@@ -19,12 +19,12 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.XOFacCal
         /// Default is GPS when the host does not set a technology.
         /// </summary>
         public static readonly DependencyProperty TechnologyProperty =
-            DependencyProperty.Register("Technology", typeof(RALNOZA.QRCT.Technologies.GNSS.Common.Constants.Technology),
-            typeof(XOFacCalControl), new PropertyMetadata(RALNOZA.QRCT.Technologies.GNSS.Common.Constants.Technology.GPS));
+            DependencyProperty.Register("Technology", typeof(RALNOZA.QRCT.Technologies.GNSS.Constants.Technology),
+            typeof(XOFacCalControl), new PropertyMetadata(RALNOZA.QRCT.Technologies.GNSS.Constants.Technology.GPS));
 
-        public RALNOZA.QRCT.Technologies.GNSS.Common.Constants.Technology Technology
+        public RALNOZA.QRCT.Technologies.GNSS.Constants.Technology Technology
         {
-            get { return (RALNOZA.QRCT.Technologies.GNSS.Common.Constants.Technology)GetValue(TechnologyProperty); }
+            get { return (RALNOZA.QRCT.Technologies.GNSS.Constants.Technology)GetValue(TechnologyProperty); }
             set { this.SetValue(TechnologyProperty, value); }
         }
 
@@ -82,7 +82,7 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.XOFacCal
             tbPowerLevel.DataContext = XOFacCalProperties;
 
             XOFacCalProperties.cmbXTALMode = new RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel();
-            XOFacCalProperties.cmbXTALMode.SetComboBoxDataContext<RALNOZA.QRCT.Technologies.GNSS.Common.Constants.eXOFalCal_XTALType>();
+            XOFacCalProperties.cmbXTALMode.SetComboBoxDataContext<RALNOZA.QRCT.Technologies.GNSS.Constants.eXOFalCal_XTALType>();
             cmbXTALMode.DataContext = XOFacCalProperties.cmbXTALMode;
             tbPreFreqError.DataContext = XOFacCalProperties;
             tbPostFreqError.DataContext = XOFacCalProperties;
@@ -137,11 +137,11 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.XOFacCal
 
                 // The send string is logged whether or not the call succeeds, so a failed run
                 // still shows what was sent.
-                InitiateMessageSend(ControlArea.Logging, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
                 /* Check for return status */
                 if (apiResult == 1)
                 {
-                    InitiateMessageSend(ControlArea.Logging, "ADD_QRCT_MESSAGE", "REC: " + strReceive);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceive);
 
                     // Results are written only after a successful call, so a failure never
                     // half-updates the panel.
@@ -165,17 +165,17 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.XOFacCal
                 else
                 {
                     // On failure only the API name is logged; the received string is not shown.
-                    InitiateMessageSend(ControlArea.Logging, "ADD_QRCT_MESSAGE", "Failed: " + apiName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName + "()");
                 }
             }
             catch (Exception err)
             {
-                InitiateMessageSend(ControlArea.Logging, "ADD_QRCT_MESSAGE", "Failed: " + apiName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName + "()");
 
                 // Only exceptions raised from QMSL_CommandCenter log their message; others,
                 // including parse errors, log just the generic "Failed" line.
                 if (err.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.Logging, "ADD_QRCT_MESSAGE", err.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", err.Message);
             }
         }
 

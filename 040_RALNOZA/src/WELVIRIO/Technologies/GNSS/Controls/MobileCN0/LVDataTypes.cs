@@ -1,7 +1,7 @@
 using System;
-using RALNOZA.WELVIRIO.Technologies.GNSS.Common;
+using RALNOZA.QRCT.Technologies.GNSS.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.MobileCN0
+namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0
 {
     /// <summary>
     /// Input record whose fields are exchanged in Order attribute sequence; renumbering changes the

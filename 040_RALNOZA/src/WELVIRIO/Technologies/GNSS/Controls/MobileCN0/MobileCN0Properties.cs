@@ -1,9 +1,8 @@
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.GNSS.Controls.MobileCN0;
-using RALNOZA.WELVIRIO.Technologies.GNSS.Logic.MobileCN0.Messages;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0;
 using System.ComponentModel;
 
-namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.MobileCN0
+namespace RALNOZA.QRCT.Technologies.GNSS.Controls.MobileCN0
 {
     /// <summary>
     /// Mobile CN0 functionality properties

@@ -1,7 +1,7 @@
 using System;
-using RALNOZA.WELVIRIO.Technologies.GNSS.Common;
+using RALNOZA.QRCT.Technologies.GNSS.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.PrescribedDwell
+namespace RALNOZA.QRCT.Technologies.GNSS.Controls.PrescribedDwell
 {
     /// <summary>
     /// Fields are exchanged in the sequence given by their Order attributes, not declaration order,

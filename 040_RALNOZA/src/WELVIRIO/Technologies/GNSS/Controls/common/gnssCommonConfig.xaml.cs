@@ -1,14 +1,13 @@
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.Technologies.GNSS.Common;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.Technologies.GNSS.Common;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Dependencies;
-using static RALNOZA.WELVIRIO.Technologies.GNSS.Constants;
+using static RALNOZA.QRCT.Technologies.GNSS.Constants;
 
-namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
+namespace RALNOZA.QRCT.Technologies.GNSS.Controls.common
 {
     /// <summary>
     /// Reply layout for the engine revision query. The Order attributes fix the field position in
@@ -264,26 +263,26 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                     CommandObjectParser.GetSortedListFromCommandObject(input), input,
                     CommandObjectParser.GetSortedListFromCommandObject(SARFVerifModeSwitchOut), SARFVerifModeSwitchOut, true, true, false);
 
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "REC: " + strRec);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRec);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 }
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 // Only exceptions whose Source is "QMSL_CommandCenter" have their text logged. Any
                 // other exception produces only the generic failure line.
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }
@@ -297,9 +296,9 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
         {
             eGnssEngineRevision engRevision;
             engRevision = (eGnssEngineRevision)nEngRevision;
-            // Revisions below GENEVA_GPSOne_Gen8_C are shown with GPS and GLONASS only. The boxes
+            // Revisions below GEN8C are shown with GPS and GLONASS only. The boxes
             // and the send button are locked, so no constellation command can be sent.
-            if (engRevision < eGnssEngineRevision.GENEVA_GPSOne_Gen8_C)
+            if (engRevision < eGnssEngineRevision.CGPS_GEN8_GNSS_ENGINE_REVISION_GEN8C)
             {
                 chkNavSetGPS.IsChecked = true;
                 chkNavSetGPS.IsEnabled = false;
@@ -312,7 +311,7 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                 btnNavSetConfig.IsEnabled = false;
             }
 
-            else if (engRevision < eGnssEngineRevision.GENEVA_MPSS_Lahaina)
+            else if (engRevision < eGnssEngineRevision.CGPS_GEN8_GNSS_ENGINE_REVISION_GEN8C_GAL)
             {
                 chkNavSetGPS.IsChecked = true;
                 chkNavSetGPS.IsEnabled = false;
@@ -353,21 +352,21 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                     byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(strFuncName, ref strSend, ref strRec,
                                 CommandObjectParser.GetSortedListFromCommandObject(input), input, null, null, true, true, false);
 
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                     if (status != 1)
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                     }
                 }
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }
@@ -388,28 +387,28 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                     byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(strFuncName, ref strSend, ref strRec,
                                 null, null, CommandObjectParser.GetSortedListFromCommandObject(op), op, true, true, false);
 
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                     if (status == 1)
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "REC: " + strRec);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRec);
                         // The controls change only on a successful reply. After a failure they
                         // keep whatever state they had before.
                         UpdateNavSetControls(op.nEngineRevision);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                     }
                 }
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }
@@ -450,25 +449,25 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                                 CommandObjectParser.GetSortedListFromCommandObject(input), input,
                                 CommandObjectParser.GetSortedListFromCommandObject(output), output, true, true, false);
 
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                     if (status == 1)
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "REC: " + strRec);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRec);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                     }
                 }
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }
@@ -489,20 +488,20 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                 byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(strFuncName, ref strSend, ref strRec,
                             CommandObjectParser.GetSortedListFromCommandObject(input), input, null, null, true, true, false);
 
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                 if (status != 1)
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 }
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }
@@ -522,21 +521,21 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                     byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(strFuncName, ref strSend, ref strRec,
                                 CommandObjectParser.GetSortedListFromCommandObject(input), input, null, null, true, true, false);
 
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                     if (status != 1)
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                     }
                 }
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }
@@ -562,26 +561,26 @@ namespace RALNOZA.WELVIRIO.Technologies.GNSS.Controls.common
                     byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(strFuncName, ref strSend, ref strRec,
                                 CommandObjectParser.GetSortedListFromCommandObject(input), input, null, null, true, true, false);
 
-                    InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "SEND: " + strSend);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                     if (status != 1)
                     {
-                        InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                     }
                 }
             }
             catch (FormatException fex)
             {
                 // The parse error text is appended so the log shows which input was rejected.
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()." + fex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()." + fex.Message);
             }
             catch (Exception genEx)
             {
-                InitiateMessageSend(ControlArea.ExecutedMessage, "ADD_WELVIRIO_MESSAGE", "Failed: " + strFuncName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strFuncName + "()");
                 if (genEx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.ExecutedMessage,
-                       "ADD_WELVIRIO_MESSAGE", genEx.Message);
+                    InitiateMessageSend(ControlArea.Log,
+                       "ADD_QRCT_MESSAGE", genEx.Message);
                 }
             }
         }

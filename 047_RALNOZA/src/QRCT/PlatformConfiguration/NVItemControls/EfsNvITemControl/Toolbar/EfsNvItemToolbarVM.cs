@@ -1,6 +1,5 @@
 using PlatformConfiguration.NVItemControls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.PlatformIF.NV;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.EfsNvItemControl;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.EfsNvItemControl.Toolbar.SecondaryToolbars;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.EFS;

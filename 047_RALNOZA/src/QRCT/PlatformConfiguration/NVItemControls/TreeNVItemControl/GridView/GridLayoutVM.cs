@@ -14,6 +14,8 @@ using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tr
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationMessages;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
 using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
+using RelayCommand = RALNOZA.QRCT.PlatformConfigurationControl.Mvvm.RelayCommand;
+using QDataGrid = Evnezo.CustomControls.QDataGrid.QDataGrid;
 using RALNOZA.WPF.Controls.CustomControls;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.NVProgrammerModuleLib.PluginInterfaces;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree;
-using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tables.TableLayoutControl;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
 using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;

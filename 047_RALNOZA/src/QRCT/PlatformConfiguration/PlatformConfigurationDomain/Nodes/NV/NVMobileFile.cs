@@ -1,5 +1,3 @@
-using RALNOZA.QRCT.ModuleLib;
-using RALNOZA.QRCT.ModuleLib.LegacyStandard.HostConnector;
 using System.Collections.Generic;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV

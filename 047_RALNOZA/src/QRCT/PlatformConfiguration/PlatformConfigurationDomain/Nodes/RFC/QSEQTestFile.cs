@@ -1,4 +1,3 @@
-using RALNOZA.WPF.Controls.Tree;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC
 {

@@ -1,4 +1,4 @@
-using RALNOZA.QRCT.ModuleLib.RFConfig.RFConfigFactory;
+using static RALNOZA.QRCT.ModuleLib.RFConfig.RFConfigFactory;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System;
 

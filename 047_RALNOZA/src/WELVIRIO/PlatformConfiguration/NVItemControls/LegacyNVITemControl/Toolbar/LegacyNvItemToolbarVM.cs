@@ -1,12 +1,12 @@
 using PlatformConfiguration.NVItemControls;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl.Toolbar.SecondaryToolbars;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl.Toolbar.SecondaryToolbars;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNVITemControl.Toolbar
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNVITemControl.Toolbar
 {
     /// <summary>
     /// Toolbar view model for the legacy NV item tree: expand and collapse all, search bar toggle

@@ -1,8 +1,8 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.Dummy;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.Dummy;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -13,7 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode
 {
     /// <summary>
     /// Base view model for every tree node. It mirrors the domain node's children as ChildrenVM,

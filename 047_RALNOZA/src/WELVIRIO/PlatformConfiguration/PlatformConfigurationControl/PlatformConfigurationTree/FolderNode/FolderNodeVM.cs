@@ -1,19 +1,19 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Platform;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Platform;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.ImageLibrary.Icons;
 using System.Windows.Input;
 using System.Windows;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FolderNode
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FolderNode
 {
     /// <summary>
     /// Tree node for a folder. Each add command asks the tree operations service to add one node
@@ -22,7 +22,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.Pl
     /// </summary>
     public class FolderNodeVM : BaseNodeVM
     {
-        private readonly Folder _folder;
+        private readonly Node _folder;
         private readonly PlatformConfigurationAggregate _platformConfigurationAggregate;
         private readonly NVFileService _nvFileService;
 
@@ -41,7 +41,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.Pl
         private RelayCommand addExistingResourcesAllocationFile;
         private RelayCommand addNewNvFile;
 
-        public FolderNodeVM(Folder folder, BaseNodeVM parent, TreeNodeOperationsService treeNodeOperationsService, NVFileService nvFileService, PlatformConfigurationAggregate platformConfigurationAggregate, NodeVMFactory nodeVMFactory)
+        public FolderNodeVM(Node folder, BaseNodeVM parent, TreeNodeOperationsService treeNodeOperationsService, NVFileService nvFileService, PlatformConfigurationAggregate platformConfigurationAggregate, NodeVMFactory nodeVMFactory)
             :
             base(folder, parent, treeNodeOperationsService, nodeVMFactory)
         {

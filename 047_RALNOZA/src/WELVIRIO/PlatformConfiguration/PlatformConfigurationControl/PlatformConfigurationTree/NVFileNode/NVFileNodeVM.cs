@@ -1,25 +1,24 @@
 using System;
 using System.Windows.Input;
 using System.Windows;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Platform;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationMessages;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.Feedback;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.Messages;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationUI.NvDiff;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationUI.NvMerge;
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Platform;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationMessages;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.Messages;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvDiff;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvMerge;
+using RALNOZA.QRCT.ImageLibrary.Icons;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using PlatformConfiguration.Mvvm;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.NVFileNode
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.NVFileNode
 {
     /// <summary>
     /// Tree node for one NV file. Its items load only when the node is first expanded; while a load

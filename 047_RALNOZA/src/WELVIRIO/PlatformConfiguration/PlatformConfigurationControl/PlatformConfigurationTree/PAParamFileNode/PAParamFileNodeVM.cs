@@ -1,17 +1,17 @@
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Logs;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
-using RALNOZA.WELVIRIO.PlatformConfiguration.RFCalInput;
+using RALNOZA.QRCT.ImageLibrary.Icons;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Messages;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
+using RALNOZA.QRCT.PlatformConfiguration.RFCalInput;
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.PAParamFileNode
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.PAParamFileNode
 {
     /// <summary>
     /// Tree node for a PA parameter file; double-clicking opens its editor through the PA param
@@ -62,7 +62,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.Pl
                     };
                     // The view is cast to IRFConfigControl because the launch message takes that
                     // interface.
-                    WELVIRIO_LaunchRFConfigControl _launchPAParamControlMessage = new WELVIRIO_LaunchRFConfigControl((IRFConfigControl)_pAParamControlView, _pAParamFile);
+                    QRCT_LaunchRFConfigControl _launchPAParamControlMessage = new QRCT_LaunchRFConfigControl((IRFConfigControl)_pAParamControlView, _pAParamFile);
                     _centralMessageBus.PublishMessage(_launchPAParamControlMessage);
                 }
                 else

@@ -1,18 +1,18 @@
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Logs;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
-using RALNOZA.WELVIRIO.PlatformConfiguration.RFCItem;
+using RALNOZA.QRCT.ImageLibrary.Icons;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Messages;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
+using RALNOZA.QRCT.PlatformConfiguration.RFCItem;
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.PlatformGPIOFileNode
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.PlatformGPIOFileNode
 {
     /// <summary>
     /// Tree node for a platform GPIO file; double-clicking opens its editor through the GPIO
@@ -61,7 +61,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.Pl
                     {
                         PlatformGPIOControl = _rfConfigController.GetEngineInstance<IPlatformGPIOEngine>().GetControlForFile(_platformGPIOFile.FilePath)
                     };
-                    WELVIRIO_LaunchRFConfigControl _launchPlatformGPIOControlMessage = new WELVIRIO_LaunchRFConfigControl((IRFConfigControl)_rfCopyFromControl, _platformGPIOFile);
+                    QRCT_LaunchRFConfigControl _launchPlatformGPIOControlMessage = new QRCT_LaunchRFConfigControl((IRFConfigControl)_rfCopyFromControl, _platformGPIOFile);
                     _centralMessageBus.PublishMessage(_launchPlatformGPIOControlMessage);
                 }
                 else

@@ -1,20 +1,20 @@
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces.RFConfig;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Logs;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationUI.RfcCalInputDiff;
+using RALNOZA.QRCT.ImageLibrary.Icons;
+using RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Messages;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.BaseNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.FileNode;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.RFC;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.TreeNodeOperations;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.RfcCalInputDiff;
 using PlatformConfiguration.RFCalInput;
 using System.Windows;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.RFCalInputFileNode
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.PlatformConfigurationTree.RFCalInputFileNode
 {
     /// <summary>
     /// Tree node for an RF cal input file; double-clicking opens its editor, and it can also be
@@ -87,7 +87,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationControl.Pl
                     {
                         RFCalInputFileControl = _rfConfigController.GetEngineInstance<IRFCalInputEngine>().GetControlForFile(_rfCalinputFile.FilePath)
                     };
-                    WELVIRIO_LaunchRFConfigControl _launchRFCalInputControlMessage = new WELVIRIO_LaunchRFConfigControl((IRFConfigControl)_rfCalInputFileControl, _rfCalinputFile);
+                    QRCT_LaunchRFConfigControl _launchRFCalInputControlMessage = new QRCT_LaunchRFConfigControl((IRFConfigControl)_rfCalInputFileControl, _rfCalinputFile);
                     // The editor is opened by publishing on the central message bus rather than by
                     // this node opening it directly.
                     _centralMessageBus.PublishMessage(_launchRFCalInputControlMessage);

@@ -1,15 +1,15 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.PlatformConfiguration.Logs;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.ModuleLib.Constants;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV
+namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV
 {
     /// <summary>
     /// Wraps one INVEngine instance and loads its data lazily, so every public operation logs its
@@ -31,21 +31,21 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nod
         bool isMobileQpst;
 
         /// <summary>
-        /// isMobile and isMobileQpst decide whether Load reads filePath or the device. When
+        /// isTCP (a phone over TCP) and isQPST (a phone through QPST) decide whether Load reads filePath or the device. When
         /// isMobile is set, isLegacy picks between the two LoadMobile variants.
         /// </summary>
-        public NVEngine(string filePath, bool isMobile = false, bool isMobileQpst = false, bool isLegacy = false)
+        public NVEngine(string filePath, bool isTCP = false, bool isQPST = false, bool isLegacy = false)
         {
             this.filePath = filePath;
-            this.isMobile = isMobile;
-            this.isMobileQpst = isMobileQpst;
+            this.isMobile = isTCP;
+            this.isMobileQpst = isQPST;
             this.isLegacy = isLegacy;
 
             // The engine instance can be null. Most public methods check for that and log instead
             // of dereferencing it, but the filter, paste, diff, Merge2, tree-state and
             // column-count methods do not check.
-            _nvEngine = RALNOZA.WELVIRIO.ModuleLib.RFConfig.RFConfigFactory.RFConfigController.GetEngineInstance<INVEngine>();
-            _nvDefinitionFilePaths = RALNOZA.WELVIRIO.ModuleLib.Constants.ConfigFactory.ConfigManager.Config.AppSettings.NvDefinitionFiles;
+            _nvEngine = RALNOZA.QRCT.ModuleLib.RFConfig.RFConfigFactory.RFConfigController.GetEngineInstance<INVEngine>();
+            _nvDefinitionFilePaths = RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory.ConfigManager.Config.AppSettings.NvDefinitionFiles;
             if (_nvEngine != null)
             {
                 // Engine log events are routed into the application logger for the lifetime of
@@ -63,7 +63,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nod
         {
             switch (e.EventType)
             {
-                case NVDataEngineEventArgs.NVDataEngineLogEventType.Info:
+                case NVDataEngineEventArgs.NVDataEngineLogEventType.Log:
                     PlatformConfigurationLogger.Instance.LogMessage(String.Format("{0}, {1}, {2}", e.EventType.ToString(), e.LogArgs.Source, e.LogArgs.Message));
                     break;
                 case NVDataEngineEventArgs.NVDataEngineLogEventType.Error:
@@ -359,7 +359,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nod
         {
             try
             {
-                INVEngine nvEngine = RALNOZA.WELVIRIO.ModuleLib.RFConfig.RFConfigFactory.RFConfigController.GetEngineInstance<INVEngine>();
+                INVEngine nvEngine = RALNOZA.QRCT.ModuleLib.RFConfig.RFConfigFactory.RFConfigController.GetEngineInstance<INVEngine>();
                 nvEngine.NVDefinition_FullPaths = _nvDefinitionFilePaths;
                 // The two sources and the merge action are passed as one-element lists, one action
                 // for each secondary source.

@@ -1,9 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.QRCT.Core;
-using RALNOZA.QRCT.UtilityLib;
-using RALNOZA.QRCT.PluginFramework;
-using RALNOZA.QRCT.CommunicationLib;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.EfsNvItemControl.Toolbar.SecondaryToolbars
 {

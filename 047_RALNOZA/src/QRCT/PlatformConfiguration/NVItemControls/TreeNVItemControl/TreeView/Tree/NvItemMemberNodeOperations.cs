@@ -1,4 +1,3 @@
-using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tables;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
 using RALNOZA.QRCT.ModuleLib.Interfaces;

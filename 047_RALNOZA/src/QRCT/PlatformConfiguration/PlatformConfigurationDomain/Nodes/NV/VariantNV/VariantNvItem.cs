@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RALNOZA.QRCT.PlatformConfiguration.Logs;
-using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantNV

@@ -1,6 +1,5 @@
 using System.Data;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemControl;
-using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 
 namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.VariantType

@@ -1,12 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using RALNOZA.WELVIRIO.ImageLibrary.Icons;
-using RALNOZA.WELVIRIO.PlatformConfiguration.ViewModel;
+using RALNOZA.QRCT.ImageLibrary.Icons;
 using RALNOZA.WPF.Controls.CustomControls;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.LegacyNvItemControl.Toolbar.SecondaryToolbars
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl.Toolbar.SecondaryToolbars
 {
     /// <summary>
     /// Interaction logic for SearchView.xaml

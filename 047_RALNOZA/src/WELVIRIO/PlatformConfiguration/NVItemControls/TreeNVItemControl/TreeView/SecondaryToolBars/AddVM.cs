@@ -1,14 +1,15 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.NV;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
 {
     /// <summary>
     /// Toolbar model that adds the chosen item under the selected node of whichever tree, index or
@@ -132,7 +133,7 @@ namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemContro
 
             // The add-candidates are read once at construction. Later changes to the configuration
             // item are not reflected.
-            List<object> items = nvService.GetNVItemMembersToAdd(_treeNVItem);
+            List<object> items = nvService.GetNVItemMembersToAdd(_treeNVItem).Cast<object>().ToList();
 
             foreach (object item in items)
             {

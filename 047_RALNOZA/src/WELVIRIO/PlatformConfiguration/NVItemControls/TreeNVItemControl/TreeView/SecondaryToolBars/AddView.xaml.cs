@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
 {
     /// <summary>
     /// Interaction logic for AddView.xaml

@@ -1,5 +1,5 @@
 using RALNOZA.WPF.Controls.CustomControls;
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.SecondaryToolBars
 {
     /// <summary>
     /// Interaction logic for FilterView.xaml

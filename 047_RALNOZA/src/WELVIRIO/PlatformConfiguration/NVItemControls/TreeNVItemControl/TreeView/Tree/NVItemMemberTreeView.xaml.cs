@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
 {
     /// <summary>
     /// Interaction logic for NVItemMemberTreeView.xaml

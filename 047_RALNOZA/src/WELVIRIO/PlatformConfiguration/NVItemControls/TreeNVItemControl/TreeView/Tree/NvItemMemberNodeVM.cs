@@ -1,10 +1,10 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.CommonControls;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Services;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationServices.NV;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.CommonControls;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,7 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
 {
     /// <summary>
     /// View model for one member in the configuration item tree. Children load only on first

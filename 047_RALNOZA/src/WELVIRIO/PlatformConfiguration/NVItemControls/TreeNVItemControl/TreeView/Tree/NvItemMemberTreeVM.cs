@@ -1,14 +1,14 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.Interfaces;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Tree;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.TreeView.Tree
 {
     /// <summary>
     /// Owns a single root node for one member tree and reports selection changes to listeners such

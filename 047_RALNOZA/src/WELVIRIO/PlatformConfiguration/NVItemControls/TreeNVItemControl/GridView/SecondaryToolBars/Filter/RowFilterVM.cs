@@ -1,8 +1,7 @@
-using RALNOZA.WELVIRIO.ModuleLib.Interface;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.PlatformConfiguration.Logs;
-using RALNOZA.WELVIRIO.PlatformConfigurationControl.Mvvm;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.PlatformConfiguration.Logs;
+using RALNOZA.QRCT.PlatformConfigurationControl.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,7 +10,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.GridView.SecondaryToolBars.Filter
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.GridView.SecondaryToolBars.Filter
 {
     /// <summary>
     /// Builds a RowFilter string and a RowStateFilter on the grid table's DefaultView; it

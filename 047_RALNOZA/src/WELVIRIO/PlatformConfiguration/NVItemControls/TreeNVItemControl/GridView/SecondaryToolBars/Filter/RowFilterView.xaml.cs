@@ -1,8 +1,8 @@
-using RALNOZA.WELVIRIO.PlatformConfiguration.PlatformConfigurationMessages;
+using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationMessages;
 using RALNOZA.WPF.Controls.CustomControls;
 using System.Windows;
 
-namespace RALNOZA.WELVIRIO.PlatformConfiguration.NVItemControls.TreeNVItemControl.GridView.SecondaryToolBars.Filter
+namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.GridView.SecondaryToolBars.Filter
 {
     /// <summary>
     /// Interaction logic for RowFilterView.xaml
