@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
+using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Interfaces.Localization;

@@ -1,10 +1,3 @@
-using RALNOZA.QRCT.Framework.Commands;
-using RALNOZA.QRCT.Technologies.Cellular.Commands.Cdma;
-using RALNOZA.QRCT.Technologies.Cellular.Commands.Common;
-using RALNOZA.QRCT.Technologies.Cellular.Commands.Gsm;
-using RALNOZA.QRCT.Technologies.Cellular.Commands.LTE;
-using RALNOZA.QRCT.Technologies.Cellular.Commands.Tdscdma;
-using RALNOZA.QRCT.Technologies.Cellular.Commands.Wcdma;
 using System;
 using System.Dynamic;
 using System.Linq;
@@ -2692,6 +2685,28 @@ namespace RALNOZA.QRCT.Technologies.Cellular
             SubTechnology = 20,
         };
 
+
+        /// <summary>
+        /// The Tx control property codes under the names TxControlIn tags its fields with.
+        /// </summary>
+        public enum PropertyType : ulong
+        {
+            RESERVED = TxControlPropertyTypes.Reserved,
+            TX_CARRIER = TxControlPropertyTypes.TxCarrier,
+            RFM_DEVICE = TxControlPropertyTypes.RfmDevice,
+            TX_ACTION = TxControlPropertyTypes.TxAction,
+            LTE_TX_PWR = TxControlPropertyTypes.TxPower,
+            LTE_START_RB = TxControlPropertyTypes.LteStartRb,
+            RESERVED1 = TxControlPropertyTypes.Reserved1,
+            LTE_NUM_RBS = TxControlPropertyTypes.LteNumberRb,
+            TX_WAVEFORM = TxControlPropertyTypes.TxWaveform,
+            LTE_NET_SIG_VALUE = TxControlPropertyTypes.LteNetSigValue,
+            GSM_TX_SLOT_NUM = TxControlPropertyTypes.GsmTxNumSlotNum,
+            LTE_MODULATION = TxControlPropertyTypes.TxModulation,
+            RESERVED2 = 14,
+            OVERRIDE_UE_POWER_CLASS = TxControlPropertyTypes.OverrideUEPowerClass,
+            VALUE20 = TxControlPropertyTypes.SubTechnology,
+        }
 
         /// <summary>
         /// Codes 100, 101, 105 to 107 and 128 to 177 have no member, so codes cannot be found by

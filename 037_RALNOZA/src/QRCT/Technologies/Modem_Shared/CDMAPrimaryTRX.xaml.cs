@@ -1,12 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.QRCT.ModuleLib.Attributes;
-using RALNOZA.QRCT.ModuleLib.Commands;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Logging;
-using RALNOZA.QRCT.ModuleLib.Messaging;
 using RALNOZA.QRCT.ModuleLib.Targets;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared

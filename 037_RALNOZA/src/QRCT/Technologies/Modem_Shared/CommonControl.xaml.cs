@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using RALNOZA.QRCT.Controls;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using RALNOZA.ModuleFramework.Outbound;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using RALNOZA.ModuleFramework.Outbound;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {

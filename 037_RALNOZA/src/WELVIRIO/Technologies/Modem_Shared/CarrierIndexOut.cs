@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared
+namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
     class CarrierIndexOut : INotifyPropertyChanged
     {

@@ -6,7 +6,6 @@ using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Logs;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.ModuleLib.Commands;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using System.Linq;

@@ -7,17 +7,11 @@ using RALNOZA.WPF.Controls;
 
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.MMD;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.ModuleLib.Xml;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.Technologies.ConfigParser;
-using RALNOZA.QRCT.Technologies.Cellular.Common.Config.Constants;
-using RALNOZA.QRCT.Technologies.Cellular.Common.Config;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using COMMON = RALNOZA.QRCT.ModuleLib.MMD.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
-using RALNOZA.QRCT.Technologies.Cellular.Common.Config.Constants.LTE;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.LTE

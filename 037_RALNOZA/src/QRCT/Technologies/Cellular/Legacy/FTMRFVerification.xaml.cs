@@ -1,16 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.QRCT.ModuleLib.Files;
-using ImageLibrary;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Messages.Application;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.Technologies.Cellular.FTM;
-using RALNOZA.QRCT.Validation;
-using RALNOZA.QRCT.Resources.Strings;
-using RALNOZA.QRCT.Config.DataAccess.SettingsStore;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Legacy
 {

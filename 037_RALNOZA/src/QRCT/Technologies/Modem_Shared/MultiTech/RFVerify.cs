@@ -1,12 +1,6 @@
 using System;
-using RALNOZA.QRCT.ModuleLib.SharedUIInterface;
-using RALNOZA.QRCT.ModuleLib.Communication;
 using System.Xml.Serialization;
-using RALNOZA.QRCT.Modules;
-using QC.ModuleLib.Utilities.MathExpression;
-using RALNOZA.QRCT.UIShared;
 using System.Windows;
-using RALNOZA.QRCT.UIShared.UserControls;
 using System.Windows.Controls;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech

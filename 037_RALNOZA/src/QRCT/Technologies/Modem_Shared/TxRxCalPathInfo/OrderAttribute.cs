@@ -1,6 +1,6 @@
 using System;
 
-namespace RALNOZA.QRCT.Technologies.Modem_Shared.TxRxCalPathInfo
+namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
     /// <summary>
     /// Records a property's position. Only one is allowed per property, and nothing here checks
@@ -15,9 +15,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.TxRxCalPathInfo
             private set;
         }
 
-        public OrderAttribute(int fieldOrder)
+        public OrderAttribute(int value)
         {
-            FieldOrder = fieldOrder;
+            FieldOrder = value;
         }
     }
 }

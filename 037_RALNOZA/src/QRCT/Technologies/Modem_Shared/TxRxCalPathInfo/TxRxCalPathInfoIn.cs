@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using RALNOZA.QRCT.Core;
 using RALNOZA.QRCT.Technologies.Modem_Shared;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using RALNOZA.QRCT.Core;
 using RALNOZA.QRCT.Technologies.Modem_Shared;
 using System.Windows.Forms;
 

@@ -2,20 +2,19 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.Util;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.IQCapture;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RadioConfigure;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RxMeasure;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.TxControl;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.TxMeasure;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.RFPathInformation;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.TxRxCalPathInfo;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure;
+using RALNOZA.QRCT.Technologies.Modem_Shared.RFPathInformation;
+using RALNOZA.QRCT.Technologies.Modem_Shared.TxRxCalPathInfo;
 using RALNOZA.WPF.Controls.CustomControls;
 using System.IO;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls
 {
     /// <summary>
     /// Interaction logic for RFTestCommandsControl.xaml
@@ -205,7 +204,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls
             rfPathInfoUserCtl.Subscription = Subscription;
             // The cast relies on the Cellular and Modem_Shared Technology enums sharing the same
             // underlying values.
-            rfPathInfoUserCtl.Technology = (RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.Technology)Technology;
+            rfPathInfoUserCtl.Technology = (RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Technology)Technology;
             rfPathInfoUserCtl.ApplyTechnologySpecificSettings();
             DelegateLogMessageSend messageSendDelegate = InitiateMessageSend;
             rfPathInfoUserCtl.LogMessageDelegate = messageSendDelegate;
@@ -296,18 +295,18 @@ namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls
             // If Technology matches none of these (V2X, for example), the cal-path control keeps
             // its previous technology value.
             if (Technology == Constants.Technology.LTE)
-                txrxCalPathUserCtrl.Technology = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.LTE;
+                txrxCalPathUserCtrl.Technology = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.LTE;
             if (Technology == Constants.Technology.WCDMA)
                 txrxCalPathUserCtrl.Technology =
-                    RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.WCDMA;
+                    RALNOZA.QRCT.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.WCDMA;
             if (Technology == Constants.Technology.CDMA)
-                txrxCalPathUserCtrl.Technology = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.CDMA;
+                txrxCalPathUserCtrl.Technology = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.CDMA;
             if (Technology == Constants.Technology.GSM)
-                txrxCalPathUserCtrl.Technology = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.GSM;
+                txrxCalPathUserCtrl.Technology = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.GSM;
             if (Technology == Constants.Technology.TD_SCDMA)
-                txrxCalPathUserCtrl.Technology = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.TD_SCDMA;
+                txrxCalPathUserCtrl.Technology = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.TD_SCDMA;
             if (Technology == Constants.Technology.HDR)
-                txrxCalPathUserCtrl.Technology = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.HDR;
+                txrxCalPathUserCtrl.Technology = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.TxRxCalPathInfoTechnology.HDR;
             txrxCalPathUserCtrl.ApplyTechnologySpecificSettings();
             DelegateLogMessageSend messageSendDelegate = InitiateMessageSend;
             txrxCalPathUserCtrl.LogMessageDelegate = messageSendDelegate;

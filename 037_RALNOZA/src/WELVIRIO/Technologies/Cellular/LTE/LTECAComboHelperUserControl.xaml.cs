@@ -1,12 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.CAComboHelper;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE
 {
     /// <summary>
     /// Interaction logic for LTECAComboHelperUserControl.xaml

@@ -1,12 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.Cellular.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE
 {
     /// <summary>
     /// Interaction logic for LTERFTestSub1UserControl.xaml

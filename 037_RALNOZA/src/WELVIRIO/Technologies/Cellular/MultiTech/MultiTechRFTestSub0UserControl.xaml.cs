@@ -1,16 +1,15 @@
 using System;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.Enums;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.MultiTech;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.MultiTech.RRA;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.MultiTech.RadioConfigure;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech;
+using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA;
+using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RadioConfigure;
+using RALNOZA.QRCT.ModuleLib.Targets;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.MultiTech
+namespace RALNOZA.QRCT.Technologies.Cellular.MultiTech
 {
     /// <summary>
     /// Interaction logic for MultiTechRFTestSub0UserControl.xaml
@@ -44,7 +43,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Cellular.MultiTech
         /// first changes.
         /// </summary>
         WorkFlow CurrentWorkflow = WorkFlow.HI_10_Commands;
-        RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.Enums.Architecture CurrentArchitecture = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.Enums.Architecture.HI10;
+        RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums.Architecture CurrentArchitecture = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums.Architecture.HI10;
 
         /// <summary>
         /// Child controls log through SendMessage, so the host must set InitiateMessageSend before
@@ -158,10 +157,10 @@ namespace RALNOZA.WELVIRIO.Technologies.Cellular.MultiTech
             switch (CurrentWorkflow)
             {
                 case WorkFlow.HI_10_Commands:
-                    CurrentArchitecture = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.Enums.Architecture.HI10;
+                    CurrentArchitecture = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums.Architecture.HI10;
                     break;
                 case WorkFlow.HI_20_Above_Commands:
-                    CurrentArchitecture = RALNOZA.WELVIRIO.Technologies.Modem_Shared.Constants.Enums.Architecture.HI20ABOVE;
+                    CurrentArchitecture = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums.Architecture.HI20ABOVE;
                     break;
             }
 

@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Properties {
+namespace RALNOZA.QRCT.Technologies.Cellular.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Cellular.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RALNOZA.WELVIRIO.Technologies.Cellular.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RALNOZA.QRCT.Technologies.Cellular.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

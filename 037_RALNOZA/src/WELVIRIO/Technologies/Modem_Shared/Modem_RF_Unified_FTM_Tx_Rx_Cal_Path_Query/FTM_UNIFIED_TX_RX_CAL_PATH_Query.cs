@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 #pragma warning disable 1591
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.Modem_RF_Unified_FTM_Tx_Rx_Cal_Path_Query 
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.Modem_RF_Unified_FTM_Tx_Rx_Cal_Path_Query 
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.81.0")]
     [System.SerializableAttribute()]

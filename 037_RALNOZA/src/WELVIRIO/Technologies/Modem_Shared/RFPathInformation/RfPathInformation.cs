@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.RFPathInformation
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.RFPathInformation
 {
     /// <summary>
     /// Input for the path-information query; Properties carries its raw input bytes.

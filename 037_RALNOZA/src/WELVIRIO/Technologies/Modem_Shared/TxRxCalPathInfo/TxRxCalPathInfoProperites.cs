@@ -9,9 +9,9 @@
 
 using System;
 using System.ComponentModel;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.TxRxCalPathInfo
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.TxRxCalPathInfo
 {
     /// <summary>
     /// Backs the calibration path lookup dialog. Only the frequency and error code strings raise

@@ -1,6 +1,6 @@
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
-using RALNOZA.QRCT.Technologies.Cellular.Constants.NonSignaling;
+using static RALNOZA.QRCT.Technologies.Cellular.Constants;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.QRCT.Technologies.Cellular.Constants;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
 {

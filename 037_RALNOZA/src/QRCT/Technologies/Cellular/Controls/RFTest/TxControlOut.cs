@@ -1,3 +1,4 @@
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 using System;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest
@@ -22,7 +23,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest
             /// <summary>
             /// log entry 1
             /// </summary>
-            [Common.Order(1)]
+            [Order(1)]
             public string ErrorCode
             {
                 get
@@ -46,7 +47,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest
             /// <summary>
             /// log entry 2
             /// </summary>
-            [Common.Order(2)]
+            [Order(2)]
             public string ErrorCodeSpecific
             {
                 get

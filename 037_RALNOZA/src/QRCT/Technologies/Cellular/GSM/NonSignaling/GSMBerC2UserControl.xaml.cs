@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Messages.Main;
 using RALNOZA.QRCT.Technologies.Cellular.Controls;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;

@@ -11,6 +11,7 @@ using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
+using RALNOZA.QRCT.ModuleLib.Helpers;
 namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 {
     /// <summary>

@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 
-using RALNOZA.QRCT.ModuleLib.Diagnostics;
-using RALNOZA.QRCT.Technologies.Cellular.UIModels;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.ModuleLib.Targets;
@@ -10,7 +8,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
-using RALNOZA.QRCT.Technologies.Cellular.Interfaces;
 using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
 
 

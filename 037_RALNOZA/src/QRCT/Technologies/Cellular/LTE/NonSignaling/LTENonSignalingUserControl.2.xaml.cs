@@ -1,12 +1,9 @@
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Logger;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.QRCT.UI.Main;
-using RALNOZA.QRCT.UI.MessageBox;
 using System;
 using System.Collections.Generic;
 using System.Windows;

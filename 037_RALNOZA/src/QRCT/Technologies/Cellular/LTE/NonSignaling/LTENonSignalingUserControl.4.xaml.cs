@@ -4,11 +4,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
     using RALNOZA.QRCT.ModuleLib;
     using RALNOZA.QRCT.ModuleLib.Controls;
-    using RALNOZA.QRCT.ModuleLib.Extensions;
     using RALNOZA.QRCT.ModuleLib.Interfaces;
     using RALNOZA.QRCT.ModuleLib.Messages.Panel;
     using RALNOZA.QRCT.ModuleLib.MessageBus;
-    using RALNOZA.QRCT.ModuleLib.SubModuleService;
     using RALNOZA.QRCT.ModuleLib.Targets;
     using RALNOZA.QRCT.Technologies.Cellular.Common;
     using System;

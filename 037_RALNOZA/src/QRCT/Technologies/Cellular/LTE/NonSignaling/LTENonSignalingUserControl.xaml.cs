@@ -1,14 +1,11 @@
-using RALNOZA.QRCT.MessagePump;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Helpers;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Results;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
-using RALNOZA.QRCT.Technologies.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows;

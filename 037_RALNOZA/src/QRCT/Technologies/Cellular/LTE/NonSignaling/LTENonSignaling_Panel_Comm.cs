@@ -7,7 +7,6 @@ using System.Diagnostics;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using QRCTLib;
 using System.Windows;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.Cellular.Common;

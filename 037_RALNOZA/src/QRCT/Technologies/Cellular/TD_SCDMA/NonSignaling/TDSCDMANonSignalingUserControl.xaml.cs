@@ -9,7 +9,6 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System.Threading;
 using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
-using ModuleDefinition.Cellular;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;

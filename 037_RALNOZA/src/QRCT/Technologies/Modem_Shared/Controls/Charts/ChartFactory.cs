@@ -1,7 +1,7 @@
+using System.Windows.Forms.DataVisualization.Charting;
 using System;
 using System.Linq;
 using System.Drawing;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Media.Imaging;
 using System.IO;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Core.ValidationRules;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;

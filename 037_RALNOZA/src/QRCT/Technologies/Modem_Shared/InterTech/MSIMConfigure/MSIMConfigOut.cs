@@ -3,9 +3,7 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
-using RALNOZA.QRCT.Technologies.Cellular.DataModel;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Configuration;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
 {

@@ -8,7 +8,6 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
-using QRCTModuleLib.AppGlobals;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
 {

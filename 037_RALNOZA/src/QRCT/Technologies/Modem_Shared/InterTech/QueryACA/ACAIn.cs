@@ -1,6 +1,5 @@
 using System;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.ModuleLib.CommandParser;
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
 {
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.ComponentModel;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
-using RALNOZA.QRCT.Technologies.Cellular.DataModel;
-using RALNOZA.QRCT.Technologies.Cellular.Modules;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA

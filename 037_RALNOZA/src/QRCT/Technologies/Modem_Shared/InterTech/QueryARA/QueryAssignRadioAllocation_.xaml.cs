@@ -8,10 +8,8 @@ using System.Windows.Media;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.ModuleLib.Common;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Text.RegularExpressions;
-using RALNOZA.QRCT.ModuleLib.CommandParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
 {

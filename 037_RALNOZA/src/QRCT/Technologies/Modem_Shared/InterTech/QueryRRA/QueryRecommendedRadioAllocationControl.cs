@@ -8,7 +8,6 @@ using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Logs;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using Composite;
 using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.ENDCHelper;
 using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech;
 

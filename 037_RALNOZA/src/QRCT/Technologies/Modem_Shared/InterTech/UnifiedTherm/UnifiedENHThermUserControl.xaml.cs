@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using RALNOZA.QRCT.Technologies.Cellular.Common.Constants.Cellular;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
 using RALNOZA.QRCT.ModuleLib.Interfaces;

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Windows.Controls;
-using QC.ModuleLib.Unity;
 using System.ComponentModel;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.UIShared.UserControls;
-using RALNOZA.QRCT.UIShared;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
 {

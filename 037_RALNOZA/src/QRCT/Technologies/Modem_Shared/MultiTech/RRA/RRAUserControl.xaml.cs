@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.ModuleLib.Targets.TargetOSMSMMDMDevices;
 using RALNOZA.QRCT.Technologies.Modem_Shared.RFPathInformation;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA

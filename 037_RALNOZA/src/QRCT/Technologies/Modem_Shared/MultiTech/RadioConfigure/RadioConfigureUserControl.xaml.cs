@@ -11,21 +11,13 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Media.Imaging;
-using RALNOZA.QRCT.ModuleLib.Events;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Logs;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.ModuleLib.ActivityMonitor;
 using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA;
 using RALNOZA.QRCT.Technologies.Modem_Shared.ENDC;
 using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.ENDCHelper;
-using RALNOZA.QRCT.Constants;
-using RALNOZA.QRCT.Constants.Enums;
-using RALNOZA.QRCT.MSMMDM.API;
-using RALNOZA.QRCT.MSMMDM.API.Struct;
-using RALNOZA.QRCT.Constants.RadioConfigure;
-using RALNOZA.QRCT.Constants.Common;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RadioConfigure
 {
@@ -2356,11 +2348,11 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
 
                 foreach (Attribute attribute in attributes)
                 {
-                    if (attribute is PropertyType)// Convert attribute to propertytype
+                    if (attribute is PropertyTypeAttribute)// Convert attribute to propertytype
                     {
                         // Unlike the panel save, the property type comes from the PropertyType
                         // attribute, which is the device code.
-                        PropertyType propertyType = (PropertyType)attribute;
+                        PropertyTypeAttribute propertyType = (PropertyTypeAttribute)attribute;
                         foundPropertySet.PropType = Convert.ToUInt32(propertyType.GetValue());
                     }
                 }

@@ -3,12 +3,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Threading;
 
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
     public partial class BerEventLogUserControl : UserControl
     {

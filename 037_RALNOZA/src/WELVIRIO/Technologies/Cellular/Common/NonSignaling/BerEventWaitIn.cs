@@ -1,6 +1,6 @@
-using RALNOZA.WELVIRIO.ModuleLib;
+using RALNOZA.QRCT.ModuleLib;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
     /// <summary>
     /// Properties are serialised in the order given by Order, so EventType comes first, then

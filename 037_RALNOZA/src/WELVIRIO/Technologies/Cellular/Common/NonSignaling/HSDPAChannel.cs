@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
     /// <summary>
     /// Pairs a display name with a byte value for the HSDPA channel choices.

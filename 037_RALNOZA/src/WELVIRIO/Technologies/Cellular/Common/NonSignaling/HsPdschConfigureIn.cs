@@ -1,10 +1,9 @@
-using RALNOZA.WELVIRIO.Technologies.ModuleCellularLib.QmslWrap;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using Export = System.Reflection;
-using Constants = RALNOZA.WELVIRIO.Technologies.ModuleCellularLib.ModuleCellular.Constants;
+using Constants = RALNOZA.QRCT.Technologies.ModuleCellularLib.ModuleCellular.Constants;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
     /// <summary>
     /// In-parameters class for API call HSDPA

@@ -1,6 +1,6 @@
-using RALNOZA.WELVIRIO.ModuleLib;
+using RALNOZA.QRCT.ModuleLib;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
     /// <summary>
     /// A single Order(1) byte makes up the entire reconfigure payload.

@@ -1,11 +1,10 @@
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.Utils;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using System;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
     /// <summary>
     /// Interaction logic for RxLevelUserControl.xaml

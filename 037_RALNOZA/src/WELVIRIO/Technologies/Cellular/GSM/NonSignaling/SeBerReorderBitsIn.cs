@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.GSM.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 {
     using System;
     using System.ComponentModel;

@@ -1,17 +1,16 @@
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.MultiTech;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls;
+using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.Technologies.Cellular.Controls;
 
-using RALNOZA.WELVIRIO.ModuleLib.ModuleManager;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Constants;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 {
     /// <summary>
     /// A band range with unsigned bounds. Nothing here checks that Min is not greater than Max.

@@ -1,6 +1,6 @@
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 {
     /// <summary>
     /// Single-field input: only the chain is sent for a downlink level.

@@ -1,7 +1,7 @@
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 {
     /// <summary>
     /// Band/channel pair for secondary carriers; ordering starts at zero here, not one.

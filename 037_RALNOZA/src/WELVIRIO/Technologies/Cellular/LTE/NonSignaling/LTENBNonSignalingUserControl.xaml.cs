@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 {
     /// <summary>
     /// Interaction logic for LTENBNonSignalingUserControl.xaml

@@ -1,13 +1,13 @@
 using System;
 using System.Windows;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.LTE.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 {
     /// <summary>
     /// Interaction logic for LTENonSignalingUserControl.xaml

@@ -1,7 +1,7 @@
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 using System;
 using System.ComponentModel;
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.TD_SCDMA.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
 {
     class HandoverIn : INotifyPropertyChanged
     {

@@ -2,20 +2,20 @@ using System.Windows;
 using System.Windows.Controls;
 using System;
 using System.Collections.Generic;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common.NonSignaling;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
+using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.WPF.Controls;
-using Constants = RALNOZA.WELVIRIO.ModuleLib.Constants;
+using Constants = RALNOZA.QRCT.ModuleLib.Constants;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.WCDMA.NonSignaling
+namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
 {
     public partial class WCDMANonSignalingUserControl : UserControl, ISubscriber<PanelMessages>, ICommunication
     {

@@ -1,8 +1,8 @@
 using System.Xml.Serialization;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.IRATConfigure;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.ENDCHelper
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.ENDCHelper
 {
     internal class BandInfoIn
     {
@@ -25,9 +25,9 @@ namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.ENDCHelper
     internal class BandInfoProperties
     {
         public string Tech { get; set; }
-        public RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel Band { get; set; }
-        public RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel BandWidth { get; set; }
-        public RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel SubCarrierSpacing { get; set; }
+        public RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel Band { get; set; }
+        public RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel BandWidth { get; set; }
+        public RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel SubCarrierSpacing { get; set; }
         /// <summary>
         /// Records whether this carrier's band settings have been filled in.
         /// </summary>

@@ -1,13 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest;
+using RALNOZA.QRCT.Technologies.Cellular.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.IRATConfigure
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
 {
     /// <summary>
     /// Settings of one handover step. Order runs 1 to 29 in declaration order with no repeats.

@@ -1,6 +1,5 @@
-using RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.IRATConfigure.Asm;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.IRATConfigure
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
 {
     internal class IRATTuneIn
     {

@@ -1,7 +1,6 @@
 using System;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.DataModel;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.WPF.Controls;
 using System.IO;
 using System.Collections.Generic;
@@ -14,7 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.IRATConfigure
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
 {
     public static class IRATConfigureXml
     {

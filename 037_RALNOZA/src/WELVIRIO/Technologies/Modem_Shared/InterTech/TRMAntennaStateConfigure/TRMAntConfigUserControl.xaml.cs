@@ -1,15 +1,13 @@
 using System;
-using QMSL_Tech_lib.CommandCenter.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Technologies.CDMA20001xEVD0.CDMAControls.TXRFTest;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.TRMAntennaStateConfigure
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TRMAntennaStateConfigure
 {
     /// <summary>
     /// Input command object for the set-port command.

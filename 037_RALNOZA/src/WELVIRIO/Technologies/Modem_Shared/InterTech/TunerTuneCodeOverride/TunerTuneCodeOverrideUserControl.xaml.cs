@@ -4,17 +4,15 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTech.TunerOverride;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Technologies.CDMA20001xEVD0.CDMAControls.TXRFTest;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.WPF.Controls.CustomControls;
-using ControlArea = RALNOZA.WELVIRIO.ModuleLib.Interfaces.ControlArea;
+using ControlArea = RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea;
 
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
 {
     public partial class TunerTuneCodeOverrideUserControl : QUserControl
     {
@@ -222,7 +220,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.TunerTuneCodeOver
             {
                 List<PropertySet> propertyArray = propertyArrays[j];
 
-                RALNOZA.WELVIRIO.ModuleLib.Interfaces.panel panel = new RALNOZA.WELVIRIO.ModuleLib.Interfaces.panel(PANEL_NAME + j.ToString());
+                RALNOZA.QRCT.ModuleLib.Interfaces.panel panel = new RALNOZA.QRCT.ModuleLib.Interfaces.panel(PANEL_NAME + j.ToString());
 
                 for (int i = 0; i < propertyArray.Count; i++)
                 {
@@ -247,7 +245,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.InterTech.TunerTuneCodeOver
         /// </summary>
         public bool LoadPanelState(PanelCollection pc)
         {
-            RALNOZA.WELVIRIO.ModuleLib.Interfaces.panel rfCommonModePanelState = pc.GetPanel(PANEL_NAME + "0");
+            RALNOZA.QRCT.ModuleLib.Interfaces.panel rfCommonModePanelState = pc.GetPanel(PANEL_NAME + "0");
             if (null != rfCommonModePanelState)
             {
                 for (int i = 0; i < 10; i++)

@@ -1,6 +1,5 @@
 using System;
-using Constants.RadioConfigure;
-namespace RALNOZA.WELVIRIO.Technologies.Modem_Shared.MultiTech.RRA
+namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
 {
     using System.ComponentModel;
     /// <summary>

@@ -1,8 +1,3 @@
-using QCT.GUIController;
-using QCT.GUIController.Controls;
-using QCT.GUIController.Controls.QCEditableListControl;
-using RALNOZA.QRCT.QRCTApp;
-using QCMSDataView;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 

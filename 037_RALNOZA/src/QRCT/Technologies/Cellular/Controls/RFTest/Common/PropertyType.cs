@@ -6,14 +6,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
     /// The attribute applies to properties only, at most once each.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
-    public class PropertyType : Attribute
+    public class PropertyTypeAttribute : Attribute
     {
         private ulong propertyType;
 
         /// <summary>
         /// The ulong tag is stored as given and returned unchanged by GetValue.
         /// </summary>
-        public PropertyType(ulong propType)
+        public PropertyTypeAttribute(ulong propType)
         {
             this.propertyType = propType;
         }

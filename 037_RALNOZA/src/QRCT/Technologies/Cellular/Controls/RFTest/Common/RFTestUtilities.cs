@@ -14,11 +14,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
     using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure;
     using RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling;
 
-    using OBTANO;
     using RALNOZA.QRCT.ModuleLib.Targets;
     using EVNEZO.CustomControls.QChart;
     using EVNEZO.CustomControls.QChart.Model.Concrete;
-    using EVNEZO.CustomControls.QChart.ViewModel.Concrete;
 
     using System;
     using System.Collections.Generic;

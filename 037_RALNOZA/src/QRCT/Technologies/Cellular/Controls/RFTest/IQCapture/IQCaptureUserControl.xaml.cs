@@ -1,3 +1,4 @@
+using System.Windows.Forms.DataVisualization.Charting;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +8,6 @@ using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using System.Windows.Forms.DataVisualization.Charting;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 

@@ -5,7 +5,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.PowerScalingHelper
     /// <summary>
     /// Interaction logic for PowerScalingHelper.xaml
     /// </summary>
-    public partial class PowerScalingHelper : WPF.Controls.QWindow
+    public partial class PowerScalingHelper : WPF.Controls.CustomControls.QWindow
     {
         /// <summary>
         /// The view model is created in the constructor and set as DataContext, so bindings resolve

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
-using RALNOZA.WPF.Controls.RelayCommands;
+using EVNEZO.CustomControls.QChart;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.PowerScalingHelper
 {

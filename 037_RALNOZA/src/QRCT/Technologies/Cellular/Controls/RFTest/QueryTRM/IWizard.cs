@@ -1,9 +1,4 @@
 using System.Windows.Forms;
-using QCT.GUIController;
-using QCT.GUIController.Controls;
-using QCT.GUIController.Controls.QCEditableListControl;
-using RALNOZA.QRCT.QRCTApp;
-using QCMSDataView;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
 {

@@ -1,3 +1,4 @@
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 using System.Linq;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
@@ -10,7 +11,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
         /// <summary>
         /// Subscriber (default 0) (uint32)
         /// </summary>
-        [Common.Order(1)]
+        [Order(1)]
         public uint Subscriber
         {
             get;
@@ -20,14 +21,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
         /// <summary>
         /// Technology (TX_RESOURCE) (uint32)
         /// </summary>
-        [Common.Order(2)]
+        [Order(2)]
         public uint Technology
         { get; set; }
 
         /// <summary>
         /// Number of properties (uint32)
         /// </summary>
-        [Common.Order(3)]
+        [Order(3)]
         public uint NumProps
         { get; set; }
 
@@ -35,7 +36,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
         /// Order 4 puts the raw property bytes after the three uint32 fields; the byte count is not
         /// tied to NumProps by this class.
         /// </summary>
-        [Common.Order(4)]
+        [Order(4)]
         public byte[] Properties
         { get; set; }
     }

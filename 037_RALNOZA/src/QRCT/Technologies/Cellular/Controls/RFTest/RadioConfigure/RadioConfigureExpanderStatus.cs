@@ -1,9 +1,6 @@
 using System;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using System.Windows.Controls;
-using RALNOZA.QRCT.Technologies.Cellular.Container;
-using RALNOZA.QRCT.ExternalAPIs.ServiceAccess;
-using Talvavan.QATranslator;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 {

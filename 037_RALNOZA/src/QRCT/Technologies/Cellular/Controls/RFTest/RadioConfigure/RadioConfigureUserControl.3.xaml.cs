@@ -1,4 +1,3 @@
-using RALNOZA.QRCT.Common;
 using RALNOZA.QRCT.ImageLibrary.Icons;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;

@@ -7,10 +7,7 @@ using global::RALNOZA.QRCT.ModuleLib.Controls;
 using global::RALNOZA.QRCT.ModuleLib.Interfaces;
 using global::RALNOZA.QRCT.ModuleLib.Helpers;
 using global::RALNOZA.QRCT.ModuleLib;
-using RALNOZA.QRCT.Technologies.Cellular.SubSystem.RFTest;
-using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RF_Configure;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM;
-using RALNOZA.QRCT.ModuleLib.Common;
 using RALNOZA.WPF.Controls.CustomControls;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure

@@ -1,10 +1,7 @@
 #region Using System
-using RALNOZA.QCTCommonModules;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
-using RALNOZA.QRCT.Technologies.Cellular.Global;
-using RALNOZA.QRCT.Technologies.Cellular.Services;
 using RALNOZA.WPF.Controls.CustomControls;
 using System;
 using System.Windows;
@@ -13,7 +10,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
-using RALNOZA.QRCT.Technologies.Cellular.Services.BTFM;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
 #endregion

@@ -15,8 +15,6 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
     using WPF.Controls.CustomControls;
     using RALNOZA.QRCT.ModuleLib.Interfaces;
     using System.Linq;
-    using DataAccessLayer;
-    using QComDiagTranslator;
 
     /// <summary>
     /// Interaction logic for RadioConfigureUserControl.xaml

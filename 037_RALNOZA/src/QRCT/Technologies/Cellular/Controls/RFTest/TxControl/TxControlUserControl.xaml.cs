@@ -7,7 +7,6 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using System.Xml.Serialization;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.ModuleLib.Drawing;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Cellular.Common;

@@ -1,16 +1,12 @@
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.ModuleLib.Exceptions;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Utilities;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.DebugWindow;
-using RALNOZA.QRCT.Technologies.Cellular.Resources;
 using RALNOZA.WPF.Controls;
 using RALNOZA.WPF.Controls.CustomControls;
-using QMSL;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;

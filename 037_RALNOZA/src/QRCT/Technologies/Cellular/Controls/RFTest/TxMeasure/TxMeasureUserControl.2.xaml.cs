@@ -1,3 +1,4 @@
+using System.Windows.Forms.DataVisualization.Charting;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using System;
 using System.Collections.Generic;
@@ -5,10 +6,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib;
-using RALNOZA.QRCT.ModuleLib.XMLConfig;
 using System.Diagnostics;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.WPF.Controls.CustomControls;

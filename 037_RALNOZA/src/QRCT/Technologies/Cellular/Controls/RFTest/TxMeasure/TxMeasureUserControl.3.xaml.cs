@@ -1,20 +1,10 @@
 using System;
-using RALNOZA.QRCT.ModuleLib.CoreInterface;
-using RALNOZA.QRCT.Technologies.Cellular.Helper;
-using RALNOZA.QRCT.Technologies.Common;
-using RALNOZA.QRCT.ModuleLib.Events;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using RALNOZA.WPF.Controls.CustomControls;
-using QCCellularControl.Controls;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.Cellular.Controls.Helpers;
-using RALNOZA.Cellular.Controls.TxMeasure;
-using RALNOZA.Cellular.Controls.RFTest;
-using RALNOZA.WPF.Controls.General;
-using RALNOZA.Cellular.Controls.General;
 using System.Windows.Markup;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure

@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.WPF.Controls.CustomControls;
-using QRCTModuleLib;
 
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 

@@ -1,3 +1,4 @@
+using RALNOZA.QRCT.ModuleLib.Helpers;
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
 {
     using RALNOZA.QRCT.ModuleLib.Controls;
@@ -107,9 +108,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
         private TxMeasureOut TxMeasureOut { get; set; }
         private List<TxMeasureProperties> TxMeasurePropertiesPerCarrier { get; set; }
         private List<TxMeasurePropertiesResponse> TxMeasurePropertiesResponsePerCarrier { get; set; }
-        private List<Cellular.Controls.RFTest.Common.PropertySet> TxMeasurePropertySets { get; set; }
+        private List<Controls.RFTest.Common.PropertySet> TxMeasurePropertySets { get; set; }
         private TxMeasExpanderStatus TxMeasExpanderStatus { get; set; }
-        private Cellular.Controls.RFTest.Common.FileSaveLocations FileSaveLocations { get; set; }
+        private Controls.RFTest.Common.FileSaveLocations FileSaveLocations { get; set; }
         /// <summary>
         /// Each list holds the grid rows that one expandable result section shows or hides.
         /// </summary>
@@ -132,9 +133,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
         private string PreviousSelectedUnit { get; set; }
         public bool IsHEWorkFlow { get; set; }
 
-        private List<Cellular.Controls.RFTest.Common.DebugInfo> DebugInfoProperties { get; set; }
-        private List<Cellular.Controls.RFTest.Common.DebugInfo1> DebugInfo1Properties { get; set; }
-        private List<Cellular.Controls.RFTest.Common.DebugInfo2> DebugInfo2Properties { get; set; }
+        private List<Controls.RFTest.Common.DebugInfo> DebugInfoProperties { get; set; }
+        private List<Controls.RFTest.Common.DebugInfo1> DebugInfo1Properties { get; set; }
+        private List<Controls.RFTest.Common.DebugInfo2> DebugInfo2Properties { get; set; }
         private IQCaptureChartWindow RxMeasIQCaptureChartWindow { get; set; }
 
         #region TxMeasure Events

@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Targets;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
+using RALNOZA.QRCT.ModuleLib.Helpers;
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
 {
     public partial class S11MagnitudeUserControl : UserControl
     {

@@ -1,7 +1,7 @@
 using System;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.IQCapture
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
 {
     /// <summary>
     /// Input record for IQ capture; Order gives the field sequence, with the property count before

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 
 using System.Collections.Generic;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RadioConfigure
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 {
     /// <summary>
     /// Holds the configure result. Only the two error codes raise PropertyChanged. NumProperties

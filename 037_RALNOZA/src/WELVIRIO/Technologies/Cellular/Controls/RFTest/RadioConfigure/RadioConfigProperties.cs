@@ -1,9 +1,9 @@
 using System.ComponentModel;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RadioConfigure
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 {
     /// <summary>
     /// Holds the configure inputs for four receive carriers (Rx0 to Rx3, each with an RFMContext

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RadioConfigure
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 {
     /// <summary>
     /// Holds the device's reply to a configure: the total frequency adjustment, as text. It is null

@@ -6,17 +6,14 @@ using System.Windows.Controls;
 
 using RALNOZA.WPF.Controls.CustomControls;
 
-using RALNOZA.WELVIRIO.Technologies.Cellular.Factories;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Messages;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Messages.RFTest.RadioConfigure;
 
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Controls;
 
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System.Xml.Serialization;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.QueryTRM;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RadioConfigure
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 {
     public partial class RadioConfigureUserControl : QUserControl, INotificiation
     {

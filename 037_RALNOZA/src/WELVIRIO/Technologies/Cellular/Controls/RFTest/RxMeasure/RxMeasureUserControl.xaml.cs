@@ -3,26 +3,26 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Linq;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Controls;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Input;
 using System.Windows.Data;
 using System.Timers;
 using System.Text;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.Parsers;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using EVNEZO.CustomControls.QChart;
 using WinForms = System.Windows.Forms;
-using RALNOZA.WELVIRIO.ImageLibrary;
-using static RALNOZA.WELVIRIO.ModuleLib.Controls.ControlFactory;
+using RALNOZA.QRCT.ImageLibrary;
+using static RALNOZA.QRCT.ModuleLib.Controls.ControlFactory;
 using System.Linq.Expressions;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.RxMeasure
+using RALNOZA.QRCT.ModuleLib.Helpers;
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
 {
     public partial class RxMeasureUserControl : RALNOZA.WPF.Controls.CustomControls.QUserControl
     {

@@ -1,7 +1,7 @@
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
 using System;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.TxMeasure
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
 {
     /// <summary>
     /// This class is modelled to perform the Get operation for the get_tx_light_measurement API.

@@ -1,7 +1,7 @@
-using RALNOZA.WELVIRIO.Technologies.Cellular.Common;
-using RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Common;
+using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.TxMeasure
+namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
 {
     /// <summary>
     /// This class is modelled to perform the Get operation for DMSS get_tx_light_measurement_properties() api.
@@ -22,7 +22,7 @@ namespace RALNOZA.WELVIRIO.Technologies.Cellular.Controls.RFTest.TxMeasure
         /// </summary>
         [PropertyType(0x2)]
         [Order(1)]
-        public RALNOZA.WELVIRIO.ModuleLib.Controls.QComboBoxViewModel TxCarrier { get; set; }
+        public RALNOZA.QRCT.ModuleLib.Controls.QComboBoxViewModel TxCarrier { get; set; }
 
         [PropertyType(0x2B)]
         [Order(2)]

@@ -36,4 +36,10 @@ namespace RALNOZA.QRCT.ImageLibrary.Icons
 
     public class AntennaModule : UserControl { }
 
+    public class ArrowDown : UserControl { }
+
+    public class ArrowRight : UserControl { }
+
+    public class Merge : UserControl { }
+
 }
