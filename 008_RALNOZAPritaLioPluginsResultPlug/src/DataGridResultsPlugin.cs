@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Controls;
-using RALNOZA.QDM.Libraries.DBAccessLibrary.DataAccessManager;
+using static RALNOZA.QDM.Libraries.DBAccessLibrary.DataAccessManager;
 using RALNOZA.PritaLio.PritaLioInterface;
 using MelvaTo;
 

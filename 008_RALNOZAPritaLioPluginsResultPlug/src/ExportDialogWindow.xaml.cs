@@ -74,7 +74,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                 bgWorker.RunWorkerCompleted += bgWorker_RunWorkerCompleted;
 
                 // Shown before the worker starts, so a cancel always has a worker to abort.
-                PritaLioGlobalInformation.ShowProgressWindow("Exporting data ...", isCancellationAllowed: true, actionOnCancel: () => { bgWorker.AbortWorker(); }, showAfterDelay: true);
+                PritaLioGlobalInformation.ShowProgressWindow("Exporting data ...", cancelAction: () => { bgWorker.AbortWorker(); });
 
                 bgWorker.RunWorkerAsync();
             }

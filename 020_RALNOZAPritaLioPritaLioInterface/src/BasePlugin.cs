@@ -136,7 +136,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
             }         
         }
 
-        private UserControl userInterface;
+        private object userInterface; // object, so that plug-ins load where WPF is absent (command-line mode)
         /// <summary>
         /// UI associated with the plugin
         /// </summary>
@@ -144,7 +144,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
         {
             get
             { 
-                return userInterface; 
+                return (UserControl)userInterface; 
             }            
             set
             {

@@ -429,7 +429,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
 
     public static class Constants
     {
-        private static Window mainWindow = null;
+        private static object mainWindow = null; // object, so that Constants loads where WPF is absent (command-line mode)
         private static bool enableFullPritalio;
         private static PritaLioModes pritaLioMode = PritaLioModes.GUI;
         private static string pritaLioDataPath = @"c:\Talvavan\PritaLio";
@@ -438,7 +438,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
         {
             get
             {
-                return mainWindow;
+                return (Window)mainWindow;
             }
             set
             {

@@ -101,7 +101,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
         /// One progress window is created on first use and reused after that; it is hidden, never
         /// closed.
         /// </summary>
-        private static ProgressWindow progressWin = null;
+        private static object progressWin = null; // object, so that this class loads where WPF is absent (command-line mode)
         public static ProgressWindow GlobalProgressWindow
         {
             get 
@@ -110,7 +110,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
                 {
                     progressWin = new ProgressWindow();
                 }
-                return progressWin;
+                return (ProgressWindow)progressWin;
             }
         }
 

@@ -6,7 +6,7 @@ using RALNOZA.QRCT.ModuleLib.Utilities;
 using System.Windows;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
+using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 using RALNOZA.QRCT.Technologies.WLAN.MANUAL_SELECT_CHIP;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP;

@@ -99,6 +99,110 @@ static const char *mode_name(int mode)
     switch (mode) { case 0: return "OFFLINE_A"; case 1: return "OFFLINE_D"; case 2: return "RESET"; case 3: return "FTM"; case 4: return "ONLINE"; default: return "UNKNOWN"; }
 }
 
+/* ---- the phone's WLAN part (044): FTM TLV commands ----
+ * TLV_Create/TLV2_Create(16) open a command, AddParam/AddParamBlock add its keyed parameters, Complete
+ * runs it and GetRspParam reads the keys of its response. Commands: 1 starts a transmission with the
+ * settings given; 2 stops it and reports the packets sent (numPackets of the start) and the gain
+ * settings it ran with; 16 is the NV memory, whose action 6 writes the MAC address block NVMEM_MAC and
+ * action 7 reads it back as text. */
+#define WLAN_MAXP 48
+typedef struct { char key[48]; char val[96]; unsigned char blk[64]; int blklen; } wlan_param_t;
+static int wlan_op; static wlan_param_t wlan_cmd[WLAN_MAXP], wlan_tx[WLAN_MAXP], wlan_rsp[WLAN_MAXP]; static int wlan_ncmd, wlan_ntx, wlan_nrsp, wlan_tx_on;
+static unsigned char wlan_mac[6];
+
+static wlan_param_t *wlan_find(wlan_param_t *p, int n, const char *key)
+{
+    for (int k = 0; k < n; k++) if (strcmp(p[k].key, key) == 0) return &p[k];
+    return NULL;
+}
+
+static const char *wlan_tx_val(const char *key) { wlan_param_t *p = wlan_find(wlan_tx, wlan_ntx, key); return p ? p->val : "0"; }
+
+static void wlan_answer(const char *key, const char *val)
+{
+    if (wlan_nrsp >= WLAN_MAXP) return;
+    snprintf(wlan_rsp[wlan_nrsp].key, sizeof wlan_rsp[0].key, "%s", key);
+    snprintf(wlan_rsp[wlan_nrsp++].val, sizeof wlan_rsp[0].val, "%s", val);
+}
+
+static int wlan_complete(void)
+{
+    wlan_nrsp = 0;
+    if (wlan_op == 1) { memcpy(wlan_tx, wlan_cmd, sizeof wlan_cmd); wlan_ntx = wlan_ncmd; wlan_tx_on = 1; return 1; }
+    if (wlan_op == 2)
+    {
+        wlan_answer("goodPackets", wlan_tx_on ? wlan_tx_val("numPackets") : "0");
+        wlan_answer("gainIdx", wlan_tx_val("gainIdx"));
+        wlan_answer("dacGain", wlan_tx_val("dacGain"));
+        wlan_answer("paCfg", wlan_tx_val("paConfig"));
+        wlan_tx_on = 0;
+        return 1;
+    }
+    if (wlan_op == 16)
+    {
+        wlan_param_t *action = wlan_find(wlan_cmd, wlan_ncmd, "NVMEM_actions"), *mac = wlan_find(wlan_cmd, wlan_ncmd, "NVMEM_MAC");
+        if (!action) return 0;
+        if (atoi(action->val) == 6) { if (!mac || mac->blklen != 6) return 0; memcpy(wlan_mac, mac->blk, 6); return 1; }
+        if (atoi(action->val) == 7)
+        {
+            char text[18]; snprintf(text, sizeof text, "%02X:%02X:%02X:%02X:%02X:%02X", wlan_mac[0], wlan_mac[1], wlan_mac[2], wlan_mac[3], wlan_mac[4], wlan_mac[5]);
+            wlan_answer("NVMEM_MAC", text); return 1;
+        }
+        return 0;
+    }
+    return 0;
+}
+
+/* The legacy (Pritebex) chips keep a MAC address in each of 8 locations and one in their OTP memory,
+ * whose bytes ReadSegmentOTP reads as hex text. */
+static unsigned char wlan_loc_mac[8][6], wlan_otp[256];
+
+static int run_wlan_legacy(dispatcher_t *d, const char *f)
+{
+    if (strcmp(f, "WRITE_MAC_ADDRESS") == 0 || strcmp(f, "SET_OTP_MAC_ADDRESS") == 0)
+    {
+        unsigned char *to = wlan_otp;
+        if (f[0] == 'W') { int loc = (int)in_int(d, 6); if (loc < 0 || loc >= 8) return 0; to = wlan_loc_mac[loc]; }
+        for (int k = 0; k < 6; k++) to[k] = (unsigned char)in_int(d, k);
+        return 1;
+    }
+    if (strcmp(f, "READ_MAC_ADDRESS") == 0)
+    {
+        int loc = (int)in_int(d, 0); if (loc < 0 || loc >= 8) return 0;
+        for (int k = 0; k < 6; k++) out_int(d, wlan_loc_mac[loc][k]);
+        return 1;
+    }
+    if (strcmp(f, "ReadSegmentOTP") == 0)
+    {
+        int offset = (int)in_int(d, 0), length = (int)in_int(d, 1);
+        if (offset < 0 || length < 0 || offset + length > 256) return 0;
+        for (int k = 0; k < length; k++) { char text[4]; snprintf(text, sizeof text, "%02X", wlan_otp[offset + k]); out_str(d, text); }
+        return 1;
+    }
+    return -1;
+}
+
+/* Runs a WLAN TLV or legacy chip function; -1 when the name is none of them. */
+static int run_wlan(dispatcher_t *d, const char *n)
+{
+    if (strncmp(n, "FTM_WLAN_Pritebex_", 18) == 0) return run_wlan_legacy(d, n + 18);
+    if (strncmp(n, "FTM_WLAN_TLV", 12) != 0) return -1;
+    const char *f = n[12] == '2' ? n + 14 : n + 13;
+    if (strcmp(f, "Create") == 0 || strcmp(f, "Create16") == 0) { wlan_op = (int)in_int(d, 0); wlan_ncmd = 0; return 1; }
+    if (strcmp(f, "AddParam") == 0 || strcmp(f, "AddParamBlock") == 0)
+    {
+        if (wlan_ncmd >= WLAN_MAXP) return 0;
+        wlan_param_t *p = &wlan_cmd[wlan_ncmd++]; memset(p, 0, sizeof *p);
+        snprintf(p->key, sizeof p->key, "%s", in_str(d, 0));
+        if (strcmp(f, "AddParam") == 0) snprintf(p->val, sizeof p->val, "%s", in_str(d, 1));
+        else if (d->nin > 2 && d->in[2].kind == 3) { p->blklen = d->in[2].blen < 64 ? d->in[2].blen : 64; memcpy(p->blk, d->in[2].b, p->blklen); }
+        return 1;
+    }
+    if (strcmp(f, "Complete") == 0) return wlan_complete();
+    if (strcmp(f, "GetRspParam") == 0) { wlan_param_t *p = wlan_find(wlan_rsp, wlan_nrsp, in_str(d, 0)); if (!p) return 0; out_str(d, p->val); return 1; }
+    return 0;
+}
+
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
 static int run(dispatcher_t *d, const char *name, int execute)
 {
@@ -219,6 +323,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
     API("QueryTunerStatus") {
         int asked = (int)in_int(d, 2), n = tuner_count < asked ? tuner_count : asked;
         out_int(d, n); out_bytes(d, &tuner[0][0], 16 * 35); return 1; }
+    { int wlan = run_wlan(d, n); if (wlan >= 0) return wlan; } /* WLAN (044) */
 #undef API
     return 0;
 }

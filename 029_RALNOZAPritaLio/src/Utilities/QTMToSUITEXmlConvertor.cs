@@ -234,7 +234,7 @@ namespace RALNOZA.PritaLio.Utilities
 
                 // The list of written paths comes straight from the converter; the new list made
                 // above is only a default that is replaced.
-                filePaths = objQsprConvertor.GenerateSuiteData(tbl, folderPath, null, false);
+                filePaths = objQsprConvertor.GenerateSuiteData(tbl, folderPath, null);
             }
 
             return filePaths;

@@ -236,22 +236,22 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
                 {
                     if (!string.IsNullOrEmpty(cmd))
                     {
-                        InitiateMessageSend((ControlArea.TX), "ADD_QRCT_MESSAGE", cmd);
+                        InitiateMessageSend((ControlArea.Log), "ADD_QRCT_MESSAGE", cmd);
                     }
                 }
                 if (!string.IsNullOrEmpty(txAirIntfKey))
-                    InitiateMessageSend((ControlArea.TX), "ADD_QRCT_MESSAGE", txAirIntfKey);
+                    InitiateMessageSend((ControlArea.Log), "ADD_QRCT_MESSAGE", txAirIntfKey);
                 //Check to see if the loaddut was successful
                 if (commandStatus == 1)
-                    InitiateMessageSend((ControlArea.TX), "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
+                    InitiateMessageSend((ControlArea.Log), "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
                 else
-                    InitiateMessageSend((ControlArea.TX), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "()");
+                    InitiateMessageSend((ControlArea.Log), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "()");
                 #endregion
             }
             catch (WLANTestInputException ex)
             {
                 // Only WLANTestInputException is caught. Any other exception leaves the handler.
-                InitiateMessageSend((ControlArea.TX), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend((ControlArea.Log), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "() : " + ex.Message);
             }
         }
 
@@ -265,7 +265,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
                 WlanCommand.txPhyID = "0";
                 WlanCommand.txPhyID2 = "1";
 
-                InitiateMessageSend((ControlArea.TX), "ADD_QRCT_MESSAGE", "manual_select_click: try to load " + WlanCommand.Chipset + "...\r\n");
+                InitiateMessageSend((ControlArea.Log), "ADD_QRCT_MESSAGE", "manual_select_click: try to load " + WlanCommand.Chipset + "...\r\n");
                 // WlanCommand.Chipset must already have been chosen through Chip Selection. This
                 // handler does not set it except to normalise QC6180.
                 if (WlanCommand.Chipset == "WCN39XX" || WlanCommand.Chipset == "QC6180")
@@ -291,14 +291,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
                 else
                 {
                     // The layout is left as it was, and no success message is sent.
-                    InitiateMessageSend((ControlArea.TX), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + "Please first select a chip either WCN39XX, IPQ807X, QC6390 or QC6490 from Chip Selection under Manual Select Chip");
+                    InitiateMessageSend((ControlArea.Log), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + "Please first select a chip either WCN39XX, IPQ807X, QC6390 or QC6490 from Chip Selection under Manual Select Chip");
                     return;
                 }
-                InitiateMessageSend((ControlArea.TX), "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
+                InitiateMessageSend((ControlArea.Log), "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend((ControlArea.TX), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnManualSelect.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend((ControlArea.Log), "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnManualSelect.Tag.ToString() + "() : " + ex.Message);
             }
         }
 

@@ -4,17 +4,13 @@ using System.Xml.Xsl;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using RALNOZA.QRCT.ModuleLib.Common;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QCActiveX;
-using QCEFS;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT;
-using RALNOZA.QRCT.Technologies.WLAN.Current.AUTO_DETECT_CHIP;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
@@ -62,9 +58,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
             {
                 res = WlanCommand.LoadDut("0x0040", "qc6180");  // just want to check the Chip
                 WlanCommand.AddTLV2Create((int)TLV2MsgID.TLV_FTM_VER_INFO, ref sReturn);
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", sReturn);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", sReturn);
                 res = WlanCommand.AddTLV2Complete(ref sReturn); 
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", sReturn);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", sReturn);
 
                 string chip_info = WlanCommand.GetTLV2RspParam("ver_info", ref ver_info);
 
@@ -156,11 +152,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
 
                 if (res == (int)RESULT_TYPE.REC_SUCCESS)
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "()");
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "()");
                 }
             }
 
@@ -168,7 +164,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
             {
                 // Only WLANTestInputException is reported here; any other exception leaves the
                 // handler.
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "() : " + error.Message);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "() : " + error.Message);
             }
             
         }
@@ -177,7 +173,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
         {
             try
             {
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", "manual_select_click: try to load " + WlanCommand.Chipset +"...\r\n");
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", "manual_select_click: try to load " + WlanCommand.Chipset +"...\r\n");
 
                 // No DUT is loaded here. It relies on WlanCommand.Chipset already being set from
                 // Chip Selection and accepts only the three chipsets auto detect can produce.
@@ -202,15 +198,15 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: Please first select a chip either WCN39XX, IPQ807X or QC6390 from Chip Selection under Manual Select Chip");
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: Please first select a chip either WCN39XX, IPQ807X or QC6390 from Chip Selection under Manual Select Chip");
                 }
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
 
             }
 
             catch (WLANTestInputException error)
             {
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnManualSelect.Tag.ToString() + "() : " + error.Message);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnManualSelect.Tag.ToString() + "() : " + error.Message);
             }
 
 

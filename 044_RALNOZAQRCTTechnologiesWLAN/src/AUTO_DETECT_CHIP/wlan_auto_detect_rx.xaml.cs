@@ -4,28 +4,19 @@ using System.Xml.Xsl;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using RALNOZA.QRCT.ModuleLib.Common;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QCActiveX;
-using QCEFS;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.Common.PropertyGrids;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.ScopeReport;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.ConnectivityManager;
 
-using RALNOZA.QRCT.Technologies.WLAN.WLANConfig;
 using System.Windows.Media.Media3D;
 using RALNOZA.QRCT.Technologies.WLAN;
-using RALNOZA.QRCT.Technologies.WLAN.Current.AUTO_DETECT_CHIP;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.WiFiSweepPage;
 
 
 namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
@@ -190,27 +181,27 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
                 {
                     if (!string.IsNullOrEmpty(info))
                     {
-                        InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", info);
+                        InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", info);
                     }
                 }
                 if (!string.IsNullOrEmpty(ver_info))
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", ver_info);
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", ver_info);
                 }
 
                 if (res == (int)RESULT_TYPE.REC_SUCCESS)
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "()");
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "()");
                 }
             }
 
             catch (WLANTestInputException error)
             {
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "() : " + error.Message);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnAutoDetect.Tag.ToString() + "() : " + error.Message);
             }
             
         }
@@ -219,7 +210,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
         {
             try
             {
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", "manual_select_click: try to load " + WlanCommand.Chipset + "...\r\n");
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", "manual_select_click: try to load " + WlanCommand.Chipset + "...\r\n");
                 
                 // QC6180 shares the Helium layout and is rewritten to WCN39XX, so the success
                 // message uses that name.
@@ -250,15 +241,15 @@ namespace RALNOZA.QRCT.Technologies.WLAN.AUTO_DETECT_CHIP
                 }
                 else
                 {
-                    InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: Please first select a chip either WCN39XX, IPQ807X, QC6390 or QC6490 from Chip Selection under Manual Select Chip");
+                    InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: Please first select a chip either WCN39XX, IPQ807X, QC6390 or QC6490 from Chip Selection under Manual Select Chip");
                 }
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_MESSAGE", WlanCommand.Chipset + " load SUCCESS.\r\n");
 
             }
 
             catch (WLANTestInputException error)
             {
-                InitiateMessageSend.Invoke(ControlArea.RESULT, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnManualSelect.Tag.ToString() + "() : " + error.Message);
+                InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnManualSelect.Tag.ToString() + "() : " + error.Message);
             }
 
 

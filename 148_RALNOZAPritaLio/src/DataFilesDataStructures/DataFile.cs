@@ -7,6 +7,7 @@ using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.PritaLio.PritaLioInterface;
 using RALNOZA.PritaLio.Utilities;
 using RALNOZA.ELNEVIK.DM.DataStructures;
+using BindableObject = RALNOZA.PritaLio.PritaLioInterface.BindableObject;
 using RALNOZA.QSPRTreeSchemaLibrary;
 
 namespace RALNOZA.PritaLio.DataFilesDataStructures

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using RALNOZA.PritaLio.MessageLog;
 using RALNOZA.PritaLio.Utilities;
 
 namespace RALNOZA.PritaLio.FormatDescriptorDataStructures

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using RALNOZA.PritaLio.PritaLioInterface;
+using SeriesDisplayProperties = RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure.SeriesDisplayProperties;
 
 namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
 {

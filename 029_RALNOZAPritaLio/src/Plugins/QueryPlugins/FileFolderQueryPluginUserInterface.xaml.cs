@@ -10,7 +10,6 @@ using System.Windows.Input;
 using RALNOZA.PritaLio.PritaLioInterface;
 using RALNOZA.PritaLio.Utilities;
 
-using DataMiner.Library.Managers;
 
 namespace RALNOZA.PritaLio.Plugins.QueryPlugins
 {

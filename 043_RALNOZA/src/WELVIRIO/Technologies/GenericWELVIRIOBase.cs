@@ -1,21 +1,21 @@
-using RALNOZA.WELVIRIO.Technologies;
+using RALNOZA.QRCT.Technologies;
 using WELVIRIOApp.Shared;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.Models;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.Models;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using Microsoft.Win32;
-using RALNOZA.WELVIRIO.ModuleLib.ArgumentType;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.Targets.QCNV.Commands;
-using RALNOZA.WELVIRIO.ModuleLib.Targets.QCNV.Packet;
-using RALNOZA.WELVIRIO.ModuleLib.Targets.QCNV.Packet.Classifier;
-using RALNOZA.WELVIRIO.ModuleLib.Targets.QCNV;
-using RALNOZA.WELVIRIO.ModuleLib.Logging;
-using RALNOZA.WELVIRIO.ModuleLib.Helpers;
-using RALNOZA.WELVIRIO.ModuleLib.Exceptions;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Targets.Common;
-using RALNOZA.WELVIRIO.Module_WiGig;
+using RALNOZA.QRCT.ModuleLib.ArgumentType;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.ModuleLib.Targets.QCNV.Commands;
+using RALNOZA.QRCT.ModuleLib.Targets.QCNV.Packet;
+using RALNOZA.QRCT.ModuleLib.Targets.QCNV.Packet.Classifier;
+using RALNOZA.QRCT.ModuleLib.Targets.QCNV;
+using RALNOZA.QRCT.ModuleLib.Logging;
+using RALNOZA.QRCT.ModuleLib.Helpers;
+using RALNOZA.QRCT.ModuleLib.Exceptions;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets.Common;
+using RALNOZA.QRCT.Module_WiGig;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -24,13 +24,13 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies
+namespace RALNOZA.QRCT.Technologies
 {
     /// <summary>
     /// This is the API controller where all the functionalities offered by the module will be called from. This is also the communication channel between WELVIRIO and
     /// module.	
     /// </summary>    
-    public class GenericWELVIRIOBase : UserControl
+    public class GenericQRCTBase : UserControl
     {
         /// <summary>
         /// Delegate reference to WELVIRIO MessageArrival function. This is set when module is instantiated.

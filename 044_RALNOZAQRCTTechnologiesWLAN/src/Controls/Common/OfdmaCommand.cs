@@ -535,7 +535,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
                                     if (!versionNum.Equals(System.Convert.ToString(Constants_11ax.Version)))
                                     {
                                         xmlFileStream.Close();
-                                        InitiateMessageSend(ControlArea.LstLogText, "ADD_QRCT_ERROR_MESSAGE", "Error - Version does not match " + System.Convert.ToString(Constants_11ax.Version)+" vs " + versionNum);
+                                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error - Version does not match " + System.Convert.ToString(Constants_11ax.Version)+" vs " + versionNum);
                                         return false;
                                     }
                                     // A matching toneplan element resets all three chains to 9
@@ -642,7 +642,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
                                     {
                                         // A name that does not end in a digit is logged, and its
                                         // data goes to slot 0 so loading continues.
-                                        InitiateMessageSend(ControlArea.LstLogText, "ADD_QRCT_ERROR_MESSAGE", "Error - ruHolder: " + e.Message);
+                                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error - ruHolder: " + e.Message);
                                         pi = 0;
                                     }
                                     userEntriesStr = xml.GetAttribute(tpXmlDefs.userEntries);
@@ -852,7 +852,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
             {
                 // On any failure ruHolder may be partly filled. Chains and segments read before
                 // the error keep their new values.
-                InitiateMessageSend(ControlArea.LstLogText, "ADD_QRCT_ERROR_MESSAGE", "Error - Load File Failed : " + exe.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error - Load File Failed : " + exe.Message);
                 return false;
             }
         }
@@ -914,7 +914,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
             {
                 if (!string.IsNullOrEmpty(responseItem))
                 {
-                    InitiateMessageSend( ControlArea.LstLogText, "ADD_QRCT_MESSAGE", responseItem);
+                    InitiateMessageSend( ControlArea.Log, "ADD_QRCT_MESSAGE", responseItem);
                 }
             }
        }
@@ -1132,7 +1132,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
                     numRuSupported = System.Convert.ToUInt32(respStr);
                 }
 
-                InitiateMessageSend(ControlArea.LstLogText, "ADD_QRCT_MESSAGE", "Exceeds current maximum RUs "+ numRuSupported + " supported");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Exceeds current maximum RUs "+ numRuSupported + " supported");
             }
 
             // show it in tlv/log window as well
@@ -1140,7 +1140,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
             {
                 if (!string.IsNullOrEmpty(responseItem))
                 {
-                    InitiateMessageSend( ControlArea.LstLogText, "ADD_QRCT_MESSAGE", responseItem);
+                    InitiateMessageSend( ControlArea.Log, "ADD_QRCT_MESSAGE", responseItem);
                 }
             }
         }

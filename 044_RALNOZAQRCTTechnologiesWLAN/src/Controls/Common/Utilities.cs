@@ -9,8 +9,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Drawing;
 
-using RALNOZA.QRCT.ModuleLib.BasicData;
-using RALNOZA.QRCT.ModuleLib.Controls.Charts;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture;
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
@@ -18,6 +16,8 @@ using RALNOZA.QRCT.Technologies.WLAN.Controls.TX;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.RX;
 
 
+
+using RALNOZA.QRCT.ModuleLib.Controls.Charts;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
 {

@@ -2,13 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.ModuleLib.Log;
-using RALNOZA.QRCT.ModuleLib.Common.Exceptions;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT;
-using RALNOZA.QRCT.ModuleLib.CommonControls.Common;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.MaxpowerCal;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.ConfigLUT;
-using RALNOZA.QRCT.ModuleLib.GlobalVariables;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
 {
@@ -19,6 +13,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
     /// </summary>
     class WlanCommand
     {
+        public enum nv_type
+        {
+            NV_COMMON_WLAN_SET_PHYRFMODE,
+            NV_COMMON_PHY_PARAMS_SET
+        }
+
         /// <summary>
         /// Get or Set TLV version from UImode file
         /// </summary>

@@ -246,19 +246,19 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 // Check if validation succeded
                 if (NvDefValidationSuccess)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "NV def File validation SUCCESS. NVfile:" + nvDefFile);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "NV def File validation SUCCESS. NVfile:" + nvDefFile);
                     bStatus = true;
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Schema check failure. NVfile:" + nvDefFile);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Schema check failure. NVfile:" + nvDefFile);
                     bStatus = false;
                 }
                 rdr.Close();
             }
             else
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Failed: NV Schema file not exist--"+NvDefSchema);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: NV Schema file not exist--"+NvDefSchema);
             }         
             return bStatus;
         }
@@ -317,7 +317,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                 if (txtBDF.Text.Length <= 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: Please select BDF file folder first.\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: Please select BDF file folder first.\r\n");
                     return;
                 }
 
@@ -345,14 +345,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                     chkRxNF.IsChecked != true && chkRxNFE.IsChecked != true && chkRSSI.IsChecked != true &&
                     chkXtalCal.IsChecked != true && chkIBFCal.IsChecked != true)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: at lease one of item - GLUT/PLUT/SCPC/Rx_NFE/RSSI/XtalCal/IBFCal need to be selected.\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: at lease one of item - GLUT/PLUT/SCPC/Rx_NFE/RSSI/XtalCal/IBFCal need to be selected.\r\n");
                     return;
                 }
 
                 // The ordering is required: the definition has to be loaded into the target before
                 // GetTPCNVItemFieldNames can query item indices, and ConvertRawDataBin2XML needs
                 // the field lists and OLPC names produced by that query.
-                if (ValidateNVDefinitionFile(txtNVDef.Text, schemaFile) && TargetFactory.Target.AccessPoint.LoadNVDefinitionFile(txtNVDef.Text, true, ref iItemNum, true, out LogFileData) != 0)
+                if (ValidateNVDefinitionFile(txtNVDef.Text, schemaFile) && TargetFactory.Target.AccessPoint.LoadNVDefinitionFile(txtNVDef.Text, true, out iItemNum, true, ref LogFileData) != 0)
                 {
                     if (GetTPCNVItemFieldNames() == 0)
                     {
@@ -394,7 +394,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         LogFileData = string.Empty;
                         // Chain counts come only from the first file and only for table-driven
                         // layouts. Zero chains on PHY 0 stops the run.
-                        if (TargetFactory.Target.AccessPoint.LoadNVItems(nvFileName + ".xml", true, ref bStatus, noSWPAdata, out LogFileData) == 0 || (fileIndex == 0 && !chipid.Equals("QC6174") && GetNVMaxTxChains() == false))
+                        if (TargetFactory.Target.AccessPoint.LoadNVItems(nvFileName + ".xml", true, out bStatus, noSWPAdata, ref LogFileData) == 0 || (fileIndex == 0 && !chipid.Equals("QC6174") && GetNVMaxTxChains() == false))
                         {
                             return;
                         }
@@ -562,7 +562,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                     {
                         if (genGoldenBin.ProcessGLUT() == false)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessGLUT failed\r\n");
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessGLUT failed\r\n");
                         }
                         else
                         {
@@ -578,7 +578,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                 }
                                 if (genGoldenBin.ProcessPLUT() == false)
                                 {
-                                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessPLUT failed\r\n");
+                                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessPLUT failed\r\n");
                                     return;
                                 }
                             }
@@ -588,14 +588,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                             // continues.
                             if (chkSWPA.IsChecked == true && genGoldenBin.ProcessSwitchPAGLUT() == false)
                             {
-                                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessSwitchPAGLUT data are All 0 in raw BDF data\r\n");
+                                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessSwitchPAGLUT data are All 0 in raw BDF data\r\n");
                             }
 
                             if (chkScanCal.IsChecked == true)
                             {
                             if (genGoldenBin.ProcessScanCal() == false)
                             {
-                                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessScanCal data are All 0 in raw BDF data\r\n");
+                                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessScanCal data are All 0 in raw BDF data\r\n");
                             }
                             }
 
@@ -603,7 +603,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                             {
                                 if (genGoldenBin.Process2PTCal() == false)
                                 {
-                                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Process2PTCal data are All 0 in raw BDF data\r\n");
+                                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Process2PTCal data are All 0 in raw BDF data\r\n");
                                 }
                             }
 
@@ -619,7 +619,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                             {
                                 if (genGoldenBin.ProcessRxNFE() == false)
                                 {
-                                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNFE failed\r\n");
+                                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNFE failed\r\n");
                                 }
                                 else
                                 {
@@ -628,25 +628,25 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                     {
                                         if (genGoldenBin.ProcessRxNF(false) == false)
                                         {
-                                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNF failed\r\n");
+                                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNF failed\r\n");
                                             return;
                                         }
                                         if (genGoldenBin.ProcessRxNF(true) == false)
                                         {
-                                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNFPerChain failed\r\n");
+                                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNFPerChain failed\r\n");
                                             return;
                                         }
                                     }
 
                                     if (chkRSSI.IsChecked == true && genGoldenBin.ProcessRSSI() == false)
                                     {
-                                        InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRSSI failed\r\n");
+                                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRSSI failed\r\n");
                                     }
                                     else
                                     {
                                         if (chkIBFCal.IsChecked == true && genGoldenBin.ProcessIBFCal() == false)
                                         {
-                                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessIBFCal data are All 0 in raw BDF data\r\n");
+                                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessIBFCal data are All 0 in raw BDF data\r\n");
                                         }
                                         // ScanCal processing can run a second time here, because
                                         // the earlier call at the start of this branch also fires
@@ -655,7 +655,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                         {
                                             if (genGoldenBin.ProcessScanCal() == false)
                                             {
-                                                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessScanCal data are All 0 in raw BDF data\r\n");
+                                                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "ProcessScanCal data are All 0 in raw BDF data\r\n");
                                             }
                                         }
                                         if (chkXtalCal.IsChecked == true)
@@ -674,7 +674,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                             }
                                             if (!retVal)
                                             {
-                                                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessXtalCal failed, all capIn are 0\r\n");
+                                                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessXtalCal failed, all capIn are 0\r\n");
                                                 return;
                                             }
                                         }
@@ -697,16 +697,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                             // throws, which the catch below logs.
                                             nvFileName = txtGBinBDF.Text.Substring(0, ff);
 
-                                            if (TargetFactory.Target.AccessPoint.LoadNVFromBDFbin2XML(nvFileName, true, ref iItemNum, true, 1, 0, out LogFileData) == 0)
+                                            if (TargetFactory.Target.AccessPoint.LoadNVFromBDFbin2XML(nvFileName, true, out iItemNum, true, 1, 0, ref LogFileData) == 0)
                                             {
-                                                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", LogFileData);
+                                                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", LogFileData);
                                                 return;
                                             }
                                         }
 
                                         if (GetGoldenBin(nvFileName, true, out iItemNum, iDirection) == false)
                                         {
-                                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: Golden bin gneration failed.\r\n");
+                                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: Golden bin gneration failed.\r\n");
                                             bStatus = 0;
                                         }
                                         else
@@ -726,11 +726,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                 if (bStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "GoldenBinGen SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "GoldenBinGen SUCCESS\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "GoldenBinGen Failed: " + LogFileData);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "GoldenBinGen Failed: " + LogFileData);
                 }
 
                 // Reached only on the non-returning path. Early returns leave the cursor as it
@@ -740,13 +740,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             catch (WLANTestInputException exc)
             {
                 genGoldenBin.MsgLogOff();
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnGoldenBinGen.Tag.ToString() + " " + exc.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnGoldenBinGen.Tag.ToString() + " " + exc.Message);
                 System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
             }
             catch (Exception exc)
             {
                 genGoldenBin.MsgLogOff();
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnGoldenBinGen.Tag.ToString() + " " + exc.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnGoldenBinGen.Tag.ToString() + " " + exc.Message);
                 System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
             }
         }
@@ -778,9 +778,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             bool noSWPAdata = false;
             // The definition is reloaded so that the item set matches the template file loaded
             // next. The earlier load held the last unit file.
-            if (TargetFactory.Target.AccessPoint.LoadNVDefinitionFile(txtNVDef.Text, true, ref bstatus, noSWPAdata, out LogFileData) == 0)
+            if (TargetFactory.Target.AccessPoint.LoadNVDefinitionFile(txtNVDef.Text, true, out bstatus, noSWPAdata, ref LogFileData) == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + LogFileData);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + LogFileData);
                 return false;
             }
 
@@ -791,9 +791,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             }
 
             LogFileData = string.Empty;
-            if (TargetFactory.Target.AccessPoint.LoadNVItems(fileName + ".xml", true, ref bstatus, noSWPAdata, out LogFileData) == 0)
+            if (TargetFactory.Target.AccessPoint.LoadNVItems(fileName + ".xml", true, out bstatus, noSWPAdata, ref LogFileData) == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + LogFileData);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + LogFileData);
                 return false;
             }
 
@@ -862,16 +862,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 // The "-s" suffix keeps the first write from colliding with an existing
                 // GoldenBin.xml. The two renames below then take the final names, and File.Move
                 // throws if a target already exists.
-                if (TargetFactory.Target.AccessPoint.LoadNVFromBDFbin2XML(nvFileName, true, ref noOfNVItems, noSWPAdata, 1, 0, out LogFileData) == 0)
+                if (TargetFactory.Target.AccessPoint.LoadNVFromBDFbin2XML(nvFileName, true, out noOfNVItems, noSWPAdata, 1, 0, ref LogFileData) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", LogFileData);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", LogFileData);
                     return false;
                 }
 
             // Write the loaded NV items back to a binary file
-            if (TargetFactory.Target.AccessPoint.LoadNVFromBDFXML2bin(nvFileName, true, ref noOfNVItems, noSWPAdata, out LogFileData) == 0)
+            if (TargetFactory.Target.AccessPoint.LoadNVFromBDFXML2bin(nvFileName, true, out noOfNVItems, noSWPAdata, ref LogFileData) == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", LogFileData);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", LogFileData);
                 return false;
             }
 
@@ -909,7 +909,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             }
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVitemName);
                 return false;
             }
 
@@ -951,7 +951,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         // nothing matches.
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
 
@@ -1013,18 +1013,18 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName(NVitemName, out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName(NVitemName, out nvTypeField, isTPCNV, ref strError);
                 // On QC6174 the values live in the "BDF" item, and index 0 is accepted.
                 if (Index == 0 && !chipid.Equals("QC6174"))
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find XTAL_CAL_SECTION in NVdefinition.xml");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find XTAL_CAL_SECTION in NVdefinition.xml");
                     return false;
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strXtalCalData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strXtalCalData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if(fileIndex < 0)
@@ -1048,7 +1048,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string[] nvFieldType, nvFieldName, nvValues;
             if (!GetNVItemAllInfos("Rx_Gain_Tables", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find Rx_Gain_Tables");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find Rx_Gain_Tables");
                 return false;
             }
 
@@ -1080,7 +1080,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
 
@@ -1133,23 +1133,23 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("Rx_Gain_Tables", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("Rx_Gain_Tables", out nvTypeField, isTPCNV, ref strError);
                 // The item may be named in either case, depending on the definition, so both
                 // spellings are tried.
                 if (Index == 0)
                 {
-                    Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("RX_GAIN_TABLES", out nvTypeField, isTPCNV, out strError);
+                    Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("RX_GAIN_TABLES", out nvTypeField, isTPCNV, ref strError);
                     if (Index == 0)
                     {
-                        InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find Rx_Gain_Tables in NVdefinition.xml");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find Rx_Gain_Tables in NVdefinition.xml");
                         return false;
                     }
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strRSSIData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strRSSIData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }
@@ -1182,7 +1182,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find "+NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find "+NVitemName);
                 return false;
             }
 
@@ -1227,7 +1227,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
                         if (SetRxNFCalData(fileIndex, NVFieldFullName, theFieldValue, isNFCalPerChain))
@@ -1271,17 +1271,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName(NVitemName, out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName(NVitemName, out nvTypeField, isTPCNV, ref strError);
                 if (Index == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find " + NVitemName + " in NVdefinition.xml");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find " + NVitemName + " in NVdefinition.xml");
                     return false;
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strRxNFCalData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strRxNFCalData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if (fileIndex < 0)
@@ -1304,7 +1304,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string[] nvFieldType, nvFieldName, nvValues;
             if (!GetNVItemAllInfos("TPC_CONFIG", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_CONFIG");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_CONFIG");
                 return false;
             }
 
@@ -1336,7 +1336,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
                         if (Set2PTCalData(fileIndex, NVFieldFullName, theFieldValue))
@@ -1391,17 +1391,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_CONFIG", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_CONFIG", out nvTypeField, isTPCNV, ref strError);
                 if (Index == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find TPC_CONFIG in NVdefinition.xml");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find TPC_CONFIG in NVdefinition.xml");
                     return false;
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, str2PTData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, str2PTData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if (fileIndex < 0)
@@ -1424,7 +1424,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string[] nvFieldType, nvFieldName, nvValues;
             if (!GetNVItemAllInfos("TPC_DATA", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_DATA");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_DATA");
                 return false;
             }
             genGoldenBin.MsgLog("", "Switch PA mode fileIndex: " + fileIndex);
@@ -1459,7 +1459,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 // is the field treated as unmatched.
                 if (iPhy >= PHYnum)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error in GetNVSWPAXMLData");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error in GetNVSWPAXMLData");
                     return false;
                 }
 
@@ -1478,7 +1478,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
                         if (!SetSelPhySWPAData(fileIndex, NVFieldFullName, theFieldValue, iPhy))
@@ -1532,17 +1532,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_DATA", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_DATA", out nvTypeField, isTPCNV, ref strError);
                 if (Index == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find TPC_DATA in NVdefinition.xml");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find TPC_DATA in NVdefinition.xml");
                     return false;
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strTPCSWPAData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strTPCSWPAData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if(fileIndex<0)
@@ -1564,7 +1564,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos("IBF_CAL_DATA", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find IBF_CAL_DATA");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find IBF_CAL_DATA");
                 return false;
             }
 
@@ -1600,7 +1600,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
                         if (SetIBFCalData(fileIndex, NVFieldFullName, theFieldValue))
@@ -1657,17 +1657,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("IBF_CAL_DATA", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("IBF_CAL_DATA", out nvTypeField, isTPCNV, ref strError);
                 if (Index == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find IBF_CAL_DATA in NVdefinition.xml");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find IBF_CAL_DATA in NVdefinition.xml");
                     return false;
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strIBFCalData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strIBFCalData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if(fileIndex < 0
@@ -1689,7 +1689,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string[] nvFieldType, nvFieldName, nvValues;
             if (!GetNVItemAllInfos("TPC_DATA", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_DATA");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_DATA");
                 return false;
             }
 
@@ -1724,7 +1724,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                 if (iPhy >= PHYnum)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error in GetNVScanCalXMLData");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error in GetNVScanCalXMLData");
                     return false;
                 }
 
@@ -1744,7 +1744,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         if (idx == 0 || idx >= nvValues.Length)
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find " + NVFieldFullName);
                             return false;
                         }
                         if (!SetSelPhyScanCalData(fileIndex, NVFieldFullName, theFieldValue, iPhy))
@@ -1798,17 +1798,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_DATA", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_DATA", out nvTypeField, isTPCNV, ref strError);
                 if (Index == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "couldn't find TPC_DATA in NVdefinition.xml");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "couldn't find TPC_DATA in NVdefinition.xml");
                     return false;
                 }
 
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strTPCScanCalData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strTPCScanCalData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if (fileIndex < 0)
@@ -1832,7 +1832,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos("COMMON_BDF_HEADER", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find COMMON_BDF_HEADER");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find COMMON_BDF_HEADER");
                 return false;
             }
             NVFieldFullName = "normal_maxCCApwr[0],baseBdfHeader";
@@ -1843,7 +1843,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             // Both starts must be found. Index 0 means not found here.
             if (idx == 0 || idx1 == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find normal_maxCCApwr or normal_maxCCApwr_1x1");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find normal_maxCCApwr or normal_maxCCApwr_1x1");
                 return false;
             }
 
@@ -1924,11 +1924,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 int Index = 0;
                 string strError;
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("COMMON_BDF_HEADER", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("COMMON_BDF_HEADER", out nvTypeField, isTPCNV, ref strError);
                 strError = string.Empty;
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strNFEData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strNFEData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }
@@ -1951,7 +1951,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string[] nvFieldType, nvFieldName, nvValues;
             if (!GetNVItemAllInfos("TPC_data", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_DATA");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Error(s) in NV definition couldn't find TPC_DATA");
                 return false;
             }
 
@@ -2073,7 +2073,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         {
                             string errMSg = "GetNVTPCXMLData--NVFieldFullName:" + NVFieldFullName + " theFieldValue itemNum:" + strData.Length + " is less than TPC NVdefinition itemNum:" + idx0;
                             genGoldenBin.MsgLog("ERROR", errMSg);
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", errMSg);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", errMSg);
                             return false;
                         }
 
@@ -2140,15 +2140,15 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 // of 0 is used as is.
                 int Index = 6;// NVitem index for TPC_data is 6
                 strError = string.Empty;
-                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_data", out nvTypeField, isTPCNV, out strError);
+                Index = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_data", out nvTypeField, isTPCNV, ref strError);
                 if (Index == 0 && !chipid.Equals("QC6174"))
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
-                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strTPCData, isTPCNV, out strError) == 0)
+                if (TargetFactory.Target.AccessPoint.SetNVValueString(Index, 1, 0, strTPCData, isTPCNV, ref strError) == 0)
                 {
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", strError);
                     return false;
                 }
             }//if(fileIndex < 0)
@@ -2461,7 +2461,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 if (strData.Length < idx + tableSize)
                 {
                     strError = "SetRxNFCalData error";
-                    InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                     return false;
                 }
                 for (i = 0; i < channs; i++)
@@ -2565,31 +2565,31 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string nvTypeField = string.Empty;
             bool isTPCNV = true;
             string[] p;
-            string strError;
+            string strError = string.Empty;
             int idx;
             TPCNVFieldNameList = new ArrayList();
             TPCNVFieldNameListSWPA = new ArrayList();
             TPCNVFieldNameListScanCal = new ArrayList();
 
-            idx = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_data", out nvTypeField, isTPCNV, out strError);
-            if (TargetFactory.Target.AccessPoint.GetNVDefByIndex(idx, out nvTypeField, isTPCNV, out strError) == 0)
+            idx = TargetFactory.Target.AccessPoint.getNVItemIndexByName("TPC_data", out nvTypeField, isTPCNV, ref strError);
+            if (TargetFactory.Target.AccessPoint.GetNVDefByIndex(idx, out nvTypeField, isTPCNV, ref strError) == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                 return 0;
             }
             string[] fieldTypes = nvTypeField.Split(':');
             if (fieldTypes.Length < 4)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in TPC NV definition ");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in TPC NV definition ");
                 return 0;
             }
 
             string[] nvtype = fieldTypes[2].Split(',');
 
             string strTemp;
-            if (TargetFactory.Target.AccessPoint.GetNVFieldNamesByIndex(idx, out strTemp, isTPCNV, out strError) == 0)
+            if (TargetFactory.Target.AccessPoint.GetNVFieldNamesByIndex(idx, out strTemp, isTPCNV, ref strError) == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                 return 0;
             }
             string[] nvName = strTemp.Split(',');
@@ -2886,7 +2886,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                     }
                                     else
                                     {
-                                        InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error more than 3 layer type define in golden bin NVDefinition.xml file");
+                                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error more than 3 layer type define in golden bin NVDefinition.xml file");
                                         return 0;
                                     }
                                 }
@@ -2953,7 +2953,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string[] nvFieldType, nvFieldName, nvValues;
             if (!GetNVItemAllInfos("TPC_Config", out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in NV definition couldn't find TPC_Config");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in NV definition couldn't find TPC_Config");
                 return false;
             }
 
@@ -2980,7 +2980,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         string[] nvFieldTypeSBS, nvFieldNameSBS;
                         if (!GetNVItemAllInfos("SBS_Config", out nvFieldTypeSBS, out nvFieldNameSBS, out nvValues, isTPCNV))
                         {
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in NV definition couldn't find SBS_Config");
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in NV definition couldn't find SBS_Config");
                             return false;
                         }
                         NVFieldFullName = NVFieldFullName + subName;
@@ -3143,9 +3143,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 schemaFile = txtNVDefBin2XML.Text;
             }
 
-            if (TargetFactory.Target.AccessPoint.LoadNVDefinitionFile(schemaFile, isTPCNV, ref iItemNum, noSWPAdata, out strError) == 0)
+            if (TargetFactory.Target.AccessPoint.LoadNVDefinitionFile(schemaFile, isTPCNV, out iItemNum, noSWPAdata, ref strError) == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                 return false;
             }
 
@@ -3236,17 +3236,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 var fileName = genGoldenBin.GetBinFile(fileIndex);
                 if (isBin2XML)
                 {
-                    if (TargetFactory.Target.AccessPoint.LoadNVFromBDFbin2XML(fileName, true, ref iItemNum, noSWPAdata, iStartNVItem, iStopNVItem, out strError) == 0)
+                    if (TargetFactory.Target.AccessPoint.LoadNVFromBDFbin2XML(fileName, true, out iItemNum, noSWPAdata, iStartNVItem, iStopNVItem, ref strError) == 0)
                     {
-                        InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                         return false;
                     }
                 }
                 else
                 {
-                    if (TargetFactory.Target.AccessPoint.LoadNVFromBDFXML2bin(fileName, true, ref iItemNum, noSWPAdata, out strError) == 0)
+                    if (TargetFactory.Target.AccessPoint.LoadNVFromBDFXML2bin(fileName, true, out iItemNum, noSWPAdata, ref strError) == 0)
                     {
-                        InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                         return false;
                     }
                     if (!ProcessBDFCheckSum(fileName)) return false; // Process the BDF binary checksum
@@ -3349,7 +3349,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                 for (k = 0; k < NVitemNums; k++)
                 {
-                    bytetoget1 = TargetFactory.Target.AccessPoint.GetNVItemByteSizeByIndex(k, out strError);
+                    bytetoget1 = TargetFactory.Target.AccessPoint.GetNVItemByteSizeByIndex(k, ref strError);
                     bytetoget += bytetoget1;
                 }
 
@@ -3467,7 +3467,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             if (totalSize == 0)
             {
                 theFieldValue = "NVdefinition err to get RxGainCal chains in RXGAIN_CAL_TABLE of NVitem RX_GAIN_TABLES, Please check NVdefinition RXGAIN_CAL_DATA section.";
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: " + theFieldValue + "\r\n");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: " + theFieldValue + "\r\n");
                 return false;
             }
 
@@ -3655,13 +3655,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (maxRxNFCalCHANNS == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in GetRxNFCalMax maxChann is 0");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in GetRxNFCalMax maxChann is 0");
                 return false;
             }
 
             if (maxRxNFCalCHAINS == 0)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in GetRxNFCalChainMax maxChain is 0");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in GetRxNFCalChainMax maxChain is 0");
                 return false;
             }
 
@@ -3683,7 +3683,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string nvTypeField;
             string nvFieldNameTmp;
 
-            iNVitemIndex = TargetFactory.Target.AccessPoint.getNVItemIndexByName(NVname, out nvTypeField, isTPCNV, out strError);
+            iNVitemIndex = TargetFactory.Target.AccessPoint.getNVItemIndexByName(NVname, out nvTypeField, isTPCNV, ref strError);
             if (nvTypeField.Length == 0)
             {
                 nvFieldTypes = new string[1];
@@ -3692,7 +3692,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 nvFieldNames[0] = "";
                 nvValues = new string[1];
                 nvValues[0] = "";
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                 return false;
             }
 
@@ -3703,27 +3703,27 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 nvFieldNames = nvTypeField.Split(':');
                 nvValues = nvTypeField.Split(':');
                 strError = "Error(s) in GetNVItemAllInfos: " + NVname + " " + timeST.Length;
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                 return false;
             }
 
             nvFieldTypes = timeST[2].Split(',');
 
             strError = string.Empty;
-            if (TargetFactory.Target.AccessPoint.GetNVFieldNamesByIndex(iNVitemIndex, out nvFieldNameTmp, isTPCNV, out strError) == 0)
+            if (TargetFactory.Target.AccessPoint.GetNVFieldNamesByIndex(iNVitemIndex, out nvFieldNameTmp, isTPCNV, ref strError) == 0)
             {
                 nvFieldNames = new string[1];
                 nvFieldNames[0] = "";
                 nvValues = new string[1];
                 nvValues[0] = "";
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
                 return false;
             }
             nvFieldNames = nvFieldNameTmp.Split(',');
 
             strTmp = "Item Not Found";
             strError = string.Empty;
-            if (TargetFactory.Target.AccessPoint.GetNVValueString(iNVitemIndex, 1, 0, out strTmp, isTPCNV, out strError) == 0)
+            if (TargetFactory.Target.AccessPoint.GetNVValueString(iNVitemIndex, 1, 0, out strTmp, isTPCNV, ref strError) == 0)
             {
                 nvValues = new string[1];
                 nvValues[0] = "";
@@ -3934,7 +3934,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -3963,7 +3963,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -4017,7 +4017,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -4051,7 +4051,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         if (FieldTypeNum >= maxNVFieldType)
                         {
                             string NVresultErr = "NVdefinition has added new " + NVFieldType + " in NVitem " + NVitemName + ", the number of " + NVFieldType + " is more than the max number size:" + System.Convert.ToString(maxNVFieldType) + " Please update QRCT4 program for these new FR.";
-                            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: " + NVresultErr + "\r\n");
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: " + NVresultErr + "\r\n");
                             return 0; // too many field type to support
                         }
                         FieldType[k] = nvFieldType[i];
@@ -4121,7 +4121,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -4165,7 +4165,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -4205,7 +4205,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -4252,7 +4252,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!GetNVItemAllInfos(NVitemName, out nvFieldType, out nvFieldName, out nvValues, isTPCNV))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in Golden NV definition couldn't find" + NVitemName);
                 return 0;
             }
 
@@ -4571,14 +4571,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             int idx0 = 2;
             string idx1 = txtBDFPCPath.Text;
             byte bStatus = WlanCommand.SaveBDF((uint)idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             if (bStatus == 1)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFDUT2PC Done!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFDUT2PC Done!");
             }
             else
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFDUT2PC Failed!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFDUT2PC Failed!");
             }
             System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
         }
@@ -4590,14 +4590,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             int idx0 = 0;
             string idx1 = "";
             byte bStatus = WlanCommand.SaveBDF((uint)idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             if (bStatus == 1)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFDUT2Host Done!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFDUT2Host Done!");
             }
             else
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFDUT2Host Failed!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFDUT2Host Failed!");
             }
             System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
         }
@@ -4609,32 +4609,32 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             // TLV command 210 with WLANBDF_actions 1 copies host to PC. The statuses are ANDed, so
             // any step returning 0 reports failure, though every step still runs.
             byte bStatus = WlanCommand.AddTLVCreate(210, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             string idx0 = "WLANBDF_actions";
             string idx1 = "1";
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVParam(idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             idx0 = "BDFNamePathPhone";
             idx1 = txtBDFHostPath.Text;
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVParam(idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             idx0 = "BDFNamePathELBERIA";
             idx1 = txtBDFPCPath.Text;
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVParam(idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVComplete(ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             if (bStatus == 1)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFHost2PC Done!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFHost2PC Done!");
             }
             else
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFHost2PC Failed!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFHost2PC Failed!");
             }
             System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
         }
@@ -4645,32 +4645,32 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             string strError = string.Empty;
             // Same TLV sequence as Host to PC, but with action 2 for PC to host.
             byte bStatus = WlanCommand.AddTLVCreate(210, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             string idx0 = "WLANBDF_actions";
             string idx1 = "2";
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVParam(idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             idx0 = "BDFNamePathPhone";
             idx1 = txtBDFHostPath.Text;
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVParam(idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             idx0 = "BDFNamePathELBERIA";
             idx1 = txtBDFPCPath.Text;
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVParam(idx0, idx1, ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             strError = string.Empty;
             bStatus &= WlanCommand.AddTLVComplete(ref strError);
-            InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", strError);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strError);
             if (bStatus == 1)
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFPC2Host Done!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFPC2Host Done!");
             }
             else
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", "BDFPC2Host Failed!");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "BDFPC2Host Failed!");
             }
             System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
         }
@@ -4707,7 +4707,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (!ValidateNVDefinitionFile(txtNVDefBin2XML.Text, schemaFile))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", btnBinXMLConvt.Tag.ToString() + "Failed");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", btnBinXMLConvt.Tag.ToString() + "Failed");
                 genGoldenBin.MsgLogOff();
                 System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;
                 return;
@@ -4740,11 +4740,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             if (ConvertRawDataBin2XML(bXMLOrBin, 1, 0, false))
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_MESSAGE", " Bin2XMLConvt SUCCESS\r\n");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", " Bin2XMLConvt SUCCESS\r\n");
             }
             else
             {
-                InitiateMessageSend(ControlArea.LogFile, "ADD_QRCT_ERROR_MESSAGE", " Bin2XMLConvt Failed");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", " Bin2XMLConvt Failed");
             }
             genGoldenBin.MsgLogOff();
             System.Windows.Input.Mouse.OverrideCursor = Cursors.Arrow;

@@ -10,9 +10,10 @@ using System.Windows.Media;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.WPF.Controls.CustomControls;
-using RALNOZA.QRCT.ModuleLib.Controls.Charts;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 using System.Windows.Forms.DataVisualization.Charting;
+
+using RALNOZA.QRCT.ModuleLib.Controls.Charts;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
 {

@@ -5,12 +5,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using ModuleQMSL;
 using RALNOZA.QRCT.ModuleLib;
 using System.Windows.Media.Animation;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using QRCTModuleLib;
-using RALNOZA.QRCT.ModuleLib.RequestService.CommonControls;
 using RALNOZA.WPF.Controls.CustomControls;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture  
@@ -105,14 +102,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                 result = WlanCommand.AddTLV2Complete(ref captureSet[5]);
 
                 foreach (string t in captureSet)
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", t);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", t);
 
                 // The result only shows whether the request was built. The steps that follow still
                 // run when it fails.
                 if (result == 1)
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
                 else
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", "Failed: ADC Capture()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: ADC Capture()");
 
                 #endregion
 
@@ -126,12 +123,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                 WlanCommand.GetTLV2RspParamBlock("dumpData", cData.Length, ref cData, ref dumpSet[4]);
 
                 foreach (string t in dumpSet)
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", t);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", t);
 
                 if (result == 1)
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
                 else
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", "Failed: PHYDBGDUMP()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: PHYDBGDUMP()");
 
                 #endregion
 
@@ -329,16 +326,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", "Failed: IQ_CAPTURE() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: IQ_CAPTURE() : " + ex.Message);
             }
             catch (Exception exception)
             {
 
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", "Failed: IQ_CAPTURE()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: IQ_CAPTURE()");
                 // Source can be null. In that case this line throws from inside the catch block.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
                 }
             }
         }
@@ -388,16 +385,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                 // capture and the save path reports a failure.
                 if (TestUtilities.SaveIqSamplesToCsv(IqCaptureproperties.IqSet, FileSaveLocations.RxIqCaptureCsvSaveLocation, txtRxIqCsvSaveLocation.Text))
                 {
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", ".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
                 }
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
             }
         }
 
@@ -423,7 +420,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "Failed to select folder");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to select folder");
                 // On any failure the location goes back to the default folder, so the save path
                 // always has a value.
                 FileSaveLocations.RxIqCaptureCsvSaveLocation = "C:\\Talvavan\\ELBERIA\\QRCT\\Logs";
@@ -454,7 +451,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                 // reported.
                 WlanCommand.AddTLV2Complete(ref captureSet[5]);
                 foreach (string t in captureSet)
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", t);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", t);
                 #endregion
             }
 
@@ -463,10 +460,10 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
 
                 // This message reuses the capture's failure text even though it is the gain
                 // request that failed.
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", "Failed: IQ_CAPTURE()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: IQ_CAPTURE()");
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
                 }
             }
         }
@@ -489,7 +486,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                 // If the chart fails to load, for example before any capture, the button is
                 // unchecked so that a later click can try again.
                 rb.IsChecked = false;
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_ERROR_MESSAGE", "Failed to load IQ charts.");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed to load IQ charts.");
             }
         }
 
@@ -531,12 +528,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "Failed to load Chart");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load Chart");
                 }
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.WlanToolTestModuleId, "ADD_QRCT_MESSAGE", "Failed to load Chart");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load Chart");
             }
         }
 
@@ -553,7 +550,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
             // The controls go into the last column, with the text labels to their left.
             int grdLastIndex = this.grdIqCaptureProperties.ColumnDefinitions.Count - 1;
 
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(@"Properties", ControlFactory.ControlColor.Default, null),
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(@"Properties", ControlFactory.ControlColor.Dark, null),
                         this.grdIqCaptureProperties, 0, grdLastIndex);
             for (int iter = 1; (int)iter <= 15; iter++)
             {
@@ -600,13 +597,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                         // text directly to the text blocks.
                         iqBinding = new Binding("RFGAIN");
                         iqBinding.Source = IqCaptureproperties;
-                        txtboxrfgain = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, iqBinding);
+                        txtboxrfgain = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, iqBinding);
                         ControlFactory.AddControlInGrid(this.txtboxrfgain, this.grdIqCaptureProperties, iter, grdLastIndex);
                         break;
                     case 8:
                         iqBinding = new Binding("BBGAIN");
                         iqBinding.Source = IqCaptureproperties;
-                        txtboxBBgain = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, iqBinding);
+                        txtboxBBgain = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, iqBinding);
                         ControlFactory.AddControlInGrid(this.txtboxBBgain, this.grdIqCaptureProperties, iter, grdLastIndex);
                         break;
 
@@ -633,7 +630,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
                     case 14:
                         // Checking this button draws the current capture. It shares the group name
                         // "RxMeasureIq" with the reset done after each capture.
-                        QRadioButton rbRxIqColumnSelect = ControlFactory.GetQRadioButton("RxMeasureIq", ControlFactory.ControlColor.Default, false);
+                        QRadioButton rbRxIqColumnSelect = ControlFactory.GetQRadioButton("RxMeasureIq", ControlFactory.ControlColor.Dark, false);
                         rbRxIqColumnSelect.Checked += new RoutedEventHandler(rx_iq_column_select_click);
                         ControlFactory.AddControlInGrid(rbRxIqColumnSelect, this.grdIqCaptureProperties, iter, grdLastIndex);
                         break;

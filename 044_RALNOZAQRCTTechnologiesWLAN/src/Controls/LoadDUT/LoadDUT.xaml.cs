@@ -5,7 +5,6 @@ using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using QRCT.Utilities.Common;
 using Microsoft.Win32;
 
 
@@ -130,7 +129,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
                 loaddutProperties.Chipset.ValueSelected = null;
                 loaddutProperties.RFCalData.ValueSelected = null;
                 loaddutProperties.Instance.ValueSelected = null;
-                InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 if (regKeyWlan != null)
                 {
                     regKeyWlan.Close();
@@ -182,7 +181,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
             {
                 strBoardData = " ";
                 saveBoardDataFilePath(strBoardData);
-                InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", "No need BDF");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "No need BDF");
                 return;
             }
                
@@ -363,7 +362,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
                 // into the load command itself.
                 WlanCommand.Chipset = deviceLibary.ToUpper();
 
-                InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", "Load device: " + WlanCommand.Chipset);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Load device: " + WlanCommand.Chipset);
              
                 // Base 16 parsing accepts the "0x" prefix, so "0x0040" gives 64 and "0x003E" gives
                 // 62. For an unlisted chipset the ID is empty and cannot be parsed, so the load
@@ -390,29 +389,29 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
 
                 if (isSuccessful == 1)
                 {
-                    InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", "Load success");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Load success");
                 }
                 else
                 {                    
                     // The button Tag supplies the name in the log, giving "Failed: LoadDUT()".
-                    InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", "Failed: " + btnLoadDUT.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnLoadDUT.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException exception)
             {
                 // Input errors add their message on the same line as the failure.
-                InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", "Failed: " + btnLoadDUT.Tag.ToString() + "() : " + exception.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnLoadDUT.Tag.ToString() + "() : " + exception.Message);
             }
             catch (Exception exception)
             {
                 
-                InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", "Failed: " + btnLoadDUT.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnLoadDUT.Tag.ToString() + "()");
 
                 // Only exceptions raised from QMSL_CommandCenter have their message shown. Others
                 // log just the failure line.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
                 
             }
@@ -428,7 +427,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
             grdLoadDUTProperties.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             int columnIndex = grdLoadDUTProperties.ColumnDefinitions.Count - 1;
 
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Default, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdLoadDUTProperties, 0, columnIndex);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Dark, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdLoadDUTProperties, 0, columnIndex);
 
             // Row 0 holds the "Properties" header. Rows 1 to 3 hold chipset, calibration data
             // source and instance. Rows 4 and 5 stay empty but fall within the six rows the grid

@@ -172,7 +172,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
             // Throws if no chip is selected, because SelectedItem would then be null.
             int wlanid = (int)((CFtmDataPair)cboWlanID.SelectedItem).valueMember;
 
-            TargetFactory.Target.AccessPoint.START_GEN6(wlanid, ref tp_commit_format, ref result);
+            TargetFactory.Target.AccessPoint.START_GEN6(wlanid, out tp_commit_format, ref result);
 
             // begin processing result message to display versionID
             if (tp_commit_format == 255) //0xFF
@@ -202,7 +202,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
             bnFTMStart.IsEnabled = false;
             FTMStarted = true;
 
-            InitiateMessageSend(ControlArea.AIRTEST, "ADD_QRCT_MESSAGE", result);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", result);
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
         }
 
@@ -214,7 +214,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
             bnFTMStop.IsEnabled = false;
             bnFTMStart.IsEnabled = true;
             FTMStarted = false;
-            InitiateMessageSend(ControlArea.AIRTEST, "ADD_QRCT_MESSAGE", result);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", result);
             txtNVversion.Text = "";
         }
 

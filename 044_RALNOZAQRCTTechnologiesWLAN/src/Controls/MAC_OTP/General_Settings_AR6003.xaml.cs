@@ -7,6 +7,8 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 
 
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
+
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 {
     /// <summary>
@@ -50,24 +52,24 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 MAC[5] = Convert.ToByte(MAC6.Text);
                 Byte retValMSG = TargetFactory.Target.AccessPoint.Set_MAC_V3_Pritebex(MAC);
                 // No TLV string is built on this path, so the SEND line carries only its prefix.
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "SEND: " + sentString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentString);
                 
                 if (retValMSG == 1)
                 {
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "REC: " + rspString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rspString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
                     //handling when transport is closed. QMSL_CommandCenter raises DIAG not in Sync exception, Catch that exception and display to user
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -108,7 +110,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             double[] OLPC_CMAC_DAC = new double[3];
             
             // The arrays are passed by ref, and the boxes are filled only after the call returns.
-            TargetFactory.Target.AccessPoint.GetSelfInitResult_AR6003(ref OLPCGAINDIFF, ref OLPCGAINDELTA, ref THERMCALBASE, ref PSAT_CMAC, ref PSAT_CMAC_DAC, ref OLPC_CMAC, ref OLPC_CMAC_DAC);
+            TargetFactory.Target.AccessPoint.GetSelfInitResult_AR6003(out OLPCGAINDIFF, out OLPCGAINDELTA, out THERMCALBASE, out PSAT_CMAC, out PSAT_CMAC_DAC, out OLPC_CMAC, out OLPC_CMAC_DAC);
 
             OLPCGAINDIFF0.Text = OLPCGAINDIFF[0].ToString();
             OLPCGAINDIFF1.Text = OLPCGAINDIFF[1].ToString();

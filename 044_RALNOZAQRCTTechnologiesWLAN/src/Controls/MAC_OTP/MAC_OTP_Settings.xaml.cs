@@ -63,26 +63,26 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 
                 Byte retValMSG = WlanCommand.AddTLVComplete(ref sentString);
 
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "SEND: " + sentString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentString);
 
                 if (retValMSG == 1)
                 {
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "REC: " + rspParam);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rspParam);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
                 // Only exceptions whose Source is QMSL_CommandCenter add their message to the log;
                 // the others log just the generic failure line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
                     //handling when transport is closed. QMSL_CommandCenter raises DIAG not in Sync exception, Catch that exception and display to user
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -105,24 +105,24 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 // The response can only be read after AddTLVComplete has run the command.
                 GET_MAC.Text = WlanCommand.GetTLVRspParam("NVMEM_MAC", ref rspParam);
 
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "SEND: " + sentString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentString);
 
                 if (retValMSG == 1)
                 {
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "REC: " + rspParam);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rspParam);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
                     //handling when transport is closed. QMSL_CommandCenter raises DIAG not in Sync exception, Catch that exception and display to user
-                    InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         } 

@@ -7,6 +7,8 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Helpers;
 using System.Windows.Forms;
 using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
+
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 {
     public partial class MAC_OTP_Settings_AR6004 : System.Windows.Controls.UserControl
@@ -78,27 +80,27 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 
                 // SEND and REC stay empty, so these lines log only the "SEND: " and "REC: "
                 // prefixes.
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
                 if (ret == 1)
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
                 }
                 else
                 {
                     // The Tag set in XAML supplies the name shown in failure messages, e.g.
                     // "Failed: Set_OTP_MAC_Pritebex()".
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnOTP_MAC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnOTP_MAC.Tag.ToString() + "()");
                 }
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnOTP_MAC.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnOTP_MAC.Tag.ToString() + "()");
 
                 // The exception message is logged only when its Source is "QMSL_CommandCenter";
                 // other exceptions log just the generic failure line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -123,23 +125,23 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 // click reports failure.
                 byte ret = TargetFactory.Target.AccessPoint.Set_MAC_Pritebex(MAC_ID,Convert.ToInt32((location_set.ToString())));
 
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
                 if (ret == 1)
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
                 }
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnMAC.Tag.ToString() + "()");
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -153,7 +155,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 byte[] MAC_ID = new byte[6];
                 // MAC_ID is passed by ref, so the call may replace the array; the six reads below
                 // assume what comes back holds at least six bytes.
-                byte ret = TargetFactory.Target.AccessPoint.Get_MAC_Pritebex(Convert.ToInt32((location_get.ToString())), ref MAC_ID);
+                byte ret = TargetFactory.Target.AccessPoint.Get_MAC_Pritebex(Convert.ToInt32((location_get.ToString())), out MAC_ID);
 
                 // The boxes are filled before ret is checked, so they show whatever MAC_ID holds
                 // even when the call reports failure.
@@ -164,23 +166,23 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 GET_MAC5.Text = MAC_ID[4].ToString();
                 GET_MAC6.Text = MAC_ID[5].ToString();
 
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
                 if (ret == 1)
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
                 }
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGET_MAC.Tag.ToString() + "()");
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -200,7 +202,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 int OFFSET = Convert.ToInt32(OTP_OFFSET.Text, 16);
                 int LENGTH = Convert.ToInt32(OTP_LENGTH.Text, 16);
 
-                byte ret = TargetFactory.Target.AccessPoint.Read_OTP_Pritebex(OFFSET, LENGTH, ref READ_OTP);
+                byte ret = TargetFactory.Target.AccessPoint.Read_OTP_Pritebex(OFFSET, LENGTH, out READ_OTP);
                 // Each READ_OTP entry is shown as the string the call left in it; nothing here
                 // checks its content.
                 READ_OTP1.Text = READ_OTP[0];
@@ -212,23 +214,23 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 READ_OTP7.Text = READ_OTP[6];
                 READ_OTP8.Text = READ_OTP[7];
 
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
                 if (ret == 1)
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnREAD_OTP.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnREAD_OTP.Tag.ToString() + "()");
                 }
             }
             catch (System.Exception ex)
             {
-                InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", "Failed: " + btnREAD_OTP.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnREAD_OTP.Tag.ToString() + "()");
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGEWINDOW, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

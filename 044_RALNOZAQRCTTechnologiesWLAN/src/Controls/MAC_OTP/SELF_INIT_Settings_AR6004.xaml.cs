@@ -8,6 +8,8 @@ using System.Windows;
 using RALNOZA.QRCT.ModuleLib.Targets;
 
 
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
+
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 {
     /// <summary>
@@ -48,7 +50,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
 
@@ -70,7 +72,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
                 string chainmask = selfInitChainMask.ToString();
                 // All seven arrays are passed by ref and read back only after this call returns.
                 // If it throws, the text boxes keep their previous values.
-                TargetFactory.Target.AccessPoint.GetSelfInitResult_AR6004(Convert.ToUInt32(channel), Convert.ToUInt32(chainmask), ref OLPCGAINDELTA, ref ThermcalCal, ref PSAT_CMAC, ref OLPC_CMAC, ref OLPC_CMAC_PcDac, ref PSAT_CMAC_PcDac, ref PSAT_PARM);
+                TargetFactory.Target.AccessPoint.GetSelfInitResult_AR6004(Convert.ToUInt32(channel), Convert.ToUInt32(chainmask), out OLPCGAINDELTA, out ThermcalCal, out PSAT_CMAC, out OLPC_CMAC, out OLPC_CMAC_PcDac, out PSAT_CMAC_PcDac, out PSAT_PARM);
 
                 OLPCGAINDELTA0.Text = OLPCGAINDELTA[0].ToString();
                 OLPCGAINDELTA1.Text = OLPCGAINDELTA[1].ToString();
@@ -96,7 +98,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
             }
             
             
@@ -116,7 +118,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.PropertySelector, "ADD_QRCT_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
             }
 
         }

@@ -105,7 +105,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             string strGetMACMessage = string.Empty;
             byte[] byGetMacBuf = new byte[6];
 
-            TargetFactory.Target.AccessPoint.GEN6_GET_MAC_ADDR_V2(nv3MACselect, ref byGetMacBuf, ref strGetMACMessage);
+            TargetFactory.Target.AccessPoint.GEN6_GET_MAC_ADDR_V2(nv3MACselect, out byGetMacBuf, ref strGetMACMessage);
 
             // Each byte is shown in decimal, not hex, so Set must read the fields back as decimal;
             // for example 0x0A appears as "10".
@@ -118,7 +118,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 
 
 
-            InitiateMessageSend(ControlArea.AIRTEST, "ADD_QRCT_MESSAGE", strGetMACMessage);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strGetMACMessage);
         }
 
         private void bnSetMAC_Click(object sender, RoutedEventArgs e)
@@ -139,7 +139,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 
             TargetFactory.Target.AccessPoint.GEN6_SET_MAC_ADDR_V2(nv3MACselect, bySetMacBuf, ref strSetMacMessage);
 
-            InitiateMessageSend(ControlArea.AIRTEST, "ADD_QRCT_MESSAGE", strSetMacMessage);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strSetMacMessage);
         }
 
 
@@ -361,7 +361,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 
             }
 
-            InitiateMessageSend(ControlArea.AIRTEST, "ADD_QRCT_MESSAGE", result);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", result);
 
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
         }

@@ -171,7 +171,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                         // result message. Commands from an earlier pass are already logged.
                         if (staAddr.Length != 6)
                         {
-                            InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_ERROR_MESSAGE", "Length of rx MAC should be 6 bytes !");
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Length of rx MAC should be 6 bytes !");
                             return;
                         }
                         else
@@ -191,7 +191,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                         String[] bssId = (j == 0) ? tbRxBssid.Text.Split(':') : tbRxBssid1.Text.Split(':');
                         if (bssId.Length != 6)
                         {
-                            InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_ERROR_MESSAGE", "Length of rx BSSID should be 6 bytes !");
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Length of rx BSSID should be 6 bytes !");
                             return;
                         }
                         else
@@ -213,7 +213,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     {
                         if (!string.IsNullOrEmpty(command_str))
                         {
-                            InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_MESSAGE", command_str);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", command_str);
                         }
                     }
                     // Array.Clear sets the slots to null, and the logging check above skips null
@@ -230,24 +230,24 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     
                 if (retVal == 1)
                 {
-                    InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
                 }
                
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "() : " + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.QRCT_CONTROL_ERROR_LOG, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
            }
            

@@ -1,6 +1,5 @@
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
-using RALNOZA.QRCT.Technologies.WLAN.Principal;
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 {
     /// <summary>

@@ -7,6 +7,8 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT;
 
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
+
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 {
     /// <summary>
@@ -40,7 +42,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             uint channelMon = (uint)(Antenna0.IsChecked == true ? 0 : 1);
             string strLogMessage = String.Empty;
             TargetFactory.Target.AccessPoint.ANTENNA_SELECT(channelMon, ref strLogMessage);
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);
         }
 
         private void rbAntenna_CheckedChanged(object sender, EventArgs e)
@@ -53,14 +55,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             String strLogMessage = String.Empty;
             byte chainMask = 4;
             TargetFactory.Target.AccessPoint.ENABLE_CHAINS(chainMask, ref strLogMessage);
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);
         }
 
         private void disableDPD()
         {
             String strLogMessage = String.Empty;
             TargetFactory.Target.AccessPoint.GEN6_ENABLE_DPD((Byte)(0x00), ref strLogMessage);
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);
         }
 
         /// <summary>
@@ -301,7 +303,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 }
             }
             TargetFactory.Target.AccessPoint.SET_CHANNEL_GEN6_V2(channel, channelBonding, ref strLogMessage);
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);
         }
 
         private void cboChannelBonding_SelectedIndexChanged(object sender, EventArgs e)
@@ -433,7 +435,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
         {
             System.String strLogMessage = System.String.Empty;
             TargetFactory.Target.AccessPoint.TX_PKT_START_STOP_GEN6(System.Convert.ToByte(onOff), ref strLogMessage);
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);            
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);            
         }
 
         /// <summary>
@@ -451,7 +453,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 RssiConfigValue = 2;
 
             TargetFactory.Target.AccessPoint.GEN6_GET_UNICAST_MAC_PKT_RSSI_CONF(RssiConfigValue, ref strLogMessage);
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);            
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);            
         }
 
         /// <summary>
@@ -468,17 +470,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 
             if ((rbRssiCfgMacFiltered.IsChecked == true) || (rbRssiCfgCW.IsChecked == true))
             {
-                TargetFactory.Target.AccessPoint.GEN6_GET_UNICAST_MAC_PKT_RSSI(ref rssi0, ref rssi1, ref strLogMessage);
+                TargetFactory.Target.AccessPoint.GEN6_GET_UNICAST_MAC_PKT_RSSI(out rssi0, out rssi1, ref strLogMessage);
             }
             else
             {
-                TargetFactory.Target.AccessPoint.GEN6_GET_RX_RSSI_VAL(ref rssi0, ref rssi1, ref strLogMessage); 
+                TargetFactory.Target.AccessPoint.GEN6_GET_RX_RSSI_VAL(out rssi0, out rssi1, ref strLogMessage); 
             }
 
             txtRSSI0.Text = rssi0.ToString();
             txtRSSI1.Text = rssi1.ToString();
             
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);            
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);            
         }
 
         private void bnResetPktCounter_Click(object sender, RoutedEventArgs e)
@@ -493,7 +495,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             txtMACPktCounts.Text = "0";
             txtMACErrPktCounts.Text = "0";
 
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);            
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);            
         }
         
         private void bnGetRxPktCt_Click(object sender, RoutedEventArgs e)
@@ -509,7 +511,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             txtMACPktCounts.Text = macTotal.ToString();
             txtMACErrPktCounts.Text = macErrTotal.ToString();
             
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);            
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);            
             // The antenna command is sent again after each count read.
             SetAntenna();
         }
@@ -538,7 +540,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 
             TargetFactory.Target.AccessPoint.GEN6_SET_RX_DISABLE_MODE_V2(value, ref strLogMessage); 
             
-            this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", strLogMessage);            
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);            
         }
 
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.Technologies.WLAN.Controls.Common.rx;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using Microsoft.Win32;
@@ -101,28 +100,28 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 // exception skips the save, so the stored choices stay those of the last call that
                 // returned.
                 saveRxSelection();
-                InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", "SEND: " + toSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + toSend);
                 if (isSuccess == 1)
                 {
-                    InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", "REC: " + received);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + received);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "() : " + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
                 // Only exceptions whose source is QMSL_CommandCenter have their message shown; for
                 // all others only the generic failure line appears.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -199,7 +198,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 {
                     // A bad stored value stops the restore at that point. Values read before it
                     // stay applied, and the later ones are skipped.
-                    InitiateMessageSend(ControlArea.OutputDisplay, "ADD_QRCT_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", e.Message);
                 }
 
                 // Closed outside the try so the key is released even when a value fails to
@@ -242,7 +241,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             int selectedColumnNumber = grdRxControlProperties.ColumnDefinitions.Count - 1;
 
             //Add the headings
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.LightBlack, null, 0.0, System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdRxControlProperties, 0, selectedColumnNumber);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Dark, null, 0.0, System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdRxControlProperties, 0, selectedColumnNumber);
             //Add the values here
 
             for (int i=0; i<= 12;i++)

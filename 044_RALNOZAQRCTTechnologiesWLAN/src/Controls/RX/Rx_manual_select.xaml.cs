@@ -15,7 +15,6 @@ using System.Windows.Data;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.Technologies.WLAN.PopulateDataSource;
 using System.Windows.Threading;
 using System.IO;
 
@@ -225,7 +224,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     String[] macID = tbRxMac.Text.Split(':');
                     if (macID.Length != 6)
                     {
-                        InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", "Length of rx MAC should be 6 bytes !");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Length of rx MAC should be 6 bytes !");
                         // Returning here happens after AddTLVCreate and several AddTLVParam calls
                         // but before AddTLVComplete is called.
                         return;
@@ -242,7 +241,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     String[] bssidID = tbRxBssid.Text.Split(':');
                     if (bssidID.Length != 6)
                     {
-                        InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", "Length of rx BSSID should be 6 bytes !");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Length of rx BSSID should be 6 bytes !");
                         return;
                     }
                     byte[] bssid = new byte[6];
@@ -273,33 +272,33 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 {
                     if (!string.IsNullOrEmpty(s))
                     {
-                        InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_MESSAGE", s);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", s);
                     }
                 }
                 /// A result of 1 means the command succeeded.
                 if (commandLength == 1)
                 {
-                    InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
 
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + this.btnRxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + this.btnRxControl.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException wlanTestInputException)
             {
-                InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + this.btnRxControl.Tag.ToString() + "() : " + wlanTestInputException.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + this.btnRxControl.Tag.ToString() + "() : " + wlanTestInputException.Message);
 
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + this.btnRxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + this.btnRxControl.Tag.ToString() + "()");
                 // Exception.Source can be null, in which case Equals throws from inside this
                 // catch.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", exception.Message);
                 }
 
             }
@@ -564,7 +563,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             // rows 1–12.
             grdRxControlProperties.ColumnDefinitions.Add(new ColumnDefinition() { Width = GridLength.Auto });
             int columnNumber = grdRxControlProperties.ColumnDefinitions.Count - 1;
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.White, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdRxControlProperties, 0, columnNumber);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdRxControlProperties, 0, columnNumber);
 
             /// This loops thru the properties to be configured
             /// in the RX operational mode. 
@@ -640,7 +639,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     case (int)Controls.WLAN_Tasks.Constants.RXCONTROLS.WLANTASKGUI_SPECTRAL_SCAN:
                         Binding bindingSpectralScan = new Binding("Spectral Scan"); 
                         bindingSpectralScan.Source = this.RxControlProperties;
-                        chkSpectralScan = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.White, false, bindingSpectralScan, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkSpectralScan = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindingSpectralScan, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkSpectralScan, grdRxControlProperties, i, columnNumber);
                         break;
                 }
@@ -699,7 +698,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             {
                 // After a parse error, execution falls through. Entries parsed before the error
                 // are still listed.
-                InitiateMessageSend(ControlArea.AddToQRCTListBox, "ADD_QRCT_ERROR_MESSAGE", e.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", e.Message);
             }
 
             // The constructor attaches the SelectionChanged handler only after this method runs,

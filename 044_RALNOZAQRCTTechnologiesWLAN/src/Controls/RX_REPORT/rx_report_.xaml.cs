@@ -382,7 +382,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                 foreach (string data in strCmd)
                 {
                     if (string.IsNullOrEmpty(data) == false)
-                        InitiateMessageSend(ControlArea.Middle, "ADD_QRCT_MESSAGE", data);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", data);
                 }
 
                 if (cnt == 1)
@@ -390,24 +390,24 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                     foreach (string data in strRsp)
                     {
                         if (string.IsNullOrEmpty(data) == false)
-                            InitiateMessageSend(ControlArea.Middle, "ADD_QRCT_MESSAGE", data);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", data);
                     }
                 }
                 else
-                    InitiateMessageSend(ControlArea.Middle, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
             }
             catch (WLANTestInputException QRCTe)
             {
-                InitiateMessageSend(ControlArea.Middle, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "() : " + QRCTe.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "() : " + QRCTe.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Middle, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
                 // ex.Source is null if no source was set, and then this line throws out of the
                 // catch block.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Middle, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }
@@ -463,7 +463,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
             // share it with the XAML labels' value side.
             int col_index = grdRxReportProperties.ColumnDefinitions.Count - 1;
 
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("PHY", ControlFactory.ControlColor.LightGray, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left),
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("PHY", ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left),
                 grdRxReportProperties, 0 , col_index);
 
             Binding myBinding;
@@ -476,7 +476,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("TotalPackets");
                             myBinding.Source = RxReportproperties;
-                            txbTotalPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbTotalPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbTotalPackets, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -484,7 +484,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("GoodPackets");
                             myBinding.Source = RxReportproperties;
-                            txbGoodPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbGoodPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbGoodPackets, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -492,7 +492,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("CRC_Error");
                             myBinding.Source = RxReportproperties;
-                            txbCrcError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbCrcError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbCrcError, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -500,7 +500,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("SEC_Error");
                             myBinding.Source = RxReportproperties;
-                            txbSecError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbSecError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbSecError, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -508,7 +508,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("RSSI");
                             myBinding.Source = RxReportproperties;
-                            rssi = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            rssi = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(rssi, grdRxReportProperties, iRow, col_index);                            
                         }
                         break;
@@ -516,7 +516,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("OtherError");
                             myBinding.Source = RxReportproperties;
-                            txbOtherError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbOtherError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbOtherError, grdRxReportProperties, iRow, col_index);                           
                         }
                         break;
@@ -524,7 +524,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("Throughput");
                             myBinding.Source = RxReportproperties;
-                            RxTput = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            RxTput = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(RxTput, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -533,7 +533,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS0");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS0 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS0 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS0, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -541,7 +541,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS1");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS1 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS1 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS1, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -549,7 +549,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS2");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS2, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -557,7 +557,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS3");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS3 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS3 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS3, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -565,7 +565,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("RadarDetectionCount");
                             myBinding.Source = RxReportproperties;
-                            RadarDetectionCount = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            RadarDetectionCount = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(RadarDetectionCount, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -607,7 +607,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("NoiseFloor");
                             myBinding.Source = RxReportproperties;
-                            txbNoiseFloor2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbNoiseFloor2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbNoiseFloor2, grdRxReportProperties, iRow, 2);
                             txbNoiseFloor2.Text = "---";
                         }
@@ -616,7 +616,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("RSSIC");
                             myBinding.Source = RxReportproperties;
-                            txbRSSIC2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbRSSIC2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbRSSIC2, grdRxReportProperties, iRow, 2);
                             txbRSSIC2.Text = "---";
                         }
@@ -625,7 +625,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("EVM");
                             myBinding.Source = RxReportproperties;
-                            txbEVM2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbEVM2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbEVM2, grdRxReportProperties, iRow, 2);
                             txbEVM2.Text = "---";
                         }
@@ -634,7 +634,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
             }
 
             int col_index = grdRxReportProperties.ColumnDefinitions.Count - 1;
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("PHY", ControlFactory.ControlColor.LightGray, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left),
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("PHY", ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left),
                 grdRxReportProperties, 0, col_index);
 
             for (int iRow = 1; iRow <= 18; iRow++)
@@ -645,7 +645,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("TotalPackets");
                             myBinding.Source = RxReportproperties;
-                            txb2TotalPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txb2TotalPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txb2TotalPackets, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -653,7 +653,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("GoodPackets");
                             myBinding.Source = RxReportproperties;
-                            txb2GoodPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txb2GoodPackets = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txb2GoodPackets, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -661,7 +661,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("CRC_Error");
                             myBinding.Source = RxReportproperties;
-                            txb2CrcError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txb2CrcError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txb2CrcError, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -669,7 +669,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("SEC_Error");
                             myBinding.Source = RxReportproperties;
-                            txb2SecError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txb2SecError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txb2SecError, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -677,7 +677,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("RSSI");
                             myBinding.Source = RxReportproperties;
-                            rssi2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            rssi2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(rssi2, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -688,7 +688,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                             // This replaces txbOtherError, along with the pilot EVM and radar
                             // fields below. Later writes then go to the second column's cells, not
                             // the first.
-                            txbOtherError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            txbOtherError = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(txbOtherError, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -696,7 +696,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("Throughput");
                             myBinding.Source = RxReportproperties;
-                            Rx2Tput = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            Rx2Tput = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(Rx2Tput, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -705,7 +705,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS0");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS0 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS0 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS0, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -713,7 +713,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS1");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS1 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS1 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS1, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -721,7 +721,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS2");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS2 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS2, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -729,7 +729,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("PilotEvmS3");
                             myBinding.Source = RxReportproperties;
-                            PilotEvmS3 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            PilotEvmS3 = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(PilotEvmS3, grdRxReportProperties, iRow, col_index);
                         }
                         break;
@@ -737,7 +737,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         {
                             myBinding = new Binding("RadarDetectionCount");
                             myBinding.Source = RxReportproperties;
-                            RadarDetectionCount = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.LightGray, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                            RadarDetectionCount = ControlFactory.GetQTextBlock(String.Empty, ControlFactory.ControlColor.Light, myBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                             ControlFactory.AddControlInGrid(RadarDetectionCount, grdRxReportProperties, iRow, col_index);
                         }
                         break;

@@ -10,6 +10,8 @@ using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
+
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
 {
     /// <summary>
@@ -76,25 +78,25 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                 txbSecError.Text = SecError.ToString();
 
                 //Display command sent in TestLogs
-                InitiateMessageSend(ControlArea.COM_LOGS, "ADD_QRCT_MESSAGE", "SEND: " + sendMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sendMessage);
                 //Display command in Dtr logs
                 if (flags == 1)
-                    InitiateMessageSend(ControlArea.COM_LOGS, "ADD_QRCT_MESSAGE", "REC: " + recMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + recMessage);
                 else
-                    InitiateMessageSend(ControlArea.COM_LOGS, "ADD_QRCT_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
             }
             catch (Common.WLANTestInputException ex)
             {
                 // Input errors carry their own message, so it is added to the failure line.
-                InitiateMessageSend(ControlArea.COM_LOGS, "ADD_QRCT_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "() : " + ex.Message);
             }
             catch (Exception ex)
             {
                 // Other exceptions log only the command name. The exception text is added just
                 // when it came from QMSL_CommandCenter.
-                InitiateMessageSend(ControlArea.COM_LOGS, "ADD_QRCT_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxReport.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.COM_LOGS, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
 
@@ -136,7 +138,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
             // With two columns this is 1, the value column next to the labels in column 0.
             int channelColomn = grdRxReportProperties.ColumnDefinitions.Count - 1;
             // Row 0 holds the "Group" header above the values.
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.TEXT_BLOCK, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdRxReportProperties, 0, channelColomn);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Dark, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdRxReportProperties, 0, channelColomn);
             // Only i = 1 to 4 creates a control. Their rows line up with the Total Packets, RSSI,
             // CRC Error and SEC Error labels in the XAML.
             for (int i = 1; i <= 12; i++)
@@ -148,25 +150,25 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                         // A wrong name fails silently and leaves the block empty.
                         Binding bindingTotalPackets = new Binding("TotalPackets");
                         bindingTotalPackets.Source = RxReportproperties;
-                        txbTotalPackets = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.TEXT_BLOCK, bindingTotalPackets, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        txbTotalPackets = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, bindingTotalPackets, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                         ControlFactory.AddControlInGrid(txbTotalPackets, grdRxReportProperties, i, channelColomn);
                         break;
                     case 2:
                         Binding bindingRSSI = new Binding("RSSI");
                         bindingRSSI.Source = RxReportproperties;
-                        txbRSSI = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.TEXT_BLOCK, bindingRSSI, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        txbRSSI = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, bindingRSSI, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                         ControlFactory.AddControlInGrid(txbRSSI, grdRxReportProperties, i, channelColomn);
                         break;
                     case 3:
                         Binding bindingCrcError = new Binding("CRC_Error");
                         bindingCrcError.Source = RxReportproperties;
-                        txbCrcError = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.TEXT_BLOCK, bindingCrcError, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        txbCrcError = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, bindingCrcError, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                         ControlFactory.AddControlInGrid(txbCrcError, grdRxReportProperties, i, channelColomn);
                         break;
                     case 4:
                         Binding bindingSecError = new Binding("SEC_Error");
                         bindingSecError.Source = RxReportproperties;
-                        txbSecError = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.TEXT_BLOCK, bindingSecError, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        txbSecError = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, bindingSecError, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                         ControlFactory.AddControlInGrid(txbSecError, grdRxReportProperties, i, channelColomn);
                         break;                        
                 }

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
-using RALNOZA.QRCT.Technologies.WLAN.Messages.Spectral_Scan;
-using RALNOZA.QRCT.Technologies.WLAN.Parameters;
 using System.ComponentModel;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan

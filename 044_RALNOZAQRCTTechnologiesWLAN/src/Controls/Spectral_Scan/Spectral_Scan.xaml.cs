@@ -95,17 +95,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
                 // The chart window labels this axis in kHz.
                 double[] FreqArr = freq.Select(r => r * 1000).ToArray();
                 foreach(string s in Result)
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", s);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", s);
 
                 // A flag of 1 means success; any other value is logged as a failure, but the
                 // returned arrays are still stored below.
                 if (flag == 1)
                 {
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_ERROR_MESSAGE", "Failed: Spectral Scan()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: Spectral Scan()");
                 }
 
                 // A fresh IQSet replaces the previous capture, so chart and CSV always show the
@@ -124,16 +124,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_ERROR_MESSAGE", "Failed: Spectral_SCAN() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: Spectral_SCAN() : " + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_ERROR_MESSAGE", "Failed: Spectral_SCAN()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: Spectral_SCAN()");
 
                 // Source can be null, which would throw inside this catch.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
                 // On a chart failure the option is unchecked, so checking it again retries the
                 // load.
                 rb.IsChecked = false;
-                InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_ERROR_MESSAGE", "Failed to load IQ charts.");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed to load IQ charts.");
             }
         }
 
@@ -250,16 +250,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
             {
                 if (TestUtilities.SaveIqSamplesToCsv(IqCaptureproperties.IqSet, FileSaveLocations.RxIqCaptureCsvSaveLocation, txtRxIqCsvSaveLocation.Text))
                 {
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", ".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
                 }
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to save Rx IQ data to .csv");
             }
         }
 
@@ -284,7 +284,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", "Failed to select folder");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to select folder");
                 FileSaveLocations.RxIqCaptureCsvSaveLocation = @"C:\Talvavan\ELBERIA\QRCT\Logs";
             }
         }
@@ -338,12 +338,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
                 if (IQCaptureChartWindow.PlotFDomain())
                     IQCaptureChartWindow.ShowDialog();
                 else
-                    InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", "Failed to load Chart");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load Chart");
 
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.TOP, "ADD_QRCT_MESSAGE", "Failed to load Chart");  
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load Chart");  
             }
         }
 
@@ -374,7 +374,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
                         Binding BW_binding = new Binding("Bandwidth");
                         BW_binding.Source = SpectralScanproperties;
 
-                        txb_BW = ControlFactory.GetQTextBox(string.Empty, BW_binding, 0, ControlFactory.ControlSize.SMALL);
+                        txb_BW = ControlFactory.GetQTextBox(string.Empty, BW_binding, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txb_BW, grdSpectralScanProperties, i, rxMeasColumnCount);
                         break;
 
@@ -382,7 +382,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Spectral_Scan {
                         Binding NF_binding = new Binding("NoiseFloor");
                         NF_binding.Source = SpectralScanproperties;
 
-                        txb_NF = ControlFactory.GetQTextBox(string.Empty, NF_binding, 0, ControlFactory.ControlSize.SMALL);
+                        txb_NF = ControlFactory.GetQTextBox(string.Empty, NF_binding, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txb_NF, grdSpectralScanProperties, i, rxMeasColumnCount);
                         break;
 

@@ -302,7 +302,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     foreach (string command in sCommand)
                     {
                         if (!String.IsNullOrEmpty(command))
-                            InitiateMessageSend(ControlArea.AssemblyNetworkAnalysis, "ADD_QRCT_MESSAGE", command);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", command);
                     }
 
                     // The array and index are reset so PHY 1's batch starts at slot 0 and does not
@@ -319,28 +319,28 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 if (result == 1)
                 {
                     string reply = "REC: SUCCESS\r\n";
-                    InitiateMessageSend(ControlArea.AssemblyNetworkAnalysis, "ADD_QRCT_MESSAGE", reply);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", reply);
                 }
                 else
                 {
                     // Reached when the last completion did not return 1. The button's Tag names
                     // the failed operation in the log.
-                    InitiateMessageSend(ControlArea.AssemblyNetworkAnalysis, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException wie)
             {
-                InitiateMessageSend(ControlArea.AssemblyNetworkAnalysis, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + wie.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + wie.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.AssemblyNetworkAnalysis, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
 
                 // The exception text is shown only when it comes from QMSL_CommandCenter; all
                 // other exceptions log just the generic failure line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.AssemblyNetworkAnalysis, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
                 }
             }
         }
@@ -680,7 +680,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             int columnIndex = grdTxControlProperties.ColumnDefinitions.Count - 1;
 
             ControlFactory.AddControlInGrid(
-                ControlFactory.GetQTextBlock("PHY", ControlFactory.ControlColor.Black, null),
+                ControlFactory.GetQTextBlock("PHY", ControlFactory.ControlColor.Dark, null),
                 grdTxControlProperties,
                 0,
                 columnIndex
@@ -740,7 +740,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                         // reads them from there.
                         Binding bPower = new Binding("TxPower");
                         bPower.Source = newTxControl;
-                        txbTxPower = ControlFactory.GetQTextBox(String.Empty, bPower, 0, ControlFactory.ControlSize.Small);
+                        txbTxPower = ControlFactory.GetQTextBox(String.Empty, bPower, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbTxPower, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.HT_mode:
@@ -764,13 +764,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     case (int)TxControlProperties.PropertySelected.DutyCycle:                        
                         Binding bDutyCycle = new Binding("DutyCycle");
                         bDutyCycle.Source = newTxControl;
-                        txbDutyCycle = ControlFactory.GetQTextBox(String.Empty, bDutyCycle, 0, ControlFactory.ControlSize.Small);
+                        txbDutyCycle = ControlFactory.GetQTextBox(String.Empty, bDutyCycle, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbDutyCycle, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.NumPackets:
                         Binding bNumPackets = new Binding("NumPackets");
                         bNumPackets.Source = newTxControl;
-                        txbNumPackets = ControlFactory.GetQTextBox(String.Empty, bNumPackets, 0, ControlFactory.ControlSize.Small);
+                        txbNumPackets = ControlFactory.GetQTextBox(String.Empty, bNumPackets, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbNumPackets, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.ANI:
@@ -788,13 +788,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     case (int)TxControlProperties.PropertySelected.AIFSN:
                         Binding bAIFSN = new Binding("AIFSN");
                         bAIFSN.Source = newTxControl;
-                        txbAIFSN = ControlFactory.GetQTextBox(String.Empty, bAIFSN, 0, ControlFactory.ControlSize.Small);
+                        txbAIFSN = ControlFactory.GetQTextBox(String.Empty, bAIFSN, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbAIFSN, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.PacketSize:
                         Binding bPacketSize = new Binding("PacketSize");
                         bPacketSize.Source = newTxControl;
-                        txbPacketSize = ControlFactory.GetQTextBox(String.Empty, bPacketSize, 0, ControlFactory.ControlSize.Small);
+                        txbPacketSize = ControlFactory.GetQTextBox(String.Empty, bPacketSize, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbPacketSize, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.Antenna:
@@ -818,31 +818,31 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     case (int)TxControlProperties.PropertySelected.LDPC:
                         Binding bLDPC = new Binding("LDPC");
                         bLDPC.Source = newTxControl;
-                        chkLDPC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Black, false, bLDPC, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkLDPC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, bLDPC, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkLDPC, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.STBC:
                         Binding bSTBC = new Binding("STBC");
                         bSTBC.Source = newTxControl;
-                        chkSTBC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Black, false, bSTBC, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkSTBC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, bSTBC, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkSTBC, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.DPDMode:
                         Binding bDPDMode = new Binding("DPDMode");
                         bDPDMode.Source = newTxControl;
-                        chkDPDMode = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Black, false, bDPDMode, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkDPDMode = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, bDPDMode, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkDPDMode, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.HeavyClip:
                         Binding bHeavyClip = new Binding("HeavyClip");
                         bHeavyClip.Source = newTxControl;
-                        chkHeavyClip = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Black, false, bHeavyClip, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkHeavyClip = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, bHeavyClip, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkHeavyClip, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.Aggregate:
                         Binding bAggregate = new Binding("Aggregate");
                         bAggregate.Source = newTxControl;
-                        txbAggregate = ControlFactory.GetQTextBox(String.Empty, bAggregate, 0, ControlFactory.ControlSize.Small);
+                        txbAggregate = ControlFactory.GetQTextBox(String.Empty, bAggregate, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbAggregate, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.TxPattern:
@@ -854,19 +854,19 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     case (int)TxControlProperties.PropertySelected.GainIndex:
                         Binding bGainIndex = new Binding("GainIndex");
                         bGainIndex.Source = newTxControl;
-                        txbGain_Index = ControlFactory.GetQTextBox(String.Empty, bGainIndex, 0, ControlFactory.ControlSize.Small);
+                        txbGain_Index = ControlFactory.GetQTextBox(String.Empty, bGainIndex, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbGain_Index, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.DACGain:
                         Binding bDACGain = new Binding("DACGain");
                         bDACGain.Source = newTxControl;
-                        txbDAC_Gain = ControlFactory.GetQTextBox(String.Empty, bDACGain, 0, ControlFactory.ControlSize.Small);
+                        txbDAC_Gain = ControlFactory.GetQTextBox(String.Empty, bDACGain, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbDAC_Gain, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.PACFG:
                         Binding bPA_CFG = new Binding("PACFG");
                         bPA_CFG.Source = newTxControl;
-                        txbPA_CFG = ControlFactory.GetQTextBox(String.Empty, bPA_CFG, 0, ControlFactory.ControlSize.Small);
+                        txbPA_CFG = ControlFactory.GetQTextBox(String.Empty, bPA_CFG, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbPA_CFG, grdTxControlProperties, row, columnIndex);
                         break;
                     case (int)TxControlProperties.PropertySelected.Channel_Bonding:

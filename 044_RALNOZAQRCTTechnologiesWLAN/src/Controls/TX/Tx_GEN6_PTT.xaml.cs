@@ -371,7 +371,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             else
                 antenna = 1;
             TargetFactory.Target.AccessPoint.ANTENNA_SELECT(antenna, ref resultsPayLoad);
-            this.InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
         private void enableChains()
         {
@@ -381,7 +381,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             byte chains =
                         System.Convert.ToByte(((CFtmDataPair)cboChainSelect.SelectedItem).valueMember);
             TargetFactory.Target.AccessPoint.ENABLE_CHAINS(chains, ref resultsPayLoad);
-            this.InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
 
         } 
 
@@ -693,19 +693,19 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     TargetFactory.Target.AccessPoint.SET_CHANNEL_GEN6_V2(1, 0, ref resultsPayLoad);
                 else
                     TargetFactory.Target.AccessPoint.SET_CHANNEL_GEN6_V2(2, 0, ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
                 TargetFactory.Target.AccessPoint.GEN6_ENABLE_DPD(1, ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
             else
             {
                 TargetFactory.Target.AccessPoint.GEN6_ENABLE_DPD(0, ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
             // This final tune runs in both DPD modes, so the target always ends on the selected
             // channel and subband.
             TargetFactory.Target.AccessPoint.SET_CHANNEL_GEN6_V2(channelToSet, subband, ref resultsPayLoad);
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
 
         private void cboChannelBonding_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -936,7 +936,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             if (modeVal < 255)
             {
                 TargetFactory.Target.AccessPoint.GEN6_CLOSE_TPC_LOOP_V2(modeVal, ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
         }
         /// <summary>
@@ -1040,11 +1040,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 
                 UInt32 combinedGains = ((rfGain << 16) | ((uint)digGainToSend & 0x00FFFF));
                 TargetFactory.Target.AccessPoint.GEN6_SET_TX_WAVEFORM_GAIN_V2(combinedGains, ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
             else
             {
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", "not support");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "not support");
             }
         }
 
@@ -1065,7 +1065,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 txtTxPower.Text = "16";
             }
             TargetFactory.Target.AccessPoint.GEN6_SET_CLOSED_LOOP_POWER(power_dBm, ref resultsPayLoad);  
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
 
         private void bnSetTxPower_Click(object sender, System.EventArgs e)
@@ -1392,7 +1392,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             TargetFactory.Target.AccessPoint.Tx_SET_FRAME_GEN6(
                 numFrames, pldSize, pldType, techMode, txTimeOffset,
                 Convert.ToByte(fcs), GEN6rateVal, Opts, ref resultsPayLoad);  
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
 
         private void bnSetTxFrame_Click(object sender, System.EventArgs e)
@@ -1427,7 +1427,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             }
             String resultsPayLoad = string.Empty;
             TargetFactory.Target.AccessPoint.TX_PKT_START_STOP_GEN6(Convert.ToByte(onOff), ref resultsPayLoad);
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
 
         /// <param name="source">0-FIXED prot iso 1-TPC, 2-FIXED, 3-TABLE</param>
@@ -1437,7 +1437,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             if ((WlanID == strWcn3660) || (WlanID == strWcn3680) || (WlanID == strWcn3620))
             {
                 TargetFactory.Target.AccessPoint.GEN6_SET_PWR_INDEX_SOURCE(source, ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
         }
 
@@ -1629,7 +1629,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 UInt32 combinedGains = (UInt32)(rfGain << 16) | (signedBBgain & 0x00FFFF);
                 TargetFactory.Target.AccessPoint.TX_WAVEFORM_GAIN_V2_GEN6(combinedGains, ref resultsPayLoad);
             }
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
 
         private void bnStartTxWaveform_Click(object sender, System.EventArgs e)
@@ -1638,13 +1638,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             // The tone number comes from the combo text, so it must parse as an integer; the
             // second argument is always 255.
             TargetFactory.Target.AccessPoint.GEN6_GEN_RF_CW(Convert.ToInt32(cboCwToneNum.Text), 255, ref resultsPayLoad);  
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
 
             resultsPayLoad = String.Empty;
             if (cb3660RfWaveform.IsChecked == true)
             {
                 TargetFactory.Target.AccessPoint.GEN6_START_RF_WAVEFORM(ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
         }
 
@@ -1657,11 +1657,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             if (cb3660RfWaveform.IsChecked == true)
             {
                 TargetFactory.Target.AccessPoint.GEN6_STOP_RF_WAVEFORM(ref resultsPayLoad);
-                InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
             resultsPayLoad = String.Empty;
             TargetFactory.Target.AccessPoint.GEN6_STOP_WAVEFORM(ref resultsPayLoad);
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
         }
 
         private void cbTxStatus_CheckedChanged(object sender, System.EventArgs e)
@@ -1705,9 +1705,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             EnableRawAdcDisplay();
             // The counters returned are the counts since the previous query; they are added to the
             // running totals below.
-            TargetFactory.Target.AccessPoint.GEN6_QUERY_TX_STATUS(ref pktGenStaus, ref pdRawAdc, ref legacy, ref b11_short, ref b11_long, ref gsi_20,
-                ref gsi_40, ref mms_20, ref mms_40, ref b11ac, ref total, ref resultsPayLoad);
-            InitiateMessageSend(ControlArea.STREAM_ONLY, "ADD_QRCT_MESSAGE", resultsPayLoad);
+            TargetFactory.Target.AccessPoint.GEN6_QUERY_TX_STATUS(out pktGenStaus, out pdRawAdc, out legacy, out b11_short, out b11_long, out gsi_20,
+                out gsi_40, out mms_20, out mms_40, out b11ac, out total, ref resultsPayLoad);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
 
             byte statusRisingEdge = 1;
             // Only a status of 1 counts as running; any other value shows OFF and skips

@@ -9,9 +9,7 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 using RALNOZA.QRCT.ModuleLib.Controls;
-using RALNOZA.QRCT.Technologies.WLAN.ELBERIA_Exposed;
 using RALNOZA.QRCT.ModuleLib.Helpers;
-using static RALNOZA.QRCT.Technologies.WLAN.Controls.Common.Constants;
 using Microsoft.Win32;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
@@ -86,23 +84,23 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 // The selection is saved only after the transmit call returns without throwing. A
                 // failed start leaves the last saved settings as they were.
                 saveTxSelection();
-                InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", "SEND: " + sentLine);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentLine);
                 if (status == 1)
-                    InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", "REC: " + rxLine);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxLine);
                 else
-                    InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
                 // The exception text is forwarded only for exceptions from QMSL_CommandCenter. For
                 // any other source, only the generic failure line is logged.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", (ex.Message));
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (ex.Message));
             }
         }
 
@@ -206,7 +204,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 }
                 catch (Exception exe)
                 {
-                    InitiateMessageSend(ControlArea.MAIN_APPLICATION, "ADD_QRCT_MESSAGE", exe.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exe.Message);
                 }
                 Rk_WlanTx.Close();
             }

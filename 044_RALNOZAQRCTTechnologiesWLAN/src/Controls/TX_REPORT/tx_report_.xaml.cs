@@ -5,12 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using RALNOZA.QRCT.QMSL.Command_Center;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib;
-using QMSLNet;
-using MSR.LST.Net.Rtp;
 using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 
 namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
@@ -131,7 +128,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
             //PHY
             ControlFactory.AddControlInGrid(
                 ControlFactory.GetQTextBlock("PHY",
-                ControlFactory.ControlColor.DarkBackground,
+                ControlFactory.ControlColor.Dark,
                 null),
                 grdTxReportProperties,
                 0, colIndex);
@@ -148,7 +145,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRGdPktBinding = new System.Windows.Data.Binding("GoodPackets");
                         TxRGdPktBinding.Source = this.txreportproperties;
                         txtTxRGdPkt = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRGdPktBinding);
                         ControlFactory.AddControlInGrid(txtTxRGdPkt,
                             grdTxReportProperties,
@@ -161,7 +158,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRTemp1Binding = new System.Windows.Data.Binding("ThermCal1");
                         TxRTemp1Binding.Source = this.txreportproperties;
                         txtTxRTemp1 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRTemp1Binding);
                         ControlFactory.AddControlInGrid(txtTxRTemp1,
                             grdTxReportProperties,
@@ -174,7 +171,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRTemp2Binding = new System.Windows.Data.Binding("ThermCal2");
                         TxRTemp2Binding.Source = this.txreportproperties;
                         txtTxRTemp2 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRTemp2Binding);
                         ControlFactory.AddControlInGrid(txtTxRTemp2,
                             grdTxReportProperties,
@@ -187,7 +184,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRSSIBinding = new System.Windows.Data.Binding("RSSI");
                         TxRSSIBinding.Source = this.txreportproperties;
                         TxRSSI = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRSSIBinding);
                         ControlFactory.AddControlInGrid(TxRSSI,
                             grdTxReportProperties,
@@ -200,7 +197,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRputBinding = new System.Windows.Data.Binding("Throughput");
                         TxRputBinding.Source = this.txreportproperties;
                         txtTxRput = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRputBinding);
                         ControlFactory.AddControlInGrid(txtTxRput,
                             grdTxReportProperties,
@@ -213,7 +210,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRGainBinding = new System.Windows.Data.Binding("GainIndex");
                         TxRGainBinding.Source = this.txreportproperties;
                         txtTxRGainIxd = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRGainBinding);
                         ControlFactory.AddControlInGrid(txtTxRGainIxd,
                             grdTxReportProperties,
@@ -226,7 +223,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRDacGainBinding = new System.Windows.Data.Binding("DacGain");
                         TxRDacGainBinding.Source = this.txreportproperties;
                         txtTxRDacGain = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRDacGainBinding);
                         ControlFactory.AddControlInGrid(txtTxRDacGain,
                             grdTxReportProperties,
@@ -238,7 +235,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRPAcfgBinding = new System.Windows.Data.Binding("PACFG");
                         TxRPAcfgBinding.Source = this.txreportproperties;
                         txtTxRPAcfg = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRPAcfgBinding);
                         ControlFactory.AddControlInGrid(txtTxRPAcfg,
                             grdTxReportProperties,
@@ -251,7 +248,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRpdadc1Binding = new System.Windows.Data.Binding("PDADC1");
                         TxRpdadc1Binding.Source = this.txreportproperties;
                         txtTxRpdadc1 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRpdadc1Binding);
                         ControlFactory.AddControlInGrid(txtTxRpdadc1,
                             grdTxReportProperties,
@@ -264,7 +261,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRpdadc2Binding = new System.Windows.Data.Binding("PDADC2");
                         TxRpdadc2Binding.Source = this.txreportproperties;
                         txtTxRpdadc2 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRpdadc2Binding);
                         ControlFactory.AddControlInGrid(txtTxRpdadc2,
                             grdTxReportProperties,
@@ -277,7 +274,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRpdadc3Binding = new System.Windows.Data.Binding("PDADC3");
                         TxRpdadc3Binding.Source = this.txreportproperties;
                         txtTxRpdadc3 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRpdadc3Binding);
                         ControlFactory.AddControlInGrid(txtTxRpdadc3,
                             grdTxReportProperties,
@@ -290,7 +287,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRpdadc4Binding = new System.Windows.Data.Binding("PDADC4");
                         TxRpdadc4Binding.Source = this.txreportproperties;
                         txtTxRpdadc4 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRpdadc4Binding);
                         ControlFactory.AddControlInGrid(txtTxRpdadc4,
                             grdTxReportProperties,
@@ -303,7 +300,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRLatestMeasPwrOut1Binding = new System.Windows.Data.Binding("LatestMeasPwrOut1");
                         TxRLatestMeasPwrOut1Binding.Source = this.txreportproperties;
                         txtTxRlatestMeasPwrOut1 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRLatestMeasPwrOut1Binding);
                         ControlFactory.AddControlInGrid(txtTxRlatestMeasPwrOut1,
                             grdTxReportProperties,
@@ -316,7 +313,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRLatestMeasPwrOut2Binding = new System.Windows.Data.Binding("LatestMeasPwrOut2");
                         TxRLatestMeasPwrOut2Binding.Source = this.txreportproperties;
                         txtTxRlatestMeasPwrOut2 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRLatestMeasPwrOut2Binding);
                         ControlFactory.AddControlInGrid(txtTxRlatestMeasPwrOut2,
                             grdTxReportProperties,
@@ -329,7 +326,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRLatestMeasPwrOut3Binding = new System.Windows.Data.Binding("LatestMeasPwrOut3");
                         TxRLatestMeasPwrOut3Binding.Source = this.txreportproperties;
                         txtTxRlatestMeasPwrOut3 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRLatestMeasPwrOut3Binding);
                         ControlFactory.AddControlInGrid(txtTxRlatestMeasPwrOut3,
                             grdTxReportProperties,
@@ -342,7 +339,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         TxRLatestMeasPwrOut4Binding = new System.Windows.Data.Binding("LatestMeasPwrOut4");
                         TxRLatestMeasPwrOut4Binding.Source = this.txreportproperties;
                         txtTxRlatestMeasPwrOut4 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             TxRLatestMeasPwrOut4Binding);
                         ControlFactory.AddControlInGrid(txtTxRlatestMeasPwrOut4,
                             grdTxReportProperties,
@@ -366,7 +363,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
             //PHY
             ControlFactory.AddControlInGrid(
                 ControlFactory.GetQTextBlock("PHY",
-                ControlFactory.ControlColor.DarkBackground,
+                ControlFactory.ControlColor.Dark,
                 null),
                 grdTxReportProperties,
                 0, colIndex);
@@ -381,7 +378,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RGdPktBinding = new System.Windows.Data.Binding("GoodPackets");
                         Tx2RGdPktBinding.Source = this.txreportproperties;
                         txtTx2RGdPkt = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RGdPktBinding);
                         ControlFactory.AddControlInGrid(txtTx2RGdPkt,
                             grdTxReportProperties,
@@ -394,7 +391,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RTemp1Binding = new System.Windows.Data.Binding("ThermCal1");
                         Tx2RTemp1Binding.Source = this.txreportproperties;
                         txtTx2RTemp1 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RTemp1Binding);
                         ControlFactory.AddControlInGrid(txtTx2RTemp1,
                             grdTxReportProperties,
@@ -407,7 +404,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RTemp2Binding = new System.Windows.Data.Binding("ThermCal2");
                         Tx2RTemp2Binding.Source = this.txreportproperties;
                         txtTx2RTemp2 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RTemp2Binding);
                         ControlFactory.AddControlInGrid(txtTx2RTemp2,
                             grdTxReportProperties,
@@ -420,7 +417,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RSSIBinding = new System.Windows.Data.Binding("RSSI");
                         Tx2RSSIBinding.Source = this.txreportproperties;
                         Tx2RSSI = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RSSIBinding);
                         ControlFactory.AddControlInGrid(Tx2RSSI,
                             grdTxReportProperties,
@@ -433,7 +430,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RputBinding = new System.Windows.Data.Binding("Throughput");
                         Tx2RputBinding.Source = this.txreportproperties;
                         txtTx2Rput = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RputBinding);
                         ControlFactory.AddControlInGrid(txtTx2Rput,
                             grdTxReportProperties,
@@ -446,7 +443,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RGainBinding = new System.Windows.Data.Binding("GainIndex");
                         Tx2RGainBinding.Source = this.txreportproperties;
                         txtTx2RGainIxd = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RGainBinding);
                         ControlFactory.AddControlInGrid(txtTx2RGainIxd,
                             grdTxReportProperties,
@@ -459,7 +456,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RDacGainBinding = new System.Windows.Data.Binding("DacGain");
                         Tx2RDacGainBinding.Source = this.txreportproperties;
                         txtTx2RDacGain = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RDacGainBinding);
                         ControlFactory.AddControlInGrid(txtTx2RDacGain,
                             grdTxReportProperties,
@@ -471,7 +468,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RPAcfgBinding = new System.Windows.Data.Binding("PACFG");
                         Tx2RPAcfgBinding.Source = this.txreportproperties;
                         txtTx2RPAcfg = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RPAcfgBinding);
                         ControlFactory.AddControlInGrid(txtTx2RPAcfg,
                             grdTxReportProperties,
@@ -484,7 +481,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2Rpdadc1Binding = new System.Windows.Data.Binding("PDADC1");
                         Tx2Rpdadc1Binding.Source = this.txreportproperties;
                         txtTx2Rpdadc1 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2Rpdadc1Binding);
                         ControlFactory.AddControlInGrid(txtTx2Rpdadc1,
                             grdTxReportProperties,
@@ -497,7 +494,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2Rpdadc2Binding = new System.Windows.Data.Binding("PDADC2");
                         Tx2Rpdadc2Binding.Source = this.txreportproperties;
                         txtTx2Rpdadc2 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2Rpdadc2Binding);
                         ControlFactory.AddControlInGrid(txtTx2Rpdadc2,
                             grdTxReportProperties,
@@ -510,7 +507,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2Rpdadc3Binding = new System.Windows.Data.Binding("PDADC3");
                         Tx2Rpdadc3Binding.Source = this.txreportproperties;
                         txtTx2Rpdadc3 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2Rpdadc3Binding);
                         ControlFactory.AddControlInGrid(txtTx2Rpdadc3,
                             grdTxReportProperties,
@@ -523,7 +520,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2Rpdadc4Binding = new System.Windows.Data.Binding("PDADC4");
                         Tx2Rpdadc4Binding.Source = this.txreportproperties;
                         txtTx2Rpdadc4 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2Rpdadc4Binding);
                         ControlFactory.AddControlInGrid(txtTx2Rpdadc4,
                             grdTxReportProperties,
@@ -536,7 +533,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RLatestMeasPwrOut1Binding = new System.Windows.Data.Binding("LatestMeasPwrOut1");
                         Tx2RLatestMeasPwrOut1Binding.Source = this.txreportproperties;
                         txtTx2RlatestMeasPwrOut1 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RLatestMeasPwrOut1Binding);
                         ControlFactory.AddControlInGrid(txtTx2RlatestMeasPwrOut1,
                             grdTxReportProperties,
@@ -549,7 +546,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RLatestMeasPwrOut2Binding = new System.Windows.Data.Binding("LatestMeasPwrOut2");
                         Tx2RLatestMeasPwrOut2Binding.Source = this.txreportproperties;
                         txtTx2RlatestMeasPwrOut2 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RLatestMeasPwrOut2Binding);
                         ControlFactory.AddControlInGrid(txtTx2RlatestMeasPwrOut2,
                             grdTxReportProperties,
@@ -562,7 +559,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RLatestMeasPwrOut3Binding = new System.Windows.Data.Binding("LatestMeasPwrOut3");
                         Tx2RLatestMeasPwrOut3Binding.Source = this.txreportproperties;
                         txtTx2RlatestMeasPwrOut3 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RLatestMeasPwrOut3Binding);
                         ControlFactory.AddControlInGrid(txtTx2RlatestMeasPwrOut3,
                             grdTxReportProperties,
@@ -575,7 +572,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                         Tx2RLatestMeasPwrOut4Binding = new System.Windows.Data.Binding("LatestMeasPwrOut4");
                         Tx2RLatestMeasPwrOut4Binding.Source = this.txreportproperties;
                         txtTx2RlatestMeasPwrOut4 = ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.DarkBackground,
+                            ControlFactory.ControlColor.Dark,
                             Tx2RLatestMeasPwrOut4Binding);
                         ControlFactory.AddControlInGrid(txtTx2RlatestMeasPwrOut4,
                             grdTxReportProperties,
@@ -880,7 +877,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                 {
                     if (!String.IsNullOrEmpty(enty))
                     {
-                        InitiateMessageSend(ControlArea.Logger, "ADD_QRCT_MESSAGE", enty);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", enty);
                     }
                 }
 
@@ -893,30 +890,30 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                     {
                         if (!String.IsNullOrEmpty(enty))
                         {
-                            InitiateMessageSend(ControlArea.Logger, "ADD_QRCT_MESSAGE", enty);
+                            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", enty);
                         }
                     }
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Logger, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxOFF.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxOFF.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException cfException)
             {
                 // Input errors carry a message, so it is appended to the failure line built from
                 // the button's Tag.
-                InitiateMessageSend(ControlArea.Logger, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxOFF.Tag.ToString() + "() : " + cfException.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxOFF.Tag.ToString() + "() : " + cfException.Message);
             }
             catch (Exception exc)
             {
-                InitiateMessageSend(ControlArea.Logger, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxOFF.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxOFF.Tag.ToString() + "()");
                 // Only exceptions raised by the command-centre library add their message to the
                 // log. Others log just the generic failure line. Source can be null for some
                 // exceptions, which would make this Equals call throw.
                 if (exc.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Logger, "ADD_QRCT_ERROR_MESSAGE", exc.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", exc.Message);
                 }
             }
         }

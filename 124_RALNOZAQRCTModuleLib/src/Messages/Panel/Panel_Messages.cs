@@ -44,6 +44,9 @@ namespace RALNOZA.QRCT.ModuleLib.Messages.Panel
     /// </summary>
     public class PanelMessages
     {
+        /// <summary>The message a panel gets when a download has finished.</summary>
+        public class DOWNLOAD_COMPLETE : PanelMessages { }
+
         public PanelMessages()
         {
 

@@ -6,9 +6,9 @@ using System.Linq;
 using System.Windows;
 
 using RALNOZA.ELNEVIK.DM.DataStructures;
-using RALNOZA.ELNEVIK.DM.DataStructures.ConfigurationDialogs;
+using FileSystemItemsGroupingCollection = RALNOZA.PritaLio.PritaLioInterface.FileSystemItemsGroupingCollection;
 using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
-using RALNOZA.QDM.Libraries.DBAccessLibrary.DataAccessManager;
+using RALNOZA.QDM.Libraries.DBAccessLibrary;
 using RALNOZA.PritaLio.PritaLioInterface;
 using RALNOZA.PritaLio.Utilities;
 

@@ -11,7 +11,7 @@ using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Services;
 using RALNOZA.QRCT.ModuleLib.Util;
 using RALNOZA.QRCT.Technologies.WiGigController;
-using RALNOZA.WPF.CustomControls;
+using RALNOZA.WPF.Controls.CustomControls;
 using RALNOZA.WPF.CustomControls.BBPage.Xif;
 using RALNOZA.WPF.CustomControls.RFPage.Custom;
 using RALNOZA.WPF.CustomControls.RFPage.Generic;

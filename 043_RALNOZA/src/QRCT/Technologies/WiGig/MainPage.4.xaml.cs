@@ -11,7 +11,7 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.WPF.CustomControls;
+using RALNOZA.WPF.Controls.CustomControls;
 using System.Windows.Interop;
 using System.Windows.Controls;
 using System.Xaml;

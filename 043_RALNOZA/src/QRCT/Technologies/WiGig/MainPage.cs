@@ -4,7 +4,7 @@ using RALNOZA.QRCT.ModuleLib.Messages.CoreHELPER;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.ModuleLib.Modules;
 using RALNOZA.QRCT.ModuleLib.Resources;
-using RALNOZA.WPF.CustomControls;
+using RALNOZA.WPF.Controls.CustomControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;

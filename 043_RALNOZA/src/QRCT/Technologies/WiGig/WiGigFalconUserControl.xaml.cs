@@ -8,11 +8,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
     using System.Windows.Controls;
     using System.ComponentModel.Composition;
     using RALNOZA.QRCT.ModuleLib.Constants;
-    using RALNOZA.QRCT.ModuleLib.Enumerations;
     using RALNOZA.QRCT.ModuleLib.Interfaces;
-    using ModuleWiGig;
-    using RALNOZA.QRCT.ModuleLib.Base;
-    using RALNOZA.QRCT.ModuleLib.Operations.QMSL.WiGig;
 
     /// <summary>
     /// WiGig User Control

@@ -6,12 +6,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Threading;
-    using ModuleTransmit;
-    using RALNOZA.QRCT.ModuleLib.Base;
     using RALNOZA.QRCT.ModuleLib.Constants;
-    using RALNOZA.QRCT.ModuleLib.Enumerations;
     using RALNOZA.QRCT.ModuleLib.Interfaces;
-    using RALNOZA.QRCT.Technologies.WCDMA;
 
     /// <summary>
     /// WiGig RF Switch

@@ -1,13 +1,13 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Common;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.WiGig.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
-    public partial class BB_Tx : GenericWELVIRIOBase
+    public partial class BB_Tx : GenericQRCTBase
     {
         public BB_Tx()
         {

@@ -1,16 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.WiGig.Constants;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for BbPage.xaml
     /// </summary>
-    public partial class BbPage : GenericWELVIRIOBase
+    public partial class BbPage : GenericQRCTBase
     {
         #region Constructor and Helper Functions 
 

@@ -1,14 +1,13 @@
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     using System;
-    using RALNOZA.WELVIRIO.ModuleLib.Constants;
-    using RALNOZA.WELVIRIO.ModuleLib.Foundation;
-    using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+    using RALNOZA.QRCT.ModuleLib.Constants;
+    using RALNOZA.QRCT.ModuleLib.Interfaces;
 
     /// <summary>
     ///     Interaction logic for DebugPage.
     /// </summary>
-    public partial class DebugPage : GenericWELVIRIOBase
+    public partial class DebugPage : GenericQRCTBase
     {
         #region variables
 
@@ -235,7 +234,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WiGig
         /// <summary>
         ///     Gets control type of the module
         /// </summary>
-        public RALNOZA.WELVIRIO.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
+        public RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
         {
             get
             {

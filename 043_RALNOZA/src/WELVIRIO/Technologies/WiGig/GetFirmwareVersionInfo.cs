@@ -1,7 +1,7 @@
 using System;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Common;
+using RALNOZA.QRCT.Technologies.WiGig.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Firmware version reply; the Order attributes fix the sequence of the three fields.

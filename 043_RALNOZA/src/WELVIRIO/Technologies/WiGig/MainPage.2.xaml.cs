@@ -8,28 +8,25 @@ using System.Windows.Threading;
 using ModuleWiGig.Controls;
 using ModuleWiGig.LogParser;
 
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ZigbeeWifiTechnologies.WelvirioLib;
-using RALNOZA.WELVIRIO.ZigbeeWifiTechnologies.WelvirioLib.WelvirioTraceDef;
-using RALNOZA.WPF.CustomControls;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ZigbeeWifiTechnologies.WelvirioLib;
+using RALNOZA.QRCT.ZigbeeWifiTechnologies.WelvirioLib.WelvirioTraceDef;
+using RALNOZA.WPF.Controls.CustomControls;
 using ModuleWiGig.Forms;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
-    public partial class MainPage : GenericWELVIRIOBase, ICommunication, ISubscriber<WigigStatusInfo>
+    public partial class MainPage : GenericQRCTBase, ICommunication, ISubscriber<WigigStatusInfo>
     {
         #region Control Group Decelration
         internal RfPage rfPage;
         #endregion
         #region Module Instants
-        public WiGigBusinessLogic BizLogic;
 
-        private int ConstGainIndexForLinup = 0;
 
-        public bool RfMassiveFlag { get; set; }
         #endregion
         #region RF CONTROL PAGE
         /// <summary>

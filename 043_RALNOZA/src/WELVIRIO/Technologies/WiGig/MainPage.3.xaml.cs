@@ -3,26 +3,26 @@ using System.Windows;
 using System.ComponentModel.Composition;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Commands = RALNOZA.WELVIRIO.Technologies.WiGig.Commands;
-using RALNOZA.WELVIRIO.ModuleLib.DUTComm;
-using GenericDialogs = RALNOZA.WELVIRIO.ModuleLib.Messages.Dialogs.Generic;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Dialogs.Generic;
-using Panel = RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
+using Commands = RALNOZA.QRCT.Technologies.WiGig.Commands;
+using RALNOZA.QRCT.ModuleLib.DUTComm;
+using GenericDialogs = RALNOZA.QRCT.ModuleLib.Messages.Dialogs.Generic;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.Dialogs.Generic;
+using Panel = RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.CommonControls.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.Technologies.WiGig.Common;
+using RALNOZA.QRCT.ModuleLib.Logs;
 using RALNOZA.CommonControls.Misc;
-using RALNOZA.WELVIRIO.ModuleLib;
+using RALNOZA.QRCT.ModuleLib;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for MainPage.xaml
     /// </summary>
-    public partial class MainPage : GenericWELVIRIOBase, ICommunication, ISubscriber<Panel.WigigStatusInfo>
+    public partial class MainPage : GenericQRCTBase, ICommunication, ISubscriber<Panel.WigigStatusInfo>
     {
         /// <summary>
         /// Kinds of text shown in the message output; the enum has no explicit values, so inserting

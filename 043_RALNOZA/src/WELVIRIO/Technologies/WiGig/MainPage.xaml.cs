@@ -4,27 +4,27 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Resources;
 
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
-using RALNOZA.WELVIRIO.ModuleLib.Support;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Document;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Panel;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus.Events;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.Services;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Support;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Messages;
+using RALNOZA.QRCT.ModuleLib.Messages.Document;
+using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.MessageBus.Events;
+using RALNOZA.QRCT.ModuleLib.Messages.Services;
 using System.Windows.Media.Animation;
-using RALNOZA.WELVIRIO.Technologies.WiGig;
-using RALNOZA.WELVIRIO.ModuleLib.Messages.HomePlugin;
-using RALNOZA.WELVIRIO.UIControls.Generic;
-using RALNOZA.WELVIRIO.UIControls.Plugins;
+using RALNOZA.QRCT.Technologies.WiGig;
+using RALNOZA.QRCT.ModuleLib.Messages.HomePlugin;
+using RALNOZA.QRCT.UIControls.Generic;
+using RALNOZA.QRCT.UIControls.Plugins;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
 	/// <summary>
 	/// Interaction logic for MainPage.xaml
 	/// </summary>
-    public partial class MainPage : GenericWELVIRIOBase, ICommunication, RALNOZA.WELVIRIO.ModuleLib.MessageBus.ISubscriber<WigigStatusInfo>
+    public partial class MainPage : GenericQRCTBase, ICommunication, RALNOZA.QRCT.ModuleLib.MessageBus.ISubscriber<WigigStatusInfo>
 	{
         public void HiddenControlAccrodingTypeDUT()
         {

@@ -1,15 +1,15 @@
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Foundation;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Foundation;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for RfPage.xaml
     /// </summary>
-    public partial class RfPage : GenericWELVIRIOBase
+    public partial class RfPage : GenericQRCTBase
     {
         /// <summary>
         /// These are public delegate fields rather than events. Assigning with "=" replaces any
@@ -63,7 +63,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WiGig
         /// <summary>
         /// Gets control type of the module
         /// </summary>
-        public RALNOZA.WELVIRIO.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
+        public RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
         {
             get
             {

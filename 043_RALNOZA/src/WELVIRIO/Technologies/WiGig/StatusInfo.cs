@@ -1,7 +1,7 @@
 using System;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Common;
+using RALNOZA.QRCT.Technologies.WiGig.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Radio status reply; RfStat, RfName and BbName are taken in that Order.

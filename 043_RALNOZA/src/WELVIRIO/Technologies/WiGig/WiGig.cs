@@ -1,12 +1,12 @@
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Utilities;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Utilities;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// WiGig export this exposes the module to MEF
@@ -33,15 +33,15 @@ namespace RALNOZA.WELVIRIO.Technologies.WiGig
         /// Which technologies are supported by this module
         /// This will be used to determine which module will be loaded according to the selected target
         /// </summary>
-        List<ApplicationConstants.WELVIRIOTargetType> IModule.SupportedTargets
+        List<ApplicationConstants.QRCTTargetType> IModule.SupportedTargets
         {
             get
             {
                 // A new list holding only the WiGig target is built on every read, so changing the
                 // returned list never alters what later callers see.
-                return new List<ApplicationConstants.WELVIRIOTargetType>()
+                return new List<ApplicationConstants.QRCTTargetType>()
                 {
-                    ApplicationConstants.WELVIRIOTargetType.WiGig
+                    ApplicationConstants.QRCTTargetType.WiGig
                 };
             }
         }
@@ -50,12 +50,12 @@ namespace RALNOZA.WELVIRIO.Technologies.WiGig
         /// Creates and initializes the technology specific main page
         /// </summary>
         /// <returns>The list holding the main page of the module</returns>
-        public IEnumerable<IQRCTControlEx<UserControl>> GetWELVIRIOControls()
+        public IEnumerable<IQRCTControlEx<UserControl>> GetQRCTControls()
         {
             List<IQRCTControlEx<UserControl>> retList = new List<IQRCTControlEx<UserControl>>();
             // Only one control is registered, the main page. The control type is left at the
             // enum's default value rather than chosen explicitly.
-            retList.Add(new WELVIRIOControl<MainPage>("WiGig Main Page", "WiGig", default(ApplicationConstants.ControlType)));
+            retList.Add(new QRCTControl<MainPage>("WiGig Main Page", "WiGig", default(ApplicationConstants.ControlType)));
             return retList;
         }
 

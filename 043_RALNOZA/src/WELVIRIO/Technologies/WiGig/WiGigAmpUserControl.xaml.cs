@@ -2,15 +2,15 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigAmpUserControl.xaml
     /// </summary>
-    public partial class WiGigAmpUserControl : GenericWELVIRIOBase
+    public partial class WiGigAmpUserControl : GenericQRCTBase
     {
         #region Private member
 

@@ -1,16 +1,16 @@
 using System;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigAmpUserControlType2.xaml
     /// </summary>
-    public partial class WiGigAmpUserControlType2 : GenericWELVIRIOBase
+    public partial class WiGigAmpUserControlType2 : GenericQRCTBase
     {
         /// <summary>
         /// Backing fields hold the last value set through the properties, so the getters return

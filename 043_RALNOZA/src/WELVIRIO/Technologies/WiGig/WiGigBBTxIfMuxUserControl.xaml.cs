@@ -2,9 +2,9 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
-    public partial class WiGigBBTxIfMuxUserControl : GenericWELVIRIOBase
+    public partial class WiGigBBTxIfMuxUserControl : GenericQRCTBase
     {
         public event EventHandler IfMuxStgValueChangeEvent;
         public event EventHandler IfMuxStgPwdnChangeEvent;
@@ -105,15 +105,15 @@ namespace RALNOZA.WELVIRIO.Technologies.WiGig
             get { return "WIGIG"; }
         }
 
-        public RALNOZA.WELVIRIO.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
+        public RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
         {
             get
             {
-                return RALNOZA.WELVIRIO.ModuleLib.Constants.ApplicationConstants.ControlType.DedicatedControl;
+                return RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.ControlType.DedicatedControl;
             }
         }
 
-        public override RALNOZA.WELVIRIO.ModuleLib.Interfaces.InitiateMessageSendDelegate InitiateMessageSend
+        public override RALNOZA.QRCT.ModuleLib.Interfaces.InitiateMessageSendDelegate InitiateMessageSend
         {
           get;set;
         }

@@ -3,9 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
-    public partial class WiGigBbIfCommon : GenericWELVIRIOBase
+    public partial class WiGigBbIfCommon : GenericQRCTBase
     {
         public event EventHandler IfCommonStgChangeEvent;
         public event EventHandler IfCommonStgPwdnEvent;
@@ -217,15 +217,15 @@ namespace RALNOZA.WELVIRIO.Technologies.WiGig
         /// <summary>
         /// Specifies the type of this control
         /// </summary>
-        public RALNOZA.WELVIRIO.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
+        public RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.ControlType ControlType
         {
             get
             {
-                return RALNOZA.WELVIRIO.ModuleLib.Constants.ApplicationConstants.ControlType.DedicatedControl;
+                return RALNOZA.QRCT.ModuleLib.Constants.ApplicationConstants.ControlType.DedicatedControl;
             }
         }
 
-        public override RALNOZA.WELVIRIO.ModuleLib.Interfaces.InitiateMessageSendDelegate InitiateMessageSend
+        public override RALNOZA.QRCT.ModuleLib.Interfaces.InitiateMessageSendDelegate InitiateMessageSend
         {
             get;set;
         }

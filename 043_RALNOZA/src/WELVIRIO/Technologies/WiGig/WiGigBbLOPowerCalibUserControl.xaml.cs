@@ -1,16 +1,16 @@
 using System;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigBbLOPowerCalibUserControl.xaml
     /// </summary>
-    public partial class WiGigBbLOPowerCalibUserControl : GenericWELVIRIOBase
+    public partial class WiGigBbLOPowerCalibUserControl : GenericQRCTBase
     {
         /// <summary>
         /// _xifGc holds the gain value, not the list index. The list shows 0, 4, 6 and 7 at indexes

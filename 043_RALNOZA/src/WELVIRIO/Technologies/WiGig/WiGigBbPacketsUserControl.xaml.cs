@@ -1,14 +1,14 @@
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigBbPacketsUserControl.xaml
     /// </summary>
-    public partial class WiGigBbPacketsUserControl : GenericWELVIRIOBase
+    public partial class WiGigBbPacketsUserControl : GenericQRCTBase
     {
         #region declaration
 

@@ -1,6 +1,6 @@
-using RALNOZA.WPF.CustomControls;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.WPF.Controls.CustomControls;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System;
 using System.ComponentModel.Composition;
 using System.Windows;
@@ -10,12 +10,12 @@ using MessageBox = System.Windows.MessageBox;
 using UserControl = System.Windows.Controls.UserControl;
 using System.Windows.Input;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigBbSendToneUserControl.xaml
     /// </summary>
-    public partial class WiGigBbSendToneUserControl : GenericWELVIRIOBase
+    public partial class WiGigBbSendToneUserControl : GenericQRCTBase
     {
         /// <summary>
         /// Set when a spinner change has already raised the parameter event, so a following Return

@@ -5,16 +5,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     [SuppressMessage("ReSharper", "PossiblyImpureMethodCallOnReadonlyVariable")]
     [SuppressMessage("ReSharper", "PossibleInvalidOperationException")]
     public partial class WiGigBbXifSelectUserControl
-        : GenericWELVIRIOBase
+        : GenericQRCTBase
     {
         public WiGigBbXifSelectUserControl()
         {

@@ -1,11 +1,11 @@
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.ArgumentType;
-using RALNOZA.WELVIRIO.ModuleLib.Exceptions;
-using RALNOZA.WELVIRIO.ModuleLib.FileIO;
-using RALNOZA.WELVIRIO.ModuleLib.Helpers;
-using RALNOZA.WELVIRIO.ModuleLib.Models;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.Module_WiGig;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.ArgumentType;
+using RALNOZA.QRCT.ModuleLib.Exceptions;
+using RALNOZA.QRCT.ModuleLib.FileIO;
+using RALNOZA.QRCT.ModuleLib.Helpers;
+using RALNOZA.QRCT.ModuleLib.Models;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.Module_WiGig;
 using WELVIRIOApp.Shared;
 using System;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ using System.Windows.Media;
 using System.Windows.Forms.DataVisualization.Charting;
 using WiGigRecordingSignal;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigChartFormSA.xaml

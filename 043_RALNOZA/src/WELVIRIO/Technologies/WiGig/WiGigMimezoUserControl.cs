@@ -2,18 +2,18 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using RALNOZA.WELVIRIO.Technologies.WiGig.UserControls;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Core;
+using RALNOZA.QRCT.Technologies.WiGig.UserControls;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.WiGig.Core;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigMimezoUserControl.xaml
     /// </summary>
-    public partial class WiGigMimezoUserControl : GenericWELVIRIOBase
+    public partial class WiGigMimezoUserControl : GenericQRCTBase
     {
         /// <summary>
         /// One slot per element, indexed 0 to 31 to match ArrayControl0 to ArrayControl31;

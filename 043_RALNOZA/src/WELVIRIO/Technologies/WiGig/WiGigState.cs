@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// A baseband setting record. The constructor copies every argument into its property with no

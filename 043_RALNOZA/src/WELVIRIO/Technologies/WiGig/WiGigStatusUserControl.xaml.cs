@@ -1,11 +1,11 @@
 using System.Windows;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Common;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.WiGig.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
-    public partial class WiGigStatusUserControl : GenericWELVIRIOBase
+    public partial class WiGigStatusUserControl : GenericQRCTBase
     {
         public WiGigStatusUserControl()
         {

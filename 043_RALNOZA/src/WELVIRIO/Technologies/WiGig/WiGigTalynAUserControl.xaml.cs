@@ -3,15 +3,15 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Interaction logic for WiGigTalynAUserControl.xaml
     /// </summary>
-    public partial class WiGigTalynAUserControl : GenericWELVIRIOBase
+    public partial class WiGigTalynAUserControl : GenericQRCTBase
     {
         public WiGigTalynAUserControl()
         {

@@ -1,8 +1,8 @@
-using RALNOZA.WELVIRIO.ModuleLib.DUTComm;
-using RALNOZA.WELVIRIO.ModuleLib;
-using RALNOZA.WELVIRIO.Technologies.WiGig.Common;
+using RALNOZA.QRCT.ModuleLib.DUTComm;
+using RALNOZA.QRCT.ModuleLib;
+using RALNOZA.QRCT.Technologies.WiGig.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig
+namespace RALNOZA.QRCT.Technologies.WiGig
 {
     /// <summary>
     /// Text command sent to the device, a single string field at Order 1.

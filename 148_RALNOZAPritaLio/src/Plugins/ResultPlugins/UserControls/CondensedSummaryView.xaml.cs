@@ -5,10 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using RALNOZA.ELNEVIK.DM.DataStructures.TreeFormatDescriptorStructure;
 using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.PritaLio.Utilities;
-using RALNOZA.PritaLio.Plugins.ResultPlugins.Views;
 using RALNOZA.ELNEVIK.DM.DataStructures;
 
 namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls

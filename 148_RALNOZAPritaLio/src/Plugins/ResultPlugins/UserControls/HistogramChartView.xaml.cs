@@ -8,7 +8,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.PritaLio.Utilities;
-using RALNOZA.PritaLio.Interface;
 
 namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig.Common
+namespace RALNOZA.QRCT.Technologies.WiGig.Common
 {
     internal static class CommandObjectParser
     {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig.Common
+namespace RALNOZA.QRCT.Technologies.WiGig.Common
 {
     // THis is a generic attribute class that could be extended
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]

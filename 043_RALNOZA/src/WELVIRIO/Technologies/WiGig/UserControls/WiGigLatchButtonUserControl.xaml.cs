@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace RALNOZA.WELVIRIO.Technologies.WiGig.UserControls
+namespace RALNOZA.QRCT.Technologies.WiGig.UserControls
 {
     /// <summary>
     /// Interaction logic for WiGigLatchButtonUserControl.xaml

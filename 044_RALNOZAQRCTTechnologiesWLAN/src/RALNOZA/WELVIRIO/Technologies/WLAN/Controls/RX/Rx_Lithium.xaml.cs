@@ -5,11 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-using RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
+namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 {
     using RALNOZA.WPF.Controls.CustomControls;
     //---------------------------------------------------------------------
@@ -191,7 +191,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     string[] rxAddrByte = RxPropertiesPerPHY[i].rxMac.Split(':');
                     if (rxAddrByte.Length != 6)
                     {
-                        InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", "Length of rx MAC should be 6 bytes !");
+                        InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Length of rx MAC should be 6 bytes !");
                         return;
                     }
                     Byte[] rxAddr;
@@ -201,7 +201,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     string[] rxBssidByte = RxPropertiesPerPHY[i].rxBssid.Split(':');
                     if (rxBssidByte.Length != 6)
                     {
-                        InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", "Length of rx BSSID should be 6 bytes !");
+                        InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Length of rx BSSID should be 6 bytes !");
                         return;
                     }
                     Byte[] rxBssid;
@@ -226,7 +226,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                 foreach (string msg in sendCommand)
                 {
                     if (!string.IsNullOrEmpty(msg))
-                        InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_MESSAGE", msg);
+                        InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", msg);
                 }
 
                 // The buffer is cleared once the messages are logged, so nothing from this run
@@ -238,23 +238,23 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                 // failure named after the button's Tag.
                 if (REC_RESULT == 1)
                 {
-                    InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: SUCCESS\r\n");
                 }
                 else
-                    InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
             }
             catch (WLANTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "() : " + ex.Message);
             }
             catch(Exception exx)
             {
-                InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnRxControl.Tag.ToString() + "()");
                 // The exception text is shown only when the source is the command library. Other
                 // exceptions are logged with the generic failure line alone.
                 if (exx.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", exx.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", exx.Message);
                 }
             }
         }
@@ -554,7 +554,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
             int column = grdRxControlProperties.ColumnDefinitions.Count - 1;
 
             //Get Labels here
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Default, null, 0.0, VerticalAlignment.Center, HorizontalAlignment.Left), grdRxControlProperties, (int) RxPropertyArray16ANI.RX_PROP_LABEL, column);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Dark, null, 0.0, VerticalAlignment.Center, HorizontalAlignment.Left), grdRxControlProperties, (int) RxPropertyArray16ANI.RX_PROP_LABEL, column);
 
             //set combobox
 
@@ -599,7 +599,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     case (int)RxPropertyArray16ANI.CHANNEL:
                         Binding bidningChannel = new Binding("Channel");
                         bidningChannel.Source = rxControlProperties;
-                        txbChannel = ControlFactory.GetQTextBox(string.Empty, bidningChannel, 0.0, ControlFactory.ControlSize.Default);
+                        txbChannel = ControlFactory.GetQTextBox(string.Empty, bidningChannel, 0.0, ControlFactory.ControlSize.Regular);
                         ControlFactory.AddControlInGrid(txbChannel, grdRxControlProperties, cnt, column);
 
                         break;
@@ -607,7 +607,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     case (int)RxPropertyArray16ANI.CHANNEL2:
                         Binding binding = new Binding("Channel2");
                         binding.Source = rxControlProperties;
-                        txbChannel2 = ControlFactory.GetQTextBox(string.Empty, binding, 0.0, ControlFactory.ControlSize.Default);
+                        txbChannel2 = ControlFactory.GetQTextBox(string.Empty, binding, 0.0, ControlFactory.ControlSize.Regular);
                         ControlFactory.AddControlInGrid(txbChannel2, grdRxControlProperties, cnt, column);
 
                         break;
@@ -682,7 +682,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     case (int)RxPropertyArray16ANI.RX_MAC_ADDR:
                         Binding bindingRxMac = new Binding("rxMac");
                         bindingRxMac.Source = rxControlProperties;
-                        tbRxMac = ControlFactory.GetQTextBox(string.Empty, bindingRxMac, 0.0, ControlFactory.ControlSize.Default);
+                        tbRxMac = ControlFactory.GetQTextBox(string.Empty, bindingRxMac, 0.0, ControlFactory.ControlSize.Regular);
                         // The text is set after binding, so this default also goes to the model's
                         // rxMac through the binding.
                         tbRxMac.Text = "01:00:00:C0:FF:EE";
@@ -693,13 +693,13 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     case (int)RxPropertyArray16ANI.RX_BSSID_ADDR:
                         Binding bindingRxBssid = new Binding("rxBssid");
                         bindingRxBssid.Source = rxControlProperties;
-                        tbRxBssid = ControlFactory.GetQTextBox(string.Empty, bindingRxBssid, 0.0, ControlFactory.ControlSize.Default);
+                        tbRxBssid = ControlFactory.GetQTextBox(string.Empty, bindingRxBssid, 0.0, ControlFactory.ControlSize.Regular);
                         tbRxBssid.Text = "01:00:00:C0:FF:EE";
                         ControlFactory.AddControlInGrid(tbRxBssid, grdRxControlProperties, cnt, column);
 
                         break;
                     case (int)RxPropertyArray16ANI.OFDMA_LOAD_TP_BTN:
-                        QButton qload_tp = ControlFactory.GetQButton("Load TP to FW", ControlFactory.ControlColor.Green, ControlFactory.ControlSize.Default);
+                        QButton qload_tp = ControlFactory.GetQButton("Load TP to FW", ControlFactory.ControlColor.Dark, ControlFactory.ControlSize.Regular);
                         ControlFactory.AddControlInGrid(qload_tp, grdRxControlProperties, cnt, column);
                         // Each added column gets its own load button. Every one of them loads
                         // using the first PHY's settings.
@@ -756,7 +756,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
                     foreach (string msg in sendCommand)
                     {
                         if (!string.IsNullOrEmpty(msg))
-                            InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_MESSAGE", msg);
+                            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", msg);
                     }
                 }
 
@@ -783,7 +783,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.RX
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.WLAN, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
             }
         }
     }

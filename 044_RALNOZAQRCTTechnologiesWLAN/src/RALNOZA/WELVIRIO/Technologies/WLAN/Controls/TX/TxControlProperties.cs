@@ -1,7 +1,7 @@
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
+namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 {
     /// <summary>
     /// Panel settings. QComboBoxViewModel members are picked from a list, and string members hold
@@ -9,6 +9,40 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
     /// </summary>
     internal class TxControlProperties
     {
+        public enum PropertySelected
+        {
+            Spacing,
+            RFMode,
+            Phy_ID,
+            TxMode,
+            Channel,
+            Channel_2,
+            Power_Control_Mode,
+            Power,
+            HT_mode,
+            Data_Rate,
+            ShortGuard,
+            DutyCycle,
+            NumPackets,
+            ANI,
+            Scrambler,
+            AIFSN,
+            PacketSize,
+            Antenna,
+            TX_Chain,
+            Broadcast,
+            LDPC,
+            STBC,
+            DPDMode,
+            HeavyClip,
+            Aggregate,
+            TxPattern,
+            GainIndex,
+            DACGain,
+            PACFG,
+            Channel_Bonding
+        }
+
         [PropertyType(0UL)]
         [Order(0)]
         public QComboBoxViewModel RFMode { get; set; }

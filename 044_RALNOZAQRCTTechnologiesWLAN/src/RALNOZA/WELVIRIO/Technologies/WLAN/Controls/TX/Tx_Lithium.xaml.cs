@@ -7,12 +7,11 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.DbgUtilsModule;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
-using RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Controls;
+using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 
-namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
+namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 {
     /// <summary>
     /// Interaction logic for Tx_Lithium.xaml
@@ -243,7 +242,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         // after this specific message.
                         if (((check_result1)*4-(int)(check_result1 * 4)!=0) || ((check_result2) * 4 - (int)(check_result2 * 4) != 0))
                         {
-                            InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: please provide power per chain in 0.25 dB step");
+                            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: please provide power per chain in 0.25 dB step");
                             throw new Exception();
                         }
 
@@ -408,7 +407,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     {
                         if (!string.IsNullOrEmpty(it))
                         {
-                            InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_MESSAGE", it);
+                            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", it);
                         }
                     }
                     Array.Clear(data, 0, data.Length);
@@ -433,7 +432,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     {
                         if (!string.IsNullOrEmpty(it))
                         {
-                            InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_MESSAGE", it);
+                            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", it);
                         }
                     }
 
@@ -456,25 +455,25 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                 // reported.
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_MESSAGE", "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: SUCCESS\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException we)
             {
-                InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + we.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + we.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
                 // ex.Source can be null for some exceptions, and in that case this line throws
                 // from inside the handler.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
                 }
             }
         }
@@ -508,7 +507,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     {
                         if (!string.IsNullOrEmpty(it))
                         {
-                            InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_MESSAGE", it);
+                            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", it);
                         }
                     }
                 }
@@ -534,7 +533,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MESSAGE_AREA, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_ERROR_MESSAGE", ex.Message);
             }
         }
 
@@ -933,7 +932,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
             grdTxControlProperties.ColumnDefinitions.Add(cd);
             int ColumnNumber = grdTxControlProperties.ColumnDefinitions.Count - 1;
 
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdTxControlProperties, 0, ColumnNumber);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties", ControlFactory.ControlColor.Dark, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), grdTxControlProperties, 0, ColumnNumber);
             for (int control = 1; control <= ((int)Constants.STA_TX_PROPERTIES.TOTAL); control++)
             {
                 switch (control - 1)
@@ -975,13 +974,13 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.CHANNEL:
                         Binding binding1 = new Binding("Channel");
                         binding1.Source = gstSlot;
-                        txbChannel = ControlFactory.GetQTextBox(string.Empty, binding1, 0, ControlFactory.ControlSize.Small);
+                        txbChannel = ControlFactory.GetQTextBox(string.Empty, binding1, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbChannel, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.CHANNEL2:
                         Binding binding2 = new Binding("Channel2");
                         binding2.Source = gstSlot;
-                        txbChannel2 = ControlFactory.GetQTextBox(string.Empty, binding2, 0, ControlFactory.ControlSize.Small);
+                        txbChannel2 = ControlFactory.GetQTextBox(string.Empty, binding2, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbChannel2, grdTxControlProperties, control, ColumnNumber);
                         break;
 
@@ -995,7 +994,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.TX_DBM:
                         Binding binding3 = new Binding("TxPower");
                         binding3.Source = gstSlot;
-                        txbTxPower = ControlFactory.GetQTextBox(string.Empty, binding3, 0, ControlFactory.ControlSize.Small);
+                        txbTxPower = ControlFactory.GetQTextBox(string.Empty, binding3, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbTxPower, grdTxControlProperties, control, ColumnNumber);
                         break;
 
@@ -1035,14 +1034,14 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.DUTY_CYCLE:
                         Binding binding4 = new Binding("DutyCycle");
                         binding4.Source = gstSlot;
-                        txbDutyCycle = ControlFactory.GetQTextBox(string.Empty, binding4, 0, ControlFactory.ControlSize.Small);
+                        txbDutyCycle = ControlFactory.GetQTextBox(string.Empty, binding4, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbDutyCycle, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.NUM_PACKETS:
                         Binding binding5 = new Binding("NumPackets");
                         binding5.Source = gstSlot;
-                        txbNumPackets = ControlFactory.GetQTextBox(string.Empty, binding5, 0, ControlFactory.ControlSize.Small);
+                        txbNumPackets = ControlFactory.GetQTextBox(string.Empty, binding5, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbNumPackets, grdTxControlProperties, control, ColumnNumber);
                         break;
 
@@ -1062,13 +1061,13 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.AIFSN:
                         Binding binding6 = new Binding("AIFSN");
                         binding6.Source = gstSlot;
-                        txbAIFSN = ControlFactory.GetQTextBox(string.Empty, binding6, 0, ControlFactory.ControlSize.Small);
+                        txbAIFSN = ControlFactory.GetQTextBox(string.Empty, binding6, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbAIFSN, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.PKT_SIZE:
                         Binding binding7 = new Binding("PacketSize");
                         binding7.Source = gstSlot;
-                        txbPacketSize = ControlFactory.GetQTextBox(string.Empty, binding7, 0, ControlFactory.ControlSize.Small);
+                        txbPacketSize = ControlFactory.GetQTextBox(string.Empty, binding7, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbPacketSize, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.ANTENNA:
@@ -1102,35 +1101,35 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.LDPC:
                         Binding binding8 = new Binding("LDPC");
                         binding8.Source = gstSlot;
-                        chkLDPC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, binding8, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkLDPC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, binding8, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkLDPC, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.STBC:
                         Binding binding9 = new Binding("STBC");
                         binding9.Source = gstSlot;
-                        chkSTBC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, binding9, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkSTBC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, binding9, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkSTBC, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.DPD:
                         Binding binding10 = new Binding("DPDMode");
                         binding10.Source = gstSlot;
-                        chkDPDMode = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, binding10, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkDPDMode = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, binding10, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkDPDMode, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.HEAVY_CLIP:
                         Binding binding11 = new Binding("HeavyClip");
                         binding11.Source = gstSlot;
-                        chkHeavyClip = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, binding11, VerticalAlignment.Center, HorizontalAlignment.Center);
+                        chkHeavyClip = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, binding11, VerticalAlignment.Center, HorizontalAlignment.Center);
                         ControlFactory.AddControlInGrid(chkHeavyClip, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.AGGREGATE:
                         Binding binding12 = new Binding("Aggregate");
                         binding12.Source = gstSlot;
-                        txbAggregate = ControlFactory.GetQTextBox(string.Empty, binding12, 0, ControlFactory.ControlSize.Small);
+                        txbAggregate = ControlFactory.GetQTextBox(string.Empty, binding12, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbAggregate, grdTxControlProperties, control, ColumnNumber);
                         break;
 
@@ -1144,26 +1143,26 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.GAIN_INDEX:
                         Binding binding22 = new Binding("GainIndex");
                         binding22.Source = gstSlot;
-                        txbGain_Index = ControlFactory.GetQTextBox(string.Empty, binding22, 0, ControlFactory.ControlSize.Small);
+                        txbGain_Index = ControlFactory.GetQTextBox(string.Empty, binding22, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbGain_Index, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.DAC_GAIN:
                         Binding binding23 = new Binding("DACGain");
                         binding23.Source = gstSlot;
-                        txbDAC_Gain = ControlFactory.GetQTextBox(string.Empty, binding23, 0, ControlFactory.ControlSize.Small);
+                        txbDAC_Gain = ControlFactory.GetQTextBox(string.Empty, binding23, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbDAC_Gain, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.PA_CFG:
                         Binding binding24 = new Binding("PACFG");
                         binding24.Source = gstSlot;
-                        txbPA_CFG = ControlFactory.GetQTextBox(string.Empty, binding24, 0, ControlFactory.ControlSize.Small);
+                        txbPA_CFG = ControlFactory.GetQTextBox(string.Empty, binding24, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbPA_CFG, grdTxControlProperties, control, ColumnNumber);
                         break;
 
                     case (int)Constants.STA_TX_PROPERTIES.loadTP2FW:
-                        RALNOZA.WPF.Controls.CustomControls.QButton btnLoadtoneplan = ControlFactory.GetQButton("Load TP to FW", ControlFactory.ControlColor.RED, ControlFactory.ControlSize.Small);
+                        RALNOZA.WPF.Controls.CustomControls.QButton btnLoadtoneplan = ControlFactory.GetQButton("Load TP to FW", ControlFactory.ControlColor.Dark, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(btnLoadtoneplan, grdTxControlProperties, control, ColumnNumber);
                         btnLoadtoneplan.Click += ofdma_loadtoneplan;
                         break;
@@ -1219,19 +1218,19 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.PACKET_EXT:
                         Binding binding14 = new Binding("packetExt");
                         binding14.Source = gstSlot;
-                        txbpacketExt = ControlFactory.GetQTextBox(string.Empty, binding14, 0, ControlFactory.ControlSize.Small);
+                        txbpacketExt = ControlFactory.GetQTextBox(string.Empty, binding14, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbpacketExt, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.NUM_OF_HE_LTF:
                         Binding binding15 = new Binding("numOfHeLtf");
                         binding15.Source = gstSlot;
-                        txbnumOfHeLtf = ControlFactory.GetQTextBox(string.Empty, binding15, 0, ControlFactory.ControlSize.Small);
+                        txbnumOfHeLtf = ControlFactory.GetQTextBox(string.Empty, binding15, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbnumOfHeLtf, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.PE_DISAMBIGUITY:
                         Binding binding16 = new Binding("peDisambiguity");
                         binding16.Source = gstSlot;
-                        txbpeDisambiguity = ControlFactory.GetQTextBox(string.Empty, binding16, 0, ControlFactory.ControlSize.Small);
+                        txbpeDisambiguity = ControlFactory.GetQTextBox(string.Empty, binding16, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbpeDisambiguity, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.phy165mode:
@@ -1243,19 +1242,19 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case (int)Constants.STA_TX_PROPERTIES.perchainpower1:
                         Binding binding17 = new Binding("perchainpower1");
                         binding17.Source = gstSlot;
-                        txbperchainpower1 = ControlFactory.GetQTextBox(string.Empty, binding17, 0, ControlFactory.ControlSize.Small);
+                        txbperchainpower1 = ControlFactory.GetQTextBox(string.Empty, binding17, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbperchainpower1, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.perchainpower2:
                         Binding binding18 = new Binding("perchainpower2");
                         binding18.Source = gstSlot;
-                        txbperchainpower2 = ControlFactory.GetQTextBox(string.Empty, binding18, 0, ControlFactory.ControlSize.Small);
+                        txbperchainpower2 = ControlFactory.GetQTextBox(string.Empty, binding18, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbperchainpower2, grdTxControlProperties, control, ColumnNumber);
                         break;
                     case (int)Constants.STA_TX_PROPERTIES.regionDomain:
                         Binding binding19 = new Binding("regionDomain");
                         binding19.Source = gstSlot;
-                        txbRegionDomain = ControlFactory.GetQTextBox(string.Empty, binding19, 0, ControlFactory.ControlSize.Small);
+                        txbRegionDomain = ControlFactory.GetQTextBox(string.Empty, binding19, 0, ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbRegionDomain, grdTxControlProperties, control, ColumnNumber);
                         break;
                     default:

@@ -1,4 +1,4 @@
-namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
+namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 {
     using System;
     using System.Collections;
@@ -8,9 +8,9 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
     using System.Windows.Data;
     using System.IO;
     using Microsoft.Win32;
-    using RALNOZA.WELVIRIO.ModuleLib.Controls;
-    using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-    using RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common;
+    using RALNOZA.QRCT.ModuleLib.Controls;
+    using RALNOZA.QRCT.ModuleLib.Interfaces;
+    using RALNOZA.QRCT.Technologies.WLAN.Controls.Common;
 
 
     public partial class Tx_manual_select : UserControl
@@ -398,7 +398,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
             int chain = 1;  // Use the first column for control name and all other settings for the 1st chain
 
             ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Properties",
-                ControlFactory.ControlColor.White,
+                ControlFactory.ControlColor.Light,
                 null,
                 0,
                 System.Windows.VerticalAlignment.Center,
@@ -445,7 +445,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbTxPower = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingTxPower,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbTxPower, grdTxControlProperties, i, chain);
                         break;
 
@@ -483,7 +483,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbAggregate = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingAggregate,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbAggregate, grdTxControlProperties, i, chain);
                         break;
 
@@ -493,7 +493,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbDutyCycle = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingDutyCycle,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbDutyCycle, grdTxControlProperties, i, chain);
                         break;
 
@@ -503,7 +503,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbNumPackets = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingNumPackets,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbNumPackets, grdTxControlProperties, i, chain);
                         break;
 
@@ -527,7 +527,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbAIFSN = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingAIFSN,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbAIFSN, grdTxControlProperties, i, chain);
                         break;
 
@@ -549,7 +549,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbPacketSize = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingPacketSize,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbPacketSize, grdTxControlProperties, i, chain);
                         break;
 
@@ -577,7 +577,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case 5:
                         Binding bindingLDPC = new Binding("LDPC");
                         bindingLDPC.Source = txControlProperties;
-                        chkLDPC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.White,
+                        chkLDPC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light,
                                                             false,
                                                             bindingLDPC,
                                                             System.Windows.VerticalAlignment.Center,
@@ -588,7 +588,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case 6:
                         Binding bindingSTBC = new Binding("STBC");
                         bindingSTBC.Source = txControlProperties;
-                        chkSTBC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.White,
+                        chkSTBC = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light,
                                                             false,
                                                             bindingSTBC,
                                                             System.Windows.VerticalAlignment.Center,
@@ -599,7 +599,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case 7:
                         Binding bindingDPDMode = new Binding("DPDMode");
                         bindingDPDMode.Source = txControlProperties;
-                        chkDPDMode = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.White,
+                        chkDPDMode = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light,
                                                             false,
                                                             bindingDPDMode,
                                                             System.Windows.VerticalAlignment.Center,
@@ -610,7 +610,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     case 8:
                         Binding bindingHeavyClip = new Binding("HeavyClip");
                         bindingHeavyClip.Source = txControlProperties;
-                        chkHeavyClip = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.White,
+                        chkHeavyClip = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light,
                                                             false,
                                                             bindingHeavyClip,
                                                             System.Windows.VerticalAlignment.Center,
@@ -624,7 +624,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbGain_Index = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingGainIndex,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbGain_Index, grdTxControlProperties, i, chain);
                         break;
 
@@ -634,7 +634,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbDAC_Gain = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingDACGain,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbDAC_Gain, grdTxControlProperties, i, chain);
                         break;
 
@@ -644,7 +644,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         txbPA_CFG = ControlFactory.GetQTextBox(string.Empty,
                                                             bindingPACFG,
                                                             0,
-                                                            ControlFactory.ControlSize.Small);
+                                                            ControlFactory.ControlSize.Short);
                         ControlFactory.AddControlInGrid(txbPA_CFG, grdTxControlProperties, i, chain);
                         break;
           
@@ -715,7 +715,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_ERROR_MESSAGE, ex.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", ex.Message);
             }
             cbRegDomain.Items.Clear();
 
@@ -1220,7 +1220,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                         break;
                 }
                 
-                string Chipset = RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.Chipset;
+                string Chipset = RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.Chipset;
                 // The text boxes are copied into the model by hand so the command uses what is on
                 // screen even if the binding has not pushed the value yet.
                 txControlProperties.TxPower = this.txbTxPower.Text;
@@ -1237,7 +1237,7 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                 txControlProperties.LDPC = this.chkLDPC.IsChecked.ToString();
                 txControlProperties.HeavyClip = this.chkHeavyClip.IsChecked.ToString();
 
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVCreate(1, ref COMMAND[0]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVCreate(1, ref COMMAND[0]);
                 // The command carries the channel key, found by reverse lookup of the value; no
                 // match gives null.
                 string intChannelID = Tx_manual_select.FindKey<int, int>(Constants.channelNumbers, txControlProperties.Channel.ToString());
@@ -1247,56 +1247,56 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                 // displayed text.
                 if (cmbHTMode.Text == "BW80p80")
                 {
-                    RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("channel2", intChannel2ID, ref COMMAND[2]);
+                    RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("channel2", intChannel2ID, ref COMMAND[2]);
                 }
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txMode", txControlProperties.TxMode.ToString(), ref COMMAND[3]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("wlanMode", wlanMode_final.ToString(), ref COMMAND[4]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("bandwidth", bwStr, ref COMMAND[5]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txMode", txControlProperties.TxMode.ToString(), ref COMMAND[3]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("wlanMode", wlanMode_final.ToString(), ref COMMAND[4]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("bandwidth", bwStr, ref COMMAND[5]);
                 // Forced modes 3, 4 and 5 send an explicit power with tpcm 0. Mode 2 sends tpcm 2.
                 // Modes 0 and 6 send tpcm 4 with gain and DAC values, and the listed chipsets also
                 // get paConfig. Any other mode sends no power settings.
                 if (txControlProperties.TxPowerControl.ToString() == "3" || txControlProperties.TxPowerControl.ToString() == "4" || txControlProperties.TxPowerControl.ToString() == "5")
                 {
-                    RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txPower0", txControlProperties.TxPower, ref COMMAND[6]);
-                    RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("tpcm", "0", ref COMMAND[7]);
+                    RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txPower0", txControlProperties.TxPower, ref COMMAND[6]);
+                    RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("tpcm", "0", ref COMMAND[7]);
                 }
                 else
                 {
                     if (txControlProperties.TxPowerControl.ToString() == "2")
                     {
-                        RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("tpcm", "2", ref COMMAND[6]);  // hardcode for new 8916 FW
+                        RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("tpcm", "2", ref COMMAND[6]);  // hardcode for new 8916 FW
                     }
                     else
                     { 
                         if (txControlProperties.TxPowerControl.ToString() == "0" || txControlProperties.TxPowerControl.ToString() == "6")
                         {
-                            RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("tpcm", "4", ref COMMAND[6]);  // hardcode for new 8916 FW
+                            RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("tpcm", "4", ref COMMAND[6]);  // hardcode for new 8916 FW
                             // These append to slot 6, after the tpcm entry, so their order in the
                             // command follows the order of these calls.
-                            RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("gainIdx", this.txbGain_Index.Text, ref COMMAND[6]);
-                            RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("dacGain", this.txbDAC_Gain.Text, ref COMMAND[6]);
+                            RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("gainIdx", this.txbGain_Index.Text, ref COMMAND[6]);
+                            RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("dacGain", this.txbDAC_Gain.Text, ref COMMAND[6]);
                             if ((Chipset == "QC6174") || (Chipset == "QC9900") || (Chipset == "QC9984") || (Chipset == "QC9886") || (Chipset == "IPQ4019"))
                             {
                                 // Goes into slot 7, which only the forced-power branch otherwise
                                 // uses.
-                                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("paConfig", this.txbPA_CFG.Text, ref COMMAND[7]);
+                                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("paConfig", this.txbPA_CFG.Text, ref COMMAND[7]);
                             }
                         }
                     }
                 }
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("rateBitIndex0", rate_index.ToString(), ref COMMAND[8]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("enANI", txControlProperties.ANI.ToString(), ref COMMAND[9]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("scramblerOff", txControlProperties.Scrambler.ToString(), ref COMMAND[10]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("aifsn", this.txbAIFSN.Text, ref COMMAND[11]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("agg", this.txbAggregate.Text, ref COMMAND[12]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("dutyCycle", this.txbDutyCycle.Text, ref COMMAND[13]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("pktLen0", this.txbPacketSize.Text, ref COMMAND[14]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("antenna", txControlProperties.Antenna.ToString(), ref COMMAND[15]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txChain0", txControlProperties.TXChain.ToString(), ref COMMAND[16]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("broadcast", txControlProperties.Broadcast.ToString(), ref COMMAND[17]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("shortGuard", txControlProperties.ShortGuard.ToString(), ref COMMAND[18]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("numPackets", txControlProperties.NumPackets.ToString(), ref COMMAND[19]);
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txPattern", txControlProperties.TxPattern.ToString(), ref COMMAND[20]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("rateBitIndex0", rate_index.ToString(), ref COMMAND[8]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("enANI", txControlProperties.ANI.ToString(), ref COMMAND[9]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("scramblerOff", txControlProperties.Scrambler.ToString(), ref COMMAND[10]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("aifsn", this.txbAIFSN.Text, ref COMMAND[11]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("agg", this.txbAggregate.Text, ref COMMAND[12]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("dutyCycle", this.txbDutyCycle.Text, ref COMMAND[13]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("pktLen0", this.txbPacketSize.Text, ref COMMAND[14]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("antenna", txControlProperties.Antenna.ToString(), ref COMMAND[15]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txChain0", txControlProperties.TXChain.ToString(), ref COMMAND[16]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("broadcast", txControlProperties.Broadcast.ToString(), ref COMMAND[17]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("shortGuard", txControlProperties.ShortGuard.ToString(), ref COMMAND[18]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("numPackets", txControlProperties.NumPackets.ToString(), ref COMMAND[19]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("txPattern", txControlProperties.TxPattern.ToString(), ref COMMAND[20]);
                 // The ToString of a bool? gives "True" only when checked; "False" and an empty
                 // string, for null, both leave the bit clear. flags starts at 0x18, so DPD and
                 // STBC together give 0x1D.
@@ -1317,36 +1317,36 @@ namespace RALNOZA.WELVIRIO.Technologies.WLAN.Controls.TX
                     flags = flags | CL;
                 }
                 
-                RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("flags", flags.ToString(), ref COMMAND[21]);
+                RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVParam("flags", flags.ToString(), ref COMMAND[21]);
                 // The completing fragment sits in slot 25, so slots 22 to 24 stay empty. A return
                 // of 1 means success.
-                checkStatus = RALNOZA.WELVIRIO.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVComplete(ref COMMAND[25]);
+                checkStatus = RALNOZA.QRCT.Technologies.WLAN.Controls.Common.WlanCommand.AddTLVComplete(ref COMMAND[25]);
 
                 foreach (String packet in COMMAND)
                 {
-                    InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_MESSAGE, packet);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", packet);
                 }
 
                 if (checkStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_MESSAGE, "REC: SUCCESS\r\n");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: SUCCESS\r\n");
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_ERROR_MESSAGE, "Failed: " + btnTxControl.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
                 }
             }
             catch (WLANTestInputException wlanTestInput)
             {
-                InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_ERROR_MESSAGE, "Failed: " + btnTxControl.Tag.ToString() + "() : " + wlanTestInput.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "() : " + wlanTestInput.Message);
             }
             catch (Exception exc)
             {
-                InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_ERROR_MESSAGE, "Failed: " + btnTxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Failed: " + btnTxControl.Tag.ToString() + "()");
                 // Source can be null, in which case this line throws out of the catch.
                 if (exc.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.WLanOutputWindow, LogFile.ADD_WELVIRIO_ERROR_MESSAGE, exc.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", exc.Message);
                 }
 
             }
