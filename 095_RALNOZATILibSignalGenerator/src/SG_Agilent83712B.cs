@@ -16,7 +16,7 @@ namespace RALNOZA.TILib.SignalGenerator
 		public SG_Agilent83712B()
 		{
 			// Default level unit, so SetAmplitude has a unit suffix before any caller sets one.
-			AmplitudeUnits = SGAmplitudeUnits.dBm;
+			AmplitudeUnits = SGAmplitudeUnits.DBM;
 		}
 
 		private SGFrequencyUnits FrequencyUnit

@@ -15,7 +15,7 @@ namespace RALNOZA.TILib.SignalGenerator
 		public SG_Agilent8648X()
 		{
 			// Default level unit, so SetAmplitude has a unit suffix before any caller sets one.
-			AmplitudeUnits = SGAmplitudeUnits.dBm;
+			AmplitudeUnits = SGAmplitudeUnits.DBM;
 		}
 
 		#region ISignalGenerator Members

@@ -14,7 +14,7 @@ namespace RALNOZA.TILib.SignalGenerator
 
 		public SG_Agilent8665B()
 		{
-			AmplitudeUnits = SGAmplitudeUnits.dBm;
+			AmplitudeUnits = SGAmplitudeUnits.DBM;
 		}
 
 		#region ISignalGenerator Members

@@ -91,13 +91,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 double freq_orig = ReadDouble();
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         return freq_orig;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         return freq_orig / 1.0e3;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         return freq_orig / 1.0e6;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
 
                         return freq_orig / 1.0e9;
                     default:
@@ -178,23 +178,23 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         // The upper bound is taken from MaxFreqRange, which is 22e9 Hz.
                         if (frequency < 100e3 || frequency > MaxFreqRange)
                             throw new ArgumentOutOfRangeException("Frequency", frequency,
                                                                   "Range of frequency is 100 KHZ ~  22 GHZ");
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         if (frequency < 100 || frequency > MaxFreqRange / 1e3)
                             throw new ArgumentOutOfRangeException("Frequency", frequency,
                                                                   "Range of frequency is 100 KHZ ~ 22000000 KHZ");
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         if (frequency < 0.1 || frequency > MaxFreqRange / 1e6)
                             throw new ArgumentOutOfRangeException("Frequency", frequency,
                                                                   "Range of frequency is 0.1 MHZ ~ 22000 MHZ");
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         if (frequency < 0.0001 || frequency > MaxFreqRange / 1e9)
                             throw new ArgumentOutOfRangeException("Frequency", frequency,
                                                                   "Range of frequency is 0.0001 GHZ ~ 22 GHZ");
@@ -318,11 +318,11 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGModulationType.AM:
                     case SGModulationType.EXTERN:
-                    case SGModulationType.PULSE:
+                    case SGModulationType.PULM:
                     case SGModulationType.EXTERN_PULSE:
                         WriteString(string.Format(":SOURCE:{0}:STATE ON", modulation));
                         break;
-                    case SGModulationType.OFF:
+                    case SGModulationType.NONE:
                         WriteString(":OUTP:MOD OFF");
                         break;
                 }
@@ -348,13 +348,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 double srate = ReadDouble();
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         return srate;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         return (srate / 1e3);
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         return (srate / 1e6);
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         return (srate / 1e9);
                     default:
                         throw new ArgumentOutOfRangeException("Frequency Unit", freqUnit, "Range of values are Hz/KHz/MHz/GHz");
@@ -549,19 +549,19 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         if (sampleRate < 1.0 || sampleRate > 40e6)
                             throw new ArgumentOutOfRangeException("Sample Rate", sampleRate, "Range of Sample Clock Frequency is 1 Hz ~ 40 MHz");
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         if (sampleRate < .001 || sampleRate > 40e3)
                             throw new ArgumentOutOfRangeException("Sample Rate", sampleRate, "Range of Sample Clock Frequency is 0.001 KHz ~ 40 MHz");
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         if (sampleRate < .000001 || sampleRate > 40)
                             throw new ArgumentOutOfRangeException("Sample Rate", sampleRate, "Range of Sample Clock Frequency is 0.000001 MHz ~ 40 MHz");
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         if (sampleRate < .000000001 || sampleRate > 0.040)
                             throw new ArgumentOutOfRangeException("Sample Rate", sampleRate, "Range of Sample Clock Frequency is 1 Hz ~ 40 MHz");
                         break;
@@ -718,10 +718,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 // ending in a trailing comma.
                 switch (txData)
                 {
-                    case TxData.ALLZERO:
+                    case TxData.ZERO:
                         setString += "0";
                         break;
-                    case TxData.ALLONE:
+                    case TxData.ONE:
                         setString += "1";
                         break;
 
@@ -756,10 +756,10 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (txData)
                 {
-                    case TxData.ALLZERO:
+                    case TxData.ZERO:
                         setString += "0";
                         break;
-                    case TxData.ALLONE:
+                    case TxData.ONE:
                         setString += "1";
                         break;
 
@@ -803,10 +803,10 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (txData)
                 {
-                    case TxData.ALLZERO:
+                    case TxData.ZERO:
                         setString += "0";
                         break;
-                    case TxData.ALLONE:
+                    case TxData.ONE:
                         setString += "1";
                         break;
 
@@ -854,10 +854,10 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (txData)
                 {
-                    case TxData.ALLZERO:
+                    case TxData.ZERO:
                         setString += "0";
                         break;
-                    case TxData.ALLONE:
+                    case TxData.ONE:
                         setString += "1";
                         break;
 
@@ -1093,13 +1093,13 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGDMODMCarrierType.XMSK:  
                         switch (filter)
                         {
-                            case DModFilterTypeOption.NYQ:
-                            case DModFilterTypeOption.RNYQ:
-                            case DModFilterTypeOption.RECT:
-                            case DModFilterTypeOption.GAUS:
+                            case DModFilterTypeOption.NYQuist:
+                            case DModFilterTypeOption.RNYQuist:
+                            case DModFilterTypeOption.RECTangle:
+                            case DModFilterTypeOption.GAUSsian:
                                 WriteString(":RAD:" + DMODFormat + ":FILTER " + filter);
                                 break;
-                            case DModFilterTypeOption.USER:
+                            case DModFilterTypeOption.UserFIR:
                                 WriteString(":RAD:" + DMODFormat + ":FILTER \"" + userFIRFileName + "\"");
                                 break;
                         }
@@ -1135,15 +1135,15 @@ namespace RALNOZA.TILib.SignalGenerator
                 readBack = readBack.ToUpper();
 
                 if (readBack.Contains("RNYQ"))
-                    return DModFilterTypeOption.RNYQ;
+                    return DModFilterTypeOption.RNYQuist;
                 if (readBack.Contains("NYQ"))
-                    return DModFilterTypeOption.NYQ;
+                    return DModFilterTypeOption.NYQuist;
                 if (readBack.Contains("RECT"))
-                    return DModFilterTypeOption.RECT;
+                    return DModFilterTypeOption.RECTangle;
                 if (readBack.Contains("GAUS"))
-                    return DModFilterTypeOption.GAUS;
+                    return DModFilterTypeOption.GAUSsian;
                 else
-                    return DModFilterTypeOption.USER;
+                    return DModFilterTypeOption.UserFIR;
             }
             catch (Exception er)
             {
@@ -1169,15 +1169,15 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (type)
                 {
-                    case DModFilterTypeOption.GAUS:
+                    case DModFilterTypeOption.GAUSsian:
                         // The value is formatted to three decimals, so 0.35 is written as ".350".
                         WriteString(string.Format(":RAD:" + DMODFormat + ":BBT {0:.000}", alpha));
                         break;
-                    case DModFilterTypeOption.NYQ:
-                    case DModFilterTypeOption.RNYQ:
+                    case DModFilterTypeOption.NYQuist:
+                    case DModFilterTypeOption.RNYQuist:
                         WriteString(string.Format(":RAD:" + DMODFormat + ":ALPHA {0:.000}", alpha));
                         break;
-                    case DModFilterTypeOption.RECT:
+                    case DModFilterTypeOption.RECTangle:
                         break;
                     case DModFilterTypeOption.IS95_2x:
                         break;
@@ -1193,7 +1193,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         break;
                     case DModFilterTypeOption.W_IMT_TX_OQPSK:
                         break;
-                    case DModFilterTypeOption.USER:
+                    case DModFilterTypeOption.UserFIR:
                         break;
                 }
 
@@ -1326,7 +1326,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 switch (type)
                 {
-                    case DMODTriggerType.CONT:
+                    case DMODTriggerType.CONTinuous:
                     case DMODTriggerType.TRIG:
                         WriteString(":RAD:" + DMODFormat + ":REP " + type);
                         break;

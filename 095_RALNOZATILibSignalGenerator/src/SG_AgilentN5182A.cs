@@ -266,9 +266,9 @@ namespace RALNOZA.TILib.SignalGenerator
                             WriteString(":SOUR:FM:STAT ON"); break;
                         case SGModulationType.PM:
                             WriteString(":SOUR:PM:STAT ON"); break;
-                        case SGModulationType.PULSE:
+                        case SGModulationType.PULM:
                             WriteString(":SOUR:PULM:STAT ON"); break;
-                        case SGModulationType.None:
+                        case SGModulationType.NONE:
                             {
                                 break;
                             }
@@ -280,7 +280,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     // Without the option, asking for no modulation is treated as already
                     // satisfied.
-                    if (modulation != SGModulationType.None)
+                    if (modulation != SGModulationType.NONE)
                         throw new InstrumentException("No Modulation Type is available");
                 }
             }
@@ -395,7 +395,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 case SGFrequencyUnits.Hz:
                     return freqHz;
-                case SGFrequencyUnits.kHz:
+                case SGFrequencyUnits.KHz:
                     return (freqHz / 1000);
                 case SGFrequencyUnits.MHz:
                     return (freqHz / 1000000);
@@ -416,7 +416,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 case SGFrequencyUnits.Hz:
                     return frequency;
-                case SGFrequencyUnits.kHz:
+                case SGFrequencyUnits.KHz:
                     return (frequency * 1000);
                 case SGFrequencyUnits.MHz:
                     return (frequency * 1000000);
@@ -490,7 +490,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGFrequencyUnits.Hz:
                         return sampleRate;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         return (sampleRate / 1000);
                     case SGFrequencyUnits.MHz:
                         return (sampleRate / 1000000);
@@ -697,7 +697,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGFrequencyUnits.Hz:
                         hz = sampleRate;
                         break;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         hz = sampleRate * 1000;
                         break;
                     case SGFrequencyUnits.MHz:
@@ -800,15 +800,15 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGDMODMCarrierType.CUSTOM:
                         switch (filter)
                         {
-                            case DModFilterTypeOption.RNYQUIST:
-                            case DModFilterTypeOption.NYQUIST:
-                            case DModFilterTypeOption.GAUSSIAN:
-                            case DModFilterTypeOption.RECT:
+                            case DModFilterTypeOption.RNYQuist:
+                            case DModFilterTypeOption.NYQuist:
+                            case DModFilterTypeOption.GAUSsian:
+                            case DModFilterTypeOption.RECTangle:
                                 WriteString(":SOUR:RAD:DMOD:ARB:FILTER " + filter);
                                 break;
                         }
                         break;
-                    case SGDMODMCarrierType.None:
+                    case SGDMODMCarrierType.NONE:
                     case SGDMODMCarrierType.User:
                         break;
                     default:
@@ -831,13 +831,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 // RNYQ is tested before NYQ because "RNYQ" also contains "NYQ". Any unmatched
                 // reply is reported as FILE.
                 if (sFilter.Contains("RNYQ"))
-                    return DModFilterTypeOption.RNYQUIST;
+                    return DModFilterTypeOption.RNYQuist;
                 else if (sFilter.Contains("NYQ"))
-                    return DModFilterTypeOption.NYQUIST;
+                    return DModFilterTypeOption.NYQuist;
                 else if (sFilter.Contains("RECT"))
-                    return DModFilterTypeOption.RECT;
+                    return DModFilterTypeOption.RECTangle;
                 else if (sFilter.Contains("GAUS"))
-                    return DModFilterTypeOption.GAUSSIAN;
+                    return DModFilterTypeOption.GAUSsian;
                 else
                     return DModFilterTypeOption.FILE;
             }
@@ -865,11 +865,11 @@ namespace RALNOZA.TILib.SignalGenerator
                 DModFilterTypeOption currentFilter = DMOD_GetDMODFilter();
                 switch (currentFilter)
                 {
-                    case DModFilterTypeOption.GAUSSIAN:
+                    case DModFilterTypeOption.GAUSsian:
                         WriteString(String.Format(":SOUR:RAD:DMOD:ARB:FILTER:BBT {0:.000}", alpha));
                         break;
-                    case DModFilterTypeOption.NYQUIST:
-                    case DModFilterTypeOption.RNYQUIST:
+                    case DModFilterTypeOption.NYQuist:
+                    case DModFilterTypeOption.RNYQuist:
                         WriteString(String.Format(":SOUR:RAD:DMOD:ARB:FILTER:ALPHA {0:.000}", alpha));
                         break;
                     default:
@@ -1020,6 +1020,26 @@ namespace RALNOZA.TILib.SignalGenerator
         void ISignalGenerator.Reset()
         {
             Reset();
+        }
+
+        public void SetIntoSGMode()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetVSGModuleNumber(int moduleNumber = 1)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void LoadWaveformToMemory(string package, string pattern)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SelectWaveformFromMemory(string package, string pattern)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -105,7 +105,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGFrequencyUnits.Hz:
                         return doubValue;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         return doubValue / 1000;
                     case SGFrequencyUnits.MHz:
                         return doubValue / 1000000;
@@ -245,6 +245,16 @@ namespace RALNOZA.TILib.SignalGenerator
         public void LockAttenuator(bool locked)
         {
             throw new Exception("The method or operation is not implemented.");
+        }
+
+        public void SetIntoSGMode()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetVSGModuleNumber(int moduleNumber = 1)
+        {
+            throw new NotSupportedException();
         }
     }
 }

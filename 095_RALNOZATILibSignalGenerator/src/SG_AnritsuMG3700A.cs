@@ -125,7 +125,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGFrequencyUnits.Hz:
                         return freq;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         return freq / 1e3;
                     case SGFrequencyUnits.MHz:
                         return freq / 1e6;
@@ -304,7 +304,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGFrequencyUnits.Hz:
                         return freq;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         return freq / 1e3;
                     case SGFrequencyUnits.MHz:
                         return freq / 1e6;

@@ -112,7 +112,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGFrequencyUnits.Hz:
                         return freq;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         return (freq / 1e3);
                     case SGFrequencyUnits.MHz:
                         return (freq / 1e6);
@@ -254,7 +254,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     commmandFreq = string.Format("FREQ {0}HZ", freq);
                         break;
 
-                case (SGFrequencyUnits.kHz):
+                case (SGFrequencyUnits.KHz):
                     commmandFreq = string.Format("FREQ {0}KHZ", freq);
                         break;
 

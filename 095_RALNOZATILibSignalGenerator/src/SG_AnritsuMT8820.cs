@@ -2,7 +2,6 @@ using System;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.EquipmentConfiguration;
 using System.Collections.Generic;
 using System.Threading;
 
@@ -278,7 +277,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // standard has already been set.
                 switch (modType)
                 {
-                    case SGModulationType.None:
+                    case SGModulationType.NONE:
                         WriteString("MOD OFF;AM OFF");
                         break;
                     case SGModulationType.AM:

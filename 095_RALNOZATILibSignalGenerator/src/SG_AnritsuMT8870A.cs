@@ -1,7 +1,6 @@
 using System;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.EquipmentConfiguration;
 using RALNOZA.TILib.Instrument;
 
 namespace RALNOZA.TILib.SignalGenerator

@@ -117,16 +117,16 @@ namespace RALNOZA.TILib.SignalGenerator
 				result = ReadDouble();
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         retVal = result;
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         retVal = result / 1e3;
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         retVal = result / 1e6;
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         retVal = result / 1e9;
                         break;
 				    default:
@@ -206,24 +206,24 @@ namespace RALNOZA.TILib.SignalGenerator
 				string command;
 				switch( freqUnit )
 				{
-					case SGFrequencyUnits.HZ:
+					case SGFrequencyUnits.Hz:
 						// The limits are 100 kHz to 3 GHz in every unit. For example, 0.1 MHz and
 						// 100 KHZ are both the lower limit.
 						if ( frequency < 100e3 || frequency > 3e9 )
 							throw new System.ArgumentOutOfRangeException("Frequency",frequency, "Range of frequency is 100 KHZ ~ 3 GHZ");
 						break;
 
-					case SGFrequencyUnits.KHZ:
+					case SGFrequencyUnits.KHz:
 						if ( frequency < 100 || frequency > 3000e3 )
 							throw new System.ArgumentOutOfRangeException("Frequency",frequency, "Range of frequency is 100 KHZ ~ 3000000 KHZ");
 						break;
 
-					case SGFrequencyUnits.MHZ:
+					case SGFrequencyUnits.MHz:
 						if ( frequency < 0.1 || frequency > 3000 )
 							throw new System.ArgumentOutOfRangeException("Frequency",frequency, "Range of frequency is 0.1 MHZ ~ 3000 MHZ");
 						break;
 
-					case SGFrequencyUnits.GHZ:
+					case SGFrequencyUnits.GHz:
 						if ( frequency < 0.0001 || frequency > 3 )
 							throw new System.ArgumentOutOfRangeException("Frequency",frequency, "Range of frequency is 0.0001 GHZ ~ 3 GHZ");
 						break;
@@ -332,7 +332,7 @@ namespace RALNOZA.TILib.SignalGenerator
 				{
 					case SGModulationType.AM:
 					case SGModulationType.FM:
-					case SGModulationType.PHASE:
+					case SGModulationType.PM:
 					case SGModulationType.USER_AM:
 						// The enum name becomes the command node, for example ":SOURCE:AM:STATE
 						// ON". Enum values not listed here send nothing.
@@ -370,19 +370,19 @@ namespace RALNOZA.TILib.SignalGenerator
 				double adj;
 				switch( freqUnit )
 				{
-					case SGFrequencyUnits.HZ:
+					case SGFrequencyUnits.Hz:
 						adj = result;
 						break;
 
-					case SGFrequencyUnits.KHZ:
+					case SGFrequencyUnits.KHz:
 						adj = result / 1e3;
 						break;
 
-					case SGFrequencyUnits.MHZ:
+					case SGFrequencyUnits.MHz:
 						adj = result / 1e6;
 						break;
 
-					case SGFrequencyUnits.GHZ:
+					case SGFrequencyUnits.GHz:
 						adj = result / 1e9;
 						break;
 
@@ -586,22 +586,22 @@ namespace RALNOZA.TILib.SignalGenerator
 				string command;
 				switch( freqUnit )
 				{
-					case SGFrequencyUnits.HZ:
+					case SGFrequencyUnits.Hz:
 						if ( sampleRate < 1 || sampleRate > 40e6 )
 							throw new System.ArgumentOutOfRangeException("Sample Rate",sampleRate, "Range of Sample Clock Frequency is 1 Hz ~ 40 MHz");
 						break;
 					
-					case SGFrequencyUnits.KHZ:
+					case SGFrequencyUnits.KHz:
 						if ( sampleRate < 0.001 || sampleRate > 40000 )
 							throw new System.ArgumentOutOfRangeException("Sample Rate",sampleRate, "Range of Sample Clock Frequency is 0.001 KHz ~ 40 MHz");
 						break;
 					
-					case SGFrequencyUnits.MHZ:
+					case SGFrequencyUnits.MHz:
 						if ( sampleRate < 0.000001 || sampleRate > 40 )
 							throw new System.ArgumentOutOfRangeException("Sample Rate",sampleRate, "Range of Sample Clock Frequency is 0.000001 MHz ~ 40 MHz");
 						break;						
 					
-					case SGFrequencyUnits.GHZ:
+					case SGFrequencyUnits.GHz:
 						if (sampleRate < 0.000000001 || sampleRate > 0.040)
 							throw new System.ArgumentOutOfRangeException("Sample Rate",sampleRate, "Range of Sample Clock Frequency is 1 Hz ~ 40 MHz");
 						break;
@@ -775,11 +775,11 @@ namespace RALNOZA.TILib.SignalGenerator
 				// data source.
 				switch( txData )
 				{
-					case TxData.ALL_ZEROS:
+					case TxData.ZERO:
 						command += "0";
 						break;
 					
-					case TxData.ALL_ONES:
+					case TxData.ONE:
 						command += "1";
 						break;
 					
@@ -833,11 +833,11 @@ namespace RALNOZA.TILib.SignalGenerator
                                     
 				switch( txData )
 				{
-					case TxData.ALL_ZEROS:
+					case TxData.ZERO:
 						command += "0";
 						break;
 					
-					case TxData.ALL_ONES:
+					case TxData.ONE:
 						command += "1";
 						break;
 					
@@ -892,11 +892,11 @@ namespace RALNOZA.TILib.SignalGenerator
                                     
 				switch( txData )
 				{
-					case TxData.ALL_ZEROS:
+					case TxData.ZERO:
 						commandHeader += "0";
 						break;
 					
-					case TxData.ALL_ONES:
+					case TxData.ONE:
 						commandHeader += "1";
 						break;
 					
@@ -1010,11 +1010,11 @@ namespace RALNOZA.TILib.SignalGenerator
 
 				switch( txData )
 				{
-					case TxData.ALL_ZEROS:
+					case TxData.ZERO:
 						command += "0";
 						break;
 					
-					case TxData.ALL_ONES:
+					case TxData.ONE:
 						command += "1";
 						break;
 									
@@ -1263,10 +1263,10 @@ namespace RALNOZA.TILib.SignalGenerator
                         {
                             switch (filter)
                             {
-                                case DModFilterTypeOption.RNYQUEIST:
-                                case DModFilterTypeOption.NYQUEIST:
-                                case DModFilterTypeOption.GAUSSIAN:
-                                case DModFilterTypeOption.RECTANGLE:
+                                case DModFilterTypeOption.RNYQuist:
+                                case DModFilterTypeOption.NYQuist:
+                                case DModFilterTypeOption.GAUSsian:
+                                case DModFilterTypeOption.RECTangle:
                                     {
                                         this.WriteString(":RAD:" + DMODFormat.ToString() + ":FILTER " + filter.ToString());
                                         break;
@@ -1274,7 +1274,7 @@ namespace RALNOZA.TILib.SignalGenerator
                                 // USER sends the given FIR file name in quotes instead of the enum
                                 // name. Filter values not listed here fall through and send
                                 // nothing, with no error.
-                                case DModFilterTypeOption.USER:
+                                case DModFilterTypeOption.UserFIR:
                                     {
                                         // The file name is sent inside double quotes with no
                                         // escaping, so a name containing a quote character would
@@ -1311,15 +1311,15 @@ namespace RALNOZA.TILib.SignalGenerator
                 // the order would report root-Nyquist as Nyquist. Any reply matching none of the
                 // four names is taken as USER.
                 if (filter.Contains("RNYQ"))
-                    return DModFilterTypeOption.RNYQUEIST;
+                    return DModFilterTypeOption.RNYQuist;
                 else if (filter.Contains("NYQ"))
-                    return DModFilterTypeOption.NYQUEIST;
+                    return DModFilterTypeOption.NYQuist;
                 else if (filter.Contains("RECT"))
-                    return DModFilterTypeOption.RECTANGLE;
+                    return DModFilterTypeOption.RECTangle;
                 else if (filter.Contains("GAUS"))
-                    return DModFilterTypeOption.GAUSSIAN;
+                    return DModFilterTypeOption.GAUSsian;
                 else
-                    return DModFilterTypeOption.USER;
+                    return DModFilterTypeOption.UserFIR;
             }
             catch (System.Exception e)
             {
@@ -1348,19 +1348,19 @@ namespace RALNOZA.TILib.SignalGenerator
                 DModFilterTypeOption curFilter = DMOD_GetDMODFilter();
                 switch( curFilter )
                 {
-                    case DModFilterTypeOption.GAUSSIAN:
+                    case DModFilterTypeOption.GAUSsian:
                         // The format "{0:.000}" drops the leading zero, so 0.35 is sent as ".350"
                         // and 1 as "1.000".
                         WriteString(":RAD:" + this.DMODFormat + ":BBT " + string.Format("{0:.000}", alpha));
                         break;
 
-                    case DModFilterTypeOption.RNYQUEIST:
-                    case DModFilterTypeOption.NYQUEIST:
+                    case DModFilterTypeOption.RNYQuist:
+                    case DModFilterTypeOption.NYQuist:
                         WriteString(":RAD:" + DMODFormat + ":ALPHA " + string.Format("{0:.000}", alpha));
                         break;
 
-                    case DModFilterTypeOption.RECTANGLE:
-                    case DModFilterTypeOption.USER:
+                    case DModFilterTypeOption.RECTangle:
+                    case DModFilterTypeOption.UserFIR:
                         break;
                 }
             }
@@ -1501,7 +1501,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (type)
                 {
                     case DMODTriggerType.BURST:
-                    case DMODTriggerType.CONT:
+                    case DMODTriggerType.CONTinuous:
                         WriteString(":RAD:" + this.DMODFormat + ":REP " + type.ToString());
                         break;
                     default:

@@ -31,7 +31,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // Setting dbm is accepted but not stored. It only works because amplitudeUnits
                 // keeps its default value.
-                if (value != SGAmplitudeUnits.dbm)
+                if (value != SGAmplitudeUnits.DBM)
                 {
                     throw new Exception("unsupported amplitude unit: " + value.ToString() + ". This driver currently only supports dbm.");
                 }
@@ -90,7 +90,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // This conversion throws unless the units are dbm, so an amplitude can only be set
                 // in dBm.
-                level = convertAmplitudeUnits(level, this.amplitudeUnits, SGAmplitudeUnits.dbm);
+                level = convertAmplitudeUnits(level, this.amplitudeUnits, SGAmplitudeUnits.DBM);
                 if (level < MinAmpRangeDBM || level > MaxAmpRangeDBM)
                 {
                     throw new ArgumentOutOfRangeException("Level", level,
@@ -388,7 +388,7 @@ namespace RALNOZA.TILib.SignalGenerator
 
         private double convertAmplitudeUnits(double amplitude, SGAmplitudeUnits from, SGAmplitudeUnits to)
         {
-            if (from == SGAmplitudeUnits.dbm && to == SGAmplitudeUnits.dbm)
+            if (from == SGAmplitudeUnits.DBM && to == SGAmplitudeUnits.DBM)
             {
                 return amplitude;
             }

@@ -148,13 +148,13 @@ namespace RALNOZA.TILib.SignalGenerator
             // example, -10.456 is sent as ":SOUR:POW -10.46 DBM".
             switch (this.amplitudeUnits)
             {
-                case SGAmplitudeUnits.dbm:
+                case SGAmplitudeUnits.DBM:
                     this.WriteString(string.Format(":SOUR:POW {0:F2} DBM", level));
                     break;
-                case SGAmplitudeUnits.dbμV:
+                case SGAmplitudeUnits.DBUV:
                 case SGAmplitudeUnits.dbμVP:
                 case SGAmplitudeUnits.def:
-                case SGAmplitudeUnits.μV:
+                case SGAmplitudeUnits.UV:
                 case SGAmplitudeUnits.μVP:
                 case SGAmplitudeUnits.W:
                     throw new ArgumentOutOfRangeException("Amplitude Unit", amplitudeUnits, "Unsupported amplitude units");
@@ -183,7 +183,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         throw new ArgumentOutOfRangeException("Frequency", freq, "Range of frequency is 10000000 HZ to 3900000000 HZ");
                     }
                     break;
-                case SGFrequencyUnits.kHz:
+                case SGFrequencyUnits.KHz:
                     if (freq < this.MinFreqRange / 1000 || freq > this.MaxFreqRange / 1000)
                     {
                         throw new ArgumentOutOfRangeException("Frequency", freq, "Range of frequency is 10000 KHZ to 3900000 KHZ");

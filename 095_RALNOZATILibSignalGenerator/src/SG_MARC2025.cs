@@ -6,8 +6,6 @@ using System.Threading;
 using RALNOZA.TILib;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.Utilities;
-using RALNOZA.TILib.FileUtil;
 
 namespace RALNOZA.TILib.SignalGenerator{
     /// <summary>
@@ -52,7 +50,7 @@ namespace RALNOZA.TILib.SignalGenerator{
         {
             // The driver starts with dBm as its amplitude unit until SetAmplitudeUnit changes it;
             // this value is only kept in the driver.
-            AmplitudeUnits = SGAmplitudeUnits.dBm;
+            AmplitudeUnits = SGAmplitudeUnits.DBM;
         }
 
         #region Properties
@@ -65,7 +63,7 @@ namespace RALNOZA.TILib.SignalGenerator{
             get { return frequencyUnit; }
             set
             {
-                if (value == SGFrequencyUnits.GHz || value == SGFrequencyUnits.HZ || value == SGFrequencyUnits.KHz || value == SGFrequencyUnits.MHz)
+                if (value == SGFrequencyUnits.GHz || value == SGFrequencyUnits.Hz || value == SGFrequencyUnits.KHz || value == SGFrequencyUnits.MHz)
                     frequencyUnit = value;
                 else
                     throw new ArgumentOutOfRangeException("Frequency Unit", value, " Acceptable values are Hz/KHz/MHz/GHz");
@@ -190,7 +188,7 @@ namespace RALNOZA.TILib.SignalGenerator{
             {
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         // Every unit is checked against the same span of 9 kHz to 2.51 GHz; the
                         // limits in the other cases are these values scaled, for example 2510e6 Hz
                         // equals 2510 MHz equals 2.51 GHz.
@@ -259,7 +257,7 @@ namespace RALNOZA.TILib.SignalGenerator{
 
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         // The instrument reports Hz, so each case divides by the unit's size. For
                         // example 1.5e9 Hz returns 1500 for MHz and 1.5 for GHz.
                         return dblFreqUnits;
@@ -850,22 +848,22 @@ namespace RALNOZA.TILib.SignalGenerator{
                 switch (level_Unit)
                 {
                     case "DBM":
-                        rfLevelUnit = SGAmplitudeUnits.dBm;
+                        rfLevelUnit = SGAmplitudeUnits.DBM;
                         break;
                     case "DBV":
-                        rfLevelUnit = SGAmplitudeUnits.dBV;
+                        rfLevelUnit = SGAmplitudeUnits.DBV;
                         break;
                     case "DBMV":
-                        rfLevelUnit = SGAmplitudeUnits.dBmV;
+                        rfLevelUnit = SGAmplitudeUnits.DBMV;
                         break;
                     case "DBUV":
-                        rfLevelUnit = SGAmplitudeUnits.dBuV;
+                        rfLevelUnit = SGAmplitudeUnits.DBUV;
                         break;
                     case "V":
-                        rfLevelUnit = SGAmplitudeUnits.VOLTS;
+                        rfLevelUnit = SGAmplitudeUnits.V;
                         break;
                     case "MV":
-                        rfLevelUnit = SGAmplitudeUnits.mVOLTS;
+                        rfLevelUnit = SGAmplitudeUnits.MV;
                         break;
                     default:
                         rfLevelUnit = SGAmplitudeUnits.UNDEFINED;

@@ -24,7 +24,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             // This sets AmplitudeUnits, whose backing field is separate from AmplitudeUnit, so
             // GetAmplitudeUnit still returns the enum default until SetAmplitudeUnit is called.
-            AmplitudeUnits = SGAmplitudeUnits.dBm;
+            AmplitudeUnits = SGAmplitudeUnits.DBM;
         }
 
         private SGFrequencyUnits FrequencyUnit
@@ -763,26 +763,26 @@ namespace RALNOZA.TILib.SignalGenerator
                  switch (det)
                 {
                     case "DBM":
-                        rfLevelUnit = SGAmplitudeUnits.dBm;
+                        rfLevelUnit = SGAmplitudeUnits.DBM;
                         break;
                     case "DBV":
-                        rfLevelUnit = SGAmplitudeUnits.dBV;
+                        rfLevelUnit = SGAmplitudeUnits.DBV;
                         break;
                     case "DBMV":
-                        rfLevelUnit = SGAmplitudeUnits.dBmV;
+                        rfLevelUnit = SGAmplitudeUnits.DBMV;
                         break;
                     case "DBUV":
-                        rfLevelUnit = SGAmplitudeUnits.dBuV;
+                        rfLevelUnit = SGAmplitudeUnits.DBUV;
                         break;
                     case "V":
                         rfLevelUnit = SGAmplitudeUnits.V;
                         break;
                     case "MV":
-                        rfLevelUnit = SGAmplitudeUnits.mV;
+                        rfLevelUnit = SGAmplitudeUnits.MV;
                         break;
                     default:
                         // An unknown unit text maps to Invalid instead of throwing.
-                        rfLevelUnit = SGAmplitudeUnits.Invalid;
+                        rfLevelUnit = SGAmplitudeUnits.UNDEFINED;
                         break;
                 }
                 if (temp2 == "ON")

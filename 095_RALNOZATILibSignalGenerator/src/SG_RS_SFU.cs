@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.HWInterface;
-using RALNOZA.TILib.Log;
 using RALNOZA.TILib.CustomException;
 
 namespace RALNOZA.TILib.SignalGenerator

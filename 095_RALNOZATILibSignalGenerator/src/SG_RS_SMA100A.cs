@@ -1,7 +1,5 @@
 using System;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.InterfaceDefinitions.Enumerations;
-using RALNOZA.TILib.InterfaceDefinitions.Interfaces;
 using RALNOZA.TILib.LibraryManager;
 using System.Windows.Forms;
 
@@ -101,7 +99,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     case SGFrequencyUnits.GHz: freq *= 1.0E+3; break;
                     case SGFrequencyUnits.Hz: freq /= 1.0E+6; break;
-                    case SGFrequencyUnits.kHz: freq /= 1.0E+3; break;
+                    case SGFrequencyUnits.KHz: freq /= 1.0E+3; break;
                 }
 
                 //Check boundaries and set the frequency
@@ -137,7 +135,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         freq = freq / 1e9;
                         CheckError();
                         return freq;
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         freq = freq / 1e3;
                         CheckError();
                         return freq;
@@ -349,6 +347,16 @@ namespace RALNOZA.TILib.SignalGenerator
         public void LockAttenuator(bool locked)
         {
             throw new Exception("The method or operation is not implemented.");
+        }
+
+        public void SetIntoSGMode()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetVSGModuleNumber(int moduleNumber = 1)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -213,19 +213,19 @@ namespace RALNOZA.TILib.SignalGenerator
                 // default value.
                 switch (amplitudeUnits)
                 {
-                    case SGAmplitudeUnits.dBm:
+                    case SGAmplitudeUnits.DBM:
                         // Logarithmic units are sent with two decimals, and the linear voltage
                         // units with six so that small microvolt values keep their precision. For
                         // example, 0.5 uV is sent as "0.500000".
                         WriteString(String.Format("POW {0:F2} DBM", level));
                         break;
-                    case SGAmplitudeUnits.dBuV:
+                    case SGAmplitudeUnits.DBUV:
                         WriteString(String.Format("POW {0:F2} DBUV", level));
                         break;                                    
-                    case SGAmplitudeUnits.uV:
+                    case SGAmplitudeUnits.UV:
                         WriteString(String.Format("POW {0:F6} UV", level));
                         break;                           
-                    case SGAmplitudeUnits.mV:                
+                    case SGAmplitudeUnits.MV:                
                         WriteString(String.Format("POW {0:F6} MV", level));
                         break;
                     case SGAmplitudeUnits.V:
@@ -303,13 +303,13 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGModulationType.FM:
                         WriteString("FM:STAT ON");
                         break;
-                    case SGModulationType.StereoSimulation:
+                    case SGModulationType.STEReo:
                         WriteString("STER:STAT ON");
                         break;
-                    case SGModulationType.Pulse:
+                    case SGModulationType.PULM:
                         WriteString("PULM:STAT ON");
                         break;
-                    case SGModulationType.None:
+                    case SGModulationType.NONE:
                         // Each modulation is switched off individually and then the master
                         // modulation state is turned off. Stereo is not among the states switched
                         // off here.
@@ -466,13 +466,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 string tempStr;
                 switch (option)
                 {
-                    case FMSourceOption.External:
+                    case FMSourceOption.EXT:
                         tempStr = "EXT";
                         break;
-                    case FMSourceOption.Internal:
+                    case FMSourceOption.INT:
                         tempStr = "INT";
                         break;
-                    case FMSourceOption.Both:
+                    case FMSourceOption.INTPLUSEXT:
                         // Both sources are sent as a comma-separated list, and FM_GetFMSource
                         // expects the reply in exactly that form.
                         tempStr = "INT,EXT";
@@ -497,13 +497,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "EXT":
-                        option = FMSourceOption.External;
+                        option = FMSourceOption.EXT;
                         break;
                     case "INT":
-                        option = FMSourceOption.Internal;
+                        option = FMSourceOption.INT;
                         break;
                     case "INT,EXT":
-                        option = FMSourceOption.Both;
+                        option = FMSourceOption.INTPLUSEXT;
                         break;
                     default:
                         throw new Exception("Invalid FM Source.");
@@ -539,13 +539,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "NORM":
-                        option = FMModeOption.Normal;
+                        option = FMModeOption.NORMal;
                         break;
                     case "LNO":
-                        option = FMModeOption.LowNoise;
+                        option = FMModeOption.LNOise;
                         break;
                     case "HDEV":
-                        option = FMModeOption.HighDeviation;
+                        option = FMModeOption.HDEViation;
                         break;
                     default:
                         throw new Exception("Invalid FM Mode.");
@@ -750,16 +750,16 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "OFF":
-                        option = STEReoSourceOption.Off;
+                        option = STEReoSourceOption.OFF;
                         break;
                     case "LREX":
-                        option = STEReoSourceOption.LeftRightExternal;
+                        option = STEReoSourceOption.LREX;
                         break;
                     case "SPEX":
-                        option = STEReoSourceOption.SourceProfileExternal;
+                        option = STEReoSourceOption.SPEX;
                         break;
                     case "LFG":
-                        option = STEReoSourceOption.LowFrequencyGenerator;
+                        option = STEReoSourceOption.LFG;
                         break;
                     default:
                         throw new Exception("Invalid STEReo Source.");
@@ -794,10 +794,10 @@ namespace RALNOZA.TILib.SignalGenerator
                     // Replies are the instrument's short forms, such as "RIGH" for Right. A
                     // long-form reply would fall through to the exception.
                     case "LEFT":
-                        option = STEReoModeOption.Left;
+                        option = STEReoModeOption.LEFT;
                         break;
                     case "RIGH":
-                        option = STEReoModeOption.Right;
+                        option = STEReoModeOption.RIGHt;
                         break;
                     case "REL":
                         option = STEReoModeOption.LeftMinusRight;
@@ -866,10 +866,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "SINE":
-                        option = LFOutputShapeOption.Sine;
+                        option = LFOutputShapeOption.SINE;
                         break;
                     case "SQU":
-                        option = LFOutputShapeOption.Squre;
+                        option = LFOutputShapeOption.SQUare;
                         break;
                     default:
                         throw new Exception("Invalid STEReo Mode.");
@@ -888,10 +888,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 string tempStr;
                 switch (option)
                 {
-                    case STEReoExtRLImpedanceOption.O100KOHM:
+                    case STEReoExtRLImpedanceOption.Z100KOHM:
                         tempStr = "100KOHM";
                         break;
-                    case STEReoExtRLImpedanceOption.O600OHM:
+                    case STEReoExtRLImpedanceOption.Z600OHM:
                         tempStr = "600OHM";
                         break;
                     default:
@@ -914,10 +914,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "100KOHM":
-                        option = STEReoExtRLImpedanceOption.O100KOHM;
+                        option = STEReoExtRLImpedanceOption.Z100KOHM;
                         break;
                     case "600OHM":
-                        option = STEReoExtRLImpedanceOption.O600OHM;
+                        option = STEReoExtRLImpedanceOption.Z600OHM;
                         break;
                     default:
                         throw new Exception("Invalid STEReo Ext RL Impedance.");
@@ -959,10 +959,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 string tempStr;
                 switch (option)
                 {
-                    case STEReoPreemphasisValueOption.O50us:
+                    case STEReoPreemphasisValueOption.T50US:
                         tempStr = "50us";
                         break;
-                    case STEReoPreemphasisValueOption.O75us:
+                    case STEReoPreemphasisValueOption.T75US:
                         tempStr = "75us";
                         break;
                     default:
@@ -988,10 +988,10 @@ namespace RALNOZA.TILib.SignalGenerator
                     // setting it. The match is against the exact text, so a reply in any other
                     // number format, such as "5E-05", throws.
                     case "0.00005":
-                        option = STEReoPreemphasisValueOption.O50us;
+                        option = STEReoPreemphasisValueOption.T50US;
                         break;
                     case "0.000075":
-                        option = STEReoPreemphasisValueOption.O75us;
+                        option = STEReoPreemphasisValueOption.T75US;
                         break;
                     default:
                         throw new Exception("Invalid STEReo Preemphasis value.");
@@ -1164,7 +1164,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "OFF":
-                        option = STEReoARIIdentOption.Off;
+                        option = STEReoARIIdentOption.OFF;
                         break;
                     case "DK":
                         option = STEReoARIIdentOption.DK;
@@ -1451,10 +1451,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "SINE":
-                        option = LFOutputShapeOption.Sine;
+                        option = LFOutputShapeOption.SINE;
                         break;
                     case "SQU":
-                        option = LFOutputShapeOption.Squre;
+                        option = LFOutputShapeOption.SQUare;
                         break;
                     default:
                         throw new Exception("Invalid LF Output Shape.");
@@ -1536,10 +1536,10 @@ namespace RALNOZA.TILib.SignalGenerator
                         option = LFFreqModeOption.CW;
                         break;
                     case "FIX":
-                        option = LFFreqModeOption.Fixed;
+                        option = LFFreqModeOption.FIXed;
                         break;
                     case "SWE":
-                        option = LFFreqModeOption.Sweep;
+                        option = LFFreqModeOption.SWEep;
                         break;
                     default:
                         throw new Exception("Invalid LF Output Frequency Mode.");
@@ -1676,13 +1676,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "AUTO":
-                        option = LFSweepFreqModeOption.Auto;
+                        option = LFSweepFreqModeOption.AUTO;
                         break;
                     case "MAN":
-                        option = LFSweepFreqModeOption.Manual;
+                        option = LFSweepFreqModeOption.MANual;
                         break;
                     case "STEP":
-                        option = LFSweepFreqModeOption.Step;
+                        option = LFSweepFreqModeOption.STEP;
                         break;
                     default:
                         throw new Exception("Invalid LF Sweep Freq Mode.");
@@ -1740,10 +1740,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "SAWT":
-                        option = LFSweepShapeOption.Sawtooth;
+                        option = LFSweepShapeOption.SAWTooth;
                         break;
                     case "TRI":
-                        option = LFSweepShapeOption.Triangle;
+                        option = LFSweepShapeOption.TRIangle;
                         break;
                     default:
                         throw new Exception("Invalid LF Sweep Shape.");
@@ -1812,10 +1812,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (outputStr)
                 {
                     case "LIN":
-                        option = LFSweepSpacingOption.Linear;
+                        option = LFSweepSpacingOption.LIN;
                         break;
                     case "LOG":
-                        option = LFSweepSpacingOption.Logarithmic;
+                        option = LFSweepSpacingOption.LOG;
                         break;
                     default:
                         throw new Exception("Invalid LF Sweep Spacing.");

@@ -26,7 +26,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 case SGFrequencyUnits.Hz:
                     return frequency;
-                case SGFrequencyUnits.kHz:
+                case SGFrequencyUnits.KHz:
                     return frequency * 1000.0;
                 case SGFrequencyUnits.MHz:
                     return frequency * 1.0E6;

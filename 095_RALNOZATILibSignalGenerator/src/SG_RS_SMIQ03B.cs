@@ -90,7 +90,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         freq /= (1e6);
                         break;
 
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         freq /= (1e3);
                         break;
                 }
@@ -129,7 +129,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGFrequencyUnits.Hz:
                         break;
 
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         f /= 1000.0;
                         break;
 
@@ -363,5 +363,15 @@ namespace RALNOZA.TILib.SignalGenerator
         }
 
         #endregion
+
+        public void SetIntoSGMode()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetVSGModuleNumber(int moduleNumber = 1)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

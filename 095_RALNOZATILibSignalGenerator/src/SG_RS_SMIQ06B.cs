@@ -81,7 +81,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         freq /= (1e6);
                         break;
 
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         freq /= (1e3);
                         break;
                 }
@@ -119,7 +119,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGFrequencyUnits.Hz:
                         break;
 
-                    case SGFrequencyUnits.kHz:
+                    case SGFrequencyUnits.KHz:
                         f /= 1000.0;
                         break;
 
@@ -544,7 +544,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 string cmdStr;
                 switch (filter)
                 {
-                    case DModFilterTypeOption.USER:
+                    case DModFilterTypeOption.UserFIR:
                         // A null name throws here; names longer than 7 characters are rejected
                         // before anything is sent.
                         if (userFIRFileName.Length > 7)
@@ -566,43 +566,43 @@ namespace RALNOZA.TILib.SignalGenerator
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.GAUSSIAN:
+                    case DModFilterTypeOption.GAUSsian:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE GAUS");
                         WriteString(cmdStr);
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.ISTANDARD_IS95:
+                    case DModFilterTypeOption.IS95:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE IS95");
                         WriteString(cmdStr);
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.ISTANDARD_EIS95:
+                    case DModFilterTypeOption.IS95_EQ:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE EIS95");
                         WriteString(cmdStr);
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.RAISED_COSINE:
+                    case DModFilterTypeOption.NYQuist:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE COS");
                         WriteString(cmdStr);
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.RECTANGLE:
+                    case DModFilterTypeOption.RECTangle:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE RECT");
                         WriteString(cmdStr);
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.ROOT_RAISED_COSINE:
+                    case DModFilterTypeOption.RNYQuist:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE SCOS");
                         WriteString(cmdStr);
                         CheckError();
                         break;
 
-                    case DModFilterTypeOption.WCDMA_3GPP:
+                    case DModFilterTypeOption.WCDMa:
                         cmdStr = string.Format(":SOUR:DM:FILT:TYPE WCDM");
                         WriteString(cmdStr);
                         CheckError();
@@ -821,11 +821,11 @@ namespace RALNOZA.TILib.SignalGenerator
                         setting = "FSK4";
                         break;
 
-                    case DModModulationTypeOption.IS95_OQPSK:
+                    case DModModulationTypeOption.IS95OQPSK:
                         setting = "OIS95";
                         break;
 
-                    case DModModulationTypeOption.IS95_QPSK:
+                    case DModModulationTypeOption.IS95QPSK:
                         setting = "QIS95";
                         break;
 
@@ -837,7 +837,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         setting = "OQPSK";
                         break;
 
-                    case DModModulationTypeOption.PI4_DQPSK:
+                    case DModModulationTypeOption.P4DQPSK:
                         setting = "P4DQ";
                         break;
 
@@ -917,12 +917,12 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (type)
                 {
                     // CONTINOUS maps to AUTO and SINGE to SING; any other type throws.
-                    case DMODTriggerType.CONTINOUS:
+                    case DMODTriggerType.CONTinuous:
                         WriteString(":SOUR:DM:SEQ AUTO");
                         CheckError();
                         break;
 
-                    case DMODTriggerType.SINGE:
+                    case DMODTriggerType.SINGle:
                         WriteString(":SOUR:DM:SEQ SING");
                         CheckError();
                         break;
@@ -949,5 +949,15 @@ namespace RALNOZA.TILib.SignalGenerator
         }
 
         #endregion
+
+        public void SetIntoSGMode()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetVSGModuleNumber(int moduleNumber = 1)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -87,13 +87,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         freq = freq / 1000000;    // convert to MHz
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         freq = freq / 1000;    // convert to MHz
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         freq = freq * 1000;    // convert to MHz
                         break;
                 }
@@ -136,20 +136,20 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         freq = freq / 1000;
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         freq = freq / 1000000;
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         freq = freq / 1000000000;
                         break;
                     // Unknown enum values throw. HZ falls through the switch unchanged, because
                     // the reply is already in Hz.
                     default:
                         throw new ArgumentOutOfRangeException("Frequency Unit", freqUnit, "Accpetable frequency units are HZ/KHZ/MHZ/GHZ");
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         break;
                 }
 

@@ -81,13 +81,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         freq = freq / 1000000;    // convert to MHz
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         freq = freq / 1000;    // convert to MHz
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         freq = freq * 1000;    // convert to MHz
                         break;
                 }
@@ -130,18 +130,18 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         freq = freq / 1000;
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         freq = freq / 1000000;
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         freq = freq / 1000000000;
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Frequency Unit", freqUnit, "Accpetable frequency units are HZ/KHZ/MHZ/GHZ");
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         break;
                 }
 

@@ -19,7 +19,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public SignalGenerator_HPE4438C()
         {
             // The default units are dBm, which SetAmplitude's range check relies on.
-            AmplitudeUnits = SGAmplitudeUnits.unDBM;
+            AmplitudeUnits = SGAmplitudeUnits.DBM;
         }
 
         #region ISignalGenerator
@@ -53,16 +53,16 @@ namespace RALNOZA.TILib.SignalGenerator
                 string command = string.Format(":SOURCE:FREQUENCY:CW {0:#.###########}", freq);
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.unHz:
+                    case SGFrequencyUnits.Hz:
                         command += "Hz";
                         break;
-                    case SGFrequencyUnits.unKHz:
+                    case SGFrequencyUnits.KHz:
                         command += "kHz";
                         break;
-                    case SGFrequencyUnits.unMHz:
+                    case SGFrequencyUnits.MHz:
                         command += "MHz";
                         break;
-                    case SGFrequencyUnits.unGHz:
+                    case SGFrequencyUnits.GHz:
                         command += "GHz";
                         break;
                     default:
@@ -96,15 +96,15 @@ namespace RALNOZA.TILib.SignalGenerator
                 freq = ReadDouble();
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.unHz:
+                    case SGFrequencyUnits.Hz:
                         break;
-                    case SGFrequencyUnits.unKHz:
+                    case SGFrequencyUnits.KHz:
                         freq /= 1000;
                         break;
-                    case SGFrequencyUnits.unMHz:
+                    case SGFrequencyUnits.MHz:
                         freq /= 1000000;
                         break;
-                    case SGFrequencyUnits.unGHz:
+                    case SGFrequencyUnits.GHz:
                         freq /= 1000000000;
                         break;
                     default:
@@ -133,7 +133,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // CDMA PCS has amplitude range of -136dBm to 20dBm
                 switch (this.AmplitudeUnits)
                 {
-                    case SGAmplitudeUnits.unDBM:
+                    case SGAmplitudeUnits.DBM:
                         if ((level < -136) || (level > 20))
                         {
                             throw new ArgumentOutOfRangeException("Level", level, "Range of Amplitude level is -136 ~ 20 dBm");
@@ -141,7 +141,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         // "{0:.00}" drops the leading zero. For example, -0.5 formats as "-.50".
                         WriteString(string.Format(":POWer {0:.00} DBM", level));
                         break;
-                    case SGAmplitudeUnits.unDBUV:
+                    case SGAmplitudeUnits.DBUV:
                         if ((level < -29) || (level > 127))
                         {
                             throw new ArgumentOutOfRangeException("Level", level, "Range of Amplitude level is -29 ~ 127 dBuV");
@@ -233,7 +233,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // still runs CheckError.
                 switch (modulation)
                 {
-                    case SGModulationType.modulationTypeNONE:
+                    case SGModulationType.NONE:
                         WriteString(":RAD:ARB OFF;");
                         WriteString(":OUTP:MOD OFF;");
                         break;
@@ -328,7 +328,7 @@ namespace RALNOZA.TILib.SignalGenerator
             String cmd;
             try
             {
-                if (type == LinkType.Forward)
+                if (type == LinkType.FORWARD)
                     cmd = ":SOURCE:RADIO:CDMA2000:ARB:LINK FORWARD";
                 else
                     cmd = ":SOURCE:RADIO:CDMA2000:ARB:LINK REVERSE";
@@ -400,7 +400,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case TxData.Alternating_1_0s:
                         cmd += "1";
                         break;
-                    case TxData.Pseudorandom:
+                    case TxData.RANDOM:
                         cmd += "RAND";
                         break;
                 }
@@ -439,7 +439,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case TxData.Alternating_1_0s:
                         cmd += "1";
                         break;
-                    case TxData.Pseudorandom:
+                    case TxData.RANDOM:
                         cmd += "RAND";
                         break;
                 }
@@ -478,7 +478,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case TxData.Alternating_1_0s:
                         cmd += "1";
                         break;
-                    case TxData.Pseudorandom:
+                    case TxData.RANDOM:
                         cmd += "RAND";
                         break;
                 }
@@ -530,7 +530,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     case TxData.Alternating_1_0s:
                         cmd += "1";
                         break;
-                    case TxData.Pseudorandom:
+                    case TxData.RANDOM:
                         cmd += "RAND";
                         break;
                 }
@@ -620,15 +620,15 @@ namespace RALNOZA.TILib.SignalGenerator
                 sampleRate = Convert.ToDouble(strrsp);
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.unHz:
+                    case SGFrequencyUnits.Hz:
                         break;
-                    case SGFrequencyUnits.unKHz:
+                    case SGFrequencyUnits.KHz:
                         sampleRate /= 1000;
                         break;
-                    case SGFrequencyUnits.unMHz:
+                    case SGFrequencyUnits.MHz:
                         sampleRate /= 1000000;
                         break;
-                    case SGFrequencyUnits.unGHz:
+                    case SGFrequencyUnits.GHz:
                         sampleRate /= 1000000000;
                         break;
                     default:
@@ -1117,7 +1117,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 string cmd;
                 // A user FIR filter is selected by a quoted file name. Built-in filters use the
                 // enum name verbatim, so the enum names must equal the instrument keywords.
-                if (filter == DModFilterTypeOption.userFIR)
+                if (filter == DModFilterTypeOption.UserFIR)
                 {
                     cmd = String.Format(":RAD:DMOD:ARB:FILT \"{0}\"", userFIRFileName);
                 }
@@ -1252,10 +1252,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 string cmd;
                 switch (filter)
                 {
-                    case DMODIQExtFilterTypeOption.Filter_40e6:
+                    case DMODIQExtFilterTypeOption.Filter40e6:
                         cmd = string.Format(":RAD:DMOD:ARB:IQ:EXT:FILT 40e6");
                         break;
-                    case DMODIQExtFilterTypeOption.Filter_thru:
+                    case DMODIQExtFilterTypeOption.THRough:
                         cmd = string.Format(":RAD:DMOD:ARB:IQ:EXT:FILT THR");
                         break;
                     default:
@@ -1277,13 +1277,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 string cmd;
                 switch (filter)
                 {
-                    case DMODIQModFilterTypeOption.Filter_2_1e6:
+                    case DMODIQModFilterTypeOption.Filter2e6:
                         cmd = string.Format(":RAD:DMOD:ARB:IQ:MOD:FILT 2.1e6");
                         break;
-                    case DMODIQModFilterTypeOption.Filter_40e6:
+                    case DMODIQModFilterTypeOption.Filter40e6:
                         cmd = string.Format(":RAD:DMOD:ARB:IQ:MOD:FILT 40e6");
                         break;
-                    case DMODIQModFilterTypeOption.Filter_thru:
+                    case DMODIQModFilterTypeOption.THRough:
                         cmd = string.Format(":RAD:DMOD:ARB:IQ:MOD:FILT THR");
                         break;
                     default:
@@ -1472,7 +1472,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 string cmd = ":RAD:WCDM:TGPP:ARB:LINK:DOWN:SET ";
                 // CustomSetup needs a non-empty file name, which is sent in place of the enum
                 // keyword. Other values send the enum name verbatim.
-                if (channel == WCDMADLChannelOption.CustomSetup)
+                if (channel == WCDMADLChannelOption.Custom)
                 {
                     if (customFileName == null || customFileName.Length == 0)
                     {
@@ -1499,7 +1499,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 string cmd = ":RAD:WCDM:TGPP:ARB:LINK:DOWN:SET ";
-                if (setup == WCDMADLMultiCarrierOption.CustomSetup)
+                if (setup == WCDMADLMultiCarrierOption.Custom)
                 {
                     if (customFileName == null || customFileName.Length == 0)
                     {
@@ -1592,7 +1592,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 string cmd = ":RAD:WCDM:TGPP:ARB:LINK:UP:SET ";
-                if (channel == WCDMAULChannelOption.CustomSetup)
+                if (channel == WCDMAULChannelOption.Custom)
                 {
                     if (customFileName == null || customFileName.Length == 0)
                     {
@@ -1736,7 +1736,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // BW_AUTO switches auto mode on. Any other value turns auto off, then sends the
                 // enum name without its "BW_" prefix.
-                if (bandwidth == ALCBWOption.BW_AUTO)
+                if (bandwidth == ALCBWOption.Auto)
                 {
                     WriteCommand(":POW:ALC:BAND:AUTO ON");
                 }

@@ -74,16 +74,16 @@ namespace RALNOZA.TILib.SignalGenerator
                 freqHz = ReadDouble();
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         returnValue = freqHz;
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         returnValue = freqHz / 1E3;
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         returnValue = freqHz / 1E6;
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         returnValue = freqHz / 1E9;
                         break;
                     default:
@@ -360,13 +360,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
             switch (units)
             {
-                case SGFrequencyUnits.HZ:
+                case SGFrequencyUnits.Hz:
                     return frequency;
-                case SGFrequencyUnits.KHZ:
+                case SGFrequencyUnits.KHz:
                     return frequency * 1E3;
-                case SGFrequencyUnits.MHZ:
+                case SGFrequencyUnits.MHz:
                     return frequency * 1E6;
-                case SGFrequencyUnits.GHZ:
+                case SGFrequencyUnits.GHz:
                     return frequency * 1E9;
                 default:
                     throw new ArgumentOutOfRangeException("Frequency Unit", units, "Unsupported frequency units");
@@ -532,16 +532,16 @@ namespace RALNOZA.TILib.SignalGenerator
                 freqHz = ReadDouble();
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         returnValue = freqHz;
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         returnValue = freqHz / 1E3;
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         returnValue = freqHz / 1E6;
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         returnValue = freqHz / 1E9;
                         break;
                     default:
@@ -804,13 +804,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
             switch (units)
             {
-                case SGFrequencyUnits.HZ:
+                case SGFrequencyUnits.Hz:
                     return frequency;
-                case SGFrequencyUnits.KHZ:
+                case SGFrequencyUnits.KHz:
                     return frequency * 1E3;
-                case SGFrequencyUnits.MHZ:
+                case SGFrequencyUnits.MHz:
                     return frequency * 1E6;
-                case SGFrequencyUnits.GHZ:
+                case SGFrequencyUnits.GHz:
                     return frequency * 1E9;
                 default:
                     throw new ArgumentOutOfRangeException("Frequency Unit", units, "Unsupported frequency units");
@@ -968,16 +968,16 @@ namespace RALNOZA.TILib.SignalGenerator
                 double freqHz;
                 switch (freqUnit)
                 {
-                    case SGFrequencyUnits.HZ:
+                    case SGFrequencyUnits.Hz:
                         freqHz = freq;
                         break;
-                    case SGFrequencyUnits.KHZ:
+                    case SGFrequencyUnits.KHz:
                         freqHz = freq * 1E3;
                         break;
-                    case SGFrequencyUnits.MHZ:
+                    case SGFrequencyUnits.MHz:
                         freqHz = freq * 1E6;
                         break;
-                    case SGFrequencyUnits.GHZ:
+                    case SGFrequencyUnits.GHz:
                         freqHz = freq * 1E9;
                         break;
                     default:
@@ -1358,13 +1358,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
             switch (units)
             {
-                case SGFrequencyUnits.HZ:
+                case SGFrequencyUnits.Hz:
                     return freqHz;
-                case SGFrequencyUnits.KHZ:
+                case SGFrequencyUnits.KHz:
                     return freqHz / 1E3;
-                case SGFrequencyUnits.MHZ:
+                case SGFrequencyUnits.MHz:
                     return freqHz / 1E6;
-                case SGFrequencyUnits.GHZ:
+                case SGFrequencyUnits.GHz:
                     return freqHz / 1E9;
                 default:
                     throw new ArgumentOutOfRangeException("Frequency Unit", units, "Unsupported frequency units");
@@ -1376,13 +1376,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
             switch (units)
             {
-                case SGFrequencyUnits.HZ:
+                case SGFrequencyUnits.Hz:
                     return frequency;
-                case SGFrequencyUnits.KHZ:
+                case SGFrequencyUnits.KHz:
                     return frequency * 1E3;
-                case SGFrequencyUnits.MHZ:
+                case SGFrequencyUnits.MHz:
                     return frequency * 1E6;
-                case SGFrequencyUnits.GHZ:
+                case SGFrequencyUnits.GHz:
                     return frequency * 1E9;
                 default:
                     throw new ArgumentOutOfRangeException("Frequency Unit", units, "Unsupported frequency units");

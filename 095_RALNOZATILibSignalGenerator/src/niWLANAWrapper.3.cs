@@ -1,5 +1,4 @@
 using System;
-using RALNOZA.TILib.AccessLayer;
 
 namespace RALNOZA.TILib.SignalGenerator
 {

@@ -1,4 +1,4 @@
-namespace RALNOZA.TiLib.SpectrumAnalyzer {
+namespace RALNOZA.TILib.SpectrumAnalyzer {
     /// <summary>
     /// Model-specific limits only; all instrument behaviour comes from the SA_HP859XX base driver.
     /// </summary>

@@ -1151,7 +1151,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string command;
             switch (absolutePosition)
             {
-                  case SAAbsolutePosition.CENTER:
+                  case SAAbsolutePosition.CENTER_FREQ:
                     command = "CALC:MARK:CENT" + "\n";
                     WriteString(command);
                 break;
@@ -1185,13 +1185,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     WriteString("*OPC?" + "\n");
                     break;
 
-                case SAPositionOffset.NEXT:
+                case SAPositionOffset.NEXT_PEAK:
 
                     WriteString("CALC:MARK:MAX:RIGH" + "\n");
                     WriteString("*OPC?" + "\n");
                     break;
 
-                case SAPositionOffset.NOTUSED:
+                case SAPositionOffset.NONE:
 
                     WriteString("CALC:MARK:MAX:RIGH" + "\n");
                     WriteString("*OPC?" + "\n");
@@ -1228,7 +1228,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             case MarkerMode.NORMAL:
             case MarkerMode.DELTA:
             case MarkerMode.OFF:
-            case MarkerMode.BANDPASS:
+            case MarkerMode.BAND:
                 {
                     try
                     {
@@ -1242,7 +1242,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     }
                     break;
                 }
-            case MarkerMode.FIXED:
+            case MarkerMode.FIXed:
             case MarkerMode.NOISE:
             default:
                 {
@@ -1265,7 +1265,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             case MarkerMode.NORMAL:
             case MarkerMode.DELTA:
             case MarkerMode.OFF:
-            case MarkerMode.BANDPASS:
+            case MarkerMode.BAND:
                 {
                     try
                     {
@@ -1279,7 +1279,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     }
                     break;
                 }
-            case MarkerMode.FIXED:
+            case MarkerMode.FIXed:
             case MarkerMode.NOISE:
             default:
                 {

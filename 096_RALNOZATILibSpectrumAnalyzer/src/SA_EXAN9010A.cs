@@ -5,7 +5,7 @@ using RALNOZA.TILib.SpectrumAnalyzer;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// This is the driver for the analyser over an IEEE 488 connection. Most setters send one SCPI
@@ -129,7 +129,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             // apply to channel power.
             this.WriteString(":CONF:CHP");
 
-            this.WriteString(":CHP:AVER:TCON " + (configParam.averageTerminationControl == AveragingMode.Repeat ? "REP" : "EXP"));
+            this.WriteString(":CHP:AVER:TCON " + (configParam.averageTerminationControl == AveragingMode.REPEAT ? "REP" : "EXP"));
             this.WriteString(":CHP:AVER:COUN " + configParam.averageNum);
             this.WriteString(":CHP:AVER " + (configParam.averageOn ? "ON" : "OFF"));
             // integBW and span are taken as MHz and appended with no space, for example "3.84MHZ".
@@ -163,7 +163,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
             this.WriteString(":CONF:ACP");
 
-            this.WriteString(":ACP:AVER:TCON " + (configParam.averageMode == AveragingMode.Repeat ? "REP" : "EXP"));
+            this.WriteString(":ACP:AVER:TCON " + (configParam.averageMode == AveragingMode.REPEAT ? "REP" : "EXP"));
             this.WriteString(":ACP:AVER:COUN " + configParam.averageNum);
             this.WriteString(":ACP:AVER " + (configParam.averageOn ? "ON" : "OFF"));
             this.WriteString(":ACP:BAND:INT " + configParam.intBW + "MHZ");
@@ -233,7 +233,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
             this.WriteString(":CONF:EVMQ");
 
-            this.WriteString(":EVMQ:AVER:TCON " + (configParam.avgMode == AveragingMode.Repeat ? "REP" : "EXP"));
+            this.WriteString(":EVMQ:AVER:TCON " + (configParam.avgMode == AveragingMode.REPEAT ? "REP" : "EXP"));
             this.WriteString(":EVMQ:AVER:COUN " + configParam.averageNum);
             this.WriteString(":EVMQ:AVER " + (configParam.averageOn ? "ON" : "OFF"));
             // The chip rate is taken as MHz, and the measurement interval is given in chips as the
@@ -275,7 +275,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
             this.WriteString(":CONF:OBW");
 
-            this.WriteString(":OBW:AVER:TCON " + (configParam.averageTerminationControl == AveragingMode.Repeat ? "REP" : "EXP"));
+            this.WriteString(":OBW:AVER:TCON " + (configParam.averageTerminationControl == AveragingMode.REPEAT ? "REP" : "EXP"));
             this.WriteString(":OBW:AVER:COUN " + configParam.averageNum);
             this.WriteString(":OBW:AVER " + (configParam.averageOn ? "ON" : "OFF"));
             // The resolution bandwidth is sent in kHz, while the span is sent in MHz.
@@ -414,11 +414,11 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             switch (ans)
             {
                 case "DBM":
-                    return SAAmplitudeUnit.dBm;
+                    return SAAmplitudeUnit.DBM;
                 case "DBMV":
-                    return SAAmplitudeUnit.dBmV;
+                    return SAAmplitudeUnit.DBMV;
                 case "DBMA":
-                    return SAAmplitudeUnit.dBmA;
+                    return SAAmplitudeUnit.DBMA;
                 case "V":
                     return SAAmplitudeUnit.V;
                 case "W":
@@ -426,19 +426,19 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case "A":
                     return SAAmplitudeUnit.A;
                 case "DBUV":
-                    return SAAmplitudeUnit.dBuV;
+                    return SAAmplitudeUnit.DBUV;
                 case "DBUA":
-                    return SAAmplitudeUnit.dBuA;
+                    return SAAmplitudeUnit.DBUA;
                 case "DBPW":
-                    return SAAmplitudeUnit.dBpW;
+                    return SAAmplitudeUnit.DBPW;
                 case "DBUVM":
-                    return SAAmplitudeUnit.dBuVm;
+                    return SAAmplitudeUnit.DBUVM;
                 case "DBUAM":
-                    return SAAmplitudeUnit.dBuAm;
+                    return SAAmplitudeUnit.DBUAM;
                 case "DBPT":
-                    return SAAmplitudeUnit.dBpT;
+                    return SAAmplitudeUnit.DBPT;
                 case "DBG":
-                    return SAAmplitudeUnit.dBg;
+                    return SAAmplitudeUnit.DBG;
                 default:
                     throw new InstrumentException("Unknown amplitude type: " + ans);
             }
@@ -490,7 +490,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             string ans = this.ReadString();
             // VID is reported as Log, matching SetAverageType, which writes VID for Log.
             if ((ans.ToUpper().Contains("LOG")) || (ans.ToUpper().Contains("VID")))
-                return SAAverageType.Log;
+                return SAAverageType.LOG;
             else if (ans.ToUpper().Contains("RMS"))
                 return SAAverageType.RMS;
             throw new Exception("Type not supported" + "\n");
@@ -583,7 +583,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             switch (result)
             {
                 case "NONE":
-                    return RadioStandard.None;
+                    return RadioStandard.NONE;
                 case "JSTD":
                     return RadioStandard.JSTD;
                 case "IS95":
@@ -599,7 +599,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case "PDC":
                     return RadioStandard.PDC;
                 case "BLUE":
-                    return RadioStandard.BLUETHOOTH;
+                    return RadioStandard.BLUETOOTH;
                 case "TETR":
                     return RadioStandard.TETRA;
                 case "WL802DOT11A":
@@ -866,7 +866,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             Boolean cor = corr.Contains(str);
             // The field-strength units (dBuV/m, dBuA/m, dBpT, dBg) switch the correction set on.
             // All other units switch it off.
-            if ((type == SAAmplitudeUnit.dBuVm) || (type == SAAmplitudeUnit.dBuAm) || (type == SAAmplitudeUnit.dBpT) || (type == SAAmplitudeUnit.dBg))
+            if ((type == SAAmplitudeUnit.DBUVM) || (type == SAAmplitudeUnit.DBUAM) || (type == SAAmplitudeUnit.DBPT) || (type == SAAmplitudeUnit.DBG))
             {
                 this.WriteString(":SENS:CORR:CSET ON");
             }
@@ -877,13 +877,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
             switch (type)
             {
-                case SAAmplitudeUnit.dBm:
+                case SAAmplitudeUnit.DBM:
                     this.WriteString(":UNIT:POW DBM");
                     break;
-                case SAAmplitudeUnit.dBmV:
+                case SAAmplitudeUnit.DBMV:
                     this.WriteString(":UNIT:POW DBMV");
                     break;
-                case SAAmplitudeUnit.dBmA:
+                case SAAmplitudeUnit.DBMA:
                     this.WriteString(":UNIT:POW DBMA");
                     break;
                 case SAAmplitudeUnit.V:
@@ -895,27 +895,27 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case SAAmplitudeUnit.A:
                     this.WriteString(":UNIT:POW A");
                     break;
-                case SAAmplitudeUnit.dBuV:
+                case SAAmplitudeUnit.DBUV:
                     this.WriteString(":UNIT:POW DBUV");
                     break;
-                case SAAmplitudeUnit.dBuA:
+                case SAAmplitudeUnit.DBUA:
                     this.WriteString(":UNIT:POW DBUA");
                     break;
-                case SAAmplitudeUnit.dBuVm:
+                case SAAmplitudeUnit.DBUVM:
                     // These units are chosen through the antenna unit of the correction set, not
                     // through :UNIT:POW.
                     this.WriteString(":SENS:CORR:CSET:ANT UVM");
                     break;
-                case SAAmplitudeUnit.dBuAm:
+                case SAAmplitudeUnit.DBUAM:
                     this.WriteString(":SENS:CORR:CSET:ANT UAM");
                     break;
-                case SAAmplitudeUnit.dBpW:
+                case SAAmplitudeUnit.DBPW:
                     this.WriteString(":UNIT:POW DBPW");
                     break;
-                case SAAmplitudeUnit.dBpT:
+                case SAAmplitudeUnit.DBPT:
                     this.WriteString(":SENS:CORR:CSET:ANT PTES");
                     break;
-                case SAAmplitudeUnit.dBg:
+                case SAAmplitudeUnit.DBG:
                     this.WriteString(":SENS:CORR:CSET:ANT GAUS");
                     break;
                 default:
@@ -943,7 +943,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             string cmdString;
             switch (average)
             {
-                case SAAverageType.Log:
+                case SAAverageType.LOG:
                     cmdString = ":AVERAGE:TYPE VID";
                     break;
                 case SAAverageType.RMS:
@@ -960,16 +960,16 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             String command = ":FREQ:CENT ";
             switch (freqUnit)
             {
-                case SAFrequencyUnit.Hz:
+                case SAFrequencyUnit.HZ:
                     this.WriteString(command + Frequency + " Hz");
                     break;
-                case SAFrequencyUnit.kHz:
+                case SAFrequencyUnit.KHZ:
                     this.WriteString(command + Frequency + " KHz");
                     break;
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     this.WriteString(command + Frequency + " MHz");
                     break;
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     this.WriteString(command + Frequency + " GHz");
                     break;
                 default:
@@ -990,34 +990,34 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case DetectionTypeOption.AUTO:
                     this.WriteString(":DET:AUTO ON");
                     break;
-                case DetectionTypeOption.AVERage:
+                case DetectionTypeOption.AVE:
                     this.WriteString(":DET:FUNC AVER");
                     break;
                 case DetectionTypeOption.EAV:
                     this.WriteString(":DET:FUNC EAV");
                     break;
-                case DetectionTypeOption.EPOSitive:
+                case DetectionTypeOption.EPOS:
                     this.WriteString(":DET:FUNC EPOS");
                     break;
-                case DetectionTypeOption.MPOSitive:
+                case DetectionTypeOption.MPOS:
                     this.WriteString(":DET:FUNC MPOS");
                     break;
-                case DetectionTypeOption.NEGative:
+                case DetectionTypeOption.NEG:
                     this.WriteString(":DET:FUNC NEG");
                     break;
-                case DetectionTypeOption.NORMal:
+                case DetectionTypeOption.NORM:
                     this.WriteString(":DET:FUNC NORM");
                     break;
-                case DetectionTypeOption.POSitive:
+                case DetectionTypeOption.POS:
                     this.WriteString(":DET:FUNC POS");
                     break;
-                case DetectionTypeOption.QPEak:
+                case DetectionTypeOption.QPE:
                     this.WriteString(":DET:FUNC QPE");
                     break;
                 case DetectionTypeOption.RMS:
                     this.WriteString(":DET:FUNC RMS");
                     break;
-                case DetectionTypeOption.SAMPle:
+                case DetectionTypeOption.SMP:
                     this.WriteString(":DET:FUNC SAMP");
                     break;
                 default:
@@ -1034,15 +1034,15 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case TraceTypeOption.NORMal:
                     this.WriteString("TRAC:TYPE WRIT");
                     break;
-                case TraceTypeOption.AVERage:
+                case TraceTypeOption.AVER:
                 // Log shares the AVER trace type with AVERage, for use by the noise marker.
                 case TraceTypeOption.Log: //Noise marker
                     this.WriteString("TRAC:TYPE AVER");
                     break;
-                case TraceTypeOption.MAX:
+                case TraceTypeOption.MAXH:
                     this.WriteString("TRAC:TYPE MAXH");
                     break;
-                case TraceTypeOption.MIN:
+                case TraceTypeOption.MINH:
                     this.WriteString("TRAC:TYPE MINH");
                     break;
                 default:
@@ -1064,10 +1064,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case RBWType.IDBC:
                     this.WriteString(":ACPower:BWIDth:TYPE DB3");
                     break;
-                case RBWType.B3G:
+                case RBWType.Three_dB:
                 case RBWType.ENBW:
                     {
-                        string type = rbwType == RBWType.B3G ? "BidWidth" : "ENBW";
+                        string type = rbwType == RBWType.Three_dB ? "BidWidth" : "ENBW";
                         throw new ArgumentOutOfRangeException("Input rbwType (" + type + ") not supported");
 
                     }
@@ -1130,18 +1130,18 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             this.WriteString("*CLS");
             switch (fftWindowType)
             {
-                case FFTWindowType.FLAT_TOP:
+                case FFTWindowType.FlatTop:
                     this.WriteString(":LIST:BAND:RES:TYPE FLAT");
                     break;
-                case FFTWindowType.HAMMING:
-                case FFTWindowType.HANNING:
+                case FFTWindowType.Hamming:
+                case FFTWindowType.Hanning:
                 case FFTWindowType.BARTLETT:
-                case FFTWindowType.BLACK_MAN:
+                case FFTWindowType.Blackman:
                 case FFTWindowType.KAISER:
                 case FFTWindowType.DOLPH_TCH:
                 case FFTWindowType.FLAT_TOP_MIL:
                 case FFTWindowType.FLAT_TOP_KEYSIGHT:
-                case FFTWindowType.BLACKMAN_HARRIS:
+                case FFTWindowType.BlackmanHarris:
                     // All windows other than flat top fall back to Gaussian. An enum value not
                     // listed here sends no command, and only the error check runs.
                     this.WriteString(":LIST:BAND:RES:TYPE GAUS");
@@ -1185,56 +1185,56 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     case DisplayOption.BLANK3:
                         this.WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.CLEAR_WRITE1:
+                    case DisplayOption.CLEAR_A:
                         this.WriteString(":TRAC1:MODE WRIT");
                         // For trace 1 the clear-write mode is left on after INIT.
                         this.WriteString("INIT");
                         break;
-                    case DisplayOption.CLEAR_WRITE2:
+                    case DisplayOption.CLEAR_B:
                         this.WriteString(":TRAC2:MODE WRIT");
                         // Traces 2 and 3 run one INIT in write mode and are then blanked again.
                         this.WriteString("INIT");
                         this.WriteString(":TRAC2:MODE BLAN");
                         break;
-                    case DisplayOption.CLEAR_WRITE3:
+                    case DisplayOption.CLEAR_C:
                         this.WriteString(":TRAC3:MODE WRIT");
                         this.WriteString("INIT");
                         this.WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.VIEW1:
+                    case DisplayOption.VIEW_A:
                         this.WriteString("TRAC1:MODE VIEW");
                         break;
-                    case DisplayOption.VIEW2:
+                    case DisplayOption.VIEW_B:
                         this.WriteString("TRAC2:MODE VIEW");
                         break;
-                    case DisplayOption.VIEW3:
+                    case DisplayOption.VIEW_C:
                         this.WriteString("TRAC3:MODE VIEW");
                         break;
-                    case DisplayOption.WRITE1:
+                    case DisplayOption.WRITE_A:
                         this.WriteString(":TRAC1:MODE WRIT");
                         break;
-                    case DisplayOption.WRITE2:
+                    case DisplayOption.WRITE_B:
                         this.WriteString(":TRAC2:MODE WRIT");
                         break;
-                    case DisplayOption.WRITE3:
+                    case DisplayOption.WRITE_C:
                         this.WriteString(":TRAC3:MODE WRIT");
                         break;
-                    case DisplayOption.MaxHold1:
+                    case DisplayOption.MAX_HOLD_A:
                         this.WriteString(":TRAC1:MODE MAXH");
                         break;
-                    case DisplayOption.MaxHold2:
+                    case DisplayOption.MAX_HOLD_B:
                         this.WriteString(":TRAC2:MODE MAXH");
                         break;
-                    case DisplayOption.MaxHold3:
+                    case DisplayOption.MAX_HOLD_C:
                         this.WriteString(":TRAC3:MODE MAXH");
                         break;
-                    case DisplayOption.MinHold1:
+                    case DisplayOption.MIN_HOLD_A:
                         this.WriteString(":TRAC1:MODE MINH");
                         break;
-                    case DisplayOption.MinHold2:
+                    case DisplayOption.MIN_HOLD_B:
                         this.WriteString(":TRAC2:MODE MINH");
                         break;
-                    case DisplayOption.MinHold3:
+                    case DisplayOption.MIN_HOLD_C:
                         this.WriteString(":TRAC3:MODE MINH");
                         break;
                     default:
@@ -1292,10 +1292,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 }
                 else
                 {
-                    if (mode == MarkerMode.NORM)
+                    if (mode == MarkerMode.NORMAL)
                     {
                         // NORM is sent as POS in this overload.
-                        mode = MarkerMode.POS;
+                        mode = MarkerMode.POSITION;
                     }
                     // AmFmPm and mode are inserted by their enum names.
                     string command = string.Format(":CALC:{0}:MARKer{1}:MODE {2}", AmFmPm, markerID, mode);
@@ -1345,7 +1345,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             String s = ":RAD:STAN ";
             switch (RadioStd)
             {
-                case RadioStandard.BLUETHOOTH:
+                case RadioStandard.BLUETOOTH:
                     this.WriteString(s + "BLUE");
                     break;
                 case RadioStandard.C20001X:
@@ -1377,7 +1377,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case RadioStandard.NADC:
                     this.WriteString(s + "NADC");
                     break;
-                case RadioStandard.None:
+                case RadioStandard.NONE:
                     this.WriteString(s + "NONE");
                     break;
                 case RadioStandard.PDC:
@@ -1534,7 +1534,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             try
             {
                 string cmd = "";
-                if (markerMode == MarkerMode.POS)
+                if (markerMode == MarkerMode.POSITION)
                 {
                     cmd = "POSITION";
                 }
@@ -1554,7 +1554,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 {
                     cmd = "OFF";
                 }
-                else if (markerMode == MarkerMode.FIX)
+                else if (markerMode == MarkerMode.FIXed)
                 {
                     cmd = "FIX";
                 }
@@ -1595,18 +1595,18 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case SAAbsolutePosition.MIN:
                     this.WriteString(":CALC:MARK1:MIN");
                     break;
-                case SAAbsolutePosition.Center:
+                case SAAbsolutePosition.CENTER_FREQ:
                     // GetCenterFreq returns MHz, so the value is sent with an MHZ suffix.
                     this.WriteString(":CALC:MARK1:X " + GetCenterFreq() + " MHZ");
                     break;
-                case SAAbsolutePosition.MAX:
+                case SAAbsolutePosition.PEAK:
                     this.WriteString(":CALC:MARK1:MAX");
                     break;
-                case SAAbsolutePosition.FreqUnit:
+                case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                     command = string.Format(":CALC:MARK1:X {0}{1}", frequency, unit);
                     this.WriteString(command);
                     break;
-                case SAAbsolutePosition.PosUnit:
+                case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
                     // In PosUnit mode the frequency argument is a trace point index, rounded to
                     // the nearest integer.
                     iOffset = Convert.ToInt32(frequency);
@@ -1626,16 +1626,16 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case SAPositionOffset.LEFT_MINOR_PEAK:
                     this.WriteString(":CALC:MARK1:MAX:LEFT");
                     break;
-                case SAPositionOffset.LEFT_NEXT_PEAK:
+                case SAPositionOffset.NEXT_PEAK_LEFT:
                     this.WriteString(":CALC:MARK1:MAX:LEFT");
                     break;
                 case SAPositionOffset.RIGHT_MINOR_PEAK:
                     this.WriteString(":CALC:MARK1:MAX:RIGHT");
                     break;
-                case SAPositionOffset.RIGHT_NEXT_PEAK:
+                case SAPositionOffset.NEXT_PEAK_RIGHT:
                     this.WriteString(":CALC:MARK1:MAX:RIGHT");
                     break;
-                case SAPositionOffset.OFF:
+                case SAPositionOffset.NONE:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
@@ -1673,7 +1673,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             this.WriteString(":TRIG:EXT2:SLOP NEG");
                         }
                         break;
-                    case VideoTriggerMode.EXT:
+                    case VideoTriggerMode.EXTERNAL:
                         this.WriteString(":TRIG:SOUR EXT1");
                         if (traceLevel > -5 && traceLevel < 5)
                         {
@@ -1691,7 +1691,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             this.WriteString(":TRIG:EXT1:SLOP NEG");
                         }
                         break;
-                    case VideoTriggerMode.FREE_RUN:
+                    case VideoTriggerMode.FREE:
                         // Free run takes no level or slope, so traceLevel and positiveSlope are
                         // ignored.
                         this.WriteString(":TRIG:SOUR IMM");
@@ -1708,7 +1708,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             this.WriteString(":TRIG:LINE:SLOP NEG");
                         }
                         break;
-                    case VideoTriggerMode.RFBurst:
+                    case VideoTriggerMode.RFBURST:
                         this.WriteString(":TRIG:SOUR RFB");
                         // For the RF burst trigger the absolute level must lie strictly between
                         // -200 and 100.
@@ -1731,7 +1731,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     case VideoTriggerMode.TV:
                         this.WriteString(":TRIG:SOUR TV");
                         break;
-                    case VideoTriggerMode.VIDeo:
+                    case VideoTriggerMode.VIDEO:
                         this.WriteString(":TRIG:SOUR VID");
                         // For the video trigger the level must lie strictly between -170 and 30.
                         if (traceLevel > -170 && traceLevel < 30)
@@ -1794,10 +1794,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             String command = String.Format("CALC:{0}:MODE ", marker);
             switch (markerMode)
             {
-                case MarkerMode.NORM:
+                case MarkerMode.NORMAL:
                     command += "NORM";
                     break;
-                case MarkerMode.POS:
+                case MarkerMode.POSITION:
                     command += "POS";
                     break;
                 case MarkerMode.BAND:
@@ -1806,7 +1806,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case MarkerMode.DELTA:
                     command += "DELTA";
                     break;
-                case MarkerMode.FIX:
+                case MarkerMode.FIXed:
                     command += "FIX";
                     break;
                 case MarkerMode.OFF:
@@ -1842,7 +1842,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 cmd = string.Format(":CHP:AVER:COUNT {0}", Param.averageNum);
                 this.WriteString(cmd);
 
-                if (Param.averageTerminationControl == AveragingMode.Expansion)
+                if (Param.averageTerminationControl == AveragingMode.EXPONENTIAL)
                 {
                     cmd = string.Format(":CHP:AVER:TCON EXP");
                 }
@@ -1912,7 +1912,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             // the count and termination settings.
             if (Param.averageState == 1)
             {
-                this.WriteString(":OBW:AVER:TCON " + (Param.averageTerminationControl == AveragingMode.Repeat ? "REP" : "EXP"));
+                this.WriteString(":OBW:AVER:TCON " + (Param.averageTerminationControl == AveragingMode.REPEAT ? "REP" : "EXP"));
                 this.WriteString(":OBW:AVER:COUN " + Param.averageCount);
             }
             this.WriteString(":OBW:FREQ:SPAN " + Param.span + "MHZ");
@@ -1999,7 +1999,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     cmd = string.Format(":CHP:AVER:COUNT {0}", cppParams.averageNum);
                     this.WriteString(cmd);
 
-                    if (cppParams.averageTerminationControl == AveragingMode.Expansion)
+                    if (cppParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                     {
                         cmd = string.Format(":CHP:AVER:TCON EXP");
                     }
@@ -2112,7 +2112,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
         #region ISpectrumAnalyzer_OneButtonMeasurement Members
 
-        public void ConfigureOneButtonACP(SAACPConfig configParam)
+        public virtual void ConfigureOneButtonACP(SAACPConfig configParam)
         {
             throw new NotImplementedException();
         }
@@ -2167,12 +2167,12 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             throw new NotImplementedException();
         }
 
-        public void GetOneButtonACP(out SAACPResult acpResult)
+        public virtual void GetOneButtonACP(out SAACPResult acpResult)
         {
             throw new NotImplementedException();
         }
 
-        public void GetOneButtonACPAvgNum(out bool onOff, out int number)
+        public virtual void GetOneButtonACPAvgNum(out bool onOff, out int number)
         {
             throw new NotImplementedException();
         }
@@ -2187,7 +2187,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             throw new NotImplementedException();
         }
 
-        public void SetOneButtonACPAvgNum(bool onOff, int number, AveragingMode mode)
+        public virtual void SetOneButtonACPAvgNum(bool onOff, int number, AveragingMode mode)
         {
             throw new NotImplementedException();
         }

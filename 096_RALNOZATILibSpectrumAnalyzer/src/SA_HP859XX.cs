@@ -3,7 +3,7 @@ using system=System;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// commen HP859XX series instrunmnets base class
@@ -230,13 +230,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 switch (type)
                 {
-                    case SAAmplitudeUnit.dBm:
+                    case SAAmplitudeUnit.DBM:
                         // A log scale of 1 with the DM suffix. The noise marker call that follows
                         // depends on this scale already being selected.
                         WriteString("LG 1DM");
                         EnableNoiseMarker(false);
                         break;
-                    case SAAmplitudeUnit.dBmPerHz:
+                    case SAAmplitudeUnit.DBM_PER_HERTZ:
                         WriteString("LG 1DM");
                         EnableNoiseMarker(true);
                         break;
@@ -769,20 +769,20 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 switch (absolutePosition)
                 {
 
-                    case SAAbsolutePosition.MinValue:
+                    case SAAbsolutePosition.MIN:
                         WriteString("MKMIN");
                         break;
-                    case SAAbsolutePosition.CenterFrequency:
+                    case SAAbsolutePosition.CENTER_FREQ:
                         WriteString("MKN");
                         break;
-                    case SAAbsolutePosition.MaxValue:
+                    case SAAbsolutePosition.PEAK:
                         WriteString("MKPK HI");
                         break;
-                    case SAAbsolutePosition.Frequency:
+                    case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                         cmd = string.Format("MKN {0}{1}", frequency, freqUnit);
                         WriteString(cmd);
                         break;
-                    case SAAbsolutePosition.Bin:
+                    case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
                         // For Bin, the frequency argument holds the bin index and freqUnit is
                         // ignored. Convert.ToInt32 rounds half to even, so 2.5 gives 2 and 3.5
                         // gives 4.
@@ -794,22 +794,22 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 
                 switch (offSet)
                 {
-                    case SAPositionOffset.PeakNextHigh:
+                    case SAPositionOffset.NEXT_PEAK:
                         WriteString("MKPK NH");
                         break;
                     // The N variants behave like the single-step ones. Only one next-peak search
                     // is sent, because there is no count parameter.
                     case SAPositionOffset.PeakLeftN:
-                    case SAPositionOffset.PeakNextLeft:
+                    case SAPositionOffset.NEXT_PEAK_LEFT:
                         WriteString("MKPK NL");
                         break;
                     case SAPositionOffset.PeakRightN:
-                    case SAPositionOffset.PeakNextRight:
+                    case SAPositionOffset.NEXT_PEAK_RIGHT:
                         WriteString("MKPK NR");
                         break;
                     // None leaves the marker at the absolute position. Any value not listed throws
                     // after the absolute step has already been sent.
-                    case SAPositionOffset.None: 
+                    case SAPositionOffset.NONE: 
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
@@ -1349,32 +1349,32 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             try
             {
-                if (displayType == DisplayOption.TRC1Clear)
+                if (displayType == DisplayOption.CLEAR_A)
                     WriteString("CLRW TRA");
-                else if (displayType == DisplayOption.TRC2Clear)
+                else if (displayType == DisplayOption.CLEAR_B)
                     WriteString("CLRW TRB");
-                else if (displayType == DisplayOption.TRC3Clear)
+                else if (displayType == DisplayOption.CLEAR_C)
                     WriteString("CLRW TRC");
 
-                else if (displayType == DisplayOption.TRC1MaxHold)
+                else if (displayType == DisplayOption.MAX_HOLD_A)
                     WriteString("MXMH TRA");
-                else if (displayType == DisplayOption.TRC2MaxHold)
+                else if (displayType == DisplayOption.MAX_HOLD_B)
                     WriteString("MXMH TRB");
-                else if (displayType == DisplayOption.TRC3MaxHold)
+                else if (displayType == DisplayOption.MAX_HOLD_C)
                     WriteString("MXMH TRC");
 
-                else if (displayType == DisplayOption.TRC1MinHold)
+                else if (displayType == DisplayOption.MIN_HOLD_A)
                     WriteString("MINH TRA");
-                else if (displayType == DisplayOption.TRC2MinHold)
+                else if (displayType == DisplayOption.MIN_HOLD_B)
                     WriteString("MINH TRB");
-                else if (displayType == DisplayOption.TRC3MinHold)
+                else if (displayType == DisplayOption.MIN_HOLD_C)
                     WriteString("MINH TRC");
 
-                else if (displayType == DisplayOption.TRC1ViewMem)
+                else if (displayType == DisplayOption.VIEW_A)
                     WriteString("VIEW TRA");
-                else if (displayType == DisplayOption.TRC2ViewMem)
+                else if (displayType == DisplayOption.VIEW_B)
                     WriteString("VIEW TRB");
-                else if (displayType == DisplayOption.TRC3ViewMem)
+                else if (displayType == DisplayOption.VIEW_C)
                     WriteString("VIEW TRC");
                 else 
                     throw new Exception("Unsupported display type: " + displayType.ToString());

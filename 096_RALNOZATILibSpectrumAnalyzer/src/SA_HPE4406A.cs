@@ -4,7 +4,7 @@ using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
   /// <summary>
   /// This is the analyser driver for WCDMA, GSM and basic spectrum work. Many interface members
@@ -154,7 +154,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         SetIntoWCDMAMode();
       }
       this.WriteString(":CONF:ACP");
-      this.WriteString(":ACP:AVER:TCON " + ((configParam.averageMode == AveragingMode.Repeat) ? "REP" : "EXP"));
+      this.WriteString(":ACP:AVER:TCON " + ((configParam.averageMode == AveragingMode.REPEAT) ? "REP" : "EXP"));
       this.WriteString(":ACP:AVER:COUN " + configParam.averageNum);
       this.WriteString(":ACP:AVER " + (configParam.averageOn == true ? "ON" : "OFF"));
       this.WriteString(":ACP:BAND:INT " + configParam.intBW + "MHZ");
@@ -193,7 +193,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         SetIntoWCDMAMode();
       }
       this.WriteString(":CONF:CHP");
-      this.WriteString(":CHP:AVER:TCON " + ((configParam.averageTerminationControl == AveragingMode.Repeat) ? "REP" : "EXP"));
+      this.WriteString(":CHP:AVER:TCON " + ((configParam.averageTerminationControl == AveragingMode.REPEAT) ? "REP" : "EXP"));
       // The count is sent only while averaging is on.
       if (configParam.averageOn == true)
       {
@@ -237,7 +237,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         SetIntoWCDMAMode();
       }
       this.WriteString(":CONF:EVMQ");
-      this.WriteString(":EVMQ:AVER:TCON "+((configParam.avgMode == AveragingMode.Repeat)? "REP":"EXP"));
+      this.WriteString(":EVMQ:AVER:TCON "+((configParam.avgMode == AveragingMode.REPEAT)? "REP":"EXP"));
       if (configParam.averageOn == true)
       {
         this.WriteString(":EVMQ:AVER ON");
@@ -262,7 +262,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         SetIntoWCDMAMode();
       }
       this.WriteString(":CONF:OBW");
-      this.WriteString(":OBW:AVER:TCON "+((configParam.averageTerminationControl == AveragingMode.Repeat)? "REP":"EXP"));
+      this.WriteString(":OBW:AVER:TCON "+((configParam.averageTerminationControl == AveragingMode.REPEAT)? "REP":"EXP"));
       this.WriteString(":OBW:AVER:COUN " + configParam.averageNum);
       this.WriteString(":OBW:AVER "+((configParam.averageOn == true)? "ON":"OFF"));
       this.WriteString(":OBW:BAND " + configParam.resBWkHz + "kHz");
@@ -304,31 +304,31 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
       string str;
       switch(band)
       {
-        case SA_GSM_BAND_TYPE.DCS1800:
+        case SA_GSM_BAND_TYPE.DCS_1800:
           str = ":RAD:STAN:BAND DCS1800";
           break;
-        case SA_GSM_BAND_TYPE.EGSM:
+        case SA_GSM_BAND_TYPE.E_GSM:
           str = ":RAD:STAN:BAND EGSM";
           break;
-        case SA_GSM_BAND_TYPE.GSM450:
+        case SA_GSM_BAND_TYPE.GSM_450:
           str = ":RAD:STAN:BAND GSM450";
           break;
-        case SA_GSM_BAND_TYPE.GSM480:
+        case SA_GSM_BAND_TYPE.GSM_480:
           str = ":RAD:STAN:BAND GSM480";
           break;                     
-        case SA_GSM_BAND_TYPE.GSM700:
+        case SA_GSM_BAND_TYPE.GSM_700:
           str = ":RAD:STAN:BAND GSM700";
           break;
-        case SA_GSM_BAND_TYPE.GSM850:
+        case SA_GSM_BAND_TYPE.GSM_850:
           str = ":RAD:STAN:BAND GSM850";
           break;
-        case SA_GSM_BAND_TYPE.PGSM:
+        case SA_GSM_BAND_TYPE.P_GSM:
           str = ":RAD:STAN:BAND PGSM";
           break;
-        case SA_GSM_BAND_TYPE.PCS1900:
+        case SA_GSM_BAND_TYPE.PCS_1900:
           str = ":RAD:STAN:BAND PCS1900";
           break;
-        case SA_GSM_BAND_TYPE.RGSM:
+        case SA_GSM_BAND_TYPE.R_GSM:
           str = ":RAD:STAN:BAND RGSM";
           break;
         default:
@@ -351,26 +351,26 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
     {
       switch (device)
       { 
-        case SA_GSM_DEVICE_TYPE.MS:
+        case SA_GSM_DEVICE_TYPE.Mobile:
           this.WriteString(":RAD:DEV MS");
           break;
         case SA_GSM_DEVICE_TYPE.BTS_FemtoCELL:
           this.WriteString(":RAD:DEV BTS");
           this.WriteString(":RAD:DEV:BASE PICO");
           break;
-        case SA_GSM_DEVICE_TYPE.BTS_Normal:
+        case SA_GSM_DEVICE_TYPE.BaseStation_Normal:
           this.WriteString(":RAD:DEV BTS");
           this.WriteString(":RAD:DEV:BASE NORM");
           break;
-        case SA_GSM_DEVICE_TYPE.BTS_Micro1:
+        case SA_GSM_DEVICE_TYPE.BaseStation_Micro1:
           this.WriteString(":RAD:DEV BTS");
           this.WriteString(":RAD:DEV:BASE MICR1");
           break;
-        case SA_GSM_DEVICE_TYPE.BTS_Micro2:
+        case SA_GSM_DEVICE_TYPE.BaseStation_Micro2:
           this.WriteString(":RAD:DEV BTS");
           this.WriteString(":RAD:DEV:BASE MICR2");
           break;
-        case SA_GSM_DEVICE_TYPE.BTS_Micro3:
+        case SA_GSM_DEVICE_TYPE.BaseStation_Micro3:
           this.WriteString(":RAD:DEV BTS");
           this.WriteString(":RAD:DEV:BASE MICR3");
           break;
@@ -402,7 +402,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
       this.WriteString(":CONF:ORFS");
       this.WriteString(":ORFS:AVER:COUN " + configParam.averageBurstNum);
       this.WriteString(":ORFS:AVER " + (configParam.averageOn ? "ON" : "OFF"));
-      this.WriteString(":ORFS:TYPE " + ((configParam.measType == GSMORFSType.Modulation) ? "MOD":"SWIT"));
+      this.WriteString(":ORFS:TYPE " + ((configParam.measType == GSMORFSType.ORFS_Modulation) ? "MOD":"SWIT"));
       this.WriteString(":ORFS:MEAS MULT");
       this.WriteString("ORFS:LIST:SEL SHOR");
     }
@@ -415,7 +415,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
       }
       this.WriteString(":CONF:TXP");
       this.WriteString(":TXP:AVER:COUN " + configParam.averageNum);
-      this.WriteString(":TXP:AVER:TCON " + ((configParam.avgMode == AveragingMode.Exponential) ?"EXP":"REP"));
+      this.WriteString(":TXP:AVER:TCON " + ((configParam.avgMode == AveragingMode.EXPONENTIAL) ?"EXP":"REP"));
       this.WriteString(":TXP:AVER " + (configParam.averageOn ? "ON" : "OFF"));
       this.WriteString(":TXP:THR:TYPE " + ((configParam.isThresholdRelative == true) ? "REL" : "ABS"));
       this.WriteString(":TXP:THR " + configParam.threadholdLvl);
@@ -1023,22 +1023,22 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
       switch(absolutePosition)
       {
-        case SAAbsolutePosition.Min:
+        case SAAbsolutePosition.MIN:
           this.WriteString(":CALC:SPEC:MARK1:MIN");
           break;
         case SAAbsolutePosition.Positive:
           this.WriteString(":CALC:SPEC:MARK1:MODE POS");
           break;
-        case SAAbsolutePosition.Peak:
+        case SAAbsolutePosition.PEAK:
           this.WriteString(":CALC:SPEC:MARK1:MAX");
           break;
-        case SAAbsolutePosition.Frequency:
+        case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
           // The unit enum is written by its name directly after the number, so the enum names must
           // be valid unit suffixes.
           cmd = string.Format(":CALC:SPEC:MARK1:X {0}{1}", frequency, unit);
           this.WriteString(cmd);
           break;
-        case SAAbsolutePosition.BinPosition:
+        case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
           // Convert.ToInt32 rounds to the nearest integer with halves going to the even value, so
           // 2.5 becomes bin 2.
           intFreq = Convert.ToInt32(frequency);
@@ -1050,13 +1050,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
       // position just set.
       switch(offSet)
       {
-        case SAPositionOffset.Next_Peak:
+        case SAPositionOffset.NEXT_PEAK:
           this.WriteString(":CALC:SPEC:MARK1:MAX:NEXT");
           break;
-        case SAPositionOffset.Next_Peak_Left:
+        case SAPositionOffset.NEXT_PEAK_LEFT:
           this.WriteString(":CALC:SPEC:MARK1:MAX:LEFT");
           break;
-        case SAPositionOffset.Next_Peak_Right:
+        case SAPositionOffset.NEXT_PEAK_RIGHT:
           this.WriteString(":CALC:SPEC:MARK1:MAX:RIGHT");
           break;
         case SAPositionOffset.Next_Pk_Left:
@@ -1065,7 +1065,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         case SAPositionOffset.Next_Pk_Right:
           this.WriteString(":CALC:SPEC:MARK1:MAX:RIGHT");
           break;
-        case SAPositionOffset.None:
+        case SAPositionOffset.NONE:
           break;
         default:
           throw new ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
@@ -1227,7 +1227,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
     }
     public void ConfigChPwr(ChannelPowerParams Param)
     {
-      this.WriteString(":CHP:AVER:TCON " + ((Param.averageTerminationControl == AveragingMode.Repeat) ? "REP" : "EXP"));
+      this.WriteString(":CHP:AVER:TCON " + ((Param.averageTerminationControl == AveragingMode.REPEAT) ? "REP" : "EXP"));
       if (Param.averageOn == true)
       {
         this.WriteString(":CHP:AVER ON");
@@ -1266,7 +1266,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
     }
     public void ConfigOBW(OccupiedBandwidthParams Param)
     {
-      this.WriteString(":OBW:AVER:TCON " + ((Param.averageTerminationControl == AveragingMode.Repeat) ? "REP" : "EXP"));
+      this.WriteString(":OBW:AVER:TCON " + ((Param.averageTerminationControl == AveragingMode.REPEAT) ? "REP" : "EXP"));
       // Averaging is enabled only when averageState is exactly 1; any other value turns it off.
       if (Param.averageState == 1)
       {

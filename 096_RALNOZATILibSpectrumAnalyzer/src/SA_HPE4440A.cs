@@ -1,4 +1,4 @@
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Inherits all behaviour from SA_HPE4443A and overrides only the reported limits and the

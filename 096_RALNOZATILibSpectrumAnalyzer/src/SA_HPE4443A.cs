@@ -4,7 +4,7 @@ using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using System.IO;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     public class SA_HPE4443A : SA_HPE44XXB, ISpectrumAnalyzer_NoiseFigure,ISpectrumAnalyzer_OneButtonMeasurement,
         ISpectrumAnalyzer_PhaseNoise,ISpectrumAnalyzer_demodulation
@@ -108,7 +108,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // configure averaging setting.
                 command = string.Format(":PVT:AVER:COUNT {0}", pvtParams.numberOfBurstsAveraged);
                 WriteString(command);
-                if (pvtParams.averagingState == AveragingState.OFF)
+                if (pvtParams.averagingState == 0)
                 {
                     WriteString(":PVT:AVER:STAT OFF");
                 }
@@ -117,7 +117,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     WriteString(":PVT:AVER:STAT ON");
                 }
 
-                if (pvtParams.averagingMode == AveragingMode.EXP)
+                if (pvtParams.averagingMode == AveragingMode.EXPONENTIAL)
                 {
                     WriteString(":PVT:AVER:TCON EXP");
                 }
@@ -136,7 +136,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(command);
 
                 // configure resolution filter shape.
-                if (pvtParams.rbwFilterType == PvtRBWFilterType.FLAT)
+                if (pvtParams.rbwFilterType == PvtRBWFilterType.RBW_FLATTOP)
                 {
                     WriteString(":PVT:BAND:RES:TYPE FLAT");
                 }
@@ -156,7 +156,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(command);
 
                 //Display Limit Mask on graph
-                if (pvtParams.limitMaskDisplay == LimitMaskDisplay.OFF)
+                if (pvtParams.limitMaskDisplay == 0)
                 {
                     command = string.Format(":PVT:LIM:MASK OFF");
                 }
@@ -171,7 +171,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(command);
 
 
-                if (pvtParams.activeSlotMaskLowerLimitTestMode == LimitTestMode.OFF)
+                if (pvtParams.activeSlotMaskLowerLimitTestMode == PvtMaskLimitTestMode.MLT_NONE)
                 {
                     command = string.Format(":PVT:MASK:ASL:LOW:TEST NONE");
                 }
@@ -184,7 +184,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 command = string.Format(":PVT:MASK:ASL:SWE:TIME {0} ms", pvtParams.activeSlotMaskTimeInterval);
                 WriteString(command);
 
-                if (pvtParams.activeSlotMaskUpperLimitTestMode == LimitTestMode.OFF)
+                if (pvtParams.activeSlotMaskUpperLimitTestMode == PvtMaskLimitTestMode.MLT_NONE)
                 {
                     command = string.Format(":PVT:MASK:ASL:UPP:TEST NONE");
                 }
@@ -210,27 +210,27 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 String m0, m1, m2, m3, m4;
                 // Each of the five segments maps OFF to NONE and anything else to REL, in segment
                 // order.
-                if (pvtParams.maskLowerLimitTestMode[0] == LimitTestMode.OFF)
+                if (pvtParams.maskLowerLimitTestMode[0] == PvtMaskLimitTestMode.MLT_NONE)
                 { m0 = "NONE"; }
                 else
                 { m0 = "REL"; }
 
-                if (pvtParams.maskLowerLimitTestMode[1] == LimitTestMode.OFF)
+                if (pvtParams.maskLowerLimitTestMode[1] == PvtMaskLimitTestMode.MLT_NONE)
                 { m1 = "NONE"; }
                 else
                 { m1 = "REL"; }
 
-                if (pvtParams.maskLowerLimitTestMode[2] == LimitTestMode.OFF)
+                if (pvtParams.maskLowerLimitTestMode[2] == PvtMaskLimitTestMode.MLT_NONE)
                 { m2 = "NONE"; }
                 else
                 { m2 = "REL"; }
 
-                if (pvtParams.maskLowerLimitTestMode[3] == LimitTestMode.OFF)
+                if (pvtParams.maskLowerLimitTestMode[3] == PvtMaskLimitTestMode.MLT_NONE)
                 { m3 = "NONE"; }
                 else
                 { m3 = "REL"; }
 
-                if (pvtParams.maskLowerLimitTestMode[4] == LimitTestMode.OFF)
+                if (pvtParams.maskLowerLimitTestMode[4] == PvtMaskLimitTestMode.MLT_NONE)
                 { m4 = "NONE"; }
                 else
                 { m4 = "REL"; }
@@ -273,28 +273,28 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     pvtParams.upperMaskRelativeAmplitudeLevels[4]);
                 WriteString(command);
 
-                if (pvtParams.maskUpperLimitTestMode[0] == LimitTestMode.OFF)
+                if (pvtParams.maskUpperLimitTestMode[0] == PvtMaskLimitTestMode.MLT_NONE)
                 { m0 = "NONE"; }
                 else
                 { m0 = "REL"; }
 
-                if (pvtParams.maskUpperLimitTestMode[1] == LimitTestMode.OFF)
+                if (pvtParams.maskUpperLimitTestMode[1] == PvtMaskLimitTestMode.MLT_NONE)
                 { m1 = "NONE"; }
                 else
                 { m1 = "REL"; }
 
-                if (pvtParams.maskUpperLimitTestMode[2] == LimitTestMode.OFF)
+                if (pvtParams.maskUpperLimitTestMode[2] == PvtMaskLimitTestMode.MLT_NONE)
                 { m2 = "NONE"; }
                 else
                 { m2 = "REL"; }
 
-                if (pvtParams.maskUpperLimitTestMode[3] == LimitTestMode.OFF)
+                if (pvtParams.maskUpperLimitTestMode[3] == PvtMaskLimitTestMode.MLT_NONE)
 
                 { m3 = "NONE"; }
                 else
                 { m3 = "REL"; }
 
-                if (pvtParams.maskUpperLimitTestMode[4] == LimitTestMode.OFF)
+                if (pvtParams.maskUpperLimitTestMode[4] == PvtMaskLimitTestMode.MLT_NONE)
                 { m4 = "NONE"; }
                 else
                 { m4 = "REL"; }
@@ -374,7 +374,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     command = string.Format(":CHP:AVER:COUNT {0}", cppParams.averageNum);
                     WriteString(command);
 
-                    if (cppParams.averageTerminationControl == AveragingMode.EXP)
+                    if (cppParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                     { command = string.Format(":CHP:AVER:TCON EXP"); }
                     else
                     { command = string.Format(":CHP:AVER:TCON REP"); }
@@ -527,7 +527,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(command);
 
                 String modeStr;
-                if (obParams.averageTerminationControl == AveragingMode.EXP)
+                if (obParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                 { modeStr = "EXP"; }
                 else
                 { modeStr = "REP"; }
@@ -1213,7 +1213,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             // Resolution bandwidth is given in kHz, and video bandwidth is left on auto.
             SetResBW(cpbwParams.rbw,
-                SAFrequencyUnit.kHz);
+                SAFrequencyUnit.KHZ);
             SetVidBWAuto();
         }
 
@@ -1285,17 +1285,17 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(":CONF:MODE:DUT DOWN");
                 WriteString(string.Format(@":CONF:MODE:DOWN:LOSC:FREQ {0:f} MHz", extLOFreq));
                 WriteString(String.Format(@"CONF:MODE:DOWN:FREQ:CONT {0}",
-                    freqContext == NFDUTFreqContextEnum.RF ? "RF" : "IF"));
+                    freqContext == NFDUTFreqContextEnum.NFDUT_RFDUTInput ? "RF" : "IF"));
                 string s;
                 switch (sideBand)
                 {
-                    case NFDUTSideBandEnum.LSB:
+                    case NFDUTSideBandEnum.NFDUT_LSB:
                         s = "LSB";
                         break;
-                    case NFDUTSideBandEnum.DSB:
+                    case NFDUTSideBandEnum.NFDUT_DSB:
                         s = "DSB";
                         break;
-                    case NFDUTSideBandEnum.USB:
+                    case NFDUTSideBandEnum.NFDUT_USB:
                         s = "USB";
                         break;
                     // An unknown side-band value falls back to LSB.
@@ -1722,13 +1722,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 double startOffset_lessModi = startOffset;
                 switch (freqUnit)
                 {
-                    case SAFrequencyUnit.GHz:
+                    case SAFrequencyUnit.GHZ:
                         startOffset_lessModi *= 1E9;
                         break;
-                    case SAFrequencyUnit.kHz:
+                    case SAFrequencyUnit.KHZ:
                         startOffset_lessModi *= 1E3;
                         break;
-                    case SAFrequencyUnit.MHz:
+                    case SAFrequencyUnit.MHZ:
                         startOffset_lessModi *= 1E6;
                         break;
                 }
@@ -2136,6 +2136,31 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 return "SA_HPE4443A: ";
             }
+        }
+
+        public void SetPNZLogPlotRefLevel(double RefLevel)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void ReadDecadeTable(out double[] doubleArray)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetIntRMSdBcMode(double LeftFreq, double RightFreq, SAFrequencyUnit freqUnit, bool NoiseFlooExt, bool MechAttnOverdrive, out double IntRMSPhNoise)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void ConfigureMeasureOffMarker()
+        {
+            WriteString(":CALC:MARK:FUNC OFF");
+        }
+
+        public void SetOneButtonACPNoiseCorrection(bool onOff)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -1,9 +1,5 @@
-using RALNOZA.TiLib.InstrumentBase;
-using RALNOZA.TiLib.LibraryIDs;
-using RALNOZA.TiLib.LibraryWrappers;
-using RALNOZA.TiLib.ErrorMessage;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Each model class overrides only its frequency limits, its maximum reference level and its

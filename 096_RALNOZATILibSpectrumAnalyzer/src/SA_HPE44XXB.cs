@@ -7,9 +7,9 @@ using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
-    public abstract partial class SA_HPE44XXB : IEEE488Instrument, ISpectrumAnalyzer_OneButtonMeasurement, ISpectrumAnalzyer_FrequencyCounterMarker,
+    public abstract partial class SA_HPE44XXB : IEEE488Instrument, ISpectrumAnalzyer_FrequencyCounterMarker,
         ISpectrumAnalyzer_ChannelPowerMeasurement, ISpectrumAnalyzer_OBWMeasurement, ISpectrumAnalyzer_ExtMixer, ISpectrumAnalyzer_BT, ISpectrumAnalyzer
     {
         #region Private Functions
@@ -271,47 +271,47 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 switch (type)
                 {
-                    case SAAmplitudeUnit.Power_Log_DBM:
+                    case SAAmplitudeUnit.DBM:
 
                         // Log units set the log scale, the unit and 10 dB per division together,
                         // and the noise marker state follows the chosen unit. The leading ';' on
                         // the command starts a new command on the same line.
-                        SetScaleType(SAAmplitudeScaleType.Logarithmic);
+                        SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
                         this.WriteString(";UNIT:POW DBM;:DISP:WIND:TRAC:Y:PDIV 10");
                         EnableNoiseMarker(false);
                         break;
 
                     case SAAmplitudeUnit.Power_Log_DBM_Noise:
-                        SetScaleType(SAAmplitudeScaleType.Logarithmic);
+                        SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
 
                         this.WriteString(";UNIT:POW DBM;:DISP:WIND:TRAC:Y:PDIV 10");
                         EnableNoiseMarker(true);
                         break;
 
-                    case SAAmplitudeUnit.Power_Log_DBMV:
-                        SetScaleType(SAAmplitudeScaleType.Logarithmic);
+                    case SAAmplitudeUnit.DBMV:
+                        SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
 
                         this.WriteString(";UNIT:POW DBMV;:DISP:WIND:TRAC:Y:PDIV 10");
                         EnableNoiseMarker(false);
                         break;
 
-                    case SAAmplitudeUnit.Power_Log_DBUV:
-                        SetScaleType(SAAmplitudeScaleType.Logarithmic);
+                    case SAAmplitudeUnit.DBUV:
+                        SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
 
                         this.WriteString(";UNIT:POW DBUV;:DISP:WIND:TRAC:Y:PDIV 10");
                         EnableNoiseMarker(false);
                         break;
 
 
-                    case SAAmplitudeUnit.Power_Log_DBUA:
-                        SetScaleType(SAAmplitudeScaleType.Logarithmic);
+                    case SAAmplitudeUnit.DBUA:
+                        SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
 
                         this.WriteString(";UNIT:POW DBUA;:DISP:WIND:TRAC:Y:PDIV 10");
                         EnableNoiseMarker(false);
                         break;
 
-                    case SAAmplitudeUnit.Power_Linear_V:
-                        SetScaleType(SAAmplitudeScaleType.Linear);
+                    case SAAmplitudeUnit.V:
+                        SetScaleType(SAAmplitudeScaleType.LINEAR);
 
                         this.WriteString(":UNIT:POW V");
                         EnableNoiseMarker(false);
@@ -320,21 +320,21 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     case SAAmplitudeUnit.Power_Linear_V_Noise:
                         // For Power_Linear_V_Noise the noise marker is switched off, as for plain
                         // volts, so GetAmplUNIT later reports Power_Linear_V.
-                        SetScaleType(SAAmplitudeScaleType.Linear);
+                        SetScaleType(SAAmplitudeScaleType.LINEAR);
 
                         this.WriteString(":UNIT:POW V");
                         EnableNoiseMarker(false);
                         break;
 
-                    case SAAmplitudeUnit.Power_Linear_W:
-                        SetScaleType(SAAmplitudeScaleType.Linear);
+                    case SAAmplitudeUnit.W:
+                        SetScaleType(SAAmplitudeScaleType.LINEAR);
 
                         this.WriteString(":UNIT:POW W");
                         EnableNoiseMarker(false);
                         break;
 
-                    case SAAmplitudeUnit.Power_Linear_A:
-                        SetScaleType(SAAmplitudeScaleType.Linear);
+                    case SAAmplitudeUnit.A:
+                        SetScaleType(SAAmplitudeScaleType.LINEAR);
 
                         this.WriteString(":UNIT:POW A");
                         EnableNoiseMarker(false);
@@ -404,13 +404,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 {
                     switch (unit)
                     {
-                        case "DBM": AmplUnit = SAAmplitudeUnit.Power_Log_DBM; break;
-                        case "V": AmplUnit = SAAmplitudeUnit.Power_Linear_V; break;
-                        case "DBMV": AmplUnit = SAAmplitudeUnit.Power_Log_DBMV; break;
-                        case "W": AmplUnit = SAAmplitudeUnit.Power_Linear_W; break;
-                        case "A": AmplUnit = SAAmplitudeUnit.Power_Linear_A; break;
-                        case "DBUV": AmplUnit = SAAmplitudeUnit.Power_Log_DBUV; break;
-                        case "DBUA": AmplUnit = SAAmplitudeUnit.Power_Log_DBUA; break;
+                        case "DBM": AmplUnit = SAAmplitudeUnit.DBM; break;
+                        case "V": AmplUnit = SAAmplitudeUnit.V; break;
+                        case "DBMV": AmplUnit = SAAmplitudeUnit.DBMV; break;
+                        case "W": AmplUnit = SAAmplitudeUnit.W; break;
+                        case "A": AmplUnit = SAAmplitudeUnit.A; break;
+                        case "DBUV": AmplUnit = SAAmplitudeUnit.DBUV; break;
+                        case "DBUA": AmplUnit = SAAmplitudeUnit.DBUA; break;
                         default:
                             throw new InstrumentException("Unknown amplitude type (noise marker is off): " + unit);
                     }
@@ -562,7 +562,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     Thread.Sleep((int)(this.GetSweepTimeMS() * 1.1 * this.GetNumAverage() + 0.5));
 
                     yesNo = true;
-                    this.SetMarker(SAAbsolutePosition.Max, SAPositionOffset.NoOffset, 0.0, SAFrequencyUnit.Hz);
+                    this.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NONE, 0.0, SAFrequencyUnit.HZ);
                     d = this.GetMarkerLevel();
 
                     // If the peak is more than 70 dB below the reference level, the reference is
@@ -902,7 +902,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 string cmd;
                 switch (value)
                 {
-                    case SAAverageType.Video:
+                    case SAAverageType.VIDeo:
                         cmd = ":AVERAGE:TYPE VID";
                         break;
                     // ReferenceMarkerSignalLevel is sent to the instrument as RMS averaging.
@@ -984,7 +984,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // value that SetAverageType maps to RMS.
                 if (atype.ToUpper().Contains("VID"))
                 {
-                    return SAAverageType.Video;
+                    return SAAverageType.VIDeo;
                 }
                 else
                 {
@@ -1053,7 +1053,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             try
             {
-                this.SetDisplayType(DisplayOption.ViewTrace1);
+                this.SetDisplayType(DisplayOption.VIEW_A);
                 // Trace 1 is switched to view mode before the exception, so the display change
                 // stays in effect even though the call throws.
                 throw new Exception("Not implemented yet.");
@@ -1251,17 +1251,17 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 double dblTrigNum;
                 switch (triggerMode)
                 {
-                    case VideoTriggerMode.FreeRun:
+                    case VideoTriggerMode.FREE:
                         // Each trigger source command ends with ';'. The video level and slope
                         // commands follow as separate writes.
                         this.WriteString(":TRIG:SOUR IMM;");
 
                         break;
-                    case VideoTriggerMode.Line:
+                    case VideoTriggerMode.LINE:
                         this.WriteString(":TRIG:SOUR LINE;");
 
                         break;
-                    case VideoTriggerMode.VideoTrigger:
+                    case VideoTriggerMode.VIDEO:
                         this.WriteString(":TRIG:SOUR VID;");
                         // The trigger level is truncated to 6 decimal places before formatting,
                         // which keeps the command free of long binary-fraction tails. Levels above
@@ -1271,7 +1271,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                         this.WriteString(str);
                         break;
 
-                    case VideoTriggerMode.External:
+                    case VideoTriggerMode.EXTERNAL:
                         this.WriteString(":TRIG:SOUR EXT;");
                         // External slope uses the EXT subsystem, while External2 below uses the
                         // general TRIG:SLOP command.
@@ -1289,7 +1289,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                         this.WriteString(":TRIG:SOUR TV;");
 
                         break;
-                    case VideoTriggerMode.External2:
+                    case VideoTriggerMode.EXT2:
                         this.WriteString(":TRIG:SOUR EXT2;");
                         if (positiveSlope)
                         {
@@ -1301,7 +1301,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                         }
                         this.WriteString(str);
                         break;
-                    case VideoTriggerMode.RFBurst:
+                    case VideoTriggerMode.RFBURST:
                         str = string.Format(":TRIG:SOUR RFB;");
                         this.WriteString(str);
                         break;
@@ -1414,23 +1414,23 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 this.WriteString(":CALC:MARK:STAT ON");
                 switch (absolutePosition)
                 {
-                    case SAAbsolutePosition.Min:
+                    case SAAbsolutePosition.MIN:
                         this.WriteString(":CALC:MARK1:MIN");
                         break;
                     case SAAbsolutePosition.PosSearch:
                         this.WriteString(":CALC:MARK1:MODE POS");
                         break;
-                    case SAAbsolutePosition.Max:
+                    case SAAbsolutePosition.PEAK:
                         // *WAI before the peak search makes the search run only after pending
                         // operations, such as a running sweep, have finished.
                         this.WriteString("*WAI");
                         this.WriteString(":CALC:MARK1:MAX");
                         break;
-                    case SAAbsolutePosition.Frequency:
+                    case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                         cmd = string.Format(":CALC:MARK1:X {0}{1}", frequency, freqUnit);
                         this.WriteString(cmd);
                         break;
-                    case SAAbsolutePosition.BinNumber:
+                    case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
                         // In bin mode the frequency argument carries the point index.
                         // Convert.ToInt32 rounds half to even, so 2.5 becomes 2 and 3.5 becomes 4.
                         Pointnumber = Convert.ToInt32(frequency);
@@ -1444,22 +1444,22 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // do RightEdge and Right.
                 switch (offSet)
                 {
-                    case SAPositionOffset.NextPeakRight:
+                    case SAPositionOffset.NEXT_PEAK_RIGHT:
                         this.WriteString(":CALC:MARK1:MAX:NEXT");
                         break;
                     case SAPositionOffset.LeftEdge:
                         this.WriteString(":CALC:MARK1:MAX:LEFT");
                         break;
-                    case SAPositionOffset.Left:
+                    case SAPositionOffset.LEFT:
                         this.WriteString(":CALC:MARK1:MAX:LEFT");
                         break;
-                    case SAPositionOffset.Right:
+                    case SAPositionOffset.RIGHT:
                         this.WriteString(":CALC:MARK1:MAX:RIGHT");
                         break;
                     case SAPositionOffset.RightEdge:
                         this.WriteString(":CALC:MARK1:MAX:RIGHT");
                         break;
-                    case SAPositionOffset.NoOffset:
+                    case SAPositionOffset.NONE:
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
@@ -1683,8 +1683,8 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 double rbw_small = markerSpan * .01;
                 double vbw_small = rbw_small * 10;
 
-                this.SetResBW(rbw_small, SAFrequencyUnit.MHz);
-                this.SetVidBW(vbw_small, SAFrequencyUnit.MHz);
+                this.SetResBW(rbw_small, SAFrequencyUnit.MHZ);
+                this.SetVidBW(vbw_small, SAFrequencyUnit.MHZ);
 
                 // Band power is switched on while the narrow filters are active, and the marker
                 // then goes back to position mode.
@@ -1692,8 +1692,8 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 this.WriteString(":CALC:MARK:MODE POS");
 
                 //restore RBW
-                this.SetResBW(rbw, SAFrequencyUnit.MHz);
-                this.SetVidBW(vbw_small, SAFrequencyUnit.MHz);
+                this.SetResBW(rbw, SAFrequencyUnit.MHZ);
+                this.SetVidBW(vbw_small, SAFrequencyUnit.MHZ);
 
                 this.WriteString(":CALC:MARK:Y?");
                 double ReadMarkerValue = this.ReadDouble();
@@ -1702,8 +1702,8 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
                 // The read-back bandwidths are divided by 10^6 so they can be sent with a MHz
                 // unit.
-                this.SetResBW(rbw / 1000000, SAFrequencyUnit.MHz);
-                this.SetVidBW(vbw / 1000000, SAFrequencyUnit.MHz);
+                this.SetResBW(rbw / 1000000, SAFrequencyUnit.MHZ);
+                this.SetVidBW(vbw / 1000000, SAFrequencyUnit.MHZ);
 
             }
             catch (Exception ex)
@@ -1775,23 +1775,23 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             try
             {
                 string option = "";
-                if (markerMode == MarkerMode.Position)
+                if (markerMode == MarkerMode.POSITION)
                 {
                     option = "POSITION";
                 }
-                else if (markerMode == MarkerMode.Delta)
+                else if (markerMode == MarkerMode.DELTA)
                 {
                     option = "DELTA";
                 }
-                else if (markerMode == MarkerMode.Band)
+                else if (markerMode == MarkerMode.BAND)
                 {
                     option = "BAND";
                 }
-                else if (markerMode == MarkerMode.Span)
+                else if (markerMode == MarkerMode.SPAN)
                 {
                     option = "SPAN";
                 }
-                else if (markerMode == MarkerMode.Off)
+                else if (markerMode == MarkerMode.OFF)
                 {
                     option = "OFF";
                 }
@@ -2608,58 +2608,58 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     case DisplayOption.BlankTrace3:
                         this.WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.ClearWriteTrace1:
+                    case DisplayOption.CLEAR_A:
                         this.WriteString(":TRAC1:MODE WRIT");
                         // The clear-write cases start a new sweep with INIT. For traces 2 and 3
                         // the trace is then blanked again.
                         this.WriteString("INIT");
                         break;
-                    case DisplayOption.ClearWriteTrace2:
+                    case DisplayOption.CLEAR_B:
                         this.WriteString(":TRAC2:MODE WRIT");
                         this.WriteString("INIT");
                         this.WriteString(":TRAC2:MODE BLAN");
                         break;
-                    case DisplayOption.ClearWriteTrace3:
+                    case DisplayOption.CLEAR_C:
                         this.WriteString(":TRAC3:MODE WRIT");
                         this.WriteString("INIT");
                         this.WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.ViewTrace1:
+                    case DisplayOption.VIEW_A:
                         // The view commands are sent without a leading colon, unlike the other
                         // trace modes.
                         this.WriteString("TRAC1:MODE VIEW");
                         break;
-                    case DisplayOption.ViewTrace2:
+                    case DisplayOption.VIEW_B:
                         this.WriteString("TRAC2:MODE VIEW");
                         break;
-                    case DisplayOption.ViewTrace3:
+                    case DisplayOption.VIEW_C:
                         this.WriteString("TRAC3:MODE VIEW");
                         break;
-                    case DisplayOption.WriteTrace1:
+                    case DisplayOption.WRITE_A:
                         this.WriteString(":TRAC1:MODE WRIT");
                         break;
-                    case DisplayOption.WriteTrace2:
+                    case DisplayOption.WRITE_B:
                         this.WriteString(":TRAC2:MODE WRIT");
                         break;
-                    case DisplayOption.WriteTrace3:
+                    case DisplayOption.WRITE_C:
                         this.WriteString(":TRAC3:MODE WRIT");
                         break;
-                    case DisplayOption.MaxHoldTrace1:
+                    case DisplayOption.MAX_HOLD_A:
                         this.WriteString(":TRAC1:MODE MAXH");
                         break;
-                    case DisplayOption.MaxHoldTrace2:
+                    case DisplayOption.MAX_HOLD_B:
                         this.WriteString(":TRAC2:MODE MAXH");
                         break;
-                    case DisplayOption.MaxHoldTrace3:
+                    case DisplayOption.MAX_HOLD_C:
                         this.WriteString(":TRAC3:MODE MAXH");
                         break;
-                    case DisplayOption.MinHoldTrace1:
+                    case DisplayOption.MIN_HOLD_A:
                         this.WriteString(":TRAC1:MODE MINH");
                         break;
-                    case DisplayOption.MinHoldTrace2:
+                    case DisplayOption.MIN_HOLD_B:
                         this.WriteString(":TRAC2:MODE MINH");
                         break;
-                    case DisplayOption.MinHoldTrace3:
+                    case DisplayOption.MIN_HOLD_C:
                         this.WriteString(":TRAC3:MODE MINH");
                         break;
                     default:
@@ -2732,8 +2732,8 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 switch (detection)
                 {
                     case DetectionTypeOption.AutoPeak:
-                    case DetectionTypeOption.NegativePeak:
-                    case DetectionTypeOption.PositivePeak:
+                    case DetectionTypeOption.NEG:
+                    case DetectionTypeOption.POS:
                     case DetectionTypeOption.RMSHPE3329A:
                     case DetectionTypeOption.RMSHPE3336A:
                     case DetectionTypeOption.RMSHPE44XXB:
@@ -2744,13 +2744,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                         cmd = string.Format(":DET {0}", detection);
                         this.WriteString(cmd);
                         break;
-                    case DetectionTypeOption.Sample:
+                    case DetectionTypeOption.SMP:
                         this.WriteString(":DET SAMP");
                         break;
-                    case DetectionTypeOption.AverageRootMeanSquare:
+                    case DetectionTypeOption.RMS:
                         this.WriteString(":DET AVER");
                         break;
-                    case DetectionTypeOption.Auto:
+                    case DetectionTypeOption.AUTO:
                         // Auto is the only detector choice that sends AUTO ON instead of a
                         // detector name.
                         this.WriteString(":DET AUTO ON");
@@ -2942,9 +2942,9 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // unit step also sets the log scale, 10 dB per division and switches off the noise
                 // marker.
                 this.EnableMarkerSignalTracking(false);
-                this.SetDisplayType(DisplayOption.WriteTrace1);
+                this.SetDisplayType(DisplayOption.WRITE_A);
                 this.EnableAveraging(false);
-                this.SetAmplUNIT(SAAmplitudeUnit.Power_Log_DBM);
+                this.SetAmplUNIT(SAAmplitudeUnit.DBM);
             }
             catch (Exception ex)
             {
@@ -2963,10 +2963,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 switch (scaletype)
                 {
-                    case SAAmplitudeScaleType.Logarithmic:
+                    case SAAmplitudeScaleType.LOGARITHMIC:
                         this.WriteString(":DISP:WIND:TRAC:Y:SPAC LOG");
                         break;
-                    case SAAmplitudeScaleType.Linear:
+                    case SAAmplitudeScaleType.LINEAR:
                         this.WriteString(":DISP:WIND:TRAC:Y:SPAC LIN");
                         break;
                     default:
@@ -3067,7 +3067,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         public void ConfigChPwr(ChannelPowerParams configParam)
         {
             // Any averaging mode other than Repeat is sent as exponential.
-            this.WriteString(":CHP:AVER:TCON " + ((configParam.averageTerminationControl == AveragingMode.Repeat) ? "REP" : "EXP"));
+            this.WriteString(":CHP:AVER:TCON " + ((configParam.averageTerminationControl == AveragingMode.REPEAT) ? "REP" : "EXP"));
             if (configParam.averageOn)
             {
                 this.WriteString(":CHP:AVER ON");
@@ -3133,7 +3133,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
         public void ConfigOBW(OccupiedBandwidthParams Param)
         {
-            this.WriteString(":OBW:AVER:TCON " + ((Param.averageTerminationControl == AveragingMode.Repeat) ? "REP" : "EXP"));
+            this.WriteString(":OBW:AVER:TCON " + ((Param.averageTerminationControl == AveragingMode.REPEAT) ? "REP" : "EXP"));
             // Averaging is enabled only when averageState is exactly 1; any other value turns it
             // off.
             if (Param.averageState == 1)
@@ -3186,55 +3186,55 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             switch (band)
             {
-                case SA_EXT_MIXER_BAND.BAND_A:
+                case SA_EXT_MIXER_BAND.A:
                     this.WriteString(":MIX:BAND " + "A");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_D:
+                case SA_EXT_MIXER_BAND.D:
                     this.WriteString(":MIX:BAND " + "D");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_E:
+                case SA_EXT_MIXER_BAND.E:
                     this.WriteString(":MIX:BAND " + "E");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_F:
+                case SA_EXT_MIXER_BAND.F:
                     this.WriteString(":MIX:BAND " + "F");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_G:
+                case SA_EXT_MIXER_BAND.G:
                     this.WriteString(":MIX:BAND " + "G");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_J:
+                case SA_EXT_MIXER_BAND.J:
                     this.WriteString(":MIX:BAND " + "J");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_K:
+                case SA_EXT_MIXER_BAND.K:
                     this.WriteString(":MIX:BAND " + "K");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_Q:
+                case SA_EXT_MIXER_BAND.Q:
                     this.WriteString(":MIX:BAND " + "Q");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_U:
+                case SA_EXT_MIXER_BAND.U:
                     this.WriteString(":MIX:BAND " + "U");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_USER:
+                case SA_EXT_MIXER_BAND.USER:
                     this.WriteString(":MIX:BAND " + "USER");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_V:
+                case SA_EXT_MIXER_BAND.V:
                     this.WriteString(":MIX:BAND " + "V");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_W:
+                case SA_EXT_MIXER_BAND.W:
                     this.WriteString(":MIX:BAND " + "W");
                     break;
 
-                case SA_EXT_MIXER_BAND.BAND_Y:
+                case SA_EXT_MIXER_BAND.Y:
                     this.WriteString(":MIX:BAND " + "Y");
                     break;
                 // Bands outside the listed cases send nothing and raise no error.
@@ -3247,11 +3247,11 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             switch (inputType)
             {
-                case SA_EXT_MIXER_INPUT_TYPE.EXTERNAL:
+                case SA_EXT_MIXER_INPUT_TYPE.External:
                     this.WriteString(":INP:MIX EXT");
                     break;
 
-                case SA_EXT_MIXER_INPUT_TYPE.INTERNAL:
+                case SA_EXT_MIXER_INPUT_TYPE.Internal:
                     this.WriteString(":INP:MIX INT");
                     break;
                 // Unknown input types send nothing.
@@ -3334,7 +3334,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     cmd = string.Format(":CHP:AVER:COUNT {0}", cppParams.averageNum);
                     this.WriteString(cmd);
 
-                    if (cppParams.averageTerminationControl == AveragingMode.Exponential)
+                    if (cppParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                     {
                         cmd = string.Format(":CHP:AVER:TCON EXP");
                     }
@@ -3420,6 +3420,16 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         void ISpectrumAnalyzer.Reset()
         {
             base.Reset();
+        }
+
+        public void SetMarkerWidth(MarkerNumber marker, double widthKHz)
+        {
+            this.WriteString(string.Format(":CALC:{0}:FUNC:SPAN {1}KHZ", marker, widthKHz));
+        }
+
+        public void SetMarkerMode(MarkerNumber marker, MarkerMode markerMode)
+        {
+            this.WriteString(string.Format("CALC:{0}:MODE {1}", marker, markerMode));
         }
     }
 }

@@ -611,7 +611,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 // The instrument codes map to the enum as follows: AUT to AUTO, BG to NDSSS, AG to
                 // OFDM, J to J and NDR to NDR. Any other reply throws.
                 if (stdType == "AUT")
-                    return SignalType.AUTO;
+                    return SignalType.AutoDetect;
                 else if (stdType == "BG")
                     return SignalType.NDSSS;
                 else if (stdType == "AG")

@@ -4,7 +4,7 @@ using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.Instrument;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Summary description for SA_MT8820

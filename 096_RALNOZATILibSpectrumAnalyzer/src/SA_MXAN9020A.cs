@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     public class SA_MXAN9020A : SA_EXAN9010A,
         ISpectrumAnalyzer_OneButtonMeasurement,
@@ -658,7 +658,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 if (cppParams.integBW > 1000)
                 {
-                    SetFreqSpan(cppParams.span, SAFrequencyUnit.MHz);
+                    SetFreqSpan(cppParams.span, SAFrequencyUnit.MHZ);
                     base.WriteString(":CALC:MARK:FUNC BPOWer");
                     // *WAI holds later commands until the band-power function switch has finished,
                     // so the bandwidth span below is not applied while the marker function is
@@ -705,7 +705,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     base.WriteString(request);
                     // Every termination value other than EXPonential is sent as REP, the repeat
                     // mode.
-                    if (cppParams.averageTerminationControl == AveragingMode.EXPonential)
+                    if (cppParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                     {
                         request = String.Format(":CHP:AVER:TCON EXP");
                     }
@@ -790,22 +790,22 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 string det = null;
                 switch (cpdtParams.detector)
                 {
-                    case DetectionTypeOption.NORMAL:
+                    case DetectionTypeOption.NORM:
                         det = "NORM";
                         break;
-                    case DetectionTypeOption.SAMPLE:
+                    case DetectionTypeOption.SMP:
                         det = "SAMP";
                         break;
-                    case DetectionTypeOption.NEGATIVE:
+                    case DetectionTypeOption.NEG:
                         det = "NEG";
                         break;
-                    case DetectionTypeOption.POSITIVE:
+                    case DetectionTypeOption.POS:
                         det = "POS";
                         break;
                     // RMS is sent as AVER, so RMSAVERAGE and AVERAGE give the same instrument
                     // setting. Unknown values also fall back to AVER.
-                    case DetectionTypeOption.RMSAVERAGE:  // Map RMS to AVERAGE
-                    case DetectionTypeOption.AVERAGE:
+                    case DetectionTypeOption.RMS:  // Map RMS to AVERAGE
+                    case DetectionTypeOption.AVE:
                         det = "AVER";
                         break;
                     default:
@@ -820,13 +820,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 string trace = null;
                 switch (cpdtParams.trace)
                 {
-                    case TraceTypeOption.WRITE:
+                    case TraceTypeOption.WRIT:
                         trace = "WRIT";
                         break;
-                    case TraceTypeOption.AVERAGE:
+                    case TraceTypeOption.AVER:
                         trace = "AVER";
                         break;
-                    case TraceTypeOption.MAXIMUMHOLD:
+                    case TraceTypeOption.MAXH:
                         trace = "MAXH";
                         break;
                     // Any trace type not listed falls back to the AVER trace.

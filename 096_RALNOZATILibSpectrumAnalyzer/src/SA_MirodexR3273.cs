@@ -76,16 +76,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (value)
                 {
-                    case DetectionTypeOption.PostiveDetection:
+                    case DetectionTypeOption.POS:
                         SendCommand("DET POS");
                         break;
-                    case DetectionTypeOption.SamplingDetection:
+                    case DetectionTypeOption.SMP:
                         SendCommand("DET SMP");
                         break;
-                    case DetectionTypeOption.NegativeDetection:
+                    case DetectionTypeOption.NEG:
                         SendCommand("DET NEG");
                         break;
-                    case DetectionTypeOption.NormalDetection:
+                    case DetectionTypeOption.NORM:
                         SendCommand("DET NRM");
                         break;
                     default:
@@ -401,19 +401,19 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (type)
                 {
-                    case SAAmplitudeUnit.dBm:
+                    case SAAmplitudeUnit.DBM:
                         SendCommand("AUNITS DBM");
                         break;
-                    case SAAmplitudeUnit.dBmV:
+                    case SAAmplitudeUnit.DBMV:
                         SendCommand("AUNITS DBMV");
                         break;
-                    case SAAmplitudeUnit.Volt:
+                    case SAAmplitudeUnit.V:
                         SendCommand("AUNITS V");
                         break;
-                    case SAAmplitudeUnit.Watt:
+                    case SAAmplitudeUnit.W:
                         SendCommand("AUNITS W");
                         break;
-                    case SAAmplitudeUnit.dBuV:
+                    case SAAmplitudeUnit.DBUV:
                         SendCommand("AUNITS DBUV");
                         break;
                     default:
@@ -442,18 +442,18 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 switch(idx)
                 {
                     case 0:
-                        type = SAAmplitudeUnit.dBm; break;
+                        type = SAAmplitudeUnit.DBM; break;
                     case 1:
-                        type = SAAmplitudeUnit.dBmV; break;
+                        type = SAAmplitudeUnit.DBMV; break;
                     case 2:
-                        type = SAAmplitudeUnit.dBuV; break;
+                        type = SAAmplitudeUnit.DBUV; break;
                     case 3:
                     case 4:
                         throw new InstrumentException("Unsupported Amplitude Units Type Index: " + idx.ToString()); 
                     case 5:
-                        type = SAAmplitudeUnit.Watt; break;
+                        type = SAAmplitudeUnit.W; break;
                     case 6:
-                        type = SAAmplitudeUnit.Volt; break;
+                        type = SAAmplitudeUnit.V; break;
                     default:
                         throw new InstrumentException("Unknown Amplitude Units Type Index: " + idx.ToString());
                 }
@@ -585,7 +585,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     // must be at least 1, or the wait is zero.
                     Thread.Sleep((int)(GetSweepTimeMS() * 1.1 * GetNumAverage() + 0.5));
                     bMarkerInBounds = true;
-                    SetMarker(SAAbsolutePosition.AbsPeak, SAPositionOffset.Pos, 0.0, SAFrequencyUnit.UnitHz);
+                    SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.Pos, 0.0, SAFrequencyUnit.HZ);
                     dMarkerValue =  GetMarkerLevel();
 
                     // The peak is more than 70 dB below the reference, so the reference is lowered
@@ -1018,20 +1018,20 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
                 switch (triggerMode)
                 {
-                    case VideoTriggerMode.Free:
+                    case VideoTriggerMode.FREE:
                         SendCommand("TRGSRC FREE");
                         break;
-                    case VideoTriggerMode.Line:
+                    case VideoTriggerMode.LINE:
                         SendCommand("TRGSRC LINE");
                         break;
-                    case VideoTriggerMode.External:
+                    case VideoTriggerMode.EXTERNAL:
                         SendCommand("TRGSRC EXT");
                         if (positiveSlope)
                             SendCommand("TRGSLP RISE");
                         else
                             SendCommand("TRGSLP FALL");
                         break;
-                    case VideoTriggerMode.VideoTrigger:
+                    case VideoTriggerMode.VIDEO:
                         SendCommand("TRGSRC VIDEO");
                         // Percentage form of traceLevel. For example, 0 (top of screen) gives 100.
                         SendCommand("TRGLVL " + Convert.ToString(100.0 - traceLevel * 10));
@@ -1040,7 +1040,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         else
                             SendCommand("TRGSLP FALL");
                         break;
-                    case VideoTriggerMode.RFBurst:
+                    case VideoTriggerMode.RFBURST:
                         SendCommand("TRGSRC RF");
                         break;
                     default:
@@ -1110,7 +1110,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (absolutePosition)
                 {
-                    case SAAbsolutePosition.AbsPeak:
+                    case SAAbsolutePosition.PEAK:
                         switch (offSet)
                         {
                             case SAPositionOffset.Pos:
@@ -1133,7 +1133,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                                 break;
                         }
                         break;
-                    case SAAbsolutePosition.AbsMIN:
+                    case SAAbsolutePosition.MIN:
                         switch (offSet)
                         {
                             case SAPositionOffset.Pos:
@@ -1149,7 +1149,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         // MHz, hence the MZ unit.
                         SendCommand("MK " + GetCenterFreq().ToString() + "MZ");
                         break;
-                    case SAAbsolutePosition.AbsFreq:
+                    case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                         SendCommand("MK " + frequency.ToString() + SAFrequencyUnitToString(unit));
                         break;
                     default:
@@ -1761,13 +1761,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             switch (frequency)
             {
-                case SAFrequencyUnit.UnitHz:
+                case SAFrequencyUnit.HZ:
                     return "HZ";
-                case SAFrequencyUnit.UnitKHz:
+                case SAFrequencyUnit.KHZ:
                     return "KZ";
-                case SAFrequencyUnit.UnitMHz:
+                case SAFrequencyUnit.MHZ:
                     return "MZ";
-                case SAFrequencyUnit.UnitGHz:
+                case SAFrequencyUnit.GHZ:
                     return "GZ";
                 default:
                     throw new ArgumentOutOfRangeException("Frequency Unit", frequency, "Unsupported frequency unit"); 
@@ -1841,6 +1841,31 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         void ISpectrumAnalyzer.Reset()
         {
             base.Reset();
+        }
+
+        public void SetMarkerWidth(MarkerNumber marker, double widthKHz)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetMarkerMode(MarkerNumber marker, MarkerMode markerMode)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetOptmizedRefLevel()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetTriggerDelay(double seconds)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetTriggerDelayState(bool state)
+        {
+            throw new NotSupportedException();
         }
     }
 }

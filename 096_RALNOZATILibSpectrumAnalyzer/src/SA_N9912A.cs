@@ -3,7 +3,7 @@ using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Driver for the spectrum analyzer. Most setters clear the status with *CLS before a command
@@ -674,7 +674,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case DetectionTypeOption.Positive:
                     WriteString(":DET:FUNC POS");
                     break;
-                case DetectionTypeOption.Sample:
+                case DetectionTypeOption.SMP:
                     WriteString(":DET:FUNC SAMP");
                     break;
                 default:
@@ -692,7 +692,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case TraceTypeOption.WriteTrace:
                     WriteString("TRAC:TYPE WRIT");
                     break;
-                case TraceTypeOption.AverageTrace:
+                case TraceTypeOption.AVER:
                     WriteString("TRAC:TYPE AVER");
                     break;
                 case TraceTypeOption.ViewTrace:
@@ -840,30 +840,30 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     case DisplayOption.TRACE3_OFF:	// Trace #3 must be changed to BLANK before this one as both are pointing to PLBLANK
                         WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE1_WRITE:
+                    case DisplayOption.WRITE_A:
                         WriteString(":TRAC1:MODE WRIT");
                         // INIT starts a sweep so the trace is written in WRIT mode.
                         WriteString("INIT");
                         break;
-                    case DisplayOption.TRACE2_WRITE:
+                    case DisplayOption.WRITE_B:
                         WriteString(":TRAC2:MODE WRIT");
                         WriteString("INIT");
                         // Traces 2 and 3 are blanked again after the sweep, so they show only what
                         // that one sweep wrote.
                         WriteString(":TRAC2:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE3_WRITE:
+                    case DisplayOption.WRITE_C:
                         WriteString(":TRAC3:MODE WRIT");
                         WriteString("INIT");
                         WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE1_VIEW:
+                    case DisplayOption.VIEW_A:
                         WriteString("TRAC1:MODE VIEW");
                         break;
-                    case DisplayOption.TRACE2_VIEW:
+                    case DisplayOption.VIEW_B:
                         WriteString("TRAC2:MODE VIEW");
                         break;
-                    case DisplayOption.TRACE3_VIEW:
+                    case DisplayOption.VIEW_C:
                         WriteString("TRAC3:MODE VIEW");
                         break;
                     case DisplayOption.TRACE1_ACCUMULATE:
@@ -933,7 +933,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
                 // NORMAL is sent as POS.
                 if (mode == MarkerMode.NORMAL)
-                    mode = MarkerMode.POS;
+                    mode = MarkerMode.POSITION;
 
                 // AmFmPm and mode are written by their enum names.
                 string rawStr = string.Format(":CALC:{0}:MARKer{1}:MODE {2}", AmFmPm, markerID, mode);
@@ -1167,7 +1167,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             try
             {
                 string _mode = "";
-                if (markerMode == MarkerMode.POS)
+                if (markerMode == MarkerMode.POSITION)
                     _mode = "POSITION";
                 else if (markerMode == MarkerMode.DELTA)
                     _mode = "DELTA";
@@ -1215,10 +1215,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case SAAbsolutePosition.Peak:
                     WriteString(":CALC:MARK1:FUNC:MAX");
                     break;
-                case SAAbsolutePosition.Min:
+                case SAAbsolutePosition.MIN:
                     WriteString(":CALC:MARK1:MIN");
                     break;
-                case SAAbsolutePosition.Center:
+                case SAAbsolutePosition.CENTER_FREQ:
                     // GetCenterFreq returns MHz, so the MHZ suffix keeps the value in the same
                     // unit.
                     WriteString(":CALC:MARK1:X " + GetCenterFreq() + " MHZ");
@@ -1242,19 +1242,19 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 case SAPositionOffset.None:
                     break;
-                case SAPositionOffset.Next:
+                case SAPositionOffset.NEXT_PEAK:
                     WriteString(":CALC:MARK1:MAX:NEXT");
                     break;
                 case SAPositionOffset.Left:
                     WriteString(":CALC:MARK1:MAX:LEFT");
                     break;
-                case SAPositionOffset.NextLeft:
+                case SAPositionOffset.NEXT_PEAK_LEFT:
                     WriteString(":CALC:MARK1:MAX:LEFT");
                     break;
                 case SAPositionOffset.Right:
                     WriteString(":CALC:MARK1:MAX:RIGHT");
                     break;
-                case SAPositionOffset.NextRight:
+                case SAPositionOffset.NEXT_PEAK_RIGHT:
                     WriteString(":CALC:MARK1:MAX:RIGHT");
                     break;
                 default:
@@ -1299,7 +1299,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                         else
                             WriteString(":TRIG:EXT1:SLOP NEG");
                         break;
-                    case VideoTriggerMode.FreeRun:
+                    case VideoTriggerMode.FREE:
                         WriteString(":TRIG:SOUR IMM");
                         CheckForError();
                         break;
@@ -1375,7 +1375,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 case MarkerMode.NORMAL:
                     tmpStr += "NORM";
                     break;
-                case MarkerMode.POS:
+                case MarkerMode.POSITION:
                     tmpStr += "POS";
                     break;
                 case MarkerMode.BAND_PWR:

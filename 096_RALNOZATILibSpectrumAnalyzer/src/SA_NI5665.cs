@@ -725,13 +725,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             NI_DetectMode DetMode = NI_DetectMode.AVERAGING;
             switch (value)
             {
-                case DetectionTypeOption.POSITIVE_PEAK: { DetMode = NI_DetectMode.POSITIVE_PEAK; break; }
-                case DetectionTypeOption.NEGATIVE_PEAK: { DetMode = NI_DetectMode.NEGATIVE_PEAK; break; }
-                case DetectionTypeOption.AVERAGE: { DetMode = NI_DetectMode.AVERAGING; break; }
+                case DetectionTypeOption.POS: { DetMode = NI_DetectMode.POSITIVE_PEAK; break; }
+                case DetectionTypeOption.NEG: { DetMode = NI_DetectMode.NEGATIVE_PEAK; break; }
+                case DetectionTypeOption.AVE: { DetMode = NI_DetectMode.AVERAGING; break; }
                 case DetectionTypeOption.SAMPLES: { DetMode = NI_DetectMode.SAMPLES; break; }                
                 // two functions are added to DetectorType Enum, but need not be used in this instrument.
                 case DetectionTypeOption.RMS: { DetMode = NI_DetectMode.AVERAGING; break; }
-                case DetectionTypeOption.QUASI_PEAK: { DetMode = NI_DetectMode.AVERAGING; break; }
+                case DetectionTypeOption.QPE: { DetMode = NI_DetectMode.AVERAGING; break; }
                 default:
                     throw new Exception("Unsupported mode for detector type for this driver");                                    
 
@@ -749,7 +749,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // NI can argue with WRITE only 
             if (traceType == TraceTypeOption.INVALID)
             {
-                traceType = TraceTypeOption.WRITE;
+                traceType = TraceTypeOption.WRIT;
             }
             AddDriverLog("SetConfig", string.Format("key = {0}, keyValue = {1}", "SpurTraceType", traceType));
             int iTraceType = (int)traceType;

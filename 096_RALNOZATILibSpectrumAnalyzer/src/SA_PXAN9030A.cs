@@ -1,4 +1,4 @@
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 
 {
     using System;
@@ -67,7 +67,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
       
         public void ToiSetAverageMode(SA_TOI_AVERAGE_MODE mode)
         {
-            string str = "::TOI:AVERage:TCONtrol " + ((mode == SA_TOI_AVERAGE_MODE.EXPONENTIAL) ? "EXPonential" : "REPeat");
+            string str = "::TOI:AVERage:TCONtrol " + ((mode == SA_TOI_AVERAGE_MODE.EXPonential) ? "EXPonential" : "REPeat");
             this.WriteString(str);
         }
         
@@ -87,11 +87,11 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             string str8 = " s";
             SATimeUnit unit = units;
-            if (unit == SATimeUnit.MILLISECOND)
+            if (unit == SATimeUnit.MSEC)
             {
                 str8 = " ms";
             }
-            else if (unit == SATimeUnit.SECOND)
+            else if (unit == SATimeUnit.SEC)
             {
                 str8 = " s";
             }
@@ -563,7 +563,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
         public void SetVideoTriggerModeRFBurst(double traceLevel, bool positiveSlope)
         {
-            this.SetVideoTriggerMode(VideoTriggerMode.RFB_TRIG, traceLevel, positiveSlope);
+            this.SetVideoTriggerMode(VideoTriggerMode.RFBURST, traceLevel, positiveSlope);
             
         }
 

@@ -36,19 +36,19 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string units2 = " Hz";
             switch (units)
             {
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     units2 = " GHz";
                     break;
 
-                case SAFrequencyUnit.Hz:
+                case SAFrequencyUnit.HZ:
                     units2 = " Hz";
                     break;
 
-                case SAFrequencyUnit.kHz:
+                case SAFrequencyUnit.KHZ:
                     units2 = " kHz";
                     break;
 
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     units2 = " MHz";
                     break;
             }
@@ -151,28 +151,28 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 switch (unitString)
                 {
                     case "DBM":
-                        ampType = SAAmplitudeUnit.dBm;
+                        ampType = SAAmplitudeUnit.DBM;
                         break;
                     case "DBMV":
-                        ampType = SAAmplitudeUnit.dBmV;
+                        ampType = SAAmplitudeUnit.DBMV;
                         break;
                     case "V":
                     case "VOLT":
-                        ampType = SAAmplitudeUnit.Volt;
+                        ampType = SAAmplitudeUnit.V;
                         break;
                     case "W":
                     case "WATT":
-                        ampType = SAAmplitudeUnit.Watt;
+                        ampType = SAAmplitudeUnit.W;
                         break;
                     case "A":
                     case "AMP":
-                        ampType = SAAmplitudeUnit.Amp;
+                        ampType = SAAmplitudeUnit.A;
                         break;
                     case "DBUV":
-                        ampType = SAAmplitudeUnit.dBuV;
+                        ampType = SAAmplitudeUnit.DBUV;
                         break;
                     case "DBUA":
-                        ampType = SAAmplitudeUnit.dBuA;
+                        ampType = SAAmplitudeUnit.DBUA;
                         break;
                     case "DBUV_M":
                         ampType = SAAmplitudeUnit.dBuV_MHz;
@@ -181,7 +181,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         ampType = SAAmplitudeUnit.dBuA_MHz;
                         break;
                     case "DBPT":
-                        ampType = SAAmplitudeUnit.dBpt;
+                        ampType = SAAmplitudeUnit.DBPT;
                         break;
                     default:
                         throw new InstrumentException("Unknown amplitude type: " + unitString);
@@ -221,9 +221,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 string average = ReadString();
                 // Any reply not containing "VID" is reported as Rms.
                 if (average.ToUpper().Contains("VID"))
-                    return SAAverageType.VideoAveraging;
+                    return SAAverageType.VIDeo;
                 else
-                    return SAAverageType.Rms;
+                    return SAAverageType.RMS;
             }
             catch (Exception e)
             {
@@ -632,25 +632,25 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (type)
                 {
-                    case SAAmplitudeUnit.dBm:
+                    case SAAmplitudeUnit.DBM:
                         unitString = "UNIT:POW DBM";
                         break;
-                    case SAAmplitudeUnit.dBmV:
+                    case SAAmplitudeUnit.DBMV:
                         unitString = "UNIT:POW DBMV";
                         break;
                     case SAAmplitudeUnit.dBmcA:
                         unitString = "UNIT:POW DBMA";
                         break;
-                    case SAAmplitudeUnit.Volt:
+                    case SAAmplitudeUnit.V:
                         unitString = "UNIT:POW VOLT";
                         break;
-                    case SAAmplitudeUnit.Watt:
+                    case SAAmplitudeUnit.W:
                         unitString = "UNIT:POW WATT";
                         break;
-                    case SAAmplitudeUnit.Amp:
+                    case SAAmplitudeUnit.A:
                         unitString = "UNIT:POW AMP";
                         break;
-                    case SAAmplitudeUnit.dBuV:
+                    case SAAmplitudeUnit.DBUV:
                         unitString = "UNIT:POW DBUV";
                         break;
                     case SAAmplitudeUnit.dBuV_MHz:
@@ -659,7 +659,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     case SAAmplitudeUnit.dBuA_MHz:
                         unitString = "UNIT:POW DBUA_MHz";
                         break;
-                    case SAAmplitudeUnit.dBpt:
+                    case SAAmplitudeUnit.DBPT:
                         unitString = ":UNIT:POW DBPT";
                         break;
                     default:
@@ -723,10 +723,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (average)
                 {
-                    case SAAverageType.VideoAveraging:
+                    case SAAverageType.VIDeo:
                         averageString = "AVER:TYPE VID";
                         break;
-                    case SAAverageType.Rms:
+                    case SAAverageType.RMS:
                         averageString = "AVER:TYPE RMS";
                         break;
                     default:
@@ -751,16 +751,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 command = "FREQ:CENT ";
                 switch (freqUnit)
                 {
-                    case SAFrequencyUnit.Hz:
+                    case SAFrequencyUnit.HZ:
                         WriteString(command + Frequency + "Hz");
                         break;
-                    case SAFrequencyUnit.kHz:
+                    case SAFrequencyUnit.KHZ:
                         WriteString(command + Frequency + "KHz");
                         break;
-                    case SAFrequencyUnit.MHz:
+                    case SAFrequencyUnit.MHZ:
                         WriteString(command + Frequency + "MHz");
                         break;
-                    case SAFrequencyUnit.GHz:
+                    case SAFrequencyUnit.GHZ:
                         WriteString(command + Frequency + "GHz");
                         break;
                     default:
@@ -865,16 +865,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString("INIT;*WAI");
             switch (absolutePosition)
             {
-                case SAAbsolutePosition.Minimum:
+                case SAAbsolutePosition.MIN:
                     WriteString("CALC:MARK:MIN:AUTO ON");
                     break;
-                case SAAbsolutePosition.Center:
+                case SAAbsolutePosition.CENTER_FREQ:
                     WriteString("CALC:MARK:FUNC:CENT");
                     break;
-                case SAAbsolutePosition.Maximum:
+                case SAAbsolutePosition.PEAK:
                     WriteString("CALC:MARK:MAX:AUTO ON");
                     break;
-                case SAAbsolutePosition.FrequencyWithUnits:
+                case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                     command = string.Format("CALC:MARK:X {0}{1}", frequency, unit);
                     WriteString(command);
                     break;
@@ -891,18 +891,18 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             switch (offSet)
             {
-                case SAPositionOffset.No_Offset:
+                case SAPositionOffset.NONE:
                     break;
-                case SAPositionOffset.Next_Peak:
+                case SAPositionOffset.NEXT_PEAK:
                     WriteString(":CALC:MARK:MAX:NEXT");
                     break;
-                case SAPositionOffset.Left:
+                case SAPositionOffset.LEFT:
                     WriteString("CALC:MARK:MAX:LEFT");
                     break;
                 case SAPositionOffset.Left_2nd_Peak:
                     WriteString("CALC:MARK:MAX:LEFT");
                     break;
-                case SAPositionOffset.Right:
+                case SAPositionOffset.RIGHT:
                     WriteString("CALC:MARK:MAX:RIGH");
                     break;
                 case SAPositionOffset.Right_2nd_Peak:
@@ -1173,7 +1173,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (triggerMode)
                 {
-                    case VideoTriggerMode.ExternalTrigger:
+                    case VideoTriggerMode.EXTERNAL:
                         // In external mode traceLevel is used as the trigger voltage and must lie
                         // strictly between 0.5 and 3.5.
                         if (traceLevel > 0.5 && traceLevel < 3.5)
@@ -1188,11 +1188,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         }
 
                         break;
-                    case VideoTriggerMode.Immediate:
+                    case VideoTriggerMode.FREE:
                         WriteString("TRIG:SOUR IMM");
                         CheckForError();
                         break;
-                    case VideoTriggerMode.VideoSignal:
+                    case VideoTriggerMode.VIDEO:
                         WriteString("TRIG:SOUR VID");
                         if (traceLevelPercentage >= 0 && traceLevelPercentage <= 100)
                         {
@@ -1210,11 +1210,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
                 // Slope is sent only for triggered modes, because immediate triggering has no
                 // edge.
-                if (positiveSlope && triggerMode != VideoTriggerMode.Immediate)
+                if (positiveSlope && triggerMode != VideoTriggerMode.FREE)
                 {
                     WriteString("TRIG:SLOP POS");
                 }
-                else if (!positiveSlope && triggerMode != VideoTriggerMode.Immediate)
+                else if (!positiveSlope && triggerMode != VideoTriggerMode.FREE)
                 {
                     WriteString("TRIG:SLOP NEG");
                 }
@@ -1281,17 +1281,17 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             switch (traceType)
             {
-                case TraceTypeOption.Normal:
-                case TraceTypeOption.Write:
+                case TraceTypeOption.NORMal:
+                case TraceTypeOption.WRIT:
                     WriteString("DISP:WIND:TRAC:MODE WRIT");
                     break;
                 case TraceTypeOption.Fast_Average:
                     WriteString("DISP:WIND:TRAC:MODE AVER");
                     break;
-                case TraceTypeOption.Max_Hold:
+                case TraceTypeOption.MAXH:
                     WriteString("DISP:WIND:TRAC:MODE MAXH");
                     break;
-                case TraceTypeOption.Min_Hold:
+                case TraceTypeOption.MINH:
                     WriteString("DISP:WIND:TRAC:MODE MINH");
                     break;
                 default:
@@ -1833,7 +1833,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             try
             {
                 // Only dBm is accepted, because SetRefLevel sends the number without a unit.
-                if (units != SAAmplitudeUnit.dBm)
+                if (units != SAAmplitudeUnit.DBM)
                 {
                     throw new Exception("ToiSetRefLevel() units must be dBm!");
                 }
@@ -1907,7 +1907,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // 0, sampleRate, trigger source, slope POS, pretrigger -1000 and the sample count. The
             // trigger source is IMM only for Trigger_Immed and EXT for every other mode stored by
             // SetIqCaptureTriggerMode.
-            WriteString("TRAC:IQ:SET NORM,0," + sampleRate + " ," + ((this.currentTriggerMode == SA_IQ_CAPTURE_TRIGGER_MODE.Trigger_Immed) ? "IMM" : "EXT") + ",POS,-1000," + numSamples);
+            WriteString("TRAC:IQ:SET NORM,0," + sampleRate + " ," + ((this.currentTriggerMode == SA_IQ_CAPTURE_TRIGGER_MODE.Immediate) ? "IMM" : "EXT") + ",POS,-1000," + numSamples);
             WriteString("INP:ATT:AUTO:MODE LNO");
 
             // In auto mode the instrument's level adjustment runs with fixed pauses of 1 s before
@@ -2106,7 +2106,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         public void SetVideoTriggerModeRFBurst(double traceLevel, bool positiveSlope)
         {
-            SetVideoTriggerMode(VideoTriggerMode.VideoSignal, traceLevel, positiveSlope);
+            SetVideoTriggerMode(VideoTriggerMode.VIDEO, traceLevel, positiveSlope);
         }
 
         public void SetTriggerDelay(double seconds)

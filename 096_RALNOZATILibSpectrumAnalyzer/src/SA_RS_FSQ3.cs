@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using RALNOZA.TILib.CustomException;
-using ni80211WLANBTMeasure;
 using RALNOZA.TILib.Instrument;
 
 namespace RALNOZA.TILib.SpectrumAnalyzer
@@ -143,16 +142,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 {
                     case "DBM": type = SAAmplitudeUnit.DBM; break;
                     case "DBMV": type = SAAmplitudeUnit.DBMV; break;
-                    case "W": type = SAAmplitudeUnit.WATT; break;
-                    case "WATT": type = SAAmplitudeUnit.WATT; break;
-                    case "V": type = SAAmplitudeUnit.VOLT; break;
-                    case "VOLT": type = SAAmplitudeUnit.VOLT; break;
-                    case "A": type = SAAmplitudeUnit.AMP; break;
-                    case "AMP": type = SAAmplitudeUnit.AMP; break;
+                    case "W": type = SAAmplitudeUnit.W; break;
+                    case "WATT": type = SAAmplitudeUnit.W; break;
+                    case "V": type = SAAmplitudeUnit.V; break;
+                    case "VOLT": type = SAAmplitudeUnit.V; break;
+                    case "A": type = SAAmplitudeUnit.A; break;
+                    case "AMP": type = SAAmplitudeUnit.A; break;
                     case "DBUV": type = SAAmplitudeUnit.DBUV; break;
                     case "DBUA": type = SAAmplitudeUnit.DBUA; break;
-                    case "DBUV_M": type = SAAmplitudeUnit.DBUV_M; break;
-                    case "DBUA_M": type = SAAmplitudeUnit.DBUA_M; break;
+                    case "DBUV_M": type = SAAmplitudeUnit.DBUVM; break;
+                    case "DBUA_M": type = SAAmplitudeUnit.DBUAM; break;
                     case "DBPT": type = SAAmplitudeUnit.DBPT; break;
                     default:
                         // An unrecognised reply raises InstrumentException instead of returning a
@@ -475,12 +474,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     case SAAmplitudeUnit.DBM: this.WriteString("UNIT:POW DBM"); break;
                     case SAAmplitudeUnit.DBMV: this.WriteString("UNIT:POW DBMV"); break;
                     case SAAmplitudeUnit.DBMA: this.WriteString("UNIT:POW DBMA"); break;
-                    case SAAmplitudeUnit.VOLT: this.WriteString("UNIT:POW VOLT"); break;
-                    case SAAmplitudeUnit.WATT: this.WriteString("UNIT:POW WATT"); break;
-                    case SAAmplitudeUnit.AMP: this.WriteString("UNIT:POW AMP"); break;
+                    case SAAmplitudeUnit.V: this.WriteString("UNIT:POW VOLT"); break;
+                    case SAAmplitudeUnit.W: this.WriteString("UNIT:POW WATT"); break;
+                    case SAAmplitudeUnit.A: this.WriteString("UNIT:POW AMP"); break;
                     case SAAmplitudeUnit.DBUV: this.WriteString("UNIT:POW DBUV"); break;                 
-                    case SAAmplitudeUnit.DBUV_M: this.WriteString("UNIT:POW DBUV_MHz"); break;
-                    case SAAmplitudeUnit.DBUA_M: this.WriteString("UNIT:POW DBUA_MHz"); break;
+                    case SAAmplitudeUnit.DBUVM: this.WriteString("UNIT:POW DBUV_MHz"); break;
+                    case SAAmplitudeUnit.DBUAM: this.WriteString("UNIT:POW DBUA_MHz"); break;
                     case SAAmplitudeUnit.DBPT: this.WriteString(":UNIT:POW DBPT"); break;
                     default:
                         throw new ArgumentOutOfRangeException("Amplitude Unit", type, "Unsupported amplitude Unit");
@@ -559,16 +558,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 string command = "FREQ:CENT ";
                 switch (freqUnit)
                 {
-                    case SAFrequencyUnit.Hz:
+                    case SAFrequencyUnit.HZ:
                         this.WriteString(command + Frequency + "Hz");
                         break;
-                    case SAFrequencyUnit.KHz:
+                    case SAFrequencyUnit.KHZ:
                         this.WriteString(command + Frequency + "KHz");
                         break;
-                    case SAFrequencyUnit.MHz:
+                    case SAFrequencyUnit.MHZ:
                         this.WriteString(command + Frequency + "MHz");
                         break;
-                    case SAFrequencyUnit.GHz:
+                    case SAFrequencyUnit.GHZ:
                         this.WriteString(command + Frequency + "GHz");
                         break;
                     default:
@@ -663,20 +662,20 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // straight on to the offset step.
             switch (absolutePosition)
             {
-                case SAAbsolutePosition.Peak:
+                case SAAbsolutePosition.PEAK:
                     this.WriteString("CALC:MARK:MIN:AUTO ON");
                     break;
-                case SAAbsolutePosition.Center:
+                case SAAbsolutePosition.CENTER_FREQ:
                     this.WriteString("CALC:MARK:FUNC:CENT");
                     break;
-                case SAAbsolutePosition.Minimum:
+                case SAAbsolutePosition.MIN:
                     this.WriteString("CALC:MARK:MAX:AUTO ON");
                     break;
                 case SAAbsolutePosition.Absolute:
                     position = string.Format("CALC:MARK:X {0}{1}", frequency, unit);
                     this.WriteString(position);
                     break;
-                case SAAbsolutePosition.Manual:
+                case SAAbsolutePosition.MANUAL:
                     // Convert.ToInt32 rounds half to even, e.g. 2.5 gives 2 and 3.5 gives 4. The
                     // value is sent with no unit.
                     x_position = Convert.ToInt32(frequency);
@@ -690,11 +689,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // commands wait until the search is done.
             switch (offSet)
             {               
-                case SAPositionOffset.NextPeak:
+                case SAPositionOffset.NEXT_PEAK:
                     this.WriteString(":CALC:MARK:MAX:NEXT");
                     this.WriteString("*WAI");
                     break;
-                case SAPositionOffset.NextPeakLeft:
+                case SAPositionOffset.NEXT_PEAK_LEFT:
                     this.WriteString("CALC:MARK:MAX:LEFT");
                     this.WriteString("*WAI");
                     break;
@@ -702,7 +701,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     this.WriteString("CALC:MARK:MAX:LEFT");
                     this.WriteString("*WAI");
                     break;
-                case SAPositionOffset.NextPeakRight:
+                case SAPositionOffset.NEXT_PEAK_RIGHT:
                     this.WriteString("CALC:MARK:MAX:RIGH");
                     this.WriteString("*WAI");
                     break;
@@ -712,7 +711,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
-                case SAPositionOffset.None:
+                case SAPositionOffset.NONE:
                     this.WriteString("*WAI");
                     break;
             }

@@ -1,8 +1,8 @@
 using System;
-using RALNOZA.TiLib.LibraryManager;
+using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Driver for the Rhode and Schwartz FSV30 Spectrum Analyzer

@@ -3,7 +3,7 @@ using System.IO;
 using System.Threading;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Abstract driver for one spectrum analyzer family; subclasses supply the frequency and level
@@ -194,51 +194,51 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 switch (type)
                 {
                     case SAAmplitudeUnit.DBM:
-                        this.SetScaleType(SAAmplitudeScaleType.LOG);
+                        this.SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
                         // The leading ';' is part of the string sent to the instrument, so the
                         // unit and the per-division commands go out in one write.
                         this.WriteString(@";UNIT:POW DBM;:DISP:WIND:TRAC:Y:PDIV 10");
                         this.EnableNoiseMarker(false);
                         break;
                     case SAAmplitudeUnit.DBM_NoiseMarker:
-                        this.SetScaleType(SAAmplitudeScaleType.LOG);
+                        this.SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
                         this.WriteString(@";UNIT:POW DBM;:DISP:WIND:TRAC:Y:PDIV 10");
                         this.EnableNoiseMarker(true);
                         break;
                     case SAAmplitudeUnit.DBMV:
-                        this.SetScaleType(SAAmplitudeScaleType.LOG);
+                        this.SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
                         this.WriteString(@";UNIT:POW DBMV;:DISP:WIND:TRAC:Y:PDIV 10");
                         this.EnableNoiseMarker(false);
                         break;
                     case SAAmplitudeUnit.DBUV:
-                        this.SetScaleType(SAAmplitudeScaleType.LOG);
+                        this.SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
                         this.WriteString(@";UNIT:POW DBUV;:DISP:WIND:TRAC:Y:PDIV 10");
                         this.EnableNoiseMarker(false);
                         break;
                     case SAAmplitudeUnit.DBUA:
-                        this.SetScaleType(SAAmplitudeScaleType.LOG);
+                        this.SetScaleType(SAAmplitudeScaleType.LOGARITHMIC);
                         this.WriteString(@";UNIT:POW DBUA;:DISP:WIND:TRAC:Y:PDIV 10");
                         this.EnableNoiseMarker(false);
                         break;
                     case SAAmplitudeUnit.V:
-                        this.SetScaleType(SAAmplitudeScaleType.LINEAR100PCT);
+                        this.SetScaleType(SAAmplitudeScaleType.LINEAR);
                         this.WriteString(":UNIT:POW V");
                         this.EnableNoiseMarker(false);
                         break;
                     // V_NoiseMarker turns the noise marker off, so GetAmplUNIT reads this setting
                     // back as plain V.
                     case SAAmplitudeUnit.V_NoiseMarker:
-                        this.SetScaleType(SAAmplitudeScaleType.LINEAR100PCT);
+                        this.SetScaleType(SAAmplitudeScaleType.LINEAR);
                         this.WriteString(":UNIT:POW V");
                         this.EnableNoiseMarker(false);
                         break;
                     case SAAmplitudeUnit.W:
-                        this.SetScaleType(SAAmplitudeScaleType.LINEAR100PCT);
+                        this.SetScaleType(SAAmplitudeScaleType.LINEAR);
                         this.WriteString(":UNIT:POW W");
                         this.EnableNoiseMarker(false);
                         break;
                     case SAAmplitudeUnit.A:
-                        this.SetScaleType(SAAmplitudeScaleType.LINEAR100PCT);
+                        this.SetScaleType(SAAmplitudeScaleType.LINEAR);
                         this.WriteString(":UNIT:POW A");
                         this.EnableNoiseMarker(false);
                         break;
@@ -429,7 +429,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     // give 1100 ms.
                     Thread.Sleep((int)(GetSweepTimeMS() * 1.1 * GetNumAverage() + .5));
                     done = true;
-                    SetMarker(SAAbsolutePosition.Peak, SAPositionOffset.None, 0, SAFrequencyUnit.Hz);
+                    SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NONE, 0, SAFrequencyUnit.HZ);
                     tmpLevel = GetMarkerLevel();
                     // With a 0 dBm level and a -80 dBm peak, the gap is 80, so the level drops to
                     // -10 and the loop measures again.
@@ -715,7 +715,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 {
                     // LogPower maps to the instrument's VID average type, and GetAverageType
                     // reverses this mapping.
-                    case (SAAverageType.LogPower):
+                    case (SAAverageType.LOG):
                         command = ":AVERAGE:TYPE VID";
                         break;
                     case (SAAverageType.RMS):
@@ -783,7 +783,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // throws for an unrecognised type.
                 if (avgtype.ToUpper().Contains("VID"))
                 {
-                    return RALNOZA.TILib.SpectrumAnalyzer.SAAverageType.LogPower;
+                    return RALNOZA.TILib.SpectrumAnalyzer.SAAverageType.LOG;
                 }
                 else //ie RMS
                 {
@@ -1000,13 +1000,13 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // an error.
                 switch (triggerMode)
                 {
-                    case VideoTriggerMode.Free_run://Immediate
+                    case VideoTriggerMode.FREE://Immediate
                         WriteString(":TRIG:SOUR IMM;");
                         break;
-                    case VideoTriggerMode.Line:
+                    case VideoTriggerMode.LINE:
                         WriteString(":TRIG:SOUR LINE;");
                         break;
-                    case VideoTriggerMode.Video:
+                    case VideoTriggerMode.VIDEO:
                         {
                             WriteString(":TRIG:SOUR VID;");
                             // The video level is truncated to 6 decimals before it is formatted,
@@ -1016,7 +1016,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             WriteString(command);
                             break;
                         }
-                    case VideoTriggerMode.External:
+                    case VideoTriggerMode.EXTERNAL:
                         WriteString(":TRIG:SOUR EXT;");
                         if (positiveSlope)
                         {
@@ -1027,10 +1027,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             WriteString(":TRIG:EXT:SLOP NEG");
                         }
                         break;
-                    case VideoTriggerMode.TVSync:
+                    case VideoTriggerMode.TV:
                         WriteString(":TRIG:SOUR TV;");
                         break;
-                    case VideoTriggerMode.External2:
+                    case VideoTriggerMode.EXT2:
                         {
                             WriteString(":TRIG:SOUR EXT2;");
                             if (positiveSlope)
@@ -1044,7 +1044,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             this.WriteString(command);
                             break;
                         }
-                    case VideoTriggerMode.RFBurst:  //RF Burst trigger mode
+                    case VideoTriggerMode.RFBURST:  //RF Burst trigger mode
                         {
                             command = (":TRIG:SOUR RFB;");
                             this.WriteString(command);
@@ -1123,23 +1123,23 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 this.WriteString(":CALC:MARK:STAT ON");
                 switch (absolutePosition)
                 {
-                    case SAAbsolutePosition.Min:
+                    case SAAbsolutePosition.MIN:
                         this.WriteString(":CALC:MARK1:MIN");
                         break;
                     case SAAbsolutePosition.Max:
                         this.WriteString(":CALC:MARK1:MODE POS");
                         break;
-                    case SAAbsolutePosition.Peak:
+                    case SAAbsolutePosition.PEAK:
                         this.WriteString(":CALC:MARK1:MAX");
                         break;
 
-                    case SAAbsolutePosition.Frequency:
+                    case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                         {
                             com = string.Format(":CALC:MARK1:X {0}{1}", frequency, freqUnit);
                             this.WriteString(com);
                             break;
                         }
-                    case SAAbsolutePosition.Bin:
+                    case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
                         {
                             // In Bin mode the frequency argument carries a point index and is
                             // rounded to an int.
@@ -1153,27 +1153,27 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // relative to where marker 1 was just placed.
                 switch (offSet)
                 {
-                    case SAPositionOffset.Next:
+                    case SAPositionOffset.NEXT_PEAK:
                         {
                             this.WriteString(":CALC:MARK1:MAX:NEXT");
                             break;
                         }
-                    case SAPositionOffset.Left:
+                    case SAPositionOffset.LEFT:
                         {
                             this.WriteString(":CALC:MARK1:MAX:LEFT");
                             break;
                         }
-                    case SAPositionOffset.PkLeft:
+                    case SAPositionOffset.NEXT_PEAK_LEFT:
                         {
                             this.WriteString(":CALC:MARK1:MAX:LEFT");
                             break;
                         }
-                    case SAPositionOffset.PkRight:
+                    case SAPositionOffset.NEXT_PEAK_RIGHT:
                         {
                             this.WriteString(":CALC:MARK1:MAX:RIGHT");
                             break;
                         }
-                    case SAPositionOffset.Right:
+                    case SAPositionOffset.RIGHT:
                         {
                             this.WriteString(":CALC:MARK1:MAX:RIGHT");
                             break;
@@ -1182,7 +1182,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     // matching, so None still simply breaks.
                     default:
                         throw new System.ArgumentOutOfRangeException("Position Offset", offSet, "Unsupported position offset");
-                    case SAPositionOffset.None:
+                    case SAPositionOffset.NONE:
                         {
                             break;
                         }
@@ -1361,15 +1361,15 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 double newValRBW = markerSpan * 0.01;
                 double newValVBW = newValRBW * 10.0;
 
-                this.SetResBW(newValRBW, SAFrequencyUnit.MHz);
-                this.SetVidBW(newValVBW, SAFrequencyUnit.MHz);
+                this.SetResBW(newValRBW, SAFrequencyUnit.MHZ);
+                this.SetVidBW(newValVBW, SAFrequencyUnit.MHZ);
 
                 this.WriteString(":CALC:MARK:FUNC BPOW");
 
                 this.WriteString(":CALC:MARK:MODE POS");
 
-                this.SetResBW(orgRBW, SAFrequencyUnit.MHz);
-                this.SetVidBW(newValVBW, SAFrequencyUnit.MHz);
+                this.SetResBW(orgRBW, SAFrequencyUnit.MHZ);
+                this.SetVidBW(newValVBW, SAFrequencyUnit.MHZ);
 
                 this.WriteString(":CALC:MARK:Y?");
                 double channelPwr = this.ReadDouble();
@@ -1377,8 +1377,8 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 this.WriteString(":CALC:MARK:MODE POS");
 
                 //reset the bandwidths for display purpose
-                this.SetResBW(orgRBW / 1e6, SAFrequencyUnit.MHz);
-                this.SetVidBW(orgVBW / 1e6, SAFrequencyUnit.MHz);
+                this.SetResBW(orgRBW / 1e6, SAFrequencyUnit.MHZ);
+                this.SetVidBW(orgVBW / 1e6, SAFrequencyUnit.MHZ);
             }
             catch (Exception ex)
             {
@@ -1436,23 +1436,23 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             try
             {
                 string command = "";
-                if (markerMode == MarkerMode.Position)
+                if (markerMode == MarkerMode.POSITION)
                 {
                     command = "POSITION";
                 }
-                else if (markerMode == MarkerMode.Delta)
+                else if (markerMode == MarkerMode.DELTA)
                 {
                     command = "DELTA";
                 }
-                else if (markerMode == MarkerMode.Band)
+                else if (markerMode == MarkerMode.BAND)
                 {
                     command = "BAND";
                 }
-                else if (markerMode == MarkerMode.Span)
+                else if (markerMode == MarkerMode.SPAN)
                 {
                     command = "SPAN";
                 }
-                else if (markerMode == MarkerMode.Off)
+                else if (markerMode == MarkerMode.OFF)
                 {
                     command = "OFF";
                 }
@@ -2130,27 +2130,27 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 switch (displayType)
                 {
-                    case DisplayOption.TRACE1_VIEW:
+                    case DisplayOption.VIEW_A:
                         this.WriteString(":TRAC1:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE2_VIEW:
+                    case DisplayOption.VIEW_B:
                         this.WriteString(":TRAC2:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE3_VIEW:
+                    case DisplayOption.VIEW_C:
                         this.WriteString(":TRAC3:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE1_WRITE:
+                    case DisplayOption.WRITE_A:
                         this.WriteString(":TRAC1:MODE WRIT");
                         this.WriteString("INIT");
                         break;
-                    case DisplayOption.TRACE2_WRITE:
+                    case DisplayOption.WRITE_B:
                         this.WriteString(":TRAC2:MODE WRIT");
                         this.WriteString("INIT");
                         // After the write sweep, trace 2 and trace 3 are blanked again, but trace
                         // 1 is left in write mode.
                         this.WriteString(":TRAC2:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE3_WRITE:
+                    case DisplayOption.WRITE_C:
                         this.WriteString(":TRAC3:MODE WRIT");
                         this.WriteString("INIT");
                         this.WriteString(":TRAC3:MODE BLAN");
@@ -2177,23 +2177,23 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                         this.WriteString(":TRAC3:MODE WRIT");
                         break;
                     // Maximum hold traces order 1-3
-                    case DisplayOption.TRACE1_MAX_HOLD:
+                    case DisplayOption.MAX_HOLD_A:
                         this.WriteString(":TRAC1:MODE MAXH");
                         break;
-                    case DisplayOption.TRACE2_MAX_HOLD:
+                    case DisplayOption.MAX_HOLD_B:
                         this.WriteString(":TRAC2:MODE MAXH");
                         break;
-                    case DisplayOption.TRACE3_MAX_HOLD:
+                    case DisplayOption.MAX_HOLD_C:
                         this.WriteString(":TRAC3:MODE MAXH");
                         break;
                     // Minimum Hold traces order 1-3
-                    case DisplayOption.TRACE1_MIN_HOLD:
+                    case DisplayOption.MIN_HOLD_A:
                         this.WriteString(":TRAC1:MODE MINH");
                         break;
-                    case DisplayOption.TRACE2_MIN_HOLD:
+                    case DisplayOption.MIN_HOLD_B:
                         this.WriteString(":TRAC2:MODE MINH");
                         break;
-                    case DisplayOption.TRACE3_MIN_HOLD:
+                    case DisplayOption.MIN_HOLD_C:
                         this.WriteString(":TRAC3:MODE MINH");
                         break;
                     default:
@@ -2255,19 +2255,19 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 {
                     case (DetectionTypeOption.MINIMUM_PEAK):
                     case (DetectionTypeOption.MQ_P_DETECTOR):
-                    case (DetectionTypeOption.NEGATIVE_PEAK):
-                    case (DetectionTypeOption.POSITIVE_PEAK):
-                    case (DetectionTypeOption.RMSAVERAGE):
+                    case (DetectionTypeOption.NEG):
+                    case (DetectionTypeOption.POS):
+                    case (DetectionTypeOption.RMS):
                     case (DetectionTypeOption.LINEAR_AVERAGE):
                     case (DetectionTypeOption.LOG_AVERAGE):
-                    case (DetectionTypeOption.QUASI_PEAK):
+                    case (DetectionTypeOption.QPE):
                         command = string.Format(":DET {0}", detection);
                         this.WriteString(command);
                         break;
-                    case (DetectionTypeOption.SAMPLE):
+                    case (DetectionTypeOption.SMP):
                         this.WriteString(":DET SAMP");
                         break;
-                    case (DetectionTypeOption.AVERAGE):
+                    case (DetectionTypeOption.AVE):
                         this.WriteString(":DET AVER");
                         break;
                     case (DetectionTypeOption.AUTO):
@@ -2462,7 +2462,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 {
                     WriteString(":PVT:AVER:STAT ON");
                 }
-                if (pvtParams.averagingMode == AveragingMode.EXPari)
+                if (pvtParams.averagingMode == AveragingMode.EXPONENTIAL)
                 {
                     WriteString(":PVT:AVER:TCON EXP");
                 }
@@ -2476,7 +2476,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(command);
                 command = string.Format(":PVT:BAND:RES {0} MHZ", pvtParams.resolutionBW);
                 WriteString(command);
-                if (pvtParams.rbwFilterType == PvtRBWFilterType.FLAT)
+                if (pvtParams.rbwFilterType == PvtRBWFilterType.RBW_FLATTOP)
                 {
                     WriteString(":PVT:BAND:RES:TYPE FLAT");
                 }
@@ -2502,7 +2502,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
                 command = string.Format(":PVT:MASK:ASL:LOW:REL {0}", pvtParams.lowerActiveSlotMaskRelativeLevel);
                 WriteString(command);
-                if (pvtParams.activeSlotMaskLowerLimitTestMode == PvtLimitTest.NONE)
+                if (pvtParams.activeSlotMaskLowerLimitTestMode == PvtMaskLimitTestMode.MLT_NONE)
                 {
                     WriteString(":PVT:MASK:ASL:LOW:TEST NONE");
                 }
@@ -2513,7 +2513,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
                 command = string.Format(":PVT:MASK:ASL:SWE:TIME {0} ms", pvtParams.activeSlotMaskTimeInterval);
                 WriteString(command);
-                if (pvtParams.activeSlotMaskUpperLimitTestMode == PvtLimitTest.NONE)
+                if (pvtParams.activeSlotMaskUpperLimitTestMode == PvtMaskLimitTestMode.MLT_NONE)
                 {
                     WriteString(":PVT:MASK:ASL:UPP:TEST NONE");
                 }
@@ -2535,15 +2535,15 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 //Only 1xEV has mask testing on
                 string maskTest1, maskTest2, maskTest3, maskTest4, maskTest5;
 
-                if (pvtParams.maskLowerLimitTestMode[0] == PvtLimitTest.NONE) maskTest1 = "NONE";
+                if (pvtParams.maskLowerLimitTestMode[0] == PvtMaskLimitTestMode.MLT_NONE) maskTest1 = "NONE";
                 else maskTest1 = "REL";
-                if (pvtParams.maskLowerLimitTestMode[1] == PvtLimitTest.NONE) maskTest2 = "NONE";
+                if (pvtParams.maskLowerLimitTestMode[1] == PvtMaskLimitTestMode.MLT_NONE) maskTest2 = "NONE";
                 else maskTest2 = "REL";
-                if (pvtParams.maskLowerLimitTestMode[2] == PvtLimitTest.NONE) maskTest3 = "NONE";
+                if (pvtParams.maskLowerLimitTestMode[2] == PvtMaskLimitTestMode.MLT_NONE) maskTest3 = "NONE";
                 else maskTest3 = "REL";
-                if (pvtParams.maskLowerLimitTestMode[3] == PvtLimitTest.NONE) maskTest4 = "NONE";
+                if (pvtParams.maskLowerLimitTestMode[3] == PvtMaskLimitTestMode.MLT_NONE) maskTest4 = "NONE";
                 else maskTest4 = "REL";
-                if (pvtParams.maskLowerLimitTestMode[4] == PvtLimitTest.NONE) maskTest5 = "NONE";
+                if (pvtParams.maskLowerLimitTestMode[4] == PvtMaskLimitTestMode.MLT_NONE) maskTest5 = "NONE";
                 else maskTest5 = "REL";
 
                 command = string.Format(":PVT:MASK:LIST:LOW:TEST {0},{1},{2},{3},{4}",
@@ -2583,15 +2583,15 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 WriteString(command);
 
 
-                if (pvtParams.maskUpperLimitTestMode[0] == PvtLimitTest.NONE) maskTest1 = "NONE";
+                if (pvtParams.maskUpperLimitTestMode[0] == PvtMaskLimitTestMode.MLT_NONE) maskTest1 = "NONE";
                 else maskTest1 = "REL";
-                if (pvtParams.maskUpperLimitTestMode[1] == PvtLimitTest.NONE) maskTest2 = "NONE";
+                if (pvtParams.maskUpperLimitTestMode[1] == PvtMaskLimitTestMode.MLT_NONE) maskTest2 = "NONE";
                 else maskTest2 = "REL";
-                if (pvtParams.maskUpperLimitTestMode[2] == PvtLimitTest.NONE) maskTest3 = "NONE";
+                if (pvtParams.maskUpperLimitTestMode[2] == PvtMaskLimitTestMode.MLT_NONE) maskTest3 = "NONE";
                 else maskTest3 = "REL";
-                if (pvtParams.maskUpperLimitTestMode[3] == PvtLimitTest.NONE) maskTest4 = "NONE";
+                if (pvtParams.maskUpperLimitTestMode[3] == PvtMaskLimitTestMode.MLT_NONE) maskTest4 = "NONE";
                 else maskTest4 = "REL";
-                if (pvtParams.maskUpperLimitTestMode[4] == PvtLimitTest.NONE) maskTest5 = "NONE";
+                if (pvtParams.maskUpperLimitTestMode[4] == PvtMaskLimitTestMode.MLT_NONE) maskTest5 = "NONE";
                 else maskTest5 = "REL";
 
                 command = string.Format(":PVT:MASK:LIST:UPP:TEST {0},{1},{2},{3},{4}",
@@ -2754,7 +2754,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 this.WriteString(command);
 
                 string termination;
-                if (obParams.averageTerminationControl == AveragingMode.EXPari)
+                if (obParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                 {
                     termination = "EXP";
                 }
@@ -3349,7 +3349,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
 
         public void ConfigureChannelPowerBW(RALNOZA.TILib.SpectrumAnalyzer.ChannelPowerBWParams cpbwParams)
         {
-            this.SetResBW(cpbwParams.rbw, SAFrequencyUnit.kHz);
+            this.SetResBW(cpbwParams.rbw, SAFrequencyUnit.KHZ);
             this.SetVidBWAuto();
         }
 
@@ -3367,10 +3367,10 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             {
                 switch (scaletype)
                 {
-                    case RALNOZA.TILib.SpectrumAnalyzer.SAAmplitudeScaleType.LOG:
+                    case RALNOZA.TILib.SpectrumAnalyzer.SAAmplitudeScaleType.LOGARITHMIC:
                         this.WriteString(":DISP:WIND:TRAC:Y:SPAC LOG");
                         break;
-                    case RALNOZA.TILib.SpectrumAnalyzer.SAAmplitudeScaleType.LINEAR100PCT:
+                    case RALNOZA.TILib.SpectrumAnalyzer.SAAmplitudeScaleType.LINEAR:
                         this.WriteString(":DISP:WIND:TRAC:Y:SPAC LIN");
                         break;
                     default:
@@ -3463,7 +3463,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         public void ConfigChPwr(RALNOZA.TILib.SpectrumAnalyzer.ChannelPowerParams configParam)
         {
             this.WriteString(":CHP:AVER:TCON " +
-                (configParam.averageTerminationControl == AveragingMode.REPeatead ? "REP" : "EXP"));
+                (configParam.averageTerminationControl == AveragingMode.REPEAT ? "REP" : "EXP"));
             if (configParam.averageOn)
             {
                 this.WriteString(":CHP:AVER ON");
@@ -3518,7 +3518,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         public void ConfigOBW(RALNOZA.TILib.SpectrumAnalyzer.OccupiedBandwidthParams Param)
         {
             this.WriteString(":OBW:AVER:TCON " +
-                (Param.averageTerminationControl == AveragingMode.REPeatead ? "REP" : "EXP"));
+                (Param.averageTerminationControl == AveragingMode.REPEAT ? "REP" : "EXP"));
             if (Param.averageState == 1)
             {
                 this.WriteString(":OBW:AVER ON");
@@ -3596,55 +3596,55 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             // A band that matches no case sends nothing.
             switch (band)
             {
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_A): //"A"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.A): //"A"
                     this.WriteString(":MIX:BAND A");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_D): //"D"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.D): //"D"
                     this.WriteString(":MIX:BAND D");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_E): //"E"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.E): //"E"
                     this.WriteString(":MIX:BAND E");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_F): //"F"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.F): //"F"
                     this.WriteString(":MIX:BAND F");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_G): //"G"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.G): //"G"
                     this.WriteString(":MIX:BAND G");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_J): //"J"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.J): //"J"
                     this.WriteString(":MIX:BAND J");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_K): //"K"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.K): //"K"
                     this.WriteString(":MIX:BAND K");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_Q): //"Q"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.Q): //"Q"
                     this.WriteString(":MIX:BAND Q");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_U): //"U"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.U): //"U"
                     this.WriteString(":MIX:BAND U");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_USER):
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.USER):
                     this.WriteString(":MIX:BAND USER");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_V): //"V"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.V): //"V"
                     this.WriteString(":MIX:BAND V");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_W): //"W"
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.W): //"W"
                     this.WriteString(":MIX:BAND W");
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.BAND_Y):
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_BAND.Y):
 
                     this.WriteString(":MIX:BAND Y");
                     break;
@@ -3656,12 +3656,12 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             switch (inputType)
             {
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_INPUT_TYPE.EXTERNAL_MIXER_INPUT):
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_INPUT_TYPE.External):
                     this.WriteString(":INP:MIX EXT");
 
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_INPUT_TYPE.INTERNAL_MIXER_INPUT):
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_INPUT_TYPE.Internal):
                     this.WriteString(":INP:MIX INT");
 
                     break;
@@ -3674,12 +3674,12 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
         {
             switch (type)
             {
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_TYPE.MIXER_PRESELECTED):
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_TYPE.PRESelected):
                     this.WriteString(":INPut:MIXer:TYPE PRES");
 
                     break;
 
-                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_TYPE.MIXER_UNPRESELECTED):
+                case (RALNOZA.TILib.SpectrumAnalyzer.SA_EXT_MIXER_TYPE.UNPReselect):
                     this.WriteString(":INPut:MIXer:TYPE UNPR");
 
                     break;

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using System.Threading;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using RALNOZA.TiLib.LibraryManager;
+using RALNOZA.TILib.LibraryManager;
 
-namespace RALNOZA.TiLib.SpectrumAnalyzer
+namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     /// <summary>
     /// Driver for Agilent N9040B UXA Spectrum Analyzer.
@@ -106,17 +106,17 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             // and the second switch then rejects it.
             switch (freqUnit)
             {
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     {
                         calcFreq *= 1E9;
                         break;
                     }
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     {
                         calcFreq *= 1E6;
                         break;
                     }
-                case SAFrequencyUnit.KHz:
+                case SAFrequencyUnit.KHZ:
                     {
                         calcFreq *= 1E3;
                         break;
@@ -136,22 +136,22 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
             // sent with its own unit suffix.
             switch (freqUnit)
             {
-                case SAFrequencyUnit.Hz:
+                case SAFrequencyUnit.HZ:
                     {
                         WriteString(SCPI_COMMAND + Frequency + " Hz");
                         break;
                     }
-                case SAFrequencyUnit.KHz:
+                case SAFrequencyUnit.KHZ:
                     {
                         WriteString(SCPI_COMMAND + Frequency + " KHz");
                         break;
                     }
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     {
                         WriteString(SCPI_COMMAND + Frequency + " MHz");
                         break;
                     }
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     {
                         WriteString(SCPI_COMMAND + Frequency + " GHz");
                         break;
@@ -270,7 +270,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                     WriteString(scpiStr);
 
                     // Any mode other than Exponential sends repeat termination.
-                    if (cppParams.averageTerminationControl == AveragingMode.Exponential)
+                    if (cppParams.averageTerminationControl == AveragingMode.EXPONENTIAL)
                         scpiStr = string.Format(":CHP:AVER:TCON EXP");
                     else
                         scpiStr = string.Format(":CHP:AVER:TCON REP");
@@ -361,7 +361,7 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // RMS.
                 switch (cpdtParams.detector)
                 {
-                    case DetectionTypeOption.SampleDetector:
+                    case DetectionTypeOption.SMP:
                         {
                             strDetector = "NORM";
                             break;
@@ -371,12 +371,12 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                             strDetector = "AVER";
                             break;
                         }
-                    case DetectionTypeOption.PositivePeakDetector:
+                    case DetectionTypeOption.POS:
                         {
                             strDetector = "POS";
                             break;
                         }
-                    case DetectionTypeOption.NegativePeakDetector:
+                    case DetectionTypeOption.NEG:
                         {
                             strDetector = "SAMP";
                             break;
@@ -407,17 +407,17 @@ namespace RALNOZA.TiLib.SpectrumAnalyzer
                 // NoneTrace maps to clear/write. Unlisted trace values fall back to AVER.
                 switch (cpdtParams.trace)
                 {
-                    case TraceTypeOption.NoneTrace:
+                    case TraceTypeOption.NONE:
                         {
                             strTrace = "WRIT";
                             break;
                         }
-                    case TraceTypeOption.AverageTrace:
+                    case TraceTypeOption.AVER:
                         {
                             strTrace = "AVER";
                             break;
                         }
-                    case TraceTypeOption.MaxHoldTrace:
+                    case TraceTypeOption.MAXH:
                         {
                             strTrace = "MAXH";
                             break;

@@ -7,8 +7,6 @@ using System.Text;
 using System.Threading;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.PowerMeter;
-using RALNOZA.TILib.WLAN;
-using RALNOZA.TILib.WLAN.Exceptions;
 
 
 namespace RALNOZA.TILib.WCNTester
@@ -49,7 +47,7 @@ namespace RALNOZA.TILib.WCNTester
         /// below -90 dBm.
         /// </summary>
         private double padValue = -30;
-        private BTPacketType packetTypeForSensitivity = BTPacketType.DH1;
+        private BTPacketType packetTypeForSensitivity = BTPacketType.BT_DH1;
         private Enable dirtyTransmiter;
         private Enable alternateCRC;
         private bool AdaptiveFreqHoppingSuppported;
@@ -248,19 +246,19 @@ namespace RALNOZA.TILib.WCNTester
 
             // If lePHYMode matches none of these branches, command stays empty and an empty string
             // is written.
-            if (lePHYMode == LePhyTypeOptions.BLE)
+            if (lePHYMode == LePhyTypeOptions.LE_1M_PHY)
             {
                 command = string.Format("LEPKTGEN " + syncWord + "," + pattern + "," + spacing + "," + freq + "," + numpkts + "," + rxpwr + "," + dirtyTx + "," + altCRC + "," + payloadLength + ",BLE," + run);
             }
-            else if (lePHYMode == LePhyTypeOptions._2LE)
+            else if (lePHYMode == LePhyTypeOptions.LE_2M_PHY)
             {
                 command = string.Format("LEPKTGEN " + syncWord + "," + pattern + "," + spacing + "," + freq + "," + numpkts + "," + rxpwr + "," + dirtyTx + "," + altCRC + "," + payloadLength + ",2LE," + run);
             }
-            else if (lePHYMode == LePhyTypeOptions.BLR_S2)
+            else if (lePHYMode == LePhyTypeOptions.LE_Coded_PHY_S2)
             {
                 command = string.Format("LEPKTGEN " + syncWord + "," + pattern + "," + spacing + "," + freq + "," + numpkts + "," + rxpwr + "," + dirtyTx + "," + altCRC + "," + payloadLength + ",LR2," + run);
             }
-            else if (lePHYMode == LePhyTypeOptions.BLR_S8)
+            else if (lePHYMode == LePhyTypeOptions.LE_Coded_PHY_S8)
             {
                 command = string.Format("LEPKTGEN " + syncWord + "," + pattern + "," + spacing + "," + freq + "," + numpkts + "," + rxpwr + "," + dirtyTx + "," + altCRC + "," + payloadLength + ",LR8," + run);
             }
@@ -457,11 +455,11 @@ namespace RALNOZA.TILib.WCNTester
                 throw new WCNCustomException("INVALID CHANNEL:\nTxChannel for this test operates off a 0 - 39 channel design\nChannels must be a positive value from 0 - 78");
             }
             // Any PHY other than BLE and 2LE is captured as BLR.
-            if (phyType == LePhyTypeOptions.BLE)
+            if (phyType == LePhyTypeOptions.LE_1M_PHY)
             {
                 WriteString("SETBLECAPTYP BLE");
             }
-            else if (phyType == LePhyTypeOptions._2LE)
+            else if (phyType == LePhyTypeOptions.LE_2M_PHY)
             {
                 WriteString("SETBLECAPTYP 2LE");
             }
@@ -691,7 +689,7 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         private void SetTestType(BTTestType testmode)
         {
-            if (testmode == BTTestType.TXtest)
+            if (testmode == BTTestType.TxMode)
             {
                 WriteString(string.Format("OPCFG " + scriptNumber.ToString() + ", TSTCTRL,LOOPBACK"));
             }
@@ -853,16 +851,16 @@ namespace RALNOZA.TILib.WCNTester
         {
             switch (packetType)
             {
-                case (BTPacketType.DH1):
+                case (BTPacketType.BT_DH1):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ", PKTTYPE, DH1"));
                     break;
-                case (BTPacketType.DH3):
+                case (BTPacketType.BT_DH3):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ", PKTTYPE, DH3"));
                     break;
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH5):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ", PKTTYPE, DH5"));
                     break;
-                case (BTPacketType.Long):
+                case (BTPacketType.BT_Longest):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ", PKTTYPE, LONG"));
                     break;
                 default:
@@ -877,7 +875,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             switch (packetType)
             {
-                case (BTPacketType.DH1):
+                case (BTPacketType.BT_DH1):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, ONESLOT,TRUE"));
                     CheckError();
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, THREESLOT,FALSE"));
@@ -885,7 +883,7 @@ namespace RALNOZA.TILib.WCNTester
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, FIVESLOT,FALSE"));
                     CheckError();
                     break;
-                case (BTPacketType.DH3):
+                case (BTPacketType.BT_DH3):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, ONESLOT,FALSE"));
                     CheckError();
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, THREESLOT,TRUE"));
@@ -893,7 +891,7 @@ namespace RALNOZA.TILib.WCNTester
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, FIVESLOT,FALSE"));
                     CheckError();
                     break;
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH5):
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, ONESLOT,FALSE"));
                     CheckError();
                     WriteString(string.Format(ConfigCommand + scriptNumber + ",PKTSIZE, THREESLOT,FALSE"));
@@ -917,28 +915,28 @@ namespace RALNOZA.TILib.WCNTester
                 commandstring.Append(configCommand + scriptNumber + ",DHXPKT," + dataRate);
                 switch (packetType)
                 {
-                    case BTPacketType._2DH1:
+                    case BTPacketType.BT_2_DH1:
                         commandstring.Append(",2DH1");
                         break;
-                    case BTPacketType._2DH3:
+                    case BTPacketType.BT_2_DH3:
                         commandstring.Append(",2DH3");
                         break;
-                    case BTPacketType._2DH5:
+                    case BTPacketType.BT_2_DH5:
                         commandstring.Append(",2DH5");
                         break;
-                    case BTPacketType._3DH1:
+                    case BTPacketType.BT_3_DH1:
                         commandstring.Append(",3DH1");
                         break;
-                    case BTPacketType._3DH3:
+                    case BTPacketType.BT_3_DH3:
                         commandstring.Append(",3DH3");
                         break;
-                    case BTPacketType._3DH5:
+                    case BTPacketType.BT_3_DH5:
                         commandstring.Append(",3DH5");
                         break;
-                    case BTPacketType.Long:
+                    case BTPacketType.BT_Longest:
                         commandstring.Append(",LONG");
                         break;
-                    case BTPacketType.Off:
+                    case BTPacketType.BT_OFF:
                         commandstring.Append(",OFF");
                         break;
                 }
@@ -1112,31 +1110,31 @@ namespace RALNOZA.TILib.WCNTester
             ushort packetLength = 0;
             switch (PacketType)
             {
-                case (BTPacketType.DH1):
+                case (BTPacketType.BT_DH1):
                     packetLength = 27;
                     break;
-                case (BTPacketType.DH3):
+                case (BTPacketType.BT_DH3):
                     packetLength = 183;
                     break;
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH5):
                     packetLength = 339;
                     break;
-                case (BTPacketType._2DH1):
+                case (BTPacketType.BT_2_DH1):
                     packetLength = 54;
                     break;
-                case (BTPacketType._2DH3):
+                case (BTPacketType.BT_2_DH3):
                     packetLength = 367;
                     break;
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH5):
                     packetLength = 679;
                     break;
-                case (BTPacketType._3DH1):
+                case (BTPacketType.BT_3_DH1):
                     packetLength = 83;
                     break;
-                case (BTPacketType._3DH3):
+                case (BTPacketType.BT_3_DH3):
                     packetLength = 552;
                     break;
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_3_DH5):
                     packetLength = 1021;
                     break;
             }
@@ -1153,9 +1151,9 @@ namespace RALNOZA.TILib.WCNTester
             double powerResult = -999;
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     if (hoppingMode)
                         WriteString("XRESULT OP,HOPONL");
                     else
@@ -1179,15 +1177,15 @@ namespace RALNOZA.TILib.WCNTester
                     string[] resultsEDR_Parsed = resultsEDR.Split(',');
                     switch (packetType)
                     {
-                        case BTPacketType._2DH1:
-                        case BTPacketType._2DH3:
-                        case BTPacketType._2DH5:
+                        case BTPacketType.BT_2_DH1:
+                        case BTPacketType.BT_2_DH3:
+                        case BTPacketType.BT_2_DH5:
                             if (resultsEDR_Parsed[2] == "TRUE")
                                 powerResult = double.Parse(resultsEDR_Parsed[22]);
                             break;
-                        case BTPacketType._3DH1:
-                        case BTPacketType._3DH3:
-                        case BTPacketType._3DH5:
+                        case BTPacketType.BT_3_DH1:
+                        case BTPacketType.BT_3_DH3:
+                        case BTPacketType.BT_3_DH5:
                             if (resultsEDR_Parsed[7] == "TRUE")
                                 powerResult = double.Parse(resultsEDR_Parsed[26]);
                             break;
@@ -1207,9 +1205,9 @@ namespace RALNOZA.TILib.WCNTester
             maxDriftRate = -999;
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     if (hoppingMode)
                         WriteString("XRESULT CD,HOPONL");
                     else
@@ -1221,21 +1219,21 @@ namespace RALNOZA.TILib.WCNTester
                     string[] results_Parsed = results.Split(',');
                     switch (packetType)
                     {
-                        case (BTPacketType.DH1):
+                        case (BTPacketType.BT_DH1):
                             if (results_Parsed[2] == "TRUE")
                             {
                                 maxDrift = double.Parse(results_Parsed[4]) / 1000;
                                 maxDriftRate = double.Parse(results_Parsed[3]) / 1000;
                             }
                             break;
-                        case (BTPacketType.DH3):
+                        case (BTPacketType.BT_DH3):
                             if (results_Parsed[9] == "TRUE")
                             {
                                 maxDrift = double.Parse(results_Parsed[11]) / 1000;
                                 maxDriftRate = double.Parse(results_Parsed[10]) / 1000;
                             }
                             break;
-                        case (BTPacketType.DH5):
+                        case (BTPacketType.BT_DH5):
                             if (results_Parsed[16] == "TRUE")
                             {
                                 maxDrift = double.Parse(results_Parsed[18]) / 1000;
@@ -1254,9 +1252,9 @@ namespace RALNOZA.TILib.WCNTester
             frequencyTolerance = -999;
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     if (hoppingMode)
                         WriteString("XRESULT IC,HOPONL");
                     else
@@ -1285,9 +1283,9 @@ namespace RALNOZA.TILib.WCNTester
             deltaF2byF1 = -999;
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     WriteString("XRESULT MI,HOPOFFL");
 
                     string results = ReadString();
@@ -1322,12 +1320,12 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     if (hoppingMode)
                         WriteString("XRESULT ECM,HOPONL");
                     else
@@ -1339,9 +1337,9 @@ namespace RALNOZA.TILib.WCNTester
                     string[] results_Parsed = results.Split(',');
                     switch (packetType)
                     {
-                        case (BTPacketType._2DH1):
-                        case (BTPacketType._2DH3):
-                        case (BTPacketType._2DH5):
+                        case (BTPacketType.BT_2_DH1):
+                        case (BTPacketType.BT_2_DH3):
+                        case (BTPacketType.BT_2_DH5):
                             if (results_Parsed[2] == "TRUE")
                             {
                                 initialFreqError = double.Parse(results_Parsed[7]);
@@ -1352,9 +1350,9 @@ namespace RALNOZA.TILib.WCNTester
                                 devm99Percent = double.Parse(results_Parsed[5]);
                             }
                             break;
-                        case (BTPacketType._3DH1):
-                        case (BTPacketType._3DH3):
-                        case (BTPacketType._3DH5):
+                        case (BTPacketType.BT_3_DH1):
+                        case (BTPacketType.BT_3_DH3):
+                        case (BTPacketType.BT_3_DH5):
                             if (results_Parsed[11] == "TRUE")
                             {
                                 initialFreqError = double.Parse(results_Parsed[16]);
@@ -1377,12 +1375,12 @@ namespace RALNOZA.TILib.WCNTester
             packetsWithNoBitErrorsPercent = -999;
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     WriteString("XRESULT EDP,HOPOFFL");
                     string results = ReadString();
                     CheckError();
@@ -1390,15 +1388,15 @@ namespace RALNOZA.TILib.WCNTester
                     string[] results_Parsed = results.Split(',');
                     switch (packetType)
                     {
-                        case (BTPacketType._2DH1):
-                        case (BTPacketType._2DH3):
-                        case (BTPacketType._2DH5):
+                        case (BTPacketType.BT_2_DH1):
+                        case (BTPacketType.BT_2_DH3):
+                        case (BTPacketType.BT_2_DH5):
                             if (results_Parsed[2] == "TRUE")
                                 packetsWithNoBitErrorsPercent = double.Parse(results_Parsed[5]);
                             break;
-                        case (BTPacketType._3DH1):
-                        case (BTPacketType._3DH3):
-                        case (BTPacketType._3DH5):
+                        case (BTPacketType.BT_3_DH1):
+                        case (BTPacketType.BT_3_DH3):
+                        case (BTPacketType.BT_3_DH5):
                             if (results_Parsed[7] == "TRUE")
                                 packetsWithNoBitErrorsPercent = double.Parse(results_Parsed[10]);
                             break;
@@ -1426,25 +1424,25 @@ namespace RALNOZA.TILib.WCNTester
             {
                 switch (packetType)
                 {
-                    case (BTPacketType.DH1):
-                    case (BTPacketType.DH3):
-                    case (BTPacketType.DH5):
+                    case (BTPacketType.BT_DH1):
+                    case (BTPacketType.BT_DH3):
+                    case (BTPacketType.BT_DH5):
                         pcResults.maxPower = double.Parse(resultArray[2]);
                         pcResults.minPower = double.Parse(resultArray[3]);
                         pcResults.maxStep = double.Parse(resultArray[4]);
                         pcResults.minStep = double.Parse(resultArray[5]);
                         break;
-                    case (BTPacketType._2DH1):
-                    case (BTPacketType._2DH3):
-                    case (BTPacketType._2DH5):
+                    case (BTPacketType.BT_2_DH1):
+                    case (BTPacketType.BT_2_DH3):
+                    case (BTPacketType.BT_2_DH5):
                         pcResults.maxPower = double.Parse(resultArray[8]);
                         pcResults.minPower = double.Parse(resultArray[9]);
                         pcResults.maxStep = double.Parse(resultArray[10]);
                         pcResults.minStep = double.Parse(resultArray[11]);
                         break;
-                    case (BTPacketType._3DH1):
-                    case (BTPacketType._3DH3):
-                    case (BTPacketType._3DH5):
+                    case (BTPacketType.BT_3_DH1):
+                    case (BTPacketType.BT_3_DH3):
+                    case (BTPacketType.BT_3_DH5):
                         pcResults.maxPower = double.Parse(resultArray[15]);
                         pcResults.minPower = double.Parse(resultArray[16]);
                         pcResults.maxStep = double.Parse(resultArray[17]);
@@ -1473,19 +1471,19 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 switch (packetType)
                 {
-                    case (BTPacketType.DH1):
-                    case (BTPacketType.DH3):
-                    case (BTPacketType.DH5):
+                    case (BTPacketType.BT_DH1):
+                    case (BTPacketType.BT_DH3):
+                    case (BTPacketType.BT_DH5):
                         pcResults.powerSteps = gfskSteps;
                         break;
-                    case (BTPacketType._2DH1):
-                    case (BTPacketType._2DH3):
-                    case (BTPacketType._2DH5):
+                    case (BTPacketType.BT_2_DH1):
+                    case (BTPacketType.BT_2_DH3):
+                    case (BTPacketType.BT_2_DH5):
                         pcResults.powerSteps = _2DHxSteps;
                         break;
-                    case (BTPacketType._3DH1):
-                    case (BTPacketType._3DH3):
-                    case (BTPacketType._3DH5):
+                    case (BTPacketType.BT_3_DH1):
+                    case (BTPacketType.BT_3_DH3):
+                    case (BTPacketType.BT_3_DH5):
                         pcResults.powerSteps = _3DHxSteps;
                         break;
                 }
@@ -1524,12 +1522,12 @@ namespace RALNOZA.TILib.WCNTester
             relativePower = -999;
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     if (hoppingMode)
                         WriteString("XRESULT ERP, HOPONLMAX,2");
                     else
@@ -1541,9 +1539,9 @@ namespace RALNOZA.TILib.WCNTester
                     string[] results_Parsed = results.Split(',');
                     switch (packetType)
                     {
-                        case (BTPacketType._2DH1):
-                        case (BTPacketType._2DH3):
-                        case (BTPacketType._2DH5):
+                        case (BTPacketType.BT_2_DH1):
+                        case (BTPacketType.BT_2_DH3):
+                        case (BTPacketType.BT_2_DH5):
                             if (results_Parsed[2] == "TRUE")
                             {
                                 if (!double.TryParse(results_Parsed[14], out gfskPower))
@@ -1560,9 +1558,9 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                             }
                             break;
-                        case (BTPacketType._3DH1):
-                        case (BTPacketType._3DH3):
-                        case (BTPacketType._3DH5):
+                        case (BTPacketType.BT_3_DH1):
+                        case (BTPacketType.BT_3_DH3):
+                        case (BTPacketType.BT_3_DH5):
                             if (results_Parsed[7] == "TRUE")
                             {
                                 if (!double.TryParse(results_Parsed[18], out gfskPower))
@@ -1599,12 +1597,12 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     WriteString("XRESULT EGT, HOPOFFL,2");
                     string results = ReadString();
                     results = results.Replace("\\n", string.Empty);
@@ -1613,9 +1611,9 @@ namespace RALNOZA.TILib.WCNTester
                     string[] results_Parsed = results.Split(',');
                     switch (packetType)
                     {
-                        case (BTPacketType._2DH1):
-                        case (BTPacketType._2DH3):
-                        case (BTPacketType._2DH5):
+                        case (BTPacketType.BT_2_DH1):
+                        case (BTPacketType.BT_2_DH3):
+                        case (BTPacketType.BT_2_DH5):
                             if (results_Parsed[2] == "TRUE")
                             {
                                 if (!double.TryParse(results_Parsed[3], out maxGuardTime))
@@ -1628,9 +1626,9 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                             }
                             break;
-                        case (BTPacketType._3DH1):
-                        case (BTPacketType._3DH3):
-                        case (BTPacketType._3DH5):
+                        case (BTPacketType.BT_3_DH1):
+                        case (BTPacketType.BT_3_DH3):
+                        case (BTPacketType.BT_3_DH5):
                             if (results_Parsed[8] == "TRUE")
                             {
                                 if (!double.TryParse(results_Parsed[9], out maxGuardTime))
@@ -1666,12 +1664,12 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     string results = ReadString();
                     results = results.Replace("\\n", string.Empty);
                     CheckError();
@@ -1679,9 +1677,9 @@ namespace RALNOZA.TILib.WCNTester
                     string[] results_Parsed = results.Split(',');
                     switch (packetType)
                     {
-                        case (BTPacketType._2DH1):
-                        case (BTPacketType._2DH3):
-                        case (BTPacketType._2DH5):
+                        case (BTPacketType.BT_2_DH1):
+                        case (BTPacketType.BT_2_DH3):
+                        case (BTPacketType.BT_2_DH5):
                             if (results_Parsed[2] == "TRUE")
                             {
                                 if (!double.TryParse(results_Parsed[4], out syncbiterror))
@@ -1694,9 +1692,9 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                             }
                             break;
-                        case (BTPacketType._3DH1):
-                        case (BTPacketType._3DH3):
-                        case (BTPacketType._3DH5):
+                        case (BTPacketType.BT_3_DH1):
+                        case (BTPacketType.BT_3_DH3):
+                        case (BTPacketType.BT_3_DH5):
                             if (results_Parsed[10] == "TRUE")
                             {
                                 if (!double.TryParse(results_Parsed[12], out syncbiterror))
@@ -1725,9 +1723,9 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     throw new WCNCustomException("BT packet type can not be DH1, DH3 or DH5 to perform EDR BER Floor sensitivity test.");
             }
 
@@ -1751,9 +1749,9 @@ namespace RALNOZA.TILib.WCNTester
             string[] results_Parsed = results.Split(',');
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     if (results_Parsed[2] == "TRUE")
                     {
                         edrBERFloorResults.validResult = true;
@@ -1811,9 +1809,9 @@ namespace RALNOZA.TILib.WCNTester
                         edrBERFloorResults.PacektsReceived = 0;
                     }
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     if (results_Parsed[9] == "TRUE")
                     {
                         edrBERFloorResults.validResult = true;
@@ -2088,9 +2086,9 @@ namespace RALNOZA.TILib.WCNTester
             SetDefaultTxPwrLvl(txPowerLeveldBm);
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetTestType(BT_TestType.BT_OP);
                     SetOPLimits();
 
@@ -2108,30 +2106,30 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetGFSKPacketType(packetType);
                     break;
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     SetEDRPktType(2, packetType);
-                    SetEDRPktType(3, BTPacketType.Off);
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
 
             }
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     ConfigureScript(BT_TestType.BT_OP);
                     break;
                 default:
@@ -2240,16 +2238,16 @@ namespace RALNOZA.TILib.WCNTester
 
             testType = BT_TestType.BT_SS;
 
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 testType = BT_TestType.BT_SS;
             }
-            else if (packetType == BTPacketType.DH3 || packetType == BTPacketType.DH5 || packetType == BTPacketType.Long)
+            else if (packetType == BTPacketType.BT_DH3 || packetType == BTPacketType.BT_DH5 || packetType == BTPacketType.BT_Longest)
             {
                 testType = BT_TestType.BT_MS;
             }
-            else if (packetType == BTPacketType._2DH1 || packetType == BTPacketType._2DH3 || packetType == BTPacketType._2DH5 ||
-                                packetType == BTPacketType._3DH1 || packetType == BTPacketType._3DH3 || packetType == BTPacketType._3DH5)
+            else if (packetType == BTPacketType.BT_2_DH1 || packetType == BTPacketType.BT_2_DH3 || packetType == BTPacketType.BT_2_DH5 ||
+                                packetType == BTPacketType.BT_3_DH1 || packetType == BTPacketType.BT_3_DH3 || packetType == BTPacketType.BT_3_DH5)
             {
                 testType = BT_TestType.BT_EBS;
             }
@@ -2267,16 +2265,16 @@ namespace RALNOZA.TILib.WCNTester
             {
                 switch (packetType)
                 {
-                    case (BTPacketType._2DH1):
-                    case (BTPacketType._2DH3):
-                    case (BTPacketType._2DH5):
+                    case (BTPacketType.BT_2_DH1):
+                    case (BTPacketType.BT_2_DH3):
+                    case (BTPacketType.BT_2_DH5):
                         SetEDRPktType(2, packetType);
-                        SetEDRPktType(3, BTPacketType.Off);
+                        SetEDRPktType(3, BTPacketType.BT_OFF);
                         break;
-                    case (BTPacketType._3DH1):
-                    case (BTPacketType._3DH3):
-                    case (BTPacketType._3DH5):
-                        SetEDRPktType(2, BTPacketType.Off);
+                    case (BTPacketType.BT_3_DH1):
+                    case (BTPacketType.BT_3_DH3):
+                    case (BTPacketType.BT_3_DH5):
+                        SetEDRPktType(2, BTPacketType.BT_OFF);
                         SetEDRPktType(3, packetType);
                         break;
                 }
@@ -2319,9 +2317,9 @@ namespace RALNOZA.TILib.WCNTester
             //Configure Num of Packets
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetNumPackets(numberOfPackets);
                     break;
                 default:
@@ -2356,9 +2354,9 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetTypeForSensitivity)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetNumPackets(numberOfPackets);
                     break;
                 default:
@@ -2425,9 +2423,9 @@ namespace RALNOZA.TILib.WCNTester
             rxGFSKResults.passFail = false;
             switch (packetTypeForSensitivity)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     if (results_Parsed[2] == "TRUE")
                     {
                         rxGFSKResults.validResult = true;
@@ -2465,9 +2463,9 @@ namespace RALNOZA.TILib.WCNTester
                             rxGFSKResults.passFail = true;
                     }
                     break;
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     if (results_Parsed[2] == "TRUE")
                     {
                         rxGFSKResults.validResult = true;
@@ -2498,9 +2496,9 @@ namespace RALNOZA.TILib.WCNTester
                             rxGFSKResults.passFail = true;
                     }
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
                     if (results_Parsed[9] == "TRUE")
                     {
                         rxGFSKResults.validResult = true;
@@ -2590,16 +2588,16 @@ namespace RALNOZA.TILib.WCNTester
             EnableChannel();
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     SetEDRPktType(2, packetType);
-                    SetEDRPktType(3, BTPacketType.Off);
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }
@@ -2645,16 +2643,16 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     SetEDRPktType(2, packetType);
-                    SetEDRPktType(3, BTPacketType.Off);
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }
@@ -2727,21 +2725,21 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetGFSKPacketType(packetType);
                     break;
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     SetEDRPktType(2, packetType);
-                    SetEDRPktType(3, BTPacketType.Off);
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }
@@ -2765,9 +2763,9 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetGFSKPacketType(packetType);
                     break;
                 default:
@@ -2795,21 +2793,21 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetGFSKPacketType(packetType);
                     break;
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     SetEDRPktType(2, packetType);
-                    SetEDRPktType(3, BTPacketType.Off);
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }
@@ -2839,21 +2837,21 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     SetGFSKPacketType(packetType);
                     break;
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                    SetEDRPktType(3, BTPacketType.Off);
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     SetEDRPktType(2, packetType);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }
@@ -2886,20 +2884,20 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case (BTPacketType.DH1):
-                case (BTPacketType.DH3):
-                case (BTPacketType.DH5):
+                case (BTPacketType.BT_DH1):
+                case (BTPacketType.BT_DH3):
+                case (BTPacketType.BT_DH5):
                     throw new WCNCustomException("The test doesn't support BER Floor sensitivity test on this packet type.");
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
                     SetEDRPktType(2, packetType);
-                    SetEDRPktType(3, BTPacketType.Off);
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }
@@ -2943,15 +2941,15 @@ namespace RALNOZA.TILib.WCNTester
                     ConfigureCaptureOfLEPackets(txChannel, phyType);
                     CheckOPCQuery();
                     testType = BT_TestType.LE_ICD;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         testType = BT_TestType.LE_ICD;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         testType = BT_TestType.LE_ICD_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         testType = BT_TestType.LE_ICD_BLR_S8;
                     }
@@ -3085,15 +3083,15 @@ namespace RALNOZA.TILib.WCNTester
                     CheckOPCQuery();
 
                     testType = BT_TestType.LE_MI;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         testType = BT_TestType.LE_MI;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         testType = BT_TestType.LE_MI_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         testType = BT_TestType.LE_MI_BLR_S8;
                     }
@@ -3126,15 +3124,15 @@ namespace RALNOZA.TILib.WCNTester
 
 
                     testType = BT_TestType.LE_ICD;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         testType = BT_TestType.LE_ICD;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         testType = BT_TestType.LE_ICD_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         testType = BT_TestType.LE_ICD_BLR_S8;
                     }
@@ -3214,15 +3212,15 @@ namespace RALNOZA.TILib.WCNTester
                     CheckOPCQuery();
 
                     testType = BT_TestType.LE_MI;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         testType = BT_TestType.LE_MI;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         testType = BT_TestType.LE_MI_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         testType = BT_TestType.LE_MI_BLR_S8;
                     }
@@ -3284,15 +3282,15 @@ namespace RALNOZA.TILib.WCNTester
                     CheckOPCQuery();
 
                     testType = BT_TestType.LE_MI;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         testType = BT_TestType.LE_MI;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         testType = BT_TestType.LE_MI_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         testType = BT_TestType.LE_MI_BLR_S8;
                     }
@@ -3353,15 +3351,15 @@ namespace RALNOZA.TILib.WCNTester
                     CheckOPCQuery();
 
                     testType = BT_TestType.LE_MI;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         testType = BT_TestType.LE_MI;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         testType = BT_TestType.LE_MI_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         testType = BT_TestType.LE_MI_BLR_S8;
                     }
@@ -3422,15 +3420,15 @@ namespace RALNOZA.TILib.WCNTester
                 {
                     ConfigureCaptureOfLEPackets(txChannel, phyType);
                     CheckOPCQuery();
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         RunLETxTest(BT_TestType.LE_OP, Payload.NA, lePayload);
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         RunLETxTest(BT_TestType.LE_OP_2M, Payload.NA, lePayload);
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         RunLETxTest(BT_TestType.LE_OP_BLR_S8, Payload.NA, lePayload);
                     }
@@ -3447,15 +3445,15 @@ namespace RALNOZA.TILib.WCNTester
 
                     }
                     BT_TestType test = BT_TestType.LE_OP;
-                    if (phyType == LePhyTypeOptions.BLE)
+                    if (phyType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         test = BT_TestType.LE_OP;
                     }
-                    else if (phyType == LePhyTypeOptions._2LE)
+                    else if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         test = BT_TestType.LE_OP_2M;
                     }
-                    else if (phyType == LePhyTypeOptions.BLR_S8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         test = BT_TestType.LE_OP_BLR_S8;
                     }
@@ -3650,7 +3648,7 @@ namespace RALNOZA.TILib.WCNTester
 
         #endregion
         #region IWCNTesterInterface_BLE
-        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.BLE)
+        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
@@ -3665,7 +3663,7 @@ namespace RALNOZA.TILib.WCNTester
             this.lePHYMode = phyMode;
         }
 
-        private LePhyTypeOptions lePHYMode = LePhyTypeOptions.BLE;
+        private LePhyTypeOptions lePHYMode = LePhyTypeOptions.LE_1M_PHY;
 
         public void SetCTEtypeslotDuration(LECTEType type, LECTESlotDuration duration)
         {
@@ -3801,16 +3799,16 @@ namespace RALNOZA.TILib.WCNTester
             SetNumPackets(numberOfPackets);
             switch (packetType)
             {
-                case (BTPacketType._2DH1):
-                case (BTPacketType._2DH3):
-                case (BTPacketType._2DH5):
-                    SetEDRPktType(3, BTPacketType.Off);
+                case (BTPacketType.BT_2_DH1):
+                case (BTPacketType.BT_2_DH3):
+                case (BTPacketType.BT_2_DH5):
+                    SetEDRPktType(3, BTPacketType.BT_OFF);
                     SetEDRPktType(2, packetType);
                     break;
-                case (BTPacketType._3DH1):
-                case (BTPacketType._3DH3):
-                case (BTPacketType._3DH5):
-                    SetEDRPktType(2, BTPacketType.Off);
+                case (BTPacketType.BT_3_DH1):
+                case (BTPacketType.BT_3_DH3):
+                case (BTPacketType.BT_3_DH5):
+                    SetEDRPktType(2, BTPacketType.BT_OFF);
                     SetEDRPktType(3, packetType);
                     break;
             }

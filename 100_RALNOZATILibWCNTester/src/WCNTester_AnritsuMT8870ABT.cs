@@ -6,7 +6,7 @@ using RALNOZA.TILib.PowerMeter;
 
 namespace RALNOZA.TILib.WCNTester
 {
-    public class WCNTester_AnritsuMT8870ABT : WCNTester_AnritsuMT8870ACommon, IWCNTesterInterface_BT, IWCNTesterInterface_BT_NS, IWCNTesterInterface_BLE, IWCNTesterInterface_BT_WLAN, IOptionalConfigInfo, IWCNTester
+    public class WCNTester_AnritsuMT8870ABT : WCNTester_AnritsuMT8870ACommon, IWCNTesterInterface_BT_NS, IWCNTesterInterface_BLE, IWCNTesterInterface_BT_WLAN, IOptionalConfigInfo, IWCNTester
     {
         private enum PayloadMode
         {
@@ -364,9 +364,9 @@ namespace RALNOZA.TILib.WCNTester
             // here because setup rejects them.
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
 
                     // Set measurement on
                     string commandString = "CONF:SRW:SEL:BT:POW ON";
@@ -865,9 +865,9 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
 
                     // Set measurement on
                     string commandString = "CONF:SRW:SEL:BT:POW ON";
@@ -953,7 +953,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // Frequency tolerance is measured only for DH1. For every other type it is returned as
             // -999.0, while power is still measured.
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 // Set measurement on
                 string commandString = "CONF:SRW:SEL:BT:ICFT ON";
@@ -1017,9 +1017,9 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
 
                     // Set measurement on
                     commandString = "CONF:SRW:SEL:BT:POW ON";
@@ -1101,7 +1101,7 @@ namespace RALNOZA.TILib.WCNTester
                     break;
             }
 
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 // Set measurement on
                 commandString = "CONF:SRW:SEL:BT:ICFT ON";
@@ -1153,9 +1153,9 @@ namespace RALNOZA.TILib.WCNTester
             // -999.0 and go straight on to ACP.
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
 
                     commandString = "CONF:SRW:SEL:BT:BAND ON";
                     WriteString(commandString);
@@ -1810,31 +1810,31 @@ namespace RALNOZA.TILib.WCNTester
             // then sent with nothing after it, and GetPacketPayLoad below throws for such a type.
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     packetTypeString = "DH1";
                     break;
-                case BTPacketType.DH3:
+                case BTPacketType.BT_DH3:
                     packetTypeString = "DH3";
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     packetTypeString = "DH5";
                     break;
-                case BTPacketType.EDRDH1:
+                case BTPacketType.BT_2_DH1:
                     packetTypeString = "2DH1";
                     break;
-                case BTPacketType.EDRDH3:
+                case BTPacketType.BT_2_DH3:
                     packetTypeString = "2DH3";
                     break;
-                case BTPacketType.EDRDH5:
+                case BTPacketType.BT_2_DH5:
                     packetTypeString = "2DH5";
                     break;
-                case BTPacketType.EDR3DH1:
+                case BTPacketType.BT_3_DH1:
                     packetTypeString = "3DH1";
                     break;
-                case BTPacketType.EDR3DH3:
+                case BTPacketType.BT_3_DH3:
                     packetTypeString = "3DH3";
                     break;
-                case BTPacketType.EDR3DH5:
+                case BTPacketType.BT_3_DH5:
                     packetTypeString = "3DH5";
                     break;
                 // DM1 and DM3 are rejected before any packet command is sent, so the analyser
@@ -2024,23 +2024,23 @@ namespace RALNOZA.TILib.WCNTester
         {
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     return 27;
-                case BTPacketType.DH3:
+                case BTPacketType.BT_DH3:
                     return 183;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     return 339;
-                case BTPacketType.EDRDH1:
+                case BTPacketType.BT_2_DH1:
                     return 54;
-                case BTPacketType.EDRDH3:
+                case BTPacketType.BT_2_DH3:
                     return 367;
-                case BTPacketType.EDRDH5:
+                case BTPacketType.BT_2_DH5:
                     return 679;
-                case BTPacketType.EDR3DH1:
+                case BTPacketType.BT_3_DH1:
                     return 83;
-                case BTPacketType.EDR3DH3:
+                case BTPacketType.BT_3_DH3:
                     return 552;
-                case BTPacketType.EDR3DH5:
+                case BTPacketType.BT_3_DH5:
                     return 1021;
                 default:
                     throw new System.ArgumentOutOfRangeException(string.Format("Invalid Packet Type {0}", packetType));
@@ -2098,5 +2098,65 @@ namespace RALNOZA.TILib.WCNTester
         public void SetLEPhyMode(LePhyTypeOptions phyMode)
         {
         }
+
+    public double MeasureDeltaF2Average(double txChannel, BTPacketType packetType)
+    {
+      throw new WCNCustomException("MeasureDeltaF2Average not supported in MT8870A");
+    }
+
+    public void MeasureEDR_ALL(BTPacketType packetType, out double AvgPower, out double RelativeTxPower, out double DEVM99Percent, out double EDRAverageDEVM, out double EDRPeakDEVM, out double Omega_i, out double Omega_o, out double Omega_i_o)
+    {
+      throw new WCNCustomException("MeasureEDR_ALL not supported in MT8870A");
+    }
+
+    public void SaveVSASignalFileCapture(bool saveCapture, string folderLocation)
+    {
+      throw new WCNCustomException("SaveVSASignalFileCapture not supported in MT8870A");
+    }
+
+    public void MeasureFrequencyRange(BTPacketType packetType, out double lowestFrequency, out double highestFrequency)
+    {
+      throw new WCNCustomException("MeasureFrequencyRange not supported in MT8870A");
+    }
+
+    public double MeasureEDRDifferentialPhaseEncoding(BTPacketType packetType)
+    {
+      throw new WCNCustomException("MeasureEDRDifferentialPhaseEncoding not supported in MT8870A");
+    }
+
+    public void MeasureACPAllChannels(BTPacketType packetType, out double[] results)
+    {
+      throw new WCNCustomException("MeasureACPAllChannels not supported in MT8870A");
+    }
+
+    public void SetLEStableModulation(bool useStableModulation)
+    {
+      throw new WCNCustomException("SetLEStableModulation not supported in MT8870A");
+    }
+
+    public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
+    {
+      throw new WCNCustomException("LE_MeasureInbandEmissionAllChannels not supported in MT8870A");
+    }
+
+    public void SetCTEtypeslotDuration(LECTEType type, LECTESlotDuration duration)
+    {
+      throw new WCNCustomException("SetCTEtypeslotDuration not supported in MT8870A");
+    }
+
+    public bool IsEntryValid(string key, string value)
+    {
+      throw new NotSupportedException();
+    }
+
+    public Type GetUnderlyingType()
+    {
+      throw new NotSupportedException();
+    }
+
+    public void SetItemInfo(string key, string value)
+    {
+      throw new NotSupportedException();
+    }
     }
 }

@@ -2,10 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.Device;
 using Microsoft.Win32;
-using RALNOZA.TILib.Utilities;
-using RALNOZA.TILib.Configure;
 
 namespace RALNOZA.TILib.WCNTester
 {

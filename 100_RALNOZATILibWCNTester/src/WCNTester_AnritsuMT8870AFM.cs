@@ -3,7 +3,6 @@ using System.Linq;
 
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.InterfaceDefinitions;
-using RALNOZA.TILib.WirelessConnectivity;
 
 
 namespace RALNOZA.TILib.WCNTester
@@ -101,9 +100,9 @@ namespace RALNOZA.TILib.WCNTester
             FmCarrierPowerdBm = carrierPowerdBm;
             // Stereo and 75 µs are forced so that the analyzer's left/right SNR results are always
             // measured with these settings, whatever signal was configured before.
-            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO;
+            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_ON;
             //the deemphasis set to be 75US, the analyzer LeftRightSNR1...8, will be measured with 75US setting
-            FmPreEmphasis = FM_PREEMPHASIS.US75;
+            FmPreEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_75US;
             // true selects the analyzer path: the RF port is set as input and the DUT transmits.
             bool isRfInput = true; ;
             SetupFMPowerAndModulation(isRfInput);
@@ -355,17 +354,17 @@ namespace RALNOZA.TILib.WCNTester
         {
             FmCarrierFreqHz = carrierFreqHz;
             FmCarrierPowerdBm = carrierPowerdBm;
-            FmModulationEnable = FM_VSG_MOD_STATE.ON;
+            FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
             FmTotalDeviationHz = totalFmDeviationHz;
-            FmStereoEnable = FM_VSG_STEREO_STATE.MONO;
+            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_OFF;
             // The pilot and RDS deviations are stored even for mono, so that a later reuse of the
             // cache holds defined values. The mono path never sends them.
             FmPilotDeviationHz = 6750;
-            FmRdsEnable = FM_VSG_RDS_STATE.OFF;
+            FmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
             FmRdsDeviationHz = 2000;
             FmPreEmphasis = preEmphasis;
             FmAudioToneFreqHz = audioToneFreqHz;
-            FmAmEnable = FM_VSG_AM_STATE.OFF;
+            FmAmEnable = FM_VSG_AM_STATE.AM_OFF;
             bool isRfInput = false;
             SetupFMPowerAndModulation(isRfInput);
             
@@ -376,15 +375,15 @@ namespace RALNOZA.TILib.WCNTester
         {
             FmCarrierFreqHz = carrierFreqHz;
             FmCarrierPowerdBm = carrierPowerdBm;
-            FmModulationEnable = FM_VSG_MOD_STATE.ON;
+            FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
             FmTotalDeviationHz = totalFmDeviationHz;
-            FmStereoEnable = FM_VSG_STEREO_STATE.MONO;
+            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_OFF;
             FmPilotDeviationHz = 6750;
-            FmRdsEnable = FM_VSG_RDS_STATE.OFF;
+            FmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
             FmRdsDeviationHz = 2000;
             FmPreEmphasis = preEmphasis;
             FmAudioToneFreqHz = audioToneFreqHz;
-            FmAmEnable = FM_VSG_AM_STATE.ON;
+            FmAmEnable = FM_VSG_AM_STATE.AM_ON;
             FmAmFreqHz = amFreqHz;
             FmAmDepthPercent = amDepthPercent;
             bool isRfInput = false;
@@ -395,15 +394,15 @@ namespace RALNOZA.TILib.WCNTester
         {
             FmCarrierFreqHz = carrierFreqHz;
             FmCarrierPowerdBm = carrierPowerdBm;
-            FmModulationEnable = FM_VSG_MOD_STATE.ON;
+            FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
             FmTotalDeviationHz = totalFmDeviationHz;
-            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO;
+            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_ON;
             FmPilotDeviationHz = pilotDeviationHz;
-            FmRdsEnable = FM_VSG_RDS_STATE.ON;
+            FmRdsEnable = FM_VSG_RDS_STATE.RDS_ON;
             FmRdsDeviationHz = rdsDeviationHz;
             FmPreEmphasis = preEmphasis;
             FmAudioToneFreqHz = audioToneFreqHz;
-            FmAmEnable = FM_VSG_AM_STATE.OFF;
+            FmAmEnable = FM_VSG_AM_STATE.AM_OFF;
             // this. is needed because the parameter has the same name as the property.
             this.rdsTransmitString = rdsTransmitString;
             bool isRfInput = false;
@@ -414,15 +413,15 @@ namespace RALNOZA.TILib.WCNTester
         {
             FmCarrierFreqHz = carrierFreqHz;
             FmCarrierPowerdBm = carrierPowerdBm;
-            FmModulationEnable = FM_VSG_MOD_STATE.ON;
+            FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
             FmTotalDeviationHz = totalFmDeviationHz;
-            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO;
+            FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_ON;
             FmPilotDeviationHz = pilotDeviationHz;
-            FmRdsEnable = FM_VSG_RDS_STATE.OFF;
+            FmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
             FmRdsDeviationHz = 2000;
             FmPreEmphasis = preEmphasis;
             FmAudioToneFreqHz = audioToneFreqHz;
-            FmAmEnable = FM_VSG_AM_STATE.OFF;
+            FmAmEnable = FM_VSG_AM_STATE.AM_OFF;
             bool isRfInput = false;
             SetupFMPowerAndModulation(isRfInput);
         }
@@ -679,7 +678,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (FmStereoEnable)
                 {
-                    case FM_VSG_STEREO_STATE.STEREO:
+                    case FM_VSG_STEREO_STATE.STEREO_ON:
                         command = "CONF:FMA:FM:MOD STEREO";
                         WriteString(command);
                         CheckForError(command);
@@ -696,16 +695,16 @@ namespace RALNOZA.TILib.WCNTester
                         // been sent.
                         switch (FmPreEmphasis)
                         {
-                            case FM_PREEMPHASIS.OFF:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_NONE:
                                 command = "CONF:FMA:FM:LEFT:DEEM OFF";
                                 break;
-                            case FM_PREEMPHASIS.US25:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_25US:
                                 throw new WCNCustomException("DeEmphasis Filter setting 25US is not supported by the box.");
                                 break;
-                            case FM_PREEMPHASIS.US50:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_50US:
                                 command = "CONF:FMA:FM:LEFT:DEEM US50";
                                 break;
-                            case FM_PREEMPHASIS.US75:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_75US:
                                 command = "CONF:FMA:FM:LEFT:DEEM US75";
                                 break;
                             default:
@@ -725,16 +724,16 @@ namespace RALNOZA.TILib.WCNTester
                         CheckForError(command);
                         switch (FmPreEmphasis)
                         {
-                            case FM_PREEMPHASIS.OFF:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_NONE:
                                 command = "CONF:FMA:FM:RIGH:DEEM OFF";
                                 break;
-                            case FM_PREEMPHASIS.US25:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_25US:
                                 throw new WCNCustomException("DeEmphasis Filter setting 25US is not supported by the box.");
                                 break;
-                            case FM_PREEMPHASIS.US50:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_50US:
                                 command = "CONF:FMA:FM:RIGH:DEEM US50";
                                 break;
-                            case FM_PREEMPHASIS.US75:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_75US:
                                 command = "CONF:FMA:FM:RIGH:DEEM US75";
                                 break;
                             default:
@@ -747,7 +746,7 @@ namespace RALNOZA.TILib.WCNTester
                         WriteString(command);
                         CheckForError(command);
                         break;
-                    case FM_VSG_STEREO_STATE.MONO:
+                    case FM_VSG_STEREO_STATE.STEREO_OFF:
                         command = "CONF:FMA:FM:MOD MONO";
                         WriteString(command);
                         CheckForError(command);
@@ -759,16 +758,16 @@ namespace RALNOZA.TILib.WCNTester
                         CheckForError(command);
                         switch (FmPreEmphasis)
                         {
-                            case FM_PREEMPHASIS.OFF:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_NONE:
                                 command = "CONF:FMA:FM:LEFT:DEEM OFF";
                                 break;
-                            case FM_PREEMPHASIS.US25:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_25US:
                                 throw new WCNCustomException("DeEmphasis Filter setting 25US is not supported by the box.");
                                 break;
-                            case FM_PREEMPHASIS.US50:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_50US:
                                 command = "CONF:FMA:FM:LEFT:DEEM US50";
                                 break;
-                            case FM_PREEMPHASIS.US75:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_75US:
                                 command = "CONF:FMA:FM:LEFT:DEEM US75";
                                 break;
                             default:
@@ -814,7 +813,7 @@ namespace RALNOZA.TILib.WCNTester
                 // setup method in this class passes ON.
                 switch (FmModulationEnable)
                 {
-                    case FM_VSG_MOD_STATE.OFF:
+                    case FM_VSG_MOD_STATE.MOD_OFF:
                         command = "CONF:FMA:GEN:BBM OFF";
                         WriteString(command);
                         CheckForError(command);
@@ -822,13 +821,13 @@ namespace RALNOZA.TILib.WCNTester
                         WriteString(command);
                         CheckForError(command);
                         break;
-                    case FM_VSG_MOD_STATE.ON:
+                    case FM_VSG_MOD_STATE.MOD_ON:
                         command = "CONF:FMA:GEN:BBM ON";
                         WriteString(command);
                         CheckForError(command);
                         // With RDS on, the FM tone generator is not switched on here. The signal
                         // then comes from the ARB waveform loaded below.
-                        if (FmRdsEnable == FM_VSG_RDS_STATE.OFF)
+                        if (FmRdsEnable == FM_VSG_RDS_STATE.RDS_OFF)
                         {
                             command = "CONF:FMA:FM:GEN ON";
                             WriteString(command);
@@ -840,7 +839,7 @@ namespace RALNOZA.TILib.WCNTester
                         break;
                 }
 
-                if (FmRdsEnable == FM_VSG_RDS_STATE.ON)
+                if (FmRdsEnable == FM_VSG_RDS_STATE.RDS_ON)
                 {
                     // RDSTransmitString is not sent as text. It is used as the key of a config
                     // entry whose value is the waveform file name.
@@ -885,7 +884,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (FmStereoEnable)
                 {
-                    case FM_VSG_STEREO_STATE.MONO:
+                    case FM_VSG_STEREO_STATE.STEREO_OFF:
                         command = "CONF:FMA:FM:GEN:MOD MONO";
                         WriteString(command);
                         CheckForError(command);
@@ -908,7 +907,7 @@ namespace RALNOZA.TILib.WCNTester
                         CheckForError(command);
                         // AM depth and frequency are sent before AM is switched on, so the
                         // disturbance starts with the requested values.
-                        if (FmAmEnable == FM_VSG_AM_STATE.ON)
+                        if (FmAmEnable == FM_VSG_AM_STATE.AM_ON)
                         {
                             command = "CONF:FMA:FM:GEN:AM:DEPT " + FmAmDepthPercent;
                             WriteString(command);
@@ -920,7 +919,7 @@ namespace RALNOZA.TILib.WCNTester
                             WriteString(command);
                             CheckForError(command);
                         }
-                        else//FmAmEnable == FM_VSG_AM_STATE.OFF
+                        else//FmAmEnable == FM_VSG_AM_STATE.AM_OFF
                         {
                             command = "CONF:FMA:FM:GEN:AM OFF";
                             WriteString(command);
@@ -934,16 +933,16 @@ namespace RALNOZA.TILib.WCNTester
                         CheckForError(command);
                         switch (FmPreEmphasis)
                         {
-                            case FM_PREEMPHASIS.OFF:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_NONE:
                                 command = "CONF:FMA:AF:LEFT:DEEM OFF";
                                 break;
-                            case FM_PREEMPHASIS.US25:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_25US:
                                 throw new WCNCustomException("DeEmphasis Filter setting 25US is not supported by the box.");
                                 break;
-                            case FM_PREEMPHASIS.US50:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_50US:
                                 command = "CONF:FMA:AF:LEFT:DEEM US50";
                                 break;
-                            case FM_PREEMPHASIS.US75:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_75US:
                                 command = "CONF:FMA:AF:LEFT:DEEM US75";
                                 break;
                             default:
@@ -956,12 +955,12 @@ namespace RALNOZA.TILib.WCNTester
                         WriteString(command);
                         CheckForError(command);
                         break;
-                    case FM_VSG_STEREO_STATE.STEREO:
+                    case FM_VSG_STEREO_STATE.STEREO_ON:
                         // With RDS on, none of the tone, left/right deviation or pilot commands
                         // are sent. The audioToneFreqHz and pilotDeviationHz passed to
                         // SetupRdsFmSignal therefore reach the instrument only through the loaded
                         // waveform, not through these settings.
-                        if (fmRdsEnable == FM_VSG_RDS_STATE.OFF)
+                        if (fmRdsEnable == FM_VSG_RDS_STATE.RDS_OFF)
                         {
                             command = "CONF:FMA:FM:GEN:MOD STEREO";
                             WriteString(command);
@@ -1007,16 +1006,16 @@ namespace RALNOZA.TILib.WCNTester
                         CheckForError(command);
                         switch (FmPreEmphasis)
                         {
-                            case FM_PREEMPHASIS.OFF:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_NONE:
                                 command = "CONF:FMA:AF:LEFT:DEEM OFF";
                                 break;
-                            case FM_PREEMPHASIS.US25:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_25US:
                                 throw new WCNCustomException("DeEmphasis Filter setting 25US is not supported by the box.");
                                 break;
-                            case FM_PREEMPHASIS.US50:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_50US:
                                 command = "CONF:FMA:AF:LEFT:DEEM US50";
                                 break;
-                            case FM_PREEMPHASIS.US75:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_75US:
                                 command = "CONF:FMA:AF:LEFT:DEEM US75";
                                 break;
                             default:
@@ -1036,16 +1035,16 @@ namespace RALNOZA.TILib.WCNTester
                         CheckForError(command);
                         switch (FmPreEmphasis)
                         {
-                            case FM_PREEMPHASIS.OFF:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_NONE:
                                 command = "CONF:FMA:AF:RIGH:DEEM OFF";
                                 break;
-                            case FM_PREEMPHASIS.US25:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_25US:
                                 throw new WCNCustomException("DeEmphasis Filter setting 25US is not supported by the box.");
                                 break;
-                            case FM_PREEMPHASIS.US50:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_50US:
                                 command = "CONF:FMA:AF:RIGH:DEEM US50";
                                 break;
-                            case FM_PREEMPHASIS.US75:
+                            case FM_PREEMPHASIS.PRE_EMPHASIS_75US:
                                 command = "CONF:FMA:AF:RIGH:DEEM US75";
                                 break;
                             default:

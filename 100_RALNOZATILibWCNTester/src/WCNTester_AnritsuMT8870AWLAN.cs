@@ -12,7 +12,7 @@ namespace RALNOZA.TILib.WCNTester
   public class WCNTester_AnritsuMT8870AWLAN : WCNTester_AnritsuMT8870ACommon,
            IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
   {
-    private WLAN_RATE wlanRate = WLAN_RATE.IEEE80211_RATE_11AG_12MBPS;
+    private WLAN_RATE wlanRate = WLAN_RATE.RATE_11A_12_MBPS;
 
     private double wlanPathLossDb;
     private double wlanChFreqMHz;
@@ -131,106 +131,106 @@ namespace RALNOZA.TILib.WCNTester
       peakToAvg = 10.0;
       switch (rate)
       {
-        case WLAN_RATE.IEEE80211_RATE_11B_1MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11B_2MBPS_SHORT:
-        case WLAN_RATE.IEEE80211_RATE_11B_2MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11B_5_5MBPS_SHORT:
+        case WLAN_RATE.RATE_11B_LONG_1_MBPS:
+        case WLAN_RATE.RATE_11B_SHORT_2_MBPS:
+        case WLAN_RATE.RATE_11B_LONG_2_MBPS:
+        case WLAN_RATE.RATE_11B_SHORT_5_5_MBPS:
           {
-            wifiMode = WLAN_MODE.WIFI_MODE_B;
+            wifiMode = WLAN_MODE.WIFI_11B;
             peakToAvg = 2;
             break;
           }
-        case WLAN_RATE.IEEE80211_RATE_11B_5_5MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11B_11MBPS_SHORT:
-        case WLAN_RATE.IEEE80211_RATE_11B_11MBPS:
+        case WLAN_RATE.RATE_11B_LONG_5_5_MBPS:
+        case WLAN_RATE.RATE_11B_SHORT_11_MBPS:
+        case WLAN_RATE.RATE_11B_LONG_11_MBPS:
           {
-            wifiMode = WLAN_MODE.WIFI_MODE_B;
+            wifiMode = WLAN_MODE.WIFI_11B;
             peakToAvg = 2;
             break;
           }
-        case WLAN_RATE.IEEE80211_RATE_11AG_6MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_9MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_12MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_18MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_24MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_36MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_48MBPS:
-        case WLAN_RATE.IEEE80211_RATE_11AG_54MBPS:
+        case WLAN_RATE.RATE_11A_6_MBPS:
+        case WLAN_RATE.RATE_11A_9_MBPS:
+        case WLAN_RATE.RATE_11A_12_MBPS:
+        case WLAN_RATE.RATE_11A_18_MBPS:
+        case WLAN_RATE.RATE_11A_24_MBPS:
+        case WLAN_RATE.RATE_11A_36_MBPS:
+        case WLAN_RATE.RATE_11A_48_MBPS:
+        case WLAN_RATE.RATE_11A_54_MBPS:
           {
-            wifiMode = WLAN_MODE.WIFI_MODE_AG;
+            wifiMode = WLAN_MODE.WIFI_11AG;
             break;
           }
 
         // WIFI_MODE_N HT 20  MCS 0-7   
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS0:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS1:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS2:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS3:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS4:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS5:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS6:
-        case WLAN_RATE.IEEE80211_RATE_11N_MCS7:
+        case WLAN_RATE.RATE_11N_HT20_MCS0:
+        case WLAN_RATE.RATE_11N_HT20_MCS1:
+        case WLAN_RATE.RATE_11N_HT20_MCS2:
+        case WLAN_RATE.RATE_11N_HT20_MCS3:
+        case WLAN_RATE.RATE_11N_HT20_MCS4:
+        case WLAN_RATE.RATE_11N_HT20_MCS5:
+        case WLAN_RATE.RATE_11N_HT20_MCS6:
+        case WLAN_RATE.RATE_11N_HT20_MCS7:
           {
-            wifiMode = WLAN_MODE.WIFI_MODE_N_HT20;
+            wifiMode = WLAN_MODE.WIFI_11N_HT20;
             break;
           }
 
         // WIFI_MODE_N HT40 MCS 0-7
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS0:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS1:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS2:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS3:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS4:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS5:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS6:
-        case WLAN_RATE.IEEE80211_RATE_11N_HT40_MCS7:
+        case WLAN_RATE.RATE_11N_HT40_MCS0:
+        case WLAN_RATE.RATE_11N_HT40_MCS1:
+        case WLAN_RATE.RATE_11N_HT40_MCS2:
+        case WLAN_RATE.RATE_11N_HT40_MCS3:
+        case WLAN_RATE.RATE_11N_HT40_MCS4:
+        case WLAN_RATE.RATE_11N_HT40_MCS5:
+        case WLAN_RATE.RATE_11N_HT40_MCS6:
+        case WLAN_RATE.RATE_11N_HT40_MCS7:
           {
             wifiMode = WLAN_MODE.WIFI_MODE_N_HT40;
             break;
           }
 
         // WIFI_MODE_AC HT20 MCS 0-8
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS0:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS1:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS2:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS3:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS4:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS5:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS6:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS7:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT20_MCS8:
+        case WLAN_RATE.RATE_11AC_HT20_MCS0:
+        case WLAN_RATE.RATE_11AC_HT20_MCS1:
+        case WLAN_RATE.RATE_11AC_HT20_MCS2:
+        case WLAN_RATE.RATE_11AC_HT20_MCS3:
+        case WLAN_RATE.RATE_11AC_HT20_MCS4:
+        case WLAN_RATE.RATE_11AC_HT20_MCS5:
+        case WLAN_RATE.RATE_11AC_HT20_MCS6:
+        case WLAN_RATE.RATE_11AC_HT20_MCS7:
+        case WLAN_RATE.RATE_11AC_HT20_MCS8:
           {
-            wifiMode = WLAN_MODE.WIFI_MODE_AC_HT20;
+            wifiMode = WLAN_MODE.WIFI_11AC_HT20;
             break;
           }
 
         // WIFI_MODE_AC HT40 MCS 0-9
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS0:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS1:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS2:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS3:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS4:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS5:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS6:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS7:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS8:
-        case WLAN_RATE.IEEE80211_RATE_11AC_HT40_MCS9:
+        case WLAN_RATE.RATE_11AC_HT40_MCS0:
+        case WLAN_RATE.RATE_11AC_HT40_MCS1:
+        case WLAN_RATE.RATE_11AC_HT40_MCS2:
+        case WLAN_RATE.RATE_11AC_HT40_MCS3:
+        case WLAN_RATE.RATE_11AC_HT40_MCS4:
+        case WLAN_RATE.RATE_11AC_HT40_MCS5:
+        case WLAN_RATE.RATE_11AC_HT40_MCS6:
+        case WLAN_RATE.RATE_11AC_HT40_MCS7:
+        case WLAN_RATE.RATE_11AC_HT40_MCS8:
+        case WLAN_RATE.RATE_11AC_HT40_MCS9:
           {
             wifiMode = WLAN_MODE.WIFI_MODE_AC_HT40;
             break;
           }
 
         // WIFI_MODE_AC VHT80 MCS 0-9
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS0:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS1:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS2:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS3:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS4:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS5:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS6:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS7:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS8:
-        case WLAN_RATE.IEEE80211_RATE_11AC_VHT80_MCS9:
+        case WLAN_RATE.RATE_11AC_HT80_MCS0:
+        case WLAN_RATE.RATE_11AC_HT80_MCS1:
+        case WLAN_RATE.RATE_11AC_HT80_MCS2:
+        case WLAN_RATE.RATE_11AC_HT80_MCS3:
+        case WLAN_RATE.RATE_11AC_HT80_MCS4:
+        case WLAN_RATE.RATE_11AC_HT80_MCS5:
+        case WLAN_RATE.RATE_11AC_HT80_MCS6:
+        case WLAN_RATE.RATE_11AC_HT80_MCS7:
+        case WLAN_RATE.RATE_11AC_HT80_MCS8:
+        case WLAN_RATE.RATE_11AC_HT80_MCS9:
           {
             wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
             break;
@@ -312,14 +312,14 @@ namespace RALNOZA.TILib.WCNTester
       GetRateFromEnum(rate, out wlanRate);
       switch (wifiMode)
       {
-        case WLAN_MODE.WIFI_MODE_B:
+        case WLAN_MODE.WIFI_11B:
           {
             SendCommandCheckError("CONF:SRW:SEGM:APP WLB");
             SendCommandCheckError("CONF:SRW:WLB:DRAT " + wlanRate);
             break;
           }
 
-        case WLAN_MODE.WIFI_MODE_AG:
+        case WLAN_MODE.WIFI_11AG:
           {
             // Below 3000 MHz the 2.4 GHz (G) analysis is used, otherwise the 5 GHz (A) analysis.
             // GetRateInMbps uses the same split to query back.
@@ -335,7 +335,7 @@ namespace RALNOZA.TILib.WCNTester
             }
             break;
           }
-        case WLAN_MODE.WIFI_MODE_N_HT20:
+        case WLAN_MODE.WIFI_11N_HT20:
           {
             SendCommandCheckError("CONF:SRW:SEGM:APP WLN");
             SendCommandCheckError("CONF:SRW:WLN:PFOR MIXED");
@@ -368,7 +368,7 @@ namespace RALNOZA.TILib.WCNTester
             SendCommandCheckError("CONF:SRW:WLN:MCS " + wlanRate);
             break;
           }
-        case WLAN_MODE.WIFI_MODE_AC_HT20:
+        case WLAN_MODE.WIFI_11AC_HT20:
           {
             SendCommandCheckError("CONF:SRW:SEGM:APP WLAC");
             SendCommandCheckError("CONF:SRW:WLAC:PTYP VHT20");
@@ -433,13 +433,13 @@ namespace RALNOZA.TILib.WCNTester
     {
       String wlanDataRate = null;
       String guardInterval = null;
-      if (wifiMode == WLAN_MODE.WIFI_MODE_N_HT20 || wifiMode == WLAN_MODE.WIFI_MODE_N_HT40
+      if (wifiMode == WLAN_MODE.WIFI_11N_HT20 || wifiMode == WLAN_MODE.WIFI_MODE_N_HT40
         || wifiMode == WLAN_MODE.WIFI_MODE_N_1T1R_HT40)
       {
         guardInterval = this.SendReceiveQuery("CONF:SRW:WLN:GINT?");
       }
       else
-        if (wifiMode == WLAN_MODE.WIFI_MODE_AC_HT20 || wifiMode == WLAN_MODE.WIFI_MODE_AC_HT40
+        if (wifiMode == WLAN_MODE.WIFI_11AC_HT20 || wifiMode == WLAN_MODE.WIFI_MODE_AC_HT40
                || wifiMode == WLAN_MODE.WIFI_MODE_AC_1T1R_HT40 || wifiMode == WLAN_MODE.WIFI_MODE_AC_VHT80
                || wifiMode == WLAN_MODE.WIFI_MODE_AC_VHT160 || wifiMode == WLAN_MODE.WIFI_MODE_AC_1T1R_VHT80
                || wifiMode == WLAN_MODE.WIFI_MODE_AC_1T1R_VHT160)
@@ -447,7 +447,7 @@ namespace RALNOZA.TILib.WCNTester
         guardInterval = this.SendReceiveQuery("CONF:SRW:WLAC:GINT?");
       }
 
-      if (wifiMode == WLAN_MODE.WIFI_MODE_B)
+      if (wifiMode == WLAN_MODE.WIFI_11B)
       {
         wlanDataRate = this.SendReceiveQuery("CONF:SRW:WLB:DRAT?");
         switch (wlanDataRate)
@@ -468,7 +468,7 @@ namespace RALNOZA.TILib.WCNTester
             throw new WCNCustomException("Unsupported Data rate for 11b signal!");
         }
       }
-      else if (wifiMode == WLAN_MODE.WIFI_MODE_AG)
+      else if (wifiMode == WLAN_MODE.WIFI_11AG)
       {
         if (wlanChFreqMHz < 3000)
         {
@@ -509,7 +509,7 @@ namespace RALNOZA.TILib.WCNTester
         }
 
       }
-      else if (wifiMode == WLAN_MODE.WIFI_MODE_N_HT20 && guardInterval.StartsWith("LONG"))
+      else if (wifiMode == WLAN_MODE.WIFI_11N_HT20 && guardInterval.StartsWith("LONG"))
       {
         wlanDataRate = this.SendReceiveQuery("CONF:SRW:WLN:MCS?");
         switch (wlanDataRate)
@@ -543,7 +543,7 @@ namespace RALNOZA.TILib.WCNTester
 
         }
       }
-      else if (wifiMode == WLAN_MODE.WIFI_MODE_N_HT20 && guardInterval.StartsWith("SHOR"))
+      else if (wifiMode == WLAN_MODE.WIFI_11N_HT20 && guardInterval.StartsWith("SHOR"))
       {
         wlanDataRate = this.SendReceiveQuery("CONF:SRW:WLN:MCS?");
         switch (wlanDataRate)
@@ -645,7 +645,7 @@ namespace RALNOZA.TILib.WCNTester
             throw new WCNCustomException("Unsupported Data rate for 11n 40Mhz Short GI signal!");
         }
       }
-      else if (wifiMode == WLAN_MODE.WIFI_MODE_AC_HT20 && guardInterval.StartsWith("SHOR"))
+      else if (wifiMode == WLAN_MODE.WIFI_11AC_HT20 && guardInterval.StartsWith("SHOR"))
       {
 
         wlanDataRate = this.SendReceiveQuery("CONF:SRW:WLAC:MCS?");
@@ -683,7 +683,7 @@ namespace RALNOZA.TILib.WCNTester
             throw new WCNCustomException("Unsupported Data rate for 11ac 20Mhz Short GI signal!");
         }
       }
-      else if (wifiMode == WLAN_MODE.WIFI_MODE_AC_HT20 && guardInterval.StartsWith("LONG"))
+      else if (wifiMode == WLAN_MODE.WIFI_11AC_HT20 && guardInterval.StartsWith("LONG"))
       {
         wlanDataRate = this.SendReceiveQuery("CONF:SRW:WLAC:MCS?");
         switch (wlanDataRate)
@@ -960,19 +960,19 @@ namespace RALNOZA.TILib.WCNTester
       double fstMarginUpperLimit = 2, sndMarginUpperLimit = 2;
       switch (wifiMode)
       {
-        case WLAN_MODE.WIFI_MODE_AG:
+        case WLAN_MODE.WIFI_11AG:
           {
             fstSegSC = 16;
             sndSegSC = 26;
             break;
           }
-        case WLAN_MODE.WIFI_MODE_N_HT20:
+        case WLAN_MODE.WIFI_11N_HT20:
           {
             fstSegSC = 17;
             sndSegSC = 28;
             break;
           }
-        case WLAN_MODE.WIFI_MODE_AC_HT20:
+        case WLAN_MODE.WIFI_11AC_HT20:
           {
             fstSegSC = 17;
             sndSegSC = 28;
@@ -1237,7 +1237,7 @@ namespace RALNOZA.TILib.WCNTester
 
       // The 11b table has duplicate breakpoints, so buckets 0 and 2 are degenerate. The two real
       // ones (1 and 3) move into slots 0 and 1, and the rest become NaN.
-      if (wifiMode == WLAN_MODE.WIFI_MODE_B)
+      if (wifiMode == WLAN_MODE.WIFI_11B)
       {
         margin_pos[0] = margin_pos[1];
         freq_margin_pos[0] = freq_margin_pos[1];
@@ -1284,7 +1284,7 @@ namespace RALNOZA.TILib.WCNTester
       int i;
       switch (wifiMode)
       {
-        case WLAN_MODE.WIFI_MODE_AC_HT20:
+        case WLAN_MODE.WIFI_11AC_HT20:
           for (i = 0; i < 5; i++)
           {
             mask = new WIFI_MASK(wifiMaskCrosssections_N_HT20_FreqMHz[i],
@@ -1292,7 +1292,7 @@ namespace RALNOZA.TILib.WCNTester
             wifi_mask.Add(mask);
           }
           break;
-        case WLAN_MODE.WIFI_MODE_AG:
+        case WLAN_MODE.WIFI_11AG:
           for (i = 0; i < 5; i++)
           {
             mask = new WIFI_MASK(wifiMaskCrosssections_AG_FreqMHz[i],
@@ -1300,7 +1300,7 @@ namespace RALNOZA.TILib.WCNTester
             wifi_mask.Add(mask);
           }
           break;
-        case WLAN_MODE.WIFI_MODE_B:
+        case WLAN_MODE.WIFI_11B:
           for (i = 0; i < 5; i++)
           {
             mask = new WIFI_MASK(wifiMaskCrosssections_11B_FreqMHz[i],
@@ -1308,7 +1308,7 @@ namespace RALNOZA.TILib.WCNTester
             wifi_mask.Add(mask);
           }
           break;
-        case WLAN_MODE.WIFI_MODE_N_HT20:
+        case WLAN_MODE.WIFI_11N_HT20:
           for (i = 0; i < 5; i++)
           {
             // 2485 MHz splits 2.4 GHz channels from 5 GHz channels for the choice of the outermost
@@ -1404,7 +1404,7 @@ namespace RALNOZA.TILib.WCNTester
 
       if (chainMaskStatus == 1)
       {
-        if (wifiMode == WLAN_MODE.WIFI_MODE_B)
+        if (wifiMode == WLAN_MODE.WIFI_11B)
         {
           clockErrPPM[0] = txq_dsss_clockErrPPM;
           freqErrorPPM[0] = txq_dsss_freqErrorPPM;
@@ -1464,7 +1464,7 @@ namespace RALNOZA.TILib.WCNTester
 
     public void GetSignalCodingType(out CodingType codingType)
     {
-      codingType = CodingType.PPDU_SIGNAL_CODING_LDPC;
+      codingType = CodingType.LDPC;
     }
 
     public void GetSpectrumTrace(out double[][] spectrumTrace, out double[] frequencyList, out double[] spectralMaskTrace)
@@ -1502,7 +1502,7 @@ namespace RALNOZA.TILib.WCNTester
         ApplyCommonVSASetting(chFreqMHz, powerLevelDBm, pathLossDB[0], vsaTriggerLevelDB[0], peakToAvg);
         this.SendCommandCheckError("CONF:SRW:SEL:WLAN:POW ON");
         this.SendCommandCheckError("CONF:SRW:SEL:WLAN:EVM ON");
-        if (wifiMode == WLAN_MODE.WIFI_MODE_B)
+        if (wifiMode == WLAN_MODE.WIFI_11B)
         {
           // The DSSS analysis length must be within 3300 to 30250 chips, inclusive.
           if (analysisLengthChips < 3300 || analysisLengthChips > 30250)
@@ -1549,7 +1549,7 @@ namespace RALNOZA.TILib.WCNTester
               this.SendCommandCheckError(":CONF:SRW:OFDM:CEST LTSEQUENCE");
               break;
 
-            case ChannelEstimationOption.FULLPACKET:
+            case ChannelEstimationOption.fullpacketEstimate:
               this.SendCommandCheckError("CONF:SRW:OFDM:CEST FULLPACKET");
               break;
           }
@@ -1579,7 +1579,7 @@ namespace RALNOZA.TILib.WCNTester
     }
 
     public void MeasureMask(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, ChainMask chainMask, double[] pathLossDB,
-                  double[] vsaTriggerLevelDB, bool shortGuardInterval, out double[] violationPct, out double[] avgTxPower, out double[][] margins, out double[][] frequencies)
+                  double[] vsaTriggerLevelDB, bool shortGuardInterval, WLAN_P_TRANSMIT_POWER_CLASS txPowerClass11p, out double[] violationPct, out double[] avgTxPower, out double[][] margins, out double[][] frequencies)
     {
       violationPct = new double[] { -999, -999, -999, -999 };
       avgTxPower = new double[] { -999, -999, -999, -999 };
@@ -1605,7 +1605,7 @@ namespace RALNOZA.TILib.WCNTester
         {
           ApplyCommonVSASetting(chFreqMHz, powerLevelDBm, pathLossDB[0], vsaTriggerLevelDB[0], peakToAvg);
 
-          if (wifiMode == WLAN_MODE.WIFI_MODE_B)
+          if (wifiMode == WLAN_MODE.WIFI_11B)
           {
             if (analysisLengthChips < 3300 || analysisLengthChips > 30250)
             {
@@ -1740,7 +1740,7 @@ namespace RALNOZA.TILib.WCNTester
       if (chainMaskStatus == 1)
       {
         ApplyCommonVSASetting(chFreqMHz, powerLevelDBm, pathLossDB[0], vsaTriggerLevelDB[0], peakToAvg);
-        if (wifiMode == WLAN_MODE.WIFI_MODE_B)
+        if (wifiMode == WLAN_MODE.WIFI_11B)
         {
           //DSSS - no Channel Estimation
           if (analysisLengthChips < 3300 || analysisLengthChips > 30250)
@@ -1781,7 +1781,7 @@ namespace RALNOZA.TILib.WCNTester
               this.SendCommandCheckError(":CONF:SRW:OFDM:CEST LTSEQUENCE");
               break;
 
-            case ChannelEstimationOption.FULLPACKET:
+            case ChannelEstimationOption.fullpacketEstimate:
               this.SendCommandCheckError("CONF:SRW:OFDM:CEST FULLPACKET");
               break;
           }
@@ -1797,9 +1797,9 @@ namespace RALNOZA.TILib.WCNTester
           string rspString = this.SendReceiveQuery("FETC:SRW:PACK:WLAN:OFDM:AEVM? 1,1");
           string[] rspFieldsSfl = rspString.Split(',');
           double[] sflArray = new double[rspFieldsSfl.Length];
-          for (int i = 0; i < rspFieldsSfl.Length; i++)
+          for (int k = 0; k < rspFieldsSfl.Length; k++)
           {
-            tryParseResp(rspFieldsSfl[i], "rspFieldsSfl[" + i + "]", out sflArray[i]);
+            tryParseResp(rspFieldsSfl[k], "rspFieldsSfl[" + k + "]", out sflArray[k]);
           }
 
           //get LO leak
@@ -1817,14 +1817,14 @@ namespace RALNOZA.TILib.WCNTester
           int dataCarriersOnly;
           switch (wifiMode)
           {
-            case WLAN_MODE.WIFI_MODE_AG:
+            case WLAN_MODE.WIFI_11AG:
               // Guard counts: 11 guard subcarriers for a/g and the wide modes, 7 for 20 MHz N/AC.
               // The copy starts past the header and the left guards: 6 + 6 = 12, or 6 + 4 = 10.
               dataCarriersOnly = numSubCarriers - 11;
               break;
 
-            case WLAN_MODE.WIFI_MODE_N_HT20:
-            case WLAN_MODE.WIFI_MODE_AC_HT20:
+            case WLAN_MODE.WIFI_11N_HT20:
+            case WLAN_MODE.WIFI_11AC_HT20:
               dataCarriersOnly = numSubCarriers - 7;
               break;
 
@@ -1848,13 +1848,13 @@ namespace RALNOZA.TILib.WCNTester
           double[] activeSFlArray = new double[dataCarriersOnly];
           switch (wifiMode)
           {
-            case WLAN_MODE.WIFI_MODE_AG:
+            case WLAN_MODE.WIFI_11AG:
               VerifySflArray(sflArray, numSubCarriers, 5, 4);
               Array.Copy(sflArray, 12, activeSFlArray, 0, numSubCarriers - 11);     //Removes 11 guard subcarriers and 1 center (DC) Subcarrier
               break;
 
-            case WLAN_MODE.WIFI_MODE_N_HT20:
-            case WLAN_MODE.WIFI_MODE_AC_HT20:
+            case WLAN_MODE.WIFI_11N_HT20:
+            case WLAN_MODE.WIFI_11AC_HT20:
               VerifySflArray(sflArray, numSubCarriers, 3, 2);
               Array.Copy(sflArray, 10, activeSFlArray, 0, numSubCarriers - 7);      //Removes 7 guard subcarriers and 1 center (DC) Subcarrier
 
@@ -2113,7 +2113,7 @@ namespace RALNOZA.TILib.WCNTester
     {
       //bool FECCodingType - should be never use LDPC FOR THIS TESTER
       // STBC should always be disabled.
-      if (FECCodingType == true || STBC > STBC_Enable.Disable)
+      if (FECCodingType == true || STBC > STBC_Enable.STBC_Disabled)
       {
         throw new WCNCustomException("Anritsu8870A : FECCodingType is not set to true or STBC Enabled\n");
       }
@@ -2166,6 +2166,31 @@ namespace RALNOZA.TILib.WCNTester
     public ChainMask GetBlockerChainMask()
     {
       return DEFAULT_BLOCKER_CHAIN_MASK;
+    }
+
+    public bool MeasureCWFreqErr(double chFreqMHz, double powerLevelDBm, double[] pathLossDB, uint chainMask, out double FreqErrHz)
+    {
+      throw new WCNCustomException("MeasureCWFreqErr not supported in MT8870A");
+    }
+
+    public void SetVsgModulationModePortMask(uint vsgPortMask, bool FECCodingType, STBC_Enable STBC)
+    {
+      SetVSGModulationMode(FECCodingType, STBC);
+    }
+
+    public void SetVsgModulationPortMask(uint vsgPortMask, WLAN_RATE rate)
+    {
+      throw new WCNCustomException("SetVsgModulationPortMask() for multi-port is only supported in the SCPI protocol.");
+    }
+
+    public void VsgSetPortMask(uint vsgPortMask, double frequencyMHz, double[] signalLeveldBm)
+    {
+      throw new WCNCustomException("VsgSetPortMask() for multi-port is only supported in the SCPI protocol.");
+    }
+
+    public void VsgSetPortMask(uint vsgPortMask, double[] frequencyMHz, double[] signalLeveldBm)
+    {
+      throw new WCNCustomException("VsgSetPortMask() for multi-port is only supported in the SCPI protocol.");
     }
   }
 

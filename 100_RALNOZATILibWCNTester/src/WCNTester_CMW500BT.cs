@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using RALNOZA.TILib.GenericInterface;
-using RALNOZA.TILib.TITestLib;
 
 namespace RALNOZA.TILib.WCNTester
 {
-    public class WCNTester_CMW500BT : WCNTester_CMW500Common, IOptionalConfigInfo, WCNTester.IWCNTesterInterface_BT, WCNTester.IWCNTesterInterface_BT_NS, WCNTester.IWCNTesterInterface_BLE, WCNTester.IWCNTesterInterface_BT_WLAN,WCNTester.IWCNTester,WCNTester.IWCNTesterInterface_BT_ListMode
+    public class WCNTester_CMW500BT : WCNTester_CMW500Common, IOptionalConfigInfo, WCNTester.IWCNTesterInterface_BT_NS, WCNTester.IWCNTesterInterface_BLE, WCNTester.IWCNTesterInterface_BT_WLAN,WCNTester.IWCNTester,WCNTester.IWCNTesterInterface_BT_ListMode
     {
         private double rfFrequencyMHz = 2402.0; // 2402 MHz default Frequency
         private double expectedPowerDB = 15;
@@ -52,18 +51,18 @@ namespace RALNOZA.TILib.WCNTester
             string readARBFile = "";
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     readARBFile = base.GetConfigOptionString("EntireARBLocation_DH1");
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     readARBFile = base.GetConfigOptionString("EntireARBLocation_DH5");
                     break;
 
-                case BTPacketType.E25:
+                case BTPacketType.BT_2_DH5:
                     readARBFile = base.GetConfigOptionString("EntireARBLocation_2DH5");
                     break;
 
-                case BTPacketType.E35:
+                case BTPacketType.BT_3_DH5:
                     readARBFile = base.GetConfigOptionString("EntireARBLocation_3DH5");
                     break;
 
@@ -158,7 +157,7 @@ namespace RALNOZA.TILib.WCNTester
             BasicRateResultParameterIndex index = BasicRateResultParameterIndex.AveragePower;
             PowerdBm = FetchBasicRateResultsFromTestBox(index);
             
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 base.WriteString("FETC:BLU:MEAS:MEV:MOD:BRAT:AVER?");
                 index = BasicRateResultParameterIndex.FrequencyAccuracy;
@@ -332,7 +331,7 @@ namespace RALNOZA.TILib.WCNTester
             BasicRateResultParameterIndex index = BasicRateResultParameterIndex.AveragePower;
             PowerdBm = FetchBasicRateResultsFromTestBox(index);
 
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 base.WriteString("FETC:BLU:MEAS:MEV:MOD:BRAT:AVER?");
                 index = BasicRateResultParameterIndex.FrequencyAccuracy;
@@ -681,9 +680,9 @@ namespace RALNOZA.TILib.WCNTester
         #endregion Optional Config Info
 
         #region BT ListMode
-        public Types.BTListMode_TXResults MeasureBTTXListMode(BTTxListModeType txMode)
+        public BTListMode_TXResults MeasureBTTXListMode(BTTxListModeType txMode)
         {
-            Types.BTListMode_TXResults resultOut = new Types.BTListMode_TXResults();
+            BTListMode_TXResults resultOut = new BTListMode_TXResults();
 
             string fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:PVTime:AVERage?";
 
@@ -1001,9 +1000,9 @@ namespace RALNOZA.TILib.WCNTester
             return true;
         }
 
-        public void GetListModeWaveformBD_LTAddress(out Types.ListModeRxBD_LTAddress BD_LTAddress)
+        public void GetListModeWaveformBD_LTAddress(out ListModeRxBD_LTAddress BD_LTAddress)
         {
-            BD_LTAddress = new Types.ListModeRxBD_LTAddress();
+            BD_LTAddress = new ListModeRxBD_LTAddress();
 
             string configOptionString = base.GetConfigOptionString("ListMode-BDADDRESS");
             if (configOptionString == null)
@@ -1047,7 +1046,7 @@ namespace RALNOZA.TILib.WCNTester
         }
         #endregion BT ListMode
 
-        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.PHY_1M)
+        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
@@ -1217,28 +1216,28 @@ namespace RALNOZA.TILib.WCNTester
             isEDR = false;
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     return "DH1";
-                case BTPacketType.DH3:
+                case BTPacketType.BT_DH3:
                     return "DH3";
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     return "DH5";
-                case BTPacketType.E21:
+                case BTPacketType.BT_2_DH1:
                     isEDR = true;
                     return "E21P";
-                case BTPacketType.E23:
+                case BTPacketType.BT_2_DH3:
                     isEDR = true;
                     return "E23P";
-                case BTPacketType.E25:
+                case BTPacketType.BT_2_DH5:
                     isEDR = true;
                     return "E25P";
-                case BTPacketType.E31:
+                case BTPacketType.BT_3_DH1:
                     isEDR = true;
                     return "E31P";
-                case BTPacketType.E33:
+                case BTPacketType.BT_3_DH3:
                     isEDR = true;
                     return "E33P";
-                case BTPacketType.E35:
+                case BTPacketType.BT_3_DH5:
                     isEDR = true;
                     return "E35P";
             }
@@ -1313,7 +1312,7 @@ namespace RALNOZA.TILib.WCNTester
                     base.WriteString("CONF:BLU:MEAS:MEV:SGAC:EDR:MEAS:MODE CH21");
                     base.CheckForError();
                 }
-                else if (acpChannelOption == ACPChannelOption.Channel79)
+                else if (acpChannelOption == ACPChannelOption.AllChannels)
                 {
                     base.WriteString("CONF:BLU:MEAS:MEV:SGAC:EDR:MEAS:MODE CH79");
                     base.CheckForError();
@@ -1329,7 +1328,7 @@ namespace RALNOZA.TILib.WCNTester
                     base.WriteString("CONF:BLU:MEAS:MEV:SACP:BRAT:MEAS:MODE CH21");
                     base.CheckForError();
                 }
-                else if (acpChannelOption == ACPChannelOption.Channel79)
+                else if (acpChannelOption == ACPChannelOption.AllChannels)
                 {
                     base.WriteString("CONF:BLU:MEAS:MEV:SACP:BRAT:MEAS:MODE CH79");
                     base.CheckForError();

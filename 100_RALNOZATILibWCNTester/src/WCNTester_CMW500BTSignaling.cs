@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading;
 
 using RALNOZA.TILib;
-using RALNOZA.TILib.Tester;
-using RALNOZA.TILib.InstrumentError;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -38,7 +36,7 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
         private int RFCOMPort = 1;
         private int connectionTimeoutSeconds = 25;
         private int threadWaitingforConnection = 500;
-        private BTPacketType packetTypeForSensitivity = BTPacketType.DH1;
+        private BTPacketType packetTypeForSensitivity = BTPacketType.BT_DH1;
 
         /// <summary>
         /// Not supported by this tester.
@@ -485,9 +483,9 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
                     {
                         switch (packetType)
                         {
-                            case BTPacketType.E21_2MbpsPi_4DQPSK:
-                            case BTPacketType.E23_2MbpsPi_4DQPSK:
-                            case BTPacketType.E25_2MbpsPi_4DQPSK:
+                            case BTPacketType.BT_2_DH1:
+                            case BTPacketType.BT_2_DH3:
+                            case BTPacketType.BT_2_DH5:
                                 if (state2Array[2].Contains("DOWN") && (state2Array[3].Contains("MIN") || state2Array[1].Contains("NNM")))
                                 {
                                     state = false;
@@ -505,9 +503,9 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
                     {
                         switch (packetType)
                         {
-                            case BTPacketType.E21_2MbpsPi_4DQPSK:
-                            case BTPacketType.E23_2MbpsPi_4DQPSK:
-                            case BTPacketType.E25_2MbpsPi_4DQPSK:
+                            case BTPacketType.BT_2_DH1:
+                            case BTPacketType.BT_2_DH3:
+                            case BTPacketType.BT_2_DH5:
                                 if (state2Array[2].Contains("UP") && state2Array[3].Contains("MAX"))
                                 {
                                     state = false;
@@ -865,17 +863,17 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
             SetPacketType(packetType);
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
                     WriteString(string.Format("CONFigure:BLUetooth:MEAS:MEValuation:SACP:BRATe:MEASurement:MODE {0}", Mode));
                     break;
-                case BTPacketType.E21_2MbpsPi_4DQPSK:
-                case BTPacketType.E23_2MbpsPi_4DQPSK:
-                case BTPacketType.E25_2MbpsPi_4DQPSK:
-                case BTPacketType.E31_3MbpsPi_4DQPSK:
-                case BTPacketType.E33_3MbpsPi_4DQPSK:
-                case BTPacketType.E35_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH1:
+                case BTPacketType.BT_2_DH3:
+                case BTPacketType.BT_2_DH5:
+                case BTPacketType.BT_3_DH1:
+                case BTPacketType.BT_3_DH3:
+                case BTPacketType.BT_3_DH5:
                     WriteString(string.Format("CONFigure:BLUetooth:MEAS:MEValuation:SGACp:EDRate:MEASurement:MODE {0}", Mode));
                     break;
                 default:
@@ -1083,37 +1081,37 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
             throw new NotSupportedException();
         }
 
-        public void LE_MeasureCarrierFrequencyAndDrift(int txChannel, out double frequencyOffsetKHz, out double driftFnMaxKHz, out double driftF0_FnMaxKHz, out double driftF1_F0MaxKHz, out double driftF1_Fn5KHz, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public void LE_MeasureCarrierFrequencyAndDrift(int txChannel, out double frequencyOffsetKHz, out double driftFnMaxKHz, out double driftF0_FnMaxKHz, out double driftF1_F0MaxKHz, out double driftF1_Fn5KHz, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
 
-        public double LE_MeasureDeltaF1Average(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public double LE_MeasureDeltaF1Average(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
 
-        public double LE_MeasureDeltaF2Average(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public double LE_MeasureDeltaF2Average(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
 
-        public void LE_MeasureDeltaF2CarrierFrequencyAndDrift(int txChannel, out double deltaF2, out double frequencyOffset, out double frequencyDrift, out double maxDriftRate, out double initialFrequencyOffset, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public void LE_MeasureDeltaF2CarrierFrequencyAndDrift(int txChannel, out double deltaF2, out double frequencyOffset, out double frequencyDrift, out double maxDriftRate, out double initialFrequencyOffset, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
 
-        public double LE_MeasureDeltaF2Max(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public double LE_MeasureDeltaF2Max(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
 
-        public void LE_MeasureInbandEmission(int txChannel, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public void LE_MeasureInbandEmission(int txChannel, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
 
-        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
@@ -1123,7 +1121,7 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
             throw new NotSupportedException();
         }
 
-        public double LE_MeasureOutputPower(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1Msec_GFSK)
+        public double LE_MeasureOutputPower(int txChannel, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             throw new NotSupportedException();
         }
@@ -1576,17 +1574,17 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
             string payloadType = "BRATe";
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
                     payloadType = "BRATe";
                     break;
-                case BTPacketType.E21_2MbpsPi_4DQPSK:
-                case BTPacketType.E23_2MbpsPi_4DQPSK:
-                case BTPacketType.E25_2MbpsPi_4DQPSK:
-                case BTPacketType.E31_3MbpsPi_4DQPSK:
-                case BTPacketType.E33_3MbpsPi_4DQPSK:
-                case BTPacketType.E35_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH1:
+                case BTPacketType.BT_2_DH3:
+                case BTPacketType.BT_2_DH5:
+                case BTPacketType.BT_3_DH1:
+                case BTPacketType.BT_3_DH3:
+                case BTPacketType.BT_3_DH5:
                     payloadType = "EDRate";
                     break;
                 default:
@@ -1603,17 +1601,17 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
         {
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
                     WriteString("CONFigure:BLUetooth:SIGN:CONNection:BTYPe BR");
                     break;
-                case BTPacketType.E21_2MbpsPi_4DQPSK:
-                case BTPacketType.E23_2MbpsPi_4DQPSK:
-                case BTPacketType.E25_2MbpsPi_4DQPSK:
-                case BTPacketType.E31_3MbpsPi_4DQPSK:
-                case BTPacketType.E33_3MbpsPi_4DQPSK:
-                case BTPacketType.E35_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH1:
+                case BTPacketType.BT_2_DH3:
+                case BTPacketType.BT_2_DH5:
+                case BTPacketType.BT_3_DH1:
+                case BTPacketType.BT_3_DH3:
+                case BTPacketType.BT_3_DH5:
                     WriteString("CONFigure:BLUetooth:SIGN:CONNection:BTYPe EDR");
                     break;
                 default:
@@ -1624,39 +1622,39 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
 
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     payloadType = "DH1";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:BRATe {0}", payloadType));
                     break;
-                case BTPacketType.DH3:
+                case BTPacketType.BT_DH3:
                     payloadType = "DH3";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:BRATe {0}", payloadType));
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     payloadType = "DH5";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:BRATe {0}", payloadType));
                     break;
-                case BTPacketType.E21_2MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH1:
                     payloadType = "E21P";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:EDRate {0}", payloadType));
                     break;
-                case BTPacketType.E23_2MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH3:
                     payloadType = "E23P";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:EDRate {0}", payloadType));
                     break;
-                case BTPacketType.E25_2MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH5:
                     payloadType = "E25P";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:EDRate {0}", payloadType));
                     break;
-                case BTPacketType.E31_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_3_DH1:
                     payloadType = "E31P";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:EDRate {0}", payloadType));
                     break;
-                case BTPacketType.E33_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_3_DH3:
                     payloadType = "E33P";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:EDRate {0}", payloadType));
                     break;
-                case BTPacketType.E35_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_3_DH5:
                     payloadType = "E35P";
                     WriteString(string.Format("CONFigure:BLUetooth:SIGN:CONNection:PACKets:PTYPe:EDRate {0}", payloadType));
                     break;
@@ -1680,16 +1678,16 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
         {
             switch (packetType)
             {
-                case BTPacketType.DH1:
-                case BTPacketType.DH3:
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH1:
+                case BTPacketType.BT_DH3:
+                case BTPacketType.BT_DH5:
                     return false;
-                case BTPacketType.E21_2MbpsPi_4DQPSK:
-                case BTPacketType.E23_2MbpsPi_4DQPSK:
-                case BTPacketType.E25_2MbpsPi_4DQPSK:
-                case BTPacketType.E31_3MbpsPi_4DQPSK:
-                case BTPacketType.E33_3MbpsPi_4DQPSK:
-                case BTPacketType.E35_3MbpsPi_4DQPSK:
+                case BTPacketType.BT_2_DH1:
+                case BTPacketType.BT_2_DH3:
+                case BTPacketType.BT_2_DH5:
+                case BTPacketType.BT_3_DH1:
+                case BTPacketType.BT_3_DH3:
+                case BTPacketType.BT_3_DH5:
                     return true;
                 default:
                     throw new WCNCustomException("Invalid packet type");

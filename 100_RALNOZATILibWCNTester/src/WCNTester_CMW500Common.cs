@@ -458,7 +458,7 @@ namespace RALNOZA.TILib.WCNTester
 
     protected bool isExternalRoutingEnabled()
       {
-      if (rfRoute == RFPortRouting.RFPORT_ROUTING_EXTERNAL)
+      if (rfRoute == RFPortRouting.USE_EXTERNAL_ROUTING)
         {
         return true;
         }

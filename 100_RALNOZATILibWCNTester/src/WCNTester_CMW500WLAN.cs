@@ -615,7 +615,7 @@ namespace RALNOZA.TILib.WCNTester
             if (chainMask != ChainMask.Chain_1)
             {
                 WCNCustomException mimoError = new WCNCustomException("MIMO measurements are not supported on this driver\n");
-                Log.Add(new Message(MessageType.Error, "SetVSGModulation", mimoError));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", mimoError));
                 throw mimoError;
             }
 
@@ -675,7 +675,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException errorMsg = new WCNCustomException("SetVSGModulation() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.Error, "SetVSGModulation", errorMsg));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", errorMsg));
                 throw errorMsg;
             }
         }
@@ -701,10 +701,10 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (rate)
             {
-                case WLAN_RATE.RATE_1MBPS:
-                case WLAN_RATE.RATE_2MBPS:
-                case WLAN_RATE.RATE_5_5MBPS:
-                case WLAN_RATE.RATE_11MBPS:
+                case WLAN_RATE.RATE_11B_LONG_1_MBPS:
+                case WLAN_RATE.RATE_11B_LONG_2_MBPS:
+                case WLAN_RATE.RATE_11B_LONG_5_5_MBPS:
+                case WLAN_RATE.RATE_11B_LONG_11_MBPS:
                     wifiMode = WLAN_MODE.WIFI_11B;
                     // DSSS/CCK has a low peak-to-average ratio, so it gets 2 dB of headroom
                     // instead of the 10 dB used for OFDM.
@@ -718,35 +718,35 @@ namespace RALNOZA.TILib.WCNTester
                     peakToAvg = 2.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_6MBPS:
-                case WLAN_RATE.RATE_9MBPS:
-                case WLAN_RATE.RATE_12MBPS:
-                case WLAN_RATE.RATE_18MBPS:
-                case WLAN_RATE.RATE_24MBPS:
-                case WLAN_RATE.RATE_36MBPS:
-                case WLAN_RATE.RATE_48MBPS:
-                case WLAN_RATE.RATE_54MBPS:
+                case WLAN_RATE.RATE_11A_6_MBPS:
+                case WLAN_RATE.RATE_11A_9_MBPS:
+                case WLAN_RATE.RATE_11A_12_MBPS:
+                case WLAN_RATE.RATE_11A_18_MBPS:
+                case WLAN_RATE.RATE_11A_24_MBPS:
+                case WLAN_RATE.RATE_11A_36_MBPS:
+                case WLAN_RATE.RATE_11A_48_MBPS:
+                case WLAN_RATE.RATE_11A_54_MBPS:
                     wifiMode = WLAN_MODE.WIFI_11AG;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_11P_MBPS_6:
-                case WLAN_RATE.RATE_11P_MBPS_9:
-                case WLAN_RATE.RATE_11P_MBPS_12:
-                case WLAN_RATE.RATE_11P_MBPS_18:
-                case WLAN_RATE.RATE_11P_MBPS_24:
-                case WLAN_RATE.RATE_11P_MBPS_36:
-                case WLAN_RATE.RATE_11P_MBPS_48:
-                case WLAN_RATE.RATE_11P_MBPS_54:
+                case WLAN_RATE.RATE_11P_BW20_6_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_9_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_12_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_18_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_24_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_36_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_48_MBPS:
+                case WLAN_RATE.RATE_11P_BW20_54_MBPS:
                     wifiMode = WLAN_MODE.WIFI_11P;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_11P_10MHz_MBPS_6:
-                case WLAN_RATE.RATE_11P_10MHz_MBPS_9:
-                case WLAN_RATE.RATE_11P_10MHz_MBPS_12:
-                case WLAN_RATE.RATE_11P_10MHz_MBPS_18:
-                case WLAN_RATE.RATE_11P_10MHz_MBPS_24:
+                case WLAN_RATE.RATE_11P_BW10_6_MBPS:
+                case WLAN_RATE.RATE_11P_BW10_9_MBPS:
+                case WLAN_RATE.RATE_11P_BW10_12_MBPS:
+                case WLAN_RATE.RATE_11P_BW10_18_MBPS:
+                case WLAN_RATE.RATE_11P_BW10_24_MBPS:
                 case WLAN_RATE.RATE_11P_10MHz_MBPS_36:
                 case WLAN_RATE.RATE_11P_10MHz_MBPS_48:
                 case WLAN_RATE.RATE_11P_10MHz_MBPS_54:
@@ -766,68 +766,68 @@ namespace RALNOZA.TILib.WCNTester
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_HT_20MHz_MCS_0:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_1:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_2:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_3:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_4:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_5:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_6:
-                case WLAN_RATE.RATE_HT_20MHz_MCS_7:
-                    wifiMode = WLAN_MODE.WIFI_11N_20MHz;
+                case WLAN_RATE.RATE_11N_HT20_MCS0:
+                case WLAN_RATE.RATE_11N_HT20_MCS1:
+                case WLAN_RATE.RATE_11N_HT20_MCS2:
+                case WLAN_RATE.RATE_11N_HT20_MCS3:
+                case WLAN_RATE.RATE_11N_HT20_MCS4:
+                case WLAN_RATE.RATE_11N_HT20_MCS5:
+                case WLAN_RATE.RATE_11N_HT20_MCS6:
+                case WLAN_RATE.RATE_11N_HT20_MCS7:
+                    wifiMode = WLAN_MODE.WIFI_11N_HT20;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_HT_40MHz_MCS_0:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_1:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_2:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_3:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_4:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_5:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_6:
-                case WLAN_RATE.RATE_HT_40MHz_MCS_7:
+                case WLAN_RATE.RATE_11N_HT40_MCS0:
+                case WLAN_RATE.RATE_11N_HT40_MCS1:
+                case WLAN_RATE.RATE_11N_HT40_MCS2:
+                case WLAN_RATE.RATE_11N_HT40_MCS3:
+                case WLAN_RATE.RATE_11N_HT40_MCS4:
+                case WLAN_RATE.RATE_11N_HT40_MCS5:
+                case WLAN_RATE.RATE_11N_HT40_MCS6:
+                case WLAN_RATE.RATE_11N_HT40_MCS7:
                     wifiMode = WLAN_MODE.WIFI_11N_40MHz;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_0:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_1:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_2:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_3:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_4:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_5:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_6:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_7:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_8:
-                case WLAN_RATE.RATE_VHT_20MHz_MCS_9:
-                    wifiMode = WLAN_MODE.WIFI_11AC_20MHz;
+                case WLAN_RATE.RATE_11AC_HT20_MCS0:
+                case WLAN_RATE.RATE_11AC_HT20_MCS1:
+                case WLAN_RATE.RATE_11AC_HT20_MCS2:
+                case WLAN_RATE.RATE_11AC_HT20_MCS3:
+                case WLAN_RATE.RATE_11AC_HT20_MCS4:
+                case WLAN_RATE.RATE_11AC_HT20_MCS5:
+                case WLAN_RATE.RATE_11AC_HT20_MCS6:
+                case WLAN_RATE.RATE_11AC_HT20_MCS7:
+                case WLAN_RATE.RATE_11AC_HT20_MCS8:
+                case WLAN_RATE.RATE_11AC_HT20_MCS9:
+                    wifiMode = WLAN_MODE.WIFI_11AC_HT20;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_0:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_1:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_2:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_3:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_4:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_5:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_6:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_7:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_8:
-                case WLAN_RATE.RATE_VHT_40MHz_MCS_9:
+                case WLAN_RATE.RATE_11AC_HT40_MCS0:
+                case WLAN_RATE.RATE_11AC_HT40_MCS1:
+                case WLAN_RATE.RATE_11AC_HT40_MCS2:
+                case WLAN_RATE.RATE_11AC_HT40_MCS3:
+                case WLAN_RATE.RATE_11AC_HT40_MCS4:
+                case WLAN_RATE.RATE_11AC_HT40_MCS5:
+                case WLAN_RATE.RATE_11AC_HT40_MCS6:
+                case WLAN_RATE.RATE_11AC_HT40_MCS7:
+                case WLAN_RATE.RATE_11AC_HT40_MCS8:
+                case WLAN_RATE.RATE_11AC_HT40_MCS9:
                     wifiMode = WLAN_MODE.WIFI_11AC_40MHz;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
 
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_0:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_1:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_2:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_3:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_4:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_5:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_6:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_7:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_8:
-                case WLAN_RATE.RATE_VHT_80MHz_MCS_9:
+                case WLAN_RATE.RATE_11AC_HT80_MCS0:
+                case WLAN_RATE.RATE_11AC_HT80_MCS1:
+                case WLAN_RATE.RATE_11AC_HT80_MCS2:
+                case WLAN_RATE.RATE_11AC_HT80_MCS3:
+                case WLAN_RATE.RATE_11AC_HT80_MCS4:
+                case WLAN_RATE.RATE_11AC_HT80_MCS5:
+                case WLAN_RATE.RATE_11AC_HT80_MCS6:
+                case WLAN_RATE.RATE_11AC_HT80_MCS7:
+                case WLAN_RATE.RATE_11AC_HT80_MCS8:
+                case WLAN_RATE.RATE_11AC_HT80_MCS9:
                     wifiMode = WLAN_MODE.WIFI_11AC_80MHz;
                     peakToAvg = 10.0 + extraUserMargin;
                     break;
@@ -971,7 +971,7 @@ namespace RALNOZA.TILib.WCNTester
                         throw new WCNCustomException("Unsupported Data rate!");
                 }
             }
-            else if (wifiMode == WLAN_MODE.WIFI_11N_20MHz && guardInterval.StartsWith("LONG"))
+            else if (wifiMode == WLAN_MODE.WIFI_11N_HT20 && guardInterval.StartsWith("LONG"))
             {
                 switch (evmDataMbString)
                 {
@@ -1003,7 +1003,7 @@ namespace RALNOZA.TILib.WCNTester
                         throw new WCNCustomException("Unsupported Data rate!");
                 }
             }
-            else if (wifiMode == WLAN_MODE.WIFI_11N_20MHz && guardInterval.StartsWith("SHOR"))
+            else if (wifiMode == WLAN_MODE.WIFI_11N_HT20 && guardInterval.StartsWith("SHOR"))
             {
                 switch (evmDataMbString)
                 {
@@ -1099,7 +1099,7 @@ namespace RALNOZA.TILib.WCNTester
                         throw new WCNCustomException("Unsupported Data rate!");
                 }
             }
-            else if (wifiMode == WLAN_MODE.WIFI_11AC_20MHz && guardInterval.StartsWith("SHOR"))
+            else if (wifiMode == WLAN_MODE.WIFI_11AC_HT20 && guardInterval.StartsWith("SHOR"))
             {
                 // For 11ac the tester reports an MCS number. MCS 9 is not listed at 20 MHz, so it
                 // throws here.
@@ -1136,7 +1136,7 @@ namespace RALNOZA.TILib.WCNTester
                         throw new WCNCustomException("Unsupported Data rate for 11ac 20Mhz Short GI signal!");
                 }
             }
-            else if (wifiMode == WLAN_MODE.WIFI_11AC_20MHz && guardInterval.StartsWith("LONG"))
+            else if (wifiMode == WLAN_MODE.WIFI_11AC_HT20 && guardInterval.StartsWith("LONG"))
             {
                 switch (evmDataMbString)
                 {
@@ -1376,7 +1376,7 @@ namespace RALNOZA.TILib.WCNTester
                         WriteString("CONF:WLAN:MEAS:ISIG:STAN AOFD");
                     }
                     break;
-                case WLAN_MODE.WIFI_11N_20MHz:
+                case WLAN_MODE.WIFI_11N_HT20:
                     if (chFreqMHz < 3000)
                     {
                         WriteString("CONF:WLAN:MEAS:RFS:FREQ:BAND B24G");
@@ -1402,7 +1402,7 @@ namespace RALNOZA.TILib.WCNTester
                     WriteString("CONF:WLAN:MEAS:ISIG:STAN NOFD");
                     WriteString("CONF:WLAN:MEAS:ISIG:BWID BW40mhz");
                     break;
-                case WLAN_MODE.WIFI_11AC_20MHz:
+                case WLAN_MODE.WIFI_11AC_HT20:
                     if (chFreqMHz < 3000)
                     {
                         WriteString("CONF:WLAN:MEAS:RFS:FREQ:BAND B24G");
@@ -1953,15 +1953,15 @@ namespace RALNOZA.TILib.WCNTester
             // assure the proper TX power spectrum mask limit is compared against on the CMW500
             switch (txPowerClass11p)
             {
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_C:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_C:
                     mask_wide_classC.CopyTo(mask11p, 0);
                     break;
 
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_A:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_A:
                     mask_wide_classA.CopyTo(mask11p, 0);
                     break;
 
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_D:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_D:
                     mask_5MHzWide_classD.CopyTo(mask11p, 0);
                     break;
 
@@ -1997,7 +1997,7 @@ namespace RALNOZA.TILib.WCNTester
                     }
                     break;
 
-                case WLAN_MODE.WIFI_11N_20MHz:
+                case WLAN_MODE.WIFI_11N_HT20:
                     {
                         for (int i = 0; i < 5; i++)
                         {
@@ -2034,7 +2034,7 @@ namespace RALNOZA.TILib.WCNTester
                     }
                     break;
 
-                case WLAN_MODE.WIFI_11AC_20MHz:
+                case WLAN_MODE.WIFI_11AC_HT20:
                     {
                         for (int i = 0; i < 5; i++)
                         {
@@ -2253,7 +2253,7 @@ namespace RALNOZA.TILib.WCNTester
                                          out double[][] evmAvgArray, out double[] evmDataMbArray)
         {
             WCNCustomException errorMsg = new WCNCustomException("GetNPacketEVMTxPower not supported in CMW500");
-            Log.Add(new Message(MessageType.Error, "SetupVSAForDelayedCapture", errorMsg));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetupVSAForDelayedCapture", errorMsg));
             throw errorMsg;
 
         } //end GetNPacketEVMTxPower
@@ -2416,7 +2416,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception ex)
             {
                 WCNCustomException errorMsg = new WCNCustomException("MeasureMask() failed:" + ex.ToString());
-                Log.Add(new Message(MessageType.Error, "MeasureMask", errorMsg));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureMask", errorMsg));
                 throw errorMsg;
             }
         } //end MeasureMask
@@ -2647,7 +2647,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             // The BCC and non-STBC defaults are the only ones accepted. This method sends nothing
             // to the tester.
-            if (FECCodingType || STBC > STBC_Enable.STBC_DISABLED)
+            if (FECCodingType || STBC > STBC_Enable.STBC_Disabled)
             {
                 throw new WCNCustomException("CMW500 : FECCodingType is not set to true or STBC Enabled\n");
             }
@@ -2684,7 +2684,7 @@ namespace RALNOZA.TILib.WCNTester
                                               double offsetSec, double timeoutSec)
         {
             WCNCustomException errorMsg = new WCNCustomException("SetupVSAForDelayedCapture not supported in CMW500");
-            Log.Add(new Message(MessageType.Error, "SetupVSAForDelayedCapture", errorMsg));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetupVSAForDelayedCapture", errorMsg));
             throw errorMsg;
         }
 
@@ -2699,7 +2699,7 @@ namespace RALNOZA.TILib.WCNTester
         public void VSASetCaptureTime(double captureTime)
         {
             WCNCustomException errorMsg = new WCNCustomException("VSASetCaptureTime not supported in CMW500");
-            Log.Add(new Message(MessageType.Error, "SetupVSAForDelayedCapture", errorMsg));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetupVSAForDelayedCapture", errorMsg));
             throw errorMsg;
         }
         #endregion

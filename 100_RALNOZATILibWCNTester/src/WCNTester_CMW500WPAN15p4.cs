@@ -1,8 +1,8 @@
+using RALNOZA.TILib.GenericInterface;
 namespace RALNOZA.TILib.WCNTester
 {
     using System;
     using System.Collections.Generic;
-    using GenericInterface;
 
     public class WCNTester_CMW500WPAN15p4 :  WCNTester_CMW500Common, IOptionalConfigInfo, IWCNTesterInterface_WPAN_15p4, IWCNTester
     {

@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 using System.Threading;
 using System.Runtime.InteropServices;
-using RALNOZA.TILib.Common;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.Logger;
 using System.Text.RegularExpressions;
@@ -144,7 +143,7 @@ namespace RALNOZA.TILib.WCNTester
 
         public static void AddDriverLog(string functionaName, string message)
         {
-            RALNOZA.TILib.Logger.Log.Add(new RALNOZA.TILib.Logger.Message(RALNOZA.TILib.Logger.MessageType.MessageDebug, functionaName, message));
+            RALNOZA.TILib.Logger.Log.Add(new RALNOZA.TILib.Logger.Message(RALNOZA.TILib.Logger.MessageType.DRIVER_VERBOSE_USER_MESSAGE, functionaName, message));
         }
 
 

@@ -5,7 +5,6 @@ using RALNOZA.TILib.GenericInterface;
 namespace RALNOZA.TILib.WCNTester
 {
     using RALNOZA.TILib.WCNTester.Common;
-    using RALNOZA.TILib.WCNTester.Common.Xml;
 
     /// <summary>
     /// WPAN 15.4 tester implementation for the LPIQxel equipment, providing the IOptionalConfigInfo item list through
@@ -549,6 +548,36 @@ namespace RALNOZA.TILib.WCNTester
             }
 
             return retList;
+        }
+
+        public void SetRFPortRouting(RFPortRouting routingOption)
+        {
+            // The IQxel takes its port routing from its own configuration; the option selects nothing here.
+        }
+
+        public Type GetUnderlyingType()
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool IsEntryValid(string key, string value)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetItemInfo(string key, string value)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetDutIndex(int dutIndex)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetExternalRoutingConfigFile(string configurationFilePath)
+        {
+            throw new NotSupportedException();
         }
     }
 }

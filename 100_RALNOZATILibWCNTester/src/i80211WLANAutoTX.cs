@@ -1,7 +1,6 @@
 namespace RALNOZA.TILib.WCNTester
 { 
 using System;
-using Agilent.N4010.WLanTest;
 
 using System.Reflection;
 

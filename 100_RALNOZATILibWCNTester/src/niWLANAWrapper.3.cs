@@ -2,9 +2,6 @@ using System;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.InterfaceDefinitions;
 using System.Runtime.Remoting;
-using RALNOZA.TILib.InterfaceDefinitions.WCNTesterInterfaces;
-using RALNOZA.TILib.Utilities;
-using RALNOZA.TILib.InterfaceDefinitions.CoreParameterInterfaces;
 using System.Reflection;
 namespace RALNOZA.TILib.WCNTester
 {

@@ -1,7 +1,4 @@
-using Ivi.Driver.Interop;
 using System;
-using niWLAN_A;
-using NationalInstruments.Wlan;
 using System.Reflection;
 
 namespace RALNOZA.TILib.WCNTester

@@ -1,3 +1,4 @@
+using RALNOZA.TILib.SignalGenerator;
 namespace RALNOZA.TILib.WCNTester
 {
     using System;

@@ -1,3 +1,4 @@
+using RALNOZA.TILib.SignalGenerator;
 using System;
 using System.Runtime.InteropServices;
 using System.Reflection;

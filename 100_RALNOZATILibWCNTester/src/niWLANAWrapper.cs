@@ -4,7 +4,6 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using System.Reflection;
-using NationalInstruments.RFToolkits.Interop;
 
 namespace RALNOZA.TILib.WCNTester
 {

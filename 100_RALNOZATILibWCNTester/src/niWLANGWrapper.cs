@@ -1,8 +1,8 @@
+using RALNOZA.TILib.SignalGenerator;
 using System;
 using System.Text;
 
 using RALNOZA.TILib;
-using RALNOZA.TILib.Framework;
 
 namespace RALNOZA.TILib.WCNTester
 {

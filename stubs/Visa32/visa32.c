@@ -27,7 +27,7 @@ typedef struct Entry { char *key, *value; struct Entry *next; } Entry;
 typedef struct Instr {
     char *resource;
     Entry *state;
-    char in[4096]; size_t inLen;       /* bytes written, waiting for the line feed */
+    char in[4096]; size_t inLen;       /* bytes of the message being written */
     char out[8192]; size_t outLen;     /* replies waiting to be read */
     char errors[2048];                 /* error queue, entries joined by ';' */
     struct Instr *next;
@@ -180,6 +180,8 @@ int viWrite(unsigned vi, const unsigned char *buf, unsigned count, unsigned *wri
         if (buf[i] == '\n') { in->in[in->inLen] = 0; execute(in, in->in); in->inLen = 0; }
         else if (in->inLen < sizeof(in->in) - 1) in->in[in->inLen++] = buf[i];
     }
+    /* Each write ends its message (END asserted on the last byte, as VISA does by default). */
+    if (in->inLen > 0) { in->in[in->inLen] = 0; execute(in, in->in); in->inLen = 0; }
     *written = count;
     return VI_SUCCESS;
 }

@@ -45,10 +45,9 @@ namespace RALNOZAVISA.Tests
         }
 
         [Fact]
-        public void BytesGoOutWithoutAddedLineFeedUntilWriteEndsTheLine()
+        public void BytesWrittenAreOneMessageAndTheReplyIsReadInPieces()
         {
-            visa.WriteByte((byte)'*');
-            visa.Write(Encoding.ASCII.GetBytes("IDN?"));
+            visa.Write(Encoding.ASCII.GetBytes("*IDN?"));
 
             Assert.Equal((byte)'S', visa.ReadByte());
             byte[] rest = visa.Read(8);

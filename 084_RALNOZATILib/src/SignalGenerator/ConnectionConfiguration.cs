@@ -6,6 +6,8 @@ namespace RALNOZA.TILib.SignalGenerator
     public enum ConnectionConfiguration
     {
         CICO = 1,
-        CIAO = 2
+        CIAO = 2,
+        EXT1_RX1,
+        SG1_RX1
     }
 }

@@ -7,6 +7,8 @@ namespace RALNOZA.TILib.SignalGenerator
     {
         KEY,
         EXT,
-        BUS
+        BUS,
+        IMM,
+        SINGLE
     }
 }

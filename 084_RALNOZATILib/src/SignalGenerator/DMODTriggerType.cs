@@ -7,6 +7,8 @@ namespace RALNOZA.TILib.SignalGenerator
     {
         CONTinuous,
         SINGle,
-        GATE
+        GATE,
+        BURST,
+        TRIG
     }
 }

@@ -18,6 +18,16 @@ namespace RALNOZA.TILib.SignalGenerator
         P8,
         P16,
         P32,
-        P64
+        P64,
+        DLISt,
+        LIST,
+        PN15_1,
+        PN9CCITT7,
+        RANDOM,
+        SERIAL,
+        TPC,
+        TSC,
+        XPHS,
+        XPN11
     }
 }

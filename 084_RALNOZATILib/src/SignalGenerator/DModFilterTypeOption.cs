@@ -17,6 +17,15 @@ namespace RALNOZA.TILib.SignalGenerator
         AC4Fm,
         IS2000SR3DS,
         UGGaussian,
-        UserFIR
+        UserFIR,
+        APCO25,
+        FILE,
+        IS2000_RC1_2x_24CH,
+        IS2000_RC1_2x_8CH,
+        IS801,
+        IS901,
+        IS95_2x,
+        IS95_4x,
+        W_IMT_TX_OQPSK
     }
 }

@@ -27,6 +27,12 @@ namespace RALNOZA.TILib.SignalGenerator
         QAM32,
         QAM64,
         QAM128,
-        QAM256
+        QAM256,
+        DRM,
+        DVBT,
+        FSK,
+        GMSK,
+        MMSE_QPSK,
+        NONE
     }
 }

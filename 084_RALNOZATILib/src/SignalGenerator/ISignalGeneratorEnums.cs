@@ -10,6 +10,9 @@ namespace RALNOZA.TILib.SignalGenerator
         PM,
         PULM,
         STEReo,
+        EXTERN,
+        EXTERN_PULSE,
+        USER_AM,
 
     }
     public enum SGFrequencyUnits
@@ -34,6 +37,13 @@ namespace RALNOZA.TILib.SignalGenerator
         DBUW, //dBuW
         VPP,
         VRMS,
+        UNDEFINED,
+        def,
+        W,
+        Volts,
+        VoltsEMF,
+        dbμVP,
+        μVP,
     }
 
     public enum SGTimeUnits
@@ -54,6 +64,8 @@ namespace RALNOZA.TILib.SignalGenerator
         SNGL,
         CONT,
         EXT,
+        AUTO,
+        MANual,
     }
 
     public enum SweepController

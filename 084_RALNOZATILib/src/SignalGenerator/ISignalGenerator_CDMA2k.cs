@@ -5,6 +5,8 @@ namespace RALNOZA.TILib.SignalGenerator
         ZERO,
         ONE,
         RANDOM,
+        Alternating_0_1s,
+        Alternating_1_0s,
     }
 
     public enum LinkType

@@ -18,6 +18,22 @@ namespace RALNOZA.TILib.SignalGenerator
             EDGE,
             TETRA,
             CUSTOM,
+            APCO25_C4FM,
+            APCO25_CQPSK,
+            APCO25_CQPSK_DIRMOD,
+            APCO25_CQPSK_FDMA,
+            APCO25_LSM,
+            CDMA2K,
+            GSM_EDGE,
+            NADC_TDMA,
+            NONE,
+            P25,
+            TD_SCDMA,
+            WCDMA,
+            XARB,
+            XMSK,
+            XPSK,
+            User,
         }
 
         public interface ISignalGenerator_DMOD : ISignalGenerator

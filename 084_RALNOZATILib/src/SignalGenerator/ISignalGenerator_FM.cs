@@ -25,7 +25,10 @@ public enum STEReoSourceOption
         RIGHt,
         RELeft,
         REMLeft,
-        RNELeft
+        RNELeft,
+        LeftMinusRight,
+        LeftPlusRight,
+        RightMinusLeft
     }
 
     public enum LFFreqModeOption

@@ -92,6 +92,28 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         NORMAL_C,
         MAX_HOLD_C,
         MIN_HOLD_C,
+        AMax,
+        AMax_Blank,
+        AMax_MaxHold2,
+        AMax_Min,
+        AMax_Write,
+        BLANK1,
+        BLANK2,
+        BLANK3,
+        BMax,
+        BMax_Blank,
+        BMax_MaxHold2,
+        BMax_Min,
+        BMax_Write,
+        BlankTrace1,
+        BlankTrace2,
+        BlankTrace3,
+        TRACE1_VIEW_TRACE2_WRITE,
+        TRACE1_VIEW_TRACE3_WRITE,
+        TRACE1_WRITE_TRACE2_VIEW,
+        TRACE2_VIEW_TRACE3_WRITE,
+        TRACE2_WRITE_TRACE3_VIEW,
+        TRACE3_WRITE_TRACE1_VIEW,
     }
 
     public enum ADC_Range
@@ -114,7 +136,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     public enum AveragingMode
     {
         EXPONENTIAL,
-        REPEAT,  //the TECH 427 (a.k.a Telephony API) documentation refers to this mode as REPETITIVE (no relation to the EW3C software option described in the N9079A FA)  
+        REPEAT,  //the TECH 427 (a.k.a Telephony API) documentation refers to this mode as REPETITIVE (no relation to the EW3C software option described in the N9079A FA)
+        Video,  
     }
 
     public enum ChannelType
@@ -143,7 +166,19 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         EPOS,
         MPOS,
         RMS,
-        AUTO
+        AUTO,
+        AutoPeak,
+        LINEAR_AVERAGE,
+        LOG_AVERAGE,
+        MINIMUM_PEAK,
+        MQ_P_DETECTOR,
+        NegativePeakDetector2,
+        RMSDetector,
+        RMSHPE3329A,
+        RMSHPE3336A,
+        RMSHPE44XXB,
+        SampleHPE3329A,
+        SampleHPE3336A
     }
 
     public enum FFTWindowType
@@ -158,6 +193,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         FourTermBlackmanHarris,
         SevenTermBlackmanHarris,
         LowSideLobe,
+        BARTLETT,
+        DOLPH_TCH,
+        FLAT_TOP_KEYSIGHT,
+        FLAT_TOP_MIL,
+        KAISER,
     }
 
     /// <summary>

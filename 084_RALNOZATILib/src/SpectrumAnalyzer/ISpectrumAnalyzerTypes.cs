@@ -2,16 +2,22 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 {
     public enum SA_EXT_MIXER_BAND { K, A, Q, U, V, E, W, F, D, G, Y, J, USER }
     public enum SA_EXT_MIXER_INPUT_TYPE { Internal, External }
-    public enum SA_EXT_MIXER_TYPE { PRESelected, UNPReselect }
+    public enum SA_EXT_MIXER_TYPE { PRESelected, UNPReselect,
+ PROTECTED,
+ UNPROTECTED }
 
     public enum SA_GSM_BAND_TYPE { P_GSM, E_GSM, R_GSM, GSM_450, GSM_480, GSM_700, GSM_850, DCS_1800, PCS_1900 }
-    public enum SA_GSM_DEVICE_TYPE { Mobile, BaseStation_Normal, BaseStation_Micro1, BaseStation_Micro2, BaseStation_Micro3, BaseStation_Pico };
+    public enum SA_GSM_DEVICE_TYPE { Mobile, BaseStation_Normal, BaseStation_Micro1, BaseStation_Micro2, BaseStation_Micro3, BaseStation_Pico,
+ BTS_FemtoCELL };
     /// <summary>
     /// External is 0, so an uninitialised value means an external trigger.
     /// </summary>
     public enum SA_IQ_CAPTURE_TRIGGER_MODE { External, Immediate };
     public enum SA_TOI_AVERAGE_MODE { EXPonential, REPeat };
-    public enum SignalType { AutoDetect, AG, BG, Ndraft, J }
+    public enum SignalType { AutoDetect, AG, BG, Ndraft, J,
+ NDR,
+ NDSSS,
+ OFDM }
 
     /// <summary>
     /// MAXH and MINH appear here and in TraceTypeOption, but they are separate enums, so their
@@ -23,11 +29,15 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     /// DEFAULT is 99, well outside the run of ordinal values, so adding new members will not
     /// collide with it.
     /// </summary>
-    public enum TraceTypeOption { NONE, RMS, PEAK_HOLD, WRIT, AVER, MAXH, MINH, DEFAULT = 99 }
+    public enum TraceTypeOption { NONE, RMS, PEAK_HOLD, WRIT, AVER, MAXH, MINH, DEFAULT = 99,
+ Fast_Average,
+ Log,
+ NORMal }
 
     public enum TriggerSource { EXTERNAL1, EXTERNAL2, FRAME, IF, LINE, IMMEDIATE, RFBURST }
 
-    public enum VideoTriggerMode { FREE, LINE, EXTERNAL, TV, VIDEO, EXT2, RFBURST }
+    public enum VideoTriggerMode { FREE, LINE, EXTERNAL, TV, VIDEO, EXT2, RFBURST,
+ ExternalFront }
 
     public enum WCDMAPredefConstellationType { QPSK, RMC122k };
 

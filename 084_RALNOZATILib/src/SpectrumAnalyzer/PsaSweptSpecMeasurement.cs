@@ -8,7 +8,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
     //RBW type - 0:3 dB, 1:6 dB, 2:Bin Width, 3:ENBW
     public enum RBWType
-    { Three_dB = 0, Six_dB = 1, BinWidth = 2, ENBW = 3 }
+    { Three_dB = 0, Six_dB = 1, BinWidth = 2, ENBW = 3,
+ IDBC,
+ RBW }
 
 
 

@@ -643,14 +643,25 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     // Amplitude scaling - 0:LOGarithmic, 1:LINear
     public enum SAAmplitudeScaleType
     {
-        LOGARITHMIC = 0 , LINEAR = 1
+        LOGARITHMIC = 0 , LINEAR = 1,
+        dB,
+        mV
     }
  
     // Amplitude type - 0:dBm, 1:dBm/Hz, 2:Linear, 3:dBmV, 4:dBmA, 5:V, 6:W, 7:A, 8:dBuV, 9:dBuA, 10:dBuVm, 11:dBuAm, 12:dBpT, 13:dBG, 14:dBpW
     public enum SAAmplitudeUnit
     {
         DBM = 0, DBM_PER_HERTZ = 1, LINEAR = 2, DBMV = 3, DBMA = 4, V = 5, W = 6, A = 7, DBUV = 8, DBUA = 9,
-        DBUVM = 10, DBUAM = 11, DBPT = 12, DBG = 13, DBPW = 14
+        DBUVM = 10, DBUAM = 11, DBPT = 12, DBG = 13, DBPW = 14,
+        DBMUV,
+        DBM_NoiseMarker,
+        Power_Linear_V_Noise,
+        Power_Log_DBM_Noise,
+        V_NoiseMarker,
+        dBmcA,
+        dBuA_MHz,
+        dBuV_MHz,
+        mV
     }
 
     // Center Frequency Unit - 0:Hz, 1:kHz, 2:MHz, 3:GHz
@@ -667,19 +678,54 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         CENTER_FREQ = 2,
         USER_DEFINED_FREQUENCY = 3,
         USER_DEFINED_TRACE_BIN = 4,
-        CURRENT_FREQUENCY = 5
+        CURRENT_FREQUENCY = 5,
+        AbsStartFreq,
+        Absolute,
+        DELTA,
+        FrequencyChannelNumber,
+        MANUAL,
+        Max,
+        PosSearch,
+        Positive
     }
    
     // MODE - averaging type 0:VIDeo, 1:RMS, 2:LOG, 3:SCAL, 4:AUTO
     public enum SAAverageType
     {
-        VIDeo = 0, RMS = 1, LOG = 2, SCAL = 3, AUTO = 4
+        VIDeo = 0, RMS = 1, LOG = 2, SCAL = 3, AUTO = 4,
+        AVER,
+        MAX,
+        MIN,
+        NORMAL,
+        ReferenceMarkerSignalLevel,
+        VOLT
     }
 
     // Position Offset - 0:NONE, 1:NEXT_PEAK, 2:NEXT_PEAK_RIGHT, 3:NEXT_PEAK_LEFT, 4:RIGHT, 5:LEFT
     public enum SAPositionOffset
     { 
-        NONE = 0, NEXT_PEAK = 1, NEXT_PEAK_RIGHT =2, NEXT_PEAK_LEFT = 3, RIGHT = 4, LEFT = 5
+        NONE = 0, NEXT_PEAK = 1, NEXT_PEAK_RIGHT =2, NEXT_PEAK_LEFT = 3, RIGHT = 4, LEFT = 5,
+        DELTA,
+        HalfSpan,
+        HalfSpanLeft,
+        HalfSpanRight,
+        LEFT_MINOR_PEAK,
+        LeftEdge,
+        Left_2nd_Peak,
+        MINIMUM,
+        NextLeft,
+        NextRight,
+        Next_Pk_Left,
+        Next_Pk_Right,
+        OneSpanLeft,
+        OneSpanRight,
+        PEAK,
+        PeakLeftN,
+        PeakRightN,
+        Pos,
+        RIGHT_MINOR_PEAK,
+        RightEdge,
+        Right_2nd_Peak
 
     }
     // Time Unit - 0:SEC, 1:MSEC, 2:USEC
@@ -690,7 +736,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
     // Marker mode
     public enum MarkerMode
-    { POSITION = 0, DELTA = 1, BAND = 2, SPAN = 3, OFF = 4, FIXed = 5, NORMAL = 6 }
+    { POSITION = 0, DELTA = 1, BAND = 2, SPAN = 3, OFF = 4, FIXed = 5, NORMAL = 6,
+ NOISE }
 
     public enum MarkerNumber
     {
@@ -742,7 +789,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         DVBTIPN = 19,
         FCC15 = 20,
         SDMB = 21,
-        UWB = 22
+        UWB = 22,
+        C20001X,
+        SDMBSE,
+        UWBINDOOR
     }
 
     // Demodulation device

@@ -4,7 +4,8 @@ namespace RALNOZA.TILib.WCNTester
     /// This enum has its own Null member; FORWARD_ERROR_CORRECTION uses NONE = -1 for the same
     /// idea.
     /// </summary>
-    public enum CodingType { BCC, LDPC, Null};
+    public enum CodingType { BCC, LDPC, Null,
+ Coding_OFDM};
 
     public enum BTPacketType
     {
@@ -18,7 +19,9 @@ namespace RALNOZA.TILib.WCNTester
         /// CW, BT_Longest and BT_OFF are not Bluetooth packet types in the DH1/DH3/DH5 sense; they
         /// sit in the same enum as extra modes.
         /// </summary>
-        CW = 0x63, BT_Longest = 0x30, BT_OFF = 0x31, 
+        CW = 0x63, BT_Longest = 0x30, BT_OFF = 0x31,
+        DM1,
+        DM3, 
     }
 
     public enum CfoEstimationOption
@@ -34,6 +37,9 @@ namespace RALNOZA.TILib.WCNTester
     {
         preambleOnly = 1,
         fullpacketEstimate = 3,
+        LTSEQUENCE,
+        LTSIGNAL,
+        NORMAL,
     }
 
     public enum BTTestType
@@ -78,12 +84,14 @@ namespace RALNOZA.TILib.WCNTester
 
     public enum FM_VSG_RDS_STATE { RDS_OFF, RDS_ON}
 
-    public enum FM_AUDIOCAPTURESOURCE { LP_AIM=0, WCNSS_AUDIO_LOGS }
+    public enum FM_AUDIOCAPTURESOURCE { LP_AIM=0, WCNSS_AUDIO_LOGS,
+ UPRED_FILE }
 
     public enum FM_VSG_STEREO_STATE { STEREO_OFF, STEREO_ON}
 
     public enum FM_VSG_INTERFERER_STATE { INTERFERER_MOD_OFF, INTERFERER_MOD_ON}
-    public enum ACPChannelOption { ThreeChannels, AllChannels }
+    public enum ACPChannelOption { ThreeChannels, AllChannels,
+ Channel21 }
 
     public enum ACPChannelMode { LOW,MID,HIGH }
 
@@ -189,8 +197,11 @@ namespace RALNOZA.TILib.WCNTester
         /// Chain_5 is 16, the next free bit, but none of the named combinations include it.
         /// </summary>
         Chain_5 = 16,
+        eChainMask0,
     }
-    public enum DsssEvmMeasurementMethod { Standard1999, Standard2007, Standard2016 }
+    public enum DsssEvmMeasurementMethod { Standard1999, Standard2007, Standard2016,
+ DSSS_DraftStd802_11_2012_05_1_Rev_Method,
+ MIN_IDEAL }
     public enum ChainOrStream
     {
         Stream,Chain

@@ -5,7 +5,8 @@ namespace RALNOZA.TILib.WCNTester
         CLASS_A,
         CLASS_B,
         CLASS_C,
-        CLASS_D
+        CLASS_D,
+        WLAN_P_TRANSMIT_POWER_CLASS_E
     }
 
 }

@@ -1,0 +1,89 @@
+using System;
+using RALNOZA.TILib.CustomException;
+using RALNOZA.TILib.ResourceManager;
+using RALNOZA.TILib.SignalGenerator;
+using RALNOZATILib.Tests;
+using Xunit;
+
+namespace RALNOZATILibSignalGenerator.Tests
+{
+    /// <summary>
+    /// Signal generators as the ResourceManager creates them from a configuration, on a stand-in
+    /// VISA instrument that keeps what the driver writes and answers queries from it.
+    /// </summary>
+    public class SignalGeneratorTests
+    {
+        private ISignalGenerator Create(string model, string options)
+        {
+            Bench.Load(Bench.Visa32Instrument("SG", model, "095_ralnozatilibsignalgenerator.dll", Bench.NewResource()));
+            var sg = (ISignalGenerator)ResourceManager.GetAnInstrument("SG", this);
+            Write("*ESR 0");
+            Write(":DIAG:INF:OPT " + options);
+            return sg;
+        }
+
+        private void Write(string command)
+        {
+            ResourceManager.WriteString("SG", command + "\n", this);
+        }
+
+        private string Query(string query)
+        {
+            Write(query);
+            return ResourceManager.ReadString("SG", 0, this).TrimEnd('\n');
+        }
+
+        [Fact]
+        public void SetsFrequencyLevelAndOutputAndReadsTheFrequencyBack()
+        {
+            var sg = Create("AgilentN5182A", "503,UNT");
+            sg.AmplitudeUnits = SGAmplitudeUnits.DBM;
+
+            sg.SetFrequency(2.412, SGFrequencyUnits.GHz);
+            sg.SetAmplitude(-25.5);
+            sg.EnableRFOutput(true);
+
+            Assert.IsType<SG_AgilentN5182A>(sg);
+            Assert.Equal("2.412GHz", Query(":FREQ:FIX?"));
+            Assert.Equal("-25.50DBM", Query(":POW?"));
+            Assert.Equal("ON", Query(":OUTP:STAT?"));
+            Write(":FREQ:FIX 915000000");
+            Assert.Equal(915, sg.GetFrequency(SGFrequencyUnits.MHz));
+        }
+
+        [Fact]
+        public void ModulatesOnlyWithTheModulationOption()
+        {
+            var sg = Create("AgilentN5182A", "503");
+            Assert.Throws<InstrumentException>(() => sg.SetModulationType(SGModulationType.AM));
+
+            Write(":DIAG:INF:OPT 503,UNT");
+            sg.SetModulationType(SGModulationType.FM);
+            Assert.Equal("ON", Query(":SOUR:FM:STAT?"));
+        }
+
+        [Theory]
+        [InlineData("503", 3.5, false)]
+        [InlineData("506", 3.5, true)]
+        [InlineData("", 1.0, true)]
+        [InlineData("506", 0.00009, false)]
+        public void TakesOnlyAFrequencyInTheRangeItsOptionsGive(string options, double ghz, bool taken)
+        {
+            var sg = Create("AgilentN5182A", options);
+
+            Exception e = Record.Exception(() => sg.SetFrequency(ghz, SGFrequencyUnits.GHz));
+
+            if (taken) Assert.Null(e); else Assert.IsType<ArgumentOutOfRangeException>(e);
+        }
+
+        [Fact]
+        public void ReportsAnErrorTheInstrumentFlagsInItsStatusRegister()
+        {
+            var sg = Create("AgilentN5182A", "503");
+            Write("*ESR 16");   // execution error
+
+            var e = Assert.Throws<InstrumentException>(() => sg.EnableRFOutput(false));
+            Assert.Contains("0x10", e.Message);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using RALNOZA.TILib.CustomException;
+using RALNOZA.TILib.ResourceManager;
+using RALNOZA.TILib.SpectrumAnalyzer;
+using RALNOZATILib.Tests;
+using Xunit;
+
+namespace RALNOZATILibSpectrumAnalyzer.Tests
+{
+    /// <summary>
+    /// A spectrum analyzer as the ResourceManager creates it from a configuration, on a stand-in
+    /// VISA instrument; what the analyzer "measures" is put into the instrument's state beforehand.
+    /// </summary>
+    public class SpectrumAnalyzerTests
+    {
+        private ISpectrumAnalyzer Create()
+        {
+            Bench.Load(Bench.Visa32Instrument("SA", "RS_FSQ26", "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
+            return (ISpectrumAnalyzer)ResourceManager.GetAnInstrument("SA", this);
+        }
+
+        private void Write(string command)
+        {
+            ResourceManager.WriteString("SA", command + "\n", this);
+        }
+
+        private string Query(string query)
+        {
+            Write(query);
+            return ResourceManager.ReadString("SA", 0, this).TrimEnd('\n');
+        }
+
+        [Fact]
+        public void ConfiguresTheSweepAndReadsThePeakMarker()
+        {
+            var sa = Create();
+            Write("CALC:MARK1:X 2412100000");
+            Write("CALC:MARK1:Y -31.5");
+
+            sa.SetCenterFreq(2412, SAFrequencyUnit.MHZ);
+            sa.SetRefLevel(-10);
+            sa.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NEXT_PEAK, 0, SAFrequencyUnit.HZ);
+
+            Assert.IsType<SA_RS_FSQ26>(sa);
+            Assert.Equal("2412MHz", Query("FREQ:CENT?"));
+            Assert.Equal("-10", Query("DISP:TRAC:Y:RLEV?"));
+            Assert.Equal("ON", Query("CALC:MARK:MAX:AUTO?"));
+            Assert.Equal(2412100000, sa.GetMarkerFreq());
+            Assert.Equal(-31.5, sa.GetMarkerLevel());
+        }
+
+        [Fact]
+        public void RefusesAMarkerOffsetItCannotSearch()
+        {
+            var sa = Create();
+            Assert.Throws<ArgumentOutOfRangeException>(() => sa.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.HalfSpan, 0, SAFrequencyUnit.HZ));
+        }
+
+        [Fact]
+        public void ReportsAnErrorFromTheInstrumentQueue()
+        {
+            var sa = (ISpectrumAnalyzer_OneButtonMeasurement)Create();
+            Write("NOSUCH:HEADER?");   // the instrument queues -113, undefined header
+
+            var e = Assert.Throws<InstrumentException>(() => sa.ConfigureMeasureOff());
+            Assert.Contains("-113", e.Message);
+        }
+    }
+}
