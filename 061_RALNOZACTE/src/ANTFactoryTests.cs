@@ -7,7 +7,7 @@ using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.SignalGenerator;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
 
 namespace RALNOZA.CTE
@@ -16,25 +16,25 @@ namespace RALNOZA.CTE
     public class ANTFactoryTests
     {
         #region Parameters
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Test instrument configuration file",
-                      DisplayHint=DisplayHints.Filename,
+                      DisplayHint=DisplayHints.FILE,
                       TestList="SetInstrumentConfigFileName")]
         public string InstrConfigFileName
         {
             get { return instrConfigFilename;  }
             set { instrConfigFilename = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Station calibration data file",
-                      DisplayHint=DisplayHints.Filename,
+                      DisplayHint=DisplayHints.FILE,
                       TestList="SetCalibrationFileName")]
         public string CalibrationFileName
         {
             get { return calibrationFileName; }
             set { calibrationFileName = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
               Description = "Instrument resource name in the instrument configuration file",
               TestList="SetResourceForISpectrumAnalyzer_OneButtonMeasurement, SetResourceForISignalGenerator_arb")]
         public string ResourceName
@@ -42,7 +42,7 @@ namespace RALNOZA.CTE
             get { return resourceName; }
             set { resourceName = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Transmit frequency offset from 2400 MHz",
                       TestList = "ChannelPower, Sensitivity",
                       UnitOfMeasure = "MHz")]
@@ -51,7 +51,7 @@ namespace RALNOZA.CTE
             get { return frequencyOffset; }
             set {frequencyOffset = value;}
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Channel bandwidth",
                       TestList = "ChannelPower",
                       UnitOfMeasure = "MHz")]
@@ -60,7 +60,7 @@ namespace RALNOZA.CTE
             get { return bandwidth; }
             set { bandwidth = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Transmit path name",
                       TestList = "ChannelPower")]
         public string TxPathName
@@ -68,7 +68,7 @@ namespace RALNOZA.CTE
             get { return txPathName; }
             set { txPathName = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "ARB file name on signal generator",
                       TestList = "Sensitivity")]
         public string ArbFileName
@@ -76,7 +76,7 @@ namespace RALNOZA.CTE
             get { return arbFileName; }
             set { arbFileName = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Sample rate of arb file",
                       ParentName = "ArbFileName",
                       TestList = "Sensitivity",
@@ -86,7 +86,7 @@ namespace RALNOZA.CTE
             get { return sampleRate; }
             set { sampleRate = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Receive path name",
                       TestList = "Sensitivity")]
         public string RxPathName
@@ -94,7 +94,7 @@ namespace RALNOZA.CTE
             get { return rxPathName; }
             set { rxPathName = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Initial power step",
                       ParentName = "FinePowerStep",
                       TestList = "Sensitivity",
@@ -104,7 +104,7 @@ namespace RALNOZA.CTE
             get { return coarsePowerStep; }
             set { coarsePowerStep = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Final power step",
                       TestList = "Sensitivity",
                       UnitOfMeasure = "dBm")]
@@ -113,7 +113,7 @@ namespace RALNOZA.CTE
             get { return finePowerStep; }
             set { finePowerStep = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Power value at which search starts",
                       ParentName = "FinePowerStep",
                       TestList = "Sensitivity",
@@ -123,7 +123,7 @@ namespace RALNOZA.CTE
             get { return startPower; }
             set { startPower = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Power value at which search stops",
                       ParentName = "FinePowerStep",
                       TestList = "Sensitivity",
@@ -133,7 +133,7 @@ namespace RALNOZA.CTE
             get { return stopPower; }
             set { stopPower = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Packet rate in Hz",
                       ParentName = "Packets",
                       TestList = "ChannelPower, Sensitivity",
@@ -143,7 +143,7 @@ namespace RALNOZA.CTE
             get { return packetRate; }
             set { packetRate = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Total number of packets to Tx/Rx. 0 indicates continuous test",
                       TestList = "ChannelPower, Sensitivity")]
         public ushort Packets
@@ -151,7 +151,7 @@ namespace RALNOZA.CTE
             get { return packets; }
             set { packets = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Total number of packets to Tx/Rx for initial search with coarse step size",
                       ParentName = "Packets",
                       TestList = "Sensitivity")]
@@ -160,7 +160,7 @@ namespace RALNOZA.CTE
             get { return coarsePackets; }
             set { coarsePackets = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Device number field of device address",
                       ParentName = "Packets",
                       TestList = "ChannelPower, Sensitivity")]
@@ -169,7 +169,7 @@ namespace RALNOZA.CTE
             get { return deviceNumber; }
             set { deviceNumber = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Device type field of device address",
                       ParentName = "Packets",
                       TestList = "ChannelPower, Sensitivity")]
@@ -178,7 +178,7 @@ namespace RALNOZA.CTE
             get { return deviceType; }
             set { deviceType = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Transmission type field of device address",
                       ParentName = "Packets",
                       TestList = "ChannelPower, Sensitivity")]
@@ -187,7 +187,7 @@ namespace RALNOZA.CTE
             get { return transmissionType; }
             set { transmissionType = value; }
         }
-        [QTMParameter(Direction = ParameterIOType.Readable | ParameterIOType.Writable,
+        [QTMParameter(IOType = ParameterIOType.Input,
                       Description = "Data payload in the expected packet in hex format",
                       ParentName = "Packets",
                       TestList = "ChannelPower, Sensitivity")]
@@ -285,9 +285,9 @@ namespace RALNOZA.CTE
             return retVal;
         }
         [QTMTest]
+        [QTMParameter(ArgumentName = "targetType",
+                       Description = "Target Type APQ or MSM")]
         public bool ConnectPhone(
-            [QTMParameter(Name = "targetType",
-                           Description = "Target Type APQ or MSM")]
             Phone.TargetType targetType)
         {
             try

@@ -82,7 +82,7 @@ namespace RALNOZA.CTE.FmFactoryTests
             double maxLeftSNR = -99.9;
             double maxRightSNR = -99.9;
 
-            FM_AUDIOCAPTURESOURCE captureSource = FM_AUDIOCAPTURESOURCE.ANALOG;
+            FM_AUDIOCAPTURESOURCE captureSource = FM_AUDIOCAPTURESOURCE.LP_AIM;
             double durationMs = 500;
             string filePath = @"C:\Talvavan\"; 
             try
@@ -104,12 +104,12 @@ namespace RALNOZA.CTE.FmFactoryTests
                 // captures are not overwritten.
                 string fileSuffix = String.Format("{0}_{1}", fileName, remeasureCount);
 
-                if (captureSource == FM_AUDIOCAPTURESOURCE.ANALOG)
+                if (captureSource == FM_AUDIOCAPTURESOURCE.LP_AIM)
                 {
                     // capture analog audio
                     FMTestBox.MeasureRxStereoSNR(fileSuffix, out tempLeftSNR, out tempRightSNR);
                 }
-                else if (captureSource == FM_AUDIOCAPTURESOURCE.DIGITAL)
+                else if (captureSource == FM_AUDIOCAPTURESOURCE.WCNSS_AUDIO_LOGS)
                 {
                     // capture digital audio thru Diag API, and write audio buffers to wav file
                     string wavFilename = filePath + fileSuffix + ".wav"; ;
@@ -196,7 +196,7 @@ namespace RALNOZA.CTE.FmFactoryTests
             double maxLeftTHD = 999.9;
             double maxRightTHD = 999.9;
 
-            FM_AUDIOCAPTURESOURCE captureSource = FM_AUDIOCAPTURESOURCE.ANALOG;
+            FM_AUDIOCAPTURESOURCE captureSource = FM_AUDIOCAPTURESOURCE.LP_AIM;
             double durationMs = 500;
             string filePath = @"C:\Talvavan\"; 
             try
@@ -219,12 +219,12 @@ namespace RALNOZA.CTE.FmFactoryTests
                 string fileSuffix = String.Format("{0}_{1}", fileName, remeasureCount);
 
 
-                if (captureSource == FM_AUDIOCAPTURESOURCE.ANALOG)
+                if (captureSource == FM_AUDIOCAPTURESOURCE.LP_AIM)
                 {
                     // capture analog audio
                     FMTestBox.MeasureRxStereoTHD(fileSuffix, out tempLeftTHD, out tempRightTHD);
                 }
-                else if (captureSource == FM_AUDIOCAPTURESOURCE.DIGITAL)
+                else if (captureSource == FM_AUDIOCAPTURESOURCE.WCNSS_AUDIO_LOGS)
                 {
                     // capture digital audio thru Diag API, and write audio buffers to wav file
                     string wavFilename = filePath + fileSuffix + ".wav"; ;
@@ -293,7 +293,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMParameter(ArgumentName = "RFLevel", DefaultValue = "-20", UnitOfMeasure = "dBm", Description = "Input Power Level at DUT")]
         [QTMParameter(ArgumentName = "Enable", UnitOfMeasure = "NA", DefaultValue = "False",
         Description = "Enables/Disables RF output",
-        DisplayHint = DisplayHints.None)]
+        DisplayHint = DisplayHints.NORMAL)]
 
         public bool Util_EnableCWVSG(double RFLevel, UInt32 FrequencyKhz, bool Enable)
         {
@@ -320,11 +320,11 @@ namespace RALNOZA.CTE.FmFactoryTests
 
             try
             {
-                FM_AUDIOCAPTURESOURCE captureSource = FM_AUDIOCAPTURESOURCE.ANALOG;
+                FM_AUDIOCAPTURESOURCE captureSource = FM_AUDIOCAPTURESOURCE.LP_AIM;
                 double durationMs = 500;
                 string filePath;
                 FMTestBox.GetAudioMeasurementConfig(out captureSource, out durationMs, out filePath);
-                if (captureSource == FM_AUDIOCAPTURESOURCE.DIGITAL)
+                if (captureSource == FM_AUDIOCAPTURESOURCE.WCNSS_AUDIO_LOGS)
                 {
                     DigitalAudioCapture = 1;
                 }
@@ -373,7 +373,7 @@ namespace RALNOZA.CTE.FmFactoryTests
                 // Mono tests use a fixed 22.5 kHz deviation regardless of the parameters.
                 UInt32 totalFmDeviationHz = 22500;
                 QTALogMgr.Log(string.Format("Deviation:\t{0} Hz", totalFmDeviationHz));
-                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.DISABLED;
+                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_NONE;
 
                 // Path loss is added to the requested level so that the level at the DUT matches
                 // carrierPowerdBm after the station path.
@@ -397,7 +397,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMTest]
         [QTMParameter(ArgumentName = "carrierFreqKHz", DefaultValue = "92500", UnitOfMeasure = "kHz", Description = "RF Frequency")]
         [QTMParameter(ArgumentName = "preEmphasis", DefaultValue = "PRE_EMPHASIS_75US", UnitOfMeasure = "us", Description = "Time Constant of Pre-emphasis filter",
-                DisplayHint = DisplayHints.Toggle)]
+                DisplayHint = DisplayHints.CHECK)]
         [QTMParameter(ArgumentName = "audioToneFreqHz", DefaultValue = "1000", UnitOfMeasure = "Hz", Description = "Audio Frequency")]
         [QTMParameter(ArgumentName = "carrierPowerdBm", DefaultValue = "-50.0", UnitOfMeasure = "dBm", Description = "Input Power Level at DUT")]
         [QTMParameter(ArgumentName = "pilotDeviationHz", DefaultValue = "6750", UnitOfMeasure = "Hz", Description = "Pilot Deviation")]
@@ -433,7 +433,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMTest]
         [QTMParameter(ArgumentName = "carrierFreqKHz", DefaultValue = "92500", UnitOfMeasure = "kHz", Description = "RF Frequency")]
         [QTMParameter(ArgumentName = "preEmphasis", DefaultValue = "PRE_EMPHASIS_75US", UnitOfMeasure = "us", Description = "Time Constant of Pre-emphasis filter",
-                DisplayHint = DisplayHints.Toggle)]
+                DisplayHint = DisplayHints.CHECK)]
         [QTMParameter(ArgumentName = "rdsTransmitString", DefaultValue = "OBVIRO-RDS", Description = "RDS Transmit String")]
         [QTMParameter(ArgumentName = "audioToneFreqHz", DefaultValue = "1000", UnitOfMeasure = "Hz", Description = "Audio Frequency")]
         [QTMParameter(ArgumentName = "carrierPowerdBm", DefaultValue = "-80.0", UnitOfMeasure = "dBm", Description = "Input Power Level at DUT")]
@@ -504,7 +504,7 @@ namespace RALNOZA.CTE.FmFactoryTests
                 UInt32 totalFmDeviationHz = 22500;
                 QTALogMgr.Log(string.Format("Deviation:\t{0} Hz", totalFmDeviationHz));
 
-                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.DISABLED;
+                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_NONE;
 
                 double stationCalPathloss = QTAStationCalMgr.GetPathLoss(FMStationCalPathname, carrFreqMHz);
                 double correctedCarrierPower = carrierPowerdBm + stationCalPathloss;
@@ -539,7 +539,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMParameter(ArgumentName = "carrierPowerdBm", DefaultValue = "-47.0", UnitOfMeasure = "dBm", Description = "Input Power Level at DUT")]
         [QTMParameter(ArgumentName = "carrierFreqKHz", DefaultValue = "92500", UnitOfMeasure = "kHz", Description = "RF Frequency")]
         [QTMParameter(ArgumentName = "stereo", DefaultValue = "False", UnitOfMeasure = "boolean",
-                    Description = "Enable Stereo Pilot?", DisplayHint = DisplayHints.Radio)]
+                    Description = "Enable Stereo Pilot?", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter(ArgumentName = "pilotDeviationHz", DefaultValue = "6750", UnitOfMeasure = "Hz", Description = "Pilot Deviation")]
         [QTMParameter(ArgumentName = "totalFmDeviationHz", DefaultValue = "22500", UnitOfMeasure = "Hz", Description = "Total Deviation")]
         [QTMParameter("SNR", " ", "57", "99", "dB", "Audio SNR; lower limit must be specified in the QSPR test tree")]
@@ -587,7 +587,7 @@ namespace RALNOZA.CTE.FmFactoryTests
                 }
                 QTALogMgr.Log(string.Format("Deviation:\t{0} Hz", totalFmDeviationHz));
 
-                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.DISABLED;
+                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_NONE;
 
                 double stationCalPathloss = QTAStationCalMgr.GetPathLoss(FMStationCalPathname, carrFreqMHz);
                 double correctedCarrierPower = carrierPowerdBm + stationCalPathloss;
@@ -652,7 +652,7 @@ namespace RALNOZA.CTE.FmFactoryTests
                 QTALogMgr.Log(string.Format("RF Power:\t{0:F} dBm", carrierPowerdBm));
                 UInt32 totalFmDeviationHz = 22500;
                 QTALogMgr.Log(string.Format("Deviation:\t{0} Hz", totalFmDeviationHz));
-                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.DISABLED;
+                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_NONE;
 
                 double stationCalPathloss = QTAStationCalMgr.GetPathLoss(FMStationCalPathname, carrFreqMHz);
                 double correctedCarrierPower = carrierPowerdBm + stationCalPathloss;
@@ -683,7 +683,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMParameter(ArgumentName = "carrierPowerdBm", DefaultValue = "-47.0", UnitOfMeasure = "dBm", Description = "Input Power Level at DUT")]
         [QTMParameter(ArgumentName = "carrierFreqKHz", DefaultValue = "92500", UnitOfMeasure = "kHz", Description = "RF Frequency")]
         [QTMParameter(ArgumentName = "stereo", DefaultValue = "False", UnitOfMeasure = "boolean",
-                    Description = "Enable Stereo Pilot?", DisplayHint = DisplayHints.Radio)]
+                    Description = "Enable Stereo Pilot?", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter(ArgumentName = "pilotDeviationHz", DefaultValue = "6750", UnitOfMeasure = "Hz", Description = "Pilot Deviation")]
         [QTMParameter(ArgumentName = "totalFmDeviationHz", DefaultValue = "75000", UnitOfMeasure = "Hz", Description = "Total Deviation")]
         [QTMParameter("THD_percent", " ", "0", "0.8", "%", "Audio THD; upper limit must be specified in the QSPR test tree")]
@@ -731,7 +731,7 @@ namespace RALNOZA.CTE.FmFactoryTests
                 QTALogMgr.Log(string.Format("Deviation:\t{0} Hz", totalFmDeviationHz));
                 QTALogMgr.Log(string.Format("Audio tone freq:\t{0} Hz", audioToneFreqHz));
 
-                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.DISABLED;
+                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_NONE;
 
                 double stationCalPathloss = QTAStationCalMgr.GetPathLoss(FMStationCalPathname, carrFreqMHz);
                 double correctedCarrierPower = carrierPowerdBm + stationCalPathloss;
@@ -829,7 +829,7 @@ namespace RALNOZA.CTE.FmFactoryTests
                 UInt32 totalFmDeviationHz = 22500;
                 QTALogMgr.Log(string.Format("Deviation:\t{0} Hz", totalFmDeviationHz));
 
-                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.DISABLED;
+                FM_PREEMPHASIS preEmphasis = FM_PREEMPHASIS.PRE_EMPHASIS_NONE;
 
                 double stationCalPathloss = QTAStationCalMgr.GetPathLoss(FMStationCalPathname, carrFreqMHz);
                 double correctedCarrierPower = PowerStart + stationCalPathloss;
@@ -956,7 +956,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMParameter(ArgumentName = "rdsDeviationHz", DefaultValue = "2000", UnitOfMeasure = "Hz", Description = "RDS Deviation")]
         [QTMParameter(ArgumentName = "totalFmDeviationHz", DefaultValue = "75000", UnitOfMeasure = "Hz", Description = "Total Deviation")]
         [QTMParameter(ArgumentName = "preEmphasis", DefaultValue = "PRE_EMPHASIS_75US", UnitOfMeasure = "us", Description = "Time Constant of Pre-emphasis filter",
-                    DisplayHint = DisplayHints.Toggle)]
+                    DisplayHint = DisplayHints.CHECK)]
         [QTMParameter(ArgumentName = "rdsTransmitString", DefaultValue = "OBVIRO-RDS", Description = "RDS Transmit String")]
         [QTMParameter(ArgumentName = "audioToneFreqHz", DefaultValue = "1000", UnitOfMeasure = "Hz", Description = "Audio Frequency")]
         [QTMParameter(ArgumentName = "MinNumBlocks", DefaultValue = "5000", UnitOfMeasure = "count", Description = "Min # of Blocks for BLER calculation")]
@@ -1168,7 +1168,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "InstrumentConfigFilename", DisplayHint = DisplayHints.FilePicker)]
+        [QTMParameter(ArgumentName = "InstrumentConfigFilename", DisplayHint = DisplayHints.FILE)]
         public bool SetInstrumentConfigFile(out string errorMessage, string InstrumentConfigFilename)
         {
             try
@@ -1192,7 +1192,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "CalibrationFilename", DisplayHint = DisplayHints.FilePicker)]
+        [QTMParameter(ArgumentName = "CalibrationFilename", DisplayHint = DisplayHints.FILE)]
         public void SetStationCalibrationFile(out string errorMessage, string CalibrationFilename)
         {
             errorMessage = "";
@@ -1229,7 +1229,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         }
 
         [QTMTest(Description = "This test initializes FM non-signaling tester and also configures RF port routing for external configuration based on global variable MULTIPLEX_MANAGER_CONFIG_FILE")]
-        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.None, Description = "Resource ID from instrument config file")]
+        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.NORMAL, Description = "Resource ID from instrument config file")]
         public bool ConnectToFmTester(out string errorMessage, string ResourceID)
         {
 
@@ -1257,14 +1257,14 @@ namespace RALNOZA.CTE.FmFactoryTests
                     {
                         //external routing manager is not defined in enviorement
                         //so use default routing found in config file   
-                        FMTestBox.SetRFPortRouting(RFPortRouting.DEFAULT_IN_CONFIG);
+                        FMTestBox.SetRFPortRouting(RFPortRouting.USE_CFG_FILE_OPTCONFIG);
                     }
                     else
                     {
                         //a global variable exists and we should leave routing to external manager
                         //so the driver will set "Apply" bit in RF client routing_structure so routing
                         // will not be overriden
-                        FMTestBox.SetRFPortRouting(RFPortRouting.EXTERNAL_ROUTING);
+                        FMTestBox.SetRFPortRouting(RFPortRouting.USE_EXTERNAL_ROUTING);
                     }
                 }
                 catch (System.NotImplementedException)
@@ -1298,8 +1298,8 @@ namespace RALNOZA.CTE.FmFactoryTests
         }
 
         [QTMTest(Description = "This tests set RF port routing for test equipment. This test sets routing to be used as mentiioned in config file or external routing manager")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "RFPortRouting", DisplayHint = DisplayHints.Toggle, Description = "RF port routing options", DefaultValue = "0", IOType = ParameterIOType.IN, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RFPortRouting", DisplayHint = DisplayHints.CHECK, Description = "RF port routing options", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         public bool SetRFPortRouting(out string errorMessage, RFPortRouting PortRouting)
         {
             errorMessage = "";
@@ -2384,7 +2384,7 @@ namespace RALNOZA.CTE.FmFactoryTests
         [QTMParameter("TxRightSNR", " ", "60", "99", "dBm", "TX Right Channel SNR")]
         [QTMParameter(ArgumentName = "carrierFreqKHz", DefaultValue = "92500", UnitOfMeasure = "kHz", Description = "RF Frequency")]
         [QTMParameter(ArgumentName = "deEmphasis", DefaultValue = "DE_EMPHASIS_75US", UnitOfMeasure = "us", Description = "Time Constant of De-emphasis filter to use in audio analysis",
-                    DisplayHint = DisplayHints.Toggle)]
+                    DisplayHint = DisplayHints.CHECK)]
         public bool FmTxTest_AudioStereoSNR(UInt32 carrierFreqKHz, FM_DEEMPHASIS deEmphasis, out double TxLeftSNR, out double TxRightSNR)
         {
             TxLeftSNR = 0;

@@ -9,7 +9,6 @@ using System.Threading;
 using System.IO;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.CTE.SDS.StationCalManager;
 
 namespace RALNOZA.TILib.DCPowerAnalyzer
 {
@@ -1378,7 +1377,7 @@ namespace RALNOZA.TILib.DCPowerAnalyzer
 
         #endregion "Graphical Functions "
         #region "Properites"
-        [QTMParameter(ParameterIOType.Out, Description = "Error Message")]
+        [QTMParameter(ParameterIOType.Output, Description = "Error Message")]
         public string ErrorMessage
         {
             get { return errorMessage; }
@@ -1399,7 +1398,7 @@ namespace RALNOZA.TILib.DCPowerAnalyzer
         #region "Init functions "
 
         [QTMTest]
-        [QTMParameter("testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WCNTesterConfig.xml", " ", " ", "", "WLAN Tester Config File name including path", DisplayHint = DisplayHints.Browseable)]
+        [QTMParameter("testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WCNTesterConfig.xml", " ", " ", "", "WLAN Tester Config File name including path", DisplayHint = DisplayHints.FILE)]
         [QTMParameter("DCPAResourceId", "N6705PowerAnalyzer", " ", " ", "", "Resource ID string for Power analyzer")]
         public bool ConnectToDCPA(string testerConfigFileName, string DCPAResourceId)
         {

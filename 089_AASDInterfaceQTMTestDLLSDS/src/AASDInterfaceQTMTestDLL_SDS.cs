@@ -7,7 +7,6 @@ using RALNOZA.QTMDotNetKernelInterface;       // QTM API methods for debug messa
 // Need to add the following references:
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.ResourceManager;
-using RALNOZA.TILib.InstrumentList;
 
 /*
  * Using SDS (Self Discovering Strings) which manages memory for 
@@ -47,7 +46,7 @@ namespace AASDInterfaceQTMTestDLL_SDS
         /// Set the Config File in the ResourceManager
         /// </summary>
         [QTMParameter(ParameterIOType.Input,
-            DisplayHint = DisplayHints.ConfigFile, TestList = "SetConfigFilename")]
+            DisplayHint = DisplayHints.FILE, TestList = "SetConfigFilename")]
         public string ConfigFileName
         {
             // The property is tied to the SetConfigFilename step through the QTMParameter

@@ -20,7 +20,7 @@ namespace AttenuatorInterfaceQTMTestDLL_SDS
         /// TestList ties this parameter to the SetConfigFilename step, which copies it into
         /// ResourceManager.
         /// </summary>
-        [QTMParameter(ParameterIOType.Input, DisplayHint = DisplayHints.Filename, TestList = "SetConfigFilename")]
+        [QTMParameter(ParameterIOType.Input, DisplayHint = DisplayHints.FILE, TestList = "SetConfigFilename")]
         public string ConfigFileName
         {
             set { configFilename = value; }

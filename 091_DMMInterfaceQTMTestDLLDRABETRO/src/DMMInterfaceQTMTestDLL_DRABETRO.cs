@@ -33,7 +33,7 @@ namespace DMMInterfaceQTMTestDLL_DRABETRO
         /// right file.
         /// </summary>
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter(QTMKernelInterface.ParameterIOType.Input,
-                                              DisplayHint = QTMKernelInterface.DisplayHints.Filenameopen,
+                                              DisplayHint = QTMKernelInterface.DisplayHints.FILE,
                                               TestList = "SetConfigFilename")]
         public string ConfigFileName { get { return configFilename; } set { configFilename = value; } }
 

@@ -25,7 +25,7 @@ namespace RFSWInterfaceQTMTestDLL_SDS
         /// The VisaResource display hint and the SetConfigFilename test list tie this input to
         /// SetConfigFilename(), which reads it.
         /// </summary>
-        [QTMParameter(ParameterIOType.Input, DisplayHint = DisplayHints.VisaResource, TestList = "SetConfigFilename")]
+        [QTMParameter(ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, TestList = "SetConfigFilename")]
         //****************************************
         public string ConfigFileName
         //****************************************

@@ -28,7 +28,7 @@ namespace WCNRFSWBoxInterfaceQTMTestDLL_SDS
 		/// Shown in the sequencer as a file-open browser and listed against the SetConfigFilename
 		/// test only.
 		/// </summary>
-		[QTMParameter(ParameterIOType.In, DisplayHint = DisplayHints.FileBrowserOpen, TestList = "SetConfigFilename")]
+		[QTMParameter(ParameterIOType.Input, DisplayHint = DisplayHints.FILE, TestList = "SetConfigFilename")]
 		public string ConfigFileName
 		{
 			get { return configFilename; }

@@ -358,13 +358,13 @@ namespace RFCalibration_CSharp
                         {
                            // Add the test parameter to the list for each test
                            rfCalServer.AddParameter(TestIndex, paramName, paramRealName,
-                              firstFieldName, firstFieldValue, nUserData);
+                              firstFieldName, firstFieldValue, nUserData.ToString());
                         }
                         else
                         {
                            // Add the test parameter to the list for each test
                            rfCalServer.AddParameter(TestIndex, paramName, paramRealName,
-                              "", "", nUserData);
+                              "", "", nUserData.ToString());
                         }
                     }
                 }

@@ -207,6 +207,28 @@ namespace RFCalibration_CSharp
         }
 
         /// <summary>
+        /// Routes the server's messages to the form, tagged with the DUT index. The handle made
+        /// here is the context the native server hands back to EventHandler.
+        /// </summary>
+        public void RegisterCallbacks(MainForm form, int iDUT_Index)
+        {
+            m_serverEvent.form = form;
+            m_serverEvent.iDUT_Index = iDUT_Index;
+            switch (m_mode)
+            {
+                case RFCalServerMode.COM:
+                    int cookie;
+                    System.Runtime.InteropServices.ComTypes.IConnectionPoint point;
+                    ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_RFCalCOM).FindConnectionPoint(typeof(SubSysRFCalibration_ServerLib._ICommonSuiteServerEvents).GUID, out point);
+                    point.Advise(m_serverEvent, out cookie);
+                    break;
+                case RFCalServerMode.DLL:
+                    stm_register_system_event_handler(m_iSTM, ref m_assemblyInfo, GCHandle.ToIntPtr(GCHandle.Alloc(this)), m_evt_handler);
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Takes effect only in DLL mode. In COM mode these values are dropped without an error.
         /// </summary>
         public void SetEnvironmentVar(string name, string value)

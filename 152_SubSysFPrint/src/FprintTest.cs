@@ -35,12 +35,12 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("comPort", "-1",
-            Description = "QPST COM port of device. Use -1 for auto detect", DisplayHint = DisplayHints.Normal)]
+            Description = "QPST COM port of device. Use -1 for auto detect", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("errorMsg", "",
-            Description = "Error message", DisplayHint = DisplayHints.Normal)]
+            Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         [QTMParameter("timeout", "30",
-            Description = "Timeout for response from Fingerprint FTM", UnitOfMeasure = "s", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout for response from Fingerprint FTM", UnitOfMeasure = "s", DisplayHint = DisplayHints.NORMAL)]
         public bool Connect(int comPort, double timeout, out string errorMsg)
         {
             errorMsg = "";
@@ -121,7 +121,7 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("errorMsg", "",
-            Description = "Error message", DisplayHint = DisplayHints.Normal)]
+            Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool Disconnect(out string errorMsg)
         {
@@ -151,10 +151,10 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         [QTMParameter("timeout", "10",
-            Description = "Timeout for response from Fingerprint FTM", UnitOfMeasure = "s", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout for response from Fingerprint FTM", UnitOfMeasure = "s", DisplayHint = DisplayHints.NORMAL)]
         public bool Reset(double timeout, out string ErrorMsg)
         {
             DateTime startTime = DateTime.Now;
@@ -186,13 +186,13 @@ namespace SubSysFPrint
 
         
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         
         [QTMParameter("Parameter", "",
-            Description = "Paramater to be set", DisplayHint = DisplayHints.Normal, DefaultValue = "-1")]
+            Description = "Paramater to be set", DisplayHint = DisplayHints.NORMAL, DefaultValue = "-1")]
         [QTMParameter("Value", "",
-            "New value for test parameter", DisplayHint = DisplayHints.Normal, DefaultValue = "10")]
+            "New value for test parameter", DisplayHint = DisplayHints.NORMAL, DefaultValue = "10")]
         public bool SetTestParameter(TestParameterID Parameter, ushort Value, out string ErrorMsg)
         {
 
@@ -221,12 +221,12 @@ namespace SubSysFPrint
 
         
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("SerialNumber", "",
-            Description = "Serial number of ASIC", DisplayHint = DisplayHints.Normal)]
+            Description = "Serial number of ASIC", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         [QTMParameter("ChipID", "",
-            Description = "Chip ID of ASIC", DisplayHint = DisplayHints.Normal)]
+            Description = "Chip ID of ASIC", DisplayHint = DisplayHints.NORMAL)]
         public bool DigitalTest(out String ErrorMsg, out String ChipID, out String SerialNumber)
         {
             DateTime startTime = DateTime.Now;
@@ -265,20 +265,20 @@ namespace SubSysFPrint
         }  
 
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         [QTMParameter("DBias", "",
-            Description = "DBias voltage used", DisplayHint = DisplayHints.Normal)]
+            Description = "DBias voltage used", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Q5", "",
-            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Q95", "",
-            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Median", "",
-            Description = "Median Pixel Voltage", DisplayHint = DisplayHints.Normal)]
+            Description = "Median Pixel Voltage", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("StdDev", "",
-            Description = "Standard deviation of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Standard deviation of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Timeout", "30",
-            Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         public bool TFTTest(out String ErrorMsg, out double DBias, out double Q5, out double Q95, out double Median, out double StdDev, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -322,19 +322,19 @@ namespace SubSysFPrint
         
         [QTMTest]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("RBias", "",
-            Description = "RBias voltage used", DisplayHint = DisplayHints.Normal)]
+            Description = "RBias voltage used", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Q5", "",
-            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Q95", "",
-            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Median", "",
-            Description = "Median Pixel Voltage", DisplayHint = DisplayHints.Normal)]
+            Description = "Median Pixel Voltage", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("StdDev", "",
-            Description = "Standard deviation of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Standard deviation of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Timeout", "30",
-            Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         public bool RxTest(out String ErrorMsg, out double RBias, out double Q5, out double Q95, out double Median, out double StdDev, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -377,17 +377,17 @@ namespace SubSysFPrint
 
         [QTMTest]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Q5", "",
-            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Q95", "",
-            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Quantile 5 of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Median", "",
-            Description = "Median Pixel Voltage", DisplayHint = DisplayHints.Normal)]
+            Description = "Median Pixel Voltage", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("StdDev", "",
-            Description = "Standard deviation of pixel voltages", DisplayHint = DisplayHints.Normal)]
+            Description = "Standard deviation of pixel voltages", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Timeout", "30",
-            Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         public bool TxTest( out String ErrorMsg, out double Q5, out double Q95, out double Median, out double StdDev, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -427,9 +427,9 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Timeout", "60",
-            Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool BGEstimation(out String ErrorMsg, double Timeout)
         {
@@ -459,12 +459,12 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("SNR", "",
-            "Signal over Noise Ratio (SNR)", DisplayHint = DisplayHints.Normal)]
+            "Signal over Noise Ratio (SNR)", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Timeout", "60",
-            Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         public bool ImageQualityTest(out String ErrorMsg, out double SNR, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -498,11 +498,11 @@ namespace SubSysFPrint
 
         [QTMTest]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]        
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]        
         [QTMParameter("Phase", "",
-            "Residual phase in rad", DisplayHint = DisplayHints.Normal)]
+            "Residual phase in rad", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Timeout", "60",
-            Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+            Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         public bool PsfPhaseTest(out String ErrorMsg, out double phase, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -538,9 +538,9 @@ namespace SubSysFPrint
 
 
         [QTMParameter("Timeout", "60",
-        Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+        Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool BoostRegulationTest(out String ErrorMsg, double Timeout)
         {
@@ -567,9 +567,9 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("SensorID", "",
-            Description = "Sensor ID", DisplayHint = DisplayHints.Normal)]
+            Description = "Sensor ID", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool ReadSensorID(out String ErrorMsg, out String SensorID)
         {
@@ -607,15 +607,15 @@ namespace SubSysFPrint
 
         [QTMTest]
         [QTMParameter("Timeout", "30",
-       Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+       Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]        
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]        
         [QTMParameter("Phase", "",
-            Description = "PSF Phase", DisplayHint = DisplayHints.Normal)]
+            Description = "PSF Phase", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("Delay", "",
-            "PSF Initial Delay", DisplayHint = DisplayHints.Normal)]
+            "PSF Initial Delay", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("combined_phase", "",
-            "Cosinus of combined phase as absolute value", DisplayHint = DisplayHints.Normal)]
+            "Cosinus of combined phase as absolute value", DisplayHint = DisplayHints.NORMAL)]
         public bool PsfPhaseCalibration(out String ErrorMsg, out double Phase, out double initialDelay, out double combined_phase, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -672,9 +672,9 @@ namespace SubSysFPrint
 
         [QTMTest]
         [QTMParameter("Timeout", "5",
-        Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+        Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         public bool TemperatureTest( out String ErrorMsg, double Timeout)
         {
             DateTime startTime = DateTime.Now;
@@ -702,9 +702,9 @@ namespace SubSysFPrint
         }
 
         [QTMParameter("Timeout", "30",
-        Description = "Timeout in seconds", DisplayHint = DisplayHints.Normal)]
+        Description = "Timeout in seconds", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("ErrorMsg", "",
-        Description = "Error message", DisplayHint = DisplayHints.Normal)]
+        Description = "Error message", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool AutoInspectionTest( out String ErrorMsg, double Timeout)
         {
@@ -734,7 +734,7 @@ namespace SubSysFPrint
 
         [QTMTest]
         [QTMParameter("RawMode", "",
-            Description = "Selects the raw mode", DisplayHint = DisplayHints.Normal)]
+            Description = "Selects the raw mode", DisplayHint = DisplayHints.NORMAL)]
         public bool LivePreview(bool RawMode)
         {
             // The dialog runs modally and uses this instance, through testclass, for its scans. It
@@ -762,7 +762,7 @@ namespace SubSysFPrint
             // start test execution
             phone.FTM_SECURITY_ID_SENSOR_EXEC(out ftmStatus, (byte)testID);
             status = (FTMStatus)ftmStatus;
-            if (status != FTMStatus.Ok)
+            if (status != FTMStatus.SUCCESS)
             {
                 throw new Exception("FTM EXEC failed with status " + status);
             }
@@ -800,7 +800,7 @@ namespace SubSysFPrint
 
 
             status = (FTMStatus)ftmStatus;
-            if (status != FTMStatus.Ok)
+            if (status != FTMStatus.SUCCESS)
             {
                 throw new Exception("FTM Command failed with status " + status);
             }

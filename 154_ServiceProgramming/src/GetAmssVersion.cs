@@ -3,7 +3,6 @@ using RALNOZA.QTMDotNetKernelInterface;
 using QC.QMSLPhone;
 using ServiceProgramming;
 using System.Diagnostics;
-using StringOperation;
 
 namespace ServiceProgramming
 {
@@ -60,7 +59,7 @@ namespace ServiceProgramming
         #region input params
         /** Output parameters **/
         #region output params
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
             TestList = "GetVersion",
             Description = "AMSS Version",
             DefaultValue = "",
@@ -71,7 +70,7 @@ namespace ServiceProgramming
             set { swVersion = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
             TestList = "GetVersion",
             Description = "Compile Date",
             DefaultValue = "",

@@ -24,7 +24,7 @@ namespace ServiceProgramming
         }
 
          //QTM Test Parameters
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "NV_WriteItem, NV_ReadItem",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem, NV_ReadItem",
                           Description = "ID of NV item", DefaultValue = "", NumberOfElements = 1)]
         public int NV_ID
         {
@@ -32,7 +32,7 @@ namespace ServiceProgramming
             set { nvID = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "NV_WriteItem",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem",
                           Description = "NV Value to Write in Hex", DefaultValue = "", NumberOfElements = 1)]
         public String NV_InputValue
         {
@@ -40,8 +40,8 @@ namespace ServiceProgramming
             set { nvInputValue = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "NV_WriteItem, NV_ReadItem",
-                          Description = "NV Item Type ",DisplayHint=DisplayHints.COMBOBOX, 
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem, NV_ReadItem",
+                          Description = "NV Item Type ",DisplayHint=DisplayHints.ENUM_LIST, 
                           Constraints = "Hex;Char;")]
         public String NV_Type
         {
@@ -49,7 +49,7 @@ namespace ServiceProgramming
             set { nvType = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "NV_ReadItem",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "NV_ReadItem",
                           Description = "NV Value Read in Hex", DefaultValue = "", NumberOfElements = 1)]
         public String NV_OutputValue
         {
@@ -57,7 +57,7 @@ namespace ServiceProgramming
             set { nvOutputValue = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "NV_ReadItem",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_ReadItem",
                          Description = "Number of NV bytes to read", DefaultValue = "", NumberOfElements = 1)]
         public int NV_NumBytes
         {
@@ -65,7 +65,7 @@ namespace ServiceProgramming
             set { nvNumBytes = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "NV_WriteItem",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem",
                           Description = "Perform EFS Sync after write?", DefaultValue = "False", NumberOfElements = 1)]
         public bool EFS_Sync
         {
@@ -73,7 +73,7 @@ namespace ServiceProgramming
             set { nvEfsSync = value; }
         }
 
-          [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "NV_WriteItem, NV_EFSSync",
+          [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem, NV_EFSSync",
                           Description = "EFS Sync Timeout", DefaultValue = "10", NumberOfElements = 1)]
         public int EFS_SyncTimeout
         {

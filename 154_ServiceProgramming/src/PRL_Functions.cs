@@ -16,7 +16,7 @@ namespace ServiceProgramming
     class PRL_Functions
     {
         //Test Parameters
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "PRLUploadFile,PRLDownloadFile,ReadPRLVersion",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "PRLUploadFile,PRLDownloadFile,ReadPRLVersion",
                            Description = "PRL File name", DefaultValue = "", NumberOfElements = 1)]
         public String FileName
         {
@@ -24,7 +24,7 @@ namespace ServiceProgramming
             set { fileName = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "PRLUploadFile,PRLDownloadFile,ReadPRLVersion",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "PRLUploadFile,PRLDownloadFile,ReadPRLVersion",
                            Description = "PRL Full Path and filename", DefaultValue = "", NumberOfElements = 1)]
         public String PRLPathFileName
         {
@@ -32,7 +32,7 @@ namespace ServiceProgramming
             set { prlPathFileName = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "PRLUploadFile,PRLDownloadFile",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "PRLUploadFile,PRLDownloadFile",
                            Description = "SPC programmed in Device", DefaultValue = "000000", NumberOfElements = 1)]
         public String SPC
         {
@@ -40,7 +40,7 @@ namespace ServiceProgramming
             set { Spc = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "PRLUploadFile,PRLDownloadFile",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "PRLUploadFile,PRLDownloadFile",
                            Description = "Index of PRL NAM to work with", DefaultValue = "0", NumberOfElements = 1)]
         public int PRL_NAM_Index
         {
@@ -48,7 +48,7 @@ namespace ServiceProgramming
             set { prlNamIndex = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "PRLUploadFile,PRLDownloadFile",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "PRLUploadFile,PRLDownloadFile",
                           UnitOfMeasure = "")]
         public String ErrorMsg
         {
@@ -56,7 +56,7 @@ namespace ServiceProgramming
             set { errMsg = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "ReadPRLVersion",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "ReadPRLVersion",
                        UnitOfMeasure = "")]
         public int PRLVersion
         {

@@ -4,7 +4,6 @@ using QC.QMSLPhone;
 using ServiceProgramming;
 using System.Threading;
 using System.Diagnostics;
-using StringOperation;
 
 namespace ServiceProgramming
 {
@@ -18,7 +17,7 @@ namespace ServiceProgramming
 
         /** Input parameters **/
         #region input params
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
             TestList = "ConnnectToPhone, ResetPhone, DisconnectPhone,ConnectToPhoneAutoDetect, SetPhoneOffline",
             Description = "Delay to wait before returning from function",
             UnitOfMeasure = "ms",
@@ -33,7 +32,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Passed straight to the connect calls as their timeout, in seconds, 60 by default.
         /// </summary>
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
             TestList = "ConnnectToPhone, ConnectToPhoneAutoDetect",
             Description = "Timeout in sec",
             UnitOfMeasure = "sec",
@@ -46,7 +45,7 @@ namespace ServiceProgramming
         }
 
         /*COM Port on Input, this is the comport that will be connected to*/
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
             TestList = "ConnnectToPhone, SetActivePhone",
             Description = "Com Port the Phone is connected to",
             DefaultValue = "-1",
@@ -61,7 +60,7 @@ namespace ServiceProgramming
         
         /** Output parameters **/
         #region output params
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
             TestList = "ConnnectToPhone,ConnectToPhoneAutoDetect",
             Description = "Com Port the Phone is connected to",
             DefaultValue = "",
@@ -76,12 +75,12 @@ namespace ServiceProgramming
 
         /** Input parameters **/
         #region input params
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
                 TestList = "ChangeFTM_ModeRuntime",
                 Description = "Set to FTMRunTime mode",
                 DefaultValue = "true",
                 Constraints="true;false",
-                DisplayHint = DisplayHints.AsComboBox)]
+                DisplayHint = DisplayHints.ENUM_LIST)]
         public bool SetFTMRunTimeMode
         {
             get { return setFTMRunTimeMode; }

@@ -856,7 +856,7 @@ namespace ServiceProgramming
            }
        }
 
-       [QTMParameter(DisplayHint = DisplayHints.File, DefaultValue = "C:\\WP8\\Service_Provisioning", ArgumentName = "imageDirectory", Description = "Select DPP Type from drop down")]
+       [QTMParameter(DisplayHint = DisplayHints.FILE, DefaultValue = "C:\\WP8\\Service_Provisioning", ArgumentName = "imageDirectory", Description = "Select DPP Type from drop down")]
        public bool SetGlobalVariables(String imageDirectory)
        {
            bool bResult = false;

@@ -4,7 +4,6 @@ using RALNOZA.QTMDotNetKernelInterface;
 using QC.QMSLPhone;
 using ServiceProgramming;
 using System.Diagnostics;
-using StringOperation;
 using System.Windows.Forms;
 
 namespace ServiceProgramming
@@ -117,7 +116,7 @@ namespace ServiceProgramming
         }
 
         #region input params
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "Get AKey from UI?",
         DefaultValue = "0",
@@ -128,7 +127,7 @@ namespace ServiceProgramming
             set { manual = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "Serial Number",
         DefaultValue = "0",
@@ -139,7 +138,7 @@ namespace ServiceProgramming
             set { aKeyIn = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteAKeyESN",
         Description = "ESN of device",
         DefaultValue = "0",
@@ -150,7 +149,7 @@ namespace ServiceProgramming
             set { sESN = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteAKey",
         Description = "MEID of device",
         DefaultValue = "0",
@@ -161,7 +160,7 @@ namespace ServiceProgramming
             set { sMEID = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
                 TestList = "WriteAKey, WriteAKeyESN",
                 Description = "SPRINT: Calc AKEY Checksum from MEID if TRUE",
                 DefaultValue = "0",
@@ -173,7 +172,7 @@ namespace ServiceProgramming
         }
 
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "Generate AKEY using Random Number",
         DefaultValue = "0",
@@ -184,7 +183,7 @@ namespace ServiceProgramming
             set { bGenerateAKey = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "SPC used to unlock phone",
         DefaultValue = "000000",
@@ -197,7 +196,7 @@ namespace ServiceProgramming
         #endregion
 
         #region output params
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
         TestList = "WriteAKey",
         Description = "Pseudo ESN",
         DefaultValue = "0",
@@ -208,7 +207,7 @@ namespace ServiceProgramming
             set { rESN = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "Serial Number",
         DefaultValue = "0",
@@ -219,7 +218,7 @@ namespace ServiceProgramming
             set { aKey = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "Serial Number",
         DefaultValue = "0",
@@ -230,7 +229,7 @@ namespace ServiceProgramming
             set { eaKey = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Output,
+        [QTMParameter(ParameterIOType.Output,
         TestList = "WriteAKey, WriteAKeyESN",
         Description = "Serial Number",
         DefaultValue = "0",

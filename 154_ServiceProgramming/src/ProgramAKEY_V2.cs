@@ -17,7 +17,7 @@ namespace ServiceProgramming
     class ProgramAKEY_V2
     {
         //Test Parameters
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "WriteAKey",
                            Description = "Get AKey from UI/param?", DefaultValue = "0", NumberOfElements = 1)]
         public Boolean ManualEntry
         {
@@ -25,7 +25,7 @@ namespace ServiceProgramming
             set { manual = value; }
         }
 
-         [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "WriteAKey",
+         [QTMParameter(IOType = ParameterIOType.Input, TestList = "WriteAKey",
                            Description = "AKEY to use if ManualEntry == true. If blank a dialog pops up.", DefaultValue = "0", NumberOfElements = 1)]
         public String AKeyIn
          {
@@ -33,7 +33,7 @@ namespace ServiceProgramming
              set { aKeyIn = value; }
          }
 
-        [QTMParameter(IOType = ParameterIOType.INPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "WriteAKey",
                            Description = "SPC used to unlock phone", DefaultValue = "000000", NumberOfElements = 1)]
         public String UnLockSPC
         {
@@ -41,7 +41,7 @@ namespace ServiceProgramming
             set { unlockSpc = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "WriteAKey",
                            Description = "16 digit hex Akey", DefaultValue = "0", NumberOfElements = 1)]
         public String AKEY
         {
@@ -49,7 +49,7 @@ namespace ServiceProgramming
             set { aKey = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "WriteAKey",
                            Description = "20 digit dec Akey", DefaultValue = "0", NumberOfElements = 1)]
         public String EAKEY
         {
@@ -57,7 +57,7 @@ namespace ServiceProgramming
             set { eaKey = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "WriteAKey",
                            Description = "6 digit dec Checksum", DefaultValue = "0", NumberOfElements = 1)]
         public String CheckSum
         {
@@ -65,7 +65,7 @@ namespace ServiceProgramming
             set { checkSum = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "WriteAKey",
                            Description = "MEID used for Checksum", DefaultValue = "0", NumberOfElements = 1)]
         public String sMEID
         {
@@ -73,7 +73,7 @@ namespace ServiceProgramming
             set { sMeid = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, TestList = "WriteAKey",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "WriteAKey",
                            Description = "ESN used for Checksum", DefaultValue = "0", NumberOfElements = 1)]
         public String sESN
         {

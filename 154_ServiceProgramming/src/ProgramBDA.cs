@@ -98,7 +98,7 @@ namespace ServiceProgramming
         /// <returns>Status of Pattern match</returns>
         private bool GetLogAndPullDataFromResp(byte cmdFTM, byte paramFTMResp, int returnValSize, out byte[] returnVal)
         {
-            LogMessage msg;
+            DiagLogMessage msg;
             const int maxPollingCount = 10;
             bool isPattMatch = false;
 
@@ -369,7 +369,7 @@ namespace ServiceProgramming
             bool functionStatus = true;
             byte[] bdasendvalue = new byte[6];
             byte[] rawReturnValue = new byte[6];
-            byte retVal;
+            bool retVal;
             byte bdaLength = 6;
             String bdareturnstring = "";
 
@@ -685,7 +685,7 @@ namespace ServiceProgramming
         /// <summary>
         /// A string based parameter or output value
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "000000", NumberOfElements = 1, Description = "Bluetooth Address (BDA) value to write")]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "000000", NumberOfElements = 1, Description = "Bluetooth Address (BDA) value to write")]
         public string BDAIn
         {
             get { return bdaIn; }
@@ -695,7 +695,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Used to determine which Log Code to look for.
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "WriteBDA, ReadBDA", DefaultValue = "True", NumberOfElements = 1, Description = "Used to determine correct Log Code.  Legacy Mode True == Log Code 0x117C, False == Log Code 0x1366")]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteBDA, ReadBDA", DefaultValue = "True", NumberOfElements = 1, Description = "Used to determine correct Log Code.  Legacy Mode True == Log Code 0x117C, False == Log Code 0x1366")]
         public bool LegacyMode
         {
             get { return legacyMode; }
@@ -704,7 +704,7 @@ namespace ServiceProgramming
         /// <summary>
         /// A oolean based parameter or output value
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "False", NumberOfElements = 1, Description = "Get BDA from UI?")]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "False", NumberOfElements = 1, Description = "Get BDA from UI?")]
         public bool ManualEntry
         {
             get { return manual; }
@@ -714,14 +714,14 @@ namespace ServiceProgramming
         /// <summary>
         /// Boolean to validate write operation
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "False", NumberOfElements = 1, Description = "validate number written?")]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "False", NumberOfElements = 1, Description = "validate number written?")]
         public bool Validate
         {
             get { return validate; }
             set { validate = value; }
         }
 
-        [QTMParameter(ParameterIOType.In, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "False", NumberOfElements = 1, Description = "flag to restrict Write Once operation")]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteBDA, WriteBDA_ADV", DefaultValue = "False", NumberOfElements = 1, Description = "flag to restrict Write Once operation")]
         public bool WriteOnce
         {
             get { return writeOnce; }
@@ -731,7 +731,7 @@ namespace ServiceProgramming
         /// <summary>
         /// A string based parameter or output value
         /// </summary>
-        [QTMParameter(ParameterIOType.Out, TestList = "WriteBDA, ReadBDA, WriteBDA_ADV, ReadBDA_ADV", DefaultValue = "", NumberOfElements = 1, Description = "BDA written to phone")]
+        [QTMParameter(ParameterIOType.Output, TestList = "WriteBDA, ReadBDA, WriteBDA_ADV, ReadBDA_ADV", DefaultValue = "", NumberOfElements = 1, Description = "BDA written to phone")]
         public string BDA
         {
             get { return sBda; }
@@ -776,7 +776,7 @@ namespace ServiceProgramming
         /// <summary>
         /// directory path name to be created
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EFSCreateDirectory,EFSRemoveDirectory,EFSRemoveTree,EFSVerifyDirectory", DefaultValue = "", NumberOfElements = 1, Description = "Directory name")]
+        [QTMParameter(ParameterIOType.Input, TestList = "EFSCreateDirectory,EFSRemoveDirectory,EFSRemoveTree,EFSVerifyDirectory", DefaultValue = "", NumberOfElements = 1, Description = "Directory name")]
         public string DirectoryName
         {
             get { return dirName; }
@@ -787,7 +787,7 @@ namespace ServiceProgramming
         /// <summary>
         /// file name along with path
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EFSWriteFile,EFSDeleteFile", DefaultValue = "",NumberOfElements=1,
+        [QTMParameter(ParameterIOType.Input, TestList = "EFSWriteFile,EFSDeleteFile", DefaultValue = "",NumberOfElements=1,
             Description="File name")]
         public string FileName
         {
@@ -804,7 +804,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Read file on EFS with entire path
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EFSReadFile, EFSWriteFile,EFS_Get_NvItem,EFS_Put_NvItem", DefaultValue = "", NumberOfElements=1,
+        [QTMParameter(ParameterIOType.Input, TestList = "EFSReadFile, EFSWriteFile,EFS_Get_NvItem,EFS_Put_NvItem", DefaultValue = "", NumberOfElements=1,
             Description="EFS Full Path and filename")]
         public string EFSPathFileName
         {
@@ -822,7 +822,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Local File name to be saved after reading EFS file
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EFSReadFile, EFS_Put_NvItem,EFS_Get_NvItem", DefaultValue = "C:\\",DisplayHint=DisplayHints.DisplayFilename,
+        [QTMParameter(ParameterIOType.Input, TestList = "EFSReadFile, EFS_Put_NvItem,EFS_Get_NvItem", DefaultValue = "C:\\",DisplayHint=DisplayHints.FILE,
             Description="Local File name to save EFS file to")]
         public string LocalPathFileName
         {
@@ -839,7 +839,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Length of efs file
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EFS_Get_NvItem", DefaultValue = "4", NumberOfElements=1,
+        [QTMParameter(ParameterIOType.Input, TestList = "EFS_Get_NvItem", DefaultValue = "4", NumberOfElements=1,
             Description="Number of bytes for EFS NV Item")]
         public byte EfsFileLength
         {
@@ -850,7 +850,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Flag to invert the directory verification result
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EFSVerifyDirectory",Description="Invert Logic used.  True = Invert, False = No Invert.  Flag defining if Pass or Fail returned if directry exists or not", DefaultValue = "False", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "EFSVerifyDirectory",Description="Invert Logic used.  True = Invert, False = No Invert.  Flag defining if Pass or Fail returned if directry exists or not", DefaultValue = "False", NumberOfElements = 1)]
         public bool InvertLogic
         {
             get { return invertLogic; }
@@ -860,7 +860,7 @@ namespace ServiceProgramming
         /// <summary>
         /// EFS_Tree file golden backup name
        /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "EfsCreateGoldenBackup", Description = "File path where to store Golden EFS copy", DefaultValue = "C:\\Talvavan\\")]
+        [QTMParameter(ParameterIOType.Input, TestList = "EfsCreateGoldenBackup", Description = "File path where to store Golden EFS copy", DefaultValue = "C:\\Talvavan\\")]
         public string EFS_GoldenBackup
         {
             get { return efsGoldFile; }
@@ -870,7 +870,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Checksum of file read from phone
         /// </summary>
-        [QTMParameter(ParameterIOType.Out, TestList = "EFSReadFile", Description = "Checksum of file read from EFS", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "EFSReadFile", Description = "Checksum of file read from EFS", NumberOfElements = 1)]
         public string FileCheckSum
         {
             get { return fileCheckSum; }

@@ -65,22 +65,22 @@ namespace ServiceProgramming
         }
 
         #region input params
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteDMUKey",
         Description = "DMUKey file path and name",
         DefaultValue = @"C:\Program Files\Qualcomm\UNDP\Databases\10.Key",
-        DisplayHint = DisplayHints.AsFilenameOpen)]
+        DisplayHint = DisplayHints.FILE)]
         public String DMUKeyFile
         {
             get { return dmuKeyFile; }
             set { dmuKeyFile = value; }
         }
 
-        [QTMParameterAttribute(ParameterIOType.Input,
+        [QTMParameter(ParameterIOType.Input,
         TestList = "WriteERI",
         Description = "ERI file path and name",
         DefaultValue = @"C:\Program Files\Qualcomm\UNDP\Databases\ERI.bin",
-        DisplayHint = DisplayHints.AsFilenameOpen)]
+        DisplayHint = DisplayHints.FILE)]
         public String ERIFile
         {
             get { return eriFile; }

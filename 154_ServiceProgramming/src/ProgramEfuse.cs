@@ -106,7 +106,7 @@ namespace ServiceProgramming
         /// </summary>
         [QTMParameter(ParameterIOType.Input,
             TestList = "WriteFuses_V2,ReadFuses_V2",
-            DisplayHint = DisplayHints.CMProgramBehavior,
+            DisplayHint = DisplayHints.CONSTRAINTS,
             Description = "The Chain number to access",
             Constraints = "CONFIG_FUSE;OEM_KEY;DEBUG_ENABLE;PTE")]
 

@@ -25,7 +25,7 @@ namespace ServiceProgramming
 
         string unlockSpc;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "ReadIMSI,WriteIMSI,ReadMDN,WriteMDN,ReadNAI,WriteNAI,EnableNAIProfile,ReadNAIProfileEnable,ReadNAIPassword,WriteNAIPassword,ReadNAIActiveProfile,WriteNAIActiveProfile",
         Description = "SPC used to unlock phone",
         DefaultValue = "000000",
@@ -45,7 +45,7 @@ namespace ServiceProgramming
 
         int naiIndex;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "EnableNAIProfile,ReadIMSI,WriteIMSI,ReadMDN,WriteMDN,ReadNAI,WriteNAI,ReadNAIPassword,WriteNAIPassword",
         Description = "Index of NAI",
         DefaultValue = "",
@@ -65,7 +65,7 @@ namespace ServiceProgramming
 
         string dirNum;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteMDN",
         Description = "Directory Number",
         DefaultValue = "",
@@ -85,7 +85,7 @@ namespace ServiceProgramming
 
         bool default_Format;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteMDN",
         Description = "Flag whether MDN is fixed or follows Default format(e.g. Default is 000000xxxx where last four digits are from ESN)",
         DefaultValue = "False",
@@ -105,7 +105,7 @@ namespace ServiceProgramming
 
         string dirNumOut;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "WriteMDN,ReadMDN",
         Description = "Directory Number",
         DefaultValue = "",
@@ -125,7 +125,7 @@ namespace ServiceProgramming
 
         string pcsDirNumOut;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadMDN",
         Description = "PCS Directory Number",
         DefaultValue = "",
@@ -145,7 +145,7 @@ namespace ServiceProgramming
 
         string dpESN;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "WriteMDN",
         Description = "PsuedoESN in Decimal",
         DefaultValue = "0",
@@ -165,7 +165,7 @@ namespace ServiceProgramming
 
         int naiActiveProfile_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAIActiveProfile",
         Description = "NAI Profile to set as active",
         DefaultValue = "0",
@@ -185,7 +185,7 @@ namespace ServiceProgramming
 
         int naiActiveProfile;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAIActiveProfile",
         Description = "The active NAI Profile",
         DefaultValue = "",
@@ -205,7 +205,7 @@ namespace ServiceProgramming
 
         string nai_name_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "NAI Profile Name",
         DefaultValue = "",
@@ -225,7 +225,7 @@ namespace ServiceProgramming
 
         bool naiActive_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "flag to set NAI Profile as active profile",
         DefaultValue = "false",
@@ -244,7 +244,7 @@ namespace ServiceProgramming
 
         bool naiProfileEnabled_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "EnableNAIProfile, WriteNAI",
         Description = "NAI Profile Enable Flag",
         DefaultValue = "false",
@@ -264,7 +264,7 @@ namespace ServiceProgramming
 
         bool usePrefix;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "Define wheter to use prefix or just NAI DOMAIN IN exclusively",
         DefaultValue = "false",
@@ -283,7 +283,7 @@ namespace ServiceProgramming
 
         bool useTetheredPrefix;
         [QTMParameter(
-            IOType = ParameterIOType.IN,
+            IOType = ParameterIOType.Input,
             TestList = "WriteNAI",
             Description = "Define wheter to use prefix or just NAI TETHERED DOMAIN IN exclusively",
             DefaultValue = "false",
@@ -303,7 +303,7 @@ namespace ServiceProgramming
 
         string nai_domain_prefix_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "NAI domain prefix.  Will prepend string domain input param before @",
         DefaultValue = "",
@@ -322,7 +322,7 @@ namespace ServiceProgramming
 
         string nai_tethered_domain_prefix_in;
         [QTMParameter(
-            IOType = ParameterIOType.IN,
+            IOType = ParameterIOType.Input,
             TestList = "WriteNAI",
             Description = "NAI Tethered domain prefix.  Will prepend string domain input param before @",
             DefaultValue = "",
@@ -341,7 +341,7 @@ namespace ServiceProgramming
 
         string nai_domain_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "NAI domain.  Will prepend with PREFIX input param",
         DefaultValue = " @hcm.carrier.example",
@@ -360,7 +360,7 @@ namespace ServiceProgramming
 
         string nai_tethered_domain_in;
         [QTMParameter(
-           IOType = ParameterIOType.IN,
+           IOType = ParameterIOType.Input,
            TestList = "WriteNAI",
            Description = "NAI Tethered domain.  Will prepend with PREFIX input param",
            DefaultValue = " @hcm.carrier.example",
@@ -381,7 +381,7 @@ namespace ServiceProgramming
 
         bool mn_ha_spi_enable_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "",
         DefaultValue = "",
@@ -401,7 +401,7 @@ namespace ServiceProgramming
 
         string mn_ha_spi_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "",
         DefaultValue = "",
@@ -421,7 +421,7 @@ namespace ServiceProgramming
 
         bool mn_aaa_spi_enable_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "",
         DefaultValue = "",
@@ -441,7 +441,7 @@ namespace ServiceProgramming
 
         string mn_aaa_spi_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "",
         DefaultValue = "",
@@ -461,7 +461,7 @@ namespace ServiceProgramming
 
         string nai_ha_password_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAIPassword",
         Description = "NAI Password (MN_HA_Shared Secret)",
         DefaultValue = "",
@@ -481,7 +481,7 @@ namespace ServiceProgramming
 
         string nai_aaa_password_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAIPassword",
         Description = "NAI Password (MN_AAA_Shared Secret)",
         DefaultValue = "",
@@ -501,7 +501,7 @@ namespace ServiceProgramming
 
         bool rev_tunnel_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "",
         DefaultValue = "",
@@ -521,7 +521,7 @@ namespace ServiceProgramming
 
         string home_addr_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "Mobile IP Address",
         DefaultValue = "0.0.0.0",
@@ -541,7 +541,7 @@ namespace ServiceProgramming
 
         string primary_ha_addr_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "Primary HA Address",
         DefaultValue = "255.255.255.255",
@@ -561,7 +561,7 @@ namespace ServiceProgramming
 
         string secondary_ha_addr_in;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteNAI",
         Description = "Secondary HA Address",
         DefaultValue = "255.255.255.255",
@@ -581,7 +581,7 @@ namespace ServiceProgramming
 
         string nai_name_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "NAI Profile Name",
         DefaultValue = "",
@@ -601,7 +601,7 @@ namespace ServiceProgramming
 
         bool naiActive;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "Flag stating whether the NAI Profile is the active one",
         DefaultValue = "",
@@ -620,7 +620,7 @@ namespace ServiceProgramming
 
         bool naiProfileEnabled;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAIProfileEnable,ReadNAI",
         Description = "NAI Profile Enable Flag",
         DefaultValue = "",
@@ -642,7 +642,7 @@ namespace ServiceProgramming
 
         int nai_length_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "NAI",
         DefaultValue = "",
@@ -662,7 +662,7 @@ namespace ServiceProgramming
 
         string nai_domain_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "NAI",
         DefaultValue = "",
@@ -682,7 +682,7 @@ namespace ServiceProgramming
 
         bool mn_ha_spi_enable_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "",
         DefaultValue = "",
@@ -702,7 +702,7 @@ namespace ServiceProgramming
 
         string mn_ha_spi_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "",
         DefaultValue = "",
@@ -722,7 +722,7 @@ namespace ServiceProgramming
 
         bool mn_aaa_spi_enable_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "",
         DefaultValue = "",
@@ -742,7 +742,7 @@ namespace ServiceProgramming
 
         string mn_aaa_spi_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "",
         DefaultValue = "",
@@ -762,7 +762,7 @@ namespace ServiceProgramming
 
         string nai_ha_password_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAIPassword",
         Description = "NAI Password (MN_HA_Shared Secret)",
         DefaultValue = "",
@@ -782,7 +782,7 @@ namespace ServiceProgramming
 
         string nai_aaa_password_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAIPassword",
         Description = "NAI Password (MN_AAA_Shared Secret)",
         DefaultValue = "",
@@ -802,7 +802,7 @@ namespace ServiceProgramming
 
         bool rev_tunnel_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "",
         DefaultValue = "",
@@ -822,7 +822,7 @@ namespace ServiceProgramming
 
         string home_addr_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "Home Address",
         DefaultValue = "",
@@ -842,7 +842,7 @@ namespace ServiceProgramming
 
         string primary_ha_addr_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "Primary HA Address",
         DefaultValue = "",
@@ -862,7 +862,7 @@ namespace ServiceProgramming
 
         string secondary_ha_addr_out;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadNAI",
         Description = "Secondary HA Address",
         DefaultValue = "",
@@ -882,7 +882,7 @@ namespace ServiceProgramming
         
         string imsi;
         [QTMParameter(
-        IOType = ParameterIOType.IN,
+        IOType = ParameterIOType.Input,
         TestList = "WriteIMSI",
         Description = "IMSI to write to phone",
         DefaultValue = "",
@@ -902,7 +902,7 @@ namespace ServiceProgramming
 
         string imsi_len;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "Length of IMSI",
         DefaultValue = "",
@@ -922,7 +922,7 @@ namespace ServiceProgramming
 
         string mcc;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "Country Code from MSID",
         DefaultValue = "",
@@ -942,7 +942,7 @@ namespace ServiceProgramming
 
         string eleven_twelve;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "11_12",
         DefaultValue = "",
@@ -962,7 +962,7 @@ namespace ServiceProgramming
 
         string imsi_s;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "IMSI",
         DefaultValue = "",
@@ -982,7 +982,7 @@ namespace ServiceProgramming
 
         string min1;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "Last 7 digits of IMSI",
         DefaultValue = "",
@@ -1002,7 +1002,7 @@ namespace ServiceProgramming
 
         string min2;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "Area code of IMSI",
         DefaultValue = "",
@@ -1022,7 +1022,7 @@ namespace ServiceProgramming
 
         string accol;
         [QTMParameter(
-        IOType = ParameterIOType.OUT,
+        IOType = ParameterIOType.Output,
         TestList = "ReadIMSI,WriteIMSI",
         Description = "Last Digit of IMSI",
         DefaultValue = "",
@@ -1042,7 +1042,7 @@ namespace ServiceProgramming
 
         string errMsg;
         [QTMParameter(
-           IOType = ParameterIOType.OUT,
+           IOType = ParameterIOType.Output,
            TestList = "ReadNAI,WriteNAI,ReadNAIActiveProfile,WriteNAIActiveProfile",
            UnitOfMeasure = "")]
         public string ErrorMsg

@@ -26,7 +26,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Holds the read in PseudoESN value
         /// </summary>        
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadPseudoESN, GeneratePseudoESN", Description="", DefaultValue = "0", NumberOfElements=1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadPseudoESN, GeneratePseudoESN", Description="", DefaultValue = "0", NumberOfElements=1)]
         public string PseudoESN
         {
             get

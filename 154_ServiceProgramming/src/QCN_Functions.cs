@@ -25,7 +25,7 @@ namespace ServiceProgramming
         /// <summary>
         /// NV Definition File Name for filtered QCN download
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "FilteredQCNCreateFile", Description = "NV Definition File name", DefaultValue = "", DisplayHint = DisplayHints.FileBrowser)]
+        [QTMParameter(ParameterIOType.Input, TestList = "FilteredQCNCreateFile", Description = "NV Definition File name", DefaultValue = "", DisplayHint = DisplayHints.FILE)]
         public string NVDefFileName
         {
             get
@@ -43,7 +43,7 @@ namespace ServiceProgramming
         /// <summary>
         /// NV Filter File Name for filtered QCN download
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "FilteredQCNCreateFile", Description = "NV Filter File name", DefaultValue = "", DisplayHint = DisplayHints.FileBrowser)]
+        [QTMParameter(ParameterIOType.Input, TestList = "FilteredQCNCreateFile", Description = "NV Filter File name", DefaultValue = "", DisplayHint = DisplayHints.FILE)]
         public string NVFilterFileName
         {
             get
@@ -61,7 +61,7 @@ namespace ServiceProgramming
         /// <summary>
         /// QCNFileName to Create or to Restore to device
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "QCNCreateFile,QCNRestoreFile,GetQCNNvItemCount", Description = "QCN File name", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QCNCreateFile,QCNRestoreFile,GetQCNNvItemCount", Description = "QCN File name", DefaultValue = "", NumberOfElements = 1)]
         public string FileName
         {
             get
@@ -79,7 +79,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Serial Number used for QCN filename.
         /// </summary>
-        [QTMParameter(IOType = ParameterIOType.In, TestList = "QCNCreateFile, FilteredQCNCreateFile", UnitOfMeasure = "", DefaultValue = "")]
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "QCNCreateFile, FilteredQCNCreateFile", UnitOfMeasure = "", DefaultValue = "")]
         public string SerialNumber
         {
             get
@@ -97,7 +97,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Path to QCN File to create or to restore to device.
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "QCNCreateFile,QCNRestoreFile,GetQCNNvItemCount,FilteredQCNCreateFile", Description = "QCN Full Path and filename", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QCNCreateFile,QCNRestoreFile,GetQCNNvItemCount,FilteredQCNCreateFile", Description = "QCN Full Path and filename", DefaultValue = "", NumberOfElements = 1)]
         public string QCNPathFileName
         {
             get
@@ -115,7 +115,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Use specific file name
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "QCNCreateFile", Description = "Specify whether to use specific filename.  Setting to false will use serial number ", DefaultValue = "true", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QCNCreateFile", Description = "Specify whether to use specific filename.  Setting to false will use serial number ", DefaultValue = "true", NumberOfElements = 1)]
         public bool UseSpecificFilename
         {
             get
@@ -133,7 +133,7 @@ namespace ServiceProgramming
         /// <summary>
         /// SPC programmed in device
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "QCNCreateFile,QCNRestoreFile", Description = "SPC programmed in Device", DefaultValue = "000000", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QCNCreateFile,QCNRestoreFile", Description = "SPC programmed in Device", DefaultValue = "000000", NumberOfElements = 1)]
         public string SPC
         {
             get
@@ -151,7 +151,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Used to indicate whether to timestamp the filename.
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "QCNCreateFile, FilteredQCNCreateFile", Description = "Specify whether to add timestamp to filename.", DefaultValue = "true", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QCNCreateFile, FilteredQCNCreateFile", Description = "Specify whether to add timestamp to filename.", DefaultValue = "true", NumberOfElements = 1)]
         public bool AddTimestamp
         {
             get
@@ -169,7 +169,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Specify whether to skip reset after QCN download.
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "QCNCreateFile,QCNRestoreFile", Description = "Specify whether to skip reset after QCN download", DefaultValue = "true", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QCNCreateFile,QCNRestoreFile", Description = "Specify whether to skip reset after QCN download", DefaultValue = "true", NumberOfElements = 1)]
         public bool SkipReset
         {
             get
@@ -187,7 +187,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Expected number of NV items in the specified QCN file.
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "GetQCNNvItemCount", Description = "number of NV Items expected in good QCN file", DefaultValue = "0", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "GetQCNNvItemCount", Description = "number of NV Items expected in good QCN file", DefaultValue = "0", NumberOfElements = 1)]
         public int ExpectedNVItemCount
         {
             get
@@ -205,7 +205,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Actual number of NV items read from the specified QCN file.
         /// </summary>
-        [QTMParameter(ParameterIOType.Out, TestList = "GetQCNNvItemCount", Description = "number of NV Items read from specified QCN file", DefaultValue = "0", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "GetQCNNvItemCount", Description = "number of NV Items read from specified QCN file", DefaultValue = "0", NumberOfElements = 1)]
         public int ActualNVItemCount
         {
             get
@@ -223,7 +223,7 @@ namespace ServiceProgramming
         /// <summary>
         /// QCN File name out
         /// </summary>
-        [QTMParameter(ParameterIOType.Out, TestList = "QCNCreateFile, FilteredQCNCreateFile", Description = "Final QCN File name", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "QCNCreateFile, FilteredQCNCreateFile", Description = "Final QCN File name", DefaultValue = "", NumberOfElements = 1)]
         public string FileName_Out
         {
             get
@@ -241,7 +241,7 @@ namespace ServiceProgramming
         /// <summary>
         /// Error message from QCN method (if failed).
         /// </summary>
-        [QTMParameter(IOType = ParameterIOType.Out, TestList = "QCNCreateFile,QCNLoadFile,GetQCNNvItemCount, FilteredQCNCreateFile",
+        [QTMParameter(IOType = ParameterIOType.Output, TestList = "QCNCreateFile,QCNLoadFile,GetQCNNvItemCount, FilteredQCNCreateFile",
            UnitOfMeasure = "")]
         public string ErrorMsg
         {

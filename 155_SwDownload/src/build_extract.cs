@@ -1,5 +1,7 @@
 using System;
 using System.Xml.Serialization;
+using BUILD;
+using QTMDotNetKernelInterface;
 
 	#region [contentsType]
 

@@ -1135,7 +1135,9 @@ namespace ToneWizard
         /// </summary>
         private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if ((e.RowIndex == -1) | (e.ColumnIndex == -1))
+            // Mono raises this event also for the values Rows.Add(values) puts in a row, with no
+            // edit in progress; those pass through untouched as well.
+            if ((e.RowIndex == -1) | (e.ColumnIndex == -1) | (dataGridView1.EditingControl == null))
                 return;
 
             // PWR BOOST

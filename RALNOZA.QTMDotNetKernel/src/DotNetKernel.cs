@@ -310,6 +310,9 @@ namespace RALNOZA.QTMDotNetKernel
             }
             if (type.IsEnum)
                 return Enum.Parse(type, text.Trim(), true);
+            Type underlying = Nullable.GetUnderlyingType(type);
+            if (underlying != null)
+                return text.Trim().Length == 0 ? null : ConvertValue(text, underlying);
             return Convert.ChangeType(text.Trim(), type, CultureInfo.InvariantCulture);
         }
 

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Threading;
 using System.Collections;
-using RALNOZA.TILib.Bridge;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.SignalGenerator;
@@ -1406,11 +1405,11 @@ namespace RALNOZA.CalManager
 
 					//Setup Spec An
 					pSA.SetRefLevel(defSigGenLevel-defMinCalValue);
-					pSA.SetCenterFreq(Frequency,SAFrequencyUnit.MHz);
+					pSA.SetCenterFreq(Frequency,SAFrequencyUnit.MHZ);
 					pSA.SetSingleSweep();
 					// The marker is placed on the peak, so the reading is the strongest signal in
 					// the span, not necessarily at the set frequency.
-					pSA.SetMarker(SAAbsolutePosition.Peak, SAPositionOffset.Absolute, Frequency, SAFrequencyUnit.MHz);
+					pSA.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NONE, Frequency, SAFrequencyUnit.MHZ);
 					measurePower = pSA.GetMarkerLevel();
 
 

@@ -1,4 +1,3 @@
-using RALNOZA.TestService;
 
 namespace RALNOZA.TestResource
 {

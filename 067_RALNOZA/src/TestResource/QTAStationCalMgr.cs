@@ -321,7 +321,7 @@ namespace RALNOZA.TestResource
                     if (calSG == null)
                         throw new System.IO.InvalidDataException("Fail to get cal SigGen handle.");
                     // The generator is set to an unmodulated CW carrier for the loss measurement.
-                    calSG.SetModulationType(SGModulationType.CW);
+                    calSG.SetModulationType(SGModulationType.NONE);
                     calManager.ResetSG = false;
                     ISignalGenerator_CallBox cbBox = calSG as ISignalGenerator_CallBox;
                     if (cbBox != null)
@@ -331,9 +331,9 @@ namespace RALNOZA.TestResource
                         // diversity connector. A new callbox path needs a matching name pattern
                         // here, or the step throws.
                         if (CalPath.ToString().Contains("CBMain_") || CalPath.ToString().Contains("Jammer1_") || CalPath == QTAStationCalPath.CB_PM)
-                            cbBox.SetConnectorConfiguration(RALNOZA.TILib.SignalGenerator.ConnectionConfiguration.RFConverterRxMain);
+                            cbBox.SetConnectorConfiguration(RALNOZA.TILib.SignalGenerator.ConnectionConfiguration.CICO);
                         else if (CalPath.ToString().Contains("CBAux_") || CalPath.ToString().Contains("Jammer2_") || CalPath == QTAStationCalPath.GPS_GPSRX)
-                            cbBox.SetConnectorConfiguration(RALNOZA.TILib.SignalGenerator.ConnectionConfiguration.RFConverterRxDiv);
+                            cbBox.SetConnectorConfiguration(RALNOZA.TILib.SignalGenerator.ConnectionConfiguration.CIAO);
                         else
                             throw new System.Exception("Unsupported callbox path:" + CalPath.ToString());
                         cbBox.DisableInOutCorrection();
@@ -372,7 +372,7 @@ namespace RALNOZA.TestResource
                             double calSigGenLvl = calManager.GetCalSigGenLvl(CalPath.ToString());
                             pmBox.SetInputLevel(calSigGenLvl);
                         }
-                           calPM.SetSensorMode(PMSensorMode.Average);
+                           calPM.SetSensorMode(PMSensorMode.MAP);
                     }
                 }
                 else if (calInstrument.Contains("SA"))
@@ -406,7 +406,7 @@ namespace RALNOZA.TestResource
                                 case QTAStationCalPath.TX5_SA:
                                 case QTAStationCalPath.TX6_SA:
                                 case QTAStationCalPath.TX7_SA:
-                                    saBox.SetConnectorConfiguration(RALNOZA.TILib.SpectrumAnalyzer.ConnectionConfiguration.RFConverterTx);
+                                    saBox.SetConnectorConfiguration(RALNOZA.TILib.SpectrumAnalyzer.ConnectionConfiguration.CICO);
                                     break;
                                 default:
                                     throw new System.Exception("Unsupported callbox path:" + CalPath.ToString());
@@ -416,10 +416,10 @@ namespace RALNOZA.TestResource
 
                         // The analyzer is set to a fixed 5 MHz span with automatic bandwidths and
                         // 20 power averages, sweeping continuously while the manager reads it.
-                        calSA.SetFreqSpan(5, SAFrequencyUnit.MHz);
+                        calSA.SetFreqSpan(5, SAFrequencyUnit.MHZ);
                         calSA.SetResBWAuto();
                         calSA.SetVidBWAuto();
-                        calSA.SetAverageType(SAAverageType.Power);
+                        calSA.SetAverageType(SAAverageType.RMS);
                         calSA.SetNumAverage(20);
                         calSA.EnableAveraging(true);
                         calSA.SetContinuousSweep();
@@ -467,7 +467,7 @@ namespace RALNOZA.TestResource
         /// does no instrument setup, so the manager's own configuration has to cover it.
         /// </summary>
         [QTMTest]
-        [QTMParameter("CalPathGeneric", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NoDisplayHint, Description = "Calibration path name", DefaultValue = "Calibration Path Name", IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "CalPathGeneric", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Calibration path name", DefaultValue = "Calibration Path Name", IOType = ParameterIOType.Input)]
         public bool StationCalTestGeneric(string CalPathGeneric)
         {
             try
@@ -596,7 +596,7 @@ namespace RALNOZA.TestResource
         }
 
         [QTMTest]
-        [QTMParameter("CalPathGeneric", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NoDisplayHint, Description = "Calibration path name", DefaultValue = "Calibration Path Name", IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "CalPathGeneric", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Calibration path name", DefaultValue = "Calibration Path Name", IOType = ParameterIOType.Input)]
         public bool GetInstructionsGeneric(string CalPathGeneric)
         {
             try
@@ -702,7 +702,7 @@ namespace RALNOZA.TestResource
         /// <param name="IgnoreStepSizeMerge">Boolean to determine whether to merge calibration data with different step size</param>
         /// <returns>True or False</returns>
         [QTMTest]
-        [QTMParameter("IgnoreStepSizeMerge", DisplayHint = DisplayHints.None, Description = "If this parameters is true, it will not confirm with user to merge calibration data with different step size", DefaultValue = "True", IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "IgnoreStepSizeMerge", DisplayHint = DisplayHints.NORMAL, Description = "If this parameters is true, it will not confirm with user to merge calibration data with different step size", DefaultValue = "True", IOType = ParameterIOType.Input)]
         public bool Initialize(bool IgnoreStepSizeMerge)
         {
             try
@@ -1116,7 +1116,7 @@ namespace RALNOZA.TestResource
         }
 
         [QTMTest]
-        [QTMParameter("filename", Description = "QTA Cal File to convert", DefaultValue = "", DisplayHint = DisplayHints.File_Selector)]
+        [QTMParameter(ArgumentName = "filename", Description = "QTA Cal File to convert", DefaultValue = "", DisplayHint = DisplayHints.FILE)]
         public bool ConvertQtaCalFileToCalDB_NET(string filename)
         {
             try
@@ -1344,9 +1344,9 @@ namespace RALNOZA.TestResource
             string calSpecAnID = calManager.GetCalSpecAnID(CalPath.ToString());
             ISpectrumAnalyzer calSA =
               ResourceManager.GetAnInstrument(calSpecAnID, this) as ISpectrumAnalyzer;
-            calSA.SetFreqSpan(Set_Span, SAFrequencyUnit.MHz);
-            calSA.SetResBW(Set_BW, SAFrequencyUnit.KHz);
-            calSA.SetVidBW(Set_VID, SAFrequencyUnit.KHz);
+            calSA.SetFreqSpan(Set_Span, SAFrequencyUnit.MHZ);
+            calSA.SetResBW(Set_BW, SAFrequencyUnit.KHZ);
+            calSA.SetVidBW(Set_VID, SAFrequencyUnit.KHZ);
             calSA.SetRefLevel(Set_Ref_Level);
             return true;
         }
@@ -1354,14 +1354,14 @@ namespace RALNOZA.TestResource
 
         #region QTM Parameter Wrapper
 
-        [QTMParameter(TestList = "Initialize,SetStationCalDataFileName", Description = "Station cal data file name", DisplayHint = DisplayHints.File_Selector)]
+        [QTMParameter(TestList = "Initialize,SetStationCalDataFileName", Description = "Station cal data file name", DisplayHint = DisplayHints.FILE)]
         public string CalDataFileName
         {
             get { return StationCalDataFileName; }
             set { StationCalDataFileName = value; }
         }
 
-        [QTMParameter(TestList = "Initialize,SetStationCalDataFileName", Description = "Additional cal data file name for multi-phone case", DefaultValue = "", DisplayHint = DisplayHints.File_Selector)]
+        [QTMParameter(TestList = "Initialize,SetStationCalDataFileName", Description = "Additional cal data file name for multi-phone case", DefaultValue = "", DisplayHint = DisplayHints.FILE)]
         public string AuxCalDataFileName
         {
             get { return StationAuxCalDataFileName; }
@@ -1375,66 +1375,66 @@ namespace RALNOZA.TestResource
             }
         }
 
-        [QTMParameter(DefaultValue = "Cal_Cable", TestList = "GetLossValue,StationCalTest,GetInstructions,GetAdditionalLoss,SetAdditionalLoss", UnitOfMeasure = "", DisplayHint = DisplayHints.Within_Quotes + DisplayHints.Enumeration, NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "Cal_Cable", TestList = "GetLossValue,StationCalTest,GetInstructions,GetAdditionalLoss,SetAdditionalLoss", UnitOfMeasure = "", DisplayHint = DisplayHints.ENUM_LIST, NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public QTAStationCalPath CalPath { get { return calPath; } set { calPath = value; } }
 
-        [QTMParameter(DefaultValue = "RX0_CommonRX0", TestList = "AuxStationCalTest,GetAuxPathInstructions,GetAAuxPathAdditionalLoss,SetAuxPathAdditionalLoss", UnitOfMeasure = "", DisplayHint = DisplayHints.Within_Quotes + DisplayHints.Enumeration, NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "RX0_CommonRX0", TestList = "AuxStationCalTest,GetAuxPathInstructions,GetAAuxPathAdditionalLoss,SetAuxPathAdditionalLoss", UnitOfMeasure = "", DisplayHint = DisplayHints.ENUM_LIST, NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public QTAAuxCalPath AuxCalPath { get { return auxCalPath; } set { auxCalPath = value; } }
 
-        [QTMParameter(DefaultValue = "AdditionalLoss_RX0", TestList = "InputAdditionalLoss", UnitOfMeasure = "", DisplayHint = DisplayHints.Within_Quotes + DisplayHints.Enumeration, NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "AdditionalLoss_RX0", TestList = "InputAdditionalLoss", UnitOfMeasure = "", DisplayHint = DisplayHints.ENUM_LIST, NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public QTAAdditionalLossPath AddLossPath { get { return addLossPath; } set { addLossPath = value; } }
 
-        [QTMParameter(DefaultValue = "START;STOP;STEP", Description = "Start;Stop;Step", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "START;STOP;STEP", Description = "Start;Stop;Step", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public string SSSFREQ { get { return sssFreq; } set { sssFreq = value; } }
 
-        [QTMParameter(DefaultValue = "", Description = "Instrument Configure File Name", TestList = "Initialize", DisplayHint = DisplayHints.File_Selector, NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "", Description = "Instrument Configure File Name", TestList = "Initialize", DisplayHint = DisplayHints.FILE, NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public string InsConfigFileName { get { return insConfigFileName; } set { insConfigFileName = value; } }
 
-        [QTMParameter(DefaultValue = "", Description = "Start;Stop;Step", TestList = "Initialize", DisplayHint = DisplayHints.File_Selector, NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "", Description = "Start;Stop;Step", TestList = "Initialize", DisplayHint = DisplayHints.FILE, NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public string PathDefConfigFileName { get { return pathDefConfigFileName; } set { pathDefConfigFileName = value; } }
 
     // Note: The BandClass will be ignored for new 2.1 cal data format.
-        [QTMParameter(DefaultValue = "", Description = "Band Class List File Name", TestList = "Initialize", DisplayHint = DisplayHints.File_Selector, NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "", Description = "Band Class List File Name", TestList = "Initialize", DisplayHint = DisplayHints.FILE, NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public string BandClassListFileName { get { return bandClassListFileName; } set { bandClassListFileName = value; } }
 
-        [QTMParameter(DefaultValue = "0.0", TestList = "StationCalTest,AuxStationCalTest,StationCalTestGeneric,ConvertCsvToQtaCalFile,ConvertCsvToCalDB_NET", Description = "", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "0.0", TestList = "StationCalTest,AuxStationCalTest,StationCalTestGeneric,ConvertCsvToQtaCalFile,ConvertCsvToCalDB_NET", Description = "", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public double AdditionalLoss { get { return additionalLoss; } set { additionalLoss = value; } }
 
-        [QTMParameter(DefaultValue = "TRUE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "Flag to define whether to write path loss data", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "TRUE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "Flag to define whether to write path loss data", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public bool WritePathLossData { get { return writeLossData; } set { writeLossData = value; } }
 
-        [QTMParameter(DefaultValue = "FALSE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "Flag to define whether to validate path loss data", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "FALSE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "Flag to define whether to validate path loss data", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public bool ValidatePathLossData { get { return validatePathLossData; } set { validatePathLossData = value; } }
 
-        [QTMParameter(DefaultValue = "FALSE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "TRUE :Cleans Data File; FALSE: Keep the previous data", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "FALSE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "TRUE :Cleans Data File; FALSE: Keep the previous data", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public bool ClearDataFile
         {
             get { return clearDataFile; }
             set { clearDataFile = value; }
         }
 
-        [QTMParameter(DefaultValue = "FALSE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "TRUE :Cleans Data File; FALSE: Keep the previous data", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "FALSE", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss,StationCalTestGeneric", Description = "TRUE :Cleans Data File; FALSE: Keep the previous data", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public bool ClearPathFromFile
         {
             get { return clearPathFromFile; }
             set { clearPathFromFile = value; }
         }
-        [QTMParameter(DefaultValue = "0.00", TestList = "GetLossValue", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "0.00", TestList = "GetLossValue", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public double LossFreq { get { return lossFreq; } set { lossFreq = value; } }
 
-        [QTMParameter(DefaultValue = "BC0", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss", Description = "Drop Down BandClass List", NumberOfElements = 1, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(DefaultValue = "BC0", TestList = "StationCalTest,AuxStationCalTest,InputAdditionalLoss", Description = "Drop Down BandClass List", NumberOfElements = 1, IOType = ParameterIOType.Input)]
         public QTABandClassOption BandClass { get { return bandClass; } set { bandClass = value; } }
 
-        [QTMParameter(TestList = "RecordPathLossFromFile,RecordPathLossToFile,RecordPathLossToFileEnum,ConvertCsvToQtaCalFile,ConvertCsvToCalDB_NET", Description = "Full filename fo path loss csv file, each line format:freq, loss", DisplayHint = DisplayHints.File_Selector, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(TestList = "RecordPathLossFromFile,RecordPathLossToFile,RecordPathLossToFileEnum,ConvertCsvToQtaCalFile,ConvertCsvToCalDB_NET", Description = "Full filename fo path loss csv file, each line format:freq, loss", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
         public string PathLossFileName { get { return pathLossFileName; } set { pathLossFileName = value; } }
 
-        [QTMParameter(TestList = "RecordCalAntennaGainFromFile", Description = "Full filename fo cal antenna gain csv file, each line format:freq, loss", DisplayHint = DisplayHints.File_Selector, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(TestList = "RecordCalAntennaGainFromFile", Description = "Full filename fo cal antenna gain csv file, each line format:freq, loss", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
         public string CalAntGainFileName { get { return calAntGainFileName; } set { calAntGainFileName = value; } }
 
-        [QTMParameter(TestList = "ConvertHowlandCalFactorFile", Description = "Howland Cal Factor File Name", DisplayHint = DisplayHints.File_Selector, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(TestList = "ConvertHowlandCalFactorFile", Description = "Howland Cal Factor File Name", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
         public string HowlandCalFactorFileName { get { return calFactorFileName; } set { calFactorFileName = value; } }
 
-        [QTMParameter(TestList = "ConvertHowlandCalFactorFile,RecordPathLossFromFile,RecordPathLossToFile,RecordPathLossToFileEnum,ConvertCsvToQtaCalFile,ConvertCsvToCalDB_NET", Description = "CallTest RFCal Data XML File Name", DisplayHint = DisplayHints.File_Selector)]
+        [QTMParameter(TestList = "ConvertHowlandCalFactorFile,RecordPathLossFromFile,RecordPathLossToFile,RecordPathLossToFileEnum,ConvertCsvToQtaCalFile,ConvertCsvToCalDB_NET", Description = "CallTest RFCal Data XML File Name", DisplayHint = DisplayHints.FILE)]
         public string CallTestRFCalDataFileName { get { return rfCalDataFileName; } set { rfCalDataFileName = value; } }
 
         [QTMParameter(DefaultValue = "CDMA2K", TestList = "StationCalTest", Description = "Specifies which standard to activate on the call box when the call box is used as a power meter.")]

@@ -21,7 +21,7 @@ namespace DebugMessageTests
         /// Each method takes the trace window name as its argument. The attribute gives it a
         /// default when no value is supplied.
         /// </summary>
-        [QTMParameterAttribute(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
+        [QTMParameter(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
         public bool TPLExample(string tpl2WindowName)
         {
             // The filter list is sent before the test starts, so every name passed to
@@ -67,7 +67,7 @@ namespace DebugMessageTests
             return true;
         }
 
-        [QTMParameterAttribute(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
+        [QTMParameter(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
         public bool TPLExample2(string tpl2WindowName)
         {
 
@@ -118,15 +118,15 @@ namespace DebugMessageTests
             return true;
         }
 
-        [QTMParameterAttribute(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
-        [QTMParameterAttribute(ArgumentName = "fileName", DefaultValue = @"c:\temp\bbyl.tpl2")]
+        [QTMParameter(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
+        [QTMParameter(ArgumentName = "fileName", DefaultValue = @"c:\temp\bbyl.tpl2")]
         public bool SaveTPLToFile(string fileName, string tpl2WindowName)
         {
             DebugMessage.TPLSaveToFile(tpl2WindowName, fileName);
             return true;
         }
 
-        [QTMParameterAttribute(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
+        [QTMParameter(ArgumentName = "tpl2WindowName", DefaultValue = "TPL")]
         public bool cleartpl2(string tpl2WindowName)
         {
             // Only this window is cleared. Filters and tests on other windows are not touched.
@@ -134,7 +134,7 @@ namespace DebugMessageTests
             return true;
         }
 
-        [QTMParameterAttribute(ArgumentName = "tpl2WindowName", DefaultValue = "Example2")]
+        [QTMParameter(ArgumentName = "tpl2WindowName", DefaultValue = "Example2")]
         public bool Example2(string tpl2WindowName)
         {
             string[] filters = { "FILTER0", "FILTER1", "FILTER2", "FILTER3", "FILTER4", "FILTER5", "FILTER6", "FILTER7", "FILTER8" ,"FILTER9","FILTER10","FILTER11"};
@@ -172,7 +172,7 @@ namespace DebugMessageTests
             return true;
         }
 
-        [QTMParameterAttribute(ArgumentName = "tpl2WindowName", DefaultValue = "ErrorExample")]
+        [QTMParameter(ArgumentName = "tpl2WindowName", DefaultValue = "ErrorExample")]
         public bool ErrorExample(string tpl2WindowName)
         {
             string[] filters = { "FILTER0", "FILTER1", "FILTER2", "FILTER3", "FILTER4", "FILTER5", "FILTER6", "FILTER7" };

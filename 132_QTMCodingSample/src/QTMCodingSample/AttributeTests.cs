@@ -31,7 +31,7 @@ using RALNOZA.QTMDotNetKernelInterface;
 
             }
 
-            [QTMParameter(ParameterIOType.Input, DefaultValue = "5", TestList = "TestWithPropertyAsParameter,TestWithPropertyAndArgAsParameter", Description = "Property Used As Argument to test ", UnitOfMeasure = " ",Constraints=" ", DisplayHint=DisplayHints.Integer,NumberOfElements=1)]
+            [QTMParameter(ParameterIOType.Input, DefaultValue = "5", TestList = "TestWithPropertyAsParameter,TestWithPropertyAndArgAsParameter", Description = "Property Used As Argument to test ", UnitOfMeasure = " ",Constraints=" ", DisplayHint=DisplayHints.NORMAL,NumberOfElements=1)]
             public int MyInProperty
             {
                 get
@@ -131,10 +131,10 @@ using RALNOZA.QTMDotNetKernelInterface;
             //argument of type enum
             public enum Freq {F1,F2,F3,F4 };
             [QTMTest("Sample test that explains some of QTM Display hints")]
-            [QTMParameter(ArgumentName = "fileName", DefaultValue = @"c:\temp\t.csv", Description ="Gets a file name", DisplayHint = DisplayHints.FileName)]
-            [QTMParameter(ArgumentName = "enumData", DefaultValue = "F1", Description = "Select from drop down", DisplayHint = DisplayHints.Constraint)]
-            [QTMParameter(ArgumentName = "constraintData1", DefaultValue = "1", Description = "Select from drop down", DisplayHint = DisplayHints.DropDown, Constraints = "1;2;3;4;5")]
-            [QTMParameter(ArgumentName = "constraintData2", DefaultValue = "1", Description = "Select from drop down", DisplayHint = DisplayHints.Constraint, Constraints = "0:CDMA;9:CW; 5:Offset_CW")]
+            [QTMParameter(ArgumentName = "fileName", DefaultValue = @"c:\temp\t.csv", Description ="Gets a file name", DisplayHint = DisplayHints.FILE)]
+            [QTMParameter(ArgumentName = "enumData", DefaultValue = "F1", Description = "Select from drop down", DisplayHint = DisplayHints.CONSTRAINTS)]
+            [QTMParameter(ArgumentName = "constraintData1", DefaultValue = "1", Description = "Select from drop down", DisplayHint = DisplayHints.ENUM_LIST, Constraints = "1;2;3;4;5")]
+            [QTMParameter(ArgumentName = "constraintData2", DefaultValue = "1", Description = "Select from drop down", DisplayHint = DisplayHints.CONSTRAINTS, Constraints = "0:CDMA;9:CW; 5:Offset_CW")]
             public bool SampleDisplayHints(string fileName, Freq enumData, int constraintData1, int constraintData2,bool checkBox)
             {
                 DebugMessage.Write("SampleTest", "FileName " + fileName);
@@ -146,7 +146,7 @@ using RALNOZA.QTMDotNetKernelInterface;
             }
 
             [QTMTest("Sample test that has paramters with Parent info. These parameters can be expanded or collapsed in param view ")]
-            [QTMParameter(ArgumentName = "TxDoMeasure", ParentName = "Tx",DisplayHint=DisplayHints.YesNo,DefaultValue="Yes")]
+            [QTMParameter(ArgumentName = "TxDoMeasure", ParentName = "Tx",DisplayHint=DisplayHints.YESNO,DefaultValue="Yes")]
             [QTMParameter(ArgumentName = "TxLinChannel", ParentName = "TxLin", DefaultValue = "358")]
             [QTMParameter(ArgumentName = "TxLimFreqComp_PARange", ParentName = "TxLin", DefaultValue = "1")]
             [QTMParameter(ArgumentName = "TxLinMaxPowerPA", ParentName = "TxLimFreqComp", DefaultValue = "1")]

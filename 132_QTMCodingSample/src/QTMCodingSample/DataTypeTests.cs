@@ -16,127 +16,127 @@ namespace QTMCodingSample
   /// <summary>
   /// Receives IntDataTypeInput unchanged in TestSupportedDataTypes.
   /// </summary>
-  [QTMParameter(ParameterIOType.OUT, LowerLimit = "5", UpperLimit = "10", TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Output, LowerLimit = "5", UpperLimit = "10", TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public int IntDataTypeOutput { get { return intType; } set { intType = value; } }
   
   int intInput;
-  [QTMParameter(ParameterIOType.IN, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public int IntDataTypeInput { get { return intInput; } set { intInput = value; } }
   
   short int16Input;
-  [QTMParameter(ParameterIOType.IN, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public short Int16TypeInput { get { return int16Input; } set { int16Input = value; } }
 
   long int64Input;
-  [QTMParameter(ParameterIOType.IN, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public long Int64Input { get { return int64Input; } set { int64Input = value; } }
 
   ushort uInt16Input;
-  [QTMParameter(ParameterIOType.IN, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public UInt16 UInt16Input { get { return uInt16Input; } set { uInt16Input = value; } }
 
   uint uInt32Input;
-  [QTMParameter(ParameterIOType.IN, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public uint UInt32Input { get { return uInt32Input; } set { uInt32Input = value; } }
 
   ulong uInt64Input;
-  [QTMParameter(ParameterIOType.IN, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public ulong UInt64Input { get { return uInt64Input; } set { uInt64Input = value; } }
 
   double doubleTypeInput;
-  [QTMParameter(ParameterIOType.IN, DefaultValue = "5", TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, DefaultValue = "5", TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public double DoubleTypeInput { get { return doubleTypeInput; } set { doubleTypeInput = value; } }
 
   double doubleTypeOutput;
   /// <summary>
   /// Receives DoubleTypeInput, whose default of 5 sits on LowerLimit.
   /// </summary>
-  [QTMParameter(ParameterIOType.OUT, LowerLimit = "5", UpperLimit = "10", TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Output, LowerLimit = "5", UpperLimit = "10", TestList = "TestSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public double DoubleTypeOutput { get { return doubleTypeOutput; } set { doubleTypeOutput = value; } }
 
 
   bool boolTrFal;
-  [QTMParameter(ParameterIOType.IN, DisplayHint = DisplayHints.YespinControl, DefaultValue = "True", TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, DefaultValue = "True", TestList = "TestSupportedDataTypes")]
     
   public bool BoolTrFalInput { get { return boolTrFal; } set { boolTrFal = value; } }
 
   bool boolTypeOutput;
-  [QTMParameter(ParameterIOType.OUT, LowerLimit = "5", UpperLimit = "10", TestList = "TestSupportedDataTypes" , Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Output, LowerLimit = "5", UpperLimit = "10", TestList = "TestSupportedDataTypes" , Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public bool BoolTypeOutput { get { return boolTypeOutput; } set { boolTypeOutput = value; } }
   
   string hexDataTypeInput;
   /// <summary>
   /// The hex value stays a string. The matching output gets the same text, not a parsed number.
   /// </summary>
-  [QTMParameter(ParameterIOType.IN, DefaultValue = "0x25", TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input, DefaultValue = "0x25", TestList = "TestSupportedDataTypes")]
   public string HexDataTypeInput { get { return hexDataTypeInput; } set { hexDataTypeInput = value; } }
 
   string hexDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT, TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output, TestList = "TestSupportedDataTypes")]
   public string HexDataTypeOutput { get { return hexDataTypeOutput; } set { hexDataTypeOutput = value; } }
 
   float singleDataTypeInput;
-  [QTMParameter(ParameterIOType.IN,DefaultValue = "5",TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input,DefaultValue = "5",TestList = "TestSupportedDataTypes")]
   public float SingleDataTypeInput { get { return singleDataTypeInput; } set { singleDataTypeInput = value; } }
 
   float singleDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT,TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output,TestList = "TestSupportedDataTypes")]
   public float SingleDataTypeOutput { get { return singleDataTypeOutput; } set { singleDataTypeOutput = value; } }
 
   decimal decimalDataTypeInput;
-  [QTMParameter(ParameterIOType.IN,DefaultValue = "5.6",TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input,DefaultValue = "5.6",TestList = "TestSupportedDataTypes")]
   public decimal DecimalDataTypeInput { get { return decimalDataTypeInput; } set { decimalDataTypeInput = value; } }
 
   decimal decimalDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT,TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output,TestList = "TestSupportedDataTypes")]
   public decimal DecimalDataTypeOutput { get { return decimalDataTypeOutput; } set { decimalDataTypeOutput = value; } }
 
   byte byteDataTypeInput;
-  [QTMParameter(ParameterIOType.IN,DefaultValue = "5",TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input,DefaultValue = "5",TestList = "TestSupportedDataTypes")]
   public byte ByteDataTypeInput { get { return byteDataTypeInput; } set { byteDataTypeInput = value; } }
 
   byte byteDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT,TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output,TestList = "TestSupportedDataTypes")]
   public byte ByteDataTypeOutput { get { return byteDataTypeOutput; } set { byteDataTypeOutput = value; } }
 
   char charDataTypeInput;
   /// <summary>
   /// The default must be exactly one character to fit a char.
   /// </summary>
-  [QTMParameter(ParameterIOType.IN, DefaultValue = "i", TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input, DefaultValue = "i", TestList = "TestSupportedDataTypes")]
   public char CharDataTypeInput { get { return charDataTypeInput; } set { charDataTypeInput = value; } }
 
   char charDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT, TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output, TestList = "TestSupportedDataTypes")]
   public char CharDataTypeOutput { get { return charDataTypeOutput; } set { charDataTypeOutput = value; } }
 
   DataTable dataTableDataTypeInput;
-  [QTMParameter(ParameterIOType.IN,TestList = "TestDataTableDataTypes")]
+  [QTMParameter(ParameterIOType.Input,TestList = "TestDataTableDataTypes")]
   public DataTable DataTableDataTypeInput { get { return dataTableDataTypeInput; } set { dataTableDataTypeInput = value; } }
 
   int rows;
-  [QTMParameter(ParameterIOType.IN,TestList = "TestDataTableDataTypes")]
+  [QTMParameter(ParameterIOType.Input,TestList = "TestDataTableDataTypes")]
   public int Rows { get { return rows; } set { rows = value; } }
  
   string stringDataTypeInput;
-  [QTMParameter(ParameterIOType.IN, DefaultValue = "IN", TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input, DefaultValue = "IN", TestList = "TestSupportedDataTypes")]
   public string StringDataTypeInput { get { return stringDataTypeInput; } set { stringDataTypeInput = value; } }
 
   string stringDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT, TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output, TestList = "TestSupportedDataTypes")]
   public string StringDataTypeOutput { get { return stringDataTypeOutput; } set { stringDataTypeOutput = value; } }
  
   sbyte sByteDataTypeInput;
-  [QTMParameter(ParameterIOType.IN,DefaultValue = "1",TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Input,DefaultValue = "1",TestList = "TestSupportedDataTypes")]
   public sbyte SByteDataTypeInput { get { return sByteDataTypeInput; } set { sByteDataTypeInput = value; } }
 
   sbyte sByteDataTypeOutput;
-  [QTMParameter(ParameterIOType.OUT,TestList = "TestSupportedDataTypes")]
+  [QTMParameter(ParameterIOType.Output,TestList = "TestSupportedDataTypes")]
   public sbyte SByteDataTypeOutput { get { return sByteDataTypeOutput; } set { sByteDataTypeOutput = value; } }
  
   
   structParam structType;
-  [QTMParameter(ParameterIOType.IN, LowerLimit = "5", UpperLimit = "10", TestList = "TestNonSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
+  [QTMParameter(ParameterIOType.Input, LowerLimit = "5", UpperLimit = "10", TestList = "TestNonSupportedDataTypes", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
   public structParam StructType { get { return structType; } set { structType = value; } }
 
   [QTMTest("TEST supported Datatype")]

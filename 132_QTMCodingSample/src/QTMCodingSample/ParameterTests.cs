@@ -37,7 +37,7 @@ using RALNOZA.QTMDotNetKernelInterface;
 
             }
 
-            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.TrueFalse, DefaultValue = "True", TestList = "BoolParameters")]
+            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.TRUEFALSE, DefaultValue = "True", TestList = "BoolParameters")]
             public bool BoolTrFal
             {
                 get
@@ -51,7 +51,7 @@ using RALNOZA.QTMDotNetKernelInterface;
                 }
 
             }
-            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.OnOff, DefaultValue = "ON", TestList = "BoolParameters")]
+            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.ONOFF, DefaultValue = "ON", TestList = "BoolParameters")]
             public bool BoolOnOff
             {
                 get
@@ -65,7 +65,7 @@ using RALNOZA.QTMDotNetKernelInterface;
                 }
 
             }
-            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.YesNo, DefaultValue = "YES", TestList = "BoolParameters")]
+            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.YESNO, DefaultValue = "YES", TestList = "BoolParameters")]
             public bool BoolYesNo
             {
                 get
@@ -98,7 +98,7 @@ using RALNOZA.QTMDotNetKernelInterface;
 
             }
 
-            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.TrueFalse, DefaultValue = "TRUE", TestList = "BoolParameters")]
+            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.TRUEFALSE, DefaultValue = "TRUE", TestList = "BoolParameters")]
             public int IntTrFal
             {
                 get
@@ -112,7 +112,7 @@ using RALNOZA.QTMDotNetKernelInterface;
                 }
 
             }
-            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.OnOff, DefaultValue = "ON", TestList = "BoolParameters")]
+            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.ONOFF, DefaultValue = "ON", TestList = "BoolParameters")]
             public int IntOnOff
             {
                 get
@@ -126,7 +126,7 @@ using RALNOZA.QTMDotNetKernelInterface;
                 }
 
             }
-            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.YesNo, DefaultValue = "YES", TestList = "BoolParameters")]
+            [QTMParameter(IOType = ParameterIOType.Input, DisplayHint=DisplayHints.YESNO, DefaultValue = "YES", TestList = "BoolParameters")]
             public int IntYesNo
             {
                 get

@@ -14,7 +14,7 @@ namespace QTMCodingSample
         /// The limits attached here are the ones TestLimits reads at run time; they are strings,
         /// compared against the input as doubles.
         /// </summary>
-        [QTMParameter(ParameterIOType.OutputLimit, LowerLimit = "5", UpperLimit = "10",
+        [QTMParameter(ParameterIOType.Output, LowerLimit = "5", UpperLimit = "10",
             TestList = "TestLimits", Description = " ", UnitOfMeasure = " ", NumberOfElements = 1)]
         public int MyOutProperty
         {
@@ -31,7 +31,7 @@ namespace QTMCodingSample
         /// </summary>
         [QTMParameter(ParameterIOType.Input, DefaultValue = "5",
             TestList = "TestLimits", Description = " ", UnitOfMeasure = " ", Constraints = " ",
-            DisplayHint = DisplayHints.Hide, NumberOfElements = 1)]
+            DisplayHint = DisplayHints.NORMAL, NumberOfElements = 1)]
         public int MyInProperty
         {
             get { return myInVar; }

@@ -504,7 +504,7 @@ namespace MetaBuildParser
             {
                 throw new System.Exception("Invalid Partition Type");
             }
-            else if (partitionType == RawProgram.PARTITION_TYPE.PARTITION_TYPE_NOR)
+            else if (partitionType == RawProgram.PARTITION_TYPE.PARTITION_TYPE_EMMC)
             {
                 raw.GetFileNames(out programmableFiles);
             }

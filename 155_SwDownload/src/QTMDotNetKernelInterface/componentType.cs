@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
+using BUILD;
 
 namespace QTMDotNetKernelInterface
 {

@@ -10,7 +10,7 @@ namespace SwDownload
     public partial class SwDownloadTest
     {
         #region private variables
-        Utility util = new Utility();
+        ServiceProgramming.Utilities util = new ServiceProgramming.Utilities();
         /// <summary>
         /// Callback messages are kept in arrival order, and dequeueing returns the oldest first.
         /// </summary>
@@ -359,7 +359,7 @@ namespace SwDownload
         /// The local ErrorInfo variable inside DisplayInfoOnErrorCodes hides this property, so
         /// assignments there never change it or errorInfo.
         /// </summary>
-        [QTMParameter(ParameterIOType.OUTPUT_PARAMETER, TestList = "ConnectToServer", Description = "", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ConnectToServer", Description = "", DefaultValue = "", NumberOfElements = 1)]
         public String ErrorInfo
         {
             get { return errorInfo; }
@@ -372,7 +372,7 @@ namespace SwDownload
         /// Input parameters from here on have setters only. The value is read back through the
         /// backing field, not the property.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload,UploadHexFile, QPHONEMS_UploadSB2MultiImage", DefaultValue = "C:\\Test\\", Description = "Directory that contains the image files", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload,UploadHexFile, QPHONEMS_UploadSB2MultiImage", DefaultValue = "C:\\Test\\", Description = "Directory that contains the image files", NumberOfElements = 1)]
         public String SwDirectoryName
         {
             set { swDirectoryName = value; }
@@ -384,7 +384,7 @@ namespace SwDownload
         /// <summary>
         /// Defaults to "No", so throughput is not requested unless the step sets it.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "No", Description = "Should calculate throughput or not", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "No", Description = "Should calculate throughput or not", NumberOfElements = 1)]
         public SelectOption CalculateThroughput
         {
             set { calculateThroughput = value; }
@@ -396,14 +396,14 @@ namespace SwDownload
         /// Listed for the same two tests as SwDownloadTestTime. The description gives the unit as
         /// KB per second, while the test time is in seconds.
         /// </summary>
-        [QTMParameter(ParameterIOType.OUTPUT_PARAMETER, TestList = "QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "", Description = "Throughput of all .mbn files KB/Secs", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "", Description = "Throughput of all .mbn files KB/Secs", NumberOfElements = 1)]
         public double SwDownloadThroughput
         {
             get { return swDownloadThroughput; }
             set { swDownloadThroughput = value; }
         }
 
-        [QTMParameter(ParameterIOType.OUTPUT_PARAMETER, TestList = "QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "", Description = "Total downloadtime in seconds", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "", Description = "Total downloadtime in seconds", NumberOfElements = 1)]
         public double SwDownloadTestTime
         {
             get { return swDownloadTestTime; }
@@ -414,7 +414,7 @@ namespace SwDownload
         /// Verify_Error_Type sets this only when called with swdl_info_flag true and QMSL returned
         /// non-empty text.
         /// </summary>
-        [QTMParameter(ParameterIOType.OUTPUT_PARAMETER, TestList = "QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage", Description = "Error reterived if download fails", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage", Description = "Error reterived if download fails", DefaultValue = "", NumberOfElements = 1)]
         public String SwDownloadErrorInfo
         {
             get { return sSwDownloadErrorInfo; }
@@ -424,7 +424,7 @@ namespace SwDownload
         /// <summary>
         /// The test list here is wider than its neighbours and also includes DLoadVersionReq.
         /// </summary>
-        [QTMParameter(ParameterIOType.OUTPUT_PARAMETER, TestList = "QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage, DLoadVersionReq", Description = "Error reterived if download fails", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage, DLoadVersionReq", Description = "Error reterived if download fails", DefaultValue = "", NumberOfElements = 1)]
         public String CallBackInfo
         {
             get { return sCallBackInfo; }
@@ -435,7 +435,7 @@ namespace SwDownload
         /// This is separate from SwDownloadErrCode. Verify_Error_Type reads SwDownloadErrCode and
         /// never reads or writes this value.
         /// </summary>
-        [QTMParameter(ParameterIOType.OUTPUT_PARAMETER, TestList = "QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage", Description = "Error Code for Failed sw download", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage", Description = "Error Code for Failed sw download", DefaultValue = "", NumberOfElements = 1)]
         public int QMSLErrorCode
         {
             get { return iQMSLErrorCode; }
@@ -449,7 +449,7 @@ namespace SwDownload
         /// One file name is shared by three tests, so changing the default affects UploadCEFSFile
         /// as well as both SB2 upload tests.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage, UploadCEFSFile", DefaultValue = "partition.mbn", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage, UploadCEFSFile", DefaultValue = "partition.mbn", NumberOfElements = 1)]
         public String PartitionFileName
         {
             set { sPartitionFileName = value; }
@@ -457,7 +457,7 @@ namespace SwDownload
         #endregion
 
         #region Input Parameters for UploadCEFSFile,QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "UploadCEFSFile,QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "cefs_modem.mbn", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "UploadCEFSFile,QPHONEMS_UploadSB2MultiImage,QPHONEMS_UploadSB1MultiImage", DefaultValue = "cefs_modem.mbn", NumberOfElements = 1)]
         public String CefsModemFileName
         {
             set { sCefsModemFileName = value; }
@@ -465,7 +465,7 @@ namespace SwDownload
         #endregion
 
         #region Input Parameters for UploadCEFSFile
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "UploadCEFSFile", DefaultValue = "No", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "UploadCEFSFile", DefaultValue = "No", NumberOfElements = 1)]
         public SelectOption UseDirectoryPathFromQMSCT
         {
             set { bUseDirectoryPathFromQMSCT = value; }
@@ -477,31 +477,31 @@ namespace SwDownload
         /// Bootloader and modem names default to fixed .mbn names, while the image names further
         /// down default to empty strings.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "dbl.mbn", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "dbl.mbn", NumberOfElements = 1)]
         public String DeviceBootLoader_FileName
         {
             set { sDeviceBootLoader_FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "fsbl.mbn", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "fsbl.mbn", NumberOfElements = 1)]
         public String QFailSafeBOotLoader_FileName
         {
             set { sQFailSafeBootLoader_FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "osbl.mbn", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "osbl.mbn", NumberOfElements = 1)]
         public String OSBootLoader_FileName
         {
             set { sOSBootLoader_FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "amss.mbn", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "amss.mbn", NumberOfElements = 1)]
         public String Modem_FileName
         {
             set { sModem_FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
         public String Apps_FileName
         {
             set { sApps_FileName = value; }
@@ -511,13 +511,13 @@ namespace SwDownload
         /// Unlike the other image names in this region, this one is also listed for
         /// QPHONEMS_UploadSB1MultiImage.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage, QPHONEMS_UploadSB1MultiImage", DefaultValue = "", NumberOfElements = 1)]
         public String AppsBootLoader_FileName
         {
             set { sAppsBootLoader_FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
         public String WinMobile_FileName
         {
             set { sWinMobile_FileName = value; }
@@ -527,25 +527,25 @@ namespace SwDownload
         /// DSP1FileName and DSP2FileName apply only to SB2MultiImageUpload, not to the QPHONEMS
         /// variant.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload", DefaultValue = "", NumberOfElements = 1)]
         public String DSP1FileName
         {
             set { sDSP1FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload", DefaultValue = "", NumberOfElements = 1)]
         public String DSP2FileName
         {
             set { sDSP2FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
         public String MBR_FileName
         {
             set { sMBR_FileName = value; }
         }
 
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "", NumberOfElements = 1)]
         public String ADSP_FileName
         {
             set { sADSP_FileName = value; }
@@ -558,7 +558,7 @@ namespace SwDownload
         /// Listed only for SB2MultiImageUpload, so QPHONEMS_UploadSB2MultiImage never receives this
         /// option.
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload", DefaultValue = "No", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload", DefaultValue = "No", NumberOfElements = 1)]
         public SelectOption UseEmergDL
         {
             set { bUseEmergDL = value; }
@@ -570,7 +570,7 @@ namespace SwDownload
         /// <summary>
         /// Defaults to "Yes", unlike the other SelectOption inputs here, which default to "No".
         /// </summary>
-        [QTMParameter(ParameterIOType.INPUT_PARAMETER, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "Yes", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "SB2MultiImageUpload, QPHONEMS_UploadSB2MultiImage", DefaultValue = "Yes", NumberOfElements = 1)]
         public SelectOption OverridePrtnTable
         {
             set { bOverridePrtnTable = value; }

@@ -237,7 +237,7 @@ namespace SwDownload
 
         [QTMTest(Description = "Test will NOT connect to QPST and uses only QPHONEMS. It expects a port number, -1 (auto detect) is supported.")]
         [QTMParameter(ArgumentName = "mode", DefaultValue = "Download", Description = "Select from drop down",
-            DisplayHint = DisplayHints.DropDownList)]
+            DisplayHint = DisplayHints.ENUM_LIST)]
         public bool QPHONEMS_SaharaOpenPort(out ulong Version,
             Int32 Port, SaharaDownloadMode mode, UInt64 timeout)
         {
@@ -263,7 +263,7 @@ namespace SwDownload
 
         [QTMTest(Description = "Test will NOT connect to QPST and uses only QPHONEMS. It expects a port number, -1 (auto detect) is supported.")]
         [QTMParameter(ArgumentName = "mode", DefaultValue = "Download", Description = "Select from drop down",
-            DisplayHint = DisplayHints.DropDownList)]
+            DisplayHint = DisplayHints.ENUM_LIST)]
         public bool QPHONEMS_SaharaOpenPortWithChipValidation(Int32 Port,
         SelectOption EnableValidation, UInt64 MsmIdReferenceVal, out ulong MSM_ID, out ulong Version,
         SaharaDownloadMode mode, UInt64 timeout)

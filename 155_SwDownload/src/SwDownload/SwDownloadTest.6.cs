@@ -882,8 +882,8 @@ namespace SwDownload
             bool customizeQcn = false;
 
             phone.GetPhoneVersionInfo(
-            ref swVersion,
-            ref compileDate);
+            out swVersion,
+            out compileDate);
 
             // An empty version string fails with 1128 before the date is checked. The public
             // SWVersion and CompileDate are set only when both values are present.

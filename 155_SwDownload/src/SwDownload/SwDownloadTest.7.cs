@@ -9,7 +9,6 @@ using System.Threading;
 
 using System.IO.Ports;
 using System.Diagnostics;
-using QLIB_DEVCFG_PARTITION;
 
 using System.Text.RegularExpressions;
 

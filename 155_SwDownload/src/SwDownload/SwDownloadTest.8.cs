@@ -306,7 +306,7 @@ namespace SwDownload {
             set { nvInputValue = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem, NV_ReadItem", DisplayHint = DisplayHints.ComboBox, Constraints = "Hex;Char;",
+        [QTMParameter(IOType = ParameterIOType.Input, TestList = "NV_WriteItem, NV_ReadItem", DisplayHint = DisplayHints.ENUM_LIST, Constraints = "Hex;Char;",
          Description = "NV Item Type ")]
         public string NV_Type
         {
@@ -633,7 +633,7 @@ namespace SwDownload {
             string dirname = System.IO.Path.GetDirectoryName(hostFileName);
             string file = System.IO.Path.GetFileName(hostFileName);
 
-            if (backup_Option == SelectBackupRestoreOption.SerialNumber)
+            if (backup_Option == SelectBackupRestoreOption.SN)
             {
                 string serialnumber = "";
                 GlobalVariable.GetGlobalVariable("SN", out serialnumber);

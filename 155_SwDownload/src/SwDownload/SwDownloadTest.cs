@@ -134,14 +134,6 @@ namespace SwDownload
         private string rawprogramfile = "";
 
         /// <summary>
-        /// The map has no initializer, so it stays null until a Dictionary is assigned to it; the
-        /// initializer below calls Add on it directly and throws NullReferenceException if that
-        /// assignment has not happened first. Dictionary enumeration order is not defined, so
-        /// nothing that lists these messages should count on the order of the Add calls.
-        /// </summary>
-        private Dictionary<SwDownloadErrorCodes, string> error_code_message_map;
-
-        /// <summary>
         /// Called to match SwDownloadErrorCodes with the corresponding error code message
         /// </summary>
         private void Initialize_SwDownload_ErrorCode_Dictionary()
@@ -228,19 +220,6 @@ namespace SwDownload
             // throws KeyNotFoundException. Each new SwDownloadErrorCodes value needs its own line
             // in this method before a message can be looked up for it.
             error_code_message_map.Add(SwDownloadErrorCodes.SWDOWNLOAD_FAIL_TO_SETUP_STRMDL_RETRIES, "Failed, QPHONEMS_SetupStrmDlRetries Test");
-        }
-
-        /// <summary>
-        /// This property is write-only. Callers can set the SPC, but no getter exposes it, so it is
-        /// read only inside the class through sSPC. The value is stored as given, with no check on
-        /// length or content, and null is accepted.
-        /// </summary>
-        public string SPC
-        {
-            set
-            {
-                sSPC = value;
-            }
         }
     }
 }

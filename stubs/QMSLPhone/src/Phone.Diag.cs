@@ -14,6 +14,12 @@ namespace QC.QMSLPhone
     {
         public ushort logCode;
         public byte[] message;
+
+        /// <summary>A byte of the payload, which follows the 16 bytes of the diag and log headers.</summary>
+        public byte getPayloadByte(int index)
+        {
+            return message[16 + index];
+        }
     }
 
     public partial class Phone

@@ -12,7 +12,8 @@ namespace QC.QMSLPhone
     public enum LibraryModeEnum
     {
         q2k,
-        QPST
+        QPST,
+        ServerMode
     }
 
     public partial class Phone

@@ -68,7 +68,7 @@ namespace RALNOZA.StationAutoConfig
             }
         }
 
-        private RFSWInterfaceQTMTestDLL_SDS.RFSWInterfaceQTMTestDLL_SDS swInterface = new RFSWInterfaceQTMTestDLL_SDS.RFSWInterfaceQTMTestDLL_SDS();
+        private global::RFSWInterfaceQTMTestDLL_SDS.RFSWInterfaceQTMTestDLL_SDS swInterface = new global::RFSWInterfaceQTMTestDLL_SDS.RFSWInterfaceQTMTestDLL_SDS();
 
         /// <summary>
         /// Looks for every loaded path with this dut, chain and termType and sets its switches in

@@ -1,6 +1,6 @@
 namespace RALNOZA.CTE.TCMDCal_AR6003
 {
-using RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 
     /// <summary>
     /// Interface to describe the various test commands.

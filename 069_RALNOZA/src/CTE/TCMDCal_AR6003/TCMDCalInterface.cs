@@ -1,7 +1,7 @@
 namespace RALNOZA.CTE.TCMDCal_AR6003
 {
-using RALNOZA.QMSLPhone;
-using RALNOZA.QMSLPhone.Phone;
+using QC.QMSLPhone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.CTE.ProcessUtility;

@@ -4,8 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RALNOZA.QMSLPhone;
-using RALNOZA.QMSLPhone.Phone;
+using QC.QMSLPhone;
+using static QC.QMSLPhone.Phone;
 using System.IO;
 using RALNOZA.TILib;
 using RALNOZA.TILib.LibraryManager;
@@ -379,7 +379,7 @@ using System.Runtime.InteropServices;
         /// </summary>
         /// <param name="txMode"> txMode.</param>
         /// <returns> string rep of tx mode.</returns>
-        private static string GetTxModeArgumentAsString(RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode txMode)
+        private static string GetTxModeArgumentAsString(QC.QMSLPhone.Phone.WLAN_TX_Mode txMode)
         {
             // Initial value is never returned: every case assigns or throws.
             var result = "tx99";

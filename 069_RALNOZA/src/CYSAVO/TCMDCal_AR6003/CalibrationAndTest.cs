@@ -1,8 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.WCNTester;
+using RALNOZA.CTE.TCMDCal_AR6003;
 
 namespace RALNOZA.CYSAVO.TCMDCal_AR6003
 {
@@ -38,7 +39,7 @@ namespace RALNOZA.CYSAVO.TCMDCal_AR6003
         #endregion
         #region OTP Write
         [QTMTest]
-        [QTMParameter(ArgumentName = "fileName", Description = "Complete file path of bin file", DisplayHint = DisplayHints.FileOpen)]
+        [QTMParameter(ArgumentName = "fileName", Description = "Complete file path of bin file", DisplayHint = DisplayHints.FILE)]
         [QTMParameter(ArgumentName = "freq2GList", Description = "Comma separated values for 2G channels to be written to OTP")]
         [QTMParameter(ArgumentName = "freq5GList", Description = "Comma separated values for 5G channels to be written to OTP")]
         [QTMParameter(ArgumentName = "errorMsg", Description = "Error Message")]
@@ -483,8 +484,8 @@ namespace RALNOZA.CYSAVO.TCMDCal_AR6003
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "configFileName", Description = "Test instrument Config File name", DisplayHint = DisplayHints.FileOpen)]
-        [QTMParameter(ArgumentName = "calFileName", Description = "Station Calibration database file", DisplayHint = DisplayHints.FileOpen)]
+        [QTMParameter(ArgumentName = "configFileName", Description = "Test instrument Config File name", DisplayHint = DisplayHints.FILE)]
+        [QTMParameter(ArgumentName = "calFileName", Description = "Station Calibration database file", DisplayHint = DisplayHints.FILE)]
         [QTMParameter(ArgumentName = "rfPathName", Description = "RF Path name on station cal")]
         [QTMParameter(ArgumentName = "equipType", Description = "Test Equipment type (power meter or WLANTestBox to be used for calibration)", DefaultValue = "PowerMeter")]
         [QTMParameter(ArgumentName = "performTestEquipReset", Description = "Optional reset for test equipment", DefaultValue = "false")]
@@ -610,7 +611,7 @@ namespace RALNOZA.CYSAVO.TCMDCal_AR6003
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "fileName", Description = "Board Data file name", DisplayHint = DisplayHints.FileOpen)]
+        [QTMParameter(ArgumentName = "fileName", Description = "Board Data file name", DisplayHint = DisplayHints.FILE)]
         [QTMParameter(ArgumentName = "errorMsg", Description = "Error message")]
         public bool PullBoardData(
             string fileName
@@ -657,7 +658,7 @@ namespace RALNOZA.CYSAVO.TCMDCal_AR6003
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "fileName", Description = "Complete filepath including filename", DisplayHint = DisplayHints.FileOpen)]
+        [QTMParameter(ArgumentName = "fileName", Description = "Complete filepath including filename", DisplayHint = DisplayHints.FILE)]
         [QTMParameter(ArgumentName = "errorMsg", Description = "Error message")]
         public bool CreateNewBoardDataFile(
             string fileName
@@ -784,7 +785,7 @@ namespace RALNOZA.CYSAVO.TCMDCal_AR6003
         [QTMParameter(ArgumentName = "cckPowerDelta", Description = "CCK Power delta number")]
         [QTMParameter(ArgumentName = "ht40PowerDelta", Description = "HT40 Power delta number")]
         [QTMParameter(ArgumentName = "calTolerance", UnitOfMeasure = "dB", Description = "Calibration power tolerance")]
-        [QTMParameter(ArgumentName = "bDataFileNameToUpdate", DisplayHint = DisplayHints.FileOpen, Description = "Board data file name to be updated")]
+        [QTMParameter(ArgumentName = "bDataFileNameToUpdate", DisplayHint = DisplayHints.FILE, Description = "Board data file name to be updated")]
         [QTMParameter(ArgumentName = "measuredPower", UnitOfMeasure = "dBm", Description = "Last measured power after tweaking pcdac values")]
         [QTMParameter(ArgumentName = "olpcGainDelta", Description = "OLPC Gain Delta calculated by calibration")]
         [QTMParameter(ArgumentName = "thermVal", Description = "Therm Value readback from chip")]

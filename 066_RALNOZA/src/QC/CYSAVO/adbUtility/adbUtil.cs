@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using RALNOZA.QTMDotNetKernelInterface;
 using QC.CYSAVO.QSPRWCNUtility;
+using RALNOZA.CYSAVO.adbUtility;
 
 namespace QC.CYSAVO.adbUtility
 {
@@ -454,12 +455,12 @@ namespace QC.CYSAVO.adbUtility
         /// <param name="deviceIdList">List of all the adb devices found</param>
         /// <param name="errorMsg">Error message</param>
         [QTMTest(Description = "This test gets the serial id's for all the adb devices connected. All serial id's (except the ones in the ignore list) are presented in the form of an output array. Device count check can be enabled to wait for a specific number of devices")]
-        [QTMParameter(ArgumentName = "enableDeviceCountCheck", IOType = ParameterIOType.In    , UnitOfMeasure = "NA", DefaultValue = "False", Description = "Enable or Disable expected device count check. This function can be used to validate the number of devices as a pass condition for the test result"   )]
-        [QTMParameter(ArgumentName = "expectedDeviceCount"   , ParentName = "enableDeviceCountCheck", IOType = ParameterIOType.In    , UnitOfMeasure = "NA", DefaultValue = "1"    , Description = "Throws an error if the number of adb devices does not match this count. leave blank to set no limit."   )]
-        [QTMParameter(ArgumentName = "scanTimeoutSec"        , ParentName = "enableDeviceCountCheck", IOType = ParameterIOType.In    , UnitOfMeasure = "s" , DefaultValue = "30"   , Description = "Specify the timeout to wait for the expected number of devices"   )]
-        [QTMParameter(ArgumentName = "ignoreDeviceIDList"    , IOType = ParameterIOType.In    , UnitOfMeasure = "NA", DefaultValue = ""     , Description = "Comma separated list of adb devices to be ignored from the search"   )]
-        [QTMParameter(ArgumentName = "deviceIdCount"         , IOType = ParameterIOType.Out   , UnitOfMeasure = "s" , DefaultValue = "99"   , Description = "Total number of devices found."   )]        
-        [QTMParameter(ArgumentName = "deviceIdList"          , IOType = ParameterIOType.Out   , UnitOfMeasure = "NA", DefaultValue = ""     , Description = "List of all the adb devices found", NumberOfElements = 1   )]
+        [QTMParameter(ArgumentName = "enableDeviceCountCheck", IOType = ParameterIOType.Input    , UnitOfMeasure = "NA", DefaultValue = "False", Description = "Enable or Disable expected device count check. This function can be used to validate the number of devices as a pass condition for the test result"   )]
+        [QTMParameter(ArgumentName = "expectedDeviceCount"   , ParentName = "enableDeviceCountCheck", IOType = ParameterIOType.Input    , UnitOfMeasure = "NA", DefaultValue = "1"    , Description = "Throws an error if the number of adb devices does not match this count. leave blank to set no limit."   )]
+        [QTMParameter(ArgumentName = "scanTimeoutSec"        , ParentName = "enableDeviceCountCheck", IOType = ParameterIOType.Input    , UnitOfMeasure = "s" , DefaultValue = "30"   , Description = "Specify the timeout to wait for the expected number of devices"   )]
+        [QTMParameter(ArgumentName = "ignoreDeviceIDList"    , IOType = ParameterIOType.Input    , UnitOfMeasure = "NA", DefaultValue = ""     , Description = "Comma separated list of adb devices to be ignored from the search"   )]
+        [QTMParameter(ArgumentName = "deviceIdCount"         , IOType = ParameterIOType.Output   , UnitOfMeasure = "s" , DefaultValue = "99"   , Description = "Total number of devices found."   )]        
+        [QTMParameter(ArgumentName = "deviceIdList"          , IOType = ParameterIOType.Output   , UnitOfMeasure = "NA", DefaultValue = ""     , Description = "List of all the adb devices found", NumberOfElements = 1   )]
         [QTMParameter(ArgumentName = "errorMsg"              , Description = "Error message" )]
         public bool adbGetDeviceId(bool enableDeviceCountCheck, 
                                     int expectedDeviceCount, 
@@ -587,8 +588,8 @@ namespace QC.CYSAVO.adbUtility
         /// </summary>
         /// <param name="deviceId">Specify the device id/string for the device we need to wait for. A single device ID or a comma separated list can be specified. Can be left blank if only one device is online </param>
         [QTMTest(Description = "Waits for device/devices to be available via adb")]
-        [QTMParameter(ArgumentName = "deviceId", IOType = ParameterIOType.In, UnitOfMeasure = "NA", DefaultValue = "", Description = "Specify the device id/string for the device we need to wait for. A single device ID or a comma separated list can be specified. Can be left blank if only one device is online ")]
-        [QTMParameter(ArgumentName = "timeoutSec", IOType = ParameterIOType.In, UnitOfMeasure = "NA", DefaultValue = "60", Description = "Timeout in secs")]
+        [QTMParameter(ArgumentName = "deviceId", IOType = ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "", Description = "Specify the device id/string for the device we need to wait for. A single device ID or a comma separated list can be specified. Can be left blank if only one device is online ")]
+        [QTMParameter(ArgumentName = "timeoutSec", IOType = ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "60", Description = "Timeout in secs")]
         [QTMParameter(ArgumentName = "errorMsg", Description = "Error message")]
         public bool adbWaitForDeviceState(string deviceId, int timeoutSec, out string errorMsg)
         {
@@ -673,9 +674,9 @@ namespace QC.CYSAVO.adbUtility
         /// <param name="errorMsg">Error message</param>
         /// <returns></returns>
         [QTMTest(Description = "This test parse the comma separated Device ID list and returns the id at the provided Index")]
-        [QTMParameter(ArgumentName = "DevIdIndex", IOType = ParameterIOType.In , UnitOfMeasure = "NA", DefaultValue = "1",    Description = "Please provide the index of the required Id. Index numbering starts from 1")]
-        [QTMParameter(ArgumentName = "DevIdList" , IOType = ParameterIOType.In , UnitOfMeasure = "NA", DefaultValue = "",     Description = "Comma Separated List of Device Id's")]
-        [QTMParameter(ArgumentName = "Delimiter" , IOType = ParameterIOType.In , UnitOfMeasure = "NA", DefaultValue = ",",    Description = "Single character Delimiter for parsing the string")]
+        [QTMParameter(ArgumentName = "DevIdIndex", IOType = ParameterIOType.Input , UnitOfMeasure = "NA", DefaultValue = "1",    Description = "Please provide the index of the required Id. Index numbering starts from 1")]
+        [QTMParameter(ArgumentName = "DevIdList" , IOType = ParameterIOType.Input , UnitOfMeasure = "NA", DefaultValue = "",     Description = "Comma Separated List of Device Id's")]
+        [QTMParameter(ArgumentName = "Delimiter" , IOType = ParameterIOType.Input , UnitOfMeasure = "NA", DefaultValue = ",",    Description = "Single character Delimiter for parsing the string")]
         [QTMParameter(ArgumentName = "DevId"     , Description = "Device Id at the required index", DefaultValue = "99")]
         [QTMParameter(ArgumentName = "errorMsg"  , Description = "Error message" )]
         public bool GetSingleDevIdFromList(string DevIdList, int DevIdIndex, string Delimiter, out string DevId, out string errorMsg)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.LibraryManager;
+using RALNOZA.CYSAVO.ProcessUtility;
 
 namespace RALNOZA.CTE.ProcessUtility
 {

@@ -75,8 +75,8 @@ namespace RALNOZA.CTE.QSPRWCNUtility
             /// <code>bool passFail (TestResult.Pass (or Test.Fail)) = FFBM_MMOS.Connect("COM2");</code>
             /// </example>
             [QTMTest]
-            [QTMParameter(ArgumentName = "comport", Description = "COM port number to use", IOType = ParameterIOType.In, DefaultValue = "AUTO")]
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Hex, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "comport", Description = "COM port number to use", IOType = ParameterIOType.Input, DefaultValue = "AUTO")]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             public bool Connect(String comport, out string errorMessage)
             {
                 errorMessage = "";
@@ -109,9 +109,9 @@ namespace RALNOZA.CTE.QSPRWCNUtility
             /// <code>bool passFail (TestResult.Pass (or Test.Fail)) = FFBM_MMOS.ConnectWithWait("COM2",30000);</code>
             /// </example>
             [QTMTest]
-            [QTMParameter(ArgumentName = "comport", Description = "COM port number to use", IOType = ParameterIOType.In, DefaultValue = "AUTO")]
-            [QTMParameter(ArgumentName = "connectTimeout", Description = "Timeout in mill seconds", IOType = ParameterIOType.In, DefaultValue = "0", UnitOfMeasure = "Milli seconds")]
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Hex, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "comport", Description = "COM port number to use", IOType = ParameterIOType.Input, DefaultValue = "AUTO")]
+            [QTMParameter(ArgumentName = "connectTimeout", Description = "Timeout in mill seconds", IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "Milli seconds")]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             public bool ConnectWithWait(String comport, int connectTimeout, out string errorMessage)
             {
                 errorMessage = "";
@@ -164,11 +164,11 @@ namespace RALNOZA.CTE.QSPRWCNUtility
             /// <code>bool passFail (TestResult.Pass (or Test.Fail)) = FFBM_MMOS.Enable_FFBM_MMOS(ConnectivityMode.BT, true, 10000, "", out errorMessage);</code>
             /// </example>
             [QTMTest]
-            [QTMParameter(ArgumentName = "connectivityMode", Description = "Connectivity Mode", DefaultValue = "BT", IOType = ParameterIOType.In)]
-            [QTMParameter(ArgumentName = "onOff", Description = "Turn on or off FTM", DefaultValue = "True", IOType = ParameterIOType.In)]
-            [QTMParameter(ArgumentName = "maxIdleTimeoutms", Description = "Max timeout to check if status is idle to execute the command", DefaultValue = "10000", IOType = ParameterIOType.In)]
-            [QTMParameter(ArgumentName = "sequenceFilename", Description = "Empty string = Sequence filename default on Phone, to update provide a sequence file name ", DefaultValue = "", IOType = ParameterIOType.In)]
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Hex, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "connectivityMode", Description = "Connectivity Mode", DefaultValue = "BT", IOType = ParameterIOType.Input)]
+            [QTMParameter(ArgumentName = "onOff", Description = "Turn on or off FTM", DefaultValue = "True", IOType = ParameterIOType.Input)]
+            [QTMParameter(ArgumentName = "maxIdleTimeoutms", Description = "Max timeout to check if status is idle to execute the command", DefaultValue = "10000", IOType = ParameterIOType.Input)]
+            [QTMParameter(ArgumentName = "sequenceFilename", Description = "Empty string = Sequence filename default on Phone, to update provide a sequence file name ", DefaultValue = "", IOType = ParameterIOType.Input)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             public bool Enable_FFBM_MMOS(ConnectivityMode connectivityMode, bool onOff, int maxIdleTimeoutms, string sequenceFilename, out string errorMessage)
             {
                 String testName = null;
@@ -291,7 +291,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
             /// <code>bool passFail (TestResult.Pass (or Test.Fail)) = FFBM_MMOS.Disconnect();</code>
             /// </example>
             [QTMTest]
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Hex, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             public bool Disconnect(out string errorMessage)
             {
                 errorMessage = "";
@@ -338,7 +338,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
 
             #region utility methods
 
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Hex, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             private bool ConnectPhone(String comport, out string errorMessage)
             {
                 errorMessage = "";
@@ -353,7 +353,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
 
                     if (LibraryMode)
                     {
-                        phone.SetLibraryMode(LibraryModeEnum.AllowQMSL);
+                        phone.SetLibraryMode(LibraryModeEnum.q2k);
                     }
 
                     //Now Connect the phone

@@ -4,6 +4,7 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
 using RALNOZA.QTMDotNetKernelInterface;
+using QC.CYSAVO.QSPRWCNUtility;
 
 
 namespace RALNOZA.CTE.QSPRWCNUtility
@@ -16,10 +17,10 @@ namespace RALNOZA.CTE.QSPRWCNUtility
   public class FileOperations
   {
     [QTMTest(Description = "This test copies file with an option to overwrite", IsQTMTest = true)]
-    [QTMParameter(ArgumentName = "sourceFileName", Description = "Source file name and location", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
-    [QTMParameter(ArgumentName = "destFileName", Description = "Destination file name and location", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
-    [QTMParameter(ArgumentName = "overwrite", Description = "Overwrite existing file", DefaultValue = "No", DisplayHint = DisplayHints.Lookup, IOType = ParameterIOType.IN)]
-    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
+    [QTMParameter(ArgumentName = "sourceFileName", Description = "Source file name and location", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "destFileName", Description = "Destination file name and location", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "overwrite", Description = "Overwrite existing file", DefaultValue = "No", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
     public bool FileCopy(out string errorMessage, bool overwrite, string sourceFileName, string destFileName)
     {
       // The out value is set before the try so callers always get an empty string on success
@@ -42,8 +43,8 @@ namespace RALNOZA.CTE.QSPRWCNUtility
       }
     }
     [QTMTest(Description = "This test deletes files from PC", IsQTMTest = true)]
-    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
-    [QTMParameter(ArgumentName = "fileName", Description = "File name and location to delete", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
+    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "fileName", Description = "File name and location to delete", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
     public bool FileDelete(out string errorMessage, string fileName)
     {
       errorMessage = "";
@@ -63,8 +64,8 @@ namespace RALNOZA.CTE.QSPRWCNUtility
       }
     }
     [QTMTest(Description = "This test find a keyword in text file", IsQTMTest = true)]
-    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
-    [QTMParameter(ArgumentName = "fileName", Description = "File name and location to delete", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
+    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "fileName", Description = "File name and location to delete", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
     public bool IsKeywordFoundInFile(out string errorMessage, string keywordToFind, string fileName, out int isFound)
     {
       errorMessage = "";
@@ -96,10 +97,10 @@ namespace RALNOZA.CTE.QSPRWCNUtility
     }
 
     [QTMTest(Description = "This test reads file and stores in string with an option to only read first line", IsQTMTest = true)]
-    [QTMParameter(ArgumentName = "readFirstLineOnly", Description = "Read only first line or entire file", DefaultValue = "Yes", DisplayHint = DisplayHints.Lookup, IOType = ParameterIOType.IN)]
-    [QTMParameter(ArgumentName = "fileContent", Description = "File content", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
-    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
-    [QTMParameter(ArgumentName = "fileNameToRead", Description = "File name and location to read", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
+    [QTMParameter(ArgumentName = "readFirstLineOnly", Description = "Read only first line or entire file", DefaultValue = "Yes", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "fileContent", Description = "File content", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "fileNameToRead", Description = "File name and location to read", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
     public bool ReadFileToString(bool readFirstLineOnly, string fileNameToRead,
                             out string errorMessage, out string fileContent)
     {
@@ -125,9 +126,9 @@ namespace RALNOZA.CTE.QSPRWCNUtility
     }
 
     [QTMTest(Description = "This test splits directory and filename", IsQTMTest = true)]
-    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
-    [QTMParameter(ArgumentName = "destFileName", Description = "Destination file name and location", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
-    [QTMParameter(ArgumentName = "InputFilename", Description = "File name and location", DefaultValue = "", DisplayHint = DisplayHints.FileName, IOType = ParameterIOType.IN)]
+    [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "destFileName", Description = "Destination file name and location", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "InputFilename", Description = "File name and location", DefaultValue = "", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input)]
     public bool GetDirectoryFromFilename(out string errorMessage,
                  string InputFilename,
                  out string DirectoryName,

@@ -13,7 +13,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
         #region DelayAndTimeQtmTest
 
         [QTMParameter(ArgumentName = "delay", Description = "Delay in ms",
-            DefaultValue = "0", IOType = ParameterIOType.IN, UnitOfMeasure = "ms")]
+            DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "ms")]
         public void Sleep(int delay)
         {
             // Blocks the calling thread for the whole delay. 0 just gives up the rest of the time
@@ -22,7 +22,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
         }
 
         [QTMParameter(ArgumentName = "separator", Description = "Separator for time",
-            DefaultValue = "_", IOType = ParameterIOType.IN)]
+            DefaultValue = "_", IOType = ParameterIOType.Input)]
         public string GetSystemTime(string separator)
         {
             DateTime sysDateNTime = DateTime.Now;
@@ -33,7 +33,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
         }
 
         [QTMParameter(ArgumentName = "separator", Description = "Separator for date time",
-            DefaultValue = "_", IOType = ParameterIOType.IN)]
+            DefaultValue = "_", IOType = ParameterIOType.Input)]
         public string GetSystemDateTime(string separator)
         {
             DateTime sysDateNTime = DateTime.Now;

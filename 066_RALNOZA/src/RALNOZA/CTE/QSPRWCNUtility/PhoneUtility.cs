@@ -23,9 +23,9 @@ namespace RALNOZA.CTE.QSPRWCNUtility
         /// <summary >Get Comport based on Phone ID Name mentioned in QSPT </ summary >
         /// <returns>Comport assigned to Target</returns>
         [QTMParameter(ArgumentName = "Comport", Description = "Comport based on Phone ID",
-            DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUT)]
+            DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "Phone_ID", Description = "Phone ID as shown in QSPT",
-            DefaultValue = "SM8250", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.IN)]
+            DefaultValue = "SM8250", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMTest("Ability to get comport for any target based on Phone ID. Example SM8250, SDX55M. Used mostly for fusion targets")]
 
         public bool GetComportBasedOnPhoneID(string Phone_ID, out string Comport)
@@ -50,8 +50,8 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                 UInt16 Comp_Port_Num;
                 UInt16 Phone_count;
 
-                phone.SetLibraryMode(LibraryModeEnum.NONE);
-                phone.SetTargetType(Phone.TargetType.QUALCOMM);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
+                phone.SetTargetType(Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM);
                 phonesPortList = new ushort[1];
 
                 //============  first query for available phones ============//
@@ -66,7 +66,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                     maxPhones[i] = foundPhones[i];
                 }
 
-                phone.SetTargetType(Phone.TargetType.METABUILD);
+                phone.SetTargetType(Phone.TargetType.QLIB_TARGET_TYPE_APQ);
                 // actualPhones is passed back in as the capacity for this query, so it is limited
                 // to however many the first query found.
                 phone.GetAvailablePhonesPortList(ref actualPhones, ref foundPhones, 0, phonesPortList);
@@ -83,7 +83,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                 // device that fails to answer aborts the whole search through the catch.
                 for (int comport_num = 0; comport_num < phoneId; comport_num++)
                 {
-                    phone.SetLibraryMode(LibraryModeEnum.NONE);
+                    phone.SetLibraryMode(LibraryModeEnum.q2k);
                     phone.ConnectToServer(maxPhones[comport_num]);
                     string msgVer = "";
                     string modId = "";

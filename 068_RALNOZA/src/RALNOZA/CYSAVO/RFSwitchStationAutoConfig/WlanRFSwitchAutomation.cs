@@ -400,7 +400,7 @@ namespace RALNOZA.CYSAVO.RFSwitchStationAutoConfig
         [QTMParameter(ArgumentName = "termType",
                       DefaultValue = "VSA",
                       Description = "Signal termination type")]
-        public bool ConnectDutChainsPaths(int dut, QMSLPhone.Phone.WLAN_CHAIN_MASK chainMask, string termType)
+        public bool ConnectDutChainsPaths(int dut, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK chainMask, string termType)
         {
             try
             {

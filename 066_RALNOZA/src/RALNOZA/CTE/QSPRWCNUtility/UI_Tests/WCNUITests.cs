@@ -3,6 +3,7 @@ using RALNOZA.QTMDotNetKernelInterface;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.Win32;
+using RALNOZA.CYSAVO.QSPRWCNUtility.UI_Tests;
 
 namespace RALNOZA.CTE.QSPRWCNUtility.UI_Tests
 {

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QC.CYSAVO.adbUtility;
+using RALNOZA.CTE.QSPRWCNUtility;
+using RALNOZA.CYSAVO.QSPRWCNUtility.UI_Tests;
+using RALNOZA.QTMDotNetKernelInterface;
+using Xunit;
+
+// Global variables and the PATH are process-wide.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RALNOZA.QSPRWCNUtility.Tests
+{
+    /// <summary>
+    /// The QSPR WCN utility (file steps, the global-variable screen) and the adb utility.
+    /// </summary>
+    public class WcnUtilityTests
+    {
+        private static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "wcn" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        [Fact]
+        public void SetGlobalVariablesScreenSetsOneVariablePerSettingAndDut()
+        {
+            using (SetGlobalVariables form = new SetGlobalVariables())
+            {
+                form.LoadCustomForm(new[] { "SSID", "CHANNEL" }, 2);
+                form.Show();
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                Assert.Equal(4, boxes.Length);
+                string[] typed = { "netA", "6", "netB", "11" };
+                for (int i = 0; i < boxes.Length; i++)
+                    boxes[i].Text = typed[i];
+
+                form.Controls.OfType<Button>().Single().PerformClick();
+
+                string value;
+                GlobalVariable.GetGlobalVariable("SSID", out value);
+                Assert.Equal("netA%^&netB%^&", value);
+                GlobalVariable.GetGlobalVariable("CHANNEL_2", out value);
+                Assert.Equal("11", value);
+                form.Close();
+            }
+        }
+
+        [Theory]
+        [InlineData("PASS", 1)]
+        [InlineData("pass", 0)]   // matched with its case
+        public void IsKeywordFoundInFileReportsTheKeyword(string keyword, int expected)
+        {
+            string file = Path.Combine(NewFolder(), "log.txt");
+            File.WriteAllText(file, "line 1\nRESULT: PASS\n");
+            string error;
+            int found;
+            Assert.True(new FileOperations().IsKeywordFoundInFile(out error, keyword, file, out found));
+            Assert.Equal(expected, found);
+        }
+
+        [Fact]
+        public void FileStepsFailOnAMissingFile()
+        {
+            string error, content;
+            Assert.False(new FileOperations().ReadFileToString(true, Path.Combine(NewFolder(), "none.txt"), out error, out content));
+            Assert.NotEqual("", error);
+        }
+
+        [Theory]
+        [InlineData("a,b,c", 2, ",", true, "b")]
+        [InlineData("a;b", 1, ";", true, "a")]
+        [InlineData("a,b", 3, ",", false, "")]    // fewer devices than the index
+        [InlineData("a,b", 0, ",", false, "")]    // the index starts at 1
+        [InlineData("a,b", 1, ",,", false, "")]   // one-character delimiter only
+        [InlineData("", 1, ",", false, "")]
+        public void GetSingleDevIdFromListPicksTheDeviceAtTheIndex(string list, int index, string delimiter, bool ok, string expected)
+        {
+            string id, error;
+            Assert.Equal(ok, new adbUtil().GetSingleDevIdFromList(list, index, delimiter, out id, out error));
+            Assert.Equal(expected, id);
+        }
+
+        [Fact]
+        public void SendadbCommandRunsAdbAndReturnsItsOutput()
+        {
+            // A device answering on adb: this test's adb echoes the command it is given.
+            string folder = NewFolder();
+            string adb = Path.Combine(folder, "adb");
+            File.WriteAllText(adb, "#!/bin/sh\necho \"device says: $*\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + adb).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try
+            {
+                string output, stdErr, error;
+                adbUtil util = new adbUtil();
+                Assert.True(util.SetGlobalSettingsForadbUtility(100, 500, 100, false, false));
+                bool ok = util.SendadbCommand("1234", "shell getprop ro.serialno", false, false, "", "", 30,
+                    false, true, 30, false, 10, out output, out stdErr, out error);
+                Assert.True(ok, error);
+                Assert.Contains("device says: -s 1234 shell getprop ro.serialno", output);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using RALNOZA.TILib.RFSwitch;
+using RALNOZA.TILib.ResourceManager;
+using Xunit;
+
+// The ResourceManager and the station path list are one per process.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RALNOZA.StationAutoConfig.Tests
+{
+    /// <summary>
+    /// The station auto-config: the station file's paths for each DUT chain, connected through the
+    /// RF switch test DLL on a USB switch matrix (the Mini-Circuits stand-in).
+    /// </summary>
+    public class StationAutoConfigTests
+    {
+        private static readonly string Folder = CreateFolder();
+
+        private static string CreateFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "station" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "0*.dll"))
+                File.Copy(dll, Path.Combine(folder, Path.GetFileName(dll).ToLowerInvariant()));
+            return folder;
+        }
+
+        private static string Write(string name, string text)
+        {
+            string file = Path.Combine(Folder, Guid.NewGuid().ToString("N") + name);
+            File.WriteAllText(file, text);
+            return file;
+        }
+
+        /// <summary>A switch matrix "SW8" of its own serial number, and a station file with the given paths.</summary>
+        private static StationAutoConfig LoadStation(string paths)
+        {
+            ResourceManager.ConfigFileName = Write(".xml", "<?xml version=\"1.0\"?><root><InstrumentConfList DriverPathName=\"" + Folder
+                + "\" InterfacePathName=\"" + Folder + "\"><Instruments><Instrument><ResourceIDList><Item>SW8</Item></ResourceIDList>"
+                + "<Model>RenvaTiaUsb8SpdtA18</Model><DriverDLL>094_ralnoza.dll</DriverDLL><HardwareInterface><InterfaceDLL>085_ralnoza.dll</InterfaceDLL>"
+                + "<PartialClassName>SWFacade</PartialClassName><SWFacade><ConfigInfo /></SWFacade></HardwareInterface>"
+                + "<OptionalConfigInfoList><InfoItem Name=\"SerialNumber\" Value=\"" + Guid.NewGuid().ToString("N") + "\" /></OptionalConfigInfoList>"
+                + "</Instrument></Instruments></InstrumentConfList></root>");
+            StationAutoConfig config = new StationAutoConfig();
+            config.GetStationPathConfig(Write("station.xml", "<?xml version=\"1.0\"?><StationConfig>" + paths + "</StationConfig>"));
+            return config;
+        }
+
+        private static string PathElement(string type, int dut, int chain, params int[] indexPosition)
+        {
+            string switches = "";
+            for (int i = 0; i < indexPosition.Length; i += 2)
+                switches += "<switch><name>SW8</name><index>" + indexPosition[i] + "</index><position>" + indexPosition[i + 1] + "</position></switch>";
+            return "<path><type>" + type + "</type><dut>" + dut + "</dut><chain>" + chain + "</chain>" + switches + "</path>";
+        }
+
+        [Fact]
+        public void ConnectsTheSwitchesOfTheDutChainPath()
+        {
+            StationAutoConfig config = LoadStation(PathElement("VSA", 0, 1, 3, 2, 5, 2) + PathElement("VSG", 0, 1, 3, 1));
+
+            config.ConnectSingleDutChainPath(0, 1, "VSA");
+
+            var matrix = (RFSW_RenvaTiaUsb8SpdtA18)ResourceManager.GetAnInstrument("SW8", this);
+            Assert.Equal(new[] { 1, 2, 1, 2 }, new[] { 2, 3, 4, 5 }.Select(matrix.GetSwitchPosition));
+        }
+
+        [Theory]
+        [InlineData(1, 1, "VSA")]   // another DUT
+        [InlineData(0, 1, "vsa")]   // term type matched with its case
+        [InlineData(0, 2, "VSG")]   // a path with no switches connects nothing
+        public void RefusesAChainWithoutAMatchingPath(int dut, int chain, string termType)
+        {
+            StationAutoConfig config = LoadStation(PathElement("VSA", 0, 1, 3, 2) + PathElement("VSG", 0, 2));
+            Assert.ThrowsAny<Exception>(() => config.ConnectSingleDutChainPath(dut, chain, termType));
+        }
+    }
+}

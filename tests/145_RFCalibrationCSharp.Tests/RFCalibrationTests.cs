@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+namespace RFCalibration_CSharp.Tests
+{
+    // The client's main window under Xvfb, on the settings file at the fixed path the code names
+    // (the same string, so MONO_IOMAP maps it alike), an XTT made here, and the SuiteTestManager
+    // stand-in in DLL mode.
+    public class RFCalibrationTests : IDisposable
+    {
+        private const string SettingPath = "c:\\Talvavan\\ELBERIA\\RFCalibration_CSharp_Setting.xml";
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "rfcal-" + Guid.NewGuid().ToString("N"));
+        private MainForm form;
+
+        public RFCalibrationTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            // The station's folders, under the names the code's paths take here: as written, and
+            // as MONO_IOMAP maps them for file access (Directory.CreateDirectory is not mapped).
+            foreach (string folder in new[] { "c:\\Talvavan\\ELBERIA", "c:/Talvavan/ELBERIA", "c:\\temp", "c:/temp" })
+                Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(dir, "SubSysRFCalibration_Server.dll"), "server");
+            File.WriteAllText(Path.Combine(dir, "cal.xtt"),
+                "<XTT><Test Name='Tx Cal' RealName='RFCal_TxSweep'><Parameter Name='Band' RealName='BAND' FirstFieldName='Value' FirstFieldValue='B1' UserData='3'/></Test>" +
+                "<Test Name='Rx Cal' RealName='RFCal_RxGain'/><Test Name='Idle' RealName='RFCal_Idle'/></XTT>");
+            new XElement("RFCalibration_Csharp_Client",
+                new XElement("lastXTT", Path.Combine(dir, "cal.xtt")),
+                new XElement("lastSelectedTests", "0,x,1,7"),
+                new XElement("RFCal_Sever_DLL_Path", Path.Combine(dir, "SubSysRFCalibration_Server.dll")),
+                new XElement("DUT1_Iteration", "2")).Save(SettingPath);
+            form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            if (!form.IsDisposed)
+                form.Close();
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(dir, true);
+        }
+
+        private T Get<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void RunsTheSelectedCalibrationTestsAndSavesTheSelection()
+        {
+            ListBox tests = Get<ListBox>("listTestList");
+            Assert.Equal(new object[] { "Tx Cal", "Rx Cal", "Idle" }, tests.Items.Cast<object>());
+            Assert.Equal(new[] { 0, 1 }, tests.SelectedIndices.Cast<int>());
+
+            Get<Button>("buttonExecute").PerformClick();
+            var chart = (System.Windows.Forms.DataVisualization.Charting.Chart)form.Controls.Find("memoryChart", true)[0];
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while ((!Get<Button>("buttonExecute").Enabled || chart.Series["PrivateMemory"].Points.Count < 2) && DateTime.Now < until)
+                Application.DoEvents();
+
+            string status = Get<TextBox>("textStatus").Text;
+            Assert.Contains("DUT1:Tx Cal...\r\nDUT1:Status 0\r\nDUT1:Rx Cal...\r\nDUT1:Status 0", status);
+            Assert.Contains(":DUT 1:Iteration 1 Stopped:", Get<TextBoxBase>("testStatus2").Text);
+            Assert.Contains("RFCAL1: Rx Cal (RFCal_RxGain) SN=UUT1 DUT=1", Get<TextBox>("textDebug").Text);
+            Assert.Contains("Tx Cal Band=BAND Value=B1 mode=3 log=" + Path.Combine(dir, "cal.xtt"), Get<TextBox>("textLog").Text);
+
+            tests.SetSelected(0, false);
+            tests.SetSelected(2, true);
+            form.Close();
+            XElement saved = XElement.Load(SettingPath);
+            Assert.Equal("1,2", (string)saved.Element("lastSelectedTests"));
+            Assert.Equal("2", (string)saved.Element("DUT1_Iteration"));
+        }
+
+        [Fact]
+        public void AnXttThatDoesNotParseLeavesTheListEmpty()
+        {
+            string bad = Path.Combine(dir, "bad.xtt");
+            File.WriteAllText(bad, "not a test tree");
+            string message = null;
+            var timer = new Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form);
+                if (open == null)
+                    return;
+                if (open.GetType().Name == "DialogForm")
+                {
+                    open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = bad;
+                    open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    return;
+                }
+                timer.Stop();
+                message = open.Text;
+                open.Close();
+            };
+            timer.Start();
+
+            Get<Button>("buttonLoadXTT").PerformClick();
+
+            Assert.Equal(form.Text, message);
+            Assert.Equal(bad, Get<TextBox>("textXTT").Text);
+            Assert.Empty(Get<ListBox>("listTestList").Items);
+        }
+    }
+}
