@@ -10,7 +10,7 @@ using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using Core = Microsoft.Office.Core;
 
-using DBAccessLibrary;
+using RALNOZA.QDM.Libraries.DBAccessLibrary;
 using RALNOZA.ZaldaLin.Libraries.ExcelLibrary;
 
 namespace MelvaTo

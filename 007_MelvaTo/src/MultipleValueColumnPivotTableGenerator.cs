@@ -1,7 +1,6 @@
 namespace MelvaTo
 {
-    using QC.ZaldaLin.Libraries.ExcelLibrary;
-    using QC.ZaldaLin.Libraries.DataAccessLibrary;
+    using RALNOZA.ZaldaLin.Libraries.ExcelLibrary;
 
     /// <summary>
     /// Holds no state and has no members beyond its default constructor, so creating one has no

@@ -120,7 +120,7 @@ namespace XmlForDB
             DataSet dsParamArrayDataRIDs;
             long sessionDataRid = -1;
             string storProcCall;
-            ConversionType conversionType = ConversionType.BothParamAndParamArrayData;
+            ConversionType conversionType = ConversionType.Array;
             try
             {
                 xmlFile = LoadXmlFile(xmlFilePath);
@@ -134,7 +134,7 @@ namespace XmlForDB
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
 
-				if (conversionType >= ConversionType.OnlyPreProcess)
+				if (conversionType >= ConversionType.Session)
                 {
                     if (xmlFile.ConfigInfo != null)
                     {
@@ -290,7 +290,7 @@ namespace XmlForDB
 							}
 						}
 
-						if (xmlFile.TEST != null && conversionType >= ConversionType.OnlyStaticData)
+						if (xmlFile.TEST != null && conversionType >= ConversionType.Test)
 						{
                             nodeRID = new NodeRID(xmlFile.ConfigInfo.TreeID);
 
@@ -312,7 +312,7 @@ namespace XmlForDB
 
 							scenarioSplitConditionsRID = new ScenarioSplitConditionsRID();
 
-							if (conversionType >= ConversionType.OnlyParamResult)
+							if (conversionType >= ConversionType.Parametric)
 							{
 								paramRID = new ParamRID();
 
@@ -331,7 +331,7 @@ namespace XmlForDB
 								paramDetailsRIDTreeList.Add(xmlFile.ConfigInfo.TreeID);
 							}
 
-							if (ProcessParamArrayData && conversionType >= ConversionType.BothParamAndParamArrayData)
+							if (ProcessParamArrayData && conversionType >= ConversionType.Array)
 							{
 								paramArrayRID = new ParamArrayRID();
 
@@ -352,7 +352,7 @@ namespace XmlForDB
 								return false;
 							}
 
-							if (conversionType >= ConversionType.OnlyParamResult)
+							if (conversionType >= ConversionType.Parametric)
 							{
 								//insert the param data and also get nodedataids.
 								InsertParamData(dsNodeDataIRDs, out dsParamDataRIDs, out warning, out badFile);
@@ -363,7 +363,7 @@ namespace XmlForDB
 									return false;
 								}
 
-								if (ProcessParamArrayData && conversionType >= ConversionType.BothParamAndParamArrayData)
+								if (ProcessParamArrayData && conversionType >= ConversionType.Array)
 								{
 									InsertParamArrayData(dsParamDataRIDs, out dsParamArrayDataRIDs, out warning, out badFile);
 									WarningString += warning;
@@ -826,7 +826,7 @@ namespace XmlForDB
 
         private void AddParamResultRuntitle(ref ROOT xmlFile, ConversionType conversionType)
         {
-            if (conversionType >= ConversionType.OnlyParamResult)
+            if (conversionType >= ConversionType.Parametric)
             {
                 if (string.IsNullOrEmpty(xmlFile.ConfigInfo.RunTitle))
                 {
@@ -2350,7 +2350,7 @@ namespace XmlForDB
 				}
 				
 				sqlConnection.ConnectionString = dataAccess.ConnectionString;
-				return qtmTreeXMLRegistration.RegisterTree(sqlConnection, xmlMainDoc.OuterXml, "", "", ref WarningString);
+				return qtmTreeXMLRegistration.RegisterTree(sqlConnection, xmlMainDoc.OuterXml, "", "", out WarningString);
 			}
 			catch (Exception ex)
 			{

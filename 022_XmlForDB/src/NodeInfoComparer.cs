@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DataAccessLibraray;
-using CommonTools;
 
 namespace XmlForDB
 {

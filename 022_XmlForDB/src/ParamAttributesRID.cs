@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using DataAccessLibraray;
-using CommonTools;
 
 namespace XmlForDB
 {

@@ -3,8 +3,6 @@ using System.IO;
 using System.Data;
 using System.Xml;
 using System.Collections.Generic;
-using DataAccessLibraray;
-using CommonTools;
 
 namespace XmlForDB
 {

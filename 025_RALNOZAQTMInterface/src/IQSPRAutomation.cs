@@ -84,6 +84,9 @@ namespace RALNOZA.QTMInterface
         OnLoggingPluginComplete,
         OnRunResumed,
         OnTMSPluginInitialized,
+        // Sent to debug-window plug-ins such as ESCParamView with the Tech/Band/Device of the opened test.
+        Maintenance,
+        Unknown,
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace RALNOZA.QTMToolKit
     public class GetEnvironmentInfo
     {
         private string errMsg;
-        [QTMParameter(ParameterIOType.OUT, TestList = "GetEnvironmentVariable,SetEnvironmentVariable")]        
+        [QTMParameter(ParameterIOType.Output, TestList = "GetEnvironmentVariable,SetEnvironmentVariable")]        
         public string ErrorString
         {
             get { return errMsg; }

@@ -13,7 +13,7 @@ namespace RALNOZA.QTMToolKit
     {
         private string msgLabel;
 
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "Message " , TestList = "MessageBoxWithInputAndImage " ,Description = "Message text to display in the dialog. \"\\n\" and \"\\r\" are treated as new line characters.")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "Message " , TestList = "MessageBoxWithInputAndImage " ,Description = "Message text to display in the dialog. \"\\n\" and \"\\r\" are treated as new line characters.")]
         public string Message
         {
             get { return msgLabel; }
@@ -22,7 +22,7 @@ namespace RALNOZA.QTMToolKit
 
         private string okBtnLabel;
 
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "Ok ",TestList="MessageBoxWithInputAndImage ", Description = "Text for the OK Button ")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "Ok ",TestList="MessageBoxWithInputAndImage ", Description = "Text for the OK Button ")]
         public string OKBtnLabel
         {
             get { return okBtnLabel; }
@@ -31,7 +31,7 @@ namespace RALNOZA.QTMToolKit
 
         private string cancelBtnLabel;
 
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "Cancel ",TestList="MessageBoxWithInputAndImage ", Description = "Text for Cancel Button ")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "Cancel ",TestList="MessageBoxWithInputAndImage ", Description = "Text for Cancel Button ")]
         public string CancelBtnLabel
         {
             set
@@ -41,7 +41,7 @@ namespace RALNOZA.QTMToolKit
         }
 
         private string comboValues;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "1;2;3 ",TestList="MessageBoxWithInputAndImage ", Description = "; separated values for the drop down box ")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "1;2;3 ",TestList="MessageBoxWithInputAndImage ", Description = "; separated values for the drop down box ")]
         public string ComboValues
         {
             set
@@ -51,7 +51,7 @@ namespace RALNOZA.QTMToolKit
         }
 
         private string comments;
-        [QTMParameter(ParameterIOType.OUT, TestList = " MessageBoxWithInputAndImage", Description = " Selection from the drop down box")]
+        [QTMParameter(ParameterIOType.Output, TestList = " MessageBoxWithInputAndImage", Description = " Selection from the drop down box")]
         public string Comments
         {
             get { return comments; }
@@ -59,14 +59,14 @@ namespace RALNOZA.QTMToolKit
         }
 
         private string result;
-        [QTMParameter(ParameterIOType.OUT, TestList = " MessageBoxWithInputAndImage", Description = "Text of the ok/cancel button")]
+        [QTMParameter(ParameterIOType.Output, TestList = " MessageBoxWithInputAndImage", Description = "Text of the ok/cancel button")]
         public string Result
         {
             get { return result; }
         }
 
         private string imageFile;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = " ", TestList = " MessageBoxWithInputAndImage", Description = "File name for the image to be displayed ", DisplayHint = DisplayHints.QFILE, NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = " ", TestList = " MessageBoxWithInputAndImage", Description = "File name for the image to be displayed ", DisplayHint = DisplayHints.FILE, NumberOfElements = 1)]
         public string ImageFile
         {
             get { return imageFile; }
@@ -75,7 +75,7 @@ namespace RALNOZA.QTMToolKit
 
         private int width;
 
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "760",TestList="MessageBoxWithInputAndImage ", Description = "The initial width of the dialog ")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "760",TestList="MessageBoxWithInputAndImage ", Description = "The initial width of the dialog ")]
         public int Width
         {
             get { return width; }
@@ -84,7 +84,7 @@ namespace RALNOZA.QTMToolKit
 
         private int height;
 
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "350",TestList="MessageBoxWithInputAndImage ", Description = "The initial height of the dialog ")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "350",TestList="MessageBoxWithInputAndImage ", Description = "The initial height of the dialog ")]
         public int Height
         {
             get { return height; }

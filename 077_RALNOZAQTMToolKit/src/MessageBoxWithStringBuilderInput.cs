@@ -16,14 +16,14 @@ namespace RALNOZA.QTMToolKit
     internal class MessageBoxWithStringBuilderInput : QSPRTest
     {
         private string message = "";
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "String Builder Message",Description="Message displayed on the Message Box.  Use <GV> format to embed GV values in your message" ,TestList="QMessageBoxWithStringBuilder")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "String Builder Message",Description="Message displayed on the Message Box.  Use <GV> format to embed GV values in your message" ,TestList="QMessageBoxWithStringBuilder")]
         public string Message
         {
             get { return message; }
             set { message = value; }
         }
         private string caption = "";
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "QSPR",Description="Caption the Message Box.Use <GV> format to embed GV values in your message" ,TestList = "QMessageBoxWithStringBuilder")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "QSPR",Description="Caption the Message Box.Use <GV> format to embed GV values in your message" ,TestList = "QMessageBoxWithStringBuilder")]
         public string Caption
         {
             get { return caption; }
@@ -31,7 +31,7 @@ namespace RALNOZA.QTMToolKit
         }
 
         private MessageBoxButtons buttons;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "OK",Description="Message Box Buttons" ,TestList="QMessageBoxWithStringBuilder")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "OK",Description="Message Box Buttons" ,TestList="QMessageBoxWithStringBuilder")]
         public MessageBoxButtons Buttons
         {
             get { return buttons; }
@@ -39,7 +39,7 @@ namespace RALNOZA.QTMToolKit
         }
 
         private int result;
-        [QTMParameter(ParameterIOType.OUT, DefaultValue = "0", UpperLimit = "7", LowerLimit = "0",Description="OK=1,Cancel=2,Abort=3,Retry=4,Ignore=5,Yes=6,No=7" ,TestList="QMessageBoxWithStringBuilder")]
+        [QTMParameter(ParameterIOType.Output, DefaultValue = "0", UpperLimit = "7", LowerLimit = "0",Description="OK=1,Cancel=2,Abort=3,Retry=4,Ignore=5,Yes=6,No=7" ,TestList="QMessageBoxWithStringBuilder")]
         public int Result
         {
             get { return result; }
@@ -47,7 +47,7 @@ namespace RALNOZA.QTMToolKit
         }
 
         private string wavfilename;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = @"c:\windows\media\chimes.wav", DisplayHint = DisplayHints.QFILE ,TestList="QMessageBoxWithStringBuilder")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = @"c:\windows\media\chimes.wav", DisplayHint = DisplayHints.FILE ,TestList="QMessageBoxWithStringBuilder")]
         public string WavFileName
         {
             get { return wavfilename; }
@@ -55,7 +55,7 @@ namespace RALNOZA.QTMToolKit
         }
 
         private bool enableSound;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "True" ,TestList="QMessageBoxWithStringBuilder" )]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "True" ,TestList="QMessageBoxWithStringBuilder" )]
         public bool EnableSound
         {
             get { return enableSound; }

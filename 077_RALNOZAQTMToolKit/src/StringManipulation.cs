@@ -22,7 +22,7 @@ namespace RALNOZA.QTMToolKit
         /// <param name="intResult">returns 0 if it's the same, -1 if less than and 1 if it's greater than.</param>
         /// <returns></returns>
         [QTMParameter(ArgumentName = "String1", DefaultValue = "string1", Description = "Enter first string value.", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint=DisplayHints.DefaultValueIsFromListOfValues)]
+        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint=DisplayHints.YESNO)]
         [QTMParameter(ArgumentName = "String2", DefaultValue = "string2", Description = "Enter second string value.", NumberOfElements = 1)]
         [QTMParameter(ArgumentName = "intResult", DefaultValue = "0", Description = "returns 0 if it's the same, -1 if less than and 1 if it's greater than.", NumberOfElements = 1)]
         [QTMTest(Description = "Compares two strings and returns 0 if it's the same, -1 if less than and 1 if it's greater than.", CanAddToTestPlan = true)]
@@ -89,7 +89,7 @@ namespace RALNOZA.QTMToolKit
         /// <returns></returns>
         [QTMParameter(ArgumentName = "String1", DefaultValue = "string1", Description = "Enter first string value.", NumberOfElements = 1)]
         [QTMParameter(ArgumentName = "String2", DefaultValue = "string2", Description = "Enter second string value.", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint = DisplayHints.DefaultValueIsFromListOfValues)]
+        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint = DisplayHints.YESNO)]
         [QTMParameter(ArgumentName = "intResult", DefaultValue = "0", Description = "returns 0 if string1 ends with string2, returns -1 otherwise.", NumberOfElements = 1)]
         [QTMTest(Description = "Returns 0 if string1 ends with string2, returns -1 otherwise.", CanAddToTestPlan = true)]
         public bool EndWithString(string String1, string String2, bool IgnoreCase, string StringSeparator, out string ErrorMessage, out int intResult)
@@ -124,7 +124,7 @@ namespace RALNOZA.QTMToolKit
         /// <returns></returns>
         [QTMParameter(ArgumentName = "String1", DefaultValue = "string1", Description = "Enter first string value.", NumberOfElements = 1)]
         [QTMParameter(ArgumentName = "String2", DefaultValue = "string2", Description = "Enter second string value.", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint = DisplayHints.DefaultValueIsFromListOfValues)]
+        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint = DisplayHints.YESNO)]
         [QTMParameter(ArgumentName = "intResult", DefaultValue = "0", Description = "0 if string1 starts with string2, returns -1 otherwise.", NumberOfElements = 1)]
         [QTMTest(Description = "Returns 0 if string1 starts with string2, returns -1 otherwise.", CanAddToTestPlan = true)]
         public bool StartWithString(string String1, string String2, bool IgnoreCase, out string ErrorMessage, out int intResult)
@@ -158,7 +158,7 @@ namespace RALNOZA.QTMToolKit
         /// <returns></returns>
         [QTMTest(Description = "Returns 0 if string1 contains string2, returns -1 otherwise.", CanAddToTestPlan = true)]
         [QTMParameter(ArgumentName = "intResult", DefaultValue = "0", Description = "returns 0 if string1 contains string2, returns -1 otherwise.", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint = DisplayHints.DefaultValueIsFromListOfValues)]
+        [QTMParameter(ArgumentName = "IgnoreCase", DefaultValue = "Yes", Description = "Yes to indicate a case-insenstive comparision.", NumberOfElements = 1, DisplayHint = DisplayHints.YESNO)]
         [QTMParameter(ArgumentName = "String1", DefaultValue = "string1", Description = "Enter first string value.", NumberOfElements = 1)]
         [QTMParameter(ArgumentName = "String2", DefaultValue = "string2", Description = "Enter second string value.", NumberOfElements = 1)]
         public bool ContainString(string String1, string String2, bool IgnoreCase, out string ErrorMessage, out int intResult)

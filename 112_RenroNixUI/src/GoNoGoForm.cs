@@ -8,7 +8,7 @@ using System.IO;
 using System.Reflection;
 using System.Timers;
 using System.Xml;
-using QC.QSPRTesterConfig;
+using RALNOZA.QSPRTesterConfigSchema;
 using RALNOZA.QSPRAutomationInterface;
 using System.Diagnostics;
 

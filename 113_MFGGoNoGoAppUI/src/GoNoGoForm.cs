@@ -10,6 +10,7 @@ namespace MFG_GoNoGoApp.UI
 	using System.Xml;
 	using System.Windows.Forms;
 	using System.IO;
+    using RenroNix.UI;
 	
 
 

@@ -12,6 +12,7 @@ using QTMSecurity = RALNOZA.QTMSecurity;
 
 using System.Net;
 using MFG_GoNoGoPlugIn.Properties;
+using RenroNix.UI;
 namespace MFG_GoNoGoPlugIn
 {
     public class GoNoGoUserControl : TTDPlugIn
@@ -153,7 +154,7 @@ namespace MFG_GoNoGoPlugIn
 
         private void QSecurity_UserAccessLevelChanged(object sender, QTMSecurity.UserAccessLevelChangedEventArgs e)
         {
-            if (e.UserAccessLevel == QTMSecurity.AccessLevel.Administrator)
+            if (e.UserAccessLevel == QTMSecurity.AccessLevel.Engineer)
                 return;
         }
 
@@ -225,7 +226,7 @@ namespace MFG_GoNoGoPlugIn
                                     // than once, the last one wins.
                                     reader.Read();
                                     QTMDotNetKernelInterface.GlobalVariable.SetGlobalVariable("ConfigFileName", reader.Value.ToString());
-                                    QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ConfigFileName", ref configFileName);
+                                    QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ConfigFileName", out configFileName);
                                 }
                             }
                         }
@@ -474,10 +475,10 @@ namespace MFG_GoNoGoPlugIn
                 string subErrorCode = null;
                 string subErrorString = null;
 
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORCODE", ref errorCode);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORSTRING", ref errorString);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORCODE", ref subErrorCode);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORSTRING", ref subErrorString);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORCODE", out errorCode);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORSTRING", out errorString);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORCODE", out subErrorCode);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORSTRING", out subErrorString);
 
                 // Rows are turned red only when there is an error code. DisplayTestInfo turns them
                 // back to black at the next unit start.
@@ -590,10 +591,10 @@ namespace MFG_GoNoGoPlugIn
             RunTreeInfo runTreeInfo = new RALNOZA.QTMInterface.RunTreeInfo();
             runTreeInfo.UUT_SN = "";
 
-            // The same event args are reused, so "Run Tree" also carries the Phone category. The
+            // The same event args are reused, so "Run Tree" also carries the menu-message category. The
             // status bar request is always sent first.
             TTDPluginEventArgs e2 = new TTDPluginEventArgs();
-            e2.MessageCategory = CallbackCategory.Phone;
+            e2.MessageCategory = CallbackCategory.MENU_MESSAGE;
             e2.Key = "Status Bar";
             OnTTDPluginHandler(this, e2);
 
@@ -614,7 +615,7 @@ namespace MFG_GoNoGoPlugIn
         private void UnitFailed()
         {
             string treeType = null;
-            QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("TreeType", ref treeType);
+            QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("TreeType", out treeType);
 
             // IgnoreSession failures change neither counter, so yield is unaffected.
             // ignoreSessionFlag must be set before OnUnitStop, which uses it to skip the totals
@@ -670,7 +671,7 @@ namespace MFG_GoNoGoPlugIn
             // other than TRUE or FALSE is polled to the end and then let through.
             for (count = 0; count < 20; count++)
             {
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("GONOGO_RUNNING", ref this.gonogoRunning);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("GONOGO_RUNNING", out this.gonogoRunning);
                 if (this.gonogoRunning == "")
                 {
                     QTMDotNetKernelInterface.DebugMessage.Write("Debug", "GONOGO_RUNNING GV Is not set can not check status use QTM 2.5.4 or greater");
@@ -696,18 +697,18 @@ namespace MFG_GoNoGoPlugIn
             switch (msgData.msgType)
             {
 
-                case RALNOZA.QTMInterface.TestMsgType.STRMSG_TYPE_START:
+                case RALNOZA.QTMInterface.TestMsgType.OnUnitStart:
                     OnUnitStart(msgData);
                     break;
-                case RALNOZA.QTMInterface.TestMsgType.STRMSG_TYPE_STOP:
+                case RALNOZA.QTMInterface.TestMsgType.OnUnitEnd:
                     // Any stop result other than Eq_Passed is counted as a failure. Message types
                     // not listed here are ignored.
-                    if (msgData.Result == RALNOZA.QTMInterface.TestResult.Eq_Passed)
+                    if (msgData.Result == RALNOZA.QTMInterface.TestResult.Passed)
                         UnitPassed();
                     else
                         UnitFailed();
                     break;
-                case RALNOZA.QTMInterface.TestMsgType.STRMSG_TYPE_TEST:
+                case RALNOZA.QTMInterface.TestMsgType.OnTestResult:
                     OnTestResult(msgData);
                     break;
             }
@@ -986,7 +987,7 @@ namespace MFG_GoNoGoPlugIn
             else
             {
                 string tempSerialNumber = null;
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SN", ref tempSerialNumber);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SN", out tempSerialNumber);
                 serialNumber = tempSerialNumber;
 
                 string mcn = null;
@@ -996,21 +997,21 @@ namespace MFG_GoNoGoPlugIn
                 string subErrorStr = null;
                 string operatorId = null;
 
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("OPERATOR", ref operatorId);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("MCN", ref mcn);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORCODE", ref errorCode);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORSTRING", ref errorStr);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORCODE", ref subErrorCode);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORSTRING", ref subErrorStr);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("OPERATOR", out operatorId);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("MCN", out mcn);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORCODE", out errorCode);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("ERRORSTRING", out errorStr);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORCODE", out subErrorCode);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SUBERRORSTRING", out subErrorStr);
 
                 string testerID = null;
                 string sfisStatus = null;
 
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("TESTERID", ref testerID);
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SFIS_ENABLE", ref sfisStatus);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("TESTERID", out testerID);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("SFIS_ENABLE", out sfisStatus);
 
                 string tempTreeId = null;
-                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("TreeStringID", ref tempTreeId);
+                QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("TreeStringID", out tempTreeId);
 
                 this.testerID = testerID;
 

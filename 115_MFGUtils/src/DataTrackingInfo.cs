@@ -27,7 +27,7 @@ namespace MFG_Utils
 
         #region Test Code Parameters
         private string wErrCode;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoErrorCode", Description = "Write Test Error Code in Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoErrorCode", Description = "Write Test Error Code in Phone", DefaultValue = "", NumberOfElements = 1)]
         public string writeErrCode 
         {
             get { return wErrCode; }
@@ -35,7 +35,7 @@ namespace MFG_Utils
         }
 
         private string rErrCode;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoErrorCode", Description = "Read Test Error Code From Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoErrorCode", Description = "Read Test Error Code From Phone", DefaultValue = "", NumberOfElements = 1)]
         public string readErrCode
         {
             get { return rErrCode; }
@@ -190,7 +190,7 @@ namespace MFG_Utils
 
         #region added for read all tracking info tests
         private string readall_SN;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "Read Serial Number From Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "Read Serial Number From Phone", DefaultValue = "", NumberOfElements = 1)]
         public string SERIAL_NUMBER_READ_ALL
         {
             get { return readall_SN; }
@@ -198,7 +198,7 @@ namespace MFG_Utils
         }
 
         private string readall_pcb_hw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string PCB_HW_VERSION_READ_ALL
         {
             get { return readall_pcb_hw_version; }
@@ -206,7 +206,7 @@ namespace MFG_Utils
         }
 
         private string readall_assy_hw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string ASSY_HW_VERSION_READ_ALL
         {
             get { return readall_assy_hw_version; }
@@ -214,7 +214,7 @@ namespace MFG_Utils
         }
 
         private string readall_mmi_sw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string MMI_SW_VERSION_READ_ALL
         {
             get { return readall_mmi_sw_version; }
@@ -222,7 +222,7 @@ namespace MFG_Utils
         }
 
         private string readall_amss_sw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string AMSS_SW_VERSION_READ_ALL
         {
             get { return readall_amss_sw_version; }
@@ -230,28 +230,28 @@ namespace MFG_Utils
         }
 
         private string readall_customer_defined;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
         public string CUSTOMER_DEFINED_READ_ALL
         {
             get { return readall_customer_defined; }
             set { readall_customer_defined = value; }
         }
         private string readall_TrackingInfo;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "Tracking Info read from Module", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "Tracking Info read from Module", DefaultValue = "", NumberOfElements = 1)]
         public string TrackingInfo_Read_All
         {
             get { return readall_TrackingInfo; }
             set { readall_TrackingInfo = value; }
         }
         private string readall_validChar;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo,ReadFactoryDataTrackingInfo", Description = "TrackingInfo: Valid character array", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo,ReadFactoryDataTrackingInfo", Description = "TrackingInfo: Valid character array", DefaultValue = "", NumberOfElements = 1)]
         public string ValidCharacters_Read_All
         {
             get { return readall_validChar; }
             set { readall_validChar = value; }
         }
         private string readall_ErrCode;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadFactoryDataTrackingInfo", Description = "Read Test Error Code From Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadFactoryDataTrackingInfo", Description = "Read Test Error Code From Phone", DefaultValue = "", NumberOfElements = 1)]
         public string readErrCode_Read_All
         {
             get { return readall_ErrCode; }
@@ -259,49 +259,49 @@ namespace MFG_Utils
         }
 
         private string writeall_SN;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "Write Serial Number in Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "Write Serial Number in Phone", DefaultValue = "", NumberOfElements = 1)]
         public string SERIAL_NUMBER_WRITE_ALL
         {
             get { return writeall_SN; }
             set { writeall_SN = value; }
         }
         private string writeall_pcb_hw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string PCB_HW_VERSION_WRITE_ALL
         {
             get { return writeall_pcb_hw_version; }
             set { writeall_pcb_hw_version = value; }
         }
         private string writeall_assy_hw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string ASSY_HW_VERSION_WRITE_ALL
         {
             get { return writeall_assy_hw_version; }
             set { writeall_assy_hw_version = value; }
         }
         private string writeall_mmi_sw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string MMI_SW_VERSION_WRITE_ALL
         {
             get { return writeall_mmi_sw_version; }
             set { writeall_mmi_sw_version = value; }
         }
         private string writeall_amss_sw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string AMSS_SW_VERSION_WRITE_ALL
         {
             get { return writeall_amss_sw_version; }
             set { writeall_amss_sw_version = value; }
         }
         private string writeall_customer_defined;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
         public string CUSTOMER_DEFINED_WRITE_ALL
         {
             get { return writeall_customer_defined; }
             set { writeall_customer_defined = value; }
         }
         private int all_currStationNo;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "TrackingInfo: Current Station Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "TrackingInfo: Current Station Number", DefaultValue = "", NumberOfElements = 1)]
         public int currStationNumber_All
         {
             get { return all_currStationNo; }
@@ -309,35 +309,35 @@ namespace MFG_Utils
         }
 
         private int all_totalStationNo;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "TrackingInfo: Total Station Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "TrackingInfo: Total Station Number", DefaultValue = "", NumberOfElements = 1)]
         public int totalStationNumber_All
         {
             get { return all_totalStationNo; }
             set { all_totalStationNo = value; }
         }
         private string all_errCode;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "Test Error Code", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "Test Error Code", DefaultValue = "", NumberOfElements = 1)]
         public string errorCode_All
         {
             get { return all_errCode; }
             set { all_errCode = value; }
         }
         private bool all_bNextStation;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteFactoryDataTrackingInfo", Description = "TrackingInfo: Set Next Station Flag As Bypass?", DefaultValue = "False", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteFactoryDataTrackingInfo", Description = "TrackingInfo: Set Next Station Flag As Bypass?", DefaultValue = "False", NumberOfElements = 1)]
         public bool bypassNextStation_All
         {
             get { return all_bNextStation; }
             set { all_bNextStation = value; }
         }
         bool enableEFSSync;
-        [QTMParameter(ParameterIOType.In, TestList = "PhoneEFSSync,ResetAlldataTrackingInfo,ResetStationFlags,ResetTrackingInfoErrorCode,ResetTrackingInfoMCN,ResetTrackingInfoSerialNumber,WriteCurrentStationFlag,WriteTrackingInfoErrorCode,WriteTrackingInfoFlags,WriteTrackingInfoMCN,WriteTrackingInfoSerialNumber", Description = "true,enable EFS Sync; false,disable EFS Sync", DefaultValue = "true", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "PhoneEFSSync,ResetAlldataTrackingInfo,ResetStationFlags,ResetTrackingInfoErrorCode,ResetTrackingInfoMCN,ResetTrackingInfoSerialNumber,WriteCurrentStationFlag,WriteTrackingInfoErrorCode,WriteTrackingInfoFlags,WriteTrackingInfoMCN,WriteTrackingInfoSerialNumber", Description = "true,enable EFS Sync; false,disable EFS Sync", DefaultValue = "true", NumberOfElements = 1)]
         public bool EnableEFSSync
         {
             get { return enableEFSSync; }
             set { enableEFSSync = value; }
         }
         int syncTimeoutSec;
-        [QTMParameter(ParameterIOType.In, TestList = "PhoneEFSSync,ResetAlldataTrackingInfo,ResetStationFlags,ResetTrackingInfoErrorCode,ResetTrackingInfoMCN,ResetTrackingInfoSerialNumber,WriteCurrentStationFlag,WriteTrackingInfoErrorCode,WriteTrackingInfoFlags,WriteTrackingInfoMCN,WriteTrackingInfoSerialNumber", Description = "sync timeout seconds", DefaultValue = "5", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "PhoneEFSSync,ResetAlldataTrackingInfo,ResetStationFlags,ResetTrackingInfoErrorCode,ResetTrackingInfoMCN,ResetTrackingInfoSerialNumber,WriteCurrentStationFlag,WriteTrackingInfoErrorCode,WriteTrackingInfoFlags,WriteTrackingInfoMCN,WriteTrackingInfoSerialNumber", Description = "sync timeout seconds", DefaultValue = "5", NumberOfElements = 1)]
         public int SyncTimeoutSec
         {
             get { return syncTimeoutSec; }
@@ -492,7 +492,7 @@ namespace MFG_Utils
 
         #region Added for MCN tests
         private string w_pcb_hw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoMCN", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoMCN", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string PCB_HW_VERSION_WRITE
         {
             get { return w_pcb_hw_version; }
@@ -500,7 +500,7 @@ namespace MFG_Utils
         }
 
         private string w_assy_hw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoMCN", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoMCN", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string ASSY_HW_VERSION_WRITE
         {
             get { return w_assy_hw_version; }
@@ -508,7 +508,7 @@ namespace MFG_Utils
         }
 
         private string w_mmi_sw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoMCN", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoMCN", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string MMI_SW_VERSION_WRITE
         {
             get { return w_mmi_sw_version; }
@@ -516,7 +516,7 @@ namespace MFG_Utils
         }
 
         private string w_amss_sw_version;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoMCN", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoMCN", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string AMSS_SW_VERSION_WRITE
         {
             get { return w_amss_sw_version; }
@@ -524,7 +524,7 @@ namespace MFG_Utils
         }
 
         private string w_customer_defined;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoMCN", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoMCN", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
         public string CUSTOMER_DEFINED_WRITE
         {
             get { return w_customer_defined; }
@@ -532,7 +532,7 @@ namespace MFG_Utils
         }
 
         private string r_pcb_hw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoMCN", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoMCN", Description = "PCB Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string PCB_HW_VERSION_READ
         {
             get { return r_pcb_hw_version; }
@@ -540,7 +540,7 @@ namespace MFG_Utils
         }
 
         private string r_assy_hw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoMCN", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoMCN", Description = "ASSY Hardware Number", DefaultValue = "", NumberOfElements = 1)]
         public string ASSY_HW_VERSION_READ
         {
             get { return r_assy_hw_version; }
@@ -548,7 +548,7 @@ namespace MFG_Utils
         }
 
         private string r_mmi_sw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoMCN", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoMCN", Description = "MMI Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string MMI_SW_VERSION_READ
         {
             get { return r_mmi_sw_version; }
@@ -556,7 +556,7 @@ namespace MFG_Utils
         }
 
         private string r_amss_sw_version;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoMCN", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoMCN", Description = "AMSS Software Version", DefaultValue = "", NumberOfElements = 1)]
         public string AMSS_SW_VERSION_READ
         {
             get { return r_amss_sw_version; }
@@ -564,7 +564,7 @@ namespace MFG_Utils
         }
 
         private string r_customer_defined;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoMCN", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoMCN", Description = "Customer Defined", DefaultValue = "", NumberOfElements = 1)]
         public string CUSTOMER_DEFINED_READ
         {
             get { return r_customer_defined; }
@@ -879,7 +879,7 @@ namespace MFG_Utils
         #region Added for Tracking Info Tests
 
         private string wSN;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoSerialNumber", Description = "Write Serial Number in Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoSerialNumber", Description = "Write Serial Number in Phone", DefaultValue = "", NumberOfElements = 1)]
         public string SERIAL_NUMBER_WRITE
         {
             get { return wSN; }
@@ -887,7 +887,7 @@ namespace MFG_Utils
         }
 
         private string rSN;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoSerialNumber", Description = "Read Serial Number From Phone", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoSerialNumber", Description = "Read Serial Number From Phone", DefaultValue = "", NumberOfElements = 1)]
         public string SERIAL_NUMBER_READ
         {
             get { return rSN; }
@@ -1021,7 +1021,7 @@ namespace MFG_Utils
         #region Added for TrackingInfo Tests
 
         private int currStationNo;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoFlags", Description = "Current Station Number", DefaultValue = "1", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoFlags", Description = "Current Station Number", DefaultValue = "1", NumberOfElements = 1)]
         public int currStationNumber
         {
             get { return currStationNo; }
@@ -1029,28 +1029,28 @@ namespace MFG_Utils
         }
         
         private int totalStationNo;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoFlags", Description = "Total Station Number", DefaultValue = "5", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoFlags", Description = "Total Station Number", DefaultValue = "5", NumberOfElements = 1)]
         public int totalStationNumber
         {
             get { return totalStationNo; }
             set { totalStationNo = value; }
         }
         private string errCode;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoFlags", Description = "Test Error Code", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoFlags", Description = "Test Error Code", DefaultValue = "", NumberOfElements = 1)]
         public string errorCode 
         {
             get { return errCode; }
             set { errCode = value; }
         }
         private bool bNextStation;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoFlags", Description = "Set Next Station Flag As Bypass?", DefaultValue = "False", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoFlags", Description = "Set Next Station Flag As Bypass?", DefaultValue = "False", NumberOfElements = 1)]
         public bool bypassNextStation
         {
             get { return bNextStation; }
             set { bNextStation = value; }
         }
         private string validChar;
-        [QTMParameter(ParameterIOType.In, TestList = "WriteTrackingInfoFlags,ReadTrackingInfoFlags", Description = "Valid character array", DefaultValue = "0", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, TestList = "WriteTrackingInfoFlags,ReadTrackingInfoFlags", Description = "Valid character array", DefaultValue = "0", NumberOfElements = 1)]
         public string ValidCharacters 
         {
             get { return validChar; }
@@ -1058,7 +1058,7 @@ namespace MFG_Utils
         }
 
         private string rTrackingInfo;
-        [QTMParameter(ParameterIOType.Out, TestList = "ReadTrackingInfoFlags", Description = "Tracking Info read from Module", DefaultValue = "0", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Output, TestList = "ReadTrackingInfoFlags", Description = "Tracking Info read from Module", DefaultValue = "0", NumberOfElements = 1)]
         public string readTrackingInfo
         {
             get { return rTrackingInfo; }

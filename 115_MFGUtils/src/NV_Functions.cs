@@ -24,7 +24,7 @@ namespace MFG_Utils
         /// NV ID to Read/Write
         /// </summary>
         private int nvID;
-        [QTMParameter(IOType = ParameterIOType.INPUT, Description = "ID of NV item", DefaultValue = "", NumberOfElements = 1, TestList = "NV_WriteItem, NV_ReadItem")]
+        [QTMParameter(IOType = ParameterIOType.Input, Description = "ID of NV item", DefaultValue = "", NumberOfElements = 1, TestList = "NV_WriteItem, NV_ReadItem")]
         public int NV_ID
         {
             get { return nvID; }
@@ -37,7 +37,7 @@ namespace MFG_Utils
         /// Input Value to write to NV ID
         /// </summary>
         private string nvInputValue;
-        [QTMParameter(IOType = ParameterIOType.INPUT, Description = "NV Value to Write in Hex", DefaultValue = "", NumberOfElements = 1, TestList = "NV_WriteItem")]
+        [QTMParameter(IOType = ParameterIOType.Input, Description = "NV Value to Write in Hex", DefaultValue = "", NumberOfElements = 1, TestList = "NV_WriteItem")]
         public string NV_InputValue
         {
             get { return nvInputValue; }
@@ -50,7 +50,7 @@ namespace MFG_Utils
         /// NV value type, Hex or Char. Char should be used for ESN write.  Hex should be used for all other types.
         /// </summary>
         private string nvType;
-        [QTMParameter(IOType = ParameterIOType.INPUT, Description = "NV Item Type ", TestList = "NV_WriteItem, NV_ReadItem", Constraints = "Hex;Char;", DisplayHint = DisplayHints.HintDropdown)]
+        [QTMParameter(IOType = ParameterIOType.Input, Description = "NV Item Type ", TestList = "NV_WriteItem, NV_ReadItem", Constraints = "Hex;Char;", DisplayHint = DisplayHints.ENUM_LIST)]
         public string NV_Type
         {
             get { return nvType; }
@@ -63,7 +63,7 @@ namespace MFG_Utils
         /// NV value read from the phone.
         /// </summary>
         private string nvOutputValue;
-        [QTMParameter(IOType = ParameterIOType.OUTPUT, Description = "NV Value Read in Hex", DefaultValue = "", NumberOfElements = 1, TestList = "NV_ReadItem")]
+        [QTMParameter(IOType = ParameterIOType.Output, Description = "NV Value Read in Hex", DefaultValue = "", NumberOfElements = 1, TestList = "NV_ReadItem")]
         public string NV_OutputValue
         {
             get { return nvOutputValue; }
@@ -76,7 +76,7 @@ namespace MFG_Utils
         /// Number of Bytes to read.
         /// </summary>
         private int nvNumBytes;
-        [QTMParameter(IOType = ParameterIOType.INPUT, Description = "Number of NV bytes to read", DefaultValue = "", NumberOfElements = 1, TestList = "NV_ReadItem")]
+        [QTMParameter(IOType = ParameterIOType.Input, Description = "Number of NV bytes to read", DefaultValue = "", NumberOfElements = 1, TestList = "NV_ReadItem")]
         public int NV_NumBytes
         {
             get { return nvNumBytes; }
@@ -86,7 +86,7 @@ namespace MFG_Utils
         // ELBERIA GUI Inputs
         //---------------------------------------------------------------------
         private bool nvEfsSync;
-        [QTMParameter(IOType = ParameterIOType.INPUT, Description = "Perform EFS Sync after write?", DefaultValue = "False", NumberOfElements = 1, TestList = "NV_WriteItem")]
+        [QTMParameter(IOType = ParameterIOType.Input, Description = "Perform EFS Sync after write?", DefaultValue = "False", NumberOfElements = 1, TestList = "NV_WriteItem")]
         public bool EFS_Sync
         {
             get { return nvEfsSync; }
@@ -94,7 +94,7 @@ namespace MFG_Utils
         }
 
         private int efsSyncTimeout;
-        [QTMParameter(IOType = ParameterIOType.INPUT, Description = "EFS Sync Timeout", DefaultValue = "10", NumberOfElements = 1, TestList = "NV_WriteItem")]
+        [QTMParameter(IOType = ParameterIOType.Input, Description = "EFS Sync Timeout", DefaultValue = "10", NumberOfElements = 1, TestList = "NV_WriteItem")]
         public int EFS_SyncTimeout
         {
             get { return efsSyncTimeout; }

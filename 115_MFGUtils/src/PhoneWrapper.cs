@@ -21,7 +21,7 @@ namespace MFG_Utils
         public static Phone phone = new Phone();
 
         private int _delay;
-        [QTMParameter(ParameterIOType.In,
+        [QTMParameter(ParameterIOType.Input,
        TestList = "ConnnectToPhone, ResetPhone, DisconnectPhone,ConnectToPhoneAutoDetect, SetPhoneOffline",
        Description = "Delay to wait before returning from function",
        UnitOfMeasure = "ms",
@@ -34,7 +34,7 @@ namespace MFG_Utils
 
         }
         private uint _timeOut;
-        [QTMParameter(ParameterIOType.In,
+        [QTMParameter(ParameterIOType.Input,
        TestList = "ConnnectToPhone, ConnectToPhoneAutoDetect",
        Description = "Timeout in sec",
        UnitOfMeasure = "sec",
@@ -46,7 +46,7 @@ namespace MFG_Utils
             set { _timeOut = value; }
         }
         private int _comPortIn;
-        [QTMParameter(ParameterIOType.In,
+        [QTMParameter(ParameterIOType.Input,
             TestList = "ConnnectToPhone, SetActivePhone",
             Description = "Com Port the Phone is connected to",            
             DefaultValue = "-1",
@@ -57,7 +57,7 @@ namespace MFG_Utils
             set { _comPortIn = value; }
         }
         private uint _comPort;
-        [QTMParameter(ParameterIOType.Out,
+        [QTMParameter(ParameterIOType.Output,
             TestList = "ConnnectToPhone,ConnectToPhoneAutoDetect",
             Description = "Com Port the Phone is connected to",
             DefaultValue = "",
@@ -69,10 +69,10 @@ namespace MFG_Utils
         }
 
         private bool setFTMRunTimeMode;
-        [QTMParameter(ParameterIOType.In,
+        [QTMParameter(ParameterIOType.Input,
              TestList = "ChangeFTM_ModeRuntime",
              Description = "Set to FTMRunTime mode",
-             DisplayHint = DisplayHints.ConstraintPulldown,
+             DisplayHint = DisplayHints.ENUM_LIST,
              DefaultValue = "true",
              Constraints = "true;false")]
         public bool SetFTMRunTimeMode
@@ -92,7 +92,7 @@ namespace MFG_Utils
         }
 
         private string strCommandIn;
-        [QTMParameter(ParameterIOType.In,
+        [QTMParameter(ParameterIOType.Input,
             TestList = "SendPhoneCommand",
             Description = "StrCommand which to be write in Hex,split by space,such as: 4B 0F 00 00",
             DefaultValue = "",
@@ -104,7 +104,7 @@ namespace MFG_Utils
         }
 
         private string strRespOut;
-        [QTMParameter(ParameterIOType.Out,
+        [QTMParameter(ParameterIOType.Output,
             TestList = "SendPhoneCommand",
             Description = "Get phonne response string in hex",
             DefaultValue = "",

@@ -74,6 +74,9 @@ namespace RALNOZA.QTMXmlSchema
 		/// </summary>
 		public System.Collections.Generic.List<string> LinkedFiles;
 
+		// Tests run inside this folder test (XmlForDB's TestTreeFolderStructure fills it).
+		public System.Collections.Generic.List<Test> ChildTests;
+
 		//Test Start Time
 		public string TestStartTime;
 		

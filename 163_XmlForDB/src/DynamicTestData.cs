@@ -3,9 +3,7 @@ using RALNOZA.QTMInterface;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using QsprMiscShared;
-using QC.QTMDotnetKernelInterface;
-using QC.XmlToDBConverter;
-using RALNOZA.QTM.TestDataConvertor;
+using RALNOZA.TestDataConvertor;
 
 namespace XmlForDB
 {

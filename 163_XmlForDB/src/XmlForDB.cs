@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using QTMInterface;
-using QTMXmlSchema;
-using QTMSecurity;
-using QTP_Test_Data_Convertor;
+using RALNOZA.QTMInterface;
+using RALNOZA.QTMXmlSchema;
+using RALNOZA.QTMSecurity;
 using System.Net.Mime;
 using System.IO.Compression;
-using GlobalVariableManager;
-using QsprMiscShared.GlobalVariableManagement;
-using TDConvertor.ConvertToDB;
 
 static class Globals
 {

@@ -24,7 +24,7 @@ namespace RALNOZA.QTMToolKit.DLLTools
         }
 
         private string targetName;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = "This PC", Description = "Name of the target", TestList =
+        [QTMParameter(ParameterIOType.Input, DefaultValue = "This PC", Description = "Name of the target", TestList =
             "DisconnectTarget,ConnectTarget,AddTarget,LoadDLL,UnloadDLL,SetConnectionTimeout,SetTestResultsTimeout,DownloadFile", UnitOfMeasure = " ", Constraints = " ", NumberOfElements = 1)]
         public string TargetName
         {
@@ -33,7 +33,7 @@ namespace RALNOZA.QTMToolKit.DLLTools
         }
 
         private string dllName;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = " ", Description = "Name of the DLL", DisplayHint = DisplayHints.QFILE, TestList = "LoadDLL,UnloadDLL", UnitOfMeasure = " ", Constraints = " ", NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = " ", Description = "Name of the DLL", DisplayHint = DisplayHints.FILE, TestList = "LoadDLL,UnloadDLL", UnitOfMeasure = " ", Constraints = " ", NumberOfElements = 1)]
         public string DLLName
         {
             get { return dllName; }
@@ -41,7 +41,7 @@ namespace RALNOZA.QTMToolKit.DLLTools
         }
 
         private string dllType;
-        [QTMParameter(ParameterIOType.IN, DefaultValue = " ", Description = "Type of the DLL (CTS,.NET etc)", DisplayHint = DisplayHints.QENUM, Constraints = "CTS; DotNET; DotNETEx; QSPR; LabView; Script", TestList = "LoadDLL,UnloadDLL")]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = " ", Description = "Type of the DLL (CTS,.NET etc)", DisplayHint = DisplayHints.ENUM_LIST, Constraints = "CTS; DotNET; DotNETEx; QSPR; LabView; Script", TestList = "LoadDLL,UnloadDLL")]
         public string DLLType
         {
             get { return dllType; }
@@ -63,7 +63,7 @@ namespace RALNOZA.QTMToolKit.DLLTools
             parameters.Add(DLLName.Trim());
             parameters.Add(DLLType);
 
-            TargetMessageEventsArg e = new TargetMessageEventsArg(TargetMessages.LOAD_DLL, parameters);
+            TargetMessageEventsArg e = new TargetMessageEventsArg(TargetMessages.LoadDLL, parameters);
 
             bool result = TargetHelper.OnTargetMessage(this, e);
             // A false result is only written to the debug log. The step still returns false, so
@@ -83,7 +83,7 @@ namespace RALNOZA.QTMToolKit.DLLTools
             parameters.Add(TargetName);
             parameters.Add(DLLName);
 
-            TargetMessageEventsArg e = new TargetMessageEventsArg(TargetMessages.UNLOAD_DLL, parameters);
+            TargetMessageEventsArg e = new TargetMessageEventsArg(TargetMessages.UnloadDLL, parameters);
 
             bool result = TargetHelper.OnTargetMessage(this, e);
             if (result == false)

@@ -37,8 +37,8 @@ namespace RALNOZA.QTMToolKit.Tools
         /// <summary>
         /// Name of the CSV file
         /// </summary>
-        [QTMParameter(ParameterIOType.In, TestList = "OpenCSVFile,GetRowColIndex," +
-            "GetCellValueUsingColumnName,GetCellValue,GetCellValueFromKey" , DisplayHint = DisplayHints.File, Description = "Name of the CSV file.")]
+        [QTMParameter(ParameterIOType.Input, TestList = "OpenCSVFile,GetRowColIndex," +
+            "GetCellValueUsingColumnName,GetCellValue,GetCellValueFromKey" , DisplayHint = DisplayHints.FILE, Description = "Name of the CSV file.")]
         public string CSVFileName
         {
             get { return csvFileName; }
@@ -48,7 +48,7 @@ namespace RALNOZA.QTMToolKit.Tools
         /// <summary>
         /// Error Message if any
         /// </summary>
-        [QTMParameter(ParameterIOType.Out, TestList = "OpenCSVFile,GetNextRowData,GetRowColIndex," +
+        [QTMParameter(ParameterIOType.Output, TestList = "OpenCSVFile,GetNextRowData,GetRowColIndex," +
             "GetCellValueUsingColumnName,GetCellValue,GetCellValueFromKey")]
         public string ErrorMsg
         {

@@ -281,7 +281,7 @@ namespace RALNOZA.QTMToolKit.Tools
         [QTMParameter(IOType = ParameterIOType.Input,
              ArgumentName = "SUITELoopConditonsFilePath",
              Description = "CSV file containing SUITE loop conditions. If left blank, all the input conditions will be treated as LoopConditions.",
-             DisplayHint = DisplayHints.FilePath)]
+             DisplayHint = DisplayHints.FILE)]
         public bool GenerateSUITEDataInCSVFormat(string SUITELogFolderPath, string CSVFileFolderPath, string SUITELoopConditonsFilePath, string SerialNumber, bool appendPassFailInfo, out string ErrorMessage)
         {
             // Any exception is caught and reported through ErrorMessage with a false return, so
@@ -312,17 +312,17 @@ namespace RALNOZA.QTMToolKit.Tools
                 // Replaces the table with one whose loop conditions are split into separate
                 // columns. The original text column is not kept, because KeepLoopConditions is
                 // false.
-                dtSUITEData = FormatFunctions.ParseLoopConditions(dtSUITEData, KeepLoopConditions, ref LoopConditonHeadings, ref ErrorMessage);
+                dtSUITEData = FormatFunctions.ParseLoopConditions(dtSUITEData, KeepLoopConditions, out LoopConditonHeadings, out ErrorMessage);
 
                 // Formatting the data into Long-View
                 FormatArgs fa = new FormatArgs();
                 // The long-view formatted result stays in fa. The CSV below is written from
                 // dtSUITEData, not from fa.
                 fa.DataSource = dtSUITEData;
-                fa.SelectedFormatOption = FormatFunctions.FormatOptions.Long;
+                fa.SelectedFormatOption = FormatFunctions.FormatOptions.LongView;
                 {
                     bool keepOrgLoopConds = false;
-                    FormatFunctions.GetDataInLongView(ref fa, ref ErrorMessage, ref keepOrgLoopConds);
+                    FormatFunctions.GetDataInLongView(ref fa, out ErrorMessage, ref keepOrgLoopConds);
                 }
 
                 DateTime startDateTime;

@@ -122,7 +122,7 @@ namespace RALNOZA.QTMToolKit.Tools
             return true;
         }
 
-        [QTMParameter(ParameterIOType.Input, DefaultValue = @"c:\QSPR\Configs", TestList = "SetConfigFilePath", Description = " Overrides the Config file path set in the Root Folder", UnitOfMeasure = " ", Constraints = " ", DisplayHint = DisplayHints.DirectoryPath, NumberOfElements = 1)]
+        [QTMParameter(ParameterIOType.Input, DefaultValue = @"c:\QSPR\Configs", TestList = "SetConfigFilePath", Description = " Overrides the Config file path set in the Root Folder", UnitOfMeasure = " ", Constraints = " ", DisplayHint = DisplayHints.FILE, NumberOfElements = 1)]
         public string ConfigFilePath
         {
             get
@@ -293,7 +293,7 @@ namespace RALNOZA.QTMToolKit.Tools
         [QTMParameter(ArgumentName = "fileName", DefaultValue = "TPL")]
         [QTMParameter(ArgumentName = "filePath", DefaultValue = @"C:\TALVAVAN\QSPR\TestLog\TPL")]
         [QTMParameter(ArgumentName = "tplWindowName", DefaultValue = "TPL")]
-        [QTMParameter(ArgumentName = "addCurrTimeToFileName", DefaultValue = "Yes", DisplayHint=DisplayHints.RadioButtons)]
+        [QTMParameter(ArgumentName = "addCurrTimeToFileName", DefaultValue = "Yes", DisplayHint=DisplayHints.YESNO)]
         public bool SaveTPLToFile(string fileName, string filePath, string tplWindowName, bool addCurrTimeToFileName)
         {
             // Creates the folder first so the save below has a place to write.
