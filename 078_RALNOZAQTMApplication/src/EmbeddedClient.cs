@@ -128,7 +128,7 @@ namespace RALNOZA.QTMApplication
 
 		public event Embedded_TestDoneEventHandler OnTestDone;
 		public event Embedded_TextOutEventHandler OnTextOut;
-		public event ScriptDoneEventHandler OnScriptDone;
+		public event RALNOZA.QTMTargetHelper.ScriptDoneEventHandler OnScriptDone;
 		
 		string receivedData = "";
 

@@ -17,7 +17,6 @@ using Infragistics.Win;
 using QTMApplicationCommon;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Shared;
 
 #endregion

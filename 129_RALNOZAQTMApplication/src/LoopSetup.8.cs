@@ -566,7 +566,7 @@ namespace RALNOZA.QTMApplication
 
 		private void RemoveLoopSetup()
 		{
-			if (DialogResult.Yes == QTMApplication.AppMessageDialog.Show("Loop Scenarios will be deleted.\nDo you want to continue?",
+			if (DialogResult.Yes == AppMessageDialog.Show("Loop Scenarios will be deleted.\nDo you want to continue?",
 				"QSPR - Loop Scenarios", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, DialogResult.Yes, MessageDialogType.Warning))
 			{
 				// Reset runs only on Yes.

@@ -58,7 +58,6 @@ namespace RALNOZA.QTMApplication
         /// would read "&lt;=" as "&lt;".
         /// </summary>
         public const string DONT_RUN_CONDITIONS = "<=,=<,>=,=<,!=,=,<,>";
-        public const string LOOP_FOREVER = "Loop Forever";
 
         public const string ALL_TESTS = "ALLTests";
         #endregion
@@ -137,77 +136,6 @@ namespace RALNOZA.QTMApplication
         private bool LoopValueChanged;
         private bool LoopChanged;
 
-        private UltraTextEditor txtColumnName;
-        private UltraTextEditor textSSS;
-        private UltraTextEditor textList;
-        private UltraButton btnUpdateList;
-        private UltraTextEditor txtLoopName;
-        private UltraButton btnOK;
-        private UltraButton btnCancel;
-        private UltraButton btnRemove;
-        private UltraButton btnTutorial;
-        private UltraButton btnInputChange;
-        private UltraButton btnULChange;
-        private UltraButton btnLLChange;
-        private UltraCombo cmParamterIndex;
-        private UltraTree treeParam;
-        private UltraTree treeTest;
-        private System.Windows.Forms.ComboBox cmbLoopCount;
-        private UltraButton btnBreakCondition;
-        private System.Windows.Forms.PictureBox pictureBoxBreak;
-        private UltraOptionSet radioHoursMinutes;
-        private System.Windows.Forms.NumericUpDown numericUpDownTime;
-        private System.Windows.Forms.RadioButton radioTime;
-        private System.Windows.Forms.TextBox txtFilename;
-        private System.Windows.Forms.CheckBox chkListFromFile;
-        private System.Windows.Forms.Button btnLoadFile;
-        private UltraOptionSet radioFileType;
-        private System.Windows.Forms.Label lblFileName;
-        private System.Windows.Forms.Label lblFileColumnName;
-        private System.Windows.Forms.ComboBox cmbFileColumnName;
-        private System.Windows.Forms.CheckBox chkIgnoreIntermediateResults;
-        private System.Windows.Forms.TextBox txt2DArrayIndex;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.Label labelAllTests;
-        private System.Windows.Forms.CheckBox chkFileNameFromGV;
-        private UltraButton ultraButtonEditGV;
-        private UltraButton btnApplyAllTests;
-        private System.Windows.Forms.Label labelLoopOptions;
-        private System.Windows.Forms.CheckBox chkLoopTimeFromGV;
-        private System.Windows.Forms.Button btnSelectTimeGV;
-        private System.Windows.Forms.CheckBox chkLoopCountFromGV;
-        private System.Windows.Forms.Button btnSelectCountGV;
-        private System.Windows.Forms.CheckBox chkBoxSuppressWarnings;
-        private System.Windows.Forms.Panel panelLoopvalue;
-        private System.Windows.Forms.RadioButton radioSSS;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.RadioButton radioList;
-        private System.Windows.Forms.RadioButton radioCount;
-        private System.Windows.Forms.Splitter splitter1;
-        private System.Windows.Forms.Panel panelButtons;
-        private System.Windows.Forms.Panel panelChangeButtons;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Panel panelChangeColumnName;
-        private System.Windows.Forms.Label lblNewColumnName;
-        private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.Label lblIndex;
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ImageList imageListBig;
-        private System.Windows.Forms.ImageList imageListSmall;
-        private UltraGrid loopGrid;
-        private System.Windows.Forms.Panel LoopSetup_Fill_Panel;
-        private UltraToolbarsDockArea _LoopSetup_Toolbars_Dock_Area_Left;
-        private UltraToolbarsDockArea _LoopSetup_Toolbars_Dock_Area_Right;
-        private UltraToolbarsDockArea _LoopSetup_Toolbars_Dock_Area_Top;
-        private UltraToolbarsDockArea _LoopSetup_Toolbars_Dock_Area_Bottom;
-        private UltraToolbarsManager contextMenu;
-        private System.Windows.Forms.Panel panelSetup;
-        private System.Windows.Forms.Panel panelTree;
-        private System.Windows.Forms.Panel panelGrid;
-        private System.Windows.Forms.Panel panelTwoTree;
-        private System.Windows.Forms.Panel panelIndex;
-        private System.Windows.Forms.HelpProvider helpProvider;
-        private System.Windows.Forms.Splitter splitter2;
         private bool cancelPressed;
         private bool okPressed;
 

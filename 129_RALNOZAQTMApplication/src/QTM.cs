@@ -5,8 +5,6 @@ using System.Diagnostics;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinToolTip;
-using Infragistics.Win.UltraMessageBox;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinStatusBar;
 using COMKERNELLib;

@@ -55,7 +55,7 @@ namespace RALNOZA.QTMApplication
 				// root.
 				if(!AddNewNode(TTDUltraRootNode, newNode, Position.Last))
 				{
-					RALNOZA.QTMApplication.AppMessageDialog.Show("ERROR: Cannot Add a new node.","QSPR - Message Center",MessageBoxButtons.OK, MessageBoxIcon.Error,DialogResult.OK , MessageDialogType.Error);
+					AppMessageDialog.Show("ERROR: Cannot Add a new node.","QSPR - Message Center",MessageBoxButtons.OK, MessageBoxIcon.Error,DialogResult.OK , MessageDialogType.Error);
 				}
 				TTDUltraRootNode.Expanded = true;
 				TestNodesColl.Clear();

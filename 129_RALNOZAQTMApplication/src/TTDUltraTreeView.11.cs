@@ -4,7 +4,6 @@ using System.Linq;
 using System.Management;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Infragistics.Win.UltraWinToolTip;
 using RALNOZA.QTMIndexes;
 using RALNOZA.Utils;
 using RALNOZA.QTMInterface;
@@ -385,8 +384,8 @@ namespace RALNOZA.QTMApplication
                 }
                 catch (System.Exception exc)
                 {
-                    global::RALNOZA.QTMInterface.TraceMessage.Write(ToString(), "UpdateParentIcons " + exc.Message,
-                                                               global::RALNOZA.QTMInterface.TraceMessageType.Exception);
+                    TraceMessage.Write(ToString(), "UpdateParentIcons " + exc.Message,
+                                                               TraceMessageType.Exception);
                 }
             }
         }
@@ -485,8 +484,8 @@ namespace RALNOZA.QTMApplication
                 }
                 catch (System.Exception exc)
                 {
-                    global::RALNOZA.QTMInterface.TraceMessage.Write(ToString(), "ResetTestFolderIcons " + exc.Message,
-                                                               global::RALNOZA.QTMInterface.TraceMessageType.Exception);
+                    TraceMessage.Write(ToString(), "ResetTestFolderIcons " + exc.Message,
+                                                               TraceMessageType.Exception);
                 }
             }
         }
@@ -504,7 +503,7 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         private bool ResetTestTree(Infragistics.Win.UltraWinTree.UltraTreeNode ParentNode)
         {
-            global::RALNOZA.QTMInterface.TraceMessage.Write(ToString(), "ResetTestTree", global::RALNOZA.QTMInterface.TraceMessageType.Trace);
+            TraceMessage.Write(ToString(), "ResetTestTree", TraceMessageType.Trace);
             try
             {
                 ParentNode.Override.NodeAppearance.BackColor = Color.White;
@@ -609,7 +608,7 @@ namespace RALNOZA.QTMApplication
             }
             catch (System.Exception exc)
             {
-                global::RALNOZA.QTMInterface.TraceMessage.Write(ToString(), "ResetTestTree " + exc.Message, global::RALNOZA.QTMInterface.TraceMessageType.Exception);
+                TraceMessage.Write(ToString(), "ResetTestTree " + exc.Message, TraceMessageType.Exception);
                 return false;
             }
 

@@ -738,8 +738,6 @@ namespace RALNOZA.QTMApplication
         // this is delegate used for Asynch window display we need to have this delegate, so that it changes TTDUltraTreeView.EnabledState
         public delegate void UpdateAllViewsDelegate(UltraTreeNode node);
 
-        // this is delegate used for UpdateLoadedDll we need to have this delegate, so that it loads the dll
-        private delegate void UpdateLoadedDllDelegate(UltraTreeNode containerNode, string listOfTests);
 
         // this is delegate used for ChangeButtonImages we need to have this delegate, so that it changes node icon
         private delegate void UpdateTestIconDelegate(UltraTreeNode node, NodeState nodeState);

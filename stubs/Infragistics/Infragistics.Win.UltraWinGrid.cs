@@ -424,3 +424,66 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public enum UltraComboStyle { DropDown, DropDownList }
+
+    /// <summary>
+    /// A drop-down list over a data source. Bound to an UltraDataSource it lists the first column
+    /// unless a display member is set; its Value is the selected value (the text when not bound).
+    /// </summary>
+    public class UltraCombo : ComboBox
+    {
+        public UltraCombo()
+        {
+            DisplayLayout = new UltraGridLayout();
+        }
+
+        public event EventHandler ValueChanged;
+
+        public UltraGridLayout DisplayLayout { get; private set; }
+        public string DataMember { get; set; }
+        public bool LimitToList { get; set; }
+
+        public new object DataSource
+        {
+            get { return base.DataSource; }
+            set
+            {
+                base.DataSource = value;
+                System.Data.DataView view = (value as System.ComponentModel.IListSource)?.GetList() as System.Data.DataView;
+                if (view != null && string.IsNullOrEmpty(DisplayMember) && view.Table.Columns.Count > 0)
+                    DisplayMember = view.Table.Columns[0].ColumnName;
+            }
+        }
+
+        public new UltraComboStyle DropDownStyle
+        {
+            get { return base.DropDownStyle == ComboBoxStyle.DropDownList ? UltraComboStyle.DropDownList : UltraComboStyle.DropDown; }
+            set { base.DropDownStyle = value == UltraComboStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
+        }
+
+        public object Value
+        {
+            get { return base.DataSource != null && SelectedIndex >= 0 && !string.IsNullOrEmpty(ValueMember) ? SelectedValue : Text; }
+            set
+            {
+                if (base.DataSource != null && !string.IsNullOrEmpty(ValueMember)) SelectedValue = value ?? "";
+                if (base.DataSource == null || SelectedIndex < 0) Text = Convert.ToString(value);
+            }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (SelectedIndex < 0) ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

@@ -7,7 +7,6 @@ using System.IO;
 using System.Net.NetworkInformation;
 using System.Management;
 using System.Runtime.InteropServices;
-using NetworkListMgr;
 
 namespace WlanApi
 {

@@ -7,6 +7,8 @@ using System.Diagnostics;
 using RALNOZA.QTMDotNetKernelInterface;
 
 
+using RALNOZA.CYSAVO.WLANCharPostProc;
+
 namespace RALNOZA.CTE.WLANCharPostProc
 {
     public class RENVOTIX_CLPCPostProcessing

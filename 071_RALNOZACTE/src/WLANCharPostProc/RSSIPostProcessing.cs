@@ -6,6 +6,8 @@ using RALNOZA.CTE.WLANTestSuite;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
+using RALNOZA.CYSAVO.WLANCharPostProc;
+
 namespace RALNOZA.CTE.WLANCharPostProc
 {
     class RSSIPostProcessing

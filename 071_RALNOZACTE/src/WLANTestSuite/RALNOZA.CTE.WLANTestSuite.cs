@@ -1,8 +1,10 @@
-using RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib.WCNTester;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using RALNOZA.QMSLPhone;
-using RALNOZA.QXDMLogger;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.WCNTester.Radio;
-using RALNOZA.TILib.WCNTester.Tools;
 using RALNOZA.QTMDotNetKernelInterface;
 using System.Diagnostics;
 
-using RALNOZA.TILib.CalibrationLib.QC9000;
-using RALNOZA.TILib.CalibrationLib.QC8820;
-using RALNOZA.TILib.CalibrationLib;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -25,8 +21,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// The attribute names must match the parameter names of the method. NumberOfElements sets
         /// the expected array length shown for each output.
         /// </summary>
-        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.Dropdown)]
-        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.Dropdown)]
+        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("chAvgTxPowerDbm", "", " ", " ", "dBm", "The Average TX Power statistical arithmetic mean in dBm", NumberOfElements = 4)]
         [QTMParameter("chAvgTxPowerMinDbm", "", " ", " ", "dBm", "The Average TX Power statistical arithmetic minimum in dBm", NumberOfElements = 4)]
         [QTMParameter("chAvgTxPowerMaxDbm", "", " ", " ", "dBm", "The Average TX Power statistical arithmetic maximum in dBm", NumberOfElements = 4)]
@@ -49,7 +45,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("chSpectralMaskMargins7FreqHz", "", " ", " ", "Hz", "7th port: Frequency Hz at which margin1Dbr value was recorded")]
         [QTMParameter("chSpectralMaskMargins8Dbr", "", " ", " ", "dBr", "8th port: Power Spectral Density (PSD) level that is closest to (or exceeds) the power mask limit, in the defined mask segment", NumberOfElements = 10)]
         [QTMParameter("chSpectralMaskMargins8FreqHz", "", " ", " ", "Hz", "8th port: Frequency Hz at which margin1Dbr value was recorded")]
-        [QTMParameter("wlanRemoveInBandSegments", "1", " ", " ", "boolean", "Mask margins returned: False = All of the margin segments are returned , True (default) = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.TrueFalse)]
+        [QTMParameter("wlanRemoveInBandSegments", "1", " ", " ", "boolean", "Mask margins returned: False = All of the margin segments are returned , True (default) = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.TRUEFALSE)]
         [QTMParameter("chSpectralMaskMarginsEndpointStartFreqHz", "", " ", " ", "Hz", "trace endpoint start frequency")]
         [QTMParameter("chSpectralMaskMarginsEndpointStopFreqHz", "", " ", " ", "Hz", "trace endpoint stop frequency")]
         [QTMParameter("chSpectralMaskMargins1TracePowerDbm", "", " ", " ", "dBm", "1st port: Power Spectral Density (PSD) Trace measured")]

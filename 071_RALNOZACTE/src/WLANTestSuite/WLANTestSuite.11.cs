@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
 
-using RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.QTMDotNetKernelInterface;
 
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -74,8 +76,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// The instrument error queue content: error numbers and error descriptions
         /// </param>
         [QTMTest("After a 'TxWlanMeasurement' initiate and fetch, return the resource unit data associated to the phyId")]
-        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.DropDownList)]
-        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.DropDownList)]
+        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("ruAllocationTP", "", " ", " ", "hexadecimal_bytes", "The OFDMA Resource Unit Allocation Table Tone Plan, hexadecimal octets separated by hyphens")]
         [QTMParameter("ruEvmDb", "", " ", " ", "dB", "The OFDMA resource unit(s) EVM statistical arithmetic mean: RMS for OFDM, Peak for DSSS, in dB")]
         [QTMParameter("ruEvmMinDb", "", " ", " ", "dB", "The OFDMA resource unit(s) EVM statistical arithmetic minimum in dB")]
@@ -668,8 +670,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         //  Reset
         //******************************************************************************
         [QTMTest("Reset the WLAN instrument sense and/or source functions")]
-        [QTMParameter("txChainMask", "0", " ", " ", "TX_WLAN_CHAIN_MASK", "DUT_TX - WLAN Instrument (Analyzer) mask to reset", DisplayHint = DisplayHints.DropDownList)]
-        [QTMParameter("rxChainMask", "0", " ", " ", "RX_WLAN_CHAIN_MASK", "DUT_RX - WLAN Instrument (Generator) mask to reset", DisplayHint = DisplayHints.DropDownList)]
+        [QTMParameter("txChainMask", "0", " ", " ", "TX_WLAN_CHAIN_MASK", "DUT_TX - WLAN Instrument (Analyzer) mask to reset", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("rxChainMask", "0", " ", " ", "RX_WLAN_CHAIN_MASK", "DUT_RX - WLAN Instrument (Generator) mask to reset", DisplayHint = DisplayHints.ENUM_LIST)]
         public bool WlanReset(ChainMask txChainMask, ChainMask rxChainMask)
         {
             //********************************

@@ -3,31 +3,14 @@ using System.Management;
 using System.Linq;
 using System.Numerics;
 
-using RALNOZA.TestAutomationMessages;
-using MessageInterface.Messages;
-using TestingLibraryInterface;
-using TestingLibrary;
-using TestingLibrary.Interfaces;
 
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 
 using QTMDotNetKernelInterface;
-using TestExecutive.TestCase;
-using TestMsg.AccessManagement;
 
 using RALNOZA.TILib.InterfaceDefinitions;
-using TestExecutive.Implementation.TestStatus;
-using TestExecutive.BaseClasses;
-using TestMsg.TILib.DiagnosticInterface;
-using TestMsg.TILib.AddressLibraryInterfaces;
-using TestMsg.TILib.LibraryManagerInterface;
-using TestMsg.TILib.TestSuiteInterface;
-using TestMsg.TILib.QuestWCNTesterInterface;
-using TestMsg.TILib.ConnectivityInterface;
-using TestExecutive.Implementation.FileLoader;
-using TestExecutive.Implementation.VersionRecord;
-using TestingLibrary.Implementation.TestSuiteAccess;
-using TestMsg.TILib.Diagnostic;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -37,7 +20,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// Returns true when LDPC or STBC is requested with a rate whose name marks it as 802.11b
         /// or 802.11a. Every conflict found is logged before returning, not just the first.
         /// </summary>
-        private bool CheckRateParametersError(RALNOZA.QMSLPhone.Phone.WLAN_UniversalDataRate rate, bool ldpcRate, bool stbcMode)
+        private bool CheckRateParametersError(QC.QMSLPhone.Phone.WLAN_UniversalDataRate rate, bool ldpcRate, bool stbcMode)
         {
             bool err = false;
             String strRate = rate.ToString();

@@ -1,23 +1,14 @@
 using Microsoft.Win32;
-using RALNOZA.CTE.QTAStationCalMgr;
-using RALNOZA.CTE.RFSwitchCCManager;
-using RALNOZA.CTE.WLANTestSuite.Config;
-using RALNOZA.CTE.WLANTestSuite.Helper;
-using RALNOZA.CTE.WLANTestSuite.Interfaces;
-using RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib;
 using RALNOZA.TILib.WCNTester;
-using QTIWLANCSV2;
-using QTMDotNet;
 using System;
 using System.IO.MemoryMappedFiles;
 using System.Linq;
-using WLANTestSuite;
 using System.Text.RegularExpressions;
-using RALNOZA.CTE.WLANTestSuite.Exception;
-using RALNOZA.CTE.RFSwitchCCManager.Arduino;
 using System.Dynamic;
-using RALNOZA.CTE.QTAStationCalMgr_SDS;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

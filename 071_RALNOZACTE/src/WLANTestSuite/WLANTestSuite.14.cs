@@ -11,11 +11,13 @@ using RALNOZA.TILib.RFSwitch;
 using RALNOZA.TILib.SpectrumAnalyzer;
 
 
-using RALNOZA.QMSLPhone;
-using Phone = RALNOZA.QMSLPhone.Phone;
+using QC.QMSLPhone;
+using Phone = QC.QMSLPhone.Phone;
 
 
 using System.Numerics;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -4,14 +4,15 @@ using System.Threading;
 using System.IO;
 
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using RALNOZA.TILib.ResourceManager.LibraryManager;
 using RALNOZA.TestResource;
 
 using System.Linq;
 using RALNOZA.TILib.RFSwitch;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -296,10 +297,10 @@ namespace RALNOZA.CTE.WLANTestSuite
                       UpperLimit = "")]
         [QTMParameter(ArgumentName = "testerConfigFileName", DefaultValue = "",
                       Description = "Config file name that contains Spur equipment",
-                      DisplayHint = DisplayHints.FileSpec, LowerLimit = "", UnitOfMeasure = "", UpperLimit = "")]
+                      DisplayHint = DisplayHints.FILE, LowerLimit = "", UnitOfMeasure = "", UpperLimit = "")]
         [QTMParameter(ArgumentName = "stationCalFileName", DefaultValue = "",
                       Description = "Station cal path loss file name",
-                      DisplayHint = DisplayHints.FileSpec, LowerLimit = "", UnitOfMeasure = "", UpperLimit = "")]
+                      DisplayHint = DisplayHints.FILE, LowerLimit = "", UnitOfMeasure = "", UpperLimit = "")]
         [QTMParameter(ArgumentName = "saResourceId", DefaultValue = "SpurSpecAn",
                       Description =  "Resource ID string for spur Spectrum analyzer", LowerLimit = "", UnitOfMeasure = "", UpperLimit = "")]
         #endregion

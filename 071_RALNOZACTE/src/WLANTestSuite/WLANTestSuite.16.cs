@@ -1,16 +1,12 @@
 using System;
-using RALNOZA.TILib.Switch;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.SignalGenerator;
 using RALNOZA.TestResource;
 using System.Threading;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.HardwareTestEngine.Configuration;
-using RALNOZA.TILib.HardwareTestEngine.Lock;
-using RALNOZA.CTE.QTAStationCalMgr_SDS_V2.Object;
-using RALNOZA.CTE.QTAStationCalMgr_SDS_V2;
-using RALNOZA.CTE.RFSwitchStationAutoConfig;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

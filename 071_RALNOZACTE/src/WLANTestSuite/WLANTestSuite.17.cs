@@ -1,12 +1,14 @@
 using System;
 
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
 using System.IO;
 using RALNOZA.TILib;
 using RALNOZA.QTMDotNetKernelInterface;
-using WLAN_DataRate = RALNOZA.QMSLPhone.Phone.WLAN_DataRate;
-using WLAN_CHAIN_MASK = RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK;
+using WLAN_DataRate = QC.QMSLPhone.Phone.WLAN_DataRate;
+using WLAN_CHAIN_MASK = QC.QMSLPhone.Phone.WLAN_CHAIN_MASK;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -3,12 +3,14 @@ using System;
 using System.Threading;
 using RALNOZA.TestResource;
 using QC.QMSLPhone;
-using QC.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using QTMDotNetKernelInterface;
 using System.Numerics;
 #endregion
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

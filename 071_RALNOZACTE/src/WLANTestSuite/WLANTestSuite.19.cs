@@ -1,12 +1,11 @@
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     using System;
     using System.Collections.Generic;
     using System.Threading;
-    using RALNOZA.NetDriverLib;
-    using RALNOZA.QMSLPhone;
-    using RALNOZA.TestLib.Wlan;
-    using RALNOZA.TestLibInterface;
+    using QC.QMSLPhone;
     using RALNOZA.TestResource;
     using QTMDotNetKernelInterface;
 

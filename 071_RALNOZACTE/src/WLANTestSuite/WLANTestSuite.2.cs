@@ -4,15 +4,15 @@ using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
 
-using QMSL;
+using QC.QMSL;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
-using RALNOZA.QTALib;
-using RALNOZA.QEBI;
 
-using WLAN = RALNOZA.QMSLPhone.Phone;
+using WLAN = QC.QMSLPhone.Phone;
 using WCN  = RALNOZA.TILib.WCNTester;
 
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -21,13 +21,13 @@ namespace RALNOZA.CTE.WLANTestSuite
         /*
          *  Arb TX - Load WLAN Arb I/Q waveform files(s) into the Generator(s), Memory(s)
          */
-        [QTMParameter("waveFileNames", "*.txt", " ", " ", "fileName", "File name(s) of the waveform(s) to be loaded into the ARB playback memory", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.FilePath)]
-        [QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("waveFileNames", "*.txt", " ", " ", "fileName", "File name(s) of the waveform(s) to be loaded into the ARB playback memory", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.FILE)]
+        [QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         [QTMTest("Load WLAN I/Q waveform file(s) into the arbitrary waveform generator(s), playback memory, associated to the txChainMask")]
         [QTMParameter("samplingRateHz", "0.0", " ", " ", "Hz", "Sample rate used to generate the 'waveFileNames' waveform")]
         [QTMParameter("percentageOfFullScale", "100.0", " ", " ", "percent", "The 'waveFileNames' waveform values, percentage of the full scale")]
         [QTMParameter("waveNamesArb", "", " ", " ", "fileName", "Waveform name(s) selected in the ARB playback memory")]
-        [QTMParameter("vsgChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("vsgChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         public bool LoadWlanArbIqWaveformFiles(WCN.WLAN_RATE wlanRate, string[] waveFileNames, double samplingRateHz, double percentageOfFullScale, out string[] waveNamesArb, WLAN.WLAN_CHAIN_MASK vsgChainMask = WLAN.WLAN_CHAIN_MASK.WLAN_CHAIN_0)
         {
             // The out array is set to empty first, so callers never receive null, even on an early
@@ -66,11 +66,11 @@ namespace RALNOZA.CTE.WLANTestSuite
         /*
          *  Arb TX - Load WLAN Arb I/Q waveform files(s) into the Generator(s), Memory(s)
          */
-        [QTMParameter("waveFileNames", "*.wfm", " ", " ", "fileName", "File name(s) of the waveform(s) to be loaded into the ARB playback memory", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.FilePath)]
-        [QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("waveFileNames", "*.wfm", " ", " ", "fileName", "File name(s) of the waveform(s) to be loaded into the ARB playback memory", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.FILE)]
+        [QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         [QTMTest("Load a WLAN waveform file into the arbitrary waveform generator, playback memory, associated to the txChainMask")]
         [QTMParameter("waveNameArb", "", " ", " ", "fileName", "Waveform name selected in the ARB playback memory")]
-        [QTMParameter("vsgChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("vsgChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         public bool LoadWlanArbWaveformFiles(WCN.WLAN_RATE wlanRate, string[] waveFileNames, out string[] waveNamesArb, WLAN.WLAN_CHAIN_MASK vsgChainMask = WLAN.WLAN_CHAIN_MASK.WLAN_CHAIN_0)
         {
             // The out array starts empty, so an early return never yields null.
@@ -145,10 +145,10 @@ namespace RALNOZA.CTE.WLANTestSuite
         /*
          *  RX Generation - Enable RF output
          */
-        [QTMParameter("rxChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("rxChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         [QTMTest("This function disables (false) or enables (true) the VSG RF output, along with the option to set number of frames, associated to the txChainMask")]
         [QTMParameter("numOfFramesZeroForContinuous", "0", " ", " ", "frameCount", "Number of frames (zero means continuous)")]
-        [QTMParameter("rfEnable", "1", " ", " ", "boolean", "Enable (true) or disable (false) the RF output", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Boolean)]
+        [QTMParameter("rfEnable", "1", " ", " ", "boolean", "Enable (true) or disable (false) the RF output", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.CHECK)]
         public bool RxVsgEnable(WLAN.WLAN_CHAIN_MASK rxChainMask, bool rfEnable, int numOfFramesZeroForContinuous)
         {
             ErrorMessage = " ";
@@ -196,22 +196,22 @@ namespace RALNOZA.CTE.WLANTestSuite
             RxWlanGenerationChannel2Offset = channel2Offset;
         }
         [QTMTest("Generate a continuous WLAN signal from the arbitrary waveform generator, playback memory; associated to the phyID, chainMask, and chainMaskH")]
-        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         [QTMParameter("channel", "5180", " ", " ", "MHz", "The WLAN channel center frequency in MHz")]
         [QTMParameter("channel2", "0", " ", " ", "MHz", "The second 80+80 WLAN channel center frequency in Hz")]
-        [QTMParameter("cbState", "0", " ", " ", "WLAN_Gen6_ChannelBondingState", "The Channel Bonding State/Primary Channel to indicate 20/40/80/160 MHz", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("rate", "10", " ", " ", "WLAN_UniversalDataRate", "The WLAN signal data rate", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("rateBw", "0", " ", " ", "WLAN_UniversalRateBW", "The SCPI 802.11 standard and channel bandwidth", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("nss", "1", " ", " ", "WLAN_UniversalNSS", "The WLAN signal number of spatial streams", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("chainMask", "1", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0, A1, or B to turn on", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("chainMaskH", "0", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0 to turn on for both A0 and A1", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
+        [QTMParameter("cbState", "0", " ", " ", "WLAN_Gen6_ChannelBondingState", "The Channel Bonding State/Primary Channel to indicate 20/40/80/160 MHz", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("rate", "10", " ", " ", "WLAN_UniversalDataRate", "The WLAN signal data rate", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("rateBw", "0", " ", " ", "WLAN_UniversalRateBW", "The SCPI 802.11 standard and channel bandwidth", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("nss", "1", " ", " ", "WLAN_UniversalNSS", "The WLAN signal number of spatial streams", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("chainMask", "1", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0, A1, or B to turn on", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("chainMaskH", "0", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0 to turn on for both A0 and A1", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         [QTMParameter("powerLevel", "-20.0", " ", " ", "dBm", "The expected signal average power level from the DUT port in dBm")]
-        [QTMParameter("ldpcRate", "0", " ", " ", "type", "The WLAN signal forward error correction type: false = BCC, true = LPDC", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Boolean)]
-        [QTMParameter("stbcMode", "0", " ", " ", "status", "The WLAN signal space time block coding status flag: OFF|ON", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Boolean)]
-        [QTMParameter("guardInterval", "2", " ", " ", "WLAN_UniversalGuardInterval", "The WLAN guard interval: long training field type + guard interval duration nSec", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("linkDirection", "1", " ", " ", "LINK_DIRECTION", "The WLAN signal link direction", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Choice)]
-        [QTMParameter("dualCarrierModulation", "0", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Boolean)]
+        [QTMParameter("ldpcRate", "0", " ", " ", "type", "The WLAN signal forward error correction type: false = BCC, true = LPDC", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.CHECK)]
+        [QTMParameter("stbcMode", "0", " ", " ", "status", "The WLAN signal space time block coding status flag: OFF|ON", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.CHECK)]
+        [QTMParameter("guardInterval", "2", " ", " ", "WLAN_UniversalGuardInterval", "The WLAN guard interval: long training field type + guard interval duration nSec", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("linkDirection", "1", " ", " ", "LINK_DIRECTION", "The WLAN signal link direction", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter("dualCarrierModulation", "0", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.CHECK)]
         [QTMParameter("sweepCount", "0", " ", " ", "count", "The number of times the waveform generation is repeated, zero (0) is continuous")]
         [QTMParameter("errorQueue", "", " ", " ", "error", "The instrument error queue content: error numbers and error descriptions")]
         public bool RxWlanGeneration(WLAN.WLAN_UniversalPhyID phyId, double channel, double channel2, WLAN.WLAN_Gen6_ChannelBondingState cbState, WLAN.WLAN_UniversalDataRate rate, WLAN.WLAN_UniversalRateBW rateBw, WLAN.WLAN_UniversalNSS nss, WLAN.WLAN_CHAIN_MASK2 chainMask, WLAN.WLAN_CHAIN_MASK2 chainMaskH,  double powerLevel, bool ldpcRate, bool stbcMode, WLAN.WLAN_UniversalGuardInterval guardInterval,

@@ -7,10 +7,12 @@ using RALNOZA.TestResource;
 using RALNOZA.TILib;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.InterfaceDefinitions;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using System.Threading;
 using System.Diagnostics;
 using RALNOZA.TILib.WCNTester;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

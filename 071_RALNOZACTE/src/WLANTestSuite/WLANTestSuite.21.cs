@@ -1,9 +1,11 @@
 using System;
-using RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
 using System.Threading;
 using RALNOZA.QTMDotNetKernelInterface;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -347,8 +349,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("freq_at_margin", "", "-200,-200,-200,-200,-200,-200,-200,-200", "200,200,200,200,200,200,200,200", "Hz", "Freq at mask segment margin for last passed mask of each chain")]
         [QTMParameter("commandedTxPower", "", "0,0,0,0", "30,30,30,30", "dBm", "Tx power for last passed mask of each chain")]
         [QTMParameter("channel2", "0", " ", " ", "channel_or_MHz", "Center freqMHz for non-contiguous 80+80Mhz only")]
-        [QTMParameter("cbState", "0", " ", " ", "", "Channel Bonding State/Primary Channel", DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter("cckRemoveInBandSegments", "0", " ", " ", "boolean", "Mask margins returned: False (default) = All of the margin segments are returned , True = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.Hidden)]
+        [QTMParameter("cbState", "0", " ", " ", "", "Channel Bonding State/Primary Channel", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("cckRemoveInBandSegments", "0", " ", " ", "boolean", "Mask margins returned: False (default) = All of the margin segments are returned , True = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("txPowerClass11p", "0", " ", " ", "enum", "Transmit Power class for 802.11p")]
         [QTMTest]
         [QTMParameter("channel", "1", " ", " ", "", "WLAN Channel")]

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSL.Exceptions;
 using RALNOZA.TestResource;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.InterfaceDefinitions;
-using QTAStationCalMgr_SDS;
 using System.Numerics;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -372,13 +372,13 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("spectrumMaskMarginFreqVector_3", "", " ", " ", "", "Mask Segment Frequencies of Chain 3")]
         [QTMParameter("spectrumMaskMarginVector_4", "", " ", " ", "", "Mask Segment Margins of Chain 4")]
         [QTMParameter("spectrumMaskMarginFreqVector_2", "", " ", " ", "", "Mask Segment Frequencies of Chain 2")]
-        [QTMParameter("rate", "14", " ", " ", "", "Wifi Rate of Tx Signal", DisplayHint = DisplayHints.Invisible)]
+        [QTMParameter("rate", "14", " ", " ", "", "Wifi Rate of Tx Signal", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("channel", "1", " ", " ", "", "Center frequency of Tx signal")]
         [QTMParameter("powerLevel", "10.0", " ", " ", "", "Expected avg power level in dBm")]
-        [QTMParameter("chainMask", "3", " ", " ", "", "Chain mask", DisplayHint = DisplayHints.Invisible)]
+        [QTMParameter("chainMask", "3", " ", " ", "", "Chain mask", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("pathLossDB", "0.0", " ", " ", "", "path loss in dB")]
         [QTMParameter("vsaTriggerLevel", "-20.0", " ", " ", "", "Offset of the vsaTriggerLevelDbm to the expected input power level", NumberOfElements = 4)]
-        [QTMParameter("txPowerClass11p", "0", " ", " ", "", "Transmit Power class for 802.11p", DisplayHint = DisplayHints.Invisible)]
+        [QTMParameter("txPowerClass11p", "0", " ", " ", "", "Transmit Power class for 802.11p", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("maskPass", "", " ", " ", "", "Mask pass/fail")]
         [QTMParameter("violationPct", "", " ", " ", "", "Violation Percentage")]
         [QTMParameter("spectrumMaskMarginVector_1", "", " ", " ", "", "Mask Segment Margins of Chain 1")]
@@ -386,11 +386,11 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("spectrumMaskMarginVector_2", "", " ", " ", "", "Mask Segment Margins of Chain 2")]
         [QTMTest]
         [QTMParameter("spectrumMaskMarginVector_3", "", " ", " ", "", "Mask Segment Margins of Chain 3")]
-        [QTMParameter("cbState", "0", " ", " ", "", "Channel Bonding State/Primary Channel", DisplayHint = DisplayHints.Invisible)]
+        [QTMParameter("cbState", "0", " ", " ", "", "Channel Bonding State/Primary Channel", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("channel2", "0", " ", " ", "channel_or_MHz", "Center freqMHz for non-contiguous 80+80Mhz only")]
         [QTMParameter("maskLimitTableName", "", " ", " ", "name", "Name of the mask limit table", NumberOfElements = 4)]
         [QTMParameter("spectrumMaskMarginFreqVector_4", "", " ", " ", "", "Mask Segment Frequencies of Chain 4")]
-        [QTMParameter("cckRemoveInBandSegments", "0", " ", " ", "boolean", "Mask margins returned: False (default) = All of the margin segments are returned , True = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.CheckBox)]
+        [QTMParameter("cckRemoveInBandSegments", "0", " ", " ", "boolean", "Mask margins returned: False (default) = All of the margin segments are returned , True = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter("commandedPower", "", " ", " ", "", "Transmitted Power Level"
            )]
         public Boolean WlanMeasureMaskSegments_NxN(Phone.WLAN_DataRate rate,

@@ -1,10 +1,12 @@
 using System;
 using System.Threading;
 
-using QMSLPhone = RALNOZA.QMSLPhone;
+using QMSLPhone = QC.QMSLPhone;
 using TestResource = RALNOZA.TestResource;
 using QTMDotNetKernelInterface = RALNOZA.QTMDotNetKernelInterface;
 using WCNTester = RALNOZA.TILib.WCNTester;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -1,6 +1,8 @@
 using System;
 using RALNOZA.TILib.WCNTester;
 
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     public class WLANTestSuite

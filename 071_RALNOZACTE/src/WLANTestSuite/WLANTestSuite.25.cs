@@ -1,18 +1,11 @@
-using RALNOZA.TILib.Asa;
 using RALNOZA.TILib.WCNTester;
 using QC.QMSLPhone;
-using RALNOZA.CTE.MeasCalDataMgr;
-using RALNOZA.TILib.Measurements;
-using RALNOZA.TILib.Utilities;
-using RALNOZA.TILib.RSC;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.CTE.QTAStationCalMgr_SDS;
 using RALNOZA.TILib.InterfaceDefinitions;
-using RALNOZA.TILib.MeasCalDataMgr;
-using RALNOZA.CTE.TestGUI_SDS;
 #if QTA_TEST
-using QC.UnitTest.Utilities;
 #endif
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

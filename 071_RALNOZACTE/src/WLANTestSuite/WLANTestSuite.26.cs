@@ -4,21 +4,17 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using RALNOZA.CTE.QTAStationCalMgr;
-using RALNOZA.CTE.QTAStationCalMgr_SDS;
 using RALNOZA.CTE.WlanDutControl;
-using RALNOZA.CTE.WlanRateTestEnum;
-using RALNOZA.CTEInfra.TIBaseTest;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.WCN.CalVerif;
 using Attribute = System.Attribute;
 using CalibrationStates = RALNOZA.CTE.QTAStationCalMgr.CalibrationStates;
 using Math = System.Math;
-using RALNOZA.TILib.DutController;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -396,7 +392,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
         [QTMParameter("channel", "5180", " ", " ", "", "Center freqMHz or channel number of tx output")]
         [QTMParameter("cbState", "None", " ", " ", "", "Channel Bonding State/Primay Channel")]
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.Advanced)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         [QTMParameter("startPower", "", " ", " ", "dBm", "PER Search Start Power")]
         [QTMParameter("stopPower", "", " ", " ", "dBm", "PER Search Stop Power")]
@@ -423,9 +419,9 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "PerPower", Description = "Power at which reported PER is measured", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanPerTest")]
         [QTMParameter(ArgumentName = "rssi", Description = "RSSI at Per Power;", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanPerTest")]
         [QTMParameter(ArgumentName = "rssiPowerDelta", Description = "RSSI - PerPower;", LowerLimit = "-10", UpperLimit = "10", TestList = "WlanPerTest")]
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.Advanced)]
-        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.Hidden)]
-        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.Hidden)]
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.NORMAL)]
         public bool WlanPerTest_NxN2(double startPower, double stopPower,
                                      int coursePktCount, int finePktCount, double coarseStepSize, double fineStepSize, int msecDelaybeforePktSend,
                                      WLAN_UniversalPhyID phyId, double channel, double channel2, WLAN_Gen6_ChannelBondingState cbState,

@@ -1,5 +1,7 @@
 using System;
 
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     public partial class WLANTestSuite
@@ -10,8 +12,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// channel and bandwidth, sends numPkts, and reads the DUT downlink report. It throws when
         /// the VSG does not finish or numPkts is not positive.
         /// </summary>
-        private WLANTestSuite.ResultsPER IMMeasurePer_OfdmaDl(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 dutChainMask, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 dutChainMaskH, int numPkts, double powerLevel,
-                    double dutChannel, double dutChannel2, uint dutRxChain, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState dutCbState, uint phy165Mode, RALNOZA.QMSLPhone.Phone.WLAN_UniversalDataRate rate, RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW dutRateBw, RALNOZA.QMSLPhone.Phone.WLAN_UniversalNSS nss, bool LDPC, bool STBC, int msecDelaybeforePktSend, uint vsgPortMask, uint[] portBonding, string prefixScpiStream = "")
+        private WLANTestSuite.ResultsPER IMMeasurePer_OfdmaDl(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 dutChainMask, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 dutChainMaskH, int numPkts, double powerLevel,
+                    double dutChannel, double dutChannel2, uint dutRxChain, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState dutCbState, uint phy165Mode, QC.QMSLPhone.Phone.WLAN_UniversalDataRate rate, QC.QMSLPhone.Phone.WLAN_UniversalRateBW dutRateBw, QC.QMSLPhone.Phone.WLAN_UniversalNSS nss, bool LDPC, bool STBC, int msecDelaybeforePktSend, uint vsgPortMask, uint[] portBonding, string prefixScpiStream = "")
         {
             var chainMask = dutChainMask;
             var chainMaskH = dutChainMaskH;
@@ -22,8 +24,8 @@ namespace RALNOZA.CTE.WLANTestSuite
 
             // set up VSG port mask
             if (!WlanTestSharedInfo.Vst165SinglePort
-                && (rateBw == RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_160MHZ || rateBw == RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_165MHZ
-                    || rateBw == RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_80_80_MHZ))
+                && (rateBw == QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_160MHZ || rateBw == QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_165MHZ
+                    || rateBw == QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_80_80_MHZ))
             {
                 if (chainMaskH == 0)
                 {
@@ -48,14 +50,14 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // unchanged.
                 switch (rateBw)
                 {
-                    case RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_160MHZ:
-                        rateBw = RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_80MHZ;
+                    case QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_160MHZ:
+                        rateBw = QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_80MHZ;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_165MHZ:
-                        rateBw = RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_40MHZ;
+                    case QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_165MHZ:
+                        rateBw = QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_40MHZ;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_80_80_MHZ:
-                        rateBw = RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_20MHZ;
+                    case QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_80_80_MHZ:
+                        rateBw = QC.QMSLPhone.Phone.WLAN_UniversalRateBW.WLAN_RATE_BW_20MHZ;
                         break;
                     default:
                         break;
@@ -64,29 +66,29 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // they agree with the reduced rateBw. Any other state passes through unchanged.
                 switch (dutCbs)
                 {
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_BELOW:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_BELOW;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_BELOW:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_BELOW;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_2ND_20MHZ_BELOW:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_2ND_20MHZ_BELOW;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_2ND_20MHZ_BELOW:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_2ND_20MHZ_BELOW;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_3RD_20MHZ_BELOW:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_3RD_20MHZ_BELOW;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_3RD_20MHZ_BELOW:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_3RD_20MHZ_BELOW;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_4TH_20MHZ_BELOW:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_4TH_20MHZ_BELOW;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_4TH_20MHZ_BELOW:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_4TH_20MHZ_BELOW;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_ABOVE:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_ABOVE;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_ABOVE:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_ABOVE;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_2ND_20MHZ_ABOVE:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_2ND_20MHZ_ABOVE;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_2ND_20MHZ_ABOVE:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_2ND_20MHZ_ABOVE;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_3RD_20MHZ_ABOVE:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_3RD_20MHZ_ABOVE;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_3RD_20MHZ_ABOVE:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_3RD_20MHZ_ABOVE;
                         break;
-                    case RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_4TH_20MHZ_ABOVE:
-                        dutCbs = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_4TH_20MHZ_ABOVE;
+                    case QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CBSTATE_80MHZ_4TH_20MHZ_ABOVE:
+                        dutCbs = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN5_CBSTATE_20MHZ_4TH_20MHZ_ABOVE;
                         break;
                     default:
                         break;
@@ -164,7 +166,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 WLANTestBox_MIMO.VsgSetPortMask(vsgPortMask, freq[0], Compensate80p80VsgPower2(vsgPower, dutRateBw));
                 // The low and high nibbles of the port mask become the two chain masks for
                 // modulation.
-                SetVsgModulationPortMask(phyId, rate, rateBw, nss, (RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2)(vsgPortMask & 0xF), (RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2)((vsgPortMask >> 4) & 0xF), dutCbs);
+                SetVsgModulationPortMask(phyId, rate, rateBw, nss, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2)(vsgPortMask & 0xF), (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2)((vsgPortMask >> 4) & 0xF), dutCbs);
                 double[] lo = new double[] { freq[0] };
                 RxGenerateWaveformFreqPowerInitiate(phyId, chainMask, chainMaskH, vsgPortMask, lo, Compensate80p80VsgPower2(vsgPower, dutRateBw), prefixScpiStream, 100);
             }
@@ -172,7 +174,7 @@ namespace RALNOZA.CTE.WLANTestSuite
             {
                 // With a cal table, each port gets its own frequency from the array.
                 WLANTestBox_MIMO.VsgSetPortMask(vsgPortMask, freq, Compensate80p80VsgPower2(vsgPower, dutRateBw));
-                SetVsgModulationPortMask(phyId, rate, rateBw, nss, (RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2)(vsgPortMask & 0xF), (RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2)((vsgPortMask >> 4) & 0xF), dutCbs);
+                SetVsgModulationPortMask(phyId, rate, rateBw, nss, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2)(vsgPortMask & 0xF), (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2)((vsgPortMask >> 4) & 0xF), dutCbs);
                 RxGenerateWaveformFreqPowerInitiate(phyId, chainMask, chainMaskH, vsgPortMask, freq, Compensate80p80VsgPower2(vsgPower, dutRateBw), prefixScpiStream, 100);
             }
 
@@ -222,8 +224,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// This steps power between startPower and stopPower until one passing and one failing
         /// level are found. The pass flag in the result is true only in that case.
         /// </summary>
-        private WLANTestSuite.PER_SearchResults findPERpower_OfdmaDl(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMask, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMaskH, double startPower, double stopPower, double stepSize,
-                int numPkts, double channelID, double channelID2, int rxChain, RALNOZA.QMSLPhone.Phone.WLAN_UniversalDataRate rate, RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW rateBw, RALNOZA.QMSLPhone.Phone.WLAN_UniversalNSS nss, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, uint phy165Mode, bool LDPC, bool STBC, int msecDelaybeforePktSend, uint vsgPortMask, uint[] portBonding, string prefixScpiStream = "")
+        private WLANTestSuite.PER_SearchResults findPERpower_OfdmaDl(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMask, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMaskH, double startPower, double stopPower, double stepSize,
+                int numPkts, double channelID, double channelID2, int rxChain, QC.QMSLPhone.Phone.WLAN_UniversalDataRate rate, QC.QMSLPhone.Phone.WLAN_UniversalRateBW rateBw, QC.QMSLPhone.Phone.WLAN_UniversalNSS nss, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, uint phy165Mode, bool LDPC, bool STBC, int msecDelaybeforePktSend, uint vsgPortMask, uint[] portBonding, string prefixScpiStream = "")
         {
             ResultsPER Results;
             ResultsPER goodResults = getEmptyResultsPER();
@@ -320,8 +322,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// This runs a coarse search and then, if it passed, a fine search around the coarse
         /// threshold.
         /// </summary>
-        private WLANTestSuite.PER_SearchResults PER_loop_OfdmaDl(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMask, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMaskH, double startPower, double
-        stopPower, int coursePktCount, int finePktCount, double channel, double channel2, int rxChain, RALNOZA.QMSLPhone.Phone.WLAN_UniversalDataRate rate, RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW rateBw, RALNOZA.QMSLPhone.Phone.WLAN_UniversalNSS nss, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, uint phy165Mode, double coarseStepSize, double fineStepSize, bool LDPC, bool STBC,
+        private WLANTestSuite.PER_SearchResults PER_loop_OfdmaDl(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMask, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMaskH, double startPower, double
+        stopPower, int coursePktCount, int finePktCount, double channel, double channel2, int rxChain, QC.QMSLPhone.Phone.WLAN_UniversalDataRate rate, QC.QMSLPhone.Phone.WLAN_UniversalRateBW rateBw, QC.QMSLPhone.Phone.WLAN_UniversalNSS nss, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, uint phy165Mode, double coarseStepSize, double fineStepSize, bool LDPC, bool STBC,
         int msecDelaybeforePktSend, uint vsgPortMask, uint[] portBonding, string prefixScpiStream = "")
         {
             // This prints the table header that matches the tab-separated row logged for each step
@@ -377,24 +379,24 @@ namespace RALNOZA.CTE.WLANTestSuite
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "PerPower", Description = "Power at which reported PER is measured", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanPerTest")]
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "rssiPowerDelta", Description = "RSSI - PerPower;", LowerLimit = "-10", UpperLimit = "10", TestList = "WlanPerTest")]
         // PHY165 is a new Cbw. Applicable to 165MHz BW only.
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Value)]
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.NORMAL)]
         // EMLSR PPDU type
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Value)]
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.NORMAL)]
         // EHT 320MHz & 2x160
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ListItem)]
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         // ANI
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ListItem)]
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         [RALNOZA.QTMDotNetKernelInterface.QTMTest]
         public bool WlanPerTest_OfdmaDl(
             double startPower,
             double stopPower,
             int coursePktCount, int finePktCount, double coarseStepSize, double fineStepSize, int msecDelaybeforePktSend,
-            RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, double channel, double channel2,
-            RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, RALNOZA.QMSLPhone.Phone.WLAN_UniversalDataRate rate, RALNOZA.QMSLPhone.Phone.WLAN_UniversalRateBW rateBw, RALNOZA.QMSLPhone.Phone.WLAN_UniversalNSS nss,
-            RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMask, RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMaskH, RALNOZA.CTE.WlanDutControl.AntennaSetting antenna,
+            QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, double channel, double channel2,
+            QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, QC.QMSLPhone.Phone.WLAN_UniversalDataRate rate, QC.QMSLPhone.Phone.WLAN_UniversalRateBW rateBw, QC.QMSLPhone.Phone.WLAN_UniversalNSS nss,
+            QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMask, QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2 chainMaskH, RALNOZA.CTE.WlanDutControl.AntennaSetting antenna,
             bool LDPC, bool STBC, bool vsgOnePort,
-            RALNOZA.QMSLPhone.Phone.WLAN_Action rxFilterMode, string rxMacAddress,
-            RALNOZA.QMSLPhone.Phone.WLAN_UniversalGuardInterval vsgGuardInterval,
+            QC.QMSLPhone.Phone.WLAN_Action rxFilterMode, string rxMacAddress,
+            QC.QMSLPhone.Phone.WLAN_UniversalGuardInterval vsgGuardInterval,
             out double PER, out double PerPower, out int rssi, out int rssiPowerDelta, RALNOZA.TILib.WCNTester.PPDU_TYPE ppduType, bool dualCarrierModulation, bool enANI,
             RALNOZA.CTE.WlanDutControl.PHY165Mode phy165Mode)
         {
@@ -465,7 +467,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // set per step later.
                 double dummySweepPower = -40.0;
                 RALNOZA.TILib.WCNTester.LINK_DIRECTION linkControl = RALNOZA.TILib.WCNTester.LINK_DIRECTION.LINK_RX;    // This is a test for Rx sensitivity.
-                if (!RxGenerateWaveformConfigure(phyId, channel, channel2, cbState, rate, rateBw, nss, (RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2)(vsgPortMask & 0xF), (RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK2)((vsgPortMask >> 4) & 0xF), dummySweepPower, LDPC, STBC, vsgGuardInterval, linkControl, ppduType,
+                if (!RxGenerateWaveformConfigure(phyId, channel, channel2, cbState, rate, rateBw, nss, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2)(vsgPortMask & 0xF), (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2)((vsgPortMask >> 4) & 0xF), dummySweepPower, LDPC, STBC, vsgGuardInterval, linkControl, ppduType,
                                     dualCarrierModulation, false, out string prefixScpiStream, true))
                 {
                     throw new RALNOZA.TILib.WCNTester.WCNCustomException("RxGenerateWaveformConfigure() failed");

@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.AgilentAttenuatorSwitchDriver;
 using RALNOZA.CTE.WlanDutControl;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -33,7 +35,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("chainMaskH", "0", " ", " ", "", "Tx ChainMask for Phy A0 to turn on for both A0 and A1")]
         [QTMParameter("antenna", "0", " ", " ", "", "antenna selection")]
         [QTMParameter(ArgumentName = "allMeasuredRssi", Description = "RSSI at various PER powers;", LowerLimit = "-100", UpperLimit = "0", UnitOfMeasure = "dBm", TestList = "WlanPerSweepTest")]
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.Enumeration)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("vsgOnePort", "false", " ", " ", "", "VSG is one port")]
         [QTMParameter("rxFilterMode", "0", " ", " ", "", "0: promiscuous Mode; 1: filter Mode")]
         [QTMParameter(ArgumentName = "rxMacAddress", Description = "RX MAC Filter Address", DefaultValue = "010000C0FFEE", ParentName = "rxFilterMode")]
@@ -44,9 +46,9 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "allRssiPowerDelta", Description = "RSSI - Power delta;", LowerLimit = "-10", UpperLimit = "10", UnitOfMeasure = "dBm", TestList = "WlanPerSweepTest")]
         [QTMParameter(ArgumentName = "minPassPerPower", Description = "Minimum power at which PER is lower than per Limit", LowerLimit = "-100", UpperLimit = "-65")]
         [QTMParameter(ArgumentName = "maxPassPerPower", Description = "Maximum power at which PER is lower than per Limit", LowerLimit = "-10", UpperLimit = "0")]
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.Enumeration)]
-        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.Flag)]
-        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.Flag)]
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.CHECK)]
+        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.CHECK)]
 
         public bool WlanPerSweepTest_OfdmaDl(double startPower, double stopPower, int pktCount,
        double stepSize, double perLimit, int msecDelaybeforePktSend,
@@ -388,7 +390,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("txChainMask", "1", " ", " ", "", "Tx ChainMask to turn on")]
         [QTMTest]
         [QTMParameter("dutIpAddress", "127.0.0.1", " ", " ", "", "BFer and BFee Dut IP address")]
-        [QTMParameter("attConfigName", "", " ", " ", "", "Attenuator config file", DisplayHint = DisplayHints.File)]
+        [QTMParameter("attConfigName", "", " ", " ", "", "Attenuator config file", DisplayHint = DisplayHints.FILE)]
         [QTMParameter("attResourceId", "Attenuator1,Attenuator2,Attenuator3,Attenuator4", " ", " ", "", "Attenuator Resource ID")]
         [QTMParameter("attenuation", "0", " ", " ", "dB", "PER search Start Attenuation")]
         [QTMParameter("bfMode", "0", " ", " ", "", "Beam Forming Type")]

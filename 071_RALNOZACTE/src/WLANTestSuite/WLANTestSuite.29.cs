@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RALNOZA.CTE.WlanDutControl;
-using RALNOZA.QMSLPhone;
-using RALNOZA.QMSLPhone.Phone;
+using QC.QMSLPhone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.QTMDotNetKernelInterface;
 
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -44,7 +46,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("antenna", "0", " ", " ", "", "antenna selection")]
 
         [QTMTest]
-        public Boolean WlanPerSweepTest_NxN(double startPower, double stopPower, uint channel, WLAN_RATE rate, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState channelBonding,
+        public Boolean WlanPerSweepTest_NxN(double startPower, double stopPower, uint channel, WLAN_RATE rate, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState channelBonding,
             int pktCount, double stepSize, int rxChainMask, double perLimit, bool LDPC, bool STBC, int msecDelaybeforePktSend,
             out double[] allMeasuredPERs, out double[] allPerPowers, out int[] allMeasuredRssi, out double[] allRssiPowerDelta,
             out double minPassPerPower, out double maxPassPerPower, WLAN_Action rxFilterMode = WLAN_Action.ACTION_FALSE, string rxMacAddress = "010000C0FFEE",
@@ -273,7 +275,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "allMeasuredPERs", TestList = "WlanPerSweepTest",
             Description = "Measured PER at various Per Power", LowerLimit = "0", UpperLimit = "10", UnitOfMeasure = "%")]
         [QTMParameter("STBC", "false", " ", " ", "", "VSG Tx STBC mode packets")]
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.DropDownList)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("startPower", "", " ", " ", "dBm", "PER Search Start Power")]
         [QTMParameter("stopPower", "", " ", " ", "dBm", "PER Search Stop Power")]
         [QTMParameter("pktCount", "2000", " ", " ", "", "number of packets for PER sweep")]
@@ -315,14 +317,14 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "pilotEvm6", Description = "pilotEvm NSS7", LowerLimit = "-100", UpperLimit = "0", UnitOfMeasure = "dB", TestList = "WlanPerSweepTest")]
         [QTMParameter(ArgumentName = "pilotEvm7", Description = "pilotEvm NSS8", LowerLimit = "-100", UpperLimit = "0", UnitOfMeasure = "dB", TestList = "WlanPerSweepTest")]
 
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.DropDownList)]
-        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.ReadOnly | DisplayHints.Hide)]
-        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.ReadOnly | DisplayHints.Hide)]
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.NORMAL | DisplayHints.NORMAL)]
+        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.NORMAL | DisplayHints.NORMAL)]
         public Boolean WlanPerSweepTest_NxN2(double startPower, double stopPower, int pktCount, double stepSize, double perLimit, int msecDelaybeforePktSend,
-                    WLAN_UniversalPhyID phyId, double channel, double channel2, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, WLAN_UniversalDataRate rate,
+                    WLAN_UniversalPhyID phyId, double channel, double channel2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, WLAN_UniversalDataRate rate,
                     WLAN_UniversalRateBW rateBw, WLAN_UniversalNSS nss, WLAN_CHAIN_MASK2 chainMask, 
                     WLAN_CHAIN_MASK2 chainMaskH, AntennaSetting antenna, bool LDPC, bool STBC, bool vsgOnePort,
-                    RALNOZA.QMSLPhone.Phone.WLAN_Action rxFilterMode, string rxMacAddress,  WLAN_UniversalGuardInterval vsgGuardInterval,
+                    QC.QMSLPhone.Phone.WLAN_Action rxFilterMode, string rxMacAddress,  WLAN_UniversalGuardInterval vsgGuardInterval,
                     out double[] allMeasuredPERs, out double[] allPerPowers, out int[] allMeasuredRssi, out int[] allRssiPowerDelta,
                     out double minPassPerPower, out double maxPassPerPower, out int[] pilotEvm0, out int[] pilotEvm1, out int[] pilotEvm2, out int[] pilotEvm3,
                     out int[] pilotEvm4, out int[] pilotEvm5, out int[] pilotEvm6, out int[] pilotEvm7, PPDU_TYPE ppduType, bool dualCarrierModulation, bool enANI, PHY165Mode phy165Mode)
@@ -564,7 +566,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
         // find PER power with course and find power with fine steps
         private PER_SearchResults PER_loop_NxN(double startPower, double stopPower, int coursePktCount, int finePktCount, int channel, int channel2, int rxChain,
-                        WLAN_RATE dataRate, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, double coarseStepSize, double fineStepSize,
+                        WLAN_RATE dataRate, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, double coarseStepSize, double fineStepSize,
                         bool LDPC, bool STBC, int msecDelaybeforePktSend, uint vsgPortMask, UInt32[] portBonding)
         {
             RALNOZA.TestResource.QTALogMgr.Log(" ");

@@ -11,6 +11,8 @@ using WLAN_CHAIN_MASK = QC.QMSLPhone.Phone.WLAN_CHAIN_MASK;
 using WLAN_CHAIN_MASK2 = QC.QMSLPhone.Phone.WLAN_CHAIN_MASK2;
 using WLAN_UniversalPhyID = QC.QMSLPhone.Phone.WLAN_UniversalPhyID;
 
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     public partial class WLANTestSuite
@@ -32,17 +34,17 @@ namespace RALNOZA.CTE.WLANTestSuite
 
         QTMParameter("portBonding", "0", " ", " ", "port_mask", "DUT ports 80+80 waveform bonding: NOT bonded = 0, ports 1 & 2 = 3 , 1 & 3 = 5 , 1 & 4 = 9 , 2 & 3 = 6 , 2 & 4 = 10 , 3 & 4 = 12", NumberOfElements = 4),
 
-        QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = DisplayHints.ReadOnly),
+        QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = DisplayHints.NORMAL),
 
         QTMParameter("channelFreqMhz", "2412", " ", " ", "MHz", "WLAN channel center frequency", NumberOfElements = 4),
 
         QTMParameter("powerLevelDbm", "-10.0", " ", " ", "dBm", "Expected RX Power Level", NumberOfElements = 4),
 
         QTMParameter("sweepCount", "0", " ", " ", "count", "The number of times the waveform generation is repeated, zero (0) is continuous", NumberOfElements = 4),
-        QTMParameter("waveFileNames", "", " ", " ", "fileName", "File name(s) of the waveform(s) to be loaded into the ARB playback memory", DisplayHint = DisplayHints.CSVList, NumberOfElements = 4),
+        QTMParameter("waveFileNames", "", " ", " ", "fileName", "File name(s) of the waveform(s) to be loaded into the ARB playback memory", DisplayHint = DisplayHints.NORMAL, NumberOfElements = 4),
 
         QTMParameter("waveNamesArb", "", " ", " ", "fileName", "Name(s) of the waveform in the ARB playback memory"),
-        QTMParameter("rxChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = DisplayHints.ReadOnly)
+        QTMParameter("rxChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to transmit", DisplayHint = DisplayHints.NORMAL)
 
         ]
         public bool RxWlanGenerateWaveformFiles(WLAN_RATE wlanRate,
@@ -275,12 +277,12 @@ namespace RALNOZA.CTE.WLANTestSuite
         [
         QTMTest("Get the IQ binary traces from the last measurement and save the single-precision (32 bit) values to a file. Append the date-time stamp to the file name (_yyyyMMdd-HHmmssff), associated to the dutPortMask"),
         QTMParameter("iqFileName", "", " ", " ", "fileName", "The file names to save the single-precision (32 bit) I/Q traces into"),
-        QTMParameter("savedIqFileName", "", " ", " ", "fileName", "The names of the files (with the appended date-time stamp) that were saved", DisplayHint = DisplayHints.CSVList),
+        QTMParameter("savedIqFileName", "", " ", " ", "fileName", "The names of the files (with the appended date-time stamp) that were saved", DisplayHint = DisplayHints.NORMAL),
 
-        QTMParameter("fileAppendDateTimeStamp", "1", " ", " ", "boolean", "Append a date-time stamp into the iqFileName ('_yyyyMMdd-HHmmssff')", DisplayHint = DisplayHints.EditableReadOnly),
-        QTMParameter("dataInColumns", "0", " ", " ", "boolean", "File data format: false (default) = I & Q data in rows ; true = I & Q data in columns", DisplayHint = DisplayHints.EditableReadOnly),
+        QTMParameter("fileAppendDateTimeStamp", "1", " ", " ", "boolean", "Append a date-time stamp into the iqFileName ('_yyyyMMdd-HHmmssff')", DisplayHint = DisplayHints.NORMAL),
+        QTMParameter("dataInColumns", "0", " ", " ", "boolean", "File data format: false (default) = I & Q data in rows ; true = I & Q data in columns", DisplayHint = DisplayHints.NORMAL),
         QTMParameter("rowSeparatorCharacter", ",", " ", " ", "character", "The file parse character token, used to separate the file row data, default is a comma (,)"),
-        QTMParameter("txChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to analyze", DisplayHint = DisplayHints.ReadOnly)
+        QTMParameter("txChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask to analyze", DisplayHint = DisplayHints.NORMAL)
         ]
 
         public bool SaveIqTraces(string[] iqFileName,
@@ -437,7 +439,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [
         QTMTest("Associate the DUT phyIndex enumeration value(s) to the instrument DUT index number(s) and port mask count(s)"),
 
-        QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.ReadOnly, NumberOfElements = 4),
+        QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.NORMAL, NumberOfElements = 4),
         QTMParameter("dutIndex", "0", " ", " ", "DutIndex", "The instrument DUT index associated to the phyId", NumberOfElements = 4),
         QTMParameter("chainMaskCount", "4", " ", " ", "count", "The number of low-phyPortMask ports, associated to the phyId", NumberOfElements = 4),
         QTMParameter("chainMaskHighCount", "0", " ", " ", "count", "The number of high-phyPortMask ports, associated to the phyId", NumberOfElements = 4)
@@ -539,8 +541,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// <param name="IgBit">The Mac address Individual/Group bit status; unicast = 0, multicast = 1 (default)</param>
         [
         QTMTest("Set the Mac address Individual/Group bit status; unicast = 0, multicast = 1"),
-        QTMParameter("chainMask", "1", " ", " ", "chainMask", "The ChainMask to set/clear the I/G bit", DisplayHint = DisplayHints.ReadOnly),
-        QTMParameter("IgBit", "1", " ", " ", "IgBitType", "The Mac address Individual/Group bit status; unicast = 0, multicast = 1 (default)", DisplayHint = DisplayHints.ReadOnly)
+        QTMParameter("chainMask", "1", " ", " ", "chainMask", "The ChainMask to set/clear the I/G bit", DisplayHint = DisplayHints.NORMAL),
+        QTMParameter("IgBit", "1", " ", " ", "IgBitType", "The Mac address Individual/Group bit status; unicast = 0, multicast = 1 (default)", DisplayHint = DisplayHints.NORMAL)
         ]
         public bool SetWlanMacAddressIgBit(WLAN_CHAIN_MASK2 chainMask, IgBitType IgBit = IgBitType.multicast)
         {

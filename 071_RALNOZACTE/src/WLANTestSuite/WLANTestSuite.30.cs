@@ -7,11 +7,13 @@ using System.Xml.Schema;
 using System.Threading;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
-using RALNOZA.QMSLPhone;
-using static RALNOZA.QMSLPhone.Phone;
+using QC.QMSLPhone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.CTE.WlanDutControl;
 using RALNOZA.CTE;
 using RALNOZA.TILib.WCNTester;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -2,14 +2,16 @@ using System;
 using System.Threading;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.LibraryManager;
-using static RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 
 
 
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -2,12 +2,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.Infrastructure;
-using RALNOZA.QMSLPhone.Phone;
-using RALNOZA.QMSLPhone.Modem;
-using RALNOZA.FutureMeasurementSupport;
+using static QC.QMSLPhone.Phone;
 
 #pragma warning disable 0219
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

@@ -3,6 +3,8 @@ using System.IO;
 using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
 
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     public partial class WLANTestSuite

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using System.Linq;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.QTMDotNetKernelInterface;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -13,17 +15,17 @@ namespace RALNOZA.CTE.WLANTestSuite
         #region Tx measurement
 
         [QTMTest("Does the VSA data capture and returns the selected test results, associated to the txChainMask")]
-        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.List)]
-        [QTMParameter("testSelect", "1", " ", " ", "test", "The selected test(s) to measure and return results", DisplayHint = DisplayHints.List)]
-        [QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = DisplayHints.List)]
+        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("testSelect", "1", " ", " ", "test", "The selected test(s) to measure and return results", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("wlanRate", "14", " ", " ", "WLAN_MODE", "WLAN Mode Enums", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("portBonding", "0", " ", " ", "port_mask", "DUT ports 80+80 waveform bonding: NOT bonded = 0, ports 1 & 2 = 3 , 1 & 3 = 5 , 1 & 4 = 9 , 2 & 3 = 6 , 2 & 4 = 10 , 3 & 4 = 12", NumberOfElements = 4)]
         [QTMParameter("channelFreqMhz", "2412", " ", " ", "MHz", "WLAN channel center frequency", NumberOfElements = 4)]
         [QTMParameter("powerLevelDbm", "10.0", " ", " ", "dBm", "Expected TX Power Level", NumberOfElements = 4)]
         [QTMParameter("vsaTriggerLevelOffsetDbr", "-20.0", " ", " ", "dBr", "Offset of the vsaTriggerLevelDbm to the expected input power level", NumberOfElements = 4)]
         [QTMParameter("vsaNumAverages", "3", " ", " ", "unitless", "Number of samples for averaging", NumberOfElements = 4)]
-        [QTMParameter("chEstimationMethod", "1", " ", " ", "method", "ChannelEstimationOption Enums", DisplayHint = DisplayHints.List)]
-        [QTMParameter("channelEvm", "1", " ", " ", "type", "EVM and Power calculation type: per stream or chain", DisplayHint = DisplayHints.List)]
-        [QTMParameter("txPowerClass11p", "0", " ", " ", "class", "Transmit Power class for the 802.11p mask margins", DisplayHint = DisplayHints.List)]
+        [QTMParameter("chEstimationMethod", "1", " ", " ", "method", "ChannelEstimationOption Enums", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("channelEvm", "1", " ", " ", "type", "EVM and Power calculation type: per stream or chain", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("txPowerClass11p", "0", " ", " ", "class", "Transmit Power class for the 802.11p mask margins", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("maskLimitTableName", "", " ", " ", "name", "Name of the mask limit table", NumberOfElements = 4)]
         // EVM
         [QTMParameter("evmDb", "", " ", " ", "dB", "EVM statistical arithmetic mean dB")]
@@ -74,8 +76,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("spectralFlatnessDb", "", " ", " ", "dB", "Maximum spectral power deviation from the average power measured for the subcarriers")]
         // control
         [QTMParameter("errorQueue", "", " ", " ", "error", "The instrument error queue content: error number and error description")]
-        [QTMParameter("txChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask for transmit", DisplayHint = DisplayHints.List)]
-        [QTMParameter("wlanRemoveInBandSegments", "1", " ", " ", "boolean", "Mask margins returned: False = All of the margin segments are returned , True (default) = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.Expert | DisplayHints.Advanced)]
+        [QTMParameter("txChainMask", "1", " ", " ", "WLAN_CHAIN_MASK", "WLAN chain mask for transmit", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("wlanRemoveInBandSegments", "1", " ", " ", "boolean", "Mask margins returned: False = All of the margin segments are returned , True (default) = only the transition bound margins and floor bound margins are returned", DisplayHint = DisplayHints.NORMAL | DisplayHints.NORMAL)]
         public bool TxWlanMeasureTest(DisplayPortResults displayMode,
             TxWlanMeasure testSelect,
             WLAN_RATE wlanRate,

@@ -1,19 +1,14 @@
 using System;
-using RALNOZA.CTE.Helper_Library;
-using RALNOZA.QMSLPhone;
-using RALNOZA.QMSLPhone.MessageDispatcher;
-using RALNOZA.QMSLPhone.Protocol;
-using RALNOZA.QMSLPhone.Phone;
+using QC.QMSLPhone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib.WCNTester;
 using Microsoft.Win32;
 using System.Linq;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.RF;
-using RALNOZA.TILib.RF.Util.XmlKeyWords;
-using RALNOZA.TestResource.ToolTip;
-using RALNOZA.RFSwitchStationAutoConfig;
 using RALNOZA.TILib.LibraryManager;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {

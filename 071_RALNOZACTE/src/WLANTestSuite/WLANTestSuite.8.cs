@@ -4,42 +4,44 @@ using System.Linq;
 // add namespaces 
 using System.Xml;                               // xml library
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
     public partial class WLANTestSuite
     {
         //======================================================================================================================
-        [QTMParameter("testSelect", "1", " ", " ", "test", "The selected test(s) to measure and return results", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.ReadOnly)]
+        [QTMParameter("testSelect", "1", " ", " ", "test", "The selected test(s) to measure and return results", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("channel", "5180", " ", " ", "MHz", "The WLAN channel center frequency in MHz")]
         [QTMParameter("channel2", "0", " ", " ", "MHz", "The second 80+80 WLAN channel center frequency in Hz")]
-        [QTMParameter("cbState", "0", " ", " ", "WLAN_Gen6_ChannelBondingState", "The Channel Bonding State/Primary Channel to indicate 20/40/80/160 MHz", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("rate", "10", " ", " ", "WLAN_UniversalDataRate", "The WLAN signal data rate", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("rateBw", "0", " ", " ", "WLAN_UniversalRateBW", "The SCPI 802.11 standard and channel bandwidth", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("nss", "1", " ", " ", "WLAN_UniversalNSS", "The WLAN signal number of spatial streams", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("chainMask", "1", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0, A1, or B to turn on", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("chainMaskH", "0", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0 to turn on for both A0 and A1", DisplayHint = DisplayHints.ReadOnly)]
+        [QTMParameter("cbState", "0", " ", " ", "WLAN_Gen6_ChannelBondingState", "The Channel Bonding State/Primary Channel to indicate 20/40/80/160 MHz", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("rate", "10", " ", " ", "WLAN_UniversalDataRate", "The WLAN signal data rate", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("rateBw", "0", " ", " ", "WLAN_UniversalRateBW", "The SCPI 802.11 standard and channel bandwidth", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("nss", "1", " ", " ", "WLAN_UniversalNSS", "The WLAN signal number of spatial streams", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("chainMask", "1", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0, A1, or B to turn on", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("chainMaskH", "0", " ", " ", "WLAN_CHAIN_MASK2", "The Tx ChainMask for Phy A0 to turn on for both A0 and A1", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("powerLevel", "10.0", " ", " ", "dBm", "The expected signal average power level from the DUT port in dBm")]
-        [QTMParameter("ldpcRate", "0", " ", " ", "type", "The WLAN signal forward error correction type: false = BCC, true = LPDC", DisplayHint = DisplayHints.Toggle)]
-        [QTMParameter("stbcMode", "0", " ", " ", "status", "The WLAN signal space time block coding status flag: OFF|ON", DisplayHint = DisplayHints.Toggle)]
-        [QTMParameter("guardInterval", "2", " ", " ", "WLAN_UniversalGuardInterval", "The WLAN guard interval: long training field type + guard interval duration nSec", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("linkDirection", "1", " ", " ", "LINK_DIRECTION", "The WLAN signal link direction", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("dualCarrierModulation", "0", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.Toggle)]
+        [QTMParameter("ldpcRate", "0", " ", " ", "type", "The WLAN signal forward error correction type: false = BCC, true = LPDC", DisplayHint = DisplayHints.CHECK)]
+        [QTMParameter("stbcMode", "0", " ", " ", "status", "The WLAN signal space time block coding status flag: OFF|ON", DisplayHint = DisplayHints.CHECK)]
+        [QTMParameter("guardInterval", "2", " ", " ", "WLAN_UniversalGuardInterval", "The WLAN guard interval: long training field type + guard interval duration nSec", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("linkDirection", "1", " ", " ", "LINK_DIRECTION", "The WLAN signal link direction", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("dualCarrierModulation", "0", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter("triggerLevelOffsetDbr", "-20.0", " ", " ", "dBr", "The offset of the vsaTriggerLevelDbm to the expected signal average power level from the DUT port in dBr")]
         [QTMParameter("numAverages", "3", " ", " ", "unitless", "The number of samples to average from the signal burst")]
-        [QTMParameter("channelEstimationMethod", "1", " ", " ", "method", "The WLAN channel estimation method", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("cfoEstimationMethod", "1", " ", " ", "method", "The WLAN carrier frequency offset estimation method", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("channelEvmType", "1", " ", " ", "type", "The EVM and Power calculation type: per stream or per chain", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("txPowerClass11p", "0", " ", " ", "class", "The transmit power class for the 802.11P mask margins", DisplayHint = DisplayHints.ReadOnly)]
+        [QTMParameter("channelEstimationMethod", "1", " ", " ", "method", "The WLAN channel estimation method", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("cfoEstimationMethod", "1", " ", " ", "method", "The WLAN carrier frequency offset estimation method", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("channelEvmType", "1", " ", " ", "type", "The EVM and Power calculation type: per stream or per chain", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("txPowerClass11p", "0", " ", " ", "class", "The transmit power class for the 802.11P mask margins", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("maskLimitTableName", "", " ", " ", "name", "The name of the user defined mask limit table")]
-        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.ReadOnly)]
+        [QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("errorQueue", "", " ", " ", "error", "The instrument error queue content: error numbers and error descriptions")]
-        [QTMParameter("preFecPad", "AUTO", " ", " ", "state", "OFDMA pre-FEC padding factor property", DisplayHint = DisplayHints.Toggle)]
-        [QTMParameter("ldpcExtraSymbol", "AUTO", " ", " ", "state", "OFDMA LDPC extra symbol segment property", DisplayHint = DisplayHints.Toggle)]
+        [QTMParameter("preFecPad", "AUTO", " ", " ", "state", "OFDMA pre-FEC padding factor property", DisplayHint = DisplayHints.CHECK)]
+        [QTMParameter("ldpcExtraSymbol", "AUTO", " ", " ", "state", "OFDMA LDPC extra symbol segment property", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter("packetExt", "0", " ", " ", "state", "OFDMA Packet Extension property")]
         [QTMParameter("dsssEvmMeasurementMethod", "Standard2016", " ", " ", " ", "DSSS EVM Measurement Method Enums")]
         [QTMTest("Configure the setup for a TX WLAN measurement; associated to the phyID, chainMask, and chainMaskH")]

@@ -3,8 +3,10 @@ using System.Linq;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -36,10 +38,10 @@ namespace RALNOZA.CTE.WLANTestSuite
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter("chSpectralFlatnessSubcarrierNumber", "", " ", " ", "carrierNumber", "The margin subcarrier index (from a negative to a positive value) with maximum deviation from average power")]
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter("chSpectralFlatnessDb", "", " ", " ", "dB", "The maximum spectral power deviation in dB from the average power measured for the subcarriers")]
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter("errorQueue", "", " ", " ", "error", "The instrument error queue content: error numbers and error descriptions")]
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Advance)]
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.Advance)]
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("displayMode", "1", " ", " ", "mode", "The output parameters display mode: display all ports with data or display only active ports with data", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.NORMAL)]
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter("phyId", "0", " ", " ", "phyId", "The PHY identifier in a DUT", DisplayHint = RALNOZA.QTMDotNetKernelInterface.DisplayHints.NORMAL)]
         [RALNOZA.QTMDotNetKernelInterface.QTMTest("After a 'TxWlanMeasurement' initiate and fetch, return the channel data associated to the phyId")]
-        public bool TxWlanMeasurementQueryChannels(RALNOZA.TILib.WCNTester.DisplayPortResults displayMode, RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, out double[] chEvmDb, out double[] chEvmMinDb, out double[] chEvmMaxDb,
+        public bool TxWlanMeasurementQueryChannels(RALNOZA.TILib.WCNTester.DisplayPortResults displayMode, QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, out double[] chEvmDb, out double[] chEvmMinDb, out double[] chEvmMaxDb,
             out double[] chEvmRateMbps, out double[] chAmpImbDb, out double[] chPhaseImbDeg, out double[] chResidualSidebandDb, out double[] chCarrierFreqErrorPpm, out double[] chSymbolClockErrorPpm,
             out double[] chLoLeakageDbc, out double[] chAvgTxPowerDbm, out double[] chAvgTxPowerMinDbm, out double[] chAvgTxPowerMaxDbm, out double[] chAvgTxPowerDeltaDb, out double[] chPeakTxPowerDbm,
             out double[] chPeakTxPowerMinDbm, out double[] chPeakTxPowerMaxDbm, out bool chSpectralMaskMarginsPass, out double[] chSpectralMaskMarginsViolationPct, out int[] chSpectralFlatnessSubcarrierNumber,

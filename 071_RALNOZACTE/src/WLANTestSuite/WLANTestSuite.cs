@@ -1,3 +1,5 @@
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
   #region Imports
@@ -12,24 +14,16 @@ namespace RALNOZA.CTE.WLANTestSuite
   using System.Runtime.InteropServices;
   using System.Text;
   using System.Threading;
-  using RALNOZA.QMSLPhone.Phone;
   using RALNOZA.QTMDotNetKernelInterface;
   using RALNOZA.TestResource;
   using RALNOZA.TILib.AgilentAttenuatorSwitchDriver;
-  using RALNOZA.TILib.AuxioDevice;
-  using RALNOZA.TILib.InstrAllocMgr;
   using RALNOZA.TILib.InterfaceDefinitions;
   using RALNOZA.TILib.LibraryManager;
   using RALNOZA.TILib.RFSwitch;
   using RALNOZA.TILib.ResourceManager;
-  using RALNOZA.TILib.SignalAnalyzer;
   using RALNOZA.TILib.SignalGenerator;
   using RALNOZA.TILib.SpectrumAnalyzer;
   using RALNOZA.TILib.WCNTester;
-  using RALNOZA.TILib.WcnConfig;
-  using RALNOZA.TILib.WLAN_CTE;
-  using QTA.EventLogUtilities;
-  using QTA.EventLogUtilities.Utilities;
   #endregion
 
   public partial class WLANTestSuite
@@ -602,8 +596,8 @@ namespace RALNOZA.CTE.WLANTestSuite
     /// </summary>
     /// <returns></returns>
     [QTMTest]
-    [QTMParameter("testerConfigFileName", "", " ", " ", "", "Config file name that contains Spur equipment", DisplayHint = DisplayHints.FileOpen)]
-    [QTMParameter("stationCalFileName", "", " ", " ", "", "Station cal path loss file name", DisplayHint = DisplayHints.FileOpen)]
+    [QTMParameter("testerConfigFileName", "", " ", " ", "", "Config file name that contains Spur equipment", DisplayHint = DisplayHints.FILE)]
+    [QTMParameter("stationCalFileName", "", " ", " ", "", "Station cal path loss file name", DisplayHint = DisplayHints.FILE)]
     [QTMParameter("saResourceId", "Agilent440X", " ", " ", "", "Resource ID string for spur Spectrum analyzer")]
     [QTMParameter("spurSAPathName", "NI_SA_CH0,NI_SA_CH1", " ", " ", "", "Spur spectrum analyzer path name; Comma separated paths for multiple chains")]
     public bool InitializeGenericSA(string testerConfigFileName, string stationCalFileName, string saResourceId, string spurSAPathName)
@@ -1047,7 +1041,7 @@ namespace RALNOZA.CTE.WLANTestSuite
     }
 
     [QTMTest("Opens the SCPI socket connection to the tester hardware")]
-    [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\SCPI_Generic_Config_Example.xml", " ", " ", "filePathName", "WLAN Tester Config File name including path", DisplayHint = DisplayHints.FileOpen)]
+    [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\SCPI_Generic_Config_Example.xml", " ", " ", "filePathName", "WLAN Tester Config File name including path", DisplayHint = DisplayHints.FILE)]
     [QTMParameter("WlanTesterResourceID", "WLANTester", " ", " ", "ResourceID", "Tester ResourceID")]
     public bool ScpiOpenSocketToHw(
       string testerConfigFileName,

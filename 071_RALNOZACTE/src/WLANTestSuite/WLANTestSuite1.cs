@@ -2,6 +2,8 @@ using System;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.WCNTester;
 
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     /// <summary>
@@ -319,7 +321,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("query", ":QCOM:WLAN:CALC:SMAS:TRAC:POW? 1", " ", " ", "text",
             "The text query to send to the instrument (NO Trim), must end with a question mark (?)")]
         [QTMParameter("resultsType", "64", " ", " ", "enum", "The returned results data type",
-            DisplayHint = DisplayHints.Hexadecimal)]
+            DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("resultsQuery", "", " ", " ", "text",
             "The input parameter 'query' sent to the instrument")]
         [QTMParameter("textResults", "", " ", " ", "text",
@@ -523,11 +525,11 @@ namespace RALNOZA.CTE.WLANTestSuite
             "The input parameter 'query' sent to the instrument")]
         [QTMParameter("fileAppendDateTimeStamp", "1", " ", " ", "boolean",
             "Append a date-time stamp into the filePathName ('_yyyyMMdd-HHmmssff')",
-            DisplayHint = DisplayHints.CheckBox)]
+            DisplayHint = DisplayHints.CHECK)]
         [QTMParameter("query", ":FETCh:TRACe?", " ", " ", "text",
             "The text query to send to the instrument (NO Trim), must end with a question mark (?)")]
         [QTMParameter("resultsFormat", "-1", " ", " ", "enum",
-            "The returned results data format (default = ASCII)", DisplayHint = DisplayHints.Hexadecimal)]
+            "The returned results data format (default = ASCII)", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest("Send a text query to the instrument (NO Trim) and save to a file, " +
                 "either: the returned results -or- " +
                 "the calculated x-axis values & the y-axis returned results. " +
@@ -539,9 +541,9 @@ namespace RALNOZA.CTE.WLANTestSuite
             "default is a comma (,)")]
         [QTMParameter("arbitraryBlockByteOrder", "0", " ", " ", "enum",
             "The order of the byte transmission over the socket (default = BigEndian)",
-            DisplayHint = DisplayHints.Hexadecimal)]
+            DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("filePathName", "", " ", " ", "filePathName",
-            "The path-name of the file to save the results into", DisplayHint = DisplayHints.MultiLine)]
+            "The path-name of the file to save the results into", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("fileRowSeparatorCharacter", ",", " ", " ", "character",
             "The file parse character token, " +
             "used to separate the file row data, " +
@@ -555,7 +557,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
         [QTMParameter("fileDataInColumn", "0", " ", " ", "boolean",
             "File data format: false (default) = data in row(s), true = data in column(s)",
-            DisplayHint = DisplayHints.CheckBox)]
+            DisplayHint = DisplayHints.CHECK)]
         [QTMParameter("timeoutMsec", "5000", " ", " ", "mSec",
             "The maximum number of milliSeconds to wait, for the text query to complete " +
             "(default: 5000 ; minimum: 1 ; maximum: 900,000 milliSeconds [15 minutes])")]
@@ -789,7 +791,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// </returns>
         [QTMParameter("scriptFilePathName", "", " ", " ", "filePathName",
             "The path-name of the file to read the program messages script from",
-            DisplayHint = DisplayHints.MultiLine)]
+            DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("errorQueue", "", " ", " ", "error",
             "The instrument error queue content: error numbers and error descriptions")]
         [QTMTest("Read a text file and send the text script (commands and queries) individually to the instrument (NO Trim, with commas)")]
@@ -895,7 +897,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// None
         /// </returns>
         [QTMParameter("commandsFilePathName", "", " ", " ", "filePathName",
-            "The path-name of the file to read the commands from", DisplayHint = DisplayHints.MultiLine)]
+            "The path-name of the file to read the commands from", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest("Read a text file and send an array of text command(s) to the instrument (NO Trim, with commas), separated by the scpiConcatenationToken (;)")]
         public bool ScpiSendCommandsFile(string commandsFilePathName)
         {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using RALNOZA.TILib.InterfaceDefinitions.DutControl;
-using RALNOZA.TILib.LogicalInterfaces;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
 using RALNOZA.CTE.WlanDutControl;
+
+using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
@@ -69,8 +69,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("dacGain", "0", " ", " ", "", "Digital gain")]
         [QTMParameter("paCfg", "0", " ", " ", "", "PA configuration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "xtalCap", DefaultValue = "0.0", Description = "calibrated xtal CAP value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "freqErrPPM", DefaultValue = "0", Description = "calibrated freqErr", UnitOfMeasure = "PPM", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "xtalCap", DefaultValue = "0.0", Description = "calibrated xtal CAP value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "freqErrPPM", DefaultValue = "0", Description = "calibrated freqErr", UnitOfMeasure = "PPM", IOType = ParameterIOType.Output)]
         public bool WlanXtalCalibration(uint channel, Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint gainIndex, int dacGain, int paCfg, uint numAverages,
             out uint xtalCap, out double freqErrPPM)
@@ -144,9 +144,9 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("dacGain", "0", " ", " ", "", "Digital gain")]
         [QTMParameter("paCfg", "0", " ", " ", "", "PA configuration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "xtalCapIn", DefaultValue = "0.0", Description = "calibrated xtal CAPIN value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "xtalCapOut", DefaultValue = "0.0", Description = "calibrated xtal CAPOUT value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "freqErrPPM", DefaultValue = "0", Description = "calibrated freqErr", UnitOfMeasure = "PPM", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "xtalCapIn", DefaultValue = "0.0", Description = "calibrated xtal CAPIN value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "xtalCapOut", DefaultValue = "0.0", Description = "calibrated xtal CAPOUT value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "freqErrPPM", DefaultValue = "0", Description = "calibrated freqErr", UnitOfMeasure = "PPM", IOType = ParameterIOType.Output)]
         [QTMParameter("ppmCurveDetection", "False", " ", " ", "", "Enable Detection on non-monotonic cap value vs ppm curve")]
         public bool WlanXtalCalibration2(WlanDutControl.PhyID phyId,
             uint channel, Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
@@ -188,8 +188,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("newXtalCapIn", "0", " ", " ", "", "Set current capin value")]
         [QTMParameter("newXtalCapOut", "0", " ", " ", "", "Set current capout value")]
         [QTMParameter("ctrlFlag", "1", " ", " ", "", "control operation")]
-        [QTMParameter("xtalCapIn", "0", " ", " ", "", "Read current capin value", IOType = ParameterIOType.OUT)]
-        [QTMParameter("xtalCapOut", "0", " ", " ", "", "Read current capout value", IOType = ParameterIOType.OUT)]
+        [QTMParameter("xtalCapIn", "0", " ", " ", "", "Read current capin value", IOType = ParameterIOType.Output)]
+        [QTMParameter("xtalCapOut", "0", " ", " ", "", "Read current capout value", IOType = ParameterIOType.Output)]
         public bool WlanXtalCommit(WlanDutControl.PhyID phyId,
             UInt16 newXtalCapIn, UInt16 newXtalCapOut,
             Phone.WLAN_XTAL_CTRL_TYPE ctrlFlag,
@@ -238,7 +238,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("channel", "1", " ", " ", "", "WLAN Channel number or freqMHz")]
         [QTMParameter("txChainMask", "1", " ", " ", "", "Tx Chain Mask to turn on")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 10, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 10, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
         public bool WlanTxCalibrationSCPC(uint channel, Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint numAverages,
             out double power)
@@ -264,7 +264,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("channel", "1", " ", " ", "", "WLAN Channel number or freqMHz")]
         [QTMParameter("txChainMask", "1", " ", " ", "", "Tx Chain Mask to turn on")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 10, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 10, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
         public bool WlanTxCalibrationSCPC_PSATADJUST(uint channel, Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint numAverages,
             out double power)
@@ -361,11 +361,11 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "slope", DefaultValue = "2.0", NumberOfElements = 1, Description = "slope used in calibration iteration calculation")]
         [QTMParameter(ArgumentName = "iMaxIteration", DefaultValue = "10", NumberOfElements = 2, Description = "maximum calibration iteration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 2, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "gain", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated gain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated dacGain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "correction", Description = "cal coefficient", LowerLimit = "-1000", UpperLimit = "1000", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 2, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "gain", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated gain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated dacGain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "correction", Description = "cal coefficient", LowerLimit = "-1000", UpperLimit = "1000", IOType = ParameterIOType.Output)]
         public bool WlanTxCalibration(uint channel, Phone.WLAN_DataRate rate,
             Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint gainInit0, uint gainInit1, int[] dacGainInit,
@@ -889,11 +889,11 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter("BW", "0", "0", "", "", "bandwidth to calibrate")]
         [QTMParameter("numPKTs", "0", "0", "", "", "number of packets to calibrate")]
         [QTMParameter("refISS", "0", "0", "", "", "power ref level to calibrate")]
-        [QTMParameter(ArgumentName = "rxNFCalPowerDBr", DefaultValue = "0", Description = "calibrated rxNFCalPowerDBr", UnitOfMeasure = "DBr", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "rxNFCalPowerDBm", DefaultValue = "0", Description = "calibrated rxNFCalPowerDBm", UnitOfMeasure = "DBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "rxTempMeas", DefaultValue = "0", Description = "calibrated rxTempMeas", UnitOfMeasure = "", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "rxNFThermCalSlope", DefaultValue = "0", Description = "calibrated rxNFThermCalSlope", UnitOfMeasure = "", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "minCcaThreshold", DefaultValue = "0", Description = "calibrated minCcaThreshold", UnitOfMeasure = "", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "rxNFCalPowerDBr", DefaultValue = "0", Description = "calibrated rxNFCalPowerDBr", UnitOfMeasure = "DBr", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "rxNFCalPowerDBm", DefaultValue = "0", Description = "calibrated rxNFCalPowerDBm", UnitOfMeasure = "DBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "rxTempMeas", DefaultValue = "0", Description = "calibrated rxTempMeas", UnitOfMeasure = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "rxNFThermCalSlope", DefaultValue = "0", Description = "calibrated rxNFThermCalSlope", UnitOfMeasure = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "minCcaThreshold", DefaultValue = "0", Description = "calibrated minCcaThreshold", UnitOfMeasure = "", IOType = ParameterIOType.Output)]
         public bool WlanRxCalibrationFWControlled2Detail(Phone.WLAN_UniversalPhyID phyId,
             uint chainToCalibrate,
             BAND band,
@@ -980,10 +980,10 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "slope", DefaultValue = "2.0", NumberOfElements = 1, Description = "slope used in calibration iteration calculation")]
         [QTMParameter(ArgumentName = "iMaxIteration", DefaultValue = "3", NumberOfElements = 5, Description = "maximum calibration iteration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 5, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "gainIndex", DefaultValue = "0", NumberOfElements = 5, Description = "calibrated gain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 5, Description = "calibrated dacGain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 5, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "gainIndex", DefaultValue = "0", NumberOfElements = 5, Description = "calibrated gain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 5, Description = "calibrated dacGain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.Output)]
         public bool WlanTxCalibration5p(uint channel, Phone.WLAN_DataRate rate,
             Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint[] gainInit, int[] dacGainInit, int[] paCfgInit,
@@ -1044,10 +1044,10 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "slope", DefaultValue = "2.0", NumberOfElements = 1, Description = "slope used in calibration iteration calculation")]
         [QTMParameter(ArgumentName = "iMaxIteration", DefaultValue = "3", NumberOfElements = 2, Description = "maximum calibration iteration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 2, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "gainIndex", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated gain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated dacGain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 2, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "gainIndex", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated gain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 2, Description = "calibrated dacGain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.Output)]
         public bool WlanTxCalibration2p(uint channel, Phone.WLAN_DataRate rate,
             Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint[] gainInit, int[] dacGainInit, int[] paCfgInit,
@@ -1106,9 +1106,9 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "slope", DefaultValue = "2.0", NumberOfElements = 1, Description = "slope used in calibration iteration calculation")]
         [QTMParameter(ArgumentName = "iMaxIteration", DefaultValue = "3", NumberOfElements = 10, Description = "maximum calibration iteration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 10, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "pdadc", DefaultValue = "0", NumberOfElements = 10, Description = "calibrated pdadc value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 10, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "pdadc", DefaultValue = "0", NumberOfElements = 10, Description = "calibrated pdadc value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.Output)]
 	public bool WlanTxCalibrationCLPC(uint channel, Phone.WLAN_DataRate rate,
 			          Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
 				  uint[] gainInit, int[] dacGainInit, int[] paCfgInit, int PDAdcInit,
@@ -1172,11 +1172,11 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "slope", DefaultValue = "2.0", NumberOfElements = 1, Description = "slope used in calibration iteration calculation")]
         [QTMParameter(ArgumentName = "iMaxIteration", DefaultValue = "10", NumberOfElements = 1, Description = "maximum calibration iteration")]
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
-        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 1, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "gain", DefaultValue = "0", NumberOfElements = 1, Description = "calibrated gain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 1, Description = "calibrated dacGain value", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "correction", Description = "cal coefficient", LowerLimit = "-1000", UpperLimit = "1000", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "power", DefaultValue = "0.0", NumberOfElements = 1, Description = "calibrated power", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "gain", DefaultValue = "0", NumberOfElements = 1, Description = "calibrated gain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "dacGain", DefaultValue = "0", NumberOfElements = 1, Description = "calibrated dacGain value", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "thermCal", Description = "termal temperature during cal", LowerLimit = "0", UpperLimit = "100", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "correction", Description = "cal coefficient", LowerLimit = "-1000", UpperLimit = "1000", IOType = ParameterIOType.Output)]
         public bool WlanTxCalibrationTxgain(uint channel, Phone.WLAN_DataRate rate,
             Phone.WLAN_SINGLE_CHAIN_MASK txChainMask,
             uint gainInit0, double[] dTxPwrGoal, double[] deltaTxPwrGoal, uint payloadSize, double slope,
@@ -1337,7 +1337,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "macAddress", Description = "MAC address", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "macAddress", Description = "MAC address", IOType = ParameterIOType.Output)]
         public bool WlanGetOtpMAC(out string macAddress)
         {
             macAddress = "";
@@ -1559,7 +1559,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "Version", Description = "INI/Board data version", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "Version", Description = "INI/Board data version", IOType = ParameterIOType.Output)]
         public bool WlanGetBoardDataVersion(out string Version)
         {
             Version = "";
@@ -1710,7 +1710,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// </summary>
         /// <param name="mcnNumber">MCN Number</param>
         [QTMTest]
-        [QTMParameter(ArgumentName = "mcnNumber", Description = "MCN Number", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "mcnNumber", Description = "MCN Number", IOType = ParameterIOType.Output)]
         public bool WlanGetMcnNum(out string mcnNumber)
         {
             mcnNumber = "";

@@ -7,6 +7,8 @@ using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
 
 /// @brief Namespace for WLAN Test scripts
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     /// @addtogroup WLAN_TESTS

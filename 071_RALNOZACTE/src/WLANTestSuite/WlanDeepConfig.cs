@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 
+using RALNOZA.CYSAVO.WLANTestSuite;
+
 namespace RALNOZA.CTE.WLANTestSuite
 {
     public class WlanDeepConfig

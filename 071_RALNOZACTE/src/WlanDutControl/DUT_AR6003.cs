@@ -2,6 +2,8 @@ using RALNOZA.TILib;
 using QC.QMSLPhone;
 using RALNOZA.CTE.WLANTestSuite;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

@@ -1,6 +1,8 @@
 using System;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -3,6 +3,8 @@ using QC.QMSLPhone;
 using System;
 using System.Text;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

@@ -4,6 +4,9 @@ using Microsoft.Win32;
 using RALNOZA.CTE.WLANTestSuite;
 using RALNOZA.TILib.WCNTester;
 
+using QMSLPhone = QC.QMSLPhone;
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

@@ -6,6 +6,8 @@ using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.CTE.WLANTestSuite;
 using QC.QMSLPhone;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     public class DUT_AR9800 : DutCommon, IWlanTxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream

@@ -13,6 +13,8 @@ using RALNOZA.TestResource;
 /// Summary description for QC.CTE.WlanDutControl
 /// </summary>
 /// ///
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

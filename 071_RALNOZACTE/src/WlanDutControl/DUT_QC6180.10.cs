@@ -1,11 +1,12 @@
 using System;
 using System.Text;
-using RALNOZA.CTE.Common;
 using QC.QMSLPhone;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.CTE.WLANTestSuite;
 
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -2,6 +2,8 @@ using System;
 using System.Text;
 using QC.QMSLPhone;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

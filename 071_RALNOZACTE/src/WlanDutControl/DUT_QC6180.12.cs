@@ -1,3 +1,5 @@
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     using System;
@@ -5,9 +7,9 @@ namespace RALNOZA.CTE.WlanDutControl
 
     public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {
-        public void ResetRxPacketCounts(uint channel, uint channel2, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain)
+        public void ResetRxPacketCounts(uint channel, uint channel2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             uint num = channel;
             uint num2 = channel2;
             // Values below 0x7d0 (2000) are treated as channel numbers and converted to MHz;
@@ -34,7 +36,7 @@ namespace RALNOZA.CTE.WlanDutControl
             // sent until FTM_WLAN_TLV2_Complete, so no other TLV2 command may be started in
             // between.
             phoneInstance.FTM_WLAN_TLV2_Create(2);
-            RALNOZA.QMSLPhone.Phone.TCMD_WLAN_MODE tcmd_wlan_mode;
+            QC.QMSLPhone.Phone.TCMD_WLAN_MODE tcmd_wlan_mode;
             // The wlanMode value is derived from both the bonding state and the current m_rate.
             // m_rate must therefore already hold the rate intended for this receive test.
             RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.mapbStateToWLAN_MODE(cbState, (RALNOZA.TILib.WCNTester.WLAN_RATE) ((int) base.m_rate), out tcmd_wlan_mode);
@@ -42,11 +44,11 @@ namespace RALNOZA.CTE.WlanDutControl
             this.tlv2AddRspParam("wlanMode", parameter);
             // 160 MHz and 80+80 MHz use dedicated bandwidth codes. Every other bonding state sends
             // 0.
-            if (cbState == RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_160MHZ)
+            if (cbState == QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_160MHZ)
             {
                 this.tlv2AddRspParam("bandwidth", "50");
             }
-            else if (cbState == RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_80P80MHZ)
+            else if (cbState == QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_80P80MHZ)
             {
                 this.tlv2AddRspParam("bandwidth", "51");
             }
@@ -118,7 +120,7 @@ namespace RALNOZA.CTE.WlanDutControl
         public override bool TPC1PtSetChanPwr(uint phyId, uint chainIdx, uint numFreq, ushort[] tpcFreq, uint numPwr, ushort[] tpcPwr, uint band, uint overwiteEnable)
         {
             bool flag = false;
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             phoneInstance.FTM_WLAN_TLV2_Create16(0x103);
             this.tlv2AddRspParam("phyId", Convert.ToString(phyId));
             this.tlv2AddRspParam("chainIdx", Convert.ToString(chainIdx));
@@ -148,7 +150,7 @@ namespace RALNOZA.CTE.WlanDutControl
         public override bool TPC1PtSetPreCalData(uint phyId, uint band, uint calOffsetPwr, uint numFreq, ushort[] tpcFreq, uint overwiteEnable)
         {
             bool flag = false;
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             phoneInstance.FTM_WLAN_TLV2_Create16(0x107);
             this.tlv2AddRspParam("phyId", Convert.ToString(phyId));
             this.tlv2AddRspParam("calOffsetPwr", Convert.ToString(calOffsetPwr));
@@ -173,7 +175,7 @@ namespace RALNOZA.CTE.WlanDutControl
         public override bool TPCFullPtSetPreCalData(uint phyId, uint band, uint numFreq, ushort[] tpcFreq, uint numPwr, byte[] tpcPwr, uint numGain, byte[] tpcGain, uint overwiteEnable)
         {
             bool flag = false;
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             phoneInstance.FTM_WLAN_TLV2_Create16(0x109);
             this.tlv2AddRspParam("phyId", Convert.ToString(phyId));
             this.tlv2AddRspParam("numFreq", Convert.ToString(numFreq));
@@ -201,7 +203,7 @@ namespace RALNOZA.CTE.WlanDutControl
         public override bool TPCSetCalChainMasks(uint phyId, uint txMask2G, uint rxMask2G, uint txMask5G, uint rxMask5G, uint concurrencyModeMask)
         {
             bool flag = false;
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             phoneInstance.FTM_WLAN_TLV2_Create16(0x10b);
             this.tlv2AddRspParam("phyId", Convert.ToString(phyId));
             this.tlv2AddRspParam("txMask2G", Convert.ToString(txMask2G));
@@ -224,7 +226,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// </summary>
         public override void TxCalDone()
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             phoneInstance.FTM_WLAN_TLV2_Create(4);
             phoneInstance.FTM_WLAN_TLV2_Complete();
         }
@@ -254,14 +256,14 @@ namespace RALNOZA.CTE.WlanDutControl
         /// entries. The power-meter callback supplies the measurements during
         /// FTM_WLAN_Pritebex_Tx_CAL.
         /// </summary>
-        public override void TxCalibration(uint channel, uint channel2, RALNOZA.QMSLPhone.Phone.WLAN_DataRate rate, RALNOZA.QMSLPhone.Phone.WLAN_SINGLE_CHAIN_MASK txChainMask, uint payloadSize, double[] dTxPwrGoal, double[] deltaTxPwrGoal, double slope, uint[] iMaxIteration, uint[] gainInit, int[] dacGainInit, int[] paCfgInit, uint numAverages, out uint thermCal, out int correction, out uint[] gain, out int[] dacGain, out double[] power)
+        public override void TxCalibration(uint channel, uint channel2, QC.QMSLPhone.Phone.WLAN_DataRate rate, QC.QMSLPhone.Phone.WLAN_SINGLE_CHAIN_MASK txChainMask, uint payloadSize, double[] dTxPwrGoal, double[] deltaTxPwrGoal, double slope, uint[] iMaxIteration, uint[] gainInit, int[] dacGainInit, int[] paCfgInit, uint numAverages, out uint thermCal, out int correction, out uint[] gain, out int[] dacGain, out double[] power)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerPMCallBack asyncHandlerPMCallBack = null;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerPMCallBack asyncHandlerPMCallBack = null;
             // PathNameIndex is shared state that the measurement callbacks depend on. It is set to
             // the zero-based SISO chain number, so chain 1 becomes 0.
             RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
-            asyncHandlerPMCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerPMCallBack(this.asyncPMCB);
+            asyncHandlerPMCallBack = new QC.QMSLPhone.Phone.asyncHandlerPMCallBack(this.asyncPMCB);
             uint num = channel;
             if (channel < 0x7d0)
             {
@@ -303,14 +305,14 @@ namespace RALNOZA.CTE.WlanDutControl
             byte[] bTxMacAddress = new byte[10];
             uint paTempIndexDelta = 0;
             bool highPowerMode = false;
-            RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode ePhyMode = RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode.WLAN_QPSK_MODE;
+            QC.QMSLPhone.Phone.WLAN_TX_Mode ePhyMode = QC.QMSLPhone.Phone.WLAN_TX_Mode.WLAN_QPSK_MODE;
             // Both of these schemes use the fine-grain CW tone transmit mode. The same two schemes
             // also add clpcSensitivePdadc further down.
-            if ((this.mCalScheme == RALNOZA.QMSLPhone.Phone.WLAN_CAL_SCHEME.SPECTRAL_COMP_H8_FINE_GRAIN_LARGE_SAMPLE) || (this.mCalScheme == RALNOZA.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_LPC_NV_NO_RESTORE))
+            if ((this.mCalScheme == QC.QMSLPhone.Phone.WLAN_CAL_SCHEME.SPECTRAL_COMP_H8_FINE_GRAIN_LARGE_SAMPLE) || (this.mCalScheme == QC.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_LPC_NV_NO_RESTORE))
             {
-                ePhyMode = RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE_FINE_GRAIN;
+                ePhyMode = QC.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE_FINE_GRAIN;
             }
-            base.SetUpTxDefault(num, num2, RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_20MHZ, rate, ePhyMode, txChainMask, payloadSize, ack, ofdmTxMode, false, pwrCfg, dpdSetting, hcSetting, desiredTMeasurement, txDataSource, txDataPattern, bTxMacAddress, false, 0, paTempIndexDelta, highPowerMode);
+            base.SetUpTxDefault(num, num2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_20MHZ, rate, ePhyMode, txChainMask, payloadSize, ack, ofdmTxMode, false, pwrCfg, dpdSetting, hcSetting, desiredTMeasurement, txDataSource, txDataPattern, bTxMacAddress, false, 0, paTempIndexDelta, highPowerMode);
             string parameter = Convert.ToString(4);
             this.tlv2AddRspParam("tpcm", parameter);
             // Each calibration point sends six parameters whose names carry the point index as a
@@ -340,7 +342,7 @@ namespace RALNOZA.CTE.WlanDutControl
             this.tlv2AddRspParam("gainSlope", parameter);
             // This sends the value last stored by TxCalSetSensitivePDADC. That method should
             // therefore be called before calibrating with either of these schemes.
-            if ((this.mCalScheme == RALNOZA.QMSLPhone.Phone.WLAN_CAL_SCHEME.SPECTRAL_COMP_H8_FINE_GRAIN_LARGE_SAMPLE) || (this.mCalScheme == RALNOZA.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_LPC_NV_NO_RESTORE))
+            if ((this.mCalScheme == QC.QMSLPhone.Phone.WLAN_CAL_SCHEME.SPECTRAL_COMP_H8_FINE_GRAIN_LARGE_SAMPLE) || (this.mCalScheme == QC.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_LPC_NV_NO_RESTORE))
             {
                 parameter = Convert.ToString(this.mCLPC_sensitivePDADC);
                 this.tlv2AddRspParam("clpcSensitivePdadc", parameter);
@@ -357,7 +359,7 @@ namespace RALNOZA.CTE.WlanDutControl
                 power[k] = Convert.ToDouble(parameter);
                 // Gain index and DAC gain are read back only for the two NV_RESTORE schemes. Under
                 // every other scheme, gain and dacGain stay at 0.
-                if ((this.mCalScheme == RALNOZA.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_LPC_NV_RESTORE) || (this.mCalScheme == RALNOZA.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_SPTRIAL_GAIN_BLOB_NV_RESTORE))
+                if ((this.mCalScheme == QC.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_LPC_NV_RESTORE) || (this.mCalScheme == QC.QMSLPhone.Phone.WLAN_CAL_SCHEME.CUSTOM_SPTRIAL_GAIN_BLOB_NV_RESTORE))
                 {
                     responseName = "gainIdx" + k.ToString();
                     parameter = this.tlv2GetRspParam(responseName);
@@ -380,7 +382,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// </summary>
         public override void coexReq(string weight_idx0, string weight_idx1, string weight_idx2, string weight_idx3, string weight_idx4, string weight_idx5, string weight_idx6, string weight_idx7, string weight_idx8, string weight_idx9, string weight_idx10, uint sharechainmask, bool enabledynamicaggr, bool enableconcurrenttxchain0, bool btrxallowwlantxunshared, bool bttxallowwlantxshared, bool wlantxallowbtrxshared, bool wlanrxallowbttxshared, bool concurrenttxenable, bool btrxallowwlanunsharedtx, bool wlan1srxbttx, bool enable_bt_cont_info, bool enable_bt_sched_info, bool enable_bt_lna_info, out uint status, out uint reason)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             // status starts at 1, so a parse or send failure before the response is read leaves a
             // nonzero status.
             status = 1;
@@ -524,22 +526,22 @@ namespace RALNOZA.CTE.WlanDutControl
         /// </summary>
         public override void HwsRdBench(uint measureType, uint freq, uint bw, int dataRate, out uint oFreq, out double oPower)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerGenMeasureCB asyncHandlerGenMeasureCB = null;
-            asyncHandlerGenMeasureCB = new RALNOZA.QMSLPhone.Phone.asyncHandlerGenMeasureCB(this.asyncGenMeasureCB);
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerGenMeasureCB asyncHandlerGenMeasureCB = null;
+            asyncHandlerGenMeasureCB = new QC.QMSLPhone.Phone.asyncHandlerGenMeasureCB(this.asyncGenMeasureCB);
             phoneInstance.FTM_WLAN_Pritebex_HWS_RD_Bench(measureType, freq, bw, dataRate, asyncHandlerGenMeasureCB, out oFreq, out oPower);
         }
 
         public override void RxCalibrationFWControlled(uint radioId, uint chainToCalibrate, uint band)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerSigGenCallBack asyncHandlerSigGenCallBack = null;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerRxGainCalDoneCallBack asyncHandlerRxGainCalDoneCallBack = null;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerSigGenCallBack asyncHandlerSigGenCallBack = null;
+            QC.QMSLPhone.Phone.asyncHandlerRxGainCalDoneCallBack asyncHandlerRxGainCalDoneCallBack = null;
             // Firmware-controlled calibration always sets the path index to chain 0, whatever
             // chain is being calibrated.
-            RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK.CHAIN0_ON) - 1;
-            asyncHandlerSigGenCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerSigGenCallBack(this.asyncSGCB);
-            asyncHandlerRxGainCalDoneCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerRxGainCalDoneCallBack(this.asyncRxGainCalDoneCB);
+            RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(QC.QMSLPhone.Phone.WLAN_CHAIN_MASK.CHAIN0_ON) - 1;
+            asyncHandlerSigGenCallBack = new QC.QMSLPhone.Phone.asyncHandlerSigGenCallBack(this.asyncSGCB);
+            asyncHandlerRxGainCalDoneCallBack = new QC.QMSLPhone.Phone.asyncHandlerRxGainCalDoneCallBack(this.asyncRxGainCalDoneCB);
             // The firmware drives the signal generator through the first callback and reports
             // completion through the second, all within this call.
             phoneInstance.FTM_WLAN_Pritebex_Rx_FW_CAL(asyncHandlerSigGenCallBack, asyncHandlerRxGainCalDoneCallBack, radioId, chainToCalibrate, band);
@@ -547,29 +549,29 @@ namespace RALNOZA.CTE.WlanDutControl
 
         public override void TxCalibrationFWControlled(bool AllChainOn, bool DebugInfo, uint[] iMaxIteration, uint numAverages)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerPMCallBack asyncHandlerPMCallBack = null;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerRFSCallBack callBack = null;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerSetChainCallBack setChainCallBack = null;
-            RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK.CHAIN0_ON) - 1;
-            asyncHandlerPMCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerPMCallBack(this.asyncPMCB);
-            callBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerRFSCallBack(this.asyncRFSCB);
-            setChainCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerSetChainCallBack(this.asyncSetChainCB);
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerPMCallBack asyncHandlerPMCallBack = null;
+            QC.QMSLPhone.Phone.asyncHandlerRFSCallBack callBack = null;
+            QC.QMSLPhone.Phone.asyncHandlerSetChainCallBack setChainCallBack = null;
+            RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(QC.QMSLPhone.Phone.WLAN_CHAIN_MASK.CHAIN0_ON) - 1;
+            asyncHandlerPMCallBack = new QC.QMSLPhone.Phone.asyncHandlerPMCallBack(this.asyncPMCB);
+            callBack = new QC.QMSLPhone.Phone.asyncHandlerRFSCallBack(this.asyncRFSCB);
+            setChainCallBack = new QC.QMSLPhone.Phone.asyncHandlerSetChainCallBack(this.asyncSetChainCB);
             // m_rate is forced to 4 before the firmware calibration, and the value remains set
             // afterwards.
             base.m_rate = 4;
             phoneInstance.FTM_WLAN_Pritebex_Tx_FW_CAL(setChainCallBack, asyncHandlerPMCallBack, numAverages, AllChainOn, callBack, DebugInfo);
         }
 
-        public override void TxCalibrationFWControlled2(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, uint calScheme, double rangeDbUL, double rangeDbLL, uint totalNumOfChains, uint multiChainMask, uint numAverages)
+        public override void TxCalibrationFWControlled2(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyId, uint calScheme, double rangeDbUL, double rangeDbLL, uint totalNumOfChains, uint multiChainMask, uint numAverages)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerPMCallBack2 asyncHandlerPMCallBack = null;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerRFSCallBack callBack = null;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerSetChainCallBack setChainCallBack = null;
-            asyncHandlerPMCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerPMCallBack2(this.asyncPMCB2);
-            callBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerRFSCallBack(this.asyncRFSCB);
-            setChainCallBack = new RALNOZA.QMSLPhone.Phone.asyncHandlerSetChainCallBack(this.asyncSetChainCB);
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerPMCallBack2 asyncHandlerPMCallBack = null;
+            QC.QMSLPhone.Phone.asyncHandlerRFSCallBack callBack = null;
+            QC.QMSLPhone.Phone.asyncHandlerSetChainCallBack setChainCallBack = null;
+            asyncHandlerPMCallBack = new QC.QMSLPhone.Phone.asyncHandlerPMCallBack2(this.asyncPMCB2);
+            callBack = new QC.QMSLPhone.Phone.asyncHandlerRFSCallBack(this.asyncRFSCB);
+            setChainCallBack = new QC.QMSLPhone.Phone.asyncHandlerSetChainCallBack(this.asyncSetChainCB);
             // The second firmware variant sets m_rate to 0x11 instead and uses the PM callback of
             // type 2. Unlike the first variant, it leaves PathNameIndex unchanged.
             base.m_rate = 0x11;
@@ -589,16 +591,16 @@ namespace RALNOZA.CTE.WlanDutControl
         /// Crystal calibration with a CW tone. On any exception, xtalCap stays 0 and freqErrPPM
         /// stays -999; the error is logged, not rethrown. -999 therefore marks a failed run.
         /// </summary>
-        public override void XtalCalibration(uint channel, RALNOZA.QMSLPhone.Phone.WLAN_SINGLE_CHAIN_MASK txChainMask, uint gainIndex, int dacGain, int paCfg, uint numAverages, out uint xtalCap, out double freqErrPPM)
+        public override void XtalCalibration(uint channel, QC.QMSLPhone.Phone.WLAN_SINGLE_CHAIN_MASK txChainMask, uint gainIndex, int dacGain, int paCfg, uint numAverages, out uint xtalCap, out double freqErrPPM)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack asyncCB = null;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack asyncCB = null;
             xtalCap = 0;
             freqErrPPM = -999.0;
             try
             {
                 RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
-                asyncCB = new RALNOZA.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack(this.asyncFreqErrCB);
+                asyncCB = new QC.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack(this.asyncFreqErrCB);
                 uint num = channel;
                 if (channel < 0x7d0)
                 {
@@ -610,10 +612,10 @@ namespace RALNOZA.CTE.WlanDutControl
                 phoneInstance.FTM_WLAN_TLV_Create(3);
                 string parameter = Convert.ToString(num);
                 base.tlvAddRspParam("channel", parameter);
-                RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode mode = RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE;
+                QC.QMSLPhone.Phone.WLAN_TX_Mode mode = QC.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE;
                 parameter = Convert.ToString((uint) mode);
                 base.tlvAddRspParam("txMode", parameter);
-                RALNOZA.QMSLPhone.Phone.TCMD_WLAN_MODE tcmd_wlan_mode = RALNOZA.QMSLPhone.Phone.TCMD_WLAN_MODE.TCMD_11A_MODE;
+                QC.QMSLPhone.Phone.TCMD_WLAN_MODE tcmd_wlan_mode = QC.QMSLPhone.Phone.TCMD_WLAN_MODE.TCMD_11A_MODE;
                 parameter = Convert.ToString((uint) tcmd_wlan_mode);
                 base.tlvAddRspParam("wlanMode", parameter);
                 parameter = Convert.ToString((uint) txChainMask);
@@ -647,17 +649,17 @@ namespace RALNOZA.CTE.WlanDutControl
         /// This variant reports both crystal cap values. It returns false on any exception, and on
         /// success it returns the result of Xtal_Cal_Post when ppmCD is set.
         /// </summary>
-        public override bool XtalCalibration2(uint channel, RALNOZA.QMSLPhone.Phone.WLAN_SINGLE_CHAIN_MASK txChainMask, uint gainIndex, int dacGain, int paCfg, uint numAverages, out uint xtalCapIn, out uint xtalCapOut, out double freqErrPPM, bool ppmCD)
+        public override bool XtalCalibration2(uint channel, QC.QMSLPhone.Phone.WLAN_SINGLE_CHAIN_MASK txChainMask, uint gainIndex, int dacGain, int paCfg, uint numAverages, out uint xtalCapIn, out uint xtalCapOut, out double freqErrPPM, bool ppmCD)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
-            RALNOZA.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack2 asyncCB = null;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack2 asyncCB = null;
             xtalCapOut = xtalCapIn = 0;
             // -999 marks a frequency error that was never measured.
             freqErrPPM = -999.0;
             try
             {
                 RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
-                asyncCB = new RALNOZA.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack2(this.asyncFreqErrCB2);
+                asyncCB = new QC.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack2(this.asyncFreqErrCB2);
                 uint num = channel;
                 if (channel < 0x7d0)
                 {
@@ -667,10 +669,10 @@ namespace RALNOZA.CTE.WlanDutControl
                 phoneInstance.FTM_WLAN_TLV_Create(3);
                 string parameter = Convert.ToString(num);
                 base.tlvAddRspParam("channel", parameter);
-                RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode mode = RALNOZA.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE;
+                QC.QMSLPhone.Phone.WLAN_TX_Mode mode = QC.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE;
                 parameter = Convert.ToString((uint) mode);
                 base.tlvAddRspParam("txMode", parameter);
-                RALNOZA.QMSLPhone.Phone.TCMD_WLAN_MODE tcmd_wlan_mode = RALNOZA.QMSLPhone.Phone.TCMD_WLAN_MODE.TCMD_11A_MODE;
+                QC.QMSLPhone.Phone.TCMD_WLAN_MODE tcmd_wlan_mode = QC.QMSLPhone.Phone.TCMD_WLAN_MODE.TCMD_11A_MODE;
                 parameter = Convert.ToString((uint) tcmd_wlan_mode);
                 base.tlvAddRspParam("wlanMode", parameter);
                 parameter = Convert.ToString((uint) txChainMask);
@@ -721,9 +723,9 @@ namespace RALNOZA.CTE.WlanDutControl
         /// the exchange and parsing succeed, whatever status the device reports, so callers must
         /// check status as well.
         /// </summary>
-        public override bool XtalCalControl(ushort newXtalCapIn, ushort newXtalCapOut, RALNOZA.QMSLPhone.Phone.WLAN_XTAL_CTRL_TYPE ctrlFlag, out ushort xtalCapIn, out ushort xtalCapOut, out uint status)
+        public override bool XtalCalControl(ushort newXtalCapIn, ushort newXtalCapOut, QC.QMSLPhone.Phone.WLAN_XTAL_CTRL_TYPE ctrlFlag, out ushort xtalCapIn, out ushort xtalCapOut, out uint status)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             xtalCapOut = xtalCapIn = 0;
             status = 0;
             try
@@ -753,20 +755,20 @@ namespace RALNOZA.CTE.WlanDutControl
             }
         }
 
-        public override void XtalCalInit(int XtalTargetPPM, uint XtalTolerancePPM, int XtalCapDelta, RALNOZA.QMSLPhone.Phone.WLAN_XTAL_STORAGE_OTP dXtalCalSaveOption, uint dCapOut)
+        public override void XtalCalInit(int XtalTargetPPM, uint XtalTolerancePPM, int XtalCapDelta, QC.QMSLPhone.Phone.WLAN_XTAL_STORAGE_OTP dXtalCalSaveOption, uint dCapOut)
         {
             // Settle and delay times are fixed at 1000 and 2000 here. The dCapOut argument is not
             // sent.
-            RALNOZA.QMSLPhone.Phone.PhoneInstance.FTM_WLAN_Pritebex_xtal_CAL_INIT(XtalTargetPPM, XtalTolerancePPM, XtalCapDelta, dXtalCalSaveOption, 0x3e8, 0x7d0);
+            QC.QMSLPhone.Phone.PhoneInstance.FTM_WLAN_Pritebex_xtal_CAL_INIT(XtalTargetPPM, XtalTolerancePPM, XtalCapDelta, dXtalCalSaveOption, 0x3e8, 0x7d0);
         }
 
         /// <summary>
         /// The phy must be selected before any command is issued. A running transmission is stopped
         /// first, then calibration is initialised, and Xtal_Cal_Pre runs last.
         /// </summary>
-        public override void XtalCalInit2(uint phyId, int XtalTargetPPM, uint XtalTolerancePPM, int XtalCapDelta, RALNOZA.QMSLPhone.Phone.WLAN_XTAL_STORAGE_OTP dXtalCalSaveOption, uint settleTime, uint delayTime)
+        public override void XtalCalInit2(uint phyId, int XtalTargetPPM, uint XtalTolerancePPM, int XtalCapDelta, QC.QMSLPhone.Phone.WLAN_XTAL_STORAGE_OTP dXtalCalSaveOption, uint settleTime, uint delayTime)
         {
-            RALNOZA.QMSLPhone.Phone phoneInstance = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
             base.SetPhyId((PhyID) phyId);
             phoneInstance.FTM_WLAN_TLV2_Create(10);
             this.tlv2AddRspParam("stopTx", "1");

@@ -3,11 +3,10 @@ using System.Text;
 using System.Net.Sockets;
 using System.IO;
 using QC.QMSLPhone;
-using UtfLabView;
 
-using QC.QXDM.WLAN.Commands;
-using TestApp_BDWriter;
 using RALNOZA.TestResource;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -2,7 +2,9 @@ using System;
 using System.IO;
 
 using RALNOZA.TestResource;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -1,8 +1,9 @@
 using System;
 using System.Text;
 
-using RALNOZA.QMSLPhone;
-using Library;
+using QC.QMSLPhone;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {
@@ -14,7 +15,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// it, or Buffer.BlockCopy throws ArgumentException. Every output array is allocated here,
         /// so callers get new arrays even when the device returns nothing for a name.
         /// </summary>
-        public override bool CombinedCal(RALNOZA.QMSLPhone.PhyID phyId, uint cbGroup, BAND_CODE bandCode, uint freq, uint dynBw, uint chain,
+        public override bool CombinedCal(QC.QMSLPhone.PhyID phyId, uint cbGroup, BAND_CODE bandCode, uint freq, uint dynBw, uint chain,
             uint nPlaybackTone, uint lenPlaybackTone, uint playbackToneIdx, uint playbackToneLen, byte[] playbackTones,
             ushort[] calToneList, uint initCal, uint iteration, uint clLoc, uint isRunCalTx, uint combine,
             uint homeChan, uint synth, uint verbose, uint maxOffset, uint dbs, uint iqIter, uint clIter, uint numGains,

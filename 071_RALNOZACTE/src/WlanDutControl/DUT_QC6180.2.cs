@@ -5,6 +5,8 @@ using QC.QMSLPhone;
 using QTMDotNetKernelInterface;
 
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     public partial class DUT_QC6180: DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields

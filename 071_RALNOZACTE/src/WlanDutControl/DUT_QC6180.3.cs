@@ -1,6 +1,8 @@
 using System;
 using System.Text;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -3,7 +3,9 @@ using System.Text;
 
 using QC.QMSLPhone;
 
-    namespace RALNOZA.CTE.WlanDutControl
+    using RALNOZA.CYSAVO.WlanDutControl;
+
+namespace RALNOZA.CTE.WlanDutControl
 {
     public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {

@@ -2,6 +2,8 @@ using System;
 using System.Text;
 using System.IO.Ports;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
@@ -13,7 +15,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// not from the return value.
         /// </summary>
         public override bool q5_alutReadWrite(byte phyid, byte[] targetpowerdbm, byte[] lutgaindig, byte numentries, byte chainindex, byte channelindex, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             // Every method follows the same order: create the command, add its parameters,
@@ -50,7 +52,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// expects.
         /// </summary>
         public override bool q5_plutReadWrite(byte phyid, byte numentries, byte chainindex, byte channelindex, byte[] lutgaindig, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4E99);
@@ -70,7 +72,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_glutReadWrite(byte phyid, short[] lutpowermeasured, byte[] luttxgainindex, sbyte[] lutmindacgaincal, sbyte[] lutclpcerror, byte numentries, byte chainindex, byte channelindex, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4E9B);
@@ -116,7 +118,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// here, so the caller must supply valid codes for every field.
         /// </summary>
         public override bool q5_channelSwitch(byte phyid, byte bandcode, byte bwcode, byte phymode, ushort mhz, ushort band_center_freq1, ushort band_center_freq2, ushort calmask, byte txchmask, byte rxchmask, byte concmode, byte dynprichan, byte homech, byte pwrmask, byte extlna, byte extpa, byte issbsmode, byte lotype, byte dpdmode, byte loadinimask, sbyte rssidbtodbmoffset, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4E9D);
 
@@ -152,7 +154,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_phyDbgDump(byte phyid, uint phydbgdumpoption, uint bank_number, byte burst_mode, byte mode, byte is_32_64_bit, out uint[] memdata, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4E9F);
@@ -187,7 +189,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_sendIPC(byte phyid, byte ring_idx, byte ipc_cmd, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EA1);
 
@@ -203,7 +205,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_spurMitigation(uint[] spurfreqprichn0, uint[] spurfreqprichn1, uint[] spurfreqprichn2, uint[] spurfreqprichn3, uint[] spurfreqextchn0, uint[] spurfreqextchn1, uint[] spurfreqextchn2, uint[] spurfreqextchn3, uint param1, uint param2, uint param3, uint param4, uint param5, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EA3);
@@ -261,7 +263,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// only the status.
         /// </summary>
         public override bool q5_memDump(byte phyid, uint startaddr, uint stopaddr, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EA5);
 
@@ -277,7 +279,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_AdcCaptinMem(byte phyid, byte testcase, byte txchmask, byte rxchmask, byte ddr, byte phydbgmode, byte capturemode, byte triggermode, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EA9);
 
@@ -298,7 +300,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_q5RegRead(uint regaddr, uint[] regaddrarray, uint regsize, uint regflags, out uint[] regdata, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EAB);
@@ -332,7 +334,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_q5RegWrite(uint regaddr, uint regsize, uint regflags, uint[] regdata, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EAD);
@@ -359,7 +361,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// the PLL-lock flag and the switch status.
         /// </summary>
         public override bool q5_clkSwitch(byte phyid, uint boardid, uint pllmode, uint testctrl, uint gpio2grst, uint gpio5grst, uint gpiomuxsel, byte bandcode, out byte phybplllocked, out byte clkswitchstatus) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EAF);
 
@@ -383,7 +385,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_bootSeq(byte phyid, byte bandcodephya0, byte bandcodephya1, byte bandcodephyb, byte typephya0, byte typephya1, byte typephyb, sbyte rssidbtodbmoffset, uint boardid, uint flags, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EB1);
 
@@ -406,7 +408,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_phyAdcCapture(byte phyid, byte adccompmode, ushort cap_poststore, byte chainmask, byte adctriggermode, byte chanmem, byte phydbg_mode, byte cap_fsmstate, byte cap_en_prestore, byte cap_eventnum, byte cap_stopontrig, out byte status, out ushort[] datai, out ushort[] dataq) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             byte[] keyname = new byte[32];
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EB3);
@@ -453,7 +455,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// only means that the command was built and sent without an exception.
         /// </summary>
         public override bool q5_generic1(byte phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             // generic1, generic2 and generic3 differ only in their command code, so keep each code
             // paired with its own method.
@@ -478,7 +480,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// freq is a ushort, so it is limited to 0 to 65535 and sent as plain decimal text.
         /// </summary>
         public override bool q5_debugPhyRf(byte phyid, byte bandcode, byte bwcode, byte dbgctrl, byte txchmask, byte rxchmask, ushort freq, uint param1, uint param2, uint param3, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EB6);
 
@@ -505,7 +507,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// concmode. Each method keeps its own parameter order.
         /// </summary>
         public override bool q5_sysTx(byte phyid, byte bandcode, ushort freq, uint userparm1, uint userparm2, byte bwcode, byte adcosridx, byte dacosridx, byte txchmask, byte rxchmask, byte concmode, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EB8);
 
@@ -529,7 +531,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_generic3(byte phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EBA);
 
@@ -549,7 +551,7 @@ namespace RALNOZA.CTE.WlanDutControl
         }
 
         public override bool q5_generic2(byte phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EBB);
 
@@ -573,7 +575,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// separately by q5_spurMitigation.
         /// </summary>
         public override bool q5_sysRx(byte phyid, byte bandcode, ushort freq, byte bwcode, byte adcosridx, byte dacosridx, byte concmode, uint userparm1, uint userparm2, byte enablespurmit, byte txchmask, byte rxchmask, out byte status) {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WLAN_TLV2_CreateQ5(0x4EBC);
 

@@ -1,8 +1,9 @@
 using System;
 using System.Text;
-using RALNOZA.TILib.CommonFramework.Proxy;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

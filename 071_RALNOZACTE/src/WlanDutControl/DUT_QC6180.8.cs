@@ -1,7 +1,9 @@
 using System;
 using System.Numerics;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -1,15 +1,10 @@
 using System;
 using System.Text;
-using RALNOZA.TILib.Framework;
 using QTMDotNetKernelInterface;
 using QC.QMSLPhone;
 using QC;
-using RALNOZA.TILib.UI;
-using RALNOZA.TILib.Parameters;
-using RALNOZA.TILib.Utils.LibraryExtentions;
-using RALNOZA.TILib.PackagesInformation;
-using RALNOZA.TILib.Utils;
-using RALNOZA.TILib.PackagesInformation.DataObjects;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

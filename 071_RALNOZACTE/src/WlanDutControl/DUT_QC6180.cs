@@ -1,8 +1,8 @@
 using System;
 using System.Text;
-using QMSL_Test_Client;
-using QMSLManaged;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -1,9 +1,11 @@
 using System;
 using System.Threading;
 using RALNOZA.TILib;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.CTE.WLANTestSuite;
 
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {
@@ -17,7 +19,7 @@ namespace RALNOZA.CTE.WlanDutControl
             WlanID = wlanId;
             // The phone object is a shared instance, so this WLAN ID applies to every later
             // command sent through it.
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             phone.WlanId = wlanId;    
             mCalScheme = Phone.WLAN_CAL_SCHEME.CAL_IQK20_ON_OFF230;
         }
@@ -25,7 +27,7 @@ namespace RALNOZA.CTE.WlanDutControl
         public override void ResetRxPacketCounts2(uint channel, uint channel2,
                             Phone.WLAN_Gen6_ChannelBondingState cbState, uint phy165Mode, int rxChain, int noisefloor)
         {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             uint ChannelFreq = channel;
             uint ChannelFreq2 = channel2;
@@ -147,7 +149,7 @@ namespace RALNOZA.CTE.WlanDutControl
             out uint numChain, out int[] rssiPerChain20Mhz, out int tPut)
 
         {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             totalPktCount = secErrPktCount =
                 totalMacPktCount = crcErrPktCount = 0;
@@ -390,7 +392,7 @@ namespace RALNOZA.CTE.WlanDutControl
             out int[] Q_CH2,out int[] I_CH3, out int[] Q_CH3, out int[] I_CH4, out int[] Q_CH4, out int[] I_CH5, out int[] Q_CH5, out int[] I_CH6, out int[] Q_CH6,out int[] I_CH7, 
             out int[] Q_CH7, DumpOption dumpOption)
         {
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
             string sa;
             // Each dump read returns one 4096-byte block. adcData grows by 4096 bytes per block,
             // so its starting single byte is replaced on the first resize.
@@ -631,7 +633,7 @@ namespace RALNOZA.CTE.WlanDutControl
             int freq_len = freq.Length;
             ushort[] nf_buf = new ushort[NFdB2_Value.Length];
 
-            RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             for (i = 0; i < freq.Length; i++)
             {

@@ -1,9 +1,11 @@
 using System;
 using System.Text;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using System.Numerics;
 using RALNOZA.TestResource;
 using RALNOZA.CTE.WLANTestSuite;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

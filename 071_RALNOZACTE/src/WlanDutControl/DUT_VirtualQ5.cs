@@ -1,6 +1,8 @@
 using System.Numerics;
 
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

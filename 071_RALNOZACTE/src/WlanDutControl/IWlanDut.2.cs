@@ -1,5 +1,7 @@
 using System;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+
+using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {

@@ -1,6 +1,8 @@
 using RALNOZA.TILib;
 using QC.QMSLPhone;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     #region Structures

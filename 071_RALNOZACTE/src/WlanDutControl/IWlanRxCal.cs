@@ -1,4 +1,6 @@
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

@@ -1,5 +1,7 @@
 using System.Diagnostics.Contracts;
 
+using RALNOZA.CYSAVO.WlanDutControl;
+
 namespace RALNOZA.CTE.WlanDutControl
 {
     /// <summary>

@@ -605,7 +605,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
 
         [QTMParameter(ArgumentName = "filename",
                         DefaultValue = @"C:\log\otpRawContents.txt",
-                        DisplayHint = QTMDotNetKernelInterface.DisplayHints.FilePath,
+                        DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE,
                         Description = "Filename for saving OTP content")]
         [QTMTest()]
 
@@ -626,11 +626,11 @@ namespace RALNOZA.CTE.WlanDutWrapper
 
         [QTMParameter(ArgumentName = "filename",
                         DefaultValue = @"C:\log\otpRawContents.txt",
-                        DisplayHint = QTMDotNetKernelInterface.DisplayHints.FilePath,
+                        DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE,
                         Description = "Name of file containing raw bytes for comparison")]
         [QTMParameter(ArgumentName = "resultsFilename",
                         DefaultValue = @"C:\log\compareResults.txt",
-                        DisplayHint = QTMDotNetKernelInterface.DisplayHints.FilePath,
+                        DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE,
                         Description = "Name of file to save detailed results to")]
         [QTMTest()]
         public bool WlanCompareOTPAgainstFile(String filename, String resultsFilename)

@@ -8,16 +8,6 @@ using System.Threading;
 
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.InterfaceDefinitions.Qmi;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Qmi;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Qmi.Ril;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Qmi.Ril.Rf;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Ril;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Ril.Rf;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Cdp;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Rtp;
-using RALNOZA.TILib.InterfaceDefinitions.ArgumentTypes.Ues;
 using System.Runtime.InteropServices;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.CTE.WLANTestSuite;
@@ -539,9 +529,9 @@ namespace RALNOZA.CTE.WlanDutWrapper
          * Return:       True/False
          */
         [QTMDotNetKernelInterface.QTMTest]
-        [QTMParameter(ArgumentName = "FilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.File, Description = "Path for avg input CSV files")]
-        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.File, Description = "Filenames for CSV avg inp")]
-        [QTMParameter(ArgumentName = "BDFFileNames", DefaultValue = @"bdwlan.bin", DisplayHint = DisplayHints.File, Description = "Filenames for CSV avg inp")]
+        [QTMParameter(ArgumentName = "FilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.FILE, Description = "Path for avg input CSV files")]
+        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.FILE, Description = "Filenames for CSV avg inp")]
+        [QTMParameter(ArgumentName = "BDFFileNames", DefaultValue = @"bdwlan.bin", DisplayHint = DisplayHints.FILE, Description = "Filenames for CSV avg inp")]
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]
         public bool WLANIBFCalIntoBDFFile(RALNOZA.CTE.WlanDutControl.PhyID phyId, string FilePath, string CSVFileNames, string BDFFileNames)
         {
@@ -791,8 +781,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("freq", "0", " ", " ", "", " CF")]
         [QTMParameter("bw", "0", " ", " ", "", " Bandwidth or x-span")]
         [QTMParameter("dataRate", "-1", " ", " ", "", " -1 = CW")]
-        [QTMParameter(ArgumentName = "oFreq", DefaultValue = "", NumberOfElements = 1, Description = "Output Frequency", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "oPower", DefaultValue = "", NumberOfElements = 1, Description = "Output Power", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "oFreq", DefaultValue = "", NumberOfElements = 1, Description = "Output Frequency", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "oPower", DefaultValue = "", NumberOfElements = 1, Description = "Output Power", IOType = ParameterIOType.Output)]
 
         /*
          * Description:  Perform read power and frequency via sa
@@ -946,7 +936,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
 
         [QTMTest]
         [QTMParameter(ArgumentName = "DevConfigName", DefaultValue = "version", NumberOfElements = 1, Description = "Device Configuration parameter name")]
-        [QTMParameter(ArgumentName = "DevConfigValue", DefaultValue = "", NumberOfElements = 1,Description = "Device Configuration parameter value", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "DevConfigValue", DefaultValue = "", NumberOfElements = 1,Description = "Device Configuration parameter value", IOType = ParameterIOType.Output)]
 
         /*
         * Description
@@ -995,7 +985,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMTest]
         [QTMParameter(ArgumentName = "iMemOption", DefaultValue = "5", NumberOfElements = 1, Description = "NV memory Option--3:OTP; 5:file")]
         [QTMParameter(ArgumentName = "sAddress", DefaultValue = "0x0", NumberOfElements = 1, Description = "OTP address decimal or Hex(start with 0x)")]
-        [QTMParameter(ArgumentName = "sValue", DefaultValue = "0x0", NumberOfElements = 1, Description = "OTP value Hex", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "sValue", DefaultValue = "0x0", NumberOfElements = 1, Description = "OTP value Hex", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "iSize", DefaultValue = "1", NumberOfElements = 1, Description = "number of byte for each get, max:1024", LowerLimit = "1", UpperLimit = "1024")]
         public bool NVMemoryRead(NVMEM_OPTION iMemOption, string sAddress, out string sValue, uint iSize)
         {
@@ -1052,7 +1042,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMTest]
         [QTMParameter(ArgumentName = "iMemOption", DefaultValue = "5", NumberOfElements = 1, Description = "NV memory Option--3:OTP; 5:file")]
         [QTMParameter(ArgumentName = "sAddress", DefaultValue = "0x0", NumberOfElements = 1, Description = "OTP address decimal or Hex(start with 0x)")]
-        [QTMParameter(ArgumentName = "sValue", DefaultValue = "0x0", NumberOfElements = 1, Description = "OTP value Hex", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "sValue", DefaultValue = "0x0", NumberOfElements = 1, Description = "OTP value Hex", IOType = ParameterIOType.Output)]
         public bool NVMemoryWrite(NVMEM_OPTION iMemOption, string sAddress, string sValue)
         {
             UInt32 iAddr = 0;
@@ -1137,7 +1127,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// True: read successfully
         /// False: failed read otp stream
         [QTMTest]
-        [QTMParameter(ArgumentName = "streamArray", Description = "list of all OTP streams", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "streamArray", Description = "list of all OTP streams", IOType = ParameterIOType.Output)]
         public bool WlanOTPStreamList(out string[] streamArray)
         {
             String list = "";

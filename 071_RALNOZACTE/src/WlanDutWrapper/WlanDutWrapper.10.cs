@@ -1,21 +1,16 @@
 using System;
 using System.Linq;
 using RALNOZA.CTE.WlanDutControl;
-using RALNOZA.CTE.QTAStationCalMgr;
-using RALNOZA.CTE.RFSwitchStationAutoConfig;
-using QMSL;
+using QC.QMSL;
 using System.IO;
 using System.Threading;
-using RALNOZA.Calibration;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.LibraryManager;
 using System.Text.RegularExpressions;
 using RALNOZA.QTMDotNetKernelInterface;
-using QMSLPhone = RALNOZA.QMSLPhone.Phone;
-using RALNOZA.QMSL;
+using QMSLPhone = QC.QMSLPhone.Phone;
 using System.Net.Sockets;
-using RALNOZA.QTADotNetKernelInterface;
 
 namespace RALNOZA.CTE.WlanDutWrapper
 {
@@ -518,9 +513,9 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("scramblerDisable", "False", " ", " ", "", "Enable/Disable Scrambler")]
         [QTMParameter("ackRequest", "False", " ", " ", "", "Request ACK from RX")]
         [QTMParameter("guardInterval", "LTF_Mode0_GI_800", " ", " ", "", "Guard Interval")]
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.DropList)]
-        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.CheckBox)]
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.DropList)]
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE", "The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.CHECK)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("broadcastMode", "True", " ", " ", "", "Broadcast/unicast")]
 
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]
@@ -624,7 +619,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
                 if (dutyCycle < 0 || dutyCycle > 100)
                 {
                     QTALogMgr.Error("dutyCycle parameter should be set within 0 to 100 precent");
-                    throw new RALNOZA.QMSLPhone.PhoneException("dutyCycle parameter should be set within 0 to 100 precent");
+                    throw new QC.QMSLPhone.PhoneException("dutyCycle parameter should be set within 0 to 100 precent");
                 }
 
                 // Enum arguments such as phyId, phy165Mode and ppduType are passed as their raw
@@ -650,7 +645,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         }
 
 
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.DropList)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter(
             ArgumentName = "rxMacAddress",
             Description = "RX MAC Filter Address",
@@ -660,7 +655,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("nfcal", "False", " ", " ", "", "True to enable Noise Floor Cal")]
         [QTMParameter("DTIM", "False", " ", " ", "", "True to low power synth")]
 
-        [QTMParameter("enANI", "False", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.CheckBox)]
+        [QTMParameter("enANI", "False", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.CHECK)]
         [QTMTest]
 
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]

@@ -3,22 +3,12 @@ using System.Linq;
 
 using System.IO;
 using System.ServiceModel;
-using RALNOZA.TILib.Parameters;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.QMSLPhone.Phone;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TildaLib.EVNEZO.TestLinQHarness.Tasks.Entity;
 using RALNOZA.TestResource;
-using Communications;
-using RALNOZA.BasebandInstrument;
-using RALNOZA.Instruments.WlanDut;
-using DataPumpCommunication;
-using RALNOZA.Instrument.DataPump;
-using RFSwitchStationAutoConfigLib;
-using RALNOZA.Instruments.WlanDutVGU;
 using RALNOZA.CTE.WlanDutControl;
 using RALNOZA.CTE.WLANTestSuite;
-using RALNOZA.CTE.WlanTestEngine;
 
 namespace RALNOZA.CTE.WlanDutWrapper
 {
@@ -122,9 +112,9 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("payLoadSize", "1500", " ", " ", "", "payload size")]
         [QTMParameter("ldpcRate", "False", " ", " ", "", "True if this is an 11n or 11ac LDPC rate")]
         [QTMParameter("stbcMode", "False", " ", " ", "", "True if this is a STBC mode")]
-        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE","The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.Hex)]
-        [QTMParameter("linkDirection", "1", " ", " ", "LINK_DIRECTION", "The WLAN signal link direction",DisplayHint = DisplayHints.Hex)]
-        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.DropDown)] // boolean
+        [QTMParameter("ppduType", "0", " ", " ", "PPDU_TYPE","The WLAN signal PLCP Protocol Data Unit (PPDU) type", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("linkDirection", "1", " ", " ", "LINK_DIRECTION", "The WLAN signal link direction",DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("dualCarrierModulation", "false", " ", " ", "state", "The WLAN signal dual sub-carrier modulation status flag", DisplayHint = DisplayHints.ENUM_LIST)] // boolean
         [QTMParameter("aggregation", "1", " ", " ", "", "aggregation")]
         [QTMParameter("dpdMode", "Disabled", " ", " ", "", "DPD mode")]  // DPDSetting
         [QTMParameter("HC_Enable", "Disabled", " ", " ", "", "Enables Heavy Clipping for more than 2 streams")] // HCSetting
@@ -138,10 +128,10 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("dutTxSettlingDelayMs", "500", " ", " ", "ms", "Delay in ms after set power for DUT for tx settling time")]
         [QTMParameter("scramblerDisable", "False", " ", " ", "", "Enable/Disable Scrambler")]
         [QTMParameter("ackRequest", "False", " ", " ", "", "Request ACK from RX")]
-        [QTMParameter("preFecPad", "AUTO", " ", " ", "state", "OFDMA pre-FEC padding factor property", DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter("ldpcExtraSymbol", "AUTO", " ", " ", "state", "OFDMA LDPC extra symbol segment property", DisplayHint = DisplayHints.DropDown)]
+        [QTMParameter("preFecPad", "AUTO", " ", " ", "state", "OFDMA pre-FEC padding factor property", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("ldpcExtraSymbol", "AUTO", " ", " ", "state", "OFDMA LDPC extra symbol segment property", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter("packetExt", "0", " ", " ", "state", "OFDMA Packet Extension property")]
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.Hex)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool OfdmaDutTx(
             WLAN_UniversalPhyID phyId,
@@ -224,7 +214,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
                 if ((dutyCycle < 0) || (dutyCycle > 100))
                 {
                     QTALogMgr.Error("dutyCycle parameter should be set within 0 to 100 precent");
-                    throw new RALNOZA.QMSLPhone.PhoneException("dutyCycle parameter should be set within 0 to 100 precent");
+                    throw new QC.QMSLPhone.PhoneException("dutyCycle parameter should be set within 0 to 100 precent");
                 }
 
                 // Setup goes out in one call and the DUT replaces txPower with its own reported
@@ -334,8 +324,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("antenna", "0", " ", " ", "", "antenna selection")]
         [QTMParameter("nfcal", "False", " ", " ", "", "True to enable Noise Floor Cal")]
         [QTMParameter("DTIM", "False", " ", " ", "", "True to low power synth")]
-        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.Hex)]
+        [QTMParameter("enANI", "false", " ", " ", "state", "Enable ANI", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter("phy165Mode", "0", " ", " ", "PHY Mode for 165MHz", "Applicable to 165MHz BW only", DisplayHint = DisplayHints.NORMAL)]
         [QTMTest]
         public bool OfdmaDutRx(
             WLAN_UniversalPhyID phyId,
@@ -489,7 +479,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             return true;
         }
 
-        [QTMParameter(ArgumentName = "Toneplan file", DefaultValue = "C:\\Talvavan\\ToneplanOFDMA.xml", DisplayHint = DisplayHints.BrowsePath, Description = "Filename for 11AX tone plan")]
+        [QTMParameter(ArgumentName = "Toneplan file", DefaultValue = "C:\\Talvavan\\ToneplanOFDMA.xml", DisplayHint = DisplayHints.FILE, Description = "Filename for 11AX tone plan")]
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]
         [QTMParameter("LoadToDut", "1", " ", " ", "", "Load Tone Plan to Dut")]
         [QTMTest]

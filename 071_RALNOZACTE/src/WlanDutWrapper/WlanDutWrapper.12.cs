@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using System.Threading;
 using QuType = System.UInt16;
 
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 
 
 using RALNOZA.CTE.WlanDutControl;

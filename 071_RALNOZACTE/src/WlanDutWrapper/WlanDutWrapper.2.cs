@@ -1,27 +1,9 @@
 using System;
 using System.Numerics;
-using QTMDotNetKernelInterface.Enums;
-using RALNOZA.CTE.RFSwitchConfig;
 using RALNOZA.TestResource;
-using RALNOZA.TILib.Shared;
-using RALNOZA.TILib.WlanDut;
-using RALNOZA.TILib.WirelessConn.CalData;
-using RALNOZA.TILib.WirelessConn;
-using RALNOZA.QMSLPhone.Phone;
-using RALNOZA.QMSLPhone.Module.Wlan;
-using RALNOZA.TILib.EVNEZO;
-using Interop.QISAWlanAgentCalAlgos;
-using RALNOZA.TestResource.Enums;
-using RALNOZA.TestResource.Exceptions;
-using RALNOZA.CTE.DutExceptions;
-using RALNOZA.CTE.AeroflexLib;
-using RALNOZA.CTE.QTAStationCalMgr_SDS;
-using RALNOZA.TILib.EVNEZO.Station.Calibration;
+using static QC.QMSLPhone.Phone;
 using System.IO.Compression;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.EVNEZO.Station;
-using RALNOZA.TILib.CTEInstrWrapper;
-using RALNOZA.TILib.WLAN;
 
 namespace RALNOZA.CTE.WlanDutWrapper
 {

@@ -6,7 +6,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
 {
     public partial class WlanDutWrapper
     {
-        public bool Q5_ForceGainMode(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte forcetargetpower, sbyte forcedtargetpowerdbm4, byte forcedacgain, sbyte[] forceddacgaindb8, byte[] forcedtxgainidx, uint[] forcedglutidxvalues, uint forceglutidx, byte txchmask, byte forcetxgainidx, out byte status)
+        public bool Q5_ForceGainMode(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte forcetargetpower, sbyte forcedtargetpowerdbm4, byte forcedacgain, sbyte[] forceddacgaindb8, byte[] forcedtxgainidx, uint[] forcedglutidxvalues, uint forceglutidx, byte txchmask, byte forcetxgainidx, out byte status)
         {
             // Every wrapper in this class follows one pattern: outputs are preset, the driver
             // call's own result is returned unchanged, and any exception is logged and turned into
@@ -35,7 +35,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_AlutReadWrite(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte[] targetpowerdbm, byte[] lutgaindig, byte numentries, byte chainindex, byte channelindex, out byte status)
+        public bool Q5_AlutReadWrite(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte[] targetpowerdbm, byte[] lutgaindig, byte numentries, byte chainindex, byte channelindex, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -53,7 +53,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_PlutReadWrite(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte numentries, byte chainindex, byte channelindex, byte[] lutgaindig, out byte status)
+        public bool Q5_PlutReadWrite(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte numentries, byte chainindex, byte channelindex, byte[] lutgaindig, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -71,7 +71,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_GlutReadWrite(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, short[] lutpowermeasured, byte[] luttxgainindex, sbyte[] lutmindacgaincal, sbyte[] lutclpcerror, byte numentries, byte chainindex, byte channelindex, out byte status)
+        public bool Q5_GlutReadWrite(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, short[] lutpowermeasured, byte[] luttxgainindex, sbyte[] lutmindacgaincal, sbyte[] lutclpcerror, byte numentries, byte chainindex, byte channelindex, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -89,7 +89,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_ChannelSwitch(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte phymode, ushort mhz, ushort band_center_freq1, ushort band_center_freq2, ushort calmask, byte txchmask, byte rxchmask, byte concmode, byte dynprichan, byte homech, byte pwrmask, byte extlna, byte extpa, byte issbsmode, byte lotype, byte dpdmode, byte loadinimask, sbyte rssidbtodbmoffset, out byte status)
+        public bool Q5_ChannelSwitch(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte phymode, ushort mhz, ushort band_center_freq1, ushort band_center_freq2, ushort calmask, byte txchmask, byte rxchmask, byte concmode, byte dynprichan, byte homech, byte pwrmask, byte extlna, byte extpa, byte issbsmode, byte lotype, byte dpdmode, byte loadinimask, sbyte rssidbtodbmoffset, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -107,7 +107,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_PhyDbgDump(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint phydbgdumpoption, uint bank_number, byte burst_mode, byte mode, byte is_32_64_bit, out uint[] memdata, out byte status)
+        public bool Q5_PhyDbgDump(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint phydbgdumpoption, uint bank_number, byte burst_mode, byte mode, byte is_32_64_bit, out uint[] memdata, out byte status)
         {
             bool retVal = false;
             // This array is only a placeholder. The out parameter is overwritten by the driver
@@ -128,7 +128,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_SendIPC(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte ring_idx, byte ipc_cmd, out byte status)
+        public bool Q5_SendIPC(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte ring_idx, byte ipc_cmd, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -164,7 +164,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_MemDump(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint startaddr, uint stopaddr, out byte status)
+        public bool Q5_MemDump(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint startaddr, uint stopaddr, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -182,7 +182,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_AdcCaptinMem(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte testcase, byte txchmask, byte rxchmask, byte ddr, byte phydbgmode, byte capturemode, byte triggermode, out byte status)
+        public bool Q5_AdcCaptinMem(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte testcase, byte txchmask, byte rxchmask, byte ddr, byte phydbgmode, byte capturemode, byte triggermode, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -243,7 +243,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_ClkSwitch(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint boardid, uint pllmode, uint testctrl, uint gpio2grst, uint gpio5grst, uint gpiomuxsel, byte bandcode, out byte phybplllocked, out byte clkswitchstatus)
+        public bool Q5_ClkSwitch(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint boardid, uint pllmode, uint testctrl, uint gpio2grst, uint gpio5grst, uint gpiomuxsel, byte bandcode, out byte phybplllocked, out byte clkswitchstatus)
         {
             bool retVal = false;
             // Both clock outputs start at 0, so after an exception a caller sees "not locked" and
@@ -264,7 +264,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_BootSeq(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcodephya0, byte bandcodephya1, byte bandcodephyb, byte typephya0, byte typephya1, byte typephyb, sbyte rssidbtodbmoffset, uint boardid, uint flags, out byte status)
+        public bool Q5_BootSeq(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcodephya0, byte bandcodephya1, byte bandcodephyb, byte typephya0, byte typephya1, byte typephyb, sbyte rssidbtodbmoffset, uint boardid, uint flags, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -282,7 +282,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_PhyAdcCapture(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte adccompmode, ushort cap_poststore, byte chainmask, byte adctriggermode, byte chanmem, byte phydbg_mode, byte cap_fsmstate, byte cap_en_prestore, byte cap_eventnum, byte cap_stopontrig, out byte status, out ushort[] datai, out ushort[] dataq)
+        public bool Q5_PhyAdcCapture(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte adccompmode, ushort cap_poststore, byte chainmask, byte adctriggermode, byte chanmem, byte phydbg_mode, byte cap_fsmstate, byte cap_en_prestore, byte cap_eventnum, byte cap_stopontrig, out byte status, out ushort[] datai, out ushort[] dataq)
         {
             bool retVal = false;
             status = 0;
@@ -302,7 +302,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_Generic1(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8)
+        public bool Q5_Generic1(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8)
         {
             bool retVal = false;
 
@@ -321,7 +321,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_DebugPhyRf(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte dbgctrl, byte txchmask, byte rxchmask, ushort freq, uint param1, uint param2, uint param3, out byte status)
+        public bool Q5_DebugPhyRf(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte dbgctrl, byte txchmask, byte rxchmask, ushort freq, uint param1, uint param2, uint param3, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -339,7 +339,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_SysTx(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, ushort freq, uint userparm1, uint userparm2, byte bwcode, byte adcosridx, byte dacosridx, byte txchmask, byte rxchmask, byte concmode, out byte status)
+        public bool Q5_SysTx(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, ushort freq, uint userparm1, uint userparm2, byte bwcode, byte adcosridx, byte dacosridx, byte txchmask, byte rxchmask, byte concmode, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -357,7 +357,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_Generic3(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8)
+        public bool Q5_Generic3(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8)
         {
             bool retVal = false;
 
@@ -374,7 +374,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }        
         }
 
-        public bool Q5_Generic2(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8)
+        public bool Q5_Generic2(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, uint userparm1, uint userparm2, uint userparm3, uint userparm4, uint userparm5, uint userparm6, uint userparm7, uint userparm8)
         {
             bool retVal = false;
 
@@ -391,7 +391,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_SysRx(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, ushort freq, byte bwcode, byte adcosridx, byte dacosridx, byte concmode, uint userparm1, uint userparm2, byte enablespurmit, byte txchmask, byte rxchmask, out byte status)
+        public bool Q5_SysRx(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, ushort freq, byte bwcode, byte adcosridx, byte dacosridx, byte concmode, uint userparm1, uint userparm2, byte enablespurmit, byte txchmask, byte rxchmask, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -447,7 +447,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_RssiDbToDbmOffset(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, sbyte rssidbtodbmoffset, out byte status)
+        public bool Q5_RssiDbToDbmOffset(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, sbyte rssidbtodbmoffset, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -488,7 +488,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_LoadM3(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, out byte status)
+        public bool Q5_LoadM3(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -506,7 +506,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             }
         }
 
-        public bool Q5_PdcCal(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte p1nstep, byte p1nmax, byte p2nmax, byte calchmask,
+        public bool Q5_PdcCal(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte p1nstep, byte p1nmax, byte p2nmax, byte calchmask,
 byte calcmdid, byte caltxgain, byte calrxgain, byte calcurvefitblocks1, byte calcurvefitblocks2, ushort numofblocks1, ushort numofblocks2, uint fixedgain,
 uint pdcdelay1, uint pdcdelay2, uint pdcdelay3, uint calstepsize1, uint calstepsize2, uint rxgainsettlingtime, uint txgainsettlingtime, uint txshiftsettlingtime,
 uint calmodesettlingtime, uint loopbacksettlingtime, uint txresiduesettlingtime, out byte status)
@@ -550,7 +550,7 @@ uint calmodesettlingtime, uint loopbacksettlingtime, uint txresiduesettlingtime,
             }
         }
 
-        public bool Q5_IbfCal(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte concmode, byte txchmask, byte rxchmask, ushort freq, uint userparm1, uint userparm2, uint cur_tbl_idx, uint force_gain_enable, uint mcs, uint nss,
+        public bool Q5_IbfCal(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bandcode, byte bwcode, byte concmode, byte txchmask, byte rxchmask, ushort freq, uint userparm1, uint userparm2, uint cur_tbl_idx, uint force_gain_enable, uint mcs, uint nss,
 
 ushort mpdulen, ushort ftpgcount, byte pkttype, byte ldpc, byte stbc, byte gi, byte ampdubit, byte chainmask, byte paprdchmask, sbyte dacgain, byte gainidx, byte rand,
 
@@ -613,7 +613,7 @@ byte payloadword0, byte payloadword1, byte ftpgdatatype, byte payloadsel, byte p
             }
         }
 
-        public bool Q5_Clpc(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bwcode, byte txchmask, byte rxchmask, byte lgenable, byte clpcmode, byte cfgrevert, out byte status)
+        public bool Q5_Clpc(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bwcode, byte txchmask, byte rxchmask, byte lgenable, byte clpcmode, byte cfgrevert, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -631,7 +631,7 @@ byte payloadword0, byte payloadword1, byte ftpgdatatype, byte payloadsel, byte p
             }
         }
 
-        public bool Q5_PhyDACCal(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bwcode, byte txchmask, byte rxchmask, byte calcmdid, out byte status)
+        public bool Q5_PhyDACCal(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte bwcode, byte txchmask, byte rxchmask, byte calcmdid, out byte status)
         {
             bool retVal = false;
             status = 0;
@@ -649,7 +649,7 @@ byte payloadword0, byte payloadword1, byte ftpgdatatype, byte payloadsel, byte p
             }
         }
 
-        public bool Q5_MacTx(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte txmode, byte chainmask, byte wlanmode, ushort freq, ushort band_center_freq2, byte bandwidth, byte gi, byte antenna,
+        public bool Q5_MacTx(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte txmode, byte chainmask, byte wlanmode, ushort freq, ushort band_center_freq2, byte bandwidth, byte gi, byte antenna,
 
 byte enani, byte scrambleroff, byte aifsn, byte broadcast, byte agc, byte shortguard, byte dutycycle,
 
@@ -687,7 +687,7 @@ uint phyresetctrl, ushort ratebitindex, byte[] datapattern, out byte status)
             }
         }
 
-        public bool Q5_MacRx(RALNOZA.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte rxmode, byte chainmask, byte wlanmode, ushort freq, ushort band_center_freq2, byte bandwidth, byte antenna,
+        public bool Q5_MacRx(QC.QMSLPhone.Phone.WLAN_UniversalPhyID phyid, byte rxmode, byte chainmask, byte wlanmode, ushort freq, ushort band_center_freq2, byte bandwidth, byte antenna,
 byte enani, byte ack, byte broadcast, byte lpl, byte antswitch1, byte antswitch2, ushort spectralscan, ushort noisefloor,
 
 ushort[] regdmn, uint expectedpkts, uint otpwriteflag, uint flags,

@@ -4,9 +4,7 @@ using System.IO;
 
 // Windev - common files
 using RALNOZA.CTE.WlanDutControl;
-using RALNOZA.QMSLPhone.Phone;
-using RALNOZA.QMSLPhone.Interface;
-using SalukiCAL.SerialPortLibrary;
+using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;

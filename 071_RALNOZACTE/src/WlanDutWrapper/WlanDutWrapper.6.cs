@@ -2,15 +2,12 @@ namespace RALNOZA.CTE.WlanDutWrapper
 {
     using System;
     using System.Threading;
-    using RALNOZA.CTE.QtmDotNetKernelWrapper;
     using RALNOZA.CTE.WlanDutControl;
     using QC.QMSLPhone;
     using RALNOZA.TILib;
     using RALNOZA.QTMDotNetKernelInterface;
     using System.Diagnostics;
-    using InterfaceDefinitions;
     using System.Numerics;
-    using RALNOZA.CTE.WlanDutControl.RF803x;
 
    public partial class WlanDutWrapper
     {
@@ -22,7 +19,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("gainIdx", "0", " ", " ", "", "Gian Index 0 to 127")]
         [QTMParameter("RxGain0Enable", "true", " ", " ", "", "Rx chain0 enable")]
         [QTMParameter("delaymsec", "100", " ", " ", "msec", "Delay for firmware stable")]
-        [QTMParameter(ArgumentName = "iqFile", DefaultValue = @"C:\Log\IBFcal\iqFile", DisplayHint = DisplayHints.FilePath, Description = "Filename for IQ output")]
+        [QTMParameter(ArgumentName = "iqFile", DefaultValue = @"C:\Log\IBFcal\iqFile", DisplayHint = DisplayHints.FILE, Description = "Filename for IQ output")]
         [QTMParameter(ArgumentName = "phaseDelta", Description = "Phase Delta", LowerLimit = "-360", UpperLimit = "360", UnitOfMeasure = "deg", TestList = "IBF")]
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]
         [QTMParameter("chainMask", "1", " ", " ", "", "ChainMask to turn on")]
@@ -297,7 +294,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// handshake, extended to pXX4..pXX7, pXY4..pXY7 and pd4..pd7. In the verification branch
         /// it still reports only phaseDelta[0], computed from chain 1.
         /// </summary>
-        [QTMParameter(ArgumentName = "iqFile", DefaultValue = @"C:\Log\IBFcal\iqFile", DisplayHint = DisplayHints.FilePath, Description = "Filename for IQ output")]
+        [QTMParameter(ArgumentName = "iqFile", DefaultValue = @"C:\Log\IBFcal\iqFile", DisplayHint = DisplayHints.FILE, Description = "Filename for IQ output")]
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]
         [QTMParameter(ArgumentName = "phaseDelta", Description = "Phase Delta", LowerLimit = "-360", UpperLimit = "360", UnitOfMeasure = "deg", TestList = "IBF")]
         [QTMParameter("chainMask", "1", " ", " ", "", "ChainMask to turn on")]

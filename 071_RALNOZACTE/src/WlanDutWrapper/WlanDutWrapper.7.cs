@@ -3,7 +3,6 @@ using System.IO;
 using RALNOZA.CTE.WlanDutControl;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
-using RALNOZA.TestResource.QMSL;
 
 namespace RALNOZA.CTE.WlanDutWrapper
 {
@@ -15,8 +14,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// phyId/channel group is consumed only as the reference and produces no output row of its
         /// own. Returns false on a column-count mismatch, a missing header or any exception.
         /// </summary>
-        [QTMParameter(ArgumentName = "PhaseDeltaFile", DefaultValue = @"C:\Log\IBFcal\fd.csv", DisplayHint = DisplayHints.Save, Description = "Filename for Phase Delta Measurement input")]
-        [QTMParameter(ArgumentName = "PhaseDeltaMaxFile", DefaultValue = @"C:\Log\IBFcal\fd_Max.csv", DisplayHint = DisplayHints.Save, Description = "Filename for Phase Delta Max output")]
+        [QTMParameter(ArgumentName = "PhaseDeltaFile", DefaultValue = @"C:\Log\IBFcal\fd.csv", DisplayHint = DisplayHints.FILE, Description = "Filename for Phase Delta Measurement input")]
+        [QTMParameter(ArgumentName = "PhaseDeltaMaxFile", DefaultValue = @"C:\Log\IBFcal\fd_Max.csv", DisplayHint = DisplayHints.FILE, Description = "Filename for Phase Delta Max output")]
         [QTMTest]
         public Boolean WlanIBFPhaseDeltaMax(string PhaseDeltaFile, string PhaseDeltaMaxFile)
         {
@@ -204,8 +203,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// the first 1024 rows and logs it. The out values hold only the last file's result in
         /// GetFiles order.
         /// </summary>
-        [QTMParameter(ArgumentName = "iqFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.Save, Description = "Path for avg input IQ files")]
-        [QTMParameter(ArgumentName = "iqFileNames", DefaultValue = "iqFile*.txt", DisplayHint = DisplayHints.Save, Description = "Filenames for IQ files")]
+        [QTMParameter(ArgumentName = "iqFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.FILE, Description = "Path for avg input IQ files")]
+        [QTMParameter(ArgumentName = "iqFileNames", DefaultValue = "iqFile*.txt", DisplayHint = DisplayHints.FILE, Description = "Filenames for IQ files")]
         [QTMTest]
         public Boolean WlanIBFPower(string iqFilePath, string iqFileNames, out double pwrIQ0, out double pwrIQ1, out double pwrIQ2, out double pwrIQ3)
         {
@@ -331,13 +330,13 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// the result, keeping file 0's text outside the window. All files must have the same line
         /// count. The column count is taken from file 0's first non-empty line.
         /// </summary>
-        [QTMParameter(ArgumentName = "CSVFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.Save, Description = "Path for avg input CSV files")]
-        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_*_Max.csv", DisplayHint = DisplayHints.Save, Description = "Filenames for CSV avg inp")]
-        [QTMParameter(ArgumentName = "CSVAvgFileName", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.Save, Description = "Filename as CSV avg output no path")]
-        [QTMParameter(ArgumentName = "avgStartRow"   , DefaultValue = @"0", DisplayHint = DisplayHints.Save, Description = "csv row number to start avg")]
-        [QTMParameter(ArgumentName = "avgStopRow"    , DefaultValue = @"-1", DisplayHint = DisplayHints.Save, Description = "csv row number to stop  avg, -1 to the end")]
-        [QTMParameter(ArgumentName = "avgStartCol"   , DefaultValue = @"0", DisplayHint = DisplayHints.Save, Description = "csv col number to start avg")]
-        [QTMParameter(ArgumentName = "avgStopCol"    , DefaultValue = @"-1", DisplayHint = DisplayHints.Save, Description = "csv col number to stop  avg, -1 to the end")]
+        [QTMParameter(ArgumentName = "CSVFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.FILE, Description = "Path for avg input CSV files")]
+        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_*_Max.csv", DisplayHint = DisplayHints.FILE, Description = "Filenames for CSV avg inp")]
+        [QTMParameter(ArgumentName = "CSVAvgFileName", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.FILE, Description = "Filename as CSV avg output no path")]
+        [QTMParameter(ArgumentName = "avgStartRow"   , DefaultValue = @"0", DisplayHint = DisplayHints.FILE, Description = "csv row number to start avg")]
+        [QTMParameter(ArgumentName = "avgStopRow"    , DefaultValue = @"-1", DisplayHint = DisplayHints.FILE, Description = "csv row number to stop  avg, -1 to the end")]
+        [QTMParameter(ArgumentName = "avgStartCol"   , DefaultValue = @"0", DisplayHint = DisplayHints.FILE, Description = "csv col number to start avg")]
+        [QTMParameter(ArgumentName = "avgStopCol"    , DefaultValue = @"-1", DisplayHint = DisplayHints.FILE, Description = "csv col number to stop  avg, -1 to the end")]
         [QTMTest]
         public Boolean CSVFileAVG(string CSVFilePath, string CSVFileNames, string CSVAvgFileName, int avgStartRow, int avgStopRow, int avgStartCol, int avgStopCol)
         {
@@ -498,13 +497,13 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// 0/360 seam from file 0's value are shifted by 360 before averaging, and a negative mean
         /// is moved into 0..360.
         /// </summary>
-        [QTMParameter(ArgumentName = "CSVFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.Save, Description = "Path for avg input CSV files")]
-        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_*_Max.csv", DisplayHint = DisplayHints.Save, Description = "Filenames for CSV avg inp")]
-        [QTMParameter(ArgumentName = "CSVAvgFileName", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.Save, Description = "Filename as CSV avg output no path")]
-        [QTMParameter(ArgumentName = "avgStartRow"   , DefaultValue = @"0", DisplayHint = DisplayHints.Save, Description = "csv row number to start avg")]
-        [QTMParameter(ArgumentName = "avgStopRow"    , DefaultValue = @"-1", DisplayHint = DisplayHints.Save, Description = "csv row number to stop  avg, -1 to the end")]
-        [QTMParameter(ArgumentName = "avgStartCol"   , DefaultValue = @"0", DisplayHint = DisplayHints.Save, Description = "csv col number to start avg")]
-        [QTMParameter(ArgumentName = "avgStopCol"    , DefaultValue = @"-1", DisplayHint = DisplayHints.Save, Description = "csv col number to stop  avg, -1 to the end")]
+        [QTMParameter(ArgumentName = "CSVFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.FILE, Description = "Path for avg input CSV files")]
+        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_*_Max.csv", DisplayHint = DisplayHints.FILE, Description = "Filenames for CSV avg inp")]
+        [QTMParameter(ArgumentName = "CSVAvgFileName", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.FILE, Description = "Filename as CSV avg output no path")]
+        [QTMParameter(ArgumentName = "avgStartRow"   , DefaultValue = @"0", DisplayHint = DisplayHints.FILE, Description = "csv row number to start avg")]
+        [QTMParameter(ArgumentName = "avgStopRow"    , DefaultValue = @"-1", DisplayHint = DisplayHints.FILE, Description = "csv row number to stop  avg, -1 to the end")]
+        [QTMParameter(ArgumentName = "avgStartCol"   , DefaultValue = @"0", DisplayHint = DisplayHints.FILE, Description = "csv col number to start avg")]
+        [QTMParameter(ArgumentName = "avgStopCol"    , DefaultValue = @"-1", DisplayHint = DisplayHints.FILE, Description = "csv col number to stop  avg, -1 to the end")]
         [QTMTest]
         public Boolean CSVFileRadAVG(string CSVFilePath, string CSVFileNames, string CSVAvgFileName, int avgStartRow, int avgStopRow, int avgStartCol, int avgStopCol)
         {
@@ -730,8 +729,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
         /// device reports.
         /// </summary>
         [QTMParameter("phyId", "0", " ", " ", "", "phyId")]
-        [QTMParameter(ArgumentName = "CSVFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.Save, Description = "Path for avg input CSV files")]
-        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.Save, Description = "Filenames for CSV avg inp")]
+        [QTMParameter(ArgumentName = "CSVFilePath", DefaultValue = @"C:\Log\IBFcal\", DisplayHint = DisplayHints.FILE, Description = "Path for avg input CSV files")]
+        [QTMParameter(ArgumentName = "CSVFileNames", DefaultValue = @"PhaseDelta_PHY_A0_avg.csv", DisplayHint = DisplayHints.FILE, Description = "Filenames for CSV avg inp")]
         [QTMTest]
         public Boolean WLANIBFCalIntoBDF(PhyID phyId, string CSVFilePath, string CSVFileNames)
         {

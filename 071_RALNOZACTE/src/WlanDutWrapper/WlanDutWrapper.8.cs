@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.CTE.WlanDutControl;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
@@ -10,7 +10,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
     public partial class WlanDutWrapper
     {
         [QTMTest()]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "iqFile", DefaultValue = "C:\\log\\iqFile.txt", Description = "Filename for IQ output", DisplayHint = QTMDotNetKernelInterface.DisplayHints.File)]
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "iqFile", DefaultValue = "C:\\log\\iqFile.txt", Description = "Filename for IQ output", DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE)]
         [QTMParameter("I_CH0", "", " ", " ", "", "I values for chain 0")]
         [QTMParameter("I_CH1", "", " ", " ", "", "I values for chain 1")]
         [QTMParameter("I_CH2", "", " ", " ", "", "I values for chain 2")]
@@ -167,7 +167,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
 
         [QTMTest()]
         [QTMParameter(ArgumentName = "noiseFloor", DefaultValue = "0", NumberOfElements = 8, Description = "Noise Floor in dBm for leveling")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "fftFilePath", DefaultValue = "C:\\log\\fftData.txt", Description = "Filename for FFT output", DisplayHint = QTMDotNetKernelInterface.DisplayHints.File)]
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "fftFilePath", DefaultValue = "C:\\log\\fftData.txt", Description = "Filename for FFT output", DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE)]
         public bool GetRxSpectrum(double[] noiseFloor, string fftFilePath)
         {
             try
@@ -458,7 +458,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         }
 
         [QTMTest()]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "iqFile", DefaultValue = "C:\\log\\iqFile.txt", Description = "Filename with path for IQ input", DisplayHint = QTMDotNetKernelInterface.DisplayHints.File)]
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "iqFile", DefaultValue = "C:\\log\\iqFile.txt", Description = "Filename with path for IQ input", DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE)]
         [QTMParameter("playback_enable", "1", " ", " ", "", "playback_enable")]
         [QTMParameter("csr_playback_bank", "1", " ", " ", "", "csr_playback_bank")]
         [QTMParameter("csr_playback_on_both_split_phys", "1", " ", " ", "", "csr_playback_on_both_split_phys")]

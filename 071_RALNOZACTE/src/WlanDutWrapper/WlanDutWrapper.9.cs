@@ -9,6 +9,7 @@ using RALNOZA.TestResource;
 using RALNOZA.CTE.WlanDutControl;
 using RALNOZA.CTE.WLANTestSuite;
 
+using QMSLPhone = QC.QMSLPhone;
 namespace RALNOZA.CTE.WlanDutWrapper
 {
     public partial class WlanDutWrapper
@@ -46,10 +47,10 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("correctionRfLutQ", "0", " ", " ", "", "RF LUT Q Correction value")]
         [QTMParameter("correctionBbLutI", "0", " ", " ", "", "BB LUT I Correction value")]
         [QTMParameter("correctionBbLutQ", "0", " ", " ", "", "BB LUT Q Correction value")]
-        [QTMParameter("correctionRfLutIo", "0", " ", " ", "", "RF LUT I Correction value", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter("correctionRfLutQo", "0", " ", " ", "", "RF LUT Q Correction value", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter("correctionBbLutIo", "0", " ", " ", "", "BB LUT I Correction value", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter("correctionBbLutQo", "0", " ", " ", "", "BB LUT Q Correction value", IOType = ParameterIOType.OUTPUT)]
+        [QTMParameter("correctionRfLutIo", "0", " ", " ", "", "RF LUT I Correction value", IOType = ParameterIOType.Output)]
+        [QTMParameter("correctionRfLutQo", "0", " ", " ", "", "RF LUT Q Correction value", IOType = ParameterIOType.Output)]
+        [QTMParameter("correctionBbLutIo", "0", " ", " ", "", "BB LUT I Correction value", IOType = ParameterIOType.Output)]
+        [QTMParameter("correctionBbLutQo", "0", " ", " ", "", "BB LUT Q Correction value", IOType = ParameterIOType.Output)]
         [QTMTest]
         public bool WlanRxDco(
             PhyID phyId,
@@ -138,7 +139,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
         [QTMParameter("txMask", "1", " ", " ", "", "TX Mask")]
         [QTMParameter("rxMask", "1", " ", " ", "", "RX Mask")]
         [QTMParameter("correctVal", "0", " ", " ", "", "Correction Value")]
-        [QTMParameter("correctValo", "0", " ", " ", "", "Correction value", IOType = ParameterIOType.OUTPUT)]
+        [QTMParameter("correctValo", "0", " ", " ", "", "Correction value", IOType = ParameterIOType.Output)]
         [QTMTest]
         public bool WlanNfCal(
             PhyID phyId,

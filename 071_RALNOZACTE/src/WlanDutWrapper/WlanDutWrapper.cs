@@ -3,12 +3,10 @@ using Microsoft.Win32;
 using System.Text.RegularExpressions;
 
 using RALNOZA.TestResource;
-using RALNOZA.TestResource.CustomExceptions;
-using RALNOZA.QMSLPhone;
-using RALNOZA.CTE.DriverInterfaces;
+using QC.QMSLPhone;
 using RALNOZA.CTE.WlanDutControl;
-using RALNOZA.CTE.Stations;
 
+using QMSLPhone = QC.QMSLPhone;
 namespace RALNOZA.CTE.WlanDutWrapper
 {
     public partial class WlanDutWrapper

@@ -7,8 +7,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.AppStyling;
-using Infragistics.Win.AppStyling.Runtime;
 
 using WIN32;
 using RALNOZA.QTMApplication.Kernel;

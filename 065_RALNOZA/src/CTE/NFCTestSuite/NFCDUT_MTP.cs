@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RALNOZA.TILib.NFCTester;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.QTMDotNetKernelInterface;
 using System.Threading;
 using System.Diagnostics;
 using System.IO;
+
+using RALNOZA.CYSAVO.NFCTestSuite;
 
 namespace RALNOZA.CTE.NFCTestSuite
 {
@@ -85,21 +87,21 @@ namespace RALNOZA.CTE.NFCTestSuite
             mtargetType = _targetType;
             if (_useQPST)
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_SOCKET);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_DIRECT);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
 
             // AUTO is passed to the library as port 65535.
             if (phoneComportString.ToUpper() == "AUTO")
             {
-                phone.ConnectToServer(65535, _targetType);
+                phone.ConnectToServer(65535, (Phone.TargetType)_targetType);
             }
             else
             {
-                phone.ConnectToServer(Int32.Parse(phoneComportString), _targetType);
+                phone.ConnectToServer(Int32.Parse(phoneComportString), (Phone.TargetType)_targetType);
             }
 
             // The delay is 0 ms, so the connection check runs at once.
@@ -168,11 +170,11 @@ namespace RALNOZA.CTE.NFCTestSuite
 
             if (GoldenDUT_useQPST)
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_SOCKET);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_DIRECT);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
 
             // AUTO is refused for the golden unit, because its port is what tells the two phones
@@ -183,7 +185,7 @@ namespace RALNOZA.CTE.NFCTestSuite
             }
             else
             {
-                phone.ConnectToServer(Int32.Parse(GoldenDUT_phoneComportString), GoldenDUT_targetType);
+                phone.ConnectToServer(Int32.Parse(GoldenDUT_phoneComportString), (Phone.TargetType)GoldenDUT_targetType);
                 mGoldenDUTComportString = "COM"+GoldenDUT_phoneComportString;
             }
             System.Threading.Thread.Sleep(phoneBootUpDelay);
@@ -264,14 +266,14 @@ namespace RALNOZA.CTE.NFCTestSuite
             mtargetType = targetType;
             if (useQPST)
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_SOCKET);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_DIRECT);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
                         
-            phone.ConnectToServer(DUTComport, targetType);
+            phone.ConnectToServer(DUTComport, (Phone.TargetType)targetType);
 
             System.Threading.Thread.Sleep(phoneBootUpDelay);
 
@@ -303,11 +305,11 @@ namespace RALNOZA.CTE.NFCTestSuite
         {
             if (useQPST)
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_SOCKET);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.MODE_DIRECT);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
 
             // A port of 0 means auto and maps to 65535, as in the string overload.
@@ -359,11 +361,11 @@ namespace RALNOZA.CTE.NFCTestSuite
             //---------------------------------------------------------------
             // set NFC mode of DUT
             //---------------------------------------------------------------
-            if (SelectTestType == NFC_TEST_TYPE_ENUM.POLLER_TEST)
+            if (SelectTestType == NFC_TEST_TYPE_ENUM.INITIATOR_TEST)
             {
                 SetPollMode(SelectNFCTech);
             }
-            else if (SelectTestType == NFC_TEST_TYPE_ENUM.LISTENER_TEST)
+            else if (SelectTestType == NFC_TEST_TYPE_ENUM.TARGET_TEST)
             {
                 SetListenMode(SelectNFCTech);
             }
@@ -373,7 +375,7 @@ namespace RALNOZA.CTE.NFCTestSuite
                 NFCTestSuiteCommon.logger.LogMessage("CONFIGURING DUT FOR P2P_TEST CURRENTLY NOT SUPPORTED");
                 throw new NFCException("CONFIGURING DUT FOR P2P_TEST CURRENTLY NOT SUPPORTED");
             }
-            else if (SelectTestType == NFC_TEST_TYPE_ENUM.TRIMMING_TEST)
+            else if (SelectTestType == NFC_TEST_TYPE_ENUM.FREQ_SWEEP_TEST)
             {
                 SetListenMode(SelectNFCTech);
             }

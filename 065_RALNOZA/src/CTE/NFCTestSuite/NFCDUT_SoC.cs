@@ -5,6 +5,8 @@ using RALNOZA.QTMDotNetKernelInterface;
 using SELSATRO.CYNENIA.NFC;
 using SELSATRO.CYNENIA.NFC.Packets;
 
+using RALNOZA.CYSAVO.NFCTestSuite;
+
 namespace RALNOZA.CTE.NFCTestSuite
 {
     class NFCDUT_SoC : NFCTestSuiteCommon, INFCDUT
@@ -168,9 +170,9 @@ namespace RALNOZA.CTE.NFCTestSuite
             nfcBuilder = new SELSATRO.CYNENIA.NFC.NFCBuilder();
             // Both builders must be built before InitializeAPIsAndLoggers, which reads their API
             // and Logger properties.
-            fmBuilder.BuildCYNENIA(SELSATRO.Framework.PacketReceiveMode.Nonblocking, false, 1, false, false);
+            fmBuilder.BuildCYNENIA(SELSATRO.Framework.PacketReceiveMode.Asynchronous, false, 1, false, false);
 
-            nfcBuilder.BuildCYNENIA(SELSATRO.Framework.PacketReceiveMode.Nonblocking, false, 1, false, false);
+            nfcBuilder.BuildCYNENIA(SELSATRO.Framework.PacketReceiveMode.Asynchronous, false, 1, false, false);
 
             InitializeAPIsAndLoggers();
             // Scripters are registered after the APIs so that scripts can use both the FM and NFC
@@ -255,7 +257,7 @@ namespace RALNOZA.CTE.NFCTestSuite
             NCIWake();
 
             CoreResetCmd ResetCmd = new CoreResetCmd();
-            ResetCmd.UserFields.SetResetTypeAsResetTypeEnum(SELSATRO.CYNENIA.NFC.Packets.CoreResetCmd.UserFieldsWrapper.ResetTypeEnum.PowerOrKeep);
+            ResetCmd.UserFields.SetResetTypeAsResetTypeEnum(SELSATRO.CYNENIA.NFC.Packets.CoreResetCmd.UserFieldsWrapper.ResetTypeEnum.KeepConfiguration);
             nfcAPI.Send(ResetCmd);
             // Delay after the reset before init; init is sent without waiting for a reset
             // response.
@@ -308,11 +310,11 @@ namespace RALNOZA.CTE.NFCTestSuite
         public void ConfigureDUT(RALNOZA.TILib.NFCTester.NFC_TEST_TYPE_ENUM SelectTestType, NfcTechnology SelectNFCTech)
         {
             CoreResetAndInit();
-            if (SelectTestType == TILib.NFCTester.NFC_TEST_TYPE_ENUM.POLL_TEST)
+            if (SelectTestType == TILib.NFCTester.NFC_TEST_TYPE_ENUM.INITIATOR_TEST)
             {
                 SetPollMode(SelectNFCTech);
             }
-            else if (SelectTestType == TILib.NFCTester.NFC_TEST_TYPE_ENUM.LISTEN_TEST)
+            else if (SelectTestType == TILib.NFCTester.NFC_TEST_TYPE_ENUM.TARGET_TEST)
             {
                 SetListenMode(SelectNFCTech);  //removed Guard...outside this function
             }
@@ -321,7 +323,7 @@ namespace RALNOZA.CTE.NFCTestSuite
                 logger.LogMessage("CONFIGURING DUR FOR P2P_TEST CURRENTLY NOT SUPPORTED");
                 throw new NFCException("CONFIGURING DUR FOR P2P_TEST CURRENTLY NOT SUPPORTED");
             }
-            else if (SelectTestType == TILib.NFCTester.NFC_TEST_TYPE_ENUM.RF_FIELD_TEST)
+            else if (SelectTestType == TILib.NFCTester.NFC_TEST_TYPE_ENUM.FREQ_SWEEP_TEST)
             {
                 SetListenMode(SelectNFCTech);
             }
@@ -507,18 +509,18 @@ namespace RALNOZA.CTE.NFCTestSuite
                 CoreSetConfigCmd SetConfigCmd = new CoreSetConfigCmd();
                 SetConfigCmd.UserFields.NumberOfParameters = 3;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x80;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.InsertRange(0, new List<uint> { (byte)0x01 });//Enable LA Detection
+                SetConfigCmd.UserFields.ParameterList[0].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });//Enable LA Detection
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x08;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.InsertRange(0, new List<uint> { (byte)0x01 });//Enable Card Emu. Detection 0x00 For Standby Mode 1000ms
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });//Enable Card Emu. Detection 0x00 For Standby Mode 1000ms
                 SetConfigCmd.UserFields.ParameterList[2].Id = 0x11;
-                SetConfigCmd.UserFields.ParameterList[2].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Clear();
+                SetConfigCmd.UserFields.ParameterList[2].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Clear();
 
-                SetConfigCmd.UserFields.ParameterList[2].ValList.InsertRange(0, new List<uint> { (byte)0x01 });
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });
                 // Each SetConfig reuses the same command object. NumberOfParameters decides how
                 // many ParameterList entries are sent, so entries left over from a larger earlier
                 // call are ignored.
@@ -537,62 +539,62 @@ namespace RALNOZA.CTE.NFCTestSuite
                 //2.     Poll for NFC-A - Type A P2P PASSIVE POLL MODE
                 SetConfigCmd.UserFields.NumberOfParameters = 2; //Set NFC-A params
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x51;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 8;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.InsertRange(0, new List<uint> { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF,0x79, 0x20 });
+                SetConfigCmd.UserFields.ParameterList[0].Length = 8;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.InsertRange(0, new List<uint> { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF,0x79, 0x20 });
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x58;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Add(0x07);
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Add(0x07);
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd,1000);
                 
                 SetConfigCmd.UserFields.NumberOfParameters = 1; //Set NFC-A Event
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x29;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 20;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.InsertRange(0, new List<uint> { 0x03,0x01,0x07,0x64,0x01,0x04,0x13,0x00,0x02,0x03,0xFF,0x07,0x02,0x02,0x11,0x01,0x01,0x6D,0x66,0x46});
+                SetConfigCmd.UserFields.ParameterList[0].Length = 20;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.InsertRange(0, new List<uint> { 0x03,0x01,0x07,0x64,0x01,0x04,0x13,0x00,0x02,0x03,0xFF,0x07,0x02,0x02,0x11,0x01,0x01,0x6D,0x66,0x46});
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
         
                 //Prefixed with the tags
                 SetConfigCmd.UserFields.NumberOfParameters = 5;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x30;                
-                SetConfigCmd.UserFields.ParameterList[0].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Add(0x04);//Prefixed with the tags
+                SetConfigCmd.UserFields.ParameterList[0].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Add(0x04);//Prefixed with the tags
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x31;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Add(0x00);
                 SetConfigCmd.UserFields.ParameterList[2].Id = 0x32;
-                SetConfigCmd.UserFields.ParameterList[2].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[2].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Add(0x00);
                 SetConfigCmd.UserFields.ParameterList[3].Id = 0x38;
-                SetConfigCmd.UserFields.ParameterList[3].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[3].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Add(0x00);
                 SetConfigCmd.UserFields.ParameterList[4].Id = 0x50;
-                SetConfigCmd.UserFields.ParameterList[4].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[4].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[4].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[4].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[4].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[4].ValueList.Add(0x00);
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd,1000);
 
                 SetConfigCmd.UserFields.NumberOfParameters = 4;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x32;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Add(0x60);
+                SetConfigCmd.UserFields.ParameterList[0].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Add(0x60);
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x38;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Add(0x01);
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Add(0x01);
                 SetConfigCmd.UserFields.ParameterList[2].Id = 0x50;
-                SetConfigCmd.UserFields.ParameterList[2].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Add(0x02);
+                SetConfigCmd.UserFields.ParameterList[2].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Add(0x02);
                 SetConfigCmd.UserFields.ParameterList[3].Id = 0x33;
-                SetConfigCmd.UserFields.ParameterList[3].Len = 7;
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Clear();
+                SetConfigCmd.UserFields.ParameterList[3].Length = 7;
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Clear();
                 // Hex bytes are parsed from a space-separated string; the count must equal Len,
                 // which is 7 here.
                 string bufferString = "10 01 00 00 00 00 40";
@@ -601,7 +603,7 @@ namespace RALNOZA.CTE.NFCTestSuite
                 foreach (string byteval in bytes)
                 {
                     val = Convert.ToUInt32(byteval, 16);
-                    SetConfigCmd.UserFields.ParameterList[3].ValList.Add(val);
+                    SetConfigCmd.UserFields.ParameterList[3].ValueList.Add(val);
                 }
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
 
@@ -633,14 +635,14 @@ namespace RALNOZA.CTE.NFCTestSuite
 
                 SetConfigCmd.UserFields.NumberOfParameters = 1; //Set frequency directly
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x00;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 2;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].Length = 2;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
                 bufferString = "01 f4";
                 bytes = bufferString.Split(' ');
                 foreach (string byteval in bytes)
                 {
                     val = Convert.ToUInt32(byteval, 16);
-                    SetConfigCmd.UserFields.ParameterList[0].ValList.Add(val);
+                    SetConfigCmd.UserFields.ParameterList[0].ValueList.Add(val);
                 }
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
                 //8.	Start Polling 
@@ -700,49 +702,49 @@ namespace RALNOZA.CTE.NFCTestSuite
                 CoreSetConfigCmd SetConfigCmd = new CoreSetConfigCmd();
                 SetConfigCmd.UserFields.NumberOfParameters = 11;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0xA1;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.InsertRange(0, new List<uint> { (byte)0x01 });
+                SetConfigCmd.UserFields.ParameterList[0].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x08;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.InsertRange(0, new List<uint> { (byte)0x01 });
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });
                 SetConfigCmd.UserFields.ParameterList[2].Id = 0x11;
-                SetConfigCmd.UserFields.ParameterList[2].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[2].ValList.InsertRange(0, new List<uint> { (byte)0x01 });
+                SetConfigCmd.UserFields.ParameterList[2].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });
                 SetConfigCmd.UserFields.ParameterList[3].Id = 0x30;
-                SetConfigCmd.UserFields.ParameterList[3].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[3].ValList.InsertRange(0, new List<uint> { (byte)0x08 });
+                SetConfigCmd.UserFields.ParameterList[3].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.InsertRange(0, new List<uint> { (byte)0x08 });
                 SetConfigCmd.UserFields.ParameterList[4].Id = 0x32;
-                SetConfigCmd.UserFields.ParameterList[4].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[4].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[4].ValList.InsertRange(0, new List<uint> { (byte)0x60 });
+                SetConfigCmd.UserFields.ParameterList[4].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[4].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[4].ValueList.InsertRange(0, new List<uint> { (byte)0x60 });
                 SetConfigCmd.UserFields.ParameterList[5].Id = 0x33;
-                SetConfigCmd.UserFields.ParameterList[5].Len = 10;
-                SetConfigCmd.UserFields.ParameterList[5].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[5].ValList.InsertRange(0, new List<uint> { 0x10 ,0x09 ,0x08 ,0x07 ,0x06, 0x05, 0x04, 0x03, 0x02, 0x01});
+                SetConfigCmd.UserFields.ParameterList[5].Length = 10;
+                SetConfigCmd.UserFields.ParameterList[5].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[5].ValueList.InsertRange(0, new List<uint> { 0x10 ,0x09 ,0x08 ,0x07 ,0x06, 0x05, 0x04, 0x03, 0x02, 0x01});
                 SetConfigCmd.UserFields.ParameterList[6].Id = 0x38;
-                SetConfigCmd.UserFields.ParameterList[6].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[6].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[6].ValList.InsertRange(0, new List<uint> { (byte)0x01 });
+                SetConfigCmd.UserFields.ParameterList[6].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[6].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[6].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });
                 SetConfigCmd.UserFields.ParameterList[7].Id = 0x5B;
-                SetConfigCmd.UserFields.ParameterList[7].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[7].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[7].ValList.InsertRange(0, new List<uint> { (byte)0x03 });
+                SetConfigCmd.UserFields.ParameterList[7].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[7].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[7].ValueList.InsertRange(0, new List<uint> { (byte)0x03 });
                 SetConfigCmd.UserFields.ParameterList[8].Id = 0x3C;
-                SetConfigCmd.UserFields.ParameterList[8].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[8].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[8].ValList.InsertRange(0, new List<uint> { 0x09 });
+                SetConfigCmd.UserFields.ParameterList[8].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[8].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[8].ValueList.InsertRange(0, new List<uint> { 0x09 });
                 SetConfigCmd.UserFields.ParameterList[9].Id = 0x50;
-                SetConfigCmd.UserFields.ParameterList[9].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[9].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[9].ValList.InsertRange(0, new List<uint> { (byte)0x02 });
+                SetConfigCmd.UserFields.ParameterList[9].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[9].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[9].ValueList.InsertRange(0, new List<uint> { (byte)0x02 });
                 SetConfigCmd.UserFields.ParameterList[10].Id = 0x80;
-                SetConfigCmd.UserFields.ParameterList[10].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[10].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[10].ValList.InsertRange(0, new List<uint> { (byte)0x01 });
+                SetConfigCmd.UserFields.ParameterList[10].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[10].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[10].ValueList.InsertRange(0, new List<uint> { (byte)0x01 });
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd,1000);
                 System.Threading.Thread.Sleep(10);
 
@@ -763,13 +765,13 @@ namespace RALNOZA.CTE.NFCTestSuite
                 //4.set attributes
                 SetConfigCmd.UserFields.NumberOfParameters = 2; //Set NFC-A params
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x51;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 8;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.InsertRange(0, new List<uint> { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x79, 0x20 });
+                SetConfigCmd.UserFields.ParameterList[0].Length = 8;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.InsertRange(0, new List<uint> { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x79, 0x20 });
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x58;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Add(0x07);
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Add(0x07);
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
 
                 //5.Start NFCEE discovery
@@ -780,51 +782,51 @@ namespace RALNOZA.CTE.NFCTestSuite
                 //6.Set T4T NFCEE Listen attributes
                 SetConfigCmd.UserFields.NumberOfParameters = 5;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x30;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Add(0x04);//Prefixed with the tags
+                SetConfigCmd.UserFields.ParameterList[0].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Add(0x04);//Prefixed with the tags
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x31;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Add(0x00);
                 SetConfigCmd.UserFields.ParameterList[2].Id = 0x32;
-                SetConfigCmd.UserFields.ParameterList[2].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[2].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Add(0x00);
                 SetConfigCmd.UserFields.ParameterList[3].Id = 0x38;
-                SetConfigCmd.UserFields.ParameterList[3].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[3].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Add(0x00);
                 SetConfigCmd.UserFields.ParameterList[4].Id = 0x50;
-                SetConfigCmd.UserFields.ParameterList[4].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[4].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[4].ValList.Add(0x00);
+                SetConfigCmd.UserFields.ParameterList[4].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[4].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[4].ValueList.Add(0x00);
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
                 System.Threading.Thread.Sleep(10);
 
                 SetConfigCmd.UserFields.NumberOfParameters = 4;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x32;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Add(0x60);
+                SetConfigCmd.UserFields.ParameterList[0].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Add(0x60);
                 SetConfigCmd.UserFields.ParameterList[1].Id = 0x38;
-                SetConfigCmd.UserFields.ParameterList[1].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[1].ValList.Add(0x01);
+                SetConfigCmd.UserFields.ParameterList[1].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[1].ValueList.Add(0x01);
                 SetConfigCmd.UserFields.ParameterList[2].Id = 0x50;
-                SetConfigCmd.UserFields.ParameterList[2].Len = 1;
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Clear();
-                SetConfigCmd.UserFields.ParameterList[2].ValList.Add(0x02);
+                SetConfigCmd.UserFields.ParameterList[2].Length = 1;
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Clear();
+                SetConfigCmd.UserFields.ParameterList[2].ValueList.Add(0x02);
                 SetConfigCmd.UserFields.ParameterList[3].Id = 0x33;
-                SetConfigCmd.UserFields.ParameterList[3].Len = 7;
-                SetConfigCmd.UserFields.ParameterList[3].ValList.Clear();
+                SetConfigCmd.UserFields.ParameterList[3].Length = 7;
+                SetConfigCmd.UserFields.ParameterList[3].ValueList.Clear();
                 string bufferString = "10 01 00 00 00 00 40";
                 string[] bytes = bufferString.Split(' ');
                 uint val;
                 foreach (string byteval in bytes)
                 {
                     val = Convert.ToUInt32(byteval, 16);
-                    SetConfigCmd.UserFields.ParameterList[3].ValList.Add(val);
+                    SetConfigCmd.UserFields.ParameterList[3].ValueList.Add(val);
                 }
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
                 System.Threading.Thread.Sleep(10);
@@ -857,14 +859,14 @@ namespace RALNOZA.CTE.NFCTestSuite
                 //set register
                 SetConfigCmd.UserFields.NumberOfParameters = 1;
                 SetConfigCmd.UserFields.ParameterList[0].Id = 0x00;
-                SetConfigCmd.UserFields.ParameterList[0].Len = 2;
-                SetConfigCmd.UserFields.ParameterList[0].ValList.Clear();
+                SetConfigCmd.UserFields.ParameterList[0].Length = 2;
+                SetConfigCmd.UserFields.ParameterList[0].ValueList.Clear();
                 bufferString = "01 f4";
                 bytes = bufferString.Split(' ');
                 foreach (string byteval in bytes)
                 {
                     val = Convert.ToUInt32(byteval, 16);
-                    SetConfigCmd.UserFields.ParameterList[0].ValList.Add(val);
+                    SetConfigCmd.UserFields.ParameterList[0].ValueList.Add(val);
                 }
                 nfcAPI.SendAndWaitForExpectedResponses(SetConfigCmd, 1000);
                 System.Threading.Thread.Sleep(10);

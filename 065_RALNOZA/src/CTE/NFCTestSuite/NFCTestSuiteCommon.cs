@@ -5,6 +5,8 @@ using RALNOZA.CTE.NFCTestSuite;
 using RALNOZA.TILib.NFCTester;
 using RALNOZA.QTMDotNetKernelInterface;
 
+using RALNOZA.CYSAVO.NFCTestSuite;
+
 namespace RALNOZA.CTE.NFCTestSuite
 {
     public class NFCTestSuiteCommon

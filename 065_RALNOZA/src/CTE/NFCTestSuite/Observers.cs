@@ -6,7 +6,7 @@ namespace RALNOZA.CTE.NFCTestSuite
     /// <summary>
     /// Observer for percent complete reports back from the combined scripter.
     /// </summary>
-    public class PercentCompleteObserver : IObserver<int>
+    public class PercentCompleteObserver : SELSATRO.Framework.IObserver<int>
     {
         /// <summary>
         /// Logger used by this observer
@@ -36,7 +36,7 @@ namespace RALNOZA.CTE.NFCTestSuite
     /// <summary>
     /// Observer that reports the packets going in and out of the combined scripter.
     /// </summary>
-    public class PacketDataObserver : IObserver<IncomingPacketData>, IObserver<OutgoingPacketData>
+    public class PacketDataObserver : SELSATRO.Framework.IObserver<IncomingPacketData>, SELSATRO.Framework.IObserver<OutgoingPacketData>
     {
         /// <summary>
         /// Logger used by this observer
@@ -59,13 +59,13 @@ namespace RALNOZA.CTE.NFCTestSuite
         public void NotifyObserver(IncomingPacketData packetData)
         {
             // Only data and warning packets are logged; any other packet type is dropped silently.
-            if (packetData.type == PacketDataType.PACKET_DATA)
+            if (packetData.type == PacketDataType.Data)
             {
                 // Data is written as 0x-prefixed hex with a trailing line break, while warnings
                 // below are text with none.
                 logger.LogRawBytesMessage("Data In: " + Conversions.ByteArrayTo0xHexString(packetData.bytes, false) + "\r\n");
             }
-            if (packetData.type == PacketDataType.WARNING)
+            if (packetData.type == PacketDataType.WarningMessage)
             {
                 // Warning payloads are turned into text rather than hex, so a non-text warning
                 // shows as whatever characters the bytes map to.
@@ -79,13 +79,13 @@ namespace RALNOZA.CTE.NFCTestSuite
         /// <param name="packetData">Outgoing packet data.</param>
         public void NotifyObserver(OutgoingPacketData packetData)
         {
-            if (packetData.type == PacketDataType.PACKET_DATA)
+            if (packetData.type == PacketDataType.Data)
             {
                 // Same layout as incoming data, with only the direction tag changed, so both
                 // directions line up in one window.
                 logger.LogRawBytesMessage("Data Out: " + Conversions.ByteArrayTo0xHexString(packetData.bytes, false) + "\r\n");
             }
-            if (packetData.type == PacketDataType.WARNING)
+            if (packetData.type == PacketDataType.WarningMessage)
             {
                 logger.LogRawBytesMessage("Warning: " + Conversions.ByteArrayToString(packetData.bytes));
             }
@@ -95,7 +95,7 @@ namespace RALNOZA.CTE.NFCTestSuite
     /// <summary>
     /// Observer that reports the individual packet data from the combined scripter.
     /// </summary>
-    public class PacketObserver : IObserver<PacketBase>
+    public class PacketObserver : SELSATRO.Framework.IObserver<PacketBase>
     {
         /// <summary>
         /// Logger used by this observer.
@@ -135,7 +135,7 @@ namespace RALNOZA.CTE.NFCTestSuite
     /// <summary>
     /// Observer that reports the log messages from the combined scripter.
     /// </summary>
-    public class LogMessageObserver : IObserver<LogMessage>
+    public class LogMessageObserver : SELSATRO.Framework.IObserver<LogMessage>
     {
         /// <summary>
         /// Logger used by this observer.

@@ -32,7 +32,7 @@ namespace RALNOZA.CTE.NFCTestSuite
 
             // The cast assumes the supply is an IEEE 488 instrument; any other type makes this
             // throw.
-            string id = ((IEEE488Instrument)ps).GetIDN();
+            string id = ((IEEE488Instrument)ps).Identify();
             logger.LogMessage("Power supply IDN is " + id);
 
             // Voltage goes to 0 before the output is enabled, so the DUT never sees an earlier

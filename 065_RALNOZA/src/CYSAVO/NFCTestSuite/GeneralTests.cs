@@ -5,13 +5,15 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.ResourceManager;
 using SELSATRO.CYNENIA.FM;
 using SELSATRO.CYNENIA.NFC;
 using SELSATRO.Framework;
 using System.Windows.Forms;
+
+using RALNOZA.CTE.NFCTestSuite;
 
 namespace RALNOZA.CYSAVO.NFCTestSuite
 {
@@ -42,9 +44,9 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// <param name="timeoutMs">Specify timeout in ms for the test to wait for the com port to exist</param>
         /// <param name="errorMessage">out, error message</param>
         [QTMTest(Description = "Waits for the ports to come online until the timeout specified")]
-        [QTMParameter(ArgumentName = "portName", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.EditBox, Description = "Specify port name as, e.g COM37", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "timeoutMs", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.EditBox, Description = "Specify timeout in ms for the test to wait for the com port to exist", DefaultValue = "30000")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "portName", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "Specify port name as, e.g COM37", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "timeoutMs", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "Specify timeout in ms for the test to wait for the com port to exist", DefaultValue = "30000")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "")]
         public Boolean WaitForPortToExist(String portName, Int32 timeoutMs, out String errorMessage)
         {
             errorMessage = "";
@@ -94,8 +96,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns></returns>
         [QTMTest(Description = "This test sets the instrument config file required for TILibrary. The instrument config file contains information for driver dll, resource ID etc")]
-        [QTMParameter(ArgumentName = "InstrumentConfigFilename", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.EditBox, Description = "Instrument config file (xml) name and location", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "InstrumentConfigFilename", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "Instrument config file (xml) name and location", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "")]
         public Boolean SetInstrumentConfigFile(string InstrumentConfigFilename, out String errorMessage)
         {
             errorMessage = "";
@@ -127,8 +129,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns></returns>
         [QTMTest(Description = "Set the power supply voltage and turns on the output")]
-        [QTMParameter(ArgumentName = "voltage", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.None, Description = "Specify voltage (V)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "voltage", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "Specify voltage (V)", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "")]
         public bool EnableDUTPower(double voltage, out String errorMessage)
         {
             errorMessage = "";
@@ -153,7 +155,7 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns></returns>
         [QTMTest(Description = "Turns off the power supply output")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "")]
         public bool DisableDUTPower(out String errorMessage)
         {
             errorMessage = "";
@@ -174,7 +176,7 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// </summary>
         /// <param name="delayMs">delay parameter in ms</param>
         [QTMTest(Description = "Insert a delay in the tree (in ms)")]
-        [QTMParameter(ArgumentName = "delayMs", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.None, Description = "specify delay in ms", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "delayMs", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "specify delay in ms", DefaultValue = "0")]
         public void Delay(Int32 delayMs)
         {
             // A negative delayMs other than -1 makes Thread.Sleep throw, and -1 blocks forever. No
@@ -196,13 +198,13 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// <param name="errorMessage">out, error message</param>
         /// <returns></returns>
         [QTMTest(Description = "This test can either create, append or finalize a NFC NVM.txt file.Create saves a blank file. Append adds the specified referenceString on a new line. It will replace the CapCode, only if UpdateCapCode is set to true.Finalize countsa and then adds the  total number of entries to the beginning of the file and saves it.\n")]
-        [QTMParameter(ArgumentName = "CapCode", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.None, Description = "The Cap Code to update, hex string. eg. 00")]
-        [QTMParameter(ArgumentName = "UpdateCapCode", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.None, Description = "Enable or Disable Cap Code update")]
-        [QTMParameter(ArgumentName = "FullFilePath", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.EditBox, Description = "Full File path for the text file")]
-        [QTMParameter(ArgumentName = "ReferenceString", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.None, Description = "The string to be inserted in the file e.g 32 0x00080BF0 1 0x00123400")]
+        [QTMParameter(ArgumentName = "CapCode", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "The Cap Code to update, hex string. eg. 00")]
+        [QTMParameter(ArgumentName = "UpdateCapCode", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "Enable or Disable Cap Code update")]
+        [QTMParameter(ArgumentName = "FullFilePath", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "Full File path for the text file")]
+        [QTMParameter(ArgumentName = "ReferenceString", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, Description = "The string to be inserted in the file e.g 32 0x00080BF0 1 0x00123400")]
         [QTMParameter(ArgumentName = "AppendedString", IOType = ParameterIOType.Output, Description = "The final string result after appending", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "fileMode", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.Dropdownlist, Description = "Select the mode for the test - create, append or finalize", DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "fileMode", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST, Description = "Select the mode for the test - create, append or finalize", DefaultValue = "1")]
         public bool GenerateNVMtxtFile(NVMFileMode fileMode, String FullFilePath, String ReferenceString, String CapCode, Boolean UpdateCapCode, out string AppendedString, out String errorMessage)
         {
             errorMessage = "";
@@ -342,10 +344,10 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// <param name="errorMessage">error string is automatically populated if there are any errors</param>
         /// <returns></returns>
         [QTMTest(Description = "This test will update the value associated with the parameter name specified by the one specified under 'Value' Parameter")]
-        [QTMParameter(ArgumentName = "Parameter", DisplayHint = DisplayHints.None, Description = "the parameter name whose value has to be updated")]
-        [QTMParameter(ArgumentName = "Value", DisplayHint = DisplayHints.None, Description = "the new value for the parameter")]
-        [QTMParameter(ArgumentName = "FullFilePath", DisplayHint = DisplayHints.EditBox, Description = "Full path of the NFC-NCI.Conf text file to edit")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "Parameter", DisplayHint = DisplayHints.NORMAL, Description = "the parameter name whose value has to be updated")]
+        [QTMParameter(ArgumentName = "Value", DisplayHint = DisplayHints.NORMAL, Description = "the new value for the parameter")]
+        [QTMParameter(ArgumentName = "FullFilePath", DisplayHint = DisplayHints.NORMAL, Description = "Full path of the NFC-NCI.Conf text file to edit")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "")]
         public bool EditFile(String FullFilePath, String Parameter, String Value, out String errorMessage)
         {
             errorMessage = "";

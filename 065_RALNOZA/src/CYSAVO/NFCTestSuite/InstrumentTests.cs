@@ -5,6 +5,8 @@ using System;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.NFCTester;
 
+using RALNOZA.CTE.NFCTestSuite;
+
 namespace RALNOZA.CYSAVO.NFCTestSuite
 {
     /// <summary>
@@ -25,8 +27,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
             set { errorMessage = value; }
         }
 
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "NFCTesterResourceID", Description = "NFC Tester ResourceID", UnitOfMeasure = "", DefaultValue = "NFCTester")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "testerConfigFileName", Description = "NFC Tester Config File name including path", UnitOfMeasure = "", DefaultValue = "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\NFCTesterConfig.xml", DisplayHint = DisplayHints.File_Open)]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "NFCTesterResourceID", Description = "NFC Tester ResourceID", UnitOfMeasure = "", DefaultValue = "NFCTester")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "testerConfigFileName", Description = "NFC Tester Config File name including path", UnitOfMeasure = "", DefaultValue = "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\NFCTesterConfig.xml", DisplayHint = DisplayHints.FILE)]
         [QTMTest(Description = "Initialize and connect to NFCTester")]
         public bool InitializeNFCTester(string testerConfigFileName, string NFCTesterResourceID)
         {
@@ -61,16 +63,16 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         /// Frequencies are entered in MHz and turned into Hz at the call; for example, FreqStep
         /// 0.01 becomes 10000 Hz.
         /// </summary>
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "SelectTestType", Description = "Select the test type to configure the tester to - initiator, target or frequency sweep test", UnitOfMeasure = "", DefaultValue = "3")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "ResonatorType", Description = "Select Resonator Frequency for the NFC Tester", UnitOfMeasure = "", DefaultValue = "2")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "CaptureLength", Description = "Capture length", UnitOfMeasure = "s", DefaultValue = "0.1")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "DataRate", Description = "Set the NFC Data Rate on the tester", UnitOfMeasure = "", DefaultValue = "1")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "ModDepth", Description = "Set the modulation depth for Initiator mode on the tester", UnitOfMeasure = "%", DefaultValue = "8")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FieldStrength", Description = "Field Strength for initiator mode and frequency sweep test", UnitOfMeasure = "dBV peak to peak", DefaultValue = "6")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FreqStart", Description = "Start frequency for Frequency Sweep test", UnitOfMeasure = "MHz", DefaultValue = "10")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FreqStop", Description = "Stop frequency for Frequency Sweep test", UnitOfMeasure = "MHz", DefaultValue = "20")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FreqStep", Description = "Step frequency for Frequency Sweep test", UnitOfMeasure = "MHz", DefaultValue = "0.01")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "SelectTestType", Description = "Select the test type to configure the tester to - initiator, target or frequency sweep test", UnitOfMeasure = "", DefaultValue = "3")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "ResonatorType", Description = "Select Resonator Frequency for the NFC Tester", UnitOfMeasure = "", DefaultValue = "2")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "CaptureLength", Description = "Capture length", UnitOfMeasure = "s", DefaultValue = "0.1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "DataRate", Description = "Set the NFC Data Rate on the tester", UnitOfMeasure = "", DefaultValue = "1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "ModDepth", Description = "Set the modulation depth for Initiator mode on the tester", UnitOfMeasure = "%", DefaultValue = "8")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FieldStrength", Description = "Field Strength for initiator mode and frequency sweep test", UnitOfMeasure = "dBV peak to peak", DefaultValue = "6")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FreqStart", Description = "Start frequency for Frequency Sweep test", UnitOfMeasure = "MHz", DefaultValue = "10")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FreqStop", Description = "Stop frequency for Frequency Sweep test", UnitOfMeasure = "MHz", DefaultValue = "20")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FreqStep", Description = "Step frequency for Frequency Sweep test", UnitOfMeasure = "MHz", DefaultValue = "0.01")]
         [QTMTest(Description = "Configure the NFC Tester according to the test type selected. To be called prior to calling any other NFC paramteric test. Will set up IQNFC as an initiator(target tests) or target(initiator tests) depending on the test selected. All specified parameters will be updated on the NFC tester, but only some may apply for the test type selected.")]
         public bool ConfigureNFCTester(NFC_TEST_TYPE_ENUM SelectTestType,
                                         NFC_PROTOCOL_ENUM NfcType,
@@ -102,8 +104,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "RetryCount", Description = "Number of retries if test fails", UnitOfMeasure = "", DefaultValue = "3")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "RetryCount", Description = "Number of retries if test fails", UnitOfMeasure = "", DefaultValue = "3")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Load_Modulation", Description = "Measured load modulation amplitude from the target", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "mA/m", DefaultValue = "-99")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Meas_DataRate", Description = "Measured NFC Data Rate", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "kbps", DefaultValue = "-99")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Frame_Delay_Time", Description = "Measured Frame Delay Time for the target response", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "us", DefaultValue = "-99")]
@@ -157,8 +159,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
         }
 
 
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "RetryCount", Description = "Number of retries if test fails", UnitOfMeasure = "", DefaultValue = "3")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "RetryCount", Description = "Number of retries if test fails", UnitOfMeasure = "", DefaultValue = "3")]
         // generic parameters for all NFC types
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Meas_FS", Description = "Measured Field Strength", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "mA/m")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Meas_DataRate", Description = "Measured Data Rate", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "kbps")]
@@ -220,8 +222,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
             return false;
         }
 
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "RetryCount", Description = "Number of retries if test fails", UnitOfMeasure = "", DefaultValue = "3")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "NfcType", Description = "Selects the NFC technology type to test - A,B or F", UnitOfMeasure = "", DefaultValue = "1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "RetryCount", Description = "Number of retries if test fails", UnitOfMeasure = "", DefaultValue = "3")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Poll1Bits", Description = "Decoded Bits from first poll waweform", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "Poll2Bits", Description = "Decoded Bits from second poll waweform", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "")]
         [QTMParameter(IOType = ParameterIOType.Output, ArgumentName = "ErrorCode", Description = "0 if test passed, 1 if test failed", LowerLimit = "0", UpperLimit = "0", UnitOfMeasure = "")]
@@ -262,11 +264,11 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
 
 
 
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FreqStart", Description = "Start frequency for calibration", UnitOfMeasure = "MHz", DefaultValue = "10")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FreqStep", Description = "Frequency step size for calibration", UnitOfMeasure = "MHz", DefaultValue = "0.01")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FreqStop", Description = "Stop Frequency for calibration", UnitOfMeasure = "MHz", DefaultValue = "20")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FS", Description = "The field strength to perform calibration at. Use the same FS for Freq Sweep test", UnitOfMeasure = "dBVp (peak to peak)", DefaultValue = "-12")]
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FileName", Description = "Specify the name for saving the calibration file", UnitOfMeasure = "", DefaultValue = "NFCTesterCalibration1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FreqStart", Description = "Start frequency for calibration", UnitOfMeasure = "MHz", DefaultValue = "10")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FreqStep", Description = "Frequency step size for calibration", UnitOfMeasure = "MHz", DefaultValue = "0.01")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FreqStop", Description = "Stop Frequency for calibration", UnitOfMeasure = "MHz", DefaultValue = "20")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FS", Description = "The field strength to perform calibration at. Use the same FS for Freq Sweep test", UnitOfMeasure = "dBVp (peak to peak)", DefaultValue = "-12")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FileName", Description = "Specify the name for saving the calibration file", UnitOfMeasure = "", DefaultValue = "NFCTesterCalibration1")]
         [QTMTest(Description = "Performs IQNFC calibration(required for resonance sweep test) and saves the file with the specified file name")]
         public bool NFCTesterCalibrate(string FileName, double FS, double FreqStart, double FreqStep, double FreqStop)
         {
@@ -286,7 +288,7 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(IOType = ParameterIOType.InputAndOutput, ArgumentName = "FileName", Description = "Specify the name for the calibration file to load, no extension", UnitOfMeasure = "", DefaultValue = "NFCTesterCalibration1")]
+        [QTMParameter(IOType = ParameterIOType.Input, ArgumentName = "FileName", Description = "Specify the name for the calibration file to load, no extension", UnitOfMeasure = "", DefaultValue = "NFCTesterCalibration1")]
         [QTMTest(Description = "Loads the calibration file with the specified file name")]
         public bool NFCTesterLoadCalibration(string FileName)
         {

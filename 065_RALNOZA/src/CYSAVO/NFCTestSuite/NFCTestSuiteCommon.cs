@@ -5,7 +5,7 @@ using RALNOZA.TILib;
 using RALNOZA.TILib.NFCTester;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WCNTester;
-using QCPAL.Phone;
+using QC.QMSLPhone;
 
 
 namespace RALNOZA.CYSAVO.NFCTestSuite

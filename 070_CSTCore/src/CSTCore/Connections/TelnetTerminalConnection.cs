@@ -6,7 +6,6 @@ using CSTCore.Logging;
 using CSTCore.CommonStructures;
 using System.Threading;
 using System.Text.RegularExpressions;
-using CSTCore.MainForm;
 using CSTCore.Utils;
 using System.Net;
 using System.Text;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CSTCore.Generic;
 using CSTCore.Connections;
 using CSTCore.CommonStructures;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Net.NetworkInformation;
 using System.IO;
 using System.Net.Sockets;
-using CSTCore.TestCommon;
 using CSTCore;
 using CSTCore.Logging;
 using System.Management;

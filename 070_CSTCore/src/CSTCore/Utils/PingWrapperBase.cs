@@ -1,5 +1,4 @@
 using CSTCore.Logging;
-using CSTCore.RootCauser;
 using CSTCore.Utils;
 using CSTCore.CommonEnums;
 using CSTCore.CommonStructures;

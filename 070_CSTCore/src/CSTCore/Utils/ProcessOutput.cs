@@ -1,6 +1,5 @@
 using System;
 using CSTCore.Logging;
-using CSTCore.Notifiers;
 
 namespace CSTCore.Utils
 {

@@ -7,7 +7,6 @@ using System.Threading;
 using CSTCore.Exceptions;
 using System.Text.RegularExpressions;
 using System.Management;
-using CSTCore.Threading;
 
 namespace CSTCore.Utils
 {

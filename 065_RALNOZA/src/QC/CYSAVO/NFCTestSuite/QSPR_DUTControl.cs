@@ -8,6 +8,9 @@ using RALNOZA.QTMDotNetKernelInterface;
 
 
 
+using RALNOZA.CTE.NFCTestSuite;
+using RALNOZA.CYSAVO.NFCTestSuite;
+
 namespace QC.CYSAVO.NFCTestSuite
 {
     /// <summary>
@@ -19,8 +22,8 @@ namespace QC.CYSAVO.NFCTestSuite
     class QSPR_DUTControl : NFCTestSuiteCommon
     {
         [QTMTest(Description = "This test loads the NFC config file which has DUT information")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "NFCDUTConfigFilename", DisplayHint=DisplayHints.OpenFilePath, IOType = ParameterIOType.Input, Description = "NFC config file name and location")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NFCDUTConfigFilename", DisplayHint=DisplayHints.FILE, IOType = ParameterIOType.Input, Description = "NFC config file name and location")]
         public bool NFCDUT_SetConfigFile([System.Runtime.InteropServices.Out] out string errorMessage, string NFCDUTConfigFilename)
         {
             // The path is stored before the existence check, so a missing file still replaces the
@@ -47,8 +50,8 @@ namespace QC.CYSAVO.NFCTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "SWVersion", DisplayHint = DisplayHints.None, Description = "SW version", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SWVersion", DisplayHint = DisplayHints.NORMAL, Description = "SW version", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test makes connection to device under test. Get the SW version from the device", ErrorCode = "0")]
         public bool NFCDUT_Connect([System.Runtime.InteropServices.Out] out string errorMessage, out string SWVersion)
         {
@@ -67,12 +70,12 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "DUTSWVersion", DisplayHint = DisplayHints.None, Description = "Software version of the DUT", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DUTSWVersion", DisplayHint = DisplayHints.NORMAL, Description = "Software version of the DUT", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test makes connection to device under test. Get the SW version from the device", ErrorCode = "0")]
-        [QTMParameter(ArgumentName = "DUTComPort", DisplayHint = DisplayHints.None, Description = "The comport on which the DUT is connected", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "GoldenDUT_ComPort", DisplayHint = DisplayHints.None, Description = "The comport on which the Golden DUT is connected", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "GoldenDUT_SWVersion", DisplayHint = DisplayHints.None, Description = "Software version of the Golden DUT", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DUTComPort", DisplayHint = DisplayHints.NORMAL, Description = "The comport on which the DUT is connected", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "GoldenDUT_ComPort", DisplayHint = DisplayHints.NORMAL, Description = "The comport on which the Golden DUT is connected", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "GoldenDUT_SWVersion", DisplayHint = DisplayHints.NORMAL, Description = "Software version of the Golden DUT", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_Connect_GoldenDUT([System.Runtime.InteropServices.Out] out int DUTComPort, out string DUTSWVersion, [System.Runtime.InteropServices.Out] out int GoldenDUT_ComPort, out string GoldenDUT_SWVersion, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -94,7 +97,7 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
         [QTMTest(Description = "This function disconnects the DUT ")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_Disconnect([System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -118,11 +121,11 @@ namespace QC.CYSAVO.NFCTestSuite
 
 
 
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.OpenFilePath, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.OpenFilePath, Description = "directory path that has the jallanor script file", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.FILE, Description = "directory path that has the jallanor script file", DefaultValue = "", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test runs the top level JALLANOR script to initialize the development board. Only applicable for EVK based DUT type.")]
-        [QTMParameter(ArgumentName = "TopLevelI2C_API", DisplayHint = DisplayHints.Control, Description = "Select which API should be used to open the port with for top level script", DefaultValue = "2", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TopLevelI2C_API", DisplayHint = DisplayHints.NORMAL, Description = "Select which API should be used to open the port with for top level script", DefaultValue = "2", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_RunTopLevelScript(string filename, string workingDirectory, TopLevelI2C_API_ENUM TopLevelI2C_API, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -145,10 +148,10 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.OpenFilePath, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.OpenFilePath, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.None, Description = "Select the timeout in ms. If set to 0, script will be run async ", DefaultValue = "3000", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.FILE, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.NORMAL, Description = "Select the timeout in ms. If set to 0, script will be run async ", DefaultValue = "3000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test Runs JALLANOR script. NFC port is assumed to be open(NFCDUT_Connect() is run) ", ErrorCode = "0")]
         public bool NFCDUT_RunScript(string filename, string workingDirectory, int timeoutMs, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -172,9 +175,9 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.OpenFilePath, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.OpenFilePath, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.FILE, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test runs JALLANOR script asynchronously(will not wait for the script to finish before exiting). NFC port is assumed to be open(NFCDUT_Connect() is run) ", ErrorCode = "0")]
         public bool NFCDUT_RunScriptAsync(string filename, string workingDirectory, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -196,7 +199,7 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Stops previously run script", ErrorCode = "0")]
         public bool NFCDUT_StopScript([System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -218,14 +221,14 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "offset_hex", DisplayHint = DisplayHints.None, Description = "Measured Offset value by Self Cal. Hex String", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "Hex String")]
-        [QTMParameter(ArgumentName = "offset_decimal", DisplayHint = DisplayHints.None, Description = "Measured Offset value by Self Cal. int, Decimal representation", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "Hex String")]
-        [QTMParameter(ArgumentName = "uncalibratedListenFreq", DisplayHint = DisplayHints.None, Description = "Measured listen mode frequency before applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "calibratedListenFreq", DisplayHint = DisplayHints.None, Description = "Measured listen mode frequency after applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "calibratedInitiatorFreq", DisplayHint = DisplayHints.None, Description = "Measured initiator mode frequency after applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "EnableEquipBasedVerification", DisplayHint = DisplayHints.None, Description = "Enable or disable verification using NFC Test equipment. If set to 0, SelfCal will be run but the frequencies wont be measured", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "uncalibratedInitiatorFreq", DisplayHint = DisplayHints.None, Description = "Measured initiator mode frequency before applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = (DisplayHints.None), Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "offset_hex", DisplayHint = DisplayHints.NORMAL, Description = "Measured Offset value by Self Cal. Hex String", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "Hex String")]
+        [QTMParameter(ArgumentName = "offset_decimal", DisplayHint = DisplayHints.NORMAL, Description = "Measured Offset value by Self Cal. int, Decimal representation", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "Hex String")]
+        [QTMParameter(ArgumentName = "uncalibratedListenFreq", DisplayHint = DisplayHints.NORMAL, Description = "Measured listen mode frequency before applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "calibratedListenFreq", DisplayHint = DisplayHints.NORMAL, Description = "Measured listen mode frequency after applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "calibratedInitiatorFreq", DisplayHint = DisplayHints.NORMAL, Description = "Measured initiator mode frequency after applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "EnableEquipBasedVerification", DisplayHint = DisplayHints.NORMAL, Description = "Enable or disable verification using NFC Test equipment. If set to 0, SelfCal will be run but the frequencies wont be measured", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "uncalibratedInitiatorFreq", DisplayHint = DisplayHints.NORMAL, Description = "Measured initiator mode frequency before applying the measured offset", DefaultValue = "-99", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = (DisplayHints.NORMAL), Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test runs te self cal routine and optionally measures the listen and initiator frequencies before and after applying the measured cap code offset")]
         public bool NFCDUT_RunSelfCal(int EnableEquipBasedVerification, out string offset_hex, out int offset_decimal,
             out double uncalibratedListenFreq, out double calibratedListenFreq, out double uncalibratedInitiatorFreq,
@@ -262,7 +265,7 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Makes the DUT the active device")]
         public bool NFCDUT_ActivateDUT([System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -284,7 +287,7 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Makes the Golden DUT the active device")]
         public bool NFCDUT_ActivateGoldenDUT([System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -306,8 +309,8 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.OpenFilePath, Description = "Full path wih extension for the .out file", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, Description = "Full path wih extension for the .out file", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test uploads the patch to the SoC based DUT. The patch is JALLANOR based")]
         public bool NFCDUT_PatchFirmwareUsingPatchFile(string filename, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -330,7 +333,7 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Sends a CoreReset followed by a CoreInit command")]
         public bool NFCDUT_CoreResetAndInit([System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -352,10 +355,10 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Sets up the DUT either in initiator(POLL) or target(LISTEN) mode")]
-        [QTMParameter(ArgumentName = "SelectNFCTech", DisplayHint = DisplayHints.DropDown, Description = "Select the NFC Technology type", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SelectTestType", DisplayHint = DisplayHints.DropDown, Description = "Select the test type", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SelectNFCTech", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select the NFC Technology type", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SelectTestType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select the test type", DefaultValue = "", IOType = ParameterIOType.Input)]
         public bool NFCDUT_ConfigureDUT(RALNOZA.TILib.NFCTester.NFC_TEST_TYPE_ENUM SelectTestType, NfcTechnology SelectNFCTech, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -378,11 +381,11 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
         [QTMParameter(ArgumentName = "RetryCount", DefaultValue="3", Description = "Number of Retries if test fails")]
-        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.None, Description = "Not Applicable to phone Targets. Select the timeout in ms for detecting TAG", DefaultValue = "2000", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.None, Description = "0 if no error, 1 if any error", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.NORMAL, Description = "Not Applicable to phone Targets. Select the timeout in ms for detecting TAG", DefaultValue = "2000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.NORMAL, Description = "0 if no error, 1 if any error", DefaultValue = "99", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Enables polling for the selected NFC Type and waits for timeoutMs to detect the tag")]
-        [QTMParameter(ArgumentName = "SelectNFCTech", DisplayHint = DisplayHints.DropDown, Description = "Select the NFC Technology type", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test 0 = Command executed successfully 1 = NCI command-response fail 2 = no NCI NTF packets (of any kind) were received 3 = no RF_INTF_ACTIVATED_NTF packets were received", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SelectNFCTech", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select the NFC Technology type", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test 0 = Command executed successfully 1 = NCI command-response fail 2 = no NCI NTF packets (of any kind) were received 3 = no RF_INTF_ACTIVATED_NTF packets were received", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_DetectTAG(NfcTechnology SelectNFCTech, int timeoutMs, int RetryCount, [System.Runtime.InteropServices.Out] out string errorMessage, out int ErrorCode)
         {
             errorMessage = "";
@@ -426,10 +429,10 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
         [QTMParameter(ArgumentName = "RetryCount", DefaultValue = "3", Description = "Number of Retries if test fails")]
-        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.None, Description = "Not Applicable to phone Targets. Select the timeout in ms for detecting TAG", DefaultValue = "2000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.NORMAL, Description = "Not Applicable to phone Targets. Select the timeout in ms for detecting TAG", DefaultValue = "2000", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "Will return true if an NFC field is detected")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test for MTP0 = Command executed successfully 1 = NCI command-response failed 2 = no NCI NTF packets (of any kind) were received 3 = no RF_FIELD_INFO_NTF packets were received 4 = RF_FIELD_INFO_NTF packet(s) were received, but the payload indicated that a field was not detected", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.None, Description = "0 if no error, 1 if any error", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test for MTP0 = Command executed successfully 1 = NCI command-response failed 2 = no NCI NTF packets (of any kind) were received 3 = no RF_FIELD_INFO_NTF packets were received 4 = RF_FIELD_INFO_NTF packet(s) were received, but the payload indicated that a field was not detected", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.NORMAL, Description = "0 if no error, 1 if any error", DefaultValue = "99", IOType = ParameterIOType.Output)]
         public bool NFCDUT_DetectField([System.Runtime.InteropServices.Out] out string errorMessage, int timeoutMs, int RetryCount, [System.Runtime.InteropServices.Out] out int ErrorCode)
         {
             errorMessage = "";
@@ -468,7 +471,7 @@ namespace QC.CYSAVO.NFCTestSuite
             return false;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Shuts down the API's")]
         public bool NFCDUT_Shutdown([System.Runtime.InteropServices.Out] out string errorMessage)
         {
@@ -495,8 +498,8 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
         [QTMTest(Description = "This uses dot net reflections to load DUT dll at run timebased on the information provided in config file")]
-        [QTMParameter(ArgumentName = "DUTInterface", DisplayHint = DisplayHints.None, Description = "DUT interface from DUT config file", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DUTInterface", DisplayHint = DisplayHints.NORMAL, Description = "DUT interface from DUT config file", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_Instantiate([System.Runtime.InteropServices.Out] out string DUTInterface, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -518,11 +521,11 @@ namespace QC.CYSAVO.NFCTestSuite
                 // "DIAG" all select the same driver class.
                 if (connectionType.ToUpper() == "DIAG")
                 {
-                    class_name = "QC.CYSAVO.NFCTestSuite.NFCDUT_MTP";
+                    class_name = "RALNOZA.CTE.NFCTestSuite.NFCDUT_MTP";
                 }
                 else if (connectionType.ToUpper() == "SERIAL")
                 {
-                    class_name = "QC.CYSAVO.NFCTestSuite.NFCDUT_SoC";
+                    class_name = "RALNOZA.CTE.NFCTestSuite.NFCDUT_SoC";
                 }
                 else if (connectionType.ToUpper() == "USB")
                 {
@@ -598,9 +601,9 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
         [QTMTest(Description = "Initialize and startup API's, loggers etc. Initialize Connection details read from config file")]
-        [QTMParameter(ArgumentName = "firmwarePatchDirectory", DisplayHint = DisplayHints.OpenFilePath, Description = "Directory path that contains Firmware Patch", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "jallanorInstallPath", DisplayHint = DisplayHints.OpenFilePath, Description = "Folder path where jallanor is installed", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = (DisplayHints.None), Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "firmwarePatchDirectory", DisplayHint = DisplayHints.FILE, Description = "Directory path that contains Firmware Patch", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "jallanorInstallPath", DisplayHint = DisplayHints.FILE, Description = "Folder path where jallanor is installed", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = (DisplayHints.NORMAL), Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool DUT_InitFramework(string jallanorInstallPath, string firmwarePatchDirectory, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -734,9 +737,9 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
         [QTMTest(Description = "Initialize phone connection variables from the read config file (Golden DUT version)")]
-        [QTMParameter(ArgumentName = "firmwarePatchDirectory", DisplayHint = DisplayHints.OpenFilePath, Description = "Directory path that contains Firmware Patch. Ignored for Phone targets", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "jallanorInstallPath", DisplayHint = DisplayHints.OpenFilePath, Description = "Folder path where jallanor is installed. Ignored for Phone targets", DefaultValue = "", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = (DisplayHints.None), Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "firmwarePatchDirectory", DisplayHint = DisplayHints.FILE, Description = "Directory path that contains Firmware Patch. Ignored for Phone targets", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "jallanorInstallPath", DisplayHint = DisplayHints.FILE, Description = "Folder path where jallanor is installed. Ignored for Phone targets", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = (DisplayHints.NORMAL), Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool DUT_InitFramework_GoldenDUT(string jallanorInstallPath, string firmwarePatchDirectory, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             // Unlike DUT_InitFramework, this step only fills the connection fields and does not
@@ -878,10 +881,10 @@ namespace QC.CYSAVO.NFCTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "CapCode", DisplayHint = DisplayHints.None, Description = "Hex String CapCode, Sample: C4", DefaultValue = "00", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CapCode", DisplayHint = DisplayHints.NORMAL, Description = "Hex String CapCode, Sample: C4", DefaultValue = "00", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "Set the NVM Cap Code value. PayLoadFormat provides NCI string information.Refer 80-Y0597-25 Rev. A")]
-        [QTMParameter(ArgumentName = "PayloadFormat", DisplayHint = DisplayHints.None, Description = "Sample for target Rx : 00 00 00 02 00 82 02 00", DefaultValue = "00 00 00 02 00 82 02 00", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PayloadFormat", DisplayHint = DisplayHints.NORMAL, Description = "Sample for target Rx : 00 00 00 02 00 82 02 00", DefaultValue = "00 00 00 02 00 82 02 00", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_TuneCapNVM(string PayloadFormat, string CapCode, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -904,18 +907,18 @@ namespace QC.CYSAVO.NFCTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "IterationCount", DisplayHint = DisplayHints.None, Description = "Total number of iterations performed by the algorithm", DefaultValue = "99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.None, Description = "1 = generic error, 2 = max/min cap code reached, 3 = max iteration count of 8 reached, 4 = cap code tuning resolution reached", DefaultValue = "99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PayloadFormat", DisplayHint = DisplayHints.None, Description = "Sample for target Rx : 00 00 00 02 00 82 02 00", DefaultValue = "00 00 00 02 00 82 02 00", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "IterationCount", DisplayHint = DisplayHints.NORMAL, Description = "Total number of iterations performed by the algorithm", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.NORMAL, Description = "1 = generic error, 2 = max/min cap code reached, 3 = max iteration count of 8 reached, 4 = cap code tuning resolution reached", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PayloadFormat", DisplayHint = DisplayHints.NORMAL, Description = "Sample for target Rx : 00 00 00 02 00 82 02 00", DefaultValue = "00 00 00 02 00 82 02 00", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "Finds the Capcode corresponding to a requested target frequency")]
-        [QTMParameter(ArgumentName = "TargetTuneFreq", DisplayHint = DisplayHints.None, Description = "The desired resonant frequency in MHz", DefaultValue = "13.56", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "Tolerance", DisplayHint = DisplayHints.None, Description = "Tolerance in MHz for the search algorithm", DefaultValue = "0.06", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "MinCapCode", DisplayHint = DisplayHints.None, Description = "Minimum allowed Cap Code, hex string", DefaultValue = "00", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "MaxCapCode", DisplayHint = DisplayHints.None, Description = "Maximum allowed Cap Code, hex string", DefaultValue = "1F", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "CapCode", DisplayHint = DisplayHints.None, Description = "Measured Cap Code corresponding to the desired resonant frequency, hex string", DefaultValue = "99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "AchievedFreq", DisplayHint = DisplayHints.None, Description = "The actual tuned frequency attained in MHz", DefaultValue = "99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "FreqError", DisplayHint = DisplayHints.None, Description = "Frequency error with the final achieved Cap Code", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TargetTuneFreq", DisplayHint = DisplayHints.NORMAL, Description = "The desired resonant frequency in MHz", DefaultValue = "13.56", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Tolerance", DisplayHint = DisplayHints.NORMAL, Description = "Tolerance in MHz for the search algorithm", DefaultValue = "0.06", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MinCapCode", DisplayHint = DisplayHints.NORMAL, Description = "Minimum allowed Cap Code, hex string", DefaultValue = "00", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MaxCapCode", DisplayHint = DisplayHints.NORMAL, Description = "Maximum allowed Cap Code, hex string", DefaultValue = "1F", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CapCode", DisplayHint = DisplayHints.NORMAL, Description = "Measured Cap Code corresponding to the desired resonant frequency, hex string", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "AchievedFreq", DisplayHint = DisplayHints.NORMAL, Description = "The actual tuned frequency attained in MHz", DefaultValue = "99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "FreqError", DisplayHint = DisplayHints.NORMAL, Description = "Frequency error with the final achieved Cap Code", DefaultValue = "99", IOType = ParameterIOType.Output)]
         public bool NFCDUT_FindResonance(string PayloadFormat, double TargetTuneFreq, double Tolerance, string MinCapCode, string MaxCapCode, out string CapCode, out double AchievedFreq, out double FreqError, [System.Runtime.InteropServices.Out] out int IterationCount, [System.Runtime.InteropServices.Out] out int ErrorCode, [System.Runtime.InteropServices.Out] out string errorMessage)
         {
             errorMessage = "";
@@ -947,18 +950,18 @@ namespace QC.CYSAVO.NFCTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "ErrorCodeNFCEE", DisplayHint = DisplayHints.None, Description = "0= PASS, 1 = FAIL, 2= TIMEOUT, 3 = ERROR ", DefaultValue = "-99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "RfOsc", DisplayHint = DisplayHints.None, Description = "RfOsc count value", DefaultValue = "-99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "CarrierDet", DisplayHint = DisplayHints.None, Description = "Carrier Det value", DefaultValue = "-99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ErrorCodeNFCEE", DisplayHint = DisplayHints.NORMAL, Description = "0= PASS, 1 = FAIL, 2= TIMEOUT, 3 = ERROR ", DefaultValue = "-99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RfOsc", DisplayHint = DisplayHints.NORMAL, Description = "RfOsc count value", DefaultValue = "-99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "CarrierDet", DisplayHint = DisplayHints.NORMAL, Description = "Carrier Det value", DefaultValue = "-99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Performs a NFC self test routine on the DUT. Applicable to 3.0 chip ver. and above")]
-        [QTMParameter(ArgumentName = "CheckSWP2", DisplayHint = DisplayHints.None, Description = "Enter 0 or 1 to disable or enable SWP2 check", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "iRfOscLL", DisplayHint = DisplayHints.None, Description = "RF Oscillator Lower Limit. Default = 103936", DefaultValue = "103936", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "iRfOscUL", DisplayHint = DisplayHints.None, Description = "RF Oscillator Upper Limit. Default = 140800", DefaultValue = "140800", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "CheckSWP1", DisplayHint = DisplayHints.None, Description = "Enter 0 or 1 to disable or enable SWP1 check", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ErrorCodeRfOsc", DisplayHint = DisplayHints.None, Description = "0= PASS, 1 = FAIL, 2= TIMEOUT, 3 = ERROR ", DefaultValue = "-99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "ErrorCodeCarrierDet", DisplayHint = DisplayHints.None, Description = "0= PASS, 1 = FAIL, 2= TIMEOUT, 3 = ERROR ", DefaultValue = "-99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "NFCEE", DisplayHint = DisplayHints.None, Description = "NFCEE value", DefaultValue = "-99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "CheckSWP2", DisplayHint = DisplayHints.NORMAL, Description = "Enter 0 or 1 to disable or enable SWP2 check", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "iRfOscLL", DisplayHint = DisplayHints.NORMAL, Description = "RF Oscillator Lower Limit. Default = 103936", DefaultValue = "103936", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "iRfOscUL", DisplayHint = DisplayHints.NORMAL, Description = "RF Oscillator Upper Limit. Default = 140800", DefaultValue = "140800", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CheckSWP1", DisplayHint = DisplayHints.NORMAL, Description = "Enter 0 or 1 to disable or enable SWP1 check", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ErrorCodeRfOsc", DisplayHint = DisplayHints.NORMAL, Description = "0= PASS, 1 = FAIL, 2= TIMEOUT, 3 = ERROR ", DefaultValue = "-99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ErrorCodeCarrierDet", DisplayHint = DisplayHints.NORMAL, Description = "0= PASS, 1 = FAIL, 2= TIMEOUT, 3 = ERROR ", DefaultValue = "-99", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NFCEE", DisplayHint = DisplayHints.NORMAL, Description = "NFCEE value", DefaultValue = "-99", IOType = ParameterIOType.Output)]
         public bool NFCDUT_SelfTest(byte CheckSWP1, byte CheckSWP2, uint iRfOscLL, uint iRfOscUL,
             out byte ErrorCodeNFCEE, out byte ErrorCodeRfOsc, out byte ErrorCodeCarrierDet,
             out int NFCEE, out int RfOsc, out int CarrierDet,
@@ -995,10 +998,10 @@ namespace QC.CYSAVO.NFCTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test checks if the SWP1 connection is present")]
-        [QTMParameter(ArgumentName = "ResultString", DisplayHint = DisplayHints.None, Description = "Test Result string", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.None, Description = "0 = NCI command sequence executed successfully, responses were as expected, SWP1 detected"
+        [QTMParameter(ArgumentName = "ResultString", DisplayHint = DisplayHints.NORMAL, Description = "Test Result string", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ErrorCode", DisplayHint = DisplayHints.NORMAL, Description = "0 = NCI command sequence executed successfully, responses were as expected, SWP1 detected"
         + "1 = NCI command sequence executed but at least one response was not as expected"
         + "2 = NCI command-response failed "
         + "3 = null device handle "
@@ -1007,7 +1010,7 @@ namespace QC.CYSAVO.NFCTestSuite
         + "6 = NFCEE_DISCOVER_NTF packet(S) were received, but the payload indicated that a SWP1 was NOT detected "
         + "7 = NFCEE_DISCOVER_NTF packet(S) were received, but the payload was unexpected "
         , DefaultValue = "-99", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "SWP1Detected", DisplayHint = DisplayHints.None, Description = "0 = SWP1 was NOT detected, 1 = SWP1 was detected 2 = SWP1 connection undetermined (unexpected NFCEE_DISCOVER_NTF payload)", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SWP1Detected", DisplayHint = DisplayHints.NORMAL, Description = "0 = SWP1 was NOT detected, 1 = SWP1 was detected 2 = SWP1 connection undetermined (unexpected NFCEE_DISCOVER_NTF payload)", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool NFCDUT_DetectSWP1([System.Runtime.InteropServices.Out] out int SWP1Detected, [System.Runtime.InteropServices.Out] out string ResultString,
             out int ErrorCode, out string errorMessage)
         {
@@ -1035,9 +1038,9 @@ namespace QC.CYSAVO.NFCTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets the NFC chip type")]
-        [QTMParameter(ArgumentName = "ChipType", DisplayHint = DisplayHints.None, Description = "Chip Type ID: 0 for QCA1990 and 1 for NQ", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ChipType", DisplayHint = DisplayHints.NORMAL, Description = "Chip Type ID: 0 for QCA1990 and 1 for NQ", IOType = ParameterIOType.Input)]
         public bool NFCDUT_SetChipType([System.Runtime.InteropServices.Out] out string errorMessage, int ChipType)
         {
             errorMessage = "";

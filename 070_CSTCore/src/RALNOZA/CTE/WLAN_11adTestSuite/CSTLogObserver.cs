@@ -1,8 +1,9 @@
 using System;
-using RALNOZA.TILib.EVNEZOInterfaces;
 using CSTCore.Logging;
 using CSTCore.Utils;
 using RALNOZA.QTMDotNetKernelInterface;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {

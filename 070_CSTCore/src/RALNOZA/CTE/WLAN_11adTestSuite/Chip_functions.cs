@@ -6,6 +6,8 @@ using System.Globalization;
 using System.Threading;
 using QC.QMSLPhone;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public class Chip_functions

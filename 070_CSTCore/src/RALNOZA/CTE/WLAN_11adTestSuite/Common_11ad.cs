@@ -6,6 +6,8 @@ using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.LibraryManager;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     /// <summary>
@@ -50,9 +52,9 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         [QTMParameter("digitalMultiMeterResourceId", "DMM1", " ", " ", "", "DMM for measure temperature ResourceID")]
         [QTMTest]
         [QTMParameter(@"testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WIGIGTesterConfig.xml", " ", " ", "", "WLAN Tester Config File name including path",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter(@"stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WIGIG_CalDataFile.xml", " ", " ", "", "Station Cal File name including path",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter("WigigTesterResourceID", "WIGIGTester", " ", " ", "", "WIGIG Tester ResourceID")]
         [QTMParameter("TxStationCalPathName", "WIGIG", " ", " ", "", "TX station cal path name")]
         public bool WigigInitializeTester(string testerConfigFileName, string stationCalFileName, string WigigTesterResourceID, string TxStationCalPathName, string RxStationCalPathName, string digitalMultiMeterResourceId)

@@ -4,6 +4,8 @@ using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.LibraryManager;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public partial class NonSignalingTests : Common_Helper

@@ -18,10 +18,14 @@ using System.Reflection;
 using System.Globalization;
 
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
+using QMSLPhone = QC.QMSLPhone;
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public class Common_Helper
     {
+        public const double MHZ = 1e6, GHZ = 1e9;
         public enum TargetType
         {
             QLIB_TARGET_TYPE_MSM_MDM,
@@ -1700,7 +1704,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         /// Timing is logged only when c:\debug.ats exists. Once found, the static flag stays set
         /// for the rest of the process.
         /// </summary>
-        public string debugFunctions(DebugCode code)
+        public string debugFunctions(DebugCode debugCode)
         {
             string time = "";
             string totalResult = "";
@@ -1711,7 +1715,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             }
             if (FlagDebugOnly)
             {
-                switch (code)
+                switch (debugCode)
                 {
                     case DebugCode.SetKeepFirstTime:
                         {
@@ -1727,7 +1731,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             TimeSpan sampleTime2 = TimeSpan.FromTicks(timePassed.Ticks - ticksStart);
                             time = String.Format("{0:D2}h:{1:D2}m:{2:D2}s:{3:D3}ms", sampleTime2.Hours, sampleTime2.Minutes, sampleTime2.Seconds, sampleTime2.Milliseconds);
                             string lin = new String('-', (time.Length + GetRunTestName.Length) * 2 + 15);
-                            string mysage = code == DebugCode.GetTestTime ? "Test time is:" : "Fail in catch!!! , test time is:";
+                            string mysage = debugCode == DebugCode.GetTestTime ? "Test time is:" : "Fail in catch!!! , test time is:";
                             totalResult = string.Format("{0}\r\n{1}: {2} {3}\r\n{0} ", lin, GetRunTestName, mysage, time);
                             break;
                         }
@@ -1737,7 +1741,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             TimeSpan sampleTime2 = TimeSpan.FromTicks(timePassed.Ticks - ticksStart);
                             time = String.Format("{0:D2}h:{1:D2}m:{2:D2}s:{3:D3}ms", sampleTime2.Hours, sampleTime2.Minutes, sampleTime2.Seconds, sampleTime2.Milliseconds);
                             string lin = new String('-', (time.Length + GetRunTestName.Length) * 2 + 15);
-                            string mysage = code == DebugCode.GetTestTime ? "Test time is:" : "Fail in error!!! , test time is:";
+                            string mysage = debugCode == DebugCode.GetTestTime ? "Test time is:" : "Fail in error!!! , test time is:";
                             totalResult = string.Format("{0}\r\n{1}: {2} {3}\r\n{0} ", lin, GetRunTestName, mysage, time);
                             break;
                         }

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public class General
@@ -23,7 +25,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             int numPoint = 1000;
             int attLevel = -1;
             bool preAMP = false;
-            RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption detectionTypeOption = RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption.POSITIVEPEAK;
+            RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption detectionTypeOption = RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption.POS;
             try
             {
                 switch (testName)
@@ -56,7 +58,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         freqSpan = 2500;
                         resBW = 100;
                         vidBW = 300;
-                        detectionTypeOption = RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption.AVERAGE;
+                        detectionTypeOption = RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption.AVE;
                         attLevel = 0;
                         preAMP = true;
                         //configure channel power
@@ -70,7 +72,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         channelPowerParams.span                  = freqSpan * 1000000;
 
                         //Configure the marker at the center frequency
-                        spectrumAnalyzer.SetMarker(RALNOZA.TILib.SpectrumAnalyzer.SAAbsolutePosition.ON, RALNOZA.TILib.SpectrumAnalyzer.SAPositionOffset.OFF, CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GIGAHERTZ);
+                        spectrumAnalyzer.SetMarker(RALNOZA.TILib.SpectrumAnalyzer.SAAbsolutePosition.ON, RALNOZA.TILib.SpectrumAnalyzer.SAPositionOffset.OFF, CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GHZ);
                         // The "as" cast gives null when the analyzer does not implement
                         // ISpectrumAnalyzer_OneButtonMeasurement. The next call then throws, the
                         // catch logs it, and the method returns false. This leaves the instrument
@@ -115,7 +117,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         freqSpan = 2500;
                         resBW = 100;
                         vidBW = 300;
-                        detectionTypeOption = RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption.AVERAGE;
+                        detectionTypeOption = RALNOZA.TILib.SpectrumAnalyzer.DetectionTypeOption.AVE;
                         attLevel = 0;
                         preAMP = true;
                         //configure channel power
@@ -128,7 +130,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         chPowerParams.integBW = 1760;
                         chPowerParams.span = freqSpan * 1000000;
                         //Configure the marker at the center frequency
-                        spectrumAnalyzer.SetMarker(RALNOZA.TILib.SpectrumAnalyzer.SAAbsolutePosition.ON, RALNOZA.TILib.SpectrumAnalyzer.SAPositionOffset.OFF, CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GIGAHERTZ);
+                        spectrumAnalyzer.SetMarker(RALNOZA.TILib.SpectrumAnalyzer.SAAbsolutePosition.ON, RALNOZA.TILib.SpectrumAnalyzer.SAPositionOffset.OFF, CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GHZ);
                         spectrumAnalyzer_chPower = spectrumAnalyzer as RALNOZA.TILib.SpectrumAnalyzer.ISpectrumAnalyzer_OneButtonMeasurement;
                         spectrumAnalyzer_chPower.ConfigureChannelPowerUpperBand1Ghz(chPowerParams);
                         spectrumAnalyzer.CheckForOPC();
@@ -148,17 +150,17 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                     default:
                         break;
                 }
-                spectrumAnalyzer.SetCenterFreq(CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GIGAHERTZ);
+                spectrumAnalyzer.SetCenterFreq(CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GHZ);
                 // Auto attenuation is set first and then replaced by the explicit attLevel two
                 // lines below, so attLevel is what the analyzer keeps.
                 spectrumAnalyzer.SetAttLevelAuto();
                 spectrumAnalyzer.SetNumberPoints(numPoint);
                 spectrumAnalyzer.SetDetectorType(detectionTypeOption);
-                spectrumAnalyzer.SetResBW(resBW, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.KILOHERTZ);
-                spectrumAnalyzer.SetVidBW(vidBW, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.KILOHERTZ);
+                spectrumAnalyzer.SetResBW(resBW, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.KHZ);
+                spectrumAnalyzer.SetVidBW(vidBW, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.KHZ);
                 // freqSpan is in MHz here, while channelPowerParams.span takes the same value
                 // times 1,000,000. For example, 2500 MHz becomes 2.5e9.
-                spectrumAnalyzer.SetFreqSpan(freqSpan, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.MEGAHERTZ);
+                spectrumAnalyzer.SetFreqSpan(freqSpan, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.MHZ);
                 spectrumAnalyzer.SetRefLevel(refLevel);
                 spectrumAnalyzer.SetAttLevel(attLevel);
                 // Every test, including an unmatched name, ends up here, so these calls always

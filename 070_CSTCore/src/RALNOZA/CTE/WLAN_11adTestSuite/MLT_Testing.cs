@@ -5,12 +5,11 @@ using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.PowerMeter;
 using System.Windows.Forms;
 using RALNOZA.TestResource;
-using RALNOZA.QMSLPhone;
-using RALNOZA.QMSLPhoneInternal;
+using QC.QMSLPhone;
 using System.Threading;
-using RALNOZA.Chip.Utility;
-using RALNOZA.IOFramework.Devices;
 using System.Runtime.InteropServices.ComTypes;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public class MLT_Testing : Common_Helper
@@ -55,8 +54,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         /// <param name="pathNameCalTxIf">TX IF cable losses via power meter (e.g. 80_MHz_UDCIQ_FastCal) This argument is set to NONE if the IF losses are to be calculated using S-param</param>
         /// <returns>Returns a boolean used in the quality report to indicate pass/fail.</returns>
         [QTMTest]
-        [QTMParameter("testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig MLT Station instruments information", DisplayHint = DisplayHints.ReadOnly)]
-        [QTMParameter("stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WLAN_11ad\Sparrow-D0_MLT_CalDataFile_11ad.xml", " ", " ", "", "Wigig MLT Station calibratoin file", DisplayHint = DisplayHints.ReadOnly)]
+        [QTMParameter("testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig MLT Station instruments information", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter("stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WLAN_11ad\Sparrow-D0_MLT_CalDataFile_11ad.xml", " ", " ", "", "Wigig MLT Station calibratoin file", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter("powerMeterResouceId", @"PowerMeter1", " ", " ", "",   "Power Meter ResourceID")]
         [QTMParameter("rfSwitchResourceId", @"RFSwitch1"   , " ", " ", "",   "RF Switch ResourceID")]
         [QTMParameter("pathNameCalTxIf",    @"Sparrow-D0_MLT_IF_Cable_Calibration"  , " ", " ", "", "IF cal path")]

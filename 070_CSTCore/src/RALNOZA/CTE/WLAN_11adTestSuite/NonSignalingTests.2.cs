@@ -6,11 +6,12 @@ using System.Threading;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public partial class NonSignalingTests : Common_Helper
     {
-        private string wigigCablePathName;
         private UInt32 _activeDutPortMask;
 
         /// <summary>
@@ -262,7 +263,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 WIGIGTestBox.SetSourceOutputPort(RALNOZA.TILib.WiGigTester.WiGigPortName.PATH3);
                 WIGIGTestBox.VsgSetFreqLevel(freqGhz, level);
                 WIGIGTestBox.manualSendCommand(":OUTPut:MODulation OFF");
-                WIGIGTestBox.SetSourcePlayMode(RALNOZA.TILib.WiGigTester.WiGigSourcePlay.CONT);
+                WIGIGTestBox.SetSourcePlayMode(RALNOZA.TILib.WiGigTester.WiGigSourcePlay.CONTINUOUS);
                 WIGIGTestBox.manualSendCommand(":OUTPut:STATe ON");
                 return true;
             }

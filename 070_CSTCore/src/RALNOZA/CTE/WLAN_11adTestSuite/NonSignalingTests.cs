@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.ResourceManager;
-using RALNOZA.CTE.QTAStationCalMgr;
 using System.Threading; //for waits
 using System.Windows.Forms;
 using System.Diagnostics;
-using RALNOZA.QMSLPhone;
-using RALNOZA.QSPR.WCNUtility;
-using RALNOZA.TILib.WiGigTester.Testers;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WiGigTester;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.Instrument;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
@@ -483,10 +482,10 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         [QTMTest()]
         [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\WIGIGTesterConfig.xml", " ", " ", "",
             "WLAN Tester Config File name including path",
-            DisplayHint = DisplayHints.SelectFile)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter("stationCalFileName", "C:\\Talvavan\\WCN\\ProdTests\\StationCal\\WIGIG_CalDataFile.xml", " ", " ", "",
             "Station Cal File name including path",
-            DisplayHint = DisplayHints.SelectFile)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter("WigigTesterResourceID", "WIGIGTester", " ", " ", "", "WIGIG Tester ResourceID")]
         [QTMParameter("TxStationCalPathName", "WIGIG", " ", " ", "", "TX station cal path name")]
         [QTMParameter("RxStationCalPathName", "WIGIG", " ", " ", "", "RX station cal path name")]

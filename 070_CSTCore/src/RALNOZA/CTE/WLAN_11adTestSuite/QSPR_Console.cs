@@ -1,8 +1,8 @@
 using System;
-using RALNOZA.QTMLib;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.CTE.SPRCommWatchdog;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {

@@ -12,6 +12,8 @@ using RALNOZA.TestResource;
 using QC.QMSLPhone;
 using Microsoft.Win32;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
     public class RF_Testing : Common_Helper
@@ -193,7 +195,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
            LowerLimit = " ",
            UpperLimit = " ",
            UnitOfMeasure = "",
-           DisplayHint = QTMDotNetKernelInterface.DisplayHints.FileName
+           DisplayHint = QTMDotNetKernelInterface.DisplayHints.FILE
            )]
 
 
@@ -511,9 +513,9 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                     WMICommand_modes.chip_wmi_hwm_analog_tx(1, mcs, out response);
                     Chip_functions.Set_Tx_transmitPackets(sector: -1, power: 10, mcs: mcs);                   
                 }
-                Common_Helper.WIGIGTestBox.SetCenterFreq(typeSenseBand == SenseBandType.IF ? DUT_Prop.IfFreqGhz : DUT_Prop.RfFreqGhz, WiGigFrequencyUnit.Ghz);
-                Common_Helper.WIGIGTestBox.SetResBW(resBW, WiGigFrequencyUnit.Mhz);
-                Common_Helper.WIGIGTestBox.SetFreqSpan(span, WiGigFrequencyUnit.Mhz);
+                Common_Helper.WIGIGTestBox.SetCenterFreq(typeSenseBand == SenseBandType.IF ? DUT_Prop.IfFreqGhz : DUT_Prop.RfFreqGhz, WiGigFrequencyUnit.GHZ);
+                Common_Helper.WIGIGTestBox.SetResBW(resBW, WiGigFrequencyUnit.MHZ);
+                Common_Helper.WIGIGTestBox.SetFreqSpan(span, WiGigFrequencyUnit.MHZ);
                 Common_Helper.WIGIGTestBox.SetHwTriggerStyle(hwTrigger);
                 Common_Helper.WIGIGTestBox.SetMeasurementMode(measMode);
                 Common_Helper.WIGIGTestBox.manualSendCommand("QCOM:UNIT:TIME us");
@@ -640,7 +642,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 // settle before the peak marker is read.
                 Common_Helper.WIGIGTestBox.manualSendCommand("QCOM:WIG:SENSe:POWer:REFerence:LEVel 1," + (10));
                 Thread.Sleep(275);
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 1, WiGigFrequencyUnit.Mhz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 1, WiGigFrequencyUnit.MHZ);
 
                 measFreq = Common_Helper.WIGIGTestBox.GetMarkerFreq();
                 antennaPower = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
@@ -868,12 +870,12 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                     Common_Helper.WIGIGTestBox.manualSendCommand("QCOM:WIGig:SOURce:ARB:STATe " + wigigTesterProp.SourcePort + " ,0");
                     Common_Helper.WIGIGTestBox.VsgOnOff(true);
                     WigigTester_AccrodingTest(wigigTester: Common_Helper.WIGIGTestBox, testName: GetRunTestName, wigigParm: new double[1] { DUT_Prop.RfFreqGhz + DUT_Prop.ToneFreqGhz });
-                    Common_Helper.WIGIGTestBox.SetCenterFreq(wigigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.Ghz);
-                    Common_Helper.WIGIGTestBox.SetResBW(resBW, WiGigFrequencyUnit.Mhz);
-                    Common_Helper.WIGIGTestBox.SetFreqSpan(span, WiGigFrequencyUnit.Mhz);
+                    Common_Helper.WIGIGTestBox.SetCenterFreq(wigigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.GHZ);
+                    Common_Helper.WIGIGTestBox.SetResBW(resBW, WiGigFrequencyUnit.MHZ);
+                    Common_Helper.WIGIGTestBox.SetFreqSpan(span, WiGigFrequencyUnit.MHZ);
                     Common_Helper.WIGIGTestBox.SetHwTriggerStyle(hwTrigger);
                     Common_Helper.WIGIGTestBox.SetMeasurementMode(measMode);
-                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                 }                
                 else
                 {
@@ -1259,7 +1261,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 commandPass = Flow_Commands.RF_SetSectorGain(DUT_Prop.RfDeviceID, "TX", DUT_Prop.RfSector, DUT_Prop.RfSectorGain, out flowResponce);
                 Common_Helper.WIGIGTestBox.SetAutoRange();
                 Thread.Sleep(150);
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 1, WiGigFrequencyUnit.Mhz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 1, WiGigFrequencyUnit.MHZ);
 
 
                 double tmpBBTemperatureDegC, tmpRFTemperatureDegC;
@@ -1738,7 +1740,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                                 commandPass = Flow_Commands.RF_EdgePhaseSet(DUT_Prop.RfDeviceID, DUT_Prop.RfSector, "RX", sect_num, i, DUT_Prop.RfSectorGain, out flowResponce);
                                 Thread.Sleep(400);
                                 Common_Helper.WIGIGTestBox.SetAutoRange();
-                                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
 
                                 double InputPower1 = Common_Helper.WIGIGTestBox.GetMarkerLevel();
 
@@ -1772,7 +1774,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         {
                             updateWriteSectorOneAntenna((uint)sect_num, false);
                             Common_Helper.WIGIGTestBox.SetAutoRange();
-                            Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                            Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                             StartPower = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
                             Closed_Reading_Chains = Closed_Reading_Chains | ((uint)1 << (int)sect_num);
                         }
@@ -1802,7 +1804,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 string responseSector;
                 chipCommand.sendWMI_UTCommand("c", "hwd_rfc_write_sector", responseData_RF, out responseSector);
                 Common_Helper.WIGIGTestBox.SetAutoRange();
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                 EndPower = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
 
 
@@ -2011,7 +2013,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 {
                     Common_Helper.WIGIGTestBox.VsgSetFreqLevel(IfRfTempGhzDut.RfFreqGhz + toneFreq, inputPower);
                     wigigTesterProp.SenseCenterFreq = IfRfTempGhzDut.IfFreqGhz + toneFreq;
-                    Common_Helper.WIGIGTestBox.SetCenterFreq(wigigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.Ghz);
+                    Common_Helper.WIGIGTestBox.SetCenterFreq(wigigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.GHZ);
                 }
                 double bbTemperatureDegC, _2ndRfTemperatureDegC;
                 commandPass = Flow_Commands.Measure_Temperature(IfRfTempGhzDut.RfDeviceID, out bbTemperatureDegC, out _2ndRfTemperatureDegC, out flowResponce);
@@ -2022,7 +2024,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                     IfRfTempGhzDut.RfSectorGain = i;
                     commandPass = Flow_Commands.RF_SetSectorGain(IfRfTempGhzDut.RfDeviceID, "RX", IfRfTempGhzDut.RfSector, IfRfTempGhzDut.RfSectorGain, out flowResponce);
                     Thread.Sleep(waitSA);
-                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                     Rx_GainSectorStep[i] = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(),2);
                     // The first step is logged against itself, so its step gain is 0.
                     tmpPower = i > 1 ? Rx_GainSectorStep[i-1] : Rx_GainSectorStep[i];
@@ -2031,7 +2033,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 IfRfTempGhzDut.RfSectorGain = 0;
                 commandPass = Flow_Commands.RF_SetSectorGain(IfRfTempGhzDut.RfDeviceID, "RX", IfRfTempGhzDut.RfSector, IfRfTempGhzDut.RfSectorGain, out flowResponce);
                 Thread.Sleep(waitSA);
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                 Rx_GainSectorStep[0] = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
                 debugTable += string.Format("{0},{1},{2},{3},{4}{5}", inputPower, IfRfTempGhzDut.RfSectorGain, Rx_GainSectorStep[0], Math.Round(Rx_GainSectorStep[0] - Rx_GainSectorStep[15], 2), _2ndRfTemperatureDegC, Environment.NewLine);
                 RALNOZA.TestResource.QTALogMgr.Log(debugTable);
@@ -2332,7 +2334,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             uint resBW = 1; // RBW
             double spanMhz = 20; // MHz  
             double centerFreq = wigigTester.GetCenterFreq();
-            MeasMode measMode = MeasMode.Single;
+            MeasMode measMode = MeasMode.SINGle;
             WiGigHWTriggerStyle hwTriggerMode = WiGigHWTriggerStyle.Delayed;
             //Step 1 load parameters
             try
@@ -2360,15 +2362,15 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 }
 
                 //Step 2 config test parameters
-                wigigTester.SetCenterFreq(centerFreq, WiGigFrequencyUnit.Ghz);
-                wigigTester.SetResBW(resBW, WiGigFrequencyUnit.Mhz);
-                wigigTester.SetFreqSpan(spanMhz, WiGigFrequencyUnit.Mhz);
+                wigigTester.SetCenterFreq(centerFreq, WiGigFrequencyUnit.GHZ);
+                wigigTester.SetResBW(resBW, WiGigFrequencyUnit.MHZ);
+                wigigTester.SetFreqSpan(spanMhz, WiGigFrequencyUnit.MHZ);
                 wigigTester.SetHwTriggerStyle(hwTriggerMode);
                 wigigTester.SetAutoRange();
                 wigigTester.SetMeasurementMode(measMode);
                 // Settling time before the marker tracks the signal.
                 Thread.Sleep(waitSA);
-                wigigTester.SetMarker(WiGigAbsolutePosition.SignalTrackNo, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                wigigTester.SetMarker(WiGigAbsolutePosition.SignalTrackNo, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
             }
 
             catch (Exception ex)
@@ -2632,7 +2634,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                                 commandPass = Flow_Commands.RF_EdgePhaseSet(DUT_Prop.RfDeviceID, DUT_Prop.RfSector, "TX", sect_num, i, DUT_Prop.RfSectorGain, out flowResponce);
                                 Thread.Sleep(400);
                                 Common_Helper.WIGIGTestBox.SetAutoRange();                               
-                                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);                               
+                                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);                               
                                 var InputPower1 = Common_Helper.WIGIGTestBox.GetMarkerLevel();
                                
                                if (InputPower1 > bestEVM)
@@ -2665,7 +2667,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         {
                             updateWriteSectorOneAntenna((uint)sect_num, true);
                             Common_Helper.WIGIGTestBox.SetAutoRange();
-                            Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                            Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                             StartPower = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
                             Closed_Reading_Chains = Closed_Reading_Chains | ((uint)1 << ((int)sect_num));
                         }
@@ -2694,7 +2696,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 chipCommand.sendWMI_UTCommand("c", "hwd_rfc_write_sector", responseData_RF, out responseSector);
                 
                 Common_Helper.WIGIGTestBox.SetAutoRange();
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                 Thread.Sleep(175);
                 EndPower = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
             }
@@ -2718,7 +2720,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 // Offsets the marker a quarter of the span above the tone; the division turns a
                 // span in Hz into GHz.
                 double span_signal = Common_Helper.WIGIGTestBox.GetFreqSpan() / 4000000000;
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RightCorner, WiGigPositionOffset.LeftCorner, DUT_Prop.RfFreqGhz + DUT_Prop.ToneFreqGhz + span_signal, WiGigFrequencyUnit.Ghz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RightCorner, WiGigPositionOffset.LeftCorner, DUT_Prop.RfFreqGhz + DUT_Prop.ToneFreqGhz + span_signal, WiGigFrequencyUnit.GHZ);
                 var noise_level = Common_Helper.WIGIGTestBox.GetMarkerLevel();
                 do
                 {
@@ -2726,7 +2728,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                     // is never measured.
                     DUT_Prop.RfSectorGain = DUT_Prop.RfSectorGain - 1;
                     WMICommand_drivers.chip_wmi_hwd_rfc_edge_gain_set(DUT_Prop.RfSector, true, egde_num, 7, DUT_Prop.RfSectorGain, out CPU);
-                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                     markerLevel = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
                 } while (markerLevel < noise_level + aboveNoise && DUT_Prop.RfSectorGain > 1);
                 // If no gain down to 1 clears the noise by aboveNoise, gain 7 is restored and
@@ -2735,7 +2737,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 {
                     DUT_Prop.RfSectorGain = 7;
                     WMICommand_drivers.chip_wmi_hwd_rfc_edge_gain_set(DUT_Prop.RfSector, true, egde_num, 7, DUT_Prop.RfSectorGain, out CPU);
-                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                    Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
                     markerLevel = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
                 }
             }
@@ -2790,7 +2792,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 commandPass = Flow_Commands.RF_DtypeSet(DUT_Prop.RfDeviceID, "TX", rfModuleConfig.txDtypeTbl, rfModuleConfig.TxDist_CurrentTj, out flowResponce);
                 Common_Helper.WIGIGTestBox.VsgOnOff(true);
                 WigigTester_AccrodingTest(wigigTester: Common_Helper.WIGIGTestBox, testName: GetRunTestName, wigigParm: new double[1] { DUT_Prop.RfFreqGhz + DUT_Prop.ToneFreqGhz });
-                Common_Helper.WIGIGTestBox.SetCenterFreq(DUT_Prop.RfFreqGhz + DUT_Prop.ToneFreqGhz, WiGigFrequencyUnit.Ghz);
+                Common_Helper.WIGIGTestBox.SetCenterFreq(DUT_Prop.RfFreqGhz + DUT_Prop.ToneFreqGhz, WiGigFrequencyUnit.GHZ);
                 Thread.Sleep(750);
                 Tx_PSat = Math.Round(Common_Helper.WIGIGTestBox.GetMarkerLevel(), 2);
             }
@@ -2923,12 +2925,12 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 Common_Helper.WIGIGTestBox.VsgSetFreqLevel(wigigTesterProp.SourceFreq, signalPower);
                 Common_Helper.WIGIGTestBox.manualSendCommand("QCOM:WIGig:SOURce:ARB:STATe " + wigigTesterProp.SourcePort + " ,0");
                 Common_Helper.WIGIGTestBox.VsgOnOff(true);
-                Common_Helper.WIGIGTestBox.SetCenterFreq(wigigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.Ghz);
-                Common_Helper.WIGIGTestBox.SetResBW(resBW, WiGigFrequencyUnit.Mhz);
-                Common_Helper.WIGIGTestBox.SetFreqSpan(span, WiGigFrequencyUnit.Mhz);
+                Common_Helper.WIGIGTestBox.SetCenterFreq(wigigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.GHZ);
+                Common_Helper.WIGIGTestBox.SetResBW(resBW, WiGigFrequencyUnit.MHZ);
+                Common_Helper.WIGIGTestBox.SetFreqSpan(span, WiGigFrequencyUnit.MHZ);
                 Common_Helper.WIGIGTestBox.SetHwTriggerStyle(hwTrigger);
                 Common_Helper.WIGIGTestBox.SetMeasurementMode(measMode);
-                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.Ghz);
+                Common_Helper.WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
 
 
             }

@@ -1,9 +1,8 @@
 using RALNOZA.CTE.ProcessUtility;
 using RALNOZA.CTE.QSPRWCNUtility;
 using RALNOZA.CTE.WLAN_11adTestSuite;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
-using RALNOZA.TILib.Radio;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.QTMDotNetKernelInterface;
@@ -13,6 +12,8 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
@@ -61,8 +62,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
     public string GetMethod { get; set; }
 
     [QTMTest]
-    [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\WLAN_11ad\\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig SIP Station instruments information", DisplayHint = DisplayHints.File)]
-    [QTMParameter("stationCalFileName", "C:\\Talvavan\\WCN\\ProdTests\\StationCal\\WLAN_11ad\\Sparrow-D0_SIP_CalDataFile_11ad.xml", " ", " ", "", "Wigig SIP Station calibratoin file", DisplayHint = DisplayHints.File)]
+    [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\WLAN_11ad\\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig SIP Station instruments information", DisplayHint = DisplayHints.FILE)]
+    [QTMParameter("stationCalFileName", "C:\\Talvavan\\WCN\\ProdTests\\StationCal\\WLAN_11ad\\Sparrow-D0_SIP_CalDataFile_11ad.xml", " ", " ", "", "Wigig SIP Station calibratoin file", DisplayHint = DisplayHints.FILE)]
     [QTMParameter("specAnResourceId", "SpecAn1", " ", " ", "", "Spectrum Analyzer ResourceID")]
     [QTMParameter("rfSwitchResourceId", "RFSwitch1", " ", " ", "", "RF Switch ResourceID")]
     [QTMParameter("digitalMultiMeterResourceId", "DMM1", " ", " ", "", "DMM for measure temperature ResourceID")]
@@ -103,8 +104,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       return true;
     }
 
-    [QTMParameter("stationCalFileName", "C:\\Talvavan\\WCN\\ProdTests\\StationCal\\WLAN_11ad\\TalynM_CalDataFile_11ad.xml", " ", " ", "", "Wigig SIP Station calibratoin file", DisplayHint = DisplayHints.File)]
-    [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\WLAN_11ad\\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig SIP Station instruments information", DisplayHint = DisplayHints.File)]
+    [QTMParameter("stationCalFileName", "C:\\Talvavan\\WCN\\ProdTests\\StationCal\\WLAN_11ad\\TalynM_CalDataFile_11ad.xml", " ", " ", "", "Wigig SIP Station calibratoin file", DisplayHint = DisplayHints.FILE)]
+    [QTMParameter("testerConfigFileName", "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\WLAN_11ad\\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig SIP Station instruments information", DisplayHint = DisplayHints.FILE)]
     [QTMParameter("specAnResourceId", "SpecAn1", " ", " ", "", "Spectrum Analyzer ResourceID")]
     [QTMParameter("rfSwitchResourceId", "RFSwitch1", " ", " ", "", "RF Switch ResourceID")]
     [QTMParameter("pathNameCalTxIf", "TalynM_IF_Cable_Calibration", " ", " ", "", "Tx IF cal path")]
@@ -361,9 +362,9 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.Chip_BB_LO.Get_PPM_Capcitor(out Cap_Value);
         LO_xIF = (int) Val;
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
         Thread.Sleep(SIP_Testing.waitSA);
         double markerFreq = Common_Helper.spectrumAnalyzer.GetMarkerFreq();
@@ -437,9 +438,9 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.Chip_BB_LO.Get_PPM_Capcitor(out Cap_Value);
         LO_xIF = (int) Val;
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
         Thread.Sleep(SIP_Testing.waitSA);
         double markerFreq = Common_Helper.spectrumAnalyzer.GetMarkerFreq();
@@ -494,7 +495,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
           Cap_Value = Convert.ToUInt32(response.Split(',')[1].Replace("0x", string.Empty), 16);
           if ((int) Cap_Value != oscCtrl)
             return false;
-          Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+          Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
           Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
           double markerFreq = Common_Helper.spectrumAnalyzer.GetMarkerFreq();
           LO_PPM = Math.Round((markerFreq - this.LO_Freq * 1000000000.0) / (this.LO_Freq * 1000000000.0) * 1000000.0, 3);
@@ -550,7 +551,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
           this.Chip_BB_LO.Get_PPM_Capcitor(out Cap_Value);
           if ((long) Cap_Value != (long) oscCtrl)
             return false;
-          Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+          Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
           Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
           double markerFreq = Common_Helper.spectrumAnalyzer.GetMarkerFreq();
           LO_PPM = Math.Round((markerFreq - this.LO_Freq * 1000000000.0) / (this.LO_Freq * 1000000000.0) * 1000000.0, 3);
@@ -589,9 +590,9 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         if (this.DUTchipType.ToUpper() == "D0")
           this.chipCommand.sendWMI_UTCommand("b", "hwm_analog_diversity_activate", "255", out responseUT);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
         Thread.Sleep(SIP_Testing.waitSA);
         Common_Helper.spectrumAnalyzer.GetMarkerFreq();
@@ -637,9 +638,9 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", this.enable + ",0,0,1,1,1,0,1,2,3,4,5,6,7", out responseValues);
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.LO_Freq);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.LO_Freq, SAFrequencyUnit.GHZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
         Thread.Sleep(SIP_Testing.waitSA);
         double pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, this.LO_Freq * 1000.0);
@@ -735,11 +736,11 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       {
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.IF_Freq + this.Tone_Freq);
         Thread.Sleep(SIP_Testing.waitSA_cFreq);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ);
         double pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq) * 1000.0);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + (object) this.DUT_Prop.XifDeviceID, out this.responseDUT);
         double avgPower;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         Tx_Psat = Math.Round(avgPower + pathLoss, 3);
       }
       catch (Exception ex)
@@ -763,11 +764,11 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       {
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.IF_Freq + this.Tone_Freq);
         Thread.Sleep(SIP_Testing.waitSA_cFreq);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ);
         double pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq) * 1000.0);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1,0,1,2,3,4,5,6,7", out this.responseDUT);
         double avgPower;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         Tx_Psat = Math.Round(avgPower + pathLoss, 3);
       }
       catch (Exception ex)
@@ -798,7 +799,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         double pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq) * 1000.0);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + this.DUT_Prop.XifDiversity, out this.responseDUT);
         double avgPower;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         Tx_Psat_Diversity = Math.Round(avgPower + pathLoss, 3);
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.IF_Freq + this.Tone_Freq);
         pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq) * 1000.0);
@@ -806,7 +807,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         // reading uses that XIF's gain table.
         this.chipCommand.sendWMI_FlowCommand("BBH_TBLCFG", this.DUT_Prop.XifDeviceID.ToString(), out this.responseDUT);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1,0,1,2,3,4,5,6,7", out this.responseDUT);
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         Tx_Psat_AllOpen = Math.Round(avgPower + pathLoss, 3);
       }
       catch (Exception ex)
@@ -835,11 +836,11 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         double pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq) * 1000.0);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + this.DUT_Prop.XifDiversity, out this.responseDUT);
         double avgPower;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         Tx_Psat_AllOpen_FW = Math.Round(avgPower + pathLoss, 3);
         this.chipCommand.sendWMI_FlowCommand("BBH_TBLCFG", this.DUT_Prop.XifDeviceID.ToString(), out this.responseDUT);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + this.DUT_Prop.XifDiversity, out this.responseDUT);
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         Tx_Psat_AllOpen_MAX = Math.Round(avgPower + pathLoss, 3);
       }
       catch (Exception ex)
@@ -967,21 +968,21 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, "TX_LOSupprAndImageRej", this.IF_Freq);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
         double pathLoss1 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, this.IF_Freq * 1000.0);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq, SAFrequencyUnit.GHZ);
         double avgPower;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         double loLeakagePower = avgPower + pathLoss1;
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ);
         double pathLoss2 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq) * 1000.0);
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         double tonePower = avgPower + pathLoss2;
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq - this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq - this.Tone_Freq, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq - this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, this.IF_Freq - this.Tone_Freq, SAFrequencyUnit.GHZ);
         double pathLoss3 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq - this.Tone_Freq) * 1000.0);
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq - this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq - this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower);
         double imagePower = avgPower + pathLoss3;
         // Both results are in dBc against the wanted tone at IF+tone: leakage is measured at IF
         // and the image at IF-tone.
@@ -1069,27 +1070,27 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         double pathLoss3 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq + toneSpacing) * 1000.0);
         double pathLoss4 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing) * 1000.0);
         QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq + 4.0 * toneSpacing) * 1000.0);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower2;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + toneSpacing, SAFrequencyUnit.GHz, 10, 500U, out avgPower2);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + toneSpacing, SAFrequencyUnit.GHZ, 10, 500U, out avgPower2);
         double f2Power = (double) Math.Round((decimal) (avgPower2 + pathLoss3), 2, MidpointRounding.AwayFromZero);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower3;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHz, 10, 500U, out avgPower3);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHZ, 10, 500U, out avgPower3);
         double im3RightPower = (double) Math.Round((decimal) (avgPower3 + pathLoss4), 2, MidpointRounding.AwayFromZero);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower4;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower4);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower4);
         double f1Power = (double) Math.Round((decimal) (avgPower4 + pathLoss1), 2, MidpointRounding.AwayFromZero);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower5;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHz, 10, 500U, out avgPower5);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHZ, 10, 500U, out avgPower5);
         double im3LeftPower = (double) Math.Round((decimal) (avgPower5 + pathLoss2), 2, MidpointRounding.AwayFromZero);
         Ptones = "Pim3left:" + (object) im3LeftPower + " F1:" + (object) f1Power + " F2:" + (object) f2Power + " Pim3right:" + (object) im3RightPower;
         // IM3 in dBc is the summed linear power of the two tones divided by the summed linear
@@ -1135,27 +1136,27 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         double pathLoss3 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq + toneSpacing) * 1000.0);
         double pathLoss4 = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing) * 1000.0);
         QTAStationCalMgr.GetPathLoss(this.calTxIFpath, (this.IF_Freq + this.Tone_Freq + 4.0 * toneSpacing) * 1000.0);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower2;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + toneSpacing, SAFrequencyUnit.GHz, 10, 500U, out avgPower2);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + toneSpacing, SAFrequencyUnit.GHZ, 10, 500U, out avgPower2);
         double f2Power = (double) Math.Round((decimal) (avgPower2 + pathLoss3), 2, MidpointRounding.AwayFromZero);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower3;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHz, 10, 500U, out avgPower3);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq + 2.0 * toneSpacing, SAFrequencyUnit.GHZ, 10, 500U, out avgPower3);
         double im3RightPower = (double) Math.Round((decimal) (avgPower3 + pathLoss4), 2, MidpointRounding.AwayFromZero);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower4;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHz, 10, 500U, out avgPower4);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq, SAFrequencyUnit.GHZ, 10, 500U, out avgPower4);
         double f1Power = (double) Math.Round((decimal) (avgPower4 + pathLoss1), 2, MidpointRounding.AwayFromZero);
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHZ);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.GHZ);
         double avgPower5;
-        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHz, 10, 500U, out avgPower5);
+        this.miscCommand.Get_SA_AvgPower(Common_Helper.spectrumAnalyzer, this.IF_Freq + this.Tone_Freq - toneSpacing, SAFrequencyUnit.GHZ, 10, 500U, out avgPower5);
         double im3LeftPower = (double) Math.Round((decimal) (avgPower5 + pathLoss2), 2, MidpointRounding.AwayFromZero);
         Ptones = "Pim3left:" + (object) im3LeftPower + " F1:" + (object) f1Power + " F2:" + (object) f2Power + " Pim3right:" + (object) im3RightPower;
         Tx_IM3 = Math.Round(10.0 * Math.Log10((Math.Pow(10.0, f1Power / 10.0) + Math.Pow(10.0, f2Power / 10.0)) / (Math.Pow(10.0, im3LeftPower / 10.0) + Math.Pow(10.0, im3RightPower / 10.0))), 3);
@@ -1193,7 +1194,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out this.responseDUT);
         Thread.Sleep(SIP_Testing.waitSA);
         double ChannelPower;
-        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out ChannelPower);
+        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out ChannelPower);
         Tx_Power = Math.Round(ChannelPower + refLevel, 3);
         // A short packet run is sent afterwards so the packet generator is left in a small, finite
         // state.
@@ -1226,7 +1227,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out this.responseDUT);
         Thread.Sleep(SIP_Testing.waitSA);
         double ChannelPower;
-        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out ChannelPower);
+        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out ChannelPower);
         Tx_Power = Math.Round(ChannelPower + refLevel, 3);
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,1,1000", out this.responseDUT);
       }
@@ -1261,7 +1262,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out this.responseDUT);
         Thread.Sleep(SIP_Testing.waitSA);
         double ChannelPower;
-        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out ChannelPower);
+        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out ChannelPower);
         Tx_Power_MCS1 = Math.Round(ChannelPower + refLevel, 3);
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,12,10000", out this.responseDUT);
         // The second measurement reuses the reference level from the MCS1 run, because the band is
@@ -1269,7 +1270,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 0, 12," + this.DUT_Prop.XifDiversity, out this.responseDUT);
         Thread.Sleep(SIP_Testing.waitSA);
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.IF_Freq);
-        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out ChannelPower);
+        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out ChannelPower);
         Tx_Power_MCS12 = Math.Round(ChannelPower + refLevel, 3);
       }
       catch (Exception ex)
@@ -1303,14 +1304,14 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out this.responseDUT);
         Thread.Sleep(SIP_Testing.waitSA);
         double ChannelPower;
-        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out ChannelPower);
+        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out ChannelPower);
         Tx_Power_MCS1 = Math.Round(ChannelPower + refLevel, 3);
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,1,1000", out this.responseDUT);
         this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 12,12," + this.DUT_Prop.XifDiversity, out this.responseDUT);
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,12,10000", out this.responseDUT);
         Thread.Sleep(SIP_Testing.waitSA);
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.IF_Freq);
-        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHz, 10, 500U, out ChannelPower);
+        this.miscCommand.Get_SA_ChannelPower(Common_Helper.spectrumAnalyzer, this.IF_Freq, SAFrequencyUnit.GHZ, 10, 500U, out ChannelPower);
         Tx_Power_MCS12 = Math.Round(ChannelPower + refLevel, 3);
         this.chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,12,1000", out this.responseDUT);
       }
@@ -1537,8 +1538,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       this.Chip_BB_AFE.Get_GainControl_Ctrl(out ctrl);
       try
       {
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(LOfreq, SAFrequencyUnit.GHz);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(LOfreq, SAFrequencyUnit.GHZ);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Thread.Sleep(SIP_Testing.waitSA);
         amplitudeDbm = Common_Helper.spectrumAnalyzer.GetMarkerLevel() + pathLoss;
         // targetLOpower is read as [low, target, high]. It must hold at least three entries,
@@ -1620,8 +1621,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       this.Chip_BB_AFE.Get_GainControl_Ctrl(out ctrl);
       try
       {
-        Common_Helper.spectrumAnalyzer.SetCenterFreq(LOfreq, SAFrequencyUnit.GHz);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetCenterFreq(LOfreq, SAFrequencyUnit.GHZ);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Thread.Sleep(SIP_Testing.waitSA);
         amplitudeDbm = Common_Helper.spectrumAnalyzer.GetMarkerLevel() + pathLoss;
         if (amplitudeDbm >= targetLOpower[0] && amplitudeDbm <= targetLOpower[2])
@@ -1688,7 +1689,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       int newCap = (int) oldRegPPM;
       try
       {
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         Thread.Sleep(SIP_Testing.waitSA);
         markerFreq = Common_Helper.spectrumAnalyzer.GetMarkerFreq();
         double measuredPPM = (markerFreq - loFreq) / loFreq * 1000000.0;
@@ -1824,8 +1825,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         // The wait is one and a half sweep times so that a full sweep completes after the
         // capacitor change before the peak is read.
         Thread.Sleep((int) (1.5 * this.waitSA_SweepTime));
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
-        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.Hz);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
+        Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
         measuredFreq = Common_Helper.spectrumAnalyzer.GetMarkerFreq();
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
       }
@@ -1845,8 +1846,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       {
         Common_Helper.spectrumAnalyzer.GetAttLevel();
         Common_Helper.spectrumAnalyzer.Preset();
-        Common_Helper.spectrumAnalyzer.SetResBW(RBW, SAFrequencyUnit.KHz);
-        Common_Helper.spectrumAnalyzer.SetVidBW(VBW, SAFrequencyUnit.KHz);
+        Common_Helper.spectrumAnalyzer.SetResBW(RBW, SAFrequencyUnit.KHZ);
+        Common_Helper.spectrumAnalyzer.SetVidBW(VBW, SAFrequencyUnit.KHZ);
       }
       catch (Exception)
       {

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using RALNOZA.TestResource;
 using System.ServiceModel;
-using RALNOZA.QSPR;
 using System.Threading;
-using RALNOZA.QSPR.Tests;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using RALNOZA.TILib.ThermoCage;
 using RALNOZA.QTMDotNetKernelInterface;
 using System.Diagnostics;
 using System.Linq;
@@ -656,7 +653,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                             if (!WiGig_Common_Helper.chipCommand.regUint32MnemonicWrite("WDelegate-0", "CAFE_RGF.S_OSC_CONTROL.OSC_TB_CTRL.osc_ctrl ", (uint)oscCtrl, false))
                                 throw new Exception("Couldn't change the capacitor value");
 
-                            WiGig_Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.AbsNone, SAPositionOffset.Ref, 0, SAFrequencyUnit.Hz);
+                            WiGig_Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.AbsNone, SAPositionOffset.Ref, 0, SAFrequencyUnit.HZ);
                             WiGig_Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
                             AnalayzerCF_Hz = WiGig_Common_Helper.spectrumAnalyzer.GetMarkerFreq();
 

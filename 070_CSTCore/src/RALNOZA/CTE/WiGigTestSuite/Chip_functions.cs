@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {

@@ -10,12 +10,10 @@ using System.Threading;
 
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.DriverInterface;
 
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
-using QC.CommonUtilities;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {
@@ -42,10 +40,10 @@ namespace RALNOZA.CTE.WiGigTestSuite
         /// <param name="tableNameIF"></param>
         /// <param name="typeSense"></param>
         /// <param name="typeSource"></param>
-        [QTMTest, QTMParameter("tableNameRF", DefaultValue = "11ad_CorrectionTable_RF", MinValue = " ", MaxValue = " ", Units = "", Description = "Correction Table Name to RF")]
-        [QTMParameter("tableNameIF", DefaultValue = "11ad_CorrectionTable_IF", MinValue = " ", MaxValue = " ", Units = "", Description = "Correction Table Name to IF")]
-        [QTMParameter("typeSource", DefaultValue = "IF", MinValue = " ", MaxValue = " ", Units = "", Description = "Correction Table Type: RF/IF/DUT(None)")]
-        [QTMParameter("typeSense", DefaultValue = "RF", MinValue = " ", MaxValue = " ", Units = "", Description = "Correction Table Type: RF/IF/DUT(None)")]
+        [QTMTest, QTMParameter(ArgumentName = "tableNameRF", DefaultValue = "11ad_CorrectionTable_RF", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "Correction Table Name to RF")]
+        [QTMParameter(ArgumentName = "tableNameIF", DefaultValue = "11ad_CorrectionTable_IF", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "Correction Table Name to IF")]
+        [QTMParameter(ArgumentName = "typeSource", DefaultValue = "IF", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "Correction Table Type: RF/IF/DUT(None)")]
+        [QTMParameter(ArgumentName = "typeSense", DefaultValue = "RF", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "Correction Table Type: RF/IF/DUT(None)")]
         public bool WigigLoadCorrectionTable_And_SourceSenseConfiguration(string tableNameRF, string tableNameIF, SenseSourceType typeSense, SenseSourceType typeSource)
         {
             // The function name is recorded and the timer started before the work, so GetTestTime
@@ -210,12 +208,12 @@ namespace RALNOZA.CTE.WiGigTestSuite
             }
         }
 
-        [QTMTest, QTMParameter(DefaultValue = "RF", MinValue = " ", MaxValue = " ", Units = "", Description = "The band of frequency in sense", ArgumentName = "typeSenseBand")]
-        [QTMParameter("measMode", DefaultValue = "CONT", MinValue = " ", MaxValue = " ", Units = "", Description = "Type of measure mode")]
-        [QTMParameter("signalPower", DefaultValue = "-70", MinValue = " ", MaxValue = " ", Units = "dBm", Description = "Output power from VSG")]
-        [QTMParameter("resBW", DefaultValue = "1", MinValue = " ", MaxValue = " ", Units = "Mhz", Description = "The resolution bandwidth")]
-        [QTMParameter("span", DefaultValue = "10", MinValue = " ", MaxValue = " ", Units = "Mhz", Description = "The span value")]
-        [QTMParameter("hwTrigger", DefaultValue = "AUTO", MinValue = " ", MaxValue = " ", Units = "", Description = "The HW trigger style")]
+        [QTMTest, QTMParameter(DefaultValue = "RF", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "The band of frequency in sense", ArgumentName = "typeSenseBand")]
+        [QTMParameter(ArgumentName = "measMode", DefaultValue = "CONT", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "Type of measure mode")]
+        [QTMParameter(ArgumentName = "signalPower", DefaultValue = "-70", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "dBm", Description = "Output power from VSG")]
+        [QTMParameter(ArgumentName = "resBW", DefaultValue = "1", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "Mhz", Description = "The resolution bandwidth")]
+        [QTMParameter(ArgumentName = "span", DefaultValue = "10", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "Mhz", Description = "The span value")]
+        [QTMParameter(ArgumentName = "hwTrigger", DefaultValue = "AUTO", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "The HW trigger style")]
         public bool WigigTester_ReadyToCW(double signalPower, SenseBandType typeSenseBand,
             double resBW, double span, RALNOZA.TILib.WiGigTester.WiGigHWTriggerStyle hwTrigger, RALNOZA.TILib.WiGigTester.MeasMode measMode)
         {
@@ -260,15 +258,15 @@ namespace RALNOZA.CTE.WiGigTestSuite
          * set VSG level with -20dBm
          */
         [QTMTest]
-        [QTMParameter("FreqMeas", DefaultValue = "7290,7560,7830,15120", MinValue = " ", MaxValue = " ", Description = "Output frequncy from VSG in Mhz", Units = "Mhz")]
-        [QTMParameter("typeSource", DefaultValue = "RF1", MinValue = " ", MaxValue = " ", Units = "", Description = "The band of frequency in source")]
-        [QTMParameter("typeSense", DefaultValue = "IF1", MinValue = " ", MaxValue = " ", Units = "", Description = "The band of frequency in sense")]
+        [QTMParameter(ArgumentName = "FreqMeas", DefaultValue = "7290,7560,7830,15120", LowerLimit = " ", UpperLimit = " ", Description = "Output frequncy from VSG in Mhz", UnitOfMeasure = "Mhz")]
+        [QTMParameter(ArgumentName = "typeSource", DefaultValue = "RF1", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "The band of frequency in source")]
+        [QTMParameter(ArgumentName = "typeSense", DefaultValue = "IF1", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "The band of frequency in sense")]
 
-        [QTMParameter("signalPower", DefaultValue = "-20", MinValue = " ", MaxValue = " ", Units = "dBm", Description = "Output power from VSG")]
-        [QTMParameter("resBW", DefaultValue = "1", MinValue = " ", MaxValue = " ", Units = "Mhz", Description = "The resolution bandwidth")]
-        [QTMParameter("span", DefaultValue = "10", MinValue = " ", MaxValue = " ", Units = "Mhz", Description = "The span value")]
-        [QTMParameter("hwTrigger", DefaultValue = "AUTO", MinValue = " ", MaxValue = " ", Units = "", Description = "The HW trigger style")]
-        [QTMParameter("measMode", DefaultValue = "CONT", MinValue = " ", MaxValue = " ", Units = "", Description = "Type of measure mode")]
+        [QTMParameter(ArgumentName = "signalPower", DefaultValue = "-20", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "dBm", Description = "Output power from VSG")]
+        [QTMParameter(ArgumentName = "resBW", DefaultValue = "1", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "Mhz", Description = "The resolution bandwidth")]
+        [QTMParameter(ArgumentName = "span", DefaultValue = "10", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "Mhz", Description = "The span value")]
+        [QTMParameter(ArgumentName = "hwTrigger", DefaultValue = "AUTO", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "The HW trigger style")]
+        [QTMParameter(ArgumentName = "measMode", DefaultValue = "CONT", LowerLimit = " ", UpperLimit = " ", UnitOfMeasure = "", Description = "Type of measure mode")]
         public bool WigigTester_CalibrationSetup(double[] FreqMeas, SenseSourceType typeSource, SenseSourceType typeSense,
             double signalPower, double resBW, double span, RALNOZA.TILib.WiGigTester.WiGigHWTriggerStyle hwTrigger, RALNOZA.TILib.WiGigTester.MeasMode measMode, out double[] loss)
         {

@@ -2,18 +2,13 @@ using System;
 using System.Linq;
 using System.Text;
 using RALNOZA.QTMDotNetKernelInterface;
-using WIGIG_CORE;
-using CSharpWrapper;
-using Calibration_Manager;
-using QMSL;
-using QMSL.WIGIG_CORE;
+using QC.QMSL;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {
     using static WiGig_Common_Helper;
     using static System.Console;
     using System.IO;
-    using RALNOZA.CTE.WiGigTestSuite.QPST;
     using static RALNOZA.CTE.WiGigTestSuite.BB_DUT_Testing_Helper;
 
     /// <summary>

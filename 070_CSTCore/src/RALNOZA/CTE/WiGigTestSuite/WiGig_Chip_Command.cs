@@ -1,18 +1,13 @@
 using System;
-using QMSL;
-using RALNOZA.CTE.QTAStationCalMgr_SDS.SCalPTESRPC;
-using RALNOZA.CTE.CTE_Common;
-using RALNOZA.CTE.Common;
-using QMSLPhone = RALNOZA.QMSLPhone.Phone;
+using QC.QMSL;
+using QMSLPhone = QC.QMSLPhone.Phone;
 using System.Text;
 using RALNOZA.QTMDotNetKernelInterface;
 using QSPR = RALNOZA.CTE.QSPR.WLAN.UI.Form_QSPR_WLAN;
 using System.Globalization;
-using TestLibrary;
 using RALNOZA.TILib.InterfaceDefinitions;
 using System.Threading;
 using QXDM = RALNOZA.CTE.WLAN.SDS.Main.Form_WLanCal;
-using RALNOZA.CTE.WLAN;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {

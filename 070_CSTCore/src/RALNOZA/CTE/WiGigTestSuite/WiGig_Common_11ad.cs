@@ -65,9 +65,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
         [QTMParameter("RxStationCalPathName", "WIGIG", " ", " ", "", "RX station cal path name")]
         [QTMTest]
         [QTMParameter(@"testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\WIGigTesterConfig.xml", " ", " ", "", "WLAN Tester Config File name including path",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog),
+            DisplayHint = DisplayHints.FILE),
         QTMParameter(@"stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WLAN_11ad\WIGIG_CalDataFile.xml", " ", " ", "", "Station Cal File name including path",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter("WigigTesterResourceID", "WIGIGTester1", " ", " ", "", "WIGIG Tester ResourceID")]
         [QTMParameter("TxStationCalPathName", "WIGIG", " ", " ", "", "TX station cal path name")]
         [QTMParameter("digitalMultiMeterResourceId", "", " ", " ", "", "DMM for measure temperature ResourceID")]
@@ -84,9 +84,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
         [QTMParameter("pathNameCalTxIf", "Talyn-M_SIP_IF_Cable_Calibration", " ", " ", "", "Tx IF cal path")]
         [QTMTest]
         [QTMParameter(@"testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\WIGigTesterConfig.xml", " ", " ", "", "WLAN Tester Config File name including path",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter(@"stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WLAN_11ad\WIGIG_CalDataFile.xml", " ", " ", "", "Station Cal File name including path",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter(@"specAnResourceId", @"SpecAn1", " ", " ", "", "Spectrum Analyzer ResourceID")]
         public bool InitializeSpectrumAnalyzer(string testerConfigFileName, string stationCalFileName, string specAnResourceId, string pathNameCalTxIf)
         {
@@ -101,9 +101,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
         [QTMParameter("pathNameCalTxIf", "PowerMeter_Cable_Calibration", " ", " ", "", "Cable cal path")]
         [QTMTest]
         [QTMParameter(@"testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\SparrowR\PLT\RfSparrowPlatfromWIGigTesterConfig.xml", " ", " ", "", "Wigig MLT Station instruments information",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter(@"stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WLAN_11ad\SparrowR\PLT\SparrowR_PLT_CalDataFile_11ad.xml", " ", " ", "", "Wigig SparrowR PLTQTAStationCalMgrQTAStationCalMgr Station calibratoin file",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter(@"powerMeterResouceId", @"PowerMeter1", " ", " ", "", "Power Meter ResourceID")]
         public bool InitializePowerMeter(string testerConfigFileName, string stationCalFileName, string powerMeterResourceId, string pathNameCalTxIf)
         {
@@ -122,7 +122,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         [QTMParameter("rfSwitchResourceId", @"RFSwitch1", " ", " ", "", "RF Switch ResourceID")]
         [QTMTest]
         [QTMParameter(@"testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\Wigig_WCNTesterConfig.xml", " ", " ", "", "Wigig SIP Station instruments information",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         public bool InitializeRFSwitch(string testerConfigFileName,  string rfSwitchResourceId)
         {
             // This needs only the tester config file and the switch ID, with no station cal file.
@@ -137,7 +137,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         [QTMParameter("powerSupplyResourceId", @"PowerSupply1", " ", " ", "", "Power supply ResourceID")]
         [QTMTest]
         [QTMParameter(@"testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WLAN_11ad\Wigig_WCNTesterConfig.xml", " ", " ", "", "Instruments information",
-            DisplayHint = DisplayHints.BrowseOpenFileDialog)]
+            DisplayHint = DisplayHints.FILE)]
         public bool InitializePowerSupply(string testerConfigFileName,  string powerSupplyResourceId)
         {
             // This needs only the tester config file and the power supply ID, with no station cal

@@ -1371,7 +1371,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                     chPwrParams.averageOn = true;
                     chPwrParams.integBW = 1760; //MHz
                     chPwrParams.span = SpanFreqMHz *1e6;
-                    spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker3, SAPositionOffset.Normal, CenterFreq, SAFrequencyUnit.GHz);
+                    spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker3, SAPositionOffset.Normal, CenterFreq, SAFrequencyUnit.GHZ);
                     spectrumAnalyzer_chPower = spectrumAnalyzer as ISpectrumAnalyzer_OneButtonMeasurement;
                     spectrumAnalyzer_chPower.ConfigureChannelPowerUpperBand1Ghz(chPwrParams);
                     spectrumAnalyzer_chPower.SetContinuousSweep();
@@ -1432,7 +1432,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                     chPwrParams.averageOn = true;
                     chPwrParams.integBW = 1760; //MHz
                     chPwrParams.span = SpanFreqMHz * 1e6;
-                    spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker3, SAPositionOffset.Normal, CenterFreq, SAFrequencyUnit.GHz);
+                    spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker3, SAPositionOffset.Normal, CenterFreq, SAFrequencyUnit.GHZ);
                     spectrumAnalyzer_chPower = spectrumAnalyzer as ISpectrumAnalyzer_OneButtonMeasurement;
                     spectrumAnalyzer_chPower.ConfigureChannelPowerUpperBand1Ghz(chPwrParams);
                     spectrumAnalyzer_chPower.SetContinuousSweep();
@@ -1444,15 +1444,15 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 }
 
                 {
-                    spectrumAnalyzer.SetCenterFreq(CenterFreq, SAFrequencyUnit.GHz);
+                    spectrumAnalyzer.SetCenterFreq(CenterFreq, SAFrequencyUnit.GHZ);
                     // The attenuator is set to auto here, after any fixed attenuation chosen for
                     // Talyn power tests.
                     spectrumAnalyzer.SetAttLevelAuto();
                     spectrumAnalyzer.SetNumberPoints(numberOfPoints);
                     spectrumAnalyzer.SetDetectorType(detectionType);
-                    spectrumAnalyzer.SetResBW(RBW, SAFrequencyUnit.KHz);
-                    spectrumAnalyzer.SetVidBW(VBW, SAFrequencyUnit.KHz);
-                    spectrumAnalyzer.SetFreqSpan(SpanFreqMHz, SAFrequencyUnit.MHz);
+                    spectrumAnalyzer.SetResBW(RBW, SAFrequencyUnit.KHZ);
+                    spectrumAnalyzer.SetVidBW(VBW, SAFrequencyUnit.KHZ);
+                    spectrumAnalyzer.SetFreqSpan(SpanFreqMHz, SAFrequencyUnit.MHZ);
                     spectrumAnalyzer.SetRefLevel(RefLevel);
 
                     string[] saType = spectrumAnalyzer.ToString().Split('.');
@@ -1577,8 +1577,8 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 Thread.Sleep((int)(1.5 * delay));
                 // Placing Marker1 at 0 Hz is expected to put it on the peak; the placement is sent
                 // twice.
-                spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker1, SAPositionOffset.Normal, 0, SAFrequencyUnit.Hz);
-                spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker1, SAPositionOffset.Normal, 0, SAFrequencyUnit.Hz);
+                spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker1, SAPositionOffset.Normal, 0, SAFrequencyUnit.HZ);
+                spectrumAnalyzer.SetMarker(SAAbsolutePosition.Marker1, SAPositionOffset.Normal, 0, SAFrequencyUnit.HZ);
                 measuredFreq = spectrumAnalyzer.GetMarkerFreq();
                 spectrumAnalyzer.WaitCommandComplete(-1);
                 return true;

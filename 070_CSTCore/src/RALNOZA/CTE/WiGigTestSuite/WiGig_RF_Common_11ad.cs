@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using RALNOZA.QTMDotNetKernelInterface;
 using System.Windows.Forms;
-using RALNOZA.CTE.WiGigTestSuite.WilocModule;
-using RALNOZA.CTE.WiGigTestSuite.helper;
-using RALNOZA.CTE.WiGigTestSuite.WIGIG_LoggingImplementation;
-using RALNOZA.CTE.PAL.Keysight;
-using RALNOZA.CTE.WiGigTestSuite.WLAN_RF;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {

@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-using RALNOZA.QMSLPhone;
-using RALNOZA.QTAStationCalMgr_SDS;
+using QC.QMSLPhone;
 using CSTCore;
+using CommonEnums = CSTCore.CommonEnums;
 using CSTCore.Logging;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+
+using QMSLPhone = QC.QMSLPhone;
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
 {
     public class SystemLevelTest
@@ -43,7 +47,7 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
 
         [QTMParameter(ArgumentName = "errorMsg", Description = "Error message")]
         [QTMParameter(ArgumentName = "configFile", Description = "Configuration file for the DUT",
-              DisplayHint = DisplayHints.Filename)]               
+              DisplayHint = DisplayHints.FILE)]               
         [QTMTest("Initialize AP and STA from a config file. Creates handles for AP and STA based on config file.")]
         public bool InitializeAPSTA(String configFile, out string errorMsg)
         {
@@ -65,7 +69,7 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
 
         [QTMParameter("configFile",
     "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\WLAN11adDUTConfig.xml"," "," ","","Configuration file for the DUT",
-      DisplayHint = DisplayHints.Filename)]
+      DisplayHint = DisplayHints.FILE)]
         [QTMParameter("errorMsg", "Error message")]
         [QTMTest("Initialize AP and STA from a config file. Creates handles for AP and STA based on config file.")]
         [QTMParameter("resourceId", "10.63.62.149:12348", " ", " ", "", "IP Address:port for user TransportDLL")]
@@ -203,7 +207,7 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
         [QTMTest("Load FW Globals file to connected device")]
         [QTMParameter("errorMsg", "Error message")]        
         [QTMParameter("fwGlobalsFile"," "," "," ", "","Configuration file for the DUT",
-          DisplayHint = DisplayHints.Filename)]      
+          DisplayHint = DisplayHints.FILE)]      
 
         public bool LoadFWGlobalsFile(string fwGlobalsFile, out string errorMsg)
         {

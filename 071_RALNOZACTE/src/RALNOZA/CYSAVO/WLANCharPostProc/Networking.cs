@@ -10,6 +10,8 @@ using System.Net.Sockets;
 using System.IO.Ports;
 using System.Threading;
 
+using RALNOZA.CTE.WLANCharPostProc;
+
 namespace RALNOZA.CYSAVO.WLANCharPostProc
 {
     class Networking

@@ -4,6 +4,8 @@ using System.IO;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 
+using RALNOZA.CTE.WLANCharPostProc;
+
 namespace RALNOZA.CYSAVO.WLANCharPostProc
 {
     class PostProcUtilities

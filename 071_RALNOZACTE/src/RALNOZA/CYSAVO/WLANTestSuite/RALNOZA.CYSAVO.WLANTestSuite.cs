@@ -1,10 +1,12 @@
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
 using RALNOZA.TILib;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.QTMDotNetKernelInterface;
 using System;
 using System.IO;
+
+using RALNOZA.CTE.WLANTestSuite;
 
 namespace RALNOZA.CYSAVO.WLANTestSuite
 {

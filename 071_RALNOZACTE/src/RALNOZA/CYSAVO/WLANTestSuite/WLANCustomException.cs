@@ -2,6 +2,8 @@ using System;
 using RALNOZA.TILib.InterfaceDefinitions;
 using System.Runtime.Serialization;
 
+using RALNOZA.CTE.WLANTestSuite;
+
 namespace RALNOZA.CYSAVO.WLANTestSuite
 {
     [Serializable]

@@ -1,5 +1,5 @@
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
 using System;
 using System.Threading;
@@ -8,9 +8,11 @@ using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.CYSAVO.WlanDutControl;
 using System.IO;
-using WLAN_Gen6_ChannelBondingState = RALNOZA.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState;
-using WLAN_CHAIN_MASK = RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK;
-using WLAN_Action = RALNOZA.QMSLPhone.Phone.WLAN_Action;
+using WLAN_Gen6_ChannelBondingState = QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState;
+using WLAN_CHAIN_MASK = QC.QMSLPhone.Phone.WLAN_CHAIN_MASK;
+using WLAN_Action = QC.QMSLPhone.Phone.WLAN_Action;
+
+using RALNOZA.CTE.WLANTestSuite;
 
 namespace RALNOZA.CYSAVO.WLANTestSuite
 {
@@ -156,7 +158,7 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
 
         #region QTMTest methods
         [QTMTest]
-        [QTMParameter("testerConfigFileName", "", " ", " ", "", "Tester config file name with the blocker instrument part of it", DisplayHint = (DisplayHints.Combobox))]
+        [QTMParameter("testerConfigFileName", "", " ", " ", "", "Tester config file name with the blocker instrument part of it", DisplayHint = (DisplayHints.ENUM_LIST))]
         [QTMParameter("blockerResourceID", "", " ", " ", "", "Blocker VSG Resource ID name")]
         [QTMParameter("blockerStationCalPathName", "", " ", " ", "", "Station cal path name for blocker VSG")]
         public bool InitializeBlocker(string testerConfigFileName, string blockerResourceID, string blockerStationCalPathName)
@@ -252,7 +254,7 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
 
         [QTMParameter(ArgumentName = "blkWaveFileName", DefaultValue = "", NumberOfElements = 1, UnitOfMeasure = "fileName",
             Description = "File name of the blocker's waveform to be loaded into the ARB playback memory",
-             DisplayHint = DisplayHints.Combobox, LowerLimit = "", UpperLimit = "")]
+             DisplayHint = DisplayHints.ENUM_LIST, LowerLimit = "", UpperLimit = "")]
         [QTMParameter(ArgumentName = "rssi", Description = "RSSI at Blocker Per Power;", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanBlockerTest")]
         [QTMParameter(ArgumentName = "blockerRejection", Description = "Blocker Rejection;", LowerLimit = "0", UpperLimit = "100", TestList = "WlanBlockerTest")]
         [QTMParameter(ArgumentName = "rawPerValues", Description = "Raw Per values measured;", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanBlockerTest")]
@@ -262,7 +264,7 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
         [QTMParameter(ArgumentName = "rxMacAddress", DefaultValue = "010000C0FFEE", Description = "RX MAC Filter Address", ParentName = "rxFilterMode")]
         [QTMParameter("channel2", "0", " ", " ", "", "Center freqMHz for non-contiguous 80+80Mhz only")]
         [QTMParameter("antenna", "0", " ", " ", "", "antenna selection")]
-        [QTMParameter("vsgOnePort", "False", " ", " ", "", "DUT Combiner/Splitter to one instrument port", DisplayHint = DisplayHints.Boolean)]
+        [QTMParameter("vsgOnePort", "False", " ", " ", "", "DUT Combiner/Splitter to one instrument port", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter(ArgumentName = "PER", Description = "PER at Blocker VSG Power where limit was hit; must define Upper Limit", LowerLimit = "0", UpperLimit = "10", TestList = "WlanBlockerTest")]
         [QTMParameter(ArgumentName = "blockerPerPower", Description = "Blocker VSG Power at which reported PER is measured", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanBlockerTest")]
         [QTMParameter("STBC", "False", " ", " ", "", "VSG Tx STBC mode packets")]
@@ -439,14 +441,14 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
 
         [QTMParameter(ArgumentName = "blkWaveFileName", DefaultValue = "", NumberOfElements = 1, UnitOfMeasure = "fileName",
 Description = "File name of the blocker's waveform to be loaded into the ARB playback memory",
- DisplayHint = DisplayHints.Combobox, LowerLimit = "", UpperLimit = "")]
+ DisplayHint = DisplayHints.ENUM_LIST, LowerLimit = "", UpperLimit = "")]
         [QTMParameter("antenna", "0", " ", " ", "", "antenna selection")]
         [QTMParameter(ArgumentName = "PER", Description = "PER at Blocker VSG Power where limit was hit; must define Upper Limit", LowerLimit = "0", UpperLimit = "10", TestList = "WlanBlockerTest")]
         [QTMParameter(ArgumentName = "blockerPerPower", Description = "Blocker VSG Power at which reported PER is measured", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanBlockerTest")]
         [QTMParameter(ArgumentName = "rssi", Description = "RSSI at Blocker Per Power;", LowerLimit = "-100", UpperLimit = "0", TestList = "WlanBlockerTest")]
         [QTMParameter("blockerStartPower", "-90", " ", " ", "dBm", "Blocker VSG start Power for Per search with Blocker", ParentName = "Blocker_VSG")]
         [QTMParameter("blockerStopPower", "-10", " ", " ", "dBm", "Blocker VSG stop Power for Per search with Blocker", ParentName = "Blocker_VSG")]
-        [QTMParameter("vsgOnePort", "False", " ", " ", "", "DUT Combiner/Splitter to one instrument port", DisplayHint = DisplayHints.Boolean)]
+        [QTMParameter("vsgOnePort", "False", " ", " ", "", "DUT Combiner/Splitter to one instrument port", DisplayHint = DisplayHints.CHECK)]
         [QTMParameter("blockerRate", "RATE_11N_HT20_MCS7", " ", " ", "WLAN_RATE", "Blocker VSG WLAN Rate Enums", ParentName = "Blocker_VSG")]
         [QTMParameter("coarseStepSize", "2.0", " ", " ", "dB", "step size for PER coarse search loop with Blocker", ParentName = "Blocker_VSG")]
         [QTMParameter("fineStepSize", "0.5", " ", " ", "dB", "step size for PER fine search loop with Blocker", ParentName = "Blocker_VSG")]
@@ -536,7 +538,7 @@ Description = "File name of the blocker's waveform to be loaded into the ARB pla
         [QTMParameter("rate", "RATE_11N_HT20_MCS7", " ", " ", "WLAN_RATE", "WLAN Rate Enums")]
         [QTMParameter(ArgumentName = "blkWaveFileName", DefaultValue = "", NumberOfElements = 1, UnitOfMeasure = "fileName",
 Description = "File name of the blocker's waveform to be loaded into the ARB playback memory",
- DisplayHint = DisplayHints.Combobox, LowerLimit = "", UpperLimit = "")]
+ DisplayHint = DisplayHints.ENUM_LIST, LowerLimit = "", UpperLimit = "")]
         public bool WlanBlockerSendRxPacketsTest(double Power, int numPackets, uint channel, WLAN_RATE rate, string blkWaveFileName, out string blkWaveNamesArb)
         {
             errorMessage = "";

@@ -1,3 +1,5 @@
+using RALNOZA.CTE.WLANTestSuite;
+
 namespace RALNOZA.CYSAVO.WLANTestSuite
 {
     using System;
@@ -5,14 +7,12 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
     using System.Diagnostics;
     using System.IO;
     using System.Xml.Schema;
-    using RALNOZA.QMSLPhone;
+    using QC.QMSLPhone;
     using RALNOZA.QTMDotNetKernelInterface;
     using RALNOZA.TestResource;
     using RALNOZA.TILib.LibraryManager;
     using RALNOZA.TILib.WCNTester;
-    using RALNOZA.TILib.WCNTester.TesterFactory;
 
-    using RALNOZA.CYSAVO.QTAStationCalMgr_SDS;
     using RALNOZA.CYSAVO.RFSwitchStationAutoConfig;
 
  public partial class WLANTestSuite
@@ -148,7 +148,7 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
        /// mode is rejected with a logged error instead of receiving the command.
        /// </summary>
        [QTMTest("Set the SCPI communication format: false = GPIB & debugging, true (default) = USB/TCP-IP")]
-       [QTMParameter("communicationType", "1", " ", " ", "boolean", "The SCPI communication format: false = GPIB & debugging, true (default) = USB/TCP-IP", DisplayHint = DisplayHints.DropList)]
+       [QTMParameter("communicationType", "1", " ", " ", "boolean", "The SCPI communication format: false = GPIB & debugging, true (default) = USB/TCP-IP", DisplayHint = DisplayHints.ENUM_LIST)]
        public bool ScpiSetCommunicationType(bool communicationType = true)
        {
            ErrorMessage = " ";
@@ -191,8 +191,8 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
        /// describes.
        /// </summary>
        [QTMTest("Set the SCPI command/query keyword length format: false (default) = SCPI short form, true = SCPI long form")]
-       [QTMParameter("formType", "0", " ", " ", "boolean", "The SCPI command/query keyword length format: false (default) = SCPI short form, true = SCPI long form", DisplayHint = DisplayHints.DropList)]
-       [QTMParameter("removeLeadingRootColon", "0", " ", " ", "boolean", "Remove the leading root colon (in the header) from the SCPI long form: false (default) = do NOT remove the long form leading root colon, true = remove the long form leading root colon", DisplayHint = DisplayHints.DropList)]
+       [QTMParameter("formType", "0", " ", " ", "boolean", "The SCPI command/query keyword length format: false (default) = SCPI short form, true = SCPI long form", DisplayHint = DisplayHints.ENUM_LIST)]
+       [QTMParameter("removeLeadingRootColon", "0", " ", " ", "boolean", "Remove the leading root colon (in the header) from the SCPI long form: false (default) = do NOT remove the long form leading root colon, true = remove the long form leading root colon", DisplayHint = DisplayHints.ENUM_LIST)]
        public bool ScpiSetFormType(bool formType = false, bool removeLeadingRootColon = false)
        {
            ErrorMessage = " ";
@@ -277,7 +277,7 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
        /// tables, because the routing can change which paths the tables apply to.
        /// </summary>
        [QTMTest("Route the DUT<-->Terminals from the config.xml data, and preset the system")]
-       [QTMParameter("systemPreset", "0", " ", " ", "boolean", "Preset the instrument, after routing the terminals", DisplayHint = DisplayHints.DropList)]
+       [QTMParameter("systemPreset", "0", " ", " ", "boolean", "Preset the instrument, after routing the terminals", DisplayHint = DisplayHints.ENUM_LIST)]
        [QTMParameter("timeoutMsec", "600000", " ", " ", "mSec", "The maximum number of milliSeconds to wait for the ROUTe command to complete")]
        public bool ConfigureTerminalXml(bool systemPreset = false, int timeoutMsec = 600000)
        {
@@ -437,7 +437,7 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
                     out float[] qTrace3,
                     out float[] iTrace4,
                     out float[] qTrace4,
-                    RALNOZA.QMSLPhone.Phone.WLAN_CHAIN_MASK txChainMask)
+                    QC.QMSLPhone.Phone.WLAN_CHAIN_MASK txChainMask)
        {
            // All four outputs share one empty array until the traces are read, which satisfies the
            // out-parameter rules if an early return is taken.
@@ -549,8 +549,8 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
        /// </summary>
        [QTMTest("Read the calibration path loss file and send the path loss table(s) to the instrument, for a DUT index")]
        [QTMParameter("dutIndex", "0", " ", " ", "DutIndexToTest", "The DUT index for a single (0) or mutltiple (1+) DUT test environment")]
-       [QTMParameter("testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WCNTesterConfig.xml", " ", " ", "filePathName", "WLAN Tester Config File name including path", DisplayHint = DisplayHints.SaveFile)]
-       [QTMParameter("stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml", " ", " ", "filePathName", "Station Cal File name including path", DisplayHint = DisplayHints.SaveFile)]
+       [QTMParameter("testerConfigFileName", @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WCNTesterConfig.xml", " ", " ", "filePathName", "WLAN Tester Config File name including path", DisplayHint = DisplayHints.FILE)]
+       [QTMParameter("stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml", " ", " ", "filePathName", "Station Cal File name including path", DisplayHint = DisplayHints.FILE)]
        [QTMParameter("WlanTesterResourceID", "WLANTester", " ", " ", "ResourceIDList", "WLAN configuration file <ResourceIDList>")]
        [QTMParameter("RxStationCalPathName", "WCD", " ", " ", "PathName", "RX station cal file: <PathName>; Comma separated PathNames for multiple chains")]
        [QTMParameter("TxStationCalPathName", "WCD", " ", " ", "PathName", "TX station cal file: <PathName>; Comma separated PathNames for multiple chains")]
@@ -788,8 +788,8 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
        /// </summary>
        [QTMTest("Initialize WLAN Blocker")]
        [QTMParameter("blockerDutIndex", "2", " ", " ", "DutIndex", "The DUT index for the blocker generator")]
-       [QTMParameter("blockerCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml", " ", " ", "filePathName", "Blocker Cal File name including path", DisplayHint = DisplayHints.SaveFile)]
-       [QTMParameter("rxBlockerCalPathName", "", " ", " ", "filePathName", "RX blocker cal path name", DisplayHint = DisplayHints.SaveFile)]
+       [QTMParameter("blockerCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml", " ", " ", "filePathName", "Blocker Cal File name including path", DisplayHint = DisplayHints.FILE)]
+       [QTMParameter("rxBlockerCalPathName", "", " ", " ", "filePathName", "RX blocker cal path name", DisplayHint = DisplayHints.FILE)]
        public bool InitializeWlanBlocker(int blockerDutIndex, string blockerCalFileName, string rxBlockerCalPathName)
        {
           

@@ -3,11 +3,13 @@
  * ----------------------------------------------------------------------*/
 
 using System;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 
 /*-------------------------------------------------------------------------
  * Class Definitions
  * ----------------------------------------------------------------------*/
+
+using RALNOZA.CTE.WlanDutControl;
 
 namespace RALNOZA.CYSAVO.WlanDutControl
 {

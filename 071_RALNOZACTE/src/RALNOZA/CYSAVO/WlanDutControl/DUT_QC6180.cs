@@ -1,7 +1,8 @@
 using System;
 using System.Text;
-using RALNOZA.TestSuite.Interface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
+using RALNOZA.CTE.WlanDutControl;
+
 namespace RALNOZA.CYSAVO.WlanDutControl
 {
     public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields

@@ -2,11 +2,13 @@ using RALNOZA.TestResource;
 using System;
 using System.Threading;
 using System.Text;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.CYSAVO.WLANTestSuite;
 using System.IO;
 using System.Diagnostics;
 using RALNOZA.TILib.InterfaceDefinitions;
+
+using RALNOZA.CTE.WlanDutControl;
 
 namespace RALNOZA.CYSAVO.WlanDutControl
 {

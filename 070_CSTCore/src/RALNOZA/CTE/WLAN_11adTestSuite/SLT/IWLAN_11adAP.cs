@@ -1,3 +1,6 @@
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT
 {
     public interface IWLAN_11adAP : IWLAN_11adDevice

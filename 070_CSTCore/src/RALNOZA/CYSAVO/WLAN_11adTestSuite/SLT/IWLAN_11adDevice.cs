@@ -3,6 +3,9 @@ using CSTCore.CommonStructures;
 using CSTCore.TestBedConfig;
 using System.Collections.Generic;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT
 {
     /// <summary>

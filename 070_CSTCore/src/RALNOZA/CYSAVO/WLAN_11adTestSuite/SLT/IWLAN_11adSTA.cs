@@ -1,5 +1,8 @@
 using CSTCore.CommonStructures;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT
 {
     /// <summary>

@@ -1,5 +1,9 @@
 using System;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {
     /// <summary>

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
-using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Configuration;
-using CSTCore.Wifi;
 using CSTCore.CommonStructures;
 using CSTCore.CommonEnums;
-using RALNOZA.TI.DataConvert;
 using System.Resources;
 using CSTCore.Utils;
 using CSTCore.Logging;
@@ -16,6 +13,10 @@ using System.IO;
 using CSTCore.TestBedConfig;
 using System.Threading;
 using System.Text.RegularExpressions;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {

@@ -1,15 +1,16 @@
 using System;
 using System.Linq;
 using System.Text;
-using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Configuration;
-using CSTCore.Wifi;
 using CSTCore.CommonStructures;
 using CSTCore.CommonEnums;
-using RALNOZA.TI.DataConvert;
 using System.Threading;
 using CSTCore.Utils;
 using CSTCore.Logging;
 using System.Text.RegularExpressions;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {

@@ -2,17 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Configuration;
-using CSTCore.Wifi;
 using CSTCore.CommonStructures;
 using CSTCore.CommonEnums;
-using RALNOZA.TI.DataConvert;
 using CSTCore.Utils;
 using CSTCore.Logging;
 using CSTCore.Connections;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Diagnostics;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {

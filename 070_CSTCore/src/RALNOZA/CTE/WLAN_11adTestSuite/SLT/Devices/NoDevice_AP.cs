@@ -8,8 +8,11 @@ using CSTCore.CommonEnums;
 using CSTCore.CommonStructures;
 using CSTCore.TestBedConfig;
 
-using RALNOZA.CTE.QTAStationCalMgr_SDS.Interfaces;
 
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {

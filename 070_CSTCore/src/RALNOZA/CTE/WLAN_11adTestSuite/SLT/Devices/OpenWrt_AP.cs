@@ -7,7 +7,10 @@ using CSTCore.Logging;
 using CSTCore.TestBedConfig;
 using CSTCore.Utils;
 
-using RALNOZA.CTE.QTAStationCalMgr_SDS.Interfaces;
+
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {

@@ -8,6 +8,10 @@ using CSTCore.TestBedConfig;
 using CSTCore.Utils;
 using WlanApi;
 
+using RALNOZA.CYSAVO.WLAN_11adTestSuite;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
+using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices;
+
 namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
 {
     public class Winx86_Device : Device_Common, IDutOptionalConfig

@@ -7,18 +7,16 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CSTCore.TestBedConfig;
 
-using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.TestPlan;
-using CSTCore.TestResults;
-using CSTCore.MeasurementResults;
-using CSTCore.MessageLogger;
 using CSTCore.CommonEnums;
 using RALNOZA.CYSAVO.QSPRWCNUtility;
-using RALNOZA.CYSAVO.QMSLPhone;
 using CSTCore.CommonStructures;
 using CSTCore.Logging;
-using CSTCore.Configuration;
 using CSTCore.Utils;
 using System.Text.RegularExpressions;
+
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 {

@@ -8,6 +8,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices;
+
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 {
     /// <summary>

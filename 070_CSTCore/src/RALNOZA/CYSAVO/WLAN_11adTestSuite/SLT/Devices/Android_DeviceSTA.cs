@@ -4,6 +4,10 @@ using CSTCore.Utils;
 using System;
 using System.Linq;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices;
+
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 {
     /// <summary>

@@ -7,13 +7,12 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 
-using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.TestPlan;
-using CSTCore.TestResults;
-using CSTCore.MeasurementResults;
-using CSTCore.MessageLogger;
 using CSTCore.CommonEnums;
 using RALNOZA.CYSAVO.QSPRWCNUtility;
-using RALNOZA.CYSAVO.QMSLPhone;
+
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices;
 
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 {

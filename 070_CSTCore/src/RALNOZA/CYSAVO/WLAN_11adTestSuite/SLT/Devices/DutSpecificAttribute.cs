@@ -1,5 +1,9 @@
 using System;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices;
+
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 {
     /// <summary>

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 
+using RALNOZA.CTE.WLAN_11adTestSuite;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT;
+using RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices;
+
 namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 {
     /// <summary>

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using QC.QMSLPhone;
+using RALNOZA.QTMDotNetKernel;
+using Xunit;
+
+// The suite keeps its DUT, logger and configuration in statics, and the phone stand-in is one instance.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RALNOZA.NFCTestSuite.Tests
+{
+    /// <summary>
+    /// The NFC test suite as the test manager runs it: the .NET kernel loads the suite DLL and runs its
+    /// DUT control steps against the phone stand-in (DIAG connection).
+    /// </summary>
+    public class NfcSuiteTests
+    {
+        private const string Control = "QC.CYSAVO.NFCTestSuite.QSPR_DUTControl.";
+        private static readonly string SuiteDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "065_RALNOZA.dll");
+
+        private readonly DotNetKernel kernel = new DotNetKernel();
+
+        public NfcSuiteTests()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(SuiteDll, ref list, false, ref hide));
+            Assert.Contains(Control + "NFCDUT_Connect", list.Split(','));
+        }
+
+        private static void Set(object[,] info, string name, string value)
+        {
+            for (int i = 0; i < info.GetLength(1); i++)
+                if ((string)info[0, i] == name) info[3, i] = value;
+        }
+
+        private static string Get(object[,] results, string name)
+        {
+            for (int i = 0; i < results.GetLength(1); i++)
+                if ((string)results[0, i] == name) return Convert.ToString(results[3, i]);
+            throw new KeyNotFoundException(name);
+        }
+
+        private int Run(string test, out object[,] results, params string[] values)
+        {
+            return RunQualified(Control + test, out results, values);
+        }
+
+        private int RunQualified(string test, out object[,] results, params string[] values)
+        {
+            object info = null;
+            Assert.True(kernel.GetAllParamInfo(test, ref info));
+            for (int i = 0; i < values.Length; i += 2) Set((object[,])info, values[i], values[i + 1]);
+            object output = null;
+            int result = kernel.RunTest(test, ref info, ref output);
+            results = (object[,])output;
+            return result;
+        }
+
+        /// <summary>Writes a DUT config naming this suite's DLL, parses it, instantiates the DUT and connects.</summary>
+        private object[,] ConnectPhone(string connectionType = "DIAG")
+        {
+            string config = Path.Combine(Path.GetTempPath(), "nfc" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(config, "<root><NFCConfiguration><DUT><DUTInterfaceDLL>" + SuiteDll + "</DUTInterfaceDLL>"
+                + "<DUTFullClassName>NFCDUT_MTP</DUTFullClassName><OptionalConfigInfoList>"
+                + "<InfoItem Name=\"ConnectionType\" Value=\"" + connectionType + "\"/><InfoItem Name=\"PhoneComport\" Value=\"COM1\"/>"
+                + "<InfoItem Name=\"NFCChipType\" Value=\"AUTO\"/></OptionalConfigInfoList></DUT></NFCConfiguration></root>");
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_SetConfigFile", out results, "NFCDUTConfigFilename", config));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_Instantiate", out results));
+            Assert.Equal("RALNOZA.CTE.NFCTestSuite.NFCDUT_MTP", Get(results, "DUTInterface"));
+            Assert.Equal(DotNetKernel.iPassed, Run("DUT_InitFramework", out results));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_Connect", out results));
+            return results;
+        }
+
+        [Fact]
+        public void ConnectsThePhoneAndReadsItsVersion()
+        {
+            Phone.PhoneInstance.SoftwareVersion = "NFC-SW-7";
+            Assert.Contains("SW Version : NFC-SW-7", Get(ConnectPhone(), "SWVersion"));
+        }
+
+        [Fact]
+        public void UnsupportedConnectionTypeFailsInstantiation()
+        {
+            Assert.Throws<Xunit.Sdk.EqualException>(() => ConnectPhone("USB"));
+        }
+
+        [Theory]
+        [InlineData(27120u, DotNetKernel.iPassed)]
+        [InlineData(30000u, DotNetKernel.iFailed)]
+        public void SelfTestChecksTheOscillatorAgainstItsLimits(uint oscillator, int expected)
+        {
+            ConnectPhone();
+            Phone.PhoneInstance.NfcRfOscillator = oscillator;
+            object[,] results;
+            Assert.Equal(expected, Run("NFCDUT_SelfTest", out results, "CheckSWP1", "1", "CheckSWP2", "0",
+                "iRfOscLL", "27000", "iRfOscUL", "28000"));
+        }
+    
+        [Fact]
+        public void EditsAParameterOfTheNciConfigFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "nci" + Guid.NewGuid().ToString("N") + ".conf");
+            File.WriteAllText(file, "NFC_DEBUG_ENABLED=0\nHOST_LISTEN_ENABLE=1\n");
+            object[,] results;
+
+            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CYSAVO.NFCTestSuite.GeneralTests.EditFile", out results,
+                "FullFilePath", file, "Parameter", "NFC_DEBUG_ENABLED", "Value", "1"));
+            Assert.Equal("NFC_DEBUG_ENABLED=1\nHOST_LISTEN_ENABLE=1\n", File.ReadAllText(file));
+        }
+    }
+}
