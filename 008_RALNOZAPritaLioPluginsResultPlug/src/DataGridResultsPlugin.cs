@@ -620,7 +620,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                 formatArgs.DataSource = reportDataTable;
                 if (this.GridPluginSettings.CurrentDataFormat == FormatTypes.LongView) //LongView
                 {
-                    reportDataTable = FormatFunctions.GetDataInLongView(ref formatArgs, out errorMessage, out userCancelled);
+                    reportDataTable = FormatFunctions.GetDataInLongView(ref formatArgs, out errorMessage, ref userCancelled);
                 }
                 else if (this.GridPluginSettings.CurrentDataFormat == FormatTypes.LongWideView)
                 {

@@ -264,18 +264,19 @@ namespace GlobalVariableViewWPF
 		{
 			try
 			{
-				// Other access levels leave the enabled state as it is, and the Update button is
+				// The Update button is
 				// never disabled here.
 				switch (e.UserAccessLevel)
 				{
-					case AccessLevel.ReadOnly:
+					case AccessLevel.Operator:
 						// disable editing
 						this.btnAdd.IsEnabled = false;
 						this.btnRemove.IsEnabled = false;
 						this.gvGrid.IsEnabled = false;
 						break;
 
-					case AccessLevel.Standard:
+					case AccessLevel.Technician:
+					case AccessLevel.Engineer:
 						// enable editing
 						this.btnAdd.IsEnabled = true;
 						this.btnRemove.IsEnabled = true;
@@ -360,7 +361,7 @@ namespace GlobalVariableViewWPF
 			// Update only raises UserPluginMessage; a subscriber receives this category, key and
 			// message and does the refresh.
 			TTDPluginEventArgs fakeConfigEventArgs = new TTDPluginEventArgs();
-			fakeConfigEventArgs.MessageCategory = CallbackCategory.DataViewerCallback;
+			fakeConfigEventArgs.MessageCategory = CallbackCategory.SPECIAL_MESSAGE;
 			fakeConfigEventArgs.Key = "Update Global Variables with Tester Config";
 			fakeConfigEventArgs.Message = "Update Global Variables";
 			OnUserPluginHandler(this, fakeConfigEventArgs);

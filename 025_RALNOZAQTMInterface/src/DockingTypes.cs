@@ -186,6 +186,11 @@ namespace RALNOZA.QTMInterface
         /// </summary>
         public string RegEx = "";
 
+        /// <summary>
+        /// Comma-separated choices offered for the value.
+        /// </summary>
+        public string DropdownOptions = "";
+
 
         /// <summary>
         /// Explicitly false. Only meaningful when the value is linked.

@@ -20,6 +20,18 @@ namespace SELSATRO.Framework
         ThirtyTwoBitBenum = RightAlignedHex,
         Decimal = DecimalInteger, Dec = DecimalInteger, Numeric = DecimalInteger, Frequency = DecimalInteger,
         FmFreqInkHz = DecimalInteger, DecimalToHexCalculator = DecimalInteger,
-        Text = NullPaddedString, ASCII = NullPaddedString, UTF8 = NullPaddedString
+        Text = NullPaddedString, ASCII = NullPaddedString, UTF8 = NullPaddedString,
+        // The names the BT packet info classes use for these modes
+        All = RightAlignedHex, Automatic = RightAlignedHex, BINARY = RightAlignedHex, BasicRadix16 = RightAlignedHex,
+        Blob = RightAlignedHex, Byte = RightAlignedHex, ByteArray = RightAlignedHex, ByteSequence = RightAlignedHex,
+        Complete = RightAlignedHex, DontCare = RightAlignedHex, DropDown = RightAlignedHex, Dropdown = RightAlignedHex,
+        ETypeRB = RightAlignedHex, EditHex = RightAlignedHex, HEX = RightAlignedHex, InputField = RightAlignedHex,
+        Invalid = RightAlignedHex, List = RightAlignedHex, LogDefault = RightAlignedHex, MODE_DEFAULT = RightAlignedHex,
+        MultiLineHex = RightAlignedHex, NONE = RightAlignedHex, NormalTextBox = RightAlignedHex, Select = RightAlignedHex,
+        Separate = RightAlignedHex, Size_weighted = RightAlignedHex, Spaced = RightAlignedHex,
+        StrictMultibyteEditField = RightAlignedHex, Tested = RightAlignedHex, normal = RightAlignedHex,
+        Integer = DecimalInteger, UINT = DecimalInteger, UnsignedValue = DecimalInteger, DecOrHex = DecimalInteger,
+        Signed = DecimalSignedInteger, Signed_Integer = DecimalSignedInteger,
+        String = NullPaddedString, UTF = NullPaddedString
     }
 }

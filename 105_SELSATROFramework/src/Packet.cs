@@ -18,7 +18,8 @@ namespace SELSATRO.Framework
         Event,
         AsynchronousEvent = Event, AsyncEvent = Event, SyncEvent = Event,
         CyneniaCommandMessage, CyneniaResponseMessage, CyneniaEventMessage, CyneniaConfirmMessage,
-        CyneniaExceptionMessage, CyneniaIndicationMessage, CyneniaIntegerPointerMessage
+        CyneniaExceptionMessage, CyneniaIndicationMessage, CyneniaIntegerPointerMessage,
+        HCI = Command, ReceivedEvent = Event
     }
 
     /// <summary>

@@ -76,6 +76,13 @@ namespace SELSATRO.Framework
         }
 
         /// <summary>
+        /// The named form the BT packet info classes use; isDataField marks a field sent little endian.
+        /// </summary>
+        public PacketFieldInfo(string fieldName, int valueBitLength, string value, string description = "", string valueName = "",
+                string minimum = "", string maximum = "", bool isSettable = true, bool isDataField = false)
+            : this(fieldName, description, valueBitLength, value, valueName, minimum, maximum, isSettable, isDataField) { }
+
+        /// <summary>
         /// Returns a copy of this packet field
         /// </summary>
         public PacketFieldInfo DeepCopy() {

@@ -1,7 +1,6 @@
 using System; 
 using System.Windows.Forms;
 using SELSATRO.Framework; 
-using SELSATRO.CYNENIA.BT.Data;
 namespace SELSATRO.CYNENIA.BT.Packets
 {
     public partial class CommandCompleteForLeEnhancedReadTransmitPowerLevel : PacketBase

@@ -1,8 +1,4 @@
 using SELSATRO.Framework;
-using SELSATRO.CYNENIA.Common;
-using SELSATRO.CYNENIA.Misc;
-using SELSATRO.CYNENIA.Converters;
-using SELSATRO.CYNENIA.HelperClasses;
 
 namespace SELSATRO.CYNENIA.BT.Packets {
     /// <summary>

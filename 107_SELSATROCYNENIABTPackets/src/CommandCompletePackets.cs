@@ -42,7 +42,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 8,
                 FormatValue(packetAsLeRequestPeerScaComplete.UserFields.SubeventCode, 8, false),
                 "", "", "",
-                showHexValue: false, isNotEditable: false, isIntersectionOfERDLengthRanges: false));
+                settable: false, littleEndianTransport: false));
             // The third text argument holds the decoded name of the error code for the current
             // Status value.
             fieldInfoList.Add(new PacketFieldInfo("Status",
@@ -55,7 +55,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "Connection Handle is the handle of the ACL connection.",
                 16,
                 FormatValue(packetAsLeRequestPeerScaComplete.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
             // SCA is displayed together with its decoded clock-accuracy name; the description adds
             // the full value table after a blank line.
             fieldInfoList.Add(new PacketFieldInfo("SCA",
@@ -80,7 +80,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
             int fieldIndex = -1;
 
             // Position 0 is SubeventCode; editing it is refused with an exception, even though its
-            // field info is built with isNotEditable: false.
+            // field info is built with littleEndianTransport: false.
             if (index == ++fieldIndex)
                 throw new Exception("Tried to set non-settable field SubeventCode");
             else if (index == ++fieldIndex)
@@ -128,7 +128,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsLeSetupIsoDataPath.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Data_Path_Direction",
                 DirectionInfo.DirectionToDescription(),
                 8,
@@ -144,13 +144,13 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 40,
                 FormatValue(packetAsLeSetupIsoDataPath.UserFields.CodecId, 40, false),
-                "", "", "", showHexValue: true, isNotEditable: true));
+                "", "", "", settable: true, littleEndianTransport: true));
             // Controller_Delay is a 24-bit value limited to the range 000000 to 3D0900 in hex.
             fieldInfoList.Add(new PacketFieldInfo("Controller_Delay",
                 "",
                 24,
                 FormatValue(packetAsLeSetupIsoDataPath.UserFields.ControllerDelay, 24, false),
-                "", "000000", "3D0900", showHexValue: true, isNotEditable: true));
+                "", "000000", "3D0900", settable: true, littleEndianTransport: true));
             // Codec_CFG_Length is shown as a plain value; editing it only changes the number, not
             // how many Codec_CFG bytes exist.
             fieldInfoList.Add(new PacketFieldInfo("Codec_CFG_Length",
@@ -164,7 +164,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 packetAsLeSetupIsoDataPath.UserFields.CodecCfgList.Count * 8,
                 FormatValue(packetAsLeSetupIsoDataPath.UserFields.CodecCfgList, packetAsLeSetupIsoDataPath.UserFields.CodecCfgList.Count * 8, false),
-                "", "", "", showHexValue: true, isNotEditable: true));
+                "", "", "", settable: true, littleEndianTransport: true));
         }
 
         public override void UpdatePacketFromFieldInfo(int index, string value)
@@ -250,7 +250,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 16,
                 FormatValue(packetAsCommandCompleteForLeSetupIsoDataPath.UserFields.CommandOpcode, 16, false),
                 CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packetAsCommandCompleteForLeSetupIsoDataPath.UserFields.CommandOpcode)),
-                showHexValue: false, isNotEditable: true));
+                settable: false, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Status",
                 ErrorCodeInfo.ErrorCodeToDescription(),
                 8,
@@ -260,7 +260,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsCommandCompleteForLeSetupIsoDataPath.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
         }
 
         public override void UpdatePacketFromFieldInfo(int index, string value)
@@ -312,7 +312,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsLeRemoveIsoDataPath.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
             // The direction decoder is nested inside LeRemoveIsoDataPath's field wrapper rather
             // than being the shared DirectionInfo used for Setup.
             fieldInfoList.Add(new PacketFieldInfo("Data_Path_Direction",
@@ -374,7 +374,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 16,
                 FormatValue(packetAsCommandCompleteForLeRemoveIsoDataPath.UserFields.CommandOpcode, 16, false),
                 CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packetAsCommandCompleteForLeRemoveIsoDataPath.UserFields.CommandOpcode)),
-                showHexValue: false, isNotEditable: true));
+                settable: false, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Status",
                 ErrorCodeInfo.ErrorCodeToDescription(),
                 8,
@@ -384,7 +384,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsCommandCompleteForLeRemoveIsoDataPath.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
         }
 
         public override void UpdatePacketFromFieldInfo(int index, string value)
@@ -434,7 +434,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsLeIsoTransmitTest.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
             // PayloadType is shown with its decoded name; edits are parsed as hex like every other
             // field.
             fieldInfoList.Add(new PacketFieldInfo("PayloadType",
@@ -492,7 +492,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 16,
                 FormatValue(packetAsCommandCompleteForLeIsoTransmitTest.UserFields.CommandOpcode, 16, false),
                 CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packetAsCommandCompleteForLeIsoTransmitTest.UserFields.CommandOpcode)),
-                showHexValue: false, isNotEditable: true));
+                settable: false, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Status",
                 ErrorCodeInfo.ErrorCodeToDescription(),
                 8,
@@ -502,7 +502,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsCommandCompleteForLeIsoTransmitTest.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
         }
 
         public override void UpdatePacketFromFieldInfo(int index, string value)
@@ -552,7 +552,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsLeIsoReceiveTest.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("PayloadType",
                 IsoPayloadtypeInfo.IsoPayloadtypeToDescription(),
                 8,
@@ -608,7 +608,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 16,
                 FormatValue(packetAsCommandCompleteForLeIsoReceiveTest.UserFields.CommandOpcode, 16, false),
                 CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packetAsCommandCompleteForLeIsoReceiveTest.UserFields.CommandOpcode)),
-                showHexValue: false, isNotEditable: true));
+                settable: false, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Status",
                 ErrorCodeInfo.ErrorCodeToDescription(),
                 8,
@@ -618,7 +618,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsCommandCompleteForLeIsoReceiveTest.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
         }
 
         public override void UpdatePacketFromFieldInfo(int index, string value)
@@ -668,7 +668,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsLeIsoReadTestCounters.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
         }
 
         /// <summary>
@@ -721,7 +721,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 16,
                 FormatValue(packetAsCommandCompleteForLeIsoReadTestCounters.UserFields.CommandOpcode, 16, false),
                 CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(packetAsCommandCompleteForLeIsoReadTestCounters.UserFields.CommandOpcode)),
-                showHexValue: false, isNotEditable: true));
+                settable: false, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Status",
                 ErrorCodeInfo.ErrorCodeToDescription(),
                 8,
@@ -731,24 +731,24 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsCommandCompleteForLeIsoReadTestCounters.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
             // The three counters are 32-bit and have no range limits, so any UInt32 parsed from
             // the hex input fits.
             fieldInfoList.Add(new PacketFieldInfo("Received_Packet_Count",
                 "",
                 32,
                 FormatValue(packetAsCommandCompleteForLeIsoReadTestCounters.UserFields.ReceivedPacketCount, 32, false),
-                "", "", "", showHexValue: true, isNotEditable: true));
+                "", "", "", settable: true, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Missed_Packet_Count",
                 "",
                 32,
                 FormatValue(packetAsCommandCompleteForLeIsoReadTestCounters.UserFields.MissedPacketCount, 32, false),
-                "", "", "", showHexValue: true, isNotEditable: true));
+                "", "", "", settable: true, littleEndianTransport: true));
             fieldInfoList.Add(new PacketFieldInfo("Failed_Packet_Count",
                 "",
                 32,
                 FormatValue(packetAsCommandCompleteForLeIsoReadTestCounters.UserFields.FailedPacketCount, 32, false),
-                "", "", "", showHexValue: true, isNotEditable: true));
+                "", "", "", settable: true, littleEndianTransport: true));
         }
 
         /// <summary>
@@ -808,7 +808,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "",
                 16,
                 FormatValue(packetAsLeIsoTestEnd.UserFields.ConnectionHandle, 16, false),
-                "", "0000", "0EFF", showHexValue: true, isNotEditable: true));
+                "", "0000", "0EFF", settable: true, littleEndianTransport: true));
         }
 
         /// <summary>

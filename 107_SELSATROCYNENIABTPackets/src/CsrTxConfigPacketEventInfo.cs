@@ -1,7 +1,5 @@
 using System;
 using SELSATRO.Framework;
-using SELSATRO.Parsing;
-using SELSATRO.Switchboard;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

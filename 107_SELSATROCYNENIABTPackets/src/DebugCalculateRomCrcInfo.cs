@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using SELSATRO.Framework;
-using SELSATRO.CYNENIA.BT.TestTools;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

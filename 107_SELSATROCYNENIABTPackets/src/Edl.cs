@@ -182,7 +182,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandOpcodeInfo.CommandOpcodeToDescription(), /* description */
                 16, /* Bit Size */
                 FormatValue(_packet.UserFields.CommandOpcode, 16, false), /* Value in Hex*/
-                CommandOpcodeInfo.CommandOpcodeToString((CommandOpcodeInfo.EnumType)CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
+                CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -200,7 +200,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
 , /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.Status, 8, false), /* Value in Hex*/
-                EdlErrorCodeInfo.EdlErrorCodeToString((EdlErrorCodeInfo.EnumType)EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
+                EdlErrorCodeInfo.EdlErrorCodeToString(EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -215,7 +215,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.SubOpcode, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString((CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.SubOpcodeInfo.EnumType)CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
+                CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString(CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -228,7 +228,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 ProductIdInfo.ProductIdToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.ProductId, 8, false), /* Value in Hex*/
-                ProductIdInfo.ProductIdToString((ProductIdInfo.EnumType)ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
+                ProductIdInfo.ProductIdToString(ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -242,7 +242,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.EdlAppType, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString((CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.EdlAppTypeInfo.EnumType)CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
+                CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString(CommandCompleteForEdlSetPatchRegionRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"03", /* Note */
                 true, /* exposed */
@@ -537,7 +537,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandOpcodeInfo.CommandOpcodeToDescription(), /* description */
                 16, /* Bit Size */
                 FormatValue(_packet.UserFields.CommandOpcode, 16, false), /* Value in Hex*/
-                CommandOpcodeInfo.CommandOpcodeToString((CommandOpcodeInfo.EnumType)CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
+                CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -553,7 +553,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
 , /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.Status, 8, false), /* Value in Hex*/
-                EdlErrorCodeInfo.EdlErrorCodeToString((EdlErrorCodeInfo.EnumType)EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
+                EdlErrorCodeInfo.EdlErrorCodeToString(EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -566,7 +566,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.SubOpcode, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString((CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.SubOpcodeInfo.EnumType)CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
+                CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString(CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -579,7 +579,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 ProductIdInfo.ProductIdToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.ProductId, 8, false), /* Value in Hex*/
-                ProductIdInfo.ProductIdToString((ProductIdInfo.EnumType)ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
+                ProductIdInfo.ProductIdToString(ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -592,7 +592,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.EdlAppType, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString((CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.EdlAppTypeInfo.EnumType)CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
+                CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString(CommandCompleteForEdlSetPatchHeaderRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"03", /* Note */
                 true, /* exposed */
@@ -745,7 +745,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandOpcodeInfo.CommandOpcodeToDescription(), /* description */
                 16, /* Bit Size */
                 FormatValue(_packet.UserFields.CommandOpcode, 16, false), /* Value in Hex*/
-                CommandOpcodeInfo.CommandOpcodeToString((CommandOpcodeInfo.EnumType)CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
+                CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -761,7 +761,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
 , /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.Status, 8, false), /* Value in Hex*/
-                EdlErrorCodeInfo.EdlErrorCodeToString((EdlErrorCodeInfo.EnumType)EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
+                EdlErrorCodeInfo.EdlErrorCodeToString(EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -774,7 +774,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.SubOpcode, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString((CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.SubOpcodeInfo.EnumType)CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
+                CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString(CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -787,7 +787,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 ProductIdInfo.ProductIdToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.ProductId, 8, false), /* Value in Hex*/
-                ProductIdInfo.ProductIdToString((ProductIdInfo.EnumType)ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
+                ProductIdInfo.ProductIdToString(ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -800,7 +800,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.EdlAppType, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString((CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.EdlAppTypeInfo.EnumType)CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
+                CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString(CommandCompleteForEdlPatchAttachRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"03", /* Note */
                 true, /* exposed */
@@ -953,7 +953,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandOpcodeInfo.CommandOpcodeToDescription(), /* description */
                 16, /* Bit Size */
                 FormatValue(_packet.UserFields.CommandOpcode, 16, false), /* Value in Hex*/
-                CommandOpcodeInfo.CommandOpcodeToString((CommandOpcodeInfo.EnumType)CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
+                CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(_packet.UserFields.CommandOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -969,7 +969,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
 , /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.Status, 8, false), /* Value in Hex*/
-                EdlErrorCodeInfo.EdlErrorCodeToString((EdlErrorCodeInfo.EnumType)EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
+                EdlErrorCodeInfo.EdlErrorCodeToString(EdlErrorCodeInfo.ValueToEdlErrorCode(_packet.UserFields.Status)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -982,7 +982,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.SubOpcode, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString((CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.SubOpcodeInfo.EnumType)CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
+                CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.SubOpcodeInfo.SubOpcodeToString(CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.SubOpcodeInfo.ValueToSubOpcode(_packet.UserFields.SubOpcode)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 false, /* exposed */
@@ -995,7 +995,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 ProductIdInfo.ProductIdToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.ProductId, 8, false), /* Value in Hex*/
-                ProductIdInfo.ProductIdToString((ProductIdInfo.EnumType)ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
+                ProductIdInfo.ProductIdToString(ProductIdInfo.ValueToProductId(_packet.UserFields.ProductId)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"", /* Note */
                 true, /* exposed */
@@ -1008,7 +1008,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToDescription(), /* description */
                 8, /* Bit Size */
                 FormatValue(_packet.UserFields.EdlAppType, 8, false), /* Value in Hex*/
-                CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString((CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.EdlAppTypeInfo.EnumType)CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
+                CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.EdlAppTypeInfo.EdlAppTypeToString(CommandCompleteForEdlPatchDetachRequest.UserFieldsWrapper.EdlAppTypeInfo.ValueToEdlAppType(_packet.UserFields.EdlAppType)), /* Value Definition */
                 @"", /* Guideline Info */
                 @"03", /* Note */
                 true, /* exposed */

@@ -1,4 +1,3 @@
-using SELSATRO.CYNENIA.BT.Framework;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SELSATRO.Framework.PacketDefinition;
 using SELSATRO.Framework;
 
 namespace SELSATRO.CYNENIA.BT.Packets

@@ -1,4 +1,4 @@
-using QC.QMslPhone;
+using QC.QMSLPhone;
 using SELSATRO.Framework;
 using SELSATRO.CYNENIA.BT;
 using System;

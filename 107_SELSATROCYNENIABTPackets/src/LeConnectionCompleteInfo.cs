@@ -1,6 +1,4 @@
 using SELSATRO.Framework;
-using SELSATRO.Framework.Converter;
-using SELSATRO.Framework.Packets;
 using System;
 
 namespace SELSATRO.CYNENIA.BT.Packets

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
 
-using SELSATRO.Framework.Extensions;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

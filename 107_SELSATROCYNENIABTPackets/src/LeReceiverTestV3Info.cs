@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using SELSATRO.Framework;
-using SELSATRO.Framework.TreeType;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using SELSATRO.Framework;
-using SELSATRO.CYNENIA.BT.Utilities;
 namespace SELSATRO.CYNENIA.BT.Packets
 {
     // User-defined type for packet fields go here..

@@ -1,6 +1,5 @@
 using SELSATRO.Framework;
 using QMSLPhone;
-using SELSATRO.Common;
 
 
 namespace SELSATRO.CYNENIA.BT.Packets

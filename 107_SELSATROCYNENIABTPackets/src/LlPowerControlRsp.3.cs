@@ -1,6 +1,4 @@
 using SELSATRO.Framework;
-using SELSATRO.Framework.XCPPackage;
-using SELSATRO.Framework.Exception;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

@@ -1,4 +1,3 @@
-using SELSATRO.Framework.Log;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

@@ -1,6 +1,5 @@
 using System;
 using SELSATRO.Framework;
-using SELSATRO.Framework.Helper;
 
 namespace SELSATRO.CYNENIA.BT.Packets 
 {

@@ -1,8 +1,6 @@
 using System;
 using SELSATRO.Framework;
 using QC;
-using QC.QMSLPhone.Packets.SerializedPackets;
-using QC.QMSLPhone.PacketWrapperClasses;
 using QC.QMSLPhone;
 
 namespace SELSATRO.CYNENIA.BT.Packets

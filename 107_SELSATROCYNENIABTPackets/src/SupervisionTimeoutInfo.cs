@@ -5,7 +5,7 @@ namespace SELSATRO.CYNENIA.BT.Packets {
     /// <summary>
     /// 0xA ~ 0xC80
     /// </summary>
-    public static class SupervisionTimeoutInfo {
+    public static partial class SupervisionTimeoutInfo {
 
         /// <summary>
         /// Builds one line per setting from 0xA to 0xC80 inclusive, 3191 lines; each step is 10

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using SELSATRO.CYNENIA.BT.Framework;
 
 namespace SELSATRO.CYNENIA.BT.Packets
 {

@@ -356,7 +356,7 @@ namespace RALNOZA.QsprWebReportViewer
         /// values outside live mode; in live mode those stay NaN so the caller leaves the axis
         /// unset. For example, min "0" with max "abc" gives (0, autoMax).
         /// </summary>
-        private Tuple<double, double> GetMinAndMaxValues(Axis dispAxis, double autoMin, double autoMax)
+        private Tuple<double, double> GetMinAndMaxValues(RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure.Axis dispAxis, double autoMin, double autoMax)
         {
             double min = double.NaN;
             double max = double.NaN;

@@ -9,8 +9,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using RALNOZA.QTMInterface;
-using QC.QsprShared.Dialogs;
-using QC.QSPR.Utils;
+using RALNOZA.QsprShared.Dialogs;
 
 
 namespace RALNOZA.TesterConfigTTD
@@ -162,11 +161,11 @@ namespace RALNOZA.TesterConfigTTD
         {
             try
             {
-                // Only QsprAdmin and None are handled. Any other level leaves the current enabled
+                // Only Engineer and Operator are handled. Any other level leaves the current enabled
                 // state as it is.
                 switch (e.UserAccessLevel)
                 {
-                    case RALNOZA.QTMSecurity.AccessLevel.QsprAdmin:
+                    case RALNOZA.QTMSecurity.AccessLevel.Engineer:
                         this.Enabled = true;
                         newToolStripMenuItem.Enabled = true;
                         linkToolStripMenuItem.Enabled = true;
@@ -174,7 +173,7 @@ namespace RALNOZA.TesterConfigTTD
                         saveToolStripMenuItem.Enabled = true;
                         saveAsToolStripMenuItem.Enabled = true;
                         break;
-                    case RALNOZA.QTMSecurity.AccessLevel.None:
+                    case RALNOZA.QTMSecurity.AccessLevel.Operator:
                         this.Enabled = false;
                         newToolStripMenuItem.Enabled = false;
                         linkToolStripMenuItem.Enabled = false;
@@ -428,7 +427,7 @@ namespace RALNOZA.TesterConfigTTD
                 {
                     File.Delete(temptree);
                 }
-                tempFilename = QC.QSPR.PathUtils.ConvertToAbsolute(this.XmlTreeName, tempFilename);
+                tempFilename = RALNOZA.QSPR.PathUtils.ConvertToAbsolute(this.XmlTreeName, tempFilename);
                 if (File.Exists(tempFilename))
                 {
                     //close the file if it is already open, so that it is read again
@@ -547,7 +546,7 @@ namespace RALNOZA.TesterConfigTTD
                             // LinkFileNotFound clears ConfigFileName, so the host then gets the
                             // base configuration.
                             if ((tempSerialConfig.LinkFilePreesentStatus == ArrayOfSerialConfig.MergeFileStatus.LinkFilePresent) ||
-                                (tempSerialConfig.LinkFilePreesentStatus == ArrayOfSerialConfig.MergeFileStatus.NotAvailable))
+                                (tempSerialConfig.LinkFilePreesentStatus == ArrayOfSerialConfig.MergeFileStatus.NoLinkFile))
                             {
                                 this.ConfigFileName = tempFilename;
                             }
@@ -890,7 +889,7 @@ namespace RALNOZA.TesterConfigTTD
             try
             {
                 //if there is no privileges then no need to save a file.
-                if (RALNOZA.QTMSecurity.QSecurity.UserAccessLevel == RALNOZA.QTMSecurity.AccessLevel.QsprAdmin)
+                if (RALNOZA.QTMSecurity.QSecurity.UserAccessLevel == RALNOZA.QTMSecurity.AccessLevel.Engineer)
                 {
                     // A name not tracked in openFiles keeps saveFlag true, so such entries (for
                     // example an unsaved "New File") always ask.
@@ -1097,7 +1096,7 @@ namespace RALNOZA.TesterConfigTTD
             if (openFiles.ContainsKey(file))
             {
                 ArrayOfSerialConfig tempArrayOfSerialConfig = this.openFiles[file];
-                if (tempArrayOfSerialConfig.LinkFilePreesentStatus == ArrayOfSerialConfig.MergeFileStatus.NotAvailable)
+                if (tempArrayOfSerialConfig.LinkFilePreesentStatus == ArrayOfSerialConfig.MergeFileStatus.NoLinkFile)
                 {
                     AppMessageDialog.Show("No Link file present for this Configuration", TesterConfigTTD.MESSAGE_CAPTION, DialogResult.OK, MessageDialogType.ErrorDialog);
                     return;

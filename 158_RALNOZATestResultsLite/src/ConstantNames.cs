@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using RALNOZA.QTMInterface;
-using RunTimeConfig = RALNOZA.QTMInterface.GlobalInformation.RunTimeConfig;
 
 
 namespace RALNOZA.TestResultsLite
@@ -14,15 +13,15 @@ namespace RALNOZA.TestResultsLite
         
         public static string INTERMEDIATE_BIN_FILE = Path.GetFullPath(
             Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
-            Path.Combine(RunTimeConfig.logDirectory,
+            Path.Combine(GlobalInformation.RunTimeConfig.logDirectory,
             "QTM_intermediateData.bin")));
         public static string INTERMEDIATE_CONFIG_FILE = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
-            Path.Combine(RunTimeConfig.logDirectory,
+            Path.Combine(GlobalInformation.RunTimeConfig.logDirectory,
             "QTMConfig_intermediateData.bin"));
 
         public static string OUTPUT_QTM_FORMAT_FILE = Path.GetFullPath(
             Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
-            Path.Combine(RunTimeConfig.logDirectory,
+            Path.Combine(GlobalInformation.RunTimeConfig.logDirectory,
             "Output_QTMFormat.xml")));
 
         public const string CONFIG_COMMENTS = "Comments";

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using RALNOZA.QTMInterface;
-using RunTimeConfig = RALNOZA.QTMInterface.GlobalInformation.RunTimeConfig;
 
 namespace RALNOZA.TestResultsLite
 {
@@ -31,15 +30,15 @@ namespace RALNOZA.TestResultsLite
         // Excel Related Configurations
 
         string excelTemplate = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), 
-            Path.Combine(RunTimeConfig.xlTemplatesDirectory, "StatsTemplate.xlt")));
+            Path.Combine(GlobalInformation.RunTimeConfig.xlTemplatesDirectory, "StatsTemplate.xlt")));
         string groupName = "DefaultGroup";
         string outputFile =     Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), 
-                                Path.Combine(RunTimeConfig.logDirectory, "DefaultXls.xls")));
+                                Path.Combine(GlobalInformation.RunTimeConfig.logDirectory, "DefaultXls.xls")));
 
         string excelFileName =     Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), 
-                                Path.Combine(RunTimeConfig.logDirectory, "DefaultTestResult.xls")));
+                                Path.Combine(GlobalInformation.RunTimeConfig.logDirectory, "DefaultTestResult.xls")));
 
-        string fileLocation =     Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), RunTimeConfig.logDirectory));
+        string fileLocation =     Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), GlobalInformation.RunTimeConfig.logDirectory));
 
         ViewTypes viewType = ViewTypes.NoExcelLogging;
         FileOptions fileOption;
@@ -60,7 +59,7 @@ namespace RALNOZA.TestResultsLite
 
         // XML Related Configurations
         string xmlPath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
-                                RunTimeConfig.logDirectory));
+                                GlobalInformation.RunTimeConfig.logDirectory));
         bool writeXml = false;
 
         public string ExcelTemplate

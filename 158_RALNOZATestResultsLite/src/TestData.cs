@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using RALNOZA.ZaldaLin.Libraries.ExcelLibrary;
 using RALNOZA.QTMInterface;
-using RALNOZA.ZaldaLin.Libraries.ExcelLibrary.WpfExcelLibrary;
 
 namespace RALNOZA.TestResultsLite
 {

@@ -15,9 +15,6 @@ using RALNOZA.QTMSecurity;
 using System.Diagnostics;
 using System.Data.Common;
 using System.Xml.Serialization;
-using RALNOZA.QsprShared.Utilities;
-using DataFormatLibrary;
-using QTMXmlSchemaLib;
 
 namespace RALNOZA.TestResultsLite
 {

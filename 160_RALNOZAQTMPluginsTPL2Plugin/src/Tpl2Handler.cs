@@ -247,7 +247,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             NodeDetails currData = (NodeDetails)selectedNode.Tag;
 
             string selectNodeIndexFilter = string.Format("{0} = '{1}'", COL_NODE_INDEX, currData.nodeIndex.ToString());
-            string startStopFilter = string.Format("({0} <> '{1}' AND {0} <> '{2}')", COL_COMMAND_NAME, Tpl2Command.ContextStop, Tpl2Command.TestStop);            
+            string startStopFilter = string.Format("({0} <> '{1}' AND {0} <> '{2}')", COL_COMMAND_NAME, Tpl2Command.StopContext, Tpl2Command.StopTest);            
             string filterByCheck = GetUncheckedFilters();
             string fullFilter = "";
             if (string.IsNullOrEmpty(filterByCheck))
@@ -311,7 +311,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                 // The node text is quote-escaped because it goes straight into a Select
                 // expression.
                 string cond2 = "Message = '" + node.Text.Replace("'", "''") + "'";
-                string cond3 = string.Format("({0} = '{1}' OR {0} = '{2}' OR {0} = '{3}' OR {0} = '{4}')", COL_COMMAND_NAME, Tpl2Command.TestStart, Tpl2Command.TestStop, Tpl2Command.ContextStart, Tpl2Command.ContextStop);
+                string cond3 = string.Format("({0} = '{1}' OR {0} = '{2}' OR {0} = '{3}' OR {0} = '{4}')", COL_COMMAND_NAME, Tpl2Command.StartTest, Tpl2Command.StopTest, Tpl2Command.StartContext, Tpl2Command.StopContext);
                 string cond4 = "ChildIndex = '" + ((NodeDetails)node.Tag).nodeIndex + "'";
 
                 DataRow[] rows = tpl2Table.Select(cond1 + " AND " + cond2 + " AND " + cond3 + " AND " + cond4);
@@ -334,7 +334,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             if (dr != null)
             {
                 Tpl2Command cmdName = (Tpl2Command)Enum.Parse(typeof(Tpl2Command), dr.Cells[COL_COMMAND_NAME].Value.ToString());
-                if (cmdName == Tpl2Command.TestStart || cmdName == Tpl2Command.ContextStart)
+                if (cmdName == Tpl2Command.StartTest || cmdName == Tpl2Command.StartContext)
                 {
                     nodeInfo.nodeName = dr.Cells[COL_MESSAGE].Value.ToString();
                     nodeInfo.nodeIndex = Utility.GetGuid(dr.Cells[COL_NODE_INDEX].Value);
@@ -366,7 +366,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             if (itemList.Count > 0)
             {
                 string filterByCheck = string.Join(" AND ", itemList.ToArray());
-                string final = string.Format("({0} = '{1}' OR {0} = '{2}' OR ({3}))", COL_COMMAND_NAME, Tpl2Command.TestStart, Tpl2Command.ContextStart, filterByCheck);
+                string final = string.Format("({0} = '{1}' OR {0} = '{2}' OR ({3}))", COL_COMMAND_NAME, Tpl2Command.StartTest, Tpl2Command.StartContext, filterByCheck);
                 return final;
             }            
             return string.Empty;
@@ -427,7 +427,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                     newRow[COL_TYPE] = TEST_TYPE;
                     newRow[COL_MESSAGE] = info.TestName;
                     newRow[COL_CELL_STYLE_NAME] = Tpl2Handler.TEST_CONTEXT_CELL_STYLE;
-                    newRow[COL_COMMAND_NAME] = Tpl2Command.TestStart;
+                    newRow[COL_COMMAND_NAME] = Tpl2Command.StartTest;
                     HandleOpenTestContext();
                     newRow[COL_NODE_INDEX] = ((NodeDetails)currentNode.Tag).nodeIndex;
                     newRow[COL_CHILD_INDEX] = CreateNewNode(info.TestName);
@@ -462,7 +462,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                 Tpl2Command dCmdName = (Tpl2Command)Enum.Parse(typeof(Tpl2Command), drStart[Tpl2Handler.COL_COMMAND_NAME].ToString());
                 if (drStart != null)
                 {
-                    if (dCmdName == Tpl2Command.TestStart || dCmdName == Tpl2Command.ContextStart)
+                    if (dCmdName == Tpl2Command.StartTest || dCmdName == Tpl2Command.StartContext)
                     {
                         string itemName = drStart[COL_MESSAGE].ToString();
                         
@@ -475,13 +475,13 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         newRow[COL_TIME_STAMP] = DateTime.Now;
                         newRow[COL_NODE_INDEX] = ((NodeDetails)currentNode.Tag).nodeIndex;
 
-                        if (dCmdName == Tpl2Command.ContextStart)
+                        if (dCmdName == Tpl2Command.StartContext)
                         {
-                            newRow[COL_COMMAND_NAME] = Tpl2Command.ContextStop;
+                            newRow[COL_COMMAND_NAME] = Tpl2Command.StopContext;
                         }
                         else
                         {
-                            newRow[COL_COMMAND_NAME] = Tpl2Command.TestStop;
+                            newRow[COL_COMMAND_NAME] = Tpl2Command.StopTest;
                         }
                         newRow[COL_MESSAGE] = itemName;
                         // Carrying the child Guid lets DeleteDataFromParentNode find this stop row
@@ -527,7 +527,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                     Tpl2Command dCmdName = (Tpl2Command)Enum.Parse(typeof(Tpl2Command), drStart[Tpl2Handler.COL_COMMAND_NAME].ToString());
                     // Only a TestStart row can be closed here. A context still open means the stop
                     // does not match, and it is reported as an error.
-                    if (drStart != null && dCmdName == Tpl2Command.TestStart)
+                    if (drStart != null && dCmdName == Tpl2Command.StartTest)
                     {
                         DateTime startTime = Convert.ToDateTime(drStart[Tpl2Handler.COL_TIME_STAMP]);
                         TimeSpan durTime = info.SystemTime.Subtract(startTime);
@@ -546,7 +546,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         // The stop row reuses the stop time just written, so both rows agree.
                         newRow[COL_TIME_STAMP] = drStart[COL_STOP_TIME_STAMP];
                         newRow[COL_NODE_INDEX] = ((NodeDetails)currentNode.Tag).nodeIndex;
-                        newRow[COL_COMMAND_NAME] = Tpl2Command.TestStop;
+                        newRow[COL_COMMAND_NAME] = Tpl2Command.StopTest;
                         newRow[COL_DURATION] = durTime;                        
                         newRow[COL_MESSAGE] = itemName;
                         newRow[COL_CHILD_INDEX] = drStart[COL_CHILD_INDEX];
@@ -575,7 +575,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                     newRow[COL_TYPE] = info.ContextType;
                     newRow[COL_MESSAGE] = info.ContextName;
                     newRow[COL_NODE_INDEX] = ((NodeDetails)currentNode.Tag).nodeIndex;
-                    newRow[COL_COMMAND_NAME] = Tpl2Command.ContextStart;
+                    newRow[COL_COMMAND_NAME] = Tpl2Command.StartContext;
                     newRow[COL_CELL_STYLE_NAME] = Tpl2Handler.TEST_CONTEXT_CELL_STYLE;
 
                     // The node is created before the row is added. This order fixes the node's row
@@ -602,7 +602,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                 {
                     DataRow drStart = FindStartRow();
                     Tpl2Command dCmdName = (Tpl2Command)Enum.Parse(typeof(Tpl2Command), drStart[Tpl2Handler.COL_COMMAND_NAME].ToString());
-                    if (drStart != null && dCmdName == Tpl2Command.ContextStart)
+                    if (drStart != null && dCmdName == Tpl2Command.StartContext)
                     {
                         DateTime startTime = Convert.ToDateTime(drStart[Tpl2Handler.COL_TIME_STAMP]);
                         TimeSpan durTime = info.SystemTime.Subtract(startTime);
@@ -620,7 +620,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         DataRow newRow = tpl2Table.NewRow();
                         newRow[COL_TIME_STAMP] = drStart[COL_STOP_TIME_STAMP];
                         newRow[COL_NODE_INDEX] = ((NodeDetails)currentNode.Tag).nodeIndex;
-                        newRow[COL_COMMAND_NAME] = Tpl2Command.ContextStop;
+                        newRow[COL_COMMAND_NAME] = Tpl2Command.StopContext;
                         newRow[COL_MESSAGE] = itemName;
                         newRow[COL_DURATION] = durTime;                        
                         newRow[COL_CHILD_INDEX] = drStart[COL_CHILD_INDEX];
@@ -652,7 +652,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                     // Looking up the style name also registers the category, so new categories
                     // appear in the filter list.
                     newRow[COL_CELL_STYLE_NAME] = GetFilterCellStyleName(info.FilterValue);
-                    newRow[COL_COMMAND_NAME] = Tpl2Command.PrintMsg;
+                    newRow[COL_COMMAND_NAME] = Tpl2Command.PrintMessage;
                     
                     tpl2Table.Rows.Add(newRow);
                     FormatLastAddedRow();                    
@@ -788,7 +788,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         rowTimeStamp = dr[COL_TIME_STAMP].ToString();
                         rowMessage = dr[COL_MESSAGE].ToString();
 
-                        if (currCommand == Tpl2Command.TestStart && rowMessage == testName && rowTimeStamp == timeStamp.ToString())
+                        if (currCommand == Tpl2Command.StartTest && rowMessage == testName && rowTimeStamp == timeStamp.ToString())
                         {
                             removeRow.Add(dr);
                             bFound = true;
@@ -800,7 +800,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                             // The search for this test stops at its first matching TestStop. Rows
                             // of a later run with the same name are handled in that run's own
                             // pass, since its timestamp differs.
-                            if (currCommand == Tpl2Command.TestStop && rowMessage == testName)
+                            if (currCommand == Tpl2Command.StopTest && rowMessage == testName)
                             {
                                 bFound = false;
                                 break;
@@ -854,31 +854,31 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             string finalString = "";
             switch (currCommand)
             {
-                case Tpl2Command.TestStart:                    
+                case Tpl2Command.StartTest:                    
                     if (includeTime)
                         finalString = string.Format("{0}\t{1}\t{2}", Utility.GetFormattedDateTime(timeStamp), TEST_BEGIN, dr[COL_MESSAGE].ToString());
                     else
                         finalString = string.Format("{0}\t{1}", TEST_BEGIN, dr[COL_MESSAGE].ToString());
                     break;
-                case Tpl2Command.TestStop:
+                case Tpl2Command.StopTest:
                     if (includeTime)
                         finalString = string.Format("{0}\t{1}", Utility.GetFormattedDateTime(timeStamp), TEST_END);
                     else
                         finalString = string.Format("{0}", TEST_END);
                     break;
-                case Tpl2Command.ContextStart:
+                case Tpl2Command.StartContext:
                     if (includeTime)
                         finalString = string.Format("{0}\t{1}\t{2}", Utility.GetFormattedDateTime(timeStamp), "CONTEXT_BEGIN:" + dr[COL_TYPE], dr[COL_MESSAGE].ToString());
                     else
                         finalString = string.Format("{0}\t{1}", "CONTEXT_BEGIN:" + dr[COL_TYPE], dr[COL_MESSAGE].ToString());
                     break;
-                case Tpl2Command.ContextStop:
+                case Tpl2Command.StopContext:
                     if (includeTime)
                         finalString = string.Format("{0}\t{1}", Utility.GetFormattedDateTime(timeStamp), CONTEXT_END);
                     else
                         finalString = string.Format("{0}", CONTEXT_END);
                     break;
-                case Tpl2Command.PrintMsg:
+                case Tpl2Command.PrintMessage:
                     if (includeTime)
                         finalString = string.Format("{0}\t{1}\t{2}", Utility.GetFormattedDateTime(timeStamp), dr[COL_TYPE], dr[COL_MESSAGE].ToString());
                     else
@@ -901,7 +901,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             DateTime timeStamp = Convert.ToDateTime(dr[COL_TIME_STAMP]);
             switch (currCommand)
             {
-                case Tpl2Command.TestStart:
+                case Tpl2Command.StartTest:
                     xmlFile.WriteStartElement(TEST);
                     xmlFile.WriteAttributeString(NAME, dr[COL_MESSAGE].ToString());
                     if (includeTime)
@@ -914,11 +914,11 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                        xmlFile.WriteAttributeString(DURATION, Utility.GetFormattedTimeSpan(dr[COL_DURATION]));
                     }                    
                     break;
-                case Tpl2Command.TestStop:
+                case Tpl2Command.StopTest:
                     try { xmlFile.WriteEndElement(); }
                     catch { }
                     break;
-                case Tpl2Command.ContextStart:
+                case Tpl2Command.StartContext:
                     xmlFile.WriteStartElement(CONTEXT);
                     xmlFile.WriteAttributeString(NAME, dr[COL_MESSAGE].ToString());
                     xmlFile.WriteAttributeString(TYPE, dr[COL_TYPE].ToString());
@@ -930,11 +930,11 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         xmlFile.WriteAttributeString(DURATION, Utility.GetFormattedTimeSpan(dr[COL_DURATION]));
                     }
                     break;
-                case Tpl2Command.ContextStop:
+                case Tpl2Command.StopContext:
                     try { xmlFile.WriteEndElement(); }
                     catch { }                    
                     break;
-                case Tpl2Command.PrintMsg:
+                case Tpl2Command.PrintMessage:
                     xmlFile.WriteStartElement(EVENT);
                     xmlFile.WriteAttributeString(FILTER, dr[COL_TYPE].ToString());
                     if (includeTime)                    
@@ -1002,7 +1002,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
         {
             TimeSpan totalTestTime = new TimeSpan();
 
-            string COMMAND_FILTER = string.Format("{0} = '{1}'", COL_COMMAND_NAME, Tpl2Command.TestStart);
+            string COMMAND_FILTER = string.Format("{0} = '{1}'", COL_COMMAND_NAME, Tpl2Command.StartTest);
             DataRow[] filteredTestStartRow = tpl2Table.Select(COMMAND_FILTER);
             foreach (DataRow currRow in filteredTestStartRow)
             {
@@ -1114,7 +1114,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
 
                 switch (currCommand)
                 {
-                    case Tpl2Command.TestStart:
+                    case Tpl2Command.StartTest:
                         //add new test to testlist
                         TPLTest test = new TPLTest();
                         test.TestName = currData.message;
@@ -1127,7 +1127,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                             CreateNewNode(i, currData);
                         }                        
                         break;
-                    case Tpl2Command.ContextStart:
+                    case Tpl2Command.StartContext:
                         if (currentNode != null)
                         {
                             CreateNewNode(i, currData);
@@ -1135,8 +1135,8 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         break;
                     // Stop entries only step back up the tree. Their rows were already added by
                     // CreateNewRow.
-                    case Tpl2Command.ContextStop:
-                    case Tpl2Command.TestStop:
+                    case Tpl2Command.StopContext:
+                    case Tpl2Command.StopTest:
                         if (currentNode != null && currentNode.Parent != null)
                         {
                             currentNode = currentNode.Parent;
@@ -1223,7 +1223,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                                 _tplInfo.SystemTime = Utility.ConvertToDateTime(textReader.GetAttribute(START_TIME));
                                 timeStamp = textReader.GetAttribute(STOP_TIME);
                                 systemTimeStack.Push(timeStamp);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.TestStart, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StartTest, _tplInfo));
                             }
                             else if (textReader.AttributeCount == 1)
                             {
@@ -1233,7 +1233,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                                 _tplInfo.SystemTime = DateTime.Now;
                                 timeStamp = "";
                                 systemTimeStack.Push(timeStamp);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.TestStart, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StartTest, _tplInfo));
                             }
                             else if (textReader.AttributeCount == 3)
                             {
@@ -1242,14 +1242,14 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                                 _tplInfo.SystemTime = Utility.ConvertToDateTime(textReader.GetAttribute(START_TIME));
                                 timeStamp = "";
                                 systemTimeStack.Push(timeStamp);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.TestStart, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StartTest, _tplInfo));
                             }
 
                             //an empty element is its own StopTest
                             if (textReader.IsEmptyElement)
                             {
                                 _tplInfo = RetrieveStopTime(systemTimeStack);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.TestStop, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StopTest, _tplInfo));
                             }
                             return ret;
                         }
@@ -1257,7 +1257,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         else if (textReader.NodeType == XmlNodeType.EndElement)
                         {
                             _tplInfo = RetrieveStopTime(systemTimeStack);
-                            ret.Add(new Tpl2Obj(fileName, Tpl2Command.TestStop, _tplInfo));
+                            ret.Add(new Tpl2Obj(fileName, Tpl2Command.StopTest, _tplInfo));
                             return ret;
                         }                        
                         break;
@@ -1274,7 +1274,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                                 _tplInfo.SystemTime = Utility.ConvertToDateTime(textReader.GetAttribute(START_TIME));
                                 timeStamp = textReader.GetAttribute(STOP_TIME);
                                 systemTimeStack.Push(timeStamp);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.ContextStart, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StartContext, _tplInfo));
                             }
                             else if (textReader.AttributeCount == 2)
                             {
@@ -1283,7 +1283,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                                 _tplInfo.SystemTime = DateTime.Now;
                                 timeStamp = "";
                                 systemTimeStack.Push(timeStamp);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.ContextStart, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StartContext, _tplInfo));
                             }
                             else if (textReader.AttributeCount == 3)
                             {
@@ -1292,14 +1292,14 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                                 _tplInfo.SystemTime = Utility.ConvertToDateTime(textReader.GetAttribute(START_TIME));
                                 timeStamp = "";
                                 systemTimeStack.Push(timeStamp);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.ContextStart, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StartContext, _tplInfo));
                             }
 
                             //an empty element is its own StopContext
                             if (textReader.IsEmptyElement)
                             {
                                 _tplInfo = RetrieveStopTime(systemTimeStack);
-                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.ContextStop, _tplInfo));
+                                ret.Add(new Tpl2Obj(fileName, Tpl2Command.StopContext, _tplInfo));
                             }
                             return ret;
                         }
@@ -1307,7 +1307,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                         else if (textReader.NodeType == XmlNodeType.EndElement)
                         {
                             _tplInfo = RetrieveStopTime(systemTimeStack);
-                            ret.Add(new Tpl2Obj(fileName, Tpl2Command.ContextStop, _tplInfo));
+                            ret.Add(new Tpl2Obj(fileName, Tpl2Command.StopContext, _tplInfo));
                             return ret;
                         }                        
                         break;
@@ -1339,7 +1339,7 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
                             _tplInfo = RetrieveStopTime(systemTimeStack);
                             _tplInfo.Message = textReader.Value;
                             _tplInfo.FilterValue = filterValue;
-                            ret.Add(new Tpl2Obj(fileName, Tpl2Command.PrintMsg, _tplInfo));
+                            ret.Add(new Tpl2Obj(fileName, Tpl2Command.PrintMessage, _tplInfo));
                             return ret;
                         }
                         break;                    

@@ -69,18 +69,18 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             {
                 switch (command)
                 {
-                    case Tpl2Command.ClearAll:
+                    case Tpl2Command.Clear:
                         // Clear marshals to the UI thread itself, so it is called directly here.
                         Clear();
                         break;
 
-                    case Tpl2Command.AddMsg:
+                    case Tpl2Command.PrintMessage:
                         // Handler calls that touch the tree or grid go through
                         // InvokeOnUIifRequired because commands can arrive from a non-UI thread.
                         UIHelper.InvokeOnUIifRequired(this, () => { tpl2Handler.PrintMsg(commandInfo); });
                         break;
 
-                    case Tpl2Command.SaveAs:
+                    case Tpl2Command.SaveToTPL2:
                         string tplFile = Utility.ValidateFileName(commandInfo.SaveFileName, ".tpl3");
                         FileInfo fileInfo = new FileInfo(tplFile);
 

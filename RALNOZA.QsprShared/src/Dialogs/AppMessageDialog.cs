@@ -26,6 +26,7 @@ namespace RALNOZA.QsprShared.Dialogs
         CriticalWarning,
         Error,
         ERROR = Error,
+        ErrorDialog = Error,
         FAIL,
         SystemError,
         Exception,

@@ -1,13 +1,10 @@
-using SELSATRO.Common;
 using SELSATRO.Framework;
-using SELSATRO.Framework.Interop;
 using SELSATRO.CYNENIA.BT.Packets;
 using System;
 using System.ComponentModel.Design;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using SELSATRO.Framework.AT;
 using QC.QMSLPhone;
 namespace SELSATRO.CYNENIA.BT
 {

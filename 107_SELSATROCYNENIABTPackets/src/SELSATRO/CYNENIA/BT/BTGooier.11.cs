@@ -6,8 +6,6 @@ using QCMap;
 using ProtocolHCI;
 using Parser;
 using SELSATRO.CYNENIA.BT.Packets;
-using SELSATRO.CYNENIA.BT.Packets.HCI.Event;
-using SELSATRO.CYNENIA.BT.Packets.HCI.Command;
 
 namespace SELSATRO.CYNENIA.BT
 {

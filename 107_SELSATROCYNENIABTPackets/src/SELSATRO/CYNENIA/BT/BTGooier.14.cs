@@ -11,7 +11,6 @@ using System.Text;
 using QCI;
 using SELSATRO.Framework;
 using SELSATRO.CYNENIA;
-using SELSATRO.CYNENIA.BT.Properties;
 using SELSATRO.CYNENIA.BT.Packets;
 using WindowsTimer = System.Windows.Forms.Timer;
 using System.Runtime.InteropServices.ComTypes;

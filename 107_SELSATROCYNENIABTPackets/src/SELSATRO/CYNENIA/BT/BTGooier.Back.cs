@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using QC.QMSLPhone.Sequences.Tasks;
 using SELSATRO.Framework;
-using SELSATRO.Framework.Packets;
-using SELSATRO.Framework.Utility;
 using SELSATRO.CYNENIA.BT.Packets;
-using SELSATRO.CYNENIA.BT.Packets.Results;
-using SELSATRO.CYNENIA.BT.Sequences;
-using SELSATRO.CYNENIA.BT.UI;
-using ExtendedInquiryResponse = SELSATRO.CYNENIA.BT.Packets.ExtendedInquiryResponse;
 using System.IO.Ports;
 
 namespace SELSATRO.CYNENIA.BT

@@ -1,4 +1,3 @@
-using QC.QMSLWrapper;
 using SELSATRO.Framework;
 using SELSATRO.CYNENIA.BT.Packets;
 using System;
