@@ -36,9 +36,20 @@ void *stm_create_suite_manager_interface(void) { return calloc(1, sizeof(stm_t))
 
 void stm_release_suite_manager_interface(void **iface) { free(*iface); *iface = NULL; }
 
+/* Windows takes '\\' as a folder separator: a path the literal name misses is tried with '/'. */
+static FILE *open_windows_path(const char *path)
+{
+    FILE *f = fopen(path, "rb");
+    if (f) return f;
+    char unixPath[1024];
+    snprintf(unixPath, sizeof unixPath, "%s", path);
+    for (char *c = unixPath; *c; c++) if (*c == '\\') *c = '/';
+    return fopen(unixPath, "rb");
+}
+
 int stm_add_reference_assembly(stm_t *s, const char *name, const char *fileAndPath)
 {
-    FILE *f = fopen(fileAndPath, "rb");
+    FILE *f = open_windows_path(fileAndPath);
     if (!f || s->nAssemblies == 8) { if (f) fclose(f); return 0; }
     fclose(f);
     stm_assembly_info *a = &s->assemblies[s->nAssemblies];

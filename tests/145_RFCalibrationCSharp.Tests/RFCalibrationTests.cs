@@ -7,12 +7,17 @@ using Xunit;
 
 namespace RFCalibration_CSharp.Tests
 {
-    // The client's main window under Xvfb, on the settings file at the fixed path the code names
-    // (the same string, so MONO_IOMAP maps it alike), an XTT made here, and the SuiteTestManager
-    // stand-in in DLL mode.
+    // The client's main window under Xvfb, on the settings file at the fixed path the code names,
+    // an XTT made here, and the SuiteTestManager stand-in in DLL mode. MONO_IOMAP maps the code's
+    // "c:\\..." to "c:/..." for file streams but not for File.Exists, so the settings file also
+    // stands under its literal name, as a link.
     public class RFCalibrationTests : IDisposable
     {
-        private const string SettingPath = "c:\\Talvavan\\ELBERIA\\RFCalibration_CSharp_Setting.xml";
+        private const string SettingPath = "c:/Talvavan/ELBERIA/RFCalibration_CSharp_Setting.xml";
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int symlink(string target, string link);
+
         private readonly string dir = Path.Combine(Path.GetTempPath(), "rfcal-" + Guid.NewGuid().ToString("N"));
         private MainForm form;
 
@@ -20,10 +25,9 @@ namespace RFCalibration_CSharp.Tests
         {
             Directory.CreateDirectory(dir);
             Environment.CurrentDirectory = dir;
-            // The station's folders, under the names the code's paths take here: as written, and
-            // as MONO_IOMAP maps them for file access (Directory.CreateDirectory is not mapped).
-            foreach (string folder in new[] { "c:\\Talvavan\\ELBERIA", "c:/Talvavan/ELBERIA", "c:\\temp", "c:/temp" })
+            foreach (string folder in new[] { "c:/Talvavan/ELBERIA", "c:/temp" })
                 Directory.CreateDirectory(folder);
+            symlink(SettingPath, SettingPath.Replace('/', '\\'));
             File.WriteAllText(Path.Combine(dir, "SubSysRFCalibration_Server.dll"), "server");
             File.WriteAllText(Path.Combine(dir, "cal.xtt"),
                 "<XTT><Test Name='Tx Cal' RealName='RFCal_TxSweep'><Parameter Name='Band' RealName='BAND' FirstFieldName='Value' FirstFieldValue='B1' UserData='3'/></Test>" +
