@@ -1,4 +1,5 @@
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Interfaces;
 using RALNOZA.QRCT.PlatformConfiguration.NVItemControls.Services;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.NV.Legacy;
 using RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV;
@@ -15,7 +16,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl.
     public class SearchVM : ViewModelBase
     {
         public LegacyNvItem _legacyNvItem;
-        private LegacyNvItemTreeVM _legacyNvItemTree;
+        private INvItemTreeVM _legacyNvItemTree;
         private SearchList<NVItemMember> _searchResult;
 
         private string nameSearchText;
@@ -31,6 +32,17 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl.
         {
             _legacyNvItem = legacyNvItem;
             _legacyNvItemTree = legacyNvItemTree;
+        }
+
+        /// <summary>The same search over another kind of item, whose members <see cref="RootMembers"/> gives.</summary>
+        protected SearchVM(INvItemTreeVM tree)
+        {
+            _legacyNvItemTree = tree;
+        }
+
+        protected virtual System.Collections.Generic.IEnumerable<NVItemMember> RootMembers
+        {
+            get { return _legacyNvItem.RootMembers; }
         }
 
         public string NameSearchText
@@ -195,7 +207,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.LegacyNvItemControl.
             NvItemMemberSearchService searchService = new NvItemMemberSearchService();
             // Each search builds a fresh result list, replacing any earlier position in the
             // matches.
-            this._searchResult = new SearchList<NVItemMember>(searchService.Search(_legacyNvItem.RootMembers, this.NameSearchText, this.ValueSearchText));
+            this._searchResult = new SearchList<NVItemMember>(searchService.Search(RootMembers, this.NameSearchText, this.ValueSearchText));
             // GetCurrent is checked for null so that a search with no matches selects nothing.
             if (this._searchResult.GetCurrent() != null)
             {
