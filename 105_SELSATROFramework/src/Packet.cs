@@ -15,11 +15,14 @@ namespace SELSATRO.Framework
         EnhancedLog,
         // The names and kinds the technologies' packets use
         Notif = Notification, TABI20Command = Tabi20Command, TABI20Event = Tabi20Event,
-        Event,
+        Event = EnhancedLog + 1,
         AsynchronousEvent = Event, AsyncEvent = Event, SyncEvent = Event,
         CyneniaCommandMessage, CyneniaResponseMessage, CyneniaEventMessage, CyneniaConfirmMessage,
         CyneniaExceptionMessage, CyneniaIndicationMessage, CyneniaIntegerPointerMessage,
-        HCI = Command, ReceivedEvent = Event
+        HCI = Command, ReceivedEvent = Event,
+        // The names the BT technology uses; logical link data has a kind of its own
+        DATA = Data, ACLorSCO = Data, COMMAND = Command, EVENT = Event, EVENT_STATUS = Event, ENHANCED_LOG = EnhancedLog,
+        SourceDataOrLogicalLinkID = CyneniaIntegerPointerMessage + 1
     }
 
     /// <summary>
@@ -48,7 +51,14 @@ namespace SELSATRO.Framework
         SwitchToReceiveModeA,
         SwitchToReceiveModeB,
         SwitchToReceiveModeC,
-        PacketComplete
+        PacketComplete,
+        // The HCI UART and USB names of the send and receive modes: A commands or events, B ACL data,
+        // C SCO data
+        HCISwitchSendModeToCommand = SwitchToSendModeA, HCISwitchSendModeToAclData = SwitchToSendModeB, HCISwitchSendModeToScoData = SwitchToSendModeC,
+        HCISwitchReceiveModeToEvent = SwitchToReceiveModeA, HCISwitchReceiveModeToAclData = SwitchToReceiveModeB, HCISwitchReceiveModeToScoData = SwitchToReceiveModeC,
+        PCT_BT_CMD = SwitchToSendModeA, PCT_BT_ACL = SwitchToSendModeB, PCT_BT_SCO = SwitchToSendModeC,
+        PCT_BT_EVT = SwitchToReceiveModeA, PCT_BT_ACL_IN = SwitchToReceiveModeB,
+        HCISwitchReceiveModeToPostProcessing = PacketComplete + 1, WBS_ENABLE
     }
 
     /// <summary>

@@ -1,7 +1,8 @@
 /* Stand-in for the native half of QMSL_CommandCenter.dll (the QMSL phone library behind the
  * ELBERIA.QMSL_CommandCenter managed classes) and for the phone it talks to. The phone keeps the
  * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, and the test
- * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts) and answers
+ * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts, and the
+ * cellular FTM mode, band helper and LTE non-signaling call) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
 #include <stdio.h>
@@ -28,6 +29,9 @@ static int f3_logging;
 static int bt_payload, bt_rx_packets;
 static int gnss_nav_mask, mmi_next_mode, mmi_next_sub, fp_params[64], tuner_count; static unsigned char tuner[16][35];
 static int ant_tx_packets, ant_rx_packets, fm_mute, zb_rx_channel, zb_rx_on; static int64_t fm_station;
+/* cellular (037): FTM mode id, the LTE non-signaling call (0 off, 1 enabled, 2 idle, 3 DL acquired,
+   4 data path up) with its band, channel and BLER counters */
+static int ftm_mode_id = -1, lte_ns_state, lte_ns_band; static int64_t lte_ns_dl_chan, lte_blocks, lte_block_errors, lte_tput;
 
 /* Resource id under which the phone answers a user defined transport (UDT). */
 static const char *udt_resource(void) { const char *r = getenv("QMSL_STANDIN_UDT_RESOURCE"); return r ? r : "standin"; }
@@ -78,6 +82,7 @@ static int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].ki
 static const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
 static void out_int(dispatcher_t *d, int64_t v) { if (d->nout < MAXV) { d->out[d->nout].kind = 0; d->out[d->nout++].i = v; } }
 static void out_bytes(dispatcher_t *d, const unsigned char *v, int len) { if (d->nout < MAXV) { value_t *x = &d->out[d->nout++]; x->kind = 3; x->b = malloc(len); memcpy(x->b, v, len); x->blen = len; } }
+static void out_dbl(dispatcher_t *d, double v) { if (d->nout < MAXV) { d->out[d->nout].kind = 1; d->out[d->nout++].d = v; } }
 static void out_str(dispatcher_t *d, const char *v) { if (d->nout < MAXV) { d->out[d->nout].kind = 2; d->out[d->nout++].s = strdup(v); } }
 
 static reg_t *find_reg(int ch, int slave, int addr, int create)
@@ -203,6 +208,110 @@ static int run_wlan(dispatcher_t *d, const char *n)
     return 0;
 }
 
+/* Band helper: downlink and uplink MHz of a channel. tech 0 CDMA (band class 0, 1), 1 WCDMA band I, 2 GSM
+   (0/1 900, 2 PCS 1900, 3 DCS 1800, 4 850), 3 LTE (band index: band - 1), 4 TD-SCDMA; an LTE channel at or
+   above the band's uplink offset is an uplink EARFCN. */
+typedef struct { int band; double fdl, ful; int ndl, nul; } lte_band_t;
+static const lte_band_t lte_bands[] = { {1,2110,1920,0,18000}, {2,1930,1850,600,18600}, {3,1805,1710,1200,19200}, {4,2110,1710,1950,19950},
+    {5,869,824,2400,20400}, {7,2620,2500,2750,20750}, {8,925,880,3450,21450}, {12,729,699,5010,23010}, {13,746,777,5180,23180},
+    {17,734,704,5730,23730}, {20,791,832,6150,24150}, {38,2570,2570,37750,37750}, {40,2300,2300,38650,38650}, {41,2496,2496,39650,39650} };
+static int band_freq(int tech, int band, int64_t ch, double *dl, double *ul)
+{
+    if (tech == 3) {
+        for (unsigned k = 0; k < sizeof lte_bands / sizeof lte_bands[0]; k++) {
+            const lte_band_t *b = &lte_bands[k]; if (b->band != band + 1) continue;
+            if (b->ndl == b->nul) { *dl = *ul = b->fdl + 0.1 * (ch - b->ndl); return 1; }
+            if (ch >= b->nul) { *ul = b->ful + 0.1 * (ch - b->nul); *dl = b->fdl + 0.1 * (ch - b->nul); }
+            else { *dl = b->fdl + 0.1 * (ch - b->ndl); *ul = b->ful + 0.1 * (ch - b->ndl); }
+            return 1; }
+        return 0; }
+    if (tech == 2) {
+        if (band <= 1) { *ul = 890 + 0.2 * (ch >= 975 ? ch - 1024 : ch); *dl = *ul + 45; return 1; }
+        if (band == 2) { *ul = 1850.2 + 0.2 * (ch - 512); *dl = *ul + 80; return 1; }
+        if (band == 3) { *ul = 1710.2 + 0.2 * (ch - 512); *dl = *ul + 95; return 1; }
+        if (band == 4) { *ul = 824.2 + 0.2 * (ch - 128); *dl = *ul + 45; return 1; }
+        return 0; }
+    if (tech == 0 && band == 0) { *ul = 825 + 0.03 * ch; *dl = *ul + 45; return 1; }
+    if (tech == 0 && band == 1) { *ul = 1850 + 0.05 * ch; *dl = *ul + 80; return 1; }
+    if (tech == 1) { if (ch >= 10562) { *dl = ch / 5.0; *ul = *dl - 190; } else { *ul = ch / 5.0; *dl = *ul + 190; } return 1; }
+    if (tech == 4) { *dl = *ul = ch / 5.0; return 1; }
+    return 0;
+}
+
+/* RF modes of Helper_CalculateFrequency (the FTM RF mode numbers) as technology and band. */
+static int rf_mode_band(int mode, int *tech, int *band)
+{
+    static const int map[][3] = { {5,0,0}, {6,0,1}, {9,1,0}, {10,2,1}, {11,2,3}, {12,2,2}, {18,2,4}, {34,3,0}, {43,3,1}, {44,3,2},
+        {42,3,3}, {45,3,4}, {35,3,6}, {47,3,7}, {38,3,37}, {39,3,39}, {90,4,33}, {91,4,38}, {92,4,39} };
+    for (unsigned k = 0; k < sizeof map / sizeof map[0]; k++) if (map[k][0] == mode) { *tech = map[k][1]; *band = map[k][2]; return 1; }
+    return 0;
+}
+
+static const char *lte_ns_status(void)
+{
+    static const char *names[] = { "DISABLED", "ENABLED", "IDLE", "ACQUIRED", "CONNECTED" };
+    return names[lte_ns_state];
+}
+
+/* The cellular FTM commands: mode selection, band helper, LTE non-signaling call and BLER, send sync. */
+static int run_cellular(dispatcher_t *d, const char *n)
+{
+    double dl, ul; int tech, band;
+#define API(x) if (strcmp(n, x) == 0)
+    API("FTM_SET_MODE_ID") { ftm_mode_id = (int)in_int(d, 0); return 1; }
+    API("BandHelper_CalculateULChannel") {
+        int64_t ch = in_int(d, 2); if (!band_freq((int)in_int(d, 0), (int)in_int(d, 1), ch, &dl, &ul)) return 0;
+        if (in_int(d, 0) == 3) for (unsigned k = 0; k < sizeof lte_bands / sizeof lte_bands[0]; k++)
+            if (lte_bands[k].band == in_int(d, 1) + 1 && ch < lte_bands[k].nul) ch += lte_bands[k].nul - lte_bands[k].ndl;
+        out_int(d, ch); return 1; }
+    API("BandHelper_CalculateFrequency") {
+        if (!band_freq((int)in_int(d, 0), (int)in_int(d, 1), in_int(d, 2), &dl, &ul)) return 0;
+        out_dbl(d, dl); out_dbl(d, ul); return 1; }
+    API("Helper_CalculateFrequency") {
+        if (!rf_mode_band((int)in_int(d, 0), &tech, &band) || !band_freq(tech, band, in_int(d, 1), &dl, &ul)) return 0;
+        out_dbl(d, dl); out_dbl(d, ul); return 1; }
+    API("SendSync_String") { out_str(d, in_str(d, 2)); return 1; } /* timeout, hex format, request: FTM echoes the request */
+    if (strncmp(n, "LTE_NS_", 7) != 0) return -1;
+    n += 7;
+    API("ENABLE") { lte_ns_state = 1; out_str(d, lte_ns_status()); return 1; }
+    API("DISABLE") { lte_ns_state = 0; out_str(d, lte_ns_status()); return 1; }
+    API("IDLE") { if (lte_ns_state < 1) return 0; lte_ns_state = 2; out_str(d, lte_ns_status()); return 1; }
+    /* band (index), DL EARFCN: only a channel of the band is acquired */
+    API("ACQUIRE_DL_SIGNAL") {
+        if (lte_ns_state < 1 || !band_freq(3, (int)in_int(d, 0), in_int(d, 1), &dl, &ul)) return 0;
+        lte_ns_band = (int)in_int(d, 0); lte_ns_dl_chan = in_int(d, 1); lte_ns_state = 3; out_str(d, lte_ns_status()); return 1; }
+    /* C-RNTI, network signalling value, max Tx power, DL and UL logical channels */
+    if (strcmp(n, "START_DATA_PATH") == 0 || strcmp(n, "START_DATA_PATH_ENH") == 0) {
+        if (lte_ns_state < 3) return 0;
+        lte_ns_state = 4; lte_blocks = lte_block_errors = lte_tput = 0; out_str(d, lte_ns_status()); return 1; }
+    API("IS_CALL_UP") { out_str(d, lte_ns_state == 4 ? "CALL UP" : "NO CALL"); return 1; }
+    /* block count, time-out (ms): the phone receives every block of the measurement */
+    API("MEASURE_THROUGHPUT") {
+        if (lte_ns_state != 4 || in_int(d, 1) <= 0) return 0;
+        lte_blocks += in_int(d, 0); lte_tput = in_int(d, 0) * 1000 / in_int(d, 1); out_str(d, "SUCCESS"); out_int(d, lte_tput); return 1; }
+    API("GET_BLER") {
+        if (lte_ns_state != 4) return 0;
+        out_str(d, "SUCCESS"); out_int(d, lte_blocks); out_int(d, lte_block_errors); out_int(d, lte_tput);
+        out_dbl(d, lte_blocks ? 100.0 * lte_block_errors / lte_blocks : 0); return 1; }
+    API("RESET_BLER") { lte_blocks = lte_block_errors = lte_tput = 0; out_str(d, "SUCCESS"); return 1; }
+#undef API
+    return 0;
+}
+
+/* The RF test pages of the QRCT application (123): the transmitter's power override and the level the
+   receiver measures. The signal at the receiver is the bench generator's, QMSL_STANDIN_RX_DBM10 (tenths
+   of dBm); with none the receiver measures its noise floor, -110 dBm. The AGC reading is the 1x scale:
+   tenths of dB above -63.2 dBm. */
+static int tx_power_on, tx_power_dbm;
+static int run_rf_pages(dispatcher_t *d, const char *n)
+{
+    if (strcmp(n, "FTM_SET_TX_POWER_DBM") == 0) { tx_power_on = (int)in_int(d, 0); tx_power_dbm = (int)in_int(d, 1); return 1; }
+    if (strcmp(n, "FTM_GET_RX_LEVEL_DBM") == 0) {
+        const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); int dbm10 = bench ? atoi(bench) : -1100;
+        out_int(d, dbm10 + 632); out_int(d, dbm10); return 1; }
+    return -1;
+}
+
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
 static int run(dispatcher_t *d, const char *name, int execute)
 {
@@ -244,7 +353,8 @@ static int run(dispatcher_t *d, const char *name, int execute)
     API("FTM_RFFE_READWRITE_CMD") {
         /* mode, read?, channel, slave, address, data, speed */
         reg_t *r = find_reg((int)in_int(d, 2), (int)in_int(d, 3), (int)in_int(d, 4), in_int(d, 1) == 0);
-        if (in_int(d, 1)) out_int(d, r ? (r->val & 0xFF) : 0); else r->val = (uint32_t)in_int(d, 5) & 0xFF;
+        if (!in_int(d, 1)) r->val = (uint32_t)in_int(d, 5) & 0xFF;
+        out_int(d, r ? (r->val & 0xFF) : 0); /* the data argument is in/out: it holds the register after the call */
         return 1; }
     API("FTM_RFFE_MULTIBYTE_READWRITE_CMD") {
         /* mode, read?, channel, slave, address, count, data[4], speed: count bytes from address on */
@@ -323,7 +433,9 @@ static int run(dispatcher_t *d, const char *name, int execute)
     API("QueryTunerStatus") {
         int asked = (int)in_int(d, 2), n = tuner_count < asked ? tuner_count : asked;
         out_int(d, n); out_bytes(d, &tuner[0][0], 16 * 35); return 1; }
+    { int cell = run_cellular(d, n); if (cell >= 0) return cell; } /* cellular (037) */
     { int wlan = run_wlan(d, n); if (wlan >= 0) return wlan; } /* WLAN (044) */
+    { int page = run_rf_pages(d, n); if (page >= 0) return page; } /* QRCT RF pages (123) */
 #undef API
     return 0;
 }

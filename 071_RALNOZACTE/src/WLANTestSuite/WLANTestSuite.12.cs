@@ -6,7 +6,7 @@ using System.Numerics;
 
 using QC.QMSLPhone;
 
-using QTMDotNetKernelInterface;
+using RALNOZA.QTMDotNetKernelInterface;
 
 using RALNOZA.TILib.InterfaceDefinitions;
 

@@ -746,8 +746,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         private void MeasureSpur(double channelCF,
                                  double startScanFreq, double stopScanFreq,
                                  out double spurDetectedPeakPower, out double spurDetectedPeakFreq,
-                                 SAAbsolutePosition positionSA = SAAbsolutePosition.Center,
-                                 SAPositionOffset saPositionOffset = SAPositionOffset.OFF, double userSelectedMarkerFrequency = 0.0)
+                                 SAAbsolutePosition positionSA = SAAbsolutePosition.CENTER_FREQ,
+                                 SAPositionOffset saPositionOffset = SAPositionOffset.NONE, double userSelectedMarkerFrequency = 0.0)
         {
             spurDetectedPeakPower = -999;
             spurDetectedPeakFreq = 0;

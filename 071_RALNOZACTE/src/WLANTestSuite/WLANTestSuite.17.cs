@@ -1,3 +1,4 @@
+using SpectrumAnalyzer = RALNOZA.TILib.SpectrumAnalyzer;
 using System;
 
 using QC.QMSLPhone;

@@ -6,7 +6,7 @@ using QC.QMSLPhone;
 using static QC.QMSLPhone.Phone;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using QTMDotNetKernelInterface;
+using RALNOZA.QTMDotNetKernelInterface;
 using System.Numerics;
 #endregion
 

@@ -5,9 +5,8 @@ using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
 {
-    public class WLANTestSuite
+    public partial class WLANTestSuite
     {
-        private const int PER_VSG_TIMEOUT_SEC = 20;
 
         private UInt32 rxRateBW(WLAN_RATE rate)
         {

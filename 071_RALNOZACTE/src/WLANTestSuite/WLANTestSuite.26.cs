@@ -1,3 +1,4 @@
+using static QC.QMSLPhone.Phone;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -11,7 +12,6 @@ using RALNOZA.TestResource;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.WCNTester;
 using Attribute = System.Attribute;
-using CalibrationStates = RALNOZA.CTE.QTAStationCalMgr.CalibrationStates;
 using Math = System.Math;
 
 using RALNOZA.CYSAVO.WLANTestSuite;

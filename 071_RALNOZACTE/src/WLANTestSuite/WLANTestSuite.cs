@@ -1,3 +1,4 @@
+using static QC.QMSLPhone.Phone;
 using RALNOZA.CYSAVO.WLANTestSuite;
 
 namespace RALNOZA.CTE.WLANTestSuite
@@ -34,8 +35,8 @@ namespace RALNOZA.CTE.WLANTestSuite
     private const int DEFAULT_spur_traceAverages = 10;
     private const int DEFAULT_spur_rbw = 1000; //1MHz
     private const int DEFAULT_spur_vbw = 3000; //3MHz
-    private const DetectionTypeOption DEFAULT_spur_detectMode = DetectionTypeOption.SAMPLE;
-    private const TraceTypeOption DEFAULT_spur_traceType = TraceTypeOption.AVERAGE;
+    private const DetectionTypeOption DEFAULT_spur_detectMode = DetectionTypeOption.SMP;
+    private const TraceTypeOption DEFAULT_spur_traceType = TraceTypeOption.AVER;
     private const double DEFAULT_spur_sweepTime = 10;   // Unit : msec
     private const double DEFAULT_CP_sweepTime = 1;   // Unit : msec
     private const double DEFAULT_spur_refLevel = 999.9; // Unit : dBm

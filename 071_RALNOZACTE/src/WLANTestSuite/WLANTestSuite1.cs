@@ -566,7 +566,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                                       out string resultsQuery,
                                       out string savedFilePathName,
                                       string asciiResultsSeparatorCharacter = ",",
-                                      ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.BigEndian,
+                                      ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Network_BigEndian,
                                       string filePathName = "",
                                       bool fileAppendDateTimeStamp = true,
                                       double fileXaxisStartValue = (double)0,
@@ -959,7 +959,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                                              string filePathName = "",
                                              string fileRowSeparatorCharacter = ",",
                                              string asciiDataSeparatorCharacter = ",",
-                                             ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.BigEndian,
+                                             ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Network_BigEndian,
                                              bool interleavedDataStream = false)
         {
             // This step is not marked with QTMTest or QTMParameter attributes, unlike the other

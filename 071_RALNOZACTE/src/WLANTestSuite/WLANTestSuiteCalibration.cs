@@ -465,7 +465,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         [QTMParameter(ArgumentName = "numAverages", DefaultValue = "3", Description = "Number of power averages")]
         [QTMParameter("VsaOnePort", "True", " ", " ", "", "Single VSA port if true, Multiple VSA ports if false")]
         public bool WlanTxCalibrationFWControlled2(Phone.WLAN_UniversalPhyID phyId, 
-            WLAN_TpcCalScheme calScheme,
+            Phone.WLAN_TpcCalScheme calScheme,
             uint totalNumOfChains,
             uint multiChainMask,
             uint numAverages, bool VsaOnePort = true, double rangeDb1ptCalUL = 3,

@@ -608,7 +608,7 @@ namespace RALNOZA.CTE.WlanDutControl
             Phone.asyncHandlerPMCallBack pAsyncPMrHandlerCB = null;
 
             // Set this so the PathNameIndex is set correctly
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask)-1;           
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask)-1;           
             
             pAsyncPMrHandlerCB = new Phone.asyncHandlerPMCallBack(asyncPMCB);
 
@@ -656,7 +656,7 @@ namespace RALNOZA.CTE.WlanDutControl
             }
 
 
-            SetUpTxDefault(channelMHZ, channel2, Phone.WLAN_Gen6_ChannelBondingState.e_CHANNEL_BONDING_2, rate, txMode, txChainMask, payloadSize, shortGI, ldpcMode, false, aggregationMode, DPDSetting.Disabled, HCSetting.Disabled, 0, 99, TxDataPattern.PN9_PATTERN, new byte[10], false, 0, 0, false);
+            SetUpTxDefault(channelMHZ, channel2, Phone.WLAN_Gen6_ChannelBondingState.e_CHANNEL_BONDING_2, rate, txMode, (Phone.WLAN_CHAIN_MASK)txChainMask, payloadSize, shortGI, ldpcMode, false, aggregationMode, DPDSetting.Disabled, HCSetting.Disabled, 0, 99, TxDataPattern.PN9_PATTERN, new byte[10], false, 0, 0, false);
 
             // tpcm is added after SetUpTxDefault has filled in the rest of the POWER_CAL request
             // that was opened above. The calibrate call then completes it.
@@ -665,7 +665,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             phone.FTM_WLAN_Pritebex_Tx_CALIBRATE(channelMHZ, rate, txChainMask, payloadSize, dTxPwrGoal, deltaTxPwrGoal, slope,
             iMaxIteration, gainInit, dacGainInit, numAverages, pAsyncPMrHandlerCB,
-            ref thermCal, ref correction, ref gain, ref dacGain, ref power);
+            out thermCal, out correction, out gain, out dacGain, out power);
         }
 
         public override void XtalCalInit(int XtalTargetPPM, uint XtalTolerancePPM, int XtalCapDelta, Phone.WLAN_XTAL_STORAGE_OTP dXtalCalSaveOption, uint dCapOut)
@@ -688,7 +688,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             try
             {
-                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask)-1;
+                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask)-1;
 
                 pAsyncCWFreqErrHandlerCB = new Phone.asyncHandlerCWFreqErrCallBack(asyncFreqErrCB);
 
@@ -759,7 +759,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             Phone.asyncHandlerPMCallBack pAsyncPMrHandlerCB = null;
 
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask)-1;
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask)-1;
             pAsyncPMrHandlerCB = new Phone.asyncHandlerPMCallBack(asyncPMCB);
 
             // The POWER_CAL request is opened before TxCalInit and SetUpTxDefault add to it. The
@@ -795,7 +795,7 @@ namespace RALNOZA.CTE.WlanDutControl
             const Phone.WLAN_DataRate rate = Phone.WLAN_DataRate.Rate6Mbps;
             const Phone.WLAN_TX_Mode txMode = Phone.WLAN_TX_Mode.ContTxPackets;
 
-            SetUpTxDefault(channelMHZ, channel2, Phone.WLAN_Gen6_ChannelBondingState.e_CHANNEL_BONDING_2, rate, txMode, txChainMask, payloadSize, shortGI, ldpcMode, bSTBCMode, nAggregation, dpdMode, HC_enable, ifs, dutyCycle, nPattern, pattern, broadcastMode, nPackets, 0, false);
+            SetUpTxDefault(channelMHZ, channel2, Phone.WLAN_Gen6_ChannelBondingState.e_CHANNEL_BONDING_2, rate, txMode, (Phone.WLAN_CHAIN_MASK)txChainMask, payloadSize, shortGI, ldpcMode, bSTBCMode, nAggregation, dpdMode, HC_enable, ifs, dutyCycle, nPattern, pattern, broadcastMode, nPackets, 0, false);
 
             temp = Convert.ToString(1u);
             tlvAddRspParam("tpcm", temp);
@@ -834,8 +834,8 @@ namespace RALNOZA.CTE.WlanDutControl
             iCmacPsatPcdac = 0;
             iPsatParm = 0;
 
-            phone.FTM_WLAN_Pritebex_SELF_CAL(channel, ChainMask, ref iOlpcGainDelta,  ref iThermalCal, ref cmacOlpc, ref cmacPsat, ref iCmacOlpcPcdac,
-                                              ref iCmacPsatPcdac, ref iPsatParm);
+            phone.FTM_WLAN_Pritebex_SELF_CAL(channel, ChainMask, out iOlpcGainDelta,  out iThermalCal, out cmacOlpc, out cmacPsat, out iCmacOlpcPcdac,
+                                              out iCmacPsatPcdac, out iPsatParm);
         }
         public void SelfCalibrationCommit(byte iWriteOption)
         {
@@ -1352,10 +1352,10 @@ namespace RALNOZA.CTE.WlanDutControl
             Phone.WLAN_DataRate rateSCPC = Phone.WLAN_DataRate.Rate6Mbps;
             byte[] patternSCPC = new byte[4];
             patternSCPC[0] = 100;
-            Phone.WLAN_CHAIN_MASK txChain = txChainMask;
+            Phone.WLAN_CHAIN_MASK txChain = (Phone.WLAN_CHAIN_MASK)txChainMask;
 
             // get the correct path name index to use for conversion tables
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask)-1;
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask)-1;
 
 
             pAsyncPMrHandlerCB = new Phone.asyncHandlerPMCallBack(asyncPMCB);

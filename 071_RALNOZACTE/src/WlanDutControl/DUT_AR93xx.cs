@@ -181,7 +181,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             // ForcedDesiredGain and Forced both send the raw gain index, DAC gain and PA config.
             // For these modes powerLevel is ignored.
-            if ((pwrMode == TxPowerMode.ForcedDesiredGain) || (pwrMode == TxPowerMode.Forced))
+            if ((pwrMode == TxPowerMode.ForcedDesiredGain) || (pwrMode == TxPowerMode.ForcedGain))
             {
                 // Set TPC_MODE...
                 tlvParam = System.Convert.ToString((uint)QMSLPhone.Phone.TPCM.TPCM_FORCE_DESIRED_GAIN);
@@ -784,7 +784,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 // GetSISOChainNumber is 1-based, and subtracting one gives the path index. A mask
                 // that yields 0 here makes the index -1.
-                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1; //0-based
+                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1; //0-based
                 pAsyncHandlerCWFreqErrCallBack = new QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack(asyncFreqErrCB);
                 uint convertedChannel = channel;
                 if (channel < 2000)
@@ -907,7 +907,7 @@ namespace RALNOZA.CTE.WlanDutControl
         {
             QMSLPhone.Phone phone = QMSLPhone.Phone.PhoneInstance;
             QMSLPhone.Phone.asyncHandlerPMCallBack pAsyncHandlerPMCallBack = null;
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1; //0-based
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1; //0-based
             pAsyncHandlerPMCallBack = new QMSLPhone.Phone.asyncHandlerPMCallBack(asyncPMCB);
 
             uint convertedChannel = channel;
@@ -952,7 +952,7 @@ namespace RALNOZA.CTE.WlanDutControl
             uint iAIFSN = 0;
             QMSLPhone.Phone.WLAN_TX_Mode txMode = QMSLPhone.Phone.WLAN_TX_Mode.WLAN_TX_TEST_LEAK;
             bool scramblerDisable = false;
-            SetUpTxDefault(convertedChannel, channel2, QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN12_BW_CFG_MODE_HT_20, rate, txMode, txChainMask,
+            SetUpTxDefault(convertedChannel, channel2, QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN12_BW_CFG_MODE_HT_20, rate, txMode, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask,
                                    payloadSize, shortGuard, ldpcRate, false, aggregation, dpdMode, hcEnable, ifs,
                                    dutyCycle, nPattern, pattern, broadcastMode, nPacket, iAIFSN, scramblerDisable);
 
@@ -989,7 +989,7 @@ namespace RALNOZA.CTE.WlanDutControl
             QMSLPhone.Phone phone = QMSLPhone.Phone.PhoneInstance;
             QMSLPhone.Phone.asyncHandlerPMCallBack pAsyncHandlerPMCallBack = null;
             power = 0;
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1; //0-based
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1; //0-based
             pAsyncHandlerPMCallBack = new QMSLPhone.Phone.asyncHandlerPMCallBack(asyncPMCB);
 
             uint convertedChannel = channel;
@@ -1027,7 +1027,7 @@ namespace RALNOZA.CTE.WlanDutControl
             QMSLPhone.Phone phone = QMSLPhone.Phone.PhoneInstance;
             QMSLPhone.Phone.asyncHandlerPMCallBack pAsyncHandlerPMCallBack = null;
             power = 0;
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1; //0-based
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1; //0-based
             pAsyncHandlerPMCallBack = new QMSLPhone.Phone.asyncHandlerPMCallBack(asyncPMCB);
 
             uint convertedChannel = channel;

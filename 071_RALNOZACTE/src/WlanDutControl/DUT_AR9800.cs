@@ -427,7 +427,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 // Insuring the correct PATH index of the calibration data used by portman, which is indexed by iPath. 
                 // Keeping in mind index = chain-1, e.g. iPath = PATH_0 (0) <=> Chain 0 <=> index = 0;                
-                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
 
                 pAsyncFreqErrHandlerCB = new Phone.asyncHandlerCWFreqErrCallBack(asyncFreqErrCB);
 
@@ -536,7 +536,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             // Insuring the correct PATH index of the calibration data used by portman, which is indexed by iPath. 
             // Keeping in mind index = chain-1, e.g. iPath = PATH_0 (0) <=> Chain 0 <=> index = 0;                
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
 
             pAsyncPMHandlerCB = new Phone.asyncHandlerPMCallBack(asyncPMCB);
             uint chan = channel;
@@ -585,7 +585,7 @@ namespace RALNOZA.CTE.WlanDutControl
             SetUpTxDefault(chan, chan2, frequencyMode, 
                  (Phone.WLAN_DataRate)m_rate,
                  Phone.WLAN_TX_Mode.MULTIPLE_PACKET_NONCONT, 
-                 txChainMask, 
+                 (Phone.WLAN_CHAIN_MASK)txChainMask, 
                  (uint)payloadSize,
                  shortGi, //interframe Spacing 0 == long, 1 == short
                  false, //LDPC 0 == off, 1 == on

@@ -20,7 +20,7 @@ namespace RALNOZA.CTE.WlanDutControl
     /// <summary>
     /// Summary description for DUT_IPQ807x.
     /// </summary>
-    public class DUT_IPQ807x : DUT_QC6180, IWlanTxCal, RALNOZA.CTE.WLANTestSuite.IWlanRxCal, RALNOZA.CTE.WLANTestSuite.IWlanReg, RALNOZA.CTE.WLANTestSuite.IWlanDut, RALNOZA.CTE.WLANTestSuite.IWlanNVMemAccess, RALNOZA.CTE.WLANTestSuite.IWlanOTPStream, RALNOZA.CTE.WLANTestSuite.IWlanOTPFields
+    public class DUT_IPQ807x : DUT_QC6180, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {
         #region	Public Variables
         /// <summary>
@@ -2438,7 +2438,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             try
             {
-                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
 
                 string str;
 
@@ -2504,7 +2504,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             try
             {
-                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
 
                 string str;
 

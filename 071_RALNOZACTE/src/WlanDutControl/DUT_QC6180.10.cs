@@ -443,7 +443,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             // Forced gain and forced TPC index share one control mode and also carry DAC gain and
             // PA setting; the forced gain-table index mode carries the gain index alone.
-            if ((pwrMode == TxPowerMode.ForcedDesiredGain) || (pwrMode == TxPowerMode.ForcedTPCIndex))
+            if ((pwrMode == TxPowerMode.ForcedDesiredGain) || (pwrMode == TxPowerMode.ForcedGLUTIndex))
             {
                 strarr = Convert.ToString(4u);
                 tlv2AddRspParam("tpcm", strarr);

@@ -262,7 +262,7 @@ namespace RALNOZA.CTE.WlanDutControl
             QC.QMSLPhone.Phone.asyncHandlerPMCallBack asyncHandlerPMCallBack = null;
             // PathNameIndex is shared state that the measurement callbacks depend on. It is set to
             // the zero-based SISO chain number, so chain 1 becomes 0.
-            RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+            RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
             asyncHandlerPMCallBack = new QC.QMSLPhone.Phone.asyncHandlerPMCallBack(this.asyncPMCB);
             uint num = channel;
             if (channel < 0x7d0)
@@ -312,7 +312,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 ePhyMode = QC.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE_FINE_GRAIN;
             }
-            base.SetUpTxDefault(num, num2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_20MHZ, rate, ePhyMode, txChainMask, payloadSize, ack, ofdmTxMode, false, pwrCfg, dpdSetting, hcSetting, desiredTMeasurement, txDataSource, txDataPattern, bTxMacAddress, false, 0, paTempIndexDelta, highPowerMode);
+            base.SetUpTxDefault(num, num2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_20MHZ, rate, ePhyMode, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask, payloadSize, ack, ofdmTxMode, false, pwrCfg, dpdSetting, hcSetting, desiredTMeasurement, txDataSource, txDataPattern, bTxMacAddress, false, 0, paTempIndexDelta, highPowerMode);
             string parameter = Convert.ToString(4);
             this.tlv2AddRspParam("tpcm", parameter);
             // Each calibration point sends six parameters whose names carry the point index as a
@@ -599,7 +599,7 @@ namespace RALNOZA.CTE.WlanDutControl
             freqErrPPM = -999.0;
             try
             {
-                RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+                RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
                 asyncCB = new QC.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack(this.asyncFreqErrCB);
                 uint num = channel;
                 if (channel < 0x7d0)
@@ -658,7 +658,7 @@ namespace RALNOZA.CTE.WlanDutControl
             freqErrPPM = -999.0;
             try
             {
-                RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+                RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
                 asyncCB = new QC.QMSLPhone.Phone.asyncHandlerCWFreqErrCallBack2(this.asyncFreqErrCB2);
                 uint num = channel;
                 if (channel < 0x7d0)

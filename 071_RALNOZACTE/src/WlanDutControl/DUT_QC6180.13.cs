@@ -10,9 +10,8 @@ using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {
-    public class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
+    public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {
-        private PhyID PHYID;
 
         public override void GenericUtfCmd(uint phyId, uint utfCmd, MEASURETYPE measurementCallbackType, uint[] inParams, out uint[] outParams, out int status)
         {

@@ -8,7 +8,7 @@ using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {
-    public class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
+    public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {
         #region IWlanTxCal Members
 

@@ -7,7 +7,7 @@ using RALNOZA.CYSAVO.WlanDutControl;
 
 namespace RALNOZA.CTE.WlanDutControl
 {
-    public class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
+    public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {
         /// <summary>
         /// Sends the combined transmit and receive calibration request to the device and reads back
@@ -15,7 +15,7 @@ namespace RALNOZA.CTE.WlanDutControl
         /// it, or Buffer.BlockCopy throws ArgumentException. Every output array is allocated here,
         /// so callers get new arrays even when the device returns nothing for a name.
         /// </summary>
-        public override bool CombinedCal(QC.QMSLPhone.PhyID phyId, uint cbGroup, BAND_CODE bandCode, uint freq, uint dynBw, uint chain,
+        public override bool CombinedCal(PhyID phyId, uint cbGroup, BAND_CODE bandCode, uint freq, uint dynBw, uint chain,
             uint nPlaybackTone, uint lenPlaybackTone, uint playbackToneIdx, uint playbackToneLen, byte[] playbackTones,
             ushort[] calToneList, uint initCal, uint iteration, uint clLoc, uint isRunCalTx, uint combine,
             uint homeChan, uint synth, uint verbose, uint maxOffset, uint dbs, uint iqIter, uint clIter, uint numGains,

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.Text;
 using QC.QMSLPhone;
-using QTMDotNetKernelInterface;
+using RALNOZA.QTMDotNetKernelInterface;
 
 
 using RALNOZA.CYSAVO.WlanDutControl;

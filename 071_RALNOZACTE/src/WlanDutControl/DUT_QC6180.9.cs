@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using QTMDotNetKernelInterface;
+using RALNOZA.QTMDotNetKernelInterface;
 using QC.QMSLPhone;
 using QC;
 

@@ -13,7 +13,7 @@ namespace RALNOZA.CTE.WlanDutControl
         private int WlanID = 0;
         protected Boolean NFECAL = false;
         protected Boolean DTIM_mode = false;
-        private PhyID PHYID = PhyID.Main;
+        private PhyID PHYID = PhyID.A;
 
         /// <summary>
         /// Clears one configuration parameter identified by parmid. cfgset returns the device's

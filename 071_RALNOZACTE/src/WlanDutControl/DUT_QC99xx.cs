@@ -136,7 +136,7 @@ namespace RALNOZA.CTE.WlanDutControl
 
             // Each supported power mode adds its own parameters and returns. The request is left
             // open so the caller can add more and then complete it.
-            if (pwrMode == TxPowerMode.ForcedDesiredGain || pwrMode == TxPowerMode.Forced)
+            if (pwrMode == TxPowerMode.ForcedDesiredGain || pwrMode == TxPowerMode.ForcedGain)
             {
                 strvalue = Convert.ToString((uint)Phone.WLAN_TxPowerControlMode.PC_FORCE_DESIRED_GAIN);
                 tlvAddRspParam("tpcm", strvalue);
@@ -1188,7 +1188,7 @@ namespace RALNOZA.CTE.WlanDutControl
             try
             {
                 // PathNameIndex is zero-based, hence one less than the chain number.
-                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+                WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
                 pAsyncCWFreqErrHandlerCB = new Phone.asyncHandlerCWFreqErrCallBack(asyncFreqErrCB);
 
                 uint freq = channel;
@@ -1284,7 +1284,7 @@ namespace RALNOZA.CTE.WlanDutControl
         {
             Phone calObj = Phone.PhoneInstance;
             Phone.asyncHandlerPMCallBack pAsyncPMHandlerCB = null;
-            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber(txChainMask) - 1;
+            WlanTestSharedInfo.PathNameIndex = WlanTestSharedInfo.GetSISOChainNumber((Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
 
             pAsyncPMHandlerCB = new Phone.asyncHandlerPMCallBack(asyncPMCB);
 
@@ -1335,7 +1335,7 @@ namespace RALNOZA.CTE.WlanDutControl
             // The RCPC schemes transmit in RC mode; every other scheme uses CW.
             if ((mCalScheme == Phone.WLAN_CAL_SCHEME.WLAN_CAL_SCHEME_5000_RCPC) || (mCalScheme == Phone.WLAN_CAL_SCHEME.WLAN_CAL_SCHEME_5000_RCPC_BV2)) txMode = Phone.WLAN_TX_Mode.FTM_TX_MODE_RC;
 
-            SetUpTxDefault(freq, freq2, Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CHANNEL_BONDING_STATE_20, rate, txMode, txChainMask,
+            SetUpTxDefault(freq, freq2, Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_CHANNEL_BONDING_STATE_20, rate, txMode, (Phone.WLAN_CHAIN_MASK)txChainMask,
                 payloadSize, shortGI, ldpcRate, bSTBCmode, aggregation, dpdMode, HC_Enable, ifs, dutyCycle, nPattern, pattern, broadcastMode, nPacket, iAIFSN, false);
 
             strvalue = Convert.ToString((uint)Phone.WLAN_TxPowerControlMode.PC_FORCE_DESIRED_GAIN);

@@ -8,7 +8,7 @@ namespace RALNOZA.CTE.WlanDutControl
     /// <summary>
     /// An interface to hide low-level details of Core module
     /// </summary>
-    public interface IWlanDut
+    public partial interface IWlanDut
     {
         /// <summary>
         /// Each q5_ member pairs one request with its response: the inputs come first and the

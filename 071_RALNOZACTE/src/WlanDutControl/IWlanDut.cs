@@ -56,22 +56,4 @@ namespace RALNOZA.CTE.WlanDutControl
 
     #endregion
 
-    /// <summary>
-    /// Common control surface for a device under test: start and stop transmit, set up receive,
-    /// read and clear receive counters, and release the connection.
-    /// </summary>
-    public interface IWlanDut
-    {
-        void SetUpTx(uint channel, Phone.WLAN_Gen6_ChannelBondingState cbState, Phone.WLAN_DataRate rate, bool ldpcRate, bool short11b_nGuard, TxPowerControlMode pwrCtlMode, double powerLevel, uint gain, uint digitalGain, DPDSetting dpdMode, ushort payloadSize, int txChain);
-        void SetTxPower(double powerLevel);
-        void TurnOffTX(uint channel, Phone.WLAN_CHAIN_MASK txChain);
-        void SetUpRx(uint channel, Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain);
-        /// <summary>
-        /// Counts and RSSI are returned through out parameters; an implementation may fill
-        /// totalMacPktCount from another counter when the chip reports no separate MAC count.
-        /// </summary>
-        void GetRxReport(int rxChain, out uint totalPktCount, out uint totalMacPktCount, out uint crcErrPktCount, out uint secErrPktCount, out double rssiDbm);
-        void ResetRxPacketCounts(uint channel, uint channel2, Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain);
-        void Disconnect();
-    }
 }

@@ -14,8 +14,8 @@ namespace RALNOZA.CTE.WlanDutControl
         /// Pull copies memory out into dstFileName and Push writes srcFileName back, so a pulled
         /// file can be edited and pushed again.
         /// </summary>
-        void NVPull(WlanDutWrapper.WlanDutWrapper.NVMEM_OPTION iMemOption, string dstFileName);
-        void NVPush(WlanDutWrapper.WlanDutWrapper.NVMEM_OPTION iMemOption, string srcFileName);
+        void NVPull(RALNOZA.CTE.WLANTestSuite.WLANTestSuiteCalibration.NVMEM_OPTION iMemOption, string dstFileName);
+        void NVPush(RALNOZA.CTE.WLANTestSuite.WLANTestSuiteCalibration.NVMEM_OPTION iMemOption, string srcFileName);
         /// <summary>
         /// Returns whether the two files match, with any differences described in the difference
         /// string.

@@ -9,7 +9,8 @@ namespace RALNOZA.CTE.WlanDutControl
     {
         A = 0,
         B = 1,
-        A1 = 2
+        A1 = 2,
+        GLOBAL = 3
     }
     /// <summary>
     /// Mask 0x3 is 0x1 | 0x2, which selects both PHYs.

@@ -24,7 +24,8 @@ namespace RALNOZA.CTE.WlanDutControl
         TxPowerForce_OLPC = 5,
         ForcedDesiredGain = 6,
         ForcedGLUTIndex = 7,
-        TxForcedPerChain = 8
+        TxForcedPerChain = 8,
+        Off = 9
     }
     /// <summary>
     /// Values are explicit and out of order, so always use the names and never their position.

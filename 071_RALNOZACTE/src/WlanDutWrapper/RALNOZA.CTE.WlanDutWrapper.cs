@@ -1,3 +1,4 @@
+using NVMEM_OPTION = RALNOZA.CTE.WLANTestSuite.WLANTestSuiteCalibration.NVMEM_OPTION;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

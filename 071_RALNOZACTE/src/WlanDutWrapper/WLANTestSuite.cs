@@ -1,3 +1,4 @@
+using NVMEM_OPTION = RALNOZA.CTE.WLANTestSuite.WLANTestSuiteCalibration.NVMEM_OPTION;
 using System;
 using System.Diagnostics;
 using System.ComponentModel;
@@ -477,7 +478,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
 
             // Only the first entry holding the current dut is removed. The loop breaks right after
             // Remove, so the enumeration never continues over the changed dictionary.
-            foreach (KeyValuePair<string, wlanIDInfo> entry in dutList)
+            foreach (System.Collections.Generic.KeyValuePair<string, wlanIDInfo> entry in dutList)
             {
                 tmpDut = entry.Value;
                 if (tmpDut.dut == dut)

@@ -19,11 +19,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
     /// Every step logs its failure through QTALogMgr and reports false. Nothing in this class
     /// assigns dut, so it must be set before any test method runs.
     /// </summary>
-    public class WlanDutWrapper
+    public partial class WlanDutWrapper
     {
-        //DUT
-        private IWlanDut dut;
-        private MatchCollection streams;
 
         [QTMParameter("cbGroup", "0", " ", " ", "", "Combined group")]
         [QTMTest]

@@ -352,7 +352,7 @@ namespace RALNOZA.CTE.WlanDutWrapper
             uint htsig_mode = 3; // TX Vector, default
             // Receive rate setup always uses legacy PPDU type with STBC off, whatever rate or nss
             // is asked for.
-            PPDU_TYPE ppduType = PPDU_TYPE.PPDU_NHT_LEGACY;
+            PPDU_TYPE ppduType = PPDU_TYPE.SingleUser;
             bool stbcMode = false;
             // The second antenna argument is always 0 here.
             int ant_phy1 = 0;

@@ -9,10 +9,6 @@ using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 
-using Common_CTE_Func = RALNOZA.CTE.CommonFunctionality.Functionality;
-using Q5_Status_t = RALNOZA.CTE.WlanDutControl.Status_t;
-using Q5_RateControl_t = RALNOZA.CTE.WlanDutControl.RateControl_t;
-using dcommon = RALNOZA.CTE.WlanDutControl.dcommon;
 
 namespace RALNOZA.CTE.WlanDutWrapper
 {

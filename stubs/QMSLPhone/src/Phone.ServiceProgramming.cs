@@ -148,7 +148,7 @@ namespace QC.QMSLPhone
 
         public uint GetPhoneComPort() { return (uint)Math.Max(connectedPort, 0); }
 
-        public void activateResource(string resource) { }
+        public bool activateResource(string resource) { return true; }
 
         public void ChangeFTM_ModeRuntime(bool ftm) { ftmMode = ftm; }
 

@@ -13,7 +13,10 @@ namespace QC.QMSLPhone
     {
         q2k,
         QPST,
-        ServerMode
+        ServerMode,
+        Legacy,
+        MODE_EXPORTED,
+        PhoneServerStandaloneLogging
     }
 
     public partial class Phone

@@ -9,7 +9,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular
     /// member order does not change the values. Description attributes carry the display text,
     /// which can differ from the member name.
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         public const String CATEGORY_NAME = "Cellular";
 

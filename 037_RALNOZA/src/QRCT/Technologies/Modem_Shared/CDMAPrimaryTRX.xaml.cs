@@ -4,6 +4,9 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
+using FTMSetModeID = RALNOZA.QRCT.Technologies.Cellular.Common.FTMSetModeID;
+using ULChannelIn = RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.ULChannelIn;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
@@ -146,8 +149,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // Every handler first puts the UE in an FTM mode id; here the SEND and REC lines are
             // logged whichever way SetModeID returns.
             ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_PRIMARY, ref strRequest, ref strResponse);
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + strRequest); ;
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + strResponse); ;
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strRequest); ;
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strResponse); ;
 
             //Then look which RF Mode to set
             strRequest = string.Empty;
@@ -157,11 +160,11 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // non-number throws from Convert.ToInt16, and nothing in this method catches it.
             RFModeIn.RFMode = Convert.ToInt16(RfMode.ToString());
             ret = TargetFactory.Target.MSMMDMTarget.CallAPI(CommandName, ref strRequest, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(RFModeIn), RFModeIn, null, null);
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + strRequest);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strRequest);
             // CallAPI returns 1 on success; any other value logs only the command name and not the
             // response.
-            if (ret == 1) this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + strResponse);
-            else this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + CommandName);
+            if (ret == 1) this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strResponse);
+            else this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + CommandName);
         }
 
         /// <summary>
@@ -184,8 +187,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Setting Mode info
                 ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_PRIMARY, ref requestStr, ref responseStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
 
 
                 // Set Valid_FIN_CH input and get FDD_TX_CF output
@@ -203,10 +206,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // land in the bound display.
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(function, ref requestStr, ref responseStr, CommandObjectParser.GetSortedListFromCommandObject(this.FreqIn), this.FreqIn, CommandObjectParser.GetSortedListFromCommandObject(this.FreqOut), this.FreqOut);
 
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                if (ret == 1) { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                if (ret == 1) { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
                 else {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + function);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + function);
                 }
 
                 // Now set the param with approved value
@@ -218,10 +221,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // ULChannelIn.
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(function, ref requestStr, ref responseStr, CommandObjectParser.GetSortedListFromCommandObject(this.ULChannelIn), ULChannelIn);
 
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                if (ret == 1) { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                if (ret == 1) { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
                 else {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + function);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + function);
                 }
 
                 requestStr = string.Empty;
@@ -232,20 +235,20 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // channel sent to Helper_CalculateFrequency.
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(function, ref requestStr, ref responseStr, CommandObjectParser.GetSortedListFromCommandObject(this.FreqIn), this.FreqIn);
 
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                if (ret == 1) { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                if (ret == 1) { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
                 else {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + function);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + function);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + function + "()");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + function + "()");
                 // Only exceptions whose Source is "QMSL_CommandCenter" get their message shown;
                 // any other exception logs just the failed name.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 
@@ -267,8 +270,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Setting Mode info
                 ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_PRIMARY, ref requestStr, ref responseStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
 
 
                 requestStr = string.Empty;
@@ -278,22 +281,22 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // changes which command is sent.
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnSetTxPower.Tag.ToString(), ref requestStr, ref responseStr, CommandObjectParser.GetSortedListFromCommandObject(this.TxPowerIn), this.TxPowerIn);
 
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
                 if (ret == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSetTxPower.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSetTxPower.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSetTxPower.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSetTxPower.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 
@@ -309,8 +312,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // Secondary-chain operations switch the UE to CDMA_SECONDARY before sending their
             // command.
             ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_SECONDARY, ref strRequest, ref strResponse);
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + strRequest); ;
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + strResponse); ;
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strRequest); ;
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strResponse); ;
 
             //Then set the secondary chain
             strRequest = string.Empty;
@@ -320,9 +323,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // field, unlike btnSecondaryChainMode_Click; "300" throws here but not there.
             ChainIn.Chain = Convert.ToByte(this.SecChain.ToString());
             ret = TargetFactory.Target.MSMMDMTarget.CallAPI(CommandName, ref strRequest, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(ChainIn), ChainIn, null, null);
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + strRequest);
-            if (ret == 1) this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + strResponse);
-            else this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + CommandName);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strRequest);
+            if (ret == 1) this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strResponse);
+            else this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + CommandName);
         }
 
         private void btnRxLevel_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -337,8 +340,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Setting Mode info
                 ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_PRIMARY, ref requestStr, ref responseStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
 
                 requestStr = string.Empty;
                 responseStr = string.Empty;
@@ -347,16 +350,16 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // primary AGC and dB text blocks are bound to.
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnRxLevel.Tag.ToString(), ref requestStr, ref responseStr, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.RxLevelOut), this.RxLevelOut);
 
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                if (ret == 1) { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
-                else { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + this.btnRxLevel.Tag.ToString()); }
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                if (ret == 1) { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
+                else { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + this.btnRxLevel.Tag.ToString()); }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + this.btnRxLevel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + this.btnRxLevel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 
@@ -376,8 +379,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Setting Mode info
                 ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_SECONDARY, ref requestStr, ref responseStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr);
 
                 requestStr = string.Empty;
                 responseStr = string.Empty;
@@ -386,16 +389,16 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // by the CDMA_SECONDARY mode set above and by filling SecondaryRxLevelOut.
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnSecondaryRxLevel.Tag.ToString(), ref requestStr, ref responseStr, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.SecondaryRxLevelOut), this.SecondaryRxLevelOut);
 
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
-                if (ret == 1) { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
-                else { this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSecondaryRxLevel.Tag.ToString()); }
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestStr);
+                if (ret == 1) { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseStr); }
+                else { this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSecondaryRxLevel.Tag.ToString()); }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSecondaryRxLevel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + this.btnSecondaryRxLevel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 
@@ -409,8 +412,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string strRequest = string.Empty;
             string strResponse = string.Empty;
             ret = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.CDMA_SECONDARY, ref strRequest, ref strResponse);
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + strRequest); ;
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + strResponse); ;
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strRequest); ;
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strResponse); ;
 
             //Then set the secondary chain mode
             strRequest = string.Empty;
@@ -420,9 +423,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // OverflowException from Convert.ToUInt16 is not caught in this method.
             ChainIn.Chain = Convert.ToUInt16(SecondaryChainMode.ToString());
             ret = TargetFactory.Target.MSMMDMTarget.CallAPI(CommandName, ref strRequest, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(ChainIn), ChainIn, null, null);
-            this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "SEND: " + strRequest);
-            if (ret == 1) this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "REC: " + strResponse);
-            else this.InitiateMessageSend(ControlArea.QRCT_MESSAGING_VIEWER, "ADD_QRCT_MESSAGE", "Failed: " + CommandName);
+            this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strRequest);
+            if (ret == 1) this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strResponse);
+            else this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + CommandName);
         }
     }
 

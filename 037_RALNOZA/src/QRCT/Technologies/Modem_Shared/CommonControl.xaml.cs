@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using FTMSetModeID = RALNOZA.QRCT.Technologies.Cellular.Common.FTMSetModeID;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
@@ -179,8 +181,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // This status is overwritten without being checked, so a failed mode selection
                 // shows only in the logged reply.
                 status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
                 // The buffers are cleared so the next log lines show only the command's own
                 // exchange.
@@ -197,19 +199,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     null,
                     null,
                     false);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
                 }
                 else
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNS.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNS.Tag.ToString());
             }
             catch (Exception qmslException)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNS.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNS.Tag.ToString());
                 if (qmslException.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", qmslException.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", qmslException.Message);
             }
         }
 
@@ -224,8 +226,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 string rxBuffer = string.Empty;
 
                 status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
                 txBuffer = string.Empty;
                 rxBuffer = string.Empty;
@@ -238,19 +240,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     null,
                     null,
                     false);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
                 }
                 else
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTxPower.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTxPower.Tag.ToString());
             }
             catch (Exception qmslException)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTxPower.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTxPower.Tag.ToString());
                 if (qmslException.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", qmslException.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", qmslException.Message);
             }
         }
         private LNAStateIn LNAStateIn { get; set; }
@@ -268,8 +270,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 string rxBuffer = string.Empty;
 
                 status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
                 txBuffer = string.Empty;
                 rxBuffer = string.Empty;
@@ -282,19 +284,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     CommandObjectParser.GetSortedListFromCommandObject(LNAStateOut),
                     LNAStateOut,
                     false);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
                 }
                 else
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
             }
             catch (Exception qmslException)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
                 if (qmslException.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", qmslException.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", qmslException.Message);
             }
         }
 
@@ -314,19 +316,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 if (ParentControl.Equals("Secondary Cell"))
                 {
-                    status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_C4, ref txBuffer, ref rxBuffer);
+                    status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_C4, ref txBuffer, ref rxBuffer);
                 }
                 else if (ParentControl.Equals("Secondary Cell2"))
                 {
-                    status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_C6, ref txBuffer, ref rxBuffer);
+                    status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_C6, ref txBuffer, ref rxBuffer);
                 }
                 else
                 {
-                    status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_RX1, ref txBuffer, ref rxBuffer);
+                    status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_RX1, ref txBuffer, ref rxBuffer);
                 }
                 
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
                 txBuffer = string.Empty;
                 rxBuffer = string.Empty;
@@ -341,19 +343,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     CommandObjectParser.GetSortedListFromCommandObject(SecondaryLNAStateOut),
                     SecondaryLNAStateOut,
                     false);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
                 }
                 else
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
             }
             catch (Exception qmslException)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetLNAState.Tag.ToString());
                 if (qmslException.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", qmslException.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", qmslException.Message);
             }
         }
 
@@ -371,8 +373,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 string rxBuffer = string.Empty;
 
                 status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
                 txBuffer = string.Empty;
                 rxBuffer = string.Empty;
@@ -385,19 +387,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     CommandObjectParser.GetSortedListFromCommandObject(RxLevelOut),
                     RxLevelOut,
                     false);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
                 }
                 else
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
             }
             catch (Exception qmslException)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
                 if (qmslException.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", qmslException.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", qmslException.Message);
             }
         }
 
@@ -415,19 +417,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 if (ParentControl.Equals("Secondary Cell"))
                 {
-                    status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_C4, ref txBuffer, ref rxBuffer);
+                    status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_C4, ref txBuffer, ref rxBuffer);
                 }
                 else if (ParentControl.Equals("Secondary Cell2"))
                 {
-                    status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_C6, ref txBuffer, ref rxBuffer);
+                    status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_C6, ref txBuffer, ref rxBuffer);
                 }
                 else
                 {
-                    status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_RX1, ref txBuffer, ref rxBuffer);
+                    status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_RX1, ref txBuffer, ref rxBuffer);
                 }
 
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
                 txBuffer = string.Empty;
                 rxBuffer = string.Empty;
@@ -440,19 +442,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     CommandObjectParser.GetSortedListFromCommandObject(SecondaryRxLevelOut),
                     SecondaryRxLevelOut,
                     false);
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
                 }
                 else
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
             }
             catch (Exception qmslException)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
                 if (qmslException.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", qmslException.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", qmslException.Message);
             }
         }
 
@@ -469,8 +471,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_LTE_SET_TX_MODULATION_TYPE";
             // Convert.ToByte accepts only numeric text from 0 to 255. Other text throws
@@ -485,13 +487,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
 
         }
         /// <summary>
@@ -505,8 +507,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_SET_TX_ON";
             status = TargetFactory.Target.MSMMDMTarget.CallAPI(
@@ -518,13 +520,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
         private void btnSetTxOff_Click(object sender, RoutedEventArgs e)
         {
@@ -533,8 +535,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_SET_TX_OFF";
             status = TargetFactory.Target.MSMMDMTarget.CallAPI(
@@ -546,13 +548,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
         private void btnStopTxWaveform_Click(object sender, RoutedEventArgs e)
         {
@@ -561,8 +563,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             txBuffer = string.Empty;
             rxBuffer = string.Empty;
@@ -576,13 +578,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         private QComboBoxViewModel SecChain { get; set; }
@@ -599,19 +601,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             if (ParentControl.Equals("Secondary Cell"))
             {
-                status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_C4, ref txBuffer, ref rxBuffer);
+                status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_C4, ref txBuffer, ref rxBuffer);
             }
             else if (ParentControl.Equals("Secondary Cell2"))
             {
-                status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_C6, ref txBuffer, ref rxBuffer);
+                status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_C6, ref txBuffer, ref rxBuffer);
             }
             else
             {
-                status = FTMSetModeID.SetModeID(ModuleLib.Targets.Constants.QMSL_FTM_MODE_ID.LTE_RX1, ref txBuffer, ref rxBuffer);
+                status = FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.LTE_RX1, ref txBuffer, ref rxBuffer);
             }
             
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_SET_SECONDARY_CHAIN";
             // The selected TxAction value is sent as a byte.
@@ -625,13 +627,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         private TxWaveformIn TxWaveformIn { get; set; }
@@ -647,8 +649,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_LTE_SET_TX_WAVEFORM";
             TxWaveformIn.Waveform = Convert.ToByte(Waveform.ToString());
@@ -661,13 +663,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         private CarrierIndexOut CarrierIndexOut { get; set; }
@@ -682,8 +684,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             txBuffer = string.Empty;
             rxBuffer = string.Empty;
@@ -696,13 +698,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 CommandObjectParser.GetSortedListFromCommandObject(CarrierIndexOut),
                 CarrierIndexOut,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         private RFBandIn RFBandIn { get; set; }
@@ -715,8 +717,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_SET_MODE";
             // The band is sent as Int16, so the band text must fit within -32768 to 32767.
@@ -730,13 +732,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         /// <summary>
@@ -752,8 +754,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_LTE_SET_TX_BANDWIDTH";
             BandWidthIn.BandWidth = Convert.ToByte(TxBandWidth.ToString());
@@ -766,13 +768,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         private QComboBoxViewModel RxBandWidth { get; set; }
@@ -783,8 +785,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_LTE_SET_RX_BANDWIDTH";
             BandWidthIn.BandWidth = Convert.ToByte(RxBandWidth.ToString());
@@ -797,13 +799,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
 
         private ChannelIn ChannelIn { get; set; }
@@ -820,8 +822,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             string rxBuffer = string.Empty;
 
             status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)ModeID, ref txBuffer, ref rxBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
 
             string lineName = "QLIB_FTM_SET_CHAN";
             status = TargetFactory.Target.MSMMDMTarget.CallAPI(
@@ -833,13 +835,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 null,
                 null,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
 
             txBuffer = string.Empty;
             rxBuffer = string.Empty;
@@ -849,7 +851,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             FreqIn.RfMode = Convert.ToInt32(RFBand.ToString());
             // The UL channel is widened to Int64 to match the helper's Channel field. A value that
             // cannot be converted throws here, after the channel command has already been sent.
-            FreqIn.Channel = Convert.ToInt64(ChannelIn.UlChannel);
+            FreqIn.Channel = Convert.ToInt64(ChannelIn.Channel);
             // FreqOut is passed as the output object, so a successful call refreshes both bound
             // frequency text blocks.
             status = TargetFactory.Target.MSMMDMTarget.CallAPI(
@@ -861,13 +863,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 CommandObjectParser.GetSortedListFromCommandObject(FreqOut),
                 FreqOut,
                 false);
-            InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + txBuffer);
             if (status == 1)
             {
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + rxBuffer);
             }
             else
-                InitiateMessageSend(ControlArea.TextMessages, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + lineName);
         }
     }
 }

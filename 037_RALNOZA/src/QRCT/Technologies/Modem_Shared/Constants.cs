@@ -5,7 +5,7 @@ using System.Windows;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
-    public class Constants
+    public partial class Constants
     {
         /// <summary>
         /// Placeholder text for output fields that have no result yet.
@@ -197,6 +197,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 HDR = 5,
                 NR5G = 6
             };
+
+            /// <summary>Property IDs of the IRAT tune command (as IRATConfig's target action and carrier).</summary>
+            public enum PropertyTypes
+            {
+                ACTION = 1,
+                CARRIER_INDEX = 4,
+            }
         }
 
         public class Bands
@@ -376,7 +383,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 Reserved1 = 27,
                 Technology = 29,
                 NBID = 35,
-                LaneID = 36
+                LaneID = 36,
+                /// <summary>The number of carriers configured.</summary>
+                CarrierCount = 4
             }
 
             /// <summary>
@@ -1336,7 +1345,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             public enum Technology
             {
                 LTE = 3,
-                NR5G = 6     // NR5G MMW
+                NR5G = 6,     // NR5G MMW
+                SUB6 = 7
             }
             public enum ContinuousMode
             {

@@ -9,6 +9,9 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies;
 using RALNOZA.QRCT.Technologies.FTM_RF_Debug.Legacy.GSM;
 using RALNOZA.QRCT.ModuleLib.Helpers;
+using FTMSetModeID = RALNOZA.QRCT.Technologies.Cellular.Common.FTMSetModeID;
+using ULChannelIn = RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.ULChannelIn;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
@@ -302,8 +305,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             // The result code of SetModeID is not tested here. Its command and reply are logged as
             // sent and received whatever it returned, and the same holds in every handler below.
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             strCommandSent = string.Empty;
             strResponse = string.Empty;
@@ -318,15 +321,15 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
                 CommandObjectParser.GetSortedListFromCommandObject(this.ModeIn), this.ModeIn);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
 
             // Only a result equal to Constants.SUCCESS logs the reply. Any other value logs the
             // API name as failed, and the handler carries on without retrying.
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         /// <summary>
@@ -359,12 +362,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                      CommandObjectParser.GetSortedListFromCommandObject(this.FreqIn), this.FreqIn,
                      CommandObjectParser.GetSortedListFromCommandObject(this.FreqOut), this.FreqOut);
 
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
                 if (rc == Constants.SUCCESS)
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 else
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
 
                 // Cleared between calls so that a call which leaves these untouched does not log
                 // the previous call's text again.
@@ -373,8 +376,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 //Call the set mode method
                 rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 strCommandSent = string.Empty;
                 strResponse = string.Empty;
 
@@ -384,12 +387,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.ULChannelIn),
                     this.ULChannelIn);
 
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
                 if (rc == Constants.SUCCESS)
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 else
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
 
                 strCommandSent = string.Empty;
                 strResponse = string.Empty;
@@ -401,21 +404,21 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
                      CommandObjectParser.GetSortedListFromCommandObject(this.FreqIn), this.FreqIn);
 
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
                 if (rc == Constants.SUCCESS)
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 else
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
             }
             catch (System.Exception ex)
             {
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName + "()");
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName + "()");
 
                 // Only exceptions whose Source is "QMSL_CommandCenter" add their message to the
                 // log. Any other exception is logged by step name alone.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, ex.Message);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, ex.Message);
             }
         }
 
@@ -430,8 +433,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             // The same string variables from the mode call are passed straight on without being
             // cleared first.
@@ -439,12 +442,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         private void btnSetTxOff_Click(object sender, RoutedEventArgs e)
@@ -455,19 +458,19 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             string apiName = "QLIB_FTM_SET_TX_OFF";
             rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         private void btnSetTxBurst_Click(object sender, RoutedEventArgs e)
@@ -478,8 +481,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             strCommandSent = string.Empty;
             strResponse = string.Empty;
@@ -495,12 +498,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.TransmitIn),
                 this.TransmitIn);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         private void btnSetFrequencyAdjust_Click(object sender, RoutedEventArgs e)
@@ -513,8 +516,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 //Call the set mode method
                 rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 strCommandSent = string.Empty;
                 strResponse = string.Empty;
 
@@ -527,21 +530,21 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                     this.FreqAdjustmentIn,
                     CommandObjectParser.GetSortedListFromCommandObject(this.FreqAdjustmentOut), this.FreqAdjustmentOut);
 
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
                 if (rc == Constants.SUCCESS)
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 else
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + ((Button)sender).Tag.ToString());
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + ((Button)sender).Tag.ToString());
             }
             catch (System.Exception ex)
             {
                 // The cast assumes the sender is a Button. That holds for clicks wired from the
                 // Button element in the XAML.
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + ((Button)sender).Tag.ToString());
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + ((Button)sender).Tag.ToString());
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, ex.Message);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, ex.Message);
             }
         }
 
@@ -557,8 +560,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             strCommandSent = string.Empty;
             strResponse = string.Empty;
@@ -571,12 +574,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.TransmitIn),
                 this.TransmitIn);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         /// <summary>
@@ -590,8 +593,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             strCommandSent = string.Empty;
             strResponse = string.Empty;
@@ -610,12 +613,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.BurstRxIn),
                 this.BurstRxIn);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         /// <summary>
@@ -630,8 +633,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             strCommandSent = string.Empty;
             strResponse = string.Empty;
@@ -642,12 +645,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.LNAStateIn),
                  this.LNAStateIn, CommandObjectParser.GetSortedListFromCommandObject(this.LNAStateOut), this.LNAStateOut);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         private void btnGetRSSI_Click(object sender, RoutedEventArgs e)
@@ -658,8 +661,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             strCommandSent = string.Empty;
             strResponse = string.Empty;
 
@@ -671,12 +674,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.MeasurePowerOut), this.MeasurePowerOut);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         private void btnGetRSSIValues_Click(object sender, RoutedEventArgs e)
@@ -687,8 +690,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             strCommandSent = string.Empty;
             strResponse = string.Empty;
 
@@ -700,12 +703,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.PrxDrxRSSIOut), this.PrxDrxRSSIOut);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         /// <summary>
@@ -720,8 +723,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             string apiName = "QLIB_FTM_SET_TX_FRAME_MATRIX";
 
@@ -775,12 +778,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                     ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(item), item);
 
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
                 if (rc == Constants.SUCCESS)
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
                 else
-                    SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                    SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
             }
             // Emptied so the next click starts from eight entries. Without it, the list would grow
             // by eight on each click, and every slot would be sent once for each earlier click as
@@ -800,8 +803,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             strCommandSent = string.Empty;
             strResponse = string.Empty;
 
@@ -815,12 +818,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.RFModeIn),
                 this.RFModeIn);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
 
         /// <summary>
@@ -835,8 +838,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             //Call the set mode method
             rc = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.GSM_RF, ref strCommandSent, ref strResponse);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             strCommandSent = string.Empty;
             strResponse = string.Empty;
@@ -856,12 +859,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.BurstRxIn),
                 this.BurstRxIn);
 
-            SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
+            SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
 
             if (rc == Constants.SUCCESS)
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
             else
-                SendMessage(ControlArea.QRCT_MESSAGE_LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
+                SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + apiName);
         }
     }
 }

@@ -8,6 +8,9 @@ using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Helpers;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
+using FTMSetModeID = RALNOZA.QRCT.Technologies.Cellular.Common.FTMSetModeID;
+using ULChannelIn = RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.ULChannelIn;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared
 {
@@ -197,10 +200,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // The mode id is set again before every command, so each handler works no matter which
             // button was pressed before it. The SetModeID result is not checked: both buffers are
             // logged and the next command is sent whatever it returned.
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
 
@@ -221,25 +224,25 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             // Send the QMSL command and get the response
             rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(helperFunctionName,
-                                                            out SendStringBuf, out ReceiveStringBuf,
+                                                            ref SendStringBuf, ref ReceiveStringBuf,
                                                             CommandObjectParser.GetSortedListFromCommandObject(FreqIn), FreqIn,
                                                             CommandObjectParser.GetSortedListFromCommandObject(FreqOut), FreqOut);
 
             // SEND is always logged. REC is logged only on SUCCESS_RSP; on any other response only
             // the API name is shown, and the reply buffer is dropped.
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "SEND: " + SendStringBuf);
 
             if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "REC: " + ReceiveStringBuf);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "Failed: " + helperFunctionName);
             }
@@ -252,23 +255,23 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             String FTMBaseName = "QLIB_FTM_SET_CHAN";
 
             // Send the QMSL command and get the response
-            rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(FTMBaseName, out SendStringBuf, out ReceiveStringBuf,
+            rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(FTMBaseName, ref SendStringBuf, ref ReceiveStringBuf,
                                                             CommandObjectParser.GetSortedListFromCommandObject(ULChannelIn), ULChannelIn,
                                                             null, null);
 
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "SEND: " + SendStringBuf);
 
             if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "REC: " + ReceiveStringBuf);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "Failed: " + FTMBaseName);
             }
@@ -288,10 +291,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             //Set Mode ID
             rsp = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.TDSCDMA_RF, ref SendStringBuf, ref ReceiveStringBuf);
 
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
 
@@ -307,23 +310,23 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             this.RFModeIn.RFMode = Convert.ToInt16(TDSCDMARFMode.ToString());
             
             // Send the QMSL command and get the response
-            rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(FTMBaseName, out SendStringBuf, out ReceiveStringBuf,
+            rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(FTMBaseName, ref SendStringBuf, ref ReceiveStringBuf,
                                                             CommandObjectParser.GetSortedListFromCommandObject(this.RFModeIn), this.RFModeIn,
                                                             null, null);
 
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "SEND: " + SendStringBuf);
 
             if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "REC: " + ReceiveStringBuf);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "Failed: " + FTMBaseName);
             }
@@ -348,10 +351,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 rsp = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.TDSCDMA_RF, ref SendStringBuf, ref ReceiveStringBuf);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "SEND: " + SendStringBuf);
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "REC: " + ReceiveStringBuf);
 
@@ -363,37 +366,37 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Send the QMSL command and get the response
                 rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRxLevel.Tag.ToString(),
-                                                        out SendStringBuf, out ReceiveStringBuf,
+                                                        ref SendStringBuf, ref ReceiveStringBuf,
                                                         null, null,
                                                         CommandObjectParser.GetSortedListFromCommandObject(this.RxLevelOut), this.RxLevelOut);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
 
                 if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                           MessageTypes.ADD_QRCT_MESSAGE,
                                           "Failed: " + btnRxLevel.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE,
                                    "Failed: " + btnRxLevel.Tag.ToString());
                 // ex.Message is added only for exceptions whose Source is QMSL_CommandCenter. Any
                 // other exception leaves just the Failed line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
@@ -415,10 +418,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // command, so the call that follows runs under the RX1 mode id. Because every
                 // handler sets its own mode first, switching between primary and diversity buttons
                 // needs no extra step.
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "SEND: " + SendStringBuf);
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "REC: " + ReceiveStringBuf);
 
@@ -430,35 +433,35 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Send the QMSL command and get the response
                 rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSecondaryRxLevel.Tag.ToString(),
-                                                        out SendStringBuf, out ReceiveStringBuf,
+                                                        ref SendStringBuf, ref ReceiveStringBuf,
                                                         null, null,
                                                         CommandObjectParser.GetSortedListFromCommandObject(this.SecondaryRxLevelOut), this.SecondaryRxLevelOut);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
 
                 if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                           MessageTypes.ADD_QRCT_MESSAGE,
                                           "Failed: " + btnSecondaryRxLevel.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE,
                                    "Failed: " + btnSecondaryRxLevel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
@@ -483,10 +486,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 rsp = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.TDSCDMA_RF, ref SendStringBuf, ref ReceiveStringBuf);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "SEND: " + SendStringBuf);
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "REC: " + ReceiveStringBuf);
 
@@ -496,35 +499,35 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Send the QMSL command and get the response
                 rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSet.Tag.ToString(),
-                                                        out SendStringBuf, out ReceiveStringBuf,
+                                                        ref SendStringBuf, ref ReceiveStringBuf,
                                                         CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureBurstTxIn), this.ConfigureBurstTxIn,
                                                         null, null);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
 
                 if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                           MessageTypes.ADD_QRCT_MESSAGE,
                                           "Failed: " + btnSet.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE,
                                    "Failed: " + btnSet.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
@@ -547,10 +550,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 rsp = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.TDSCDMA_RF, ref SendStringBuf, ref ReceiveStringBuf);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "SEND: " + SendStringBuf);
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "REC: " + ReceiveStringBuf);
 
@@ -560,35 +563,35 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Send the QMSL command and get the response
                 rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetRxOnOff.Tag.ToString(),
-                                                        out SendStringBuf, out ReceiveStringBuf,
+                                                        ref SendStringBuf, ref ReceiveStringBuf,
                                                         CommandObjectParser.GetSortedListFromCommandObject(this.BurstRxOnOff), this.BurstRxOnOff,
                                                         null, null);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
 
                 if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                           MessageTypes.ADD_QRCT_MESSAGE,
                                           "Failed: " + btnSetRxOnOff.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE,
                                    "Failed: " + btnSetRxOnOff.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
@@ -606,10 +609,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 rsp = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.TDSCDMA_RX1, ref SendStringBuf, ref ReceiveStringBuf);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "SEND: " + SendStringBuf);
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                              MessageTypes.ADD_QRCT_MESSAGE,
                                                              "REC: " + ReceiveStringBuf);
 
@@ -619,35 +622,35 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 // Send the QMSL command and get the response
                 rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSecondarySetRxOnOff.Tag.ToString(),
-                                                        out SendStringBuf, out ReceiveStringBuf,
+                                                        ref SendStringBuf, ref ReceiveStringBuf,
                                                         CommandObjectParser.GetSortedListFromCommandObject(this.SecondaryBurstRxOnOff), this.SecondaryBurstRxOnOff,
                                                         null, null);
 
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
 
                 if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                           MessageTypes.ADD_QRCT_MESSAGE,
                                           "Failed: " + btnSecondarySetRxOnOff.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE,
                                    "Failed: " + btnSecondarySetRxOnOff.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Top,
+                    InitiateMessageSend(ControlArea.Log,
                                    MessageTypes.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
@@ -663,10 +666,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             rsp = this.FTMSetModeID.SetModeID(Constants.QMSL_FTM_MODE_ID.TDSCDMA_RX1, ref SendStringBuf, ref ReceiveStringBuf);
 
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "SEND: " + SendStringBuf);
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                          MessageTypes.ADD_QRCT_MESSAGE,
                                                          "REC: " + ReceiveStringBuf);
 
@@ -679,23 +682,23 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             ChainIn.Chain = Convert.ToByte(SecChain.ToString());
             
             // Send the QMSL command and get the response
-            rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(FTMBaseName, out SendStringBuf, out ReceiveStringBuf,
+            rsp = TargetFactory.Target.MSMMDMTarget.CallAPI(FTMBaseName, ref SendStringBuf, ref ReceiveStringBuf,
                                                             CommandObjectParser.GetSortedListFromCommandObject(this.ChainIn), this.ChainIn,
                                                             null, null);
 
-            InitiateMessageSend(ControlArea.Top,
+            InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "SEND: " + SendStringBuf);
 
             if (rsp == (byte)ResponseType.SUCCESS_RSP) // Process only of success CF9 is received
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "REC: " + ReceiveStringBuf);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Top,
+                InitiateMessageSend(ControlArea.Log,
                                                      MessageTypes.ADD_QRCT_MESSAGE,
                                                      "Failed: " + FTMBaseName);
             }

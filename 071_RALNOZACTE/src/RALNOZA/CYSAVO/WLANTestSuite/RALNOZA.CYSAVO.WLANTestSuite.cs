@@ -8,7 +8,7 @@ using System.IO;
 
 using RALNOZA.CTE.WLANTestSuite;
 
-namespace RALNOZA.CYSAVO.WLANTestSuite
+namespace RALNOZA.CTE.WLANTestSuite
 {
     public partial class WLANTestSuite
     {

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 
 using RALNOZA.CTE.WLANTestSuite;
 
-namespace RALNOZA.CYSAVO.WLANTestSuite
+namespace RALNOZA.CTE.WLANTestSuite
 {
     [Serializable]
     public class WLANCustomException : Exception
@@ -32,4 +32,10 @@ namespace RALNOZA.CYSAVO.WLANTestSuite
         {
         }
     }
+}
+
+// RALNOZA.CYSAVO.WLANTestSuite is RALNOZA.CTE.WLANTestSuite under its other name: the files that
+// import it find the suite's classes through RALNOZA.CTE.WLANTestSuite.
+namespace RALNOZA.CYSAVO.WLANTestSuite
+{
 }

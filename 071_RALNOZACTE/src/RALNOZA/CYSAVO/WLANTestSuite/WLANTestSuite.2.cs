@@ -1,3 +1,4 @@
+using RALNOZA.CTE.WlanDutControl;
 using RALNOZA.TILib.WCNTester;
 using QC.QMSLPhone;
 using RALNOZA.TestResource;
@@ -14,7 +15,7 @@ using WLAN_Action = QC.QMSLPhone.Phone.WLAN_Action;
 
 using RALNOZA.CTE.WLANTestSuite;
 
-namespace RALNOZA.CYSAVO.WLANTestSuite
+namespace RALNOZA.CTE.WLANTestSuite
 {
     public partial class WLANTestSuite
     {

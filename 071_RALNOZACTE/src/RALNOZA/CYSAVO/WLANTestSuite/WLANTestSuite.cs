@@ -1,6 +1,6 @@
 using RALNOZA.CTE.WLANTestSuite;
 
-namespace RALNOZA.CYSAVO.WLANTestSuite
+namespace RALNOZA.CTE.WLANTestSuite
 {
     using System;
     using System.Collections.Generic;

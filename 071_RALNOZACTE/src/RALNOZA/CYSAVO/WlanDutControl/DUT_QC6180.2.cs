@@ -11,7 +11,7 @@ using QC.QMSLPhone;
 
 using RALNOZA.CTE.WlanDutControl;
 
-namespace RALNOZA.CYSAVO.WlanDutControl
+namespace RALNOZA.CTE.WlanDutControl
 {
     public partial class DUT_QC6180 : DutCommon, IWlanTxCal, IWlanRxCal, IWlanReg, IWlanDut, IWlanNVMemAccess, IWlanOTPStream, IWlanOTPFields
     {

@@ -1,3 +1,4 @@
+using RALNOZA.CTE.WLANTestSuite;
 using RALNOZA.TestResource;
 using System;
 using System.Threading;
@@ -76,7 +77,7 @@ namespace RALNOZA.CYSAVO.WlanDutControl
                 uint8  nss;          // (valid only for SU. MU determines its own nss based on its allocation)
                 uint8  ppduType;     // SU: WLAN_PPDU_TYPE_SU; MU: WLAN_PPDU_TYPE_MU; OFDMA: WLAN_PPDU_TYPE_OFDMA
             } _raw_message_query_tgt_pwr2;*/
-            phone.FTM_WLAN_TLV2_Create(Phone.MsgReqID.TLV_TYPE_QUERY_TGT_PWR2);
+            phone.FTM_WLAN_TLV2_Create((uint)Phone.MsgReqID.TLV_TYPE_QUERY_TGT_PWR2);
             strParam = Convert.ToString(phyId);
             tlv2AddRspParam("phyId", strParam);
 
@@ -238,7 +239,7 @@ namespace RALNOZA.CYSAVO.WlanDutControl
                 QTALogMgr.Error("Set phyId failed: " + e.Message);
                 return false;
             }
-            phone.FTM_WLAN_TLV2_Create(Phone.MsgReqID.TLV_TYPE_QUERY_TX_ADC_CAPTURE);
+            phone.FTM_WLAN_TLV2_Create((uint)Phone.MsgReqID.TLV_TYPE_QUERY_TX_ADC_CAPTURE);
 
             /*typedef _raw_query_tx_adc_capture {
                 QMIFtmMessage_Header message_header;
@@ -647,7 +648,7 @@ namespace RALNOZA.CYSAVO.WlanDutControl
             // data stays as a zeroed 4096-byte buffer and status holds the last reply.
             for (ver = 0; ver < 3; ver++)
             {
-                phone.FTM_WLAN_TLV2_Create(Phone.MsgReqID.TLV_TYPE_FFT_READ);
+                phone.FTM_WLAN_TLV2_Create((uint)Phone.MsgReqID.TLV_TYPE_FFT_READ);
                 /*typedef struct _raw_message_tlv2_fft_read
                 {
                     QMIFtmMessage_Header message_header;

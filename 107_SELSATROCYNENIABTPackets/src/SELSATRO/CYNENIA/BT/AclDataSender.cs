@@ -7,9 +7,7 @@ using SELSATRO.CYNENIA.BT.Packets;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public delegate void DataTransferTransmitHandler(AclDataSender sender, int connectionHandler, double transmitL2CAPByteCount, double transmitL2CAPPktCount, double transmitHCIByteCount, int bufferCount, int bufferMaximum);
 
-    public delegate void FileTransferTransmitHandler(AclDataSender sender, int connectionHandler, double fileSize, double transmitCount);
 
     public class AclDataSender
     {

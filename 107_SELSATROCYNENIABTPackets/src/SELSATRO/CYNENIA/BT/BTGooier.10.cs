@@ -8,7 +8,7 @@ using System.Net.Sockets;
 using QC.QMSLPhone;
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         #region Packet Control Handler
 

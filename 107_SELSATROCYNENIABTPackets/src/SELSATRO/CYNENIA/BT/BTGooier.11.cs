@@ -2,10 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using SELSATRO.Framework;
-using QCMap;
-using ProtocolHCI;
-using Parser;
 using SELSATRO.CYNENIA.BT.Packets;
+using static SELSATRO.CYNENIA.BT.ProtocolHCI;
 
 namespace SELSATRO.CYNENIA.BT
 {

@@ -626,7 +626,7 @@ namespace SELSATRO.CYNENIA.BT
                 if (pfi.ParameterName == "Status")
                 {
                     errCode = ErrorCodeInfo.ValueToErrorCode(Convert.ToUInt32(pfi.Value, LVIF_INDENT));
-                    if (errCode != ErrorCodeEnum.Success)
+                    if (errCode != ErrorCodeEnum.SUCCESS)
                     {
                         logger.Enqueue(new LogMessage(LogMessageType.Error, packetName + " status field indicates error: " + errCode.ToString()));
                     }

@@ -475,7 +475,7 @@ namespace SELSATRO.CYNENIA.BT
             #endregion
 
             #region Display Enhanced Log
-            configuration.SetBool("DisplayEnhancedLog", displayEnhLog.Checked);
+            configuration.SetBool("DisplayEnhancedLog", ((ToolStripMenuItem)displayEnhLog).Checked);
             #endregion
 
             #region BT Snoop Live Mode

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Text;
-using QCI;
 using SELSATRO.Framework;
 using SELSATRO.CYNENIA;
 using SELSATRO.CYNENIA.BT.Packets;
@@ -353,27 +352,10 @@ public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<Connect
     {
         DEFAULT = 0, // general mode for react or not according to the connection state
         CONNECTION_OPENED = 1, // only react when connection is opened
-        CONNECTION_CLOSED = 2  // only react when connection is closed
+        CONNECTION_CLOSED = 2, // only react when connection is closed
+        INITIALIZE = 3         // first setting of the controls, handled like CONNECTION_CLOSED
     }
 
-    /// <summary>
-    /// Field order and types follow the native list-view item layout for marshalling, so they must
-    /// not be reordered.
-    /// </summary>
-    struct LV_ITEM
-    {
-        public UInt32 uiMask;
-        public Int32 iItem;
-        public Int32 iSubItem;
-        public UInt32 uiState;
-        public UInt32 uiStateMask;
-        [MarshalAs(UnmanagedType.LPTStr)]
-        public string pszText;
-        public Int32 cchTextMax;
-        public Int32 iImage;
-        public IntPtr lParam;
-        public Int32 iIndent;
-    }
 
     /// <summary>
     /// Holds a found LE device's list item with its address type and RSSI text.

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using SELSATRO.Framework;
 using System.Threading;
 using SELSATRO.CYNENIA.BT.Packets;
-using WD_90M_Tester_GUI;
-using SELSATRO.CYNENIA.BT.Packets.AclData;
 using Microsoft.Win32;
 using System.Collections.Concurrent;
 using System.Security;
@@ -16,7 +14,7 @@ using QC.QMSLPhone;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         #region Variables
 

@@ -9,89 +9,8 @@ using SELSATRO.Framework;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
-        #region members
-        protected const string menuTextOpenConnection = "Open Connection";
-        protected const string menuTextCloseConnection = "Close Connection";
-        protected const string menuTextLoadDefaultNVMFile = "Load NVM File";
-        protected const string menuTextLoadDefaultPatchFile = "Load Patch File";
-        protected const string menuTextLoadDefaultScriptFile = "Load Script File";
-        protected const string menuTextDisplayEnhLog = "Enable display";
-        protected const string menuTextDisplayFullAclData = "Display ACL Data";
-        protected const string menuTextDisplaySummaryAclData = "Display Summary ACL Data";
-        protected const string menuTextHideAclData = "Hide ACL Data";
-        protected const string menuTextFullAclDataLogToFile = "Full ACL Data to Log";
-        protected const string menuTextSetDecodePacket = "Decode Packet";
-        protected const string menuTextStartupCommand = "Run Init Commands at Startup";
-        protected const string menuTextStartupCommandLEOnly = "(BLE only target) Run Init Commands at Startup";
-        protected const string menuTextResetPacketCounter = "Reset Packet Counter";
-        protected const string menuTextScanEnable = "Scan Enable...";
-        protected const string menuTextDutMode = "Enable DUT Mode";
-        protected const string menuTextBTOptions = "Bluetooth Options...";
-        protected const string menuTextLEOptions = "LE Options...";
-        protected Configurer configurer;
-        protected BTAPI btAPI;
-        protected PacketUserControl packetUserControl;
-        protected DeviceListViewUserControl btListViewUserControl;
-        protected ToolStripButton toolStripButtonOpenConnection;
-        protected ToolStripButton toolStripButtonCloseConnection;
-        protected ToolStripButton toolStripButtonLoadDefaultNvm;
-        protected ToolStripButton toolStripButtonLoadNvm;
-        protected ToolStripButton toolStripButtonLoadDefaultPatch;
-        protected ToolStripButton toolStripButtonLoadPatch;
-        protected ToolStripButton toolStripButtonPageScan;
-        protected ToolStripButton toolStripButtonInquiryScan;
-        protected ToolStripButton toolStripButtonInquiry;
-        protected ToolStripButton toolStripButtonFileTransfer;
-        protected ToolStripButton toolStripButtonDataTransfer;
-        protected ToolStripButton ToolStripButtonHCIReset;
-        protected ToolStripButton ToolStripButtonBringUp;
-        protected ToolStripButton toolStripButtonLEAdvertising;
-        protected ToolStripButton toolStripButtonLEScan;
-        protected BTConfigUserControl btConfigUserControl;
-        protected BTSendRawBytesUserControl btSendRawBytesUserControl;
-        protected BTScriptUserControl btScriptUserControl;
-        protected DataTransferUserControlSelector btDataTransferUserControl;
-        protected SCOoverHCIUserControl scoOverHciUserControl;
-        protected ISODataTransferUserControl isoDataTransferUserControl;
-        protected Boolean deviceEmulationMode = false;
-        protected DeviceEmulationModeUserControl deviceEmulationModeUserControl;
-        protected ToolStripStatusLabel toolStripStatusLabelCisHandle;
-        protected ToolStripStatusLabel toolStripStatusLabelEmpty;
-        protected ToolStripStatusLabel toolStripStatusLabelPacketInfo;
-        protected ToolStripStatusLabel toolStripStatusLabelConnectionPacketInfo;
-        protected ToolStripStatusLabel toolStripStatusLabelConnectionInfo;
-        protected ToolStripStatusLabel toolStripStatusLabelFilterInfo;
-        protected int command = -1;
-        protected ToolStripItem setDefaultNVM;
-        protected ToolStripItem setDefaultPatch;
-        protected ToolStripItem setDefaultScript;
-        protected ToolStripItem setStartupCommand;
-        protected ToolStripItem setStartupCommandLEOnly;
-        protected ToolStripItem resetPacketCounter;
-        protected ToolStripItem setDecodePacket;
-        protected ToolStripItem displayEnhLog;
-        protected ToolStripItem displayFullAclData;
-        protected ToolStripItem displaySummaryAclData;
-        protected ToolStripItem hideAclData;
-        protected ToolStripItem fullAclDataToLog;
-        protected BTLERemoteDeviceInfo BTLERemoteDeviceInfoList;
-        protected ProdTestUserControl prodTestUserControl;
-        protected LEProdTestUserControl leProdTestuserControl;
-        protected String localBDAddress;
-        protected String localApplicationInfo;
-        private Queue<leRemoteInfo> leRemoteDeviceQueue;
-        private Queue<PacketBase> txPacketQueue;
-        #endregion
-
-        protected readonly ToolStripMenuItem enhancedLogMenu = new ToolStripMenuItem("Enhanced Log");
-        protected readonly ToolStripMenuItem aclLogMenu = new ToolStripMenuItem("ACL Log");
-        protected readonly ToolStripMenuItem optionDownMenu = new ToolStripMenuItem("Configurations");
-
-        private ManualResetEvent updateDeviceListEvent;
-        private ManualResetEvent sendPacketEvent;
-
 
         /// <summary>
         /// Runs as a background loop that never returns. It drains leRemoteDeviceQueue one entry at
@@ -181,7 +100,7 @@ namespace SELSATRO.CYNENIA.BT
                 this.TitleBarMessage = "SELSATRO-BT   Address: " + this.localBDAddress + this.localApplicationInfo;
                 // The title is written to the native main window handle, not through the Form Text
                 // property.
-                SetWindowText((IntPtr)this.mainWindowHandle, this.TitleBarMessage);
+                SetWindowText(this.mainWindowHandle, this.TitleBarMessage);
             }
         }
 

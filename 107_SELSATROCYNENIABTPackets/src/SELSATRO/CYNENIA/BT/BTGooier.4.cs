@@ -11,7 +11,7 @@ using SELSATRO.Framework;
 namespace SELSATRO.CYNENIA.BT
 {
     #region BTGooier
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         private void OpenConnectionHandler(object sender, EventArgs e)
         {

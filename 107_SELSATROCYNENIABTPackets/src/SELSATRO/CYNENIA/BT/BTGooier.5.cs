@@ -8,9 +8,8 @@ namespace SELSATRO.CYNENIA.BT
     using System.Xml.Serialization;
     using System.Linq;
     using System.Windows.Forms;
-    using static SELSATRO.CYNENIA.BT.BluetoothApi;
 
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         #region BTLE context menu events
         /// <summary>

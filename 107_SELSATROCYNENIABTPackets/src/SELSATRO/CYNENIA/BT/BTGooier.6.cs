@@ -206,9 +206,9 @@ namespace SELSATRO.CYNENIA.BT
                         // into a single value before it is written, so all three flags always go
                         // out together.
                         SuspendHoldModeActivityEnumCollection suspendHoldModeActivityEnums = new SuspendHoldModeActivityEnumCollection();
-                        suspendHoldModeActivityEnums.SuspendPageScan = SuspendPageScanEnable ? EnableBitEnum.Enable : EnableBitEnum.Disable;
-                        suspendHoldModeActivityEnums.SuspendInquiryScan = SuspendInquiryScanEnable ? EnableBitEnum.Enable : EnableBitEnum.Disable;
-                        suspendHoldModeActivityEnums.SuspendPeriodicInquiries = SuspendPeriodicInquiriesEnable ? EnableBitEnum.Enable : EnableBitEnum.Disable;
+                        suspendHoldModeActivityEnums.SuspendPageScan = SuspendPageScanEnable ? EnableBitEnum.Enabled : EnableBitEnum.Disabled;
+                        suspendHoldModeActivityEnums.SuspendInquiryScan = SuspendInquiryScanEnable ? EnableBitEnum.Enabled : EnableBitEnum.Disabled;
+                        suspendHoldModeActivityEnums.SuspendPeriodicInquiries = SuspendPeriodicInquiriesEnable ? EnableBitEnum.Enabled : EnableBitEnum.Disabled;
                         btMainWorkerThread.WriteHoldModeActivity(SuspendHoldModeActivityInfo.SuspendHoldModeActivityToValue(suspendHoldModeActivityEnums));
                     }
                 }

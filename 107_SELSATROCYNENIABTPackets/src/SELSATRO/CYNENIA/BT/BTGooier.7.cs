@@ -7,7 +7,7 @@ using SELSATRO.CYNENIA.BT.Packets;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         private void LEOptionsHandler(object sender, EventArgs e)
         {

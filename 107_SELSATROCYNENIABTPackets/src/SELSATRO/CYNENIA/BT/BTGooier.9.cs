@@ -13,7 +13,7 @@ using static System.Windows.Forms.ListViewItem;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         #region Helper packet parser for uploaded packets to UI
         /// <summary>
@@ -599,7 +599,7 @@ namespace SELSATRO.CYNENIA.BT
                 }
                 return;
             }
-            else if (packetName.Contains(nameof(ConnectionPacketTypeChange)))
+            else if (packetName.Contains(nameof(ConnectionPacketTypeChangeEvent)))
             {
                 int connectionStatus = -1;
                 int.TryParse(packet.Info.FieldInfoList[0].Value, NumberStyles.HexNumber, null, out connectionStatus);
@@ -863,7 +863,7 @@ namespace SELSATRO.CYNENIA.BT
                     {
                         LeLongTermKeyRequestReply leLongTermReply = new LeLongTermKeyRequestReply();
                         leLongTermReply.UserFields.ConnectionHandle = (uint)connectionHandle;
-                        var encryptionKey = Conversions.HexStringToByteArray(bdAddress)
+                        var encryptionKey = SELSATRO.Framework.Conversions.HexStringToByteArray(bdAddress)
                                         .Select((b, i) => leLongTermReply.UserFields.LongTermKeyList[i] = b);
                         // The Select above is lazy, so no byte reaches LongTermKeyList until
                         // something enumerates it. Count() does that. Removing this line would
@@ -886,7 +886,7 @@ namespace SELSATRO.CYNENIA.BT
                     {
                         LeLongTermKeyRequestReply leLongTermReply = new LeLongTermKeyRequestReply();
                         leLongTermReply.UserFields.ConnectionHandle = (uint)connectionHandle;
-                        var encryptionKey = Conversions.HexStringToByteArray(LELinkKey)
+                        var encryptionKey = SELSATRO.Framework.Conversions.HexStringToByteArray(LELinkKey)
                                         .Select((b, i) => leLongTermReply.UserFields.LongTermKeyList[i] = b);
                         // Count() forces the lazy Select to run so the key bytes are copied into
                         // LongTermKeyList before the reply is queued.

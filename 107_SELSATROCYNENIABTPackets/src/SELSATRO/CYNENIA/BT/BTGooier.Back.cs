@@ -7,7 +7,7 @@ using System.IO.Ports;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase,IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase,SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         /// <summary>
         /// Context Menu Strip of Bluetooth Device
@@ -523,7 +523,7 @@ namespace SELSATRO.CYNENIA.BT
             // The classic startup box is checked first, so if both boxes are checked the classic
             // path runs and the LE-only path is skipped. A bare Reset is sent only when neither
             // box is checked.
-            if (this.setStartupCommand.Checked)
+            if (((ToolStripMenuItem)this.setStartupCommand).Checked)
             {
                 // The startup sequence uses the stored local host option and the current
                 // scanEnable value, so a scan mode chosen earlier in the Scan Enable dialog
@@ -534,7 +534,7 @@ namespace SELSATRO.CYNENIA.BT
                 // LE-only path below reads only the address.
                 btMainWorkerThread.ReadBDAddressAndVersion();
             }
-            else if (this.setStartupCommandLEOnly.Checked)
+            else if (((ToolStripMenuItem)this.setStartupCommandLEOnly).Checked)
             {
                 // The LE-only path runs its own startup sequence and reads only the address, with
                 // no version read.

@@ -10,7 +10,7 @@ namespace SELSATRO.CYNENIA.BT
   /// <summary>
   /// BT UI
   /// </summary>
-  public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+  public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
   {
     #region soundgooier functions
     /// <summary>

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTGooier : GooierBase, IObserver<ConnectionStateChangeInfo>, IConfigurable
+    public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<ConnectionStateChangeInfo>, IConfigurable
     {
         #region List view constants from commctrl.h
 
@@ -419,16 +419,6 @@ namespace SELSATRO.CYNENIA.BT
         private const string cisIDString = "CIS ID ";
         private const string cigIDString = "CIG ID ";
 
-        /// <summary>
-        /// One LE advertiser or scan result waiting to be added to the device list: its name, its
-        /// address as text, and the address type byte taken from the report.
-        /// </summary>
-        protected class leRemoteInfo
-        {
-            public string Name;
-            public string BDAddress;
-            public byte AddressType;
-        }
         /// <summary>
         /// Filled as LE reports come in and emptied by UpdateRemoteDeviceListThread. Both threads
         /// touch the queue, so every access has to be synchronised.

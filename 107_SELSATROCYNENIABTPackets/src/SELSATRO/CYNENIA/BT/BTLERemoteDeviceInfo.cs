@@ -3,7 +3,7 @@ using System.Linq;
 using System;
 
 using SELSATRO.CYNENIA.BT.Packets;
-using SELSATRO.CYNENIA.BT.Packets.HciModeChange;
+using static SELSATRO.CYNENIA.BT.Packets.HciModeChange;
 
 namespace SELSATRO.CYNENIA.BT
 {
@@ -192,8 +192,8 @@ namespace SELSATRO.CYNENIA.BT
                     // ClockOffsetInfo. When clockOffsetValid is false, the stored offset is still
                     // sent, but marked invalid.
                     tempClockOffset.Bits162OfClknslaveClk = btInfo.clockOffset;
-                    tempClockOffset.ClockOffsetValidFlag = btInfo.clockOffsetValid ? ClockOffsetEnumCollection.ClockOffsetValidFlagEnum.Valid :
-                                                                                     ClockOffsetEnumCollection.ClockOffsetValidFlagEnum.invalid;
+                    tempClockOffset.ClockOffsetValidFlag = btInfo.clockOffsetValid ? ClockOffsetEnumCollection.ClockOffsetValidFlagEnum.Valid_Clock_Offset :
+                                                                                     ClockOffsetEnumCollection.ClockOffsetValidFlagEnum.Invalid_Clock_Offset;
                     clockOffSet = ClockOffsetInfo.ClockOffsetToValue(tempClockOffset);
 
                     allowRoleSwitch = btInfo.allowRoleSwitch;

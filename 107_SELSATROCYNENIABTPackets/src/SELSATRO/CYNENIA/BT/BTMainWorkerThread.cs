@@ -240,7 +240,7 @@ namespace SELSATRO.CYNENIA.BT
             this.writeNvmEvent.Set();
         }
 
-        public void WriteNvm(string filename, bool skipResponseChecks, ConnectionSpecificProtocolInfo.SleepModeState sleepMode = ConnectionSpecificProtocolInfo.SleepModeState.Never, bool convertNvmToBin = false)
+        public void WriteNvm(string filename, bool skipResponseChecks, ConnectionSpecificProtocolInfo.SleepModeState sleepMode = ConnectionSpecificProtocolInfo.SleepModeState.NONE, bool convertNvmToBin = false)
         {
             // Converts by enum member name, so both enums must have a member with the same name.
             // Otherwise Enum.Parse throws on the caller's thread before anything is queued.
@@ -2049,7 +2049,7 @@ namespace SELSATRO.CYNENIA.BT
                     throw new Exception("Write extended inquiry response fails.");
                 }
                 WriteInquiryMode writeInquiryModePacket = new WriteInquiryMode();
-                writeInquiryModePacket.UserFields.InquiryMode = (uint)InquiryModeEnum.EventFilterModeWithRSSI;
+                writeInquiryModePacket.UserFields.InquiryMode = (uint)InquiryModeEnum.Inquiry_Result_format_with_RSSI;
                 btAPI.Send(writeInquiryModePacket);
                 responses = dataReceiver.ReceiveAll(writeInquiryModePacket.ExpectedResponseTypes, eventTimeout);
                 CommandCompleteForWriteInquiryMode commandCompleteForWriteInquiryModePacket = (CommandCompleteForWriteInquiryMode)PacketHelper.GetPacketTypeFromList(typeof(CommandCompleteForWriteInquiryMode), responses);
@@ -2515,7 +2515,7 @@ namespace SELSATRO.CYNENIA.BT
                     // The field value is held as a hex string, so it is parsed base 16; for
                     // example "0C" becomes 12 before it is mapped to an error code.
                     ErrorCodeEnum error = ErrorCodeInfo.ValueToErrorCode(Convert.ToUInt32(fieldInfo.Value, 16));
-                    if (error != ErrorCodeEnum.no_error)
+                    if (error != ErrorCodeEnum.SUCCESS)
                     {
                         // No failure is returned: some older adaptors lack later functionality and all subsequent commands must still be sent.
                         logger.Enqueue(new LogMessage(LogMessageType.ERROR, packetName + " status field indicates error: " + error));

@@ -8,7 +8,7 @@ using SELSATRO.Framework;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class BTScriptUserControl : UserControlBase, IObserver<ScriptStartedInfo>, IObserver<ScriptFinishedInfo>, IConfigurable
+    public partial class BTScriptUserControl : UserControlBase, SELSATRO.Framework.IObserver<ScriptStartedInfo>, SELSATRO.Framework.IObserver<ScriptFinishedInfo>, IConfigurable
     {
         protected CombinedScripter combinedScripter;
 

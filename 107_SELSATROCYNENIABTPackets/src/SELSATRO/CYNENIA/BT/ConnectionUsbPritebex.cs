@@ -34,6 +34,10 @@ namespace SELSATRO.CYNENIA.BT
         Boolean keepRunning = false;
         PacketDataNotification lastOutgoingModeSwitchNotification;
 
+        // kernel32 values for CreateFile and WaitForSingleObject
+        static class AccessTypes { public const uint GENERIC_READ = 0x80000000, GENERIC_WRITE = 0x40000000; }
+        static class FileAttributes { public const uint Normal = 0x80, Overlapped = 0x40000000; }
+        enum WaitReturnValue : uint { WAIT_OBJECT_0 = 0, WAIT_TIMEOUT = 0x102, WAIT_FAILED = 0xFFFFFFFF }
         enum SendMode { COMMAND, ACL_DATA, SCO_DATA };
         SendMode sendMode = SendMode.COMMAND; 
         Boolean enableAcl = true; 

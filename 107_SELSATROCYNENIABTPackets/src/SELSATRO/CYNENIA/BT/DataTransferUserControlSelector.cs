@@ -12,7 +12,7 @@ namespace SELSATRO.CYNENIA.BT
     /// run on the UI thread through Invoke, so a caller on another thread waits until the change is
     /// done.
     /// </summary>
-    public class DataTransferUserControlSelector : UserControlBase, IObserver<PacketBase>
+    public class DataTransferUserControlSelector : UserControlBase, SELSATRO.Framework.IObserver<PacketBase>
     {
         private Dictionary<int, DataTransferUserControl> linkAnDataTransferUserControls = new Dictionary<int, DataTransferUserControl>();
         private BTMainWorkerThread btMainWorkerThread;

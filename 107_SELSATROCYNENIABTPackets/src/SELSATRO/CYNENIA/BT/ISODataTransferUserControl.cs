@@ -10,7 +10,7 @@ using SELSATRO.Framework;
 
 namespace SELSATRO.CYNENIA.BT
 {
-    public partial class ISODataTransferUserControl : UserControlBase, IObserver<PacketBase>
+    public partial class ISODataTransferUserControl : UserControlBase, SELSATRO.Framework.IObserver<PacketBase>
     {
         public int CisConnectionHandler;
         public bool IsLEConnection = true;

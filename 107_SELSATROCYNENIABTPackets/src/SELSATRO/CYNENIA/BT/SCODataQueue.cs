@@ -15,7 +15,7 @@ namespace SELSATRO.CYNENIA.BT
     /// a WAV file on disconnect, and can send a generated sine tone back one packet per received
     /// packet.
     /// </summary>
-    public class SCODataQueue : IObserver<PacketBase>
+    public class SCODataQueue : SELSATRO.Framework.IObserver<PacketBase>
     {
         enum SCODataState
         {

@@ -67,7 +67,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common
 			grdRadioConfigProperties.ColumnDefinitions.Add(new ColumnDefinition() { Width = GridLength.Auto });
 			// The new column is always the last one, so every control in this pass goes into it.
 			int colIndex = grdRadioConfigProperties.ColumnDefinitions.Count - 1;
-			ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Carrier", ControlFactory.ControlColor.White), grdRadioConfigProperties, 0, colIndex);
+			ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Carrier", ControlFactory.ControlColor.Light), grdRadioConfigProperties, 0, colIndex);
 			// Rows 7 and 15 take the 1 to 4 picker, rows 8 and 16 take the bandwidth list, and row
 			// 10 is left empty; every other row gets a text box.
 			for (int i = 1; i < 17; ++i)
@@ -130,7 +130,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common
 		{
 			// InitiateMessageSend is called without a null check, so it must be set before either
 			// Load button is clicked.
-			InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Loading Rx RFM Data...");
+			InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Loading Rx RFM Data...");
 			// Clearing before refilling keeps repeated clicks from piling up duplicate rows.
 			RxRFMData.Clear();
 			RxRFMData.Add(new RxRFM() { PrxRFMDevice = 2, PrxSigPath = 0, DrxRFMDevice = 3, DrxSigPath = 1 });
@@ -140,15 +140,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common
 			// The list is not observable, so a later change shows only if ItemsSource is set
 			// again.
 			lvRxRFM.ItemsSource = RxRFMData;
-			InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Rx RFM Data Loaded Successfully");
+			InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Rx RFM Data Loaded Successfully");
 		}
 		private void LoadTxRFM()
 		{
-			InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Loading Tx RFM Data...");
+			InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Loading Tx RFM Data...");
 			TxRFMData.Clear();
 			TxRFMData.Add(new TxRFM() { TxRFMDevice = 9, TxSigPath = 0 });
 			lvTxRFM.ItemsSource = TxRFMData;
-			InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Tx RFM Data Loaded Successfully");
+			InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Tx RFM Data Loaded Successfully");
 		}
 		#endregion Custom logic
     }

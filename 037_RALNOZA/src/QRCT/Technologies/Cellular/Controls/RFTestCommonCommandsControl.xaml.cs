@@ -161,15 +161,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
 
             // SEND is logged whatever the result. REC is logged only when CallAPI returns 1, and
             // any other return value logs the failure line instead.
-            InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
 
             if (retval == 1)
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
             }
 
         }
@@ -186,15 +186,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                 TargetFactory.Target.MSMMDMTarget.CallAPI(currentCommand, ref SEND, ref REC, CommandObjectParser.GetSortedListFromCommandObject(CalibrationStateIn),
                 CalibrationStateIn, null, null, false, false, false);
 
-            InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
 
             if (retval == 1)
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
             }
         }
 
@@ -209,15 +209,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
             retval =
                 TargetFactory.Target.MSMMDMTarget.CallAPI(currentCommand, ref SEND, ref REC);
 
-            InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
 
             if (retval == 1)
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
             }
         }
 
@@ -240,16 +240,16 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                     retVal = TargetFactory.Target.MSMMDMTarget.CallAPI(currentCommand, ref SEND, ref REC, null, null, CommandObjectParser.GetSortedListFromCommandObject(LoadRFNVOut),
                         LoadRFNVOut, false, false, false);
 
-                    InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
                 }
 
                 if (retVal == 1)
                 {
-                    InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
                 }
             }
             catch (Exception ex)
@@ -271,17 +271,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
             retVal = TargetFactory.Target.MSMMDMTarget.CallAPI(currentCommand, ref SEND, ref REC, null, null, CommandObjectParser.GetSortedListFromCommandObject(CalibrateOut),
                 CalibrateOut, false, false, false);
 
-            InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + SEND);
 
 
 
             if (retVal == 1)
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "REC: " + REC);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + REC);
             }
             else
             {
-                InitiateMessageSend(ControlArea.Area8, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + currentCommand);
             }
         }
 

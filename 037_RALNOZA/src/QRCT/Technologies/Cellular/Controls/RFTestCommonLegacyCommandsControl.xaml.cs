@@ -116,12 +116,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
 
             // SEND is logged whatever the result. The reply log appears only on Success; otherwise
             // only the API name is reported.
-            InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
 
             if (rvalue == (byte)BaseStatus.Success)
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
             else
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
         }
 
         private void btnExitCalibrationState_Click(object sender, RoutedEventArgs e)
@@ -140,12 +140,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                                                          CalibrationStateIn,
                                                          null, null, false, false, false);
 
-            InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
 
             if (rvalue == (byte)BaseStatus.Success)
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
             else
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
         }
 
         private void btnExitRFMode_Click(object sender, RoutedEventArgs e)
@@ -162,12 +162,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                                                          null, null,
                                                          null, null, false, false, false);
 
-            InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
 
             if (rvalue == (byte)BaseStatus.Success)
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
             else
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
         }
 
         private void btnLoad_Click(object sender, RoutedEventArgs e)
@@ -195,13 +195,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
 
 
 
-                    InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
 
                 }
                 if (rvalue == (byte)BaseStatus.Success)
-                    InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
                 else
-                    InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
             }
             catch (Exception ex)
             {
@@ -225,12 +225,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
 
 
 
-            InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + inPacketLog);
 
             if (rvalue == (byte)BaseStatus.Success)
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + outPacketLog);
             else
-                InitiateMessageSend(ControlArea.OutputWindow, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + apiName);
         }
         #endregion
 

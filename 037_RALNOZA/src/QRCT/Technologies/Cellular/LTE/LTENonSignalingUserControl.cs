@@ -10,7 +10,6 @@ using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using COMMON = RALNOZA.QRCT.ModuleLib.MMD.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 
@@ -69,7 +68,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
 
                     // The sent text is logged whatever the status, so a failed call still shows
                     // what was sent.
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "SEND: " + messageSent);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + messageSent);
 
                     // Status 1 is the only value treated as success. Any other value logs the
                     // button's command name as failed.
@@ -78,22 +77,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                         // The V2 status is copied into the V1 output only on success. On failure
                         // the V1 status keeps its previous value.
                         LteUlcaNsMultiSccOut.Status = LteUlcaNsMultiSccV2Out.Status;
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "REC: " + messageReceived);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + messageReceived);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed: " + btnUlcaEnableSCell.Tag.ToString());
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnUlcaEnableSCell.Tag.ToString());
                     }
                 }
                 catch (Exception e)
                 {
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed: " + btnUlcaEnableSCell.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnUlcaEnableSCell.Tag.ToString());
 
                     // Only exceptions raised by QMSL_CommandCenter have their message shown.
                     // Others log just the generic failure line.
                     if (e.Source.Equals("QMSL_CommandCenter"))
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", e.Message);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", e.Message);
                     }
                 }
             }
@@ -114,24 +113,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                             CommandObjectParser.GetSortedListFromCommandObject(HDFddModeIn), HDFddModeIn,
                             CommandObjectParser.GetSortedListFromCommandObject(HDFddModeOut), HDFddModeOut);
 
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "SEND: " + messageSent);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + messageSent);
 
                     if (Status == 1)
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "REC: " + messageReceived);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + messageReceived);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
                     }
                 }
                 catch (Exception e)
                 {
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
 
                     if (e.Source.Equals("QMSL_CommandCenter"))
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", e.Message);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", e.Message);
                     }
                 }
             }
@@ -183,7 +182,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                 }
                 catch (Exception)
                 {
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
                 }
             }
 
@@ -204,7 +203,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                 {
                     Binding textBlockBinding = new Binding("ErrorCode") { Source = RxChainOut };
 
-                    ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("---", ControlFactory.ControlColor.Green, textBlockBinding),
+                    ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("---", ControlFactory.ControlColor.Light, textBlockBinding),
                                                         grdRxChainProperties, 7, 1);
                 }
 
@@ -220,7 +219,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                                 // Rx0 to Rx3 boxes below start false.
                                 Binding checkBoxBinding = new Binding("SelectCarrier") { Source = rxChainProperties };
 
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Green, true, checkBoxBinding),
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, true, checkBoxBinding),
                                                                 grdRxChainProperties, counter, gridColumn);
                             }
                             break;
@@ -238,7 +237,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                             {
                                 Binding checkBoxBinding = new Binding("Rx0") { Source = rxChainProperties };
 
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Green, false, checkBoxBinding),
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, checkBoxBinding),
                                                                     grdRxChainProperties, counter, gridColumn);
                             }
                             break;
@@ -246,7 +245,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                             {
                                 Binding checkBoxBinding = new Binding("Rx1") { Source = rxChainProperties };
 
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Green, false, checkBoxBinding),
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, checkBoxBinding),
                                                                     grdRxChainProperties, counter, gridColumn);
                             }
                             break;
@@ -254,7 +253,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                             {
                                 Binding checkBoxBinding = new Binding("Rx2") { Source = rxChainProperties };
 
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Green, false, checkBoxBinding),
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, checkBoxBinding),
                                                                     grdRxChainProperties, counter, gridColumn);
                             }
                             break;
@@ -262,7 +261,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                             {
                                 Binding checkBoxBinding = new Binding("Rx3") { Source = rxChainProperties };
 
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Green, false, checkBoxBinding),
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, checkBoxBinding),
                                                                     grdRxChainProperties, counter, gridColumn);
                             }
                             break;
@@ -282,7 +281,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                 }
                 catch (Exception)
                 {
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
                 }
             }
 
@@ -300,24 +299,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE
                             CommandObjectParser.GetSortedListFromCommandObject(DLDataPathIn), DLDataPathIn,
                             CommandObjectParser.GetSortedListFromCommandObject(DLDataPathOut), DLDataPathOut);
 
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "SEND: " + messageSent);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + messageSent);
 
                     if (Status == 1)
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "REC: " + messageReceived);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + messageReceived);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed: " + btnStartDLDataPath.Tag.ToString());
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStartDLDataPath.Tag.ToString());
                     }
                 }
                 catch (Exception e)
                 {
-                    InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", "Failed: " + btnStartDLDataPath.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStartDLDataPath.Tag.ToString());
 
                     if (e.Source.Equals("QMSL_CommandCenter"))
                     {
-                        InitiateMessageSend(ControlArea.RIGHT_BOTTOM, "ADD_QRCT_MESSAGE", e.Message);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", e.Message);
                     }
                 }
             }

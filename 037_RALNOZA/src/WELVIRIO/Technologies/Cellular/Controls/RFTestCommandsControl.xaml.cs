@@ -97,7 +97,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                 // WorkFlow order (2 = HI_10_Commands).
                 cboRFTestViews.SelectedIndex = 2;
             }
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HI2IN)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HI20AndAbove)
             {
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select HI.2.0 or above workflow";
                 cboRFTestViews.SelectedIndex = 3;
@@ -107,28 +107,28 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select HE's workflow";
                 cboRFTestViews.SelectedIndex = 1;
             }
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HMSP)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.AT)
             {
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select AT's workflow";
                 cboRFTestViews.SelectedIndex = 0;
             }
             // For these families only the hint text changes; the current workflow selection is
             // left as it was.
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.QRD ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.QRD648 ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.QRD648TO1024 ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.MDM1024HZ ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.MDM1024QC ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.MDM1024IMC ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.MDM512 ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.MDM768 ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.MDM1024 ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.Q632G13)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.CE ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.TH ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.TA ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.JO ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.BO ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.TR ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.DPM ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.DI ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.CT ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HA)
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID +
                                      " . You should not use the commands on this panel!";
             // Unknown only rewrites the hint; the combo box keeps whatever workflow was already
             // selected.
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.Unknown)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.UNKNOWN)
                 tbRecWorkFlow.Text = "Cannot decode MPSS ID: " + MPSSStringID + " . The command may not be supported on your modem target.";
         }
 

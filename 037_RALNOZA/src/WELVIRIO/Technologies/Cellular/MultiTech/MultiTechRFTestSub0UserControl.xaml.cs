@@ -76,40 +76,40 @@ namespace RALNOZA.QRCT.Technologies.Cellular.MultiTech
         /// </summary>
         private void MSMMDMTarget_DeviceChanged(string MPSSStringID)
         {
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.Hedwig)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HI10)
             {
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select HI.1.0's workflow";
                 cboRFTestViews.SelectedIndex = 0;
             }
             
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.Buxton)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HI20AndAbove)
             {
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select HI.2.0 or above workflow";
                 cboRFTestViews.SelectedIndex = 1;
             }
 
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HECourier)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.HE)
             {
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select HE's workflow";
             }
 
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.Amitav)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.AT)
             {
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . Please select AT's workflow";
             }
 
             // True when the family is any of the seven listed or InvalidFamily.
-            if (!((TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.DenaliGobi2000) &&
-                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.Conquest) &&
-                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.Thor) &&
-                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.BladeRunner) &&
-                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.Sahara) &&
-                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.Pita) &&
-                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.Sparta)) ||
-                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.InvalidFamily)
+            if (!((TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.CE) &&
+                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.TH) &&
+                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.TA) &&
+                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.JO) &&
+                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.BO) &&
+                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.TR) &&
+                 (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) != ModemFamily.DPM)) ||
+                TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.DE)
                 tbRecWorkFlow.Text = "Based on MPSS ID: " + MPSSStringID + " . You should not use the commands on this panel!";
 
-            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.UnknownFamily)
+            if (TargetFactory.Target.MSMMDMTarget.DecodeMPSSString(MPSSStringID) == ModemFamily.UNKNOWN)
                 tbRecWorkFlow.Text = "Cannot decode MPSS ID: " + MPSSStringID + " . The command may not be supported on your modem target.";
         }
 

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using RxLevelOut = RALNOZA.QRCT.Technologies.Modem_Shared.RxLevelOut;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
 {
@@ -521,32 +522,32 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 // object describe the request payload. The two nulls that follow mean no response
                 // fields are parsed back.
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnStartNS.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.StartNSIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.StartNSIn),
                     this.StartNSIn, null, null, false, false, false);
                 // The request is logged before the result is checked, so a SEND line appears even
                 // when the call fails. A return of 1 means success. Any other value logs "Failed:
                 // name()" with parentheses, while an exception logs "Failed: name" without them,
                 // which tells the two cases apart in the log. Every command method below follows
                 // this pattern.
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStartNS.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStartNS.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStartNS.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStartNS.Tag.ToString());
                 // Only exceptions whose Source is QMSL_CommandCenter get their message logged. A
                 // FormatException or OverflowException from the Convert calls above shows only the
                 // Failed line, and in that case the target is never called.
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -564,24 +565,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 // Passing null for both the input and the output sends the command with no payload
                 // and parses no response fields.
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnStopNS.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStopNS.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStopNS.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStopNS.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnStopNS.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -603,24 +604,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.AcquirePilotChannelIn.PilotChannel = Convert.ToUInt16(this.txbPilotChannelAcquireChannel.Text);
                 if (PilotChannelAcquireMode != null) this.AcquirePilotChannelIn.PilotAcquireMode = Convert.ToUInt32(this.PilotChannelAcquireMode.ToString());
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAcquirePilotChannel.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.AcquirePilotChannelIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.AcquirePilotChannelIn),
                     this.AcquirePilotChannelIn, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquirePilotChannel.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquirePilotChannel.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquirePilotChannel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquirePilotChannel.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -636,24 +637,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 string requestString = string.Empty;
                 string responseString = string.Empty;
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAcquireSyncChannel.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquireSyncChannel.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquireSyncChannel.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquireSyncChannel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAcquireSyncChannel.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -677,24 +678,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.ExecuteFwdTrafficStateIn.FwdTrafficWalsh = Convert.ToByte(this.txbFwdTrafficWalsh.Text);
                 this.ExecuteFwdTrafficStateIn.FwdTrafficFFPCEnable = Convert.ToByte(this.chkFwdTrafficFfpcEnable.IsChecked);
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnFwdTrafficExecute.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ExecuteFwdTrafficStateIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ExecuteFwdTrafficStateIn),
                     this.ExecuteFwdTrafficStateIn, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFwdTrafficExecute.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFwdTrafficExecute.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFwdTrafficExecute.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFwdTrafficExecute.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -715,24 +716,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.HardHandoffExecuteIn.Channel = Convert.ToUInt16(this.txbHardHandoffChannel.Text);
                 this.HardHandoffExecuteIn.RPCEnable = Convert.ToByte(this.chkHardHandoffRpcEnable.IsChecked);
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnHardHandoffExecute.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.HardHandoffExecuteIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.HardHandoffExecuteIn),
                     this.HardHandoffExecuteIn, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnHardHandoffExecute.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnHardHandoffExecute.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnHardHandoffExecute.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnHardHandoffExecute.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -751,25 +752,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 if (this.SerMeasRadioConfigure != null) this.ConfigSerMeasurementIn.RadioConfigure = Convert.ToUInt32(this.SerMeasRadioConfigure.ToString());
                 if (this.SerMeasRateSet != null) this.ConfigSerMeasurementIn.RateSet = Convert.ToUInt32(this.SerMeasRateSet.ToString());
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnConfigSerMeasurement.Tag.ToString(),
-                                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigSerMeasurementIn),
+                                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigSerMeasurementIn),
                                     this.ConfigSerMeasurementIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnConfigSerMeasurement.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnConfigSerMeasurement.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnConfigSerMeasurement.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnConfigSerMeasurement.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -785,25 +786,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 string requestString = string.Empty;
                 string responseString = string.Empty;
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnDeassignAllChannels.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDeassignAllChannels.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDeassignAllChannels.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDeassignAllChannels.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDeassignAllChannels.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -834,25 +835,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.FFCHConfigurationIn.MinSetpt = Convert.ToByte(this.txbAssignFfchMinSetpt.Text);
                 this.FFCHConfigurationIn.MaxSetpt = Convert.ToByte(this.txbAssignFfchMaxSetpt.Text);
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAssignFfch.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.FFCHConfigurationIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.FFCHConfigurationIn),
                     this.FFCHConfigurationIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFfch.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFfch.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFfch.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFfch.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -877,24 +878,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.RFCHConfigurationIn.TxPattern = Convert.ToUInt32(this.txbAssignRfchTxPattern.Text);
 
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAssignRfch.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RFCHConfigurationIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RFCHConfigurationIn),
                     this.RFCHConfigurationIn, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRfch.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRfch.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRfch.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRfch.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -910,24 +911,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 string requestString = string.Empty;
                 string responseString = string.Empty;
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnFchLoopback.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFchLoopback.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFchLoopback.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFchLoopback.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnFchLoopback.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -948,25 +949,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.ReversePowerIn.DB10 = Convert.ToUInt32(this.txbReversePowerdB10.Text);
 
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnReversePower.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ReversePowerIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ReversePowerIn),
                     this.ReversePowerIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnReversePower.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnReversePower.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnReversePower.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnReversePower.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -986,26 +987,26 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 // RxLevelOut is passed as the output object, so the response is parsed into it.
                 // tblRxLevelAgc and tblRxLeveldB10 display it through their DataContext.
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnRxLevel.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RxLevelIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RxLevelIn),
                     this.RxLevelIn, CommandObjectParser.GetSortedListFromCommandObject(this.RxLevelOut),
                     this.RxLevelOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnRxLevel.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnRxLevel.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnRxLevel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnRxLevel.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1033,25 +1034,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.FSCHConfigurationIn.MinSetpt = Convert.ToByte(this.txbAssignFschMinSetpt.Text);
                 this.FSCHConfigurationIn.MaxSetpt = Convert.ToByte(this.txbAssignFschMaxSetpt.Text);
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAssignFsch.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.FSCHConfigurationIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.FSCHConfigurationIn),
                     this.FSCHConfigurationIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFsch.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFsch.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFsch.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFsch.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1067,24 +1068,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 string requestString = string.Empty;
                 string responseString = string.Empty;
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnSchLoopback.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnSchLoopback.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnSchLoopback.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnSchLoopback.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnSchLoopback.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1107,25 +1108,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.RSchIn.TxPattern = Convert.ToByte(this.txbAssignRschTxPattern.Text);
 
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAssignRsch.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RSchIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RSchIn),
                     this.RSchIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRsch.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRsch.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRsch.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRsch.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1143,25 +1144,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 // The response fills FFCHStatOut, which all six statistics text blocks are bound
                 // to.
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnGetFfchStatistics.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, CommandObjectParser.GetSortedListFromCommandObject(this.FFCHStatOut),
                     this.FFCHStatOut, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnGetFfchStatistics.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnGetFfchStatistics.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnGetFfchStatistics.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnGetFfchStatistics.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1190,25 +1191,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.FDCCHConfigurationIn.MinSetpt = Convert.ToByte(this.txbAssignFdcchMinSetpt.Text);
                 this.FDCCHConfigurationIn.MaxSetpt = Convert.ToByte(this.txbAssignFdcchMaxSetpt.Text);
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAssignFdcch.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.FDCCHConfigurationIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.FDCCHConfigurationIn),
                     this.FDCCHConfigurationIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFdcch.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFdcch.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFdcch.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignFdcch.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1235,25 +1236,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 this.RDCCHConfigurationIn.TxPattern = Convert.ToUInt32(this.txbAssignRdcchTxPattern.Text);
 
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnAssignRdcch.Tag.ToString(),
-                    out requestString, out responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RDCCHConfigurationIn),
+                    ref requestString, ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RDCCHConfigurationIn),
                     this.RDCCHConfigurationIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRdcch.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRdcch.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRdcch.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnAssignRdcch.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1269,24 +1270,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 string requestString = string.Empty;
                 string responseString = string.Empty;
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnDcchLoopback.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDcchLoopback.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDcchLoopback.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDcchLoopback.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnDcchLoopback.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }
@@ -1303,24 +1304,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 string requestString = string.Empty;
                 string responseString = string.Empty;
                 rspPayloadValue = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnResetFfchStat.Tag.ToString(),
-                    out requestString, out responseString, null,
+                    ref requestString, ref responseString, null,
                     null, null, null, false, false, false);
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "SEND: " + requestString);
                 if (rspPayloadValue == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "REC: " + responseString);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnResetFfchStat.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnResetFfchStat.Tag.ToString() + "()");
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnResetFfchStat.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, "Failed: " + this.btnResetFfchStat.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.Panel_2, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, AUTOMATION_MESSAGES.ADD_QRCT_MESSAGE, e.Message);
                 }
             }
         }

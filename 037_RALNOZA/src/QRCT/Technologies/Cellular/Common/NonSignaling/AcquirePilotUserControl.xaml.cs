@@ -69,24 +69,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 																									 AcquirePilotIn, null, null);
 				// The request is logged whether the call succeeded or not; the response is logged
 				// only on success.
-				InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + requestString);
+				InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + requestString);
 				if (status == Constants.FTM_SUCCESS)
 				{
-					InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + responseString);
+					InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + responseString);
 				}
 				else
 				{
-					InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AcquirePilotCommand);
+					InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AcquirePilotCommand);
 				}
 			}
 			catch (Exception exc)
 			{
-                InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AcquirePilotCommand);
+                InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AcquirePilotCommand);
                 // Only exceptions from QMSL_CommandCenter have their message logged; a null Source
                 // would throw from inside this handler.
                 if (exc.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, exc.Message);
+                    InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, exc.Message);
                 }
 			}
 		}

@@ -104,9 +104,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 				// ModeID must be the exact name of a QMSL_FTM_MODE_ID member; any other text makes
 				// Enum.Parse throw, and the catch logs the failure.
 				status = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID),ModeID), ref requestString, ref responseString);
-				InitiateMessageSend(ControlArea.LogsArea,ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + requestString);
+				InitiateMessageSend(ControlArea.Log,ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + requestString);
 				// Both lines of the mode switch are logged whatever its status was.
-				InitiateMessageSend(ControlArea.LogsArea,ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + responseString);
+				InitiateMessageSend(ControlArea.Log,ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + responseString);
 
 				requestString = string.Empty;
 				responseString = string.Empty;
@@ -121,22 +121,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 																			   CommandObjectParser.GetSortedListFromCommandObject(AssignBcchIn),
 																			   AssignBcchIn, null, null);
 
-				InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + requestString);
+				InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "SEND: " + requestString);
 				if (status == Constants.FTM_SUCCESS)
 				{
-					InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + responseString);
+					InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "REC: " + responseString);
 				}
 				else
 				{
-					InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AssignBcchCommand);
+					InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AssignBcchCommand);
 				}
 			}
 			catch(System.Exception exc)
 			{
-				InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AssignBcchCommand);
+				InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, "Failed: " + AssignBcchCommand);
 				if(exc.Source.Equals("QMSL_CommandCenter"))
 				{
-					InitiateMessageSend(ControlArea.LogsArea, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, exc.Message);
+					InitiateMessageSend(ControlArea.Log, ApplicationConstants.MESSAGE_TYPE_ADD_QRCT_MESSAGE, exc.Message);
 				}
 			}
 		}

@@ -333,18 +333,18 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 
                 // The sent packet is logged whatever the status. Only a status of 1 is treated as
                 // success and logs the reply.
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 // Any status other than 1 counts as failure.
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
                     // On a non-success status, the button's Tag names the failed command in the
                     // log.
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsScchConfigure.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsScchConfigure.Tag.ToString());
                 }
             }
             catch (Exception ex)
@@ -352,10 +352,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // An exception logs the same failure line as a bad status. The exception text is
                 // added only when it comes from the QMSL_CommandCenter source. Other exceptions
                 // are reduced to the failure line alone.
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsScchConfigure.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsScchConfigure.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -375,23 +375,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHsDpcchConfigure.Tag.ToString(), ref sentPacket, ref receivedPacket,
                         CommandObjectParser.GetSortedListFromCommandObject(HsDpcchConfigureIn), HsDpcchConfigureIn);
                 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDpcchConfigure.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDpcchConfigure.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDpcchConfigure.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDpcchConfigure.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -411,23 +411,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHsPdschConfigure.Tag.ToString(), ref sentPacket, ref receivedPacket,
                         CommandObjectParser.GetSortedListFromCommandObject(HsPdschConfigureIn), HsPdschConfigureIn);
                 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsPdschConfigure.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsPdschConfigure.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsPdschConfigure.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsPdschConfigure.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -460,23 +460,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHsDschConfigure.Tag.ToString(), ref sentPacket, ref receivedPacket,
                         CommandObjectParser.GetSortedListFromCommandObject(HsDschConfigureIn), HsDschConfigureIn);
                 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDschConfigure.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDschConfigure.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDschConfigure.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsDschConfigure.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -495,23 +495,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // Override all API calls here for HSDPA 
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHsdpaStart.Tag.ToString(), ref sentPacket, ref receivedPacket);
                 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStart.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStart.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStart.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStart.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -548,23 +548,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHsdpaChannelReconfigure.Tag.ToString(), ref sentPacket, ref receivedPacket,
                         CommandObjectParser.GetSortedListFromCommandObject(HsdpaReconfigureIn), HsdpaReconfigureIn);
 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaChannelReconfigure.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaChannelReconfigure.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaChannelReconfigure.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaChannelReconfigure.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -583,23 +583,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // Override all API calls here for HSDPA 
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHsdpaStop.Tag.ToString(), ref sentPacket, ref receivedPacket);
                 
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentPacket);
 
                 if (status == 1)
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + receivedPacket);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStop.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStop.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStop.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHsdpaStop.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MessageArea, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -115,7 +115,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
             {
                 // A failed conversion only reports to the side panel, so the MCS row stays as it
                 // was.
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed to toggle MCS");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle MCS");
             }
         }  
         #endregion Event handlers
@@ -220,25 +220,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 apiStatus = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStartSingleEndedBERLog.Tag.ToString(), ref strAPIRequest, ref strAPIResponse, CommandObjectParser.GetSortedListFromCommandObject(this.SingleEndedBerIn), this.SingleEndedBerIn, null, null, false, false, false);
                 // The request text is logged before the status check, so it shows up even when the
                 // call fails.
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest);
 
                 if (apiStatus == (byte)API_STATUS.E_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed: " + btnStartSingleEndedBERLog.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStartSingleEndedBERLog.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed: " + btnStartSingleEndedBERLog.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStartSingleEndedBERLog.Tag.ToString());
                 // The exception text is shown only when it comes from QMSL_CommandCenter. If
                 // Source is null, Equals throws inside the catch block.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -258,23 +258,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // Stop Log sends no parameters: the parameter list and the command object are both
                 // null.
                 apiStatus = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStopSingleEndedBERLog.Tag.ToString(), ref strAPIRequest, ref strAPIResponse, null, null, null, null, false, false, false);
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest);
 
                 if (apiStatus == (byte)API_STATUS.E_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed: " + btnStopSingleEndedBERLog.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStopSingleEndedBERLog.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed: " + btnStopSingleEndedBERLog.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStopSingleEndedBERLog.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

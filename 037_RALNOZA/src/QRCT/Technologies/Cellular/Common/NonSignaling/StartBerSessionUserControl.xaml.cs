@@ -174,9 +174,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // Enum.Parse throws on a null or unknown ModeID, and then the start command is
                 // never sent.
                 apiStatus = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID),ModeID), ref strAPIRequest, ref strAPIResponse);
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest);
                 // The mode reply is logged no matter what status came back.
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
 
 
                 // The same strings are reused for the second call, so they are reset to keep the
@@ -190,23 +190,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 apiStatus &= TargetFactory.Target.MSMMDMTarget.CallAPI(StartSessionCommand, ref strAPIRequest, ref strAPIResponse, CommandObjectParser.GetSortedListFromCommandObject(this.StartBerSessionIn), this.StartBerSessionIn, null, null, false, false, false);
                 // Blank lines are collapsed in the logged request only; the request that was sent
                 // is not changed.
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest.Replace("\r\n\r\n", "\r\n"));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strAPIRequest.Replace("\r\n\r\n", "\r\n"));
 
                 if (apiStatus == (byte)API_STATUS.E_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strAPIResponse);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed: " + StartSessionCommand);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + StartSessionCommand);
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", "Failed: " + StartSessionCommand);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + StartSessionCommand);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.SidePanel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

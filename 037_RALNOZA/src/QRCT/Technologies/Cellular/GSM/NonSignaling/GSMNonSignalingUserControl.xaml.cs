@@ -263,13 +263,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // Any other sender is ignored. A conversion error, or a missing UnitMultiplier, is
                 // reported as a status message instead of being thrown to the UI.
                 if (unitConvPRxPower == unitSelection)
-                    this.ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), "PRx Power");
+                    this.ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), "PRx Power");
                 else if (unitConvDRxPower == unitSelection)
-                    this.ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), "DRx Power");
+                    this.ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), "DRx Power");
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed to change Rx Measure unit");
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed to change Rx Measure unit");
             }
         }
 
@@ -463,8 +463,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 //FTM_SET_MODE_ID
                 targetStatusRequest = this.FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref sendBytes, ref recBytes);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
 
                 #endregion
 
@@ -479,27 +479,27 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // through binding.
                 targetStatusRequest &= TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnGetLevelRx.Tag, ref sendBytes, ref recBytes, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.GetLevelRxOut), this.GetLevelRxOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 // The received bytes are logged only on success. On failure, only the command name
                 // is logged.
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetLevelRx.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetLevelRx.Tag);
                 }
 
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetLevelRx.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetLevelRx.Tag);
                 // The exception message is added only when it came from QMSL_CommandCenter. Other
                 // exceptions show just the generic failure line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -517,8 +517,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 //FTM_SET_MODE_ID
                 targetStatusRequest = this.FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref sendBytes, ref recBytes);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 #endregion
                 sendBytes = string.Empty;
                 recBytes = string.Empty;
@@ -527,23 +527,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // is set.
                 targetStatusRequest &= TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnReleaseTch.Tag, ref sendBytes, ref recBytes, null, null, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseTch.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseTch.Tag);
                 }
 
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseTch.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseTch.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -563,8 +563,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 //FTM_SET_MODE_ID
                 targetStatusRequest = this.FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref sendBytes, ref recBytes);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
 
                 #endregion
 
@@ -580,23 +580,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 
                 targetStatusRequest &= TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnAssignTch.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.AssignTchIn), this.AssignTchIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnAssignTch.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnAssignTch.Tag);
                 }
 
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnAssignTch.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnAssignTch.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -616,8 +616,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 //FTM_SET_MODE_ID
                 targetStatusRequest = this.FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref sendBytes, ref recBytes);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
 
                 #endregion
 
@@ -633,23 +633,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 
                 targetStatusRequest &= TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnGSMHandover.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.HandoverIn), this.HandoverIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGSMHandover.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGSMHandover.Tag);
                 }
 
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGSMHandover.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGSMHandover.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -669,8 +669,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 //FTM_SET_MODE_ID
                 targetStatusRequest = this.FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref sendBytes, ref recBytes);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 #endregion
 
                 sendBytes = string.Empty;
@@ -681,23 +681,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 
                 targetStatusRequest &= TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnConfigureLoopback.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureLoopbackIn), this.ConfigureLoopbackIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureLoopback.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureLoopback.Tag);
                 }
 
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureLoopback.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureLoopback.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -723,22 +723,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // only this call's result counts.
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnConfigureDlTbf.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureDlTbfIn), this.ConfigureDlTbfIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureDlTbf.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureDlTbf.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureDlTbf.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureDlTbf.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -754,23 +754,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // GetEgprsLevelRxOut, and tblRxLevelAvg displays it.
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnGetEgprsRx.Tag, ref sendBytes, ref recBytes, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.GetEgprsLevelRxOut), this.GetEgprsLevelRxOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetEgprsRx.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetEgprsRx.Tag);
                 }
 
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetEgprsRx.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGetEgprsRx.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -789,22 +789,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnConfigureUlTbf.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureUlTbfIn), this.ConfigureUlTbfIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureUlTbf.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureUlTbf.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureUlTbf.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnConfigureUlTbf.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -818,22 +818,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnSrbLoopback.Tag, ref sendBytes, ref recBytes, null, null, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSrbLoopback.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSrbLoopback.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSrbLoopback.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSrbLoopback.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -847,22 +847,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
 
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnReleaseAllTbf.Tag, ref sendBytes, ref recBytes, null, null, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseAllTbf.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseAllTbf.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseAllTbf.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnReleaseAllTbf.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -878,22 +878,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // Changing the check box alone sends nothing until the button is pressed.
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnSingleEndedBERReorderBits.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.SeBerReorderBitsIn), this.SeBerReorderBitsIn, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSingleEndedBERReorderBits.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSingleEndedBERReorderBits.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSingleEndedBERReorderBits.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnSingleEndedBERReorderBits.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -909,11 +909,11 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 // after a successful call, so a failed call leaves the last reading as it was.
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnGsmRxLevel.Tag, ref sendBytes, ref recBytes, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.GSMRxLevelOut), this.GSMRxLevelOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
 
                     // The target returns sixteenths of a dBm, so the reading is converted to match
                     // whichever unit each drop-down currently shows.
@@ -921,14 +921,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmRxLevel.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmRxLevel.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmRxLevel.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmRxLevel.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
 
@@ -965,7 +965,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed to change Rx Measure unit for: " + rxMeasUnitType.ToString());
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed to change Rx Measure unit for: " + rxMeasUnitType.ToString());
             }
         }
 
@@ -1315,22 +1315,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 this.NSChainIn.ChainType = Convert.ToByte(this.NSChain.ToString());
                 targetStatusRequest = TargetFactory.Target.MSMMDMTarget.CallAPI((string)this.btnGsmNsChain.Tag, ref sendBytes, ref recBytes, CommandObjectParser.GetSortedListFromCommandObject(this.NSChainIn), this.NSChainIn, CommandObjectParser.GetSortedListFromCommandObject(this.NSChainOut), this.NSChainOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "SEND: " + sendBytes);
 
                 if (targetStatusRequest == 1)
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "REC: " + recBytes);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "REC: " + recBytes);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmNsChain.Tag);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmNsChain.Tag);
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmNsChain.Tag);
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: " + (string)this.btnGsmNsChain.Tag);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    this.InitiateMessageSend(ControlArea.Status, Constants.InternalActions.AddMessage, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, ex.Message);
             }
         }
         #endregion

@@ -9,6 +9,7 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RxLevelOut = RALNOZA.QRCT.Technologies.Modem_Shared.RxLevelOut;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
 {
@@ -391,25 +392,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.StartNSIn.NsTc = Convert.ToDouble(SetNsTc.ToString());
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStartNS.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.StartNSIn), StartNSIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.StartNSIn), StartNSIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnStartNS.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStartNS.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnStartNS.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStartNS.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -425,23 +426,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStopNS.Tag.ToString(), ref outCommandString,
                     ref responseString);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnStopNS.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStopNS.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnStopNS.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStopNS.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -463,25 +464,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.AcquirePilotChannelIn.PilotAcquireMode = Convert.ToUInt32(PilotAcquireMode.ToString());
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnAcquirePilotChannel.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.AcquirePilotChannelIn), AcquirePilotChannelIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.AcquirePilotChannelIn), AcquirePilotChannelIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquirePilotChannel.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquirePilotChannel.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquirePilotChannel.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquirePilotChannel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -502,23 +503,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnAcquireSystemTime.Tag.ToString(), ref outCommandString,
                     ref responseString);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquireSystemTime.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquireSystemTime.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquireSystemTime.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnAcquireSystemTime.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -539,23 +540,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnEnableMeasurementLogs.Tag.ToString(), ref outCommandString,
                     ref responseString);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableMeasurementLogs.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableMeasurementLogs.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableMeasurementLogs.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableMeasurementLogs.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -574,25 +575,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 string responseString = string.Empty;
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnDemodulate.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.DemodulateIn), DemodulateIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.DemodulateIn), DemodulateIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulate.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulate.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulate.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulate.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -613,23 +614,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnDeassignAllChannels.Tag.ToString(), ref outCommandString,
                     ref responseString);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDeassignAllChannels.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDeassignAllChannels.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDeassignAllChannels.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDeassignAllChannels.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -672,25 +673,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.HardHandoffExecuteIn.RPCEnable = Convert.ToByte(chkHardHandoffRpcEnable.IsChecked);
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHardHandoffExecute.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.HardHandoffExecuteIn), HardHandoffExecuteIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.HardHandoffExecuteIn), HardHandoffExecuteIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnHardHandoffExecute.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHardHandoffExecute.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnHardHandoffExecute.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHardHandoffExecute.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -716,25 +717,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 }
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnReversePower.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(ReversePowerIn), ReversePowerIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(ReversePowerIn), ReversePowerIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnReversePower.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnReversePower.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnReversePower.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnReversePower.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -753,25 +754,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 string responseString = string.Empty;
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnGetFWDStat.Tag.ToString(), ref outCommandString,
-                    ref responseString, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.FWDStatOut), this.FWDStatOut, useWithNoDS: false);
+                    ref responseString, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.FWDStatOut), this.FWDStatOut);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnGetFWDStat.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetFWDStat.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnGetFWDStat.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetFWDStat.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -792,25 +793,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 RxLevelIn.RxLevelChain = Convert.ToByte(RxLevelChain.ToString());
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRxLevel.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(RxLevelIn), RxLevelIn, CommandObjectParser.GetSortedListFromCommandObject(RxLevelOut), RxLevelOut, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(RxLevelIn), RxLevelIn, CommandObjectParser.GetSortedListFromCommandObject(RxLevelOut), RxLevelOut);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -836,25 +837,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.RTCCIn.ACKMODE = Convert.ToByte(AckMode.ToString());
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(command, ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RTCCIn), RTCCIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RTCCIn), RTCCIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + command + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + command + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + command);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + command);
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -878,25 +879,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 string responseString = string.Empty;
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnConfigure.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureIn), ConfigureIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureIn), ConfigureIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigure.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigure.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigure.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigure.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -914,25 +915,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.RevADemodulateFLIn.RAB_Length = Convert.ToByte(RABLengthFLC.ToString());
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnDemodulateFL.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RevADemodulateFLIn), RevADemodulateFLIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RevADemodulateFLIn), RevADemodulateFLIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFL.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFL.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFL.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFL.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -965,25 +966,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.RACCIn.AC_TXPATTERN = Convert.ToUInt32(txbACTxPattern.Text, 16);
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRev0ModulateRACH.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RACCIn), RACCIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.RACCIn), RACCIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRev0ModulateRACH.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRev0ModulateRACH.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRev0ModulateRACH.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRev0ModulateRACH.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -1006,25 +1007,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.DemodulateFLIn.RAB_Length = Convert.ToByte(RABLength.ToString());
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnDemodulateFLFLC.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.DemodulateFLIn), DemodulateFLIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.DemodulateFLIn), DemodulateFLIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFLFLC.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFLFLC.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFLFLC.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDemodulateFLFLC.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -1055,25 +1056,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.ModulateRTCHIn.LCM_Q_CHAN_LOW = Convert.ToUInt32(txbLCMQCHANLow.Text, 16);
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRevAModulateRTCH.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ModulateRTCHIn), ModulateRTCHIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ModulateRTCHIn), ModulateRTCHIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRTCH.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRTCH.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRTCH.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRTCH.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -1102,25 +1103,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 this.ModulateRACHIn.AC_TXPATTERN = Convert.ToUInt32(txbACTxPatternRACC.Text, 16);
 
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRevAModulateRACH.Tag.ToString(), ref outCommandString,
-                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ModulateRACHIn), ModulateRACHIn, null, null, useWithNoDS: false);
+                    ref responseString, CommandObjectParser.GetSortedListFromCommandObject(this.ModulateRACHIn), ModulateRACHIn, null, null);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRACH.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRACH.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRACH.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRevAModulateRACH.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -1136,23 +1137,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.HDR.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSet.Tag.ToString(), ref outCommandString,
                     ref responseString);
 
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + outCommandString);
 
                 if (response == 1)
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "REC: " + responseString);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseString);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnSet.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSet.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", "Failed: " + btnSet.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSet.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.BottomMiddle, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -9,6 +9,10 @@ using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
 using RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling;
+using ChannelIn = RALNOZA.QRCT.Technologies.Modem_Shared.ChannelIn;
+using LNAStateOut = RALNOZA.QRCT.Technologies.Modem_Shared.LNAStateOut;
+using FreqAdjustmentIn = RALNOZA.QRCT.Technologies.Modem_Shared.FreqAdjustmentIn;
+using FreqAdjustmentOut = RALNOZA.QRCT.Technologies.Modem_Shared.FreqAdjustmentOut;
 
 
 namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
@@ -311,9 +315,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 ModeID = "29";
                 // The result of the mode switch is not checked. Its reply is logged as "REC"
                 // either way, and the command below is still sent.
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 // The out strings are cleared so that a CallAPI that leaves them unchanged does
                 // not re-log the mode-switch text.
@@ -327,30 +331,30 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 // The button's Tag in the XAML names the QMSL command to run. Renaming a Tag
                 // changes the command that is sent and the text logged on failure.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHdFddMode.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnHdFddMode.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(HDFddModeIn),
                                                         HDFddModeIn);
 
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
 
                 // Only a return value of 1 counts as success and logs the reply. Any other value
                 // logs "Failed:" with the command name, and the reply is not shown.
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
             }
             catch (Exception ex)
             {
                 // Every exception is reported as a failure of this command. The exception text is
                 // added only when its Source is QMSL_CommandCenter, so errors from other sources
                 // show only the command name.
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnHdFddMode.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -365,9 +369,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -382,25 +386,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // The start tone index and Tx power come from the text boxes bound to this same
                 // object in the constructor, so their current values go out with the combo values
                 // set just above.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnConfigureNBUlWaveform.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnConfigureNBUlWaveform.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(ConfigureNBULWaveformIn),
                                                         ConfigureNBULWaveformIn);
 
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
 
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -414,31 +418,31 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;                
 
                 // This command takes no parameters, so only the command name is passed.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStopeNBUlWaveform.Tag.ToString(), out strSAP, out strRAP);
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStopeNBUlWaveform.Tag.ToString(), ref strSAP, ref strRAP);
 
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
 
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnStopeNBUlWaveform.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStopeNBUlWaveform.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnStopeNBUlWaveform.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnStopeNBUlWaveform.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -452,9 +456,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -464,24 +468,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 NBModeIn.NBMode = Convert.ToByte(Mode.ToString());
                
 
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetNbMode.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetNbMode.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(NBModeIn),
                                                         NBModeIn);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
 
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNbMode.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNbMode.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNbMode.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetNbMode.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -495,9 +499,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -507,24 +511,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 RxModeIn.RxMode = Convert.ToByte(EnableRx.ToString());
 
 
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnEnableRx.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnEnableRx.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(RxModeIn),
                                                         RxModeIn);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
 
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableRx.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableRx.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableRx.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnEnableRx.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -538,9 +542,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -550,25 +554,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 ULCarrierFreqOffsetIn.FreqOffset = Convert.ToByte(FreqOffset.ToString());
 
 
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetUlCarrierFreqOffset.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetUlCarrierFreqOffset.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(ULCarrierFreqOffsetIn),
                                                         ULCarrierFreqOffsetIn);
 
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
 
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetUlCarrierFreqOffset.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetUlCarrierFreqOffset.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetUlCarrierFreqOffset.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetUlCarrierFreqOffset.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -582,9 +586,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -593,15 +597,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // byte fields elsewhere in this panel.
                 ModeIn.Band = Convert.ToInt16(Band.ToString());
 
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetMode.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetMode.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(ModeIn),
                                                         ModeIn);
                 // The reply is logged before the band check, so the log shows the Set Mode reply
                 // ahead of any helper call made by CalculateChannel.
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                     // Bands named "BCn" skip the min/max channel lookup. CalculateChannel only
                     // strips the letter "B", so a name such as "BC13" would reach Convert.ToInt16
@@ -616,14 +620,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     }
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetMode.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetMode.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetMode.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetMode.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -643,34 +647,34 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 // The two trailing flags and the output object let the helper write its results
                 // into BandOut. Channel is derived from BandOut only when the call returns 1.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI("Helper_CalculateMinMaxULChannel", out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI("Helper_CalculateMinMaxULChannel", ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(ModeIn),
                                                         ModeIn, 
                                                         CommandObjectParser.GetSortedListFromCommandObject(BandOut),
                                                         BandOut,
                                                         true,
                                                         true);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
                     // Midpoint of the uplink range. For example, Min 18000 and Max 18599 sum to
                     // 36599, and half of that is 18299.5. The cast to uint drops the fraction,
                     // giving 18299.
                     ChannelIn.Channel = (uint)((BandOut.Max + BandOut.Min) / 2);
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);                    
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);                    
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + "Helper_CalculateMinMaxULChannel()");
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + "Helper_CalculateMinMaxULChannel()");
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + "Helper_CalculateMinMaxULChannel()");
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + "Helper_CalculateMinMaxULChannel()");
                 // Unlike the other handlers, this compares with == instead of calling Equals on
                 // ex.Source. It only adds the exception text when the error came from
                 // QMSL_CommandCenter.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -684,9 +688,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -697,23 +701,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 RxBandWidthIn.BandWidth = 0;
 
 
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI("QLIB_FTM_LTE_SET_RX_BANDWIDTH", out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI("QLIB_FTM_LTE_SET_RX_BANDWIDTH", ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(RxBandWidthIn),
                                                         RxBandWidthIn);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + "QLIB_FTM_LTE_SET_RX_BANDWIDTH");
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + "QLIB_FTM_LTE_SET_RX_BANDWIDTH");
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " +  "QLIB_FTM_LTE_SET_RX_BANDWIDTH");
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " +  "QLIB_FTM_LTE_SET_RX_BANDWIDTH");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE",  ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE",  ex.Message);
                 }
             }
         }
@@ -727,9 +731,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -739,23 +743,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 TxBandWidthIn.BandWidth = 0;
 
 
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI("QLIB_FTM_LTE_SET_TX_BANDWIDTH", out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI("QLIB_FTM_LTE_SET_TX_BANDWIDTH", ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(TxBandWidthIn),
                                                         TxBandWidthIn);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + "QLIB_FTM_LTE_SET_TX_BANDWIDTH");
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + "QLIB_FTM_LTE_SET_TX_BANDWIDTH");
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + "QLIB_FTM_LTE_SET_TX_BANDWIDTH");
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + "QLIB_FTM_LTE_SET_TX_BANDWIDTH");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -769,32 +773,32 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
 
                 // The channel comes from ChannelIn. It holds either what was typed into txbChannel
                 // or the midpoint set after a successful Set Mode.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetChannel.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetChannel.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(ChannelIn),
                                                         ChannelIn);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetChannel.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetChannel.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetChannel.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetChannel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE",  ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE",  ex.Message);
                 }
             }
         }
@@ -808,9 +812,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -818,25 +822,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // This command has only output values. The input list and input object are passed
                 // as null, and the RxLevelOut fields that feed the Rx AGC and Rx Power displays
                 // are the outputs.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRxLevel.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnRxLevel.Tag.ToString(), ref strSAP, ref strRAP,
                                                         default(IList<PropertyInfo>),
                                                         null,
                                                         CommandObjectParser.GetSortedListFromCommandObject(RxLevelOut),
                                                         RxLevelOut);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnRxLevel.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " +  btnRxLevel.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " +  btnRxLevel.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE",  ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE",  ex.Message);
                 }
             }
         }
@@ -850,34 +854,34 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
 
                 // The expected Rx power typed into txbExpectedRxPower is sent. The returned LNA
                 // range is written into LNAStateOut, which txbLNARange displays.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnLNAState.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnLNAState.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(LNAStateIn),
                                                         LNAStateIn,
                                                         CommandObjectParser.GetSortedListFromCommandObject(LNAStateOut),
                                                         LNAStateOut);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnLNAState.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnLNAState.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " +  btnLNAState.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " +  btnLNAState.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE",  ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE",  ex.Message);
                 }
             }
         }
@@ -891,9 +895,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 string strRAP = string.Empty;
 
                 ModeID = "29";
-                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), out strSAP, out strRAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                result = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Enum.Parse(typeof(Constants.QMSL_FTM_MODE_ID), ModeID), ref strSAP, ref strRAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
 
                 strSAP = string.Empty;
                 strRAP = string.Empty;
@@ -901,25 +905,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // The user adjust, center frequency and XO enable are taken from the three text
                 // boxes bound to FreqAdjustmentIn. The total adjustment comes back into
                 // FreqAdjustmentOut, which txbTotalAdjust displays.
-                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetFrequencyAdjust.Tag.ToString(), out strSAP, out strRAP,
+                result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetFrequencyAdjust.Tag.ToString(), ref strSAP, ref strRAP,
                                                         CommandObjectParser.GetSortedListFromCommandObject(FreqAdjustmentIn),
                                                         FreqAdjustmentIn,
                                                         CommandObjectParser.GetSortedListFromCommandObject(FreqAdjustmentOut),
                                                         FreqAdjustmentOut);
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSAP);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRAP);
                 }
                 else
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " + btnSetFrequencyAdjust.Tag.ToString());
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetFrequencyAdjust.Tag.ToString());
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE", "Failed: " +  btnSetFrequencyAdjust.Tag.ToString());
+                InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " +  btnSetFrequencyAdjust.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Message_Panel, "ADD_QRCT_MESSAGE",  ex.Message);
+                    InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE",  ex.Message);
                 }
             }
         }

@@ -14,6 +14,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
     public partial class LTENonSignalingUserControl : UserControl, ISubscriber<PanelMessages>, ICommunication
     {
 
+#if false // repeats the declarations of LTENonSignalingUserControl.xaml.cs, which are built
         #region GenericChain
 
         /// <summary>
@@ -194,6 +195,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
         private List<LTEDlcaNsMultiSccProperties> LteDlcaNsMultiSccPropertiesPerCarrier { get; set; }
 
         #endregion
+#endif
 
         #region Save Restore Functionalities
         /// <summary>

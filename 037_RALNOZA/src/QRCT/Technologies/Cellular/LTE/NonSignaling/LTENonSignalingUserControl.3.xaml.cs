@@ -733,7 +733,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
         #region iComm
         #region DataMembers
 
+#if false // declared in LTENonSignalingUserControl.xaml.cs, which is built
         public InitiateMessageSendDelegate InitiateMessageSend { get; set; }
+#endif
 
         /// <summary>
         /// Always returns false, so no message is ever reported as handled by this control.

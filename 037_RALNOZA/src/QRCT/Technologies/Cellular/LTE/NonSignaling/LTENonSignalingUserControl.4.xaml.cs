@@ -38,29 +38,29 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 // The sent text is logged before the result is checked, so even a failed call
                 // shows what went out.
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 // The target returns 1 on success. Any other value is logged as a failure with the
                 // command name, and the reply text is not shown.
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnGetAllCarrBLER.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnGetAllCarrBLER.Tag.ToString());
                 // Only exceptions from QMSL_CommandCenter have their message shown. Other
                 // exceptions log just the generic failure line.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -113,26 +113,26 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // for the others. Keep it as it is when copying this pattern.
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnUlcaEnableSCell.Tag.ToString(), ref szInMessage, ref szOutMessage, this.LteUlcaNsMultiSccEnableIn.GetSortedListFromCommandObject(this.LteUlcaNsMultiSccEnableIn), this.LteUlcaNsMultiSccEnableIn, this.LteUlcaNsMultiSccOut.GetSortedListFromCommandObject(this.LteUlcaNsMultiSccOut), this.LteUlcaNsMultiSccOut, true, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnUlcaEnableSCell.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnUlcaEnableSCell.Tag.ToString());
                 // Same filter as the other steps: only command-center errors show their detail.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -156,25 +156,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnUlcaDisableSCell.Tag.ToString(), ref szInMessage, ref szOutMessage, this.LteUlcaNsMultiSccDisableIn.GetSortedListFromCommandObject(this.LteUlcaNsMultiSccDisableIn), this.LteUlcaNsMultiSccDisableIn, this.LteUlcaNsMultiSccOut.GetSortedListFromCommandObject(this.LteUlcaNsMultiSccOut), this.LteUlcaNsMultiSccOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnUlcaDisableSCell.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnUlcaDisableSCell.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -399,25 +399,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // masks are copied in first.
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnDlcaEnableSCell.Tag.ToString(), ref szInMessage, ref szOutMessage, this.LteDlcaNsMultiSccEnableIn.GetSortedListFromCommandObject(this.LteDlcaNsMultiSccEnableIn), this.LteDlcaNsMultiSccEnableIn, this.LteDlcaNsMultiSccOut.GetSortedListFromCommandObject(this.LteDlcaNsMultiSccOut), this.LteDlcaNsMultiSccOut, true, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnDlcaEnableSCell.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnDlcaEnableSCell.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -439,25 +439,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnDlcaDisableSCell.Tag.ToString(), ref szInMessage, ref szOutMessage, this.LteDlcaNsMultiSccDisableIn.GetSortedListFromCommandObject(this.LteDlcaNsMultiSccDisableIn), this.LteDlcaNsMultiSccDisableIn, this.LteDlcaNsMultiSccOut.GetSortedListFromCommandObject(this.LteDlcaNsMultiSccOut), this.LteDlcaNsMultiSccOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnDlcaDisableSCell.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnDlcaDisableSCell.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -559,25 +559,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnGetDlLevelEnh.Tag.ToString(), ref szInMessage, ref szOutMessage, this.DLLevelENHIn.GetSortedListFromCommandObject(this.DLLevelENHIn), this.DLLevelENHIn, this.DLLevelENHOut.GetSortedListFromCommandObject(this.DLLevelENHOut), this.DLLevelENHOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnGetDlLevelEnh.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnGetDlLevelEnh.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -597,25 +597,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // SetCallBoxInputsForStartDataPathEnh, if that has run.
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnStartDataPathEnh.Tag.ToString(), ref szInMessage, ref szOutMessage, this.StartDataPathENHIn.GetSortedListFromCommandObject(this.StartDataPathENHIn), this.StartDataPathENHIn, this.StartDataPathENHOut.GetSortedListFromCommandObject(this.StartDataPathENHOut), this.StartDataPathENHOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnStartDataPathEnh.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnStartDataPathEnh.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }
@@ -714,25 +714,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // object is turned into the sorted list.
                 outByte = TargetFactory.Target.MSMMDMTarget.CallAPI(btnGetRxChain.Tag.ToString(), ref szInMessage, ref szOutMessage, this.RxChainIn.GetSortedListFromCommandObject(this.RxChainIn), this.RxChainIn, this.RxChainOut.GetSortedListFromCommandObject(this.RxChainOut), this.RxChainOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + szInMessage);
 
                 if (outByte == 1)
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + szOutMessage);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnGetRxChain.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE",
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE",
                         "Failed: " + btnGetRxChain.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.MSG, "ADD_QRCT_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", exception.Message);
                 }
             }
         }

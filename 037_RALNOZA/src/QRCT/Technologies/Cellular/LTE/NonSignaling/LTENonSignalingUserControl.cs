@@ -322,7 +322,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                         // edits only its own carrier and does not depend on the grid's
                         // DataContext.
                         dlChannelBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, dlChannelBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, dlChannelBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                     case 3: // DL Bandwidth
                         ulcaProperties.DlBandwidth = new QComboBoxViewModel();
@@ -332,7 +332,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     case 4: // DL NumRxChains
                         Binding dlRxChainBinding = new Binding("NumRxChain");
                         dlRxChainBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, dlRxChainBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, dlRxChainBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                     case 5: // UL Bandwidth
                         ulcaProperties.UlBandwidth = new QComboBoxViewModel();
@@ -342,27 +342,27 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     case 6: // UL Channel
                         Binding ulChannelBinding = new Binding("UlChannel");
                         ulChannelBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, ulChannelBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, ulChannelBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                     case 7: // CRNTI
                         Binding crntiBinding = new Binding("CRNTI");
                         crntiBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, crntiBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, crntiBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                     case 8: // UL LCID
                         Binding ulLcidBinding = new Binding("UlLcid");
                         ulLcidBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, ulLcidBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, ulLcidBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                     case 9: // Max Tx Power
                         Binding maxTxPowerBinding = new Binding("MaxTxPower");
                         maxTxPowerBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, maxTxPowerBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, maxTxPowerBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                     case 10: // NS Value
                         Binding nsValueBinding = new Binding("NsValue");
                         nsValueBinding.Source = ulcaProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, nsValueBinding, 0, ControlFactory.ControlSize.Medium), this.grdUlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, nsValueBinding, 0, ControlFactory.ControlSize.Regular), this.grdUlcaProperties, i, column);
                         break;
                 }
             }
@@ -419,7 +419,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     case 2: // EARFCN
                         Binding earfcnBinding = new Binding("EARFCN");
                         earfcnBinding.Source = LteDlcaNsMultiSccProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, earfcnBinding, 0, ControlFactory.ControlSize.Medium), this.grdDlcaProperties, i, column);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, earfcnBinding, 0, ControlFactory.ControlSize.Regular), this.grdDlcaProperties, i, column);
                         break;
                     case 3: // ULFreq
                         Binding ulFreqBinding = new Binding("UlFreq");
@@ -428,13 +428,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                         // index as its carrier properties.
                         ulFreqBinding.Source = DlcaFreqOut;
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.Black, ulFreqBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdDlcaProperties, i, column);
+                            ControlFactory.ControlColor.Dark, ulFreqBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdDlcaProperties, i, column);
                         break;
                     case 4: // DLFreq
                         Binding dlFreqBinding = new Binding("DlFreq");
                         dlFreqBinding.Source = DlcaFreqOut;
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty,
-                            ControlFactory.ControlColor.Black, dlFreqBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdDlcaProperties, i, column);
+                            ControlFactory.ControlColor.Dark, dlFreqBinding, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdDlcaProperties, i, column);
                         break;
                 }
             }
@@ -474,7 +474,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.LOGGING, "ADD_QRCT_MESSAGE", "Failed to toggle Add/Remove button");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle Add/Remove button");
             }
         }
 
@@ -512,28 +512,28 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // The command name comes from the button's Tag. ToggleNSModeOut is passed both as
                 // the source of the output list and as the supplied input.
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(btnEnableNS.Tag.ToString(), ref qmslSent, ref lastCommandReceived,
-                                                               outputObject: Cellular.Common.CommandObjectParser.GetSortedListFromCommandObject(ToggleNSModeOut),
-                                                               suppliedInput: ToggleNSModeOut);
+                                                               SortedPropertiesOut: Common.CommandObjectParser.GetSortedListFromCommandObject(ToggleNSModeOut),
+                                                               CommandObjectOut: ToggleNSModeOut);
 
 
                 // The sent command is logged before the status check, so failed calls still record
                 // what went out.
-                InitiateMessageSend(ControlArea.LOGGING, Constants.AddLogMessage, "SEND: " + qmslSent);
+                InitiateMessageSend(ControlArea.Log, Constants.AddLogMessage, "SEND: " + qmslSent);
 
                 if (status == Constants.SuccessCommand)
-                    InitiateMessageSend(ControlArea.LOGGING, Constants.AddLogMessage, "REC: " + lastCommandReceived);
+                    InitiateMessageSend(ControlArea.Log, Constants.AddLogMessage, "REC: " + lastCommandReceived);
                 else
-                    InitiateMessageSend(ControlArea.LOGGING, Constants.AddLogMessage, "Failed: " + btnEnableNS.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, Constants.AddLogMessage, "Failed: " + btnEnableNS.Tag.ToString() + "()");
             }
             catch (Exception exc)
             {
-                InitiateMessageSend(ControlArea.LOGGING, Constants.AddLogMessage, "Failed: " + btnEnableNS.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, Constants.AddLogMessage, "Failed: " + btnEnableNS.Tag.ToString());
 
                 // Only exceptions raised from the target library add their message to the log; any
                 // other exception logs just the failed command name.
                 if (exc.Source.Equals(Constants.TargetDLLLibrary))
                 {
-                    InitiateMessageSend(ControlArea.LOGGING, Constants.AddLogMessage, exc.Message);
+                    InitiateMessageSend(ControlArea.Log, Constants.AddLogMessage, exc.Message);
                 }
             }
         }

@@ -311,7 +311,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Notify, "ADD_QRCT_MESSAGE", "Failed to Set Call Box Default");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to Set Call Box Default");
             }
         }
 
@@ -562,7 +562,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Notify, "ADD_QRCT_MESSAGE", "Failed to Set Call Box Default");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to Set Call Box Default");
             }
         }
 
@@ -711,7 +711,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Notify, "ADD_QRCT_MESSAGE", "Failed to Set Call Box Default");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to Set Call Box Default");
             }
         }
 

@@ -11,7 +11,6 @@ using System.Windows;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
-using Crop = ImageLibrary.Crop;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 {

@@ -364,23 +364,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
 
                 // The request text is logged whatever the outcome. The reply is logged only when
                 // the status equals RFDEVICE_SUCCESS_STATUS.
-                this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "SEND: " + requestApiResponse);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestApiResponse);
 
                 if (opStatus == Constants.RFDEVICE_SUCCESS_STATUS)
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "REC: " + responseApiResponse);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseApiResponse);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "Failed: " + btnDropAll.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDropAll.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "Failed: " + btnDropAll.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnDropAll.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -408,23 +408,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
                                                              CommandObjectParser.GetSortedListFromCommandObject(this.SetupRmcIn),
                                                              this.SetupRmcIn);
 
-                this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "SEND: " + requestApiResponse);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestApiResponse);
 
                 if (opStatus == Constants.RFDEVICE_SUCCESS_STATUS)
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "REC: " + responseApiResponse);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseApiResponse);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "Failed: " + btnSetupRmc.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetupRmc.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "Failed: " + btnSetupRmc.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetupRmc.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -449,23 +449,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
                                                                      CommandObjectParser.GetSortedListFromCommandObject(this.TDSCDMAHandoverIn),
                                                                      this.TDSCDMAHandoverIn);
 
-                this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "SEND: " + requestApiResponse);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + requestApiResponse);
 
                 if (opStatus == Constants.RFDEVICE_SUCCESS_STATUS)
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "REC: " + responseApiResponse);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseApiResponse);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "Failed: " + btnTDSCDMAHandover.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTDSCDMAHandover.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", "Failed: " + btnTDSCDMAHandover.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTDSCDMAHandover.Tag.ToString());
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LOGACTIVITY, "ADD_QRCT_MESSAGE", ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -19,6 +19,7 @@ using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM;
 using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA;
 using Logs = RALNOZA.QRCT.ModuleLib.Logs;
 using Target = RALNOZA.QRCT.ModuleLib.Targets;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
 {
@@ -395,7 +396,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
                         sppllid.Width = 80;
                         sppllid.Children.Add(ll);
 
-                        CheckBox ch = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Transparent, true, null, VerticalAlignment.Center, HorizontalAlignment.Right);
+                        CheckBox ch = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, true, null, VerticalAlignment.Center, HorizontalAlignment.Right);
 
                         ch.IsChecked = false;
                         ch.Checked += ChkPLLIDExist_Checked;
@@ -436,7 +437,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
                         sppllid2.Width = 80;
                         sppllid2.Children.Add(ll2);
 
-                        CheckBox ch2 = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Transparent, true, null, VerticalAlignment.Center, HorizontalAlignment.Right);
+                        CheckBox ch2 = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, true, null, VerticalAlignment.Center, HorizontalAlignment.Right);
 
                         ch2.IsChecked = false;
                         ch2.Checked += ChkPLLIDExist_Checked;
@@ -667,7 +668,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
             // emit no record.
             long val = IRATConfigProperties.beamPairData.possibleBeamGroup.beamPairs.Count;
 
-            IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.SCENARIO1_BEAM_PAIR_COUNT, val);
+            IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.BEAM_CNT, val);
             IRATConfigIn.NumProperties++;
 
             foreach (BeamPair beampair in IRATConfigProperties.beamPairData.possibleBeamGroup.beamPairs)
@@ -683,12 +684,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
                         // pair with no ids is skipped without adding a record.
                         val += (beampair.beamIds[1] * 0x100000000);
                     }
-                    IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.SCENARIO1_BEAM_PAIR, val);
+                    IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.BEAM_ID, val);
                     IRATConfigIn.NumProperties++;
                 }
             }
             val = IRATConfigProperties.beamPairData.inGapGroup.beamPairs.Count;
-            IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.SCENARIO1_BEAM_PAIR_COUNT, val);
+            IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.BEAM_CNT, val);
             IRATConfigIn.NumProperties++;
 
             foreach (BeamPair beampair in IRATConfigProperties.beamPairData.inGapGroup.beamPairs)
@@ -700,7 +701,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
                     {
                         val += (beampair.beamIds[1] * 0x100000000);
                     }
-                    IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.SCENARIO1_BEAM_PAIR, val);
+                    IRATConfigIn.Properties = AppendPropertyTypeValue(IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.BEAM_ID, val);
                     IRATConfigIn.NumProperties++;
                 }
             }
@@ -746,7 +747,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
                 if (cbCycle.IsChecked == true) val = 1;
                 // The cycle flag is always sent as the last record, with value 1 when the box is
                 // checked and 0 otherwise.
-                this.IRATConfigIn.Properties = AppendPropertyTypeValue(this.IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.CYCLE_BEAMPAIRS, val);
+                this.IRATConfigIn.Properties = AppendPropertyTypeValue(this.IRATConfigIn.Properties, (int)Constants.IRATConfig.PropertyTypes.BEAM_CYCLE, val);
                 this.IRATConfigIn.NumProperties++;
 
                 string commandSent = string.Empty, responseReceived = string.Empty;

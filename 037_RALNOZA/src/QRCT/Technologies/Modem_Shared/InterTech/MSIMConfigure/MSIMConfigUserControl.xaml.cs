@@ -8,6 +8,7 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
 {
@@ -117,7 +118,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
 
             //Group
             ControlFactory.AddControlInGrid(
-                ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Black, null, verticalAlignment: VerticalAlignment.Center, horitzontalAlignment: HorizontalAlignment.Left), grdMSimConfigProperties, 0, columnIndex);
+                ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Dark, null, vertAlign: VerticalAlignment.Center, horzAlign: HorizontalAlignment.Left), grdMSimConfigProperties, 0, columnIndex);
 
             for (int lineOffset = 1; lineOffset <= NUM_MSIM_PROPERTIES; lineOffset++)
             {
@@ -130,8 +131,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
                         var bindingProp = new Binding("SelectCarrier") { Source = msimProp };
                         ControlFactory.AddControlInGrid(
                             ControlFactory.GetQCheckBox(
-                                ControlFactory.ControlColor.Black, true, bindingProp, verticalAlignment: VerticalAlignment.Center,
-                                horitzontalAlignment: HorizontalAlignment.Center), grdMSimConfigProperties, lineOffset,
+                                ControlFactory.ControlColor.Dark, true, bindingProp, vertAlign: VerticalAlignment.Center,
+                                horzAlign: HorizontalAlignment.Center), grdMSimConfigProperties, lineOffset,
                             columnIndex);
                         break;
 
@@ -173,7 +174,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"Failed to toggle -+ button");
             }
         }
 
@@ -193,7 +194,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"Failed to toggle -+ button");
             }
         }
 
@@ -228,32 +229,32 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
                     CommandObjectParser.GetSortedListFromCommandObject(MSimConfigOut), MSimConfigOut,
                     true, true, false);
 
-                InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"SEND: " + msimConfigInCommand);
+                InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"SEND: " + msimConfigInCommand);
 
                 if (retVal == 1)
                 {
-                    InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"REC: " + msimConfigOutCommand);
+                    InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"REC: " + msimConfigOutCommand);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"()");
+                    InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"()");
                 }
             }
             catch (RFTestInputException ex)
             {
                 //Log Input Error
-                InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"() : " + ex.Message);
 
             }
             catch (Exception ex)
             {
                 //Catch other Errors
-                InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"()");
+                InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"()");
                 // Source can be null on some exceptions. The raw message is logged only for errors
                 // raised from QMSL_CommandCenter.
                 if (ex.Source.Equals(@"QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.RightScrollValues, @"ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

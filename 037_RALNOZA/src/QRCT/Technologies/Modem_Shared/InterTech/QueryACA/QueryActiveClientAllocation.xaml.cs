@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
 using System.Windows.Threading;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
 
@@ -86,7 +87,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
                 // The new column's index, used as the grid column for the header and every bound
                 // row of this client.
                 int addIndex = grdACAProperties.ColumnDefinitions.Count - 1;
-                ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Normal, null, 0,
+                ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Dark, null, 0,
                     System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, 0, addIndex);
 
                 //Binding Each Textblock to respectice DataTemplate per Carrier
@@ -100,116 +101,116 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
 
                             Binding b = new Binding("SubscriptionIndex");
                             b.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, b, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b, 0,
                     System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 2:
                             Binding techTypeBanding = new Binding("Technology");
                             techTypeBanding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, techTypeBanding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, techTypeBanding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 3:
                             Binding txBinding = new Binding("RxTxIndicator");
                             txBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, txBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, txBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 4:
                             Binding chainBinding = new Binding("ChainIndex");
                             chainBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, chainBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, chainBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 5:
                             Binding carrierBinding = new Binding("CarrierIndex");
                             carrierBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, carrierBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, carrierBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 6:
                             Binding rfmBinding = new Binding("RfmDevice");
                             rfmBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, rfmBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rfmBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 7:
                             Binding signalBinding = new Binding("SignalPath");
                             signalBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, signalBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, signalBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
                         case 8:
                             Binding antpathBinding = new Binding("AntennaPath");
                             antpathBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, antpathBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, antpathBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 9:
                             Binding antnumBinding = new Binding("AntennaNumber");
                             antnumBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, antnumBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, antnumBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 10:
                             Binding asdivConfigBinding = new Binding("CurrentASDIVConfig");
                             asdivConfigBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, asdivConfigBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, asdivConfigBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 11:
                             Binding asdivConfigStateBinding = new Binding("CurrentCalibrationState");
                             asdivConfigStateBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, asdivConfigStateBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, asdivConfigStateBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 12:
                             Binding pendingasdivConfigBinding = new Binding("PendingASDIVConfig");
                             pendingasdivConfigBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, pendingasdivConfigBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, pendingasdivConfigBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 13:
                             Binding pendingasdivConfigStateBinding = new Binding("PendingCalibrationState");
                             pendingasdivConfigStateBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, pendingasdivConfigStateBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, pendingasdivConfigStateBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 14:
                             Binding pllBinding = new Binding("PLLID");
                             pllBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, pllBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, pllBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
 
                         case 15:
                             Binding bandBinding = new Binding("Band");
                             bandBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, bandBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, bandBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
                         case 16:
                             Binding channelBinding = new Binding("Channel");
                             channelBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, channelBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, channelBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
                         case 17:
                             Binding bandwidthBinding = new Binding("Bandwidth");
                             bandwidthBinding.Source = ACAProperties;
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Normal, bandwidthBinding, 0,
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, bandwidthBinding, 0,
                   System.Windows.VerticalAlignment.Center, System.Windows.HorizontalAlignment.Left), grdACAProperties, index, addIndex);
                             break;
                     }
@@ -222,7 +223,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
             catch (Exception)
             {
                 // Any exception here is only logged; the column added before it stays in the grid.
-                InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
             }
         }
         private void RemoveACAProperties()
@@ -236,7 +237,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
             }
         }
      
@@ -253,33 +254,33 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
                 string requestedApi = string.Empty, receivedApi = string.Empty;
 
                 // Call the API after sorting it. The ResultCode supplied by the API is VERY IMPORTANT
-                callRetVal = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnACA.Tag.ToString(), out requestedApi, out receivedApi,
+                callRetVal = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnACA.Tag.ToString(), ref requestedApi, ref receivedApi,
                             CommandObjectParser.GetSortedListFromCommandObject(ACAIn), ACAIn,
                             CommandObjectParser.GetSortedListFromCommandObject(ACAOut), ACAOut);
 
-                this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + requestedApi);
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + requestedApi);
 
                 // ACAOut is filled by the call, so it is parsed only on success; on failure the
                 // previous columns have already been removed and none are added.
                 if (callRetVal == ModuleConstants.SUCCESS)
                 {
-                    this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + receivedApi);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + receivedApi);
                     ParseACAOutput();
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + this.btnACA.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + this.btnACA.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + this.btnACA.Tag.ToString() + "()");
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + this.btnACA.Tag.ToString() + "()");
                 // Only errors raised from QMSL_CommandCenter have their message logged; other
                 // exceptions log just the failure line.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
                     // an error is received from the QMSL_CommandCenter failure
-                    this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -401,7 +402,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
             catch (Exception)
             {
                 // Any failure partway leaves the columns filled so far on screen.
-                InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed to parse ACA output");
+                InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed to parse ACA output");
             }
         }
         private int GetNextActiveCarrierIndex(int currentCarrierIndex, List<ACAProperties> acaPropertyList)

@@ -10,6 +10,7 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Text.RegularExpressions;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
 {
@@ -272,7 +273,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
             {
                 // Any failure here, such as an unparsable technology name or a missing band combo,
                 // only produces a status message.
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed to toggle technology");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle technology");
             }
         }
 
@@ -384,7 +385,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
             // GROUP header
             ControlFactory.AddControlInGrid(
                 ControlFactory.GetQTextBlock("Group",
-                ControlFactory.ControlColor.Default,
+                ControlFactory.ControlColor.Dark,
                 null,
                 0,
                 VerticalAlignment.Center,
@@ -400,13 +401,13 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                     case 1:
                         Binding bindingSelect = new Binding("SelectCarrier");
                         bindingSelect.Source = araProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Default, true, bindingSelect, VerticalAlignment.Center, HorizontalAlignment.Center), grdARAProperties, row, columnNumber);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, true, bindingSelect, VerticalAlignment.Center, HorizontalAlignment.Center), grdARAProperties, row, columnNumber);
                         break;
                     // CARRIER INDEX
                     case 2:
                         Binding bindingCarrierIndex = new Binding("CarrierIndex");
                         bindingCarrierIndex.Source = araProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingCarrierIndex, 0, ControlFactory.ControlSize.Small), grdARAProperties, row, columnNumber);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingCarrierIndex, 0, ControlFactory.ControlSize.Short), grdARAProperties, row, columnNumber);
                         break;
                     // TECHNOLOGY
                     case 3:                     
@@ -440,26 +441,26 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                     case 7:
                         Binding bindingDeviceIndex = new Binding("DeviceIndex");
                         bindingDeviceIndex.Source = araProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingDeviceIndex, 0, ControlFactory.ControlSize.Small), grdARAProperties, row, columnNumber);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingDeviceIndex, 0, ControlFactory.ControlSize.Short), grdARAProperties, row, columnNumber);
                         break;
                     // SIGNAL PATH INDEX
                     case 8:
                         Binding bindingSignalPath = new Binding("SignalPath");
                         bindingSignalPath.Source = araProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingSignalPath, 0, ControlFactory.ControlSize.Small), grdARAProperties, row, columnNumber);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingSignalPath, 0, ControlFactory.ControlSize.Short), grdARAProperties, row, columnNumber);
                         break;
                     // ANTENNA PATH INDEX
                     case 9:
                         Binding bindingAntennaPath = new Binding("AntennaPath");
                         bindingAntennaPath.Source = araProperties;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingAntennaPath, 0, ControlFactory.ControlSize.Small), grdARAProperties, row, columnNumber);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindingAntennaPath, 0, ControlFactory.ControlSize.Short), grdARAProperties, row, columnNumber);
                         break;
                     // PLLID
                     case 10:
                         Binding bindingPLLid = new Binding("PLLID");
                         bindingPLLid.Source = araProperties;
                         bindingPLLid.Mode = BindingMode.TwoWay;
-                        TextBox tbPLLID = ControlFactory.GetQTextBox(string.Empty, bindingPLLid, 0, ControlFactory.ControlSize.Small);
+                        TextBox tbPLLID = ControlFactory.GetQTextBox(string.Empty, bindingPLLid, 0, ControlFactory.ControlSize.Short);
                         // PLL ID entry starts disabled. Only its checkbox, handled by
                         // ChkPLLIDExist_Checked, turns it on.
                         tbPLLID.IsEnabled = false;
@@ -468,7 +469,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                         tbPLLID.Width = 65;
                         spARAPLLId.Width = 80;
                         spARAPLLId.Children.Add(tbPLLID);
-                        CheckBox chkdevice = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Default, true, null, VerticalAlignment.Center, HorizontalAlignment.Right);
+                        CheckBox chkdevice = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, true, null, VerticalAlignment.Center, HorizontalAlignment.Right);
                         chkdevice.IsChecked = false;
                         // The same handler serves Checked and Unchecked, and it reads IsChecked to
                         // tell them apart.
@@ -490,7 +491,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
             }
         }
 
@@ -508,7 +509,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
             }
         }
 
@@ -545,25 +546,25 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                     true);
 
                 // The sent text is logged whether or not the call succeeded.
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "SEND: " + sSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sSend);
                 if (moduleAPIReturn == (int)RFCommandResult.API_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "REC: " + sRec);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + sRec);
                     ParseARAOutput();
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
                 // Only exceptions from QMSL_CommandCenter have their message shown. Others show
                 // just the generic failure.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -621,7 +622,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed to parse RRA output");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to parse RRA output");
             }
         }
 
@@ -678,25 +679,25 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                     true,
                     true);
 
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "SEND: " + sSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sSend);
                 // Success is parsed the same way as assign, so any pairs returned update the
                 // carrier fields.
                 if (moduleAPIReturn == (int)RFCommandResult.API_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "REC: " + sRec);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + sRec);
                     ParseARAOutput();
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnARA.Tag.ToString() + "()");
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    InitiateMessageSend(ControlArea.Status, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -10,6 +10,8 @@ using RALNOZA.QRCT.ModuleLib.Logs;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.ENDCHelper;
 using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech;
+using PropertySet = RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.PropertySet;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
 {
@@ -558,7 +560,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
             // ------------------------------------------------------------------------------------------
             // 0. Row "Group" textblock                                                                 //
             // ------------------------------------------------------------------------------------------
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Default, null),
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Dark, null),
                 grdRRAProperties,
                 (int)XamlCmdRow.PROPERTY_LABEL,
                 columnIndex);
@@ -578,7 +580,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             b.Source = RRAProps;
 
                             ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(
-                                ControlFactory.ControlColor.Default,
+                                ControlFactory.ControlColor.Dark,
                                 true,
                                 b),
                                 grdRRAProperties,
@@ -635,7 +637,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("Channel");
                             b.Source = RRAProps;
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, b, 0, ControlFactory.ControlSize.NORMAL),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, b, 0, ControlFactory.ControlSize.Regular),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -674,7 +676,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("CarrierIndex");
                             b.Source = RRAProps;
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, b, 0, ControlFactory.ControlSize.NORMAL),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, b, 0, ControlFactory.ControlSize.Regular),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -704,7 +706,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("BandwidthPart");
                             b.Source = RRAProps;
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, b, 0, ControlFactory.ControlSize.NORMAL),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, b, 0, ControlFactory.ControlSize.Regular),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -726,7 +728,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("RfmDevice");
                             b.Source = RRAProps.RFMContextProperties;
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -742,7 +744,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             // adds more.
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -756,7 +758,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("AntennaPath");
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -770,7 +772,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("AntennaNumber");
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -784,7 +786,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("PLLID");
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -798,7 +800,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("Msim_Tune_Away");
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -812,7 +814,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("NBID");
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -826,7 +828,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                             var b = new Binding("LaneID");
                             b.Source = RRAProps.RFMContextProperties[0];
 
-                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, b),
+                            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, b),
                                 grdRRAProperties,
                                 loop,
                                 columnIndex);
@@ -874,7 +876,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
         {
             byte MSMMDM_API;
             int num_properties = 0;
-            PropertySet[] properties;
+            byte[] properties;
 
             //  Extract properties from UI
             try

@@ -11,10 +11,12 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Windows.Data;
 using System.Reflection;
 using System.Windows.Markup;
-using static RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.Constants;
+using static RALNOZA.QRCT.Technologies.Modem_Shared.Constants;
+using RALNOZA.QRCT.ModuleLib.Helpers;
 using static RALNOZA.QRCT.ModuleLib.Controls.ControlFactory;
 using static RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTXInfo;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
 {
@@ -188,7 +190,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                         qComboBoxViewModel.SetComboBoxDataContext<CDMABands>();
                         break;
                     case Technology.SUB6:
-                        qComboBoxViewModel.SetComboBoxDataContext<RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.Constants.Enums.SUB6.Bands>();
+                        qComboBoxViewModel.SetComboBoxDataContext<RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums.SUB6.Bands>();
                         break;
                     default:
                         break;
@@ -285,21 +287,21 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                     case 8:
                         //Rfm Device
                         Binding txinforfmDeviceBinding = new Binding("RfmDevice") { Source = txInfoProperties };
-                        AddControlInGrid(GetQTextBlock("", binding: txinforfmDeviceBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQTextBlock("", bindingSource: txinforfmDeviceBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).Width = 75.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
                     case 9:
                         //Signal Path
                         Binding txinfoSignalPathBinding = new Binding("SignalPath") { Source = txInfoProperties };
-                        AddControlInGrid(GetQTextBlock("", binding: txinfoSignalPathBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQTextBlock("", bindingSource: txinfoSignalPathBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).Width = 75.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
                     case 10:
                         //Antenna Path
                         Binding txinfoAntennaPathBinding = new Binding("AntennaPath") { Source = txInfoProperties };
-                        AddControlInGrid(GetQTextBlock("", binding: txinfoAntennaPathBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQTextBlock("", bindingSource: txinfoAntennaPathBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).Width = 75.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
@@ -309,28 +311,28 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                         {
                             Source = txInfoProperties
                         };
-                        AddControlInGrid(GetQCheckBox(selectBinding: txInfoTargetMaxTxPwrBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQCheckBox(bindingSource: txInfoTargetMaxTxPwrBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as CheckBox)).Width = 20.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as CheckBox)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
                     case 12:
                         //Target Max Tx Power value
                         Binding txInfoTargetMaxTxPwrValBinding = new Binding("TargetMaxTxPower") { Source = txInfoResponseProperties };
-                        AddControlInGrid(GetQTextBlock("", binding: txInfoTargetMaxTxPwrValBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQTextBlock("", bindingSource: txInfoTargetMaxTxPwrValBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).Width = 75.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
                     case 13:
                         //Desired TX Power Limit
                         Binding txInfoDesiredTxPwrLimitBinding = new Binding("ActionDesiredTxPowerLimitNV") { Source = txInfoProperties };
-                        AddControlInGrid(GetQCheckBox(selectBinding: txInfoDesiredTxPwrLimitBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQCheckBox(bindingSource: txInfoDesiredTxPwrLimitBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as CheckBox)).Width = 20.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as CheckBox)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
                     case 14:
                         //Desired TX Power Limit value
                         Binding txInfoDesiredTxPwrLimitValBinding = new Binding("DesiredTxPowerLimit") { Source = txInfoResponseProperties };
-                        AddControlInGrid(GetQTextBlock("", binding: txInfoDesiredTxPwrLimitValBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQTextBlock("", bindingSource: txInfoDesiredTxPwrLimitValBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).Width = 75.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as TextBlock)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
@@ -365,7 +367,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                         {
                             Source = txInfoProperties
                         };
-                        AddControlInGrid(GetQCheckBox(selectBinding: PCLToPowerMappingBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQCheckBox(bindingSource: PCLToPowerMappingBinding), grdTXInfoProperties, rowIndex, newColumn);
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as CheckBox)).Width = 20.0;
                         ((grdTXInfoProperties.GetControlFromGrid(rowIndex, newColumn) as CheckBox)).HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                         break;
@@ -392,7 +394,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                         {
                             Source = txInfoProperties
                         };
-                        AddControlInGrid(GetQTextBlock("", binding: PowerClassBinding), grdTXInfoProperties, rowIndex, newColumn);
+                        AddControlInGrid(GetQTextBlock("", bindingSource: PowerClassBinding), grdTXInfoProperties, rowIndex, newColumn);
                         break;
                     default:
                         break;
@@ -410,7 +412,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
             }
         }
 
@@ -430,7 +432,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
             }
         }
 
@@ -528,7 +530,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed to toggle technology");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle technology");
             }
         }
 
@@ -556,27 +558,27 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
 
                 Error = TargetFactory.Target.MSMMDMTarget.CallAPI(btnTXInfo.Tag.ToString(), ref sendPacket, ref recPacket, GetSortedListFromCommandObject(this.TxInfoIn), (this.TxInfoIn), GetSortedListFromCommandObject(this.TxInfoOut), (this.TxInfoOut), true, true, false);
 
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "SEND: " + sendPacket);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sendPacket);
 
                 if (Error == 1)
                 {
-                    InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "REC: " + recPacket);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + recPacket);
 
                     ParseTXInfoOutput();
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed: " + btnTXInfo.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTXInfo.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed: " + btnTXInfo.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnTXInfo.Tag.ToString() + "()");
 
                 // The exception text is shown only when it comes from the QMSL command layer.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 
@@ -731,7 +733,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed to parse TXInfo output");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to parse TXInfo output");
             }
         }
 
@@ -759,12 +761,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                 if (unitConvPCLPower == txInfoUnits)
                 {
                     //Here we calculate value and send to the control
-                    ConvertPCLPowerUnits(Convert.ToDouble(e.UnitMultiplier), QueryTxInfoPropertyTypes.PCLSpecificPower);
+                    ConvertPCLPowerUnits(Convert.ToDouble(e.SelectedUnit), QueryTxInfoPropertyTypes.PCLSpecificPower);
                 }
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed to change Tx info unit");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to change Tx info unit");
             }
         }
 
@@ -820,7 +822,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.MAIN_MESSAGES_CONTROL, "ADD_QRCT_MESSAGE", "Failed to change Tx Info unit for: " + txInfoUnitType.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to change Tx Info unit for: " + txInfoUnitType.ToString());
             }
         }
         private void SetBandwidthEnum(QComboBoxViewModel qComboBoxViewModel, Technology technology)

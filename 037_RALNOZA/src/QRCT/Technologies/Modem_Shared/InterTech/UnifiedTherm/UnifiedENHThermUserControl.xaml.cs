@@ -12,6 +12,8 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Helpers;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
+using static RALNOZA.QRCT.Technologies.Modem_Shared.Constants;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.UnifiedTherm
@@ -187,24 +189,24 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.UnifiedTherm
 
                 // The sent text is logged whatever the outcome. Only a result of 1 counts as
                 // success.
-                InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "SEND: " + strSendValues);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSendValues);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "REC: " + strRecvValues);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRecvValues);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
                 // Any exception is logged as a failure, including a conversion error. The
                 // exception text is added only when it comes from QMSL_CommandCenter.
-                InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 

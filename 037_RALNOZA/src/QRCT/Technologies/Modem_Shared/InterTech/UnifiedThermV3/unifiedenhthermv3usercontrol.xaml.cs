@@ -12,6 +12,8 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Helpers;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
+using static RALNOZA.QRCT.Technologies.Modem_Shared.Constants;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.UnifiedThermV3
 {
@@ -189,24 +191,24 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.UnifiedThermV3
                 result = TargetFactory.Target.MSMMDMTarget.CallAPI(btnGetUnifiedTherm.Tag.ToString(), ref strSendValues, ref strRecvValues, CommandObjectParser.GetSortedListFromCommandObject(this.ThermIn), this.ThermIn, CommandObjectParser.GetSortedListFromCommandObject(this.ThermOut), this.ThermOut, false, false, false);
 
                 // The sent text is always logged. Only a result of 1 counts as success.
-                InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "SEND: " + strSendValues);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSendValues);
                 if (result == 1)
                 {
-                    InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "REC: " + strRecvValues);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strRecvValues);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
                 // Every exception is logged as a failure. Its message is shown only when the
                 // source is QMSL_CommandCenter.
-                InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetUnifiedTherm.Tag.ToString() + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Results, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
 

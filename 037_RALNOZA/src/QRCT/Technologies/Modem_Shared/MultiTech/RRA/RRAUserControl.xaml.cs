@@ -11,6 +11,8 @@ using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Modem_Shared.RFPathInformation;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
+using Utf8StringWriter = RALNOZA.QRCT.Technologies.Modem_Shared.TxRxCalPathInfo.Utf8StringWriter;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
 {
@@ -324,7 +326,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
 
             // Add in title column
             ControlFactory.AddControlInGrid(
-                ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Black), grdRRAProperties, 0, columnIndex);
+                ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Dark), grdRRAProperties, 0, columnIndex);
 
             // Iterate through each row in a loop starting at 1, since row 0 is column title
             for (int rowIndex = 1; rowIndex <= 25; rowIndex++)
@@ -336,7 +338,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                         Binding binding0 = new Binding("SelectCarrier");
                         binding0.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Black, true, binding0), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, true, binding0), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     // The button's Tag holds its column, which ClearInputs_Click uses to find the
                     // cells to clear. The array is indexed by column, so its size of
@@ -376,7 +378,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                         Binding binding1 = new Binding("Channel");
                         binding1.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBox(string.Empty, binding1, 0, ControlFactory.ControlSize.Auto), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBox(string.Empty, binding1, 0, ControlFactory.ControlSize.Regular), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.BANDWIDTH:
                         rraProperties.Bandwidth = new QComboBoxViewModel();
@@ -388,7 +390,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                         Binding binding2 = new Binding("BandwidthPart");
                         binding2.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBox(string.Empty, binding2, 0, ControlFactory.ControlSize.Auto), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBox(string.Empty, binding2, 0, ControlFactory.ControlSize.Regular), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.RX_TX_INDICATOR:
                         rraProperties.RxTxIndicator = new QComboBoxViewModel();
@@ -406,7 +408,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                         Binding binding3 = new Binding("CarrierIndex");
                         binding3.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBox(string.Empty, binding3, 0, ControlFactory.ControlSize.Auto), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBox(string.Empty, binding3, 0, ControlFactory.ControlSize.Regular), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.RESOURCE_TYPE:
                         rraProperties.ResourceType = new QComboBoxViewModel();
@@ -429,7 +431,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                     case Constants.RRA.XamlCmdRow.RFM_DEVICE:
                         Binding binding4 = new Binding("RfmDevice");
                         binding4.Source = rraProperties;
-                        TextBlock txtBlockDevice = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding4);
+                        TextBlock txtBlockDevice = ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding4);
                         txtBlockDevice.ToolTip = "Drag me to RADIO CONFIGURE to copy the path";
                         // Dragging the device cell starts a copy drag of this carrier's data
                         // toward radio configuration.
@@ -441,38 +443,38 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                         Binding binding5 = new Binding("SignalPath");
                         binding5.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding5), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding5), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.ANTENNA_PATH:
                         Binding binding6 = new Binding("AntennaPath");
                         binding6.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding6), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding6), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.ANTENNA_NUM:
                         Binding binding7 = new Binding("AntennaNumber");
                         binding7.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding7), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding7), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.PLL_ID:
                         Binding binding8 = new Binding("PLLID");
                         binding8.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding8), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding8), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                     case Constants.RRA.XamlCmdRow.NB_ID:
                         Binding binding9 = new Binding("NBID");
                         binding9.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding9), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding9), grdRRAProperties, rowIndex, columnIndex);
 
                         continue;
                     case Constants.RRA.XamlCmdRow.LANE_ID:
                         Binding binding10 = new Binding("LaneID");
                         binding10.Source = rraProperties;
                         ControlFactory.AddControlInGrid(
-                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Black, binding10), grdRRAProperties, rowIndex, columnIndex);
+                            ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, binding10), grdRRAProperties, rowIndex, columnIndex);
                         continue;
                 }
             }
@@ -491,7 +493,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
             }
 
         }
@@ -569,7 +571,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_MESSAGE, "Failed to toggle -+ button");
             }
 
         }
@@ -609,31 +611,31 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
                         this.RRAOut,
                         true, true, false);
 
-                InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_MESSAGE, "SEND: " + sendTrace);
+                InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_MESSAGE, "SEND: " + sendTrace);
 
                 // A status of 1 is the only value treated as success. Only then is the reply
                 // parsed and Populate Radio Config enabled. Any other status leaves the previous
                 // results and button state unchanged.
                 if (callStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_MESSAGE, "REC: " + recTrace);
+                    InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_MESSAGE, "REC: " + recTrace);
 
                     ParseRRAOutput();
                     btnPopulateRadioConfig.IsEnabled = true;
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_ERROR_MESSAGE, "Failed: " + btnRRA.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_ERROR_MESSAGE, "Failed: " + btnRRA.Tag.ToString() + "()");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_ERROR_MESSAGE, "Failed: " + btnRRA.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_ERROR_MESSAGE, "Failed: " + btnRRA.Tag.ToString() + "()");
                 // The exception text is logged only when it comes from the command library. Other
                 // exceptions log just the failure line.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_ERROR_MESSAGE, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_ERROR_MESSAGE, ex.Message);
                 }
             }
         }
@@ -704,7 +706,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_ERROR_MESSAGE, "Failed to parse RRA output");
+                InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_ERROR_MESSAGE, "Failed to parse RRA output");
                 return;
             }
         }
@@ -779,7 +781,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.LOGGING, EventType.ADD_QRCT_MESSAGE, "Failed to toggle technology");
+                InitiateMessageSend(ControlArea.Log, EventType.ADD_QRCT_MESSAGE, "Failed to toggle technology");
             }
         }
 

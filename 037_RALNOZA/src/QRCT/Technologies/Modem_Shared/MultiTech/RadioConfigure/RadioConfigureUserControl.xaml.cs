@@ -18,6 +18,11 @@ using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA;
 using RALNOZA.QRCT.Technologies.Modem_Shared.ENDC;
 using RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.ENDCHelper;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
+using static RALNOZA.QRCT.Technologies.Modem_Shared.Constants.RadioConfigure;
+using static RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums;
+using Architecture = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.Enums.Architecture;
+using PropertyTypeAttribute = RALNOZA.QRCT.Technologies.Modem_Shared.Constants.RadioConfigure.PropertyType;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RadioConfigure
 {
@@ -599,7 +604,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RadioConfigure
             // Row 0 of each carrier column is a fixed header label.
             ControlFactory.AddControlInGrid(
 ControlFactory.GetQTextBlock("Group",
-ControlFactory.ControlColor.Primary,
+ControlFactory.ControlColor.Light,
 null
 ), grdRadioConfigProperties, 0, columnIndex);
 
@@ -611,7 +616,7 @@ null
                     case XamlCmdRow.ENABLE:
                         Binding bindingRowSelected = new Binding("SelectCarrier") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(
-ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Primary,
+ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light,
 true,
 bindingRowSelected,
 VerticalAlignment.Center,
@@ -667,7 +672,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingTx0AntennaNumber = new Binding("Tx0AntennaNumber") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingTx0AntennaNumber), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.TX_PLL_ID_0:
@@ -716,7 +721,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingTx1Antennanumber = new Binding("Tx1AntennaNumber") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingTx1Antennanumber), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.TX_PLL_ID_1:
@@ -788,7 +793,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.CLEAR_TX_INPUT_BTN:
                         btnClearTxInputs[columnIndex] = ControlFactory.GetQButton(
-                            "Clear Tx Inputs", ControlFactory.ControlColor.Primary);
+                            "Clear Tx Inputs", ControlFactory.ControlColor.Light);
                         // The Tag holds the grid column, so the clear handlers use Tag - 1 to find
                         // the carrier in the list.
                         btnClearTxInputs[columnIndex].Tag = columnIndex;
@@ -829,7 +834,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingRx0AntennaNumber = new Binding("Rx0AntennaNumber") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingRx0AntennaNumber), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.RX_PLL_ID_0:
@@ -878,7 +883,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingRx1Antennanumber = new Binding("Rx1AntennaNumber") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingRx1Antennanumber), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.RX_PLL_ID_1:
@@ -927,7 +932,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingRx2Antennanumber = new Binding("Rx2AntennaNumber") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingRx2Antennanumber), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.RX_PLL_ID_2:
@@ -976,7 +981,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingRx3Antennanumber = new Binding("Rx3AntennaNumber") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingRx3Antennanumber), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.RX_PLL_ID_3:
@@ -1045,7 +1050,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         ControlFactory.AddControlInGrid(ControlFactory.GetQComboBox(radioConfigProperties.Rx0SubCarrierSpacing), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.CLEAR_RX_INPUT_BTN:
-                        btnClearRxInputs[columnIndex] = ControlFactory.GetQButton("Clear Rx Inputs", ControlFactory.ControlColor.Primary);
+                        btnClearRxInputs[columnIndex] = ControlFactory.GetQButton("Clear Rx Inputs", ControlFactory.ControlColor.Light);
                         btnClearRxInputs[columnIndex].Tag = columnIndex;
                         btnClearRxInputs[columnIndex].Click += ClearRxInputs_Click;
                         ControlFactory.AddControlInGrid(btnClearRxInputs[columnIndex], grdRadioConfigProperties, rowIndex, columnIndex);
@@ -1054,28 +1059,28 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         Binding bindingOutRxIfMhz = new Binding("OutRxIfMhz") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingOutRxIfMhz), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.OUT_RX_CF:
                         Binding bindingOutRxCenterMhz = new Binding("OutRxCenterMhz") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingOutRxCenterMhz), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.OUT_TX_IF:
                         Binding bindingOutTxIfMhz = new Binding("OutTxIfMhz") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingOutTxIfMhz), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                     case XamlCmdRow.OUT_TX_CF:
                         Binding bindingOutTxCenterMhz = new Binding("OutTxCenterMhz") { Source = radioConfigProperties };
                         ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(
                         string.Empty,
-                        ControlFactory.ControlColor.Primary,
+                        ControlFactory.ControlColor.Light,
                         bindingOutTxCenterMhz), grdRadioConfigProperties, rowIndex, columnIndex);
                         break;
                 }
@@ -1210,7 +1215,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                 RadioConfigPropertiesPerCarrier[carrierIndex].Tx0LaneID = null;
                 RadioConfigPropertiesPerCarrier[carrierIndex].Tx1LaneID = null;
             }
-            else if (selectedIndex == (int)SubTech.FR1)// Sub 6
+            else if (selectedIndex == (int)SubTech.SUB6)// Sub 6
             {
                 foreach (int item in LTETechnologyDependentRows)
                 {
@@ -1524,7 +1529,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                 this.RadioConfigIn.Technology = Convert.ToUInt32(Technology);
                 this.RadioConfigIn.Properties = Utilities.AppendPropertyTypeValue(
                     null,
-                    (int)PropertyTypes.ModemTechMode,
+                    (int)PropertyTypes.TechMode,
                     (int)techMode);
 
                 // Carrier property types are processed relative to the carrier,
@@ -1783,7 +1788,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
             {
                 // A carrier that is not LTE gets sub-6 bands only when its sub-tech is FR1.
                 // Anything else, including no selection yet or "-1", gets MMW bands.
-                if (radioConfigProperties.SubTech == ((int)SubTech.FR1).ToString())
+                if (radioConfigProperties.SubTech == ((int)SubTech.SUB6).ToString())
                 {
                     // Sub-6 with subcarrier spacing
                     this.SetSub6BandEnum(radioConfigProperties.Tx0Band);
@@ -2475,7 +2480,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
 
                             // FreqScan and MMW both appear as SUB6 technology; the sub-tech step
                             // below tells them apart.
-                            if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ||
+                            if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ||
                                 properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.MMW).ToString())
                             {                                
                                 ControlUtils.SetComboBoxValue<Constants.Enums.Technology>(grdRadioConfigProperties, (int)XamlCmdRow.TECHNOLOGY, RadioConfigPropertiesPerCarrier.Count(), ((int)Constants.Enums.Technology.SUB6).ToString());
@@ -2498,7 +2503,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                                     ControlUtils.SetComboBoxValue<Constants.Enums.LTE.Bands>(grdRadioConfigProperties, (int)XamlCmdRow.TX_BAND, RadioConfigPropertiesPerCarrier.Count(), properties.Band.ValueSelected);
                                 }
                             }
-                            else if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString()) // SUB-6
+                            else if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString()) // SUB-6
                             {
                                 if (properties.RxTxIndicator.ValueSelected == "1")// RX
                                 {
@@ -2557,7 +2562,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                             }
                             break;
                         case Constants.RRA.PropertyTypes.SUB_CARRIER_SPACING:
-                            if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ||
+                            if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ||
                                properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.MMW).ToString())
                             {
                                 if (properties.RxTxIndicator.ValueSelected == "1")// RX
@@ -2571,18 +2576,18 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                             }
                             break;
                         case Constants.RRA.PropertyTypes.SUB_TECH:
-                            if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ||
+                            if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ||
                                 properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.MMW).ToString())
                             {
                                 if (properties.RxTxIndicator.ValueSelected == "1")// RX
                                 {
                                     RadioConfigPropertiesPerCarrier[RadioConfigPropertiesPerCarrier.Count() - 1].SubTech = RadioConfigPropertiesPerCarrier[RadioConfigPropertiesPerCarrier.Count() - 1].Rx0SubTech = 
-                                        (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ? ((int)(SubTech.FR1)).ToString() : ((int)(SubTech.MMW)).ToString());
+                                        (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ? ((int)(SubTech.SUB6)).ToString() : ((int)(SubTech.MMW)).ToString());
                                 }
                                 else
                                 {
                                     RadioConfigPropertiesPerCarrier[RadioConfigPropertiesPerCarrier.Count() - 1].SubTech = RadioConfigPropertiesPerCarrier[RadioConfigPropertiesPerCarrier.Count() - 1].Tx0SubTech =
-                                        (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ? ((int)(SubTech.FR1)).ToString() : ((int)(SubTech.MMW)).ToString());
+                                        (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ? ((int)(SubTech.SUB6)).ToString() : ((int)(SubTech.MMW)).ToString());
                                 }
                                 ControlUtils.SetComboBoxValue<Constants.RadioConfigure.SubTech>(grdRadioConfigProperties, (int)XamlCmdRow.SUBTECH,
                                     RadioConfigPropertiesPerCarrier.Count(), RadioConfigPropertiesPerCarrier[RadioConfigPropertiesPerCarrier.Count() - 1].SubTech);
@@ -2608,7 +2613,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                                         this.RadioConfigureExpanderStatus.Tx0Expander = false;
                                         radio_Configure_Tx0_Expand_Click(null, null);
                                         ControlUtils.SetTextBox(grdRadioConfigProperties, (int)XamlCmdRow.TX_RFM_DEVICE_0, RadioConfigPropertiesPerCarrier.Count(), properties.RfmDevice);
-                                        if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ||
+                                        if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ||
                                            properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.MMW).ToString())// Sub-6 and MMW
                                         {
                                             // Sub-6 and MMW chain 0 default to continuous mode and
@@ -2631,7 +2636,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                                         this.RadioConfigureExpanderStatus.Rx0Expander = false;
                                         radio_Configure_Rx0_Expand_Click(null, null);
                                         ControlUtils.SetTextBox(grdRadioConfigProperties, (int)XamlCmdRow.RX_RFM_DEVICE_0, RadioConfigPropertiesPerCarrier.Count(), properties.RfmDevice);
-                                        if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.FreqScan).ToString() ||
+                                        if (properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.SUB6).ToString() ||
                                             properties.Technology.ValueSelected == ((int)Constants.RRA.Technology.MMW).ToString())// Sub-6 and MMW
                                         {
                                             RadioConfigPropertiesPerCarrier[RadioConfigPropertiesPerCarrier.Count() - 1].Rx0ContinuousMode.ValueSelected = ((int)ContinuousMode.CONTINUOUS).ToString();

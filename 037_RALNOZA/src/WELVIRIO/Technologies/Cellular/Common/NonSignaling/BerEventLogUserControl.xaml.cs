@@ -154,7 +154,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 
                 if (boolOut == 0)
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + GetFunctionName + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + GetFunctionName + "()");
                 }
             }
             catch (Exception ex)
@@ -162,13 +162,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // Any exception clears the enable flag bound to the checkbox, which is meant to
                 // switch logging off.
                 this.BerEventLogViewModel.EnableLogging = 0;
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + GetFunctionName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + GetFunctionName + "()");
 
                 // Source may be null on some exceptions, in which case this line throws from
                 // inside the catch.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }
@@ -200,17 +200,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 
                 if (boolOut == 0)
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed to clear status");
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed to clear status");
                 }
             }
             catch (Exception ex)
             {
                 this.BerEventLogViewModel.EnableLogging = 0;
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed to clear status");
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed to clear status");
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }

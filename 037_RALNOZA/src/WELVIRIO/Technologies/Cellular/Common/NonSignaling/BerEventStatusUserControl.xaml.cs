@@ -138,25 +138,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                                                                     CommandObjectParser.GetSortedListFromCommandObject(this.BerEventResetOut),
                                                                     this.BerEventResetOut, false, false, false);
                 //send & receive messages added to message list box
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
 
                 // Only exactly 1 counts as success, and only then is the response logged.
                 if (boolOut == 1)
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusReset.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusReset.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusReset.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusReset.Tag.ToString());
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }
@@ -181,24 +181,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                                                                     this.BerEventResetOut, false, false, false);
 
                 //send & receive messages added to message list box
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
 
                 if (boolOut == 1)
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusWait.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusWait.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusWait.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnBerEventStatusWait.Tag.ToString());
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }

@@ -79,25 +79,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                                                                     null,
                                                                     null, false, false, false);
                 //send & receive messages added to message list box
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
 
                 // Any value other than 1 is treated as a failure.
                 if (boolOut == 1)
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp);    
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp);    
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsReset.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsReset.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsReset.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsReset.Tag.ToString());
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }
@@ -117,24 +117,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                                                                     CommandObjectParser.GetSortedListFromCommandObject(this.SeBerStatisticsOut),
                                                                     this.SeBerStatisticsOut, false, false, false);
                 //send & receive messages added to message list box
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
 
                 if (boolOut == 1)
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp); 
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + rsp); 
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsGet.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsGet.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsGet.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnSeBerStatsGet.Tag.ToString());
 
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LoggerScreen, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }

@@ -1,7 +1,7 @@
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using Export = System.Reflection;
-using Constants = RALNOZA.QRCT.Technologies.ModuleCellularLib.ModuleCellular.Constants;
+using Constants = RALNOZA.QRCT.Technologies.Cellular.Constants;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {

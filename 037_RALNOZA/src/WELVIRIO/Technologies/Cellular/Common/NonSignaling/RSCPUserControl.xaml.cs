@@ -140,25 +140,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 
                 // The sent message is always logged, even after a failed call, so the log shows
                 // what went out before the result line.
-                InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "SEND: " + sendingMsg);
+                InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "SEND: " + sendingMsg);
                 if (returnValue == (byte)QmslConstants.QmslEventsStatus.QMSL_OPERATION_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "REC: " + receivingMsg);
+                    InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "REC: " + receivingMsg);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RscpCommand);
+                    InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RscpCommand);
                 }
             }
             catch (Exception exp)
             {
-                InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RscpCommand);
+                InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RscpCommand);
                 // Source can be null for some exceptions, and calling Equals on it then throws a
                 // second exception from inside the catch block, after the "Failed:" line has
                 // already been logged.
                 if (exp.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, exp.Message);
+                    InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, exp.Message);
                 }
             }
         }

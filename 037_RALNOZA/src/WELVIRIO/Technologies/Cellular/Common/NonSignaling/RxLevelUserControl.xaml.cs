@@ -3,6 +3,7 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using System;
 using System.Windows.Controls;
+using RxLevelOut = RALNOZA.QRCT.Technologies.Modem_Shared.RxLevelOut;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 {
@@ -161,25 +162,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
 
                 // The sent message is always logged, even after a failed call, so the log shows
                 // what went out before the result line.
-                InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "SEND: " + sendingMsg);
+                InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "SEND: " + sendingMsg);
                 if (returnValue == (byte)QmslConstants.QmslEventsStatus.QMSL_OPERATION_SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "REC: " + receivingMsg);
+                    InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "REC: " + receivingMsg);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RxLevelCommand);
+                    InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RxLevelCommand);
                 }
             }
             catch (Exception exp)
             {
-                InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RxLevelCommand);
+                InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, "Failed: " + RxLevelCommand);
                 // Source can be null, for example for some exceptions from Convert or the target,
                 // and calling Equals on it then throws again inside the catch block. Only
                 // exceptions whose Source is QMSL_CommandCenter get their message logged.
                 if (exp.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTROL_UI, MessageTypes.ADD_WELVIRIO_MESSAGE, exp.Message);
+                    InitiateMessageSend(ControlArea.Log, MessageTypes.ADD_WELVIRIO_MESSAGE, exp.Message);
                 }
             }
         }

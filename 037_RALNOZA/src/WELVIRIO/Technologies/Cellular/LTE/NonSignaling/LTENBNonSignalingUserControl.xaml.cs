@@ -152,7 +152,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed to Set Call Box Default");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed to Set Call Box Default");
             }
         }
 
@@ -931,27 +931,27 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 // Logged before the result is checked, so the outgoing frame is recorded even when
                 // the command fails.
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableNBNS.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableNBNS.Tag.ToString() + "()");
                 }
 
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableNBNS.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableNBNS.Tag.ToString());
 
                 // Only exceptions whose Source is QMSL_CommandCenter have their message logged.
                 // Any other exception leaves just the generic failure line.
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -972,24 +972,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnDisableNBNS.Tag.ToString(), ref sendDataFrame, ref recvDataFrame,
                     null, ToggleNSModeOut, CommandObjectParser.GetSortedListFromCommandObject(this.ToggleNSModeOut), this.ToggleNSModeOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNBNS.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNBNS.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNBNS.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNBNS.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1015,24 +1015,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.AcquireDLSignalIn), this.AcquireDLSignalIn,
                     CommandObjectParser.GetSortedListFromCommandObject(this.AcquireDLSignalOut), this.AcquireDLSignalOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqNBDlSig.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqNBDlSig.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqNBDlSig.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqNBDlSig.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1058,24 +1058,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.StartNBDataPathIn), this.StartNBDataPathIn,
                     CommandObjectParser.GetSortedListFromCommandObject(this.StartDataPathOut), this.StartDataPathOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartNBDataPath.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartNBDataPath.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartNBDataPath.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartNBDataPath.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1096,24 +1096,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnLTENBCallQuery.Tag.ToString(), ref sendDataFrame, ref recvDataFrame,
                     null, null, CommandObjectParser.GetSortedListFromCommandObject(this.LTENBCallStatusOut), this.LTENBCallStatusOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTENBCallQuery.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTENBCallQuery.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTENBCallQuery.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTENBCallQuery.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1132,24 +1132,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnGetNBBLER.Tag.ToString(), ref sendDataFrame, ref recvDataFrame,
                     null, null, CommandObjectParser.GetSortedListFromCommandObject(this.NBBLEROut), this.NBBLEROut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBBLER.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBBLER.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBBLER.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBBLER.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1170,24 +1170,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnResetNBBLER.Tag.ToString(), ref sendDataFrame, ref recvDataFrame,
                     null, null, null, null, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetNBBLER.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetNBBLER.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetNBBLER.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetNBBLER.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1213,24 +1213,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureNBULWaveformIn), this.ConfigureNBULWaveformIn,
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureNBULWaveformOut), this.ConfigureNBULWaveformOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlWaveform.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1250,24 +1250,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureNBULLevelIn), this.ConfigureNBULLevelIn,
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureNBULLevelOut), this.ConfigureNBULLevelOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlLevel.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlLevel.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlLevel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureNBUlLevel.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -1286,24 +1286,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 response = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnGetNBDlLevel.Tag.ToString(), ref sendDataFrame, ref recvDataFrame,
                     null, null, CommandObjectParser.GetSortedListFromCommandObject(this.NBDlLevelOut), this.NBDlLevelOut, false, false, false);
 
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
                 if (response == (byte)1)
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBDlLevel.Tag.ToString());
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBDlLevel.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBDlLevel.Tag.ToString());
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetNBDlLevel.Tag.ToString());
 
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    this.InitiateMessageSend(ControlArea.LoggerArea, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }

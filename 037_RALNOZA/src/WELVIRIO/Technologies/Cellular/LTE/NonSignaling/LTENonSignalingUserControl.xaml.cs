@@ -34,17 +34,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 // The request is logged before the result is checked. It therefore appears even
                 // when the command fails, so the log shows what was attempted.
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 // Only a return value of 1 counts as success. Every other value, including 0, is
                 // logged as a failure without the reply text.
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNS.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNS.Tag.ToString());
                 }
 
             }
@@ -52,13 +52,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             {
                 // When an exception is thrown, the SEND line is never logged. The only trace is
                 // this failure line, plus the exception text when the condition below holds.
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNS.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnDisableNS.Tag.ToString());
                 // The exception text is shown only when the exception comes from
                 // QMSL_CommandCenter. Messages from any other source are dropped, and only the
                 // generic failure line remains.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }
@@ -77,23 +77,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 rspmode = TargetFactory.Target.MSMMDMTarget.CallAPI(btnEnableIdle.Tag.ToString(), ref strreq, ref strrsp, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.ToggleNSModeOut), this.ToggleNSModeOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableIdle.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableIdle.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableIdle.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnEnableIdle.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -123,23 +123,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.AcquireDLSignalIn), this.AcquireDLSignalIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.AcquireDLSignalOut), this.AcquireDLSignalOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqDlSig.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqDlSig.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqDlSig.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnAcqDlSig.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -160,23 +160,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.StartDataPathIn), this.StartDataPathIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.StartDataPathOut), this.StartDataPathOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartDataPath.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartDataPath.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartDataPath.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartDataPath.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -194,23 +194,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 rspmode = TargetFactory.Target.MSMMDMTarget.CallAPI(btnLTECallQuery.Tag.ToString(), ref strreq, ref strrsp, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.LTECallStatusOut), this.LTECallStatusOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTECallQuery.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTECallQuery.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTECallQuery.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnLTECallQuery.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -231,23 +231,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     null, null, 
                     null, null, false, false, false); 
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartBLERLog.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartBLERLog.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartBLERLog.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartBLERLog.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -267,23 +267,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     null, null, 
                     null, null, false, false, false); 
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStopBLERLog.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStopBLERLog.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStopBLERLog.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStopBLERLog.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -305,24 +305,24 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.ThroughputIn), this.ThroughputIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.ThroughputOut), this.ThroughputOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnMeasTput.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnMeasTput.Tag.ToString());
                 }
 
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnMeasTput.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnMeasTput.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -355,23 +355,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     null, null, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.BLEROut), this.BLEROut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetBLER.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetBLER.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetBLER.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetBLER.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -392,23 +392,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     null, null, 
                     null, null, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetBLER.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetBLER.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetBLER.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnResetBLER.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -433,23 +433,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.HandoverIn), this.HandoverIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.HandoverOut), this.HandoverOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandover.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandover.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandover.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandover.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -476,23 +476,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.HandoverENHIn), this.HandoverENHIn,
                     CommandObjectParser.GetSortedListFromCommandObject(HandoverENHOut), HandoverENHOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandoverENH.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandoverENH.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandoverENH.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnStartHandoverENH.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -518,23 +518,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.SubFrameConfigIn), this.SubFrameConfigIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.SubFrameConfigOut), this.SubFrameConfigOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigreTDDSubFrame.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigreTDDSubFrame.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigreTDDSubFrame.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigreTDDSubFrame.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -562,23 +562,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureUlWaveformIn), this.ConfigureUlWaveformIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureUlWaveformOut), this.ConfigureUlWaveformOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlWaveform.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlWaveform.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlWaveform.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlWaveform.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -601,23 +601,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureUlLevelIn), this.ConfigureUlLevelIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.ConfigureUlLevelOut), this.ConfigureUlLevelOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlLevel.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlLevel.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlLevel.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnConfigureUlLevel.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }
@@ -640,23 +640,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     CommandObjectParser.GetSortedListFromCommandObject(this.DlLevelIn), this.DlLevelIn, 
                     CommandObjectParser.GetSortedListFromCommandObject(this.DlLevelOut), this.DlLevelOut, false, false, false);
 
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + strreq);
 
                 if (rspmode == 1)
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + strrsp);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetDlLevel.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetDlLevel.Tag.ToString());
                 }
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetDlLevel.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetDlLevel.Tag.ToString());
                 if (e.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CONTENT, "ADD_WELVIRIO_MESSAGE", e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", e.Message);
                 }
             }
         }

@@ -13,7 +13,7 @@ using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.WPF.Controls;
-using Constants = RALNOZA.QRCT.ModuleLib.Constants;
+using Constants = RALNOZA.QRCT.Technologies.Cellular.Constants;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
 {
@@ -322,25 +322,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
                     , SetupRmcIn);
                 // The sent command is logged whatever the outcome; the response is logged only
                 // when the result equals MSMResponse.
-                this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_SEND + command));
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_SEND + command));
                 if (rspPacketReceived == Constants.MSMResponse)
                 {
-                    this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_RECEIVED + response));
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_RECEIVED + response));
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnSetupRmc.Tag.ToString()));
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnSetupRmc.Tag.ToString()));
                 }
             }
 
             catch (Exception err)
             {
-                this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnSetupRmc.Tag.ToString()));
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnSetupRmc.Tag.ToString()));
                 // The exception text is added to the log only when its Source is
                 // QMSL_COMMAND_CENTER; other errors show just the "Failed:" line.
                 if (err.Source.Equals(Constants.QMSL_COMMAND_CENTER))
                 {
-                    this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (err.Message));
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (err.Message));
                 }
             }
         }
@@ -376,23 +376,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
                 rspPacketReceived = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(btnWCDMAHandover.Tag.ToString(), ref command, ref response,
                     CommandObjectParser.GetSortedListFromCommandObject(WCDMAHandoverIn)
                     , WCDMAHandoverIn);
-                this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_SEND + command));
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_SEND + command));
                 if (rspPacketReceived == Constants.MSMResponse)
                 {
-                    this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_RECEIVED + response));
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_RECEIVED + response));
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnWCDMAHandover.Tag.ToString()));
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnWCDMAHandover.Tag.ToString()));
                 }
             }
 
             catch (Exception err)
             {
-                this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnWCDMAHandover.Tag.ToString()));
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: " + btnWCDMAHandover.Tag.ToString()));
                 if (err.Source.Equals(Constants.QMSL_COMMAND_CENTER))
                 {
-                    this.InitiateMessageSend(ControlArea.LogArea, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (err.Message));
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (err.Message));
                 }
             }
         }

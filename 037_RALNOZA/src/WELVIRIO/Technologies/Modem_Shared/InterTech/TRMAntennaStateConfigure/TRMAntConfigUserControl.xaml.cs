@@ -6,6 +6,7 @@ using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using System.Windows;
 using System.Windows.Controls;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TRMAntennaStateConfigure
 {
@@ -141,25 +142,25 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TRMAntennaStateConfig
                                                                 CommandObjectParser.GetSortedListFromCommandObject(TRMAntConfigOut), TRMAntConfigOut, false, false, false);
                 // The sent text is logged whatever the result. The reply is logged only on
                 // success.
-                InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
                 if (ret == 1)
                 {
-                    InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnSetTrmANTState.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnSetTrmANTState.Tag.ToString());
                 }
 
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnSetTrmANTState.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnSetTrmANTState.Tag.ToString());
                 // Only exceptions raised from QMSL_CommandCenter have their message logged. Any
                 // other exception shows just the failure line.
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", exception.Message);
                 }
             }
         }
@@ -179,23 +180,23 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TRMAntennaStateConfig
                 //Calling API function
                 ret = TargetFactory.Target.MSMMDMTarget.CallAPI(btnGetTrmANTState.Tag.ToString(), ref outstring, ref instring, null, null,
                                                                 CommandObjectParser.GetSortedListFromCommandObject(TRMAntGetConfigOut), TRMAntGetConfigOut, false, false, false);
-                InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
                 // A return of 1 means success, the same convention as the set command.
                 if (ret == 1)
                 {
-                    InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetTrmANTState.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetTrmANTState.Tag.ToString());
                 }
             }
             catch (Exception exception)
             {
-                InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetTrmANTState.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + btnGetTrmANTState.Tag.ToString());
                 if (exception.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", exception.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", exception.Message);
                 }
             }
         }

@@ -11,6 +11,7 @@ using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.WPF.Controls.CustomControls;
 using ControlArea = RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea;
+using CommandObjectParser = RALNOZA.QRCT.Technologies.Cellular.Common.CommandObjectParser;
 
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
 {
@@ -145,9 +146,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
             var instring = string.Empty;
 
             // The mode ID is the numeric value of the selected RF mode item, e.g. 29 for "LTE".
-            ret = FTMSetModeID.SetModeID((QMSL_Tech_lib.CommandCenter.Constants.QMSL_FTM_MODE_ID)Convert.ToUInt32(RFMode.ToString()), ref outstring, ref instring);
-            InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
-            InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
+            ret = FTMSetModeID.SetModeID((Constants.QMSL_FTM_MODE_ID)Convert.ToUInt32(RFMode.ToString()), ref outstring, ref instring);
+            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
+            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
 
             // Cleared so the override command's log lines do not repeat the set-mode text.
             outstring = string.Empty;
@@ -168,7 +169,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
                                                             CommandObjectParser.GetSortedListFromCommandObject(TunerTuneCodeOverrideOut),
                                                             TunerTuneCodeOverrideOut,
                                                             false, false, false);
-            InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
+            InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + outstring);
 
             // The hex readback boxes change only on success. On failure they keep the previous
             // values.
@@ -177,11 +178,11 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
                 txbC1SW1.Text = TunerTuneCodeOverrideOut.CS1.ToString("X");
 
                 txbC2SW2SW3.Text = TunerTuneCodeOverrideOut.CS2.ToString("X");
-                InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + instring);
             }
             else
             {
-                InitiateMessageSend(ControlArea.COMMAND_OUTPUT_SCREEN, "ADD_WELVIRIO_MESSAGE", "Failed: " + apiType);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + apiType);
             }
         }
 

@@ -2,6 +2,8 @@ using System;
 namespace RALNOZA.QRCT.Technologies.Modem_Shared.MultiTech.RRA
 {
     using System.ComponentModel;
+    using PropertyType = Constants.RadioConfigure.PropertyType;
+    using Property = System.UInt64;
     /// <summary>
     /// Holds one routing selection for a bound display. Each property carries a PropertyType tag,
     /// so it can be found by its DaqID rather than by name.

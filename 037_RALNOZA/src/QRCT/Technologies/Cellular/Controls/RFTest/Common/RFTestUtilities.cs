@@ -252,9 +252,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
                                     object[] thisProperyAttributes = Attribute.GetCustomAttributes(ThisMultiSlotProperty);
                                     foreach (object attr in thisProperyAttributes)
                                     {
-                                        if (attr is PropertyType)
+                                        if (attr is PropertyTypeAttribute)
                                         {
-                                            PropertyType MultiSlotPropertyType = (PropertyType)attr;
+                                            PropertyTypeAttribute MultiSlotPropertyType = (PropertyTypeAttribute)attr;
                                             ThisPropSet.PropType = Convert.ToUInt32(MultiSlotPropertyType.GetValue());
                                         }
                                     }
@@ -602,9 +602,11 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
             var chart = new QGraph()
             {
                 Background = Brushes.White,
+#if false // the QGraph built (103) has no axis labels or zoom controls
                 XAxisLabel = "Frequency",
                 YAxisLabel = "Data",
                 ShowZoomControls = false,
+#endif
                 ItemsSource = myCollec
             };
 
@@ -811,9 +813,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
                             object[] thisProperyAttributes = Attribute.GetCustomAttributes(ThisMultiSlotProperty);
                             foreach (object attr in thisProperyAttributes)
                             {
-                                if (attr is PropertyType)
+                                if (attr is PropertyTypeAttribute)
                                 {
-                                    PropertyType MultiSlotPropertyType = (PropertyType)attr;
+                                    PropertyTypeAttribute MultiSlotPropertyType = (PropertyTypeAttribute)attr;
                                     ThisPropSet.PropType = Convert.ToUInt32(MultiSlotPropertyType.GetValue());
                                 }
                             }
@@ -832,9 +834,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
                     object[] thisProperyAttributes = Attribute.GetCustomAttributes(ThisProperty);
                     foreach (object attr in thisProperyAttributes)
                     {
-                        if (attr is PropertyType)
+                        if (attr is PropertyTypeAttribute)
                         {
-                            PropertyType propertyType = (PropertyType)attr;
+                            PropertyTypeAttribute propertyType = (PropertyTypeAttribute)attr;
                             ThisPropSet.PropType = Convert.ToUInt32(propertyType.GetValue());
                         }
                     }

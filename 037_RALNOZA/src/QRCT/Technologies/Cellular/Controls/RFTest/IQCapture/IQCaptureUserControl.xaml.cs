@@ -527,7 +527,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
                 // still 0, unless Get Config is also requested in the same command to supply it.
                 if ((this.IqCaptureProperties.SamplingFrequency == 0) && (this.chkGetConfig.IsChecked == false) && (this.chkFetch.IsChecked == true))
                 {
-                    InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Warning: Sampling Frequency = " + this.IqCaptureProperties.SamplingFrequency + " Please perform Get Config Action to get sampling frequency value before performing Fetch Action.");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Warning: Sampling Frequency = " + this.IqCaptureProperties.SamplingFrequency + " Please perform Get Config Action to get sampling frequency value before performing Fetch Action.");
                     return;
                 }
                 #endregion
@@ -550,33 +550,33 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
                                                                         false);
 
                 // Log sent
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "SEND: " + commandSent);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + commandSent);
 
                 // A return value of 1 means success. Any other value is logged only as a failure,
                 // and the response is not parsed.
                 if (out_API_SUCCESS == 1)
                 {
-                    InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "REC: " + responseReceived);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + responseReceived);
 
                     ParseIQCaptureOutput();
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed: " + btnIqCapture.Tag.ToString() + "()");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnIqCapture.Tag.ToString() + "()");
                 }
             }
             catch (RFTestInputException ex1)
             {
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed: " + btnIqCapture.Tag.ToString() + "() : " + ex1.Message);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnIqCapture.Tag.ToString() + "() : " + ex1.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed: " + btnIqCapture.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnIqCapture.Tag.ToString() + "()");
                 // Only exceptions raised by QMSL_CommandCenter have their message shown. Other
                 // exceptions log just the generic failure line.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -602,7 +602,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
                 // [SamplingFrequency, f, SampleOffset, o] has 4 entries and yields 2 settings. The
                 // list is used only when its count matches NumProperties and is non-zero. Property
                 // types not listed in the switch are ignored.
-                if ((this.IqCaptureOut.NumProperties > 0) && (this.IqCaptureOut.NumProperties == this.IqCaptureOut.Properties.Count))
+                if ((this.IqCaptureOut.NumProperties > 0) && (this.IqCaptureOut.NumProperties == (ulong)this.IqCaptureOut.Properties.Count))
                 {
                     for (int i = 0; i < this.IqCaptureOut.Properties.Count; i += 2)
                     {
@@ -681,7 +681,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed to parse IQ capture output");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to parse IQ capture output");
             }
         }
 
@@ -702,7 +702,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed to load Chart");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load Chart");
             }
         }
 
@@ -725,7 +725,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed to select folder");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to select folder");
                 FileSaveLocations.IqCaptureCsvSaveLocation = "C:\\Talvavan\\ELBERIA\\QRCT\\Logs";
             }
         }
@@ -754,17 +754,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.IQCapture
                 bool isSaved = RFTestUtilities.SaveIqSamplesToCsv(IQCaptureSet, FileSaveLocations.IqCaptureCsvSaveLocation, Technology.ToString(), "", null);
                 if (isSaved)
                 {
-                    InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", ".csv files saved to: " + FileSaveLocations.IqCaptureCsvSaveLocation);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ".csv files saved to: " + FileSaveLocations.IqCaptureCsvSaveLocation);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed to save IQ data to .csv");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to save IQ data to .csv");
                 }
 
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.Action, "ADD_QRCT_MESSAGE", "Failed to save csv");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to save csv");
             }
         }
         #endregion

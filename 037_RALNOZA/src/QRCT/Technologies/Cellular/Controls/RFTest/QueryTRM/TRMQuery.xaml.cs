@@ -144,7 +144,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
 
         #endregion
 
-        private void RepopulateDataSelection(int ulCount, int dlCount)
+        internal void RepopulateDataSelection(int ulCount, int dlCount)
         {
             RemoveCarriers();
             // One column per carrier up to the larger count, so UL 2 and DL 4 build four columns.
@@ -155,23 +155,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
             for (int i = 0; i < maxCount; i++)
             {
                 //Row 0
-                ComboBox bandCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Medium);
+                ComboBox bandCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Regular);
 
                 //Row 1
-                ComboBox bandWidthCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Medium);
+                ComboBox bandWidthCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Regular);
 
                 //Row 2
-                TextBlock ulChannelTextBlock = ControlFactory.GetQTextBlock(String.Format("{0}", i), ControlFactory.ControlColor.Default, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                TextBlock ulChannelTextBlock = ControlFactory.GetQTextBlock(String.Format("{0}", i), ControlFactory.ControlColor.Dark, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
 
                 //Row 3
-                ComboBox txTableCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Medium);
+                ComboBox txTableCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Regular);
                 txTableCombo.Items.Add("Low");
                 txTableCombo.Items.Add("Mid");
                 txTableCombo.Items.Add("High");
                 txTableCombo.Items.Add("User Defined");
                 //Row 4
 
-                TextBox txtChannelTxt = ControlFactory.GetQTextBox(String.Empty, null, 0, ControlFactory.ControlSize.Medium);
+                TextBox txtChannelTxt = ControlFactory.GetQTextBox(String.Empty, null, 0, ControlFactory.ControlSize.Regular);
                 // Read-only until "User Defined" is picked, because Low, Mid and High come from
                 // the device.
                 txtChannelTxt.IsReadOnly = true;
@@ -182,21 +182,21 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
                 txTableCombo.SelectionChanged += new SelectionChangedEventHandler(channelSource_SelectionChanges);
 
                 //Row 5
-                TextBlock dlChannelTextBlock = ControlFactory.GetQTextBlock(String.Format("{0}", i), ControlFactory.ControlColor.Default, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                TextBlock dlChannelTextBlock = ControlFactory.GetQTextBlock(String.Format("{0}", i), ControlFactory.ControlColor.Dark, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                 //Row 6
-                ComboBox rxTableCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Medium);
+                ComboBox rxTableCombo = ControlFactory.GetQComboBox(null, null, ControlFactory.ControlSize.Regular);
                 rxTableCombo.Items.Add("Low");
                 rxTableCombo.Items.Add("Mid");
                 rxTableCombo.Items.Add("High");
                 rxTableCombo.Items.Add("User Defined");
                 //Row 7
-                TextBox rxChannelTxt = ControlFactory.GetQTextBox(String.Empty, null, 0, ControlFactory.ControlSize.Medium);
+                TextBox rxChannelTxt = ControlFactory.GetQTextBox(String.Empty, null, 0, ControlFactory.ControlSize.Regular);
                 rxChannelTxt.IsReadOnly = true;
                 rxTableCombo.DataContext = rxChannelTxt;
                 rxTableCombo.SelectionChanged += new SelectionChangedEventHandler(channelSource_SelectionChanges);
 
                 //Row 8
-                TextBlock rxChainCountTextBlock = ControlFactory.GetQTextBlock("#", ControlFactory.ControlColor.Default, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+                TextBlock rxChainCountTextBlock = ControlFactory.GetQTextBlock("#", ControlFactory.ControlColor.Dark, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
                 // Adds the ColumnDefinition for this carrier before its controls are placed at
                 // column i + 2.
                 grdDataSelection.ColumnDefinitions.Add(new ColumnDefinition());
@@ -235,7 +235,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
         /// Removes every carrier column, leaving the two fixed columns, so a rebuild starts from an
         /// empty set.
         /// </summary>
-        private void RemoveCarriers()
+        internal void RemoveCarriers()
         {
             // Highest column index; with only the two fixed columns it is 1 and nothing is
             // removed.

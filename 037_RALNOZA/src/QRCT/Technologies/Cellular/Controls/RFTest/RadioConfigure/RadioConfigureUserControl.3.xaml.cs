@@ -5,6 +5,8 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.Technologies.Cellular.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.Technologies.Modem_Shared;
+using FreqOut = RALNOZA.QRCT.Technologies.Cellular.Common.FreqOut;
+using Grid = System.Windows.Controls.Grid;
 using RALNOZA.WPF.Controls.CustomControls;
 using System;
 using System.Collections.Generic;
@@ -104,7 +106,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.LOG, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
             }
         }
 
@@ -140,7 +142,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             }
             catch
             {
-                this.InitiateMessageSend(ControlArea.LOG, "ADD_QRCT_MESSAGE", "Failed to toggle Burst Pattern combo box");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle Burst Pattern combo box");
             }
         }
 
@@ -177,7 +179,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                             RadioConfigPropertiesPerCarrier[i].SubTechnology = "1";
                             RadioConfigPropertiesPerCarrier[i].SelectCarrier = true;
                         }
-                        RadioConfigIn.Properties = RFTestUtilities.PrepareRfTestCommandByteArray<RadioConfigProperties>(RadioConfigPropertySets, RadioConfigPropertiesPerCarrier, out numProp);
+                        RadioConfigIn.Properties = RFTestUtilities.PrepareRfTestCommandByteArray<RadioConfigProperties>(RadioConfigPropertySets, RadioConfigPropertiesPerCarrier, ref numProp);
                         RadioConfigIn.NumProps = Convert.ToUInt32(numProp);
                     }
                     else
@@ -204,7 +206,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                             radioConfigPropertyCarrier.SubTechnology = null;
                         }
                     }
-                    RadioConfigIn.Properties = RFTestUtilities.PrepareRfTestCommandByteArray<RadioConfigProperties>(this.RadioConfigPropertySets, RadioConfigPropertiesPerCarrier, out numProp);
+                    RadioConfigIn.Properties = RFTestUtilities.PrepareRfTestCommandByteArray<RadioConfigProperties>(this.RadioConfigPropertySets, RadioConfigPropertiesPerCarrier, ref numProp);
                     RadioConfigIn.NumProps = Convert.ToUInt32(numProp);
                 }
                 string strSend = string.Empty;
@@ -214,29 +216,29 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     CommandObjectParser.GetSortedListFromCommandObject(RadioConfigIn), RadioConfigIn,
                     CommandObjectParser.GetSortedListFromCommandObject(RadioConfigOut), RadioConfigOut);
 
-                this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "SEND: " + strSend);
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strSend);
                 if (retVal == Constants.SUCCESS)
                 {
-                    this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "REC: " + strRecv);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strRecv);
                     this.ParseRadioConfigureOutput();
                 }
                 else
                 {
-                    this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + btnSetRadioConfig.Tag.ToString() + "()");
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + btnSetRadioConfig.Tag.ToString() + "()");
                 }
             }
             catch (RFTestInputException rfException)
             {
-                this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + btnSetRadioConfig.Tag.ToString() + "() : " + rfException.Message);
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + btnSetRadioConfig.Tag.ToString() + "() : " + rfException.Message);
             }
             catch (Exception ex)
             {
-                this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, "Failed: " + btnSetRadioConfig.Tag.ToString() + "()");
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "Failed: " + btnSetRadioConfig.Tag.ToString() + "()");
                 // The exception text is logged only when it comes from the command center
                 // assembly. All other exceptions log just the generic failure line.
                 if (ex.Source.Equals(DictionaryHandlerKeys.QMSL_COMMANDCENTER_ASSEMBLY_NAME))
                 {
-                    this.InitiateMessageSend(ControlArea.LOG, Constants.ADD_QRCT_MESSAGE, ex.Message);
+                    this.InitiateMessageSend(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, ex.Message);
                 }
             }
         }
@@ -298,7 +300,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.LOG, "ADD_QRCT_MESSAGE", "Failed to parse Radio Configure output");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to parse Radio Configure output");
             }
         }
 
@@ -392,7 +394,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             }
             catch (Exception)
             {
-                this.InitiateMessageSend(ControlArea.LOG, "ADD_QRCT_MESSAGE", "Failed to Expand/Collapse rows");
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to Expand/Collapse rows");
             }
         }
 

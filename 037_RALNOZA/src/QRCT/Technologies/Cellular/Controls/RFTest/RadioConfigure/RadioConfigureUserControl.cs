@@ -60,7 +60,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             int colIndex = grdRadioConfigProperties.ColumnDefinitions.Count - 1;
             // Row 0 is the header row, which is why the loop below starts at 1 and never
             // overwrites it.
-            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Default), grdRadioConfigProperties, 0, colIndex);
+            ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Dark), grdRadioConfigProperties, 0, colIndex);
             // A new FreqOut is created for each carrier before the frequency bindings are made.
             // The TX_FREQ and RX_FREQ bindings capture this instance as their Source, so earlier
             // columns stay bound to their own FreqOut even though the field now points at the
@@ -82,7 +82,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         // added carrier starts out selected.
                         Binding enableBinding = new Binding("SelectCarrier");
                         enableBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Default, true, enableBinding, VerticalAlignment.Center, HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, true, enableBinding, VerticalAlignment.Center, HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.TX_CARRIER:
                         // A fresh combo box view model is assigned to the carrier before the
@@ -134,7 +134,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         // cannot edit them. They start with the "---" set above.
                         Binding tx0AntennaNumBinding = new Binding("Tx0AntennaNumber");
                         tx0AntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, tx0AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, tx0AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.TX_PLL_ID_0:
                         // The PLL ID bindings set TwoWay explicitly, so edits always flow back to
@@ -190,7 +190,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 						// written into FreqOut.
 						Binding txFreqBinding = new Binding("UlFreq");
 						txFreqBinding.Source = this.FreqOut;
-						ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, txFreqBinding), grdRadioConfigProperties, rowIndex, colIndex);
+						ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, txFreqBinding), grdRadioConfigProperties, rowIndex, colIndex);
 						break;
                     case (int)Radio_Config_Xaml_Cmd_Row.TX_BANDWIDTH:
                         radioConfigPropertiesPerCarrier.TxBandwidth = new QComboBoxViewModel();
@@ -248,7 +248,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_ANTENNA_NUMBER_0:
                         Binding rx0AntennaNumBinding = new Binding("Rx0AntennaNumber");
                         rx0AntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx0AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx0AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_PLL_ID_0:
                         Binding rx0PLLIDBinding = new Binding("Rx0PLLID");
@@ -300,7 +300,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         // placeholder in the initializer.
                         Binding rx0RFMAntennaNumBinding = new Binding("RFMContextRx0AntennaNumber");
                         rx0RFMAntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx0RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx0RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_PLL_ID_0:
                         Binding rx0RFMPLLIDBinding = new Binding("RFMContextRx0PLLID");
@@ -352,7 +352,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_ANTENNA_NUMBER_1:
                         Binding rx1AntennaNumBinding = new Binding("Rx1AntennaNumber");
                         rx1AntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx1AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx1AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_PLL_ID_1:
                         Binding rx1PLLIDBinding = new Binding("Rx1PLLID");
@@ -399,7 +399,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_ANTENNA_NUMBER_1:
                         Binding rx1RFMAntennaNumBinding = new Binding("RFMContextRx1AntennaNumber");
                         rx1RFMAntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx1RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx1RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_PLL_ID_1:
                         Binding rx1RFMPLLIDBinding = new Binding("RFMContextRx1PLLID");
@@ -450,7 +450,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_ANTENNA_NUMBER_2:
                         Binding rx2AntennaNumBinding = new Binding("Rx2AntennaNumber");
                         rx2AntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx2AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx2AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_PLL_ID_2:
                         Binding rx2PLLIDBinding = new Binding("Rx2PLLID");
@@ -497,7 +497,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_ANTENNA_NUMBER_2:
                         Binding rx2RFMAntennaNumBinding = new Binding("RFMContextRx2AntennaNumber");
                         rx2RFMAntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx2RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx2RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_PLL_ID_2:
                         Binding rx2RFMPLLIDBinding = new Binding("RFMContextRx2PLLID");
@@ -548,7 +548,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_ANTENNA_NUMBER_3:
                         Binding rx3AntennaNumBinding = new Binding("Rx3AntennaNumber");
                         rx3AntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx3AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx3AntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_PLL_ID_3:
                         Binding rx3PLLIDBinding = new Binding("Rx3PLLID");
@@ -595,7 +595,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_ANTENNA_NUMBER_3:
                         Binding rx3RFMAntennaNumBinding = new Binding("RFMContextRx3AntennaNumber");
                         rx3RFMAntennaNumBinding.Source = radioConfigPropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rx3RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rx3RFMAntennaNumBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_RFMContext_PLL_ID_3:
                         Binding rx3RFMPLLIDBinding = new Binding("RFMContextRx3PLLID");
@@ -638,7 +638,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 						// FreqOut instance as the uplink frequency above.
 						Binding rxFreqBinding = new Binding("DlFreq");
 						rxFreqBinding.Source = this.FreqOut;
-						ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, rxFreqBinding), grdRadioConfigProperties, rowIndex, colIndex);
+						ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, rxFreqBinding), grdRadioConfigProperties, rowIndex, colIndex);
 						break;
                             
                     case (int)Radio_Config_Xaml_Cmd_Row.RX_BANDWIDTH:
@@ -699,14 +699,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         enableXOBinding.Source = radioConfigPropertiesPerCarrier;
                         // The XO checkbox starts unchecked and is left-aligned, unlike the enable
                         // checkbox, which starts checked and centered.
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Default, false, enableXOBinding, VerticalAlignment.Center, HorizontalAlignment.Left), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Dark, false, enableXOBinding, VerticalAlignment.Center, HorizontalAlignment.Left), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                     case (int)Radio_Config_Xaml_Cmd_Row.TOTAL_ADJUST_HZ:
                         Binding totalAdjustHzBinding = new Binding("TotalAdjust");
                         // The total adjustment is bound to the response object, not the properties
                         // object, and starts at "---".
                         totalAdjustHzBinding.Source = radioConfigResponsePropertiesPerCarrier;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Default, totalAdjustHzBinding), grdRadioConfigProperties, rowIndex, colIndex);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Dark, totalAdjustHzBinding), grdRadioConfigProperties, rowIndex, colIndex);
                         break;
                 }
             }
@@ -730,7 +730,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             {
                 // The exception is not rethrown. Only a message is sent to the error log area, and
                 // the method returns normally.
-                this.InitiateMessageSend(ModuleLib.Interfaces.ControlArea.ERROR_LOG_MESSAGES, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
+                this.InitiateMessageSend(ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to toggle -+ button");
             }
         }
         #endregion

@@ -10,6 +10,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
     using ImageLibrary.Icons;
     using Common;
     using ChannelHelper = RALNOZA.QRCT.Technologies.Cellular.Common.ChannelHelper;
+    using FreqOut = RALNOZA.QRCT.Technologies.Cellular.Common.FreqOut;
     using QueryTRM;
     using QueryCACombo;
     using WPF.Controls.CustomControls;
@@ -92,8 +93,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
         }
 
 
-        private List<Common.FreqOut> FreqOutPerCarrier { get; set; } 
-        private Common.FreqOut FreqOut { get; set; }
+        private List<FreqOut> FreqOutPerCarrier { get; set; } 
+        private FreqOut FreqOut { get; set; }
 
         #endregion
 

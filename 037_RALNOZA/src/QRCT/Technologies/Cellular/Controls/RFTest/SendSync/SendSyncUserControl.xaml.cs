@@ -196,23 +196,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.SendSync
                 // Call the API
                 iCallAPIStatus = TargetFactory.Target.MSMMDMTarget.CallAPI(strCallAPIMethodName, ref strSend, ref strReceived, CommandObjectParser.GetSortedListFromCommandObject(this.SendSyncIn), SendSyncIn, CommandObjectParser.GetSortedListFromCommandObject(SendSyncOut), SendSyncOut); 
 
-                InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                 if (iCallAPIStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "REC: " + strReceived);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "Failed: " + strCallAPIMethodName);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCallAPIMethodName);
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "Failed: " + strCallAPIMethodName + "()");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + strCallAPIMethodName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

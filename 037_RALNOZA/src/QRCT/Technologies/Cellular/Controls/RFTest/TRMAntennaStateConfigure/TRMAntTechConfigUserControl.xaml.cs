@@ -230,28 +230,28 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TRMAntennaStateConf
 
                 // SEND is logged even when the call failed, so the log always shows what was
                 // attempted.
-                InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                 // Only a status of 1 counts as success; every other value is logged as a failure
                 // with the button Tag, which is also the API name passed to CallAPI.
                 if (iCallAPIStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "REC: " + strReceived);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTrmANTStateByTech.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTrmANTStateByTech.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTrmANTStateByTech.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnSetTrmANTStateByTech.Tag.ToString());
                 // Exception text is shown only for errors raised by the command library; other
                 // messages are dropped. Source can be null for some exceptions, which would throw
                 // from inside this handler.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -288,25 +288,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TRMAntennaStateConf
                 // Call the API
                 iCallAPIStatus = TargetFactory.Target.MSMMDMTarget.CallAPI(btnGetTrmANTStateByTech.Tag.ToString(), ref strSend, ref strReceived, CommandObjectParser.GetSortedListFromCommandObject(TRMAntTechConfigIn), this.TRMAntTechConfigIn, CommandObjectParser.GetSortedListFromCommandObject(TRMAntTechGetConfigOut), TRMAntTechGetConfigOut);
 
-                InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + strSend);
 
                 if (iCallAPIStatus == 1)
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "REC: " + strReceived);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "REC: " + strReceived);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "Failed: " + btnGetTrmANTStateByTech.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetTrmANTStateByTech.Tag.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", "Failed: " + btnGetTrmANTStateByTech.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + btnGetTrmANTStateByTech.Tag.ToString());
                 // Same filter as in Set: only command library exceptions add their message to the
                 // log.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.LowPart, "ADD_QRCT_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }

@@ -14,6 +14,7 @@ using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.PowerScalingHelper;
 using RALNOZA.QRCT.Technologies.Modem_Shared.RFPathInformation;
 using RALNOZA.WPF.Controls.CustomControls;
+using PathInfo2 = RALNOZA.QRCT.Technologies.Modem_Shared.PathInfo2;
 
 namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
 {
@@ -776,7 +777,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "Failed to toggle -+ button");
             }
         }
 
@@ -834,7 +835,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "Failed to toggle -+ button");
+                InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "Failed to toggle -+ button");
             }
         }
 
@@ -971,28 +972,28 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                 status = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnTxControl.Tag.ToString(), ref sendCommand, ref receiveCommand, CommandObjectParser.GetSortedListFromCommandObject(this.TxControlIn),
                              this.TxControlIn, CommandObjectParser.GetSortedListFromCommandObject(this.TxControlOut), this.TxControlOut, true, true, false);
 
-                InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "SEND: " + sendCommand);
+                InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "SEND: " + sendCommand);
 
                 // The reply is logged only on success. Any other status logs just the command
                 // name.
                 if (status == (byte)Constants.ReturnStatus.NPT_ERR_RESULT_OK)
-                    InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "REC: " + receiveCommand);
+                    InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "REC: " + receiveCommand);
                 else
-                    InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "Failed: " + this.btnTxControl.Tag.ToString() +"()");
+                    InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "Failed: " + this.btnTxControl.Tag.ToString() +"()");
 
             }
             catch (RFTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "Failed: " + this.btnTxControl.Tag.ToString() + "() : " + ex.Message);
+                InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "Failed: " + this.btnTxControl.Tag.ToString() + "() : " + ex.Message);
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, "Failed: " + this.btnTxControl.Tag.ToString() + "()");
+                InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, "Failed: " + this.btnTxControl.Tag.ToString() + "()");
 
                 // Exception text is logged only when it comes from QMSL_CommandCenter.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.CELLULAR_RFTEST, Constants.QrctMessageTypeLog, ex.Message);
+                    InitiateMessageSend(ControlArea.Log, Constants.QrctMessageTypeLog, ex.Message);
                 }
             }
         }

@@ -437,7 +437,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 // Any failure lands here, including a selectedCarrier out of range, missing IQ
                 // sets, or an error from the dialog itself. It is reported as a message in the log
                 // rather than thrown.
-                InitiateMessageSend(ControlArea.CELLULAR_MODULE, "ADD_QRCT_MESSAGE", "Failed to load Chart");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load Chart");
             }
 
         }

@@ -785,7 +785,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             {
                 // Any exception is reduced to one fixed message to the left area; the exception
                 // detail and the column that failed are not passed on.
-                InitiateMessageSend(ControlArea.LEFT, "ADD_QRCT_MESSAGE", "Failed to bind controls in Tx Measure grid");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to bind controls in Tx Measure grid");
             }
         }
     }

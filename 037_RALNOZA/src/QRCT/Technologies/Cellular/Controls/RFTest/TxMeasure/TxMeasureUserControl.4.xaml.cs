@@ -657,7 +657,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                                     // carriers and grows in record order.
                                     TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].DebugInfo.Add(propertyValue.ToString());
 
-                                    InitiateMessageSend(ControlArea.WorkArea, "ADD_QRCT_MESSAGE", "DebugInfo  " + propertyValue.ToString());
+                                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "DebugInfo  " + propertyValue.ToString());
                                     // DebugInfoProperties, DebugInfo1Properties and
                                     // DebugInfo2Properties are read in parallel by the same index
                                     // below. The device must send the three debug records the same
@@ -671,7 +671,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                                     // DebugInfo2, which are kept as text.
                                     TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].DebugInfo1.Add(propertyValue);
 
-                                    InitiateMessageSend(ControlArea.WorkArea, "ADD_QRCT_MESSAGE", "DebugInfo1  " + propertyValue.ToString());
+                                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "DebugInfo1  " + propertyValue.ToString());
                                     DebugInfo1Properties.Add(ExtractDebugInfo1Properties(propertyValue));
                                     break;
                                 }
@@ -679,7 +679,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                                 {
                                     TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].DebugInfo2.Add(propertyValue.ToString());
 
-                                    InitiateMessageSend(ControlArea.WorkArea, "ADD_QRCT_MESSAGE", "DebugInfo2  " + propertyValue.ToString());
+                                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "DebugInfo2  " + propertyValue.ToString());
                                     DebugInfo2Properties.Add(ExtractDebugInfo2Properties(propertyValue.ToString()));
                                     break;
                                 }
@@ -840,10 +840,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             {
                 // Reports the type and value pair being parsed when the failure occurred. Results
                 // written before the failure stay on the carriers.
-                InitiateMessageSend(ControlArea.WorkArea, "ADD_QRCT_MESSAGE", "Failed to parse propertyType= " + propertyType + " propertyvalue= " + propertyValue);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to parse propertyType= " + propertyType + " propertyvalue= " + propertyValue);
                 // Every failure is caught here and reported as a message, so the method never
                 // throws to its caller.
-                InitiateMessageSend(ControlArea.WorkArea, "ADD_QRCT_MESSAGE", ex.Message + "  Failed to parse Tx Measure output");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message + "  Failed to parse Tx Measure output");
             }
         }
         #endregion //private functions

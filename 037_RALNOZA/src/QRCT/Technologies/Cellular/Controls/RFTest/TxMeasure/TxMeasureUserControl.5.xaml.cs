@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common;
-using Constants = RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.Constants;
+using Constants = RALNOZA.QRCT.Technologies.Cellular.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using following = System.Windows.Forms;
 
@@ -33,7 +33,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             // value is unsigned, the shift fills with zeros, and the result is always between 0
             // and 4294967295.
             debuginfo.RxSampleRate = ((Convert.ToUInt64(debugInfo) & 0xFFFFFFFF00000000) >> 32).ToString();
-            InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE", "TxSampleRate" + "  " + debuginfo.TxSampleRate + " RxSampleRate" + "  " + debuginfo.RxSampleRate);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "TxSampleRate" + "  " + debuginfo.TxSampleRate + " RxSampleRate" + "  " + debuginfo.RxSampleRate);
             return debuginfo;
         }
 
@@ -54,7 +54,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             // 32-bit value. Example: -1 gives 4294967295 for both offsets.
             debuginfo.RxSampleOffset = ((debugInfo >> 32)& 0x00000000FFFFFFFF).ToString();
            
-            InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE" ," TxSampleOffset" + "  " + debuginfo.TxSampleOffset + " RxSampleOffset" + "  " + debuginfo.RxSampleOffset);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE" ," TxSampleOffset" + "  " + debuginfo.TxSampleOffset + " RxSampleOffset" + "  " + debuginfo.RxSampleOffset);
             return debuginfo;
         }
 
@@ -85,7 +85,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             debuginfo.NumOfRxSample = (Convert.ToInt64(debugInfo) >> 48 & Convert.ToInt64(0xFFFF)).ToString();
             // The RxSampleCaptureConfig value and the "NumOfTxSample" label have no separator
             // between them, so they run together in the logged message.
-            InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE", "txFormat" + "  " + debuginfo.TxFormat + " " + "rxFormat" + "  " + debuginfo.RxFormat + " " + "captureType" + "  " + debuginfo.CaptureType + " " + "txSampleCaptureConfig" + "  " + debuginfo.TxSampleCaptureConfig + " " + "rxSampleCaptureConfig" + "  " + debuginfo.RxSampleCaptureConfig + "NumOfTxSample" + "  " + debuginfo.NumOfTxSample + " " + "NumOfRxSample" + "  " + debuginfo.NumOfRxSample);
+            InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "txFormat" + "  " + debuginfo.TxFormat + " " + "rxFormat" + "  " + debuginfo.RxFormat + " " + "captureType" + "  " + debuginfo.CaptureType + " " + "txSampleCaptureConfig" + "  " + debuginfo.TxSampleCaptureConfig + " " + "rxSampleCaptureConfig" + "  " + debuginfo.RxSampleCaptureConfig + "NumOfTxSample" + "  " + debuginfo.NumOfTxSample + " " + "NumOfRxSample" + "  " + debuginfo.NumOfRxSample);
             return debuginfo;
         }
 
@@ -132,7 +132,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE", "Failed to select folder");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to select folder");
                 // Any exception, whether from the dialog or from the validation, replaces the save
                 // location with this fixed logs folder. Later saves then go there until the user
                 // browses again.
@@ -194,14 +194,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 writer.Close();
                 txDebugDataFile.Close();
                 // The message reports the folder only, not the full file name.
-                InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE", "Debug data saved to " + FileSaveLocations.TxDebugDataSaveLocation);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Debug data saved to " + FileSaveLocations.TxDebugDataSaveLocation);
             }
             catch (Exception)
             {
 
                 // Any failure, including a missing folder, denied access or a bad Tag, reports
                 // this same message and writes nothing further.
-                InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE", "Failed To Parse Debug Data");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed To Parse Debug Data");
             }
         }
 
@@ -458,7 +458,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             {
                 // A parse failure in one carrier also stops the loop, so carriers after that one
                 // are not converted.
-                InitiateMessageSend(ControlArea.pnlMessages, "ADD_QRCT_MESSAGE", "Failed to change Tx Measure unit for " + (txMeasUnitType).ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to change Tx Measure unit for " + (txMeasUnitType).ToString());
             }
         }
         #endregion Private Methods

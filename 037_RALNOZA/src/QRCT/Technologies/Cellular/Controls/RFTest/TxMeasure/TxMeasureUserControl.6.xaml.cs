@@ -62,7 +62,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.DATATRANSFERVIEW, "ADD_QRCT_MESSAGE", "Failed to load IQ charts.");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to load IQ charts.");
             }
         }
     }

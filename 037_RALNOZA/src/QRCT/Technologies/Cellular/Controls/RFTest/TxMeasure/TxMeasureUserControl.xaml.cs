@@ -12,7 +12,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
     using System.Windows.Controls;
     using System.Windows.Data;
     using System.Windows.Input;
-    using Constants = RALNOZA.QRCT.ModuleLib.Constants;
+    using Constants = RALNOZA.QRCT.Technologies.Cellular.Constants;
+    using IQCaptureChartWindow = RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common.IQCaptureChartWindow;
 
     /// <summary>
     /// Interaction logic for TxMeasureUserControl.xaml
@@ -236,14 +237,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                         // The button is unchecked again so the selection on screen never points at
                         // a carrier that is not enabled.
                         currentRadioButton.IsChecked = false;
-                        InitiateMessageSend(ControlArea.RESULT_CONTROL, "ADD_QRCT_MESSAGE", "Could not select debug data. Selected carrier is not enabled.");
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Could not select debug data. Selected carrier is not enabled.");
                     }
                 }
             }
             catch (Exception)
             {
                 currentRadioButton.IsChecked = false;
-                InitiateMessageSend(ControlArea.RESULT_CONTROL, "ADD_QRCT_MESSAGE", "Failed to select Tx Debug Data.");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to select Tx Debug Data.");
             }
         }
 
@@ -343,29 +344,29 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 // The multiplier arrives in the event arguments and is converted to double before
                 // use; a value that cannot convert throws into the catch below.
                 if (unitConvPower == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.Power);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.Power);
                 else if (unitConvTotalPower == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.TotalPower);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.TotalPower);
                 else if (unitConvAclr == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.Aclr);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.Aclr);
                 else if (unitConvVswrRatio == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.VswrRatio);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.VswrRatio);
                 else if (unitConvVswrRetLoss == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.VswrReturnLoss);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.VswrReturnLoss);
                 else if (unitConvVswrMag == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.VswrS11Mag);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.VswrS11Mag);
                 else if (unitConvVswrPhase == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.VswrS11Phase);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.VswrS11Phase);
                 else if (unitConvVswrFwdPower == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.VswrFwdPwr);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.VswrFwdPwr);
                 else if (unitConvVswrRevPower == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.VswrRevPwr);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.VswrRevPwr);
                 else if (unitConvSpecFlatness == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.SpectrumFlatness);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.SpectrumFlatness);
                 else if (unitConvPhaseError == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.PhaseError);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.PhaseError);
                 else if (unitConvPhaseErrorPeak == changedUnit)
-                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.PhaseErrorPeak);
+                    this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.PhaseErrorPeak);
                 else if (unitConvOrfsMod == changedUnit)
                 {
                     // ORFS modulation has two paths: the "dBc100" and "dBm100" displays are
@@ -373,7 +374,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     // the rows to a different set of response properties.
                     if (((changedUnit.FindName("txbDisplay")) as TextBlock).Text == "dBc100" || ((changedUnit.FindName("txbDisplay")) as TextBlock).Text == "dBm100")
                     {
-                        this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.OrfsModulation);
+                        this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.OrfsModulation);
                     }
                     else
                         ConvertOrfsModulationUnits((changedUnit.FindName("txbDisplay") as TextBlock).Text);
@@ -383,7 +384,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     // Same split as for ORFS modulation: only "dBc100" and "dBm100" go through the
                     // multiplier, and any other text switches the row bindings.
                     if (((changedUnit.FindName("txbDisplay")) as TextBlock).Text == "dBc100" || ((changedUnit.FindName("txbDisplay")) as TextBlock).Text == "dBm100")
-                        this.ConvertTxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.TxMeasureResponseFieldsWithUnit.OrfsSwitch);
+                        this.ConvertTxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.TxMeasureResponseFieldsWithUnit.OrfsSwitch);
                     else
                         ConvertOrfsSwitchUnits((changedUnit.FindName("txbDisplay") as TextBlock).Text);
                 }
@@ -392,7 +393,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
             {
                 // Conversion and rebinding failures are all caught here and only reported, so the
                 // displayed values may stay in the previous unit.
-                InitiateMessageSend(ControlArea.RESULT_CONTROL, "ADD_QRCT_MESSAGE", "Failed to change Tx Measure unit");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed to change Tx Measure unit");
             }
         }
 

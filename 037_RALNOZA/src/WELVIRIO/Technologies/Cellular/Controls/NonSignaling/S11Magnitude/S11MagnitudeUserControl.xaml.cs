@@ -77,13 +77,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
                     // The multiplier scales the value already shown rather than re-reading the
                     // phone. Switching to dB100 multiplies by 100, switching back to dB multiplies
                     // by 0.01, so the displayed number moves between the two scales in place.
-                    ConvertS11MagUnits(Convert.ToDouble(e.UnitMultiplier));
+                    ConvertS11MagUnits(Convert.ToDouble(e.SelectedUnit));
                 }
 
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", "Failed to change Tx info unit");
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed to change Tx info unit");
             }
         }
 
@@ -152,7 +152,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
                 // into sorted property lists, and S11MagOut is filled in from the reply. A return
                 // flag of 1 means success.
                 flag = TargetFactory.Target.MSMMDMTarget.CallAPI(this.btnGetS11Mag.Tag.ToString(), ref sent, ref received, CommandObjectParser.GetSortedListFromCommandObject(this.S11MagIn), this.S11MagIn, CommandObjectParser.GetSortedListFromCommandObject(this.S11MagOut), this.S11MagOut, false, false, false);
-                InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", "SEND: " + sent);
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sent);
 
                 // The raw magnitude is in hundredths of a dB. For example, a raw 1234 is shown as
                 // 12.34. The display is always written in dB, even if the drop-down currently
@@ -161,22 +161,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
                 {
                     ((ControlFactory.GetControlFromGrid(this.grdS11MagProperties, 3, 1) as TextBlock).Text) = string.Format("{0:n}", Convert.ToDouble(this.S11MagOut.Mag) * 0.01);
 
-                    InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", "REC: " + received);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + received);
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnGetS11Mag.Tag.ToString());
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnGetS11Mag.Tag.ToString());
                 }
             }
 
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnGetS11Mag.Tag.ToString());
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: " + this.btnGetS11Mag.Tag.ToString());
                 // Only exceptions raised by the command center carry a message worth showing.
                 // Others are logged just as a failure.
                 if (ex.Source.Equals("QMSL_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 }
             }
         }
@@ -191,7 +191,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
             }
             catch (Exception)
             {
-                InitiateMessageSend(ControlArea.System, "ADD_WELVIRIO_MESSAGE", "Failed to change S11 Mag unit");
+                InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed to change S11 Mag unit");
             }
         }
     }

@@ -17,6 +17,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 {
     public partial class RadioConfigureUserControl : QUserControl, INotificiation
     {
+#if false // repeats the dependency properties of RadioConfigureUserControl.xaml.cs, which are built
         #region DependencyProperty: Technology
         public static readonly DependencyProperty TechnologyProperty =
             DependencyProperty.Register("Technology", typeof(Constants.Technology),
@@ -34,6 +35,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             DependencyProperty.Register("SubTechnology", typeof(int),
             typeof(RadioConfigureUserControl), new PropertyMetadata(0));
         #endregion
+#endif
 
         /// <summary>
         /// Row indices into grdRadioConfigProperties; the order must match the XAML grid rows, so

@@ -195,7 +195,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     else
                     {
                         rbSelectGroup.IsChecked = false;
-                        InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                        InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                             "Could not load IQ charts. Select carrier is not enabled.");
                     }
 
@@ -204,7 +204,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             catch (Exception ex)
             {
                 rbSelectGroup.IsChecked = false;
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to load IQ charts.");
             }
 
@@ -223,64 +223,64 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
 
                 if (this.unitConvRxAgc == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.RxAGC);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.RxAGC);
                 }
                 else if (this.unitConvEstSens == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.EstimatedSensitivity);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.EstimatedSensitivity);
                 }
                 else if (this.unitConvCToN == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.CtoN);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.CtoN);
                 }
                 else if (this.unitConvNoEstSens == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.NoToneEstimatedSensitivity);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.NoToneEstimatedSensitivity);
                 }
                 else if (this.unitSpurLevel == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.SpurLevel);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.SpurLevel);
                 }
                 else if (this.unitConvRxAGCMin == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.RxAGCMin);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.RxAGCMin);
                 }
                 else if (this.unitConvRxAGCMax == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.RxAGCMax);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.RxAGCMax);
                 }
                 else if (this.unitConvRxAGCStddev == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.RxAGCStddev);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.RxAGCStddev);
                 }
                 else if (this.unitConvSensitivityMin == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.SensitivityMin);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.SensitivityMin);
                 }
                 else if (this.unitConvSensitivityMax == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.SensitivityMax);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.SensitivityMax);
                 }
                 else if (this.unitConvSensitivityStddev == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.SensitivityStddev);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.SensitivityStddev);
                 }
                 else if (this.unitConvNotoneSensitivityMin == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.NotoneSensitivityMin);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.NotoneSensitivityMin);
                 }
                 else if (this.unitConvNotoneSensitivityMax == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.NotoneSensitivityMax);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.NotoneSensitivityMax);
                 }
                 else if (this.unitConvNotoneSensitivityStddev == senderUnitType)
                 {
-                    ConvertRxMeasureUnits(Convert.ToDouble(e.UnitMultiplier), Constants.RxMeasureResponseFieldsWithUnit.NotoneSensitivityStddev);
+                    ConvertRxMeasureUnits(Convert.ToDouble(e.SelectedUnit), Constants.RxMeasureResponseFieldsWithUnit.NotoneSensitivityStddev);
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to change Rx Measure unit");
             }
         }
@@ -305,14 +305,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
                 string strDropped = (string)e.Data.GetData(DataFormats.StringFormat);
-                var xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(Modem_Shared.RFPathInformation.PathInfo2));
+                var xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(Modem_Shared.PathInfo2));
                 MemoryStream ms = new MemoryStream();
                 var writer = new StreamWriter(ms);
                 writer.Write(strDropped);
                 writer.Flush();
                 ms.Position = 0;
                 var readerSettings = new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null };
-                Modem_Shared.RFPathInformation.PathInfo2 objPathInfo = (Modem_Shared.RFPathInformation.PathInfo2)xmlSerializer.Deserialize(System.Xml.XmlReader.Create(ms, readerSettings));
+                Modem_Shared.PathInfo2 objPathInfo = (Modem_Shared.PathInfo2)xmlSerializer.Deserialize(System.Xml.XmlReader.Create(ms, readerSettings));
 
                 // Choosing No aborts the drop. Closing the dialog any other way falls through, and
                 // the loop below still removes the existing carriers.
@@ -379,14 +379,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
         {
             Dispatcher.Invoke(() =>
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Saved " + e.UserState + " files to " + FileSaveLocations.RxIqCaptureCsvSaveLocation + " path");
             });
         }
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) 
         {
-            InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+            InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "File processing completed...");
             this.btnRxIqSaveToCsv.IsEnabled = true;
         }
@@ -973,7 +973,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             int col = grdRxMeasureProperties.ColumnDefinitions.Count - 1;
 
             //Create Group GUI
-            TextBlock tbGroup = ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
+            TextBlock tbGroup = ControlFactory.GetQTextBlock("Group", ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left);
 
             //Add Group GUI
             ControlFactory.AddControlInGrid(tbGroup, grdRxMeasureProperties, 0, col);
@@ -986,7 +986,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                         {
                             Binding bindCarrier = new Binding("SelectCarrier");
                             bindCarrier.Source = rop;
-                            CheckBox qcb = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, true, bindCarrier, VerticalAlignment.Center, HorizontalAlignment.Center);
+                            CheckBox qcb = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, true, bindCarrier, VerticalAlignment.Center, HorizontalAlignment.Center);
                             ControlFactory.AddControlInGrid(qcb, grdRxMeasureProperties, i, col);
                         }
                         break;
@@ -998,52 +998,52 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 3:  //Row - Rfm Device
                         Binding bindRfmDevice = new Binding("RfmDevice");
                         bindRfmDevice.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindRfmDevice, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindRfmDevice, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     case 4:  // Row - Exptected AGC
                         Binding bindExpectedAGC = new Binding("ExpectedRxAgc");
                         bindExpectedAGC.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindExpectedAGC, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindExpectedAGC, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     case 5:  // Row - Measure Rx AGC
                         Binding bindMeasureRxAGCAction = new Binding("ActionMeasureRxAgc");
                         bindMeasureRxAGCAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasureRxAGCAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasureRxAGCAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 6:  // Row - Measure LNA Gain State
                         Binding bindMeasureLnaGainStateAction = new Binding("ActionMeasureLnaGainState");
                         bindMeasureLnaGainStateAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasureLnaGainStateAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasureLnaGainStateAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 7:  // Row - Measure Estimated Sensitivity
                         Binding bindMeasureEstimatedSensitivityAction = new Binding("ActionMeasureEstimatedSensitivity");
                         bindMeasureEstimatedSensitivityAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasureEstimatedSensitivityAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasureEstimatedSensitivityAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 8:  // Row - Measure CtoN
                         Binding bindMeasureCtoNAction = new Binding("ActionMeasureCtoN");
                         bindMeasureCtoNAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasureCtoNAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasureCtoNAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 9:  // Row - Measure Peak Frequency
                         Binding bindMeasurePeakFrequencyAction = new Binding("ActionMeasurePeakFrequency");
                         bindMeasurePeakFrequencyAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasurePeakFrequencyAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasurePeakFrequencyAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 10:  // Row - Fetch Raw IQ Samples
                         Binding bindFetchRawIQSamplesAction = new Binding("ActionFetchRawIqSamples");
                         bindFetchRawIQSamplesAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindFetchRawIQSamplesAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindFetchRawIQSamplesAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 11:  // Row - Measure No Tone Sensitivity
                         Binding bindMeasureNoToneEstimatedSensitivityAction = new Binding("ActionMeasureNoToneEstimatedSensitivity");
                         bindMeasureNoToneEstimatedSensitivityAction.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasureNoToneEstimatedSensitivityAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasureNoToneEstimatedSensitivityAction, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 12:  // Row - Measure RX Frequency Error
                         Binding bindMeasureRXFrequencyErrorAction = new Binding("ActionMeasureRXFrequencyError");
                         bindMeasureRXFrequencyErrorAction.Source = rop;
-                        CheckBox cbFrequencyCorrection = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindMeasureRXFrequencyErrorAction, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        CheckBox cbFrequencyCorrection = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindMeasureRXFrequencyErrorAction, VerticalAlignment.Center, HorizontalAlignment.Left);
                         cbFrequencyCorrection.Checked += new RoutedEventHandler(cbFrequencyCorrection_Checked);
                         cbFrequencyCorrection.Unchecked += new RoutedEventHandler(cbFrequencyCorrection_Checked);
                         ControlFactory.AddControlInGrid(cbFrequencyCorrection, this.grdRxMeasureProperties, i, col);
@@ -1051,7 +1051,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 13:  // Row - Apply frequency correction to TX PLL
                         Binding bindApplyFrequencyCorrectionToTXPLLAction = new Binding("ActionApplyFrequencyCorrectionToTXPLL");
                         bindApplyFrequencyCorrectionToTXPLLAction.Source = rop;
-                        CheckBox cbApplyFrequencyCorrection = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.BLUE, false, bindApplyFrequencyCorrectionToTXPLLAction, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        CheckBox cbApplyFrequencyCorrection = ControlFactory.GetQCheckBox(ControlFactory.ControlColor.Light, false, bindApplyFrequencyCorrectionToTXPLLAction, VerticalAlignment.Center, HorizontalAlignment.Left);
                         // Stays disabled until Measure Rx Frequency Error is checked (see
                         // cbFrequencyCorrection_Checked).
                         cbApplyFrequencyCorrection.IsEnabled = false;
@@ -1060,12 +1060,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 14:  // Row - Num Averages
                         Binding bindNumAverages = new Binding("NumAverages");
                         bindNumAverages.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindNumAverages, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindNumAverages, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     case 15:  // Row - Spur Num
                         Binding bindSpurNum = new Binding("SpurNum");
                         bindSpurNum.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindSpurNum, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindSpurNum, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 16:  // Row - Spur Level Offset 
                         // The spur cells live in an inner grid that grows by one 35-pixel column
@@ -1077,7 +1077,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                         spurLevelcolDef.RowDefinitions.Add(new RowDefinition());
                         spurLevelcolDef.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(35) });
 
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelcolDef, 0, 0);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelcolDef, 0, 0);
                         (ControlFactory.GetControlFromGrid(spurLevelcolDef, 0, 0) as TextBlock).Text = "---";
                         break;
                     case 17:  // Row - Spur Level 
@@ -1088,76 +1088,76 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                         spurLeveloffcolDef.RowDefinitions.Add(new RowDefinition());
                         spurLeveloffcolDef.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(35) });
 
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLeveloffcolDef, 0, 0);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLeveloffcolDef, 0, 0);
                         (ControlFactory.GetControlFromGrid(spurLeveloffcolDef, 0, 0) as TextBlock).Text = "---";
                         break;
                     case 18:  // Row - RxSlot
                         Binding bindRxSlot = new Binding("RxSlot");
                         bindRxSlot.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindRxSlot, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindRxSlot, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     case 19:  // Row - Num Bursts
                         Binding bindNumBursts = new Binding("NumBursts");
                         bindNumBursts.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindNumBursts, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindNumBursts, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     case 20:  // Row - Record override LNA Gain State
                         Binding bindOverrideLNAGainState = new Binding("OverrideLNAGainState");
                         bindOverrideLNAGainState.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindOverrideLNAGainState, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindOverrideLNAGainState, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     case 21:  // Row - Measured Rx AGC
                         Binding bindMeasuredRxAGC = new Binding("MeasuredRxAgc");
                         bindMeasuredRxAGC.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindMeasuredRxAGC, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindMeasuredRxAGC, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 22:  // Row - Measured LNA Gain State
                         Binding bindMeasuredLNAGainState = new Binding("MeasuredLnaGainState");
                         bindMeasuredLNAGainState.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindMeasuredLNAGainState, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindMeasuredLNAGainState, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 23:  // Row - Type of gain control done by receiver
                         Binding bindReceiverGainControlType = new Binding("ReceiverGainControlType");
                         bindReceiverGainControlType.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindReceiverGainControlType, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindReceiverGainControlType, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 24:  // Row - Measured Estimated Sensitivity
                         Binding bindMeasuredEstimatedSensitivity = new Binding("MeasuredEstimatedSensitivity");
                         bindMeasuredEstimatedSensitivity.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindMeasuredEstimatedSensitivity, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindMeasuredEstimatedSensitivity, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 25:  // Row - Measured CtoN
                         Binding bindMeasuredCtoN = new Binding("MeasuredCtoN");
                         bindMeasuredCtoN.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindMeasuredCtoN, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindMeasuredCtoN, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 26:  // Row - Measured Peak Frequency
                         Binding bindMeasuredPeakFrequency = new Binding("MeasuredPeakFrequency");
                         bindMeasuredPeakFrequency.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindMeasuredPeakFrequency, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindMeasuredPeakFrequency, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 27:  // Row - Number of IQ samples
                         Binding bindNumberOfIqSamples = new Binding("NumberOfIqSamples");
                         bindNumberOfIqSamples.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindNumberOfIqSamples, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindNumberOfIqSamples, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 28:  // Row - Measured No Tone SEnsitivity
                         Binding bindMeasuredNoToneEstimatedSensitivity = new Binding("MeasuredNoToneEstimatedSensitivity");
                         bindMeasuredNoToneEstimatedSensitivity.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindMeasuredNoToneEstimatedSensitivity, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindMeasuredNoToneEstimatedSensitivity, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 29:  // Row - IQ data format
                         Binding bindIqDataFormat = new Binding("IqDataFormat");
                         bindIqDataFormat.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindIqDataFormat, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindIqDataFormat, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 30:  // Row - Sampling frequency
                         Binding bindSamplingFrequency = new Binding("SamplingFrequency");
                         bindSamplingFrequency.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindSamplingFrequency, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindSamplingFrequency, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 31:  // Row - RxMeasureIq
-                        RadioButton rbRxLoadIqCols = ControlFactory.GetQRadioButton(Constants.ControlGroup.RxMeasureIq, ControlFactory.ControlColor.BLUE, false, null, VerticalAlignment.Center, HorizontalAlignment.Left);
+                        RadioButton rbRxLoadIqCols = ControlFactory.GetQRadioButton(Constants.ControlGroup.RxMeasureIq, ControlFactory.ControlColor.Light, false, null, VerticalAlignment.Center, HorizontalAlignment.Left);
                         // All radio buttons share the RxMeasureIq group, so only one carrier's
                         // chart can be selected at a time.
                         rbRxLoadIqCols.Checked += new RoutedEventHandler(rx_iq_column_select_click);
@@ -1173,17 +1173,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 33:  // Row - RxAGC Min
                         Binding bindRXAGCMin = new Binding("RXAGCMin");
                         bindRXAGCMin.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindRXAGCMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindRXAGCMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 34:  // Row - RxAGC Max
                         Binding bindRXAGCMax = new Binding("RXAGCMax");
                         bindRXAGCMax.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindRXAGCMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindRXAGCMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 35:  // Row - RxAGC StdDev
                         Binding bindRXAGCStdDev = new Binding("RXAGCStdDev");
                         bindRXAGCStdDev.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindRXAGCStdDev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindRXAGCStdDev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 36:  // Row - CtoN Expander
                         StackPanel stckCtoN = new StackPanel();
@@ -1195,17 +1195,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 37:  // Row - CtoN Min
                         Binding bindCTONMin = new Binding("CTONMin");
                         bindCTONMin.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindCTONMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindCTONMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 38:  // Row - CtoN Max
                         Binding bindCTONMax = new Binding("CTONMax");
                         bindCTONMax.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindCTONMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindCTONMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 39:  // Row - CtoN StdDev
                         Binding bindCTONStdDev = new Binding("CTONStdDev");
                         bindCTONStdDev.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindCTONStdDev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindCTONStdDev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 40:  // Row - Sensitivity Expander
                         StackPanel stckSensitivity = new StackPanel();
@@ -1217,17 +1217,17 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 41:  // Row - Sensitivity Min
                         Binding bindSensitivityMin = new Binding("SensitivityMin");
                         bindSensitivityMin.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindSensitivityMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindSensitivityMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 42:  // Row - Sensitivity Max
                         Binding bindSensitivityMax = new Binding("SensitivityMax");
                         bindSensitivityMax.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindSensitivityMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindSensitivityMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 43:  // Row - Sensitivity StdDev
                         Binding bindSensitivityStddev = new Binding("SensitivityStddev");
                         bindSensitivityStddev.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindSensitivityStddev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindSensitivityStddev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 44:  // Row - No Tone Sensitivity Expander
                         StackPanel stckNotoneSensitivity = new StackPanel();
@@ -1239,34 +1239,34 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     case 45:  // Row - No Tone Sensitivity Min
                         Binding bindNotoneSensitivityMin = new Binding("NoToneSensitivityMin");
                         bindNotoneSensitivityMin.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindNotoneSensitivityMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindNotoneSensitivityMin, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 46:  // Row - No Tone Sensitivity Max
                         Binding bindNotoneSensitivityMax = new Binding("NoToneSensitivityMax");
                         bindNotoneSensitivityMax.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindNotoneSensitivityMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindNotoneSensitivityMax, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 47:  // Row - No Tone Sensitivity StdDev
                         Binding bindNotoneSensitivityStddev = new Binding("NoToneSensitivityStdDev");
                         bindNotoneSensitivityStddev.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindNotoneSensitivityStddev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindNotoneSensitivityStddev, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 48: // Row - Input CW Tone Frequency
                         Binding bindInputCWToneFreq = new Binding("InputCWToneFreq");
                         bindInputCWToneFreq.Source = rop;
-                        TextBox tbCWInputFreq = ControlFactory.GetQTextBox(string.Empty, bindInputCWToneFreq, 0, ControlFactory.ControlSize.SMALL);
+                        TextBox tbCWInputFreq = ControlFactory.GetQTextBox(string.Empty, bindInputCWToneFreq, 0, ControlFactory.ControlSize.Short);
                         tbCWInputFreq.IsEnabled = false;
                         ControlFactory.AddControlInGrid(tbCWInputFreq, this.grdRxMeasureProperties, i, col);
                         break;
                     case 49:  // Row - Rx Frequency Error
                         Binding bindRXFrequencyError = new Binding("RXFrequencyError");
                         bindRXFrequencyError.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, bindRXFrequencyError, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, bindRXFrequencyError, 0, VerticalAlignment.Center, HorizontalAlignment.Left), this.grdRxMeasureProperties, i, col);
                         break;
                     case 50:  // Row - Number of CW tones
                         Binding bindNumOfCWTones = new Binding("NumOfCWTones");
                         bindNumOfCWTones.Source = rop;
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindNumOfCWTones, 0, ControlFactory.ControlSize.SMALL), this.grdRxMeasureProperties, i, col);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBox(string.Empty, bindNumOfCWTones, 0, ControlFactory.ControlSize.Short), this.grdRxMeasureProperties, i, col);
                         break;
                     default:
                         break;
@@ -1281,7 +1281,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to toggle -+ button");
             }
         }
@@ -1332,7 +1332,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to toggle -+ button");
             }
         }
@@ -1395,10 +1395,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                                     CommandObjectParser.GetSortedListFromCommandObject(this.RxMeasureOut),
                                                     this.RxMeasureOut);
 
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "SEND: " + strInputParam);
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "SEND: " + strInputParam);
                 if (result == (byte)ResponseStatus.SUCCESS)
                 {
-                    InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "REC: " + strOutputParam);
+                    InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "REC: " + strOutputParam);
 
                     // A live result replaces any loaded bin file as the source for preview and CSV
                     // saving.
@@ -1416,11 +1416,11 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                         RemoveColumnsInGrid(spurLevelcolDef, 0, spurLevelcolDef.ColumnDefinitions.Count - 1);
                         
                         spurLevelOffsetcolDef.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(35) });
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelOffsetcolDef, 0, 0);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelOffsetcolDef, 0, 0);
                         (ControlFactory.GetControlFromGrid(spurLevelOffsetcolDef, 0, 0) as TextBlock).Text = "---";
 
                         spurLevelcolDef.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(35) });
-                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelcolDef, 0, 0);
+                        ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelcolDef, 0, 0);
                         (ControlFactory.GetControlFromGrid(spurLevelcolDef, 0, 0) as TextBlock).Text = "---";
                     }
 
@@ -1434,21 +1434,21 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed: {0}()", this.btnRxMeasure.Tag.ToString()));
+                    InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed: {0}()", this.btnRxMeasure.Tag.ToString()));
                 }
             }
             catch (RFTestInputException ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed: {0}() : {1}", this.btnRxMeasure.Tag.ToString(), ex.Message));
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed: {0}() : {1}", this.btnRxMeasure.Tag.ToString(), ex.Message));
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed: {0}()", this.btnRxMeasure.Tag.ToString()));
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed: {0}()", this.btnRxMeasure.Tag.ToString()));
                 // Only exceptions raised by the command layer have their message shown to the
                 // user.
                 if (ex.Source.Equals("DORVARO_CommandCenter"))
                 {
-                    InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), ex.Message);
+                    InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), ex.Message);
                 }
             }
 
@@ -1597,7 +1597,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                 (ControlFactory.GetControlFromGrid(spurLevelOffColDef, 0, cnt) as TextBlock).Text = RxMeasurePropertiesPerCarrier[carrierIndex].SpurFreqOffset;
                                 spurLevelOffColDef.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(35) });
                                 cnt = spurLevelOffColDef.ColumnDefinitions.Count - 1;
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelOffColDef, 0, cnt);
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelOffColDef, 0, cnt);
 
                                 Grid spurLevelColDef = (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 17, carrierIndex + 1) as Grid);
                                 (ControlFactory.GetControlFromGrid(spurLevelColDef, 0, 0) as TextBlock).Opacity = 1;
@@ -1606,7 +1606,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                     (ControlFactory.GetControlFromGrid(spurLevelColDef, 0, cnt) as TextBlock).Text = RxMeasurePropertiesPerCarrier[carrierIndex].SpurLevel;
                                 spurLevelColDef.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(35) });
                                 cnt = spurLevelColDef.ColumnDefinitions.Count - 1;
-                                ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.BLUE, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelColDef, 0, cnt);
+                                ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(string.Empty, ControlFactory.ControlColor.Light, null, 0, VerticalAlignment.Center, HorizontalAlignment.Left), spurLevelColDef, 0, cnt);
                                 break;
                             case Constants.RxMeasurePropertyTypes.RXAGCMin:
                                 RxMeasurePropertiesPerCarrier[carrierIndex].RXAGCMin = String.Format("{0:0.00}", propValue * 0.1);
@@ -1651,13 +1651,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                 break;
                             case Constants.RxMeasurePropertyTypes.DebugInfo:
                                 RxMeasurePropertiesPerCarrier[carrierIndex].DebugInfo.Add(propValue.ToString());
-                                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "DebugInfo  " + propValue.ToString());
+                                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "DebugInfo  " + propValue.ToString());
                                 //Workaround Extracting the RxFormat as it is not comming from debug info
                                 DebugInfoProperties.Add(this.ExtractDebugInfoProperties(propValue.ToString()));
                                 break;
                             case Constants.RxMeasurePropertyTypes.DebugInfo1:
                                 RxMeasurePropertiesPerCarrier[carrierIndex].DebugInfo1.Add(propValue.ToString());
-                                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "DebugInfo1  " + propValue.ToString());
+                                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "DebugInfo1  " + propValue.ToString());
                                 DebugInfo1Properties.Add(this.ExtractDebugInfo1Properties(propValue));
                                 // DebugInfo1 depends on the DebugInfo entry parsed before it.
                                 // infoIndex points at the latest DebugInfo, so DebugInfo must
@@ -1696,7 +1696,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                 break;
                             case Constants.RxMeasurePropertyTypes.DebugInfo2:
                                 RxMeasurePropertiesPerCarrier[carrierIndex].DebugInfo2.Add(propValue.ToString());
-                                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "DebugInfo2  " + propValue.ToString());
+                                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "DebugInfo2  " + propValue.ToString());
                                 DebugInfo2Properties.Add(this.ExtractDebugInfo2Properties(propValue.ToString()));
                                 break;
                             case Constants.RxMeasurePropertyTypes.RXFrequencyError:
@@ -1794,8 +1794,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
 
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed to parse propertyType= {0} propertyvalue= {1}", propType, propValue));
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), ex.Message + "  Failed to parse Rx Measure output");
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), String.Format("Failed to parse propertyType= {0} propertyvalue= {1}", propType, propValue));
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), ex.Message + "  Failed to parse Rx Measure output");
             }
         }
 
@@ -1860,7 +1860,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to load Chart");
             }
         }
@@ -1879,7 +1879,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to select folder");
                 FileSaveLocations.RxIqCaptureCsvSaveLocation = @"C:\Talvavan\ELBERIA\WELVIRIO\Logs";
             }
@@ -1898,7 +1898,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to select Bin File");
                 FileSaveLocations.RxIqCaptureCsvSaveLocation = @"C:\Talvavan\ELBERIA\WELVIRIO\Logs";
             }
@@ -1929,7 +1929,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to select folder");
                 FileLoadLocations.RxIqCaptureCsvSaveLocation = @"C:\Talvavan\ELBERIA\WELVIRIO\Logs";
             }
@@ -1966,16 +1966,16 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                             isLoadBinSave ? FileLoadLocations.RxIqCaptureCsvSaveLocation.Split('\\').Last().Replace(".bin", "") : null);
                         if (true == rxSaveToCsv)
                         {
-                            InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), @".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
+                            InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), @".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
                         }
                         else
                         {
-                            InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "Failed to save Rx IQ data to .csv");
+                            InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "Failed to save Rx IQ data to .csv");
                         }
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                        InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                             "File processing started...");
                         // RunWorkerAsync starts the work immediately, and the completion handler
                         // is attached after that call. The progress handler is driven by the timer
@@ -2006,18 +2006,18 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
 
                     if (true == rxSaveToCsv)
                     {
-                        InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), @".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
+                        InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), @".csv files saved to: " + FileSaveLocations.RxIqCaptureCsvSaveLocation);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "Failed to save Rx IQ data to .csv");
+                        InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "Failed to save Rx IQ data to .csv");
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "Failed to save Rx IQ data to .csv");
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "Failed to save Rx IQ data to .csv");
             }
         }
 
@@ -2160,7 +2160,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to change Rx Measure unit for: " + rxMeasUnitType.ToString());
             }
         }
@@ -2190,13 +2190,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                    InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                         "Please select a bin file to load");
                 }
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to Load Graph from Bin File");
             }
         }
@@ -2235,7 +2235,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             {
                 Dispatcher.Invoke(() =>
                 {
-                    InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                    InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                         "Failed to retrieve properties from Bin File");
                 });                
             }
@@ -2276,7 +2276,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
+                InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(),
                     "Failed to Expand/Collapse rows");
             }
         }
@@ -2288,7 +2288,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             // rate. For example, 0x0000_7530_0000_3A98 gives Tx=15000 and Rx=30000.
             debugInfo2.TxSampleRate = (Convert.ToUInt64(debugInfo) & 0x00000000FFFFFFFF).ToString();
             debugInfo2.RxSampleRate = ((Convert.ToUInt64(debugInfo) & 0xFFFFFFFF00000000) >> 32).ToString();
-            InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "TxSampleRate  " + debugInfo2.TxSampleRate +
+            InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "TxSampleRate  " + debugInfo2.TxSampleRate +
                 " RxSampleRate  " + debugInfo2.RxSampleRate);
             return debugInfo2;
         }
@@ -2301,7 +2301,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
             // The Rx value is masked after the shift so that sign extension of a negative long
             // cannot leak into it.
             debugInfo1.RxSampleOffset = (((debugInfo >> 32) & 0x00000000FFFFFFFF)).ToString();
-            InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), " TxSampleOffset  " + debugInfo1.TxSampleOffset +
+            InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), " TxSampleOffset  " + debugInfo1.TxSampleOffset +
                 " RxSampleOffset  " + debugInfo1.RxSampleOffset);
             return debugInfo1;
         }
@@ -2340,7 +2340,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                     debugInfoObj.NumOfRxSample = ((longValue >> 48) & Convert.ToInt64(UInt16.MaxValue)).ToString();
                 }
             }
-            InitiateMessageSend(ControlArea.QRCTWIN, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "txFormat  " + debugInfoObj.TxFormat +
+            InitiateMessageSend(ControlArea.Log, Constants.MessageType.ADD_WELVIRIO_MESSAGE.ToString(), "txFormat  " + debugInfoObj.TxFormat +
                 " rxFormat  " + debugInfoObj.RxFormat + " captureType  " + debugInfoObj.CaptureType + " txSampleCaptureConfig  " + debugInfoObj.TxSampleCaptureConfig +
                 " rxSampleCaptureConfig  " + debugInfoObj.RxSampleCaptureConfig + "NumOfTxSample  " + debugInfoObj.NumOfTxSample + " NumOfRxSample  " + debugInfoObj.NumOfRxSample);
             return debugInfoObj;

@@ -6,7 +6,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
     /// <summary>
     /// This class is modelled to perform the Get operation for DMSS get_tx_light_measurement_properties() api.
     /// </summary>
-    class TxMeasureProperties
+    partial class TxMeasureProperties
     {
         /// <summary>
         /// Order fixes the position of each property when the object is serialised. SelectCarrier

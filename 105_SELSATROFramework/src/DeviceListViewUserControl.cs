@@ -1,11 +1,10 @@
 using System.Windows.Forms;
-using SELSATRO.Framework;
 
-namespace SELSATRO.CYNENIA.ZigBee
+namespace SELSATRO.Framework
 {
     /// <summary>
-    /// The tab that holds the list of the local device and the remote devices it is connected to;
-    /// the gooier fills the list through SetDeviceListView.
+    /// The tab that holds the list of the local devices and the remote devices found or connected;
+    /// a technology's gooier fills the list through SetDeviceListView.
     /// </summary>
     public class DeviceListViewUserControl : UserControlBase
     {

@@ -1,0 +1,96 @@
+using QC.QMSLPhone;
+using RALNOZA.CTE.WlanDutControl;
+using WlanDutWrapper = RALNOZA.CTE.WlanDutWrapper.WlanDutWrapper;
+using RALNOZA.CTE.WLANTestSuite;
+using Xunit;
+
+// The phone and the suite's shared DUT are one per process.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WlanDut.Tests
+{
+    /// <summary>
+    /// The WLAN DUT as the suite drives it: the wrapper creates the DUT control for a WCN id, its QTM
+    /// steps reach the phone's WLAN firmware, and the calibration steps run against a bench whose
+    /// crystal is on frequency at one tuning cap.
+    /// </summary>
+    public class WlanDutTests
+    {
+        private readonly Phone phone = Phone.PhoneInstance;
+
+        private WlanDutWrapper ConnectDut(int wlanId)
+        {
+            phone.ConnectToServer(1, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD);
+            WlanDutWrapper wrapper = new WlanDutWrapper();
+            Assert.True(wrapper.ConnectVirtualDut(Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, wlanId));
+            return wrapper;
+        }
+
+        /// <summary>The bench: the carrier is off by 0.5 ppm per cap step from the cap where it is on frequency.</summary>
+        private void BenchCrystalOnFrequencyAt(int cap)
+        {
+            WlanTestSharedInfo.Dut.SetDelegate(new GetCWFreqErrDelegate((freq, chain) => (cap - (int)phone.WlanXtalCap) * phone.WlanXtalPpmPerStep));
+        }
+
+        [Fact]
+        public void WrapperSetsUpTheDutAndItsOtpAndRegisters()
+        {
+            WlanDutWrapper wrapper = ConnectDut(6180);
+            Assert.IsType<DUT_QC6180>(WlanTestSharedInfo.Dut);
+            Assert.Equal(6180, phone.WlanId);
+
+            Assert.True(wrapper.WlanSetOtpBDAddress("0A1B2C3D4E5F"));
+            string bdAddress;
+            Assert.True(wrapper.WlanGetOtpBDAddress(out bdAddress));
+            Assert.Equal("a:1b:2c:3d:4e:5f", bdAddress);
+
+            WlanTestSharedInfo.Dut.SetPhyId(0);
+            ((IWlanReg)WlanTestSharedInfo.Dut).RegWrite(0x5280, 0xBEEF);
+            string regValue;
+            Assert.True(wrapper.RegisterRead("5280", out regValue));
+            Assert.Equal("0xBEEF", regValue);
+        }
+
+        [Fact]
+        public void XtalCalibrationTunesTheCrystalOntoFrequency()
+        {
+            ConnectDut(6180);
+            phone.WlanXtalCap = 64;
+            BenchCrystalOnFrequencyAt(70);
+            WLANTestSuiteCalibration calibration = new WLANTestSuiteCalibration();
+            Assert.True(calibration.WlanXtalCalInit(0, 1, 30, Phone.WLAN_XTAL_STORAGE_OTP.WLAN_XTAL_STORAGE_NONE, 64));
+
+            uint xtalCap;
+            double freqErrPpm;
+            Assert.True(calibration.WlanXtalCalibration(5180, Phone.WLAN_SINGLE_CHAIN_MASK.WLAN_SINGLE_CHAIN_0, 10, 0, 0, 1, out xtalCap, out freqErrPpm));
+            Assert.Equal(70u, xtalCap);
+            Assert.Equal(0, freqErrPpm);
+        }
+
+        [Theory]
+        [InlineData(2u, 66, true)]     // 1 ppm off at the start is within 2 ppm
+        [InlineData(1u, 200, false)]   // on frequency only beyond the last cap (127): 36.5 ppm left
+        public void XtalCalibrationPassesOnlyWithinTheTolerance(uint tolerancePpm, int capOnFrequency, bool pass)
+        {
+            ConnectDut(6180);
+            phone.WlanXtalCap = 64;
+            BenchCrystalOnFrequencyAt(capOnFrequency);
+            WLANTestSuiteCalibration calibration = new WLANTestSuiteCalibration();
+            Assert.True(calibration.WlanXtalCalInit(0, tolerancePpm, 30, Phone.WLAN_XTAL_STORAGE_OTP.WLAN_XTAL_STORAGE_NONE, 64));
+
+            uint xtalCap;
+            double freqErrPpm;
+            Assert.Equal(pass, calibration.WlanXtalCalibration(5180, Phone.WLAN_SINGLE_CHAIN_MASK.WLAN_SINGLE_CHAIN_0, 10, 0, 0, 1, out xtalCap, out freqErrPpm));
+        }
+
+        [Fact]
+        public void UnknownWcnIdGivesNoDut()
+        {
+            phone.ConnectToServer(1, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD);
+            WlanDutWrapper wrapper = new WlanDutWrapper();
+            Assert.False(wrapper.ConnectVirtualDut(Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, 1234));
+            string bdAddress;
+            Assert.False(wrapper.WlanGetOtpBDAddress(out bdAddress));
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Linq;
+using System.Windows.Forms;
+using SELSATRO.Framework;
+using Xunit;
+
+namespace SELSATRO.CYNENIA.BT.Tests
+{
+    public class ScreenTests
+    {
+        [Fact]
+        public void GooierTabs_OpenOnTheBuildersParts_AndTheConfigTabEditsTheSettings()
+        {
+            BTBuilder builder = new BTBuilder();
+            builder.BuildCYNENIA(PacketReceiveMode.Asynchronous, false, 1, true);
+            BTAPI api = (BTAPI)builder.API;
+            BTMainWorkerThread worker = (BTMainWorkerThread)builder.WorkerThreads.Single();
+            BTConfigSettings settings = new BTConfigSettings();
+            // The tabs the gooier puts in the framework's UserControls, built as its constructor builds them.
+            UserControlBase[] tabs =
+            {
+                new BTConfigUserControl(settings),
+                new BTSendRawBytesUserControl(worker),
+                new ProdTestUserControl(worker, builder.SpecificPacketNotifier, new BTLERemoteDeviceInfo(), null),
+                new LEProdTestUserControl(worker),
+                new BTScriptUserControl(),
+                new DataTransferUserControlSelector(worker, builder.Logger),
+                new SCOoverHCIUserControl(worker, builder.SpecificPacketNotifier, builder.Logger, api, null),
+                new ISODataTransferUserControl(worker, builder.Logger),
+            };
+            using (Form form = new Form())
+            {
+                TabControl tabControl = new TabControl { Dock = DockStyle.Fill };
+                foreach (UserControlBase tab in tabs)
+                {
+                    TabPage page = new TabPage(tab.TabName);
+                    page.Controls.Add(tab);
+                    tabControl.TabPages.Add(page);
+                }
+                form.Controls.Add(tabControl);
+                form.Show();
+                foreach (TabPage page in tabControl.TabPages)
+                {
+                    tabControl.SelectedTab = page;
+                    Application.DoEvents();
+                }
+
+                NumericUpDown timeout = tabs[0].Controls.OfType<NumericUpDown>().First();
+                timeout.Value = 3500;
+                Assert.Equal(3500, settings.EventTimeout);
+                Assert.Equal(3500, ((BTConfigUserControl)tabs[0]).GetConfiguration().GetInt("EventTimeout", 0));
+                Assert.Contains("SCO over HCI", tabControl.TabPages.Cast<TabPage>().Select(p => p.Text));
+                form.Close();
+            }
+        }
+    }
+}
