@@ -38,6 +38,25 @@ namespace MelvaTo
         }
 
         /// <summary>
+        /// ParseLoopConditions on the loop condition text column that loopColumn names.
+        /// </summary>
+        public static DataTable ParseLoopConditions(DataTable data, string loopColumn, bool keepLoopConditions, ref List<string> loopConditionHeadings, ref string errorMessage)
+        {
+            return ParseNameValueColumn(data, loopColumn, keepLoopConditions, out loopConditionHeadings, out errorMessage);
+        }
+
+        /// <summary>
+        /// The limits and unit of each measurement column of the last expanded or wide view, in
+        /// column order; ResetViews empties it.
+        /// </summary>
+        public static Dictionary<string, ParameterInfo> CurrentParamInfoDictionary = new Dictionary<string, ParameterInfo>();
+
+        public static void ResetViews()
+        {
+            CurrentParamInfoDictionary.Clear();
+        }
+
+        /// <summary>
         /// Same as ParseLoopConditions for the run title column (RunTitle), whose entries take the
         /// same "Name__Value" form joined by "_ _" (e.g. "TestSetName__Cal_ _ParamResult__ParamResult"):
         /// a column for each run title entry, named in runTitleHeadings.
@@ -206,6 +225,8 @@ namespace MelvaTo
                     if (!view.Columns.Contains(name))
                     {
                         view.Columns.Add(name);
+                        CurrentParamInfoDictionary[name] = new ParameterInfo(Limit(row, DatabaseColumns.ParamUpperLimitColumnName),
+                            Limit(row, DatabaseColumns.ParamLowerLimitColumnName), Field(row, DatabaseColumns.UnitOfMeasureColumn));
                     }
                     DataRow viewRow;
                     if (!rows.TryGetValue(key, out viewRow))
@@ -358,6 +379,12 @@ namespace MelvaTo
             // A numeric result is shown where there is one, else the text result.
             string value = Field(row, DatabaseColumns.ParamNumResultColumnName);
             return value.Length > 0 ? value : Field(row, DatabaseColumns.ParamCharResultColumnName);
+        }
+
+        private static double Limit(DataRow row, string column)
+        {
+            double limit;
+            return double.TryParse(Field(row, column), out limit) ? limit : double.NaN;
         }
 
         private static string Field(DataRow row, string column)

@@ -123,6 +123,11 @@ namespace XtremeDockingPane
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x11)]
         void SetHandle([ComAliasName("stdole.OLE_HANDLE")] int hWnd);
+        int Id { get; }
+        string Title { get; set; }
+        PaneOptions Options { get; set; }
+        int Handle { get; set; }
+        bool Selected { get; set; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("CCC528A8-9479-48D5-A14D-077A9FD5D276"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -213,6 +218,11 @@ namespace XtremeDockingPane
         public virtual extern void AttachTo([MarshalAs(UnmanagedType.Interface)] Pane Neighbour);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x11)]
         public virtual extern void SetHandle([ComAliasName("stdole.OLE_HANDLE")] int hWnd);
+        public virtual extern int Id { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern string Title { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public virtual extern PaneOptions Options { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public virtual extern int Handle { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public virtual extern bool Selected { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     [Guid("434534DD-4700-44D7-844A-8E77479A2FF0")]

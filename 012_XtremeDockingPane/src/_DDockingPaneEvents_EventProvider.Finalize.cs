@@ -2,34 +2,12 @@ namespace XtremeDockingPane
 {
     internal sealed partial class _DDockingPaneEvents_EventProvider
     {
-        ~_DDockingPaneEvents_EventProvider()
-        {
-            ReleaseSinks();
-        }
+        ~_DDockingPaneEvents_EventProvider() { ReleaseSinks(); }
 
         // Unadvises every sink still connected and releases the connection point.
         private void ReleaseSinks()
         {
-            bool fLock = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref fLock);
-                if (m_ConnectionPoint == null)
-                    return;
-                foreach (_DDockingPaneEvents_SinkHelper tmpSink in m_aEventSinkHelpers)
-                    m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
-                m_ConnectionPoint = null;
-                m_aEventSinkHelpers = null;
-            }
-            catch (System.Exception)
-            {
-            }
-            finally
-            {
-                if (fLock)
-                    System.Threading.Monitor.Exit(this);
-            }
+            ConnectionPointSinks.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers, (_DDockingPaneEvents_SinkHelper tmpSink) => m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie));
         }
     }
 }

@@ -2,34 +2,12 @@ namespace COMKERNELLib
 {
     internal sealed partial class _IKernelEvents_EventProvider
     {
-        ~_IKernelEvents_EventProvider()
-        {
-            ReleaseSinks();
-        }
+        ~_IKernelEvents_EventProvider() { ReleaseSinks(); }
 
         // Unadvises every sink still connected and releases the connection point.
         private void ReleaseSinks()
         {
-            bool fLock = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref fLock);
-                if (m_ConnectionPoint == null)
-                    return;
-                foreach (_IKernelEvents_SinkHelper tmpSink in m_aEventSinkHelpers)
-                    m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
-                m_ConnectionPoint = null;
-                m_aEventSinkHelpers = null;
-            }
-            catch (System.Exception)
-            {
-            }
-            finally
-            {
-                if (fLock)
-                    System.Threading.Monitor.Exit(this);
-            }
+            ConnectionPointSinks.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers, (_IKernelEvents_SinkHelper tmpSink) => m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie));
         }
     }
 }

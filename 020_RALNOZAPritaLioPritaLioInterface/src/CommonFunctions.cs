@@ -220,6 +220,10 @@ namespace RALNOZA.PritaLio.PritaLioInterface
                     System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     formatter.Serialize(objectSerializerStream, obj);
                 }
+                else if (serialzationType == SerializationTypes.DataContractSerializer)
+                {
+                    new System.Runtime.Serialization.DataContractSerializer(obj.GetType()).WriteObject(objectSerializerStream, obj);
+                }
                 objectSerializerStream.Close();
             }
         }
@@ -243,6 +247,10 @@ namespace RALNOZA.PritaLio.PritaLioInterface
                         {
                             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                             result = formatter.Deserialize(objectDeserializerStream);
+                        }
+                        else if (serialzationType == SerializationTypes.DataContractSerializer)
+                        {
+                            result = new System.Runtime.Serialization.DataContractSerializer(typeof(T)).ReadObject(objectDeserializerStream);
                         }
                         objectDeserializerStream.Close();
                         obj = result as T;

@@ -285,6 +285,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
     public enum SerializationTypes
     {
         Xml,
-        Binary
+        Binary,
+        DataContractSerializer
     }
 }

@@ -19,7 +19,7 @@ namespace RALNOZA.ZaldaLin.Libraries.ExcelLibrary
     /// <summary>
     /// One workbook and its current worksheet at a time; cells and ranges are 1-based.
     /// </summary>
-    public static class ExcelManager
+    public static partial class ExcelManager
     {
         private static XLWorkbook workbook;
         private static string workbookFile;
@@ -60,6 +60,17 @@ namespace RALNOZA.ZaldaLin.Libraries.ExcelLibrary
         {
             IXLWorksheet before;
             string beforeName = args.BeforeAsString as string;
+            string template = args.TypeAsString as string;
+            if (template != null && System.IO.File.Exists(template))
+            {
+                // A sheet made from a template file starts as a copy of the template's first sheet.
+                using (XLWorkbook templateBook = new XLWorkbook(template))
+                {
+                    int position = beforeName != null && workbook.Worksheets.TryGetWorksheet(beforeName, out before) ? before.Position : workbook.Worksheets.Count + 1;
+                    worksheet = templateBook.Worksheet(1).CopyTo(workbook, args.SheetName, position);
+                }
+                return;
+            }
             if (beforeName != null && workbook.Worksheets.TryGetWorksheet(beforeName, out before))
                 worksheet = workbook.Worksheets.Add(args.SheetName, before.Position);
             else

@@ -57,6 +57,10 @@ namespace RALNOZA.QTMInterface
         ScriptTest,
         LabVIEWTest,
         DotNetTest,
+        /// <summary>
+        /// A .NET test DLL loaded through DotNetTestEx (the QTM application's extended .NET tests)
+        /// </summary>
+        DotNetTestEx,
     }
 
     /// <summary>
@@ -572,6 +576,18 @@ namespace RALNOZA.QTMInterface
         public TestResultDetails ResultDetails;
         [System.Xml.Serialization.XmlIgnore]
         public Hashtable TesterConfiguration;
+        // What the QTM application adds from its test message: the test's name and path in the
+        // tree, its test case (test management) and whether the plug-ins are to get the message.
+        public string TestName;
+        public string RealName;
+        public string TestPathInTree;
+        public string ContainerInfo;
+        public long TestCaseID;
+        public long TestCaseRefID;
+        public string TestCaseName;
+        public string BlockedCRNumber;
+        public bool IsApprovedTestPlan;
+        public bool DoNotSendToPlugins;
     }
 
     /// <summary>

@@ -380,7 +380,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         }
         public SAAverageType GetAverageType()
         {
-            return SAAverageType.POW;
+            return SAAverageType.RMS;
         }
 
         public double GetCenterFreq()
@@ -429,15 +429,15 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case "NONE":
                     return RadioStandard.NONE;                    
                 case "JSTD":
-                    return RadioStandard.JSTD08;                    
+                    return RadioStandard.JSTD;                    
                 case "IS95A":
                     return RadioStandard.IS95;                    
                 case "GSM":
                     return RadioStandard.GSM;                    
                 case "W3GPP":
-                    return RadioStandard.WCDMA;                    
+                    return RadioStandard.W3GPP;                    
                 case "CDMA2000MC1":
-                    return RadioStandard.CDMA2000;                    
+                    return RadioStandard.C2000MC1;                    
                 case "NADC":
                     return RadioStandard.NADC;                    
                 case "PDC":
@@ -447,23 +447,23 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case "TETRA":
                     return RadioStandard.TETRA;                    
                 case "WLD802DOT11A":
-                    return RadioStandard.WLD802DOT11A;                    
+                    return RadioStandard.WL802DOT11A;                    
                 case "WLD802DOT11B":
-                    return RadioStandard.WLD802DOT11B;                    
+                    return RadioStandard.WL802DOT11B;                    
                 case "WLD802DOT11G":
-                    return RadioStandard.WLD802DOT11G;                    
+                    return RadioStandard.WL802DOT11G;                    
                 case "HIPERLAN2":
                     return RadioStandard.HIPERLAN2;                    
                 case "DVBTGPN":
-                    return RadioStandard.EuroDVBt_8K_FFT;                    
+                    return RadioStandard.DVBTGPN;                    
                 case "DVGTIPN":
-                    return RadioStandard.DVGTIPN;                    
+                    return RadioStandard.DVBTIPN;                    
                 case "FCC15":
                     return RadioStandard.FCC15;                    
                 case "SDMBSE":
-                    return RadioStandard.KoreanDMB;                    
+                    return RadioStandard.SDMBSE;                    
                 case "UWBINDOOR":
-                    return RadioStandard.UWBIndoor;                    
+                    return RadioStandard.UWBINDOOR;                    
                 default:
                     throw new InstrumentException("Standard not supported");                   
             }
@@ -490,9 +490,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         public void SetAverageType(SAAverageType average)
         {
-            // Only power averaging is accepted; this matches GetAverageType, which always returns
-            // POW.
-            if (average != SAAverageType.POW)
+            // Only power (RMS) averaging is accepted; this matches GetAverageType, which always
+            // returns RMS.
+            if (average != SAAverageType.RMS)
                 throw new ArgumentOutOfRangeException("Does not support VID");
         }
 
@@ -506,13 +506,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     // culture, so the number text depends on the machine locale.
                     WriteString (cmdstr + Frequency + "HZ");
                     break;
-                case SAFrequencyUnit.KHz:
+                case SAFrequencyUnit.KHZ:
                     WriteString (cmdstr + Frequency + "KHZ");
                     break;
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     WriteString (cmdstr + Frequency + "MHZ");
                     break;
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     WriteString(cmdstr + Frequency + "GHZ");
                     break;
                 default:
@@ -669,12 +669,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         // becomes 30, and 0.1 MHz becomes 100.
                         value = value / 1000;
                         break;
-                    case SAFrequencyUnit.KHz:
+                    case SAFrequencyUnit.KHZ:
                         break;
-                    case SAFrequencyUnit.MHz:
+                    case SAFrequencyUnit.MHZ:
                         value = value * 1000;
                         break;
-                    case SAFrequencyUnit.GHz:
+                    case SAFrequencyUnit.GHZ:
                         value = value * 1e6;
                         break;
                     default:
@@ -684,7 +684,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 if (rbwcheck)
                 {
                     // Formats the kHz enum name straight onto the value, for example SPMRBW 30KHz.
-                    string cmdstr = string.Format("SPMRBW {0}{1}", value, SAFrequencyUnit.KHz);
+                    string cmdstr = string.Format("SPMRBW {0}{1}", value, SAFrequencyUnit.KHZ);
                     WriteString(cmdstr);
                 }
                 else
@@ -735,12 +735,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
+                // CICO (input and output on one connector) is the set's MAIN connector; CIAO
+                // takes the output to AUX.
                 switch(conf)
                 {
-                    case ConnectionConfiguration.AUX:
+                    case ConnectionConfiguration.CIAO:
                         WriteString("RFOUT AUX");
                         break;
-                    case ConnectionConfiguration.MAIN:
+                    case ConnectionConfiguration.CICO:
                         WriteString("RFOUT MAIN");
                         break;
                     default:
@@ -790,11 +792,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 string str;
                 // Any RFOUT? reply that does not contain MAIN is treated as AUX.
-                ConnectionConfiguration conf = ConnectionConfiguration.AUX;
+                ConnectionConfiguration conf = ConnectionConfiguration.CIAO;
                 WriteString("RFOUT?");
                 str = ReadString();
                 if (str.Contains("MAIN"))
-                    conf = ConnectionConfiguration.MAIN;
+                    conf = ConnectionConfiguration.CICO;
 
                 WriteString("STDSEL?");
                 str = ReadString();
@@ -804,7 +806,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     // and no error is raised.
                     switch (conf)
                     {
-                        case ConnectionConfiguration.MAIN:
+                        case ConnectionConfiguration.CICO:
                             str = string.Format("ULEXTLOSS {0}", loss);
                             WriteString(str);
                             WriteString("ULEXTLOSSW ON");
@@ -832,7 +834,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     WriteString("EXTLOSSW ON");
                     switch (conf)
                     {
-                        case ConnectionConfiguration.MAIN:
+                        case ConnectionConfiguration.CICO:
                             str = string.Format("OEXTLOSS 0,{0}", loss);
                             WriteString(str);
                             str = string.Format("OEXTLOSS 1,{0}", loss);
@@ -840,7 +842,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                             str = string.Format("OEXTLOSS 3,{0}", loss);
                             WriteString(str);
                             break;
-                        case ConnectionConfiguration.AUX:
+                        case ConnectionConfiguration.CIAO:
                             str = string.Format("AUXEXTLOSS 0,{0}", loss);
                             WriteString(str);
                             str = string.Format("AUXEXTLOSS 1,{0}", loss);
@@ -881,6 +883,372 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             // The explicit interface member passes through to the Reset of the base instrument.
             Reset();
+        }
+
+        /// <summary>
+        /// Switches off the measurements this driver switches on.
+        /// </summary>
+        public void SetMeasOff()
+        {
+            WriteString("PWR_MEAS OFF");
+            WriteString("ADJ_MEAS OFF");
+            WriteString("MOD_MEAS OFF");
+            WriteString("OBW_MEAS OFF");
+        }
+
+        /// <summary>
+        /// The reference level offset is the set's external loss on the input.
+        /// </summary>
+        public void SetRefLevelOffset(double refLvlOffset)
+        {
+            SetInputCorrection(refLvlOffset);
+        }
+
+        public double GetRefLevelOffset()
+        {
+            double loss;
+            GetInputCorrection(out loss);
+            return loss;
+        }
+
+        /// <summary>
+        /// As in SetIntoSAMode, WCDMA (W3GPP) is the only standard this driver selects.
+        /// </summary>
+        public void SetRadioStandard(RadioStandard RadioStd)
+        {
+            if (RadioStd != RadioStandard.W3GPP)
+                throw new ArgumentOutOfRangeException("RadioStd", RadioStd, "Standard not supported");
+            EnsureWCDMA();
+        }
+
+        public void SetDetectorType(DetectionTypeOption value)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableIntPreamp(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetExtAmpGaindB(double gain)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetExtAmpGaindB()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetStopFreq(double Frequency, SAFrequencyUnit freqUnit)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetStartFreq()
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetStopFreq()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetNumberPoints(int NumPts)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetNumberPoints()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetAmplUNIT(SAAmplitudeUnit type)
+        {
+            throw new NotImplementedException();
+        }
+
+        public SAAmplitudeUnit GetAmplUNIT()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetdBperDivision(double value)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetdBperDivision()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AdjustRefLevel(double refLevel)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetOptmizedRefLevel()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetAttLevelAuto()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetAttLevel(double value)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetAttLevel()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetVidBW(double videoBW, SAFrequencyUnit unit)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetVidBW()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetVbwRbwRatioAuto()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetVbwRbwRatio(double ratio)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetVbwRbwRatio()
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetNumAverage()
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool IsAverageOn()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void StartAveraging()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetTraceAverageConfig(int traceId, int firstBin, int lastBin, bool useSigmaLimit, double sigmaLimit)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetTraceAverageResults(int traceId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetSweepTimeAuto()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetSweepTimeMS(double time)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetSweepTimeMS()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetVideoTriggerMode(VideoTriggerMode triggerMode, double traceLevel, bool positiveSlope)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetVideoTriggerLevel()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetTriggerDelay(double seconds)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetTriggerDelayState(bool state)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AssignMarkerToTrace(int trace, int marker)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetPeakExcursion(double excursion)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetPeakExcursion()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetPeakThreshold(double threshold)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetPeakThreshold()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void MeasureNoiseLikeSignalWMarkerPairs(double markerCenterFreq, double markerSpan)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableNoiseMarker(bool noiseMarker)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableMarkerSignalTracking(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool IsMarkerSignalTrackingOn()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetMarkerMode(MarkerMode markerMode)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetMarkerMode(MarkerNumber marker, MarkerMode markerMode)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetMarkerWidth(MarkerNumber marker, double width)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool LoadCorrectionData(int id, string fname)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SelectCorrectionSet(int id, bool onoff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void ApplySelectedCorrectionSets(bool onoff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SaveTraceToCsvFile(String namePC, int traceId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void GetTrace(int numPts, out double[] freqList, out double[] valueList)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SaveScreenToGifFile(String namePC, bool reverseBitmap)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetDisplayLineLevel(double value)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableDisplayLine(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetDisplayType(DisplayOption DisplayType)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DisplayOption GetDisplayType()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void DisplayTitle(String title)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetLimitLine(string fileName)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetLimitLine(double[] freq, double[] amplitude, bool[] connect)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void DisplayLimitLine(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableLimitLineTesting(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool QueryLimitLineResult()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetLLMargin(double margin)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableLLMarginTesting(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool QueryLLMarginResult()
+        {
+            throw new NotImplementedException();
         }
         #endregion
     }

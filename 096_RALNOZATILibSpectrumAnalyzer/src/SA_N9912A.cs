@@ -102,9 +102,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             }
 
             // bug  (CR 179629)
-            WriteString("MEAS:CHAN NONE;*OPC?");
-            // Reads the *OPC? reply so it does not stay in the output buffer.
-            ReadString();
+            SetMeasOff();
         }
         #endregion
 
@@ -176,11 +174,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             switch (returnstr)
             {
                 case "DBM":
-                    return SAAmplitudeUnit.dBm;
+                    return SAAmplitudeUnit.DBM;
                 case "DBMV":
-                    return SAAmplitudeUnit.dBmV;
+                    return SAAmplitudeUnit.DBMV;
                 case "DBMA":
-                    return SAAmplitudeUnit.dBmA;
+                    return SAAmplitudeUnit.DBMA;
                 case "V":
                     return SAAmplitudeUnit.V;
                 case "W":
@@ -188,19 +186,19 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case "A":
                     return SAAmplitudeUnit.A;
                 case "DBUV":
-                    return SAAmplitudeUnit.dBuV;
+                    return SAAmplitudeUnit.DBUV;
                 case "DBUA":
-                    return SAAmplitudeUnit.dBuA;
+                    return SAAmplitudeUnit.DBUA;
                 case "DBPW":
-                    return SAAmplitudeUnit.dBpW;
+                    return SAAmplitudeUnit.DBPW;
                 case "DBUVM":
-                    return SAAmplitudeUnit.dBuVrms;
+                    return SAAmplitudeUnit.DBUVM;
                 case "DBUAM":
-                    return SAAmplitudeUnit.dBuArms;
+                    return SAAmplitudeUnit.DBUAM;
                 case "DBPT":
-                    return SAAmplitudeUnit.dBuVemf;
+                    return SAAmplitudeUnit.DBPT;
                 case "DBG":
-                    return SAAmplitudeUnit.dBuVp;
+                    return SAAmplitudeUnit.DBG;
                 default:
                     throw new InstrumentException("Unknown amplitude type: " + returnstr);
             }
@@ -218,11 +216,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString(":AVER:TYPE?");
             string response = ReadString();
             if (response.ToUpper().Contains("LOG"))
-                return SAAverageType.Log;
+                return SAAverageType.LOG;
             else if (response.ToUpper().Contains("POW"))
-                return SAAverageType.PowerAverage;
+                return SAAverageType.RMS;
             else if (response.ToUpper().Contains("AUTO"))
-                return SAAverageType.Auto;
+                return SAAverageType.AUTO;
             else
                 throw new Exception("Type not supported\n");
         }
@@ -317,9 +315,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case "GSM":
                     return RadioStandard.GSM;
                 case "W3GPP":
-                    return RadioStandard.WCDMA;
+                    return RadioStandard.W3GPP;
                 case "C20001X":
-                    return RadioStandard.CDMA2000_1X;
+                    return RadioStandard.C20001X;
                 case "NADC":
                     return RadioStandard.NADC;
                 case "PDC":
@@ -329,11 +327,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case "TETR":
                     return RadioStandard.TETRA;
                 case "WL802DOT11A":
-                    return RadioStandard.WLAN802DOT11A;
+                    return RadioStandard.WL802DOT11A;
                 case "WL802DOT11B":
-                    return RadioStandard.WLAN802DOT11B;
+                    return RadioStandard.WL802DOT11B;
                 case "WL802DOT11G":
-                    return RadioStandard.WLAN802DOT11G;
+                    return RadioStandard.WL802DOT11G;
                 case "HIPERLAN2":
                     return RadioStandard.HIPERLAN2;
                 case "DVBTGPN":
@@ -531,7 +529,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             // The four field-strength units are set through the antenna correction set, not
             // through UNIT:POW. Correction is switched on for them and off for all other units.
-            if (type == SAAmplitudeUnit.dBuVrms || type == SAAmplitudeUnit.dBuArms || type == SAAmplitudeUnit.dBuVemf || type == SAAmplitudeUnit.dBuVp)
+            if (type == SAAmplitudeUnit.DBUVM || type == SAAmplitudeUnit.DBUAM || type == SAAmplitudeUnit.DBPT || type == SAAmplitudeUnit.DBG)
             {
                 WriteString(":SENS:CORR:CSET ON");
             }
@@ -542,13 +540,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             switch (type)
             {
-                case SAAmplitudeUnit.dBm:
+                case SAAmplitudeUnit.DBM:
                     WriteString(":UNIT:POW DBM");
                     break;
-                case SAAmplitudeUnit.dBmV:
+                case SAAmplitudeUnit.DBMV:
                     WriteString(":UNIT:POW DBMV");
                     break;
-                case SAAmplitudeUnit.dBmA:
+                case SAAmplitudeUnit.DBMA:
                     WriteString(":UNIT:POW DBMA");
                     break;
                 case SAAmplitudeUnit.V:
@@ -560,25 +558,25 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case SAAmplitudeUnit.A:
                     WriteString(":UNIT:POW A");
                     break;
-                case SAAmplitudeUnit.dBuV:
+                case SAAmplitudeUnit.DBUV:
                     WriteString(":UNIT:POW DBUV");
                     break;
-                case SAAmplitudeUnit.dBuA:
+                case SAAmplitudeUnit.DBUA:
                     WriteString(":UNIT:POW DBUA");
                     break;
-                case SAAmplitudeUnit.dBuVrms:
+                case SAAmplitudeUnit.DBUVM:
                     WriteString(":SENS:CORR:CSET:ANT UVM");
                     break;
-                case SAAmplitudeUnit.dBuArms:
+                case SAAmplitudeUnit.DBUAM:
                     WriteString(":SENS:CORR:CSET:ANT UAM");
                     break;
-                case SAAmplitudeUnit.dBpW:
+                case SAAmplitudeUnit.DBPW:
                     WriteString(":UNIT:POW DBPW");
                     break;
-                case SAAmplitudeUnit.dBuVemf:
+                case SAAmplitudeUnit.DBPT:
                     WriteString(":SENS:CORR:CSET:ANT PTES");
                     break;
-                case SAAmplitudeUnit.dBuVp:
+                case SAAmplitudeUnit.DBG:
                     WriteString(":SENS:CORR:CSET:ANT GAUS");
                     break;
 
@@ -605,10 +603,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string rawStr = "";
             switch (average)
             {
-                case SAAverageType.Voltage:
+                case SAAverageType.VOLT:
                     rawStr = ":AVERAGE:TYPE AUTO";
                     break;
-                case SAAverageType.PowerAverage:
+                case SAAverageType.RMS:
                     rawStr = ":AVERAGE:TYPE AUTO";
                     break;
                 default:
@@ -629,16 +627,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string rawStr = ":FREQ:CENT ";
             switch (freqUnit)
             {
-                case SAFrequencyUnit.Hz:
+                case SAFrequencyUnit.HZ:
                     WriteString(rawStr + Frequency + " Hz;*OPC?");
                     break;
-                case SAFrequencyUnit.KHz:
+                case SAFrequencyUnit.KHZ:
                     WriteString(rawStr + Frequency + " KHz;*OPC?");
                     break;
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     WriteString(rawStr + Frequency + " MHz;*OPC?");
                     break;
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     WriteString(rawStr + Frequency + " GHz;*OPC?");
                     break;
                 default:
@@ -659,19 +657,19 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             switch (option)
             {
-                case DetectionTypeOption.Auto:
+                case DetectionTypeOption.AUTO:
                     WriteString(":DET:AUTO ON");
                     break;
-                case DetectionTypeOption.Average:
+                case DetectionTypeOption.AVE:
                     WriteString(":DET:FUNC AVER");
                     break;
-                case DetectionTypeOption.Negative:
+                case DetectionTypeOption.NEG:
                     WriteString(":DET:FUNC NEG");
                     break;
-                case DetectionTypeOption.Normal:
+                case DetectionTypeOption.NORM:
                     WriteString(":DET:FUNC NORM");
                     break;
-                case DetectionTypeOption.Positive:
+                case DetectionTypeOption.POS:
                     WriteString(":DET:FUNC POS");
                     break;
                 case DetectionTypeOption.SMP:
@@ -689,20 +687,20 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             switch (option)
             {
-                case TraceTypeOption.WriteTrace:
+                case TraceTypeOption.WRIT:
                     WriteString("TRAC:TYPE WRIT");
                     break;
                 case TraceTypeOption.AVER:
                     WriteString("TRAC:TYPE AVER");
                     break;
-                case TraceTypeOption.ViewTrace:
+                case TraceTypeOption.MAX_HOLD:
                     WriteString("TRAC:TYPE MAXH");
                     break;
-                case TraceTypeOption.MaxHold:
+                case TraceTypeOption.MAXH:
                     //now use average as default
                     WriteString("TRAC:TYPE AVER");
                     break;
-                case TraceTypeOption.MinHold:
+                case TraceTypeOption.MINH:
                     WriteString("TRAC:TYPE MINH");
                     break;
                 default:
@@ -715,13 +713,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             switch (rbwType)
             {
-                case RBWType.Narrow:
+                case RBWType.Six_dB:
                     WriteString(":ACPower:BWIDth:TYPE DB6");
                     break;
-                case RBWType.Wide:
+                case RBWType.Three_dB:
                     WriteString(":ACPower:BWIDth:TYPE DB3");
                     break;
-                case RBWType.BidWidth:
+                case RBWType.BinWidth:
                     throw new System.ArgumentOutOfRangeException("Input rbwType (BidWidth) not supported");
                 case RBWType.ENBW:
                     throw new System.ArgumentOutOfRangeException("Input rbwType (ENBW) not supported");
@@ -793,7 +791,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             switch (fftWindowType)
             {
-                case FFTWindowType.Flattop:
+                case FFTWindowType.FlatTop:
                     WriteString(":LIST:BAND:RES:TYPE FLAT");
                     break;
                 default:
@@ -831,13 +829,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 switch (option)
                 {
                     // Each OFF option blanks only its own trace.
-                    case DisplayOption.TRACE1_OFF:	// Trace #1 must be changed to BLANK before this one as both are pointing to PLBLANK
+                    case DisplayOption.BLANK1:	// Trace #1 must be changed to BLANK before this one as both are pointing to PLBLANK
                         WriteString(":TRAC1:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE2_OFF:	// Trace #2 must be changed to BLANK before this one as both are pointing to PLBLANK
+                    case DisplayOption.BLANK2:	// Trace #2 must be changed to BLANK before this one as both are pointing to PLBLANK
                         WriteString(":TRAC2:MODE BLAN");
                         break;
-                    case DisplayOption.TRACE3_OFF:	// Trace #3 must be changed to BLANK before this one as both are pointing to PLBLANK
+                    case DisplayOption.BLANK3:	// Trace #3 must be changed to BLANK before this one as both are pointing to PLBLANK
                         WriteString(":TRAC3:MODE BLAN");
                         break;
                     case DisplayOption.WRITE_A:
@@ -866,31 +864,31 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     case DisplayOption.VIEW_C:
                         WriteString("TRAC3:MODE VIEW");
                         break;
-                    case DisplayOption.TRACE1_ACCUMULATE:
+                    case DisplayOption.CLEAR_A:
                         WriteString(":TRAC1:MODE WRIT");
                         break;
-                    case DisplayOption.TRACE2_ACCUMULATE:
+                    case DisplayOption.CLEAR_B:
                         WriteString(":TRAC2:MODE WRIT");
                         break;
-                    case DisplayOption.TRACE3_ACCUMULATE:
+                    case DisplayOption.CLEAR_C:
                         WriteString(":TRAC3:MODE WRIT");
                         break;
-                    case DisplayOption.TRACE1_MAXHOLD:
+                    case DisplayOption.MAX_HOLD_A:
                         WriteString(":TRAC1:MODE MAXH");
                         break;
-                    case DisplayOption.TRACE2_MAXHOLD:
+                    case DisplayOption.MAX_HOLD_B:
                         WriteString(":TRAC2:MODE MAXH");
                         break;
-                    case DisplayOption.TRACE3_MAXHOLD:
+                    case DisplayOption.MAX_HOLD_C:
                         WriteString(":TRAC3:MODE MAXH");
                         break;
-                    case DisplayOption.TRACE1_MINHOLD:
+                    case DisplayOption.MIN_HOLD_A:
                         WriteString(":TRAC1:MODE MINH");
                         break;
-                    case DisplayOption.TRACE2_MINHOLD:
+                    case DisplayOption.MIN_HOLD_B:
                         WriteString(":TRAC2:MODE MINH");
                         break;
-                    case DisplayOption.TRACE3_MINHOLD:
+                    case DisplayOption.MIN_HOLD_C:
                         WriteString(":TRAC3:MODE MINH");
                         break;
                     default:
@@ -980,7 +978,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case RadioStandard.BLUETOOTH:
                     WriteString(rawStr + "BLUE");
                     break;
-                case RadioStandard.CDMA2000_1X:
+                case RadioStandard.C20001X:
                     WriteString(rawStr + "C20001X");
                     break;
                 case RadioStandard.DVBTGPN:
@@ -1019,16 +1017,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case RadioStandard.UWBINDOOR:
                     WriteString(rawStr + "UWBINDOOR");
                     break;
-                case RadioStandard.WCDMA:
+                case RadioStandard.W3GPP:
                     WriteString(rawStr + "W3GPP");
                     break;
-                case RadioStandard.WLAN802DOT11A:
+                case RadioStandard.WL802DOT11A:
                     WriteString(rawStr + "WL802DOT11A");
                     break;
-                case RadioStandard.WLAN802DOT11B:
+                case RadioStandard.WL802DOT11B:
                     WriteString(rawStr + "WL802DOT11B");
                     break;
-                case RadioStandard.WLAN802DOT11G:
+                case RadioStandard.WL802DOT11G:
                     WriteString(rawStr + "WL802DOT11G");
                     break;
                 case RadioStandard.SDMBSE:
@@ -1171,13 +1169,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     _mode = "POSITION";
                 else if (markerMode == MarkerMode.DELTA)
                     _mode = "DELTA";
-                else if (markerMode == MarkerMode.BAND_PWR)
+                else if (markerMode == MarkerMode.BAND)
                     _mode = "BAND";
-                else if (markerMode == MarkerMode.SPAN_PWR)
+                else if (markerMode == MarkerMode.SPAN)
                     _mode = "SPAN";
                 else if (markerMode == MarkerMode.OFF)
                     _mode = "OFF";
-                else if (markerMode == MarkerMode.FIX_DELTA)
+                else if (markerMode == MarkerMode.FIXed)
                     _mode = "FIX";
                 else
                     throw new Exception("Unsupported marker mode: " + markerMode.ToString());
@@ -1212,7 +1210,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             CheckForError();
             switch (absolutePosition)
             {
-                case SAAbsolutePosition.Peak:
+                case SAAbsolutePosition.PEAK:
                     WriteString(":CALC:MARK1:FUNC:MAX");
                     break;
                 case SAAbsolutePosition.MIN:
@@ -1223,11 +1221,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     // unit.
                     WriteString(":CALC:MARK1:X " + GetCenterFreq() + " MHZ");
                     break;
-                case SAAbsolutePosition.Freq:
+                case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                     _cmd = string.Format(":CALC:MARK1:X {0}{1}", frequency, unit);
                     WriteString(_cmd);
                     break;
-                case SAAbsolutePosition.Position:
+                case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
                     // Here frequency is a point index and not a frequency. Convert.ToInt32 rounds
                     // to the nearest integer, sending halves to even: 2.5 becomes 2.
                     freq = Convert.ToInt32(frequency);
@@ -1240,18 +1238,18 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // from where the marker was just placed.
             switch (offSet)
             {
-                case SAPositionOffset.None:
+                case SAPositionOffset.NONE:
                     break;
                 case SAPositionOffset.NEXT_PEAK:
                     WriteString(":CALC:MARK1:MAX:NEXT");
                     break;
-                case SAPositionOffset.Left:
+                case SAPositionOffset.LEFT:
                     WriteString(":CALC:MARK1:MAX:LEFT");
                     break;
                 case SAPositionOffset.NEXT_PEAK_LEFT:
                     WriteString(":CALC:MARK1:MAX:LEFT");
                     break;
-                case SAPositionOffset.Right:
+                case SAPositionOffset.RIGHT:
                     WriteString(":CALC:MARK1:MAX:RIGHT");
                     break;
                 case SAPositionOffset.NEXT_PEAK_RIGHT:
@@ -1273,7 +1271,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 switch (triggerMode)
                 {
-                    case VideoTriggerMode.EXTERNAL2:
+                    case VideoTriggerMode.EXT2:
                         WriteString(":TRIG:SOUR EXT2");
                         // The bounds are exclusive. For example, exactly 5 or -5 throws, even
                         // though the message says "-5 to 5".
@@ -1287,7 +1285,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         else
                             WriteString(":TRIG:EXT2:SLOP NEG");
                         break;
-                    case VideoTriggerMode.EXTERNAL1:
+                    case VideoTriggerMode.EXTERNAL:
                         WriteString(":TRIG:SOUR EXT1");
                         if ((traceLevel > -5) && (traceLevel < 5))
                             WriteString(":TRIG:EXT1:LEV " + traceLevel);
@@ -1303,14 +1301,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         WriteString(":TRIG:SOUR IMM");
                         CheckForError();
                         break;
-                    case VideoTriggerMode.Line:
+                    case VideoTriggerMode.LINE:
                         WriteString(":TRIG:SOUR LINE");
                         if (positiveSlope)
                             WriteString(":TRIG:LINE:SLOP POS");
                         else
                             WriteString(":TRIG:LINE:SLOP NEG");
                         break;
-                    case VideoTriggerMode.RFBurst:
+                    case VideoTriggerMode.RFBURST:
                         WriteString(":TRIG:SOUR RFB");
 
                         // The bounds are exclusive. For example, -200 and 100 themselves are
@@ -1328,7 +1326,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     case VideoTriggerMode.TV:
                         WriteString(":TRIG:SOUR TV");
                         break;
-                    case VideoTriggerMode.Video:
+                    case VideoTriggerMode.VIDEO:
                         WriteString(":TRIG:SOUR VID");
                         // The bounds are exclusive. For example, -170 and 30 themselves are
                         // rejected.
@@ -1378,19 +1376,19 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case MarkerMode.POSITION:
                     tmpStr += "POS";
                     break;
-                case MarkerMode.BAND_PWR:
+                case MarkerMode.BAND:
                     tmpStr += "BAND";
                     break;
                 case MarkerMode.DELTA:
                     tmpStr += "DELTA";
                     break;
-                case MarkerMode.FIX_DELTA:
+                case MarkerMode.FIXed:
                     tmpStr += "FIX";
                     break;
                 case MarkerMode.OFF:
                     tmpStr += "OFF";
                     break;
-                case MarkerMode.SPAN_PWR:
+                case MarkerMode.SPAN:
                     tmpStr += "SPAN";
                     break;
                 default:
@@ -1399,6 +1397,155 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             }
 
             WriteString(tmpStr);
+        }
+
+        public void SetMeasOff()
+        {
+            WriteString("MEAS:CHAN NONE;*OPC?");
+            // Reads the *OPC? reply so it does not stay in the output buffer.
+            ReadString();
+        }
+
+        public void SetPreAmplifire(bool OnOff)
+        {
+            EnableIntPreamp(OnOff);
+        }
+
+        public bool GetPreAmplifire()
+        {
+            WriteString(":POW:GAIN?");
+            string response = ReadString().Replace("\\n", "").Trim();
+            return response == "1" || response.ToUpper() == "ON";
+        }
+
+        /// <summary>
+        /// Waits on *OPC? as the setters of this driver do; the read blocks until the instrument
+        /// has finished, so the timeout is left to the interface's I/O timeout.
+        /// </summary>
+        public void WaitCommandComplete(int timeOutMs)
+        {
+            WriteString("*OPC?");
+            ReadString();
+        }
+
+        public void AdjustRefLevel(double refLevel)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetOptmizedRefLevel()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void StartAveraging()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetTraceAverageConfig(int traceId, int firstBin, int lastBin, bool useSigmaLimit, double sigmaLimit)
+        {
+            throw new NotImplementedException();
+        }
+
+        public double GetTraceAverageResults(int traceId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetTriggerDelay(double seconds)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetTriggerDelayState(bool state)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AssignMarkerToTrace(int trace, int marker)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void MeasureNoiseLikeSignalWMarkerPairs(double markerCenterFreq, double markerSpan)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableMarkerSignalTracking(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool IsMarkerSignalTrackingOn()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SelectCorrectionSet(int id, bool onoff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void ApplySelectedCorrectionSets(bool onoff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SaveTraceToCsvFile(string namePC, int traceId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SaveScreenToGifFile(string namePC, bool reverseBitmap)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableDisplayLine(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DisplayOption GetDisplayType()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetLimitLine(string fileName)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetLimitLine(double[] freq, double[] amplitude, bool[] connect)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void DisplayLimitLine(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableLimitLineTesting(bool onOff)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool QueryLimitLineResult()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetLLMargin(double margin)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void EnableLLMarginTesting(bool onOff)
+        {
+            throw new NotImplementedException();
         }
         #endregion
 

@@ -14,8 +14,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         private const string Header = "SA_NI5665: ";
 
         #region private data attributes
-        // NI PCI chassis measurement support class
-        NationalInstruments.Examples.ni80211WLANAnalysis.MainForm niSA = new NationalInstruments.Examples.ni80211WLANAnalysis.MainForm(NationalInstruments.Examples.ni80211WLANBTMeasure.MainForm.WLAN_RATE.NI5665_BT_1MBPS);
+        // NI PCI chassis measurement support class. It is held as an object: a field of NI's type
+        // would make every type scan of this assembly (the ResourceManager's search for a model)
+        // load NI's assembly.
+        private readonly object niAnalysis = new NationalInstruments.Examples.ni80211WLANAnalysis.MainForm(NationalInstruments.Examples.ni80211WLANBTMeasure.MainForm.WLAN_RATE.NI5665_BT_1MBPS);
+        private NationalInstruments.Examples.ni80211WLANAnalysis.MainForm niSA
+        {
+            get { return (NationalInstruments.Examples.ni80211WLANAnalysis.MainForm)niAnalysis; }
+        }
 
         private double channelCF;                            // channel center frequency to go to (MHz)
         private double startScanFreq;                        // low end of frequency range to scan (MHz)
@@ -27,7 +33,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         private double rbwMhz;
 
         private bool sweepOld = true;          // integrity check of the measurement
-        private SAAbsolutePosition markerPosition = SAAbsolutePosition.TRACK; // cache marker position
+        private SAAbsolutePosition markerPosition = SAAbsolutePosition.MANUAL; // cache marker position (where the analyzer has it until SetMarker)
         private SAPositionOffset markerOffset = SAPositionOffset.NONE;
         #endregion
 
@@ -136,7 +142,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// </summary>
         private void AddDriverLog(string functionName, string message)
         {
-            Logger.Log.Add(new Logger.Message(RALNOZA.TILib.Logger.MessageType.Debug, functionName, message));
+            Logger.Log.Add(new Logger.Message(RALNOZA.TILib.Logger.MessageType.DRIVER_VERBOSE_USER_MESSAGE, functionName, message));
         }
 
         /// <summary>
@@ -486,8 +492,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public double GetMarkerFreq()
         {
             // Only the PEAK marker, or no marker with no offset, maps onto the sweep's peak
-            // result. The initial TRACK position fails this test until SetMarker has been called.
-            if ((this.markerPosition == SAAbsolutePosition.NONE && this.markerOffset == SAPositionOffset.NONE) || this.markerPosition == SAAbsolutePosition.PEAK)
+            // result. The initial MANUAL position fails this test until SetMarker has been called.
+            if ((this.markerPosition == SAAbsolutePosition.CURRENT_FREQUENCY && this.markerOffset == SAPositionOffset.NONE) || this.markerPosition == SAAbsolutePosition.PEAK)
             {
                 if (peakPowerFreq != null)
                 {
@@ -508,7 +514,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         public double GetMarkerLevel()
         {
-            if ((this.markerPosition == SAAbsolutePosition.NONE && this.markerOffset == SAPositionOffset.NONE) || this.markerPosition == SAAbsolutePosition.PEAK)
+            if ((this.markerPosition == SAAbsolutePosition.CURRENT_FREQUENCY && this.markerOffset == SAPositionOffset.NONE) || this.markerPosition == SAAbsolutePosition.PEAK)
             {
                 // The level is handed out once per sweep. Its frequency is handed out without that
                 // limit.
@@ -728,7 +734,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case DetectionTypeOption.POS: { DetMode = NI_DetectMode.POSITIVE_PEAK; break; }
                 case DetectionTypeOption.NEG: { DetMode = NI_DetectMode.NEGATIVE_PEAK; break; }
                 case DetectionTypeOption.AVE: { DetMode = NI_DetectMode.AVERAGING; break; }
-                case DetectionTypeOption.SAMPLES: { DetMode = NI_DetectMode.SAMPLES; break; }                
+                case DetectionTypeOption.SMP: { DetMode = NI_DetectMode.SAMPLES; break; }                
                 // two functions are added to DetectorType Enum, but need not be used in this instrument.
                 case DetectionTypeOption.RMS: { DetMode = NI_DetectMode.AVERAGING; break; }
                 case DetectionTypeOption.QPE: { DetMode = NI_DetectMode.AVERAGING; break; }
@@ -747,7 +753,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public void SetTraceType(TraceTypeOption traceType)
         {
             // NI can argue with WRITE only 
-            if (traceType == TraceTypeOption.INVALID)
+            if (traceType == TraceTypeOption.DEFAULT)
             {
                 traceType = TraceTypeOption.WRIT;
             }
@@ -846,11 +852,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
                 switch (absolutePosition)
                 {
-                    // NONE keeps the current scan window. A window left by an earlier PEAK call or
+                    // CURRENT_FREQUENCY keeps the current scan window. A window left by an earlier PEAK call or
                     // SetStart/StopFreq stays in force.
-                    case SAAbsolutePosition.NONE:
+                    case SAAbsolutePosition.CURRENT_FREQUENCY:
                         {
-                            this.markerPosition = SAAbsolutePosition.NONE;
+                            this.markerPosition = SAAbsolutePosition.CURRENT_FREQUENCY;
                             break;
                         }
                     case SAAbsolutePosition.PEAK:
@@ -868,7 +874,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         }
                     
                     default:
-                        // TRACK and every other position are rejected here. Only NONE and PEAK
+                        // MANUAL and every other position are rejected here. Only CURRENT_FREQUENCY and PEAK
                         // ever reach markerPosition.
                         throw new InstrumentException("SA marker absolute position " + absolutePosition.ToString() + " not implemented on this driver");
                 }

@@ -1675,7 +1675,7 @@ namespace RALNOZA.QTMApplication
         private System.Windows.Forms.CheckBox chkBoxWarnXmlForDBMissing;
         private System.Windows.Forms.CheckBox chkBoxSaveSuiteToGV;
         private System.Windows.Forms.Button buttonConfigureGlobals;
-        private RALNOZA.QsprTestObjects.Scheduler theScheduler;
+        private Scheduler theScheduler;
         private System.Windows.Forms.CheckBox chkShowSingleStepTestCaseSteps;
         private System.Windows.Forms.NumericUpDown numUpDnTreeMargin;
         private System.Windows.Forms.Label label9;

@@ -9,6 +9,7 @@ using RALNOZA.QTMApplication.Dialogs;
 using RALNOZA.QsprShared.Dialogs;
 using RALNOZA.QsprShared.Trace;
 using RALNOZA.QTMSecurity;
+using RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary;
 
 namespace RALNOZA.QTMApplication
 {

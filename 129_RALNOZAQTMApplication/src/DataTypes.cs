@@ -90,7 +90,7 @@ namespace RALNOZA.QTMApplication
         private static string loopDetailsComplete = "";
         private static string secondaryLoopDetailsComplete = "";
         private static bool isDebugMode = false;
-        private static TestResult globalTestResult = TestResult.PASS;
+        private static TestResult globalTestResult = TestResult.Passed;
 
         private static bool stopOnFirstTestFailure = false;
         private static bool pauseOnTestFailure = false;
@@ -100,7 +100,7 @@ namespace RALNOZA.QTMApplication
         private static bool testCaseRunning = false;
         private static bool testMsgHold = false;
         private static bool applicationLoaded = false;
-        private static TestResult setupTestStatus = TestResult.PASS;
+        private static TestResult setupTestStatus = TestResult.Passed;
         private static bool processTestResultsPlugIns = false;
         private static bool dvtMode = false;
 
@@ -126,7 +126,7 @@ namespace RALNOZA.QTMApplication
             set { 
                 setupTestMode = value;
                 if(setupTestMode)
-                    setupTestStatus = TestResult.PASS;
+                    setupTestStatus = TestResult.Passed;
             }
         }
         public static bool TestCaseRunning

@@ -71,7 +71,7 @@ namespace RALNOZA.QTMApplication
         {
             switch (options)
             {
-                case PrintMsgOptions.PrintHeadings:
+                case PrintMsgOptions.HeaderInfo:
                     OnTextOutHeaders(strWindowName, Values);
                     // Headings are kept so a message arriving after a clear can recreate the
                     // columns.
@@ -81,10 +81,10 @@ namespace RALNOZA.QTMApplication
                     LoadGridLayoutFile();
                     break;
 
-                case PrintMsgOptions.PrintMessages:
+                case PrintMsgOptions.RowInfo:
                     OnTextOutMsgs(strWindowName, Values);
                     break;
-                case PrintMsgOptions.PrintFilterColumn:
+                case PrintMsgOptions.FilterColInfo:
                     FilterColumn = Values[0];
                     break;
             }
@@ -443,15 +443,15 @@ namespace RALNOZA.QTMApplication
                 // Levels not listed leave the buttons as they were.
                 switch (e.UserAccessLevel)
                 {
-                    case AccessLevel.TechnicianLevel:
+                    case AccessLevel.Technician:
                         panelbutton.Enabled = true;
                         ultraBtnSave.Enabled = true;
                         break;
-                    case AccessLevel.EngineerLevel:
+                    case AccessLevel.Engineer:
                         panelbutton.Enabled = true;
                         ultraBtnSave.Enabled = true;
                         break;
-                    case AccessLevel.OperatorLevel:
+                    case AccessLevel.Operator:
                         panelbutton.Enabled = false;
                         ultraBtnSave.Enabled = false;
                         break;

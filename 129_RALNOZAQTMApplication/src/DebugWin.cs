@@ -884,7 +884,7 @@ namespace RALNOZA.QTMApplication
 
 				switch (msgData.msgType)
 				{
-					case TestMsgType.BEGIN_TEST:
+					case TestMsgType.OnTestStart:
 						{
 							// The timestamp is reset before clearing, so all saves during this
 							// test share one file name.
@@ -892,13 +892,13 @@ namespace RALNOZA.QTMApplication
 							ClearText();
 							break;
 						}
-					case TestMsgType.END_UNIT:
+					case TestMsgType.OnUnitEnd:
 						{
 							bool saveMessages = false;
 
 							// Fail-only saving ignores the TEMP exclusion. Save-all skips a window
 							// named TEMP in any case.
-							if ((WConfig.SaveDebugOnlyOnFail && msgData.Result != TestResult.TEST_PASS)
+							if ((WConfig.SaveDebugOnlyOnFail && msgData.Result != TestResult.Passed)
 								|| (WConfig.SaveAllDebugWindows && windowName.ToUpper() != "TEMP"))
 							{
 								saveMessages = true;
@@ -914,7 +914,7 @@ namespace RALNOZA.QTMApplication
 
 							break;
 						}
-					case TestMsgType.END_TEST:
+					case TestMsgType.OnTestResult:
 					{
 						if (WConfig.DebugWindowUpdateOption.ToUpper() == END_OF_TEST.ToUpper())
 						{

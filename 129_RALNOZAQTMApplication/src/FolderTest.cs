@@ -988,7 +988,7 @@ namespace RALNOZA.QTMApplication
                   ArrayList list = new ArrayList();
 
                   MsgData umsg = new MsgData();
-                  umsg.msgType = TestMsgType.Test_DequeueTest;
+                  umsg.msgType = TestMsgType.OnDequeueTest;
                   umsg.TestFullPath = this.TestPath;
                   umsg.TestIndex = this.Index;
                   list.Add(umsg);
@@ -1000,7 +1000,7 @@ namespace RALNOZA.QTMApplication
                   msg.Result = TestResult.Passed;
                   msg.TestIndex = Index;
 
-                  BaseTest.msgDelegate(TestMsgType.Test_DequeueTest, msg);
+                  BaseTest.msgDelegate(TestMsgType.OnDequeueTest, msg);
                }
             }
 
@@ -1239,7 +1239,7 @@ namespace RALNOZA.QTMApplication
             QTMGlobalVariable.GetGlobalVariable("SN", out sSerial);
             tmsg.SerialNumber = sSerial;
             AddTestCaseDataIfApplicable(ref tmsg);
-            BaseTest.msgDelegate(TestMsgType.TestIndex_FolderStart, tmsg);
+            BaseTest.msgDelegate(TestMsgType.OnFolderStart, tmsg);
 
             // This folder is the branch target, so branch-on-error ends here and its children run
             // normally.
@@ -1311,7 +1311,7 @@ namespace RALNOZA.QTMApplication
             QTMGlobalVariable.GetGlobalVariable("SN", out sSerial);
             exceptionMsg.SerialNumber= sSerial;
 
-            BaseTest.msgDelegate(TestMsgType.TestIndex_FolderDone, exceptionMsg);
+            BaseTest.msgDelegate(TestMsgType.OnFolderEnd, exceptionMsg);
             return false;
          }
 
@@ -1383,7 +1383,7 @@ namespace RALNOZA.QTMApplication
          msg.TestPathInTree = this.TestPath;
          // Called a second time on the same message. This only writes the same fields again.
          AddTestCaseDataIfApplicable(ref msg);
-         BaseTest.msgDelegate(TestMsgType.TestIndex_FolderDone, msg);
+         BaseTest.msgDelegate(TestMsgType.OnFolderEnd, msg);
 
          if ((this is TestCaseTest))
          {
@@ -1597,7 +1597,7 @@ namespace RALNOZA.QTMApplication
          ArrayList list = new ArrayList();
 
          MsgData bmsg = new MsgData();
-         bmsg.msgType = TestMsgType.Test_DequeueTest;
+         bmsg.msgType = TestMsgType.OnDequeueTest;
          bmsg.TestFullPath = this.TestPath;
          bmsg.TestIndex = this.Index;
          bmsg.TestName = this.RealName;
@@ -1612,7 +1612,7 @@ namespace RALNOZA.QTMApplication
          msg.Result = TestResult.Passed;
          msg.TestIndex = Index;
 
-         BaseTest.msgDelegate(TestMsgType.Test_DequeueTest, msg);
+         BaseTest.msgDelegate(TestMsgType.OnDequeueTest, msg);
       }
 
       private void AddTestCaseDataToMsgDataIfApplicable(ref MsgData msg)
@@ -1679,7 +1679,7 @@ namespace RALNOZA.QTMApplication
             ArrayList list = new ArrayList();
 
             MsgData bmsg = new MsgData();
-            bmsg.msgType = TestMsgType.Test_BreakMsg;
+            bmsg.msgType = TestMsgType.OnBreak;
             bmsg.TestFullPath = test.TestPath;
             bmsg.TestIndex = test.Index;
             list.Add(bmsg);
@@ -1691,7 +1691,7 @@ namespace RALNOZA.QTMApplication
             msg.Result = TestResult.Break;
             msg.TestIndex = test.Index;
 
-            BaseTest.msgDelegate(TestMsgType.Test_BreakMsg, msg);
+            BaseTest.msgDelegate(TestMsgType.OnBreak, msg);
          }
          catch (Exception e) { TraceMessage.Write(this.ToString(), "SendBreakMsg" + e.Message, TraceMessageType.Exception); }
 
@@ -1809,7 +1809,7 @@ namespace RALNOZA.QTMApplication
       {
          if (test.RuntimeAttributes.PostConditionAction == PostConditionActions.IgnoreSession)
          {
-            GlobalStatus.GlobalTestResult = TestResult.Ignored;
+            GlobalStatus.GlobalTestResult = TestResult.IgnoreSession;
          }
 
          if (test.RuntimeAttributes.PostConditionAction != PostConditionActions.None
@@ -1944,7 +1944,7 @@ namespace RALNOZA.QTMApplication
                   msg.TestIndex = test.Index;
                   msg.TestPathInTree = test.TestPath;
 
-                  BaseTest.msgDelegate(TestMsgType.TestIndex_Abort, msg);
+                  BaseTest.msgDelegate(TestMsgType.OnAbort, msg);
                   if (test is RALNOZA.Hive.HiveTest)
                   {
                      test.StopTest();
@@ -2105,7 +2105,7 @@ namespace RALNOZA.QTMApplication
 
             if (test.RuntimeAttributes.StopOnError == StopOnErrorTypes.IgnoreSession)
             {
-               GlobalStatus.GlobalTestResult = TestResult.Ignored;
+               GlobalStatus.GlobalTestResult = TestResult.IgnoreSession;
             }
 
             // Force different StopOnError Levels
@@ -2120,7 +2120,7 @@ namespace RALNOZA.QTMApplication
             }
 
             // Force this test to continue if a parent has ignore
-            if (GlobalStatus.GlobalTestResult != TestResult.Ignored)
+            if (GlobalStatus.GlobalTestResult != TestResult.IgnoreSession)
             {
                if (GlobalStatus.StopOnFirstTestFailure && (runtimeAttributes.StopOnError != StopOnErrorTypes.IgnoreSession))
                {
@@ -2339,7 +2339,7 @@ namespace RALNOZA.QTMApplication
       /// longest value list: existing rows are kept and new rows start checked with empty text.
       /// Subfolders and child tests are updated afterwards.
       /// </summary>
-      public virtual bool UpdateLoopValues()
+      public override bool UpdateLoopValues()
       {
          bool bRet = true;
          try

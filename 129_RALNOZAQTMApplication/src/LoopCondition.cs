@@ -63,7 +63,7 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         private int arrayIndex = NOT_ARRAY_PARAMETER;
         private string array2DIndex = NOT_2D_ARRAY;
-        private DataType dataType = DataType.BOOLEAN;
+        private DataType dataType = DataType.Boolean;
         private bool isNullable = false;
         private long scenarioID = -1;
         private string loopDetails = "";

@@ -325,7 +325,7 @@ namespace RALNOZA.QTMApplication
 				{
 					string loopDetails = "";
 					loop.LoopType = LoopTypes.BYCOUNT;
-					loop.DataType = DataType.TYPE_INT;
+					loop.DataType = DataType.Int;
 					loop.IgnoreIntermediateResults = this.chkIgnoreIntermediateResults.Checked;
 
 					if (this.chkLoopCountFromGV.Checked)
@@ -401,7 +401,7 @@ namespace RALNOZA.QTMApplication
 				{
 					string loopDetails = "";
 					loop.LoopType = LoopTypes.BYTIME;
-					loop.DataType = DataType.TYPE_INT;
+					loop.DataType = DataType.Int;
 					loop.IgnoreIntermediateResults = this.chkIgnoreIntermediateResults.Checked;
 
 					if (this.chkLoopTimeFromGV.Checked)
@@ -634,28 +634,28 @@ namespace RALNOZA.QTMApplication
 							{
 								switch(loop.DataType)
 								{
-									case DataType.TYPE_INT:
+									case DataType.Int:
 									{
 										int.Parse(str.Trim());
 										break;
 									}
-									case DataType.TYPE_LONG:
+									case DataType.Int64:
 									{
 										// TYPE_LONG entries are read as hexadecimal into an int.
 										int.Parse(str.Trim(),System.Globalization.NumberStyles.HexNumber);
 										break;
 									}
-									case DataType.TYPE_FLOAT: 
+									case DataType.Single: 
 									{
 										double.Parse(str.Trim(),System.Globalization.CultureInfo.InvariantCulture);
 										break;
 									}
-									case DataType.TYPE_UBYTE:
+									case DataType.Byte:
 									{
 										byte.Parse(str.Trim());
 										break;
 									}
-									case DataType.TYPE_BOOL:
+									case DataType.Boolean:
 									{
 										Convert.ToBoolean(str.Trim());
 										break;
@@ -757,14 +757,14 @@ namespace RALNOZA.QTMApplication
 
 					switch(tParam.DataType)
 					{
-						case DataType.TYPE_INT:
+						case DataType.Int:
 						{
 							int.Parse(sssvals[0]);
 							int.Parse(sssvals[1]);
 							int.Parse(sssvals[2]);
 							break;
 						}
-						case DataType.TYPE_LONG:
+						case DataType.Int64:
 						{
 							// As in the list check, TYPE_LONG values are read as hexadecimal into
 							// an int.
@@ -773,14 +773,14 @@ namespace RALNOZA.QTMApplication
 							int.Parse(sssvals[2],System.Globalization.NumberStyles.HexNumber);
 							break;
 						}
-						case DataType.TYPE_FLOAT: 
+						case DataType.Single: 
 						{
 							double.Parse(sssvals[0],System.Globalization.CultureInfo.InvariantCulture);
 							double.Parse(sssvals[1],System.Globalization.CultureInfo.InvariantCulture);
 							double.Parse(sssvals[2],System.Globalization.CultureInfo.InvariantCulture);
 							break;
 						}
-						case DataType.TYPE_UBYTE:
+						case DataType.Byte:
 						{
 							byte.Parse(sssvals[0]);
 							byte.Parse(sssvals[1]);
@@ -837,7 +837,7 @@ namespace RALNOZA.QTMApplication
 			try
 			{
 				// A bool cannot form a start, stop, step range, so it is the only type rejected.
-				if (tParam.DataType == DataType.TYPE_BOOL)
+				if (tParam.DataType == DataType.Boolean)
 				{
 					return false;
 				}

@@ -145,7 +145,7 @@ namespace RALNOZA.QTMApplication
                     {
                         UltraTreeNode pNode = treeParam.Nodes.Add(param.Name);
                         pNode.Tag = param;                       
-                        if (param.Type == RALNOZA.QTMInterface.IOType.INPUT)
+                        if (param.Type == RALNOZA.QTMInterface.IOType.Input)
                         {
                             pNode.Override.NodeAppearance.Image = INPUT_PARAMETER_IMAGE;
                         }
@@ -218,7 +218,7 @@ namespace RALNOZA.QTMApplication
                     chkFileNameFromGV.Checked = false;
                 }             
             
-                if (param.Type == RALNOZA.QTMInterface.IOType.INPUT)
+                if (param.Type == RALNOZA.QTMInterface.IOType.Input)
                 {
                     btnInputChange.Visible = true;
                     btnULChange.Visible = false;

@@ -57,8 +57,8 @@ namespace RALNOZA.QTMApplication
             paramName = str;
             paramValue = val;
             paramType = typ;
-            if (paramType == DataType.DECIMAL ||
-                paramType == DataType.DOUBLE)
+            if (paramType == DataType.Decimal ||
+                paramType == DataType.Double)
             {
                 this.paramUL = RemoveTrailingZeroes(UL);
                 this.paramLL = RemoveTrailingZeroes(LL);
@@ -512,7 +512,7 @@ namespace RALNOZA.QTMApplication
                 ArrayList list = new ArrayList();
                 string[] values = { "" };
                 //make sure is an array so we can split 
-                if (DataType != QTMInterface.DataType.STRINGT && NoOfElements > 1)
+                if (DataType != QTMInterface.DataType.String && NoOfElements > 1)
                 {
                     values = Value.Split(',');
                 }
@@ -581,7 +581,7 @@ namespace RALNOZA.QTMApplication
                 // logging flag is sent as false so the element is skipped when data is logged. The
                 // stored flags are not changed.
                 if (DataLoggingCondition != null && DataLoggingCondition.Enabled && DataLoggingCondition.IsConditionMet(
-                    parameters, TestResult.PASS))
+                    parameters, TestResult.Passed))
                 {
                     //set none enabled so we can skip when data logging
                     ArrayList criteria = new ArrayList();
@@ -734,13 +734,13 @@ namespace RALNOZA.QTMApplication
                 {
                     switch (DataType)
                     {
-                        case DataType.INT:
+                        case DataType.Int:
                             {
                                 int i;
                                 isValueValid = Int32.TryParse(newParamValue, out i);
                             }
                             break;
-                        case DataType.HEX:
+                        case DataType.Hex:
                             {
                                 int i;
                                 // A hex value is parsed without a "0x" prefix, because HexNumber
@@ -748,13 +748,13 @@ namespace RALNOZA.QTMApplication
                                 isValueValid = int.TryParse(newParamValue, System.Globalization.NumberStyles.HexNumber, null, out i);
                             }
                             break;
-                        case DataType.UINT8:
+                        case DataType.Byte:
                             {
                                 byte i;
                                 isValueValid = byte.TryParse(newParamValue, out i);
                             }
                             break;
-                        case DataType.DOUBLE:
+                        case DataType.Double:
                             {
                                 //“Single” refers to type float in C# or VB.net.
                                 //“Double” refers to type double in C# or VB.net.
@@ -763,14 +763,14 @@ namespace RALNOZA.QTMApplication
                                 isValueValid = Double.TryParse(newParamValue, out i);
                             }
                             break;
-                        case DataType.BOOLEAN:
+                        case DataType.Boolean:
                             {
                                 bool i;
                                 isValueValid = bool.TryParse(newParamValue, out i);
                             }
                             break;
-                        case DataType.STRINGT:
-                        case DataType.DATATABLE:
+                        case DataType.String:
+                        case DataType.DataTable:
                             {
                                    isValueValid = true;
                             }
@@ -804,7 +804,7 @@ namespace RALNOZA.QTMApplication
         public bool IsParamDataTable()
         {
 
-            return paramType == DataType.DATATABLE;
+            return paramType == DataType.DataTable;
 
         }
 
@@ -1031,83 +1031,83 @@ namespace RALNOZA.QTMApplication
             {
                 switch (paramType)
                 {
-                    case DataType.INT:
+                    case DataType.Int:
                         {
                             return "int";
 
                         }
-                    case DataType.HEX:
+                    case DataType.Hex:
                         {
                             return "hex";
 
                         }
-                    case DataType.FLOAT:
+                    case DataType.Single:
                         {
                             return "Single";
 
                         }
-                    case DataType.DECIMAL:
+                    case DataType.Decimal:
                         {
                             return "Decimal";
 
                         }
-                    case DataType.DOUBLE:
+                    case DataType.Double:
                         {
                             return "double";
 
                         }
-                    case DataType.BOOLEAN:
+                    case DataType.Boolean:
                         {
                             return "Boolean";
 
                         }
-                    case DataType.UINT8:
+                    case DataType.Byte:
                         {
                             return "Byte";
 
                         }
-                    case DataType.UINT32:
+                    case DataType.UInt32:
                         {
                             return "UInt32";
 
                         }
-                    case DataType.UINT16:
+                    case DataType.UInt16:
                         {
                             return "UInt16";
 
                         }
-                    case DataType.UINT64:
+                    case DataType.UInt64:
                         {
                             return "UInt64";
 
                         }
-                    case DataType.INT16:
+                    case DataType.Int16:
                         {
                             return "Int16";
 
                         }
-                    case DataType.INT64:
+                    case DataType.Int64:
                         {
                             return "Int64";
 
                         }
-                    case DataType.CHAR:
+                    case DataType.Char:
                         {
                             return "Char";
 
                         }
-                    case DataType.INT8:
+                    case DataType.SByte:
                         {
                             return "SByte";
 
                         }
                    
-                    case DataType.DATATABLE:
+                    case DataType.DataTable:
                         {
                             return "DataTable";
 
                         }
-                    case DataType.STRINGT:
+                    case DataType.String:
                         {
                             return "String";
                         }
@@ -1795,7 +1795,7 @@ namespace RALNOZA.QTMApplication
                     {
                         return true;
                     }
-                    if (DataType == QTMInterface.DataType.BOOLEAN)
+                    if (DataType == QTMInterface.DataType.Boolean)
                     {
                         return true;
                     }
@@ -1803,7 +1803,7 @@ namespace RALNOZA.QTMApplication
                     string[] LL = LowerLimit.Split(',');
                     string[] val = Value.Split(',');
                     string[] UL = UpperLimit.Split(',');
-                    if (DataType == DataType.INT)
+                    if (DataType == DataType.Int)
                     {
                         //convert hex numbers into ints
                         ConvertHexToInt(LL);
@@ -1838,7 +1838,7 @@ namespace RALNOZA.QTMApplication
                             catch
                             {
                             }
-                            if (DataType == QTMInterface.DataType.STRINGT || DataType == QTMInterface.DataType.CHAR)
+                            if (DataType == QTMInterface.DataType.String || DataType == QTMInterface.DataType.Char)
                             {
                                 result = CheckInLimitsForString(strLL, strVal, strUL);
                             }

@@ -439,34 +439,34 @@ namespace RALNOZA.QTMApplication
                         dataType = RALNOZA.QTMInterface.DataType.Boolean;
                         break;
                     case "UINT32":
-                        dataType = RALNOZA.QTMInterface.DataType.UINT32;
+                        dataType = RALNOZA.QTMInterface.DataType.UInt32;
                         break;
                     case "UINT16":
-                        dataType = RALNOZA.QTMInterface.DataType.UINT16;
+                        dataType = RALNOZA.QTMInterface.DataType.UInt16;
                         break;
                     case "UINT64":
-                        dataType = RALNOZA.QTMInterface.DataType.UINT64;
+                        dataType = RALNOZA.QTMInterface.DataType.UInt64;
                         break;
                     case "INT16":
-                        dataType = RALNOZA.QTMInterface.DataType.INT16;
+                        dataType = RALNOZA.QTMInterface.DataType.Int16;
                         break;
                     case "INT64":
-                        dataType = RALNOZA.QTMInterface.DataType.INT64;
+                        dataType = RALNOZA.QTMInterface.DataType.Int64;
                         break;
                     case "CHAR":
-                        dataType = RALNOZA.QTMInterface.DataType.CHAR;
+                        dataType = RALNOZA.QTMInterface.DataType.Char;
                         break;
                     case "DECIMAL":
-                        dataType = RALNOZA.QTMInterface.DataType.DECIMAL;
+                        dataType = RALNOZA.QTMInterface.DataType.Decimal;
                         break;
                     case "SBYTE":
-                        dataType = RALNOZA.QTMInterface.DataType.SBYTE;
+                        dataType = RALNOZA.QTMInterface.DataType.SByte;
                         break;
                     case "SINGLE":
-                        dataType = RALNOZA.QTMInterface.DataType.SINGLE;
+                        dataType = RALNOZA.QTMInterface.DataType.Single;
                         break;
                     case "DATATABLE":
-                        dataType = RALNOZA.QTMInterface.DataType.DATATABLE;
+                        dataType = RALNOZA.QTMInterface.DataType.DataTable;
                         break;
                         case "NULLABLE`1":
                         dataType = RALNOZA.QTMInterface.DataType.NULLABLE;
@@ -1180,7 +1180,7 @@ namespace RALNOZA.QTMApplication
                     name = pData[0, i].ToString();
                     dType = StringToDataType(pData[1, i].ToString());
                     noOfElements = (int)(pData[2, i]);
-                    if (dType == QTMInterface.DataType.DATATABLE)
+                    if (dType == QTMInterface.DataType.DataTable)
                     {
                         paramValueTable = (System.Data.DataTable)(pData[3, i]);
                     }
@@ -1216,7 +1216,7 @@ namespace RALNOZA.QTMApplication
                     }
                     ParameterCls p = new ParameterCls(name, dType, noOfElements, paramValue, ioType, lowerLimit, upperLimit, constraint, desc, unit, displayHint, selected, isNullable, parentName, isDynamicArray);
                     
-                    if (dType == QTMInterface.DataType.DATATABLE)
+                    if (dType == QTMInterface.DataType.DataTable)
                     {
                         p.DataTableValue = paramValueTable;
                     }

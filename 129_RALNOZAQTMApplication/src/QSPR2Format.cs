@@ -238,7 +238,7 @@ namespace RALNOZA.QTMApplication
                 folder.FolderProperties.FolderMustRun != false ||
                 folder.FolderProperties.IgnoreEmptyStringParameters == true ||
                 folder.FolderProperties.RefreshLoopValuesAtLoopStart == true ||
-                folder.FolderProperties.StopOnError != StopOnErrorTypes.DontStop ||
+                folder.FolderProperties.StopOnError != StopOnErrorTypes.None ||
                 folder.FolderProperties.TestResultBasedOnLimits == true ||
                 folder.FolderProperties.ToolTest == true ||
                 folder.FolderProperties.TreeMustRun == true ||
@@ -297,7 +297,7 @@ namespace RALNOZA.QTMApplication
                 (test.Properties.Scenarios != null && !string.IsNullOrEmpty(((LoopCondition)test.Properties.Scenarios.LoopConditions[0]).LoopDetails)) ||
                 (test.Properties.Scenarios != null && ((LoopCondition)test.Properties.Scenarios.LoopConditions[0]).IgnoreIntermediateResults == true) ||
 
-                (test.Properties.StopOnError != StopOnErrorTypes.DontStop &&
+                (test.Properties.StopOnError != StopOnErrorTypes.None &&
                 test.Properties.StopOnError != StopOnErrorTypes.CompleteStop) ||
                 (test.Properties.PostCondition != null &&
                 test.Properties.PostCondition.Action != PostConditionActions.Branch &&
@@ -305,7 +305,7 @@ namespace RALNOZA.QTMApplication
                 test.Properties.PostCondition.Action != PostConditionActions.SkipTheFolder &&
                 (test.Properties.PostCondition.Action == PostConditionActions.CompleteStop ||
                 test.Properties.PostCondition.Action == PostConditionActions.CompleteStopNoRetry) &&
-                test.Properties.PostCondition.Conditions[0].Result != TestResult.Pass)))
+                test.Properties.PostCondition.Conditions[0].Result != TestResult.Passed)))
             {
                 return true;
             }
@@ -732,16 +732,16 @@ namespace RALNOZA.QTMApplication
                         switch (paramDataType)
                         {
 
-                            case DataType.Text:
+                            case DataType.String:
                                 dataTypeGroup.DataTypes.Add(GetHIVEUIString(param, "string", test));
                                 break;
-                            case DataType.integer:
+                            case DataType.Int:
                                 dataTypeGroup.DataTypes.Add(GetHIVEUIInt(param, "integer", test));
                                 break;
                             case DataType.Double:
                                 dataTypeGroup.DataTypes.Add(GetHIVEUIDouble(param, "double", test));
                                 break;
-                            case DataType.boolean:
+                            case DataType.Boolean:
                                 dataTypeGroup.DataTypes.Add(GetHIVEUIBool(param, "boolean", test));
                                 break;
                         }
@@ -803,7 +803,7 @@ namespace RALNOZA.QTMApplication
                 {
                     if (test.Properties.PostCondition.Action == PostConditionActions.CompleteStop || test.Properties.PostCondition.Action == PostConditionActions.CompleteStopNoRetry)
                     {
-                        if (test.Properties.PostCondition.Conditions[0].Result == TestResult.Pass)
+                        if (test.Properties.PostCondition.Conditions[0].Result == TestResult.Passed)
                         {
                             cNode.NodeProperties += 1;
                             return;
@@ -836,7 +836,7 @@ namespace RALNOZA.QTMApplication
                         test.Properties.PostCondition.Action == PostConditionActions.SkipToFirstTestAfterTheLoop ||
                         test.Properties.PostCondition.Action == PostConditionActions.SkipTheFolder)
                     {
-                        if (test.Properties.PostCondition.Conditions[0].Result == TestResult.Pass)
+                        if (test.Properties.PostCondition.Conditions[0].Result == TestResult.Passed)
                         {
                             cNode.NodeProperties += 4;
                         }
@@ -849,7 +849,7 @@ namespace RALNOZA.QTMApplication
                         test.Properties.PostCondition.Action == PostConditionActions.SkipToFirstTestAfterTheLoop ||
                         test.Properties.PostCondition.Action == PostConditionActions.SkipTheFolder)
                     {
-                        if (test.Properties.PostCondition.Conditions[0].Result == TestResult.Fail)
+                        if (test.Properties.PostCondition.Conditions[0].Result == TestResult.Failed)
                         {
                             cNode.NodeProperties += 8;
                         }
@@ -989,7 +989,7 @@ namespace RALNOZA.QTMApplication
 
             ParameterCls param = new ParameterCls();
             param.Name = "Linked File";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the file name of the linked tree document.\n\n\n\nCreated: \n\nLast Modified: \n\nLast Accessed: \n\n";
             param.Value = ((FolderTest)test).FolderProperties.LinkLocation;
             param.NoOfElements = 1;
@@ -1001,7 +1001,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Linked File Path";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the linked file's path.";
             param.Value = ((FolderTest)test).FolderProperties.LinkLocation;
             param.NoOfElements = 1;
@@ -1073,7 +1073,7 @@ namespace RALNOZA.QTMApplication
                     {
                         ParameterCls param = new ParameterCls();
                         param.Name = string.Format("Module {0}", len);
-                        param.DataType = DataType.Text;
+                        param.DataType = DataType.String;
                         param.Description = "Indicates a DLL module currently use by a node in this tree.\n\n\n\nCreated: \n\nLast Modified: \n\nLast Accessed: \n\n\n\nDescription: \n\nFileName: \n\nVersion: \n\nCompany Name: \n\nCopyright: \n\n";
                         param.Value = Path.GetFileName(container.OriginalName);
                         param.NoOfElements = 1;
@@ -1084,7 +1084,7 @@ namespace RALNOZA.QTMApplication
 
                         param = new ParameterCls();
                         param.Name = string.Format("Module {0} Counter", len);
-                        param.DataType = DataType.integer;
+                        param.DataType = DataType.Int;
                         param.Description = "Indicates how many nodes in this tree use this DLL module.";
                         param.UpperLimit = "99";
                         param.LowerLimit = "0";
@@ -1097,7 +1097,7 @@ namespace RALNOZA.QTMApplication
 
                         param = new ParameterCls();
                         param.Name = string.Format("Module {0} Path", len);
-                        param.DataType = DataType.Text;
+                        param.DataType = DataType.String;
                         param.Description = "Indicates the DLL module's path.";
                         param.Value = container.OriginalName;
                         param.NoOfElements = 1;
@@ -1126,7 +1126,7 @@ namespace RALNOZA.QTMApplication
         {
             ParameterCls param = new ParameterCls();
             param.Name = "Target";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the node's run target (This PC, Embedded, etc)";
             param.Value = " This PC";
             param.NoOfElements = 1;
@@ -1136,7 +1136,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Test Class Version";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the node's compiletime version string";
             param.Value = "\n{\nBuilt: \nModified:\nThis PC\n};";
             param.NoOfElements = 1;
@@ -1146,7 +1146,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Test Class Name";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the node's class name";
             param.Value = test.Properties.RealName;
             param.NoOfElements = 1;
@@ -1156,7 +1156,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Test Node ID";
-            param.DataType = DataType.integer;
+            param.DataType = DataType.Int;
             param.Description = "Indicates the node's  runtime ID";
             param.UpperLimit = "0";
             param.LowerLimit = "0";
@@ -1174,7 +1174,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Test Node Name";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the node's UI name";
             param.Value = test.Properties.TestName;
             param.NoOfElements = 1;
@@ -1185,7 +1185,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Runtime Priority (-2 to +2)";
-            param.DataType = DataType.integer;
+            param.DataType = DataType.Int;
             param.Description = "Indicates the node's thread run priority, normal is zero (0).";
             param.UpperLimit = "0";
             param.LowerLimit = "0";
@@ -1201,7 +1201,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Loop Iterations Completed";
-            param.DataType = DataType.integer;
+            param.DataType = DataType.Int;
             param.Description = "Indicates the number of loops the node's run method was called, zero (0) if \"Loop Iterations Requested\" is zero (0).";
             param.UpperLimit = "0";
             param.LowerLimit = "0";
@@ -1217,7 +1217,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Loop Iterations Requested";
-            param.DataType = DataType.integer;
+            param.DataType = DataType.Int;
             param.Description = "Indicates the number of loops the node's run method will be called.";
             param.UpperLimit = "0";
             param.LowerLimit = "0";
@@ -1233,7 +1233,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Fail Level";
-            param.DataType = DataType.integer;
+            param.DataType = DataType.Int;
             param.Description = "The node's fail level (not implemented).";
             param.UpperLimit = "0";
             param.LowerLimit = "0";
@@ -1248,7 +1248,7 @@ namespace RALNOZA.QTMApplication
             
             param = new ParameterCls();
             param.Name = "Module";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the node's residing DLL module.";
             param.Value = Path.GetFileName(QTM.theRegistry.GetTestModulePath(test));
             param.NoOfElements = 1;
@@ -1259,7 +1259,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Module Path";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "Indicates the node's residing DLL module path.";
             param.Value = QTM.theRegistry.GetTestModulePath(test);
             param.NoOfElements = 1;
@@ -1270,7 +1270,7 @@ namespace RALNOZA.QTMApplication
 
             param = new ParameterCls();
             param.Name = "Bookkeeping";
-            param.DataType = DataType.Text;
+            param.DataType = DataType.String;
             param.Description = "This attribute anables this node to make branch decision with out beein part of the overall test result; as such is icon is always represented as pass after execution.";
             param.Value = (test.Properties.BookKeeping == true) ? "Yes" : "No";
             param.NoOfElements = 1;
@@ -1602,7 +1602,7 @@ namespace RALNOZA.QTMApplication
                             value = constraints[index];
 
                          if (String.IsNullOrEmpty(value) ||
-                             (param.DataType == DataType.integer && constraints[0].Trim().Split('=').Length == 1))
+                             (param.DataType == DataType.Int && constraints[0].Trim().Split('=').Length == 1))
                          {
                              foreach (string line in constraints)
                              {

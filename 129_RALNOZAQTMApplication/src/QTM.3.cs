@@ -548,7 +548,7 @@ namespace RALNOZA.QTMApplication
             foreach (MsgData msg in messageQueue)
             {
                 if (msg.msgType == TestMsgType.FailHandler &&
-                    (msg.Result == TestResult.Fail || msg.Result == TestResult.ProgramError))
+                    (msg.Result == TestResult.Failed || msg.Result == TestResult.Exception))
                     return true;
             }
 
@@ -596,7 +596,7 @@ namespace RALNOZA.QTMApplication
                     // cancelled, so that a cancellation is not overwritten.
                     if (GlobalStatus.GlobalTestResult != TestResult.Cancel)
                     {
-                        GlobalStatus.GlobalTestResult = TestResult.ProgramError;
+                        GlobalStatus.GlobalTestResult = TestResult.Exception;
                     }
                     HandleTestMessages(msgType, message);
                     break;
@@ -619,16 +619,16 @@ namespace RALNOZA.QTMApplication
             {
                 // The exit code comes from the EndSequence result: Pass gives 1, Fail gives -2,
                 // ProgramError gives -1, and any other result gives -3.
-                if (message.Result == TestResult.Pass)
+                if (message.Result == TestResult.Passed)
                 {
                     exitCode = 1;
                 }
                 else 
-                    if (message.Result == TestResult.Fail)
+                    if (message.Result == TestResult.Failed)
                     {
                         exitCode = -2;
                     }
-                    else if (message.Result == TestResult.ProgramError)
+                    else if (message.Result == TestResult.Exception)
                     {
                         exitCode = -1;
                     }
@@ -722,14 +722,14 @@ namespace RALNOZA.QTMApplication
                 newMsg.msgType = msgType;
                 switch (msgType)
                 {
-                    case TestMsgType.TestStart:
+                    case TestMsgType.OnTestStart:
 
                         messageQueue.Clear();
                         messageQueue.Add(newMsg);
 
                         break;
 
-                    case TestMsgType.HoldTestProcess:
+                    case TestMsgType.OnTestMsgHold:
                         refreshTestTree = true;
                         if (GlobalStatus.TestMsgHold)
                         {
@@ -749,7 +749,7 @@ namespace RALNOZA.QTMApplication
                         GlobalStatus.TestMsgHold = true;
                         break;
 
-                    case TestMsgType.ClearMessageQueue:
+                    case TestMsgType.OnTestMsgClear:
                         
                         messageQueue.Clear();
                         break;
@@ -770,14 +770,14 @@ namespace RALNOZA.QTMApplication
                         // The first FailHandler entry that did not pass sets the global result,
                         // unless the result is already Fail. For example, a queue of [FailHandler
                         // Pass, FailHandler ProgramError] sets ProgramError.
-                        if (GlobalStatus.GlobalTestResult != TestResult.Fail)
+                        if (GlobalStatus.GlobalTestResult != TestResult.Failed)
                         {
                             for (int i = messageQueue.Count - 1; i >= 0; i--)
                             {
                                 MsgData data = (MsgData)messageQueue[i];
                                 if (data.msgType == TestMsgType.FailHandler)
                                 {
-                                    if (data.Result != TestResult.Pass)
+                                    if (data.Result != TestResult.Passed)
                                     {
                                         GlobalStatus.GlobalTestResult = data.Result;
                                         break;
@@ -800,7 +800,7 @@ namespace RALNOZA.QTMApplication
                     case TestMsgType.Fail:                    
                     case TestMsgType.Prompt:                    
                     case TestMsgType.TestUpdate:                    
-                    case TestMsgType.TestStop:                    
+                    case TestMsgType.OnTestStop:                    
                     case TestMsgType.SendException:                    
                     case TestMsgType.BlockingCR:                    
                     case TestMsgType.SubmitTestData:
@@ -868,8 +868,8 @@ namespace RALNOZA.QTMApplication
 
                         break;
 
-                    case TestMsgType.LoopStart:
-                    case TestMsgType.LoopEnd:
+                    case TestMsgType.OnLoopStart:
+                    case TestMsgType.OnLoopEnd:
                         newMsg.LoopDetails = GlobalStatus.LoopDetails;
                         messageQueue.Add(newMsg);
                         break;
@@ -993,8 +993,8 @@ namespace RALNOZA.QTMApplication
             {
                 DebugWindowCollection.OnTextOut(strWindowName, strWindowText, traceLevel, NoEndOfLine);
                 DebugInfo dbgData = new DebugInfo(strWindowName, strWindowText, traceLevel);
-                TestTreeWindowCollection.OnDebugMsg(DebugMsgType.TextOut, dbgData);
-                TestResultsCollection.OnDebugMsg(DebugMsgType.TextOut, dbgData);
+                TestTreeWindowCollection.OnDebugMsg(DebugMsgType.OnTextMsg, dbgData);
+                TestResultsCollection.OnDebugMsg(DebugMsgType.OnTextMsg, dbgData);
             }
             catch (Exception e)
             {
@@ -1012,8 +1012,8 @@ namespace RALNOZA.QTMApplication
             {
                 DebugWindowCollection.OnPrintMessage(strWindowName, IsHeader, Values);
                 PrintMsgInfo msgInfo = new PrintMsgInfo(strWindowName, Values, IsHeader);
-                TestTreeWindowCollection.OnDebugMsg(DebugMsgType.PrintMessage, msgInfo);
-                TestResultsCollection.OnDebugMsg(DebugMsgType.PrintMessage, msgInfo);
+                TestTreeWindowCollection.OnDebugMsg(DebugMsgType.OnPrintMsg, msgInfo);
+                TestResultsCollection.OnDebugMsg(DebugMsgType.OnPrintMsg, msgInfo);
             }
             catch (Exception e)
             {
@@ -1046,7 +1046,7 @@ namespace RALNOZA.QTMApplication
                         return;
 
                     data = new GenericTestData();
-                    data.TestResult = (GlobalStatus.GlobalTestResult == TestResult.Pass) ? TestResult.Pass.ToString() : TestResult.Fail.ToString();
+                    data.TestResult = (GlobalStatus.GlobalTestResult == TestResult.Passed) ? TestResult.Passed.ToString() : TestResult.Failed.ToString();
                 }
 
                 // pluginTypes is a bit mask: 1 sends to the test tree plugins, 2 to the results

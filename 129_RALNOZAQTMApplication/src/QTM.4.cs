@@ -107,8 +107,8 @@ namespace RALNOZA.QTMApplication
 				DebugWindowCollection.OnClearMessage(strWindowName);
 
 				// workaround for HTML debug window
-				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.Clear, strWindowName);
-                TestResultsCollection.OnDebugMsg(DebugMsgType.Clear, strWindowName);
+				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.OnClearMsg, strWindowName);
+                TestResultsCollection.OnDebugMsg(DebugMsgType.OnClearMsg, strWindowName);
 			}
 			catch (Exception ex)
 			{
@@ -130,8 +130,8 @@ namespace RALNOZA.QTMApplication
 				DebugWindowCollection.OnSaveMessage(strWindowName, appendText);
 
 				// workaround for HTML debug window
-				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.Save, strWindowName);
-                TestResultsCollection.OnDebugMsg(DebugMsgType.Save, strWindowName);
+				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.OnSaveMsg, strWindowName);
+                TestResultsCollection.OnDebugMsg(DebugMsgType.OnSaveMsg, strWindowName);
 			}
 			catch (Exception ex)
 			{
@@ -162,8 +162,8 @@ namespace RALNOZA.QTMApplication
 				DebugWindowCollection.OnClearAllMessage();
 
 				// workaround for HTML debug window
-				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.ClearAll, "");
-                TestResultsCollection.OnDebugMsg(DebugMsgType.ClearAll, "");
+				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.OnClearAllMsg, "");
+                TestResultsCollection.OnDebugMsg(DebugMsgType.OnClearAllMsg, "");
 			}
 			catch (Exception ex)
 			{
@@ -183,8 +183,8 @@ namespace RALNOZA.QTMApplication
 				DebugWindowCollection.OnSaveAllMessages(appendText);
 
 				// workaround for HTML debug window
-				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.SaveAll, "");
-                TestResultsCollection.OnDebugMsg(DebugMsgType.SaveAll, "");
+				TestTreeWindowCollection.OnDebugMsg(DebugMsgType.OnSaveAllMsg, "");
+                TestResultsCollection.OnDebugMsg(DebugMsgType.OnSaveAllMsg, "");
 			}
 			catch (Exception ex)
 			{

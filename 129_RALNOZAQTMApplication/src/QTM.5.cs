@@ -803,7 +803,7 @@ namespace RALNOZA.QTMApplication
 
                 DialogResult proceed;
                 // Any status other than Pass stops the run. That path sets no "SetupTest Message".
-                if (GlobalStatus.SetupTestStatus == TestResult.Pass)
+                if (GlobalStatus.SetupTestStatus == TestResult.Passed)
                 {
                     TesterConfigurationList = TestTreeWindowCollection.GetTesterConfiguration();
                     // Only trees whose TreeType is None are asked about a missing tester

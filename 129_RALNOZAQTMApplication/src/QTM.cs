@@ -81,7 +81,7 @@ namespace RALNOZA.QTMApplication
                         UpdateWindowBG(SystemColors.Control);
                         break;
 
-                    case AccessLevel.ENGINEER:
+                    case AccessLevel.Engineer:
                         this.ultraDockManager1.WindowStyle = Infragistics.Win.UltraWinDock.WindowStyle.Office2003;
                         this.ultraStatusBar1.ViewStyle = Infragistics.Win.UltraWinStatusBar.ViewStyle.Office2003;
                         this.ultraToolbarsManager.Style = Infragistics.Win.UltraWinToolbars.ToolbarStyle.Office2003;

@@ -339,7 +339,7 @@ namespace RALNOZA.QTMApplication
                         break;
 
 
-                    case TestMsgType.LoopStart:
+                    case TestMsgType.OnLoopStart:
                         // Loop text comes from the scheduler's global status on the main window,
                         // not from the message itself.
                         LoopMessage = mainWindow._scheduler.GlobalStatus.LoopDetails;
@@ -349,7 +349,7 @@ namespace RALNOZA.QTMApplication
                         LoopMessage = mainWindow._scheduler.GlobalStatus.LoopDetails;
                         break;
                     
-                    case TestMsgType.TestStart:
+                    case TestMsgType.OnTestStart:
                         TestMessage = strMsg;
                         LoopMessage = mainWindow._scheduler.GlobalStatus.LoopDetails;
                         // Param must box a DateTime marking when this test began; it drives
@@ -357,14 +357,14 @@ namespace RALNOZA.QTMApplication
                         this.currTestStartTime = (DateTime)Param;
                         break;
                     
-                    case TestMsgType.TestEnd:
+                    case TestMsgType.OnTestResult:
                         // At the end of a test the unit box shows the serial number passed in, not
                         // strMsg.
                         UnitMessage = serialNumber;
                         OnTestDone();
                         break;
                     
-                    case TestMsgType.DebugMessage:
+                    case TestMsgType.OnDebugMsg:
                         DebugMessage = strMsg;
                         break;
                     

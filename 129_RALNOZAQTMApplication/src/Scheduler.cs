@@ -223,7 +223,7 @@ namespace RALNOZA.QTMApplication
                 message.TestIndex = LinkedFolder.Index;
                 message.SerialNumber = serialNumber;
                 message.IsLinkedRoot = LinkedFolder.FolderProperties.LinkRoot;
-                msgDelegate(TestMsgType.ToolLinkStart, message);
+                msgDelegate(TestMsgType.OnLinkedTreeStart, message);
             }
             catch (Exception ex)
             {
@@ -259,7 +259,7 @@ namespace RALNOZA.QTMApplication
                     message.SerialNumber = serialNumber;
                     message.ErrorCode = GlobalVariableManager.QTMGlobalVariable.GetErrorCode();
                     message.IsLinkedRoot = LinkedFolder.FolderProperties.LinkRoot;
-                    msgDelegate(TestMsgType.ToolLinkDone, message);
+                    msgDelegate(TestMsgType.OnLinkedTreeEnd, message);
 
                     //Update global variables saved before SaveAsNew tree link was run
                     linkedTreeTesterConfigs.Clear();
@@ -500,7 +500,7 @@ namespace RALNOZA.QTMApplication
                 // false.
                 if (globalTestResult != TestResult.Passed)
                     testResult = false;
-                if (globalTestResult == TestResult.Ignore)
+                if (globalTestResult == TestResult.IgnoreSession)
                     GlobalVariableManager.QTMGlobalVariable.SetGlobalVariable("TreeType", "IgnoreSession");
                 else if (GlobalStatus.DVTMode)
                 {
@@ -1056,7 +1056,7 @@ namespace RALNOZA.QTMApplication
                             //Send message
                             ArrayList messages = new ArrayList();
                             MsgData message = new MsgData();
-                            message.msgType = TestMsgType.TestSkipped;
+                            message.msgType = TestMsgType.OnTestSkipped;
                             message.TestFullPath = ParentFolder.TestPath;
                             message.TestIndex = ParentFolder.Index;
                             messages.Add(message);
@@ -1066,7 +1066,7 @@ namespace RALNOZA.QTMApplication
                             tm.Object = messages;
                             tm.Result = TestResult.Passed;
                             tm.TestIndex = ParentFolder.Index;
-                            msgDelegate(TestMsgType.TestSkipped, tm);
+                            msgDelegate(TestMsgType.OnTestSkipped, tm);
                             continue;
                         }
 
@@ -1843,7 +1843,7 @@ namespace RALNOZA.QTMApplication
         internal static void SendNodeSelectMessage(TestMessage tMessage)
         {
             if (msgDelegate != null)
-                msgDelegate(TestMsgType.NodeSelectTest, tMessage);
+                msgDelegate(TestMsgType.OnTestNodeSelected, tMessage);
         }
 
         /// <summary>
@@ -1856,7 +1856,7 @@ namespace RALNOZA.QTMApplication
             message.Message = trPlugin.Caption;
 
             if (msgDelegate != null)
-                msgDelegate(TestMsgType.LogDone, message);
+                msgDelegate(TestMsgType.OnAllLoggingDone, message);
         }
     }
 }

@@ -532,7 +532,7 @@ namespace RALNOZA.QTMApplication
             }
         }
 
-        private String GetDefaultValue(RALNOZA.QsprTestObjects.Parameters.ParameterCls tParam)
+        private String GetDefaultValue(ParameterCls tParam)
         {
             // With no semicolon the whole trimmed constraints string is returned; "5" gives "5".
             string[] temp = tParam.Constraints.Trim().Split(new char[] { ';' });

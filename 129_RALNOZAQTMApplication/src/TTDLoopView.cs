@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RALNOZA.QsprMiscShared.UACHelper;
 using RALNOZA.QTMApplication.Utilities;
 using RALNOZA.QTMInterface;
 using RALNOZA.QTMSecurity;
@@ -38,7 +37,7 @@ namespace RALNOZA.QTMApplication
         private System.Windows.Forms.ToolStripButton SelectAll;
         private System.Windows.Forms.ToolStripButton DeselectAll;
 
-        RALNOZA.QsprTestObjects.Loops.LoopScenarioValues currScenarios = new RALNOZA.QsprTestObjects.Loops.LoopScenarioValues();
+        LoopScenarioValues currScenarios = new LoopScenarioValues();
         object currentTest;
         private string currTestPath = "";
 
@@ -94,14 +93,14 @@ namespace RALNOZA.QTMApplication
                     if (value != null)
                     {
                         currentTest = value;
-                        currScenarios = new RALNOZA.QsprTestObjects.Loops.LoopScenarioValues();
-                        if (currentTest is RALNOZA.QsprTestObjects.Tests.Base.FolderTest)
+                        currScenarios = new LoopScenarioValues();
+                        if (currentTest is FolderTest)
                         {
-                            currScenarios = ((RALNOZA.QsprTestObjects.Tests.Base.FolderTest)currentTest).FolderProperties.Scenarios;
+                            currScenarios = ((FolderTest)currentTest).FolderProperties.Scenarios;
                         }
                         else
                         {
-                            currScenarios = ((RALNOZA.QsprTestObjects.Tests.Base.BaseTest)currentTest).Properties.Scenarios;
+                            currScenarios = ((BaseTest)currentTest).Properties.Scenarios;
                         }
 
                         if (currScenarios != null)
@@ -345,7 +344,7 @@ namespace RALNOZA.QTMApplication
                 // only once all columns are in place.
                 loopGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                 
-                if (RALNOZA.QsprTestObjects.Loops.LoopSetup.IsExceedMaxLoopCount(currScenarios))
+                if (LoopSetup.IsExceedMaxLoopCount(currScenarios))
                 {
                     labelLoopWarningMsg.Visible = true;
                     return;
@@ -358,7 +357,7 @@ namespace RALNOZA.QTMApplication
                 // i counts from 1, so the condition is read at i - 1.
                 for (int i = 1; i <= currScenarios.LoopConditions.Count; i++)
                 {
-                    RALNOZA.QsprTestObjects.Loops.LoopCondition loopCondition = (RALNOZA.QsprTestObjects.Loops.LoopCondition)currScenarios.LoopConditions[i -1];
+                    LoopCondition loopCondition = (LoopCondition)currScenarios.LoopConditions[i -1];
 
                     AppendColumn(loopCondition, loopCondition.LoopValues);
                 }
@@ -377,7 +376,7 @@ namespace RALNOZA.QTMApplication
             loopGrid.Show();
         }
 
-        private void AppendColumn(RALNOZA.QsprTestObjects.Loops.LoopCondition loop, ArrayList loopValues)
+        private void AppendColumn(LoopCondition loop, ArrayList loopValues)
         {
             string columnName = loop.LoopName;
             try
@@ -424,7 +423,7 @@ namespace RALNOZA.QTMApplication
                 }
 
                 //Display Table
-                if (loop.LoopType != RALNOZA.QsprTestObjects.Loops.LoopTypes.Assignment)
+                if (loop.LoopType != LoopTypes.Assignment)
                 {            
                     List<string> displayStrings = loop.GetDisplayStrings((currentTest as BaseTest).Root, loopValues, (currentTest as BaseTest).Index, loop.ParamName, loop.OriginalValue);
                     for (int j = 0; j < displayStrings.Count; ++j)
@@ -451,7 +450,7 @@ namespace RALNOZA.QTMApplication
                         {
                             if (loopValues[j].ToString().Trim() != "")
                             {
-                                loopGrid.Rows[j].Cells[columnName].Value = loop.GetDisplayString(((RALNOZA.QsprTestObjects.Tests.Base.BaseTest)currentTest).Root, loopValues[j].ToString());
+                                loopGrid.Rows[j].Cells[columnName].Value = loop.GetDisplayString(((BaseTest)currentTest).Root, loopValues[j].ToString());
                                 UpdateCellValue(loopGrid.Rows[j].Cells[columnName]);
                             }
                         }
@@ -608,13 +607,13 @@ namespace RALNOZA.QTMApplication
                 this.loopGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 // Scenarios are fetched again from the test so the new flags land on the scenarios
                 // object the test currently holds.
-                if (currentTest is RALNOZA.QsprTestObjects.Tests.Base.FolderTest)
+                if (currentTest is FolderTest)
                 {
-                    currScenarios = ((RALNOZA.QsprTestObjects.Tests.Base.FolderTest)currentTest).FolderProperties.Scenarios;
+                    currScenarios = ((FolderTest)currentTest).FolderProperties.Scenarios;
                 }
                 else
                 {
-                    currScenarios = ((RALNOZA.QsprTestObjects.Tests.Base.BaseTest)currentTest).Properties.Scenarios;
+                    currScenarios = ((BaseTest)currentTest).Properties.Scenarios;
                 }
                 currScenarios.ConditionCheck = GetCheckedRows();
 
@@ -635,18 +634,18 @@ namespace RALNOZA.QTMApplication
                     DataGridViewCell cell = loopGrid[e.ColumnIndex, e.RowIndex];
                     string lName = cell.OwningColumn.HeaderText;
 
-                    RALNOZA.QsprTestObjects.Loops.LoopCondition loopCondition;
+                    LoopCondition loopCondition;
                     if (lName != null && GetLoopCondition(lName, out loopCondition))
                     {
                         string strTip = "Loop name: " + loopCondition.LoopName;
                         switch (loopCondition.LoopType)
                         {
-                            case RALNOZA.QsprTestObjects.Loops.LoopTypes.Property:
+                            case LoopTypes.Property:
                                 strTip += "\nTest name: " + loopCondition.TestName;
                                 strTip += "\nParameter name: " + loopCondition.ParamName;
                                 strTip += "\nStart,Stop,Step: " + loopCondition.OriginalValue;
                                 break;
-                            case RALNOZA.QsprTestObjects.Loops.LoopTypes.Groups:
+                            case LoopTypes.Groups:
                                 strTip += "\nTest name: " + loopCondition.TestName;
                                 strTip += "\nParameter name: " + loopCondition.ParamName;
                                 if (loopCondition.LoopDetails.Trim().Length > 0)
@@ -670,7 +669,7 @@ namespace RALNOZA.QTMApplication
                                     strTip += "\nValue Separator: " + parms[0];
                                 }
                                 break;
-                            case RALNOZA.QsprTestObjects.Loops.LoopTypes.RemoteVariable:
+                            case LoopTypes.RemoteVariable:
                                 strTip += "\nUnits: " + loopCondition.LoopDetails;
                                 break;
                         }
@@ -735,13 +734,13 @@ namespace RALNOZA.QTMApplication
         /// <param name="lName"></param>
         /// <param name="loopCondition"></param>
         /// <returns></returns>
-        private bool GetLoopCondition(string lName, out RALNOZA.QsprTestObjects.Loops.LoopCondition loopCondition)
+        private bool GetLoopCondition(string lName, out LoopCondition loopCondition)
         {
-            loopCondition = new RALNOZA.QsprTestObjects.Loops.LoopCondition();
+            loopCondition = new LoopCondition();
 
             try
             {
-                foreach (RALNOZA.QsprTestObjects.Loops.LoopCondition cond in currScenarios.LoopConditions)
+                foreach (LoopCondition cond in currScenarios.LoopConditions)
                 {
                     if (cond.LoopName.Trim() == lName.Trim())
                     {
@@ -770,7 +769,7 @@ namespace RALNOZA.QTMApplication
             testIndex = "";
             try
             {
-                foreach (RALNOZA.QsprTestObjects.Loops.LoopCondition cond in currScenarios.LoopConditions)
+                foreach (LoopCondition cond in currScenarios.LoopConditions)
                 {
                     // Loop names are compared with surrounding spaces ignored; when names repeat,
                     // the first match wins.

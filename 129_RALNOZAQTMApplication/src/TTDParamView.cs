@@ -1239,7 +1239,7 @@ namespace RALNOZA.QTMApplication
                 if (this.ultraGridOutput.ActiveCell != null)
                 {
                     ParameterCls ValuePThis = (ParameterCls)this.ultraGridOutput.ActiveCell.Row.Tag;
-                    if (ValuePThis.DataType == DataType.STRING)
+                    if (ValuePThis.DataType == DataType.String)
                     {
                         this.ultraGridOutput.UpdateData();
                     }
@@ -1539,7 +1539,7 @@ namespace RALNOZA.QTMApplication
                 if (this.ultraGridInput.ActiveCell != null)
                 {
                     ParameterCls ValuePThis = (ParameterCls)this.ultraGridInput.ActiveCell.Row.Tag;
-                    if (ValuePThis.DataType == DataType.STRING)
+                    if (ValuePThis.DataType == DataType.String)
                     {
                         this.ultraGridInput.UpdateData();
                     }
@@ -1830,7 +1830,7 @@ namespace RALNOZA.QTMApplication
                         {
                             // String arrays are edited only in the array editor. Typing straight
                             // into the cell would bypass the per-element handling.
-                            if (!param.IsParamDataTable() && param.DataType == DataType.STRING)
+                            if (!param.IsParamDataTable() && param.DataType == DataType.String)
                             {
                                 currentCell.Activation = Activation.NoEdit;
                             }
@@ -2004,7 +2004,7 @@ namespace RALNOZA.QTMApplication
             {
                 switch (dType)
                 {
-                    case DataType.BOOLEAN:
+                    case DataType.Boolean:
                         TTDParamView.ApplyDisplayHint(cell, constraints, isNullable, false, dType);
                         break;
                     default: break;
@@ -2127,7 +2127,7 @@ namespace RALNOZA.QTMApplication
         {
             ParameterCls pc = (ParameterCls)this.ultraGridInput.ActiveCell.Row.Tag;
             if (!(this.ultraGridInput.ActiveCell.Style == Infragistics.Win.UltraWinGrid.ColumnStyle.Default) ||
-                pc.DataType != QTMInterface.DataType.STRING)
+                pc.DataType != QTMInterface.DataType.String)
             {
                 e.Cancel = true;
                 return;
@@ -2264,7 +2264,7 @@ namespace RALNOZA.QTMApplication
                         myCell.Row.Cells[TTDParamView.DATA_LOGGING].Value = CheckState.Indeterminate;
                     }
 
-                    if (((ParameterCls)myCell.Row.Tag).Type == IOType.INPUT)
+                    if (((ParameterCls)myCell.Row.Tag).Type == IOType.Input)
                     {
                         // The flag is raised only for this one write, so BeforeCellUpdate accepts
                         // the comma-separated text from the dialog, and no other write.
@@ -2343,10 +2343,10 @@ namespace RALNOZA.QTMApplication
                 {
                     switch (dType)
                     {
-                        case QTMInterface.DataType.REAL:
+                        case QTMInterface.DataType.Double:
                             Double.Parse(newValue, System.Globalization.CultureInfo.InvariantCulture); // value must be Real
                             break;
-                        case QTMInterface.DataType.INTEGER:
+                        case QTMInterface.DataType.Int:
                             bool valid;
                             string workValue;
 
@@ -2365,43 +2365,43 @@ namespace RALNOZA.QTMApplication
                             }
                             else int.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.HEX:
+                        case QTMInterface.DataType.Hex:
                             // HEX takes bare hex digits only. "1A" passes, and "0x1A" fails,
                             // because NumberStyles.HexNumber does not accept the prefix.
                             // "FFFFFFFF" is accepted and reads as -1.
                             int h = int.Parse(newValue, NumberStyles.HexNumber); // value must be Integer
                             break;
-                        case QTMInterface.DataType.INT16:
+                        case QTMInterface.DataType.Int16:
                             short f = short.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.INT8:
+                        case QTMInterface.DataType.SByte:
                             byte t = byte.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.UINT32:
+                        case QTMInterface.DataType.UInt32:
                             uint u32 = uint.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.UINT16:
+                        case QTMInterface.DataType.UInt16:
                             ushort u16 = ushort.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.UINT64:
+                        case QTMInterface.DataType.UInt64:
                             ulong u64 = ulong.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.LONG:
+                        case QTMInterface.DataType.Word:
                             short l = short.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.LONG64:
+                        case QTMInterface.DataType.Int64:
                             long n = long.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.DECIMAL:
+                        case QTMInterface.DataType.Decimal:
                             decimal d = decimal.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.SINGLE:
+                        case QTMInterface.DataType.Single:
                             Single s = Single.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.BYTE:
+                        case QTMInterface.DataType.Byte:
                             sbyte by = sbyte.Parse(newValue);
                             break;
-                        case QTMInterface.DataType.CHAR:
+                        case QTMInterface.DataType.Char:
                             // CHAR needs exactly one character after trimming. "a" passes and "ab"
                             // fails.
                             char c = char.Parse(newValue.Trim());
@@ -2439,12 +2439,12 @@ namespace RALNOZA.QTMApplication
                 ParameterCls pc = (ParameterCls)e.Cell.Row.Tag;
                 switch (pc.Type)
                 {
-                    case QTMInterface.IOType.INPUT:
+                    case QTMInterface.IOType.Input:
                         string iValue = e.Cell.Row.Cells[TTDParamView.VALUE].Value.ToString();
                         string orgValue = pc.Value;
                         bool isArray = ParameterCls.GetIsArray(pc, IsDotNetTest(), realName, this.testContainerName);
 
-                        if (pc.DataType != DataType.STRING)
+                        if (pc.DataType != DataType.String)
                         {
                             iValue = iValue.Trim();
                         }
@@ -2458,7 +2458,7 @@ namespace RALNOZA.QTMApplication
                             e.Cell.Column.Key == TTDParamView.VALUE)
                         {
                             //Conver hard coded hex, e.g., 0xffffffff, to decimal before save
-                            if (pc.DataType == DataType.HEX)
+                            if (pc.DataType == DataType.Hex)
                             {
                                 // Hex is stored as decimal text. "ff" becomes "255" and "FFFFFFFF"
                                 // becomes "-1". More than eight digits throws OverflowException,
@@ -2467,7 +2467,7 @@ namespace RALNOZA.QTMApplication
                                 // ToString("X").
                                 pc.Value = Int32.Parse(iValue, NumberStyles.HexNumber).ToString();
                             }
-                            else if (pc.DataType == DataType.STRING && isArray != false)
+                            else if (pc.DataType == DataType.String && isArray != false)
                             {
                                 pc.Value = iValue;
                                 iValue = iValue.Replace("_\"_", "");
@@ -2544,14 +2544,14 @@ namespace RALNOZA.QTMApplication
                         }
                         break;
 
-                    case QTMInterface.IOType.OUTPUT:
+                    case QTMInterface.IOType.Output:
                         string LL = e.Cell.Row.Cells[TTDParamView.LOWER_LIMIT].Value.ToString();
                         if (e.Cell.Column.Key == TTDParamView.LOWER_LIMIT)
                         {
                             if (LL.Trim() != pc.LowerLimit.Trim())
                             {
                                 //Conver hard coded hex, e.g., 0xffffffff, to decimal before save
-                                if (pc.DataType == DataType.HEX)
+                                if (pc.DataType == DataType.Hex)
                                 {
                                     // Same hex rule as Value. The limits are stored as decimal and
                                     // turned back into hex when the output row is built.
@@ -2567,7 +2567,7 @@ namespace RALNOZA.QTMApplication
                             if (UL.Trim() != pc.UpperLimit.Trim())
                             {
                                 //Conver hard coded hex, e.g., 0xffffffff, to decimal before save
-                                if (pc.DataType == DataType.HEX)
+                                if (pc.DataType == DataType.Hex)
                                 {
                                     pc.UpperLimit = Int32.Parse(UL, NumberStyles.HexNumber).ToString();
                                 }
@@ -2717,7 +2717,7 @@ namespace RALNOZA.QTMApplication
         /// Replaces the per-element logging flags only when at least one element differs, and
         /// raises OnDataLoggingChanged with the parameter's aggregate state.
         /// </summary>
-        private void UpdateArrayDataLogging(QTMInterface.ParameterCls parameter, ArrayList dList)
+        private void UpdateArrayDataLogging(ParameterCls parameter, ArrayList dList)
         {
             try
             {
@@ -2776,7 +2776,7 @@ namespace RALNOZA.QTMApplication
             return ret;
         }
 
-        public string GetArrayDisplayValue(QTMInterface.ParameterCls pc)
+        public string GetArrayDisplayValue(ParameterCls pc)
         {
             // With no hint, or with exactly 256, the raw comma-separated text is shown. Otherwise
             // each item is mapped through pc.GetDisplayValue and the results are joined with ", ".
@@ -2991,7 +2991,7 @@ namespace RALNOZA.QTMApplication
                     // A nullable BOOLEAN gets a third entry from the ';' that ApplyDisplayHint
                     // appends. It is forced to an empty text and an empty value, so the blank
                     // choice means "no value".
-                    if (dType == DataType.BOOLEAN && vl.ValueListItems.Count > 2)
+                    if (dType == DataType.Boolean && vl.ValueListItems.Count > 2)
                     {
                         vl.ValueListItems[2].DisplayText = "";
                         vl.ValueListItems[2].DataValue = "";
@@ -3502,7 +3502,7 @@ namespace RALNOZA.QTMApplication
         /// Registers the parameter's name with the next relation ID and adds its row to the main
         /// table or to its parent's table. A failure drops only this row and is traced.
         /// </summary>
-        private void AddInputParam(QTMInterface.ParameterCls pc)
+        private void AddInputParam(ParameterCls pc)
         {
             try
             {
@@ -3549,7 +3549,7 @@ namespace RALNOZA.QTMApplication
         {
             row[TTDParamView.PARAMETER_NAME] = pc.Name;
             row[TTDParamView.VALUE] = GetDisplayValue(pc);
-            if (pc.DataType == DataType.HEX)
+            if (pc.DataType == DataType.Hex)
             {
                 // Stored hex values are decimal text. "255" shows as "FF" and "-1" as "FFFFFFFF".
                 // Non-numeric text throws, and AddInputParam then skips the row.
@@ -3616,7 +3616,7 @@ namespace RALNOZA.QTMApplication
             return table;
         }
 
-        private void AddOutputParam(QTMInterface.ParameterCls pc)
+        private void AddOutputParam(ParameterCls pc)
         {
             try
             {
@@ -3657,7 +3657,7 @@ namespace RALNOZA.QTMApplication
             row[TTDParamView.PARAMETER_NAME] = pc.Name;
 
             //Convert decimal values back to hex before being displayed
-            if (pc.DataType == DataType.HEX)
+            if (pc.DataType == DataType.Hex)
             {
                 // For HEX, LL, Value and UL must each hold decimal integer text. If any of them
                 // fails to parse, AddOutputParam's catch drops the whole row.
@@ -3811,7 +3811,7 @@ namespace RALNOZA.QTMApplication
         /// Returns false only if applying the hint throws. A null cell is skipped and still counts
         /// as success.
         /// </summary>
-        public static bool CreateDropDownCell(QTMInterface.ParameterCls param, UltraGridCell cell)
+        public static bool CreateDropDownCell(ParameterCls param, UltraGridCell cell)
         {
             try
             {

@@ -123,7 +123,7 @@ namespace RALNOZA.QTMApplication
         /// <summary>
         /// Write-only. The value must not be null, since its Properties are read before any check.
         /// </summary>
-        public RALNOZA.QsprTestObjects.Tests.Base.BaseTest CurrentNode
+        public BaseTest CurrentNode
         {
             set
             {

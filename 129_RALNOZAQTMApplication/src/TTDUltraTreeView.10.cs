@@ -359,7 +359,7 @@ namespace RALNOZA.QTMApplication
 							{
 								return false;	
 							}
-							else if (insertPosition == Position.Next)
+							else if (insertPosition == Position.NextSibling)
 							{
 								nIndex = ParentNode.Index +1;
 								bInsert = true;	
@@ -374,7 +374,7 @@ namespace RALNOZA.QTMApplication
 					}
 					else if(ParentNode.Parent.Tag is RootTest && !(NewNode.Tag is FolderTest))
 					{
-						if(insertPosition == Position.Next || insertPosition == Position.Antepenult)
+						if(insertPosition == Position.NextSibling || insertPosition == Position.Antepenult)
 						{
 							return false;
 						}
@@ -382,7 +382,7 @@ namespace RALNOZA.QTMApplication
 						bDone = true;
 					}
 
-					else if (insertPosition == Position.Next)
+					else if (insertPosition == Position.NextSibling)
 					{
 						nIndex = ParentNode.Index +1;
 						bInsert = true;	
@@ -401,7 +401,7 @@ namespace RALNOZA.QTMApplication
 				}
 				else
 				{
-					if (insertPosition == Position.Next)
+					if (insertPosition == Position.NextSibling)
 					{
 						nIndex = ParentNode.Index +1;
 						bInsert = true;	

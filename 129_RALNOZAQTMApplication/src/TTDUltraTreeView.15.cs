@@ -170,7 +170,7 @@ namespace RALNOZA.QTMApplication
                 }
                 for (int i = 0; i < dd.Count; i++)
                 {
-                    // Nodes are moved last-to-first because each one is re-added at Position.Next
+                    // Nodes are moved last-to-first because each one is re-added at Position.NextSibling
                     // of the drop target; walking backwards keeps the dragged order intact. For
                     // example, a drag of A, B, C adds C, then B after the target, then A after the
                     // target, ending as A, B, C.
@@ -210,7 +210,7 @@ namespace RALNOZA.QTMApplication
                                                 oldParentNode.CheckedState = CheckState.Unchecked;
                                             }
                                         }
-                                        if (!AddNewNode(DroppedNode, mNode, Position.Next, false))
+                                        if (!AddNewNode(DroppedNode, mNode, Position.NextSibling, false))
                                         {
                                             AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.Error);
                                         }
@@ -234,7 +234,7 @@ namespace RALNOZA.QTMApplication
                                             oldParentNode.CheckedState = CheckState.Unchecked;
                                         }
                                     }
-                                    if (!AddNewNode(DroppedNode, mNode, Position.Next, false))
+                                    if (!AddNewNode(DroppedNode, mNode, Position.NextSibling, false))
                                     {
                                         AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.Error);
                                     }
@@ -265,7 +265,7 @@ namespace RALNOZA.QTMApplication
                                             oldParentNode.CheckedState = CheckState.Unchecked;
                                         }
                                     }
-                                    if (!AddNewNode(DroppedNode, mNode, Position.Next, false))
+                                    if (!AddNewNode(DroppedNode, mNode, Position.NextSibling, false))
                                     {
                                         AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.Error);
                                     }
@@ -295,7 +295,7 @@ namespace RALNOZA.QTMApplication
                                         oldParentNode.CheckedState = CheckState.Unchecked;
                                     }
                                 }
-                                if (!AddNewNode(DroppedNode, mNode, Position.Next, false))
+                                if (!AddNewNode(DroppedNode, mNode, Position.NextSibling, false))
                                 {
                                     AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.Error);
                                 }

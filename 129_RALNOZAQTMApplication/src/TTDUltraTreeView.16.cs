@@ -448,7 +448,7 @@ namespace RALNOZA.QTMApplication
                     {
                         // Last and After leave the folder collapsed; every other position expands
                         // it.
-                        if (newTestInfo.position == Position.Last || newTestInfo.position == Position.After)
+                        if (newTestInfo.position == Position.Last || newTestInfo.position == Position.NextSibling)
                         {
                             // Collapse the folder.
                             destTreeNode.Expanded = false;
@@ -463,7 +463,7 @@ namespace RALNOZA.QTMApplication
                     {
                         // Destination is actually a test, so inserting after the test only.
                         // Not possible to insert before a test.
-                        if (newTestInfo.position != Position.After)
+                        if (newTestInfo.position != Position.NextSibling)
                         {
                             // Any position other than After is changed to Last when the
                             // destination is a plain test.
@@ -779,11 +779,11 @@ namespace RALNOZA.QTMApplication
             // Every result other than Pass is stored as Fail.
             if (conditionInfo.testResult == TestResultCondition.Pass)
             {
-                condition.Result = RALNOZA.QTMInterface.TestResult.Pass;
+                condition.Result = RALNOZA.QTMInterface.TestResult.Passed;
             }
             else
             {
-                condition.Result = RALNOZA.QTMInterface.TestResult.Fail;
+                condition.Result = RALNOZA.QTMInterface.TestResult.Failed;
             }
 
             return AddConditionToTestNode(conditionInfo, condition);

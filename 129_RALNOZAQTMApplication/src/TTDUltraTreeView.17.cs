@@ -532,7 +532,7 @@ namespace RALNOZA.QTMApplication
             loopCondition.LoopValuesFinalAsString = loopInfo.Count.ToString();
             loopCondition.LoopValuesAsString = loopInfo.Count.ToString();
             loopCondition.ScenarioID = -1;
-            loopCondition.DataType = QTMInterface.DataType.Number;
+            loopCondition.DataType = QTMInterface.DataType.Double;
             loopCondition.OriginalValue = loopInfo.Count.ToString();
 
             //Add loop condition to ScnearioCollection.
@@ -557,7 +557,7 @@ namespace RALNOZA.QTMApplication
             loopCondition.LoopValuesAsString = "Loop Forever";
             loopCondition.LoopValuesFinalAsString = "Loop Forever";
             loopCondition.LoopType = LoopTypes.BYCOUNT;
-            loopCondition.DataType = QTMInterface.DataType.Number;
+            loopCondition.DataType = QTMInterface.DataType.Double;
             loopCondition.ScenarioID = -1;
             loopCondition.OriginalValue = "Loop Forever";
 
@@ -634,7 +634,7 @@ namespace RALNOZA.QTMApplication
                 loopCondition.TestName = loopInfo.TestName = "ALLTests";
             }
 
-            loopCondition.DataType = QTMInterface.DataType.Number;
+            loopCondition.DataType = QTMInterface.DataType.Double;
 
             //Add loop condition to ScnearioCollection.
             scenarioCollection.LoopConditions.Add(loopCondition);

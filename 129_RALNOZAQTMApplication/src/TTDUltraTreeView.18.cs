@@ -402,12 +402,12 @@ namespace RALNOZA.QTMApplication
             // may be empty to keep the copied name.
             if ((destinationFolder != null) && (newName != null) && (!String.IsNullOrEmpty(testIndex)) && (!String.IsNullOrEmpty(position)))
             {
-                Position pos = Position.After;
+                Position pos = Position.NextSibling;
 
                 if (position == "1")
-                    pos = Position.After;
+                    pos = Position.NextSibling;
                 else if (position == "2")
-                    pos = Position.Before;
+                    pos = Position.PreviousSibling;
                 else
                     throw new Exception("Invalid position specified");
 
@@ -482,7 +482,7 @@ namespace RALNOZA.QTMApplication
             {
                 // Pasting onto the root always goes inside it as the first child, whatever
                 // position was asked for.
-                pos = Position.Before;
+                pos = Position.PreviousSibling;
                 destinationNode.Expanded = true;
             }
             else if (destinationNode.Tag is FolderTest)
@@ -490,7 +490,7 @@ namespace RALNOZA.QTMApplication
                 // A collapsed folder takes the paste as a sibling after it. An expanded one takes
                 // it as its first child. The expansion here follows what the copy/paste menu item
                 // does.
-                if (pos == Position.After || pos == Position.Above)
+                if (pos == Position.NextSibling || pos == Position.Above)
                     destinationNode.Expanded = false;
                 else
                     destinationNode.Expanded = true;
@@ -500,7 +500,7 @@ namespace RALNOZA.QTMApplication
                 // A plain test cannot hold children, so any position other than Above becomes
                 // After.
                 if (pos != Position.Above)
-                    pos = Position.After;
+                    pos = Position.NextSibling;
             }
 
             if (PasteNodes())
@@ -509,9 +509,9 @@ namespace RALNOZA.QTMApplication
                 // The pasted node is found by where it should now sit: the next sibling for After,
                 // or the first child of a folder for Before. For Above, no node is located and the
                 // method returns null even when the paste succeeded.
-                if (pos == Position.After)
+                if (pos == Position.NextSibling)
                     pastedTestNode = destinationNode.Parent.Nodes[destinationNode.Index + 1];
-                else if (destinationNode.Tag is FolderTest && pos == Position.Before)
+                else if (destinationNode.Tag is FolderTest && pos == Position.PreviousSibling)
                     pastedTestNode = destinationNode.Nodes[0];
 
                 if (pastedTestNode != null)

@@ -485,7 +485,7 @@ namespace RALNOZA.QTMApplication
                             {
                                 // With an empty target name, the postcondition is dropped unless
                                 // StopOnError is False, in which case it is left unchanged.
-                                if (test.Properties.StopOnError != StopOnErrorTypes.False)
+                                if (test.Properties.StopOnError != StopOnErrorTypes.None)
                                     test.Properties.PostCondition = null;
                             }
                         }
@@ -537,7 +537,7 @@ namespace RALNOZA.QTMApplication
                             // An empty branch name drops the postcondition when StopOnError is
                             // anything but False. With StopOnError False the postcondition is kept
                             // and the user is warned instead.
-                            if (test.Properties.StopOnError != StopOnErrorTypes.False)
+                            if (test.Properties.StopOnError != StopOnErrorTypes.None)
                                 test.Properties.PostCondition = null;
                             else
                             {

@@ -310,7 +310,7 @@ namespace RALNOZA.QTMApplication
                         currBreakPointNode.Override.NodeAppearance.BackColor = Color.White;
                     }
                     GlobalStatus.Stop = true;
-                    GlobalStatus.GlobalTestResult = TestResult.PASS;
+                    GlobalStatus.GlobalTestResult = TestResult.Passed;
 
                     ((RootTest)TTDUltraRootNode.Tag).FolderProperties.Failed = true;
                     TTDUltraRootNode.Override.NodeAppearance.Image = ROOT_FAILED_IMAGE;
@@ -389,7 +389,7 @@ namespace RALNOZA.QTMApplication
 
                 if (!GlobalStatus.SecondaryQueueRunning)
                 {
-                    GlobalStatus.GlobalTestResult = TestResult.EXCEPTION;
+                    GlobalStatus.GlobalTestResult = TestResult.Exception;
 
                     ((RootTest)TTDUltraRootNode.Tag).FolderProperties.Failed = true;
                     ((RootTest)TTDUltraRootNode.Tag).FolderProperties.Exception = true;

@@ -473,11 +473,11 @@ namespace RALNOZA.QTMApplication
                         Scheduler.ResetGlobals((RootTest)RALNOZA.QTMApplication.TTDUltraTreeView.TTDUltraRootNode.Tag);
                         if (!Scheduler.ScheduleTests(folderTest2, Scheduler.TestingType.Debug))
                         {
-                            GlobalStatus.SetupTestStatus = TestResult.FAIL;
+                            GlobalStatus.SetupTestStatus = TestResult.Failed;
                         }
                         else
                         {
-                            GlobalStatus.SetupTestStatus = TestResult.PASS;
+                            GlobalStatus.SetupTestStatus = TestResult.Passed;
                         }
                     }
                     return true;

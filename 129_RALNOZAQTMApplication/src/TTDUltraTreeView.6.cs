@@ -617,7 +617,7 @@ namespace RALNOZA.QTMApplication
                         UltraTreeNode treeNode = new UltraTreeNode("", "Temp");
                         ConstructPasteTree(treeNode, copiedNode, false);
 
-                        if (!AddNewNode(selectedNode, treeNode.Nodes[0], Position.After, false))
+                        if (!AddNewNode(selectedNode, treeNode.Nodes[0], Position.NextSibling, false))
                             AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.UIWarning);
                     }
                     bLoadingTree = false;

@@ -254,7 +254,7 @@ namespace RALNOZA.QTMApplication
                             e.Result = "Error Adding Target";
                         }
                         return result;
-                    case TargetMessages.TargetConnect:
+                    case TargetMessages.ConnectTarget:
                         // Only embedded targets can be connected through this message. Any other
                         // target, including one that is not found, falls through to the "Unknown
                         // Error" result.
@@ -275,7 +275,7 @@ namespace RALNOZA.QTMApplication
 
                         }
                         break;
-                    case TargetMessages.TargetDisconnect:
+                    case TargetMessages.DisconnectTarget:
                         QTMTarget target2 = QTM.theRegistry.GetTarget(e.Message.ToString());
                         if (target2 is QTMEmbeddedTarget)
                         {
@@ -291,7 +291,7 @@ namespace RALNOZA.QTMApplication
                             return resultb;
                         }
                         break;
-                    case TargetMessages.LoadContainer:
+                    case TargetMessages.LoadDLL:
                         // The list holds the target name, then the container name, then an
                         // optional container type. When the type is missing it defaults to "CTS",
                         // which matches none of the cases below, so the container keeps its
@@ -412,7 +412,7 @@ namespace RALNOZA.QTMApplication
 
                             }
                         }
-                    case TargetMessages.UnloadContainer:
+                    case TargetMessages.UnloadDLL:
                         // The list holds the target name, then the container name. An unloaded
                         // container is reported as success.
                         List<string> inputArray2 = (List<string>)e.Message;

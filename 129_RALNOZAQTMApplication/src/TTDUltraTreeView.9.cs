@@ -9,7 +9,6 @@ using System.IO;
 
 using RALNOZA.QTMInterface;
 using RALNOZA.QTMAudit.UI;
-using RALNOZA.QTMRegistry;
 using RALNOZA.QTMApplication;
 using RALNOZA.QTMApplication.Registry;
 using RALNOZA.QTMParam;
@@ -80,7 +79,7 @@ namespace RALNOZA.QTMApplication
                     treeNode.LeftImages.Add(imageListAttribute.Images[10]);
                 }
             }
-            if (bs.Properties.StopOnError != StopOnErrorTypes.False)
+            if (bs.Properties.StopOnError != StopOnErrorTypes.None)
             {
                 if (bs.Properties.StopOnError == StopOnErrorTypes.IgnoreSession)
                 {
@@ -108,7 +107,7 @@ namespace RALNOZA.QTMApplication
             {
                 treeNode.LeftImages.Add(imageListAttribute.Images[7]);
             }
-            if (bs.Properties.PostCondition != null && bs.Properties.PostCondition.Enabled && bs.Properties.PostCondition.Action != PostConditionActions.Ignore)
+            if (bs.Properties.PostCondition != null && bs.Properties.PostCondition.Enabled && bs.Properties.PostCondition.Action != PostConditionActions.IgnoreSession)
             {
                 if (bs.Properties.PostCondition.Action == PostConditionActions.IgnoreSession)
                 {
@@ -731,12 +730,12 @@ namespace RALNOZA.QTMApplication
                             return;
                         }
 
-                        if (Result == TestResult.TEST_PASSED)
+                        if (Result == TestResult.Passed)
                         {
                             UpdateTestIcon(node, TTDUltraTreeView.NodeState.Passed);
                             UpdateParentIcons(node, TTDUltraTreeView.NodeState.Passed);
                         }
-                        else if (Result == TestResult.TEST_FAILED)
+                        else if (Result == TestResult.Failed)
                         {
                             UpdateTestIcon(node, TTDUltraTreeView.NodeState.Failed);
 
@@ -747,7 +746,7 @@ namespace RALNOZA.QTMApplication
                             if (!GlobalStatus.TestMsgHold)
                                 UpdateParentIcons(node, TTDUltraTreeView.NodeState.Failed);   
                         }
-                        else if (Result == TestResult.TEST_EXCEPTION)
+                        else if (Result == TestResult.Exception)
                         {
                             if (!GlobalStatus.TestMsgHold)
                                 UpdateTestIcon(node, TTDUltraTreeView.NodeState.Exception);
@@ -774,7 +773,7 @@ namespace RALNOZA.QTMApplication
                         UpdateParentIcons(node, NodeState.Running);
                         break;
 
-                    case TestMsgType.MSG_DllLoaded:
+                    case TestMsgType.OnDLLLoaded:
                         // The message packs "dll,procedure,rest" into the path. Both names and
                         // their commas are stripped, which leaves the test path for
                         // UpdateLoadedDLL. With fewer than two commas, the indexing throws and the
@@ -905,7 +904,7 @@ namespace RALNOZA.QTMApplication
                         this.SetTargetConnectState(strTestFullPath);
                         break;
 
-                    case TestMsgType.MSG_TargetDisconnected:
+                    case TestMsgType.OnTargetDisConnected:
                         this.SetTargetDisConnectState(strTestFullPath);
                         break;
 

@@ -290,7 +290,7 @@ namespace RALNOZA.QTMApplication
 
                 // A folder target receives the new case inside it. Any other node gets it as a
                 // sibling after it.
-                Position pos = dropNode is FolderTest ? Position.Inside : Position.After;
+                Position pos = dropNode is FolderTest ? Position.Inside : Position.NextSibling;
                 bool addSuccessful = _treeView.AddFolder(pos, out testCaseFolderNode, dropNode, true);
 
                 if (addSuccessful)
@@ -421,7 +421,7 @@ namespace RALNOZA.QTMApplication
 
             if (null != test.Properties.Scenarios)
             {
-                foreach (QsprTestObjects.Loops.LoopCondition loopCondition in test.Properties.Scenarios.LoopConditions)
+                foreach (LoopCondition loopCondition in test.Properties.Scenarios.LoopConditions)
                 {
                     if (!String.IsNullOrWhiteSpace(loopCondition.TestIndex))
                         loopCondition.TestIndex = ReplaceOldIndexWithNewIndex(loopCondition.TestIndex);
@@ -429,10 +429,10 @@ namespace RALNOZA.QTMApplication
 
                 if (null != test.Properties.Scenarios && null != test.Properties.Scenarios.Condition && null != test.Properties.Scenarios.Condition.Conditions)
                 {
-                    foreach (QsprTestObjects.TestConditions.BaseCondition condition in test.Properties.Scenarios.Condition.Conditions)
+                    foreach (BaseCondition condition in test.Properties.Scenarios.Condition.Conditions)
                     {
-                        if (condition is QsprTestObjects.Loops.ScenarioCondition)
-                            ((condition as QsprTestObjects.Loops.ScenarioCondition).TestIndex = ReplaceOldIndexWithNewIndex((condition as QsprTestObjects.Loops.ScenarioCondition).TestIndex));
+                        if (condition is ScenarioCondition)
+                            ((condition as ScenarioCondition).TestIndex = ReplaceOldIndexWithNewIndex((condition as ScenarioCondition).TestIndex));
                     }
                 }
             }
@@ -442,7 +442,7 @@ namespace RALNOZA.QTMApplication
                 test.Properties.PreCondition.BranchTestIndex = ReplaceOldIndexWithNewIndex(test.Properties.PreCondition.BranchTestIndex);
 
                 for (int ii = 0; ii < test.Properties.PreCondition.Conditions.Count; ii++)
-                    ((QsprTestObjects.TestConditions.TestPreCondition)test.Properties.PreCondition.Conditions[ii]).TestIndex = ReplaceOldIndexWithNewIndex(((QsprTestObjects.TestConditions.TestPreCondition)test.Properties.PreCondition.Conditions[ii]).TestIndex);
+                    ((TestPreCondition)test.Properties.PreCondition.Conditions[ii]).TestIndex = ReplaceOldIndexWithNewIndex(((TestPreCondition)test.Properties.PreCondition.Conditions[ii]).TestIndex);
             }
 
             if (test.Properties.PostCondition != null)

@@ -1,4 +1,5 @@
 using System;
+using RALNOZA.QTMInterface;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Controls;

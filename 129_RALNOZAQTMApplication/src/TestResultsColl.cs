@@ -221,7 +221,7 @@ namespace RALNOZA.QTMApplication
 					case CallbackCategory.UserInterface:
 						callBackResult.Result = true;
 						break;
-					case CallbackCategory.SpecialMessage:
+					case CallbackCategory.SPECIAL_MESSAGE:
 						callBackResult = ProcessSpecialMessage(e);
 						break;
 				}

@@ -374,7 +374,7 @@ namespace RALNOZA.QTMApplication
             {
                 switch (e.MessageCategory)
                 {
-                    case CallbackCategory.PluginMenuMessage:
+                    case CallbackCategory.MENU_MESSAGE:
                         // Clearing the flag before raising the event means the parent sees a real
                         // close, not a hide.
                         if (e.Key == "Exit")
@@ -387,7 +387,7 @@ namespace RALNOZA.QTMApplication
                         pluginMenuHandler(this, new PluginMenuEventsArgs(e.Key));
                         cInfo.Result = true;
                         break;
-                    case CallbackCategory.SpecialMessage:
+                    case CallbackCategory.SPECIAL_MESSAGE:
                         cInfo = ProcessSpecialMessage(e);
                         break;
                     default:
@@ -508,7 +508,7 @@ namespace RALNOZA.QTMApplication
                             cInfo.Message = testParameters;
                             break;
                         case "Get Selected Test Result":
-                            TestResult result = TestResult.Error;
+                            TestResult result = TestResult.Exception;
                             cInfo.Result = ttdTreeView.GetTestResult(out result);
                             cInfo.Message = result;
                             break;
@@ -632,7 +632,7 @@ namespace RALNOZA.QTMApplication
                             }
                             break;
                         case "Get GoNoGo Status":
-                            QTMInterface.TestResult overallResult = TestResult.Error;
+                            QTMInterface.TestResult overallResult = TestResult.Exception;
                             cInfo.Result = ttdTreeView.GetTreeResult(out overallResult);
                             cInfo.Message = overallResult;
                             break;

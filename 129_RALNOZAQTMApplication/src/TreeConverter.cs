@@ -776,8 +776,8 @@ namespace RALNOZA.QTMApplication
 
             if (loopValue.ToUpper().Contains("SSS"))
             {
-                RALNOZA.QsprTestObjects.Loops.LoopTypes lpType;
-                return RALNOZA.QsprTestObjects.Loops.LoopCondition.ParseSSSValue(loopValue, out lpType);
+                LoopTypes lpType;
+                return LoopCondition.ParseSSSValue(loopValue, out lpType);
             }
             else
                 return loopValue;
@@ -792,12 +792,12 @@ namespace RALNOZA.QTMApplication
 
             if (loopValue.ToUpper().Contains("SSS"))
             {
-                RALNOZA.QsprTestObjects.Loops.LoopTypes lpType;
-                RALNOZA.QsprTestObjects.Loops.LoopCondition.ParseSSSValue(loopValue, out lpType);
+                LoopTypes lpType;
+                LoopCondition.ParseSSSValue(loopValue, out lpType);
                 return lpType.ToString();
             }
             else
-                return RALNOZA.QsprTestObjects.Loops.LoopTypes.VALUE_LIST.ToString();
+                return LoopTypes.VALUE_LIST.ToString();
         }
     }
 }

@@ -119,14 +119,14 @@ namespace RALNOZA.QTMApplication
             {
                 switch (e.MessageCategory)
                 {
-                    case CallbackCategory.PLUGIN_SPECIAL_MSG:
+                    case CallbackCategory.SPECIAL_MESSAGE:
                         ProcessSpecialMessage(e);                        
                         break;
 
                     case CallbackCategory.PLUGIN_RUNSEQUENCE_COMMAND:
                         break;
 
-                    case CallbackCategory.PLUGIN_COMMAND:
+                    case CallbackCategory.MENU_MESSAGE:
                         break;
                 }
             }

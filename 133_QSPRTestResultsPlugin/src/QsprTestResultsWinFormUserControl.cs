@@ -37,7 +37,7 @@ namespace QSPRTestResultsPlugin
 
         public void SettingsChanged(object sender, EventArgs e)
         {
-            this.OnTestResultsPlugin(new TestResultsPluginEventArgs(CallbackCategory.TreeChange,
+            this.OnTestResultsPlugin(new TestResultsPluginEventArgs(CallbackCategory.SPECIAL_MESSAGE,
                                                              "Tree Changed"));
         }
 

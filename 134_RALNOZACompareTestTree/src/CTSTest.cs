@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace RALNOZA.CompareTestTree
 {
 	[Serializable]
-	public class CTSTest: BaseTest
+	public partial class CTSTest: BaseTest
 	{
 		/// <summary>
 		/// XmlIgnore keeps the data from being written twice; it is stored once under

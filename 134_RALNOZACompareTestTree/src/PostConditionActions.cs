@@ -17,6 +17,9 @@ namespace RALNOZA.CompareTestTree
        IgnoreSession,
        RestartTestTree,
        RestartTestTreeWithoutMustRuns,
-       Branch
+       Branch,
+       // The QTM application's: pause the tree, or stop it without its retries.
+       PauseTestTree,
+       CompleteStopNoRetry
    }
 }

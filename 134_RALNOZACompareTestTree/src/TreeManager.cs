@@ -6,6 +6,9 @@ namespace RALNOZA.CompareTestTree
     {
         GoNoGo = 0,
         DVT,
+        // The QTM application's: a tree with no type yet, and a test plan of the test management system.
+        None,
+        TestPlan,
     }
 
     public enum StopOnErrorTypes
@@ -22,5 +25,8 @@ namespace RALNOZA.CompareTestTree
         SkipToNextUnit,
         CompleteStop,
         IgnoreSession,
+        // The QTM application's: pause the tree, or stop it without its retries.
+        PauseTestTree,
+        CompleteStopNoRetry,
     }
 }

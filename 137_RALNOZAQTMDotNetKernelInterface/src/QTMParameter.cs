@@ -5,7 +5,7 @@ namespace RALNOZA.QTMDotNetKernelInterface
     /// <summary>
     /// Class for holding information about a parameter
     /// </summary>
-    [AttributeUsage( AttributeTargets.Method | AttributeTargets.Property, AllowMultiple=true)]
+    [AttributeUsage( AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Parameter, AllowMultiple=true)]
     public class QTMParameter : System.Attribute
     {
         /// <summary>

@@ -173,7 +173,7 @@ namespace RALNOZA.TestResultsLite
                     case SerialConfig.ViewTypes.AllUnitsInOneSheet:
                         switch (DataLoggingConfig.AllUnitsFormatOption)
                         {
-                            case SerialConfig.AllUnitsFormatOptions.Normal:
+                            case SerialConfig.AllUnitsFormatOptions.WideFormat:
                                 GetData(true);
                                 break;
                             case SerialConfig.AllUnitsFormatOptions.LongWideFormat:
@@ -238,7 +238,7 @@ namespace RALNOZA.TestResultsLite
                 workbookArgs.Filename = fileName;
                 // A new workbook is created unless one-file mode is on and the file already
                 // exists, in which case a new sheet is added to it.
-                if (DataLoggingConfig.FileOption != SerialConfig.SingleFileOption.OneFile || !File.Exists(fileName))
+                if (DataLoggingConfig.FileOption != SerialConfig.FileOptions.AppendFile || !File.Exists(fileName))
                 {
                     workbookArgs.CreateNew = true;
                 }
@@ -807,7 +807,7 @@ namespace RALNOZA.TestResultsLite
         /// <param name="dataStartCell"></param>
         private void InsertDataForAllUnits(ExcelCell dataStartCell)
         {
-            if (DataLoggingConfig.AllUnitsFormatOption == SerialConfig.AllUnitsFormatOptions.Normal)
+            if (DataLoggingConfig.AllUnitsFormatOption == SerialConfig.AllUnitsFormatOptions.WideFormat)
             {
                 AddExcelTemplate();
                 ExcelRange usedRange = ExcelManager.GetUsedRange();
@@ -1085,7 +1085,7 @@ namespace RALNOZA.TestResultsLite
         /// <param name="startCell"></param>
         private void AppendResultData(ExcelCell startCell)
         {
-            if (DataLoggingConfig.AllUnitsFormatOption == SerialConfig.AllUnitsFormatOptions.Normal)
+            if (DataLoggingConfig.AllUnitsFormatOption == SerialConfig.AllUnitsFormatOptions.WideFormat)
             {
                 // Only the Normal format carries template formulas, so only there rows are
                 // inserted first to extend them.
@@ -1437,7 +1437,7 @@ namespace RALNOZA.TestResultsLite
             formatArgs.SelectedFormatOption = FormatFunctions.FormatOptions.WideProgramView;
             bool bColumnsCanceled = false;
             string errorMessage = null;
-            ResultsDT = FormatFunctions.GetDataInExpandedOrWideView(ref formatArgs, ref errorMessage, ref bColumnsCanceled);
+            ResultsDT = FormatFunctions.GetDataInExpandedOrWideView(ref formatArgs, out errorMessage, out bColumnsCanceled);
             // The wide view also fails when errorMessage comes back null, because null is not
             // equal to "".
             if (ResultsDT == null || errorMessage != "")
@@ -1531,7 +1531,7 @@ namespace RALNOZA.TestResultsLite
             try
             {
                 string formattedTime = GetFormattedTimeStamp(DateTime.Now);
-                if (DataLoggingConfig.FileOption != SerialConfig.SingleFileOption.OneFile)
+                if (DataLoggingConfig.FileOption != SerialConfig.FileOptions.AppendFile)
                 {
                     string Directory = DataLoggingConfig.FileLocation;
                     // With one file per run the workbook and sheet both take serial_MMddyyHHmmss,
@@ -1574,7 +1574,7 @@ namespace RALNOZA.TestResultsLite
                     // When this run has fewer columns than the sheet, empty columns are added at
                     // the sheet's positions; if the names still differ the table is restored from
                     // dtCopy so the new sheet gets the original columns.
-                    if (colDataFromDT.Count < colDataFromExcel.Count && DataLoggingConfig.AllUnitsFormatOption == SerialConfig.AllUnitsFormatOptions.Normal)
+                    if (colDataFromDT.Count < colDataFromExcel.Count && DataLoggingConfig.AllUnitsFormatOption == SerialConfig.AllUnitsFormatOptions.WideFormat)
                     {
                         DataTable dtCopy = ResultsDT.Copy();
                         for (int i = 0; i < colDataFromExcel.Count; i++)

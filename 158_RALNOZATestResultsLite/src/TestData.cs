@@ -8,13 +8,18 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using RALNOZA.ZaldaLin.Libraries.ExcelLibrary;
 using RALNOZA.QTMInterface;
+using QsprMiscShared.Utilities;
 
 namespace RALNOZA.TestResultsLite
 {
-    class TestData
+    public class TestData
     {
         public static string linkedRootName = "";
         public static bool showLinkedTreeNameCol = false;
+        /// <summary>The data-logging configuration and tester-configuration state of the viewer
+        /// that shows the results (TestResultsLite or UltraResults).</summary>
+        public static SerialConfig DataLoggingConfig;
+        public static bool TesterConfigHasSerialNumber;
         public const string PARAM_LOOP_SEP = " _ ";
         public static void GenerateData(MsgData msgData, DataTable testDT,ArrayList testerConfigList, 
             bool showTestWithoutParams, out string strCurrUnitName)
@@ -31,10 +36,10 @@ namespace RALNOZA.TestResultsLite
 
                 // Create and initialize new rows to insert:
                 int newRID = 0;
-					if (msgData.ParamResult.Count > 0)
+					if (((ArrayList)msgData.ParamResult).Count > 0)
 					{
 						string prevLoopValue = "";
-						foreach (ParamValue p in msgData.ParamResult)
+						foreach (ParamValue p in (ArrayList)msgData.ParamResult)
 						{
 							if (p.ParamName.Contains(PARAM_LOOP_SEP))
 							{
@@ -105,8 +110,8 @@ namespace RALNOZA.TestResultsLite
 						try
 						{
 							count++;
-							if ((TestResultsLite.DataLoggingConfig.EnableVisibleArraySize)
-								&& (count > TestResultsLite.DataLoggingConfig.MaxVisibleArraySize))
+							if ((DataLoggingConfig.EnableVisibleArraySize)
+								&& (count > DataLoggingConfig.MaxVisibleArraySize))
 							{
 								break;
 							}
@@ -163,7 +168,7 @@ namespace RALNOZA.TestResultsLite
 				{
 					string strValue = Convert.ToString(p.Value[counter]);
 
-					if ((p.dataType != DataType.cCHAR) && (p.dataType != DataType.cBOOLEAN))	// punit doesn't seem to be adhering to char data type
+					if ((p.dataType != DataType.String) && (p.dataType != DataType.Boolean))	// punit doesn't seem to be adhering to char data type
 					{
 						double val;
 						if (double.TryParse(strValue, out val))
@@ -204,7 +209,7 @@ namespace RALNOZA.TestResultsLite
 				catch { }
 				try
 				{
-					if (p.dataType == DataType.cBOOLEAN)
+					if (p.dataType == DataType.Boolean)
 					{
 						bool boolValue;
 						bool.TryParse(newRow["CharValue"].ToString(), out boolValue);
@@ -214,14 +219,14 @@ namespace RALNOZA.TestResultsLite
 						bool hasUpper = bool.TryParse(newRow["UpperLimit"].ToString(), out upperBool);
 						if ((hasLower && lowerBool != boolValue) || (hasUpper && upperBool != boolValue))
 						{
-							newRow["ParamResult"] = TestResult.FAIL;
+							newRow["ParamResult"] = TestResult.Failed;
 						}
 						else
 						{
-							newRow["ParamResult"] = TestResult.PASS;
+							newRow["ParamResult"] = TestResult.Passed;
 						}
 					}
-					else if ((p.dataType != DataType.cCHAR) && (p.dataType != DataType.cBOOLEAN))
+					else if ((p.dataType != DataType.String) && (p.dataType != DataType.Boolean))
 					{
 						double lowerValue, numValue, upperValue;
 						bool hasLower = double.TryParse(newRow["LowerLimit"].ToString(), out lowerValue);
@@ -229,11 +234,11 @@ namespace RALNOZA.TestResultsLite
 						double.TryParse(newRow["NumValue"].ToString(), out numValue);
 						if ((hasLower && lowerValue > numValue) || (hasUpper && numValue > upperValue))
 						{
-							newRow["ParamResult"] = TestResult.FAIL;
+							newRow["ParamResult"] = TestResult.Failed;
 						}
 						else
 						{
-							newRow["ParamResult"] = TestResult.PASS;
+							newRow["ParamResult"] = TestResult.Passed;
 						}
 					}
 					else
@@ -243,15 +248,15 @@ namespace RALNOZA.TestResultsLite
 						string charValue = newRow["CharValue"].ToString();
 						if (string.IsNullOrEmpty(lowerText.Trim()) && string.IsNullOrEmpty(upperText.Trim()))
 						{
-							newRow["ParamResult"] = TestResult.PASS;
+							newRow["ParamResult"] = TestResult.Passed;
 						}
 						else if ((lowerText.CompareTo(charValue) == 0) && (upperText.CompareTo(charValue) == 0))
 						{
-							newRow["ParamResult"] = TestResult.PASS;
+							newRow["ParamResult"] = TestResult.Passed;
 						}
 						else
 						{
-							newRow["ParamResult"] = TestResult.FAIL;
+							newRow["ParamResult"] = TestResult.Failed;
 						}
 					}
 				}
@@ -284,7 +289,7 @@ namespace RALNOZA.TestResultsLite
 					try
 					{
 						string strValue = Convert.ToString(p.Value[counter]);
-						if ((p.dataType != DataType.cCHAR) && (p.dataType != DataType.cBOOLEAN))	// punit doesn't seem to be adhering to char data type
+						if ((p.dataType != DataType.String) && (p.dataType != DataType.Boolean))	// punit doesn't seem to be adhering to char data type
 						{
 							double val;
 							if (double.TryParse(strValue, out val))
@@ -320,7 +325,7 @@ namespace RALNOZA.TestResultsLite
 
         public static string GetSerialNumber(MsgData msgData, ArrayList testerConfigList, Hashtable hashUUT_SN, DataRow row)
 		  {
-			  if (TestResultsLite.TesterConfigHasSerialNumber)
+			  if (TesterConfigHasSerialNumber)
 			  {
 				  string nameValuePairs = GetPartOfUnitIDNameValuePairs(testerConfigList);
 				  string[] values = nameValuePairs.Split(new string[] { ConstantNames.CONFIG_SEP }, StringSplitOptions.RemoveEmptyEntries);

@@ -9,6 +9,8 @@ using System.Windows.Controls;
 using RALNOZA.ZaldaLin.Libraries.ExcelLibrary;
 using System.IO;
 using QsprMiscShared.Utilities;
+using RALNOZA.QsprShared.Dialogs;
+using RALNOZA.PritaLio.Plugins.ResultPlugins;
 using System.Threading;
 using System.Windows.Threading;
 using RALNOZA.QTMSecurity;
@@ -47,7 +49,7 @@ namespace RALNOZA.TestResultsLite
         private const string LINES_TO_KEEP = "LinesToKeep";
         private const string WRITE_CSV = "WriteCsv";
         private DataTable tTesterConfig;
-        public static SerialConfig DataLoggingConfig = new SerialConfig();
+        public static SerialConfig DataLoggingConfig { get { return TestData.DataLoggingConfig; } set { TestData.DataLoggingConfig = value; } }
         private DateTime testStartTime = DateTime.Now;
         private MsgData currRealTimeMsgData;
         private ArrayList testerConfigList = new ArrayList();
@@ -57,7 +59,7 @@ namespace RALNOZA.TestResultsLite
         private DataTable tableGrid = new DataTable();
         private ParameterViewUISettings uiSettings = new ParameterViewUISettings();
         ConfigInfo configInfo = new ConfigInfo();
-        public static bool TesterConfigHasSerialNumber;
+        public static bool TesterConfigHasSerialNumber { get { return TestData.TesterConfigHasSerialNumber; } set { TestData.TesterConfigHasSerialNumber = value; } }
         private int FileNumber;
         private Queue messageQueue = new Queue();
         private Mutex mutMessageQueue = new Mutex(false);
@@ -313,10 +315,10 @@ namespace RALNOZA.TestResultsLite
             {
                 switch (e.UserAccessLevel)
                 {
-                    case AccessLevel.Administrator:
+                    case AccessLevel.Engineer:
                         break;
 
-                    case AccessLevel.Manager:
+                    case AccessLevel.Technician:
                         break;
 
                     case AccessLevel.Operator:
@@ -493,19 +495,19 @@ namespace RALNOZA.TestResultsLite
                             // is stored.
                             if (Int32.TryParse(value, out intVal))
                             {
-                                p.dataType = DataType.INT;
+                                p.dataType = DataType.Int;
                             }
                             else if (double.TryParse(value, out dblValue))
                             {
-                                p.dataType = DataType.FLOAT;
+                                p.dataType = DataType.Double;
                             }
                             else if (bool.TryParse(value, out boolVal))
                             {
-                                p.dataType = DataType.BOOLEAN;
+                                p.dataType = DataType.Boolean;
                             }
                             else
                             {
-                                p.dataType = DataType.STRING;
+                                p.dataType = DataType.String;
                             }
 
                             p.Value.Add(value);
@@ -582,13 +584,13 @@ namespace RALNOZA.TestResultsLite
             {
                 switch (msgData.msgType)
                 {
-                    case TestMsgType.Unit_Start:
+                    case TestMsgType.OnUnitStart:
                         OnUnitStart(msgData);
                         break;
-                    case TestMsgType.Unit_End:
+                    case TestMsgType.OnUnitEnd:
                         OnUnitEnd(msgData);
                         break;
-                    case TestMsgType.Folder_End:
+                    case TestMsgType.OnFolderEnd:
                         try
                         {
                             WriteIntermediateData();
@@ -598,7 +600,7 @@ namespace RALNOZA.TestResultsLite
                             WriteDataMessage("\n\non folder end  " + exp.Message);
                         }
                         break;
-                    case TestMsgType.Loop_End:
+                    case TestMsgType.OnLoopEnd:
                         try
                         {
                             WriteIntermediateData();
@@ -608,7 +610,7 @@ namespace RALNOZA.TestResultsLite
                             WriteDataMessage("\non Loop  end  " + exp.Message);
                         }
                         break;
-                    case TestMsgType.Test_Start:
+                    case TestMsgType.OnTestStart:
                         try
                         {
                             testStartTime = msgData.time;
@@ -620,10 +622,10 @@ namespace RALNOZA.TestResultsLite
                         }
                         break;
 
-                    case TestMsgType.Test_End:
+                    case TestMsgType.OnTestResult:
                         OnTestResult(msgData);
                         break;
-                    case TestMsgType.Phone_Start:                       
+                    case TestMsgType.OnLinkedTreeStart:                       
                         // A Phone_Start with an empty TestFullPath leaves linkedRootName unchanged
                         // from the previous unit.
                         if(msgData.TestFullPath.Length > 0)
@@ -645,16 +647,8 @@ namespace RALNOZA.TestResultsLite
                             }
                         }
                         break;
-                    case TestMsgType.Phone_End:
+                    case TestMsgType.OnLinkedTreeEnd:
                         TestData.linkedRootName = "";
-                        break;
-                    case TestMsgType.Test_InProgress:
-                        break;
-                    case TestMsgType.Test_InterfaceError:
-                        break;
-                    case TestMsgType.Message_Popup:
-                        break;
-                    case TestMsgType.Tester_Released:
                         break;
                 }
             }
@@ -757,7 +751,7 @@ namespace RALNOZA.TestResultsLite
                     CreateGridDelegate cg = new CreateGridDelegate(CreateGridTable);
                     // Invoke is synchronous, so the caller continues only after the new table is
                     // bound.
-                    this.Invoke(cg, new object[] { serialNumber });
+                    this.Dispatcher.Invoke(cg, new object[] { serialNumber });
                 }
                 else
                 {
@@ -906,7 +900,7 @@ namespace RALNOZA.TestResultsLite
         {
             if (this.InvokeRequired())
             {
-                this.Invoke(() =>
+                this.Dispatcher.Invoke(() =>
                                 {
                                     SaveDataToExcel();
                                 });
@@ -1319,7 +1313,7 @@ namespace RALNOZA.TestResultsLite
         {
             if (this.InvokeRequired())
             {
-                this.Invoke(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     SaveDataToCSV(showUI);
                 });

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 using Microsoft.Office.Interop.Excel;
 using XMLMelvaTo;
+using RALNOZA.TestResultsLite;
 
 
 
@@ -207,7 +208,7 @@ namespace RALNOZA.UltraResults
                             {
                             }
                             //Create Xml Data map and place within config
-                            if (UltraResults.DataLoggingConfig.ViewType == ViewTypes.ConfigIncluded)
+                            if (UltraResults.DataLoggingConfig.ViewType == SerialConfig.ViewTypes.SingleUnitView)
                             {
                                 // This value is overwritten once the results-map placement below
                                 // succeeds, so it only matters when that placement throws.
@@ -320,7 +321,7 @@ namespace RALNOZA.UltraResults
                                     || ok == Microsoft.Office.Interop.Excel.XlXmlImportResult.xlXmlImportElementsTruncated )
                                 {
                                     // wrong map ( or invalid map for the given Xml namespace) got returned !                            
-                                    if (DataLoggingConfig.PromptInvalidExcelMap)
+                                    if (DataLoggingConfig.PromptInvalidGroupName)
                                     {
                                         // Prompt the user to select a new map name
                                         ExcelGroupName newGroupWindow = new ExcelGroupName();
@@ -607,7 +608,7 @@ namespace RALNOZA.UltraResults
                         || ok == XlXmlImportResult.xlXmlImportElementsTruncated)
                     {
                         // wrong map ( or invalid map for the given Xml namespace) got returned !                            
-                        if (DataLoggingConfig.PromptInvalidExcelMap)
+                        if (DataLoggingConfig.PromptInvalidGroupName)
                         {
                             // Prompt the user to select a new map name
                             ExcelGroupName newGroupWindow = new ExcelGroupName();

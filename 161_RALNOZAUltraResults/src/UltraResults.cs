@@ -16,6 +16,8 @@ using RALNOZA.QTMInterface;
 using RALNOZA.UltraResults;
 using RALNOZA.QTMSecurity;
 using RALNOZA.ZaldaLin.Libraries.ExcelLibrary;
+using RALNOZA.TestResultsLite;
+using RALNOZA.QsprShared.Dialogs;
 
 namespace RALNOZA.UltraResults
 {
@@ -98,8 +100,8 @@ namespace RALNOZA.UltraResults
         /// Static, so every UltraResults instance shares one set of logging settings. The
         /// PlugInConfigInfo setter and the "New" menu message replace it.
         /// </summary>
-        public static SerialConfig DataLoggingConfig;
-        public static bool TesterConfigHasSerialNumber;
+        public static SerialConfig DataLoggingConfig { get { return TestData.DataLoggingConfig; } set { TestData.DataLoggingConfig = value; } }
+        public static bool TesterConfigHasSerialNumber { get { return TestData.TesterConfigHasSerialNumber; } set { TestData.TesterConfigHasSerialNumber = value; } }
 
         // message queue stuff
         Queue messageQueue = new System.Collections.Queue();
@@ -881,7 +883,7 @@ namespace RALNOZA.UltraResults
                             {
                                 // Only an OK result notifies the host. Exceptions from the dialog
                                 // are ignored.
-                                OnTestResultsPlugin(new TestResultsPluginEventArgs(CallbackCategory.RequestionInformation, "Tree Changed"));
+                                OnTestResultsPlugin(new TestResultsPluginEventArgs(CallbackCategory.SPECIAL_MESSAGE, "Tree Changed"));
                             }
                         }
                         catch
@@ -1503,10 +1505,10 @@ namespace RALNOZA.UltraResults
                 // as it is.
                 switch (e.UserAccessLevel)
                 {
-                    case AccessLevel.ExpertUser:
+                    case AccessLevel.Engineer:
                         this.ultraListBar.Enabled = true;
                         break;
-                    case AccessLevel.DefaultUSer:
+                    case AccessLevel.Operator:
                         this.ultraListBar.Enabled = false;
                         break;
                     default:
@@ -1830,7 +1832,7 @@ namespace RALNOZA.UltraResults
                         // is Bool and anything else is String.
                         if (Int32.TryParse(value, out tempInt))
                         {
-                            paramVal.dataType = RALNOZA.QTMInterface.DataType.Int32;
+                            paramVal.dataType = RALNOZA.QTMInterface.DataType.Int;
                         }
                         else if (Double.TryParse(value, out tempDbl))
                         {
@@ -1838,7 +1840,7 @@ namespace RALNOZA.UltraResults
                         }
                         else if (Boolean.TryParse(value, out tempBool))
                         {
-                            paramVal.dataType = RALNOZA.QTMInterface.DataType.Bool;
+                            paramVal.dataType = RALNOZA.QTMInterface.DataType.Boolean;
                         }
                         else
                         {
@@ -1950,13 +1952,13 @@ namespace RALNOZA.UltraResults
             {
                 switch (msgData.msgType)
                 {
-                    case TestMsgType.StartPhone:
+                    case TestMsgType.OnUnitStart:
                         OnUnitStart(msgData);
                         break;
-                    case TestMsgType.StopPhone:
+                    case TestMsgType.OnUnitEnd:
                         OnUnitEnd(msgData);
                         break;
-                    case TestMsgType.StopFolder:
+                    case TestMsgType.OnFolderEnd:
                         try
                         {
                             // Folder and loop ends write the whole table to the intermediate file,
@@ -1968,7 +1970,7 @@ namespace RALNOZA.UltraResults
                             WriteDataMessage("\n\non folder end  " + exStQtmFormat.Message);
                         }
                         break;
-                    case TestMsgType.StopLoop:
+                    case TestMsgType.OnLoopEnd:
                         try
                         {
                             WriteIntermediateData();
@@ -1978,7 +1980,7 @@ namespace RALNOZA.UltraResults
                             WriteDataMessage("\non Loop  end  " + ex.Message);
                         }
                         break;
-                    case TestMsgType.StartTest:
+                    case TestMsgType.OnTestStart:
                         try
                         {
                             testStartTime = msgData.time;
@@ -1990,10 +1992,10 @@ namespace RALNOZA.UltraResults
                         }
                         break;
                     
-                    case TestMsgType.StopTest:
+                    case TestMsgType.OnTestResult:
                         OnTestResult(msgData);
                         break;
-                    case TestMsgType.DPStart:
+                    case TestMsgType.OnLinkedTreeStart:
                         // A DPStart with an empty TestFullPath leaves linkedRootName unchanged.
                         if (msgData.TestFullPath.Length > 0)
                         {
@@ -2018,7 +2020,7 @@ namespace RALNOZA.UltraResults
                         }
                         break;
 
-                    case TestMsgType.DPEnd:
+                    case TestMsgType.OnLinkedTreeEnd:
                         TestData.linkedRootName = "";
                         break;
 

@@ -87,6 +87,56 @@ namespace RALNOZA.QTMDotNetKernel
             }
         }
 
+        /// <summary>
+        /// Forgets the tests of the DLL file (the assembly itself stays loaded in the domain).
+        /// </summary>
+        public bool UnLoadTestDLL(string dllFullName, bool testPlanOnly)
+        {
+            string fullName = Path.GetFullPath(dllFullName);
+            List<string> names = new List<string>();
+            foreach (KeyValuePair<string, MethodInfo> test in tests)
+            {
+                if (string.Equals(Path.GetFullPath(test.Value.DeclaringType.Assembly.Location), fullName, StringComparison.OrdinalIgnoreCase))
+                    names.Add(test.Key);
+            }
+            foreach (string name in names)
+                tests.Remove(name);
+            return names.Count > 0;
+        }
+
+        /// <summary>
+        /// The loaded tests of the DLL file with their parameters (test name to GetAllParamInfo's array).
+        /// </summary>
+        public bool Options(string dllFullName, ref System.Collections.Hashtable listOfTestParameter, bool testPlanOnly)
+        {
+            string fullName = Path.GetFullPath(dllFullName);
+            System.Collections.Hashtable result = new System.Collections.Hashtable();
+            foreach (KeyValuePair<string, MethodInfo> test in tests)
+            {
+                if (!string.Equals(Path.GetFullPath(test.Value.DeclaringType.Assembly.Location), fullName, StringComparison.OrdinalIgnoreCase))
+                    continue;
+                object parameters = null;
+                if (GetAllParamInfo(test.Key, ref parameters))
+                    result[test.Key] = parameters;
+            }
+            if (result.Count == 0)
+                return false;
+            listOfTestParameter = result;
+            return true;
+        }
+
+        /// <summary>
+        /// The description a loaded test's QTMTest attribute gives, or "".
+        /// </summary>
+        public string GetTestDescription(string testName)
+        {
+            MethodInfo method;
+            if (!tests.TryGetValue(testName, out method))
+                return "";
+            QTMTest testAttribute = (QTMTest)Attribute.GetCustomAttribute(method, typeof(QTMTest));
+            return testAttribute == null || testAttribute.Description == null ? "" : testAttribute.Description;
+        }
+
         #endregion
 
         #region Parameters

@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinDock
 
     public enum DockedLocation { DockedLeft, DockedRight, DockedTop, DockedBottom, Floating }
     public enum ChildPaneStyle { HorizontalSplit, VerticalSplit, TabGroup, SlidingGroup }
-    public enum WindowStyle { Standard, Office2003, VisualStudio2005, Office2007 }
+    public enum WindowStyle { Standard, Office2003, VisualStudio2005, Office2007, Office2007ToolWindow }
     public enum DockAreaLayoutStyle { FillContainer, Default }
     public enum PaneDoubleClickAction { Default, None, ToggleDockedState, Maximize }
     public enum PinButtonBehavior { Default, PinPane, PinTabGroup }
@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinDock
 
     #endregion
 
-    public class PaneSettings
+    public partial class PaneSettings
     {
         public DefaultableBoolean AllowClose { get; set; }
         public DefaultableBoolean AllowResize { get; set; }
@@ -395,5 +395,12 @@ namespace Infragistics.Win.UltraWinDock
     public class AutoHideControl : Panel
     {
         public UltraDockManager Owner { get; set; }
+    }
+
+    /// <summary>A pane's drawn area (built by no stand-in).</summary>
+    public class PaneUIElement : Infragistics.Win.UIElement
+    {
+        public PaneUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
+        public DockablePaneBase Pane { get; set; }
     }
 }

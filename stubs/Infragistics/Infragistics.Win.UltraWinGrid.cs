@@ -12,7 +12,9 @@ namespace Infragistics.Win.UltraWinGrid
     #region Enums
 
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
-    public enum ColumnStyle { Default, Edit, DropDown, DropDownList, CheckBox }
+    public enum ColumnStyle { Default, Edit, DropDown, DropDownList, CheckBox, Button, EditButton }
+    /// <summary>Whether a cell shows its tool tip.</summary>
+    public enum TipStyle { Default, Show, Hide }
     public enum AllowAddNew { Default, No, Yes, TemplateOnBottom, TemplateOnTop }
     public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
     public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
@@ -43,7 +45,38 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell Cell { get; private set; }
     }
 
+    public class InitializeRowEventArgs : EventArgs
+    {
+        public InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
+        public UltraGridRow Row { get; private set; }
+        public bool ReInitialize { get; private set; }
+    }
+
+    public class BeforeCellUpdateEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public BeforeCellUpdateEventArgs(UltraGridCell cell, object newValue) { Cell = cell; NewValue = newValue; }
+        public UltraGridCell Cell { get; private set; }
+        public object NewValue { get; private set; }
+    }
+
+    public class AfterSelectChangeEventArgs : EventArgs
+    {
+        public AfterSelectChangeEventArgs(Type type) { Type = type; }
+        /// <summary>The type of what was selected (rows, cells or columns).</summary>
+        public Type Type { get; private set; }
+    }
+
+    public class CancelableAutoSizeEditEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public CancelableAutoSizeEditEventArgs(Infragistics.Win.DefaultableBoolean autoSize) { AutoSize = autoSize; }
+        public Infragistics.Win.DefaultableBoolean AutoSize { get; set; }
+    }
+
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
+    public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
+    public delegate void BeforeCellUpdateEventHandler(object sender, BeforeCellUpdateEventArgs e);
+    public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
+    public delegate void CancelableAutoSizeEditEventHandler(object sender, CancelableAutoSizeEditEventArgs e);
     public delegate void RowEventHandler(object sender, RowEventArgs e);
     public delegate void CellEventHandler(object sender, CellEventArgs e);
 
@@ -51,12 +84,12 @@ namespace Infragistics.Win.UltraWinGrid
 
     #region Layout
 
-    public class ColumnHeader
+    public partial class ColumnHeader
     {
         public int VisiblePosition { get; set; }
     }
 
-    public class UltraGridColumn
+    public partial class UltraGridColumn
     {
         public UltraGridColumn(string key)
         {
@@ -71,7 +104,7 @@ namespace Infragistics.Win.UltraWinGrid
         public ValueList ValueList { get; set; }
     }
 
-    public class ColumnsCollection : IEnumerable
+    public partial class ColumnsCollection : IEnumerable
     {
         private readonly List<UltraGridColumn> columns = new List<UltraGridColumn>();
 
@@ -108,7 +141,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class UltraGridBand
+    public partial class UltraGridBand
     {
         public UltraGridBand(string key, int parentIndex)
         {
@@ -145,7 +178,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class UltraGridOverride
+    public partial class UltraGridOverride
     {
         public AllowAddNew AllowAddNew { get; set; }
         public AllowColMoving AllowColMoving { get; set; }
@@ -163,7 +196,7 @@ namespace Infragistics.Win.UltraWinGrid
         public SelectType SelectTypeCol { get; set; }
     }
 
-    public class UltraGridLayout
+    public partial class UltraGridLayout
     {
         public UltraGridLayout()
         {
@@ -191,7 +224,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     #region Rows and cells
 
-    public class UltraGridCell
+    public partial class UltraGridCell
     {
         private readonly DataGridViewCell cell;
 
@@ -232,7 +265,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class UltraGridRow
+    public partial class UltraGridRow
     {
         internal UltraGridRow(DataGridViewRow row)
         {
@@ -272,7 +305,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>
     /// The data rows of the grid; the DataGridView's row for adding new data is not one of them.
     /// </summary>
-    public class RowsCollection : IEnumerable
+    public partial class RowsCollection : IEnumerable
     {
         private readonly DataGridView grid;
 
@@ -343,7 +376,30 @@ namespace Infragistics.Win.UltraWinGrid
 
     #endregion
 
-    public class UltraGrid : DataGridView
+    /// <summary>The grid's drawn band headers; the stand-in draws through the DataGridView and builds none.</summary>
+    public class BandHeadersUIElement : Infragistics.Win.UIElement
+    {
+        public BandHeadersUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
+        public UltraGridBand Band { get; set; }
+    }
+
+    public class HeaderUIElement : Infragistics.Win.UIElement
+    {
+        public HeaderUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
+    }
+
+    public class HeaderBase
+    {
+        public string Caption { get; set; }
+        public int Height { get; set; }
+    }
+
+    /// <summary>What UltraGrid and its drop-down share.</summary>
+    public class UltraGridBase : DataGridView
+    {
+    }
+
+    public partial class UltraGrid : UltraGridBase
     {
         private readonly UltraGridLayout displayLayout = new UltraGridLayout();
 
@@ -405,9 +461,12 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
         {
             base.OnDataBindingComplete(e);
+            BindLayoutColumns();
             if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset && InitializeLayout != null)
                 InitializeLayout(this, new InitializeLayoutEventArgs(displayLayout));
         }
+
+        partial void BindLayoutColumns();
 
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
@@ -485,5 +544,51 @@ namespace Infragistics.Win.UltraWinGrid
             base.OnTextChanged(e);
             if (SelectedIndex < 0) ValueChanged?.Invoke(this, EventArgs.Empty);
         }
+    }
+
+    /// <summary>Whether a cell can be activated and edited.</summary>
+    public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
+    /// <summary>When an edited cell's value goes to the data source.</summary>
+    public enum UpdateMode { OnCellChange, OnCellChangeOrLostFocus, OnRowChange, OnRowChangeOrLostFocus, OnUpdate, OnPropertyChanged }
+    public enum RowLayoutStyle { None, ColumnLayout, GroupLayout }
+
+    public class CancelableCellEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public CancelableCellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; private set; }
+    }
+
+    public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
+
+    /// <summary>The rows of a band below a row.</summary>
+    public class UltraGridChildBand
+    {
+        public UltraGridChildBand(UltraGridBand band) { Band = band; }
+        public UltraGridBand Band { get; private set; }
+    }
+
+    /// <summary>The visible part of the rows (the grid scrolls as one region).</summary>
+    public class RowScrollRegion
+    {
+        public int Position { get; set; }
+    }
+
+    /// <summary>The visible part of the columns (the grid scrolls as one region).</summary>
+    public class ColScrollRegion
+    {
+        public int Position { get; set; }
+    }
+
+    /// <summary>Where a row region and a column region cross (built by no stand-in).</summary>
+    public class RowColRegionIntersectionUIElement : Infragistics.Win.UIElement
+    {
+        public RowColRegionIntersectionUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
+        public RowScrollRegion RowScrollRegion { get; set; }
+        public ColScrollRegion ColScrollRegion { get; set; }
+    }
+
+    public class DataAreaUIElement : Infragistics.Win.UIElement
+    {
+        public DataAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
     }
 }

@@ -18,6 +18,15 @@ namespace Infragistics.Win.UltraWinTabControl
 
     public delegate void SelectedTabChangedEventHandler(object sender, SelectedTabChangedEventArgs e);
 
+    public class ActiveTabChangedEventArgs : EventArgs
+    {
+        public ActiveTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousActiveTab = previous; Tab = tab; }
+        public UltraTab PreviousActiveTab { get; private set; }
+        public UltraTab Tab { get; private set; }
+    }
+
+    public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
+
     /// <summary>The panel that holds a tab's controls.</summary>
     public class UltraTabPageControl : Panel
     {
@@ -154,5 +163,11 @@ namespace Infragistics.Win.UltraWinTabControl
                 base.Add(value);
             }
         }
+    }
+
+    /// <summary>The area of the tab headers (built by no stand-in).</summary>
+    public class TabHeaderAreaUIElement : Infragistics.Win.UIElement
+    {
+        public TabHeaderAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
     }
 }

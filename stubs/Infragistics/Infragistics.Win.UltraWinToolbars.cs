@@ -33,6 +33,14 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
 
+    public class CancelableToolEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public CancelableToolEventArgs(ToolBase tool) { Tool = tool; }
+        public ToolBase Tool { get; private set; }
+    }
+
+    public delegate void CancelableToolEventHandler(object sender, CancelableToolEventArgs e);
+
     #endregion
 
     #region Tool properties

@@ -306,4 +306,10 @@ namespace Infragistics.Win.UltraWinTree
             selectedNodes.Clear();
         }
     }
+
+    /// <summary>The part of a node that selects it when clicked (built by no stand-in).</summary>
+    public class NodeSelectableAreaUIElement : Infragistics.Win.UIElement
+    {
+        public NodeSelectableAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
+    }
 }

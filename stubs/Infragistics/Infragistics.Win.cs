@@ -13,7 +13,9 @@ namespace Infragistics.Win
         Vertical,
         Horizontal,
         VerticalBump,
-        HorizontalBump
+        HorizontalBump,
+        ForwardDiagonal,
+        BackwardDiagonal
     }
 
     public enum DefaultableBoolean
@@ -56,7 +58,8 @@ namespace Infragistics.Win
         Dashed,
         Dotted,
         Inset,
-        Raised
+        Raised,
+        Rounded4
     }
 
     public enum Alpha
@@ -205,5 +208,22 @@ namespace Infragistics.Win
         {
             get { return valueListItems; }
         }
+    }
+
+    /// <summary>A drawn text; the stand-ins draw through Windows Forms and build none.</summary>
+    public class TextUIElement : UIElement
+    {
+        public TextUIElement(UIElement parent, string text) : base(parent) { Text = text; }
+        public string Text { get; set; }
+    }
+
+    public class EditorWithTextDisplayTextUIElement : TextUIElement
+    {
+        public EditorWithTextDisplayTextUIElement(UIElement parent, string text) : base(parent, text) { }
+    }
+
+    public class DropDownButtonUIElement : UIElement
+    {
+        public DropDownButtonUIElement(UIElement parent) : base(parent) { }
     }
 }

@@ -87,5 +87,27 @@ namespace NationalInstruments.ModularInstruments.Interop
         {
             if (self.IsAllocated) self.Free();
         }
+
+        /// <summary>
+        /// The frequency (Hz) and level (dBm) of every generator whose output is enabled and that
+        /// generates: what an analyzer cabled to the chassis sees at its input.
+        /// </summary>
+        internal static List<KeyValuePair<double, double>> Tones()
+        {
+            var tones = new List<KeyValuePair<double, double>>();
+            lock (generators)
+            {
+                foreach (Generator g in generators.Values)
+                {
+                    double frequency, level;
+                    if (g.OutputEnabled && g.Generating && g.Doubles.TryGetValue(niRFSGProperties.Frequency, out frequency)
+                        && g.Doubles.TryGetValue(niRFSGProperties.PowerLevel, out level))
+                    {
+                        tones.Add(new KeyValuePair<double, double>(frequency, level));
+                    }
+                }
+            }
+            return tones;
+        }
     }
 }

@@ -2,7 +2,8 @@
  * ELBERIA.QMSL_CommandCenter managed classes) and for the phone it talks to. The phone keeps the
  * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, and the test
  * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts, and the
- * cellular FTM mode, band helper and LTE non-signaling call) and answers
+ * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override and the
+ * level the receiver measures from the bench signal) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
 #include <stdio.h>

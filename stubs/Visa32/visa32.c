@@ -3,7 +3,9 @@
    the state its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it; a query
    with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write.
    Headers compare in SCPI short form (SOURce = SOUR), an unknown query queues -113 and answers
-   nothing, so the read times out; SYST:ERR? and SYST:ERR:ALL? read the error queue, *CLS clears it. */
+   nothing, so the read times out; SYST:ERR? and SYST:ERR:ALL? read the error queue, *CLS clears it.
+   A message holds units joined by ';' (outside quotes), each run in turn; *OPC? answers 1, as every
+   command is complete when the next one is read. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -62,9 +64,10 @@ static void setState(Instr *in, const char *key, const char *value) {
     Entry *e = malloc(sizeof(Entry)); e->key = dupstr(key); e->value = dupstr(value); e->next = in->state; in->state = e;
 }
 
-/* SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel. */
+/* SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel; a
+   leading ':' (the root) is dropped. */
 static void shortForm(const char *hdr, char *dst) {
-    const char *p = hdr;
+    const char *p = hdr[0] == ':' ? hdr + 1 : hdr;
     while (*p) {
         const char *q = p; while (*q && *q != ':') q++;
         size_t letters = 0; while (p + letters < q && isalpha((unsigned char)p[letters])) letters++;
@@ -95,7 +98,7 @@ static void trim(char *s) {
     size_t n = strlen(s); while (n && isspace((unsigned char)s[n - 1])) s[--n] = 0;
 }
 
-static void execute(Instr *in, char *line) {
+static void executeUnit(Instr *in, char *line) {
     trim(line);
     if (!*line) return;
     char hdr[512], key[1024], args[2048] = "";
@@ -108,6 +111,7 @@ static void execute(Instr *in, char *line) {
     shortForm(hdr, key);
 
     if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; return; }
+    if (query && strcmp(key, "*OPC") == 0) { reply(in, "1"); return; }
     size_t kl = strlen(key);
     if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0))) {
         int all = key[kl - 1] == 'L';
@@ -135,6 +139,16 @@ static void execute(Instr *in, char *line) {
         char rest[2048]; strncpy(rest, comma + 1, sizeof(rest) - 1); rest[sizeof(rest) - 1] = 0; trim(rest);
         setState(in, k2, rest);
     }
+}
+
+static void execute(Instr *in, char *line) {
+    int quoted = 0;
+    char *unit = line;
+    for (char *c = line; *c; c++) {
+        if (*c == '"' || *c == '\'') quoted = !quoted;
+        else if (*c == ';' && !quoted) { *c = 0; executeUnit(in, unit); unit = c + 1; }
+    }
+    executeUnit(in, unit);
 }
 
 int viOpenDefaultRM(unsigned *rm) { *rm = newSession(1, NULL); return *rm ? VI_SUCCESS : VI_ERROR_INV_OBJECT; }

@@ -4,8 +4,7 @@ using WlanDutWrapper = RALNOZA.CTE.WlanDutWrapper.WlanDutWrapper;
 using RALNOZA.CTE.WLANTestSuite;
 using Xunit;
 
-// The phone and the suite's shared DUT are one per process.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+// The phone and the suite's shared DUT are one per process: the linked Bench.cs turns off parallel tests.
 
 namespace WlanDut.Tests
 {

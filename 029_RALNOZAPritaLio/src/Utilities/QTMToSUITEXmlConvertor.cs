@@ -58,6 +58,20 @@ namespace RALNOZA.PritaLio.Utilities
         }
 
         /// <summary>
+        /// Converts a QTM xml file into suite (Qspr xml) files in the PritaLio temporary folder and
+        /// gives their paths. The file is not checked for being QTM here, and exceptions reach the
+        /// caller.
+        /// </summary>
+        public static List<string> ConvertQtmFilesToSuiteFiles(string qtmFilePath)
+        {
+            using (QsprConvertor qsprConvertor = new QsprConvertor())
+            {
+                DataTable qtmUnifiedCompleteData = QTMXmlSchema.ROOT.LoadFromFile(qtmFilePath).ConvertToQtmFormatUnitData().ToTable();
+                return qsprConvertor.GenerateSuiteData(qtmUnifiedCompleteData, CommonFunctions.GetPritaLioTemporaryDirectoryPath(), null);
+            }
+        }
+
+        /// <summary>
         /// Determines whether given file path is a QSPR file or not.
         /// </summary>
         /// <param name="filePath">The file path.</param>

@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 namespace RALNOZA.CTE.BTDUT
 {
     [QSPRClassDescription(Description = "This section lists all supported Bluetooth HCI commands as QSPR tests")]
+    [QTMTestClass]
     public class BTDUT_HCICommands: BTDUT_Common
     {
         public enum ConnectionType
@@ -25,11 +26,11 @@ namespace RALNOZA.CTE.BTDUT
 
         [QTMTest(Description = "This test gets current connection handle of ACL/SCO/eSCO connection")]
         [QTMParameter(ArgumentName = "ConnectionType", DefaultValue = "ACL",
-           DisplayHint = DisplayHints.ComboBox, IOType = ParameterIOType.Input,
+           DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input,
            UnitOfMeasure = "NA", Description = "Connection Type ACL or SCO")]
-        [QTMParameter(ArgumentName = "ConnectionHandle", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "ConnectionHandle", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "Current connection handle of ACL or SCO connection")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "",
       IOType = ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
 
         public Boolean Get_ConnectionHandle(ConnectionType ConnectionType, out String ConnectionHandle, out String errorMessage)
@@ -75,9 +76,9 @@ namespace RALNOZA.CTE.BTDUT
 
 
         [QTMTest(Description = "This test sends raw bytes as HCI commands. <b>Please note</b> this test does not check for expected event")]
-        [QTMParameter(ArgumentName = "HCICommand", DisplayHint = DisplayHints.None, UnitOfMeasure = "NA",
+        [QTMParameter(ArgumentName = "HCICommand", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA",
         DefaultValue = "01,03,0C,00", IOType = ParameterIOType.Input, Description = "Comma separated HCI command, example for HCI Reset = 01,03,0C,00")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "",
      IOType = ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
 
         public Boolean HCICommand_SendRawBytes(String HCICommand, out String errorMessage)
@@ -119,9 +120,9 @@ namespace RALNOZA.CTE.BTDUT
 
 
         [QTMTest(Description = "This test sets max HCI command event timeout")]
-        [QTMParameter(ArgumentName = "maxHCICommandEventTimeout", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "maxHCICommandEventTimeout", DisplayHint = DisplayHints.NORMAL,
         UnitOfMeasure = "ms", DefaultValue = "5000", IOType = ParameterIOType.Input, Description = "max HCI command event timeout,default value = 5000ms")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "",
       IOType = ParameterIOType.Output, Description = "error message from test")]
 
         public bool BTDUT_SetMaxHCICommandEventTimeout(out String errorMessage,int maxHCICommandEventTimeout)
@@ -162,13 +163,13 @@ namespace RALNOZA.CTE.BTDUT
         #region BTHCICommands
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends HCI inquiry commands and wait for inquiry complete event")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LAP", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LAP", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "9E,8B,33", UnitOfMeasure = "NA", Description = "LAP from which the inquiry access code should be derived when the inquiry procedure is made; see Bluetooth Assigned Numbers.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "5", UnitOfMeasure = "NA", Description = "Maximum amount of time specified before the Inquiry is halted (N * 1.28 sec).")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Num_Responses", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Num_Responses", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "64", UnitOfMeasure = "NA", Description = "Maximum number of responses before inquiry is halted.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool Inquiry(out String errorMessage, string LAP, byte Inquiry_Length, byte Num_Responses)
         {
@@ -188,17 +189,17 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends BT HCI inquiry command and wait for inquiry to complete. \r\n This test returns list of found Bluetooth devices and also returns BD address of the device with maximum RSSI")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LAP", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LAP", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "9E,8B,33", UnitOfMeasure = "NA", Description = "LAP from which the inquiry access code should be derived when the inquiry procedure is made; see Bluetooth Assigned Numbers.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Num_Responses", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Num_Responses", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "64", UnitOfMeasure = "NA", Description = "Maximum number of responses before inquiry is halted.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
         IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "5", UnitOfMeasure = "NA", Description = "Maximum amount of time specified before the Inquiry is halted (N * 1.28 sec).")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "timeoutMilliSecond", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "timeoutMilliSecond", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "1000", UnitOfMeasure = "Milli seconds", Description = "Maximum time out for all responses")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddress", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddress", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "dBm", UpperLimit = "NA", LowerLimit = "NA", Description = "BD address of the device with maximum RSSI")]
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddressList", IOType = QTMDotNetKernelInterface.ParameterIOType.Output, DefaultValue = "5", NumberOfElements = 5, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "List of BD addresses")]
         public bool InquiryWithResponse(out String errorMessage, string LAP, byte Inquiry_Length, byte Num_Responses, int timeoutMilliSecond, out string BDAddress, out string[] BDAddressList)
@@ -238,7 +239,7 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends Inquiry cancel HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool InquiryCancel(out String errorMessage)
         {
@@ -257,17 +258,17 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends Periodic Inquiry HCI command with various input parameters")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Max_Period_Length", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Max_Period_Length", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "17", UnitOfMeasure = "NA", Description = "Maximum amount of time specified before the Inquiry is halted (N * 1.28 sec).")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Min_Period_Length", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Min_Period_Length", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "16", UnitOfMeasure = "NA", Description = "Minimum amount of time specified before the Inquiry is halted (N * 1.28 sec).")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LAP", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LAP", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "9E,8B,33", UnitOfMeasure = "NA", Description = "LAP from which the inquiry access code should be derived when the inquiry procedure is made; see Bluetooth Assigned Numbers.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Length", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Length", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "5", UnitOfMeasure = "NA", Description = "Maximum amount of time specified before the Inquiry is halted (N * 1.28 sec).")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Num_Responses", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Num_Responses", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "64", UnitOfMeasure = "NA", Description = "Maximum number of responses before inquiry is halted.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool PeriodicInquiryMode(out String errorMessage, int Max_Period_Length, int Min_Period_Length, string LAP, byte Inquiry_Length, byte Num_Responses)
         {
@@ -287,7 +288,7 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends Exit Periodic Inquiry HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
        IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool ExitPeriodicInquiryMode(out String errorMessage)
         {
@@ -306,17 +307,17 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends BT HCI command to create ACL connection with various input parameters. <b>NOTE</b> This test wait for connection complete event")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "00,00,00,00,00,00", UnitOfMeasure = "NA", Description = "BD_ADDR of the Device to be connected.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "PacketTypeMask", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "PacketTypeMask", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "52248", UnitOfMeasure = "NA", Description = "Packet type mask, in decimal mode.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Page_Scan_Repetition_Mode", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Page_Scan_Repetition_Mode", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "1", UnitOfMeasure = "NA", Description = "0 = R0, 1 = R1, 2 = R2, 3-FF = Reserved.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Clock_Offset", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Clock_Offset", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "Bit 15 = Clock valid flag, Bit 14-0 = Bit 16-2 of CLKslave-CLKmaster")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Allow_Role_Switch", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Allow_Role_Switch", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "0 = LOCAL_WILL_BE_MASTER, 1 = LOCAL_MAY_BE_A_MASTER, 2-FF = Reserved.")]
         public bool CreateConnection(out String errorMessage, string BluetoothAddress, int PacketTypeMask, byte Page_Scan_Repetition_Mode, int Clock_Offset, byte Allow_Role_Switch)
         {
@@ -335,11 +336,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends HCI Disconnect connection command. Connection handle is required as an input of this test. Connection handle can be queried using GetConnectionHandle() test")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connect_Handle", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connect_Handle", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "1", UnitOfMeasure = "NA", Description = "Connection_Handle to be used to identify a connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Reason", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Reason", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "13", UnitOfMeasure = "NA", Description = "Reason to disconnect connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool DisconnectConnection(out String errorMessage, int Connect_Handle, byte Reason)
         {
@@ -358,11 +359,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends HCI Accept Connection Request")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "00,00,00,00,00,00", UnitOfMeasure = "NA", Description = "BD_ADDR of the Device to be connected.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Role", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Role", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "0 = Become the Master for this connection. The LM will perform the role switch. 1 = Remain the Slave for this connection. The LM will NOT perform the role switch.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool AcceptConnectionRequest(out String errorMessage, string BluetoothAddress, byte Role)
         {
@@ -381,21 +382,21 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends SetupSynchronousConnection HCI command with various input parameters")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection_Handle to be used to identify a connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Transmit_Bandwidth", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Transmit_Bandwidth", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "8000", UnitOfMeasure = "NA", Description = "Transmit bandwidth in octets per second.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Receive_Bandwidth", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Receive_Bandwidth", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "8000", UnitOfMeasure = "NA", Description = "Receive bandwidth in octets per second.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Max_Latency", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Max_Latency", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "7", UnitOfMeasure = "NA", Description = "This is a value in milliseconds representing the upper limit of the sum of the synchronous interval, and the size of the eSCO window, where the eSCO window is the reserved slots plus the retransmission window.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Voice_Setting", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Voice_Setting", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "588", UnitOfMeasure = "NA", Description = "This is a value controls all the various settings for voice connections.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Retransmission_Effort", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Retransmission_Effort", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "1", UnitOfMeasure = "NA", Description = "0x00 = No retransmissions, 0x01 = At least one retransmission, optimize for power consumption. 0x02 = At least one retransmission, optimize for link quality, 0xFF = Don't care, 0x03 to 0xFE = Reserved")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "63", UnitOfMeasure = "NA", Description = "0x0001 = HV1 may be used. 0x0002 = HV2 may be used. 0x0004 = HV3 may be used. 0x0008 = EV3 may be used. 0x0010 = EV4 may be used. 0x0020 = EV5 may be used. 0x0040 = 2-EV3 may not be used. 0x0080 = 3-EV3 may not be used. 0x0100 = 2-V5 may not be used. 0x0200 = 3-EV5 may not be used. 0x0400 = Reserved for future use. 0x0800 = Reserved for future use. 0x1000 = Reserved for future use. 0x2000 = Reserved for future. use0x4000 = Reserved for future use. 0x8000 = Reserved for future use.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool SetupSynchronousConnection(out String errorMessage, int Connection_Handle, int Transmit_Bandwidth, int Receive_Bandwidth, int Max_Latency, int Voice_Setting, byte Retransmission_Effort, string Packet_Type)
         {
@@ -417,11 +418,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends ChangeConnectionPacketType HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection_Handle to be used to identify a connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "CC18", UnitOfMeasure = "NA", Description = "Packet type to be used.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool ChangeConnectionPacketType(out String errorMessage, int Connection_Handle, string Packet_Type)
         {
@@ -443,17 +444,17 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends enables sniff mode to existing ACL connection. If connection fails to enter sniff mode test will fail")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection_Handle to be used to identify a connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Max_Interval", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Max_Interval", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "2048", UnitOfMeasure = "NA", Description = "0x0002 to 0xFFFE; only even values are valid.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Min_Interval", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Min_Interval", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "2048", UnitOfMeasure = "NA", Description = "0x0002 to 0xFFFE; only even values are valid.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Attempt", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Attempt", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "8", UnitOfMeasure = "NA", Description = "Number of Baseband receive slots for sniff attempt.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Timeout", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Sniff_Timeout", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "1", UnitOfMeasure = "NA", Description = "Number of Baseband receive slots for sniff timeout.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool SniffMode(out String errorMessage, int Connection_Handle, int Sniff_Max_Interval, int Sniff_Min_Interval, int Sniff_Attempt, int Sniff_Timeout)
         {
@@ -474,9 +475,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test exits sniff mode from an existing connection")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection_Handle to be used to identify a connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool ExitSniffMode(out String errorMessage, int Connection_Handle)
         {
@@ -495,11 +496,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteLinkPolicySettings HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection_Handle to be used to identify a connection.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Link_Policy_Settings", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Link_Policy_Settings", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "F", UnitOfMeasure = "NA", Description = "Link Policy settings, 0000 = Disable_All_LM_Modes_Default, 0001 = Enable_Role_Switch, 0002 = Enable_Hold_Mode, 0004 = Enable_Sniff_Mode, 0008 = Enable_Park_State, 0010-8000 = Reserved_for_future_use.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteLinkPolicySettings(out String errorMessage, int Connection_Handle, string Link_Policy_Settings)
         {
@@ -521,7 +522,7 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends HCI reset HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool RESET(out String errorMessage)
         {
@@ -540,7 +541,7 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends SetEventFilterClearAll HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public Boolean SetEventFilterClearAll(out String errorMessage)
         {
@@ -559,11 +560,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends SetEventFilterInquiryResult HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Result_Filter_Condition_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Result_Filter_Condition_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "Filter condition type.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "ConditionList", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "ConditionList", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "if condition type = 0, condition list has no value, if condition = 1 or 2, condition list passes 6 values, seperated by coma.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public Boolean SetEventFilterInquiryResult(out String errorMessage, byte Inquiry_Result_Filter_Condition_Type, String ConditionList)
         {
@@ -584,11 +585,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends SetEventFilterConnectionSetup HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Setup_Filter_Condition_Type", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Setup_Filter_Condition_Type", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "Filter condition type.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "ConditionList", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "ConditionList", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "if condition type = 0, condition list passes 1 value, if condition = 1 or 2, condition list passes 7 values, seperated by coma.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "",
       IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public Boolean SetEventFilterConnectionSetup(out String errorMessage, byte Connection_Setup_Filter_Condition_Type, String ConditionList)
         {
@@ -609,9 +610,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteScanEnable HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "scanEnable", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "scanEnable", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "3", Description = "0 = NO_SCANS_ENABLED, 1 = INQUIRY_SCAN_ENABLED, 2 = PAGE_SCAN_ENABLED, 3 = BOTH_SCANS_ENABLED, 4-FF = RESERVED")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteScanEnable(out String errorMessage, byte scanEnable)
         {
@@ -630,9 +631,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends SetEventMask HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "EventMask", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "EventMask", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "FFFFFFFFFFFFFFFF", Description = "Event Mask, hex value")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool SetEventMask(out String errorMessage, string EventMask)
         {
@@ -655,9 +656,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteHoldModeActivity HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Hold_Mode_Activity", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Hold_Mode_Activity", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "0", Description = "0x00 = Maintain current Power State. 0x01 = Suspend Page Scan. 0x02 = Suspend Inquiry Scan. 0x04 = Suspend Periodic Inquiries. 0x08-0xFF = Reserved for future use.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteHoldModeActivity(out String errorMessage, byte Hold_Mode_Activity)
         {
@@ -676,9 +677,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteAuthenticationEnable HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Authentication_Enable", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Authentication_Enable", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "0", Description = "0x00 = Authentication not required. 0x01 = Authentication required for all connections.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteAuthenticationEnable(out String errorMessage, byte Authentication_Enable)
         {
@@ -697,9 +698,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteSimplePairingMode HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Simple_Pairing_Mode", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Simple_Pairing_Mode", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "0", Description = "0x00 = Simple Pairing disabled. 0x01 = Simple pairing enabled.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteSimplePairingMode(out String errorMessage, byte Simple_Pairing_Mode)
         {
@@ -718,9 +719,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteInquiryMode HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Mode", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Inquiry_Mode", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "0", Description = "0x00 = Standard Inquiry Result event format. 0x01 = Inquiry Result format with RSSI. 0x02 = Inquiry Result with RSSI format or Extended Inquiry Result format.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteInquiryMode(out String errorMessage, byte Inquiry_Mode)
         {
@@ -739,9 +740,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WriteInquiryScanType HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Scan_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Scan_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "0", Description = "0x00 = Standard Scan. 0x01 = Interlaced Scan. ")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WriteInquiryScanType(out String errorMessage, byte Scan_Type)
         {
@@ -760,9 +761,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends WritePageScanType HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Page_Scan_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Page_Scan_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "0", Description = "0x00 = Mandatory: Standard Scan. 0x01 = Optional: Interlaced Scan. ")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool WritePageScanType(out String errorMessage, byte Page_Scan_Type)
         {
@@ -781,9 +782,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends ReadVoiceSetting HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Voice_Setting", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Voice_Setting", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", DefaultValue = "", Description = "Voice Setting")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
        IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool ReadVoiceSetting(out String errorMessage, out String Voice_Setting)
         {
@@ -803,9 +804,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends ReadLocalVersionInfomation HCI command and get HW/SW version from the BT chip")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "VersionInfo", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "VersionInfo", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", DefaultValue = "", Description = "Version infomation of the DUT")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool ReadLocalVersionInfomation(out String errorMessage, out String VersionInfo)
         {
@@ -825,11 +826,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends ReadBDAddress HCI command and returns BT address of the device. This test returns BD address as string and also as comma separated BD address")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddress", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddress", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", DefaultValue = "", Description = "Bluetooth address of the DUT")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddressCommaSeparated", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BDAddressCommaSeparated", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", DefaultValue = "", Description = "Bluetooth address of the DUT comma separated")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool ReadBDAddress(out String errorMessage, out String BDAddress, out String BDAddressCommaSeparated)
         {
@@ -864,15 +865,15 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends ReadBufferSize HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_ACL_Data_Packet_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_ACL_Data_Packet_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", DefaultValue = "", Description = "Maximum length (in octets) of the data portion of each HCI ACL Data Packet that the Controller is able to accept.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_Synchronous_Data_Packet_Length", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_Synchronous_Data_Packet_Length", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Maximum length (in octets) of the data portion of each HCI Synchronous Data Packet that the Controller is able to accept.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_Total_Num_ACL_Data_Packets", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_Total_Num_ACL_Data_Packets", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Total number of HCI ACL Data Packets that can be stored in the data buffers of the Controller")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_Total_Num_Synchronous_Data_Packets", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "HC_Total_Num_Synchronous_Data_Packets", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Total number of HCI Synchronous Data Packets that can be stored in the data buffers of the Controller.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool ReadBufferSize(out String errorMessage, out int HC_ACL_Data_Packet_Length, out Byte HC_Synchronous_Data_Packet_Length, out int HC_Total_Num_ACL_Data_Packets, out int HC_Total_Num_Synchronous_Data_Packets)
         {
@@ -895,15 +896,15 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends HostBufferSize HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_ACL_Data_Packet_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_ACL_Data_Packet_Length", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Maximum length (in octets) of the data portion of each HCI ACL Data Packet that the Controller is able to accept.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_Synchronous_Data_Packet_Length", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_Synchronous_Data_Packet_Length", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Maximum length (in octets) of the data portion of each HCI Synchronous Data Packet that the Controller is able to accept.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_Total_Num_ACL_Data_Packets", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_Total_Num_ACL_Data_Packets", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Total number of HCI ACL Data Packets that can be stored in the data buffers of the Controller")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_Total_Num_Synchronous_Data_Packets", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Host_Total_Num_Synchronous_Data_Packets", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Total number of HCI Synchronous Data Packets that can be stored in the data buffers of the Controller.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool HostBufferSize(out String errorMessage, String Host_ACL_Data_Packet_Length, String Host_Synchronous_Data_Packet_Length, String Host_Total_Num_ACL_Data_Packets, String Host_Total_Num_Synchronous_Data_Packets)
         {
@@ -929,9 +930,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends ReadLocalSupportedFeatures HCI command and gets local supported features of the device under test")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "localSupportedFeatures", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "localSupportedFeatures", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", DefaultValue = "", Description = "Bit Mask List of LMP features.")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool ReadLocalSupportedFeatures(out String errorMessage, out String localSupportedFeatures)
         {
@@ -951,7 +952,7 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends Enable test mode HCI command")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool EnableDeviceUnderTestMode(out String errorMessage)
         {
@@ -970,11 +971,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMDotNetKernelInterface.QTMTest(Description = "This test sends AddSCoConnection command. This test requires ACL connection handle")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection Handle for the ACL connection being used to create an SCO connection.Range: 0x0000-0x0EFF (0x0F00 - 0x0FFF Reserved for future use)")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "0080", UnitOfMeasure = "NA", Description = "0x0020 = HV1, 0x0040 = HV2, 0x0080 = HV3")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool AddScoConnection(out String errorMessage, int Connection_Handle, int Packet_Type)
         {
@@ -1020,13 +1021,13 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMTest(Description = "This test sends vendor specific poke command")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "000123ac", UnitOfMeasure = "NA", Description = "4 byte address in hex example: 000123ac")]
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "11223344", UnitOfMeasure = "NA", Description = "4 byte data in hex example: 11223344")]
-        [QTMParameter(ArgumentName = "PokeType", DisplayHint = DisplayHints.ComboBox,
+        [QTMParameter(ArgumentName = "PokeType", DisplayHint = DisplayHints.ENUM_LIST,
         IOType = ParameterIOType.Input, DefaultValue = "Poke32", UnitOfMeasure = "NA", Description = "poke type options = Poke8, Poke16 and Poke32")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, Description = "error message from test")]
         public Boolean Poke(String Address, String Data, PokeOptions PokeType, out String errorMessage)
         {
@@ -1068,15 +1069,15 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMTest(Description = "This test sends vendor specific Peek HCI command")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "000123ac", UnitOfMeasure = "NA", Description = "4 byte address in hex example: 000123ac")]
-        [QTMParameter(ArgumentName = "PeekType", DisplayHint = DisplayHints.ComboBox,
+        [QTMParameter(ArgumentName = "PeekType", DisplayHint = DisplayHints.ENUM_LIST,
         IOType = ParameterIOType.Input, DefaultValue = "Peek32", UnitOfMeasure = "NA", Description = "peek type options = Peek8, Peek16 and Peek32")]
-        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Peek value in hex")]
-        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Peek value in decimal")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, Description = "error message from test")]
         public Boolean Peek(String Address, PeekOptions PeekType, out String PeekValueHex, out int PeekValue, out String errorMessage)
         {
@@ -1108,11 +1109,11 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMTest(Description = "This test sends vendor specific SSBI write HCI command")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0000", UnitOfMeasure = "NA", Description = "2 byte address in hex example: 0000")]
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "C0", UnitOfMeasure = "NA", Description = "1 byte data in hex example: C0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, Description = "error message from test")]
         public Boolean SSBI_Write(String Address, String Data, out String errorMessage)
         {
@@ -1152,13 +1153,13 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMTest(Description = "This test sends vendor specific SSBI read HCI command")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0000", UnitOfMeasure = "NA", Description = "2 byte address in hex example: 0000")]
-        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Peek value in hex")]
-        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "NA", Description = "Peek value in decimal")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, Description = "error message from test")]
         public Boolean SSBI_Read(String Address, out String PeekValueHex, out int PeekValue, out String errorMessage)
         {
@@ -1193,31 +1194,31 @@ namespace RALNOZA.CTE.BTDUT
         #region BT4.0 Commands
 
         [QTMTest(Description = "This test creates LE connection with various input parameters. This test checks and waits for LE connection complete event")]
-        [QTMParameter(ArgumentName = "LeScanInterval", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "LeScanInterval", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0020", UnitOfMeasure = "Seconds", Description = "This is defined as the time interval from when the Controller started its last LE scan until it begins the subsequent LE scan. Range: 0x0004 to 0x4000, Time = N * 0.625 msec, Time Range: 2.5 msec to 10240 msec")]
-        [QTMParameter(ArgumentName = "LeScanWindow", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "LeScanWindow", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0020", UnitOfMeasure = "Seconds", Description = "Amount of time for the duration of the LE scan. LE_Scan_Window shall be less than or equal to LE_Scan_Interval, Range: 0x0004 to 0x4000, Time = N * 0.625 msec, Time Range: 2.5 msec to 10.24 seconds")]
-        [QTMParameter(ArgumentName = "InitiatorFilterPolicy", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "InitiatorFilterPolicy", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "0 = White_list_is_not_used_to_determine_which_advertiser_to_connect_Peer_Address_Type_and_Peer_Address_shall_be_used, 1 = White_list_is_used_to_determine_which_advertiser_to_connect_Peer_Address_Type_and_Peer_Address_shall_be_ignored")]
-        [QTMParameter(ArgumentName = "PeerAddressType", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "PeerAddressType", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "0 = Public_Device_Address, 1 = Random_Device_Address")]
-        [QTMParameter(ArgumentName = "PeerAddress", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "PeerAddress", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "00,00,00,00,00,00", UnitOfMeasure = "NA", Description = "Public Device Address or Random Device Address of the device to be connected")]
-        [QTMParameter(ArgumentName = "OwnAddressType", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "OwnAddressType", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "0 = Public_Device_Address, 1 = Random_Device_Address")]
-        [QTMParameter(ArgumentName = "ConnIntervalMin", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "ConnIntervalMin", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0020", UnitOfMeasure = "NA", Description = "Minimum value for the connection event interval. This shall be less than or equal to Conn_Interval_Max. Range: 0x0006 to 0x0C80, Time = N * 1.25 msec, Time Range: 7.5 msec to 4 seconds. Reserved for future use (0x0000 0x0005 and 0x0C81 0xFFFF)")]
-        [QTMParameter(ArgumentName = "ConnIntervalMax", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "ConnIntervalMax", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0020", UnitOfMeasure = "NA", Description = "Maximum value for the connection event interval. This shall be greater than or equal to Conn_Interval_Min. Range: 0x0006 to 0x0C80, Time = N * 1.25 msec, Time Range: 7.5 msec to 4 seconds. Reserved for future use (0x0000 0x0005 and 0x0C81 0xFFFF)")]
-        [QTMParameter(ArgumentName = "ConnLatency", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "ConnLatency", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "Slave latency for the connection in number of connection events")]
-        [QTMParameter(ArgumentName = "SupervisionTimeout", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "SupervisionTimeout", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "1000", UnitOfMeasure = "NA", Description = "Supervision timeout for the LE Link. See BT Specification (Supervision Timeout Section). Range: 0x000A to 0x0C80, Time = N * 10 msec, Time Range: 100 msec to 32 seconds. Reserved for future use (0x0000 - 0x0009 and 0x0C81 - 0xFFFF)")]
-        [QTMParameter(ArgumentName = "MinimumCeLength", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "MinimumCeLength", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "Information parameter about the minimum length of connection event needed for this LE connection. Range: 0x0000 - 0xFFFF, Time = N * 0.625 msec")]
-        [QTMParameter(ArgumentName = "MaximumCeLength", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "MaximumCeLength", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, DefaultValue = "0", UnitOfMeasure = "NA", Description = "Information parameter about the maximum length of connection event needed for this LE connection. Range: 0x0000 0xFFFF, Time = N * 0.625 msec")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public Boolean CreateLEConnection(out String errorMessage, uint LeScanInterval, uint LeScanWindow, uint InitiatorFilterPolicy, uint PeerAddressType, String PeerAddress, uint OwnAddressType, uint ConnIntervalMin, uint ConnIntervalMax, uint ConnLatency, uint SupervisionTimeout, uint MinimumCeLength, uint MaximumCeLength)
         {
@@ -1241,7 +1242,7 @@ namespace RALNOZA.CTE.BTDUT
         [QTMTest(Description = "This test is used to request the controller to start or stop advertising.")]
         [QTMParameter(ArgumentName = "Enable", DisplayHint = (DisplayHints)12288,
         IOType = ParameterIOType.Input, DefaultValue = "True", UnitOfMeasure = "NA", Description = "True = Enables advertise, False = Disable advertise")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public Boolean LESetAdvertiseEnabled(out String errorMessage, bool Enable)
         {
@@ -1264,9 +1265,9 @@ namespace RALNOZA.CTE.BTDUT
         #region Gemini
 
         [QTMTest(Description = "This test reads the user specified file and sends ACL packets based on maximum buffer size")]
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.File, DefaultValue = "C:\\Sample.txt",
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, DefaultValue = "C:\\Sample.txt",
         IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "File name and location used for sending ACL packets")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public Boolean ACL_SendACLPacketsFromFile(out String errorMessage, String filename)
         {
@@ -1287,9 +1288,9 @@ namespace RALNOZA.CTE.BTDUT
         }
 
         [QTMTest(Description = "This test reads the user specified file and sends file packets based on maximum buffer size")]
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.File, DefaultValue = "C:\\Sample.txt",
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, DefaultValue = "C:\\Sample.txt",
         IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "File name and location used for sending ACL packets")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, DefaultValue = "",
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public Boolean ACLFileTransfer(out String errorMessage, String filename)
         {

@@ -3,7 +3,7 @@ using System.Threading;
 using RALNOZA.TILib;
 using System.Collections.Generic;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -130,11 +130,11 @@ namespace RALNOZA.CTE.BTTestSuite
             mtargetType = phoneTypeConfig;
             if (QPSTFlag == true)
             {
-                phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_COM_DIAG_QPST);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_SECIO);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
             if (phonecomPort.ToUpper() == "AUTO")
             {
@@ -167,16 +167,16 @@ namespace RALNOZA.CTE.BTTestSuite
         /// A Comport of 0 means auto-search. Unlike the configuration-based Connect, a failed
         /// connection throws rather than returning false, and mtargetType is not updated.
         /// </summary>
-        public bool Connect(int Comport, RALNOZA.QMSLPhone.Phone.TargetType targetType, bool useQPST, DiagType diagType = DiagType.QLIB_DIAG_TYPE_STANDARD)
+        public bool Connect(int Comport, QC.QMSLPhone.Phone.TargetType targetType, bool useQPST, DiagType diagType = DiagType.QLIB_DIAG_TYPE_STANDARD)
         {
            
             if (useQPST == true)
             {
-                phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_COM_DIAG_QPST);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_SECIO);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
             if (Comport == 0)
             {
@@ -204,22 +204,22 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         public bool ConnectDutUsingDutType(PhoneTargetType type, string resourceID, bool useQPST, string userDefinedTransportDll, DiagType diagType = DiagType.QLIB_DIAG_TYPE_STANDARD)
         {
-            phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+            phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             if (type == PhoneTargetType.QLIB_TARGET_TYPE_APQ || type == PhoneTargetType.QLIB_TARGET_TYPE_MSM_MDM)
             {
                 if (useQPST == true)
                 {
-                    phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_COM_DIAG_QPST);
+                    phone.SetLibraryMode(LibraryModeEnum.QPST);
                 }
                 else
                 {
-                    phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_SECIO);
+                    phone.SetLibraryMode(LibraryModeEnum.q2k);
                 }
 
                 if (resourceID.ToUpper() == "AUTO")
                 {
-                    phone.ConnectToServer(65535, type, diagType);
+                    phone.ConnectToServer(65535, (QC.QMSLPhone.Phone.TargetType)type, (QC.QMSLPhone.Phone.DiagType)diagType);
                 }
                 else
                 {
@@ -229,7 +229,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         // and "29" parse to 29. Any other non-numeric text makes int.Parse throw.
                         resourceID = resourceID.Substring(3, resourceID.Length - 3);
                     }
-                    phone.ConnectToServer(int.Parse(resourceID), type, diagType);
+                    phone.ConnectToServer(int.Parse(resourceID), (QC.QMSLPhone.Phone.TargetType)type, (QC.QMSLPhone.Phone.DiagType)diagType);
                 }
             }
             else if (type == PhoneTargetType.QLIB_TARGET_TYPE_X86_STANDALONE)
@@ -656,7 +656,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         TransmitPattern = BlueTooth_TransmittPatternPayload.ALTERNATING_NIBBLE;
                         break;
                     case BlueTooth_TransmittPatternPayload.ALTERNATING_NIBBLE:
-                        TransmitPattern = BlueTooth_TransmittPatternPayload.DEFAULT_11110000;
+                        TransmitPattern = BlueTooth_TransmittPatternPayload.ALTERNATING_NIBBLE;
                         break;
                     case BlueTooth_TransmittPatternPayload.PSEUDO_RANDOM:
                         TransmitPattern = BlueTooth_TransmittPatternPayload.PSEUDO_RANDOM;
@@ -790,6 +790,26 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         /// <summary>
+        /// Takes the HCI event logs of that log code the phone has queued since they were enabled:
+        /// each log's payload as hex, one log a line; empty when there is none.
+        /// </summary>
+        public string BT_GetHCI_EventLog(ushort logCode)
+        {
+            phone = Phone.PhoneInstance;
+            if (!CheckConnectedAndConnect())
+            {
+                throw new PhoneException("Phone is not connected");
+            }
+            string eventLog = "";
+            DiagLogMessage logMessage;
+            while (phone.getLogMessage(out logMessage, logCode))
+            {
+                eventLog += BitConverter.ToString(logMessage.message, 16).Replace("-", "") + "\r\n";
+            }
+            return eventLog;
+        }
+
+        /// <summary>
         /// Disable the HCI event logs
         /// </summary>
         public void DisableHCIEventLogs()
@@ -844,7 +864,7 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 iNewLoggingMode = 0;
             }
-            phone.FTM_BT_SET_LegacyLoggingMode(iNewLoggingMode);
+            phone.FTM_BT_SET_LegacyLoggingMode((short)iNewLoggingMode);
         }
 
         public void PROD_TEST_HCI_GET_PER_AR3002(out BTRXPERStatsAR3002 perStatistics, BlueTooth_PacketTypeAR3002PER PacketType)
@@ -855,7 +875,7 @@ namespace RALNOZA.CTE.BTTestSuite
             }
             phone = Phone.PhoneInstance;
             Phone.BTRXPERStatsAR3002 basicStats = new Phone.BTRXPERStatsAR3002() { };
-            phone.FTM_BT_PROD_TEST_HCI_GET_PER_AR3002(ref basicStats, PacketType);
+            phone.FTM_BT_PROD_TEST_HCI_GET_PER_AR3002(ref basicStats, (QC.QMSLPhone.Phone.BlueTooth_PacketTypeAR3002PER)PacketType);
 
             perStatistics = new BTRXPERStatsAR3002() { };
             perStatistics.packetCRCErrors = basicStats.packetCRCErrors;
@@ -1084,7 +1104,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 throw new PhoneException("Phone is not connected");
             }
             phone = Phone.PhoneInstance;
-            return phone.FTM_BT_SET_BD_ADDR(BDAddress);
+            phone.FTM_BT_SET_BD_ADDR(BDAddress);
+            return true;
         }
 
         //  Below are the functions that will be needed when we need to support any other device apart from our current CSR devices
@@ -1167,11 +1188,11 @@ namespace RALNOZA.CTE.BTTestSuite
             mtargetType = phoneTypeConfig;
             if (QPSTFlag == true)
             {
-                phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_COM_DIAG_QPST);
+                phone.SetLibraryMode(LibraryModeEnum.QPST);
             }
             else
             {
-                phone.SetLibraryMode(LibraryModeEnum.LIBRARY_MODE_SECIO);
+                phone.SetLibraryMode(LibraryModeEnum.q2k);
             }
             if (phonecomPort.ToUpper() == "AUTO")
             {
@@ -1651,7 +1672,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 throw new PhoneException("Phone is not connected");
             }
             phone = Phone.PhoneInstance;
-            phone.FTM_BT_LE_PROD_TEST_TXCONT(channel, transmitOutputPower, (RALNOZA.QMSLPhone.Phone.BLE_TransmitType)transmitType, patternLength, bitPattern);
+            phone.FTM_BT_LE_PROD_TEST_TXCONT(channel, transmitOutputPower, (QC.QMSLPhone.Phone.BLE_TransmitType)transmitType, patternLength, bitPattern);
         }
         #endregion
 
@@ -1663,7 +1684,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 throw new PhoneException("Phone is not connected");
             }
             phone = Phone.PhoneInstance;
-            phone.FTM_BT_LE_PROD_TEST_TXCONT_QCA402x(channel, transmitOutputPower, (RALNOZA.QMSLPhone.Phone.BLE_TransmitType_QCA402x)transmitType, patternLength, bitPattern);
+            phone.FTM_BT_LE_PROD_TEST_TXCONT_QCA402x(channel, transmitOutputPower, (QC.QMSLPhone.Phone.BLE_TransmitType_QCA402x)transmitType, patternLength, bitPattern);
         }
         #endregion
 
@@ -1701,7 +1722,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region QMSL DUT log wrappers
         [QTMTest]
-        [QTMParameter(ArgumentName = "fileName", DefaultValue = @"C:\log\QMSL_dut_log.txt", DisplayHint = DisplayHints.FileName | DisplayHints.Open, Description = "Filename for logging")]
+        [QTMParameter(ArgumentName = "fileName", DefaultValue = @"C:\log\QMSL_dut_log.txt", DisplayHint = DisplayHints.FILE | DisplayHints.FILE, Description = "Filename for logging")]
         public bool EnableQMSLDutLogs(string fileName, out string errorMessage)
         {
             errorMessage = "";

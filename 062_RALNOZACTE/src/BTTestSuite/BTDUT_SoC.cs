@@ -9,10 +9,7 @@ using SELSATRO.Framework;
 using SELSATRO.CYNENIA.BT;
 using SELSATRO.CYNENIA.FMHCI;
 using SELSATRO.CYNENIA.BT.Packets;
-using SELSATRO.CYNENIA.BT.ProtocolHCI;
 using RALNOZA.QTMDotNetKernelInterface;
-using eIQCTE.Exceptions;
-using eIQCTE_Server;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -21,7 +18,7 @@ namespace RALNOZA.CTE.BTTestSuite
         //OutputVariables
         #region OutputVariable
 
-        public class PacketDataObserver : IObserver<IncomingPacketData>, IObserver<OutgoingPacketData>
+        public class PacketDataObserver : SELSATRO.Framework.IObserver<IncomingPacketData>, SELSATRO.Framework.IObserver<OutgoingPacketData>
         {
             private string rawBytesWindowName;
             private string warningMessageWindowName;
@@ -38,7 +35,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             public void NotifyObserver(IncomingPacketData packetData)
             {
-                if (packetData.type == PacketDataType.PACKET_DATA)
+                if (packetData.type == PacketDataType.Data)
                 {
 
                     #region capture ACL SCO connection handle and LE connection handle
@@ -87,25 +84,25 @@ namespace RALNOZA.CTE.BTTestSuite
                     #endregion
                     DebugMessage.Write(rawBytesWindowName, "Data In: " + Conversions.ByteArrayTo0xHexString(packetData.bytes, false) + "\r\n");
                 }
-                else if (packetData.type == PacketDataType.WARNING)
+                else if (packetData.type == PacketDataType.WarningMessage)
                 {
                     DebugMessage.Write(warningMessageWindowName, "Warning: " + Conversions.ByteArrayToString(packetData.bytes));
                 }
             }
             public void NotifyObserver(OutgoingPacketData packetData)
             {
-                if (packetData.type == PacketDataType.PACKET_DATA)
+                if (packetData.type == PacketDataType.Data)
                 {
                     DebugMessage.Write(rawBytesWindowName, "Data Out: " + Conversions.ByteArrayTo0xHexString(packetData.bytes, false) + "\r\n");
                 }
-                else if (packetData.type == PacketDataType.WARNING)
+                else if (packetData.type == PacketDataType.WarningMessage)
                 {
                     DebugMessage.Write(warningMessageWindowName, "Warning: " + Conversions.ByteArrayToString(packetData.bytes));
                 }
             }
         }
 
-        public class PacketObserver : IObserver<PacketBase>
+        public class PacketObserver : SELSATRO.Framework.IObserver<PacketBase>
         {
             private string debugWindowName;
 
@@ -132,7 +129,7 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        public class LogMessageObserver : IObserver<LogMessage>
+        public class LogMessageObserver : SELSATRO.Framework.IObserver<LogMessage>
         {
             private string debugWindowName;
             private int errorCount;
@@ -643,7 +640,7 @@ namespace RALNOZA.CTE.BTTestSuite
             LeTransmitterTest leTransmitterTest = new LeTransmitterTest();
             leTransmitterTest.UserFields.TxFrequency = (uint)((2402 + txChannel - 2402) / 2);
             leTransmitterTest.UserFields.LengthOfTestData = payloadLength;
-            leTransmitterTest.UserFields.SetPacketPayloadAsPacketPayloadEnum(transmitPattern);
+            leTransmitterTest.UserFields.PacketPayload = (uint)transmitPattern;
             SendAndWaitForResponse(leTransmitterTest);
         }
 
@@ -659,7 +656,7 @@ namespace RALNOZA.CTE.BTTestSuite
             LeEnhancedTransmitterTest leEnhancedTransmitterTest = new LeEnhancedTransmitterTest();
             leEnhancedTransmitterTest.UserFields.TxChannel = (uint)((2402 + txChannel - 2402) / 2);
             leEnhancedTransmitterTest.UserFields.LengthOfTestData = payloadLength;
-            leEnhancedTransmitterTest.UserFields.SetPacketPayloadAsPacketPayloadEnum(transmitPattern);
+            leEnhancedTransmitterTest.UserFields.PacketPayload = (uint)transmitPattern;
 
             leEnhancedTransmitterTest.UserFields.Phy = (uint)phyType;
             SendAndWaitForResponse(leEnhancedTransmitterTest);
@@ -671,8 +668,8 @@ namespace RALNOZA.CTE.BTTestSuite
             qhsCmd.UserFields.Channel = (uint)((2402 + txChannel - 2402) / 2);
             qhsCmd.UserFields.MaxPackets = (uint)maxPackets;
             qhsCmd.UserFields.PayloadLength = payloadLength;
-            qhsCmd.UserFields.SetPayloadPatternAsPayloadPatternEnum(transmitPattern);
-            qhsCmd.UserFields.SetTestModeAsTestModeEnum(ProdTestQhs.UserFieldsWrapper.TestModeEnum.TX);
+            qhsCmd.UserFields.PayloadPattern = (uint)transmitPattern;
+            qhsCmd.UserFields.TestMode = 2; // TX
             qhsCmd.UserFields.PhyRate = (uint)phyType;
             qhsCmd.UserFields.TxPowerIndex = (uint)txPowerIndex;
             SendAndWaitForResponse(qhsCmd);
@@ -702,8 +699,8 @@ namespace RALNOZA.CTE.BTTestSuite
             qhsCmd.UserFields.Channel = (uint)((2402 + rxChannel - 2402) / 2);
             qhsCmd.UserFields.MaxPackets = (uint)maxPackets;
             qhsCmd.UserFields.PayloadLength = payloadLength;
-            qhsCmd.UserFields.SetPayloadPatternAsPayloadPatternEnum(transmitPattern);
-            qhsCmd.UserFields.SetTestModeAsTestModeEnum(ProdTestQhs.UserFieldsWrapper.TestModeEnum.RX);
+            qhsCmd.UserFields.PayloadPattern = (uint)transmitPattern;
+            qhsCmd.UserFields.TestMode = 3; // RX
             qhsCmd.UserFields.PhyRate = (uint)phyType;
             qhsCmd.UserFields.TxPowerIndex = (uint)txPowerIndex;
             SendAndWaitForResponse(qhsCmd);
@@ -787,7 +784,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 bool waitOnReceipt = true;
                 bool throwOnParseError = false;
                 bool rawLogger = false;
-                PacketReceiveMode receiveMode = PacketReceiveMode.HOST_DRIVEN;
+                PacketReceiveMode receiveMode = PacketReceiveMode.Asynchronous;
                 btBuilder.BuildCYNENIA(receiveMode, throwOnParseError, 1, rawLogger, waitOnReceipt);
                 fmHCIBuilder.BuildCYNENIA(receiveMode, throwOnParseError, 1, rawLogger, false);
 
@@ -799,8 +796,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         private void InitializeAPIs()
         {
-            btAPI = btBuilder.API;
-            fmHCIAPI = fmHCIBuilder.API;
+            btAPI = (BTAPI)btBuilder.API;
+            fmHCIAPI = (FMHCIAPI)fmHCIBuilder.API;
 
             btAPI.Startup();
             fmHCIAPI.Startup();
@@ -1001,7 +998,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             if (btAPI != null)
             {
-                ((SELSATRO.CYNENIA.BT.BTAPI)btAPI).WriteNVM(filename, skipResponseChecks, SELSATRO.CYNENIA.BT.ProtocolHCI.SleepModeState.SLEEP_MODE_DEVICE_WAKEUP,convertToHex,null);
+                ((SELSATRO.CYNENIA.BT.BTAPI)btAPI).WriteNVM(filename, skipResponseChecks, SELSATRO.CYNENIA.BT.ProtocolHCI.SleepModeState.IN_BAND_NORMAL_HANDLING,convertToHex,null);
             }
         }
 
@@ -1092,7 +1089,7 @@ namespace RALNOZA.CTE.BTTestSuite
             prodTestListModeTx.UserFields.NullBeforeSequence = 0;
             prodTestListModeTx.UserFields.NumberOfPackets = (uint)numberOfAverages;
             prodTestListModeTx.UserFields.TransmitOutputPower = 9;
-            prodTestListModeTx.UserFields.SetProdTestListModeTxAsProdTestListModeTxEnum(txMode);
+            prodTestListModeTx.UserFields.ProdTestListModeTx = (uint)txMode;
             prodTestListModeTx.UserFields.LogicalTransportAddress = 0x00;
             byte[] big = BigEndianToLittleEndian(BluetoothAddress);
             prodTestListModeTx.UserFields.BluetoothTargetDeviceAddress = Convert.ToUInt64(Conversions.ByteArrayToHexString(big), 16);
@@ -1112,30 +1109,30 @@ namespace RALNOZA.CTE.BTTestSuite
             prodTestListModeRx.UserFields.NumberOfSequencesInList = 5;
 
             prodTestListModeRx.UserFields.ParameterList[0].NumberOfPackets = 1;
-            prodTestListModeRx.UserFields.ParameterList[0].SetPacketTypeAsListModeRxPacketTypeEnum(ListModeRxPacketTypeEnum.DH1);
+            prodTestListModeRx.UserFields.ParameterList[0].PacketType = (uint)ListModeRxPacketTypeEnum.DH1;
             prodTestListModeRx.UserFields.ParameterList[0].PayloadLength = 27;
-            prodTestListModeRx.UserFields.ParameterList[0].SetPayloadTypeAsListModeRxPayloadTypeEnum(ListModeRxPayloadTypeEnum.PSEUDORANDOM);
+            prodTestListModeRx.UserFields.ParameterList[0].PayloadType = (uint)ListModeRxPayloadTypeEnum.PSEUDO_RANDOM;
 
             prodTestListModeRx.UserFields.ParameterList[1].NumberOfPackets = 1;
-            prodTestListModeRx.UserFields.ParameterList[1].SetPacketTypeAsListModeRxPacketTypeEnum(ListModeRxPacketTypeEnum.DH3);
+            prodTestListModeRx.UserFields.ParameterList[1].PacketType = (uint)ListModeRxPacketTypeEnum.DH1;
             prodTestListModeRx.UserFields.ParameterList[1].PayloadLength = 339;
-            prodTestListModeRx.UserFields.ParameterList[1].SetPayloadTypeAsListModeRxPayloadTypeEnum(ListModeRxPayloadTypeEnum.PSEUDORANDOM);
+            prodTestListModeRx.UserFields.ParameterList[1].PayloadType = (uint)ListModeRxPayloadTypeEnum.PSEUDO_RANDOM;
 
             prodTestListModeRx.UserFields.ParameterList[2].NumberOfPackets = 1;
-            prodTestListModeRx.UserFields.ParameterList[2].SetPacketTypeAsListModeRxPacketTypeEnum(ListModeRxPacketTypeEnum.DH5);
+            prodTestListModeRx.UserFields.ParameterList[2].PacketType = (uint)ListModeRxPacketTypeEnum.DH5;
             prodTestListModeRx.UserFields.ParameterList[2].PayloadLength = 679;
-            prodTestListModeRx.UserFields.ParameterList[2].SetPayloadTypeAsListModeRxPayloadTypeEnum(ListModeRxPayloadTypeEnum.PSEUDORANDOM);
+            prodTestListModeRx.UserFields.ParameterList[2].PayloadType = (uint)ListModeRxPayloadTypeEnum.PSEUDO_RANDOM;
 
             prodTestListModeRx.UserFields.ParameterList[3].NumberOfPackets = 1;
-            prodTestListModeRx.UserFields.ParameterList[3].SetPacketTypeAsListModeRxPacketTypeEnum(ListModeRxPacketTypeEnum.DH5_3DH5);
+            prodTestListModeRx.UserFields.ParameterList[3].PacketType = (uint)ListModeRxPacketTypeEnum.THREE_DH5;
             prodTestListModeRx.UserFields.ParameterList[3].PayloadLength = 1021;
-            prodTestListModeRx.UserFields.ParameterList[3].SetPayloadTypeAsListModeRxPayloadTypeEnum(ListModeRxPayloadTypeEnum.PSEUDORANDOM);
+            prodTestListModeRx.UserFields.ParameterList[3].PayloadType = (uint)ListModeRxPayloadTypeEnum.PSEUDO_RANDOM;
 
             prodTestListModeRx.UserFields.ParameterList[4].NumberOfPackets = 1;
-            prodTestListModeRx.UserFields.ParameterList[4].SetPacketTypeAsListModeRxPacketTypeEnum(ListModeRxPacketTypeEnum.EDR);
+            prodTestListModeRx.UserFields.ParameterList[4].PacketType = (uint)ListModeRxPacketTypeEnum.TWO_DH5;
             //SCO is not yet suported for this mode!!!!
             prodTestListModeRx.UserFields.ParameterList[4].PayloadLength = 37;
-            prodTestListModeRx.UserFields.ParameterList[4].SetPayloadTypeAsListModeRxPayloadTypeEnum(ListModeRxPayloadTypeEnum.PSEUDORANDOM);
+            prodTestListModeRx.UserFields.ParameterList[4].PayloadType = (uint)ListModeRxPayloadTypeEnum.PSEUDO_RANDOM;
 
             SendAndWaitForResponse(prodTestListModeRx);
         }
@@ -1680,10 +1677,10 @@ namespace RALNOZA.CTE.BTTestSuite
         {
             HostBufferSize packetHostBufferSize = new HostBufferSize();
 
-            packetHostBufferSize.UserFields.AclDataPacketLength = (uint)Host_ACL_Data_Packet_Length;
-            packetHostBufferSize.UserFields.SynchronousDataPacketLength = (uint)Host_Synchronous_Data_Packet_Length;
-            packetHostBufferSize.UserFields.TotalNumAclDataPackets = (uint)Host_Total_Num_ACL_Data_Packets;
-            packetHostBufferSize.UserFields.TotalNumSynchronousDataPackets = (uint)Host_Total_Num_Synchronous_Data_Packets;
+            packetHostBufferSize.UserFields.ParameterList.Add((uint)Host_ACL_Data_Packet_Length);
+            packetHostBufferSize.UserFields.ParameterList.Add((uint)Host_Synchronous_Data_Packet_Length);
+            packetHostBufferSize.UserFields.ParameterList.Add((uint)Host_Total_Num_ACL_Data_Packets);
+            packetHostBufferSize.UserFields.ParameterList.Add((uint)Host_Total_Num_Synchronous_Data_Packets);
 
             SendAndWaitForResponse(packetHostBufferSize);
 
@@ -2058,7 +2055,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
         public bool SendFileTransfer(string fileName)
         {
-            btAPI.ACLDataPacketFileTransfer(uint.Parse(rawBytesObserver.ACLHANDLE), fileName);
+            btAPI.ACLDataPacketTransferViaFile(uint.Parse(rawBytesObserver.ACLHANDLE), fileName);
             return true;
         }
         /// <summary>

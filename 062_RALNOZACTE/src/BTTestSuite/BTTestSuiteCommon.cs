@@ -9,14 +9,12 @@ using System.Runtime.InteropServices;
 
 using RALNOZA.TestResource;
 using RALNOZA.TILib.ResourceManager;
-using RALNOZA.TILib.UtilityFunctions;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.SignalGenerator;
 using SELSATRO.CYNENIA.BT;
 using SELSATRO.CYNENIA.FMHCI;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.MathUtilities;
 
 #endregion Using Directives
 
@@ -202,9 +200,9 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="ResourceID">Resource ID for instrument config file</param>
         /// <param name="TesterDetails">Tester details. Tester details mostly IDN query</param>
         [QTMTest(Description="Initializes modulated signal generator based on the resource ID")]
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "ResourceID", Description = "Resource ID for instrument config file", DisplayHint=DisplayHints.None)]
-        [QTMParameter(ArgumentName = "TesterDetails", Description = "Tester details mostly IDN query", DefaultValue="",IOType=ParameterIOType.Out,DisplayHint=DisplayHints.None)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ResourceID", Description = "Resource ID for instrument config file", DisplayHint=DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "TesterDetails", Description = "Tester details mostly IDN query", DefaultValue="",IOType=ParameterIOType.Output,DisplayHint=DisplayHints.NORMAL)]
         public bool InitializeModSignalGenerator([Out] out string errorMessage,string ResourceID, out string TesterDetails)
         {
             // Initialize for error message.
@@ -245,13 +243,13 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="PowerLevel">Output power to DUT in dBm.</param>
         /// <param name="WaveformName">Waveform name</param>
         /// <param name="SampleClockRate">Sets the sample rate SGDMOD Sample Rate</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         [QTMTest(Description="Enables modulated signal generator with specified parameters")]
-        [QTMParameter(ArgumentName = "PowerLevel", Description = "RX power from VSG", DisplayHint=DisplayHints.None, DefaultValue = "-70", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "Frequency", Description = "Frequency in MHz", DisplayHint=DisplayHints.None, DefaultValue = "1000", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "WaveformName", Description = "Waveform name", DisplayHint=DisplayHints.None, DefaultValue = "RAMP_TEST_WFM",UnitOfMeasure="")]
-        [QTMParameter(ArgumentName = "SampleClockRate", Description = "Sample rate in MHz", DisplayHint=DisplayHints.None, DefaultValue = "125", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName="ResetTestBox",Description="Resets the signal generator before starting the waveform",DisplayHint=DisplayHints.Boolean,DefaultValue="YES")]
+        [QTMParameter(ArgumentName = "PowerLevel", Description = "RX power from VSG", DisplayHint=DisplayHints.NORMAL, DefaultValue = "-70", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "Frequency", Description = "Frequency in MHz", DisplayHint=DisplayHints.NORMAL, DefaultValue = "1000", UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "WaveformName", Description = "Waveform name", DisplayHint=DisplayHints.NORMAL, DefaultValue = "RAMP_TEST_WFM",UnitOfMeasure="")]
+        [QTMParameter(ArgumentName = "SampleClockRate", Description = "Sample rate in MHz", DisplayHint=DisplayHints.NORMAL, DefaultValue = "125", UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName="ResetTestBox",Description="Resets the signal generator before starting the waveform",DisplayHint=DisplayHints.CHECK,DefaultValue="YES")]
         public bool EnableModulatedSignalGenerator([Out] out string errorMessage,bool ResetTestBox, double Frequency, double PowerLevel, string WaveformName, double SampleClockRate)
         {
             errorMessage = "";
@@ -306,7 +304,7 @@ namespace RALNOZA.CTE.BTTestSuite
         ///Disables the output on modulated signal generator
         ///</summary>
         /// <param name="errorMessage">Error message. error message from test</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         [QTMTest(Description="Disables the output on modulated signal generator")]
         public bool DisableModulatedSignalGenerator([Out] out string errorMessage)
         {
@@ -338,11 +336,11 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="ResourceID">Resource ID for instrument config file</param>
         /// <param name="ResetTestBox">Resets the signal generator, if flag is set to true.</param>
         /// <param name="TesterDetails">Tester details. Tester details mostly IDN query</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         [QTMTest(Description="Initializes signal generator based on the resource ID")]
-        [QTMParameter(ArgumentName = "ResourceID", Description = "Resource ID for instrument config file", DisplayHint=DisplayHints.None)]
-        [QTMParameter(ArgumentName="ResetTestBox",Description="Resets the signal generator before starting the waveform",DisplayHint=DisplayHints.Boolean,DefaultValue="YES")]
-        [QTMParameter(ArgumentName = "TesterDetails", Description = "Tester details mostly IDN query", DefaultValue="",IOType=ParameterIOType.Out,DisplayHint=DisplayHints.None)]
+        [QTMParameter(ArgumentName = "ResourceID", Description = "Resource ID for instrument config file", DisplayHint=DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName="ResetTestBox",Description="Resets the signal generator before starting the waveform",DisplayHint=DisplayHints.CHECK,DefaultValue="YES")]
+        [QTMParameter(ArgumentName = "TesterDetails", Description = "Tester details mostly IDN query", DefaultValue="",IOType=ParameterIOType.Output,DisplayHint=DisplayHints.NORMAL)]
         public bool InitializeSignalGenerator([Out] out string errorMessage, string ResourceID, bool ResetTestBox, out string TesterDetails)
         {
             // Initialize for error message.
@@ -378,9 +376,9 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         /// <param name="errorMessage">Error message. error message from test</param>
         /// <param name="InstrumentConfigFilename">Instrument config file name and location</param>
-        [QTMParameter(ArgumentName = "InstrumentConfigFilename", Description = "Instrument config file name and location", DisplayHint=DisplayHints.LocatableParameter)]
+        [QTMParameter(ArgumentName = "InstrumentConfigFilename", Description = "Instrument config file name and location", DisplayHint=DisplayHints.FILE)]
         [QTMTest(Description="Sets the instrument config file")]
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         public bool SetInstrumentConfigFile([Out] out string errorMessage, string InstrumentConfigFilename)
         {
             try
@@ -445,8 +443,8 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         /// <param name="errorMessage">Error message. error message from test</param>
         /// <param name="CalibrationFilename">Calibration file name and location</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "CalibrationFilename", Description = "Calibration file name and location", DisplayHint=DisplayHints.LocatableParameter)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "CalibrationFilename", Description = "Calibration file name and location", DisplayHint=DisplayHints.FILE)]
         [QTMTest(Description="Sets the station calibration file name")]
         public bool SetStationCalibrationFile([Out] out string errorMessage, string CalibrationFilename)
         {
@@ -542,9 +540,9 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         /// <param name="errorMessage">Error message. error message from test</param>
         /// <param name="BTPathname">Bluetooth path name for stational calibration file</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         [QTMTest(Description = "Sets the Bluetooth station calibration pathname to be used from calibration file")]
-        [QTMParameter(ArgumentName = "BTPathname", Description = "Bluetooth path name for stational calibration file", DisplayHint=DisplayHints.None, DefaultValue = "BTPath",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "BTPathname", Description = "Bluetooth path name for stational calibration file", DisplayHint=DisplayHints.NORMAL, DefaultValue = "BTPath",IOType=ParameterIOType.Input)]
         public bool SetBluetoothPathname([Out] out string errorMessage,string BTPathname)
         {
             errorMessage = "";
@@ -570,9 +568,9 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         /// <param name="errorMessage">Error message. error message from test</param>
         /// <param name="CWPathname">CW signal generator path name for stational calibration file</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         [QTMTest(Description = "Sets the CW Signal generator station calibration pathname to be used from calibration file")]
-        [QTMParameter(ArgumentName = "CWPathname", Description = "CW signal generator path name for stational calibration file", DisplayHint=DisplayHints.None, DefaultValue = "CWSGPath", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "CWPathname", Description = "CW signal generator path name for stational calibration file", DisplayHint=DisplayHints.NORMAL, DefaultValue = "CWSGPath", IOType = ParameterIOType.Input)]
         public bool SetCWSignalGeneratorPathname([Out] out string errorMessage,string CWPathname)
         {
             errorMessage = "";
@@ -595,9 +593,9 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         /// <param name="errorMessage">Error message. error message from test</param>
         /// <param name="ARBSGPathname">Modulated ARB signal generator path name for stational calibration file</param>
-        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.None,DefaultValue="",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName="errorMessage",Description="error message from test",DisplayHint=DisplayHints.NORMAL,DefaultValue="",IOType=ParameterIOType.Output)]
         [QTMTest(Description="Sets the Modulated Signal generator station calibration pathname to be used from calibration file")]
-        [QTMParameter(ArgumentName = "ARBSGPathname", Description = "Modulated ARB signal generator path name for stational calibration file", DisplayHint=DisplayHints.None, DefaultValue = "ARBSGPath",IOType=ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "ARBSGPathname", Description = "Modulated ARB signal generator path name for stational calibration file", DisplayHint=DisplayHints.NORMAL, DefaultValue = "ARBSGPath",IOType=ParameterIOType.Input)]
         public bool SetModARBSignalGeneratorPathname([Out] out string errorMessage,string ARBSGPathname)
         {
             errorMessage = "";
@@ -628,7 +626,7 @@ namespace RALNOZA.CTE.BTTestSuite
         {
             if (btARBOptionType == BTARBOptionType.Custom)
             {
-                SGModDevice.DMOD_SetDModFormatType(SGDMODMCarrierType.BASIC);
+                SGModDevice.DMOD_SetDModFormatType(SGDMODMCarrierType.CUSTOM);
                 double _symbolRate = 0;
                 // Only LE 1M uses a symbol rate of 1. Every other PHY value gets 2, so any new PHY
                 // type added later falls into the 2 branch.
@@ -641,7 +639,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         break;
                     case SignalingRxTestType.CWBlockingPerformance:
                         // CW custom wav is loaded
-                        SGModDevice.SetModulationType(SGModulationType.OFF);
+                        SGModDevice.SetModulationType(SGModulationType.NONE);
                         break;
                     case SignalingRxTestType.C2IPerformance:
                         // An interference type with no case here skips the modulation setup. The
@@ -649,10 +647,10 @@ namespace RALNOZA.CTE.BTTestSuite
                         switch (interferenceType)
                         {
                             case InterferenceType.GFSK:
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.GFSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSSIAN, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.FSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSsian, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.5);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 // GFSK interferers set a 160 kHz frequency deviation. The DQPSK
                                 // and 8DPSK branches below leave deviation untouched because those
@@ -661,18 +659,18 @@ namespace RALNOZA.CTE.BTTestSuite
                                 break;
                             case InterferenceType.Pi4DQPSK_2DH5:
                                 // PI4DQPSK
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.PI4DQPSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTANGULAR, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.P4DQPSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTangle, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.4);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 break;
                             case InterferenceType.DPSK_8_3DH5:
                                 // 8D8PSK
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.EIGHT_DPSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTANGULAR, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.D8PSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTangle, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.4);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 break;
                             default:
@@ -692,10 +690,10 @@ namespace RALNOZA.CTE.BTTestSuite
                         switch (interferenceType)
                         { 
                             case InterferenceType.GFSK:
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.GFSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSSIAN, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.FSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSsian, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.5);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 SGModDevice.DMOD_SetFSKDeviation(160000, SGFrequencyUnits.Hz);
                                 break;
@@ -764,7 +762,7 @@ namespace RALNOZA.CTE.BTTestSuite
         {
             if (btARBOptionType == BTARBOptionType.Custom)
             {
-                SGModDevice.DMOD_SetDModFormatType(SGDMODMCarrierType.BASIC);
+                SGModDevice.DMOD_SetDModFormatType(SGDMODMCarrierType.CUSTOM);
                 double _symbolRate = 0;
                 if(phyType == LePhyTypeEnum.LE_1M_PHY) _symbolRate = 1;
                 else _symbolRate = 2;
@@ -775,33 +773,33 @@ namespace RALNOZA.CTE.BTTestSuite
                         break;
                     case NonSignalingRxTestType.CWBlockingPerformance:
                         // CW custom wav is loaded
-                        SGModDevice.SetModulationType(SGModulationType.OFF);
+                        SGModDevice.SetModulationType(SGModulationType.NONE);
                         break;
                     case NonSignalingRxTestType.C2IPerformance:
                         switch (interferenceType)
                         {
                             case InterferenceType.GFSK:
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.GFSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSSIAN, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.FSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSsian, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.5);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 SGModDevice.DMOD_SetFSKDeviation(160000, SGFrequencyUnits.Hz);
                                 break;
                             case InterferenceType.Pi4DQPSK_2DH5:
                                 // PI4DQPSK
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.PI4DQPSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTANGULAR, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.P4DQPSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTangle, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.4);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 break;
                             case InterferenceType.DPSK_8_3DH5:
                                 // 8D8PSK
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.EIGHT_DPSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTANGULAR, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.D8PSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.RECTangle, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.4);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 break;
                             default:
@@ -817,10 +815,10 @@ namespace RALNOZA.CTE.BTTestSuite
                         switch (interferenceType)
                         { 
                             case InterferenceType.GFSK:
-                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.GFSK);
-                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSSIAN, "NA");
+                                SGModDevice.DMOD_SetModulationType(DModModulationTypeOption.FSK);
+                                SGModDevice.DMOD_SetDModFilter(DModFilterTypeOption.GAUSsian, "NA");
                                 SGModDevice.DMOD_SetDModFilterAlpha(0.5);
-                                SGModDevice.DMOD_SetCustomData(DModDataType.PRBS_9, "NA", 0);
+                                SGModDevice.DMOD_SetCustomData(DModDataType.PN9, "NA", 0);
                                 SGModDevice.DMOD_SetSymbolRate(_symbolRate);
                                 SGModDevice.DMOD_SetFSKDeviation(160000, SGFrequencyUnits.Hz);
                                 break;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SELSATRO.FMHCI;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CTE.BT;
@@ -9,19 +8,19 @@ namespace RALNOZA.CTE.BTTestSuite
 {
     public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.None, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = DisplayHints.None, Description = "Array of power values", IOType = ParameterIOType.Output, DefaultValue = "",LowerLimit="-70,-70,-70,-70,-70,-70,-70",UpperLimit="-30,-20,14,14,14,-20,-30",NumberOfElements=7, UnitOfMeasure ="dBm")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values", IOType = ParameterIOType.Output, DefaultValue = "",LowerLimit="-70,-70,-70,-70,-70,-70,-70",UpperLimit="-30,-20,14,14,14,-20,-30",NumberOfElements=7, UnitOfMeasure ="dBm")]
         [QTMTest(Description = "TP/TRM-LE/CA/BV-03-C [In-band emissions at 1 Ms/s]\r\n"
                              + "TP/TRM-LE/CA/BV-07-C [In-band emissions at 2 Ms/s]")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ValuesList, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ValuesList, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TEST_MIN", DisplayHint = DisplayHints.None, Description = "Minimum test frequency for ACP. For All Channels TEST_MAX - TEST_MIN  should be greater than 7", DefaultValue = "1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TEST_MAX", DisplayHint = DisplayHints.None, Description = "Maximum test frequency for ACP. For All Channels TEST_MAX - TEST_MIN  should be greater than 7", DefaultValue = "1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX Channel,only even channel in BLE", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.None, Description = "Frequency for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = DisplayHints.Advanced, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TEST_MIN", DisplayHint = DisplayHints.NORMAL, Description = "Minimum test frequency for ACP. For All Channels TEST_MAX - TEST_MIN  should be greater than 7", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TEST_MAX", DisplayHint = DisplayHints.NORMAL, Description = "Maximum test frequency for ACP. For All Channels TEST_MAX - TEST_MIN  should be greater than 7", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX Channel,only even channel in BLE", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "Frequency for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = DisplayHints.NORMAL, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
 
         public bool Measure_LE_InbandEmissions(int TX_CHANNEL, int PACKET_PAYLOAD_LENGTH, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, BT_LE_TransmittPatternPayload PACKET_PAYLOAD_TYPE, LePhyTypeEnum DATA_RATE, int TEST_MIN, int TEST_MAX, bool DISABLE_HCI_RESET_BEFORE_TEST, out double[] POWER_LEVEL, out double[] FREQUENCY, out string errorMessage)
         {
@@ -56,7 +55,7 @@ namespace RALNOZA.CTE.BTTestSuite
             }
             else if (TX_CHANNEL >= 38 && TX_CHANNEL <= 70)
             {
-                CHANNEL_MODE = RALNOZA.TILib.WCNTester.ACPChannelMode.MIDDLE;
+                CHANNEL_MODE = RALNOZA.TILib.WCNTester.ACPChannelMode.MID;
             }
             else if (TX_CHANNEL >= 70 && TX_CHANNEL <= 78)
             {
@@ -126,7 +125,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     // The measurement returns POWER_LEVEL through an out parameter, so the -999.0
                     // fill above is replaced by whatever array the tester gives back, and its
                     // length need not be num. FREQUENCY keeps the values computed in the loop.
-                    BTTestBox_LE.LE_MeasureInbandEmission(TX_CHANNEL, out POWER_LEVEL, DATA_RATE);
+                    BTTestBox_LE.LE_MeasureInbandEmission(TX_CHANNEL, out POWER_LEVEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)DATA_RATE);
                 }
                 else
                 {
@@ -139,7 +138,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         FREQUENCY[cha] = cha + 2401;
                     }
 
-                    BTTestBox_LE.LE_MeasureInbandEmissionAllChannels(CHANNEL_MODE, out POWER_LEVEL, DATA_RATE);
+                    BTTestBox_LE.LE_MeasureInbandEmissionAllChannels(CHANNEL_MODE, out POWER_LEVEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)DATA_RATE);
                 }
                 
 
@@ -152,25 +151,25 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "MAX_DRIFT_RATE", DisplayHint = DisplayHints.None, Description = "Max drift rate", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "Khz/us",LowerLimit="0",UpperLimit="20")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ValuesList, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ValuesList, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "MAX_FREQUENCY_OFFSET", DisplayHint = DisplayHints.None, Description = "FrequencyOffset", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz",LowerLimit="-150",UpperLimit="150")]
-        [QTMParameter(ArgumentName = "INITIAL_FREQUENCY_OFFSET", DisplayHint = DisplayHints.None, Description = "Initial Frequency Offset", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz",LowerLimit="-23", UpperLimit="23")]
-        [QTMParameter(ArgumentName = "MAX_DRIFT", DisplayHint = DisplayHints.None, Description = "Frequency drift", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz",LowerLimit="-50",UpperLimit="50")]
-        [QTMParameter(ArgumentName = "Slot_Duration", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.None, Description = "0x0 = No_Supplemental, 0x1 = Supplemental_1_us_SLOTS, 0x2 = Supplemental_2_us_SLOTS ,0x3-0xFF = Reserved for future use\r\n currently only option 1 is supported", DefaultValue = "1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = DisplayHints.Advanced, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.Advanced, Description = "This node contains CTE PHY options, select True to apply this. ", DefaultValue = "NO", IOType = ParameterIOType.Input,UnitOfMeasure="NA")]
-        [QTMParameter(ArgumentName = "CTELength", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.None, Description = " 0x0 = DONOT_TRANSMIT_CTE , 0x1 = RESERVED, 0x2-0x14 = Length of Constant Tone Extension in 8us units, 0x15-0xFF = Reserved for Future Use\r\n currently CTE length 20 is supported", DefaultValue = "20", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MAX_DRIFT_RATE", DisplayHint = DisplayHints.NORMAL, Description = "Max drift rate", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "Khz/us",LowerLimit="0",UpperLimit="20")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MAX_FREQUENCY_OFFSET", DisplayHint = DisplayHints.NORMAL, Description = "FrequencyOffset", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz",LowerLimit="-150",UpperLimit="150")]
+        [QTMParameter(ArgumentName = "INITIAL_FREQUENCY_OFFSET", DisplayHint = DisplayHints.NORMAL, Description = "Initial Frequency Offset", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz",LowerLimit="-23", UpperLimit="23")]
+        [QTMParameter(ArgumentName = "MAX_DRIFT", DisplayHint = DisplayHints.NORMAL, Description = "Frequency drift", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz",LowerLimit="-50",UpperLimit="50")]
+        [QTMParameter(ArgumentName = "Slot_Duration", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = "0x0 = No_Supplemental, 0x1 = Supplemental_1_us_SLOTS, 0x2 = Supplemental_2_us_SLOTS ,0x3-0xFF = Reserved for future use\r\n currently only option 1 is supported", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = DisplayHints.NORMAL, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = "This node contains CTE PHY options, select True to apply this. ", DefaultValue = "NO", IOType = ParameterIOType.Input,UnitOfMeasure="NA")]
+        [QTMParameter(ArgumentName = "CTELength", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = " 0x0 = DONOT_TRANSMIT_CTE , 0x1 = RESERVED, 0x2-0x14 = Length of Constant Tone Extension in 8us units, 0x15-0xFF = Reserved for Future Use\r\n currently CTE length 20 is supported", DefaultValue = "20", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "TP/TRM-LE/CA/BV-06-C [Carrier frequency offset and drift at 1 Ms/s]\r\n"
                              + "TP/TRM-LE/CA/BV-11-C [Carrier frequency offset and drift at 2 Ms/s]\r\n"
                              + "TP/TRM-LE/CA/BV-13-C [Carrier frequency offset and drift, LE Coded (S=8)\r\n"
                              + "RF-PHY/TRM/BV-16-C  [Carrier frequency offset and drift, uncoded data at 1 Ms/s, Constant Tone Extension]\r\n"
                              + "RF-PHY/TRM/BV-17-C [Carrier frequency offset and drift at 2 Ms/s, Constant Tone Extension]")]
-        [QTMParameter(ArgumentName = "LengthOfSwitchingPattern", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.None, Description = " 0x0-0x1 = Reserved_For_Future_Use ,0x2-0x4B = The number of Antenna IDs in the pattern , 0x4C-0xFF = Reserved for Future Use", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "LengthOfSwitchingPattern", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = " 0x0-0x1 = Reserved_For_Future_Use ,0x2-0x4B = The number of Antenna IDs in the pattern , 0x4C-0xFF = Reserved for Future Use", DefaultValue = "0", IOType = ParameterIOType.Input)]
         public bool Measure_LE_CarrierFrequencyOffsetandDrift(int TX_CHANNEL, int PACKET_PAYLOAD_LENGTH, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, LePhyTypeEnum DATA_RATE,bool DISABLE_HCI_RESET_BEFORE_TEST,bool CTE_PHY_Enabled, byte CTELength, byte Slot_Duration,byte LengthOfSwitchingPattern,out double MAX_FREQUENCY_OFFSET, out double INITIAL_FREQUENCY_OFFSET, out double MAX_DRIFT, out double MAX_DRIFT_RATE, out string errorMessage)
         {
             errorMessage = "";
@@ -217,7 +216,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 if (CTE_PHY_Enabled)
                 {                   
                     PACKET_PAYLOAD_TYPE = BT_LE_TransmittPatternPayload.Alternating_Nibbles_11110000;
-                    BTTestBox_LE.SetCTEtypeslotDuration(RALNOZA.TILib.WCNTester.LECTEType._1US,(RALNOZA.TILib.WCNTester.LECTESlotDuration)(int)Slot_Duration);
+                    BTTestBox_LE.SetCTEtypeslotDuration(RALNOZA.TILib.WCNTester.LECTEType.AOA,(RALNOZA.TILib.WCNTester.LECTESlotDuration)(int)Slot_Duration);
                     dutInterface.BT_LE_HCI_Transmitter_Test_V3(TX_CHANNEL, payloadLength, (byte)PACKET_PAYLOAD_TYPE, (byte)DATA_RATE, CTELength, Slot_Duration, LengthOfSwitchingPattern);
                 }
                 else if(phyType==LePhyTypeEnum.LE_1M_PHY)
@@ -231,7 +230,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 System.Threading.Thread.Sleep(500);
                 BTTestBox_LE.SetBTVSA(2402 + TX_CHANNEL, maxRfdBLevel, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + TX_CHANNEL), triggerLevel, triggerPreTimeout);
                 BTTestBox_LE.SetLEPayloadExtension((int)payloadLength);
-                BTTestBox_LE.LE_MeasureDeltaF2CarrierFrequencyAndDrift(TX_CHANNEL,out deltafreq,out MAX_FREQUENCY_OFFSET,out MAX_DRIFT,out MAX_DRIFT_RATE,out INITIAL_FREQUENCY_OFFSET, phyType);
+                BTTestBox_LE.LE_MeasureDeltaF2CarrierFrequencyAndDrift(TX_CHANNEL,out deltafreq,out MAX_FREQUENCY_OFFSET,out MAX_DRIFT,out MAX_DRIFT_RATE,out INITIAL_FREQUENCY_OFFSET, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
                 
 
                 // The rounded value is not returned through any output.
@@ -250,15 +249,15 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <summary>
         /// This parameter describes the enum's channel mapping; the switch below implements it.
         /// </summary>
-        [QTMParameter(ArgumentName = "CHANNEL_MODE", DisplayHint = DisplayHints.ValuesList, Description = "LOW = 2406 MHz(n=2), MID = 2440 MHz(n=19), HIGH = 2476 MHz(n=37)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = DisplayHints.None, Description = "Array of power values", IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements=40, UnitOfMeasure="dBm")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ValuesList, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.None, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ValuesList, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY")]
+        [QTMParameter(ArgumentName = "CHANNEL_MODE", DisplayHint = DisplayHints.ENUM_LIST, Description = "LOW = 2406 MHz(n=2), MID = 2440 MHz(n=19), HIGH = 2476 MHz(n=37)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values", IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements=40, UnitOfMeasure="dBm")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY")]
         [QTMTest(Description = "Measure LE ACP across the entire band")]
-        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.None, Description = "Channel index for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = DisplayHints.Advanced, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "Channel index for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = DisplayHints.NORMAL, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
 
         public bool Measure_LE_InbandEmissionsAllChannels(RALNOZA.TILib.WCNTester.ACPChannelMode CHANNEL_MODE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, int PACKET_PAYLOAD_LENGTH, BT_LE_TransmittPatternPayload PACKET_PAYLOAD_TYPE,bool DISABLE_HCI_RESET_BEFORE_TEST, out double[] POWER_LEVEL, out int[] FREQUENCY, LePhyTypeEnum DATA_RATE)
         {
@@ -289,7 +288,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     // Any other mode value leaves 0, which is 2402 MHz.
                     iChannel_value = 2;
                     break;
-                case RALNOZA.TILib.WCNTester.ACPChannelMode.MIDDLE:
+                case RALNOZA.TILib.WCNTester.ACPChannelMode.MID:
                     iChannel_value = 19;
                     break;
                 case RALNOZA.TILib.WCNTester.ACPChannelMode.HIGH:
@@ -336,7 +335,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 BTTestBox_LE.SetBTVSA(2402 + iChannel_value, maxRfdBLevel, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + iChannel_value), triggerLevel, triggerPreTimeout);
                 BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);
-                BTTestBox_LE.LE_MeasureInbandEmissionAllChannels(CHANNEL_MODE,out POWER_LEVEL, phyType);
+                BTTestBox_LE.LE_MeasureInbandEmissionAllChannels(CHANNEL_MODE,out POWER_LEVEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
                 
                 return true;
             }

@@ -1,56 +1,41 @@
 using System;
 using System.Linq;
 using RALNOZA.QTMDotNetKernelInterface;
-using TestArgs;
-using DUTInterface;
 using System.IO;
-using RALNOZA.SignalModeling;
-using RALNOZA.QMSLPhone.CDMA;
-using RALNOZA.QMSLPhone.GSM;
 
-using RALNOZA.QMSLPhone.FM;
-using RALNOZA.QMSLPhone.NR5G;
 using RALNOZA.CTE.BT;
-using RALNOZA.CTE.BT.Helper;
-using RFSwitchBox_Interface;
 
 using System.Runtime.InteropServices;
 using System.Runtime;
-using RALNOZA.QMSLPhone.NBIOT;
 using System.Threading;
-using RALNOZA.QMSLPhone.HDR;
 
-using RALNOZA.CTE.Helper;
 using RALNOZA.TestResource;
-using RFSwitchBox_BTDVT;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
     [QTMTestClass]
     [QSPRClassDescription(Description = "This section lists all BT Non-Signaling tests available")]
-    public class BTTest_NonSignaling : BTTestSuiteCommon
+    public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
         private const double triggerPreTimeout = 0.001;
-        private double triggerLevel;
-        private double maxRfdBLevel;
 
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Combobox, Description = "RF Switch Path Type", IOType = ParameterIOType.In, DefaultValue = "NONE")]
-        [QTMParameter(ArgumentName = "INITIAL_FREQUENCY_OFFSET", DisplayHint = DisplayHints.DisplayOnly, Description = "Initial Frequency Offset", IOType = ParameterIOType.Out, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "-23", UpperLimit = "23")]
-        [QTMParameter(ArgumentName = "DELTA_F1_AVG", DisplayHint = DisplayHints.DisplayOnly, Description = "Delta F1 average in KHz", IOType = ParameterIOType.Out, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "225", UpperLimit = "275")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", IOType = ParameterIOType.Input, DefaultValue = "NONE")]
+        [QTMParameter(ArgumentName = "INITIAL_FREQUENCY_OFFSET", DisplayHint = DisplayHints.NORMAL, Description = "Initial Frequency Offset", IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "-23", UpperLimit = "23")]
+        [QTMParameter(ArgumentName = "DELTA_F1_AVG", DisplayHint = DisplayHints.NORMAL, Description = "Delta F1 average in KHz", IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "225", UpperLimit = "275")]
         [QTMTest(Description =
             "TP/TRM-LE/CA/BV-05-C [Modulation Characteristics at 1 Ms/s]\r\n" +
             "TP/TRM-LE/CA/BV-09-C [Modulation Characteristics at 2 Ms/s]\r\n" +
             "TP/TRM-LE/CA/BV-12-C [Modulation Characteristics, LE Coded (S=8)]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.DisplayOnly, Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", IOType = ParameterIOType.In, DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.DisplayOnly, Description = "BLE payload length", IOType = ParameterIOType.In, DefaultValue = "37")]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.Combobox, Description = "PHY options", UnitOfMeasure = "", IOType = ParameterIOType.In, DefaultValue = "LE_1M_PHY")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.YesNo, Description = "Plesae select RF Chain is enabled or not", IOType = ParameterIOType.In, UnitOfMeasure = "", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.Combobox, Description = "Select Tx ChainID ", IOType = ParameterIOType.In, DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.Combobox, Description = "Select Rx ChainID", IOType = ParameterIOType.In, DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "DELTA_F2_AVG", DisplayHint = DisplayHints.DisplayOnly, Description = "Delta F2 average in KHz", IOType = ParameterIOType.Out, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "185", UpperLimit = "500")]
-        [QTMParameter(ArgumentName = "DELTA_F2_AVG_OVER_DELTA_F1_AVG", DisplayHint = DisplayHints.DisplayOnly, Description = "Delta F2 average divide by Delta F1 average", IOType = ParameterIOType.Out, DefaultValue = "", UnitOfMeasure = "", LowerLimit = "0.8", UpperLimit = "2")]
-        [QTMParameter(ArgumentName = "DELTA_F2_MAX", DisplayHint = DisplayHints.DisplayOnly, Description = "Delta F2 Max in KHz", IOType = ParameterIOType.Out, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "185", UpperLimit = "500")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.DisplayOnly, Description = "error message from test", IOType = ParameterIOType.Out, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", IOType = ParameterIOType.Input, DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "BLE payload length", IOType = ParameterIOType.Input, DefaultValue = "37")]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", IOType = ParameterIOType.Input, DefaultValue = "LE_1M_PHY")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.YESNO, Description = "Plesae select RF Chain is enabled or not", IOType = ParameterIOType.Input, UnitOfMeasure = "", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", IOType = ParameterIOType.Input, DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", IOType = ParameterIOType.Input, DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "DELTA_F2_AVG", DisplayHint = DisplayHints.NORMAL, Description = "Delta F2 average in KHz", IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "185", UpperLimit = "500")]
+        [QTMParameter(ArgumentName = "DELTA_F2_AVG_OVER_DELTA_F1_AVG", DisplayHint = DisplayHints.NORMAL, Description = "Delta F2 average divide by Delta F1 average", IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "", LowerLimit = "0.8", UpperLimit = "2")]
+        [QTMParameter(ArgumentName = "DELTA_F2_MAX", DisplayHint = DisplayHints.NORMAL, Description = "Delta F2 Max in KHz", IOType = ParameterIOType.Output, DefaultValue = "", UnitOfMeasure = "KHz", LowerLimit = "185", UpperLimit = "500")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", IOType = ParameterIOType.Output, DefaultValue = "")]
         public bool Measure_LE_ModulationCharacteristics(int TX_CHANNEL, int PACKET_PAYLOAD_LENGTH, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double DELTA_F1_AVG, out double DELTA_F2_AVG, out double DELTA_F2_AVG_OVER_DELTA_F1_AVG, out double DELTA_F2_MAX, out double INITIAL_FREQUENCY_OFFSET, out string errorMessage, LePhyTypeEnum DATA_RATE)
         {
             errorMessage = "";
@@ -122,7 +107,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // Capture Delta F1 Average
                 BTTestBox_LE.SetBTVSA(2402 + CHANNEL, maxRfdBLevel, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + CHANNEL), triggerLevel, triggerPreTimeout);
                 BTTestBox_LE.SetLEPayloadExtension(PAYLOAD_LENGTH_BYTE);
-                DELTA_F1_AVG = BTTestBox_LE.LE_MeasureDeltaF1Average(CHANNEL, phyType);
+                DELTA_F1_AVG = BTTestBox_LE.LE_MeasureDeltaF1Average(CHANNEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
                 DELTA_F1_AVG = Math.Round(DELTA_F1_AVG, 3);
 
                 // The second reset and transmit are needed because Delta F2 uses a different
@@ -159,7 +144,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     // Capture Delta F2 Average
                     BTTestBox_LE.SetBTVSA(2402 + CHANNEL, maxRfdBLevel, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + CHANNEL), triggerLevel, triggerPreTimeout);
                     BTTestBox_LE.SetLEPayloadExtension(PAYLOAD_LENGTH_BYTE);
-                    DELTA_F2_AVG = BTTestBox_LE.LE_MeasureDeltaF2Average(CHANNEL, phyType);
+                    DELTA_F2_AVG = BTTestBox_LE.LE_MeasureDeltaF2Average(CHANNEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
                     DELTA_F2_AVG = Math.Round(DELTA_F2_AVG, 3);
                     // The ratio uses the already rounded averages, for example 240.123 / 210.5 =
                     // 1.1407 which rounds to 1.141; a zero F1 average gives infinity or NaN rather
@@ -171,7 +156,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // Capture Initial Carrier Frequency Tolerance and Maximum Delta F2
                 BTTestBox_LE.SetBTVSA(2402 + CHANNEL, maxRfdBLevel, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + CHANNEL), triggerLevel, triggerPreTimeout);
                 BTTestBox_LE.SetLEPayloadExtension(PAYLOAD_LENGTH_BYTE);
-                BTTestBox_LE.LE_MeasureDeltaF2CarrierFrequencyAndDrift(CHANNEL, out DELTA_F2_MAX, out F1Max, out fError_Hz, out driftRate_Hz_per_5uS, out INITIAL_FREQUENCY_OFFSET, phyType);
+                BTTestBox_LE.LE_MeasureDeltaF2CarrierFrequencyAndDrift(CHANNEL, out DELTA_F2_MAX, out F1Max, out fError_Hz, out driftRate_Hz_per_5uS, out INITIAL_FREQUENCY_OFFSET, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
                 DELTA_F2_MAX = Math.Round(DELTA_F2_MAX, 3);
                 return true;
             }

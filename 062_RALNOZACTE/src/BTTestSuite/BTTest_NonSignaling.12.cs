@@ -4,17 +4,11 @@ using System.Linq;
 using RALNOZA.CTE.BT;
 using System.Threading;
 using System.Diagnostics;
-using RALNOZA.Talvavan.TestResource;
-using RALNOZA.TestResource.QMSL;
 using RALNOZA.QTMDotNetKernelInterface;
-using RFSwitchBox_BTDVT;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TestResource;
 using SELSATRO.CYNENIA.BT;
-using RALNOZA.TILib.BluetoothTesterPlus_V2.LowEnergy.TestModes;
-using RALNOZA.CTE.BluetoothTestSuite;
-using RALNOZA.TILib.BluetoothTesterPlus_V2.LowEnergy;
 #endregion
 
 namespace RALNOZA.CTE.BTTestSuite
@@ -22,55 +16,48 @@ namespace RALNOZA.CTE.BTTestSuite
     /// <summary>
     /// Test suite for retrieving BT test data
     /// </summary>
-    [QTMTestClass]
-    [QSPRClassDescription(Description = "This section lists all BT Non-Signaling tests available")]
-    public class BTTest_NonSignaling : BTTestSuiteCommon
+    public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
         #region Private Const
         /// <summary>
         /// Trigger pre-time passed to the VSA setup for every output power measurement.
         /// </summary>
-        private const double triggerPreTimeout = 0.001;
         #endregion Private Const
 
         #region Private Variables
-        private double triggerLevel;
-        private double maxRfdBLevel;
-        private string specANPathname;
-        private SAFrequencyUnit FrequencyUnits; // Sets the units used in the spectrum analyzer functions for setting frequency settings
         #endregion Private Variables
 
         #region QTMTest Functions
         /// <summary>
         /// Looking at Out Of Band Emissions sings captured by the spec an sweeps
         /// </summary>
-        [QTMParameter(ArgumentName = "NUMBEROFPOINTS", DisplayHint = DisplayHints.None, Description = "Number of points for spectrum analyzer", DefaultValue = "2000", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "NUMBEROFAVERAGES", DisplayHint = DisplayHints.None, Description = "Number of averages for spectrum analyzer", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DISPLAYTYPE", Description = "Spec AN trace display options", DefaultValue = "WRITE_A", DisplayHint = DisplayHints.Dropdown, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DETECTORTYPE", Description = "Detector type enum", DefaultValue = "SMP", DisplayHint = DisplayHints.Dropdown, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DBPERDIV", DefaultValue = "10", Description = "Sets the per-division display scaling for the y-axis when", UnitOfMeasure = "dB", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "ATTENUATION", Description = "-1 = auto", DefaultValue = "-1", UnitOfMeasure = "dB", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "VIDEOBW", Description = "VideoBW in MHz", DefaultValue = "0.03", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "NOISEMARKERON", Description = "Peak = noise marker OFF, Average = noise marker ON", DefaultValue = "NO", DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "ENABLEINTERNALPREAMP", Description = "Options to enable Spec AN pre-amp", DefaultValue = "ON", UnitOfMeasure = "", DisplayHint = DisplayHints.OnOff, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "STARTFREQUENCY", Description = "Start Frequency in MHz", DefaultValue = "2402", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "REFERENCELEVELDB", Description = "Reference Level in dB", DefaultValue = "20", UnitOfMeasure = "dB", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RESOLUTIONBW", Description = "ResolutionBW in MHz", DefaultValue = "0.01", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "STOPFREQUENCY", Description = "Stop Frequency in MHz", DefaultValue = "2480", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SWEEPTIME_MS", Description = "0= auto, sweep time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "WAITTIMEBEFORECAPTURINGTRACE_MS", Description = "wait time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.None, Description = "Array of frequency points",
-            IOType = ParameterIOType.Out, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "POWER_LEVELS", DisplayHint = DisplayHints.None, Description = "Array of power values. Unit is dBm/Hz for average (AVE) detector type for noise-like measurements. For other detector types unit is dBm.",
-                 IOType = ParameterIOType.Out, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, ParentName = "DUT_Params", Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.None, ParentName = "DUT_Params", Description = "Bluetooth packet type", DefaultValue = "PN_9", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, ParentName = "DUT_Params", Description = "Bluetooth packet payload length", DefaultValue = "37", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", DisplayHint = DisplayHints.Dropdown, ParentName = "DUT_Params", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "DUT specific parameters", DefaultValue = "", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "NUMBEROFPOINTS", DisplayHint = DisplayHints.NORMAL, Description = "Number of points for spectrum analyzer", DefaultValue = "2000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBEROFAVERAGES", DisplayHint = DisplayHints.NORMAL, Description = "Number of averages for spectrum analyzer", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DISPLAYTYPE", Description = "Spec AN trace display options", DefaultValue = "WRITE_A", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DETECTORTYPE", Description = "Detector type enum", DefaultValue = "SMP", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DBPERDIV", DefaultValue = "10", Description = "Sets the per-division display scaling for the y-axis when", UnitOfMeasure = "dB", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ATTENUATION", Description = "-1 = auto", DefaultValue = "-1", UnitOfMeasure = "dB", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "VIDEOBW", Description = "VideoBW in MHz", DefaultValue = "0.03", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NOISEMARKERON", Description = "Peak = noise marker OFF, Average = noise marker ON", DefaultValue = "NO", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ENABLEINTERNALPREAMP", Description = "Options to enable Spec AN pre-amp", DefaultValue = "ON", UnitOfMeasure = "", DisplayHint = DisplayHints.ONOFF, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "STARTFREQUENCY", Description = "Start Frequency in MHz", DefaultValue = "2402", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "REFERENCELEVELDB", Description = "Reference Level in dB", DefaultValue = "20", UnitOfMeasure = "dB", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RESOLUTIONBW", Description = "ResolutionBW in MHz", DefaultValue = "0.01", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "STOPFREQUENCY", Description = "Stop Frequency in MHz", DefaultValue = "2480", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWEEPTIME_MS", Description = "0= auto, sweep time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "WAITTIMEBEFORECAPTURINGTRACE_MS", Description = "wait time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "Array of frequency points",
+            IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values. Unit is dBm/Hz for average (AVE) detector type for noise-like measurements. For other detector types unit is dBm.",
+                 IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, ParentName = "DUT_Params", Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.NORMAL, ParentName = "DUT_Params", Description = "Bluetooth packet type", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, ParentName = "DUT_Params", Description = "Bluetooth packet payload length", DefaultValue = "37", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", DisplayHint = DisplayHints.ENUM_LIST, ParentName = "DUT_Params", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "DUT specific parameters", DefaultValue = "", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Out of band emmisions, Spec AN set up test. Once this test is finished Excel plot can be made")]
         public bool Measure_LE_OutOfBandEmissions(out string errorMessage, int NUMBEROFPOINTS, int NUMBEROFAVERAGES,
             int ATTENUATION, int DBPERDIV, DetectionTypeOption DETECTORTYPE, DisplayOption DISPLAYTYPE, bool NOISEMARKERON, bool ENABLEINTERNALPREAMP,
@@ -102,7 +89,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 double[] singleDoubleTrace1;
                 double[] singleDoubleTrace2;
 
-                VideoTriggerMode _triggerMode = VideoTriggerMode.OFF;
+                VideoTriggerMode _triggerMode = VideoTriggerMode.FREE;
                 double _triggerDelay = 0;
 
                 //--------
@@ -137,7 +124,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     dutInterface.BT_LE_TX_Command(TX_CHANNEL, PACKET_PAYLOAD_LENGTH_TMP, PACKET_PAYLOAD_TYPE);
                 }
-                else if (phyType >= LePhyTypeEnum.LETypePHY3_CTE_AOA)
+                else if (phyType >= LePhyTypeEnum.LE_1M_PHY)
                 {
                     dutInterface.BT_QHS_PROD_TEST_TX_Command(TX_CHANNEL, PACKET_PAYLOAD_LENGTH_TMP, PACKET_PAYLOAD_TYPE, DATA_RATE,0, 9);  
                 }
@@ -151,7 +138,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 //--Spectrum analyzer configuration--
                 SADevice.Reset();
-                SADevice.SetDisplayType(DisplayOption.NORM);
+                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
 
                 //Find the frequency center/span
                 double FREQUENCYcenter = (int)(STARTFREQUENCY + STOPFREQUENCY) / 2;
@@ -191,7 +178,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     SADevice.SetResBW(RESOLUTIONBW, FrequencyUnits);
                 }
-                DebugMessage.Write(logWindowName, string.Format("Res BW: {0}{1}", ConvertFrequency(SADevice.GetResBW(), SAFrequencyUnit.Hz, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
+                DebugMessage.Write(logWindowName, string.Format("Res BW: {0}{1}", ConvertFrequency(SADevice.GetResBW(), SAFrequencyUnit.HZ, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
 
                 //Video BW
                 if (VIDEOBW == 0)
@@ -202,7 +189,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     SADevice.SetVidBW(VIDEOBW, FrequencyUnits);
                 }
-                DebugMessage.Write(logWindowName, string.Format("Video BW: {0}{1}", ConvertFrequency(SADevice.GetVidBW(), SAFrequencyUnit.Hz, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
+                DebugMessage.Write(logWindowName, string.Format("Video BW: {0}{1}", ConvertFrequency(SADevice.GetVidBW(), SAFrequencyUnit.HZ, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
 
                 //Forcing specAN into manual mode
 
@@ -227,7 +214,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 #endregion Bandwidth settings
 
                 //Amplitude settings
-                SADevice.SetDisplayType(DisplayOption.NORM);
+                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
                 SADevice.SetRefLevel(REFERENCELEVELDB);
 
                 //Points and Preamp.
@@ -250,7 +237,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 SADevice.SetSingleSweep();
-                SADevice.SetDisplayType(DisplayOption.NORM);
+                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
                 // The display is set to NORM, then WRITE_B, then the requested type, so the
                 // requested DISPLAYTYPE is the one that remains.
                 SADevice.SetDisplayType(DisplayOption.WRITE_B);
@@ -326,19 +313,19 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <summary>
         /// Non-signaling Transmit measuring output power with help of ATE
         /// </summary>
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "OUTPUT_POWER_NOMINAL", DisplayHint = DisplayHints.None, Description = "Average LE Power in dBm", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "15")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.None, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", DisplayHint = DisplayHints.Dropdown, IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "OUTPUT_POWER_NOMINAL", DisplayHint = DisplayHints.NORMAL, Description = "Average LE Power in dBm", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "15")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "BLE payload length", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
         //CTE Parameters
-        [QTMParameter(ArgumentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.YesNo, Description = "This node contains CTE PHY options, select True to apply this. ", DefaultValue = "NO", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "CTELength", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.None, Description = " 0x0 = DONOT_TRANSMIT_CTE , 0x1 = RESERVED, 0x2-0x14 = Length of Constant Tone Extension in 8us units, 0x15-0xFF = Reserved for Future Use", DefaultValue = "20", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "Slot_Duration", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.None, Description = "0x0 = No_Supplemental, 0x1 = Supplemental_1_us_SLOTS, 0x2 = Supplemental_2_us_SLOTS ,0x3-0xFF = Reserved for future use\r\n currently only option 1 is supported", DefaultValue = "1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "LengthOfSwitchingPattern", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.None, Description = " 0x0-0x1 = Reserved_For_Future_Use ,0x2-0x4B = The number of Antenna IDs in the pattern , 0x4C-0xFF = Reserved for Future Use", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.YESNO, Description = "This node contains CTE PHY options, select True to apply this. ", DefaultValue = "NO", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "CTELength", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = " 0x0 = DONOT_TRANSMIT_CTE , 0x1 = RESERVED, 0x2-0x14 = Length of Constant Tone Extension in 8us units, 0x15-0xFF = Reserved for Future Use", DefaultValue = "20", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Slot_Duration", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = "0x0 = No_Supplemental, 0x1 = Supplemental_1_us_SLOTS, 0x2 = Supplemental_2_us_SLOTS ,0x3-0xFF = Reserved for future use\r\n currently only option 1 is supported", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "LengthOfSwitchingPattern", ParentName = "CTE_PHY_Enabled", DisplayHint = DisplayHints.NORMAL, Description = " 0x0-0x1 = Reserved_For_Future_Use ,0x2-0x4B = The number of Antenna IDs in the pattern , 0x4C-0xFF = Reserved for Future Use", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "TP/TRM-LE/CA/BV-01-C [Output power]\r\nRF-PHY/TRM/BV-15-C [Output power, With Constant Tone Extension]")]
         public bool Measure_LE_TxOutputPower(out string errorMessage, int TX_CHANNEL, int PACKET_PAYLOAD_LENGTH,
             BTPathType SWITCHBOX_PATH, BT_LE_TransmittPatternPayload PACKET_PAYLOAD_TYPE, bool DISABLE_HCI_RESET_BEFORE_TEST,
@@ -383,7 +370,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 if (CTE_PHY_Enabled == true)
                 {
                     // CTE PHY3_CTE_AOA_1M / PHY3_CTE_AOD_SIM_1M / PHY3_CTE_AOD_ANT_SW_1M testing
-                    BTTestBox_LE.SetCTEtypeslotDuration(LECTEType.PHY3_CTE, (LECTESlotDuration)Slot_Duration);
+                    BTTestBox_LE.SetCTEtypeslotDuration(LECTEType.AOA, (LECTESlotDuration)Slot_Duration);
                     // Only this path passes CTE length, slot duration and switching-pattern length
                     // to the DUT; the non-CTE paths ignore those parameters.
                     dutInterface.BT_LE_HCI_Transmitter_Test_V3(TX_CHANNEL, PACKET_PAYLOAD_LENGTH_TMP, (byte)PACKET_PAYLOAD_TYPE, (byte)DATA_RATE, CTELength, Slot_Duration, LengthOfSwitchingPattern);
@@ -408,7 +395,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 BTTestBox_LE.SetBTVSA(2402 + TX_CHANNEL, maxRfdBLevel, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + TX_CHANNEL), triggerLevel, triggerPreTimeout);
                 BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);
                 // The doubled channel is passed here, matching the value sent to the DUT.
-                OUTPUT_POWER_NOMINAL = BTTestBox_LE.LE_MeasureOutputPower(TX_CHANNEL, DATA_RATE);
+                OUTPUT_POWER_NOMINAL = BTTestBox_LE.LE_MeasureOutputPower(TX_CHANNEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)DATA_RATE);
 
                 // Round result to keep test log cleaner
                 OUTPUT_POWER_NOMINAL = Math.Round(OUTPUT_POWER_NOMINAL, 3);

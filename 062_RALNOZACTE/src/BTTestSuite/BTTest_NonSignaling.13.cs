@@ -6,7 +6,6 @@ namespace RALNOZA.CTE.BTTestSuite
     using RALNOZA.CTE.BT;
     using RALNOZA.QTMDotNetKernelInterface;
     using RALNOZA.TILib.WCNTester;
-    using RALNOZA.TILib.WCNTester.DUTInterface;
     using RALNOZA.TILib.LibraryManager;
 
     /// <summary>
@@ -35,19 +34,19 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="LE_PER">LE PER in percent</param>
         /// <returns>True or False Depending on whether the test is passed or failed respectively.</returns>
         [QTMTest(Description = "This test is perform Bluetooth list mode RX test with various parameters.\r\nSequence used for RX configuration DH1-->DH5-->2DH5-->3DH5-->LE--Repeat.\r\n There is not HCI reset done before and after the test.\r\nNOTE: Ensure HCI reset is issued before the test. In order to stop receive please issue HCI RESET or PROD STOP COMMAND")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", IOType = ParameterIOType.Output, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "NumberOfPackets", DisplayHint = DisplayHints.None, Description = "Number of packets for each modulation", DefaultValue = "100")]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.None, Description = "VSG power level", UnitOfMeasure = "dBm", DefaultValue = "-70")]
-        [QTMParameter(ArgumentName = "DH1_BER", DisplayHint = DisplayHints.None, Description = "DH1 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "DH1_PER", DisplayHint = DisplayHints.None, Description = "DH1 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "DH5_BER", DisplayHint = DisplayHints.None, Description = "DH5 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "DH5_PER", DisplayHint = DisplayHints.None, Description = "DH5 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "TwoDH5_BER", DisplayHint = DisplayHints.None, Description = "2DH5 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "TwoDH5_PER", DisplayHint = DisplayHints.None, Description = "2DH5 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "ThreeDH5_BER", DisplayHint = DisplayHints.None, Description = "3DH5 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "ThreeDH5_PER", DisplayHint = DisplayHints.None, Description = "3DH5 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "LE_PER", DisplayHint = DisplayHints.None, Description = "LE PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "30.8", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "NumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets for each modulation", DefaultValue = "100")]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "VSG power level", UnitOfMeasure = "dBm", DefaultValue = "-70")]
+        [QTMParameter(ArgumentName = "DH1_BER", DisplayHint = DisplayHints.NORMAL, Description = "DH1 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "DH1_PER", DisplayHint = DisplayHints.NORMAL, Description = "DH1 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "DH5_BER", DisplayHint = DisplayHints.NORMAL, Description = "DH5 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "DH5_PER", DisplayHint = DisplayHints.NORMAL, Description = "DH5 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "TwoDH5_BER", DisplayHint = DisplayHints.NORMAL, Description = "2DH5 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "TwoDH5_PER", DisplayHint = DisplayHints.NORMAL, Description = "2DH5 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "ThreeDH5_BER", DisplayHint = DisplayHints.NORMAL, Description = "3DH5 BER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "ThreeDH5_PER", DisplayHint = DisplayHints.NORMAL, Description = "3DH5 PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "LE_PER", DisplayHint = DisplayHints.NORMAL, Description = "LE PER in percent",  UnitOfMeasure = "%", IOType = ParameterIOType.Output, DefaultValue = "", UpperLimit = "30.8", LowerLimit = "0")]
         [QSPRTestInternal]
         public bool MeasureListMode_Rx(out string errorMessage, byte RxChannel, uint NumberOfPackets, double PowerLevel, out double DH1_BER, out double DH1_PER, out double DH5_BER,
             out double DH5_PER, out double TwoDH5_BER, out double TwoDH5_PER, out double ThreeDH5_BER, out double ThreeDH5_PER, out double LE_PER)

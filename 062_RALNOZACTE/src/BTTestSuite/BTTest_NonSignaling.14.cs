@@ -23,42 +23,42 @@ namespace RALNOZA.CTE.BTTestSuite
         /// from SetVSATriggerLevel and SetMaxVSARFLevel, if those were called earlier.
         /// </summary>
         [QTMTest(Description = "This test is perform Bluetooth list mode TX test with various parameters.\r\nThere is not HCI reset done before and after the test.\r\nNOTE: Ensure HCI reset is issued before the test. In order to stop transmission please issue HCI RESET or PROD STOP COMMAND")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "error message from test")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL",  DisplayHint = DisplayHints.None, DefaultValue = "0", IOType = ParameterIOType.InputToTest, Description = "Transmit Channel 0-78")]
-        [QTMParameter(ArgumentName = "TX_LISTMODE_TYPE",  DisplayHint = DisplayHints.Combo, DefaultValue = "0", IOType = ParameterIOType.InputToTest, Description = "Tx List mode type")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Combo, DefaultValue = "NONE", IOType = ParameterIOType.InputToTest, Description = "RF Switch Path Type")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.Boolean, DefaultValue = "No", IOType = ParameterIOType.InputToTest, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.Combo, DefaultValue = "1", IOType = ParameterIOType.InputToTest, Description = "Select Tx ChainID ")]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.Combo, DefaultValue = "1", IOType = ParameterIOType.InputToTest, Description = "Select Rx ChainID")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_DH1", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "DH1 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "DH5 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_2DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "2DH5 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_3DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "3DH5 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_LE1M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE1M Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_LE2M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE2M Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_LELR8", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE Coded (S=8) Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "BANDWIDTH_20DB", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "20dB bandwidth", LowerLimit = "0", UpperLimit = "1", UnitOfMeasure = "kHz")]
-        [QTMParameter(ArgumentName = "DELTA_F1_AVG", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "Delta F1 in KHz", LowerLimit = "140", UpperLimit = "175", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "DELTA_F2_AVG", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "Delta F2 AVG in KHz", LowerLimit = "115", UpperLimit = "300", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "DELTA_F2_MAX", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "Delta F2 Max in KHz", LowerLimit = "115", UpperLimit = "300", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "Frequency Offset KHz", LowerLimit = "-75", UpperLimit = "75", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "Max Drift Rate", LowerLimit = "0", UpperLimit = "20", UnitOfMeasure = "KHz/us")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "GFSK Frequency drift in KHz", LowerLimit = "-40", UpperLimit = "45", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "DELTA_F1_AVG_LE1M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE1M Delta F1 average in KHz", LowerLimit = "225", UpperLimit = "275", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "DELTA_F2_AVG_LE1M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE1M Delta F2 average in KHz", LowerLimit = "185", UpperLimit = "500", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET_LE1M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "FrequencyOffset", LowerLimit = "-150", UpperLimit = "150", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE_LE1M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "Max drift rate", LowerLimit = "-20", UpperLimit = "20", UnitOfMeasure = "Khz/us")]
-        [QTMParameter(ArgumentName = "DELTA_F1_AVG_LE2M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE2M Delta F1 average in KHz", LowerLimit = "450", UpperLimit = "550", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "DELTA_F2_AVG_LE2M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE2M Delta F2 average in KHz", LowerLimit = "370", UpperLimit = "600", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET_LE2M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE2M FrequencyOffset", LowerLimit = "-150", UpperLimit = "150", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE_LE2M", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE2M Max drift rate", LowerLimit = "-20", UpperLimit = "20", UnitOfMeasure = "Khz/us")]
-        [QTMParameter(ArgumentName = "DELTA_F1_AVG_LELR8", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE Coded (S=8) Delta F1 average in KHz", LowerLimit = "225", UpperLimit = "275", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET_LELR8", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE Coded (S=8) FrequencyOffset", LowerLimit = "-150", UpperLimit = "150", UnitOfMeasure = "KHz")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE_LELR8", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "LE Coded (S=8) Max drift rate", LowerLimit = "-19.2", UpperLimit = "19.2", UnitOfMeasure = "Khz/us")]
-        [QTMParameter(ArgumentName = "PEAK_DEVM_2DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "2DH5 Peak DEVM", LowerLimit = "0", UpperLimit = "0.35", UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "RMS_DEVM_2DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "2DH5 Average DEVM", LowerLimit = "0", UpperLimit = "0.20", UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "PEAK_DEVM_3DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "3DH5 Peak DEVM", LowerLimit = "0", UpperLimit = "0.25", UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "RMS_DEVM_3DH5", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "3DH5 Average DEVM", LowerLimit = "0", UpperLimit = "0.13", UnitOfMeasure = "")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL",  DisplayHint = DisplayHints.NORMAL, DefaultValue = "0", IOType = ParameterIOType.Input, Description = "Transmit Channel 0-78")]
+        [QTMParameter(ArgumentName = "TX_LISTMODE_TYPE",  DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "0", IOType = ParameterIOType.Input, Description = "Tx List mode type")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "NONE", IOType = ParameterIOType.Input, Description = "RF Switch Path Type")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, DefaultValue = "No", IOType = ParameterIOType.Input, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "")]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "1", IOType = ParameterIOType.Input, Description = "Select Tx ChainID ")]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "1", IOType = ParameterIOType.Input, Description = "Select Rx ChainID")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_DH1", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "DH1 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "DH5 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_2DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "2DH5 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_3DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "3DH5 Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_LE1M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE1M Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_LE2M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE2M Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER_LELR8", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE Coded (S=8) Transmit power in dBm", LowerLimit = "-4", UpperLimit = "13", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "BANDWIDTH_20DB", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "20dB bandwidth", LowerLimit = "0", UpperLimit = "1", UnitOfMeasure = "kHz")]
+        [QTMParameter(ArgumentName = "DELTA_F1_AVG", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "Delta F1 in KHz", LowerLimit = "140", UpperLimit = "175", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "DELTA_F2_AVG", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "Delta F2 AVG in KHz", LowerLimit = "115", UpperLimit = "300", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "DELTA_F2_MAX", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "Delta F2 Max in KHz", LowerLimit = "115", UpperLimit = "300", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "Frequency Offset KHz", LowerLimit = "-75", UpperLimit = "75", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "Max Drift Rate", LowerLimit = "0", UpperLimit = "20", UnitOfMeasure = "KHz/us")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "GFSK Frequency drift in KHz", LowerLimit = "-40", UpperLimit = "45", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "DELTA_F1_AVG_LE1M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE1M Delta F1 average in KHz", LowerLimit = "225", UpperLimit = "275", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "DELTA_F2_AVG_LE1M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE1M Delta F2 average in KHz", LowerLimit = "185", UpperLimit = "500", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET_LE1M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "FrequencyOffset", LowerLimit = "-150", UpperLimit = "150", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE_LE1M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "Max drift rate", LowerLimit = "-20", UpperLimit = "20", UnitOfMeasure = "Khz/us")]
+        [QTMParameter(ArgumentName = "DELTA_F1_AVG_LE2M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE2M Delta F1 average in KHz", LowerLimit = "450", UpperLimit = "550", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "DELTA_F2_AVG_LE2M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE2M Delta F2 average in KHz", LowerLimit = "370", UpperLimit = "600", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET_LE2M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE2M FrequencyOffset", LowerLimit = "-150", UpperLimit = "150", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE_LE2M", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE2M Max drift rate", LowerLimit = "-20", UpperLimit = "20", UnitOfMeasure = "Khz/us")]
+        [QTMParameter(ArgumentName = "DELTA_F1_AVG_LELR8", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE Coded (S=8) Delta F1 average in KHz", LowerLimit = "225", UpperLimit = "275", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "FREQUENCY_OFFSET_LELR8", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE Coded (S=8) FrequencyOffset", LowerLimit = "-150", UpperLimit = "150", UnitOfMeasure = "KHz")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE_LELR8", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "LE Coded (S=8) Max drift rate", LowerLimit = "-19.2", UpperLimit = "19.2", UnitOfMeasure = "Khz/us")]
+        [QTMParameter(ArgumentName = "PEAK_DEVM_2DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "2DH5 Peak DEVM", LowerLimit = "0", UpperLimit = "0.35", UnitOfMeasure = "")]
+        [QTMParameter(ArgumentName = "RMS_DEVM_2DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "2DH5 Average DEVM", LowerLimit = "0", UpperLimit = "0.20", UnitOfMeasure = "")]
+        [QTMParameter(ArgumentName = "PEAK_DEVM_3DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "3DH5 Peak DEVM", LowerLimit = "0", UpperLimit = "0.25", UnitOfMeasure = "")]
+        [QTMParameter(ArgumentName = "RMS_DEVM_3DH5", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "3DH5 Average DEVM", LowerLimit = "0", UpperLimit = "0.13", UnitOfMeasure = "")]
         public bool Measure_ListMode_Tx(out string errorMessage, byte TX_CHANNEL, BTTxListModeType TX_LISTMODE_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool RFChainEnabled, 
                                                         VSRFChainID TxChain, VSRFChainID RxChain, out double PACKET_AVG_POWER_DH1, out double PACKET_AVG_POWER_DH5, out double PACKET_AVG_POWER_2DH5,
                                                         out double PACKET_AVG_POWER_3DH5, out double PACKET_AVG_POWER_LE1M, out double PACKET_AVG_POWER_LE2M, out double PACKET_AVG_POWER_LELR8,
@@ -134,7 +134,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // The tester list mode must be set up with the same first packet address that is
                 // later handed to the device. The tester and the device also must use the same
                 // list-mode type.
-                BTTestBox_NonSignaling.SetupBTListMode(firstPacketTXAddress, TX_LISTMODE_TYPE);
+                ((IWCNTesterInterface_BT_ListMode)BTTestBox_NonSignaling).SetupBTListMode(firstPacketTXAddress, TX_LISTMODE_TYPE);
 
                 // The address embedded in the tester's waveform is read back here and passed to
                 // the device as payload, so both sides agree on it. This read must come after
@@ -142,11 +142,11 @@ namespace RALNOZA.CTE.BTTestSuite
                 byte[] pduPayload = BTTestBox_NonSignaling.GetWaveformBluetoothAddress();
 
                 // configure the radio tx
-                dutInterface.PROD_TEST_ListMode_TX(TX_CHANNEL, TX_LISTMODE_TYPE, firstPacketTXAddress, pduPayload);
+                dutInterface.PROD_TEST_ListMode_TX(TX_CHANNEL, (RALNOZA.CTE.BTTestSuite.Bluetooth_ListMode_TxMode)TX_LISTMODE_TYPE, firstPacketTXAddress, pduPayload);
 
                 // The measurement runs only after the device has been told to transmit, so the
                 // capture sees the list-mode packets on TX_CHANNEL.
-                BTListMode_TXResults txResults = BTTestBox_NonSignaling.MeasureBTTXListMode(TX_LISTMODE_TYPE);
+                BTListMode_TXResults txResults = ((IWCNTesterInterface_BT_ListMode)BTTestBox_NonSignaling).MeasureBTTXListMode(TX_LISTMODE_TYPE);
 
                 // Results are rounded to three decimals before they are reported.
                 PACKET_AVG_POWER_DH1 = Math.Round(txResults.AveragePower_DH1, 3);
@@ -216,8 +216,8 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test initializes BT non-signaling tester and also configures RF port routing for external configuration based on global variable MULTIPLEX_MANAGER_CONFIG_FILE")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.OutputFromTest, Description = "error message from test")]
-        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.None, DefaultValue = "BTTesterNS", Description = "Resource ID for instrument config file")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.NORMAL, DefaultValue = "BTTesterNS", Description = "Resource ID for instrument config file")]
         public bool InitializeBTTester_NonSignaling(out string errorMessage, string ResourceID)
         {
             // initialise out parameters
@@ -294,12 +294,12 @@ namespace RALNOZA.CTE.BTTestSuite
                     if (result && externalRoutingConfigFilename.Length != 0)
                     {
                         BTTestBox_NonSignaling.SetExternalRoutingConfigFile(externalRoutingConfigFilename);
-                        ((IWCNTester)BTTestBox_NonSignaling).SetRFPortRouting(RFPortRouting.ExternalConfigurationFile);
+                        ((IWCNTester)BTTestBox_NonSignaling).SetRFPortRouting(RFPortRouting.USE_CFG_FILE_OPTCONFIG);
                     }
                     else
                     {
                         // Set the RF Port Routing back to Default
-                        ((IWCNTester)BTTestBox_NonSignaling).SetRFPortRouting(RFPortRouting.Default);
+                        ((IWCNTester)BTTestBox_NonSignaling).SetRFPortRouting(RFPortRouting.USE_CFG_FILE_OPTCONFIG);
                         // The default routing branch forces DUT index 1 and applies that port
                         // mask. The block below then re-applies any configured index afterwards.
                         BTTestBox_NonSignaling.SetDutIndex(1);

@@ -4,15 +4,12 @@ using System.IO.Ports;
 
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.ResourceManager;
-using RALNOZA.TILib.RFSignalGenerator;
-using RALNOZA.TILib.PhoneInterface;
 using RALNOZA.CTE.BT;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TestResource;
 
 using SELSATRO.CYNENIA.FMHCI;
-using SELSATRO.CYNENIA.Types;
 using RALNOZA.TILib.GenericInterface;
 
 namespace RALNOZA.CTE.BTTestSuite
@@ -24,8 +21,8 @@ namespace RALNOZA.CTE.BTTestSuite
         #region Init and finalize routines
 
         [QTMTest(Description = "Set the DUT index for a multiple DUT test environment, for the SCPI commands/queries")]
-        [QTMParameter(ArgumentName = "dutIndex", DefaultValue = "1", DisplayHint = DisplayHints.None, Description = "Specify the DUT index", UpperLimit = "", LowerLimit = "")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "dutIndex", DefaultValue = "1", DisplayHint = DisplayHints.NORMAL, Description = "Specify the DUT index", UpperLimit = "", LowerLimit = "")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool SetDutIndex(out string errorMessage, int dutIndex)
         {
             errorMessage = "";
@@ -85,8 +82,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         [QSPRTestInternal]
         [QTMTest(Description = "Set up test equipment for Rx sensitivity test.")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.DropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool SetTestEquipmentForRxSensitivity(out string errorMessage, BlueTooth_PacketType PacketType)
         {
             errorMessage = "";
@@ -97,10 +94,10 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 if (BTTestBox_NonSignaling != null)
                 {
-                    BTTestBox_NonSignaling.VSGModulationSet(PacketType);
+                    BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PacketType, false);
                     // RF is left off after the modulation changes, so no packets reach the DUT
                     // until output is explicitly enabled.
-                    BTTestBox_NonSignaling.VSGEnableRF(false);
+                    BTTestBox_NonSignaling.VSGEnableRF(false, 0);
                 }
                 return true;
             }
@@ -112,11 +109,11 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QSPRTestInternal]
         [QTMTest(Description = "Set up test equipment output for Rx sensitivity test.")]
-        [QTMParameter(ArgumentName = "PowerdBm", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", DefaultValue = "-70", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "PowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", DefaultValue = "-70", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool SetTestEquipmentChannelAndPowerForSensitivity(out string errorMessage, int RxChannel, double PowerdBm)
         {
             errorMessage = "";
@@ -137,7 +134,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     BTTestBox_NonSignaling.VSGSet(2402 + RxChannel, PowerdBm + GetPathLoss(BTStationCalPathName, RxChannel));
                     // The frequency and level are staged with RF off. Output starts only when
                     // SetTestEquipmentOutputForRxSensitivity enables it.
-                    BTTestBox_NonSignaling.VSGEnableRF(false);
+                    BTTestBox_NonSignaling.VSGEnableRF(false, 0);
                 }
             }
             catch (Exception e)
@@ -151,9 +148,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
 
 
-        [QTMParameter(ArgumentName = "output", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", DefaultValue = "true", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "NumberOfPackets", DisplayHint = DisplayHints.None, Description = "Number of packet to use", DefaultValue = "100", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "output", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", DefaultValue = "true", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Number of packet to use", DefaultValue = "100", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "Set up test equipment for Rx sensitivity test and wait for NumberOfPackets to be sent.")]
         [QSPRTestInternal]
         public bool SetTestEquipmentOutputForRxSensitivity(out string errorMessage, int NumberOfPackets, bool output)
@@ -188,7 +185,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                         if (BTTestBox_NonSignaling != null)
                         {
-                            BTTestBox_NonSignaling.VSGEnableRF(true);
+                            BTTestBox_NonSignaling.VSGEnableRF(true, 0);
                         }
                     }
                     else
@@ -211,7 +208,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     if (BTTestBox_NonSignaling != null)
                     {
                         // Turning output off does not depend on NumberOfPackets.
-                        BTTestBox_NonSignaling.VSGEnableRF(false);
+                        BTTestBox_NonSignaling.VSGEnableRF(false, 0);
                     }
                 }
                 catch (Exception e)
@@ -224,8 +221,8 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "RFPortRouting", DisplayHint = DisplayHints.DropDown, Description = "RF port routing options", DefaultValue = "0", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RFPortRouting", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF port routing options", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This tests set RF port routing for test equipment. This test sets routing to be used as mentiioned in config file or external routing manager")]
         public bool SetRFPortRouting(out string errorMessage, RFPortRouting RFPortRouting)
         {
@@ -245,8 +242,8 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This function sets the SpecAN station calibration pathname.If user does not set the path name tests uses default = DUTSpecANAmplifiedPath")]
-        [QTMParameter(ArgumentName = "SpecANPathname", DisplayHint = DisplayHints.None, Description = "Pathname in station calibration file from DUT to spectrum analyzer", DefaultValue = "DUTSpecANAmplifiedPath", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "SpecANPathname", DisplayHint = DisplayHints.NORMAL, Description = "Pathname in station calibration file from DUT to spectrum analyzer", DefaultValue = "DUTSpecANAmplifiedPath", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
 
         public bool SetSpecANPathname(out string errorMessage, string SpecANPathname)
         {
@@ -265,10 +262,10 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "ResetSpecAN", Description = "Option to reset spectrum analyzer during initialization", IOType = ParameterIOType.In, DisplayHint = DisplayHints.CheckBox, DefaultValue = "True")]
+        [QTMParameter(ArgumentName = "ResetSpecAN", Description = "Option to reset spectrum analyzer during initialization", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.CHECK, DefaultValue = "True")]
         [QTMTest(Description = "This test initializes the spectrum analyzer with various paramters and also resets the box if configured")]
-        [QTMParameter(ArgumentName = "SpecANResourceID", Description = "Spectrum Analyzer resource ID in config file", IOType = ParameterIOType.In, DisplayHint = DisplayHints.None, DefaultValue = "SPECAN")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "SpecANResourceID", Description = "Spectrum Analyzer resource ID in config file", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL, DefaultValue = "SPECAN")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool InitializeSpectrumAnalyzer(out string errorMessage, string SpecANResourceID, bool ResetSpecAN)
         {
             try
@@ -334,7 +331,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 peakFreq = SADevice.GetCenterFreq();
 
                 // This treats the center frequency as MHz and converts it into FrequencyUnits.
-                peakFreq = ConvertFrequency(peakFreq, SAFrequencyUnit.MHz, FrequencyUnits);
+                peakFreq = ConvertFrequency(peakFreq, SAFrequencyUnit.MHZ, FrequencyUnits);
 
                 peakLevel = SADevice.GetMarkerLevel();
             }
@@ -360,26 +357,26 @@ namespace RALNOZA.CTE.BTTestSuite
 
             switch (from)
             {
-                case SAFrequencyUnit.kHz:
+                case SAFrequencyUnit.KHZ:
                     f *= 1E3;
                     break;
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     f *= 1E6;
                     break;
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     f *= 1E9;
                     break;
             }
 
             switch (to)
             {
-                case SAFrequencyUnit.kHz:
+                case SAFrequencyUnit.KHZ:
                     f *= 1E-3;
                     break;
-                case SAFrequencyUnit.MHz:
+                case SAFrequencyUnit.MHZ:
                     f *= 1E-6;
                     break;
-                case SAFrequencyUnit.GHz:
+                case SAFrequencyUnit.GHZ:
                     f *= 1E-9;
                     break;
             }
@@ -413,23 +410,23 @@ namespace RALNOZA.CTE.BTTestSuite
 
 
         [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_Enhanced_Rx_Sensitivity test.")]
-        [QTMParameter(ArgumentName = "StartPowerdBm", DisplayHint = DisplayHints.None, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "CoarseNumberOfPackets", DisplayHint = DisplayHints.None, Description = "Coarse number of packets required for test", DefaultValue = "500", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "FineNumberOfPackets", DisplayHint = DisplayHints.None, Description = "Fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "StartPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CoarseNumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Coarse number of packets required for test", DefaultValue = "500", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "FineNumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "coarseStepSize", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
         [QTMParameter(ArgumentName = "fineStepSize", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "NumberofGoodPackets", DisplayHint = DisplayHints.None, Description = "Number of good packets received", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "PER", DisplayHint = DisplayHints.None, Description = "PER in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "StopPowerdBm", DisplayHint = DisplayHints.None, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-90", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.DropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.None, Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.DropDown, Description = "RX Test Type", DefaultValue = "Sensitivity", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.Bool, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.DropDown, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.DropDown, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RxSensitivityPowerdBm", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumberofGoodPackets", DisplayHint = DisplayHints.NORMAL, Description = "Number of good packets received", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PER", DisplayHint = DisplayHints.NORMAL, Description = "PER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "StopPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-90", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.NORMAL, Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.ENUM_LIST, Description = "RX Test Type", DefaultValue = "Sensitivity", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RxSensitivityPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
         public bool EnhancedRxSensitivity(out string errorMessage, int RxChannel, double StartPowerdBm, double StopPowerdBm, BlueTooth_PacketType PacketType, int CoarseNumberOfPackets, int FineNumberOfPackets, out double BER, out double RxSensitivityPowerdBm, double fineStepSize, double coarseStepSize, RxTestType ReceiverTestType, bool RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out int NumberofGoodPackets, out double PER)
         {
             errorMessage = "";
@@ -474,7 +471,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     // The modulation is set for the packet type before any level or channel is
                     // applied in the loops.
-                    BTTestBox_NonSignaling.VSGModulationSet(PacketType, false);
+                    BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PacketType, false);
                 }
 
                 QTALogMgr.Log(" ");
@@ -618,7 +615,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // the DUT.
                 try
                 {
-                    TesterVsgEnable(out errorMessage, false);
+                    TesterVsgEnable(out errorMessage, false, 0);
                     dutInterface.RXBurstConfig(0);
                     dutInterface.HCIReset();
                 }

@@ -5,14 +5,10 @@ using RALNOZA.TestResource;
 using Microsoft.Win32;
 
 using RALNOZA.TILib.GenericInterface;
-using RALNOZA.QMSL;
-using QRCT_include_qmsl;
+using QC.QMSL;
 
-using RALNOZA.TILib.ConcreteInstruments;
 
 using RALNOZA.CTE.BT;
-using RALNOZA.TILib.VectorSignal;
-using RALNOZA.TILib.AnalysisLibrary;
 
 using RALNOZA.QTMDotNetKernelInterface;
 
@@ -21,28 +17,28 @@ namespace RALNOZA.CTE.BTTestSuite
 {
     public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.Normal, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "StartPowerdBm", DisplayHint = DisplayHints.Normal, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "StopPowerdBm", DisplayHint = DisplayHints.Normal, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-90", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Dropdown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "NumberOfPackets", DisplayHint = DisplayHints.Normal, Description = "Number of packets required for test", DefaultValue = "500", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "StartPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "StopPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-90", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "NumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets required for test", DefaultValue = "500", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "StepSize", DefaultValue = "1.0", UnitOfMeasure = "dB", Description = "step size for BER search loop")]
-        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.Dropdown, Description = "RX Test Type", DefaultValue = "Sensitivity", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CheckBox, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "",
-            DefaultValue = "No", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.Dropdown, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.Dropdown, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.ENUM_LIST, Description = "RX Test Type", DefaultValue = "Sensitivity", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "",
+            DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         
-        [QTMParameter(ArgumentName = "SuccessBER", DisplayHint = DisplayHints.Normal, Description = "BER in percent in the last successful measurement", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "SuccessRxSensitivityPowerdBm", DisplayHint = DisplayHints.Normal, Description = "Sensitivity Power Level in the last successful measurement", UnitOfMeasure = "dBm", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "SuccessNumberofGoodPackets", DisplayHint = DisplayHints.Normal, Description = "Number of good packets received in the last successful measurement", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "SuccessPER", DisplayHint = DisplayHints.Normal, Description = "PER in percent in the last successful measurement", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "SuccessBER", DisplayHint = DisplayHints.NORMAL, Description = "BER in percent in the last successful measurement", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "SuccessRxSensitivityPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level in the last successful measurement", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SuccessNumberofGoodPackets", DisplayHint = DisplayHints.NORMAL, Description = "Number of good packets received in the last successful measurement", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SuccessPER", DisplayHint = DisplayHints.NORMAL, Description = "PER in percent in the last successful measurement", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
 
-        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.Normal, Description = "List of BER in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit="0.1", LowerLimit="0")]
-        [QTMParameter(ArgumentName = "RxSensitivityPowerdBm", DisplayHint = DisplayHints.Normal, Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "NumberofGoodPackets", DisplayHint = DisplayHints.Normal, Description = "List of Number of good packets received", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "PER", DisplayHint = DisplayHints.Normal, Description = "List of PER in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.NORMAL, Description = "List of BER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit="0.1", LowerLimit="0")]
+        [QTMParameter(ArgumentName = "RxSensitivityPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumberofGoodPackets", DisplayHint = DisplayHints.NORMAL, Description = "List of Number of good packets received", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PER", DisplayHint = DisplayHints.NORMAL, Description = "List of PER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
         [QTMTest(Description="[OBSOLETE]This test is obsolete, please use the new Measure_Enhanced_SensitivityWaterfall test.")]
         public bool EnhancedRxSensitivityWaterfall(out string errorMessage, int RxChannel, double StartPowerdBm, double StopPowerdBm, BlueTooth_PacketType PacketType, int NumberOfPackets,
             double StepSize, RxTestType ReceiverTestType, bool RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double SuccessBER, out double SuccessRxSensitivityPowerdBm, out int SuccessNumberofGoodPackets, out double SuccessPER, out double[] BER, out double[] RxSensitivityPowerdBm, out int[] NumberofGoodPackets, out double[] PER)
@@ -90,7 +86,7 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 BTRxStatsChannel rxStats = new BTRxStatsChannel();
                 if (BTTestSuiteCommon.BTTestBox_NonSignaling != null)
-                    BTTestSuiteCommon.BTTestBox_NonSignaling.VSGModulationSet(PacketType, false);
+                    BTTestSuiteCommon.BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PacketType, false);
 
                 QTALogMgr.Log(" ");
                 QTALogMgr.Log(string.Format("RX Channel : {0}", RxChannel));

@@ -7,12 +7,10 @@ using SELSATRO.Framework;
 using SELSATRO.CYNENIA.BT;
 using SELSATRO.CYNENIA.FMHCI;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.CTE.TestTimer;
 using System.Linq;
-using RALNOZA.CTE.QTCAL;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -30,11 +28,11 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="EDRAverageDEVM">Average modulation quality calculated for the packet type..</param>
         /// <param name="EDRPeakDEVM">Peak Modulation Quality calculated for the packet type.</param>
         /// <returns>True if the test ran without generating an excpetion.</returns>
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "EDRAverageDEVM", DisplayHint = DisplayHints.None, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
-        [QTMParameter(ArgumentName = "EDRPeakDEVM", DisplayHint = DisplayHints.None, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Enumerated, Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "EDRAverageDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
+        [QTMParameter(ArgumentName = "EDRPeakDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5")]
         [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_EDR_Power_ModulationAccuracy test.")]
         public bool Measure_EDRModulation(out string errorMessage, int TxChannel, BlueTooth_PacketType PacketType, out double EDRAverageDEVM, out double EDRPeakDEVM)
         {
@@ -45,9 +43,9 @@ namespace RALNOZA.CTE.BTTestSuite
             try
             {
                 BTTestBox_NonSignaling.SetBTVSA(2402 + TxChannel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel, triggerPreTimeout);
-                BTTestBox_NonSignaling.MeasureEDRDEVM(PacketType, out EDRPeakDEVM, out EDRAverageDEVM);
+                BTTestBox_NonSignaling.MeasureEDRDEVM((RALNOZA.TILib.WCNTester.BTPacketType)PacketType, out EDRPeakDEVM, out EDRAverageDEVM);
                 EDRAverageDEVM = Math.Round(EDRAverageDEVM, 3);
-                EDRPeakDEVM = BTTestBox_NonSignaling.MeasureEDRPeakDEVM(TxChannel, PacketType);
+                EDRPeakDEVM = BTTestBox_NonSignaling.MeasureEDRPeakDEVM(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType);
                 EDRPeakDEVM = Math.Round(EDRPeakDEVM, 3);
                 return true;
             }
@@ -88,28 +86,28 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="RxChain">the id of Rx Signaling Path</param>
         /// <param name="InterferenLevel">Interference level.</param>
         /// <returns>True if the test ran without generating an excpetion.</returns>
-        [QTMParameter(ArgumentName = "VSGCWFrequency", DisplayHint = DisplayHints.None, Description = "CW VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "BERPercent", DisplayHint = DisplayHints.None, Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "PERPercent", DisplayHint = DisplayHints.None, Description = "PER in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "40", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "LPRPercent", DisplayHint = DisplayHints.None, Description = "LPR in percent", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "0.15", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "BTRxPowerdBm", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "StartPowerdBm", DisplayHint = DisplayHints.None, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "StopPowerdBm", DisplayHint = DisplayHints.None, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-90", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "CoarseNumberOfPackets", DisplayHint = DisplayHints.None, Description = "Coarse number of packets required for test", DefaultValue = "500")]
-        [QTMParameter(ArgumentName = "FineNumberOfPackets", DisplayHint = DisplayHints.None, Description = "Fine number of packets required for test", DefaultValue = "2000")]
-        [QTMParameter(ArgumentName = "VSGARBFrequency", DisplayHint = DisplayHints.None, Description = "ARB VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Enumerated, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "VSGCWFrequency", DisplayHint = DisplayHints.NORMAL, Description = "CW VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "BERPercent", DisplayHint = DisplayHints.NORMAL, Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "PERPercent", DisplayHint = DisplayHints.NORMAL, Description = "PER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "40", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "LPRPercent", DisplayHint = DisplayHints.NORMAL, Description = "LPR in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "0.15", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "BTRxPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "StartPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "StopPowerdBm", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-90", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "CoarseNumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Coarse number of packets required for test", DefaultValue = "500")]
+        [QTMParameter(ArgumentName = "FineNumberOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Fine number of packets required for test", DefaultValue = "2000")]
+        [QTMParameter(ArgumentName = "VSGARBFrequency", DisplayHint = DisplayHints.NORMAL, Description = "ARB VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
         [QTMParameter(ArgumentName = "CoarseStepSize", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
         [QTMParameter(ArgumentName = "FineStepSize", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
-        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.Enumerated, Description = "RX Test Type", DefaultValue = "CWBlockingPerformance")]
-        [QTMParameter(ArgumentName = "ARBOptionType", DisplayHint = DisplayHints.Enumerated, Description = "ARB waveform option type", DefaultValue = "Custom")]
-        [QTMParameter(ArgumentName = "ModulatedWaveformName", DisplayHint = DisplayHints.None, Description = "Modulation waveform name", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.Boolean, Description="Plesae select RF Chain is enabled or not",UnitOfMeasure="",DefaultValue="No")]
-        [QTMParameter(ArgumentName = "TxChain",DisplayHint=DisplayHints.Enumerated,Description="Select Tx ChainID ",DefaultValue="1")]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.Enumerated, Description = "Select Rx ChainID", DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "InterferenLevel", DisplayHint = DisplayHints.None, Description = "Interference level", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.ENUM_LIST, Description = "RX Test Type", DefaultValue = "CWBlockingPerformance")]
+        [QTMParameter(ArgumentName = "ARBOptionType", DisplayHint = DisplayHints.ENUM_LIST, Description = "ARB waveform option type", DefaultValue = "Custom")]
+        [QTMParameter(ArgumentName = "ModulatedWaveformName", DisplayHint = DisplayHints.NORMAL, Description = "Modulation waveform name", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, Description="Plesae select RF Chain is enabled or not",UnitOfMeasure="",DefaultValue="No")]
+        [QTMParameter(ArgumentName = "TxChain",DisplayHint=DisplayHints.ENUM_LIST,Description="Select Tx ChainID ",DefaultValue="1")]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "InterferenLevel", DisplayHint = DisplayHints.NORMAL, Description = "Interference level", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dB")]
         [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_ReceiverPerformance test.")]
         public bool NonSignaling_ReceiverPerformance(
             int RxChannel,
@@ -156,7 +154,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 if (BTTestBox_NonSignaling != null)
                 {
                     //set modulation type
-                    BTTestBox_NonSignaling.VSGModulationSet(PacketType, false);
+                    BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PacketType, false);
                 }
 
                 //set sig gen freq, power and modulation                    
@@ -270,7 +268,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     #region  //if (Start Power ==== End Power), to calculate the current Bre Percent under Fine Step size and with Corse packets sents.
                     if ((nonsignalingrxTestType == NonSignalingRxTestType.CWBlockingPerformance)|| (nonsignalingrxTestType == NonSignalingRxTestType.IntermodulationPerformance))
                     {
-                        SGDevice.SetFrequency(VSGCWFrequency, SGFrequencyUnits.MHZ);
+                        SGDevice.SetFrequency(VSGCWFrequency, SGFrequencyUnits.MHz);
                         SGDevice.SetAmplitude(StartPowerdBm + QTAStationCalMgr.GetPathLoss(BTTestSuiteCommon.CWSGCalPathName, VSGCWFrequency));
 
                         //disable modulation and enable Sig Gen power
@@ -287,7 +285,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                     if ((nonsignalingrxTestType == NonSignalingRxTestType.C2IPerformance) || (nonsignalingrxTestType == NonSignalingRxTestType.IntermodulationPerformance) || (nonsignalingrxTestType == NonSignalingRxTestType.ModBlockingPerformance))
                     {
-                        SGModDevice.SetFrequency(VSGARBFrequency, SGFrequencyUnits.MHZ);
+                        SGModDevice.SetFrequency(VSGARBFrequency, SGFrequencyUnits.MHz);
                         SGModDevice.SetAmplitude(StartPowerdBm + QTAStationCalMgr.GetPathLoss(BTTestSuiteCommon.ModSGCalPathName, VSGARBFrequency));
                         SetSGModulationType(nonsignalingrxTestType, interferenceType, btARBOptionType,LePhyTypeEnum.LE_1M_PHY);
                         SGModDevice.EnableRFOutput(true);

@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
-using RALNOZA.QRCTILib.InterfaceDefinitions;
 using RALNOZA.TILib.WCNTester;
 using System.Runtime.CompilerServices;
 
 using RALNOZA.CTE.BT;
-using HelpyStuff;
-using RALNOZA.QTAClientApplicationTestsCommon.Helpers;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QTMDotNetKernelInterface.Attributes;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -16,35 +12,30 @@ namespace RALNOZA.CTE.BTTestSuite
   /// Non-signalling transmitter tests: each step configures the analyser for one channel, measures,
   /// converts and rounds the results, and returns false with an error message when anything throws.
   /// </summary>
-  [QTMTestClass]
-  [QSPRClassDescription(Description = "This section lists all BT Non-Signaling tests available")]
-  public class BTTest_NonSignaling : BTTestSuiteCommon
+  public partial class BTTest_NonSignaling : BTTestSuiteCommon
   {
     /// <summary>
     /// Trigger pre-time in seconds, passed to every analyser setup.
     /// </summary>
-    const double triggerPreTimeout = 0.001; //1mS
     /// <summary>
     /// triggerLevel and maxRfdBLevel are never assigned in this class, so every setup call passes
     /// whatever value they hold.
     /// </summary>
-    private double triggerLevel;
-    private double maxRfdBLevel;
 
     #region Tests without Pathloss Table
     #region EDR Modulation Test
     [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_EDR_Power_ModulationAccuracy test.")]
-    [QTMParameter(ArgumentName = "Omega_o", DisplayHint = DisplayHints.None, Description = "Omega_o", IOType = ParameterIOType.Output, UpperLimit = @"10", LowerLimit = @"-10", UnitOfMeasure = "KHz")]
-    [QTMParameter(ArgumentName = "EDRAverageDEVM", DisplayHint = DisplayHints.None, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
-    [QTMParameter(ArgumentName = "EDRPeakDEVM", DisplayHint = DisplayHints.None, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
-    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumDropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-    [QTMParameter(ArgumentName = "AvgPower", DisplayHint = DisplayHints.None, Description = "Output Power (average)", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-20", UpperLimit = "14")]
-    [QTMParameter(ArgumentName = "RelativeTxPower", DisplayHint = DisplayHints.None, Description = "Relative Tx Power", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dB", LowerLimit = "-4", UpperLimit = "1")]
-    [QTMParameter(ArgumentName = "DEVM99", DisplayHint = DisplayHints.None, Description = "DEVM99, < 0.20 for DQPSK and <0.13 for 8PSK", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", LowerLimit = "0", UpperLimit = "0.20")]
-    [QTMParameter(ArgumentName = "Omega_i", DisplayHint = DisplayHints.None, Description = "Omega_i", IOType = ParameterIOType.Output, UpperLimit = @"75", LowerLimit = @"-75", UnitOfMeasure = "KHz")]
-    [QTMParameter(ArgumentName = "Omega_i_o", DisplayHint = DisplayHints.None, Description = "Omage_i_o", IOType = ParameterIOType.Output, UpperLimit = @"75", LowerLimit = @"-75", UnitOfMeasure = "KHz")]
+    [QTMParameter(ArgumentName = "Omega_o", DisplayHint = DisplayHints.NORMAL, Description = "Omega_o", IOType = ParameterIOType.Output, UpperLimit = @"10", LowerLimit = @"-10", UnitOfMeasure = "KHz")]
+    [QTMParameter(ArgumentName = "EDRAverageDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
+    [QTMParameter(ArgumentName = "EDRPeakDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
+    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "AvgPower", DisplayHint = DisplayHints.NORMAL, Description = "Output Power (average)", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-20", UpperLimit = "14")]
+    [QTMParameter(ArgumentName = "RelativeTxPower", DisplayHint = DisplayHints.NORMAL, Description = "Relative Tx Power", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dB", LowerLimit = "-4", UpperLimit = "1")]
+    [QTMParameter(ArgumentName = "DEVM99", DisplayHint = DisplayHints.NORMAL, Description = "DEVM99, < 0.20 for DQPSK and <0.13 for 8PSK", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", LowerLimit = "0", UpperLimit = "0.20")]
+    [QTMParameter(ArgumentName = "Omega_i", DisplayHint = DisplayHints.NORMAL, Description = "Omega_i", IOType = ParameterIOType.Output, UpperLimit = @"75", LowerLimit = @"-75", UnitOfMeasure = "KHz")]
+    [QTMParameter(ArgumentName = "Omega_i_o", DisplayHint = DisplayHints.NORMAL, Description = "Omage_i_o", IOType = ParameterIOType.Output, UpperLimit = @"75", LowerLimit = @"-75", UnitOfMeasure = "KHz")]
 
     public bool Measure_EDR_Power_Modulation(out string errorMessage, Int32 TxChannel, BlueTooth_PacketType PacketType, out double AvgPower, out double RelativeTxPower, out double DEVM99, out double EDRAverageDEVM, out double EDRPeakDEVM, out double Omega_i, out double Omega_o, out double Omega_i_o)
     {
@@ -68,7 +59,7 @@ namespace RALNOZA.CTE.BTTestSuite
             BTTestBox_NonSignaling.SetBTVSA(2402 + TxChannel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel, triggerPreTimeout);
             // All EDR values are measured in one capture; power values are reported in dB/dBm.
             // AvgPower is returned without rounding, unlike the other results.
-            BTTestBox_NonSignaling.MeasureEDR_ALL(PacketType, out AvgPower, out RelativeTxPower, out DEVM99, out EDRAverageDEVM, out EDRPeakDEVM, out Omega_i, out Omega_o, out  Omega_i_o);
+            BTTestBox_NonSignaling.MeasureEDR_ALL((RALNOZA.TILib.WCNTester.BTPacketType)PacketType, out AvgPower, out RelativeTxPower, out DEVM99, out EDRAverageDEVM, out EDRPeakDEVM, out Omega_i, out Omega_o, out  Omega_i_o);
 
             // The instrument's EDR results are kept in their native units and only rounded to 3
             // decimals; unlike the GFSK steps, there is no division by 1000.
@@ -93,11 +84,11 @@ namespace RALNOZA.CTE.BTTestSuite
     #endregion
 
     #region Measure GFSK Modulation Delta F1
-    [QTMParameter(ArgumentName = "DeltaF1Average", DisplayHint = DisplayHints.None, Description = "Delta F1 in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "140", UpperLimit = "175")]
+    [QTMParameter(ArgumentName = "DeltaF1Average", DisplayHint = DisplayHints.NORMAL, Description = "Delta F1 in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "140", UpperLimit = "175")]
     [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_GFSK_ModulationCharacteristics test.")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumDropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5")]
 
     public bool Measure_GFSK_Modulation_DeltaF1(out string errorMessage, Int32 TxChannel, BlueTooth_PacketType PacketType, out double DeltaF1Average)
     {
@@ -108,7 +99,7 @@ namespace RALNOZA.CTE.BTTestSuite
         {
           BTTestBox_NonSignaling.SetBTVSA(2402 + TxChannel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel, triggerPreTimeout);
 
-          DeltaF1Average = BTTestBox_NonSignaling.MeasureDeltaF1Average(TxChannel, PacketType);
+          DeltaF1Average = BTTestBox_NonSignaling.MeasureDeltaF1Average(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType);
           // The instrument reports Hz; dividing by 1000 gives the KHz that the limits use.
           // Example: 157321.6 Hz becomes 157.322 KHz.
           DeltaF1Average = Math.Round(DeltaF1Average/1000 , 3);
@@ -124,16 +115,16 @@ namespace RALNOZA.CTE.BTTestSuite
     #endregion
 
     #region Measure GFSK Modulation Delta F2 Avg By Delta F1 Avg
-    [QTMParameter(ArgumentName = "DeltaF1Avg", DisplayHint = DisplayHints.None, Description = "Delta F1 Avg in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "140", UpperLimit = "175")]
-    [QTMParameter(ArgumentName = "DeltaF2Avg", DisplayHint = DisplayHints.None, Description = "Delta F2 Avg in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
-    [QTMParameter(ArgumentName = "DeltaF2byF1", DisplayHint = DisplayHints.None, Description = "DeltaF2byF1", IOType = ParameterIOType.Output, UpperLimit = @"2", LowerLimit = @"0.8", UnitOfMeasure = "NA")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumDropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5")]
+    [QTMParameter(ArgumentName = "DeltaF1Avg", DisplayHint = DisplayHints.NORMAL, Description = "Delta F1 Avg in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "140", UpperLimit = "175")]
+    [QTMParameter(ArgumentName = "DeltaF2Avg", DisplayHint = DisplayHints.NORMAL, Description = "Delta F2 Avg in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
+    [QTMParameter(ArgumentName = "DeltaF2byF1", DisplayHint = DisplayHints.NORMAL, Description = "DeltaF2byF1", IOType = ParameterIOType.Output, UpperLimit = @"2", LowerLimit = @"0.8", UnitOfMeasure = "NA")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5")]
     [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_GFSK_ModulationCharacteristics test.")]
-    [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CheckBox, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.EnumDropDown, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.EnumDropDown, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.Input)]
     public bool Measure_GFSK_Modulation_DeltaF2AvgByDeltaF1Avg(out string errorMessage, Int32 TxChannel, BlueTooth_PacketType PacketType, bool RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double DeltaF1Avg, out double DeltaF2Avg, out double DeltaF2byF1)
     {
         errorMessage = "";
@@ -162,7 +153,7 @@ namespace RALNOZA.CTE.BTTestSuite
           // trigger on the first packets.
           dutInterface.StartTXBurst(TxChannel, PacketType, BlueTooth_TransmittPatternPayload.ALTERNATING_NIBBLE, 9, bdAdr, false);
 
-          DeltaF1Avg = BTTestBox_NonSignaling.MeasureDeltaF1Average(TxChannel, PacketType);
+          DeltaF1Avg = BTTestBox_NonSignaling.MeasureDeltaF1Average(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType);
           DeltaF1Avg = Math.Round(DeltaF1Avg/1000 , 3);
 
           // The device is reset and the burst restarted because the payload must change from
@@ -178,7 +169,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
           dutInterface.StartTXBurst(TxChannel, PacketType, BlueTooth_TransmittPatternPayload.ALTERNATING_BIT, 9, bdAdr, false);
 
-          DeltaF2Avg = BTTestBox_NonSignaling.MeasureDeltaF2Average(TxChannel, PacketType);
+          DeltaF2Avg = BTTestBox_NonSignaling.MeasureDeltaF2Average(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType);
           DeltaF2Avg = Math.Round(DeltaF2Avg/1000 , 3);
 
           // Both averages are already rounded to 3 decimals in KHz, so the ratio is taken from the
@@ -198,13 +189,13 @@ namespace RALNOZA.CTE.BTTestSuite
     #endregion
 
     #region Measure GFSK Modulation Delta F2 and Carrier Drift
-    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "DeltaF2Avg", DisplayHint = DisplayHints.None, Description = "Delta F2 Max in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
-    [QTMParameter(ArgumentName = "DeltaF2Max", DisplayHint = DisplayHints.None, Description = "Delta F2 Max in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
-    [QTMParameter(ArgumentName = "FrequencyDrift", DisplayHint = DisplayHints.None, Description = "Frequency drift in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-40", UpperLimit = "45")]
-    [QTMParameter(ArgumentName = "FrequencyDriftRate", DisplayHint = DisplayHints.None, Description = "Max drift rate in KHz/50us", IOType = ParameterIOType.Output, UpperLimit = @"20", LowerLimit = @"-20", UnitOfMeasure = "KHz/50us")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumDropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5")]
+    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "DeltaF2Avg", DisplayHint = DisplayHints.NORMAL, Description = "Delta F2 Max in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
+    [QTMParameter(ArgumentName = "DeltaF2Max", DisplayHint = DisplayHints.NORMAL, Description = "Delta F2 Max in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
+    [QTMParameter(ArgumentName = "FrequencyDrift", DisplayHint = DisplayHints.NORMAL, Description = "Frequency drift in KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-40", UpperLimit = "45")]
+    [QTMParameter(ArgumentName = "FrequencyDriftRate", DisplayHint = DisplayHints.NORMAL, Description = "Max drift rate in KHz/50us", IOType = ParameterIOType.Output, UpperLimit = @"20", LowerLimit = @"-20", UnitOfMeasure = "KHz/50us")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5")]
     [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_GFSK_ModulationCharacteristics test.")]
     public bool Measure_GFSK_Modulation_DeltaF2_CarrierDrift(out string errorMessage, Int32 TxChannel, BlueTooth_PacketType PacketType, out double DeltaF2Avg, out double DeltaF2Max, out double FrequencyDrift, out double FrequencyDriftRate)
     {
@@ -219,9 +210,9 @@ namespace RALNOZA.CTE.BTTestSuite
           BTTestBox_NonSignaling.SetBTVSA(2402 + TxChannel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel, triggerPreTimeout);
           // The average and the maximum come from two separate instrument calls, so they may come
           // from different captures.
-          DeltaF2Avg = BTTestBox_NonSignaling.MeasureDeltaF2Average(TxChannel, PacketType);
+          DeltaF2Avg = BTTestBox_NonSignaling.MeasureDeltaF2Average(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType);
           DeltaF2Avg = Math.Round(DeltaF2Avg / 1000, 3);
-          BTTestBox_NonSignaling.MeasureGFSKDeltaF2AndCarrierDrift(TxChannel, PacketType, out DeltaF2Max, out FrequencyDrift, out FrequencyDriftRate);
+          BTTestBox_NonSignaling.MeasureGFSKDeltaF2AndCarrierDrift(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType, out DeltaF2Max, out FrequencyDrift, out FrequencyDriftRate);
           // Max, drift and drift rate are all converted from Hz to KHz, so 12345 Hz drift is
           // reported as 12.345 KHz.
           DeltaF2Max = Math.Round(DeltaF2Max / 1000, 3);
@@ -239,11 +230,11 @@ namespace RALNOZA.CTE.BTTestSuite
     #endregion
     
     #region Measure Output Power & InitialCarrierFrequencyTolerance
-    [QTMParameter(ArgumentName = "Power", DisplayHint = DisplayHints.None, Description = "Transmit power in dBm", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13")]
-    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumDropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-    [QTMParameter(ArgumentName = "FrequencyDeviation", DisplayHint = DisplayHints.None, Description = "Frequency deviation KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75")]
+    [QTMParameter(ArgumentName = "Power", DisplayHint = DisplayHints.NORMAL, Description = "Transmit power in dBm", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13")]
+    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "FrequencyDeviation", DisplayHint = DisplayHints.NORMAL, Description = "Frequency deviation KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75")]
     [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_Power_InitialCarrierFrequencyTolerance test.")]
     public bool Measure_OutputPower_InitialCarrierFrequencyTolerance(out string errorMessage, Int32 TxChannel, BlueTooth_PacketType PacketType, out double Power, out double FrequencyDeviation)
     {
@@ -254,7 +245,7 @@ namespace RALNOZA.CTE.BTTestSuite
       try
       {
         BTTestBox_NonSignaling.SetBTVSA(2402 + TxChannel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel, triggerPreTimeout);
-        BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(TxChannel, PacketType, out Power, out FrequencyDeviation);
+        BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType, out Power, out FrequencyDeviation);
 
         Power = Math.Round(Power, 3);
         // -999 is passed through unchanged because it is the "not measured" marker; dividing it by
@@ -277,16 +268,16 @@ namespace RALNOZA.CTE.BTTestSuite
     #region Tests with Pathloss Table
     #region Measure Output Power_In dBm_20dB Bandwidth_FCC ICF
     [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_Power_ICF_20dBBandwidth_ACP test.")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumDropDown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
-    [QTMParameter(ArgumentName = "Power", DisplayHint = DisplayHints.None, Description = "Transmit power in dBm", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+    [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+    [QTMParameter(ArgumentName = "Power", DisplayHint = DisplayHints.NORMAL, Description = "Transmit power in dBm", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13")]
 
-    [QTMParameter(ArgumentName = "FrequencyDeviation", DisplayHint = DisplayHints.None, Description = "Frequency deviation KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75")]
-    [QTMParameter(ArgumentName = "Bandwidth20dB", DisplayHint = DisplayHints.None, Description = "20dB Bandwidth", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz", UpperLimit = "1", LowerLimit = "0")]
-    [QTMParameter(ArgumentName = "ACPResults", DisplayHint = DisplayHints.None, Description = "Array of power values",
+    [QTMParameter(ArgumentName = "FrequencyDeviation", DisplayHint = DisplayHints.NORMAL, Description = "Frequency deviation KHz", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75")]
+    [QTMParameter(ArgumentName = "Bandwidth20dB", DisplayHint = DisplayHints.NORMAL, Description = "20dB Bandwidth", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz", UpperLimit = "1", LowerLimit = "0")]
+    [QTMParameter(ArgumentName = "ACPResults", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values",
       IOType = ParameterIOType.Output, DefaultValue = "", LowerLimit = "-70,-70,-70,-4,-70,-70,-70", UpperLimit = "-40,-20,13,13,13,-20,-40", NumberOfElements = 7, UnitOfMeasure = "dBm")]
-    [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.None, Description = "Array of frequencies corresponding to power values in ACPResults", IOType = ParameterIOType.Output, DefaultValue = "")]
+    [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "Array of frequencies corresponding to power values in ACPResults", IOType = ParameterIOType.Output, DefaultValue = "")]
 
     public bool MeasureOutputPower_ICF_20dBBandwidth_ACP(out string errorMessage, Int32 TxChannel, BlueTooth_PacketType PacketType, out double Power, out double FrequencyDeviation, out double Bandwidth20dB, out double[] ACPResults, out double[] FREQUENCY)
     {
@@ -315,7 +306,7 @@ namespace RALNOZA.CTE.BTTestSuite
         BTTestBox_NonSignaling.SetBTVSA(2402 + TxChannel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel, triggerPreTimeout);
         // ACPResults is an out argument here, so the -999 array set above is replaced by whatever
         // the instrument returns; only if this call throws do the placeholders reach the caller.
-        BTTestBox_NonSignaling.MeasurePower_InitialCarrierFrequencyTolerance_20dBBandwidth_ACP(TxChannel, PacketType, out Power, out FrequencyDeviation, out Bandwidth20dB, out ACPResults);
+        BTTestBox_NonSignaling.MeasurePower_InitialCarrierFrequencyTolerance_20dBBandwidth_ACP(TxChannel, (RALNOZA.TILib.WCNTester.BTPacketType)PacketType, out Power, out FrequencyDeviation, out Bandwidth20dB, out ACPResults);
 
         Power = Math.Round(Power, 3);
         // Same rule as in the power/ICF test: keep the -999 marker intact instead of scaling it

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 
 using RALNOZA.CTE.BT;
-using RALNOZA.CTE.BT.QSPRClassHierarchy;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.GenericInterface;
@@ -16,30 +15,30 @@ namespace RALNOZA.CTE.BTTestSuite
     {
 
         #region Measure_Enhanced_Rx_Sensitivity
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.DropDown, DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DefaultValue = "BT_DH1", DisplayHint = DisplayHints.DropDown, Description = "Bluetooth Packet Type", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DefaultValue = "0", Description = "RX channel (0-78)", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DefaultValue = "-90", UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DefaultValue = "500", Description = "Coarse number of packets required for test", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DefaultValue = "2000", Description = "Fine number of packets required for test", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "RX_TEST_TYPE", DefaultValue = "Sensitivity", DisplayHint = DisplayHints.DropDown, Description = "RX Test Type", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DefaultValue = "No", UnitOfMeasure = "", Description = "Plesae select RF Chain is enabled or not", DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "TxChain", DefaultValue = "1", DisplayHint = DisplayHints.DropDown, Description = "Select Tx ChainID ", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "RxChain", DefaultValue = "1", DisplayHint = DisplayHints.DropDown, Description = "Select Rx ChainID", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", UnitOfMeasure = "dBm", Description = "Sensitivity Power Level", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "RX_PACKETS", DefaultValue = "", Description = "Number of good packets received (Total packets received - packets received with access code errors)", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", UpperLimit = "0.1", LowerLimit = "0", UnitOfMeasure = "%", DefaultValue = "", Description = "BER in percent", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", UpperLimit = "50", LowerLimit = "0", UnitOfMeasure = "%", DefaultValue = "", Description = "PER in percent", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "PACKETS_ACCESS_ERRORS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Number of packets received with access code errors", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "PACKETS_HEC_ERRORS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Number of packets received with good access code but with HEC errors", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "PACKETS_CRC_ERRORS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Number of packets received with good access code but with CRC errors", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "TOTAL_RX_PACKETS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Total number of packets received (including access code errors)", IOType = ParameterIOType.OUT)]
-        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_AFTER_TEST", DefaultValue = "No", UnitOfMeasure = "", Description = "If Yes, no DUT commands are sent like HCI RESET after test is completed", DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "ENABLE_TEST_WITHOUT_EXACT_PER_NO_RX_BURST_CONFIG", DefaultValue = "No", UnitOfMeasure = "", Description = "If Yes, RX BURST CONFIG will use 0, PER number will not be exact, if user wants exact PER number please make this parameter NO", DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.IN)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DefaultValue = "BT_DH1", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DefaultValue = "0", Description = "RX channel (0-78)", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DefaultValue = "-90", UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DefaultValue = "500", Description = "Coarse number of packets required for test", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DefaultValue = "2000", Description = "Fine number of packets required for test", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_TEST_TYPE", DefaultValue = "Sensitivity", DisplayHint = DisplayHints.ENUM_LIST, Description = "RX Test Type", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DefaultValue = "No", UnitOfMeasure = "", Description = "Plesae select RF Chain is enabled or not", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TxChain", DefaultValue = "1", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RxChain", DefaultValue = "1", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", UnitOfMeasure = "dBm", Description = "Sensitivity Power Level", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RX_PACKETS", DefaultValue = "", Description = "Number of good packets received (Total packets received - packets received with access code errors)", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", UpperLimit = "0.1", LowerLimit = "0", UnitOfMeasure = "%", DefaultValue = "", Description = "BER in percent", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", UpperLimit = "50", LowerLimit = "0", UnitOfMeasure = "%", DefaultValue = "", Description = "PER in percent", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKETS_ACCESS_ERRORS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Number of packets received with access code errors", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKETS_HEC_ERRORS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Number of packets received with good access code but with HEC errors", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKETS_CRC_ERRORS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Number of packets received with good access code but with CRC errors", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TOTAL_RX_PACKETS", UnitOfMeasure = "NA", DefaultValue = "", Description = "Total number of packets received (including access code errors)", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DISABLE_HCI_RESET_AFTER_TEST", DefaultValue = "No", UnitOfMeasure = "", Description = "If Yes, no DUT commands are sent like HCI RESET after test is completed", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ENABLE_TEST_WITHOUT_EXACT_PER_NO_RX_BURST_CONFIG", DefaultValue = "No", UnitOfMeasure = "", Description = "If Yes, RX BURST CONFIG will use 0, PER number will not be exact, if user wants exact PER number please make this parameter NO", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
         [QTMTest(Description = "RF/RCV/CA/BV-01/02/06/07/08/10 [Sensitivity, Max input and BER Floor Performance]")]
         public bool Measure_Enhanced_Rx_Sensitivity(out string errorMessage,
                                                     int RX_CHANNEL, double SEARCH_POWER_START, double SEARCH_POWER_STOP,
@@ -97,7 +96,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     // The VSG modulation is set once here, before either branch, so both the
                     // single-point branch and the search branches send this packet type.
-                    BTTestBox_NonSignaling.VSGModulationSet(PACKET_TYPE, false);
+                    BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, false);
                 }
                 QTALogMgr.Log(" ");
                 QTALogMgr.Log(QTMInfo.CurrentTestName);

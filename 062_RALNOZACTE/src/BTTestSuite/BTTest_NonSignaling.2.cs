@@ -6,18 +6,10 @@ using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.SignalGenerator;
-using RALNOZA.TILib.TestCommon;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.CTE.Bluetooth;
-using RALNOZA.CTE.FM;
-using RALNOZA.RPG.BT;
 using RALNOZA.CTE.BT;
-using VSAFMLib_CTE;
-using RALNOZA.CTE.Service;
-using RALNOZA.QSPR.Client.Bluetooth;
 
 // Helper namespaces
-using BTDeviceName = RALNOZA.TILib.WCNTester.BTDeviceName;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -188,12 +180,12 @@ namespace RALNOZA.CTE.BTTestSuite
             return results;
         }
 
-        [QTMParameter(ArgumentName = "NumberOfAverages", DisplayHint = DisplayHints.None, Description = "Number of TX measurements (averages)", DefaultValue = "5", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.In)]        
-        [QTMParameter(ArgumentName = "FTrimValue", DisplayHint = DisplayHints.None, Description = "FTrim value", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "63")]
-        [QTMParameter(ArgumentName = "CalibrationFileName", DisplayHint = DisplayHints.Filename, Description = "File to save XTAL FTRIM calibration data", DefaultValue = @"C:\TALVAVAN\WCN\ProdTests\refDesigns\boardData\bt_xtal.txt")]
+        [QTMParameter(ArgumentName = "NumberOfAverages", DisplayHint = DisplayHints.NORMAL, Description = "Number of TX measurements (averages)", DefaultValue = "5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]        
+        [QTMParameter(ArgumentName = "FTrimValue", DisplayHint = DisplayHints.NORMAL, Description = "FTrim value", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "63")]
+        [QTMParameter(ArgumentName = "CalibrationFileName", DisplayHint = DisplayHints.FILE, Description = "File to save XTAL FTRIM calibration data", DefaultValue = @"C:\TALVAVAN\WCN\ProdTests\refDesigns\boardData\bt_xtal.txt")]
         [QTMTest(Description = "Runs XTAL FTRIM calibration")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool CSR8811_XTAL_FTRIM_Calibration(out string errorMessage, int TxChannel, int NumberOfAverages, string CalibrationFileName, out int FTrimValue)
         {
             
@@ -210,7 +202,7 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 // Channel n maps to 2402 + n MHz. For example, channel 0 is 2402 MHz and channel
                 // 78 is 2480 MHz.
-                BTTestBox_NonSignaling.SetBTVSA(triggerFrequency: 2402 + TxChannel, maxRfPower: maxRfdBLevel, pathLoss: GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel: triggerLevel, triggerPreTimeout: triggerPreTimeout);
+                BTTestBox_NonSignaling.SetBTVSA(rfFreqMHz: 2402 + TxChannel, expectedPowerLeveldB: maxRfdBLevel, externalAttenuation: GetPathLoss(BTStationCalPathName, TxChannel), triggerLevelDb: triggerLevel, triggerPreTime: triggerPreTimeout);
                     
                 dutInterface.CSR8811_WarmReset();
 
@@ -250,9 +242,9 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Set trim value for CSR8811")]
-        [QTMParameter(ArgumentName = "CalibrationFileName", DisplayHint = DisplayHints.Filename, Description = "File to get the trim value from", DefaultValue = @"C:\TALVAVAN\WCN\ProdTests\refDesigns\boardData\bt_xtal.txt")]
+        [QTMParameter(ArgumentName = "CalibrationFileName", DisplayHint = DisplayHints.FILE, Description = "File to get the trim value from", DefaultValue = @"C:\TALVAVAN\WCN\ProdTests\refDesigns\boardData\bt_xtal.txt")]
         public bool CSR8811_SET_PSKEY_ANA_FTRIM(out string errorMessage, string CalibrationFileName)
         {
             errorMessage = "";
@@ -328,7 +320,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     double fs;
                     //average the frequency error from a few measurements
-                    BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(txChannel, BTPacketType.AllTypes, out initialFs, out fs);                                        
+                    BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(txChannel, BTPacketType.BT_Longest, out initialFs, out fs);                                        
                    
                     // A -999 reading is left out of the sum, but the divisor below is still the
                     // full count. Failed readings therefore pull the average toward zero.
@@ -362,15 +354,15 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "CapValueDecimal", DisplayHint = DisplayHints.None, Description = "Cap Value Decimal", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "127")]
-        [QTMParameter(ArgumentName = "CapValueHex", DisplayHint = DisplayHints.None, Description = "Cap Value Hex", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, Description = "TX channel (0-78),even only", DefaultValue = "0", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "CapValueDecimal", DisplayHint = DisplayHints.NORMAL, Description = "Cap Value Decimal", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "127")]
+        [QTMParameter(ArgumentName = "CapValueHex", DisplayHint = DisplayHints.NORMAL, Description = "Cap Value Hex", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "")]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78),even only", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "Performs crystal calibration for QCA402x chip and saves data to a binary file")]
-        [QTMParameter(ArgumentName = "NumberOfAverages", DisplayHint = DisplayHints.None, Description = "Number of TX measurements (averages)", DefaultValue = "1", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "CalibrationFileName", Description = "Complete path to file where calibration data will be saved", DisplayHint = DisplayHints.Filename, DefaultValue = @"C:\TALVAVAN\WCN\ProdTests\refDesigns\boardData\bt_xtal.bin")]
-        [QTMParameter(ArgumentName = "StartValue", DisplayHint = DisplayHints.None, Description = "Start seed value in decimal", DefaultValue = "40", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "StopValue", DisplayHint = DisplayHints.None, Description = "Stop seed value in decimal", DefaultValue = "80", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "NumberOfAverages", DisplayHint = DisplayHints.NORMAL, Description = "Number of TX measurements (averages)", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "CalibrationFileName", Description = "Complete path to file where calibration data will be saved", DisplayHint = DisplayHints.FILE, DefaultValue = @"C:\TALVAVAN\WCN\ProdTests\refDesigns\boardData\bt_xtal.bin")]
+        [QTMParameter(ArgumentName = "StartValue", DisplayHint = DisplayHints.NORMAL, Description = "Start seed value in decimal", DefaultValue = "40", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "StopValue", DisplayHint = DisplayHints.NORMAL, Description = "Stop seed value in decimal", DefaultValue = "80", IOType = ParameterIOType.Input)]
         public bool CyrstalCalibration_QCA402x(out string errorMessage, int TxChannel, byte StartValue, byte StopValue, int NumberOfAverages, string CalibrationFileName, out byte CapValueDecimal, out string CapValueHex)
         {
 
@@ -387,7 +379,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             try
             {
-                BTTestBox_NonSignaling.SetBTVSA(triggerFrequency: 2402 + TxChannel, maxRfPower: maxRfdBLevel, pathLoss: GetPathLoss(BTStationCalPathName, TxChannel), triggerLevel: triggerLevel, triggerPreTimeout: triggerPreTimeout);
+                BTTestBox_NonSignaling.SetBTVSA(rfFreqMHz: 2402 + TxChannel, expectedPowerLeveldB: maxRfdBLevel, externalAttenuation: GetPathLoss(BTStationCalPathName, TxChannel), triggerLevelDb: triggerLevel, triggerPreTime: triggerPreTimeout);
 
                 //START THE TX TEST
                 ushort numPackets = 0;
@@ -460,7 +452,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     double powerMeas = 0, fe_kHz = 0, delta_fe_kHz = 0, initXcorr = 0;
                     double deltaFe_kHz = -999;
                     //average the frequency error from a few measurements
-                    BTTestBox_NonSignaling.LE_MeasureDeltaF2CarrierFrequencyAndDrift(txChannel, out fe_kHz, out deltaFe_kHz, out initXcorr, out powerMeas, out delta_fe_kHz, phyType: LePhyTypeOptions.leuncoded);
+                    BTTestBox_NonSignaling.LE_MeasureDeltaF2CarrierFrequencyAndDrift(txChannel, out fe_kHz, out deltaFe_kHz, out initXcorr, out powerMeas, out delta_fe_kHz, phyType: LePhyTypeOptions.LE_1M_PHY);
 
                     // The value is initialized to -999 and skipped if it is still -999. The
                     // divisor stays numberOfAverages, so skipped readings pull the average toward
@@ -509,7 +501,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             berLoopEarlyExit = false;
 
-            if (signalingrxTestType == SignalingRxTestType.Sensitivity)
+            if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
             {
                 upperPowerLimit = startPower + deltaFromMaxStartPowerForSensitivitySearch * -1;
             }
@@ -539,7 +531,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             double minorLoopSign = globalBERLoopSign;
 
-            if (signalingrxTestType == SignalingRxTestType.Sensitivity)
+            if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
             {
                 SGDevice.SetFrequency(frequency, SGFrequencyUnits.MHz);
                 SGDevice.EnableRFOutput(true);
@@ -582,7 +574,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // check stop/abort
                 if (QTMInfo.CheckForAnyStopAbortMsg)
                 {
-                    if (signalingrxTestType == SignalingRxTestType.Sensitivity)
+                    if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
                     {
                         SGDevice.SetAmplitude(sigGenTurnOffAmplitudeLevel);
                         SGDevice.EnableRFOutput(false);
@@ -614,7 +606,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 //Power for the interferance source
-                if (signalingrxTestType == SignalingRxTestType.Sensitivity)
+                if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
                 {
                     // Signal generator levels are raised by the calibrated path loss for their own
                     // path and frequency, so that currentPower is the level at the device.
@@ -727,7 +719,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             // Only the normal exit after finding both a pass and a fail turns off the generators
             // and the tester RF.
-            if (signalingrxTestType == SignalingRxTestType.Sensitivity)
+            if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
             {
                 SGDevice.EnableRFOutput(false);
             }

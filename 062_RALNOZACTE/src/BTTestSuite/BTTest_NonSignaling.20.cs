@@ -5,15 +5,9 @@ using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CTE.BT;
 using RALNOZA.TILib.GenericInterface;
-using QRCT.QRCTShared;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.InterfaceDefinitions;
-using RFInstrument_TemplateClass;
-using RALNOZA.QMSL;
-using CommonTestHost;
-using RALNOZA.CYNENIA.BT.FMHCI;
-using RALNOZA.CYNENIA.BT;
-using RALNOZA.QMSL.PIMDevice;
+using QC.QMSL;
 
 
 namespace RALNOZA.CTE.BTTestSuite
@@ -32,26 +26,26 @@ namespace RALNOZA.CTE.BTTestSuite
         #region Non Signaling Test
 
         [QTMTest(Description = "This test verifies the receive performance and measures Bit Error Rate using RX burst command with user specified RX channel, test Bluetooth address,VSG power, supported Bluetooth packet type and number of packets required for testing.")]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", IOType = ParameterIOType.Out, Description = "List of PER in percent", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.DropDownList, Description = "Bluetooth Packet Type", IOType = ParameterIOType.In, DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", IOType = ParameterIOType.In, DefaultValue = "0", Description = "RX channel (0-78)")]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", UnitOfMeasure = "dBm", IOType = ParameterIOType.In, DefaultValue = "-70", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo")]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", UnitOfMeasure = "dBm", IOType = ParameterIOType.In, DefaultValue = "-90", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", IOType = ParameterIOType.In, DefaultValue = "500", Description = "Number of packets required for test")]
-        [QTMParameter(ArgumentName = "POWER_RESOLUTION", IOType = ParameterIOType.In, DefaultValue = "1.0", UnitOfMeasure = "dB", Description = "step size for BER search loop")]
-        [QTMParameter(ArgumentName = "RX_TEST_TYPE", DisplayHint = DisplayHints.DropDownList, IOType = ParameterIOType.In, DefaultValue = "Sensitivity", Description = "RX Test Type")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.DropDownList, IOType = ParameterIOType.In, DefaultValue = "NONE", Description = "RF Switch Path Type")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CheckBox, IOType = ParameterIOType.In, DefaultValue = "No", UnitOfMeasure = "", Description = "Plesae select RF Chain is enabled or not")]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.DropDownList, IOType = ParameterIOType.In, DefaultValue = "1", Description = "Select Tx ChainID ")]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.DropDownList, IOType = ParameterIOType.In, DefaultValue = "1", Description = "Select Rx ChainID")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DefaultValue = "", Description = "error message from test")]
-        [QTMParameter(ArgumentName = "SUCCESS_BER", IOType = ParameterIOType.Out, Description = "BER in percent in the last successful measurement", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "SUCCESS_POWER_LEVEL", IOType = ParameterIOType.Out, Description = "Sensitivity Power Level in the last successful measurement", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "SUCCESS_RX_PACKETS", IOType = ParameterIOType.Out, Description = "Number of good packets received in the last successful measurement", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "SUCCESS_PER", IOType = ParameterIOType.Out, Description = "PER in percent in the last successful measurement", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", IOType = ParameterIOType.Out, Description = "List of BER in percent", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "POWER_LEVELS", IOType = ParameterIOType.Out, Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "RX_PACKETS", IOType = ParameterIOType.Out, Description = "List of Number of good packets received", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", IOType = ParameterIOType.Output, Description = "List of PER in percent", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", IOType = ParameterIOType.Input, DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", IOType = ParameterIOType.Input, DefaultValue = "0", Description = "RX channel (0-78)")]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input, DefaultValue = "-70", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo")]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input, DefaultValue = "-90", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo")]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", IOType = ParameterIOType.Input, DefaultValue = "500", Description = "Number of packets required for test")]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION", IOType = ParameterIOType.Input, DefaultValue = "1.0", UnitOfMeasure = "dB", Description = "step size for BER search loop")]
+        [QTMParameter(ArgumentName = "RX_TEST_TYPE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "Sensitivity", Description = "RX Test Type")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "NONE", Description = "RF Switch Path Type")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, IOType = ParameterIOType.Input, DefaultValue = "No", UnitOfMeasure = "", Description = "Plesae select RF Chain is enabled or not")]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "1", Description = "Select Tx ChainID ")]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "1", Description = "Select Rx ChainID")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DefaultValue = "", Description = "error message from test")]
+        [QTMParameter(ArgumentName = "SUCCESS_BER", IOType = ParameterIOType.Output, Description = "BER in percent in the last successful measurement", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "SUCCESS_POWER_LEVEL", IOType = ParameterIOType.Output, Description = "Sensitivity Power Level in the last successful measurement", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "SUCCESS_RX_PACKETS", IOType = ParameterIOType.Output, Description = "Number of good packets received in the last successful measurement", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "SUCCESS_PER", IOType = ParameterIOType.Output, Description = "PER in percent in the last successful measurement", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", IOType = ParameterIOType.Output, Description = "List of BER in percent", DefaultValue = "", UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", IOType = ParameterIOType.Output, Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "RX_PACKETS", IOType = ParameterIOType.Output, Description = "List of Number of good packets received", DefaultValue = "")]
         public bool Measure_Enhanced_Rx_SensitivityWaterfall(out string errorMessage,
             int RX_CHANNEL, double SEARCH_POWER_START, double SEARCH_POWER_STOP,
             BlueTooth_PacketType PACKET_TYPE, int NUMBER_OF_PACKETS, double POWER_RESOLUTION, RxTestType  RX_TEST_TYPE,
@@ -141,7 +135,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 if (BTTestBox_NonSignaling != null)
                 {
-                    BTTestBox_NonSignaling.VSGModulationSet(PACKET_TYPE, false);
+                    BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, false);
                 }
 
 
@@ -172,7 +166,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     if (RFChainEnabled)
                     {
                         //BT RF chain config
-                        this.dutInterface.BT_SET_RF_CHAIN((Byte)TxChain, (Byte)RxChain);
+                        dutInterface.BT_SET_RF_CHAIN((Byte)TxChain, (Byte)RxChain);
                     }
                     dutInterface.RXBurstConfig(NUMBER_OF_PACKETS);
 
@@ -218,7 +212,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // to match that direction.
                 if (RX_TEST_TYPE == RxTestType.Sensitivity)
                 {
-                    globalBERLoopSign = 1.0;
+                    globalBERLoopSign = 1;
                     if (SEARCH_POWER_START < SEARCH_POWER_STOP)
                     {
                         throw (new BTException("For sensitivity test, start power needs to be bigger than stop power."));
@@ -226,7 +220,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
                 else if (RX_TEST_TYPE == RxTestType.MaxInput)
                 {
-                    globalBERLoopSign = -1.0;
+                    globalBERLoopSign = -1;
                     if (SEARCH_POWER_START > SEARCH_POWER_STOP)
                     {
                         throw (new BTException("For max input test, start power needs to be smaller than stop power."));
@@ -369,7 +363,7 @@ namespace RALNOZA.CTE.BTTestSuite
             if (RFChainEnabled)
             {
                 //BT RF chain config
-                this.dutInterface.BT_SET_RF_CHAIN((Byte)TxChain, (Byte)RxChain);
+                dutInterface.BT_SET_RF_CHAIN((Byte)TxChain, (Byte)RxChain);
             }
             // The DUT is reset and configured once before the loop with the packet count used at
             // every step.

@@ -1,16 +1,9 @@
 using System;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.FMHCIFramework;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.BluetoothIF;
-using RALNOZA.TILib.BluetoothFWDBG;
-using RALNOZA.TILib.QSPR;
 using RALNOZA.TILib.SignalGenerator;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TestResource;
-using BTComon = RALNOZA.QMSLPhone.Bluetooth_BTCommon;
-using CmnConstants = RALNOZA.TILib.Constants.TILib_Constants_QSPR;
-using RALNOZA.QTMChipFramework.ChipFramework;
 using RALNOZA.CTE.BT;
 
 namespace RALNOZA.CTE.BTTestSuite
@@ -64,7 +57,7 @@ namespace RALNOZA.CTE.BTTestSuite
             /// Compute the new min values of searchPointBER..x to search for our sensitivity point: we want the
             /// next search point to be within our common start and stop range, but minus the delta.
             /// Then, we need to assign that value to this "next searchpoints var"
-            if (nonsignalingrxTestType == NonSignalingRxTestType.Sensitivity)
+            if (nonsignalingrxTestType == NonSignalingRxTestType.CWBlockingPerformance)
             {
                 // All four test types take the same lower bound: startPower minus
                 // deltaFromMaxStartPowerForSensitivitySearch. Example: startPower -70 and a delta
@@ -90,7 +83,7 @@ namespace RALNOZA.CTE.BTTestSuite
             }
 
             //Turn on the jammer1 on the Sig gen
-            if (nonsignalingrxTestType == NonSignalingRxTestType.Sensitivity)
+            if (nonsignalingrxTestType == NonSignalingRxTestType.CWBlockingPerformance)
             {
                 // For Sensitivity the CW generator carries jammer1; the modulated generator is not
                 // used.
@@ -148,7 +141,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 //Set the Sig gens amplitude value
-                if (nonsignalingrxTestType == NonSignalingRxTestType.Sensitivity)
+                if (nonsignalingrxTestType == NonSignalingRxTestType.CWBlockingPerformance)
                 {
                     // The level is set at the port of the device; path loss for the jammer
                     // frequency is added so the generator output makes up for the cable and
@@ -302,7 +295,7 @@ namespace RALNOZA.CTE.BTTestSuite
         #endregion
 
             // Turn off Sig gens
-            if ((nonsignalingrxTestType == NonSignalingRxTestType.Sensitivity))
+            if ((nonsignalingrxTestType == NonSignalingRxTestType.CWBlockingPerformance))
             {
                 SGDevice.EnableRFOutput(false);
             }
@@ -438,7 +431,7 @@ namespace RALNOZA.CTE.BTTestSuite
         {
             //Turn off the sig gens
             //Added code to shut off the Sig Gens effectively on the user abort
-            if ((nonsignalingrxTestType == NonSignalingRxTestType.Sensitivity))
+            if ((nonsignalingrxTestType == NonSignalingRxTestType.CWBlockingPerformance))
             {
                 // The amplitude is set to the off level before RF is disabled, and the same order
                 // is used for each generator on abort.
@@ -482,11 +475,11 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="NUMBER_OF_PACKETS">Number of packets the VSG generates. 0 = continuous waveform</param>
         /// <param name="RX_LEVEL">RX power from VSG</param>
         [QTMTest(Description = "Start Rx waveform at non-signaling box")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (0 = continuous)", DefaultValue = "200", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, Description = "RX power from VSG", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.TestMenu, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (0 = continuous)", DefaultValue = "200", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "RX power from VSG", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
         public bool StartRxWaveform(out string errorMessage, int RX_CHANNEL, BlueTooth_PacketType PACKET_TYPE, int NUMBER_OF_PACKETS, int RX_LEVEL)
         {
             errorMessage = "";
@@ -501,7 +494,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 if (BTTestBox_NonSignaling != null)
                 {
                     //Turn on and Load the Waveform for DH1 CHIRP
-                    BTTestBox_NonSignaling.VSGModulationSet(PACKET_TYPE, false);
+                    BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, false);
                 }
 
                 // The classic channel number maps to frequency as 2402 + channel MHz, for example
@@ -546,21 +539,21 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region VSG Board -LE
         [QTMTest(Description = "Play waveform on LE non-signaling tester")]
-        [QTMParameter(ArgumentName = "RX_FREQUENCY", DisplayHint = DisplayHints.None, Description = "RxFreq (2402-2480)", DefaultValue = "2402", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (0 = continuous)", DefaultValue = "200", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, Description = "RX power from VSG", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "WAVEFORM_KEY", DisplayHint = DisplayHints.TestMenu, Description = "Bluetooth waveformKey Type", DefaultValue = "BT_LE_PRBS9_37")]
-        [QTMParameter(ArgumentName = "PHY_MOD_Params", DisplayHint = DisplayHints.None, Description = "PHY specific parameters", DefaultValue = "", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "DATA_RATE", ParentName = "PHY_MOD_Params", DisplayHint = DisplayHints.TestMenu, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY")]
-        [QTMParameter(ArgumentName = "WAIT_VSG_SENT", DisplayHint = DisplayHints.None, Description = "True if want to wait until VSG is sent done, or False if dont want to wait while VSG is sending the packets", DefaultValue = "True", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RX_FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "RxFreq (2402-2480)", DefaultValue = "2402", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (0 = continuous)", DefaultValue = "200", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "RX power from VSG", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "WAVEFORM_KEY", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth waveformKey Type", DefaultValue = "BT_LE_PRBS9_37")]
+        [QTMParameter(ArgumentName = "PHY_MOD_Params", DisplayHint = DisplayHints.NORMAL, Description = "PHY specific parameters", DefaultValue = "", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "DATA_RATE", ParentName = "PHY_MOD_Params", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY")]
+        [QTMParameter(ArgumentName = "WAIT_VSG_SENT", DisplayHint = DisplayHints.NORMAL, Description = "True if want to wait until VSG is sent done, or False if dont want to wait while VSG is sending the packets", DefaultValue = "True", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool EnableBLEVSG(out string errorMessage, int RX_FREQUENCY, Waveform_parameter WAVEFORM_KEY, int NUMBER_OF_PACKETS, int RX_LEVEL, int PACKET_PAYLOAD_LENGTH, string PHY_MOD_Params, LePhyTypeEnum DATA_RATE, bool WAIT_VSG_SENT)
         {
             errorMessage = "";
             try
             {
-                BTTestBox_LE.SetLEPhyMode(DATA_RATE);
+                BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)DATA_RATE);
                 BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);
                 BTTestBox_LE.VSGLoadWaveform((WAVEFORM_KEY).ToString());
                 // LE takes a frequency in MHz, while path loss is looked up by channel offset from
@@ -590,7 +583,7 @@ namespace RALNOZA.CTE.BTTestSuite
         #region VSG OFF
         /// <returns>True if function successful</returns>
         [QTMTest(Description = "Turn VSG off at non-signaling box")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool TurnVSGOff(out string errorMessage)
         {
             errorMessage = "";

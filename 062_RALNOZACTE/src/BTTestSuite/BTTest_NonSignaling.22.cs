@@ -8,9 +8,8 @@ namespace RALNOZA.CTE.BTTestSuite
     using System.IO;
     using System.Threading;
     using System.Diagnostics;
-    using RALNOZA.QMSLPhone;
+    using QC.QMSLPhone;
     using RALNOZA.CTE.BT;
-    using RALNOZA.CTE.CALROTRAStationCalMgr;
 
     public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
@@ -30,7 +29,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
         [QTMParameter(ArgumentName = "TRANSMIT_TYPE",
             ParentName = "BREDR_MOD_Params",
-            DisplayHint = DisplayHints.DropDownList,
+            DisplayHint = DisplayHints.ENUM_LIST,
             Description = "Bluetooth Packet Transmit type ARB, CW",
             DefaultValue = "ARB")]
 
@@ -39,20 +38,20 @@ namespace RALNOZA.CTE.BTTestSuite
                                                                 DefaultValue = "200")]
 
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage",
-            Description = "error message from test", DefaultValue = "", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.InputOutput)]
+            Description = "error message from test", DefaultValue = "", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "PACKET_TYPE", ParentName = "BREDR_MOD_Enabled",
-            DisplayHint = DisplayHints.DropDownList,
+            DisplayHint = DisplayHints.ENUM_LIST,
             Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
 
         [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "WAIT_VSG_SENT",
             Description = "True if want to wait until VSG is sent done, or False if dont want to wait while VSG is sending the packets", DefaultValue = "True")]
         
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LEPHY_MOD_Enabled", DisplayHint = DisplayHints.CheckBox,
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "LEPHY_MOD_Enabled", DisplayHint = DisplayHints.CHECK,
              Description = "Please select LE PHY specific parameters,if it is enabled ", DefaultValue = "NO", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA")]
 
         [QTMParameter(ArgumentName = "DATA_RATE", ParentName = "LEPHY_MOD_Enabled",
-            DisplayHint = DisplayHints.DropDownList,
+            DisplayHint = DisplayHints.ENUM_LIST,
             Description = "LEPHY options", UnitOfMeasure = "",
             DefaultValue = "LE_1M_PHY")]
 
@@ -60,7 +59,7 @@ namespace RALNOZA.CTE.BTTestSuite
                                                            Description = "LE Payload length extension",
                                                            DefaultValue = "37")]
 
-        [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BREDR_MOD_Enabled", DisplayHint = DisplayHints.CheckBox,
+        [RALNOZA.QTMDotNetKernelInterface.QTMParameter(ArgumentName = "BREDR_MOD_Enabled", DisplayHint = DisplayHints.CHECK,
              Description = "Please select BR EDR specific parameters, if it is enabled", DefaultValue = "NO", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA")]
         #endregion
         public bool EnableVSGWithCW(out string errorMessage, int RX_CHANNEL, int RX_LEVEL, TransmitType TRANSMIT_TYPE, int NUMBER_OF_PACKETS, bool BREDR_MOD_Enabled, BlueTooth_PacketType PACKET_TYPE, bool LEPHY_MOD_Enabled, LePhyTypeEnum DATA_RATE, int PACKET_PAYLOAD_LENGTH, bool WAIT_VSG_SENT)
@@ -116,7 +115,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     // still returns true.
                     if (TRANSMIT_TYPE == TransmitType.ARB && BREDR_MOD_Enabled == true)
                     {
-                        BTTestBox_NonSignaling.VSGModulationSet(PACKET_TYPE, false);
+                        BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, false);
                         BTTestBox_NonSignaling.VSGSet(2402 + RX_CHANNEL, RX_LEVEL + GetPathLoss(BTStationCalPathName, RX_CHANNEL));
                         BTTestBox_NonSignaling.VSGEnableRF(false, 0);
                         BTTestBox_NonSignaling.VSGEnableRF(true, NUMBER_OF_PACKETS);
@@ -143,7 +142,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         }
                         // The PHY and payload length are set before the waveform load and level,
                         // so the loaded waveform matches them.
-                        BTTestBox_LE.SetLEPhyMode(DATA_RATE);
+                        BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)DATA_RATE);
                         BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);
                         BTTestBox_LE.VSGLoadWaveform("");
                         BTTestBox_LE.VSGSet(2402 + RX_CHANNEL, RX_LEVEL + GetPathLoss(BTStationCalPathName, RX_CHANNEL));
@@ -262,7 +261,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // passes.
                 status = (lastBER > plim) ? "Fail" : "Pass";
 
-                CALROTRALogMgr.Log(string.Format("{0:0.00}\t{1:0.00000000}\t{2:0}/{3:0}\t\t", currPower, lastBER, rxStats.packetAccessError, rxStats.packetReceived) + status);
+                QTALogMgr.Log(string.Format("{0:0.00}\t{1:0.00000000}\t{2:0}/{3:0}\t\t", currPower, lastBER, rxStats.packetAccessError, rxStats.packetReceived) + status);
 
                 if (status == "Pass")
                 {
@@ -322,7 +321,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     {
                         berLoopEarlyExit = true;
 
-                        CALROTRALogMgr.Error(String.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", stopPower));
+                        QTALogMgr.Error(String.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", stopPower));
 
                         return new BER_SearchResultsNS(conv.goodPower,
                                                                        conv.failedPower,
@@ -342,7 +341,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     {
                         berLoopEarlyExit = true;
 
-                        CALROTRALogMgr.Error(String.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", oppositeEndOfBoundary));
+                        QTALogMgr.Error(String.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", oppositeEndOfBoundary));
 
                         return new BER_SearchResultsNS(conv.goodPower,
                                                                        conv.failedPower,
@@ -367,7 +366,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     {
                         berLoopEarlyExit = true;
 
-                        CALROTRALogMgr.Error(String.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", stopPower));
+                        QTALogMgr.Error(String.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", stopPower));
 
                         return new BER_SearchResultsNS(conv.goodPower,
                                                                        conv.failedPower,
@@ -387,7 +386,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     {
                         berLoopEarlyExit = true;
 
-                        CALROTRALogMgr.Error(String.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", oppositeEndOfBoundary));
+                        QTALogMgr.Error(String.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", oppositeEndOfBoundary));
 
                         return new BER_SearchResultsNS(conv.goodPower,
                                                                        conv.failedPower,
@@ -595,19 +594,19 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="POWER_LEVELS">Array of power values</param>
         /// <param name="FREQUENCY">Array of frequencies corresponding to power values in POWER_LEVELS</param>
         [QTMTest(Description = "RF/TRM/CA/BV-06-C [Output Spectrum - Adjacent Channel Power] measurement of ACP for all channels.")]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.DropDownList,
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST,
                                                 Description = "Select Tx ChainID ", DefaultValue = "1")]
 
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.DropDownListExtendable,
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.ENUM_LIST,
             Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test",
             DefaultValue = "Off", UnitOfMeasure = "NA")]
 
         [QTMParameter(ArgumentName = "SWITCHBOX_PATH",
-            DisplayHint = DisplayHints.DropDownList,
+            DisplayHint = DisplayHints.ENUM_LIST,
             Description = "RF Switch Path Type", DefaultValue = "NONE")]
 
         [QTMParameter(ArgumentName = "PACKET_TYPE",
-            DisplayHint = DisplayHints.DropDownList,
+            DisplayHint = DisplayHints.ENUM_LIST,
             Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
 
         [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE",
@@ -623,13 +622,13 @@ namespace RALNOZA.CTE.BTTestSuite
         
         [QTMParameter(ArgumentName = "RFChainEnabled",
             Description = "Plesae select RF Chain is enabled or not", DefaultValue = "No", UnitOfMeasure = "",
-            DisplayHint = DisplayHints.CheckBox)]
+            DisplayHint = DisplayHints.CHECK)]
         
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.DropDownList,
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST,
                                                 Description = "Select Rx ChainID",
                                                 DefaultValue = "1")]
 
-        [QTMParameter(ArgumentName = "CHANNEL_MODE", DisplayHint = DisplayHints.DropDownList,
+        [QTMParameter(ArgumentName = "CHANNEL_MODE", DisplayHint = DisplayHints.ENUM_LIST,
             Description = "LOW = 2405 MHz(n=3), MID = 2441 MHz(n=39), HIGH = 2477 MHz(n=75)", DefaultValue = "0")]
 
         [QTMParameter(ArgumentName = "POWER_LEVELS",
@@ -639,7 +638,7 @@ namespace RALNOZA.CTE.BTTestSuite
             Description = "Array of frequencies corresponding to power values in POWER_LEVELS", IOType = ParameterIOType.Output, DefaultValue = "")]
 
         [QTMParameter(ArgumentName = "errorMessage", 
-      Description = "error message from test", DefaultValue = "", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.InputOutput)]
+      Description = "error message from test", DefaultValue = "", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Output)]
 
         public bool Measure_ACP_All_Channels(ACPChannelMode CHANNEL_MODE,
                                              BlueTooth_PacketType PACKET_TYPE,
@@ -727,7 +726,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 BTTestBox_NonSignaling.SetBTVSA(2402 + channel, maxRfdBLevel, GetPathLoss(BTStationCalPathName, channel), triggerLevel, triggerPreTimeout);
                 
                 //Measure ACP for all 79 channels
-                BTTestBox_NonSignaling.MeasureACPAllChannels(PACKET_TYPE, out POWER_LEVELS);               
+                BTTestBox_NonSignaling.MeasureACPAllChannels((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out POWER_LEVELS);               
 
                 return true;
             }

@@ -15,54 +15,54 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "QHS Tx Test for EVM measurement using Matlab scripts")]
         [QTMParameter(ArgumentName = "PACKET_TYPE",
               DefaultValue = "BT_DH5",
-              DisplayHint = DisplayHints.DropDownList,
+              DisplayHint = DisplayHints.ENUM_LIST,
               Description = "Bluetooth Packet Type")]
         [QTMParameter(ArgumentName = "DATA_RATE",
               DefaultValue = "LE_HS_2M",
-              IOType = ParameterIOType.INPUT,
+              IOType = ParameterIOType.Input,
               UnitOfMeasure = "",
-              DisplayHint = DisplayHints.DropDownList,
+              DisplayHint = DisplayHints.ENUM_LIST,
               Description = "LE PHY options")]
         [QTMParameter(ArgumentName = "MODULATION_TYPE",
               DefaultValue = "BT_EDR",
-              IOType = ParameterIOType.INPUT,
-              DisplayHint = DisplayHints.DropDownList,
+              IOType = ParameterIOType.Input,
+              DisplayHint = DisplayHints.ENUM_LIST,
               Description = "Modulation Type")]
         [QTMParameter(ArgumentName = "OPTIMIZED",
             DefaultValue = "No",
-            DisplayHint = DisplayHints.TrueFalse,
+            DisplayHint = DisplayHints.TRUEFALSE,
             Description = "if enabled, band power is measured for >4 MHZ")]
 
 
         [QTMParameter(ArgumentName = "FREQUENCY",
               DefaultValue = "",
-              IOType = ParameterIOType.OUTPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Output,
+              DisplayHint = DisplayHints.NORMAL,
               Description = "Frequency for plotting")]
 
         [QTMParameter(ArgumentName = "errorMessage",
               DefaultValue = "",
-              IOType = ParameterIOType.OUTPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Output,
+              DisplayHint = DisplayHints.NORMAL,
               Description = "error message from test")]
 
         [QTMParameter(ArgumentName = "ALLCHANNELS",
             DefaultValue = "Yes",
-            DisplayHint = DisplayHints.TrueFalse,
+            DisplayHint = DisplayHints.TRUEFALSE,
             Description = "Yes = ALL channels , No = only +-3MHz/6Mhz")]
 
         [QTMParameter(ArgumentName = "ExpectedPowerLevel",
               DefaultValue = "14",
-              IOType = ParameterIOType.INPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Input,
+              DisplayHint = DisplayHints.NORMAL,
               UnitOfMeasure = "dBm",
               Description = "Expected Max power level, reference level will offset based on channel "
                             + "offset +10, 0, 0, -8, -15")]
 
         [QTMParameter(ArgumentName = "POWER_LEVEL",
               DefaultValue = "",
-              IOType = ParameterIOType.OUTPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Output,
+              DisplayHint = DisplayHints.NORMAL,
               UnitOfMeasure = "dBm",
               NumberOfElements = 7,
               UpperLimit = "-30,-20,14,14,14,-20,-30",
@@ -71,39 +71,39 @@ namespace RALNOZA.CTE.BTTestSuite
 
         [QTMParameter(ArgumentName = "TX_CHANNEL",
               DefaultValue = "0",
-              IOType = ParameterIOType.INPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Input,
+              DisplayHint = DisplayHints.NORMAL,
               Description = "TX Channel,only even channel in BLE")]
         [QTMParameter(ArgumentName = "TX_POWER_LEVEL",
               DefaultValue = "9",
-              IOType = ParameterIOType.INPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Input,
+              DisplayHint = DisplayHints.NORMAL,
               Description = "TX Power level (0-9)")]
         [QTMParameter(ArgumentName = "SWITCHBOX_PATH",
               DefaultValue = "NONE",
-              IOType = ParameterIOType.INPUT,
-              DisplayHint = DisplayHints.DropDownList,
+              IOType = ParameterIOType.Input,
+              DisplayHint = DisplayHints.ENUM_LIST,
               Description = "RF Switch Path Type")]
         [QTMParameter(ArgumentName = "RFChainEnabled",
               DefaultValue = "No",
-              IOType = ParameterIOType.INPUT,
+              IOType = ParameterIOType.Input,
               UnitOfMeasure = "",
-              DisplayHint = DisplayHints.TrueFalse,
+              DisplayHint = DisplayHints.TRUEFALSE,
               Description = "Plesae select RF Chain is enabled or not")]
         [QTMParameter(ArgumentName = "TxChain",
                       DefaultValue = "1",
-                      IOType = ParameterIOType.INPUT,
-                      DisplayHint = DisplayHints.DropDownList,
+                      IOType = ParameterIOType.Input,
+                      DisplayHint = DisplayHints.ENUM_LIST,
                       Description = "Select Tx ChainID ")]
         [QTMParameter(ArgumentName = "RxChain",
                         DefaultValue = "1",
-                        IOType = ParameterIOType.INPUT,
-                        DisplayHint = DisplayHints.DropDownList,
+                        IOType = ParameterIOType.Input,
+                        DisplayHint = DisplayHints.ENUM_LIST,
                         Description = "Select Rx ChainID")]
         [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH",
               DefaultValue = "37",
-              IOType = ParameterIOType.INPUT,
-              DisplayHint = DisplayHints.NONE,
+              IOType = ParameterIOType.Input,
+              DisplayHint = DisplayHints.NORMAL,
               Description = "BLE payload length")]
         //parameter taken from kernal script
         public bool Measure_ACP_SPECAN(
@@ -262,8 +262,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 #region Analyzer Configuration
                 SADevice.Reset();
 
-                DetectionTypeOption detector = DetectionTypeOption.Sample;
-                SAFrequencyUnit frequencyUnit = SAFrequencyUnit.MHz;
+                DetectionTypeOption detector = DetectionTypeOption.SMP;
+                SAFrequencyUnit frequencyUnit = SAFrequencyUnit.MHZ;
 
                 #endregion Analyzer Configuration
                 #region Detector_sweeptime_RBW_VBW
@@ -272,23 +272,23 @@ namespace RALNOZA.CTE.BTTestSuite
                 #region SPAN_SWEEPTIME_
                 // Single sweeps for streamlining device settings until they are needed
                 SADevice.SetSingleSweep();
-                SAAmplitudeUnit AMPLITUDE_UNITS = SAAmplitudeUnit.dBm;
+                SAAmplitudeUnit AMPLITUDE_UNITS = SAAmplitudeUnit.DBM;
                 SADevice.SetAmplUNIT(AMPLITUDE_UNITS);
                 DebugMessage.Write(this.logWindowName, string.Format("Reference Level: {0}" +
                     "{1}",
                         (ExpectedPowerLevel + channelOffsetRefLevel[3]), AMPLITUDE_UNITS), TraceLevel.Info);
 
                 // Need to set RBW before VBW due to quirk with the way RBW and VBW are set/related for this device 
-                SADevice.SetResBW(0.1, SAFrequencyUnit.MHz);
+                SADevice.SetResBW(0.1, SAFrequencyUnit.MHZ);
                 // RBW of 0.1 MHz and VBW of 0.3 MHz match the 3:1 ratio set on the next line.
-                SADevice.SetVidBW(0.3, SAFrequencyUnit.MHz);
+                SADevice.SetVidBW(0.3, SAFrequencyUnit.MHZ);
                 SADevice.SetVbwRbwRatio(3);
                 // Auto sweep time has to be set before the span; the explicit sweep times below
                 // then override it.
                 SADevice.SetSweepTimeAuto(); //Set sweep time to auto before span
                 if (MODULATION_TYPE != ModulationType.BR_EDR)
                 {
-                    SADevice.SetFreqSpan(1, SAFrequencyUnit.MHz);
+                    SADevice.SetFreqSpan(1, SAFrequencyUnit.MHZ);
                     SADevice.SetSweepTimeMS(100.0);
                 }
                 else
@@ -296,11 +296,11 @@ namespace RALNOZA.CTE.BTTestSuite
                     // This compares enum order. Packet types that sort before BT_TESTMODE_CMD_2DH1
                     // are treated as basic-rate and get a fixed 100 ms sweep. The same test picks
                     // the BR or EDR measurement in MeasureAcp.
-                    if (PACKET_TYPE < BlueTooth_PacketType.BT_TESTMODE_CMD_2DH1)
+                    if (PACKET_TYPE < BlueTooth_PacketType.BT_2_DH1)
                     {
                         SADevice.SetSweepTimeMS(100.0);
                     }
-                    SADevice.SetFreqSpan(0, SAFrequencyUnit.MHz);
+                    SADevice.SetFreqSpan(0, SAFrequencyUnit.MHZ);
                 }
 
                 #endregion SPAN_SWEEPTIME_
@@ -345,7 +345,7 @@ namespace RALNOZA.CTE.BTTestSuite
             ACP_POWER_LEVEL = new Double[mNumOfFrequencies];
 
             SADevice.SetSingleSweep();
-            SADevice.SetDisplayType(DisplayOption.SMALL);
+            SADevice.SetDisplayType(DisplayOption.VIEW_A);
 
             DebugMessage.Write(this.debugWindowName, "=============================");
             DebugMessage.Write(this.debugWindowName, "ACP Frequency : " + (TX_CHANNEL + 2402) + "MHz");
@@ -368,7 +368,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     else
                     {
 
-                        if (PacketType < BlueTooth_PacketType.BT_TESTMODE_CMD_2DH1)
+                        if (PacketType < BlueTooth_PacketType.BT_2_DH1)
                         {
                             Measure_BR_1Channel(TX_CHANNEL, 2401 + j, ExpectedPowerLevel, out power);
                         }
@@ -404,7 +404,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     }
                     else
                     {
-                        if (PacketType < BlueTooth_PacketType.BT_TESTMODE_CMD_2DH1)
+                        if (PacketType < BlueTooth_PacketType.BT_2_DH1)
                         {
                             Measure_BR_1Channel(TX_CHANNEL, (int)FrequencyList[j], ExpectedPowerLevel, out power);
                         }
@@ -434,7 +434,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             SetupLossInSpecAn(frequency, frequency);
 
-            SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHz);
+            SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHZ);
             Int32 offsetChannel;
 
             // set channel ofsssets
@@ -467,13 +467,13 @@ namespace RALNOZA.CTE.BTTestSuite
             else
                 SetRefLevel4MHzOffset(ExpectedPowerLevel);
 
-            SADevice.SetVideoTriggerMode(VideoTriggerMode.Spectrum, -20, true);
+            SADevice.SetVideoTriggerMode(VideoTriggerMode.VIDEO, -20, true);
 
 
 
             SADevice.SetSweepTimeMS(3.5);
-            SADevice.SetDisplayType(DisplayOption.SMALL);
-            SADevice.SetDisplayType(DisplayOption.DBLARGEST);
+            SADevice.SetDisplayType(DisplayOption.VIEW_A);
+            SADevice.SetDisplayType(DisplayOption.MAX_HOLD_A);
 
             // try to make sure all of it is updated
             for (int i = 0; i < 10; i++)
@@ -489,7 +489,7 @@ namespace RALNOZA.CTE.BTTestSuite
             Double Startfreqvalue = (double)frequency - 0.45;
             for (int i = 0; i < 10; i++)
             {
-                SADevice.SetMarker(SAAbsolutePosition.POS1, SAPositionOffset.OFF, Startfreqvalue, FrequencyUnits);
+                SADevice.SetMarker(SAAbsolutePosition.USER_DEFINED_FREQUENCY, SAPositionOffset.NONE, Startfreqvalue, FrequencyUnits);
                 GetMarkerLevel(out BandPwrTrdLevel);
                 // Marker readings are in dBm, so each is turned into linear power (10^(dBm/10))
                 // before summing. Adding dBm values directly would not give band power. Example:

@@ -5,11 +5,8 @@ using System.Text;
 using System.Threading;
 using System.IO;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.QMSLPhone;
-using RALNOZA.TIDLLWrapper;
-using LibraryManager;
+using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.SupportFunctions;
 using System.Diagnostics;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.CTE.BT;
@@ -47,13 +44,13 @@ namespace RALNOZA.CTE.BTTestSuite
 
             for (int x = 0; x < 10; x++)
             {
-                SADevice.SetCenterFreq(tmpFrequency, SAFrequencyUnit.MHz);
+                SADevice.SetCenterFreq(tmpFrequency, SAFrequencyUnit.MHZ);
 
-                SADevice.SetFreqSpan(0, SAFrequencyUnit.MHz);
+                SADevice.SetFreqSpan(0, SAFrequencyUnit.MHZ);
 
                 // The zero span and video trigger capture the burst in the time domain at a single
                 // frequency. The marker reading below depends on this mode.
-                SADevice.SetVideoTriggerMode(VideoTriggerMode.VIDEO_TRIGGER, -20, true);
+                SADevice.SetVideoTriggerMode(VideoTriggerMode.VIDEO, -20, true);
                 // The reference level depends on the distance from the carrier, so strong
                 // near-carrier readings do not overload the analyzer and weak far readings keep
                 // dynamic range. Offset 4 and above share the same setting.
@@ -69,10 +66,10 @@ namespace RALNOZA.CTE.BTTestSuite
                     SetRefLevel4MHzOffset_BR(ExpectedPowerLevel);
 
                 SADevice.SetSweepTimeMS(100);
-                SADevice.SetDisplayType(DisplayOption.Clrw);
+                SADevice.SetDisplayType(DisplayOption.WRITE_A);
                 // Clear/write followed by max hold clears the trace and then keeps the peak across
                 // the ten sweeps below.
-                SADevice.SetDisplayType(DisplayOption.MaxHold);
+                SADevice.SetDisplayType(DisplayOption.MAX_HOLD_A);
                 for (int y = 0; y < 10; y++)
                 {
                     SADevice.StartSweep();
@@ -82,7 +79,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     Thread.Sleep((int)(SADevice.GetSweepTimeMS() * 1.2));
                 }
 
-                SADevice.SetMarker(SAAbsolutePosition.Off, SAPositionOffset.Off, tmpFrequency, FrequencyUnits);
+                SADevice.SetMarker(SAAbsolutePosition.OFF, SAPositionOffset.NONE, tmpFrequency, FrequencyUnits);
                 GetMarkerLevel(out power);
                 DebugMessage.Write(debugWindowName, tmpFrequency.ToString() + "MHz/100khz     " + System.Math.Round(power, 3).ToString() + "dBm");
                 // The dBm reading is converted to milliwatts before summing, because dBm values
@@ -111,8 +108,8 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         private double GetBandPower(int TX_CHANNEL, int frequency, double ExpectedPowerLevel, double Power)
         {
-            SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHz);
-            SADevice.SetFreqSpan(1, SAFrequencyUnit.MHz);
+            SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHZ);
+            SADevice.SetFreqSpan(1, SAFrequencyUnit.MHZ);
             if ((TX_CHANNEL + 2402) - frequency == 0)
                 SetRefLevel0MHzOffset(ExpectedPowerLevel);
             else if (((TX_CHANNEL + 2402) - frequency == 1) || ((TX_CHANNEL + 2402) - frequency == -1))
@@ -124,8 +121,8 @@ namespace RALNOZA.CTE.BTTestSuite
             else
                 SetRefLevel4MHzOffset(ExpectedPowerLevel);
 
-            SADevice.SetDisplayType(DisplayOption.Clrw);
-            SADevice.SetDisplayType(DisplayOption.MaxHold);
+            SADevice.SetDisplayType(DisplayOption.WRITE_A);
+            SADevice.SetDisplayType(DisplayOption.MAX_HOLD_A);
             for (int avg = 0; avg < 10; avg++)
             {
                 SADevice.StartSweep();
@@ -138,8 +135,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
             // The marker is switched off and then set back to centre frequency, leaving the
             // analyzer in a known marker state for the next measurement.
-            SADevice.SetMarkerMode(MarkerMode.Off);
-            SADevice.SetMarkerMode(MarkerMode.CenterFreq);
+            SADevice.SetMarkerMode(MarkerMode.OFF);
+            SADevice.SetMarkerMode(MarkerMode.POSITION);
             return Power;
         }
         /// <summary>
@@ -192,10 +189,10 @@ namespace RALNOZA.CTE.BTTestSuite
             }
             for (int x = 0; x < loop; x++)
             {
-                SADevice.SetCenterFreq(tmpFrequency, SAFrequencyUnit.MHz);
-                SADevice.SetFreqSpan(0, SAFrequencyUnit.MHz);
+                SADevice.SetCenterFreq(tmpFrequency, SAFrequencyUnit.MHZ);
+                SADevice.SetFreqSpan(0, SAFrequencyUnit.MHZ);
 
-                SADevice.SetVideoTriggerMode(VideoTriggerMode.VIDEO_TRIGGER, -20, true);
+                SADevice.SetVideoTriggerMode(VideoTriggerMode.VIDEO, -20, true);
                 // The sweep time is set to match the burst length: DH5 packets are longer than
                 // DH1, so 3.5 ms is used against 1 ms.
                 if (PacketType == BlueTooth_PacketType.BT_2_DH5 || PacketType == BlueTooth_PacketType.BT_3_DH5)
@@ -227,15 +224,15 @@ namespace RALNOZA.CTE.BTTestSuite
                 else
                     SetRefLevel4MHzOffset(ExpectedPowerLevel);
 
-                SADevice.SetDisplayType(DisplayOption.Clrw);
-                SADevice.SetDisplayType(DisplayOption.MaxHold);
+                SADevice.SetDisplayType(DisplayOption.WRITE_A);
+                SADevice.SetDisplayType(DisplayOption.MAX_HOLD_A);
                 for (int y = 0; y < 10; y++)
                 {
                     SADevice.StartSweep();
                     Thread.Sleep((int)(SADevice.GetSweepTimeMS() * 1.2));
                 }
 
-                SADevice.SetMarker(SAAbsolutePosition.Off, SAPositionOffset.Off, tmpFrequency, FrequencyUnits);
+                SADevice.SetMarker(SAAbsolutePosition.OFF, SAPositionOffset.NONE, tmpFrequency, FrequencyUnits);
                 GetMarkerLevel(out power);
                 powerlist.Add(power);
                 DebugMessage.Write(debugWindowName, tmpFrequency.ToString() + "MHz/100khz     " + System.Math.Round(power, 3).ToString() + "dBm");
@@ -271,21 +268,21 @@ namespace RALNOZA.CTE.BTTestSuite
         }
         [QTMTest(Description = "RF/TRM/CA/BV-12-C [EDR Differential Phase Encoding]")]
         public bool Measure_EDR_DifferentialPhaseEncoding(
-            [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT)] out string errorMessage,
+            [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)] out string errorMessage,
 
-            [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "Bluetooth Packet Type", DefaultValue = "0", DisplayHint = Description.Text)] int TX_CHANNEL,
+            [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "Bluetooth Packet Type", DefaultValue = "0", DisplayHint = DisplayHints.NORMAL)] int TX_CHANNEL,
 
-            [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DefaultValue = "BT_2_DH1", DisplayHint = Description.Select)] BlueTooth_PacketType PACKET_TYPE,
+            [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DefaultValue = "BT_2_DH1", DisplayHint = DisplayHints.ENUM_LIST)] BlueTooth_PacketType PACKET_TYPE,
 
-            [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-11, AR3002 = 0-7", DefaultValue = "9", DisplayHint = Description.Text, UnitOfMeasure = "NA", IOType = ParameterIOType.IN)] byte TX_POWER_LEVEL,
+            [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-11, AR3002 = 0-7", DefaultValue = "9", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] byte TX_POWER_LEVEL,
 
-            [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = Description.Select, IOType = ParameterIOType.IN)] RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
+            [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)] RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
 
-            [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not",  UnitOfMeasure = "", DefaultValue = "No",DisplayHint = Description.YesOrNo, IOType = ParameterIOType.IN)] bool RFChainEnabled,
-            [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DefaultValue = "1", DisplayHint = Description.Select, IOType = ParameterIOType.IN)] VSRFChainID TxChain,
-            [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DefaultValue = "1", DisplayHint = Description.Select, IOType = ParameterIOType.IN)] VSRFChainID RxChain,
+            [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not",  UnitOfMeasure = "", DefaultValue = "No",DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)] bool RFChainEnabled,
+            [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DefaultValue = "1", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)] VSRFChainID TxChain,
+            [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DefaultValue = "1", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)] VSRFChainID RxChain,
 
-            [QTMParameter(ArgumentName = "DIFFERENTIAL_PHASE_ENCODING", Description = "Number of errors detected in 99% of the packets", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, LowerLimit = "0", UpperLimit = "0", UnitOfMeasure = "NA")] out double DIFFERENTIAL_PHASE_ENCODING)
+            [QTMParameter(ArgumentName = "DIFFERENTIAL_PHASE_ENCODING", Description = "Number of errors detected in 99% of the packets", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, LowerLimit = "0", UpperLimit = "0", UnitOfMeasure = "NA")] out double DIFFERENTIAL_PHASE_ENCODING)
         {
             errorMessage = "";
             DIFFERENTIAL_PHASE_ENCODING = -999.0;
@@ -327,7 +324,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // current calibration path for this channel.
                 BTTestSuiteCommon.BTTestBox_NonSignaling.SetBTVSA((TX_CHANNEL + 2402), maxRfdBLevel, BTTestSuiteCommon.GetPathLoss(BTTestSuiteCommon.BTStationCalPathName, TX_CHANNEL), triggerLevel, triggerPreTimeout);
 
-                DIFFERENTIAL_PHASE_ENCODING = BTTestSuiteCommon.BTTestBox_NonSignaling.MeasureEDRDifferentialPhaseEncoding(PACKET_TYPE);
+                DIFFERENTIAL_PHASE_ENCODING = BTTestSuiteCommon.BTTestBox_NonSignaling.MeasureEDRDifferentialPhaseEncoding((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE);
                 return true;
             }
             catch (Exception ex)
@@ -339,27 +336,27 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "RF/TRM/CA/BV-01-C [Output Power].\r\n" +
             "RF/TRM/CA/BV-11-C [EDR Carrier Frequency Stability and Modulation Accuracy]")]
         public bool Measure_EDR_Power_ModulationAccuracy(
-            [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT)] out string errorMessage,
-            [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "0", DisplayHint = Description.Text, IOType = ParameterIOType.IN)] int TX_CHANNEL,
-            [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5", DisplayHint = Description.Select)] BlueTooth_PacketType PACKET_TYPE,
-            [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", DisplayHint = Description.Text, UnitOfMeasure = "NA", IOType = ParameterIOType.IN)] BlueTooth_TransmittPatternPayload PACKET_PAYLOAD_TYPE,
-            [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7)", DefaultValue = "9", DisplayHint = Description.Text, UnitOfMeasure = "NA", IOType = ParameterIOType.IN)] byte TX_POWER_LEVEL,
-            [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", DisplayHint = Description.Text, UnitOfMeasure = "NA", IOType = ParameterIOType.IN)] string BLUETOOTH_ADDRESS,
-            [QTMParameter(ArgumentName = "HOPPING", Description = "All Tx non-signaling tests require hopping OFF, Enable hopping is used for Out of Band emissions test", DefaultValue = "Off", DisplayHint = Description.ONOFF, UnitOfMeasure = "NA", IOType = ParameterIOType.IN)] bool HOPPING,
-            [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = Description.Select, IOType = ParameterIOType.IN)] RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
+            [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)] out string errorMessage,
+            [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "0", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)] int TX_CHANNEL,
+            [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5", DisplayHint = DisplayHints.ENUM_LIST)] BlueTooth_PacketType PACKET_TYPE,
+            [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] BlueTooth_TransmittPatternPayload PACKET_PAYLOAD_TYPE,
+            [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7)", DefaultValue = "9", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] byte TX_POWER_LEVEL,
+            [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] string BLUETOOTH_ADDRESS,
+            [QTMParameter(ArgumentName = "HOPPING", Description = "All Tx non-signaling tests require hopping OFF, Enable hopping is used for Out of Band emissions test", DefaultValue = "Off", DisplayHint = DisplayHints.ONOFF, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] bool HOPPING,
+            [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)] RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
 
-            [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No", DisplayHint = Description.YesOrNo, IOType = ParameterIOType.IN)] bool RFChainEnabled,
-            [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DefaultValue = "1", DisplayHint = Description.Select, IOType = ParameterIOType.IN)] VSRFChainID TxChain,
-            [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DefaultValue = "1", DisplayHint = Description.Select, IOType = ParameterIOType.IN)] VSRFChainID RxChain,
+            [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)] bool RFChainEnabled,
+            [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DefaultValue = "1", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)] VSRFChainID TxChain,
+            [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DefaultValue = "1", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)] VSRFChainID RxChain,
 
-            [QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Output Power (average)", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, LowerLimit = "-20", UpperLimit = "14", UnitOfMeasure = "dBm")]  out double PACKET_AVG_POWER,
-            [QTMParameter(ArgumentName = "AVG_POWER_DIFF", Description = "Relative Tx Power", DefaultValue = "", DisplayHint = Description.Text,  IOType = ParameterIOType.OUT, LowerLimit = "-4", UpperLimit = "1", UnitOfMeasure = "dB")] out double AVG_POWER_DIFF,
-            [QTMParameter(ArgumentName = "DEVM_99", Description = "DEVM99, < 0.20 for DQPSK and <0.13 for 8PSK", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, LowerLimit = "0", UpperLimit = "0.20", UnitOfMeasure = "NA")] out double DEVM_99,
-            [QTMParameter(ArgumentName = "RMS_DEVM", Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, LowerLimit = "0", UpperLimit = "0.20", UnitOfMeasure = "")] out double RMS_DEVM,
-            [QTMParameter(ArgumentName = "PEAK_DEVM", Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, LowerLimit = "0", UpperLimit = "0.35", UnitOfMeasure = "")] out double PEAK_DEVM,
-            [QTMParameter(ArgumentName = "INITIAL_FREQUENCY_ERROR", Description = "Initial frequency error (Omega_i)", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")] out double INITIAL_FREQUENCY_ERROR,
-            [QTMParameter(ArgumentName = "FREQUENCY_ERROR", Description = "Frequency error (Omega_o)", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, UpperLimit = "10", LowerLimit = "-10", UnitOfMeasure = "KHz")] out double FREQUENCY_ERROR,
-            [QTMParameter(ArgumentName = "BLOCK_FREQUENCY_ERROR", Description = "Overall frequency error (Omega_i_o)", DisplayHint = Description.Text, IOType = ParameterIOType.OUT, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")] out double BLOCK_FREQUENCY_ERROR
+            [QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Output Power (average)", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, LowerLimit = "-20", UpperLimit = "14", UnitOfMeasure = "dBm")]  out double PACKET_AVG_POWER,
+            [QTMParameter(ArgumentName = "AVG_POWER_DIFF", Description = "Relative Tx Power", DefaultValue = "", DisplayHint = DisplayHints.NORMAL,  IOType = ParameterIOType.Output, LowerLimit = "-4", UpperLimit = "1", UnitOfMeasure = "dB")] out double AVG_POWER_DIFF,
+            [QTMParameter(ArgumentName = "DEVM_99", Description = "DEVM99, < 0.20 for DQPSK and <0.13 for 8PSK", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, LowerLimit = "0", UpperLimit = "0.20", UnitOfMeasure = "NA")] out double DEVM_99,
+            [QTMParameter(ArgumentName = "RMS_DEVM", Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, LowerLimit = "0", UpperLimit = "0.20", UnitOfMeasure = "")] out double RMS_DEVM,
+            [QTMParameter(ArgumentName = "PEAK_DEVM", Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, LowerLimit = "0", UpperLimit = "0.35", UnitOfMeasure = "")] out double PEAK_DEVM,
+            [QTMParameter(ArgumentName = "INITIAL_FREQUENCY_ERROR", Description = "Initial frequency error (Omega_i)", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")] out double INITIAL_FREQUENCY_ERROR,
+            [QTMParameter(ArgumentName = "FREQUENCY_ERROR", Description = "Frequency error (Omega_o)", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UpperLimit = "10", LowerLimit = "-10", UnitOfMeasure = "KHz")] out double FREQUENCY_ERROR,
+            [QTMParameter(ArgumentName = "BLOCK_FREQUENCY_ERROR", Description = "Overall frequency error (Omega_i_o)", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")] out double BLOCK_FREQUENCY_ERROR
             )
         {
 
@@ -403,7 +400,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 BTTestSuiteCommon.BTTestBox_NonSignaling.SetBTVSA((TX_CHANNEL + 2402), maxRfdBLevel, BTTestSuiteCommon.GetPathLoss(BTTestSuiteCommon.BTStationCalPathName, TX_CHANNEL), triggerLevel, triggerPreTimeout);
 
-                BTTestSuiteCommon.BTTestBox_NonSignaling.MeasureEDR_ALL(PACKET_TYPE, out PACKET_AVG_POWER, out AVG_POWER_DIFF, out DEVM_99, out RMS_DEVM, out PEAK_DEVM, out INITIAL_FREQUENCY_ERROR, out FREQUENCY_ERROR, out  BLOCK_FREQUENCY_ERROR);
+                BTTestSuiteCommon.BTTestBox_NonSignaling.MeasureEDR_ALL((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out PACKET_AVG_POWER, out AVG_POWER_DIFF, out DEVM_99, out RMS_DEVM, out PEAK_DEVM, out INITIAL_FREQUENCY_ERROR, out FREQUENCY_ERROR, out  BLOCK_FREQUENCY_ERROR);
                 // Results are rounded to three decimals. PACKET_AVG_POWER is the only value passed
                 // through unrounded.
                 RMS_DEVM = Math.Round(RMS_DEVM, 3);

@@ -3,14 +3,10 @@ using System;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CTE.BT;
 
-using RALNOZA.TILib.DUT;
 
 #region Non-Signaling Algorithms
 
-using RALNOZA.TILib.Bluetooth;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.WCNTester.BT;
-using CTS.Servo;
 
 #endregion
 
@@ -18,16 +14,16 @@ namespace RALNOZA.CTE.BTTestSuite
 {
     public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", DefaultValue = "9", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-11, AR3002 = 0-7", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.In, DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DefaultValue = "No", Description = "Plesae select RF Chain is enabled or not", IOType = ParameterIOType.In, UnitOfMeasure = "", DisplayHint = DisplayHints.YesNoDropDown)]
-        [QTMParameter(ArgumentName = "TxChain", DefaultValue = "1", Description = "Select Tx ChainID ", IOType = ParameterIOType.In, DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter(ArgumentName = "RxChain", DefaultValue = "1", Description = "Select Rx ChainID", IOType = ParameterIOType.In, DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter(ArgumentName = "LOWEST_FREQ_RANGE", DefaultValue = "", Description = "Lowest Frequency fL", IOType = ParameterIOType.Out, UnitOfMeasure = "MHz", LowerLimit = "2399", UpperLimit = "2405")]
-        [QTMParameter(ArgumentName = "HIGHEST_FREQ_RANGE", DefaultValue = "", Description = "Highest Frequency fH", IOType = ParameterIOType.Out, UnitOfMeasure = "MHz", LowerLimit = "2475", UpperLimit = "2485")]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", DefaultValue = "9", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-11, AR3002 = 0-7", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DefaultValue = "No", Description = "Plesae select RF Chain is enabled or not", IOType = ParameterIOType.Input, UnitOfMeasure = "", DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "TxChain", DefaultValue = "1", Description = "Select Tx ChainID ", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "RxChain", DefaultValue = "1", Description = "Select Rx ChainID", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "LOWEST_FREQ_RANGE", DefaultValue = "", Description = "Lowest Frequency fL", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz", LowerLimit = "2399", UpperLimit = "2405")]
+        [QTMParameter(ArgumentName = "HIGHEST_FREQ_RANGE", DefaultValue = "", Description = "Highest Frequency fH", IOType = ParameterIOType.Output, UnitOfMeasure = "MHz", LowerLimit = "2475", UpperLimit = "2485")]
         [QTMTest(Description = "RF/TRM/CA/BV-04-C [Output Spectrum - Frequency Range]")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DefaultValue = "BT_DH1", Description = "Bluetooth Packet Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.DropDown)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DefaultValue = "BT_DH1", Description = "Bluetooth Packet Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
         public bool Measure_FrequencyRange(out string errorMessage, BlueTooth_PacketType PACKET_TYPE, byte TX_POWER_LEVEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double LOWEST_FREQ_RANGE, out double HIGHEST_FREQ_RANGE)
         {
             errorMessage = "";
@@ -73,7 +69,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 // On channel 0 only the first out value (fL) is kept. The second goes into HIGH_BW
                 // and is overwritten by the channel 78 measurement.
-                BTTestBox_NonSignaling.MeasureFrequencyRange(PACKET_TYPE, out LOWEST_FREQ_RANGE, out HIGH_BW);
+                BTTestBox_NonSignaling.MeasureFrequencyRange((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out LOWEST_FREQ_RANGE, out HIGH_BW);
 
                 // The tester reports Hz. Dividing by 1e6 and rounding gives MHz, for example
                 // 2401234567 Hz becomes 2401.235 MHz, checked against 2399 to 2405.
@@ -97,7 +93,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // The measurement's out parameters are swapped compared with channel 0. Here the
                 // first value goes to the unused HIGH_BW and the second becomes fH, so each
                 // channel reports only its own band edge.
-                BTTestBox_NonSignaling.MeasureFrequencyRange(PACKET_TYPE, out HIGH_BW, out HIGHEST_FREQ_RANGE);
+                BTTestBox_NonSignaling.MeasureFrequencyRange((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out HIGH_BW, out HIGHEST_FREQ_RANGE);
 
                 HIGHEST_FREQ_RANGE = Math.Round(HIGHEST_FREQ_RANGE / 1000000, 3);
 
@@ -112,21 +108,21 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", DefaultValue = "9", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-11, AR3002 = 0-7", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DefaultValue = "BT_DH5", Description = "Bluetooth Packet Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.DropDown)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DefaultValue = "0", Description = "TX channel (0-78)", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DefaultValue = "No", Description = "Plesae select RF Chain is enabled or not", IOType = ParameterIOType.In, UnitOfMeasure = "", DisplayHint = DisplayHints.YesNoDropDown)]
-        [QTMParameter(ArgumentName = "TxChain", DefaultValue = "1", Description = "Select Tx ChainID ", IOType = ParameterIOType.In, DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter(ArgumentName = "RxChain", DefaultValue = "1", Description = "Select Rx ChainID", IOType = ParameterIOType.In, DisplayHint = DisplayHints.DropDown)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "DELTA_F1_AVG", DefaultValue = "", Description = "Delta F1 Avg in KHz", IOType = ParameterIOType.Out, UnitOfMeasure = "KHz", LowerLimit = "140", UpperLimit = "175")]
-        [QTMParameter(ArgumentName = "DELTA_F2_MAX", DefaultValue = "", Description = "Delta F2 Max in KHz", IOType = ParameterIOType.Out, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
-        [QTMParameter(ArgumentName = "DELTA_F2_AVG", DefaultValue = "", Description = "Delta F2 Avg in KHz", IOType = ParameterIOType.Out, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
-        [QTMParameter(ArgumentName = "DELTA_F2_F1_AVG_RATIO", Description = "DELTA_F2_AVG / DELTA_F1_AVG", IOType = ParameterIOType.Out, UpperLimit = "2", LowerLimit = "0.8", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT", DefaultValue = "", Description = "Frequency drift in KHz", IOType = ParameterIOType.Out, UnitOfMeasure = "KHz", LowerLimit = "-40", UpperLimit = "45")]
-        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE", Description = "Max drift rate in KHz/50us", IOType = ParameterIOType.Out, UpperLimit = "20", LowerLimit = "-20", UnitOfMeasure = "KHz/50us")]
+        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", DefaultValue = "9", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-11, AR3002 = 0-7", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DefaultValue = "BT_DH5", Description = "Bluetooth Packet Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DefaultValue = "0", Description = "TX channel (0-78)", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DefaultValue = "No", Description = "Plesae select RF Chain is enabled or not", IOType = ParameterIOType.Input, UnitOfMeasure = "", DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "TxChain", DefaultValue = "1", Description = "Select Tx ChainID ", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "RxChain", DefaultValue = "1", Description = "Select Rx ChainID", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DELTA_F1_AVG", DefaultValue = "", Description = "Delta F1 Avg in KHz", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "140", UpperLimit = "175")]
+        [QTMParameter(ArgumentName = "DELTA_F2_MAX", DefaultValue = "", Description = "Delta F2 Max in KHz", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
+        [QTMParameter(ArgumentName = "DELTA_F2_AVG", DefaultValue = "", Description = "Delta F2 Avg in KHz", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "115", UpperLimit = "300")]
+        [QTMParameter(ArgumentName = "DELTA_F2_F1_AVG_RATIO", Description = "DELTA_F2_AVG / DELTA_F1_AVG", IOType = ParameterIOType.Output, UpperLimit = "2", LowerLimit = "0.8", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT", DefaultValue = "", Description = "Frequency drift in KHz", IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-40", UpperLimit = "45")]
+        [QTMParameter(ArgumentName = "CARRIER_FREQUENCY_DRIFT_RATE", Description = "Max drift rate in KHz/50us", IOType = ParameterIOType.Output, UpperLimit = "20", LowerLimit = "-20", UnitOfMeasure = "KHz/50us")]
         [QTMTest(Description = "RF/TRM/CA/BV-07-C [Modulation Characteristics]\r\nRF/TRM/CA/BV-09-C [Carrier Frequency Drift]\r\nMeasures the Modulation Characteristics of the DUT output for the frequency selected.\r\nThe test can be performed using TX burst command.Delta F1 is measured using alternate nibbles as payload and packet type DH5 and Delta F2 Avg is measured using alternate bits as payload and packet type DH5")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.In, DisplayHint = DisplayHints.DropDown)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
         public bool Measure_GFSK_ModulationCharacteristics(out string errorMessage, int TX_CHANNEL, BlueTooth_PacketType PACKET_TYPE, byte TX_POWER_LEVEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double DELTA_F1_AVG, out double DELTA_F2_MAX, out double DELTA_F2_AVG, out double DELTA_F2_F1_AVG_RATIO, out double CARRIER_FREQUENCY_DRIFT, out double CARRIER_FREQUENCY_DRIFT_RATE)
         {
             errorMessage = "";
@@ -163,7 +159,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 dutInterface.StartTXBurst(TX_CHANNEL, PACKET_TYPE, BlueTooth_TransmittPatternPayload.ALTERNATING_NIBBLE, TX_POWER_LEVEL, btAddressArray, false);
 
                 //Measure the DELTA_F1_AVG
-                DELTA_F1_AVG = BTTestBox_NonSignaling.MeasureDeltaF1Average(TX_CHANNEL, PACKET_TYPE);
+                DELTA_F1_AVG = BTTestBox_NonSignaling.MeasureDeltaF1Average(TX_CHANNEL, (RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE);
                 // Hz are converted to kHz and rounded to 3 decimals, for example 158432.7 Hz
                 // becomes 158.433 kHz.
                 DELTA_F1_AVG = Math.Round(DELTA_F1_AVG / 1000, 3);
@@ -176,7 +172,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 dutInterface.StartTXBurst(TX_CHANNEL, PACKET_TYPE, BlueTooth_TransmittPatternPayload.ALTERNATING_BIT, TX_POWER_LEVEL, btAddressArray, false);
 
                 //Measure the DELTA_F2_AVG
-                DELTA_F2_AVG = BTTestBox_NonSignaling.MeasureDeltaF2Average(TX_CHANNEL, PACKET_TYPE);
+                DELTA_F2_AVG = BTTestBox_NonSignaling.MeasureDeltaF2Average(TX_CHANNEL, (RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE);
                 DELTA_F2_AVG = Math.Round(DELTA_F2_AVG / 1000, 3);
 
                 //Measure the DF2_F1_AVG_RATIO
@@ -194,7 +190,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 dutInterface.StartTXBurst(TX_CHANNEL, PACKET_TYPE, BlueTooth_TransmittPatternPayload.PSEUDO_RANDOM, TX_POWER_LEVEL, btAddressArray, false);
 
                 //Measure the CARRIER_FREQUENCY_DRIFT and CARRIER_FREQUENCY_DRIFT_RATE
-                BTTestBox_NonSignaling.MeasureGFSKDeltaF2AndCarrierDrift(TX_CHANNEL, PACKET_TYPE, out DELTA_F2_MAX, out CARRIER_FREQUENCY_DRIFT, out CARRIER_FREQUENCY_DRIFT_RATE);
+                BTTestBox_NonSignaling.MeasureGFSKDeltaF2AndCarrierDrift(TX_CHANNEL, (RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out DELTA_F2_MAX, out CARRIER_FREQUENCY_DRIFT, out CARRIER_FREQUENCY_DRIFT_RATE);
                 // Drift and drift rate come back in Hz and Hz per 50 us. Dividing by 1000 gives
                 // kHz and kHz/50us to match the declared limits.
                 CARRIER_FREQUENCY_DRIFT_RATE = Math.Round(CARRIER_FREQUENCY_DRIFT_RATE / 1000, 3);

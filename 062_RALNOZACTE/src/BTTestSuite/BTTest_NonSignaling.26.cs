@@ -13,35 +13,35 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
         /// <returns></returns>
         [QTMTest(Description = "Out of band emmisions, Spec AN set up test. Once this test is finished Excel plot can be made")]
-        [QTMParameter(ArgumentName = "REFERENCELEVELDB", Description = "Reference Level in dB", DefaultValue = "20", UnitOfMeasure = "dB", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "ATTENUATION", Description = "-1 = auto", DefaultValue = "-1", UnitOfMeasure = "dB", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "RESOLUTIONBW", Description = "ResolutionBW in MHz", DefaultValue = "0.01", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "VIDEOBW", Description = "VideoBW in MHz", DefaultValue = "0.03", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "STARTFREQUENCY", Description = "Start Frequency in MHz", DefaultValue = "2402", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "STOPFREQUENCY", Description = "Stop Frequency in MHz", DefaultValue = "2480", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "SWEEPTIME_MS", Description = "0= auto, sweep time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "NUMBEROFPOINTS", DisplayHint = DisplayHints.None, Description = "Number of points for spectrum analyzer", DefaultValue = "2000")]
-        [QTMParameter(ArgumentName = "NUMBEROFAVERAGES", DisplayHint = DisplayHints.None, Description = "Number of averages for spectrum analyzer", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "DISPLAYTYPE", Description = "Spec AN trace display options", DefaultValue = "WRITE_A", DisplayHint = DisplayHints.DropList)]
-        [QTMParameter(ArgumentName = "DETECTORTYPE", Description = "Detector type enum", DefaultValue = "SMP", DisplayHint = DisplayHints.DropList)]
+        [QTMParameter(ArgumentName = "REFERENCELEVELDB", Description = "Reference Level in dB", DefaultValue = "20", UnitOfMeasure = "dB", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "ATTENUATION", Description = "-1 = auto", DefaultValue = "-1", UnitOfMeasure = "dB", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "RESOLUTIONBW", Description = "ResolutionBW in MHz", DefaultValue = "0.01", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "VIDEOBW", Description = "VideoBW in MHz", DefaultValue = "0.03", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "STARTFREQUENCY", Description = "Start Frequency in MHz", DefaultValue = "2402", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "STOPFREQUENCY", Description = "Stop Frequency in MHz", DefaultValue = "2480", UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "SWEEPTIME_MS", Description = "0= auto, sweep time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "NUMBEROFPOINTS", DisplayHint = DisplayHints.NORMAL, Description = "Number of points for spectrum analyzer", DefaultValue = "2000")]
+        [QTMParameter(ArgumentName = "NUMBEROFAVERAGES", DisplayHint = DisplayHints.NORMAL, Description = "Number of averages for spectrum analyzer", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "DISPLAYTYPE", Description = "Spec AN trace display options", DefaultValue = "WRITE_A", DisplayHint = DisplayHints.ENUM_LIST)]
+        [QTMParameter(ArgumentName = "DETECTORTYPE", Description = "Detector type enum", DefaultValue = "SMP", DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMParameter(ArgumentName = "DBPERDIV", Description = "Sets the per-division display scaling for the y-axis when", DefaultValue = "10", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "ENABLEINTERNALPREAMP", Description = "Options to enable Spec AN pre-amp", DefaultValue = "ON", UnitOfMeasure = "", DisplayHint = DisplayHints.OnOff)]
-        [QTMParameter(ArgumentName = "WAITTIMEBEFORECAPTURINGTRACE_MS", Description = "wait time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.None)]
-        [QTMParameter(ArgumentName = "NOISEMARKERON", Description = "Peak = noise marker OFF, Average = noise marker ON", DefaultValue = "NO", DisplayHint = DisplayHints.Boolean)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.DropList, Description = "RF Switch Path Type", DefaultValue = "NONE")] 
-        [QTMParameter(ArgumentName = "TX_CHANNEL", ParentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "Channel range (0-78))", DefaultValue = "0", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", ParentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", ParentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", ParentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DefaultValue = "9", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "DUT specific parameters", DefaultValue = "", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", ParentName = "DUT_Params", DisplayHint = DisplayHints.None, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD359CBD359C", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "HOPPING", ParentName = "DUT_Params", DisplayHint = DisplayHints.OnOff, Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DefaultValue = "Off", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.Boolean, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.DropList, Description = "Select Tx ChainID ", DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.DropList, Description = "Select Rx ChainID", DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.None, Description = "Array of frequency points", IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "POWER_LEVELS", DisplayHint = DisplayHints.None, Description = "Array of power values. Unit is dBm/Hz for average (AVE) detector type for noise-like measurements. For other detector types unit is dBm.", IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "ENABLEINTERNALPREAMP", Description = "Options to enable Spec AN pre-amp", DefaultValue = "ON", UnitOfMeasure = "", DisplayHint = DisplayHints.ONOFF)]
+        [QTMParameter(ArgumentName = "WAITTIMEBEFORECAPTURINGTRACE_MS", Description = "wait time in ms", DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "NOISEMARKERON", Description = "Peak = noise marker OFF, Average = noise marker ON", DefaultValue = "NO", DisplayHint = DisplayHints.CHECK)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE")] 
+        [QTMParameter(ArgumentName = "TX_CHANNEL", ParentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "Channel range (0-78))", DefaultValue = "0", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", ParentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", ParentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", ParentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DefaultValue = "9", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "DUT specific parameters", DefaultValue = "", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", ParentName = "DUT_Params", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD359CBD359C", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "HOPPING", ParentName = "DUT_Params", DisplayHint = DisplayHints.ONOFF, Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DefaultValue = "Off", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.CHECK, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "Array of frequency points", IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values. Unit is dBm/Hz for average (AVE) detector type for noise-like measurements. For other detector types unit is dBm.", IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "dBm")]
         public bool Measure_TxOutOfBandEmissions(out string errorMessage, int NUMBEROFPOINTS, int NUMBEROFAVERAGES, int ATTENUATION, int DBPERDIV,
             TILib.SpectrumAnalyzer.DetectionTypeOption DETECTORTYPE, TILib.SpectrumAnalyzer.DisplayOption DISPLAYTYPE, bool NOISEMARKERON,
             bool ENABLEINTERNALPREAMP, int REFERENCELEVELDB, double RESOLUTIONBW, double VIDEOBW, double STARTFREQUENCY,
@@ -61,7 +61,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 double[] SpecANPowerPoints;
                 int SpecANnumavgpoints = NUMBEROFAVERAGES;
                 int SpecANnumpoints = NUMBEROFPOINTS;
-                TILib.SpectrumAnalyzer.VideoTriggerMode VideoTriggerMode = TILib.SpectrumAnalyzer.VideoTriggerMode.DISABLE;
+                TILib.SpectrumAnalyzer.VideoTriggerMode VideoTriggerMode = TILib.SpectrumAnalyzer.VideoTriggerMode.FREE;
                 double SpecANvideotriggerlevel = 0;
                 // Zero here means auto; it only becomes nonzero when both VIDEOBW and RESOLUTIONBW
                 // are given explicitly.
@@ -100,7 +100,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 SADevice.Reset();
                 // LIVE is set after the reset so the settings below are applied to a trace that is
                 // live and not frozen.
-                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.LIVE);
+                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.WRITE_A);
 
                 // Start frequency defines center frequency of spectrum analyzer
                 double dCenterFreq = (int)(STARTFREQUENCY + STOPFREQUENCY) / 2;
@@ -140,7 +140,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     SADevice.SetResBW(RESOLUTIONBW, FrequencyUnits);
                 }
-                DebugMessage.Write(logWindowName, string.Format("Res BW: {0}{1}", ConvertFrequency(SADevice.GetResBW(), TILib.SpectrumAnalyzer.SAFrequencyUnit.Hz, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
+                DebugMessage.Write(logWindowName, string.Format("Res BW: {0}{1}", ConvertFrequency(SADevice.GetResBW(), TILib.SpectrumAnalyzer.SAFrequencyUnit.HZ, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
                 //Set video BW
                 if (VIDEOBW == 0)
                 {
@@ -150,7 +150,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     SADevice.SetVidBW(VIDEOBW, FrequencyUnits);
                 }
-                DebugMessage.Write(logWindowName, string.Format("Video BW: {0}{1}", ConvertFrequency(SADevice.GetVidBW(), TILib.SpectrumAnalyzer.SAFrequencyUnit.Hz, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
+                DebugMessage.Write(logWindowName, string.Format("Video BW: {0}{1}", ConvertFrequency(SADevice.GetVidBW(), TILib.SpectrumAnalyzer.SAFrequencyUnit.HZ, FrequencyUnits), FrequencyUnits), TraceLevel.Info);
                 //RBW to VBW ratio computations
                 if ((VIDEOBW != 0) && (RESOLUTIONBW != 0))
                 {
@@ -170,7 +170,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
                 DebugMessage.Write(logWindowName, "Video BW to Res BW Ratio: " + SADevice.GetVbwRbwRatio(), TraceLevel.Info);
 
-                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.LIVE);
+                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.WRITE_A);
 
                 //Specify a reference level
                 SADevice.SetRefLevel(REFERENCELEVELDB);
@@ -200,10 +200,10 @@ namespace RALNOZA.CTE.BTTestSuite
                 // waited on, rather than a free-running trace.
                 SADevice.SetSingleSweep();
 
-                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.LIVE);
+                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.WRITE_A);
                 // Cycling through LIVE and then WRITESCRATCH clears the trace before the chosen
                 // display mode is applied.
-                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.WRITESCRATCH);
+                SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.CLEAR_A);
 
 
                 SADevice.EnableNoiseMarker(NOISEMARKERON);
@@ -243,7 +243,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // (auto) the log is of zero and every point becomes +infinity. POWER_LEVELS keeps
                 // its NUMBEROFPOINTS length, so a trace longer than that throws and lands in the
                 // catch.
-                if (DETECTORTYPE == TILib.SpectrumAnalyzer.DetectionTypeOption.AVERAGE)
+                if (DETECTORTYPE == TILib.SpectrumAnalyzer.DetectionTypeOption.AVE)
                 {
                     // Convert to dBm/Hz for AVG detector type
                     for (int i = 0; i < SpecANPowerPoints.Length; i++)

@@ -6,14 +6,10 @@ using System.Xml.Serialization;
 using System.IO;
 
 using RALNOZA.TestResource;
-using RALNOZA.ErrorHandling;
 
 using RALNOZA.TILib;
-using RALNOZA.TILib.Embedded;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.SignalGenerator;
-using CMSwitchBox;
-using RALNOZA.CTE.QTAStationCalMgr_SDS;
 
 using SELSATRO.CYNENIA.FMHCI;
 using RALNOZA.QTMDotNetKernelInterface;
@@ -21,9 +17,6 @@ using QT = RALNOZA.QTMDotNetKernelInterface;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
-    using ParamAtts = RALNOZA.QTMDotNetKernelInterface.QTMParameterAttribute;
-    using TestAtts = RALNOZA.QTMDotNetKernelInterface.QTMTestAttribute;
-    using ClassAtts = CTE.BT.QSPRClassDescriptionAttribute;
 
     public partial class BTTest_NonSignaling : RALNOZA.CTE.BTTestSuite.BTTestSuiteCommon
     {
@@ -46,16 +39,16 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Write_BT_Pout_Cal_to_DUT_From_Xml
         [QT.QTMParameter(
-            ArgumentName = "POUT_CAL_FILE", DisplayHint = QT.DisplayHints.FullPath_OpenFile,
+            ArgumentName = "POUT_CAL_FILE", DisplayHint = QT.DisplayHints.FILE,
             Description = "Location of Pout calibration file", DefaultValue = "",
             IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QT.QTMTest(Description = "This test set the technology specific PL correction offset")]
 
-        [QT.QTMParameter(ArgumentName = "FLAGS", DisplayHint = DisplayHints.DropDown,
+        [QT.QTMParameter(ArgumentName = "FLAGS", DisplayHint = DisplayHints.ENUM_LIST,
             Description = "Select write to RAM or OTP", DefaultValue = "0",
             IOType = ParameterIOType.Input)]
-        [QT.QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
-            Description = "error message from test", DefaultValue = "", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.OutputOnly)]
+        [QT.QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
+            Description = "error message from test", DefaultValue = "", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Output)]
         public bool Write_BT_Pout_Cal_to_DUT_From_Xml(string POUT_CAL_FILE, BTPowerControlFlag FLAGS, out string errorMessage)
         {
             // Cleared first so a true return always comes with an empty message.
@@ -232,7 +225,7 @@ namespace RALNOZA.CTE.BTTestSuite
         
         private string specANPathname = "DUTSpecANAmplifiedPath";
 
-        private SAFrequencyUnit FrequencyUnits = SAFrequencyUnit.MHz;
+        private SAFrequencyUnit FrequencyUnits = SAFrequencyUnit.MHZ;
 
         double signalPowerForChEmulator = -40;
         int maxBTPacketLengthMilliSec = 4; // 4ms for DH5 and 3DH5
@@ -327,35 +320,35 @@ namespace RALNOZA.CTE.BTTestSuite
 
         int[] channelOffsetAttenuation = { 15, 5, 5, 0, 0 };
 
-        [TestAtts(Description = @"QHS Tx Test
+        [QTMTest(Description = @"QHS Tx Test
  TP/TRM-QHS-01 Output power
 TP/TRM-QHS-03 Carrier frequency stability and modulation accuracy")]
-        [QT.QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = QT.DisplayHints.EntryBox, Description = "TX Channel,only even channel in BLE", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QT.QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = QT.DisplayHints.DropDown, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_HS_2M", IOType = ParameterIOType.Input)]
-        [QT.QTMParameter(ArgumentName = "OUTPUT_POWER_NOMINAL", DisplayHint = QT.DisplayHints.EntryBox, Description = "Nominal Tx power", DefaultValue = "", IOType = ParameterIOType.OutputOnly, UnitOfMeasure = "dBm")]
-        [QT.QTMParameter(ArgumentName = "OUTPUT_POWER_PEAK", DisplayHint = QT.DisplayHints.EntryBox, Description = "Peak Tx power", DefaultValue = "", IOType = ParameterIOType.OutputOnly, UnitOfMeasure = "dBm")]
+        [QT.QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = QT.DisplayHints.NORMAL, Description = "TX Channel,only even channel in BLE", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = QT.DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_HS_2M", IOType = ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "OUTPUT_POWER_NOMINAL", DisplayHint = QT.DisplayHints.NORMAL, Description = "Nominal Tx power", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm")]
+        [QT.QTMParameter(ArgumentName = "OUTPUT_POWER_PEAK", DisplayHint = QT.DisplayHints.NORMAL, Description = "Peak Tx power", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm")]
 
         
-        [QT.QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = QT.DisplayHints.EntryBox, Description = "QHS payload length", DefaultValue = "35", IOType = ParameterIOType.Input)]
-        [QT.QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = QT.DisplayHints.EntryBox, Description = "TransmitPattern", DefaultValue = "PN_9", UnitOfMeasure = "NA", IOType = ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = QT.DisplayHints.NORMAL, Description = "QHS payload length", DefaultValue = "35", IOType = ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", DisplayHint = QT.DisplayHints.NORMAL, Description = "TransmitPattern", DefaultValue = "PN_9", UnitOfMeasure = "NA", IOType = ParameterIOType.Input)]
 
-        [QT.QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = QT.DisplayHints.DropDown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Input)]
-        [QT.QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = QT.DisplayHints.CheckBox, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = QT.DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = RALNOZA.QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "DISABLE_HCI_RESET_BEFORE_TEST", DisplayHint = QT.DisplayHints.CHECK, Description = "If Yes, no DUT commands are sent to device", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
 
-        [QT.QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = QT.DisplayHints.EntryBox, Description = "Array of ACP power values", IOType = ParameterIOType.OutputOnly, DefaultValue = "", LowerLimit = "-70,-70,-70,-70,-70,-70,-70", UpperLimit = "-30,-20,14,14,14,-20,-30", NumberOfElements = 7, UnitOfMeasure = "dBm")]
-        [QT.QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = QT.DisplayHints.EntryBox, Description = "Frequency for plotting", IOType = ParameterIOType.OutputOnly, DefaultValue = "")]
+        [QT.QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = QT.DisplayHints.NORMAL, Description = "Array of ACP power values", IOType = ParameterIOType.Output, DefaultValue = "", LowerLimit = "-70,-70,-70,-70,-70,-70,-70", UpperLimit = "-30,-20,14,14,14,-20,-30", NumberOfElements = 7, UnitOfMeasure = "dBm")]
+        [QT.QTMParameter(ArgumentName = "FREQUENCY", DisplayHint = QT.DisplayHints.NORMAL, Description = "Frequency for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
 
-        [QT.QTMParameter(ArgumentName = "TX_POWER_LEVEL", DisplayHint = QT.DisplayHints.EntryBox, Description = "TX Power level (0-9)", DefaultValue = "9", IOType = ParameterIOType.Input)]
+        [QT.QTMParameter(ArgumentName = "TX_POWER_LEVEL", DisplayHint = QT.DisplayHints.NORMAL, Description = "TX Power level (0-9)", DefaultValue = "9", IOType = ParameterIOType.Input)]
         
 
-        [QT.QTMParameter(ArgumentName = "RMS_DEVM", DisplayHint = QT.DisplayHints.EntryBox, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.OutputOnly, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
-        [QT.QTMParameter(ArgumentName = "PEAK_DEVM", DisplayHint = QT.DisplayHints.EntryBox, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.OutputOnly, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
-        [QT.QTMParameter(ArgumentName = "DEVM_99", DisplayHint = QT.DisplayHints.EntryBox, Description = "DEVM99, < 0.20 for DQPSK and <0.13 for 8PSK", DefaultValue = "", IOType = ParameterIOType.OutputOnly, UnitOfMeasure = "NA", LowerLimit = "0", UpperLimit = "0.20")]
-        [QT.QTMParameter(ArgumentName = "INITIAL_FREQUENCY_ERROR", DisplayHint = QT.DisplayHints.EntryBox, Description = "Initial frequency error (Omega_i)", IOType = ParameterIOType.OutputOnly, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")]
-        [QT.QTMParameter(ArgumentName = "FREQUENCY_ERROR", DisplayHint = QT.DisplayHints.EntryBox, Description = "Frequency error (Omega_o)", IOType = ParameterIOType.OutputOnly, UpperLimit = "10", LowerLimit = "-10", UnitOfMeasure = "KHz")]
-        [QT.QTMParameter(ArgumentName = "BLOCK_FREQUENCY_ERROR", DisplayHint = QT.DisplayHints.EntryBox, Description = "Overall frequency error (Omega_i_o)", IOType = ParameterIOType.OutputOnly, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")]
+        [QT.QTMParameter(ArgumentName = "RMS_DEVM", DisplayHint = QT.DisplayHints.NORMAL, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
+        [QT.QTMParameter(ArgumentName = "PEAK_DEVM", DisplayHint = QT.DisplayHints.NORMAL, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
+        [QT.QTMParameter(ArgumentName = "DEVM_99", DisplayHint = QT.DisplayHints.NORMAL, Description = "DEVM99, < 0.20 for DQPSK and <0.13 for 8PSK", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", LowerLimit = "0", UpperLimit = "0.20")]
+        [QT.QTMParameter(ArgumentName = "INITIAL_FREQUENCY_ERROR", DisplayHint = QT.DisplayHints.NORMAL, Description = "Initial frequency error (Omega_i)", IOType = ParameterIOType.Output, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")]
+        [QT.QTMParameter(ArgumentName = "FREQUENCY_ERROR", DisplayHint = QT.DisplayHints.NORMAL, Description = "Frequency error (Omega_o)", IOType = ParameterIOType.Output, UpperLimit = "10", LowerLimit = "-10", UnitOfMeasure = "KHz")]
+        [QT.QTMParameter(ArgumentName = "BLOCK_FREQUENCY_ERROR", DisplayHint = QT.DisplayHints.NORMAL, Description = "Overall frequency error (Omega_i_o)", IOType = ParameterIOType.Output, UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure = "KHz")]
 
-        [QT.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QT.DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputOnly)]
+        [QT.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QT.DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool Measure_QHS_TX(int TX_CHANNEL, LePhyTypeEnum DATA_RATE, int TX_POWER_LEVEL, int PACKET_PAYLOAD_LENGTH, BT_LE_TransmittPatternPayload PACKET_PAYLOAD_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool DISABLE_HCI_RESET_BEFORE_TEST, out double[] POWER_LEVEL, out double[] FREQUENCY, out double OUTPUT_POWER_NOMINAL, out double OUTPUT_POWER_PEAK, out double PEAK_DEVM, out double RMS_DEVM, out double DEVM_99, out double INITIAL_FREQUENCY_ERROR, out double FREQUENCY_ERROR, out double BLOCK_FREQUENCY_ERROR, out string errorMessage)
         {
             errorMessage = "";
@@ -423,7 +416,7 @@ TP/TRM-QHS-03 Carrier frequency stability and modulation accuracy")]
                 // measures initial frequency error.
                 BTTestSuiteCommon.BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);// set BTL scenario before QHS_MeasureTx if needed measure initial freq error
 
-                BTTestSuiteCommon.BTTestBox_QHS.QHS_MeasureTx(TX_CHANNEL, DATA_RATE, PACKET_PAYLOAD_LENGTH, out OUTPUT_POWER_NOMINAL, out OUTPUT_POWER_PEAK, out POWER_LEVEL, out RMS_DEVM, out PEAK_DEVM, out DEVM_99, out INITIAL_FREQUENCY_ERROR, out FREQUENCY_ERROR, out BLOCK_FREQUENCY_ERROR);
+                BTTestSuiteCommon.BTTestBox_QHS.QHS_MeasureTx(TX_CHANNEL, (RALNOZA.TILib.WCNTester.LePhyTypeOptions)DATA_RATE, PACKET_PAYLOAD_LENGTH, out OUTPUT_POWER_NOMINAL, out OUTPUT_POWER_PEAK, out POWER_LEVEL, out RMS_DEVM, out PEAK_DEVM, out DEVM_99, out INITIAL_FREQUENCY_ERROR, out FREQUENCY_ERROR, out BLOCK_FREQUENCY_ERROR);
 
                 // Only the nominal power is rounded, to 3 decimals; the peak power and the other
                 // outputs are left as measured.

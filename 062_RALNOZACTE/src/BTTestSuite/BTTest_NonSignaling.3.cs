@@ -2,34 +2,19 @@
 
 using System;
 using RALNOZA.CTE.BT;
-using RALNOZA.TestLibrary;
-using RALNOZA.TestTools;
-using RALNOZA.TestTools.AntennaControl;
-using RALNOZA.TestTools.PowerSensor;
-using RALNOZA.TestTools.PowerSupply;
-using RALNOZA.TestTools.SignalGenerator;
-using RALNOZA.TestTools.SpectrumAnalyzer;
-using RALNOZA.TestTools.CBT;
 using RALNOZA.TestResource;
-using RALNOZA.TILib.Bluetooth;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.SignalGenerator;
-using RALNOZA.TILib.TestBox;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib;
-using RFSwitchBox_BTDVT;
 using System.Linq;
-using RALNOZA.TestTools.BluetoothTester;
-using RFCommonApp;
 using System.IO;
 
 #endregion
 
 namespace RALNOZA.CTE.BTTestSuite
 {
-    [QTMTestClass]
-    [QSPRClassDescription(Description = "This section lists all BT Non-Signaling tests available")]
-    public class BTTest_NonSignaling : BTTestSuiteCommon
+    public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
         #region Test Methods - Channel Selectivity
 
@@ -47,25 +32,25 @@ namespace RALNOZA.CTE.BTTestSuite
             "TP/RCV-LE/CA/BV-29-C [C/I and Receiver Selectivity Performance, LE Coded (S=8)]\r\n" +
             "TP/RCV-LE/CA/BV-34-C [C/I and Receiver Selectivity Performance, LE Coded (S=2), Stable Modulation Index]\r\n" +
             "TP/RCV-LE/CA/BV-35-C [C/I and Receiver Selectivity Performance, LE Coded (S=8), Stable Modulation Index]")]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.DropDownList, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.Default, DefaultValue = "0",
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, DefaultValue = "0",
             Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.BoolAsOnOffPopUp, DefaultValue = "No", Description = "Dirty mode", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.DropDownList, DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.Default, DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Test RX power from Tester", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", DisplayHint = DisplayHints.Default, UnitOfMeasure = "MHz", Description = "ARB Signal Generator Frequency", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.Default, DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.Default, UnitOfMeasure = "%", Description = "FER %", UpperLimit = "30", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.Default, DefaultValue = "", Description = "error message from test")]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.BoolAsOnOffPopUp, UnitOfMeasure = "", DefaultValue = "No", Description = "Use stable modulation index", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "CARRIER_INTERFERER_RATIO", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.Default, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati")]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.Default, DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", DisplayHint = DisplayHints.FileSelector, Description = "ARB file to play as interferer", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.ONOFF, DefaultValue = "No", Description = "Dirty mode", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Test RX power from Tester", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "MHz", Description = "ARB Signal Generator Frequency", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.NORMAL, DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "%", Description = "FER %", UpperLimit = "30", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, DefaultValue = "", Description = "error message from test")]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.ONOFF, UnitOfMeasure = "", DefaultValue = "No", Description = "Use stable modulation index", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CARRIER_INTERFERER_RATIO", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati")]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.NORMAL, DefaultValue = "-70", UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", DisplayHint = DisplayHints.FILE, Description = "ARB file to play as interferer", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.Default, DefaultValue = "50", Description = "Minimum coarse number of packets required for test", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.Default, DefaultValue = "500", Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.Default, DefaultValue = "37", Description = "LE Payload length extension", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, DefaultValue = "50", Description = "Minimum coarse number of packets required for test", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, DefaultValue = "500", Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, DefaultValue = "37", Description = "LE Payload length extension", IOType = ParameterIOType.Input)]
         public bool Measure_LE_C2IPerformance(
         int RX_CHANNEL,
         bool DIRTY_TX,
@@ -187,7 +172,7 @@ namespace RALNOZA.CTE.BTTestSuite
             QTALogMgr.Log(string.Format("---------\t---------------\t\t------", new object[] { }));
             if (BTTestBox_LE != null)
             {
-                BTTestBox_LE.SetLEPhyMode(PACKET_TYPE);
+                BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)PACKET_TYPE);
             }
             BTTestBox_LE.SetLEDirtyOrClean(false, out DIRTY_TX_ISON);
             BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);
@@ -442,7 +427,7 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 dutInterface.BT_LE_RX_Command(RxChannel);
             }
-            else if (phyType >= LePhyTypeEnum.LE_PACKET_TYPE_2M_COH)
+            else if (phyType >= LePhyTypeEnum.LE_2M_PHY)
             {
                 dutInterface.BT_QHS_PROD_TEST_RX_Command(RxChannel, phyType, modulationIndexForRxTests, BT_LE_TransmittPatternPayload.PN_9, 0, 0, 0);
             }

@@ -1,45 +1,39 @@
 using System;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using Microsoft.Win32;
-using RALNOZA.QMSLPhone.Diag;
 using System.Linq;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CTE.BT;
-using RALNOZA.TILib.Switch;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.BT;
 using RALNOZA.TILib.SignalGenerator;
-using RALNOZA.TILib.BT.Events;
 namespace RALNOZA.CTE.BTTestSuite
 {
     #region Measure_LE_CWBlockingPerformance
 
-    [QTMTestClass]
-    [QSPRClassDescription(Description = "This section lists all BT Non-Signaling tests available")]
     public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
 
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.HEXDecimal, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.HEXDecimal, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "BLOCK_FREQUENCY", DisplayHint = DisplayHints.HEXDecimal, Description = "CW Signal Generator Frequency for CW Blocking, Modulation Blocking and Intermodulation", UnitOfMeasure = "MHz", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.Machine, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.YN, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.HEXDecimal, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "30", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.HEXDecimal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.HEXDecimal, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BLOCK_FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "CW Signal Generator Frequency for CW Blocking, Modulation Blocking and Intermodulation", UnitOfMeasure = "MHz", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.NORMAL, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.YESNO, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "30", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "TP/RCV-LE/CA/BV-04-C [Blocking Performance at 1 Ms/s]\r\n" +
         "TP/RCV-LE/CA/BV-10-C [Blocking performance at 2 Ms/s]\r\n" +
         "TP/RCV-LE/CA/BV-16-C [Blocking Performance, Stable Modulation Index]\r\n" +
         "TP/RCV-LE/CA/BV-22-C [Blocking performance at 2 Ms/s, Stable Modulation Index]")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.HEXDecimal, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
-        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.HEXDecimal, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.HEXDecimal, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YN, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.HEXDecimal, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Machine, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.HEXDecimal, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YESNO, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.NORMAL, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
 
         public bool Measure_LE_CWBlockingPerformance(int RX_CHANNEL, bool DIRTY_TX, double RX_LEVEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, double INTERFERER_POWER_START, double INTERFERER_POWER_STOP,
             double POWER_RESOLUTION, double POWER_RESOLUTION_COARSE, int COARSE_NUM_PACKETS, int NUMBER_OF_PACKETS, double BLOCK_FREQUENCY, int PACKET_PAYLOAD_LENGTH, LePhyTypeEnum DATA_RATE,
@@ -147,28 +141,28 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Measure_LE_IntermodPerformance
 
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.Machine, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.NORMAL, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.HEXDecimal, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YN, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Machine, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.HEXDecimal, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PICS_N", DisplayHint = DisplayHints.HEXDecimal, Description = "N Value declared in the PICS performa IXIT table, N = 3, 4 or 5 or N=6,8,10 for QHS", DefaultValue = "4", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.HEXDecimal, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.HEXDecimal, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", DisplayHint = DisplayHints.File, Description = "ARB file to play as interferer", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YESNO, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.NORMAL, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PICS_N", DisplayHint = DisplayHints.NORMAL, Description = "N Value declared in the PICS performa IXIT table, N = 3, 4 or 5 or N=6,8,10 for QHS", DefaultValue = "4", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", DisplayHint = DisplayHints.FILE, Description = "ARB file to play as interferer", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.HEXDecimal, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.HEXDecimal, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.HEXDecimal, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.HEXDecimal, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.YN, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.YESNO, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "TP/RCV-LE/CA/BV-05-C [Intermodulation Performance at 1 Ms/s]" +
         "\r\nTP/RCV-LE/CA/BV-11-C [Intermodulation performance at 2 Ms/s]" +
         "\r\nTP/RCV-LE/CA/BV-17-C [Intermodulation Performance at 1 Ms/s, Stable Modulation Index]" +
         "\r\nTP/RCV-LE/CA/BV-23-C [Intermodulation Performance at 2 Ms/s, Stable Modulation Index]")]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.HEXDecimal, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "30", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.HEXDecimal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "30", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool Measure_LE_IntermodPerformance(int RX_CHANNEL, bool DIRTY_TX, double RX_LEVEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, double INTERFERER_POWER_START, double INTERFERER_POWER_STOP,
             string INTERFERER_WAVEFORM_NAME, double POWER_RESOLUTION, double POWER_RESOLUTION_COARSE, int COARSE_NUM_PACKETS, int NUMBER_OF_PACKETS, int PACKET_PAYLOAD_LENGTH, LePhyTypeEnum DATA_RATE, int PICS_N,
             bool USE_STABLE_MODULATION, out double PACKET_ERROR_RATE, out double BLOCK_LEVEL, out string errorMessage)

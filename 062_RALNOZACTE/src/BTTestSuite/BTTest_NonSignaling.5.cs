@@ -2,10 +2,8 @@ using System;
 using RALNOZA.TestResource;
 using RALNOZA.CTE.BT;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.ConnectionManager;
 using RALNOZA.TILib.SignalGenerator;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TestResource.Enums;
 using System.IO;
 
 namespace RALNOZA.CTE.BTTestSuite
@@ -15,26 +13,26 @@ namespace RALNOZA.CTE.BTTestSuite
         #region LE Blocking Tests
 
         [QTMTest(Description = "Low Energy Modulation Blocking Performance]")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.IsCombo, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NoDisplay, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.IsBool, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NoDisplay, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", DisplayHint = DisplayHints.NoDisplay, Description = "ARB Signal Generator Frequency", UnitOfMeasure = "MHz", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "CW_INTERFERER_FREQUENCY", DisplayHint = DisplayHints.NoDisplay, Description = "CW Signal Generator Frequency for CW Blocking, Modulation Blocking and Intermodulation", UnitOfMeasure = "MHz", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.NoDisplay, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.NoDisplay, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.CHECK, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "ARB Signal Generator Frequency", UnitOfMeasure = "MHz", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "CW_INTERFERER_FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "CW Signal Generator Frequency for CW Blocking, Modulation Blocking and Intermodulation", UnitOfMeasure = "MHz", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", UnitOfMeasure = "dB", DefaultValue = "0.5", Description = "step size for BER fine search loop")]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", UnitOfMeasure = "dB", DefaultValue = "2.0", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NoDisplay, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NoDisplay, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "MOD_WAVEFORM_NAME", DisplayHint = DisplayHints.BrowseForFile, Description = "arb file for Blocking Performance test", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NoDisplay, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.IsCombo, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.IsBool, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MOD_WAVEFORM_NAME", DisplayHint = DisplayHints.FILE, Description = "arb file for Blocking Performance test", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.CHECK, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.NoDisplay, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NoDisplay, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "30", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NoDisplay, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "30", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
 
         public bool Measure_LE_ModBlockingPerformance(  int RX_CHANNEL,
                                                         bool DIRTY_TX,
@@ -120,7 +118,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     // The signal generator is switched off according to the shared test type
                     // field, so the finally block covers the other interference tests that use it
                     // as well.
-                    if ((signalingrxTestType == SignalingRxTestType.IntermodulationPerformance) || (signalingrxTestType == SignalingRxTestType.CwBlockingPerformance))
+                    if ((signalingrxTestType == SignalingRxTestType.IntermodulationPerformance) || (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance))
                     {
                         SGDevice.SetAmplitude(sigGenTurnOffAmplitudeLevel);
                         SGDevice.EnableRFOutput(false);
@@ -159,23 +157,23 @@ namespace RALNOZA.CTE.BTTestSuite
 TP/RCV-LE/CA/BV-12-C [Maximum input signal level at 2 Ms/s]
 TP/RCV-LE/CA/BV-18-C [Maximum input signal level at 1 Ms/s, Stable Modulation Index]
 TP/RCV-LE/CA/BV-24-C [Maximum input signal level at 2 Ms/s, Stable Modulation Index]")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.IsCombo, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NoDisplay, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NoDisplay, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NoDisplay, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", UnitOfMeasure = "dB", DefaultValue = "0.5", Description = "step size for PER fine search loop")]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", UnitOfMeasure = "dB", DefaultValue = "2.0", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NoDisplay, Description = "Minimum fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NoDisplay, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NoDisplay, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NoDisplay, Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.Output , UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", DisplayHint = DisplayHints.IsBool, Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.IsBool, Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.IsBool, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.IsCombo, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NoDisplay, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.Output , UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", DisplayHint = DisplayHints.CHECK, Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.CHECK, Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.CHECK, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = ParameterIOType.Output)]
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NoDisplay, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
 
         //For sensitivity tests COARSE_NUM_PACKETS << NUMBER_OF_PACKETS 
         //eg: COARSE_NUM_PACKETS=100 and NUMBER_OF_PACKETS=10000
@@ -210,7 +208,7 @@ TP/RCV-LE/CA/BV-24-C [Maximum input signal level at 2 Ms/s, Stable Modulation In
             RX_LEVEL = -999;
 
             ushort actualNumberOfBadPackets = 0;
-            BTTestSuiteCommon.rxTestType = rxTestType;
+            this.rxTestType = rxTestType;
             bool goodDirty = false;
             bool goodPattern = false;
 
@@ -236,7 +234,7 @@ TP/RCV-LE/CA/BV-24-C [Maximum input signal level at 2 Ms/s, Stable Modulation In
                 // BTTestBox_LE is null-checked here, but the call after this block uses it without
                 // a check, so a null tester ends in the catch block.
                 if (BTTestBox_LE != null)
-                    { BTTestBox_LE.SetLEPhyMode(phyType); }
+                    { BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType); }
                 
                 if (BTTestBox_LE != null)
                     { 
@@ -369,15 +367,15 @@ TP/RCV-LE/CA/BV-24-C [Maximum input signal level at 2 Ms/s, Stable Modulation In
                 // start PER loop to find the PER
                 PER_SearchResults coarseSearchResults;
 
-                coarseSearchResults = PER_loop(goodDirty, goodPattern, RX_LEVEL: SEARCH_POWER_START, RX_LEVEL_stop:SEARCH_POWER_STOP, rxTestType: rxTestType,
-                    numberOfPackets: COARSE_NUM_PACKETS, RX_CHANNEL: RX_CHANNEL, powerResolution: POWER_RESOLUTION_COARSE);
+                coarseSearchResults = PER_loop(goodDirty, goodPattern, startPower: SEARCH_POWER_START, stopPower:SEARCH_POWER_STOP, rxTestType: rxTestType,
+                    numofPackets: COARSE_NUM_PACKETS, channel: RX_CHANNEL, stepSize: POWER_RESOLUTION_COARSE);
 
                 // The fine pass only runs after a passing coarse pass and restarts from the last
                 // good coarse power toward the stop power.
                 if (POWER_RESOLUTION != POWER_RESOLUTION_COARSE && coarseSearchResults.pass)
                 {
-                    coarseSearchResults = PER_loop(goodDirty, goodPattern, RX_LEVEL: coarseSearchResults.goodPower, RX_LEVEL_stop: SEARCH_POWER_STOP, rxTestType: rxTestType,
-                       numberOfPackets: NUMBER_OF_PACKETS, RX_CHANNEL: RX_CHANNEL, powerResolution: POWER_RESOLUTION);
+                    coarseSearchResults = PER_loop(goodDirty, goodPattern, startPower: coarseSearchResults.goodPower, stopPower: SEARCH_POWER_STOP, rxTestType: rxTestType,
+                       numofPackets: NUMBER_OF_PACKETS, channel: RX_CHANNEL, stepSize: POWER_RESOLUTION);
                 }
 
                 if (coarseSearchResults.pass)

@@ -1,15 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using QMSL;
-using RALNOZA.BT.TesterInterface;
-using RALNOZA.BT.RFSwitchBox;
-using RALNOZA.BT;
+using QC.QMSL;
 using RALNOZA.CTE.BT;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.WLANTester;
-using RALNOZA.TILib.CMWTester;
-using RALNOZA.TILib.CMTester;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 
@@ -20,12 +15,12 @@ namespace RALNOZA.CTE.BTTestSuite
         private const DisplayHints TrueFalseDropDownHint = (DisplayHints)12288;
         private const int FirstProdTestPhyType = 6;
 
-		[QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DefaultValue = "No", Description = "Use stable modulation index", UnitOfMeasure = "", IOType = ParameterIOType.Parameter, DisplayHint = DisplayHints.YesNoDropDown)]
-		[QTMParameter(ArgumentName = "DATA_RATE", DefaultValue = "LE_1M_PHY", Description = "PHY options", UnitOfMeasure = "", IOType = ParameterIOType.Parameter, DisplayHint = DisplayHints.DropDown)]
-		[QTMParameter(ArgumentName = "RX_CHANNEL", DefaultValue = "0", Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", IOType = ParameterIOType.Parameter)]
-		[QTMParameter(ArgumentName = "SWITCHBOX_PATH", DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Parameter, DisplayHint = DisplayHints.DropDown)]
-		[QTMParameter(ArgumentName = "SEARCH_POWER_START", DefaultValue = "-70", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", IOType = ParameterIOType.Parameter)]
-		[QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DefaultValue = "-70", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", IOType = ParameterIOType.Parameter)]
+		[QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DefaultValue = "No", Description = "Use stable modulation index", UnitOfMeasure = "", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+		[QTMParameter(ArgumentName = "DATA_RATE", DefaultValue = "LE_1M_PHY", Description = "PHY options", UnitOfMeasure = "", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+		[QTMParameter(ArgumentName = "RX_CHANNEL", DefaultValue = "0", Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SWITCHBOX_PATH", DefaultValue = "NONE", Description = "RF Switch Path Type", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
+		[QTMParameter(ArgumentName = "SEARCH_POWER_START", DefaultValue = "-70", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DefaultValue = "-70", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
 		[QTMTest(Description = @"TP/RCV-LE/CA/BV-01-C [Receiver sensitivity at 1 Ms/s]
 TP/RCV-LE/CA/BV-07-C [PER Report Integrity at 1 Ms/s]
 TP/RCV-LE/CA/BV-08-C [Receiver sensitivity at 2 Ms/s]
@@ -42,16 +37,16 @@ TP/RCV-LE/CA/BV-32-C [Receiver sensitivity, LE Coded (S=2), Stable Modulation In
 TP/RCV-LE/CA/BV-33-C [Receiver sensitivity, LE Coded (S=8), Stable Modulation Index]
 TP/RCV-LE/CA/BV-36-C [PER Report Integrity, LE Coded (S=2), Stable Modulation Index]
 TP/RCV-LE/CA/BV-37-C [PER Report Integrity, LE Coded (S=8), Stable Modulation Index]")]
-		[QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DefaultValue = "50", Description = "Minimum coarse number of packets required for test", IOType = ParameterIOType.Parameter)]
-		[QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DefaultValue = "", Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0", IOType = ParameterIOType.Return)]
-		[QTMParameter(ArgumentName = "RX_LEVEL", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = ParameterIOType.Return)]
+		[QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DefaultValue = "50", Description = "Minimum coarse number of packets required for test", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DefaultValue = "", Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0", IOType = ParameterIOType.Output)]
+		[QTMParameter(ArgumentName = "RX_LEVEL", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = ParameterIOType.Output)]
 		[QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", Description = "step size for PER fine search loop", UnitOfMeasure = "dB")]
 		[QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", Description = "step size for BER coarse search loop", UnitOfMeasure = "dB")]
-		[QTMParameter(ArgumentName = "PACKET_INTEGRITY", DefaultValue = "False", Description = "LE packet integrity is on or off,not valid if using waveforms", IOType = ParameterIOType.Parameter, DisplayHint = TrueFalseDropDownHint)]
-		[QTMParameter(ArgumentName = "DIRTY_TX", DefaultValue = "No", Description = "Dirty mode,not valid if using waveforms", IOType = ParameterIOType.Parameter, DisplayHint = DisplayHints.YesNoDropDown)]
-		[QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DefaultValue = "37", Description = "LE Payload length extension", IOType = ParameterIOType.Parameter)]
-		[QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Return)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DefaultValue = "2000", Description = "Minimum fine number of packets required for test", IOType = ParameterIOType.Parameter)]
+		[QTMParameter(ArgumentName = "PACKET_INTEGRITY", DefaultValue = "False", Description = "LE packet integrity is on or off,not valid if using waveforms", IOType = ParameterIOType.Input, DisplayHint = TrueFalseDropDownHint)]
+		[QTMParameter(ArgumentName = "DIRTY_TX", DefaultValue = "No", Description = "Dirty mode,not valid if using waveforms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+		[QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DefaultValue = "37", Description = "LE Payload length extension", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", Description = "error message from test", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DefaultValue = "2000", Description = "Minimum fine number of packets required for test", IOType = ParameterIOType.Input)]
 		public bool Measure_LE_RxSensitivity(
 			int RX_CHANNEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
 			double SEARCH_POWER_START, double SEARCH_POWER_STOP, ushort NUMBER_OF_PACKETS,
@@ -85,7 +80,7 @@ TP/RCV-LE/CA/BV-37-C [PER Report Integrity, LE Coded (S=8), Stable Modulation In
 
 				if (BTTestBox_LE != null)
 				{
-					BTTestBox_LE.SetLEPhyMode(phyType);
+					BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
 				}
 
 				if (BTTestBox_LE != null)

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using RALNOZA.Tester.QTAControl;
-using RALNOZA.ModuleDevice.Tester.VSGBase;
 using RALNOZA.TILib.SignalGenerator;
-using RALNOZA.TILib.Common;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using SELSATRO.CYNENIA.FMHCI;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
 using RALNOZA.CTE.BT;
-using BBMetrics;
 using RALNOZA.TILib.WCNTester;
 using SELSATRO.CYNENIA.BT;
 using System.IO;
@@ -33,27 +29,27 @@ namespace RALNOZA.CTE.BTTestSuite
         /// 
 
         [QTMTest(Description = "Measures LE Rx Sensitivity using a fixed interferer")]
-        [QTMParameter("PACKET_ERROR_RATE", Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.OUT, UpperLimit = "30.8", LowerLimit = "0", UnitOfMeasure = "%")]
-        [QTMParameter("RX_CHANNEL", Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.IN)]
-        [QTMParameter("SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.eCollectionControl)]
-        [QTMParameter("SEARCH_POWER_START", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.IN)]
-        [QTMParameter("SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.IN)]
-        [QTMParameter("NUMBER_OF_PACKETS", Description = "Minimum fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.IN)]
-        [QTMParameter("COARSE_NUM_PACKETS", Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.IN)]
-        [QTMParameter("RX_LEVEL", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", LowerLimit = "-70", UpperLimit = "-70", IOType = ParameterIOType.OUT)]
-        [QTMParameter("POWER_RESOLUTION", Description = "step size for PER fine search loop", DefaultValue = "0.5", UnitOfMeasure = "dB")]
-        [QTMParameter("POWER_RESOLUTION_COARSE", Description = "step size for BER coarse search loop", DefaultValue = "2.0", UnitOfMeasure = "dB")]
-        [QTMParameter("PACKET_INTEGRITY", Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.TrueFalse)]
-        [QTMParameter("DIRTY_TX", Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.YesNo)]
-        [QTMParameter("PACKET_PAYLOAD_LENGTH", Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.IN)]
-        [QTMParameter("DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.eCollectionControl)]
-        [QTMParameter("USE_STABLE_MODULATION", Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.YesNo)]
-        [QTMParameter("C2I_MODE", Description = "Use C2I ARB as interferer", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.YesNo)]
-        [QTMParameter("INTERFERER_LEVEL", Description = "Interferer signal level", UnitOfMeasure = "dBm", DefaultValue = "-98", IOType = ParameterIOType.IN)]
-        [QTMParameter("INTERFERER_FREQUENCY", Description = "Interferer frequency", UnitOfMeasure = "MHz", DefaultValue = "2440", IOType = ParameterIOType.IN)]
-        [QTMParameter("INTERFERER_WAVEFORM_NAME", Description = "Interferer waveform name. If empty LE1M modulation is used for DATA_RATE = LE1M, otherwise LE2M is used", UnitOfMeasure = "NA", DefaultValue = "", IOType = ParameterIOType.IN)]
-        [QTMParameter("errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUT)]
-        [QTMParameter("CARRIER_INTERFERER_RATIO", Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.Output, UpperLimit = "30.8", LowerLimit = "0", UnitOfMeasure = "%")]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", Description = "Minimum fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", LowerLimit = "-70", UpperLimit = "-70", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION", Description = "step size for PER fine search loop", DefaultValue = "0.5", UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", Description = "step size for BER coarse search loop", DefaultValue = "2.0", UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.TRUEFALSE)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "C2I_MODE", Description = "Use C2I ARB as interferer", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "INTERFERER_LEVEL", Description = "Interferer signal level", UnitOfMeasure = "dBm", DefaultValue = "-98", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", Description = "Interferer frequency", UnitOfMeasure = "MHz", DefaultValue = "2440", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", Description = "Interferer waveform name. If empty LE1M modulation is used for DATA_RATE = LE1M, otherwise LE2M is used", UnitOfMeasure = "NA", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "CARRIER_INTERFERER_RATIO", Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Output)]
         public bool Measure_LE_RxFixedInterferer(int RX_CHANNEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, 
            double SEARCH_POWER_START,
            double SEARCH_POWER_STOP,
@@ -161,21 +157,21 @@ namespace RALNOZA.CTE.BTTestSuite
 
 
         [QTMTest(Description = "Measure_LE_Rx_SensitivityWaterfall")]
-        [QTMParameter("RX_CHANNEL", Description = "RX channel (0-78),only even channels in BLE", DefaultValue = "0", IOType = ParameterIOType.IN)]
-        [QTMParameter("SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.eCollectionControl)]
-        [QTMParameter("SEARCH_POWER_START", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.IN)]
-        [QTMParameter("SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.IN)]
-        [QTMParameter("NUMBER_OF_PACKETS", Description = "Minimum fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.IN)]
-        [QTMParameter("POWER_RESOLUTION", Description = "step size for PER fine search loop", DefaultValue = "1", UnitOfMeasure = "dB")]
-        [QTMParameter("PACKET_INTEGRITY", Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.TrueFalse)]
-        [QTMParameter("DIRTY_TX", Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.YesNo)]
-        [QTMParameter("PACKET_PAYLOAD_LENGTH", Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.IN)]
-        [QTMParameter("DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.eCollectionControl)]
-        [QTMParameter("USE_STABLE_MODULATION", Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.IN, DisplayHint = DisplayHints.YesNo)]
-        [QTMParameter("POWER_LEVELS", Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUT)]
-        [QTMParameter("PACKET_ERROR_RATE", Description = "List of PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.OUT, UpperLimit = "30.8", LowerLimit = "0", UnitOfMeasure = "%")]
-        [QTMParameter("RX_LEVEL", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", LowerLimit = "-70", UpperLimit = "-70", IOType = ParameterIOType.OUT)]
-        [QTMParameter("errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUT)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78),only even channels in BLE", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", Description = "Minimum fine number of packets required for test", DefaultValue = "2000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION", Description = "step size for PER fine search loop", DefaultValue = "1", UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.TRUEFALSE)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO)]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", Description = "List of PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.Output, UpperLimit = "30.8", LowerLimit = "0", UnitOfMeasure = "%")]
+        [QTMParameter(ArgumentName = "RX_LEVEL", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", LowerLimit = "-70", UpperLimit = "-70", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool Measure_LE_Rx_SensitivityWaterfall(int RX_CHANNEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
            double SEARCH_POWER_START,
            double SEARCH_POWER_STOP,
@@ -224,7 +220,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 //VSG and BT settings
                 if (BTTestBox_LE != null)
                 {
-                    BTTestBox_LE.SetLEPhyMode(phyType);
+                    BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
                 }
                 if (BTTestBox_LE != null)
                 {

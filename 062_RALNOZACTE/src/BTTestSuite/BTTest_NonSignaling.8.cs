@@ -1,14 +1,9 @@
 namespace RALNOZA.CTE.BTTestSuite
 {
-    using BTErrors = RALNOZA.CTE.BT.BTErrors;
     using System;
     using RALNOZA.CTE.BT;
     using RALNOZA.TestResource;
     using RALNOZA.TILib.WCNTester;
-    using RALNOZA.CTE.BT.FMHCI;
-    using RALNOZA.QMSLPhone.MiscGSMExtensions;
-    using RFSwitchBox_BTDVT;
-    using RALNOZA.TILib.Base.DynamicLibLoader;
     using RALNOZA.QTMDotNetKernelInterface;
     using System.IO;
 
@@ -39,22 +34,22 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="PACKET_PAYLOAD_LENGTH">LE Payload length extension</param>
         /// <returns>True if a passing sensitivity level was found</returns>
         [QTMTest(Description = "TP/RCV-QHS-02 Receiver streaming sensitivity")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = QTMDotNetKernelInterface.DisplayHints.ListOption, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS_PER_STAGE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "Number of packets per stage", DefaultValue = "760:1500:3000:4500:6000", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PACKETS_IN_ERROR_PER_STAGE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "Allowed packets in error per stage", DefaultValue = "0:3:13:24:36", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = QTMDotNetKernelInterface.DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS_PER_STAGE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Number of packets per stage", DefaultValue = "760:1500:3000:4500:6000", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKETS_IN_ERROR_PER_STAGE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Allowed packets in error per stage", DefaultValue = "0:3:13:24:36", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for PER fine search loop")]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = QTMDotNetKernelInterface.ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = QTMDotNetKernelInterface.ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", DisplayHint = QTMDotNetKernelInterface.DisplayHints.Checkboxed, Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.Checkboxed, Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.ListOption, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = QTMDotNetKernelInterface.DisplayHints.Checkboxed, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "LE Payload length extension", DefaultValue = "37", IOType = QTMDotNetKernelInterface.ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = QTMDotNetKernelInterface.ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = QTMDotNetKernelInterface.ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", DisplayHint = QTMDotNetKernelInterface.DisplayHints.CHECK, Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.CHECK, Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = QTMDotNetKernelInterface.DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = QTMDotNetKernelInterface.DisplayHints.CHECK, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = QTMDotNetKernelInterface.ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = QTMDotNetKernelInterface.ParameterIOType.Output)]
         
 	    public bool Measure_QHS_Rx_Streaming_Sensitivity(
             int RX_CHANNEL, 
@@ -128,7 +123,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 if (BTTestBox_LE != null)
-                    BTTestBox_LE.SetLEPhyMode(phyType);
+                    BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);
 
                 if (BTTestBox_LE != null)
                 {

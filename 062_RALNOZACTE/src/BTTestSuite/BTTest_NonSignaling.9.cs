@@ -7,7 +7,6 @@ using System.Threading;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.SignalGenerator;
-using QC.QMSLPhone.BT;
 using SELSATRO.CYNENIA.BT;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
@@ -18,41 +17,41 @@ namespace RALNOZA.CTE.BTTestSuite
     {
         #region QHS TESTCASES
 
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.None, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_LENGTH", DisplayHint = DisplayHints.NORMAL, Description = "LE Payload length extension", DefaultValue = "37", IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "INTERFERER_LEVEL",
-			DisplayHint = DisplayHints.None,
+			DisplayHint = DisplayHints.NORMAL,
 			Description = "Interferer signal level",
 			UnitOfMeasure = "dBm",
 			DefaultValue = "-98",
-			IOType = ParameterIOType.In)]
+			IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.List, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.None, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.None, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS_PER_STAGE", DisplayHint = DisplayHints.None, Description = "Colon separated Number of packets per stage", DefaultValue = "760:1500:3000:4500:6000", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS_PER_STAGE", DisplayHint = DisplayHints.NORMAL, Description = "Colon separated Number of packets per stage", DefaultValue = "760:1500:3000:4500:6000", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "PACKETS_IN_ERROR_PER_STAGE", DisplayHint = DisplayHints.None, Description = "Allowed packets in error per stage, colon separated", DefaultValue = "0:3:13:24:36", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "PACKETS_IN_ERROR_PER_STAGE", DisplayHint = DisplayHints.NORMAL, Description = "Allowed packets in error per stage, colon separated", DefaultValue = "0:3:13:24:36", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.None, Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "PER in percent, if packet integrity is on, the limit would be 50% to 65.4%", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "30.8", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", UpperLimit = "-70", LowerLimit = "-70", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for PER fine search loop")]
 
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", DisplayHint = DisplayHints.BooleanString, Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "PACKET_INTEGRITY", DisplayHint = DisplayHints.TRUEFALSE, Description = "LE packet integrity is on or off,not valid if using waveforms", DefaultValue = "False", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.Boolean, Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.CHECK, Description = "Dirty mode,not valid if using waveforms", DefaultValue = "No", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.List, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.Boolean, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DATA_RATE", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "USE_STABLE_MODULATION", DisplayHint = DisplayHints.CHECK, Description = "Use stable modulation index", UnitOfMeasure = "", DefaultValue = "No", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", DisplayHint = DisplayHints.None, Description = "Interferer frequency", UnitOfMeasure = "MHz", DefaultValue = "2440", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "INTERFERER_FREQUENCY", DisplayHint = DisplayHints.NORMAL, Description = "Interferer frequency", UnitOfMeasure = "MHz", DefaultValue = "2440", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", DisplayHint = DisplayHints.None, Description = "Interferer waveform name. If empty LE1M modulation is used for DATA_RATE = LE1M, otherwise LE2M is used", UnitOfMeasure = "NA", DefaultValue = "", IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "INTERFERER_WAVEFORM_NAME", DisplayHint = DisplayHints.NORMAL, Description = "Interferer waveform name. If empty LE1M modulation is used for DATA_RATE = LE1M, otherwise LE2M is used", UnitOfMeasure = "NA", DefaultValue = "", IOType = ParameterIOType.Input)]
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "TP/RCV-QHS-03 Receiver PER floor performance")]
         public bool Measure_QHS_Rx_PER_Floor_Performance(int RX_CHANNEL, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, double SEARCH_POWER_START, double SEARCH_POWER_STOP, string NUMBER_OF_PACKETS_PER_STAGE, string PACKETS_IN_ERROR_PER_STAGE, out double PACKET_ERROR_RATE, out double RX_LEVEL, double POWER_RESOLUTION, double POWER_RESOLUTION_COARSE, bool PACKET_INTEGRITY, bool DIRTY_TX, LePhyTypeEnum DATA_RATE, bool USE_STABLE_MODULATION, double INTERFERER_LEVEL, double INTERFERER_FREQUENCY, string INTERFERER_WAVEFORM_NAME, out string errorMessage, int PACKET_PAYLOAD_LENGTH = 37)
         {
@@ -128,7 +127,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 if (BTTestBox_LE != null)
-                    BTTestBox_LE.SetLEPhyMode(phyType);      //added for LE PHYTYPE
+                    BTTestBox_LE.SetLEPhyMode((RALNOZA.TILib.WCNTester.LePhyTypeOptions)phyType);      //added for LE PHYTYPE
 
                 if (BTTestBox_LE != null)
                 {
@@ -154,10 +153,10 @@ namespace RALNOZA.CTE.BTTestSuite
 
                     BTTestBox_LE.SetLEPayloadExtension(PACKET_PAYLOAD_LENGTH);
 
-                    BTTestBox_LE.VSGLoadWaveform(packetType);
+                    BTTestBox_LE.VSGLoadWaveform(DATA_RATE.ToString());
                 }
 
-                BTTestBox_LE.VSGEnableRF(false);
+                BTTestBox_LE.VSGEnableRF(false, 0);
 
                 QTALogMgr.Log(" ");
                 QTALogMgr.Log(String.Format("RX Channel : {0}", RX_CHANNEL));
@@ -202,16 +201,16 @@ namespace RALNOZA.CTE.BTTestSuite
                         actualNPacketsforBLE = (ushort)(actualNPacketsforBLE / 20);
                     }
 
-                    if (this.dutInterface is BTDUT_JTAG)
+                    if (dutInterface is BTDUT_JTAG)
                     {
-                        ((BTDUT_JTAG)this.dutInterface).SetNumPackets(actualNPackets);
-                        ((BTDUT_JTAG)this.dutInterface).SetPayloadLength(PACKET_PAYLOAD_LENGTH);
+                        ((BTDUT_JTAG)dutInterface).SetNumPackets(actualNPackets);
+                        ((BTDUT_JTAG)dutInterface).SetPayloadLength(PACKET_PAYLOAD_LENGTH);
                     }
 
                     ushort msg2Byte1;
                     // Ends any LE test still running on the device before this stage's search
                     // starts.
-                    this.dutInterface.BT_LE_Test_End(out msg2Byte1);
+                    dutInterface.BT_LE_Test_End(out msg2Byte1);
 
                     // Equal start and stop power makes no search range, so this test rejects it.
                     if (SEARCH_POWER_START == SEARCH_POWER_STOP)
@@ -295,10 +294,10 @@ namespace RALNOZA.CTE.BTTestSuite
                 // test result.
                 try
                 {
-                    if (this.SGModDevice != null)
-                        this.SGModDevice.EnableRFOutput(false);
+                    if (SGModDevice != null)
+                        SGModDevice.EnableRFOutput(false);
 
-                    TesterLEVsgEnable(out errorMessageRF, false);
+                    TesterLEVsgEnable(out errorMessageRF, false, 0);
 
                     // Restore the default PHY and modulation index so later tests start from 1M
                     // PHY and the standard index.
@@ -333,13 +332,13 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 SADevice.Reset();
                 DetectionTypeOption detectorType = DetectionTypeOption.RMS;
-                SAFrequencyUnit MHz = SAFrequencyUnit.MHz;
+                SAFrequencyUnit MHz = SAFrequencyUnit.MHZ;
                 SADevice.SetDetectorType(detectorType);
 
                 SADevice.SetSingleSweep();
 
                 SADevice.SetFreqSpan(1, MHz);
-                SAAmplitudeUnit SAamplUnit = SAAmplitudeUnit.dBm;
+                SAAmplitudeUnit SAamplUnit = SAAmplitudeUnit.DBM;
                 SADevice.SetAmplUNIT(SAamplUnit);
 
                 SADevice.SetRefLevel(20);
@@ -353,8 +352,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 SADevice.SetSweepTimeMS(100);
 
                 SADevice.SetSingleSweep();
-                SADevice.SetDisplayType(DisplayOption.ON);
-                SADevice.SetDisplayType(DisplayOption.OFF);
+                SADevice.SetDisplayType(DisplayOption.VIEW_A);
+                SADevice.SetDisplayType(DisplayOption.BLANK1);
 
                 // Gives the analyser time to settle after reset and setup before the first channel
                 // is read.
@@ -394,13 +393,13 @@ namespace RALNOZA.CTE.BTTestSuite
             Power = -999;
 
             SetupLossInSpecAn(frequency, frequency);
-            this.SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHz);
+            SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHZ);
 
             // Ten sweeps of 400 ms each let the trace settle at the new centre frequency before
             // the markers are read.
             for (int i = 0; i < 10; i++)
             {
-                this.SADevice.StartSweep();
+                SADevice.StartSweep();
                 Thread.Sleep(400);
             }
 
@@ -415,7 +414,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // Checked at each marker point so a user abort stops the measurement promptly.
                 if (QTMInfo.CheckForAnyStopAbortMsg)
                     throw new WCNCustomException("Test Aborted by user");
-                this.SADevice.SetMarker(SAAbsolutePosition.AtTraceCenter, SAPositionOffset.None, currentFreqValue, FrequencyUnits);
+                SADevice.SetMarker(SAAbsolutePosition.CENTER_FREQ, SAPositionOffset.NONE, currentFreqValue, FrequencyUnits);
                 Thread.Sleep(delayPerMarkerMove);
                 GetMarkerFreqAndLevel(out actualFrequency, out powerlevel);
 
@@ -446,17 +445,17 @@ namespace RALNOZA.CTE.BTTestSuite
             try
             {
                 SADevice.Reset();
-                DetectionTypeOption detectorType = DetectionTypeOption.SAMPLE;
-                SAFrequencyUnit MHz = SAFrequencyUnit.MHz;
+                DetectionTypeOption detectorType = DetectionTypeOption.SMP;
+                SAFrequencyUnit MHz = SAFrequencyUnit.MHZ;
                 SADevice.SetDetectorType(detectorType);
                 SetupLossInSpecAn(frequency, frequency);
 
                 SADevice.SetSingleSweep();
-                SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHz);
+                SADevice.SetCenterFreq(frequency, SAFrequencyUnit.MHZ);
 
                 // Zero span keeps the analyser on one frequency and shows power against time.
                 SADevice.SetFreqSpan(0, MHz);
-                SAAmplitudeUnit SAamplUnit = SAAmplitudeUnit.dBm;
+                SAAmplitudeUnit SAamplUnit = SAAmplitudeUnit.DBM;
                 SADevice.SetAmplUNIT(SAamplUnit);
 
                 SADevice.SetRefLevel(referenceLevel);
@@ -468,13 +467,13 @@ namespace RALNOZA.CTE.BTTestSuite
                 SADevice.SetSweepTimeMS(100);
 
                 SADevice.SetSingleSweep();
-                SADevice.SetDisplayType(DisplayOption.ON);
+                SADevice.SetDisplayType(DisplayOption.VIEW_A);
                 
                 // The sweep waits for an external TTL rising edge, so the reading lines up with
                 // the external trigger.
-                SADevice.SetVideoTriggerMode(VideoTriggerMode.EXTERNAL_TTL_POS, 0, true);
+                SADevice.SetVideoTriggerMode(VideoTriggerMode.EXTERNAL, 0, true);
 
-                SADevice.SetMarker(SAAbsolutePosition.AtReference, SAPositionOffset.None, frequency, SAFrequencyUnit.MHz);
+                SADevice.SetMarker(SAAbsolutePosition.USER_DEFINED_FREQUENCY, SAPositionOffset.NONE, frequency, SAFrequencyUnit.MHZ);
                 double actualFrequency;
                 GetMarkerFreqAndLevel(out actualFrequency, out td);
                 // The marker frequency is multiplied by 10^6 before it is logged.

@@ -12,13 +12,9 @@ using RALNOZA.CTE.BT;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
-    [QTMTestClass]
-    [QSPRClassDescription(Description = "This section lists all BT Non-Signaling tests available")]
     public partial class BTTest_NonSignaling : BTTestSuiteCommon
     {
-        private const double triggerPreTimeout = 0.001;
         private int trimMinCSR8811 = 51;
-        private int modulationIndexForRxTests;
         private bool earlyExitForMultiStage;
         private bool useChannelEmulator = false;
         private bool skipHCIReset = false;
@@ -28,8 +24,8 @@ namespace RALNOZA.CTE.BTTestSuite
         #region GPRF functions
 
         [QTMTest(Description = "This test gives average CW output power using GPRF interface. Capture duration is 1ms")]
-        [QTMParameter(ArgumentName = "POWER_AVERAGE", Description = "AVERAGE POWER in dBm", DefaultValue = "0", IOType = ParameterIOType.InOut, UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "POWER_AVERAGE", Description = "AVERAGE POWER in dBm", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "CHANNEL", Description = " CHANNEL (0 -78)", DefaultValue = "0", UnitOfMeasure = "NA")]
         [QTMParameter(ArgumentName = "EXPECTED_NOM_POWER", Description = "Expected Power in dBm, Min & Max value is limited to as per the Equipment", DefaultValue = "12", UnitOfMeasure = "dBm")]
         [QTMParameter(ArgumentName = "NUMBER_OF_SAMPLES", Description = "Number of samples/statistics", DefaultValue = "10", UnitOfMeasure = "NA")]
@@ -58,11 +54,11 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <summary>
         /// QTMTest to collect RSSI curve for VSG power changes from PowerTable
         /// </summary>
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "RFLeveldBm", Description = "RF power level of the signal generator", DefaultValue = "-90")]
-        [QTMParameter(ArgumentName = "Delta", Description = "RSSI delta from signal generator power in dB", UnitOfMeasure = "dB", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "Delta", Description = "RSSI delta from signal generator power in dB", UnitOfMeasure = "dB", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets the Sig gen with various parameters and gets RSSI values from device. This test requires RxAGC_SetupCharacterizationRSSI test before running this test")]
-        [QTMParameter(ArgumentName = "RSSIdBm", Description = "RSSI value in dBm", UnitOfMeasure = "dBm", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "RSSIdBm", Description = "RSSI value in dBm", UnitOfMeasure = "dBm", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "RxChannel", Description = "Rx channel", UnitOfMeasure = "", DefaultValue = "39")]
         [QTMParameter(ArgumentName = "NumberOfSamplesForRSSI", Description = "NumberOfSamplesForRSSI 0-255", UnitOfMeasure = "", DefaultValue = "255")]
         [QTMParameter(ArgumentName = "SleepAfterVSGONms", Description = "Sleep in ms after VSG is turned on", UnitOfMeasure = "ms", DefaultValue = "0")]
@@ -105,12 +101,12 @@ namespace RALNOZA.CTE.BTTestSuite
         ///  QTM test to setup the Sig Gen prievous to running RxAGC_CharacterizationRSSI
         /// </summary>
         [QTMTest(Description = "This test is required for RxAGC_CharacterizationRSSI")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.InOut)]
-        [QTMParameter(ArgumentName = "InstrumentConfigFile", DisplayHint = DisplayHints.File, Description = "Instrument config file with signal generator config details", DefaultValue = @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WCNTesterConfig.xml")]
-        [QTMParameter(ArgumentName = "StationCalibrationFilename", DisplayHint = DisplayHints.File, Description = "Station calibration file for path from signal generator to DUT", DefaultValue = @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "InstrumentConfigFile", DisplayHint = DisplayHints.FILE, Description = "Instrument config file with signal generator config details", DefaultValue = @"C:\Talvavan\WCN\ProdTests\ConfigFiles\WCNTesterConfig.xml")]
+        [QTMParameter(ArgumentName = "StationCalibrationFilename", DisplayHint = DisplayHints.FILE, Description = "Station calibration file for path from signal generator to DUT", DefaultValue = @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml")]
         [QTMParameter(ArgumentName = "Pathname", Description = "Pathname from SIG GEN to DUT, default = BTPath", DefaultValue = "BTPath")]
         [QTMParameter(ArgumentName = "ResourceID", Description = "resource ID of signal generator in the instrument config file", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "ResetSG", DisplayHint = DisplayHints.Bool, Description = "true= resets SIG GEN", DefaultValue = "True")]
+        [QTMParameter(ArgumentName = "ResetSG", DisplayHint = DisplayHints.CHECK, Description = "true= resets SIG GEN", DefaultValue = "True")]
         public bool RxAGC_SetupCharacterizationRSSI(out string errorMessage, string InstrumentConfigFile, string StationCalibrationFilename, string Pathname, string ResourceID, bool ResetSG)
         {
             errorMessage = "";
@@ -146,7 +142,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets the Sig generator frequency, power and enables CW RF")]
         [QTMParameter(ArgumentName = "RFLeveldBm", Description = "RF power level of the signal generator", DefaultValue = "-90")]
         [QTMParameter(ArgumentName = "Frequency", Description = "RF frequency MHz", UnitOfMeasure = "MHz", DefaultValue = "2402")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool SG_SetFrequencyPowerEnable(double RFLeveldBm, int Frequency, out string errorMessage)
         {
             errorMessage = "";
@@ -170,8 +166,8 @@ namespace RALNOZA.CTE.BTTestSuite
         /// QTM test to enable RF output from the signal generator
         /// </summary>
         [QTMTest(Description = "This test enables/disable RF output")]
-        [QTMParameter(ArgumentName = "Enable", DisplayHint = DisplayHints.YesNo, Description = "enables RF is yes, disables if No", UnitOfMeasure = "", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "Enable", DisplayHint = DisplayHints.YESNO, Description = "enables RF is yes, disables if No", UnitOfMeasure = "", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool SG_EnableRFOutput(bool Enable, out string errorMessage)
         {
             errorMessage = "";
@@ -192,8 +188,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         [QTMParameter(ArgumentName = "responseTimeoutMsec", Description = "response timeout in milliseconds", DefaultValue = "500", UnitOfMeasure = "ms", LowerLimit = "0")]
         [QTMParameter(ArgumentName = "query", DefaultValue = "*IDN?", UnitOfMeasure = "SCPI_text", Description = "The SCPI query to send to the instrument")]
-        [QTMParameter(ArgumentName = "response", DefaultValue = "", UnitOfMeasure = "text", Description = "The SCPI response to the instrument query", IOType = ParameterIOType.InOut)]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "response", DefaultValue = "", UnitOfMeasure = "text", Description = "The SCPI response to the instrument query", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Send a SCPI query to the instrument and return the response")]
         public bool ScpiQueryInstrument(string query, long responseTimeoutMsec, out string response, out string errorMessage)
         {
@@ -249,7 +245,7 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "Send the SCPI command(s) to send to the instrument, separated by the scpiConcatenationToken(;)")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "commands", DefaultValue = "", UnitOfMeasure = "SCPI_text", Description = "Send the SCPI command(s) to send to the instrument, separated by the scpiConcatenationToken(;)")]
         public bool ScpiSendCommand(string commands, out string errorMessage)
         {
@@ -280,17 +276,17 @@ namespace RALNOZA.CTE.BTTestSuite
 
         [QTMParameter(ArgumentName = "StartPowerdBm", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm")]
         [QTMTest(Description = "Rx Sensitivity test for CSR8811 target")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ComboList, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "BER", Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.InOut, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "BER", Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "RxChannel", Description = "Rx Channel (0-79)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "RxSensitivityPowerdBm", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.InOut)]
+        [QTMParameter(ArgumentName = "RxSensitivityPowerdBm", Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "StopPowerdBm", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm")]
         [QTMParameter(ArgumentName = "CoarseNumberOfPackets", Description = "Coarse number of packets required for test", DefaultValue = "100")]
         [QTMParameter(ArgumentName = "FineNumberOfPackets", Description = "Fine number of packets required for test", DefaultValue = "1000")]
         [QTMParameter(ArgumentName = "coarseStepSize", Description = "step size for BER coarse search loop", DefaultValue = "2.0", UnitOfMeasure = "dB")]
         [QTMParameter(ArgumentName = "fineStepSize", Description = "step size for BER fine search loop", DefaultValue = "0.5", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.ComboList, Description = "RX Test Type", DefaultValue = "Sensitivity")]
+        [QTMParameter(ArgumentName = "ReceiverTestType", DisplayHint = DisplayHints.ENUM_LIST, Description = "RX Test Type", DefaultValue = "Sensitivity")]
         public bool CSR8811_RxSensitivity(out string errorMessage, int RxChannel,
             double StartPowerdBm, double StopPowerdBm, BT_DUT.CSRPacketType PacketType,
             int CoarseNumberOfPackets, int FineNumberOfPackets,
@@ -309,37 +305,37 @@ namespace RALNOZA.CTE.BTTestSuite
                 CSR_BTRxStats stats = new CSR_BTRxStats();
 
                 //Set user defined packet type
-                BTPacketType modulation = BTPacketType._1DHx;
+                BTPacketType modulation = BTPacketType.BT_DH1;
                 // Only the tester's modulation is chosen here. The DUT's packet type is set
                 // separately per measurement, and the two must describe the same packet.
                 switch (PacketType)
                 {
                     case BT_DUT.CSRPacketType.BT_DH1:
-                        modulation = BTPacketType._1DHx;
+                        modulation = BTPacketType.BT_DH1;
                         break;
                     case BT_DUT.CSRPacketType.BT_DH3:
-                        modulation = BTPacketType._3DHx;
+                        modulation = BTPacketType.BT_DH3;
                         break;
                     case BT_DUT.CSRPacketType.BT_DH5:
-                        modulation = BTPacketType._5DHx;
+                        modulation = BTPacketType.BT_DH5;
                         break;
                     case BT_DUT.CSRPacketType.BT2_DH1:
-                        modulation = BTPacketType.EDR2M_2DH1;
+                        modulation = BTPacketType.BT_2_DH1;
                         break;
                     case BT_DUT.CSRPacketType.BT2_DH3:
-                        modulation = BTPacketType.EDR2M_2DH3;
+                        modulation = BTPacketType.BT_2_DH3;
                         break;
                     case BT_DUT.CSRPacketType.BT2_DH5:
-                        modulation = BTPacketType.EDR2M_2DH5;
+                        modulation = BTPacketType.BT_2_DH5;
                         break;
                     case BT_DUT.CSRPacketType.BT3_DH1:
-                        modulation = BTPacketType.EDR3M_3DH1;
+                        modulation = BTPacketType.BT_3_DH1;
                         break;
                     case BT_DUT.CSRPacketType.BT3_DH3:
-                        modulation = BTPacketType.EDR3M_3DH3;
+                        modulation = BTPacketType.BT_3_DH3;
                         break;
                     case BT_DUT.CSRPacketType.BT3_DH5:
-                        modulation = BTPacketType.EDR3M_3DH5;
+                        modulation = BTPacketType.BT_3_DH5;
                         break;
                 }
                 if (BTTestBox_NonSignaling != null)

@@ -2,24 +2,12 @@ using System;
 using System.Linq;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.SignalGenerator;
-using RALNOZA.TILib.SignalAnalyzer;
-using RALNOZA.TILib.Speedy32;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.WCNTester.TestInterfaces;
-using RALNOZA.TILib.WCNTester.DataManager;
-using RALNOZA.TILib.Speedy32.BT;
-using RALNOZA.TILib.Speedy32.FMHCI;
 using System.Diagnostics;
-using RALNOZA.ExternalControl.Interface;
-using RALNOZA.TestControl;
 
-using RALNOZA.Lib.Scripting;
-using RALNOZA.Lib.Logging;
-using RALNOZA.QMSL;
+using QC.QMSL;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.LibraryManager.Impl;
-using RemoteProxyImplDLLWrapper;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -30,29 +18,29 @@ namespace RALNOZA.CTE.BTTestSuite
         #region QTM_Measurement_ReceiverPerformance
 
         [QTMTest(Description = "RF/RCV/CA/BV-03-C [C/I Performance]")]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "PER in percent", UnitOfMeasure = "%", DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "LPR in percent", UnitOfMeasure = "%", DefaultValue = "", UpperLimit = "0.15", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.SelectionList, IOType = ParameterIOType.In, Description = "Select Rx ChainID", DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "INTERFERER_LEVEL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "Interference level", UnitOfMeasure = "dB", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "error message from test", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.SelectionList, IOType = ParameterIOType.In, Description = "Select Tx ChainID ", DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "BER in percent", UnitOfMeasure = "%", DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.SelectionList, IOType = ParameterIOType.In, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "RX channel (0-78)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "Test RX power from Tester", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", DefaultValue = "-70")]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", DefaultValue = "-90")]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "Coarse number of packets required for test", DefaultValue = "500")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "Fine number of packets required for test", DefaultValue = "2000")]
-        [QTMParameter(ArgumentName = "INTERFERER_CHANNEL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "ARB VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "CW_INTERFERER_CHANNEL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "CW VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", IOType = ParameterIOType.In, DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "POWER_RESOLUTION", IOType = ParameterIOType.In, DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
-        [QTMParameter(ArgumentName = "RX_TEST_TYPE", DisplayHint = DisplayHints.SelectionList, IOType = ParameterIOType.In, Description = "RX Test Type", DefaultValue = "CWBlockingPerformance")]
-        [QTMParameter(ArgumentName = "ARB_TYPE", DisplayHint = DisplayHints.SelectionList, IOType = ParameterIOType.In, Description = "ARB waveform option type", DefaultValue = "Custom")]
-        [QTMParameter(ArgumentName = "MOD_WAVEFORM_NAME", DisplayHint = DisplayHints.None, IOType = ParameterIOType.In, Description = "Modulation waveform name", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.SelectionList, IOType = ParameterIOType.In, Description = "RF Switch Path Type", DefaultValue = "NONE")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.YesNoBox, IOType = ParameterIOType.In, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "PER in percent", UnitOfMeasure = "%", DefaultValue = "", UpperLimit = "50", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "LPR in percent", UnitOfMeasure = "%", DefaultValue = "", UpperLimit = "0.15", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "RxChain", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, Description = "Select Rx ChainID", DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "INTERFERER_LEVEL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Interference level", UnitOfMeasure = "dB", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "error message from test", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "TxChain", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, Description = "Select Tx ChainID ", DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "BER in percent", UnitOfMeasure = "%", DefaultValue = "", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "RX channel (0-78)", DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Test RX power from Tester", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", DefaultValue = "-70")]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", UnitOfMeasure = "dBm", DefaultValue = "-90")]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Coarse number of packets required for test", DefaultValue = "500")]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Fine number of packets required for test", DefaultValue = "2000")]
+        [QTMParameter(ArgumentName = "INTERFERER_CHANNEL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "ARB VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "CW_INTERFERER_CHANNEL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "CW VSG frequency", DefaultValue = "", UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", IOType = ParameterIOType.Input, DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
+        [QTMParameter(ArgumentName = "POWER_RESOLUTION", IOType = ParameterIOType.Input, DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
+        [QTMParameter(ArgumentName = "RX_TEST_TYPE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, Description = "RX Test Type", DefaultValue = "CWBlockingPerformance")]
+        [QTMParameter(ArgumentName = "ARB_TYPE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, Description = "ARB waveform option type", DefaultValue = "Custom")]
+        [QTMParameter(ArgumentName = "MOD_WAVEFORM_NAME", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Modulation waveform name", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, Description = "RF Switch Path Type", DefaultValue = "NONE")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input, Description = "Plesae select RF Chain is enabled or not", UnitOfMeasure = "", DefaultValue = "No")]
         public bool Measure_ReceiverPerformance(
             int RX_CHANNEL, double RX_LEVEL, double POWER_RESOLUTION, double POWER_RESOLUTION_COARSE, BlueTooth_PacketType PACKET_TYPE, int COARSE_NUM_PACKETS, int NUMBER_OF_PACKETS,
             NonSignalingRxTestType RX_TEST_TYPE, BTARBOptionType ARB_TYPE, string MOD_WAVEFORM_NAME, double INTERFERER_CHANNEL, double CW_INTERFERER_CHANNEL, double SEARCH_POWER_START, double SEARCH_POWER_STOP,
@@ -100,7 +88,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     // This is guarded against null here, yet the go/no-go branch calls the same
                     // box later without a check.
-                    BTTestSuiteCommon.BTTestBox_NonSignaling.VSGModulationSet(PACKET_TYPE, false);
+                    BTTestSuiteCommon.BTTestBox_NonSignaling.VSGModulationSet((RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, false);
                 }
                
 

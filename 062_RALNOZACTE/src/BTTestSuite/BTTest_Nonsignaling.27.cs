@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using System.Diagnostics;
-using QMSL;
+using QC.QMSL;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CTE;
 using RALNOZA.CTE.BT;
-using SELSATRO.CYNENIA.BT.DUTInterfaces;
-using RALNOZA.TILib.WCNTester.Wlan;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -20,22 +18,22 @@ namespace RALNOZA.CTE.BTTestSuite
                     "RF/TRM/CA/BV-08-C [Initial Carrier Frequency Tolerance]\r\n" +
                     "RF/TRM/CA/BV-05-C [Output Spectrum - 20dB Bandwidth]\r\n" +
                     "RF/TRM/CA/BV-06-C [Output Spectrum - Adjacent Channel Power]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "0")]					
-		[QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "PSEUDO_RANDOM", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "9", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "BD,35,9C,BD,35,9C", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "HOPPING", Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DisplayHint = DisplayHints.OnOff, IOType = ParameterIOType.In, DefaultValue = "Off", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "NONE")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not", DisplayHint = DisplayHints.Radio, IOType = ParameterIOType.In, UnitOfMeasure = "", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "1")]
-		[QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Transmit power in dBm", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "INIT_CARRIER_FREQ_TOLERANCE", Description = "Initial Carrier Frequency deviation KHz", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "BANDWIDTH_20DB", Description = "20dB Bandwidth", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, UnitOfMeasure = "MHz", UpperLimit = "1", LowerLimit = "0", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "POWER_LEVELS", Description = "Array of power values", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, DefaultValue = "", LowerLimit = "-70,-70,-70,-4,-70,-70,-70", UpperLimit = "-40,-20,13,13,13,-20,-40", NumberOfElements = 7, UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "FREQUENCY", Description = "Array of frequencies corresponding to power values in POWER_LEVELS", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "0")]					
+		[QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "PSEUDO_RANDOM", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "9", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "BD,35,9C,BD,35,9C", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "HOPPING", Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DisplayHint = DisplayHints.ONOFF, IOType = ParameterIOType.Input, DefaultValue = "Off", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "NONE")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, UnitOfMeasure = "", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "1")]
+		[QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Transmit power in dBm", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "INIT_CARRIER_FREQ_TOLERANCE", Description = "Initial Carrier Frequency deviation KHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "BANDWIDTH_20DB", Description = "20dB Bandwidth", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UnitOfMeasure = "MHz", UpperLimit = "1", LowerLimit = "0", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", Description = "Array of power values", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, DefaultValue = "", LowerLimit = "-70,-70,-70,-4,-70,-70,-70", UpperLimit = "-40,-20,13,13,13,-20,-40", NumberOfElements = 7, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "FREQUENCY", Description = "Array of frequencies corresponding to power values in POWER_LEVELS", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, DefaultValue = "")]
         public bool Measure_Power_ICF_20dBBandwidth_ACP(out string errorMessage, Int32 TX_CHANNEL, BlueTooth_PacketType PACKET_TYPE, BlueTooth_TransmittPatternPayload PACKET_PAYLOAD_TYPE, Byte TX_POWER_LEVEL, String BLUETOOTH_ADDRESS, Boolean HOPPING, 
                                                         RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, Boolean RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double PACKET_AVG_POWER, out double INIT_CARRIER_FREQ_TOLERANCE, out double BANDWIDTH_20DB, out double[] POWER_LEVELS, out double[] FREQUENCY)
         {
@@ -86,7 +84,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 BTTestBox_NonSignaling.SetBTVSA((TX_CHANNEL + QCTEConstants.BT_FREQUENCY_BASE), maxRfdBLevel, GetPathLoss(BTStationCalPathName, TX_CHANNEL), triggerLevel, triggerPreTimeout);
                 // POWER_LEVELS is replaced by the array from the measurement call. Its limits in
                 // the attribute assume seven elements, in the same order as FREQUENCY.
-                BTTestBox_NonSignaling.MeasurePower_InitialCarrierFrequencyTolerance_20dBBandwidth_ACP(TX_CHANNEL, PACKET_TYPE, out PACKET_AVG_POWER, out INIT_CARRIER_FREQ_TOLERANCE, out BANDWIDTH_20DB, out POWER_LEVELS);
+                BTTestBox_NonSignaling.MeasurePower_InitialCarrierFrequencyTolerance_20dBBandwidth_ACP(TX_CHANNEL, (RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out PACKET_AVG_POWER, out INIT_CARRIER_FREQ_TOLERANCE, out BANDWIDTH_20DB, out POWER_LEVELS);
                 PACKET_AVG_POWER = Math.Round(PACKET_AVG_POWER, 3);
                 // The exception code is passed through unscaled so that it stays recognisable.
                 // Only valid readings are converted from Hz to kHz, for example 12345 Hz becomes
@@ -104,19 +102,19 @@ namespace RALNOZA.CTE.BTTestSuite
 		
         [QTMTest(Description = "RF/TRM/CA/BV-01-C [Output Power]\r\n" +
                     "RF/TRM/CA/BV-08-C [Initial Carrier Frequency Tolerance]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "0")]					
-		[QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "BT_DH1")]
-        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "PSEUDO_RANDOM", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "9", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "BD,35,9C,BD,35,9C", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "HOPPING", Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DisplayHint = DisplayHints.OnOff, IOType = ParameterIOType.In, DefaultValue = "Off", UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "NONE")]
-        [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not", DisplayHint = DisplayHints.Radio, IOType = ParameterIOType.In, UnitOfMeasure = "", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "1")]
-        [QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Transmit power in dBm", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "INIT_CARRIER_FREQ_TOLERANCE", Description = "Frequency deviation KHz", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "0")]					
+		[QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "BT_DH1")]
+        [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "PSEUDO_RANDOM", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "9", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "BD,35,9C,BD,35,9C", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "HOPPING", Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DisplayHint = DisplayHints.ONOFF, IOType = ParameterIOType.Input, DefaultValue = "Off", UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "NONE")]
+        [QTMParameter(ArgumentName = "RFChainEnabled", Description = "Plesae select RF Chain is enabled or not", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, UnitOfMeasure = "", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "TxChain", Description = "Select Tx ChainID ", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "RxChain", Description = "Select Rx ChainID", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "1")]
+        [QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Transmit power in dBm", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-4", UpperLimit = "13", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "INIT_CARRIER_FREQ_TOLERANCE", Description = "Frequency deviation KHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, UnitOfMeasure = "KHz", LowerLimit = "-75", UpperLimit = "75", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, DefaultValue = "")]
         public bool Measure_Power_InitialCarrierFrequencyTolerance(out string errorMessage, Int32 TX_CHANNEL, BlueTooth_PacketType PACKET_TYPE, BlueTooth_TransmittPatternPayload PACKET_PAYLOAD_TYPE, Byte TX_POWER_LEVEL, String BLUETOOTH_ADDRESS, Boolean HOPPING, 
                                                              RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, Boolean RFChainEnabled, VSRFChainID TxChain, VSRFChainID RxChain, out double PACKET_AVG_POWER, out double INIT_CARRIER_FREQ_TOLERANCE)
         {
@@ -147,7 +145,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // The analyzer is tuned to the channel offset from the Bluetooth frequency base,
                 // with path loss looked up for the selected calibration path and channel.
                 BTTestBox_NonSignaling.SetBTVSA((TX_CHANNEL + QCTEConstants.BT_FREQUENCY_BASE), maxRfdBLevel, GetPathLoss(BTStationCalPathName, TX_CHANNEL), triggerLevel, triggerPreTimeout);
-                BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(TX_CHANNEL, PACKET_TYPE, out PACKET_AVG_POWER, out INIT_CARRIER_FREQ_TOLERANCE);
+                BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(TX_CHANNEL, (RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out PACKET_AVG_POWER, out INIT_CARRIER_FREQ_TOLERANCE);
                 PACKET_AVG_POWER = Math.Round(PACKET_AVG_POWER,3);
                 // The exception code is kept as is; only a real reading is scaled from Hz to kHz
                 // and rounded to three decimals.
@@ -163,16 +161,16 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test calculates technology specific PL correction offset")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX Channel", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "POWER_LEVEL", Description = "Power Level (0-11)", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, DefaultValue = "9")]
-        [QTMParameter(ArgumentName = "RFCHAINID", Description = "DUT active chain. If RF chain different than default is used, please run BTDUT_SET_RF_CHAIN before this test", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "TECHNOLOGY_TYPE", Description = "BR 0, EDR 1,LE 2, NA 0xFF Select NA if its not applicable", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.In, DefaultValue = "NA")]
-        [QTMParameter(ArgumentName = "EXPECTED_POWER", Description = "Expected output power  for the POWER_LEVEL specified", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, UnitOfMeasure = "NA", DefaultValue = "5.0")]
-        [QTMParameter(ArgumentName = "POUT_CAL_FILE", Description = "XML file location to save Pout calibration data. Will append data to file if it exists.", DisplayHint = DisplayHints.FilePathSave, IOType = ParameterIOType.In, UnitOfMeasure = "NA", DefaultValue = "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\BTPoutCalibration.xml")]
-        [QTMParameter(ArgumentName = "MAX_ALLOWED_OFFSET", Description = "Maximum positive offset allowed by firmware", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, UnitOfMeasure = "dB", DefaultValue = "1.75")]
-        [QTMParameter(ArgumentName = "MIN_ALLOWED_OFFSET", Description = "Minimum offset allowed by firmware", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.In, UnitOfMeasure = "dB", DefaultValue = "-2.0")]
-        [QTMParameter(ArgumentName = "POWER_OFFSET", Description = "Contains difference between expected and measured power in 0.25dBm steps", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.Out, UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DisplayHint = DisplayHints.Normal, IOType = ParameterIOType.Out, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX Channel", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "POWER_LEVEL", Description = "Power Level (0-11)", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, DefaultValue = "9")]
+        [QTMParameter(ArgumentName = "RFCHAINID", Description = "DUT active chain. If RF chain different than default is used, please run BTDUT_SET_RF_CHAIN before this test", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "0")]
+        [QTMParameter(ArgumentName = "TECHNOLOGY_TYPE", Description = "BR 0, EDR 1,LE 2, NA 0xFF Select NA if its not applicable", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input, DefaultValue = "NA")]
+        [QTMParameter(ArgumentName = "EXPECTED_POWER", Description = "Expected output power  for the POWER_LEVEL specified", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "5.0")]
+        [QTMParameter(ArgumentName = "POUT_CAL_FILE", Description = "XML file location to save Pout calibration data. Will append data to file if it exists.", DisplayHint = DisplayHints.FILE, IOType = ParameterIOType.Input, UnitOfMeasure = "NA", DefaultValue = "C:\\Talvavan\\WCN\\ProdTests\\ConfigFiles\\BTPoutCalibration.xml")]
+        [QTMParameter(ArgumentName = "MAX_ALLOWED_OFFSET", Description = "Maximum positive offset allowed by firmware", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, UnitOfMeasure = "dB", DefaultValue = "1.75")]
+        [QTMParameter(ArgumentName = "MIN_ALLOWED_OFFSET", Description = "Minimum offset allowed by firmware", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, UnitOfMeasure = "dB", DefaultValue = "-2.0")]
+        [QTMParameter(ArgumentName = "POWER_OFFSET", Description = "Contains difference between expected and measured power in 0.25dBm steps", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Output, UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, DefaultValue = "")]
         public bool Measure_Power_Level_Correction_Offset(Int32 TX_CHANNEL, Int32 POWER_LEVEL, RFChainID RFCHAINID, PoutCalTechnology TECHNOLOGY_TYPE, double EXPECTED_POWER, string POUT_CAL_FILE, double MAX_ALLOWED_OFFSET, double MIN_ALLOWED_OFFSET, out float POWER_OFFSET, out string errorMessage)
         {
             errorMessage = "";
@@ -237,7 +235,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     ResetPoutOffsetCal(cTechnologyID_TXC, (byte)POWER_LEVEL, (byte)RFCHAINID);
                     dutInterface.PROD_TEST_SUBCOMMAND_TEST_TXC_ONLY((byte)TX_CHANNEL, (byte)POWER_LEVEL, BlueTooth_TransmitType.BT_3_PRBS9, Mode, saveModulationParam);
                 }
-                else if (TECHNOLOGY_TYPE == PoutCalTechnology.BR1M)
+                else if (TECHNOLOGY_TYPE == PoutCalTechnology.BR)
                 {
                     RadioTechSaved = "BR";
                     cTechnologyID_TXC = 0; // 0 = BR , refer QMSL internal API documentation
@@ -254,11 +252,11 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 // The expected power is passed as the analyzer reference level, so a unit far from
                 // EXPECTED_POWER may be measured away from the configured level.
-                BTTestBox_NonSignaling.SetGPRFVSA(2402 + TX_CHANNEL,
+                ((RALNOZA.TILib.WCNTester.IWCNTesterInterface_GPRF)BTTestBox_NonSignaling).SetGPRFVSA(2402 + TX_CHANNEL,
                                                   EXPECTED_POWER, QTAStationCalMgr.GetPathLoss(BTStationCalPathName, 2402 + TX_CHANNEL), 10);
 
                 double MEASURED_POWER = -999d;
-                MEASURED_POWER = BTTestBox_NonSignaling.Measure_OutputPower_GPRF();
+                MEASURED_POWER = ((RALNOZA.TILib.WCNTester.IWCNTesterInterface_GPRF)BTTestBox_NonSignaling).Measure_OutputPower_GPRF();
                 MEASURED_POWER = Math.Round(MEASURED_POWER, 3);
                 // Scales the dB difference to quarter-dB units, so the offset can be rounded to
                 // the 0.25 dB steps the firmware table holds. Example: measured 6.37, expected 5.0

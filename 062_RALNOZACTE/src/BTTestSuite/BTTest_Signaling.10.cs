@@ -16,48 +16,48 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region FREQ_RANGE
         [QTMParameter(ArgumentName = "SWITCHBOX_PATH",
-                    DisplayHint = DisplayHints.OptionList,
+                    DisplayHint = DisplayHints.ENUM_LIST,
                     Description = "RF Switch Path Type",
                     DefaultValue = "NONE",
-                    IOType = ParameterIOType.In)]
+                    IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "HIGH_FREQUENCY",
-                    DisplayHint = DisplayHints.None,
+                    DisplayHint = DisplayHints.NORMAL,
                     Description = "FH",
-                    IOType = ParameterIOType.Out,
+                    IOType = ParameterIOType.Output,
                     UpperLimit = "2483.50",
                     LowerLimit = "0",
                     UnitOfMeasure = "MHz")]
         [QTMParameter(ArgumentName = "LOW_FREQUENCY",
-                    DisplayHint = DisplayHints.None,
+                    DisplayHint = DisplayHints.NORMAL,
                     Description = "FL",
-                    IOType = ParameterIOType.Out,
+                    IOType = ParameterIOType.Output,
                     UpperLimit = "2480",
                     LowerLimit = "2400",
                     UnitOfMeasure = "MHz")]
         [QTMTest(Description = "TP/TRM/CA/BV-04-C [TX Output Spectrum " +
                 "– Frequency Range]")]
         [QTMParameter(ArgumentName = "PACKET_TYPE",
-                         DisplayHint = DisplayHints.OptionList,
+                         DisplayHint = DisplayHints.ENUM_LIST,
                          Description = "Bluetooth Packet Type, " +
                          "valid packets DH1, DH3 and DH5",
                          DefaultValue = "BT_DH5",
-                         IOType = ParameterIOType.In)]
+                         IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "errorMessage",
-                    DisplayHint = DisplayHints.None,
+                    DisplayHint = DisplayHints.NORMAL,
                     Description = "error message from test",
                     DefaultValue = "",
-                    IOType = ParameterIOType.Out)]
+                    IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "NUM_OF_SWEEPS",
-                    DisplayHint = DisplayHints.None,
+                    DisplayHint = DisplayHints.NORMAL,
                     Description = "Number of sweeps (1-1000)",
                     DefaultValue = "10",
-                    IOType = ParameterIOType.In)]
+                    IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "DEFAULT_TX_POWER",
-                    DisplayHint = DisplayHints.None,
+                    DisplayHint = DisplayHints.NORMAL,
                     Description = "Default Tx Power for test",
                     DefaultValue = "-40",
                     UnitOfMeasure = "dBm",
-                    IOType = ParameterIOType.In)]
+                    IOType = ParameterIOType.Input)]
         public bool GFSKOutputSpectrumFrequencyRange(out string errorMessage, BTPacketType PACKET_TYPE,
           RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, int NUM_OF_SWEEPS, double DEFAULT_TX_POWER, out double LOW_FREQUENCY, out double HIGH_FREQUENCY)
         {

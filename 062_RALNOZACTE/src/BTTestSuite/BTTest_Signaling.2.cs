@@ -10,30 +10,30 @@ namespace RALNOZA.CTE.BTTestSuite
 {
   [QTMTestClass]
   [RALNOZA.CTE.BT.QSPRClassDescription(Description = "This section lists all BT Signaling tests available")]
-  public class BTTest_Signaling : BTTestSuiteCommon
+  public partial class BTTest_Signaling : BTTestSuiteCommon
   {
      
 
     #region GFSK Rx Test Cases
-    [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.None, Description = "BER %", IOType = ParameterIOType.Result, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Result)]
+    [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "BER %", IOType = ParameterIOType.Output, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
     [QTMTest(Description = "TP/RCV/CA/BV-01-C [Sensitivity – single slot packets]\r\nTP/RCV/CA/BV-02-C [Sensitivity - multi-slot packets]\r\nBR Power Continuity-BRPCT\r\nBR Frequency Continuity-BRFCT")]
-    [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YesNoOption, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.HasMathChoice, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.HasMathChoice, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YesNoOption, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", UnitOfMeasure = "dBm", DefaultValue = "-40", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.None, Description = "FER %", IOType = ParameterIOType.Result, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30")]
-    [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.None, Description = "LPR %", IOType = ParameterIOType.Result, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15")]    
-    [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", IOType = ParameterIOType.Result, UnitOfMeasure = "dBm", LowerLimit = "-100", UpperLimit = "-70")]
-    [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]         
+    [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YESNO, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.NORMAL, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YESNO, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", UnitOfMeasure = "dBm", DefaultValue = "-40", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", IOType = ParameterIOType.Output, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30")]
+    [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, Description = "LPR %", IOType = ParameterIOType.Output, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15")]    
+    [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-100", UpperLimit = "-70")]
+    [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]         
     [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
     [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-    [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.None, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
     public bool GFSKRxSensitivity(int RX_CHANNEL, int TX_CHANNEL, bool DIRTY_TX, double SEARCH_POWER_START, double SEARCH_POWER_STOP,
       double POWER_RESOLUTION, double POWER_RESOLUTION_COARSE, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool HOPPING, int NUMBER_OF_PACKETS,
       int COARSE_NUM_PACKETS, double DEFAULT_TX_POWER, out double BIT_ERROR_RATE, out double PACKET_ERROR_RATE, out double RX_LEVEL, out double LOST_PACKET_RATE, out string errorMessage)
@@ -258,25 +258,25 @@ namespace RALNOZA.CTE.BTTestSuite
       
     }
 
-    [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.None, Description = "BER %", IOType = ParameterIOType.Result, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1")]
-    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Result)]
+    [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "BER %", IOType = ParameterIOType.Output, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1")]
+    [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
     [QTMTest(Description = "RCV/CA/06 Maximum Input Level")]
-    [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YesNoOption, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.HasMathChoice, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.HasMathChoice, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YesNoOption, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", UnitOfMeasure = "dBm", DefaultValue = "-40", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.None, Description = "FER %", IOType = ParameterIOType.Result, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30")]
-    [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.None, Description = "LPR %", IOType = ParameterIOType.Result, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15")]    
-    [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, Description = "Sensitivity Power Level", IOType = ParameterIOType.Result, UnitOfMeasure = "dBm", LowerLimit = "-100", UpperLimit = "-70")]
-    [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]         
+    [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YESNO, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.NORMAL, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YESNO, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", UnitOfMeasure = "dBm", DefaultValue = "-40", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", IOType = ParameterIOType.Output, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30")]
+    [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, Description = "LPR %", IOType = ParameterIOType.Output, UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15")]    
+    [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-100", UpperLimit = "-70")]
+    [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", IOType = ParameterIOType.Input)]         
     [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
     [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-    [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.None, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
+    [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
     public bool GFSKRxMaxInput(int RX_CHANNEL, int TX_CHANNEL, bool DIRTY_TX, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
       double SEARCH_POWER_START, double SEARCH_POWER_STOP, double POWER_RESOLUTION, double POWER_RESOLUTION_COARSE, BTPacketType PACKET_TYPE, bool HOPPING, int NUMBER_OF_PACKETS,
       int COARSE_NUM_PACKETS, double DEFAULT_TX_POWER, out double BIT_ERROR_RATE, out double PACKET_ERROR_RATE, out double RX_LEVEL, out double LOST_PACKET_RATE, out string errorMessage)

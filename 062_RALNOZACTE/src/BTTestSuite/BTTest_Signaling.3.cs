@@ -1,12 +1,9 @@
 using System;
 using RALNOZA.TestResource;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.WCNTester.CYNENIA.FMHCI;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.SignalGenerator;
-using RALNOZA.TILib.WCNAnalyzer;
-using RALNOZA.TILib.WCNAnalyzer.Base;
 using RALNOZA.CTE.BT;
 
 namespace RALNOZA.CTE.BTTestSuite
@@ -68,13 +65,13 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 case SignalingRxTestType.C2IPerformance:
                     globalBERLoopSign = -1;
-                    if (PACKET_TYPE == BTPacketType.DH1)
+                    if (PACKET_TYPE == BTPacketType.BT_DH1)
                     {
                         interferenceType = InterferenceType.GFSK;
                     }
-                    else if (PACKET_TYPE == BTPacketType.EDR2DH1 ||
-                        PACKET_TYPE == BTPacketType.EDR2DH3 ||
-                        PACKET_TYPE == BTPacketType.EDR2DH5)
+                    else if (PACKET_TYPE == BTPacketType.BT_2_DH1 ||
+                        PACKET_TYPE == BTPacketType.BT_2_DH3 ||
+                        PACKET_TYPE == BTPacketType.BT_2_DH5)
                     {
                         // Bluetooth channel k sits at 2402 + k MHz. For example, RX_CHANNEL 39
                         // maps to 2441 MHz. Only a co-channel interferer uses the EDR modulation
@@ -89,9 +86,9 @@ namespace RALNOZA.CTE.BTTestSuite
                             interferenceType = InterferenceType.GFSK;
                         }
                     }
-                    else if (PACKET_TYPE == BTPacketType.EDR3DH1 ||
-                        PACKET_TYPE == BTPacketType.EDR3DH3 ||
-                        PACKET_TYPE == BTPacketType.EDR3DH5)
+                    else if (PACKET_TYPE == BTPacketType.BT_3_DH1 ||
+                        PACKET_TYPE == BTPacketType.BT_3_DH3 ||
+                        PACKET_TYPE == BTPacketType.BT_3_DH5)
                     {
                         // Same co-channel check as above, applied to 8DPSK packets.
                         if ((int)VSGARBFrequency == RX_CHANNEL + 2402)
@@ -112,7 +109,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 case SignalingRxTestType.IntermodulationPerformance:
                     // Intermodulation mixes a CW tone with a modulated signal, and only basic-rate
                     // DH1 packets are accepted here.
-                    if (PACKET_TYPE != BTPacketType.DH1)
+                    if (PACKET_TYPE != BTPacketType.BT_DH1)
                     {
                         throw new WCNCustomException("Intermodulation Performance only support DH1.");
                     }

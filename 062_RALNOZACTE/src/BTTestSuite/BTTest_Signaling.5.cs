@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Schema;
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.CTE.BT;
 using RALNOZA.TestResource;
@@ -10,9 +10,7 @@ using RALNOZA.TILib.InterfaceDefinitions;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
-	[QTMTestClass]
-	[QSPRClassDescription(Description="This section lists all BT Signaling tests available")]
-	public class BTTest_Signaling : BTTestSuiteCommon
+	public partial class BTTest_Signaling : BTTestSuiteCommon
 	{
 		#region EDRToolBox Tests
 
@@ -192,24 +190,24 @@ namespace RALNOZA.CTE.BTTestSuite
 		/// <param name="errorMessage">error message from the test</param>
 		/// <returns>Whether the test passed or not</returns>
 		[QTMTest(Description = "TP/RCV/CA/BV-10-C [EDR Maximum Input Level]")]
-		[QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.none, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.none, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YesNo, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.none, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.none, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
+		[QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YESNO, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
 		[QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
 		[QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-		[QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YesNo, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.none, Description = "Minimum fine number of packets required for test. For 2DH5 1.6Mil bits = 295 packets and 16Mil bits = 2946 packets, for 3DH5 1.6Mil bits = 196 packets and 16 Mil bits = 1959", DefaultValue = "295", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.none, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.none, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.none, Description = "BER %, limit is 0.007 for 1.6mil bits and 0.01 for 16mil bits", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "0.007", LowerLimit = "0")]
-		[QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.none, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "30", LowerLimit = "0")]
-		[QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.none, Description = "LPR %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "0.15", LowerLimit = "0")]
-		[QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.none, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Out, UpperLimit = "-70", LowerLimit = "-100")]
-		[QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.none, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)] 
+		[QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YESNO, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test. For 2DH5 1.6Mil bits = 295 packets and 16Mil bits = 2946 packets, for 3DH5 1.6Mil bits = 196 packets and 16 Mil bits = 1959", DefaultValue = "295", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "BER %, limit is 0.007 for 1.6mil bits and 0.01 for 16mil bits", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "0.007", LowerLimit = "0")]
+		[QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "30", LowerLimit = "0")]
+		[QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, Description = "LPR %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "0.15", LowerLimit = "0")]
+		[QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output, UpperLimit = "-70", LowerLimit = "-100")]
+		[QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)] 
 
 		public bool EDRRxMaxInput(
 			int RX_CHANNEL,
@@ -305,25 +303,25 @@ namespace RALNOZA.CTE.BTTestSuite
 		/// <param name="errorMessage">Error Message from the test</param>
 		/// <returns>Whether the test passed or not</returns>
 		[QTMTest(Description = "TP/RCV/CA/BV-05-C [Intermodulation Performance]")]
-		[QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.none, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.none, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YesNo, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.none, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.none, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.none, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.In)]
+		[QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.YESNO, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
 		[QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
 		[QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-		[QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YesNo, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.none, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.none, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "PICS_N", DisplayHint = DisplayHints.none, Description = "N Value declared in the PICS performa IXIT table, N = 3, 4 or 5 or -3, -4 or -5", DefaultValue = "4", IOType = ParameterIOType.In)]
-		[QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.none, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Out)]
-		[QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.none, Description = "BER %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "0.1", LowerLimit = "0")]
-		[QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.none, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "30", LowerLimit = "0")]
-		[QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.none, Description = "LPR %", UnitOfMeasure = "%", IOType = ParameterIOType.Out, UpperLimit = "0.15", LowerLimit = "0")]
-		[QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.none, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+		[QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.YESNO, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets", DefaultValue = "500", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Minimum coarse number of packets required for test", DefaultValue = "50", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "PICS_N", DisplayHint = DisplayHints.NORMAL, Description = "N Value declared in the PICS performa IXIT table, N = 3, 4 or 5 or -3, -4 or -5", DefaultValue = "4", IOType = ParameterIOType.Input)]
+		[QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati", IOType = ParameterIOType.Output)]
+		[QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "BER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "0.1", LowerLimit = "0")]
+		[QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "FER %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "30", LowerLimit = "0")]
+		[QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, Description = "LPR %", UnitOfMeasure = "%", IOType = ParameterIOType.Output, UpperLimit = "0.15", LowerLimit = "0")]
+		[QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
 
 		public bool IntermodPerformance(
 			int RX_CHANNEL,
@@ -391,7 +389,7 @@ namespace RALNOZA.CTE.BTTestSuite
 				{
 					// For intermodulation both conditions hold, so both the CW generator and the
 					// modulated ARB generator are turned down and switched off.
-					if ((signalingrxTestType == SignalingRxTestType.SensitivityPerformance) || (signalingrxTestType == SignalingRxTestType.IntermodulationPerformance))
+					if ((signalingrxTestType == SignalingRxTestType.CWBlockingPerformance) || (signalingrxTestType == SignalingRxTestType.IntermodulationPerformance))
 					{
 						SGDevice.SetAmplitude(sigGenTurnOffAmplitudeLevel);
 						SGDevice.EnableRFOutput(false);

@@ -3,8 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.IO;
 
-using RALNOZA.QC_RPG;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.TestResource;
@@ -43,29 +42,29 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="PACKET_ERROR_RATE">FER %</param>
         /// <param name="LOST_PACKET_RATE">LPR %</param>
         [QTMTest(Description = "Modulation Blocking Performance]")]
-        [QTMParameter(ArgumentName = "FIXED_INTERFERER", DisplayHint = DisplayHints.DropDownList, DefaultValue = "No", Description = "If TRUE, this will set a constant blocker signal power at RX_LEVEL and run a sensitivity check on DUT. If FALSE (default), then blocker signal is variable")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, DefaultValue = "78", Description = "TX channel (0-78)")]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.DropDownList, DefaultValue = "No", Description = "Dirty mode")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, DefaultValue = "0", Description = "RX channel (0-78)")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.TextBox, DefaultValue = "BT_DH1", Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5")]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.TextBox, DefaultValue = "NONE", Description = "RF Switch Path Type")]
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.DropDownList, DefaultValue = "No", Description = "Channel Hopping mode")]
-        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", DefaultValue = "-70", Description = "Test RX power from Tester")]
-        [QTMParameter(ArgumentName = "INTERFERER_CHANNEL", DisplayHint = DisplayHints.None, UnitOfMeasure = "MHz", Description = "ARB Signal Generator Frequency")]
-        [QTMParameter(ArgumentName = "CW_INTERFERER_CHANNEL", DisplayHint = DisplayHints.None, UnitOfMeasure = "MHz", Description = "CW Signal Generator Frequency for CW Blocking, Modulation Blocking and Intermodulation")]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", DefaultValue = "-70", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo. If FIXED_INTERFERER parameter is set to YES, then this is the higher power for sensitivity search.")]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.None, UnitOfMeasure = "dBm", DefaultValue = "-70", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo. If FIXED_INTERFERER parameter is set to YES, then this is the lower power for sensitivity search.")]
+        [QTMParameter(ArgumentName = "FIXED_INTERFERER", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "No", Description = "If TRUE, this will set a constant blocker signal power at RX_LEVEL and run a sensitivity check on DUT. If FALSE (default), then blocker signal is variable")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, DefaultValue = "78", Description = "TX channel (0-78)")]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "No", Description = "Dirty mode")]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, DefaultValue = "0", Description = "RX channel (0-78)")]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.NORMAL, DefaultValue = "BT_DH1", Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5")]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.NORMAL, DefaultValue = "NONE", Description = "RF Switch Path Type")]
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "No", Description = "Channel Hopping mode")]
+        [QTMParameter(ArgumentName = "RX_LEVEL", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", DefaultValue = "-70", Description = "Test RX power from Tester")]
+        [QTMParameter(ArgumentName = "INTERFERER_CHANNEL", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "MHz", Description = "ARB Signal Generator Frequency")]
+        [QTMParameter(ArgumentName = "CW_INTERFERER_CHANNEL", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "MHz", Description = "CW Signal Generator Frequency for CW Blocking, Modulation Blocking and Intermodulation")]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", DefaultValue = "-70", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo. If FIXED_INTERFERER parameter is set to YES, then this is the higher power for sensitivity search.")]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "dBm", DefaultValue = "-70", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo. If FIXED_INTERFERER parameter is set to YES, then this is the lower power for sensitivity search.")]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", DefaultValue = "0.5", UnitOfMeasure = "dB", Description = "step size for BER fine search loop")]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION_COARSE", DefaultValue = "2.0", UnitOfMeasure = "dB", Description = "step size for BER coarse search loop")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, DefaultValue = "500", Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets")]
-        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.None, DefaultValue = "50", Description = "Minimum coarse number of packets required for test")]
-        [QTMParameter(ArgumentName = "MOD_WAVEFORM_NAME", DisplayHint = DisplayHints.FileSelector, Description = "Modulation waveform name for Modulated Blocking Performance test")]
-        [QTMParameter(ArgumentName = "SAMPLE_CLOCK_RATE", DisplayHint = DisplayHints.None, UnitOfMeasure = "MHz", DefaultValue = "125", Description = "Signal Generator Sample rate in MHz for fixed interferer scenario")]
-        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Output, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati")]
-        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Output, Description = "BER %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1")]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Output, Description = "FER %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30")]
-        [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Output, Description = "LPR %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Output, DefaultValue = "", Description = "error message from test")]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, DefaultValue = "500", Description = "Minimum fine number of packets required for test,if more than 10000 packets are used please use in multiples of 10000 packets")]
+        [QTMParameter(ArgumentName = "COARSE_NUM_PACKETS", DisplayHint = DisplayHints.NORMAL, DefaultValue = "50", Description = "Minimum coarse number of packets required for test")]
+        [QTMParameter(ArgumentName = "MOD_WAVEFORM_NAME", DisplayHint = DisplayHints.FILE, Description = "Modulation waveform name for Modulated Blocking Performance test")]
+        [QTMParameter(ArgumentName = "SAMPLE_CLOCK_RATE", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "MHz", DefaultValue = "125", Description = "Signal Generator Sample rate in MHz for fixed interferer scenario")]
+        [QTMParameter(ArgumentName = "BLOCK_LEVEL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Interferen Level, based on test type, either Signal Generator Maximum Output Power Level or Carrier to Interference Rati")]
+        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "BER %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1")]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "FER %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30")]
+        [QTMParameter(ArgumentName = "LOST_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "LPR %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, DefaultValue = "", Description = "error message from test")]
         public Boolean ModBlockingPerformance(Int32 RX_CHANNEL, Int32 TX_CHANNEL, Boolean DIRTY_TX, Double RX_LEVEL, Double INTERFERER_CHANNEL,
             Double SEARCH_POWER_START, Double SEARCH_POWER_STOP, Double POWER_RESOLUTION_COARSE, Double POWER_RESOLUTION, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, Boolean HOPPING,
             Int32 COARSE_NUM_PACKETS, Int32 NUMBER_OF_PACKETS, Double CW_INTERFERER_CHANNEL, String MOD_WAVEFORM_NAME, Double SAMPLE_CLOCK_RATE, Boolean FIXED_INTERFERER,
@@ -139,7 +138,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         // These checks read the shared test-type field set at the start. For this
                         // test, only the modulated-generator branch applies, which sets the
                         // turn-off amplitude, stops the ARB and disables RF.
-                        if (signalingrxTestType == SignalingRxTestType.SensitivityC3 ||
+                        if (signalingrxTestType == SignalingRxTestType.C2IPerformance ||
                             signalingrxTestType == SignalingRxTestType.IntermodulationPerformance)
                         {
                             BTTestSuiteCommon.SGDevice.SetAmplitude(sigGenTurnOffAmplitudeLevel);
@@ -309,7 +308,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             double earlyExitLimit = -999;
 
-            if (signalingrxTestType == SignalingRxTestType.SensitivityC3)
+            if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
             {
                 // All four interference types share the same limit, startPower minus the delta.
                 // The search therefore gives up once power falls more than that delta below the
@@ -341,7 +340,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             // Frequencies and RF output are set once, before the loop. Inside the loop only
             // amplitude is changed per step.
-            if (signalingrxTestType == SignalingRxTestType.SensitivityC3)
+            if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
             {
                 BTTestSuiteCommon.SGDevice.SetFrequency(frequency, SGFrequencyUnits.MHz);
                 BTTestSuiteCommon.SGDevice.EnableRFOutput(true);
@@ -377,7 +376,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // cleanup after the loop.
                 if (QTMInfo.CheckForAnyStopAbortMsg)
                 {
-                    if (signalingrxTestType == SignalingRxTestType.SensitivityC3)
+                    if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
                     {
                         BTTestSuiteCommon.SGDevice.SetAmplitude(sigGenTurnOffAmplitudeLevel);
                         BTTestSuiteCommon.SGDevice.EnableRFOutput(false);
@@ -404,7 +403,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     }
                     throw new BTException("User aborted the test");
                 }
-                if (signalingrxTestType == SignalingRxTestType.SensitivityC3)
+                if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
                 {
                     // Only the interferer level is stepped here. The tester's wanted signal stays
                     // at testerpower for the whole loop. The generator is set to power plus the
@@ -509,7 +508,7 @@ namespace RALNOZA.CTE.BTTestSuite
             }
             // This is reached only through the break, when both a pass and a fail point were
             // found. It turns off RF output but leaves amplitude and ARB state as they are.
-            if (signalingrxTestType == SignalingRxTestType.SensitivityC3)
+            if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
             {
                 BTTestSuiteCommon.SGDevice.EnableRFOutput(false);
             }

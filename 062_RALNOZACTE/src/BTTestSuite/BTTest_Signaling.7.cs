@@ -14,17 +14,17 @@ namespace RALNOZA.CTE.BTTestSuite
 
     public partial class BTTest_Signaling : BTTestSuiteCommon
     {
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_SWEEPS", DisplayHint = DisplayHints.None, Description = "Number of sweeps (1-1000)", DefaultValue = "1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ALLCHANNELS", DisplayHint = DisplayHints.Boolean, Description = "Measure single channel or all channels", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ACP", DisplayHint = DisplayHints.None, Description = "Array of power values", IOType = ParameterIOType.Output, DefaultValue = "", LowerLimit = "-99,-99,-99,-99,-99,-99,-99", UpperLimit = "-40,-20,0,12,0,-20,-40", NumberOfElements = 7, UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "ADJACENT_CHANNEL", DisplayHint = DisplayHints.None, Description = "Channel index for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "PTX_MINUS26_PASSSPEC", DisplayHint = DisplayHints.None, Description = "PTX-26dB (f) < PTXref -26 dB for |M-N| = 1, only valid is all channel is not true and for gated measurements", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_SWEEPS", DisplayHint = DisplayHints.NORMAL, Description = "Number of sweeps (1-1000)", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ALLCHANNELS", DisplayHint = DisplayHints.CHECK, Description = "Measure single channel or all channels", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ACP", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values", IOType = ParameterIOType.Output, DefaultValue = "", LowerLimit = "-99,-99,-99,-99,-99,-99,-99", UpperLimit = "-40,-20,0,12,0,-20,-40", NumberOfElements = 7, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "ADJACENT_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "Channel index for plotting", IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "PTX_MINUS26_PASSSPEC", DisplayHint = DisplayHints.NORMAL, Description = "PTX-26dB (f) < PTXref -26 dB for |M-N| = 1, only valid is all channel is not true and for gated measurements", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "TP/TRM/CA/BV-13-C [EDR In-band Spurious Emissions]")]
         public bool EDRACP(Int32 TX_CHANNEL, Int32 RX_CHANNEL, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH,
                             Int32 NUMBER_OF_SWEEPS, double DEFAULT_TX_POWER, bool ALLCHANNELS, out double[] ACP, out Int32[] ADJACENT_CHANNEL, out bool PTX_MINUS26_PASSSPEC, out string errorMessage)
@@ -136,15 +136,15 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.Enum, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets should be 100", DefaultValue = "100", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "GUARD_TIME", DisplayHint = DisplayHints.None, Description = "AVG GUARD TIME", IOType = ParameterIOType.Output, UpperLimit = "5.40", LowerLimit = "4.60", UnitOfMeasure = "us")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.ENUM_LIST, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets should be 100", DefaultValue = "100", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "GUARD_TIME", DisplayHint = DisplayHints.NORMAL, Description = "AVG GUARD TIME", IOType = ParameterIOType.Output, UpperLimit = "5.40", LowerLimit = "4.60", UnitOfMeasure = "us")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "TP /TRM/CA/BV-15-C [EDR Guard Time]")]
         public bool EDRGuardTime(out string errorMessage, Int32 TX_CHANNEL, Int32 RX_CHANNEL, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, BTTestType TEST_CONTROL,
                                  Int32 NUMBER_OF_PACKETS, double DEFAULT_TX_POWER, out double GUARD_TIME)
@@ -188,16 +188,16 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "TP/TRM/CA/BV-16-C [EDR Synchronization Sequence and Trailer]")]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets, default is 50 packet", DefaultValue = "50", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TESTMODE", DisplayHint = DisplayHints.Enum, Description = "Select one Test Mode from list Loopback or TX", DefaultValue = "Loopback", UnitOfMeasure = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SYNC_BIT_ERROR", DisplayHint = DisplayHints.None, Description = "Sync bit errors", IOType = ParameterIOType.Output, UpperLimit = "0", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "TRAILER_BIT_ERROR", DisplayHint = DisplayHints.None, Description = "Trailer bit errors", IOType = ParameterIOType.Output, UpperLimit = "1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets, default is 50 packet", DefaultValue = "50", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TESTMODE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select one Test Mode from list Loopback or TX", DefaultValue = "Loopback", UnitOfMeasure = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SYNC_BIT_ERROR", DisplayHint = DisplayHints.NORMAL, Description = "Sync bit errors", IOType = ParameterIOType.Output, UpperLimit = "0", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "TRAILER_BIT_ERROR", DisplayHint = DisplayHints.NORMAL, Description = "Trailer bit errors", IOType = ParameterIOType.Output, UpperLimit = "1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool EDRSynchronizationSequenceandTrailer(
              out string errorMessage,
             Int32 TX_CHANNEL,
@@ -246,23 +246,23 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.Enum, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "MAX_POWER_OUTPUT", DisplayHint = DisplayHints.None, Description = "Max power", IOType = ParameterIOType.Output, UpperLimit = "15", LowerLimit = "4", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "MIN_POWER_OUTPUT", DisplayHint = DisplayHints.None, Description = "Min power", IOType = ParameterIOType.Output, UpperLimit = "15", LowerLimit = "-70", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "DELTA_POWER_OUTPUT", DisplayHint = DisplayHints.None, Description = "Dynamic range = MaxPower - Min Power", IOType = ParameterIOType.Output, UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "MAX_STEP", DisplayHint = DisplayHints.None, Description = "Max Step", IOType = ParameterIOType.Output, UpperLimit = "8", LowerLimit = "2", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "POWER_LEVELS", DisplayHint = DisplayHints.None, Description = "Array of power steps", IOType = ParameterIOType.Output, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "POWER_LEVEL_INDEX", DisplayHint = DisplayHints.None, Description = "Array of index for power steps", IOType = ParameterIOType.Output, DefaultValue = "")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.ENUM_LIST, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MAX_POWER_OUTPUT", DisplayHint = DisplayHints.NORMAL, Description = "Max power", IOType = ParameterIOType.Output, UpperLimit = "15", LowerLimit = "4", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "MIN_POWER_OUTPUT", DisplayHint = DisplayHints.NORMAL, Description = "Min power", IOType = ParameterIOType.Output, UpperLimit = "15", LowerLimit = "-70", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "DELTA_POWER_OUTPUT", DisplayHint = DisplayHints.NORMAL, Description = "Dynamic range = MaxPower - Min Power", IOType = ParameterIOType.Output, UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "MAX_STEP", DisplayHint = DisplayHints.NORMAL, Description = "Max Step", IOType = ParameterIOType.Output, UpperLimit = "8", LowerLimit = "2", UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", DisplayHint = DisplayHints.NORMAL, Description = "Array of power steps", IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "POWER_LEVEL_INDEX", DisplayHint = DisplayHints.NORMAL, Description = "Array of index for power steps", IOType = ParameterIOType.Output, DefaultValue = "")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "TP/TRM/CA/BV-03-C [Power Control]")]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "10", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "MIN_STEP", DisplayHint = DisplayHints.None, Description = "Min Step", IOType = ParameterIOType.Output, UpperLimit = "8", LowerLimit = "2", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.Boolean, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "10", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MIN_STEP", DisplayHint = DisplayHints.NORMAL, Description = "Min Step", IOType = ParameterIOType.Output, UpperLimit = "8", LowerLimit = "2", UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.CHECK, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
         public bool PowerControl(Int32 TX_CHANNEL, Int32 RX_CHANNEL, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, BTTestType TEST_CONTROL,
                                 Int32 NUMBER_OF_PACKETS, bool HOPPING, double DEFAULT_TX_POWER, out double MAX_POWER_OUTPUT, out double MIN_POWER_OUTPUT,
                                 out double MAX_STEP, out double MIN_STEP, out double[] POWER_LEVELS, out Int32[] POWER_LEVEL_INDEX, out double DELTA_POWER_OUTPUT, out string errorMessage)
@@ -323,14 +323,14 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Enum, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "TP/TRM/CA/BV-12-C [EDR Differential Phase Encoding]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "20", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ZERO_ERROR_PACKET_RATE", DisplayHint = DisplayHints.None, Description = "Packets with 0 bit errors in percent", IOType = ParameterIOType.Output, UpperLimit = "100", LowerLimit = "99")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "20", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ZERO_ERROR_PACKET_RATE", DisplayHint = DisplayHints.NORMAL, Description = "Packets with 0 bit errors in percent", IOType = ParameterIOType.Output, UpperLimit = "100", LowerLimit = "99")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool EDRDifferentialPhaseEncoding(out string errorMessage, Int32 TX_CHANNEL, BTPacketType PACKET_TYPE,
                                                  RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, Int32 NUMBER_OF_PACKETS, double DEFAULT_TX_POWER,
                                                  out double ZERO_ERROR_PACKET_RATE)

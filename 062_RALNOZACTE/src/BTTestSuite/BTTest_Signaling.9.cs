@@ -7,21 +7,19 @@ namespace RALNOZA.CTE.BTTestSuite
     using RALNOZA.CTE.BT;
 
     /// <summary>This is the class for the Bluetooth Test Suite called Signaling</summary>
-    [QTMTestClass]
-    [QSPRClassDescription(Description = "This section lists all BT Signaling tests available")]
-    public class BTTest_Signaling : BTTestSuiteCommon
+    public partial class BTTest_Signaling : BTTestSuiteCommon
     {
         #region Channel Hopping Measurements
         /// <summary>Calls the device driver method that measures GFSK Frequency Offset at initial carrier frequency tolerance (f1)</summary>
         [QTMTest(Description = "TP/TRM/CA/BV-08-C [Initial Carrier Frequency Tolerance]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Dropdown, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.Dropdown, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.Checkbox, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "100", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.ENUM_LIST, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.CHECK, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "100", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "MAX_POSITIVE_OFFSET", Description = "Frequency Tolerance in KHz", UpperLimit = "75", LowerLimit = "-75", UnitOfMeasure="KHz", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool GFSKInitialCarrierFrequencyTolerance(int TX_CHANNEL, int RX_CHANNEL, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, BTTestType TEST_CONTROL, bool HOPPING, int NUMBER_OF_PACKETS,
@@ -63,13 +61,13 @@ namespace RALNOZA.CTE.BTTestSuite
 
         /// <summary>Calls the device driver method that measures GFSK  DeltaF1Avg (BLE), DeltaF2Max (BLE) and DeltaF2byF1 (BLE)</summary>
         [QTMTest(Description = "TP/TRM/CA/BV-07-C [Modulation Characteristics]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Dropdown, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.Dropdown, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "10", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TEST_CONTROL", DisplayHint = DisplayHints.ENUM_LIST, Description = "Test Type, loopback or Tx mode", DefaultValue = "Loopback", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "10", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "DELTA_F1_AVG", Description = "DeltaF1Avg", UpperLimit = "175", LowerLimit = "140", UnitOfMeasure="KHz", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "DELTA_F2_MAX", Description = "DeltaF2Max", UpperLimit = "250", LowerLimit = "115", UnitOfMeasure="KHz", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "DELTA_F2_F1_AVG_RATIO", Description = "DeltaF2byF1", UpperLimit = "2", LowerLimit = "0.8", UnitOfMeasure="NA", IOType = ParameterIOType.Output)]
@@ -111,13 +109,13 @@ namespace RALNOZA.CTE.BTTestSuite
 
         /// <summary>calls the device driver method that measures TX Output Power</summary>
         [QTMTest(Description = "TP/TRM/CA/BV-01-C [Output Power]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Dropdown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.Checkbox, Description = "Channel HOPPING mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.None, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "20", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.CHECK, Description = "Channel HOPPING mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets (1-10000), for R&S CBT it is number of bursts (1-1000)", DefaultValue = "20", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "PACKET_AVG_POWER", Description = "Average Bluetooth power", UpperLimit = "12", LowerLimit = "4", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool TxOutputPower(int TX_CHANNEL, int RX_CHANNEL, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool HOPPING, double DEFAULT_TX_POWER, int NUMBER_OF_PACKETS, out double PACKET_AVG_POWER, out string errorMessage)
@@ -149,13 +147,13 @@ namespace RALNOZA.CTE.BTTestSuite
 
         /// <summary>calls the device driver method that measures the TX Spectrum 20 dB Bandwidth (single channel/hopping mode)</summary>
         [QTMTest(Description = "TP/TRM/CA/BV-05-C [TX Output Spectrum – 20 dB Bandwidth]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Dropdown, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUM_OF_SWEEPS", DisplayHint = DisplayHints.None, Description = "Number of sweeps (1-1000)", DefaultValue = "10", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DETECTION_LEVEL", DisplayHint = DisplayHints.None, Description = "TX detectionLevel", DefaultValue = "-20", UnitOfMeasure="dB", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUM_OF_SWEEPS", DisplayHint = DisplayHints.NORMAL, Description = "Number of sweeps (1-1000)", DefaultValue = "10", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DETECTION_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "TX detectionLevel", DefaultValue = "-20", UnitOfMeasure="dB", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "LOW_FREQUENCY", Description = "FL in Khz", UpperLimit = "0", LowerLimit = "-1000", UnitOfMeasure="KHz", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "HIGH_FREQUENCY", Description = "FH in Khz", UpperLimit = "1000", LowerLimit = "0", UnitOfMeasure="KHz", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "BANDWIDTH_20DB", Description = "FH_Minus_FL", UpperLimit = "1000", LowerLimit = "0", UnitOfMeasure="NA", IOType = ParameterIOType.Output)]
@@ -196,14 +194,14 @@ namespace RALNOZA.CTE.BTTestSuite
 
         /// <summary>Calls the device driver method that measures the TX Output Spectrum - Adjacent Channel Power (ACP)</summary>
         [QTMTest(Description = "TP/TRM/CA/BV-06-C [TX Output Spectrum – Adjacent Channel Power]")]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.None, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.None, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Dropdown, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.Dropdown, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_SWEEPS", DisplayHint = DisplayHints.None, Description = "Number of sweeps (1-1000)", DefaultValue = "1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.None, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ALLCHANNELS", DisplayHint = DisplayHints.Checkbox, Description = "Measure single channel or all channels", DefaultValue = "No", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "ADJACENT_CHANNEL", IOType = ParameterIOType.Output, DefaultValue="", DisplayHint=DisplayHints.None, Description="Channel index for plotting")]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "RX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_SWEEPS", DisplayHint = DisplayHints.NORMAL, Description = "Number of sweeps (1-1000)", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure="dBm", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ALLCHANNELS", DisplayHint = DisplayHints.CHECK, Description = "Measure single channel or all channels", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ADJACENT_CHANNEL", IOType = ParameterIOType.Output, DefaultValue="", DisplayHint=DisplayHints.NORMAL, Description="Channel index for plotting")]
         [QTMParameter(ArgumentName = "ACP", Description = "Array of power values", LowerLimit = "-99,-99,-99,-99,-99,-99,-99", UpperLimit="-40,-20,0,12,0,-20,-40", NumberOfElements=7, UnitOfMeasure="dBm", IOType = ParameterIOType.Output, DefaultValue="")]
         [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "PTX_MINUS26_PASSSPEC", Description = "PTX-26dB (f) < PTXref -26 dB for |M-N| = 1, only valid is all channel is not true and for gated measurements", DefaultValue = "", IOType = ParameterIOType.Output)]
@@ -315,12 +313,12 @@ namespace RALNOZA.CTE.BTTestSuite
                 case BTPacketType.BT_DH3:
                 case BTPacketType.BT_DH5:
                     break;
-                case BTPacketType.BT_2DH1:
-                case BTPacketType.BT_2DH3:
-                case BTPacketType.BT_2DH5:
-                case BTPacketType.BT_3DH1:
-                case BTPacketType.BT_3DH3:
-                case BTPacketType.BT_3DH5:
+                case BTPacketType.BT_2_DH1:
+                case BTPacketType.BT_2_DH3:
+                case BTPacketType.BT_2_DH5:
+                case BTPacketType.BT_3_DH1:
+                case BTPacketType.BT_3_DH3:
+                case BTPacketType.BT_3_DH5:
                     returnBool = true;
                     break;
                 // Packet types outside the nine listed are rejected here rather than treated as

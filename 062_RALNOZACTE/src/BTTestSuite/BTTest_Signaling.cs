@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.Instrument.SegSensor;
 using RALNOZA.TILib.WCNTester;
 using RALNOZA.CTE.BT;
 using RALNOZA.TestResource;
@@ -16,8 +15,6 @@ namespace RALNOZA.CTE.BTTestSuite
     /// <summary>
     /// Bluetooth Test Class
     /// </summary>
-    [RALNOZA.QTMDotNetKernelInterface.QTMTestClass]
-    [QSPRClassDescription(Description = @"This section lists all BT Signaling tests available")]
     public partial class BTTest_Signaling : BTTestSuiteCommon
     {
         /// <summary>
@@ -97,11 +94,11 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Enable TM related functions
 
-        [QTMParameter(ArgumentName = "DefaultPowerLeveldBm", Description = "Default Tx Power for connection", DefaultValue = "-40", IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUTPUT)]
+        [QTMParameter(ArgumentName = "DefaultPowerLeveldBm", Description = "Default Tx Power for connection", DefaultValue = "-40", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This function makes Bluetooth connection with various input parameters")]
-        [QTMParameter(ArgumentName = "NumberOfAttempts", Description = "number of retry attempts for connection", DefaultValue = "2", IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "BluetoothAddress", Description = "Bluetooth address string, if left blank tester goes in inquiry mode", DefaultValue = "", IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "NumberOfAttempts", Description = "number of retry attempts for connection", DefaultValue = "2", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BluetoothAddress", Description = "Bluetooth address string, if left blank tester goes in inquiry mode", DefaultValue = "", IOType = ParameterIOType.Input)]
         public bool MakeBTConnection(out string errorMessage, double DefaultPowerLeveldBm, string BluetoothAddress, int NumberOfAttempts)
         {
             errorMessage = "";
@@ -132,8 +129,8 @@ namespace RALNOZA.CTE.BTTestSuite
         /// </summary>
 
         [QTMTest(Description = "Initializes Bluetooth signaling tester based on the resource ID")]
-        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.NONE, Description = "Resource ID for instrument config file")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NONE, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUTPUT)]
+        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.NORMAL, Description = "Resource ID for instrument config file")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
 
 
         public bool InitializeBTTester_Signaling(out string errorMessage, string ResourceID)
@@ -205,15 +202,15 @@ namespace RALNOZA.CTE.BTTestSuite
         // GFSK 1 Mbps and pi/4-DQPSK 2 Mbps waterfall
         //=====================================================================
 
-        [QTMParameter(ArgumentName = "HOPPING", Description = "Channel Hopping mode", DefaultValue = "No", DisplayHint = DisplayHints.ComboStrip, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78)", DefaultValue = "0", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "78", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", Description = "Dirty mode", DefaultValue = "No", DisplayHint = DisplayHints.ComboStrip, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type, valid packets DH1, DH3, DH5, 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_DH1", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "HEC", Description = "HEC %", UnitOfMeasure = "%", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_START", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "HOPPING", Description = "Channel Hopping mode", DefaultValue = "No", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78)", DefaultValue = "0", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "78", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", Description = "Dirty mode", DefaultValue = "No", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type, valid packets DH1, DH3, DH5, 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_DH1", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "HEC", Description = "HEC %", UnitOfMeasure = "%", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_START", Description = "Start Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "POWER_RESOLUTION", Description = "step size for BER fine search loop", UnitOfMeasure = "dB", DefaultValue = "1")]
         [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", Description = "Minimum  number of packets required for test. \r\n" +
             " DH1 1.6Mil bits = 7408, for  16 Mil bits = 740741 \r\n" +
@@ -224,15 +221,15 @@ namespace RALNOZA.CTE.BTTestSuite
             " 2DH5 1.6Mil bits = 295,  for  16Mil bits = 2946 \r\n" +
             " 3DH1 1.6Mil bits = 2410, for 16 Mil bits = 240964 \r\n" +
             " 3DH3 1.6Mil bits = 363,  for 16 Mil bits = 32232 \r\n" +
-            " 3DH5 1.6Mil bits = 196,  for 16 Mil bits = 1959 ", DefaultValue = "7408", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", Description = "BER %, limit is 0.1 for 1.6mil bits and 0.01 for 16mil bits", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", Description = "FER %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "LOST_PACKET_RATE", Description = "LPR %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "RX_PACKETS", Description = "List of Number of packets received", DefaultValue = "", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "POWER_LEVELS", Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "CRC", Description = "CRC % ", UnitOfMeasure = "%", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUTPUT)]
+            " 3DH5 1.6Mil bits = 196,  for 16 Mil bits = 1959 ", DefaultValue = "7408", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", Description = "BER %, limit is 0.1 for 1.6mil bits and 0.01 for 16mil bits", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.1", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", Description = "FER %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "30", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "LOST_PACKET_RATE", Description = "LPR %", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.15", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RX_PACKETS", Description = "List of Number of packets received", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "POWER_LEVELS", Description = "List of Sensitivity Power Level", UnitOfMeasure = "dBm", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "CRC", Description = "CRC % ", UnitOfMeasure = "%", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test will do BR/EDR signaling waterfall")]
         public bool BREDR_Waterfall(int RX_CHANNEL, int TX_CHANNEL, bool DIRTY_TX, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool HOPPING, double DEFAULT_TX_POWER, double SEARCH_POWER_START, double SEARCH_POWER_STOP, double POWER_RESOLUTION, int NUMBER_OF_PACKETS, out double[] BIT_ERROR_RATE, out double[] PACKET_ERROR_RATE, out double[] POWER_LEVELS, out double[] RX_PACKETS, out double[] LOST_PACKET_RATE, out double[] HEC, out double[] CRC, out string errorMessage)
         {
@@ -380,16 +377,16 @@ namespace RALNOZA.CTE.BTTestSuite
         //=====================================================================
         // EDR_BER_FLOOR
        //=====================================================================
-        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "78", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "78", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMTest(Description = "TP/RCV/CA/BV-08-C [EDR BER Floor Performance]")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78)", DefaultValue = "0", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = DisplayHints.DropDown, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "HOPPING", Description = "Channel Hopping mode", DefaultValue = "No", DisplayHint = DisplayHints.ComboStrip, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "BERPERCENT", Description = "BER %, limit is 0.007 for 1.6mil bits and 0.01 for 16mil bits", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.007", IOType = ParameterIOType.OUTPUT)]
-        [QTMParameter(ArgumentName = "RX_LEVEL", Description = "RX power to the DUT from BT tester", DefaultValue = "-70", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", Description = "Total number of packets required for test. For 2DH5 1.6Mil bits = 295 packets and 16Mil bits = 2946 packets, for 3DH5 1.6Mil bits = 196 packets and 16 Mil bits = 1959", DefaultValue = "295", DisplayHint = DisplayHints.NONE, IOType = ParameterIOType.INPUT)]
-        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OUTPUT)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78)", DefaultValue = "0", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type, valid packets 2DH1, 2DH3, 2DH5,3DH1, 3DH3, 3DH5", DefaultValue = "BT_2_DH5", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "HOPPING", Description = "Channel Hopping mode", DefaultValue = "No", DisplayHint = DisplayHints.ENUM_LIST, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BERPERCENT", Description = "BER %, limit is 0.007 for 1.6mil bits and 0.01 for 16mil bits", UnitOfMeasure = "%", LowerLimit = "0", UpperLimit = "0.007", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RX_LEVEL", Description = "RX power to the DUT from BT tester", DefaultValue = "-70", UnitOfMeasure = "dBm", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NUMBER_OF_PACKETS", Description = "Total number of packets required for test. For 2DH5 1.6Mil bits = 295 packets and 16Mil bits = 2946 packets, for 3DH5 1.6Mil bits = 196 packets and 16 Mil bits = 1959", DefaultValue = "295", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool EDRBERFloorPerformance(out string errorMessage, int RX_CHANNEL, int TX_CHANNEL, double RX_LEVEL, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool HOPPING, int NUMBER_OF_PACKETS, out double BERPERCENT)
         {
             errorMessage = "";

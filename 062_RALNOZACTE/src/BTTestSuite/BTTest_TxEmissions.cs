@@ -14,12 +14,14 @@ using RALNOZA.QTMDotNetKernelInterface;
 using Microsoft.Office.Interop.Excel;
 
 using System.Runtime.InteropServices;
+using static RALNOZA.CTE.TxEmissions.TxEmissions;
 
 
 
 
 namespace RALNOZA.CTE.BTTestSuite
 {
+    [QTMTestClass]
     public partial class BTTest_TxEmissions
     {        
         #region Class Data Members
@@ -56,7 +58,7 @@ namespace RALNOZA.CTE.BTTestSuite
         private string instrumentConfigFile = "";
         private string logWindowName = "Logs";
         private int numberOfPoints = 2000;
-        private SAFrequencyUnit FrequencyUnits = SAFrequencyUnit.MEGAHERTZ;
+        private SAFrequencyUnit FrequencyUnits = SAFrequencyUnit.MHZ;
         private object paramMissing = Type.Missing;
         private string specANModelNumber = "";
         private string specANSerialNumber = "";
@@ -84,34 +86,34 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="UpperOffsetLevel"></param>
         /// <returns></returns>
         [QTMTest("DTS bandwidth test, Spec AN set up test")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", Description = "error message from test")]
 
-        [QTMParameter(ArgumentName = "NumberOfAverages", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "NumberOfAverages", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "100", Description = "Number of averages for spectrum analyzer")]
-        [QTMParameter(ArgumentName = "ReferenceLeveldB", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "ReferenceLeveldB", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "20", Description = "Reference Level in dB", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "ResolutionBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "ResolutionBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0.1", Description = "ResolutionBW in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "VideoBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "VideoBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0.3", Description = "VideoBW in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "CenterFrequency", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "CenterFrequency", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "2441", Description = "Center Frequency in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "Span", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "Span", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "6", Description = "Span in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "WaitTimeBeforeCapturingTrace_ms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "WaitTimeBeforeCapturingTrace_ms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0", Description = "wait time in ms", UnitOfMeasure = "milli sec")]
 
-        [QTMParameter(ArgumentName = "DTSBandWidth", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,Description = "DTS Bandwidth", UnitOfMeasure = "MHz", UpperLimit="1", LowerLimit="0")]
-        [QTMParameter(ArgumentName = "UpperOffsetFrequency", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "DTSBandWidth", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,Description = "DTS Bandwidth", UnitOfMeasure = "MHz", UpperLimit="1", LowerLimit="0")]
+        [QTMParameter(ArgumentName = "UpperOffsetFrequency", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         Description = "UpperOffsetFrequency", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "LowerOffsetFrequency", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "LowerOffsetFrequency", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         Description = "LowerOffsetFrequency", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "CenterFrequencyPowerLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "CenterFrequencyPowerLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         Description = "CenterFrequencyPowerLevel", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "UpperOffsetLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "UpperOffsetLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         Description = "RightOffsetLevel", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "LowerOffsetLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "LowerOffsetLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         Description = "LowerOffsetLevel", UnitOfMeasure = "dBm")]
 
         public bool DTS_Bandwidth(out string errorMessage, int NumberOfAverages, int ReferenceLeveldB, double ResolutionBW, double VideoBW,
@@ -147,7 +149,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     SADevice.SetResBW(ResolutionBW, FrequencyUnits);
                 }
                 DebugMessage.Write (logWindowName, string.Format("Res BW: {0}{1}", 
-                        ConvertFrequency(SADevice.GetResBW(), SAFrequencyUnit.HERTZ,FrequencyUnits), FrequencyUnits),
+                        ConvertFrequency(SADevice.GetResBW(), SAFrequencyUnit.HZ,FrequencyUnits), FrequencyUnits),
                         TraceLevel.Info);
                 if (VideoBW == 0.0)
                 {
@@ -158,7 +160,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     SADevice.SetVidBW(VideoBW, FrequencyUnits);
                 }
                 DebugMessage.Write (logWindowName, string.Format("Video BW: {0}{1}", 
-                        ConvertFrequency(SADevice.GetVidBW(), SAFrequencyUnit.HERTZ,FrequencyUnits), FrequencyUnits),
+                        ConvertFrequency(SADevice.GetVidBW(), SAFrequencyUnit.HZ,FrequencyUnits), FrequencyUnits),
                         TraceLevel.Info);
                 // The ratio is only set explicitly when both bandwidths are given. If either is 0
                 // (auto), the analyzer's ratio is left on auto as well.
@@ -191,7 +193,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 numberOfPoints = SADevice.GetNumberPoints();
                 frequencyTrace = new double[numberOfPoints];
                 powerLevelTrace = new double[numberOfPoints];                
-                SADevice.SetMarker(SAAbsolutePosition.MAX_SIGNAL, SAPositionOffset.FREQUENCY_16, CenterFrequency, SAFrequencyUnit.MEGAHERTZ);
+                SADevice.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NONE, CenterFrequency, SAFrequencyUnit.MHZ);
                 double centerFreqPowerLevel = SADevice.GetMarkerLevel();
                 CenterFrequencyPowerLevel = centerFreqPowerLevel;
                 // The reference line sits 6 dB below the marker placed on the highest signal. With
@@ -257,9 +259,9 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <returns></returns>
         [QTMTest("This function sets the SpecAN station calibration pathname." +
         		 "If user does not set the path name tests uses default = DUTSpecANAmplifiedPath")]
-        [QTMParameter(ArgumentName = "SpecANPathname", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "SpecANPathname", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "DUTSpecANAmplifiedPath", Description = "Pathname in station calibration file from DUT to spectrum analyzer")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", Description = "error message from test")]
         	
         public Boolean SetSpecANPathname(out string errorMessage, string SpecANPathname)
@@ -301,43 +303,43 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="dBPerDiv"></param>
         /// <returns></returns>
         [QTMTest("Out of band emmisions, Spec AN set up test. Once this test is finished Excel plot can be made")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", Description = "error message from test")]
-        [QTMParameter(ArgumentName = "NumberOfPoints", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "NumberOfPoints", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "2000", Description = "Number of points for spectrum analyzer")]
 
-        [QTMParameter(ArgumentName = "NumberOfAverages", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "NumberOfAverages", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0", Description = "Number of averages for spectrum analyzer")]
-        [QTMParameter(ArgumentName = "DetectorType", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.DropDownList,
+        [QTMParameter(ArgumentName = "DetectorType", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST,
         DefaultValue = "SMP", Description = "Detector type enum")]
-        [QTMParameter(ArgumentName = "DisplayType", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.DropDownList,
+        [QTMParameter(ArgumentName = "DisplayType", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST,
         DefaultValue = "WRITE_A", Description = "Spec AN trace display options")]
         [QTMParameter(ArgumentName = "dBPerDiv", IOType = ParameterIOType.Input,
         DefaultValue = "10", Description = "Sets the per-division display scaling for the y-axis when", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "Attenuation", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "Attenuation", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "-1", Description = "-1 = auto", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "NoiseMarkerON", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YesNo,
+        [QTMParameter(ArgumentName = "NoiseMarkerON", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.YESNO,
         DefaultValue = "NO", Description = "Peak = noise marker OFF, Average = noise marker ON")]
-        [QTMParameter(ArgumentName = "EnableInternalPreAmp", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.OnOff,
+        [QTMParameter(ArgumentName = "EnableInternalPreAmp", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ONOFF,
         DefaultValue = "ON", Description = "Options to enable Spec AN pre-amp", UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "ReferenceLeveldB", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "ReferenceLeveldB", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "20", Description = "Reference Level in dB", UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "ResolutionBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "ResolutionBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0.01", Description = "ResolutionBW in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "VideoBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "VideoBW", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0.03", Description = "VideoBW in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "StartFrequency", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "StartFrequency", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "2402", Description = "Start Frequency in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "StopFrequency", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "StopFrequency", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "2480", Description = "Stop Frequency in MHz", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "SweepTime_ms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "SweepTime_ms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0", Description = "0= auto, sweep time in ms", UnitOfMeasure = "milli sec")]
-        [QTMParameter(ArgumentName = "WaitTimeBeforeCapturingTrace_ms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "WaitTimeBeforeCapturingTrace_ms", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "0", Description = "wait time in ms", UnitOfMeasure = "milli sec")]
 
-        [QTMParameter(ArgumentName = "Frequency", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "Frequency", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", NumberOfElements = 2000, Description = "Array of frequency points", UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "PowerLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "PowerLevel", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", NumberOfElements = 2000, Description = "Array of power values", UnitOfMeasure = "dBm")]
 
         public Boolean OutOfBandEmissions(out string errorMessage, int NumberOfPoints, int NumberOfAverages, int Attenuation, int dBPerDiv,
@@ -357,10 +359,10 @@ namespace RALNOZA.CTE.BTTestSuite
                 numberOfAverages = NumberOfAverages;
                 numberOfPoints = NumberOfPoints;
                 sweepTime = SweepTime_ms;
-                VideoTriggerMode VbwRbwMode = VideoTriggerMode.UNSPECIFED;
+                VideoTriggerMode VbwRbwMode = VideoTriggerMode.FREE;
                 double vbwResBWRatio = 0.0;
                 ResetSpecAn();
-                SADevice.SetDisplayType(DisplayOption.NORMAL);
+                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
                 // The sum is cast to int before the division by 2, so the centre is an integer
                 // division of the truncated sum. For 2402 and 2480 it gives 2441. For 2402.5 and
                 // 2480 the sum truncates to 4482 and the centre is 2241, not 2241.25.
@@ -398,7 +400,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     SADevice.SetResBW(ResolutionBW, FrequencyUnits);
                 }
                 DebugMessage.Write(logWindowName, string.Format("Res BW: {0}{1}", 
-                        ConvertFrequency(SADevice.GetResBW(), SAFrequencyUnit.HERTZ,FrequencyUnits), FrequencyUnits),
+                        ConvertFrequency(SADevice.GetResBW(), SAFrequencyUnit.HZ,FrequencyUnits), FrequencyUnits),
                         TraceLevel.Info);
                 if (VideoBW == 0.0)
                 {
@@ -409,7 +411,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     SADevice.SetVidBW(VideoBW, FrequencyUnits);
                 }
                 DebugMessage.Write(logWindowName, string.Format("Video BW: {0}{1}", 
-                        ConvertFrequency(SADevice.GetVidBW(), SAFrequencyUnit.HERTZ,FrequencyUnits), FrequencyUnits),
+                        ConvertFrequency(SADevice.GetVidBW(), SAFrequencyUnit.HZ,FrequencyUnits), FrequencyUnits),
                         TraceLevel.Info);
                 if ((VideoBW != 0.0) && (ResolutionBW != 0.0))
                 {
@@ -425,7 +427,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
                 DebugMessage.Write(logWindowName, "Video BW to Res BW Ratio: " + SADevice.GetVbwRbwRatio(),
                         TraceLevel.Info);
-                SADevice.SetDisplayType(DisplayOption.NORMAL);
+                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
                 SADevice.SetRefLevel(ReferenceLeveldB);
                 SADevice.SetNumberPoints(NumberOfPoints);
                 SADevice.EnableIntPreamp(EnableInternalPreAmp);
@@ -444,11 +446,11 @@ namespace RALNOZA.CTE.BTTestSuite
                     sweepTime = SweepTime_ms;
                 }
                 SADevice.SetSingleSweep();
-                SADevice.SetDisplayType(DisplayOption.NORMAL);
+                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
                 // Blanking trace A before the noise marker and the display type are set means the
                 // requested display mode starts from an empty trace rather than from whatever the
                 // reset left on screen.
-                SADevice.SetDisplayType(DisplayOption.BLANK_A);
+                SADevice.SetDisplayType(DisplayOption.BLANK1);
                 SADevice.EnableNoiseMarker(NoiseMarkerON);
                 SADevice.SetDisplayType(DisplayType);
                 SADevice.SetNumAverage(numberOfAverages);
@@ -494,19 +496,19 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="EmissionsType"></param>
         /// <returns></returns>
         [QTMTest("Creates excel plots. This test requires OutOfBandEmissions test as a pre-requisite")]
-        [QTMParameter(ArgumentName = "ExcelFileName", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.OpenSave,
+        [QTMParameter(ArgumentName = "ExcelFileName", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.FILE,
         Description = "Excel Chart File name and location")]
-        [QTMParameter(ArgumentName = "SpecLimit", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "SpecLimit", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "-78", Description = "Spec limit for limit line plotting", UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "ExcelVisible", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.Hidden,
+        [QTMParameter(ArgumentName = "ExcelVisible", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "False", Description = "Make excel visible while plotting option")]
-        [QTMParameter(ArgumentName = "ChartName", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "ChartName", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "SampleChart", Description = "Chart name in excel")]
-        [QTMParameter(ArgumentName = "Sheetname", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "Sheetname", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "SampleSheet", Description = "Sheet name in excel")]
-        [QTMParameter(ArgumentName = "EmissionsType", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.DropDownList,
+        [QTMParameter(ArgumentName = "EmissionsType", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST,
         DefaultValue = "Peak", Description = "Graph type dBperHz = AVG or dBm = Peak")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", Description = "error message from test")]
 
         public Boolean PlotExcelCharts(out string errorMessage, string ExcelFileName, int SpecLimit, Boolean ExcelVisible,
@@ -547,17 +549,17 @@ namespace RALNOZA.CTE.BTTestSuite
         /// <param name="ResetSpecAN"></param>
         /// <returns></returns>
         [QTMTest("This test initializes the spectrum analyzer with various paramters and also resets the box if configured")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "", Description = "error message from test")]
-        [QTMParameter(ArgumentName = "InstrumentConfigFilename", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.OpenSave,
+        [QTMParameter(ArgumentName = "InstrumentConfigFilename", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.FILE,
         DefaultValue = @"C:\Talvavan\WCN\BTDVT\ConfigFiles\BTDVTSupplementConfig.xml",
         Description = "Complete file path to instrument configuration file")]
-        [QTMParameter(ArgumentName = "CalibrationFilename", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.OpenSave,
+        [QTMParameter(ArgumentName = "CalibrationFilename", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.FILE,
         DefaultValue = @"C:\Talvavan\WCN\ProdTests\StationCal\QTA_CalDataFile.xml",
         Description = "Complete file path to path loss file")]
-        [QTMParameter(ArgumentName = "SpecANResourceID", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NoFeatures,
+        [QTMParameter(ArgumentName = "SpecANResourceID", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "SPECAN", Description = "Spectrum Analyzer resource ID in config file")]
-        [QTMParameter(ArgumentName = "ResetSpecAN", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.Hidden,
+        [QTMParameter(ArgumentName = "ResetSpecAN", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL,
         DefaultValue = "True", Description = "Option to reset spectrum analyzer during initialization")]
 
         public bool InitializeSpectrumAnalyzer(out string errorMessage, string InstrumentConfigFilename,
@@ -694,19 +696,19 @@ namespace RALNOZA.CTE.BTTestSuite
             // First, convert to base unit...
             switch (from)
             {
-                case SAFrequencyUnit.KILOHERTZ: f *= 1e3; break;
-                case SAFrequencyUnit.MEGAHERTZ: f *= 1e6; break;
-                case SAFrequencyUnit.GIGAHERTZ: f *= 1e9; break;
-                case SAFrequencyUnit.HERTZ: break;
+                case SAFrequencyUnit.KHZ: f *= 1e3; break;
+                case SAFrequencyUnit.MHZ: f *= 1e6; break;
+                case SAFrequencyUnit.GHZ: f *= 1e9; break;
+                case SAFrequencyUnit.HZ: break;
             }
 
             // Next, convert to "to" frequency
             switch (to)
             {
-                case SAFrequencyUnit.KILOHERTZ: f *= 1e-3; break;
-                case SAFrequencyUnit.MEGAHERTZ: f *= 1e-6; break;
-                case SAFrequencyUnit.GIGAHERTZ: f *= 1e-9; break;
-                case SAFrequencyUnit.HERTZ: break;
+                case SAFrequencyUnit.KHZ: f *= 1e-3; break;
+                case SAFrequencyUnit.MHZ: f *= 1e-6; break;
+                case SAFrequencyUnit.GHZ: f *= 1e-9; break;
+                case SAFrequencyUnit.HZ: break;
             }
 
             return f;
@@ -798,7 +800,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // If there is an error getting the Zerospan marker frequency,
                 // just use the center frequency instead.
                 peakFreq = SADevice.GetCenterFreq();
-                peakFreq = ConvertFrequency(peakFreq, SAFrequencyUnit.HERTZ, FrequencyUnits);
+                peakFreq = ConvertFrequency(peakFreq, SAFrequencyUnit.HZ, FrequencyUnits);
                 peakLevel = SADevice.GetMarkerLevel();
             }
         }

@@ -5,7 +5,6 @@ using System.Text;
 using RALNOZA.QTMDotNetKernelInterface;
 using System.IO;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.InterfaceDefinitions.BlueTooth;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
@@ -48,8 +47,8 @@ namespace RALNOZA.CTE.BTTestSuite
         #region DIAG/BT HCI Sniffer tests
 
         [QTMTest(Description = "This test enables BT DIAG log code")]
-        [QTMParameter(ArgumentName = "logCode", DisplayHint = DisplayHints.Text, Description = "DIAG log code in hex, example = 0x1366", DefaultValue = "1366", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "logCode", DisplayHint = DisplayHints.NORMAL, Description = "DIAG log code in hex, example = 0x1366", DefaultValue = "1366", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_FFA_EnableHCIEventLogs(out string errorMessage, string logCode)
         {
             errorMessage = "";
@@ -82,8 +81,8 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test disables BT DIAG log code")]
-        [QTMParameter(ArgumentName = "logcode", DisplayHint = DisplayHints.Text, Description = "DIAG log code in hex, example = 0x1366", DefaultValue = "1366", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "logcode", DisplayHint = DisplayHints.NORMAL, Description = "DIAG log code in hex, example = 0x1366", DefaultValue = "1366", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_FFA_DisableHCIEventLogs(out string errorMessage, string logcode)
         {
             errorMessage = "";
@@ -114,9 +113,9 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test returns the received BT event DIAG logs")]
-        [QTMParameter(ArgumentName = "logCode", DisplayHint = DisplayHints.Text, Description = "DIAG log code in hex, example = 0x1366", DefaultValue = "1366", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "EventLog", DisplayHint = DisplayHints.Text, Description = "BT event log", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "logCode", DisplayHint = DisplayHints.NORMAL, Description = "DIAG log code in hex, example = 0x1366", DefaultValue = "1366", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "EventLog", DisplayHint = DisplayHints.NORMAL, Description = "BT event log", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_FFA_GetHCI_EventLogs(out string errorMessage, out string EventLog, string logCode)
         {
             errorMessage = "";
@@ -276,8 +275,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region BT confile file tests
 
-        [QTMParameter(ArgumentName = "BTConfigFilename", DisplayHint = DisplayHints.File, Description = "Bluetooth config file name and location")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "BTConfigFilename", DisplayHint = DisplayHints.FILE, Description = "Bluetooth config file name and location")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets the Bluetooth config file with DUT information")]
         public bool BTDUT_SetConfigFile(out string errorMessage, string BTConfigFilename)
         {
@@ -321,11 +320,11 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "ItemValue", DisplayHint = DisplayHints.Text, IOType = ParameterIOType.Output, Description = "Output Item value in config file")]
-        [QTMParameter(ArgumentName = "ItemName", DisplayHint = DisplayHints.Text, IOType = ParameterIOType.Output, Description = "Item name in config file")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "ItemValue", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Output Item value in config file")]
+        [QTMParameter(ArgumentName = "ItemName", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input, Description = "Item name in config file")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test gets item value from Bluetooth config file")]
-        [QTMParameter(ArgumentName = "BTConfigFilename", DisplayHint = DisplayHints.File, Description = "Bluetooth config file name and location")]
+        [QTMParameter(ArgumentName = "BTConfigFilename", DisplayHint = DisplayHints.FILE, Description = "Bluetooth config file name and location")]
         public bool BTDUT_GetValueFromConfigFile(out string errorMessage, string BTConfigFilename, string ItemName, out string ItemValue)
         {
             ItemValue = "";
@@ -363,9 +362,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region BT/FM chip ID test
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets the Bluetooth chip ID")]
-        [QTMParameter(ArgumentName = "BluetoothChipID", DisplayHint = DisplayHints.Text, Description = "Bluetooth Chip ID = 0, for WCN2243 and WCN36xx , = 3002, for AR3002 chipset", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "BluetoothChipID", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Chip ID = 0, for WCN2243 and WCN36xx , = 3002, for AR3002 chipset", DefaultValue = "0", IOType = ParameterIOType.Input)]
         public bool BTDUT_SetBluetoothChipID(out string errorMessage, int BluetoothChipID)
         {
             errorMessage = "";
@@ -399,8 +398,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Serial port handshake mode
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "HandshakeMode", DisplayHint = DisplayHints.Enum, Description = "SERIAL port handshake mode, this option must be set before connection", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "HandshakeMode", DisplayHint = DisplayHints.ENUM_LIST, Description = "SERIAL port handshake mode, this option must be set before connection", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test sets the serial port handshake mode")]
         public bool BTDUT_SerailPortHandshakeMode(out string errorMessage, System.IO.Ports.Handshake HandshakeMode)
         {
@@ -424,8 +423,8 @@ namespace RALNOZA.CTE.BTTestSuite
         #endregion
 
         #region FFA Specific Tests
-        [QTMParameter(ArgumentName = "disableLegacyLogMode", DisplayHint = DisplayHints.Checkbox | DisplayHints.RadioSelect, Description = "Disable = true,Enable = false", DefaultValue = "False", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "disableLegacyLogMode", DisplayHint = DisplayHints.CHECK | DisplayHints.ENUM_LIST, Description = "Disable = true,Enable = false", DefaultValue = "False", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test disables legacy log mode")]
         public bool BTDUT_FFA_DisableLegacyLogMode(out string errorMessage, bool disableLegacyLogMode)
         {
@@ -461,8 +460,8 @@ namespace RALNOZA.CTE.BTTestSuite
         /// been disconnected.
         /// </summary>
         [QTMTest(Description = "This test makes connection to device under test. Get the SW version from the device and does HCI reset after connection. HCI reset is optional", ErrorCode = "0")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "SWVersion", DisplayHint = DisplayHints.Text, Description = "SW version", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SWVersion", DisplayHint = DisplayHints.NORMAL, Description = "SW version", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_Connect(out string errorMessage, out string SWVersion)
         {
             errorMessage = "";
@@ -672,12 +671,12 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "TargetType", DefaultValue = "QLIB_TARGET_TYPE_MSM_MDM", Description = "Target type.\r\nQLIB_TARGET_TYPE_MSM_MDM for MSM/MDM based targets. \r\nQLIB_TARGET_TYPE_APQ for APQ based devices. \r\nQLIB_TARGET_TYPE_X86_STANDALONE for Standalone/SoC based devices", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.Enum)]
+        [QTMParameter(ArgumentName = "TargetType", DefaultValue = "QLIB_TARGET_TYPE_MSM_MDM", Description = "Target type.\r\nQLIB_TARGET_TYPE_MSM_MDM for MSM/MDM based targets. \r\nQLIB_TARGET_TYPE_APQ for APQ based devices. \r\nQLIB_TARGET_TYPE_X86_STANDALONE for Standalone/SoC based devices", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
         [QTMTest(Description = "This test is used to connect targets (via UDT or QPST) for MTP/APQ or x86 standalone targets.")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "resourceID", DefaultValue = "AUTO", Description = "This field configures the unique target resource ID for different DUTs. \r\n- For MSM/MDM and APQ based devices, it can be AUTO or exact comport of the device. AUTO mode will pick up first device in QPST list\r\n- For Standalone devices, its resourceID is formed by several parameters.\r\n  --Sample: iotype=serial,connectiondetails=com6,port=2390,ipaddress=127.0.0.1,baudrate=115200,sleepMode=0\r\n  --iotype: serial or usb\r\n  --connectiondetails: COMx for iotype=serial or \\\\.\\ATHx for iotype=usb\r\n  --port: TCP IP port of the PC or remote PC (if applicable)\r\n  --ipaddress: TCP IP address of the local PC, ipaddress. If DUT is connected to the same PC one can either ignore this or set it 127.0.0.1\r\n  --baudrate: baudrate options are : 115200, 57600, 38400, 19200, 9600, 230400, 250000, 460800, 500000, 720000, 921600, 1000000, 125000, 2000000, 3000000, 4000000, 1600000, 3200000, 3500000 \r\n  --sleepMode: 0 = None, 1 = In Band, Normal, 2 = In band, always awake")]
         [QTMParameter(ArgumentName = "useQPST", DefaultValue = "False", Description = "Use QPST or QPHONEMS mode")]
-        [QTMParameter(ArgumentName = "DIAGType", DefaultValue = "QLIB_DIAG_TYPE_STANDARD", Description = "DIAG type. \r\nQLIB_DIAG_TYPE_STANDARD for MSM/MDM and standalone/SoC based devices. \r\nQLIB_DIAG_TYPE_LITE for APQ and QDL based devices.", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.Enum)]
+        [QTMParameter(ArgumentName = "DIAGType", DefaultValue = "QLIB_DIAG_TYPE_STANDARD", Description = "DIAG type. \r\nQLIB_DIAG_TYPE_STANDARD for MSM/MDM and standalone/SoC based devices. \r\nQLIB_DIAG_TYPE_LITE for APQ and QDL based devices.", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.ENUM_LIST)]
         public bool ConnectDutUsingDutType(PhoneTargetType TargetType, DiagType DIAGType, string resourceID, bool useQPST, out string errorMessage)
         {
             errorMessage = "";
@@ -717,7 +716,7 @@ namespace RALNOZA.CTE.BTTestSuite
         #region HCI Test Commands
 
         [QTMTest(Description = "This test disconnects the DUT and releases all the resources")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_Disconnect(out string errorMessage)
         {
             errorMessage = "";
@@ -743,7 +742,7 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test sends an HCI Reset command to the DUT and waits for the corresponding command complete response.")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_HCIReset(out string errorMessage)
         {
             errorMessage = "";
@@ -768,7 +767,7 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test enabled BT DUT mode. It sends command to Enable DUT mode, enable scans and set connection event filters.")]
         public bool BTDUT_EnableBT_DUTMode(out string errorMessage)
         {
@@ -794,8 +793,8 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "delay_ms", DisplayHint = DisplayHints.Text, Description = "Delay after BT TX Start Burst command is issued", DefaultValue = "1000", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "delay_ms", DisplayHint = DisplayHints.NORMAL, Description = "Delay after BT TX Start Burst command is issued", DefaultValue = "1000", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test configures delay after TX ON for non-signaling tests")]
         public bool BTDUT_SetDelayAfterTxON(int delay_ms, out string errorMessage)
         {
@@ -817,8 +816,8 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "delay_ms", DisplayHint = DisplayHints.Text, Description = "Delay after HCI reset is issued", DefaultValue = "1000", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "delay_ms", DisplayHint = DisplayHints.NORMAL, Description = "Delay after HCI reset is issued", DefaultValue = "1000", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test configures delay after HCI reset")]
         public bool BTDUT_SetDelayAfterHCIReset(int delay_ms, out string errorMessage)
         {
@@ -838,8 +837,8 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "HCICommand", DisplayHint = DisplayHints.Text, Description = "Comma separated HCI command, example for HCI Reset = 01,03,0C,00", DefaultValue = "01,03,0C,00", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "HCICommand", DisplayHint = DisplayHints.NORMAL, Description = "Comma separated HCI command, example for HCI Reset = 01,03,0C,00", DefaultValue = "01,03,0C,00", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sends an HCI command to DUT as raw bytes")]
         public bool BTDUT_Send_HCI_Command(string HCICommand, out string errorMessage)
         {
@@ -885,10 +884,10 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Non-Signaling RF Tests
 
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.Text, Description = "Rx Channel 0-78", UnitOfMeasure = "", DefaultValue = "39", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "NumberOfSamplesForRSSI", DisplayHint = DisplayHints.Text, Description = "NumberOfSamplesForRSSI 0-255", UnitOfMeasure = "", DefaultValue = "255", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "RSSIdBm", DisplayHint = DisplayHints.Text, Description = "RSSI value in dBm", UnitOfMeasure = "dBm", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Rx Channel 0-78", UnitOfMeasure = "", DefaultValue = "39", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumberOfSamplesForRSSI", DisplayHint = DisplayHints.NORMAL, Description = "NumberOfSamplesForRSSI 0-255", UnitOfMeasure = "", DefaultValue = "255", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RSSIdBm", DisplayHint = DisplayHints.NORMAL, Description = "RSSI value in dBm", UnitOfMeasure = "dBm", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test gets RSSI value in dBm")]
         public bool GetRSSI(out string errorMessage, int RxChannel, int NumberOfSamplesForRSSI, out double RSSIdBm)
         {
@@ -916,9 +915,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region NVM Preq/Loading
 
-        [QTMParameter(ArgumentName = "skipResponseChecks", DisplayHint = DisplayHints.Checkbox, Description = "Skip response checks", DefaultValue = "No", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "NVMFilename", DisplayHint = DisplayHints.File, Description = "Location of NVM file name", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "skipResponseChecks", DisplayHint = DisplayHints.CHECK, Description = "Skip response checks", DefaultValue = "No", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NVMFilename", DisplayHint = DisplayHints.FILE, Description = "Location of NVM file name", DefaultValue = "", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test loads an NVM file to DUT")]
         public bool BTDUT_LoadNVMFile(string NVMFilename, bool skipResponseChecks, out string errorMessage)
         {
@@ -954,9 +953,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Patch Firmware
 
-        [QTMParameter(ArgumentName = "skipResponseChecks", DisplayHint = DisplayHints.Checkbox, Description = "Skip response checks", DefaultValue = "No", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "FirmwarePatchFilename", DisplayHint = DisplayHints.File, Description = "Location of firmware patch file", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "skipResponseChecks", DisplayHint = DisplayHints.CHECK, Description = "Skip response checks", DefaultValue = "No", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "FirmwarePatchFilename", DisplayHint = DisplayHints.FILE, Description = "Location of firmware patch file", DefaultValue = "", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test loads a patch file to DUT")]
         public bool BTDUT_PatchFirmware(string FirmwarePatchFilename, bool skipResponseChecks, out string errorMessage)
         {
@@ -986,11 +985,11 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Peek/Poke
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [RALNOZA.CTE.BT.QSPRTestInternal]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.Text, Description = "4 byte address in hex example: 000123ac", DefaultValue = "000123ac", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.Text, Description = "4 byte data in hex example: 11223344", DefaultValue = "11223344", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PokeType", DisplayHint = DisplayHints.Enum, Description = "poke type options = Poke8, Poke16 and Poke32", DefaultValue = "Poke32", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL, Description = "4 byte address in hex example: 000123ac", DefaultValue = "000123ac", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL, Description = "4 byte data in hex example: 11223344", DefaultValue = "11223344", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PokeType", DisplayHint = DisplayHints.ENUM_LIST, Description = "poke type options = Poke8, Poke16 and Poke32", DefaultValue = "Poke32", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test pokes a memory address using EDL command")]
         public bool BTDUT_Poke(string Address, string Data, PokeOptions PokeType, out string errorMessage)
         {
@@ -1066,11 +1065,11 @@ namespace RALNOZA.CTE.BTTestSuite
             return hexString;
         }
 
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.Text, Description = "4 byte address in hex example: 000123ac", DefaultValue = "000123ac", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PeekType", DisplayHint = DisplayHints.Enum, Description = "peek type options = Peek8, Peek16 and Peek32", DefaultValue = "Peek32", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.Text, Description = "Peek value in hex", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.Text, Description = "Peek value in decimal", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL, Description = "4 byte address in hex example: 000123ac", DefaultValue = "000123ac", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PeekType", DisplayHint = DisplayHints.ENUM_LIST, Description = "peek type options = Peek8, Peek16 and Peek32", DefaultValue = "Peek32", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.NORMAL, Description = "Peek value in hex", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.NORMAL, Description = "Peek value in decimal", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test peeks a memory address using EDL command")]
         [RALNOZA.CTE.BT.QSPRTestInternal]
         public bool BTDUT_Peek(string Address, PeekOptions PeekType, out string PeekValueHex, out int PeekValue, out string errorMessage)
@@ -1116,9 +1115,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region SSBI POKE/PEEK
 
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.Text, Description = "1 byte data in hex example: C0", DefaultValue = "C0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.Text, Description = "2 byte address in hex example: 0000", DefaultValue = "0000", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL, Description = "1 byte data in hex example: C0", DefaultValue = "C0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL, Description = "2 byte address in hex example: 0000", DefaultValue = "0000", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "SSBI Write")]
         [RALNOZA.CTE.BT.QSPRTestInternal]
         public bool BTDUT_SSBI_Write(string Address, string Data, out string errorMessage)
@@ -1170,10 +1169,10 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.Text, Description = "2 byte address in hex example: 0000", DefaultValue = "0000", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.Text, Description = "Peek value in hex", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.Text, Description = "Peek value in decimal", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL, Description = "2 byte address in hex example: 0000", DefaultValue = "0000", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.NORMAL, Description = "Peek value in hex", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PeekValue", DisplayHint = DisplayHints.NORMAL, Description = "Peek value in decimal", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
         [QTMTest(Description = "SSBI Read")]
         [RALNOZA.CTE.BT.QSPRTestInternal]
         public bool BTDUT_SSBI_Read(string Address, out string PeekValueHex, out int PeekValue, out string errorMessage)
@@ -1218,8 +1217,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Max HCI Event Command time out
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "maxHCICommandEventTimeout", DisplayHint = DisplayHints.Text, Description = "max HCI command event timeout,default value = 5000ms", DefaultValue = "5000", UnitOfMeasure = "ms", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "maxHCICommandEventTimeout", DisplayHint = DisplayHints.NORMAL, Description = "max HCI command event timeout,default value = 5000ms", DefaultValue = "5000", UnitOfMeasure = "ms", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test sets max HCI command event timeout")]
         public bool BTDUT_SetMaxHCICommandEventTimeout(out string errorMessage, int maxHCICommandEventTimeout)
         {
@@ -1254,9 +1253,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Pin connectivity test
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "InterfaceID", DisplayHint = DisplayHints.Enum, Description = "Interface ID options", DefaultValue = "HCI_UART_PINS", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "Status", DisplayHint = DisplayHints.Text, Description = "Status, 1 = PASS, 0 = FAIL", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "InterfaceID", DisplayHint = DisplayHints.ENUM_LIST, Description = "Interface ID options", DefaultValue = "HCI_UART_PINS", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Status", DisplayHint = DisplayHints.NORMAL, Description = "Status, 1 = PASS, 0 = FAIL", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
         [QTMTest(Description = "PIN Connectivity test")]
         public bool BTDUT_PIN_CONNECTIVITY_TEST(PINConnectivityInterfaceID InterfaceID, out int Status, out string errorMessage)
         {
@@ -1293,8 +1292,8 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "InterfaceID", DisplayHint = DisplayHints.Text, Description = "Interface ID options, 0 = ALL, 1 = 1st interface, 2= 2nd interface and so on", DefaultValue = "1", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "InterfaceID", DisplayHint = DisplayHints.NORMAL, Description = "Interface ID options, 0 = ALL, 1 = 1st interface, 2= 2nd interface and so on", DefaultValue = "1", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test selects the interface to use on DUT side")]
         public bool BTDUT_SELECT_INTERFACE(byte InterfaceID, out string errorMessage)
         {
@@ -1334,8 +1333,8 @@ namespace RALNOZA.CTE.BTTestSuite
         #region BT LE RF Test Commands
 
         [QTMTest(Description = "This test configures the device under test in LE receiver mode")]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.Text, Description = "Rx Channel (Range - 0-78, even only)", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Rx Channel (Range - 0-78, even only)", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_LE_RX_Command(out string errorMessage, int RxChannel)
         {
             errorMessage = "";
@@ -1360,10 +1359,10 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "NumOfPackets", DisplayHint = DisplayHints.Text, Description = "Number of LE received packets", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PER", DisplayHint = DisplayHints.Text, Description = "PER in percent", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "%")]
-        [QTMParameter(ArgumentName = "PacketSent", DisplayHint = DisplayHints.Text, Description = "Packets sents, if field is 0 or empty PER will not be calcualted", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "Number of LE received packets", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PER", DisplayHint = DisplayHints.NORMAL, Description = "PER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%")]
+        [QTMParameter(ArgumentName = "PacketSent", DisplayHint = DisplayHints.NORMAL, Description = "Packets sents, if field is 0 or empty PER will not be calcualted", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test queries the device for number of LE packets received")]
         public bool BTDUT_LE_Test_End(int PacketSent, out string errorMessage, out UInt16 NumOfPackets, out double PER)
         {
@@ -1398,13 +1397,13 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test configures the device under test in LE transmit mode")]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Tx Channel (Range - 0-78, even only)", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PayloadLength", DisplayHint = DisplayHints.Text, Description = "Payload length", DefaultValue = "37", IOType = ParameterIOType.Output, UnitOfMeasure = "Byte(s)")]
-        [QTMParameter(ArgumentName = "TransmitPattern", DisplayHint = DisplayHints.Text, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PHY_MOD_Params", DisplayHint = DisplayHints.Text, Description = "PHY specific parameters", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PHY", ParentName = "PHY_MOD_Params", DisplayHint = DisplayHints.Enum, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY")]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Tx Channel (Range - 0-78, even only)", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PayloadLength", DisplayHint = DisplayHints.NORMAL, Description = "Payload length", DefaultValue = "37", IOType = ParameterIOType.Input, UnitOfMeasure = "Byte(s)")]
+        [QTMParameter(ArgumentName = "TransmitPattern", DisplayHint = DisplayHints.NORMAL, Description = "TransmitPattern", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PHY_MOD_Params", DisplayHint = DisplayHints.NORMAL, Description = "PHY specific parameters", DefaultValue = "", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PHY", ParentName = "PHY_MOD_Params", DisplayHint = DisplayHints.ENUM_LIST, Description = "PHY options", UnitOfMeasure = "", DefaultValue = "LE_1M_PHY")]
         public bool BTDUT_LE_TX_Command(out string errorMessage, int TxChannel, byte PayloadLength, BT_LE_TransmittPatternPayload TransmitPattern, string PHY_MOD_Params, LePhyTypeEnum PHY)
         {
             errorMessage = "";
@@ -1447,12 +1446,12 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test enabled LE Tx continuous mode on DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Tx Channel (0-78),even only", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.Text, Description = "Power Level (0-15)", DefaultValue = "9", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TransmitType", DisplayHint = DisplayHints.Enum, Description = "CW or BLE Transmit type", DefaultValue = "CW", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PatternLength", DisplayHint = DisplayHints.Text, Description = "BLE Pattern length, one byte, not valid for carrier only mode", DefaultValue = "32", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "BitPattern", DisplayHint = DisplayHints.Text, Description = "BLE Bit Pattern, not valid for carrier only mode", DefaultValue = "11111111", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Tx Channel (0-78),even only", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Power Level (0-15)", DefaultValue = "9", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TransmitType", DisplayHint = DisplayHints.ENUM_LIST, Description = "CW or BLE Transmit type", DefaultValue = "CW", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PatternLength", DisplayHint = DisplayHints.NORMAL, Description = "BLE Pattern length, one byte, not valid for carrier only mode", DefaultValue = "32", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BitPattern", DisplayHint = DisplayHints.NORMAL, Description = "BLE Bit Pattern, not valid for carrier only mode", DefaultValue = "11111111", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_BT_LE_TX_Continuous_QCA402x(out string errorMessage, byte TxChannel, byte PowerLevel, BLE_TransmitType_QCA402x TransmitType, byte PatternLength, UInt32 BitPattern)
         {
             errorMessage = "";
@@ -1477,12 +1476,12 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "PatternLength", DisplayHint = DisplayHints.Text, Description = "BLE Pattern length, one byte, not valid for carrier only mode", DefaultValue = "32", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Tx Channel (0-78),even only", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.Text, Description = "Power Level (0-11)", DefaultValue = "9", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TransmitType", DisplayHint = DisplayHints.Enum, Description = "BLE Transmit type", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "BitPattern", DisplayHint = DisplayHints.Text, Description = "BLE Bit Pattern", DefaultValue = "11111111", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PatternLength", DisplayHint = DisplayHints.NORMAL, Description = "BLE Pattern length, one byte, not valid for carrier only mode", DefaultValue = "32", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Tx Channel (0-78),even only", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Power Level (0-11)", DefaultValue = "9", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TransmitType", DisplayHint = DisplayHints.ENUM_LIST, Description = "BLE Transmit type", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BitPattern", DisplayHint = DisplayHints.NORMAL, Description = "BLE Bit Pattern", DefaultValue = "11111111", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test enabled LE Tx continuous mode on DUT")]
         public bool BTDUT_PROD_TEST_BT_LE_TX_Continuous(out string errorMessage, byte TxChannel, byte PowerLevel, BLE_TransmitType TransmitType, byte PatternLength, UInt32 BitPattern)
         {
@@ -1507,8 +1506,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
             return true;
         }
-        [QTMParameter(ArgumentName = "capValue", DisplayHint = DisplayHints.Text, Description = "Cap Value for QCA402x Range (0-127)", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "capValue", DisplayHint = DisplayHints.NORMAL, Description = "Cap Value for QCA402x Range (0-127)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This function configures QCA402x cap value for crystal calibraiton")]
         public bool BTDUT_Set_ConfigXtalFTrim(byte capValue, out string errorMessage)
         {
@@ -1530,13 +1529,13 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "PayloadLength", DisplayHint = DisplayHints.Text, Description = "Payload length", DefaultValue = "37", IOType = ParameterIOType.Output, UnitOfMeasure = "Byte(s)")]
-        [QTMParameter(ArgumentName = "Hop_Channels", DisplayHint = DisplayHints.Text, Description = "Hop offset. Enter a value between 0x5 and 0x10 for hopping at 'value x 2 MHz', any other value for hopping at 1MHz over all 40 LE channels", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PayloadLength", DisplayHint = DisplayHints.NORMAL, Description = "Payload length", DefaultValue = "37", IOType = ParameterIOType.Input, UnitOfMeasure = "Byte(s)")]
+        [QTMParameter(ArgumentName = "Hop_Channels", DisplayHint = DisplayHints.NORMAL, Description = "Hop offset. Enter a value between 0x5 and 0x10 for hopping at 'value x 2 MHz', any other value for hopping at 1MHz over all 40 LE channels", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test transmits Bluetooth LE and QHS packets while bursting, without being in a connection with another device")]
-        [QTMParameter(ArgumentName = "PayloadType", DisplayHint = DisplayHints.Enum, Description = "Payload Type", DefaultValue = "PN_9", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Text, Description = "Bluetooth LE packet type", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "Transmit_OUTPUT_POWER", DisplayHint = DisplayHints.Text, Description = "Transmit_Output_Power : 0x00 =Lowest power, 0xFF=Highest power(the max power level differes per chip)", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "PayloadType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Payload Type", DefaultValue = "PN_9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth LE packet type", DefaultValue = "LE_1M_PHY", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "Transmit_OUTPUT_POWER", DisplayHint = DisplayHints.NORMAL, Description = "Transmit_Output_Power : 0x00 =Lowest power, 0xFF=Highest power(the max power level differes per chip)", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_PROD_TEST_LE_TX_BURST(out string errorMessage, byte Hop_Channels, UInt16 PayloadLength, BT_LE_TransmittPatternPayload PayloadType, LePhyTypeEnum PacketType, byte Transmit_OUTPUT_POWER)
         {
             errorMessage = "";
@@ -1563,13 +1562,13 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test starts Bluetooth transmission with various parameters")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Channel range (0-78))", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Text, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "TransmitPattern", DisplayHint = DisplayHints.Text, Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DefaultValue = "9", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = DisplayHints.Text, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "EnableHopping", DisplayHint = DisplayHints.RadioSelect, Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DefaultValue = "Off", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Channel range (0-78))", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "TransmitPattern", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7", DefaultValue = "9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "EnableHopping", DisplayHint = DisplayHints.ENUM_LIST, Description = "All Tx non-signaling tests require hopping OFF, Enable hoppig is used for Out of Band emissions test", DefaultValue = "Off", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_TX_BURST(out string errorMessage, int TxChannel, BlueTooth_PacketType PacketType, BlueTooth_TransmittPatternPayload TransmitPattern, byte PowerLevel, string BluetoothAddress, bool EnableHopping)
         {
             errorMessage = "";
@@ -1599,11 +1598,11 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test starts Bluetooth receiver with various parameters")]
-        [QTMParameter(ArgumentName = "LTAddress", DisplayHint = DisplayHints.Text, Description = "Bluetooth LT/AM Address", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.Text, Description = "Channel range (0-78))", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = DisplayHints.Text, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Text, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "LTAddress", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth LT/AM Address", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Channel range (0-78))", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "BluetoothAddress", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST(out string errorMessage, int RxChannel, string BluetoothAddress, BlueTooth_PacketType PacketType, byte LTAddress)
         {
             errorMessage = "";
@@ -1632,9 +1631,9 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "NumOfPackets", DisplayHint = DisplayHints.Text, Description = "number of packets to receive", DefaultValue = "100", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "NumOfPackets", DisplayHint = DisplayHints.NORMAL, Description = "number of packets to receive", DefaultValue = "100", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test sets the number of packets to receive in RX test")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST_CONFIG(out string errorMessage, int NumOfPackets)
         {
             errorMessage = "";
@@ -1659,13 +1658,13 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.Text, Description = "BER %", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.NORMAL, Description = "BER %", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test queries the DUT for receiver statistics and computes BER %")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "RSSI", DisplayHint = DisplayHints.Text, Description = "RSSI", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TotalPacketsReceived", DisplayHint = DisplayHints.Text, Description = "TotalPacketsReceived", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TotalBitErrorPacketsReceived", DisplayHint = DisplayHints.Text, Description = "TotalBitErrorPacketsReceived", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TotalGoodPacketsReceived", DisplayHint = DisplayHints.Text, Description = "TotalGoodPacketsReceived", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RSSI", DisplayHint = DisplayHints.NORMAL, Description = "RSSI", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TotalPacketsReceived", DisplayHint = DisplayHints.NORMAL, Description = "TotalPacketsReceived", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TotalBitErrorPacketsReceived", DisplayHint = DisplayHints.NORMAL, Description = "TotalBitErrorPacketsReceived", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TotalGoodPacketsReceived", DisplayHint = DisplayHints.NORMAL, Description = "TotalGoodPacketsReceived", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_STATS(out string errorMessage, out double BER, out int RSSI, out uint TotalPacketsReceived, out uint TotalBitErrorPacketsReceived, out uint TotalGoodPacketsReceived)
         {
             errorMessage = "";
@@ -1742,13 +1741,13 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "RX_PACKETS", DisplayHint = DisplayHints.Text, Description = "Number of good packets received", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "ExpectedPackets", DisplayHint = DisplayHints.Text, Description = "Total number of Packets which are sent", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RX_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Number of good packets received", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "ExpectedPackets", DisplayHint = DisplayHints.NORMAL, Description = "Total number of Packets which are sent", DefaultValue = "", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test will calculate the PER and BER on basis of given expected packets.")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.Text, Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
-        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.Text, Description = "Packet Error Rate in percent", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "%", UpperLimit = "100", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BIT_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "BER in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "0.1", LowerLimit = "0")]
+        [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", DisplayHint = DisplayHints.NORMAL, Description = "Packet Error Rate in percent", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "%", UpperLimit = "100", LowerLimit = "0")]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_STATS_WITH_EXPECTED_PACKETS(out string errorMessage, UInt32 ExpectedPackets, BlueTooth_PacketType PACKET_TYPE, out int RX_PACKETS, out double BIT_ERROR_RATE, out double PACKET_ERROR_RATE)
         {
             errorMessage = "";
@@ -1799,10 +1798,10 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test queries the DUT for receiver statistics and computes BER % for AR3002 DUT")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Text, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PacketsReceived", DisplayHint = DisplayHints.Text, Description = "Total packets received", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PacketsWithCRCErrors", DisplayHint = DisplayHints.Text, Description = "Total CRC packets received", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth packet type", DefaultValue = "BT_DH5", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PacketsReceived", DisplayHint = DisplayHints.NORMAL, Description = "Total packets received", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PacketsWithCRCErrors", DisplayHint = DisplayHints.NORMAL, Description = "Total CRC packets received", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_PROD_TEST_HCI_GET_PER_AR3002(out string errorMessage, out uint PacketsReceived, out uint PacketsWithCRCErrors, BlueTooth_PacketTypeAR3002PER PacketType)
         {
             errorMessage = "";
@@ -1833,10 +1832,10 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test configures the AR3002 DUT to transmit continuous Tx")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.Text, Description = "Power Level (0-7)", DefaultValue = "7", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Power Level (0-7)", DefaultValue = "7", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_TXC_AR3002(out string errorMessage, byte TxChannel, byte PowerLevel)
         {
             errorMessage = "";
@@ -1862,12 +1861,12 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test configures the DUT to transmit continuous Tx")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.Text, Description = "Power Level (0-11)", DefaultValue = "9", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TransmitType", DisplayHint = DisplayHints.Enum, Description = "Bluetooth Transmit type", DefaultValue = "BT_1_CARRIER", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PatternLength", DisplayHint = DisplayHints.Text, Description = "Bluetooth Pattern length, one byte, not valid for carrier only mode", DefaultValue = "32", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "BitPattern", DisplayHint = DisplayHints.Text, Description = "Bluetooth Bit Pattern, not valid for carrier only mode", DefaultValue = "11111111", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Power Level (0-11)", DefaultValue = "9", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TransmitType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Transmit type", DefaultValue = "BT_1_CARRIER", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PatternLength", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Pattern length, one byte, not valid for carrier only mode", DefaultValue = "32", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BitPattern", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Bit Pattern, not valid for carrier only mode", DefaultValue = "11111111", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_TEST_TXContinuous(out string errorMessage, byte TxChannel, byte PowerLevel, BlueTooth_TransmitType TransmitType, byte PatternLength, UInt32 BitPattern)
         {
             errorMessage = "";
@@ -1891,11 +1890,11 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "SWGain", DisplayHint = DisplayHints.Text, Description = "Receiver SW Gain (0-4)", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "SWGain", DisplayHint = DisplayHints.NORMAL, Description = "Receiver SW Gain (0-4)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test configures the DUT to receive continuously")]
-        [QTMParameter(ArgumentName = "TechnologyType", DisplayHint = DisplayHints.Enum, Description = "Technology type", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Rx Channel (0-78 for BR/EDR and 0-39 for LE)", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TechnologyType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Technology type", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Rx Channel (0-78 for BR/EDR and 0-39 for LE)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_SUBCOMMAND_RX_CONTINUOUS(out string errorMessage, ModulationType TechnologyType, byte RxChannel, byte SWGain)
         {
             errorMessage = "";
@@ -1920,7 +1919,7 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This command stops the Tx/Rx started using PROD Tx/Rx burst command")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_PROD_TEST_STOP(out string errorMessage)
         {
             errorMessage = "";
@@ -1939,11 +1938,11 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "Averages", DisplayHint = DisplayHints.Text, Description = "Number of averages", DefaultValue = "1", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TxMode", DisplayHint = DisplayHints.Enum, Description = "Tx mode options enum", DefaultValue = "TxMode2_BR_EDR", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "Averages", DisplayHint = DisplayHints.NORMAL, Description = "Number of averages", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TxMode", DisplayHint = DisplayHints.ENUM_LIST, Description = "Tx mode options enum", DefaultValue = "TxMode2_BR_EDR", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This command starts list mode Tx")]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_ListMode_TX(out string errorMessage, byte TxChannel, int Averages, Bluetooth_ListMode_TxMode TxMode)
         {
             errorMessage = "";
@@ -1963,10 +1962,10 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.Text, Description = "Bluetooth Rx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Rx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This command starts list mode Rx")]
-        [QTMParameter(ArgumentName = "NumberOfPacketsForEachMode", DisplayHint = DisplayHints.Text, Description = "Number of packets to expect in each mode in the list", DefaultValue = "1", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumberOfPacketsForEachMode", DisplayHint = DisplayHints.NORMAL, Description = "Number of packets to expect in each mode in the list", DefaultValue = "1", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_ListMode_RX(out string errorMessage, byte RxChannel, uint NumberOfPacketsForEachMode)
         {
             errorMessage = "";
@@ -2007,8 +2006,8 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test reads BD Address")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "BDAddress", DisplayHint = DisplayHints.Text, Description = "Bluetooth Address", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "BDAddress", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Address", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_FTM_BT_GET_BD_ADDR(out string errorMessage, out string BDAddress)
         {
             errorMessage = "";
@@ -2047,8 +2046,8 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test writes BD Address")]
-        [QTMParameter(ArgumentName = "BDAddress", DisplayHint = DisplayHints.Text, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "BDAddress", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_FTM_BT_SET_BD_ADDR(out string errorMessage, string BDAddress)
         {
             errorMessage = "";
@@ -2083,9 +2082,9 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test writes data to OTP")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "cfgType", DisplayHint = DisplayHints.Text, Description = "CFG TYPE option, 0x1 = OTP_ACCESS_CFG_TYPE_PRIMARY_BD_ADDRESS Length 6 bytes, 0x2 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x3 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x4 = OTP_ACCESS_CFG_TYPE_BOARD_ID Length 2 bytes", DefaultValue = "1", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.Text, Description = "comma or colon separated data in BIG ENDIAN format, example = BD,35,9C,BD,35,9C OR BD:35:9C:BD:35:9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "cfgType", DisplayHint = DisplayHints.NORMAL, Description = "CFG TYPE option, 0x1 = OTP_ACCESS_CFG_TYPE_PRIMARY_BD_ADDRESS Length 6 bytes, 0x2 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x3 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x4 = OTP_ACCESS_CFG_TYPE_BOARD_ID Length 2 bytes", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL, Description = "comma or colon separated data in BIG ENDIAN format, example = BD,35,9C,BD,35,9C OR BD:35:9C:BD:35:9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         public bool BTDUT_FTM_PERSIST_ACCESS_OPT_SET(out string errorMessage, byte cfgType, string Data)
         {
             errorMessage = "";
@@ -2129,9 +2128,9 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test reads OTP data")]
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.Text, Description = "comma separated data, in BIG ENDIAN format", DefaultValue = "", IOType = ParameterIOType.OutputResult, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "cfgType", DisplayHint = DisplayHints.Text, Description = "CFG TYPE option, 0x1 = OTP_ACCESS_CFG_TYPE_PRIMARY_BD_ADDRESS Length 6 bytes, 0x2 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x3 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x4 = OTP_ACCESS_CFG_TYPE_BOARD_ID Length 2 bytes", DefaultValue = "1", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL, Description = "comma separated data, in BIG ENDIAN format", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "cfgType", DisplayHint = DisplayHints.NORMAL, Description = "CFG TYPE option, 0x1 = OTP_ACCESS_CFG_TYPE_PRIMARY_BD_ADDRESS Length 6 bytes, 0x2 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x3 = OTP_ACCESS_CFG_TYPE_BTCusBDAddr1 Length 6 bytes, 0x4 = OTP_ACCESS_CFG_TYPE_BOARD_ID Length 2 bytes", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_FTM_PERSIST_ACCESS_OPT_GET(out string errorMessage, byte cfgType, out string Data)
         {
             errorMessage = "";
@@ -2184,9 +2183,9 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "BTbaudRate", DisplayHint = DisplayHints.Enum, Description = "Select baudrate ", DefaultValue = "00", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "BTbaudRate", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select baudrate ", DefaultValue = "00", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test sets the Baudrate")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_SET_BAUDRATE(out string errorMessage, BaudRate BTbaudRate)
         {
             errorMessage = "";
@@ -2205,9 +2204,9 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test Voice LoopBack")]
-        [QTMParameter(ArgumentName = "voicesetting", DisplayHint = DisplayHints.Text, Description = "Description:\r\n- Bits 1-0: Air Coding Format \r\n- 0x0 = CVSD\r\n- 0x1 = Mu-law\r\n- 0x2 = A-law\r\n- 0x3 = Transparent Data\r\n- Bits 4-2: Linear PCM Bit Position\r\n- Bit 5: Input Sample Size\r\n- 0x0 = 8 Bit, Only for Linear PCM\r\n- 0x1 = 16 Bit, Only for Linear PCM\r\n- Bits 7-6: Input Data Format\r\n- 0x0 = 1's Complement\r\n- 0x1 = 2's Complement\r\n- 0x2 = Sign-Magnitude\r\n- 0x3 = Unsigned\r\n- Bits 9-8: Input Coding\r\n- 0x0 = Linear\r\n- 0x1 = Mu-law\r\n- 0x2 = A-law\r\n- 0x3 = Reserved\r\n- Bits 15-10: Reserved\r\n- This field is little endian.  The bytes for this field will be sent to the device in the reverse order that you enter them ,For Ex : 006C", DefaultValue = "006C", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "loopBackMode", DisplayHint = DisplayHints.Text, Description = "Loopback Mode \r\n- 0x0 = Disable loopback mode\r\n- 0x1 = Local loopback at ACI\r\n- 0x2 = Local loopback at CODEC\r\n- 0x5 = Local loopback at BB", DefaultValue = "00", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "voicesetting", DisplayHint = DisplayHints.NORMAL, Description = "Description:\r\n- Bits 1-0: Air Coding Format \r\n- 0x0 = CVSD\r\n- 0x1 = Mu-law\r\n- 0x2 = A-law\r\n- 0x3 = Transparent Data\r\n- Bits 4-2: Linear PCM Bit Position\r\n- Bit 5: Input Sample Size\r\n- 0x0 = 8 Bit, Only for Linear PCM\r\n- 0x1 = 16 Bit, Only for Linear PCM\r\n- Bits 7-6: Input Data Format\r\n- 0x0 = 1's Complement\r\n- 0x1 = 2's Complement\r\n- 0x2 = Sign-Magnitude\r\n- 0x3 = Unsigned\r\n- Bits 9-8: Input Coding\r\n- 0x0 = Linear\r\n- 0x1 = Mu-law\r\n- 0x2 = A-law\r\n- 0x3 = Reserved\r\n- Bits 15-10: Reserved\r\n- This field is little endian.  The bytes for this field will be sent to the device in the reverse order that you enter them ,For Ex : 006C", DefaultValue = "006C", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "loopBackMode", DisplayHint = DisplayHints.NORMAL, Description = "Loopback Mode \r\n- 0x0 = Disable loopback mode\r\n- 0x1 = Local loopback at ACI\r\n- 0x2 = Local loopback at CODEC\r\n- 0x5 = Local loopback at BB", DefaultValue = "00", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_VOICE_LOOPBACK(out string errorMessage, byte loopBackMode, string voicesetting)
         {
             errorMessage = "";
@@ -2229,13 +2228,13 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
 
-        [QTMParameter(ArgumentName = "TechnologyType", DisplayHint = DisplayHints.Enum, Description = "BR 0, EDR 1,LE 2", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.Text, Description = "Range from 0 to 11", DefaultValue = "8", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "OffsetValue", DisplayHint = DisplayHints.Text, Description = " 6bit signed data with resolution of 0.25 dBm [Description: Range: -32d to 31d (0xE0 - 0xFF, 0x00 - 0x1F)]", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TechnologyType", DisplayHint = DisplayHints.ENUM_LIST, Description = "BR 0, EDR 1,LE 2", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Range from 0 to 11", DefaultValue = "8", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "OffsetValue", DisplayHint = DisplayHints.NORMAL, Description = " 6bit signed data with resolution of 0.25 dBm [Description: Range: -32d to 31d (0xE0 - 0xFF, 0x00 - 0x1F)]", DefaultValue = "0", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test will set power level correction offset.")]
-        [QTMParameter(ArgumentName = "Flags", DisplayHint = DisplayHints.Enum, Description = "Select write to RAM or OTP", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "RFCHAIN", DisplayHint = DisplayHints.Enum, Description = "Select RF Chain ", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "Flags", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select write to RAM or OTP", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RFCHAIN", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select RF Chain ", DefaultValue = "0", IOType = ParameterIOType.Input)]
         public bool BTDUT_SET_TECH_PL_MAPPING_CORRECTION(out string errorMessage, BTPowerControlFlag Flags, RFChainID RFCHAIN, BTTechnology TechnologyType, byte PowerLevel, double OffsetValue)
         {
             errorMessage = "";
@@ -2278,9 +2277,9 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test will set technology based MAX RADIATED POWER.")]
-        [QTMParameter(ArgumentName = "TechnologyType", DisplayHint = DisplayHints.Enum, Description = "BR 0, EDR 1,LE 2", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "Power", DisplayHint = DisplayHints.Text, Description = "Enter Power value (dBm)", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "TechnologyType", DisplayHint = DisplayHints.ENUM_LIST, Description = "BR 0, EDR 1,LE 2", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Power", DisplayHint = DisplayHints.NORMAL, Description = "Enter Power value (dBm)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_SET_TECH_BASED_MAX_RADIATED_POWER(out string errorMessage, BTTechnology TechnologyType, double Power)
         {
             errorMessage = "";
@@ -2315,10 +2314,10 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "RxChainID", DisplayHint = DisplayHints.Enum, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "RxChainID", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Rx ChainID", DefaultValue = "1", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test will set BT RF Chain")]
-        [QTMParameter(ArgumentName = "TxChainID", DisplayHint = DisplayHints.Enum, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "TxChainID", DisplayHint = DisplayHints.ENUM_LIST, Description = "Select Tx ChainID ", DefaultValue = "1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_SET_RF_CHAIN(out string errorMessage, VSRFChainID TxChainID,VSRFChainID RxChainID)
         {
             errorMessage = "";
@@ -2343,12 +2342,12 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "NumBanks", DisplayHint = DisplayHints.Text, Description = "Number of OTP banks", DefaultValue = "0", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "NumPL", DisplayHint = DisplayHints.Text, Description = "Number of power levels", DefaultValue = "0", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "OffsetArray", DisplayHint = DisplayHints.Text, Description = "Offset correction values from OTP", DefaultValue = "0", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "NumBanks", DisplayHint = DisplayHints.NORMAL, Description = "Number of OTP banks", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumPL", DisplayHint = DisplayHints.NORMAL, Description = "Number of power levels", DefaultValue = "0", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "OffsetArray", DisplayHint = DisplayHints.NORMAL, Description = "Offset correction values from OTP", DefaultValue = "0", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test is used to read the Technology and PL specific corrections from OTP.")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "NumTech", DisplayHint = DisplayHints.Text, Description = "Number of technologies", DefaultValue = "0", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "NumTech", DisplayHint = DisplayHints.NORMAL, Description = "Number of technologies", DefaultValue = "0", IOType = ParameterIOType.Output)]
         public bool BTDUT_GET_TECH_PL_MAPPING_CORRECTION(out string errorMessage, out byte NumBanks, out byte NumTech, out byte NumPL, out byte[] OffsetArray)
         {
             errorMessage = "";
@@ -2379,18 +2378,18 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test is used to transmit Bluetooth BR/EDR, LE or QHS packets in Burst or Continuous transmission mode.")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "PAYLOAD_TYPE", DisplayHint = DisplayHints.Text, Description = "Please select payload_type from drop down list, option 8 is only for Prod Test Tx/Rx Enhanced CMD", DefaultValue = "PSEUDO_RANDOM_9", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PAYLOAD_PATTERN", DisplayHint = DisplayHints.Text, Description = "Value in Hex (UINT32). this field will be sent to the device in the reverse order that you enter them, this is used in test packets when Payload_Type = 0x08", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TRANSMIT_TYPE", DisplayHint = DisplayHints.Text, Description = "Transmit_Type 0x0 = BURST_PACKETS, 0x1 = CONTINUOUS_MODE", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "LT_ADDR", DisplayHint = DisplayHints.Text, Description = "value for LT_ADDR  0x0-0x7 = BREDR_LOGICAL_TRANSPORT_ADDRESS, 0x8-0xFF = LE_QHS", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.Text, Description = "value for Hopping 0x0 = ONLY_CHANNEL_USED, 0x1 = Device starts at Channel, then hops over the full range ofchannels using the pattern: next_channel = (current_channel + 1) MOD max_channel", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", DisplayHint = DisplayHints.Text, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "MAX_PACKETS", DisplayHint = DisplayHints.Text, Description = "Max Number of packets to transmit after TX mode is initiated", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "OFF_SLOTS", DisplayHint = DisplayHints.Text, Description = "Number of off slots between TX packets. Note - field only for burst mode (not continuous)", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = DisplayHints.Text, Description = "value for Power_Level 0 = Lowest power, 11 = Highest power (depends on chip)", DefaultValue = "9", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.Text, Description = "value for Tx Channel", DefaultValue = "0", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.Text, Description = "Please select Packet_Type from drop down list", DefaultValue = "BT_DH1", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "PAYLOAD_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "Please select payload_type from drop down list, option 8 is only for Prod Test Tx/Rx Enhanced CMD", DefaultValue = "PSEUDO_RANDOM_9", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PAYLOAD_PATTERN", DisplayHint = DisplayHints.NORMAL, Description = "Value in Hex (UINT32). this field will be sent to the device in the reverse order that you enter them, this is used in test packets when Payload_Type = 0x08", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TRANSMIT_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "Transmit_Type 0x0 = BURST_PACKETS, 0x1 = CONTINUOUS_MODE", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "LT_ADDR", DisplayHint = DisplayHints.NORMAL, Description = "value for LT_ADDR  0x0-0x7 = BREDR_LOGICAL_TRANSPORT_ADDRESS, 0x8-0xFF = LE_QHS", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.NORMAL, Description = "value for Hopping 0x0 = ONLY_CHANNEL_USED, 0x1 = Device starts at Channel, then hops over the full range ofchannels using the pattern: next_channel = (current_channel + 1) MOD max_channel", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", DisplayHint = DisplayHints.NORMAL, Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "MAX_PACKETS", DisplayHint = DisplayHints.NORMAL, Description = "Max Number of packets to transmit after TX mode is initiated", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "OFF_SLOTS", DisplayHint = DisplayHints.NORMAL, Description = "Number of off slots between TX packets. Note - field only for burst mode (not continuous)", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "POWER_LEVEL", DisplayHint = DisplayHints.NORMAL, Description = "value for Power_Level 0 = Lowest power, 11 = Highest power (depends on chip)", DefaultValue = "9", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "TX_CHANNEL", DisplayHint = DisplayHints.NORMAL, Description = "value for Tx Channel", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.NORMAL, Description = "Please select Packet_Type from drop down list", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
         public bool BTDUT_PROD_TEST_TX_ENHANCED(out string errorMessage, byte TX_CHANNEL, BlueTooth_PacketType PACKET_TYPE, BlueTooth_ProdTxRxEnhancedPatternPayload PAYLOAD_TYPE, string PAYLOAD_PATTERN, BTTransmitType TRANSMIT_TYPE, byte LT_ADDR, byte HOPPING, string BLUETOOTH_ADDRESS, uint MAX_PACKETS, byte OFF_SLOTS, byte POWER_LEVEL)
         {
             errorMessage = "";
@@ -2426,7 +2425,7 @@ namespace RALNOZA.CTE.BTTestSuite
         /// leaves the device connected at the final settings.
         /// </summary>
         [QTMTest(Description = "This test is used to set the requested baudrate and sleep settings on DUT. Valid only in Serial/UART connection mode")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_SET_BAUDRATE_AND_SLEEP(out string errorMessage)
         {
             try
@@ -2574,11 +2573,11 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Run JALLANOR Script
        
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.File, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.Text, Description = "Select the timeout in ms. If set to 0, script will be run async ", DefaultValue = "3000", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "timeoutMs", DisplayHint = DisplayHints.NORMAL, Description = "Select the timeout in ms. If set to 0, script will be run async ", DefaultValue = "3000", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test Runs JALLANOR script. BT/FM port is assumed to be open(BTDUT_Connect() is run) ", ErrorCode = "0")]
-        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.File, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.FILE, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_RunScript(string filename, string workingDirectory, int timeoutMs, out string errorMessage)
         {
             errorMessage = "";
@@ -2602,10 +2601,10 @@ namespace RALNOZA.CTE.BTTestSuite
             }
         }
 
-        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.File, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "filename", DisplayHint = DisplayHints.FILE, Description = "the full jallanor file path with extension", DefaultValue = "", IOType = ParameterIOType.Input)]
         [QTMTest(Description = "This test runs JALLANOR script asynchronously(will not wait for the script to finish before exiting). BT/FM port is assumed to be open(BTDUT_Connect() is run) ", ErrorCode = "0")]
-        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.File, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Output)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "workingDirectory", DisplayHint = DisplayHints.FILE, Description = "directory path that has the jallanor file", DefaultValue = "", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_RunScriptAsync(string filename, string workingDirectory, out string errorMessage)
         {
             errorMessage = "";
@@ -2633,8 +2632,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region CSR8811 Tests
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
-        [QTMParameter(ArgumentName = "TxPowerLevel", DisplayHint = DisplayHints.Text, Description = "Tx Power Level", DefaultValue = "8", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "TxPowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Tx Power Level", DefaultValue = "8", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test sets Tx power on DUT CSR8811")]
         public bool BTDUT_CSR8811_SetTxPower(out string errorMessage, byte TxPowerLevel)
         {
@@ -2660,9 +2659,9 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "BLETxPowerLevel", DisplayHint = DisplayHints.Text, Description = "BLE Tx Power Level", DefaultValue = "8", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "BLETxPowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "BLE Tx Power Level", DefaultValue = "8", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test sets BLE Tx power on DUT CSR8811")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_CSR8811_SetBLETxPower(out string errorMessage, Int16 BLETxPowerLevel)
         {
             errorMessage = "";
@@ -2687,7 +2686,7 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sends a warm reset command to DUT CSR8811")]
         public bool BTDUT_CSR8811_WarmReset(out string errorMessage)
         {
@@ -2713,7 +2712,7 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sends pause command to DUT CSR8811")]
         public bool BTDUT_CSR8811_Pause(out string errorMessage)
         {
@@ -2740,8 +2739,8 @@ namespace RALNOZA.CTE.BTTestSuite
         }
 
         [QTMTest(Description = "This test sets BT packet type on DUT CSR8811")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Enum, Description = "Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         public bool BTDUT_CSR8811_SetPacketType(out string errorMessage, CSRPacketType PacketType)
         {
             errorMessage = "";
@@ -2803,12 +2802,12 @@ namespace RALNOZA.CTE.BTTestSuite
             return true;
         }
 
-        [QTMParameter(ArgumentName = "PayloadType", DisplayHint = DisplayHints.Enum, Description = "Payload Type", DefaultValue = "BT_PRBS9", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.Text, Description = "Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.Enum, Description = "Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Text, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.OutputResult)]
+        [QTMParameter(ArgumentName = "PayloadType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Payload Type", DefaultValue = "BT_PRBS9", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "Tx Channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Packet Type", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test enables Tx on DUT CSR8811")]
-        [QTMParameter(ArgumentName = "TxPowerLevel", DisplayHint = DisplayHints.Text, Description = "Tx Power Level", DefaultValue = "8", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "TxPowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Tx Power Level", DefaultValue = "8", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
         public bool BTDUT_CSR8811_Tx_Data_ON(out string errorMessage, int TxChannel, byte TxPowerLevel, CSRPacketType PacketType, CSRPayloadType PayloadType)
         {
             errorMessage = "";

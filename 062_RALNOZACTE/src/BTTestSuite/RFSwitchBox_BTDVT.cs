@@ -56,11 +56,11 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This function initializes the RF switch box based on instrument config file and resource ID")]
         public bool InitializeRFSwitchBox
         (
-          [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)] 
+          [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)] 
           out string errorMessage,
-          [QTMParameter(ArgumentName = "InstrumentConfigurationFile", DisplayHint = DisplayHints.FilePath, Description = "Instrument config file", DefaultValue = "0", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
+          [QTMParameter(ArgumentName = "InstrumentConfigurationFile", DisplayHint = DisplayHints.FILE, Description = "Instrument config file", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
           string InstrumentConfigurationFile,
-          [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.Normal, Description = "RF switch box resource ID listed in instrument config file", DefaultValue = "0", IOType = ParameterIOType.In, UnitOfMeasure = "NA")]
+          [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.NORMAL, Description = "RF switch box resource ID listed in instrument config file", DefaultValue = "0", IOType = ParameterIOType.Input, UnitOfMeasure = "NA")]
           string ResourceID
         )
         {
@@ -94,7 +94,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This function reset all switches to default positions")]
         public bool ResetPaths
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -141,7 +141,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets the path from SG ARB to DUT, used for station calibration only")]
         public bool SetPath_SGARB_DUT
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -181,7 +181,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets the path from BT signaling tester to DUT")]
         public bool SetPath_BT_DUT_Attenuated
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -227,7 +227,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets the path from BT non signaling tester to DUT")]
         public bool SetPath_BT_DUT_Attenuated_NS
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -266,7 +266,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets direct path from BT signaling tester to DUT")]
         public bool SetPath_BT_DUT_Direct
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -310,7 +310,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets direct path from BT non signaling tester to DUT")]
         public bool SetPath_BT_DUT_Direct_NS
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -353,7 +353,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets amplified path from BT signaling tester to DUT")]
         public bool SetPath_BT_DUT_Amplified
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -394,7 +394,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets amplified path from BT none signaling tester to DUT")]
         public bool SetPath_BT_DUT_Amplified_NS
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -437,7 +437,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets the path from DUT to spectrum analyzer")]
         public bool SetPath_DUT_SpecAN_Direct
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {
@@ -481,7 +481,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMTest(Description = "This test sets amplified path from DUT to spectrum analyzer")]
         public bool SetPath_DUT_SpecAN_AMPLIFIED
         (
-            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.Normal, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+            [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
             out string errorMessage
         )
         {

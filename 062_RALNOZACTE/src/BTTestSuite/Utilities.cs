@@ -12,7 +12,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMParameter(Description = "Delay in ms",
             DefaultValue = "0",
             ArgumentName = "delay",
-            IOType = ParameterIOType.In,
+            IOType = ParameterIOType.Input,
             UnitOfMeasure = "ms")]
         public void Sleep(int delay)
         {
@@ -75,28 +75,28 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region FileCopy
         [QTMParameter(ArgumentName = "overwrite",
-          DisplayHint = DisplayHints.TrueFalse,
+          DisplayHint = DisplayHints.TRUEFALSE,
           Description = "Overwrite existing file",
           DefaultValue = "No",
-          IOType = ParameterIOType.In)]
+          IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "errorMessage",
-                         DisplayHint = DisplayHints.None,
+                         DisplayHint = DisplayHints.NORMAL,
                          Description = "error message from test",
                          DefaultValue = "",
-                         IOType = ParameterIOType.Out)]
+                         IOType = ParameterIOType.Output)]
 
         [QTMParameter(ArgumentName = "sourceFileName",
-         DisplayHint = DisplayHints.File,
+         DisplayHint = DisplayHints.FILE,
          Description = "Source file name and location",
          DefaultValue = "",
-         IOType = ParameterIOType.In)]
+         IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "destFileName",
-         DisplayHint = DisplayHints.File,
+         DisplayHint = DisplayHints.FILE,
          Description = "Destination file name and location",
          DefaultValue = "",
-         IOType = ParameterIOType.In)]
+         IOType = ParameterIOType.Input)]
 
         [QTMTest(Description = "This test copies file with an option to overwrite",
         IsQTMTest = true)]
@@ -120,16 +120,16 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region FileDelete
         [QTMParameter(ArgumentName = "fileName",
-        DisplayHint = DisplayHints.File,
+        DisplayHint = DisplayHints.FILE,
         Description = "File name and location to delete",
         DefaultValue = "",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "errorMessage",
-                         DisplayHint = DisplayHints.None,
+                         DisplayHint = DisplayHints.NORMAL,
                          Description = "error message from test",
                          DefaultValue = "",
-                         IOType = ParameterIOType.Out)]
+                         IOType = ParameterIOType.Output)]
 
         [QTMTest(Description = "This test deletes files from PC",
         IsQTMTest = true)]
@@ -154,16 +154,16 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region File Find Keyword
         [QTMParameter(ArgumentName = "errorMessage",
-                DisplayHint = DisplayHints.None,
+                DisplayHint = DisplayHints.NORMAL,
                 Description = "error message from test",
                 DefaultValue = "",
-                IOType = ParameterIOType.Out)]
+                IOType = ParameterIOType.Output)]
 
         [QTMParameter(ArgumentName = "fileName",
-         DisplayHint = DisplayHints.File,
+         DisplayHint = DisplayHints.FILE,
          Description = "File name and location to delete",
          DefaultValue = "",
-         IOType = ParameterIOType.In)]
+         IOType = ParameterIOType.Input)]
 
         [QTMTest(Description = "This test find a keyword in text file",
         IsQTMTest = true)]
@@ -201,28 +201,28 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region ReadFileToString
         [QTMParameter(ArgumentName = "readFirstLineOnly",
-        DisplayHint = DisplayHints.TrueFalse,
+        DisplayHint = DisplayHints.TRUEFALSE,
         Description = "Read only first line or entire file",
         DefaultValue = "Yes",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "errorMessage",
-                DisplayHint = DisplayHints.None,
+                DisplayHint = DisplayHints.NORMAL,
                 Description = "error message from test",
                 DefaultValue = "",
-                IOType = ParameterIOType.Out)]
+                IOType = ParameterIOType.Output)]
 
         [QTMParameter(ArgumentName = "fileContent",
-                DisplayHint = DisplayHints.None,
+                DisplayHint = DisplayHints.NORMAL,
                 Description = "File content",
                 DefaultValue = "",
-                IOType = ParameterIOType.Out)]
+                IOType = ParameterIOType.Output)]
 
         [QTMParameter(ArgumentName = "fileNameToRead",
-         DisplayHint = DisplayHints.File,
+         DisplayHint = DisplayHints.FILE,
          Description = "File name and location to read",
          DefaultValue = "",
-         IOType = ParameterIOType.In)]
+         IOType = ParameterIOType.Input)]
 
         [QTMTest(Description = "This test reads file and stores in string with an option to only read first line",
         IsQTMTest = true)]

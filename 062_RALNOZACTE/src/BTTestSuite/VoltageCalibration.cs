@@ -5,6 +5,7 @@ using System.IO;
 
 namespace RALNOZA.CTE.BTTestSuite
 {
+    [QTMTestClass]
     public class VoltageCalibration
     {
         protected string errorWindowName = "Error";
@@ -93,16 +94,16 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region SetVoltageCalibrationFile
         [QTMParameter(ArgumentName = "VoltageCalibrationFilename",
-                        DisplayHint = DisplayHints.File,
+                        DisplayHint = DisplayHints.FILE,
                         Description = "Voltage Calibration File",
                         DefaultValue = "",
-                        IOType = ParameterIOType.In)]
+                        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "errorMessage",
-                         DisplayHint = DisplayHints.None,
+                         DisplayHint = DisplayHints.NORMAL,
                          Description = "error message from test",
                          DefaultValue = "",
-                         IOType = ParameterIOType.Out)]
+                         IOType = ParameterIOType.Output)]
         public bool SetVoltageCalibrationFile(out string errorMessage, string VoltageCalibrationFilename)
         {
             errorMessage = "";
@@ -130,31 +131,31 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region ReadRegisterValue
         [QTMParameter(ArgumentName = "Register_Value",
-                        DisplayHint = DisplayHints.None,
+                        DisplayHint = DisplayHints.NORMAL,
                         Description = "Register Value corresponding to voltage, register address and temperature",
-                        IOType = ParameterIOType.Out)]
+                        IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "Voltage",
-                        DisplayHint = DisplayHints.None,
+                        DisplayHint = DisplayHints.NORMAL,
                         Description = "Voltage Value",
                         DefaultValue = "1.8",
-                        IOType = ParameterIOType.In)]
+                        IOType = ParameterIOType.Input)]
         [QTMTest(Description = "Reading Register Value")]
         [QTMParameter(ArgumentName = "Temperature",
-                        DisplayHint = DisplayHints.None,
+                        DisplayHint = DisplayHints.NORMAL,
                         Description = "Temperature value",
                         DefaultValue = "28",
-                        IOType = ParameterIOType.In)]
+                        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "errorMessage",
-                         DisplayHint = DisplayHints.None,
+                         DisplayHint = DisplayHints.NORMAL,
                          Description = "error message from test",
                          DefaultValue = "",
-                         IOType = ParameterIOType.Out)]
+                         IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "Register_Address",
-                        DisplayHint = DisplayHints.None,
+                        DisplayHint = DisplayHints.NORMAL,
                         Description = "Register Address in Hex Format",
                         DefaultValue = "0x60",
-                        IOType = ParameterIOType.In)]
+                        IOType = ParameterIOType.Input)]
 
         public bool ReadRegisterValue(string Register_Address, string Temperature, string Voltage, out string Register_Value, out string errorMessage)
         {

@@ -199,7 +199,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 // Margin queries run only over SCPI, and without it the step fails before any
                 // instrument traffic.
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("TxWlanMeasurementQueryMargins() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -208,12 +208,12 @@ namespace RALNOZA.CTE.WLANTestSuite
                 //----------------------------------------------------------
                 // Send phy id to instrument and return last dut index id
 
-                int dutIndex = WLANTestBox.SetInstrumentMeasuredPhyDutIndex((int)phyId, out int tempPhyIndex);
+                int dutIndex = ((IWCNTesterInterface_SCPI)WLANTestBox).SetInstrumentMeasuredPhyDutIndex((int)phyId, out int tempPhyIndex);
 
                 //--------------------------------------------------------- 
                 // Get Margins data
 
-                WLANTestBox.TxMeasureWlanQueryMargins(
+                ((IWCNTesterInterface_SCPI)WLANTestBox).TxMeasureWlanQueryMargins(
                     dutIndex,
                     out TxWlanMeasurement format,
                     out uint ports,

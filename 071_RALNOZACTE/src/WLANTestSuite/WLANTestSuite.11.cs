@@ -127,7 +127,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("TxWlanMeasurementQueryResourceUnits() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -140,12 +140,12 @@ namespace RALNOZA.CTE.WLANTestSuite
                 int dutIndex;
                 // The returned port mask, not the phyId, selects which ports are queried;
                 // displayMode is not applied to the resource-unit results.
-                int portMaskReturn = WLANTestBox.SetInstrumentMeasuredPhyDutIndex((int)phyId, out dutIndex);
+                int portMaskReturn = ((IWCNTesterInterface_SCPI)WLANTestBox).SetInstrumentMeasuredPhyDutIndex((int)phyId, out dutIndex);
 
                 //*****************************
                 // Vsa Measurement Query
                 //*****************************
-                WLANTestBox.TxMeasureWlanQueryResourceUnits(portMaskReturn, out ruAllocationTP, out ruEvmDb, out ruEvmMinDb, out ruEvmMaxDb, out ruEvmRateMbps, out ruAmpImbDb, out ruPhaseImbDeg, out ruAvgTxPowerDbm, out ruAvgTxPowerDeltaDbm, out ruAvgTxPowerMinDbm, out ruAvgTxPowerMaxDbm, out errorQueue);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).TxMeasureWlanQueryResourceUnits(portMaskReturn, out ruAllocationTP, out ruEvmDb, out ruEvmMinDb, out ruEvmMaxDb, out ruEvmRateMbps, out ruAmpImbDb, out ruPhaseImbDeg, out ruAvgTxPowerDbm, out ruAvgTxPowerDeltaDbm, out ruAvgTxPowerMinDbm, out ruAvgTxPowerMaxDbm, out errorQueue);
 
                 // The queue is logged only when it holds more than two entries; the method still
                 // returns true, so callers must inspect errorQueue themselves.
@@ -242,7 +242,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("TxWlanMeasurementQueryScalars() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -252,12 +252,12 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // Set Measured Phy DUT Index 
                 //*********************************
                 int dutIndex;
-                int portMaskConfig = WLANTestBox.SetInstrumentMeasuredPhyDutIndex((int)phyId, out dutIndex);
+                int portMaskConfig = ((IWCNTesterInterface_SCPI)WLANTestBox).SetInstrumentMeasuredPhyDutIndex((int)phyId, out dutIndex);
 
                 //*****************************
                 // Vsa Measurement Query
                 //*****************************
-                WLANTestBox.TxMeasureWlanQueryScalars(portMaskConfig, ref measurementType, ref portMaskReturn, ref wlanSignalFormat, ref ruEvmRateMbps2, ref ruAllocationTp, ref configuredLevelDb, ref ruAvgTxPowerDbm2, ref configuredPortTypes, ref chEvmDb, ref chEvmMinDb, ref chEvmMaxDb, ref chEvmRateMbps, ref chAmpImbDb, ref chPhaseImbDeg, ref chCarrierFreqErrorPpm, ref chSymbolClockErrorPpm, ref chLoLeakageDbc, ref chAvgTxPowerDbm, ref chAvgTxPowerMinDbm, ref chAvgTxPowerMaxDbm, ref chPeakTxPowerDbm, ref chPeakTxPowerMinDbm, ref chPeakTxPowerMaxDbm, ref chSpectralMaskMarginsViolationPct, ref chSpectralFlatnessSubcarrierNumber, ref chSpectralFlatnessDb, ref ruAllocationTP, ref ruEvmDb, ref ruEvmMinDb, ref ruEvmMaxDb, ref ruEvmRateMbps, ref ruAmpImbDb, ref ruPhaseImbDeg, ref ruAvgTxPowerDbm, ref ruAvgTxPowerMinDbm, ref ruAvgTxPowerMaxDbm, ref errorQueue);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).TxMeasureWlanQueryScalars(portMaskConfig, out measurementType, out portMaskReturn, out wlanSignalFormat, out ruEvmRateMbps2, out ruAllocationTp, out configuredLevelDb, out ruAvgTxPowerDbm2, out configuredPortTypes, out chEvmDb, out chEvmMinDb, out chEvmMaxDb, out chEvmRateMbps, out chAmpImbDb, out chPhaseImbDeg, out chCarrierFreqErrorPpm, out chSymbolClockErrorPpm, out chLoLeakageDbc, out chAvgTxPowerDbm, out chAvgTxPowerMinDbm, out chAvgTxPowerMaxDbm, out chPeakTxPowerDbm, out chPeakTxPowerMinDbm, out chPeakTxPowerMaxDbm, out chSpectralMaskMarginsViolationPct, out chSpectralFlatnessSubcarrierNumber, out chSpectralFlatnessDb, out ruAllocationTP, out ruEvmDb, out ruEvmMinDb, out ruEvmMaxDb, out ruEvmRateMbps, out ruAmpImbDb, out ruPhaseImbDeg, out ruAvgTxPowerDbm, out ruAvgTxPowerMinDbm, out ruAvgTxPowerMaxDbm, out errorQueue);
 
                 //*****************************
                 // Generate Port Masks
@@ -481,7 +481,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("TxWlanPowerTest() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -511,7 +511,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 FillArrayElements(txActivePortCount, ref powerLevelDbm, null);
 
-                WLANTestBox.TxMeasurePower(portMaskSense, wlanRatePlot, portBonding, chanFreqsHz, powerLevelDbm, vsaTriggerLevelOffsetDbr, vsaNumAverages, out avgTxPowerDbm , out avgTxPowerMinDbm,  out avgTxPowerMaxDbm,out pkTxPowerDbm, out pkTxPowerMinDbm, out pkTxPowerMaxDbm);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).TxMeasurePower(portMaskSense, wlanRatePlot, portBonding, chanFreqsHz, powerLevelDbm, vsaTriggerLevelOffsetDbr, vsaNumAverages, out avgTxPowerDbm , out avgTxPowerMinDbm,  out avgTxPowerMaxDbm,out pkTxPowerDbm, out pkTxPowerMinDbm, out pkTxPowerMaxDbm);
 
                 //********************************
                 //  Display Return Results
@@ -583,7 +583,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("TxWlanSpectralFlatnessPowerLeakageTest() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -607,7 +607,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 //*****************************
                 uint portMaskSense = (uint)txChainMask;
 
-                WLANTestBox.TxMeasureSpectralFlatnessPowerLeakage(portMaskSense, wlanRatePlot, portBonding, chanFreqsHz, powerLevelDbm, vsaTriggerLevelOffsetDbr, vsaNumAverages, out avgTxPowerdBm, out spectralFlatnessSubcarrierNumber, out spectralFlatnessDb, out loLeakageDbc);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).TxMeasureSpectralFlatnessPowerLeakage(portMaskSense, wlanRatePlot, portBonding, chanFreqsHz, powerLevelDbm, vsaTriggerLevelOffsetDbr, vsaNumAverages, out avgTxPowerdBm, out spectralFlatnessSubcarrierNumber, out spectralFlatnessDb, out loLeakageDbc);
             }
             catch (Exception e)
             {
@@ -646,14 +646,14 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("VsgGenerateWlanArbWaveformFiles() failed: Test requires SCPI communications to run.\n");
                     return false;
                 }
 
                 // Construct Arb Waveforms
-                WLANTestBox.VsgGenerateArbWaveformFiles((uint)vsgChainMask, wlanRate, (channelFreqMhz * 1e6), powerLevel, waveFileNames, samplingRate, percentageOfFullScale, rfBlankingMarkers, alcHoldMarkers, out waveNamesArb);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).VsgGenerateArbWaveformFiles((uint)vsgChainMask, wlanRate, (channelFreqMhz * 1e6), powerLevel, waveFileNames, samplingRate, percentageOfFullScale, rfBlankingMarkers, alcHoldMarkers, out waveNamesArb);
             }
             catch (Exception exception)
             {
@@ -692,7 +692,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (!WLANTestBox.ScpiProtocolEnabled())
+                if (!((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled())
                 {
                     LogError("WlanReset() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -701,12 +701,12 @@ namespace RALNOZA.CTE.WLANTestSuite
                 //*****************************
                 // Vsa Reset
                 //*****************************
-                WLANTestBox.WlanVsaReset(txChainMask);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).WlanVsaReset(txChainMask);
 
                 //*****************************
                 // Vsg Reset
                 //*****************************
-                WLANTestBox.WlanVsgReset(rxChainMask);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).WlanVsgReset(rxChainMask);
             }
             catch (Exception e)
             {

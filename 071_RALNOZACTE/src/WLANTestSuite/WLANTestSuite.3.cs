@@ -76,7 +76,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 // The waveform file commands are only available over SCPI, so the step stops
                 // before any instrument traffic if SCPI is disabled.
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("RxWlanGenerateWaveformFiles() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -97,7 +97,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // The driver takes an array of rates, and this step always supplies exactly one.
                 wlanRateArray = new WLAN_RATE[] { wlanRate };
 
-                WLANTestBox.RxGenerateWaveformFiles(chainMask, 
+                ((IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformFiles(chainMask, 
                                                     wlanRateArray, 
                                                     portBonding, 
                                                     chainFreqHz, 
@@ -148,7 +148,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("RxGenerateWaveformFreqPower() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -180,8 +180,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // The PHY ID and its low and high chain masks are turned into the instrument's DUT
                 // index first. The generate call addresses the DUT by that index, so this call
                 // must come before it.
-                phyIndex = WLANTestBox.SetInstrumentPhyDutIndex((int)phyId, (uint)chainMask, (uint)chainMaskH);
-                WLANTestBox.RxGenerateWaveformFreqPower(phyIndex, vsgPortMask, chainFreqHz, channelPowerLevelDbm);
+                phyIndex = ((IWCNTesterInterface_SCPI)WLANTestBox).SetInstrumentPhyDutIndex((int)phyId, (uint)chainMask, (uint)chainMaskH);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformFreqPower(phyIndex, vsgPortMask, chainFreqHz, channelPowerLevelDbm);
             }
             catch (Exception ex) { LogError("RxGenerateWaveformFreqPower() failed: " + ex.Message); return false; }
 
@@ -224,7 +224,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("RxGenerateWaveformFreqPowerInitiate() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -252,8 +252,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // The DUT index must be resolved before the initiate call. The command is then
                 // started without waiting for it to finish, so a later step has to allow for the
                 // generator still running.
-                phyIndex = WLANTestBox.SetInstrumentPhyDutIndex((int)phyId, (uint)chainMask, (uint)chainMaskH);
-                WLANTestBox.RxGenerateWaveformFreqPowerInitiate(phyIndex, vsgPortMask, chainFreqHz, channelPowerLevelDbm, prefixScpiStream, vsgSweepCount);
+                phyIndex = ((IWCNTesterInterface_SCPI)WLANTestBox).SetInstrumentPhyDutIndex((int)phyId, (uint)chainMask, (uint)chainMaskH);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformFreqPowerInitiate(phyIndex, vsgPortMask, chainFreqHz, channelPowerLevelDbm, prefixScpiStream, vsgSweepCount);
             }
             catch (Exception ex) { LogError("RxGenerateWaveformFreqPowerInitiate() failed: " + ex.Message); return false; }
 
@@ -306,7 +306,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SaveIqTraces() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -336,7 +336,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // One file is written per chain in the mask. The returned names include the
                 // date-time stamp when fileAppendDateTimeStamp is set, and these names, not
                 // iqFileName, are what was saved.
-                savedIqFileName = WLANTestBox.SaveIqTracesBlock(chainMask, iqFileName, fileAppendDateTimeStamp, dataInColumns, resultsSeparatorCharToken);
+                savedIqFileName = ((IWCNTesterInterface_SCPI)WLANTestBox).SaveIqTracesBlock(chainMask, iqFileName, fileAppendDateTimeStamp, dataInColumns, resultsSeparatorCharToken);
             }
             catch (Exception ex)
             {
@@ -370,7 +370,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SetDutIndex() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -384,7 +384,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
                 
-                WLANTestBox.SetDutIndexes(dutIndex);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).SetDutIndexes(dutIndex);
             }
             catch (Exception ex) { LogError("SetDutIndex() failed: " + ex.Message); return false; }
             
@@ -408,7 +408,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SetDutRfTerminalIndexes() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -424,11 +424,11 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 if (routeType == false)
                 {
-                    WLANTestBox.SetVsaRoutingIndex(dutPortMask, terminalsCatalogIndexes, timeoutMsec, "WLAN");
+                    ((IWCNTesterInterface_SCPI)WLANTestBox).SetVsaRoutingIndex(dutPortMask, terminalsCatalogIndexes, timeoutMsec, "WLAN");
                 }
                 else
                 {
-                    WLANTestBox.SetVsgRoutingIndex(dutPortMask, terminalsCatalogIndexes, timeoutMsec, "WLAN");
+                    ((IWCNTesterInterface_SCPI)WLANTestBox).SetVsgRoutingIndex(dutPortMask, terminalsCatalogIndexes, timeoutMsec, "WLAN");
                 }
             }
             catch (Exception ex) { LogError("SetDutsRfTerminalIndexes() failed: " + ex.Message); return false; }
@@ -489,7 +489,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
                 
-                WLANTestBox.SetPhyDutIndex(phyId_temp, 
+                ((IWCNTesterInterface_SCPI)WLANTestBox).SetPhyDutIndex(phyId_temp, 
                                            chainMaskCount, 
                                            chainMaskHighCount, 
                                            dutIndex);
@@ -519,14 +519,14 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SetWlan80p80PowerOffsetDb() failed: Test requires SCPI communications to run.\n");
                     return false;
                 }
 
                 // The offset applies only to 80+80 waveforms generated after this call.
-                WLANTestBox.Wlan80p80PowerOffsetDb(powerOffsetDb);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).Wlan80p80PowerOffsetDb(powerOffsetDb);
             }
             catch (Exception ex) { LogError("SetWlan80p80PowerOffsetDb() failed: " + ex.Message); return false; }
             
@@ -559,7 +559,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SetWlanMacAddressIgBit() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -568,7 +568,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 chainMask_ = (uint)chainMask;
                 // Any IgBit value other than multicast, including unicast, clears the bit.
                 boolMulticast = IgBit == IgBitType.multicast;
-                WLANTestBox.SetWlanMacAddressIgBit(chainMask_, boolMulticast);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).SetWlanMacAddressIgBit(chainMask_, boolMulticast);
             }
             catch (Exception ex) { LogError("SetWlanMacAddressIgBit() failed: " + ex.Message); return false; }
 
@@ -596,7 +596,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SetWlanVsaRefLevelHeadspaceDbr() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -604,7 +604,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 // This only stores the headspace in the driver. It affects the reference level of
                 // later analyzer measurements, so it must be set before them.
-                WLANTestBox.WlanVsaRefLevelHeadspaceDbr(vsaRefLevelHeadspaceDbr);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).WlanVsaRefLevelHeadspaceDbr(vsaRefLevelHeadspaceDbr);
             }
             catch (Exception ex) { LogError("SetWlanVsaRefLevelHeadspaceDbr() failed: " + ex.Message); return false; }
             
@@ -632,7 +632,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("SetWlanVsaTriggerLevelLimitMaxDbm() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -640,7 +640,7 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 // Stored as an upper limit for the analyzer trigger level used by later
                 // measurements. It does not set the trigger itself.
-                WLANTestBox.WlanVsaTriggerLevelLimitMaxDbm(vsaTriggerLevelLimitMaxDbm);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).WlanVsaTriggerLevelLimitMaxDbm(vsaTriggerLevelLimitMaxDbm);
             }
             catch (Exception ex) { LogError("SetWlanVsaTriggerLevelLimitMaxDbm() failed: " + ex.Message); return false; }
             
@@ -663,7 +663,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("TxInitiateDutIndexList() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -677,7 +677,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                WLANTestBox.VsaInitiateDutIndexList(dutIndex);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).VsaInitiateDutIndexList(dutIndex);
             }
             catch (Exception ex) { LogError("TxInitiateDutIndexList() failed: " + ex.Message); return false; }
 
@@ -734,7 +734,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     return false;
                 }
 
-                if (WLANTestBox.ScpiProtocolEnabled() == false)
+                if (((IWCNTesterInterface_SCPI)WLANTestBox).ScpiProtocolEnabled() == false)
                 {
                     LogError("TxWlanEvmTest() failed: Test requires SCPI communications to run.\n");
                     return false;
@@ -774,7 +774,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     chainOrStreamQsta[i] = (RALNOZA.TILib.WCNTester.ChainOrStream)(chainOrStream[i] == ChainOrStream.Chain ? 1 : 0);
                 }
 
-                WLANTestBox.TxMeasureEvm(chainMask,
+                ((IWCNTesterInterface_SCPI)WLANTestBox).TxMeasureEvm(chainMask,
                                          wlanRatecArray,
                                          portBonding,
                                          chainFreqHz_Temp,

@@ -715,7 +715,7 @@ namespace RALNOZA.CTE.WLANTestSuite
             WlanTestSharedInfo.Dut.SetNumPkts((uint)numPkts);
             // The reset uses the caller's original channels and bonding state, not the values
             // remapped for the generator.
-            WlanTestSharedInfo.Dut.ResetRxPacketCounts2((uint)dutChannel, (uint)dutChannel2, dutCbState, phy165Mode, (int)dutRxChain);
+            WlanTestSharedInfo.Dut.ResetRxPacketCounts2((uint)dutChannel, (uint)dutChannel2, dutCbState, phy165Mode, (int)dutRxChain, 0);
 
             if (WlanTestSharedInfo.perPsMode)
             {

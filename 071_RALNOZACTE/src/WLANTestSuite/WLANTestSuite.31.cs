@@ -39,7 +39,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         {
             // With vsgOnePort the VSG drives only port mask 1, whatever chains the DUT listens on.
             // The DUT is still set up with the full rxChainMask.
-            uint PORTMASK = (uint)(vsgOnePort ? 1 : rxChainMask);
+            uint PORTMASK = (uint)(vsgOnePort ? 1 : (uint)rxChainMask);
             errorMessage = "";
             numPacketReceived = 0;
 
@@ -276,7 +276,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         public bool WlanRssiTest_NxN(double Power,int numPackets, uint channel, WLAN_CHAIN_MASK rxChainMask,
                                       WLAN_RATE rate, WLAN_Gen6_ChannelBondingState cbState, measType type, int numSamples, bool LDPC, bool STBC, int msecDelaybeforePktSend, out double RSSI, WLAN_Action rxFilterMode = WLAN_Action.WLAN_PROMISCOUS_MODE, string rxMacAddress = "010000C0FFEE", uint channel2 = 0, RALNOZA.CTE.WlanDutControl.AntennaSetting antenna = RALNOZA.CTE.WlanDutControl.AntennaSetting.ANTENNA0, bool vsgOnePort = false)
         {
-            uint PORTMASK = (uint)(vsgOnePort ? 1 : rxChainMask);
+            uint PORTMASK = (uint)(vsgOnePort ? 1 : (uint)rxChainMask);
             errorMessage = "";
             // 999 is the value left in RSSI when any step fails and the method returns false.
             RSSI = 999;
@@ -505,7 +505,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         public bool WlanSendRxPacketsTest_NxN(double Power, int numPackets, uint channel, WLAN_CHAIN_MASK rxChainMask,
                                       WLAN_RATE rate, WLAN_Gen6_ChannelBondingState cbState, bool LDPC, bool STBC, uint channel2=0, bool vsgOnePort = false)
         {
-            uint PORTMASK = (uint)(vsgOnePort ? 1 : rxChainMask);
+            uint PORTMASK = (uint)(vsgOnePort ? 1 : (uint)rxChainMask);
             errorMessage = "";
 
             WlanTestSharedInfo.AdjFreq = WlanTestSharedInfo.GetAdjQuarterRateFreq(cbState);

@@ -188,7 +188,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     // Residual sideband is not returned by the instrument query. It is derived
                     // from the amplitude and phase imbalance, so it is only computed when EVM data
                     // exists.
-                    RALNOZA.CTE.WLANCharPostProc.PostProcUtilities.TxWlanRSBCalculate(chAmpImbDb, chPhaseImbDeg, out chResidualSidebandDb);
+                    RALNOZA.CYSAVO.WLANCharPostProc.PostProcUtilities.TxWlanRSBCalculate(chAmpImbDb, chPhaseImbDeg, out chResidualSidebandDb);
                 }
                 if (chAvgTxPowerDbm == null || chAvgTxPowerDbm.Length == 0)
                 {

@@ -88,6 +88,7 @@ namespace RALNOZA.CTE.WLANTestSuite
     /// </summary>
     protected double RxWlanGenerationChannel2Offset;
 
+#if false // another version of the four tables; the built ones are filled in by the static constructor in WLANTestSuite.32.cs
     private static readonly Dictionary<byte, AxRuToneAllocation> AxRuAllocationTable = new Dictionary<byte, AxRuToneAllocation>
     {
         {119, new AxRuToneAllocation(495, 6, 6)},
@@ -511,6 +512,12 @@ namespace RALNOZA.CTE.WLANTestSuite
             }
           },
         };
+#else
+    private static readonly Dictionary<byte, AxRuToneAllocation> AxRuAllocationTable;
+    private static readonly Dictionary<WLAN_Gen6_ChannelBondingState, ChannelPositionParameter> ChannelPositionParameters;
+    private static readonly Dictionary<WLAN_Gen6_ChannelBondingState, PrimaryChannelParameter> PrimaryChannelParameters;
+    private static readonly Dictionary<WLAN_RATE, WaveformParameter80p80> WaveformParameters80p80;
+#endif
 
     /// <summary>
     /// SA instrument handle
@@ -1022,7 +1029,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         wlanTesterResourceID = WlanTesterResourceID;
         getWLANTestBox();
         ((IWCNTester)WLANTestBox).DisconnectToTester();
-        foreach (KeyValuePair<string, IWCNTesterInterface_WLAN> kvp in wlanTesterList)
+        foreach (System.Collections.Generic.KeyValuePair<string, IWCNTesterInterface_WLAN> kvp in wlanTesterList)
         {
           if (kvp.Value == this.WLANTestBox)
           {

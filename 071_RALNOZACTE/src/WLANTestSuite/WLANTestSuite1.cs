@@ -74,7 +74,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // matchResponse, and false means the timeout ran out first. timeoutMsec and
                 // intervalMsec are passed through without being checked here, so any limits on
                 // them are enforced by the tester, not by this step.
-                return WLANTestBox.ScpiQueryUntilMatch(query,
+                return ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiQueryUntilMatch(query,
                                                        matchResponse,
                                                        timeoutMsec,
                                                        intervalMsec);
@@ -203,7 +203,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // The tester writes straight into this step's out parameters. If it throws partway
                 // through, any outputs it has already assigned stay as they are, except results,
                 // which the catch block resets.
-                WLANTestBox.ScpiQueryParseDoubles(query,
+                ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiQueryParseDoubles(query,
                                                   out resultsQuery,
                                                   out results,
                                                   out resultsSelectedElements,
@@ -420,8 +420,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // resultsType selects how the reply is parsed. The tester fills the typed out
                 // arrays directly, and the arrays for types that were not selected keep whatever
                 // the tester assigns to them.
-                WLANTestBox.ScpiQueryParseResults(query,
-                                                  resultsType,
+                ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiQueryParseResults(query,
+                                                  (DataResultsType)resultsType,
                                                   out resultsQuery,
                                                   out textResults,
                                                   out int8Results,
@@ -669,7 +669,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // fileAppendDateTimeStamp is true, this name carries the _yyyyMMdd-HHmmssff stamp,
                 // so it can differ from filePathName. When the x-axis start and stop values are
                 // both zero, only the returned data is saved.
-                savedFilePathName = WLANTestBox.ScpiQuerySaveFile(query,
+                savedFilePathName = ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiQuerySaveFile(query,
                                                               resultsType,
                                                               out resultsQuery,
                                                               asciiResultsSep,
@@ -753,7 +753,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 }
                 // The reply is returned as the tester gives it, without any trimming.
                 // responseQuery is then overwritten by the tester's out value.
-                response = WLANTestBox.ScpiQueryText(query, out responseQuery, timeoutMsec);
+                response = ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiQueryText(query, out responseQuery, timeoutMsec);
             }
             catch (Exception e)
             {
@@ -833,7 +833,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // The script path, timeout and interval are passed through without being checked
                 // here. Reading the file, sending each line and collecting the error queue are all
                 // done by the tester, and any exception ends in a logged failure.
-                WLANTestBox.ScpiRunScriptFile(scriptFilePathName,
+                ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiRunScriptFile(scriptFilePathName,
                                               out responseQuery,
                                               out responseText,
                                               out errorQueue,
@@ -877,7 +877,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 }
                 // How the commands are joined and sent is left entirely to the tester. This step
                 // only reports whether that call threw an exception.
-                WLANTestBox.ScpiSendCommands(commands);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiSendCommands(commands);
             }
             catch (Exception e)
             {
@@ -914,7 +914,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     LogError(@"ScpiSendCommandsFile() failed: WLANTestBox is null. Please run InitializeWLANTester." + (char)10);
                     return false;
                 }
-                WLANTestBox.ScpiSendCommandsFile(commandsFilePathName);
+                ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiSendCommandsFile(commandsFilePathName);
             }
             catch (Exception e)
             {
@@ -1041,7 +1041,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // The command itself is not checked for a question mark in this step. It goes to
                 // the tester together with the mapped data type, the byte order and the
                 // interleaved flag.
-                WLANTestBox.ScpiSendDataFile(command,
+                ((IWCNTesterInterface_SCPI)WLANTestBox).ScpiSendDataFile(command,
                                              resultsType,
                                              filePathName,
                                              fileRowSep,

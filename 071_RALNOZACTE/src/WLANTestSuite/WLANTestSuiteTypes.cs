@@ -17,7 +17,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// <summary>Form in which a setting is sent to an instrument.</summary>
         public enum SettingDataFormat { ASCII, ArbitraryBlock_Byte_Array, ArbitraryBlock_Integer_8bit, ArbitraryBlock_Integer_16bit, ArbitraryBlock_Integer_32bit, ArbitraryBlock_Integer_64bit, ArbitraryBlock_SinglePrecision_32bit, ArbitraryBlock_DoublePrecision_64bit }
 
-        public enum ParseResultsType { String, Integer, Double }
+        /// <summary>Data type of parsed query results: the tester's DataResultsType under this suite's name (same values).</summary>
+        public enum ParseResultsType { text = -1, integer_8bit, unsignedInteger_8bit, integer_16bit, unsignedInteger_16bit, integer_32bit, unsignedInteger_32bit, integer_48bit, uinteger_48bit, integer_64bit, unsignedInteger_64bit, decimal_128bit, singlePrecision_32bit = 32, doublePrecision_64bit = 64 }
 
         /// <summary>One receiver sensitivity search: the last good and first failing power and their PERs.</summary>
         private struct PER_SearchResults
@@ -28,8 +29,20 @@ namespace RALNOZA.CTE.WLANTestSuite
             public double failedPER;
             public int numberOfXmitPkts;
             public int numberOfBadPkts;
-            public double rssi;
+            public int rssi;
             public bool pass;
+
+            public PER_SearchResults(double goodPower, double failedPower, double measuredPER, double failedPER, int numberOfXmitPkts, int numberOfBadPkts, bool pass, int rssi)
+            {
+                this.goodPower = goodPower;
+                this.failedPower = failedPower;
+                this.measuredPER = measuredPER;
+                this.failedPER = failedPER;
+                this.numberOfXmitPkts = numberOfXmitPkts;
+                this.numberOfBadPkts = numberOfBadPkts;
+                this.pass = pass;
+                this.rssi = rssi;
+            }
         }
 
         /// <summary>One PER measurement of the DUT receiver.</summary>
@@ -38,7 +51,10 @@ namespace RALNOZA.CTE.WLANTestSuite
             public double PacketErrorRatio;
             public int NumberOfXmitPkts;
             public int NumberOfBadPkts;
-            public double rssi;
+            public int rssi;
+            /// <summary>Per-chain data and pilot EVM of the packets, where the tester measures them.</summary>
+            public int evm0, evm1, evm2, evm3, evm4, evm5, evm6, evm7;
+            public int pilotevm0, pilotevm1, pilotevm2, pilotevm3, pilotevm4, pilotevm5, pilotevm6, pilotevm7;
         }
 
         /// <summary>One step of a mask power sweep; the arrays are indexed by chain.</summary>
@@ -49,7 +65,7 @@ namespace RALNOZA.CTE.WLANTestSuite
             public double[] measuredAveragePower;
             public double[][] margins;
             public double[][] marginFreqs;
-            public bool maskPass;
+            public bool[] maskPass;
         }
 
         /// <summary>Spectrum analyzer settings of the channel power and spurious measurements.</summary>
@@ -152,5 +168,8 @@ namespace RALNOZA.CTE.WLANTestSuite
     public interface IWCNTesterInterface_Blocker : RALNOZA.TILib.WCNTester.IWCNTester
     {
         RALNOZA.TILib.WCNTester.IWCNTesterInterface_SCPI generator { get; }
+
+        /// <summary>True once the blocker generator has sent the packets it was given.</summary>
+        bool VSGSentDone();
     }
 }

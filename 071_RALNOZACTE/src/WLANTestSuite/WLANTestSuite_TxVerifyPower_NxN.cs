@@ -153,7 +153,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 if (GetTxLoopbackVsgState() == false)
                 {
                     // If the VSG is used for TX loopback, the signal should not be disabled.
-                    WLANTestBox.VsgEnableRfPortMask(TotalPortMask(numTxChains), false);  // Turn off the digital input
+                    WLANTestBox.VsgEnableRfPortMask(TotalPortMask(numTxChains), false, 1);  // Turn off the digital input
                 }
 
                 #endregion

@@ -37,8 +37,8 @@ namespace RALNOZA.CTE.WLANTestSuite
         public static bool DisplayReformat;
         public static bool perPsMode;
         public static string WlanTesterResourceID;
-        public static uint pll;
-        public static uint gap;
+        public static int pll;
+        public static int gap;
 
         /// <summary>MAC addresses a test puts in place of the DUT's own (empty: none).</summary>
         public static byte[] override_rx_mac_addr = new byte[0];
@@ -168,6 +168,127 @@ namespace RALNOZA.CTE.WLANTestSuite
                 wlanMode = Phone.TCMD_WLAN_MODE.TCMD_WLANMODE_11NHT20;
             else
                 wlanMode = Phone.TCMD_WLAN_MODE.TCMD_WLANMODE_11A;
+        }
+
+        /// <summary>Throws when no DUT has been created yet (the wrapper's initialization sets Dut).</summary>
+        public static void checkDutHandle()
+        {
+            if (Dut == null)
+                throw new InvalidOperationException("No WLAN DUT: initialize the DUT first.");
+        }
+
+        /// <summary>
+        /// Frequency offset in MHz of a channel bonding state: quarter-rate (5 MHz) channels sit
+        /// 2.5 MHz off the 5 MHz channel raster; every other state has none.
+        /// </summary>
+        public static double GetAdjQuarterRateFreq(Phone.WLAN_Gen6_ChannelBondingState cbState)
+        {
+            return cbState == Phone.WLAN_Gen6_ChannelBondingState.BANDWIDTH_MODE_5MHZ ? 2.5 : 0.0;
+        }
+
+        /// <summary>Channel bandwidth in MHz of a DUT rate, from the name of the tester rate it maps to (20 MHz where it names none).</summary>
+        public static double getBWFromWlanRate(Phone.WLAN_DataRate rate)
+        {
+            string name = ((WLAN_RATE)(int)rate).ToString().ToUpperInvariant();
+            if (name.Contains("160") || name.Contains("80P80")) return 160;
+            if (name.Contains("80")) return 80;
+            if (name.Contains("40")) return 40;
+            if (name.Contains("PTRW_10MHZ") || name.Contains("BW10") || name.Contains("10MHZ")) return 10;
+            if (name.Contains("BW5_")) return 5;
+            return 20;
+        }
+
+        /// <summary>
+        /// The tester rate and PHY preamble of a DUT rate. The DUT and the tester number their rates
+        /// alike (the suite sends tester rates to the DUT as they are), so the rate keeps its value;
+        /// the preamble follows its family: HT for 11n, VHT for 11ac, HE for 11ax, legacy otherwise.
+        /// </summary>
+        public static void mapWlanRate(Phone.WLAN_DataRate rate, bool shortGuardInterval, out WLAN_RATE tilibRate, out Phone.WLAN_Gen6_PHYDBG_PreambleRate preamble, int phyId = 0)
+        {
+            tilibRate = (WLAN_RATE)(int)rate;
+            string name = tilibRate.ToString();
+            if (name.Contains("11AX") || name.Contains("_HE_"))
+                preamble = Phone.WLAN_Gen6_PHYDBG_PreambleRate.PREAMBLE_HE;
+            else if (name.Contains("11AC") || name.Contains("VHT"))
+                preamble = Phone.WLAN_Gen6_PHYDBG_PreambleRate.PREAMBLE_VHT;
+            else if (name.Contains("11N"))
+                preamble = Phone.WLAN_Gen6_PHYDBG_PreambleRate.PREAMBLE_HT;
+            else
+                preamble = Phone.WLAN_Gen6_PHYDBG_PreambleRate.PREAMBLE_LEGACY;
+        }
+
+        /// <summary>Reads the segments of a TX list-mode test from a CSV file (see ReadListCsv).</summary>
+        public static void GetTxWlanListCsvParameters(string csvFileName, List<ListWlan> segments, List<ListWlanEnum> rates, List<ListWlanPhoneEnum> phoneRates, char delimiter)
+        {
+            ReadListCsv(csvFileName, segments, rates, phoneRates, delimiter);
+        }
+
+        /// <summary>Reads the segments of an RX list-mode test from a CSV file (see ReadListCsv).</summary>
+        public static void GetRxWlanListCsvParameters(string csvFileName, List<ListWlan> segments, List<ListWlanEnum> rates, List<ListWlanPhoneEnum> phoneRates, char delimiter)
+        {
+            ReadListCsv(csvFileName, segments, rates, phoneRates, delimiter);
+        }
+
+        /// <summary>
+        /// One list-mode segment a row; the first row names the columns after the segment's fields:
+        /// Operation, TestSelection, PortMask, PortBonding, ChFreqHz, ChFreqHz2, PowerDbm (the tester's
+        /// ListWlan), WlanRate (tester rate), DataRate and CbState (the DUT's rate and bonding; names or
+        /// numbers). The segments become the list the DUT sets its list mode from, and ListCount.
+        /// </summary>
+        private static void ReadListCsv(string csvFileName, List<ListWlan> segments, List<ListWlanEnum> rates, List<ListWlanPhoneEnum> phoneRates, char delimiter)
+        {
+            string[] lines = File.ReadAllLines(csvFileName).Where(l => l.Trim().Length > 0 && !l.TrimStart().StartsWith("#")).ToArray();
+            string[] header = lines[0].Split(delimiter).Select(h => h.Trim()).ToArray();
+            for (int row = 1; row < lines.Length; row++)
+            {
+                string[] cells = lines[row].Split(delimiter);
+                Func<string, string> cell = column =>
+                {
+                    int i = Array.IndexOf(header, column);
+                    return i >= 0 && i < cells.Length ? cells[i].Trim() : "";
+                };
+                Func<string, double> number = column => cell(column).Length == 0 ? 0 : double.Parse(cell(column), System.Globalization.CultureInfo.InvariantCulture);
+                Func<string, uint> mask = column => cell(column).StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+                    ? Convert.ToUInt32(cell(column).Substring(2), 16) : (uint)number(column);
+                segments.Add(new ListWlan
+                {
+                    Operation = (int)number("Operation"),
+                    TestSelection = cell("TestSelection"),
+                    PortMask = mask("PortMask"),
+                    PortBonding = mask("PortBonding"),
+                    ChFreqHz = number("ChFreqHz"),
+                    ChFreqHz2 = number("ChFreqHz2"),
+                    PowerDbm = number("PowerDbm")
+                });
+                rates.Add(new ListWlanEnum { WlanRate = cell("WlanRate").Length == 0 ? default(WLAN_RATE) : (WLAN_RATE)Enum.Parse(typeof(WLAN_RATE), cell("WlanRate")) });
+                phoneRates.Add(new ListWlanPhoneEnum
+                {
+                    DataRate = cell("DataRate").Length == 0 ? default(Phone.WLAN_DataRate) : (Phone.WLAN_DataRate)Enum.Parse(typeof(Phone.WLAN_DataRate), cell("DataRate")),
+                    CbState = cell("CbState").Length == 0 ? default(Phone.WLAN_Gen6_ChannelBondingState) : (Phone.WLAN_Gen6_ChannelBondingState)Enum.Parse(typeof(Phone.WLAN_Gen6_ChannelBondingState), cell("CbState"))
+                });
+            }
+            ListWlan.ListCount = segments.Count;
+            ListWlanParams = segments;
+            ListWlanParamsPhoneEnum = phoneRates;
+        }
+
+        /// <summary>The PHY whose receive report the power-save PER mode reads.</summary>
+        private static RALNOZA.CTE.WlanDutControl.PhyID rx2PsPhyId;
+
+        /// <summary>Power-save PER mode: the receive report is read from this PHY of the DUT after the burst.</summary>
+        public static void SetupRx2PSMode(RALNOZA.CTE.WlanDutControl.PhyID phyId, bool enable, int settleMs)
+        {
+            rx2PsPhyId = phyId;
+        }
+
+        /// <summary>Packets sent, packets received good and RSSI of the PHY set up for power-save PER mode.</summary>
+        public static void GetRxReport2PSMode(out uint totalPackets, out uint goodPackets, out int rssi)
+        {
+            uint crcErrors, securityErrors;
+            double rssiDbm;
+            Dut.SetPhyId(rx2PsPhyId);
+            Dut.GetRxReport(0, out totalPackets, out goodPackets, out crcErrors, out securityErrors, out rssiDbm);
+            rssi = (int)Math.Round(rssiDbm);
         }
     }
 }

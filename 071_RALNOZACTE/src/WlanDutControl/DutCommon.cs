@@ -151,6 +151,7 @@ namespace RALNOZA.CTE.WlanDutControl
         protected uint AIFSN;
         protected Phone.WLAN_CAL_SCHEME mCalScheme;
         protected uint rxFilterMode;
+        protected uint m_antenna;
         protected uint m_wifiStandard;
         protected uint m_ppduType;
         protected uint m_nss;
@@ -620,9 +621,10 @@ namespace RALNOZA.CTE.WlanDutControl
             throw NotSupported("SetLocalMac");
         }
 
+        /// <summary>Packets the receive report counts against (kept for the next RX set-up).</summary>
         public virtual void SetNumPkts(uint numPkts)
         {
-            throw NotSupported("SetNumPkts");
+            m_numPkts = numPkts;
         }
 
         public virtual void SetQcmbrPort(string qIpPort)
@@ -630,19 +632,21 @@ namespace RALNOZA.CTE.WlanDutControl
             throw NotSupported("SetQcmbrPort");
         }
 
+        /// <summary>The antenna of the next TX/RX set-up; a DUT whose commands name no antenna keeps it only.</summary>
         public virtual void SetUpAntenna(AntennaSetting antenna)
         {
-            throw NotSupported("SetUpAntenna");
+            m_antenna = (uint)antenna;
         }
 
         public virtual void SetUpAntenna(uint antenna)
         {
-            throw NotSupported("SetUpAntenna");
+            m_antenna = antenna;
         }
 
+        /// <summary>The rate of the next receive set-up (ResetRxPacketCounts sends m_rate).</summary>
         public virtual void SetUpRate(uint rate)
         {
-            throw NotSupported("SetUpRate");
+            m_rate = rate;
         }
 
         public virtual void SetUpRate2(uint wifiStandard, uint phyId, uint rate, uint rateBw, uint nss, uint ppduType, bool dualCarrierModulation, bool enANI)
@@ -650,9 +654,26 @@ namespace RALNOZA.CTE.WlanDutControl
             throw NotSupported("SetUpRate2");
         }
 
+        /// <summary>
+        /// Receive filter of the next RX set-up: rxMode 0 takes every packet (promiscuous, or
+        /// filtering off), rxMode 1 only those to the MAC address given (hex, e.g. 010000C0FFEE),
+        /// which the RX set-up sends as station address and BSSID.
+        /// </summary>
         public virtual void SetUpRxFilterMode(Phone.WLAN_Action mode, string mac)
         {
-            throw NotSupported("SetUpRxFilterMode");
+            bool promiscuous = mode == Phone.WLAN_Action.WLAN_PROMISCOUS_MODE || mode == Phone.WLAN_Action.DISABLE
+                || mode == Phone.WLAN_Action.WLAN_DISABLE || mode == Phone.WLAN_Action.DEACTIVATE;
+            rxFilterMode = promiscuous ? 0u : 1u;
+            if (!promiscuous)
+            {
+                byte[] address = new byte[mac.Length / 2];
+                for (int i = 0; i < address.Length; i++)
+                {
+                    address[i] = Convert.ToByte(mac.Substring(2 * i, 2), 16);
+                }
+                RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.override_rx_mac_addr = address;
+                RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.override_bssid = address;
+            }
         }
 
         public virtual void SetUpTxDefault(uint centFreqMHz, uint channel2, Phone.WLAN_Gen6_ChannelBondingState cbState, Phone.WLAN_DataRate rate, Phone.WLAN_TX_Mode txMode, Phone.WLAN_CHAIN_MASK txChainMask, uint payLoadSize, bool short11b_nGuard, bool ldpcRate, bool bSTBCmode, uint aggregation, DPDSetting dpdMode, HCSetting HC_Enable, int ifs, uint dutyCycle, TxDataPattern nPattern, byte[] pattern, bool broadcastMode, uint nPacket, uint iAIFSN, bool scramblerDisable)

@@ -9,7 +9,9 @@ namespace RALNOZA.TILib.AgilentAttenuatorSwitchDriver
 		X,
 		Y,
 		X2,
-		Y2
+		Y2,
+		AttenuatorLocation1,
+		AttenuatorLocation2
 	}
 
 	public enum AttenuatorType

@@ -24,6 +24,10 @@ namespace RALNOZA.TILib.RFSwitch
 
     public interface IRFSwitch
     {
+        /// <summary>Switch indices and positions as SetSwitchPosition takes them (1-based).</summary>
+        enum SwitchN { Switch_1 = 1, Switch_2, Switch_3, Switch_4, Switch_5, Switch_6, Switch_7, Switch_8 }
+        enum SwitchPos { Position_1 = 1, Position_2 }
+
         void ConnectToSwitch();
         void DisconnectFromSwitch();
         Int32 GetSwitchPosition(Int32 switchIndex);

@@ -178,7 +178,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         RMSHPE3336A,
         RMSHPE44XXB,
         SampleHPE3329A,
-        SampleHPE3336A
+        SampleHPE3336A,
+        POSITIVE = POS
     }
 
     public enum FFTWindowType
@@ -198,6 +199,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         FLAT_TOP_KEYSIGHT,
         FLAT_TOP_MIL,
         KAISER,
+        FLATTOP = FlatTop
     }
 
     /// <summary>

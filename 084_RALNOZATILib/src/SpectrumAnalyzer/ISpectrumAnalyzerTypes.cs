@@ -32,7 +32,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     public enum TraceTypeOption { NONE, RMS, PEAK_HOLD, WRIT, AVER, MAXH, MINH, DEFAULT = 99,
  Fast_Average,
  Log,
- NORMal }
+ NORMal,
+ MAX_HOLD
+    }
 
     public enum TriggerSource { EXTERNAL1, EXTERNAL2, FRAME, IF, LINE, IMMEDIATE, RFBURST }
 

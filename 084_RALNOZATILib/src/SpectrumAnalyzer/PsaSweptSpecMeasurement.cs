@@ -10,7 +10,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     public enum RBWType
     { Three_dB = 0, Six_dB = 1, BinWidth = 2, ENBW = 3,
  IDBC,
- RBW }
+ RBW,
+ FFT
+    }
 
 
 

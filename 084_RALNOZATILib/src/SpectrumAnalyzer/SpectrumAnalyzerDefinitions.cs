@@ -667,7 +667,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     // Center Frequency Unit - 0:Hz, 1:kHz, 2:MHz, 3:GHz
     public enum SAFrequencyUnit
     {
-        HZ = 0 , KHZ = 1 , MHZ = 2 , GHZ = 3
+        HZ = 0 , KHZ = 1 , MHZ = 2 , GHZ = 3,
+        Hz = HZ,
+        MHz = MHZ
     }
 
     // absolute position
@@ -686,7 +688,15 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         MANUAL,
         Max,
         PosSearch,
-        Positive
+        Positive,
+        ON,
+        OFF,
+        Marker1,
+        Marker3,
+        AbsNone,
+        ABSOLUTE,
+        CenterFrequency = CENTER_FREQ,
+        SUGGESTED_START_FREQ
     }
    
     // MODE - averaging type 0:VIDeo, 1:RMS, 2:LOG, 3:SCAL, 4:AUTO
@@ -725,8 +735,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         Pos,
         RIGHT_MINOR_PEAK,
         RightEdge,
-        Right_2nd_Peak
-
+        Right_2nd_Peak,
+        AbsolutePositionReference,
+        OFF,
+        Normal,
+        Ref,
+        CENTER,
+        None = NONE,
+        Zero
     }
     // Time Unit - 0:SEC, 1:MSEC, 2:USEC
     public enum SATimeUnit

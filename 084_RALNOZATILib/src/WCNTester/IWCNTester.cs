@@ -40,6 +40,11 @@ namespace RALNOZA.TILib.WCNTester
         LTSEQUENCE,
         LTSIGNAL,
         NORMAL,
+        Default,
+        PreambleOnly = preambleOnly,
+        _unspecified,
+        none,
+        previouslyProvided
     }
 
     public enum BTTestType
@@ -141,7 +146,14 @@ namespace RALNOZA.TILib.WCNTester
         public double MaxDriftRate_LELR8;
     }
 
-    public enum DisplayPortResults { Display_All_Port_Results = 0, Display_Active_Port_Results = 1}
+    public enum DisplayPortResults { Display_All_Port_Results = 0, Display_Active_Port_Results = 1,
+        ACTIVE_ONLY = Display_Active_Port_Results,
+        ActiveDut = Display_Active_Port_Results,
+        ActivePortsWithData = Display_Active_Port_Results,
+        DISPLAY_ACTIVE_MASK_ONLY = Display_Active_Port_Results,
+        DisplayAvailable_Results = Display_All_Port_Results,
+        RESULTS_ACTIVE_PORTS = Display_Active_Port_Results
+    }
 
     public enum DataResultsType
     {
@@ -167,6 +179,14 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         singlePrecision_32bit= 32,
         doublePrecision_64bit=64,
+        ASCII = text,
+        Bytes = unsignedInteger_8bit,
+        Double = doublePrecision_64bit,
+        Float = singlePrecision_32bit,
+        Int16 = integer_16bit,
+        Int32 = integer_32bit,
+        Int64 = integer_64bit,
+        Int8 = integer_8bit
     }
     /// <summary>
     /// Single chains are bit flags, so combinations are bitwise ORs; for example Chains_1_3 is 1 |
@@ -198,13 +218,46 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         Chain_5 = 16,
         eChainMask0,
+        CBM_1 = Chain_1,
+        CBM_2 = Chains_1_2,
+        CBM_2X2_BITMASK = Chains_1_2,
+        CBM_3 = Chains_1_2_3,
+        CBM_3X3_BITMASK_def1 = Chains_1_2_3,
+        CBM_3X3_BITMASK_def2 = Chains_1_2_4,
+        CBM_3X3_BITMASK_def3 = Chains_1_3_4,
+        CBM_3X3_BITMASK_def4 = Chains_2_3_4,
+        CBM_3_2_def1,
+        CBM_3_2_def2,
+        CBM_4 = Chains_1_2_3_4,
+        CBM_4X4_BITMASK = Chains_1_2_3_4,
+        CBM_4_2_def1,
+        CBM_4_2_def2,
+        CBM_4_2_def3,
+        tilib_ChainA = Chain_1,
+        tilib_ChainAB = Chains_1_2,
+        tilib_ChainABC = Chains_1_2_3,
+        tilib_ChainABCD = Chains_1_2_3_4,
+        tilib_ChainABD = Chains_1_2_4,
+        tilib_ChainAC = Chains_1_3,
+        tilib_ChainACD = Chains_1_3_4,
+        tilib_ChainAD = Chains_1_4,
+        tilib_ChainB = Chain_2,
+        tilib_ChainBC = Chains_2_3,
+        tilib_ChainBCD = Chains_2_3_4,
+        tilib_ChainBD = Chains_2_4,
+        tilib_ChainC = Chain_3,
+        tilib_ChainCD = Chains_3_4,
+        tilib_ChainD = Chain_4
     }
     public enum DsssEvmMeasurementMethod { Standard1999, Standard2007, Standard2016,
  DSSS_DraftStd802_11_2012_05_1_Rev_Method,
  MIN_IDEAL }
     public enum ChainOrStream
     {
-        Stream,Chain
+        Stream,Chain,
+        STREAM = Stream,
+        tilib_Chain = Chain,
+        tilib_Stream = Stream
     }
 
     public interface IWCNTester

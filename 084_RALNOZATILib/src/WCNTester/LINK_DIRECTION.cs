@@ -10,6 +10,11 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         Up = 0,
         Down = 1,
-        Direct = 2 //Use in the case when the same capacity can be used by TX or RX based on needs. i.e. there is no TX or RX
+        Direct = 2, //Use in the case when the same capacity can be used by TX or RX based on needs. i.e. there is no TX or RX
+        LINK_RX,
+        RX_DIR,
+        UNINIT,
+        UPLINK,
+        WLAN_TX
     }
 }

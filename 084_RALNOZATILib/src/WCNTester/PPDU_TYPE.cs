@@ -11,6 +11,9 @@ namespace RALNOZA.TILib.WCNTester
         SingleUser = 0,
         MultipleUsers = 1,
         ExtRangeSingleUser = 2,
-        Trigger = 3
+        Trigger = 3,
+        GEN6_PHY_TYPE_HE_ER_SU,
+        GEN6_PHY_TYPE_HE_SU,
+        VHT
     }
 }

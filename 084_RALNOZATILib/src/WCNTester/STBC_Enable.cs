@@ -10,5 +10,7 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         STBC_Disabled = 0,
         STBC_Enabled = 1,
+        tilib_STBC_Disable = STBC_Disabled,
+        tilib_STBC_Enable = STBC_Enabled
     }
 }

@@ -6,6 +6,7 @@ namespace RALNOZA.TILib.WCNTester
     public enum TriggerType
     {
         FreeRun = 0,
-        Edge = 1
+        Edge = 1,
+        VsaNoLoopback
     }
 }

@@ -115,7 +115,13 @@ namespace RALNOZA.TILib.WiGigTester
         /// Value 1 is not defined, so casting 1 to this type gives an unnamed value.
         /// </summary>
         CENTER_FREQ = 2,
-        USER_DEFINED_FREQUENCY = 3
+        USER_DEFINED_FREQUENCY = 3,
+        Peak = PEAK,
+        CENTER = CENTER_FREQ,
+        RangeMax = 4,
+        RightCorner = 5,
+        SignalTrackNo = 6,
+        Normal = 7
     }
 
     public enum WiGigFrequencyUnit
@@ -123,14 +129,20 @@ namespace RALNOZA.TILib.WiGigTester
         HZ = 0,
         KHZ = 1,
         MHZ = 2,
-        GHZ = 3
+        GHZ = 3,
+        MHz = MHZ,
+        GHz = GHZ,
+        UNITS_GHZ = GHZ
     }
 
     public enum WiGigHWTriggerStyle
     {
         FREE = 0,
         EDGE = 1,
-        POWER = 2
+        POWER = 2,
+        Delayed = 3,
+        Auto = 4,
+        AUTO = Auto
     }
 
     public enum WiGigPortName
@@ -140,14 +152,19 @@ namespace RALNOZA.TILib.WiGigTester
         /// <summary>
         /// The numbers are fixed, so integer port indexes can be cast to these names directly.
         /// </summary>
-        A1 = 1, A2 = 2, A3 = 3, B1 = 4, B2 = 5, B3 = 6, IFIO1 = 7, IFIO2 = 8
+        A1 = 1, A2 = 2, A3 = 3, B1 = 4, B2 = 5, B3 = 6, IFIO1 = 7, IFIO2 = 8,
+        PATH3 = 9, FIFTY_OHM = 10
 
     }
 
     public enum WiGigPositionOffset
     {
         NONE = 0,
-        NEXT_PEAK = 1
+        NEXT_PEAK = 1,
+        LeftCorner = 2,
+        Frequency = 3,
+        NEGATIVE = 4,
+        Normal = 5
     }
     public enum WiGigSourcePlay
     {
@@ -161,7 +178,8 @@ namespace RALNOZA.TILib.WiGigTester
     {
         CONT = 0,
         SINGle = 1,
-        STOP =2
+        STOP =2,
+        CSPAN = 3
     }
     public enum State
     {

@@ -193,7 +193,7 @@ namespace RALNOZA.QTMApplication.Registry
                     {
                         TestMessage tMessage = new TestMessage();
                         tMessage.Message = Name;
-                        QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_CONNECTED, tMessage);
+                        QTMTarget.messageDelegate(TestMsgType.OnTargetConnected, tMessage);
                         // This pause gives the device a moment after the connected notice before
                         // the libraries are reloaded. Removing it may reintroduce timeouts at this
                         // step.
@@ -247,7 +247,7 @@ namespace RALNOZA.QTMApplication.Registry
                     {
                         TestMessage tMessage = new TestMessage();
                         tMessage.Message = Name;
-                        QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_CONNECTED, tMessage);
+                        QTMTarget.messageDelegate(TestMsgType.OnTargetConnected, tMessage);
                         loop = false;
                     }
                     else
@@ -382,7 +382,7 @@ namespace RALNOZA.QTMApplication.Registry
             IClient.Disconnect();
             TestMessage message = new TestMessage();
             message.Message = Name;
-            QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_DISCONNECTED, message);
+            QTMTarget.messageDelegate(TestMsgType.OnTargetDisConnected, message);
             throw (new TargetNotFoundException(Name + " target not available."));
         }
 
@@ -421,7 +421,7 @@ namespace RALNOZA.QTMApplication.Registry
                             IClient.MenuMessage(message);
                             TestMessage tMessage = new TestMessage();
                             tMessage.Message = Name;
-                            QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_DISCONNECTED, tMessage);
+                            QTMTarget.messageDelegate(TestMsgType.OnTargetDisConnected, tMessage);
                         }
                         break;
                 }
@@ -550,7 +550,7 @@ namespace RALNOZA.QTMApplication.Registry
             {
                 TestMessage tMessage = new TestMessage();
                 tMessage.Message = Name;
-                QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_CONNECTED, tMessage);
+                QTMTarget.messageDelegate(TestMsgType.OnTargetConnected, tMessage);
                 // Containers still flagged Loaded are restored on the fresh connection. The result
                 // of the reload is not checked.
                 LoadAllPreviousDLLs();
@@ -559,7 +559,7 @@ namespace RALNOZA.QTMApplication.Registry
             {
                 TestMessage tMessage = new TestMessage();
                 tMessage.Message = Name;
-                QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_DISCONNECTED, tMessage);
+                QTMTarget.messageDelegate(TestMsgType.OnTargetDisConnected, tMessage);
             }
             return connected;
         }
@@ -595,7 +595,7 @@ namespace RALNOZA.QTMApplication.Registry
                 bConnected = false;
                 TestMessage tMessage = new TestMessage();
                 tMessage.Message = Name;
-                QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_DISCONNECTED, tMessage);
+                QTMTarget.messageDelegate(TestMsgType.OnTargetDisConnected, tMessage);
                 return;
             }
             if (iTestResult == iTIMED_OUT)
@@ -632,7 +632,7 @@ namespace RALNOZA.QTMApplication.Registry
                 bConnected = false;
                 TestMessage tMessage = new TestMessage();
                 tMessage.Message = Name;
-                QTMTarget.messageDelegate(TestMsgType.TEST_TARGET_DISCONNECTED, tMessage);
+                QTMTarget.messageDelegate(TestMsgType.OnTargetDisConnected, tMessage);
                 return;
             }
             if (iTestResult == iTIMED_OUT)

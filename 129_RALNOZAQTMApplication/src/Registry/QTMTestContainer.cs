@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using RALNOZA.QTMInterface;
 using RALNOZA.UIMgmt;
 using RALNOZA.Targets;
 using RALNOZA.Security;
@@ -518,7 +519,7 @@ namespace RALNOZA.QTMApplication.Registry
 
         private void CTSOptions()
         {
-            RALNOZA.QTMApplication.CTSTest.Options();
+            CTSTest.Options();
         }
 
         private void HIVEOptions()

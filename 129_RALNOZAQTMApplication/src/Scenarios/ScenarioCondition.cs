@@ -237,12 +237,12 @@ namespace RALNOZA.QTMApplication.Scenarios
                             {
                                 RootTest rt = (RootTest)TTDUltraTreeView.TTDUltraRootNode.Tag;
                                 BaseTest baseTest = rt.FindTest(testIndex);
-                                TestResult baseTestResult = TestResult.Pass;
+                                TestResult baseTestResult = TestResult.Passed;
                                 // A test that threw, failed or never ran counts as Fail; only a
                                 // test that ran cleanly counts as Pass.
                                 if (baseTest.RuntimeAttributes.Exception || baseTest.RuntimeAttributes.Failed || !baseTest.RuntimeAttributes.TestRan)
                                 {
-                                    baseTestResult = TestResult.Fail;
+                                    baseTestResult = TestResult.Failed;
                                 }
                                 // The referenced test's parameters and outcome are passed on, not
                                 // the parameters and result given by the caller.
@@ -252,7 +252,7 @@ namespace RALNOZA.QTMApplication.Scenarios
                         case ConditionType.GlobalVariables:
                             // Global variable checks pass an empty parameter collection and a
                             // fixed Pass, since they do not depend on any test.
-                            functionReturnValue = base.IsConditionMet(new ParameterCollection(), TestResult.Pass);
+                            functionReturnValue = base.IsConditionMet(new ParameterCollection(), TestResult.Passed);
                             break;
                     }
                 }

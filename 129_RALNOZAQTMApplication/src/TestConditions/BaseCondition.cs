@@ -576,8 +576,8 @@ namespace RALNOZA.QTMApplication.TestConditions
 
                 switch (dtType)
                 {
-                    case DataType.Long:
-                    case DataType.UnsignedLong:
+                    case DataType.Int64:
+                    case DataType.UInt64:
                         int intParam = 0;
                         int limit = 0;
                         // The parameter value is parsed as a decimal int for both Long and
@@ -591,7 +591,7 @@ namespace RALNOZA.QTMApplication.TestConditions
 
                                 // For UnsignedLong only the constant is read as hex, so "1F" gives
                                 // 31 while the parameter value itself stays decimal.
-                                if (dtType == DataType.UnsignedLong)
+                                if (dtType == DataType.UInt64)
                                 {
                                     // Convert HEX
                                     limit = int.Parse(ParameterValue, NumberStyles.HexNumber);
@@ -604,7 +604,7 @@ namespace RALNOZA.QTMApplication.TestConditions
 
                             case CompareType.LowerLimit:
                             case CompareType.UpperLimit:
-                                if (dtType == DataType.UnsignedLong)
+                                if (dtType == DataType.UInt64)
                                 {
                                     // Convert HEX
                                     bWasBlankCondition = !(int.TryParse(strLimit, NumberStyles.HexNumber, null, out limit));
@@ -720,7 +720,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                         }
                         break;
 
-                    case DataType.UnsignedByte:
+                    case DataType.Byte:
                         byte bParam = byte.Parse(paramValue);
                         byte bLimit = 0;
 
@@ -873,8 +873,8 @@ namespace RALNOZA.QTMApplication.TestConditions
 
                         switch (dType)
                         {
-                            case DataType.Long:
-                            case DataType.UnsignedLong:
+                            case DataType.Int64:
+                            case DataType.UInt64:
                                 int intParam = 0;
                                 intParam = int.Parse(paramValue);
 
@@ -952,7 +952,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                                 }
                                 break;
 
-                            case DataType.UnsignedByte:
+                            case DataType.Byte:
                                 byte bParam = byte.Parse(paramValue);
 
                                 switch (this.ParameterSign)

@@ -390,7 +390,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                 this.cond = null;
                 this.boolVal = boolVal;
                 this.currentParams = null;
-                this.currentResult = TestResult.Pass;
+                this.currentResult = TestResult.Passed;
             }
 
             public bool BoolVal

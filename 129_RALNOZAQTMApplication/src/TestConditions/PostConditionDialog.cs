@@ -1094,7 +1094,7 @@ namespace RALNOZA.QTMApplication.TestConditions
 				else
 				{
 					tmpCondition.TestConditionType = ConditionType.TestResult;
-					tmpCondition.Result = QTMInterface.TestResult.FAILED;
+					tmpCondition.Result = QTMInterface.TestResult.Failed;
 				}
 
 				int condNum = 1;

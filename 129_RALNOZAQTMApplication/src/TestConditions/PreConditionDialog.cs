@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Windows;
 
 using Infragistics.Win.UltraWinTree;
 

@@ -28,7 +28,7 @@ namespace RALNOZA.PritaLio.DataFilesDataStructures
         /// </summary>
         public static DataFile CreateInstance(string filePath)
         {
-            if (QsprConvertor.IsQsprFile(filePath) || filePath.IsQtmFile())
+            if (QsprConvertor.IsQsprFile(filePath) || CommonFunctions.IsQtmFile(filePath))
                 return new SuiteDataFile(filePath);
 
             if (QSPRTreeSchema.IsQSPRTreeFile(filePath))

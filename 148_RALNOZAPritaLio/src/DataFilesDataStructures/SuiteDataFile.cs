@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System;
 using RALNOZA.PritaLio.Utilities;
 using RALNOZA.PritaLio.PritaLioInterface;
+using Constants = RALNOZA.PritaLio.PritaLioInterface.Constants;
 
 namespace RALNOZA.PritaLio.DataFilesDataStructures
 {
@@ -47,7 +48,7 @@ namespace RALNOZA.PritaLio.DataFilesDataStructures
         /// </summary>
         protected override void Parse(string filePath)
         {
-            if (filePath.IsQtmFile())
+            if (CommonFunctions.IsQtmFile(filePath))
             {
                 List<string> suiteFilePaths = null;
                 suiteFilePaths = QTMToSUITEXmlConvertor.ConvertQtmFilesToSuiteFiles(filePath);

@@ -827,11 +827,13 @@ namespace RALNOZA.PritaLio.Plugins
         private string DataMinerItemListToString(IEnumerable<FileSystemItem> dataMinerItemsList)
         {
             List<string> cmdLineStringList = new List<string>();
+            List<string> paths = new List<string>();
 
             foreach(FileSystemItem dataMinerItem in dataMinerItemsList)
             {
-                if (!cmdLineStringList.Contains(dataMinerItem.FullPath))
+                if (!paths.Contains(dataMinerItem.FullPath))
                 {
+                    paths.Add(dataMinerItem.FullPath);
                     if (dataMinerItem is FolderItem)
                     {
                         FolderItem folderItem = (FolderItem)dataMinerItem;
@@ -905,7 +907,7 @@ namespace RALNOZA.PritaLio.Plugins
             // Output files are opened automatically only in Standard mode, and only when the slide
             // export is off. Reading PPTConfig here creates and attaches a default
             // PowerPointConfig if none exists yet.
-            if (Constants.PritaLioMode == PritaLioModes.Standard)
+            if (Constants.PritaLioMode == PritaLioModes.GUI)
             {
                 if(!this.PPTConfig.Export)
                 {

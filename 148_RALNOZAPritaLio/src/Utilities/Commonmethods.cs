@@ -453,7 +453,7 @@ namespace RALNOZA.PritaLio.Utilities
                 {
                     // Outside SUITE mode no question is asked and the found processes are closed
                     // directly.
-                    if (PritaLioInterface.Constants.PritaLioMode == PritaLioModes.SUITE)
+                    if (PritaLioInterface.Constants.PritaLioMode == PritaLioModes.GUI)
                     {
                         MessageBoxResult result =
                             MessageBox.Show(
@@ -506,7 +506,7 @@ namespace RALNOZA.PritaLio.Utilities
                 {
                     // Only SUITE mode asks the user; other modes kill without asking even though
                     // permission was requested.
-                    if (PritaLioInterface.Constants.PritaLioMode == PritaLioModes.SUITE)
+                    if (PritaLioInterface.Constants.PritaLioMode == PritaLioModes.GUI)
                     {
                         MessageBoxResult result =
                             MessageBox.Show("PritaLio will now kill all running instances of <" + name + "(" + count +

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public class Application
+    public partial class Application
     {
         public Application()
         {
@@ -96,7 +96,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic LegendKey { get; set; }
     }
 
-    public interface Range
+    public partial interface Range
     {
         dynamic AutoFill(params object[] args);
         dynamic Borders { get; set; }
@@ -179,7 +179,7 @@ namespace Microsoft.Office.Interop.Excel
         Workbook this[object index] { get; }
     }
 
-    public interface Worksheet
+    public partial interface Worksheet
     {
         dynamic Activate(params object[] args);
         dynamic Cells { get; set; }
@@ -192,7 +192,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic get_Range(params object[] args);
     }
 
-    public interface XmlMap
+    public partial interface XmlMap
     {
         dynamic Name { get; set; }
     }
@@ -272,6 +272,8 @@ namespace Microsoft.Office.Interop.Excel
     {
         xlEqual = 1,
         xlNotBetween = 2,
+        xlGreater = 5,
+        xlLess = 6,
     }
 
     public enum XlFormatConditionType

@@ -1,21 +1,12 @@
 using RALNOZA.QRCT.Technologies;
-using WELVIRIOApp.Shared;
 using RALNOZA.QRCT.ModuleLib;
-using RALNOZA.QRCT.ModuleLib.Models;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using Microsoft.Win32;
-using RALNOZA.QRCT.ModuleLib.ArgumentType;
 using RALNOZA.QRCT.ModuleLib.Messages;
-using RALNOZA.QRCT.ModuleLib.Targets.QCNV.Commands;
-using RALNOZA.QRCT.ModuleLib.Targets.QCNV.Packet;
-using RALNOZA.QRCT.ModuleLib.Targets.QCNV.Packet.Classifier;
-using RALNOZA.QRCT.ModuleLib.Targets.QCNV;
 using RALNOZA.QRCT.ModuleLib.Logging;
 using RALNOZA.QRCT.ModuleLib.Helpers;
 using RALNOZA.QRCT.ModuleLib.Exceptions;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Targets.Common;
-using RALNOZA.QRCT.Module_WiGig;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -57,7 +48,7 @@ namespace RALNOZA.QRCT.Technologies
         public void activityWindow()
         {
             // below is example call
-            InitiateMessageSend.Invoke(ControlArea.DOCK8, MessageType.ADD_WELVIRIO_MESSAGE, "SEND: HELLO WINDOW");
+            InitiateMessageSend.Invoke(ControlArea.Activity, ActivityMessages.ADD_QRCT_MESSAGE, "SEND: HELLO WINDOW");
         }      
 
         /// <summary>

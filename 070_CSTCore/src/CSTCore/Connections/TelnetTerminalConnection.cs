@@ -465,26 +465,26 @@ Port :                   {1}
             }
             else if (telnetConnectionMode == TelnetConnectionMode.DO_ECHO_ONLY)
             {
-                remoteDoMap.Add((byte)(TelnetCommand.ECHO), true);
+                remoteDoMap.Add((byte)(TelnetProtocol.Echo), true);
             }
             else if (telnetConnectionMode == TelnetConnectionMode.SIMPLE_CLIENT_EMULATION)
             {
-                localWillMap.Add((byte)(TelnetCommand.AUTHENTICATION), false);
-                localWillMap.Add((byte)(TelnetCommand.BINARY), false);
-                localWillMap.Add((byte)(TelnetCommand.ECHO), false);
-                localWillMap.Add((byte)(TelnetCommand.WINDOW_SIZE), false);
-                localWillMap.Add((byte)(TelnetCommand.NEW_ENVIRONMENT), false);
-                localWillMap.Add((byte)(TelnetCommand.SUPPRESS_GOAHEAD), true);
-                localWillMap.Add((byte)(TelnetCommand.TERMINAL_TYPE), false);
+                localWillMap.Add((byte)(TelnetProtocol.AuthenticationOption), false);
+                localWillMap.Add((byte)(TelnetProtocol.BinaryTransmission), false);
+                localWillMap.Add((byte)(TelnetProtocol.Echo), false);
+                localWillMap.Add((byte)(TelnetProtocol.NegotiateAboutWindowSize), false);
+                localWillMap.Add((byte)(TelnetProtocol.NewEnvironmentOption), false);
+                localWillMap.Add((byte)(TelnetProtocol.SuppressGoAhead), true);
+                localWillMap.Add((byte)(TelnetProtocol.TerminalType), false);
 
-                remoteDoMap.Add((byte)(TelnetCommand.ECHO), false);
-                remoteDoMap.Add((byte)(TelnetCommand.BINARY), false);
-                remoteDoMap.Add((byte)(TelnetCommand.SUPPRESS_GOAHEAD), true);
+                remoteDoMap.Add((byte)(TelnetProtocol.Echo), false);
+                remoteDoMap.Add((byte)(TelnetProtocol.BinaryTransmission), false);
+                remoteDoMap.Add((byte)(TelnetProtocol.SuppressGoAhead), true);
 
                 //Adding some other commands
-                localWillMap.Add((byte)(TelnetCommand.X_DISPLAY_LOCATION), false);
-                localWillMap.Add((byte)(TelnetCommand.TERMINAL_SPEED), false);
-                localWillMap.Add((byte)(TelnetCommand.ENVIRONMENT_OPTION), false);
+                localWillMap.Add((byte)(TelnetProtocol.DisplayLocation), false);
+                localWillMap.Add((byte)(TelnetProtocol.TerminalSpeed), false);
+                localWillMap.Add((byte)(TelnetProtocol.Environment), false);
             }
             else
             {

@@ -503,7 +503,7 @@ namespace CSTCore.Utils
             // The timer starts before the fixed 5 s sleep, but 5 s is then taken off the budget.
             // So the total wait is still about timeoutMs when it is above 5000.
             StopWatch stopwatch = new StopWatch();
-            if ( adbRebootMode == AdbRebootMode.normal )
+            if ( adbRebootMode == AdbRebootMode.Normal )
             {
                 RunAdbCommand( string.Format( "-s {0} reboot", deviceId ) );
                 // Gives the device time to drop off the bus. Polling at once would find it still

@@ -404,7 +404,7 @@ namespace CSTCore.Utils
 
             if (filename == "adb.exe")
             {
-                Logger.EnqueueSpecialLogText(string.Format("Started process {0} with PID of {1}", filename, process.Id.ToString()), "ADB", displayLogWindow: true);
+                Logger.EnqueueSpecialLogText(string.Format("Started process {0} with PID of {1}", filename, process.Id.ToString()), "ADB", excludeFromOtherLogWindow: false);
             }
             else
             {

@@ -22,6 +22,7 @@ namespace ELBERIA.QMSL_CommandCenter
 		public int GetParamInt() { return (int)Module1.qcc_get_int(m_pCmdDispatcher); }
 		public uint GetParamUnsignedInt() { return (uint)Module1.qcc_get_int(m_pCmdDispatcher); }
 		public uint GetParamUnsignedLong() { return (uint)Module1.qcc_get_int(m_pCmdDispatcher); }
+		public int GetParamLong() { return (int)Module1.qcc_get_int(m_pCmdDispatcher); }
 		public long GetParamLongLong() { return Module1.qcc_get_int(m_pCmdDispatcher); }
 		public ulong GetParamUnsignedLongLong() { return (ulong)Module1.qcc_get_int(m_pCmdDispatcher); }
 		public double GetParamDouble() { return Module1.qcc_get_double(m_pCmdDispatcher); }

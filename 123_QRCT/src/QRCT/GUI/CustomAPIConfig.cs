@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-using QCN;
 
 namespace QRCT.GUI
 {

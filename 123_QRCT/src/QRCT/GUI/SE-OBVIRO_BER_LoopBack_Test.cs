@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QMSL_CommandCenter;
 
 namespace QRCT.GUI
 {

@@ -14,7 +14,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameF3Msg.
 	/// </summary>
-	public class frameF3Msg : QRCT.genericPage
+	public class frameF3Msg : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 		private AxXtremeSuiteControls.AxTabControl tabControl;

@@ -10,7 +10,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameGSM.
 	/// </summary>
-	public class frameGSM : QRCT.genericPage
+	public class frameGSM : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 

@@ -12,7 +12,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameGSMBER.
 	/// </summary>
-	public class frameGSMBER : QRCT.genericPage
+	public class frameGSMBER : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 

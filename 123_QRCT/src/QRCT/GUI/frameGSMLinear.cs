@@ -9,7 +9,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameGSMLinear.
 	/// </summary>
-	public class frameGSMLinear : QRCT.genericPage
+	public class frameGSMLinear : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 

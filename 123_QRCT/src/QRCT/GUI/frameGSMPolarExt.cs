@@ -12,7 +12,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameGSMPolarExt.
 	/// </summary>
-	public class frameGSMPolarExt : QRCT.genericPage
+	public class frameGSMPolarExt : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 

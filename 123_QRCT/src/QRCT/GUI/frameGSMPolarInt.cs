@@ -12,7 +12,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameGSMPolarInt.
 	/// </summary>
-	public class frameGSMPolarInt : QRCT.genericPage
+	public class frameGSMPolarInt : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 

@@ -13,7 +13,7 @@ namespace QRCT.GUI
     /// <summary>
     /// Summary description for frameHelperTool.
     /// </summary>
-    public class frameHelperTool : QRCT.genericPage
+    public class frameHelperTool : QRCT.GUI.genericPage
     {
         private System.ComponentModel.IContainer components;
 

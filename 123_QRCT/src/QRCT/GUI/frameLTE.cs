@@ -9,7 +9,7 @@ namespace QRCT.GUI
 	/// <summary>
 	/// Summary description for frameLTE.
 	/// </summary>
-	public class frameLTE : QRCT.genericPage
+	public class frameLTE : QRCT.GUI.genericPage
 	{
 		private System.ComponentModel.IContainer components;
 

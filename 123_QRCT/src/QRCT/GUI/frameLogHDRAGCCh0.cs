@@ -9,7 +9,7 @@ namespace QRCT.GUI
     /// <summary>
     /// Summary description for frameLogHDRAGCCh0.
     /// </summary>
-    public class frameLogHDRAGCCh0 : QRCT.genericPage
+    public class frameLogHDRAGCCh0 : QRCT.GUI.genericPage
     {
         private System.ComponentModel.IContainer components;
 

@@ -9,7 +9,7 @@ namespace QRCT.GUI
     /// <summary>
     /// Summary description for frameLogHDRAGCCh1.
     /// </summary>
-    public class frameLogHDRAGCCh1 : QRCT.genericPage
+    public class frameLogHDRAGCCh1 : QRCT.GUI.genericPage
     {
         private System.ComponentModel.IContainer components;
 

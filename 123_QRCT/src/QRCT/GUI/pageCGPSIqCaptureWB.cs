@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Globalization;                 // NUMBER_STYLES
-using QMSL_CommandCenter;
 
 namespace QRCT.GUI
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections;
-using QMSL;
 
 namespace QRCT.GUI
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using QRCT;
-using QMSL_CommandCenter;
 
 namespace QRCT.GUI
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-using QRCT.ExternDevice;
-using QRCT.ExternDevice.AMSS;
-using QMSL_CS;
 
 namespace QRCT.GUI
 {

@@ -13,7 +13,7 @@ namespace QRCT.GUI
 	/// Page with one Get button that runs QLIB_FTM_TDSCDMA_BER_RSCP and fills four read-only boxes:
 	/// Ec/Io and RSCP for receivers Rx0 and Rx1.
 	/// </summary>
-	public class pageTDSCDMARSCP : QRCT.genericTestApi
+	public class pageTDSCDMARSCP : QRCT.GUI.genericTestApi
 	{
 		#region WinForm Designe Code
 		private System.Windows.Forms.GroupBox groupBox1;

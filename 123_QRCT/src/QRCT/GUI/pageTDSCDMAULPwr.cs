@@ -13,7 +13,7 @@ namespace QRCT.GUI
 	/// Page that sends an uplink power override, an on/off flag plus a level, through
 	/// QLIB_FTM_TDSCDMA_BER_SET_UL_POWER when Set is pressed.
 	/// </summary>
-	public class pageTDSCDMAULPwr : QRCT.genericTestApi
+	public class pageTDSCDMAULPwr : QRCT.GUI.genericTestApi
 	{
 		#region WinForm Designe Code
 		private System.Windows.Forms.Label label1;

@@ -14,7 +14,7 @@ namespace QRCT.GUI
 	/// itself. It uses QLIB_FTM_TDSCDMA_BER_TPC_CONTROL, and the returned status shows in a
 	/// read-only box.
 	/// </summary>
-	public class pageTDSCDMA_TPC : QRCT.genericTestApi
+	public class pageTDSCDMA_TPC : QRCT.GUI.genericTestApi
 	{
 		#region WinForm Designe Code
 		private System.Windows.Forms.GroupBox groupBox1;

@@ -7,7 +7,7 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
 	public class SpectrumAnalyzer : System.Windows.Forms.Form
 	{

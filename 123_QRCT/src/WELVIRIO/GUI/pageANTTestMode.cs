@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
 	/// <summary>
 	/// Test page for the ANT transmitter and receiver tests.

@@ -1,4 +1,4 @@
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
     using System;
     using System.Collections;
@@ -10,7 +10,7 @@ namespace WELVIRIO.GUI
     /// Test panel for the LNA offset commands: set an offset per index, read one back against an
     /// AGC value, and convert dBm to AGC in place.
     /// </summary>
-    public class pageCDMARxLNAOffset : WELVIRIO.GUI.genericTestApi
+    public class pageCDMARxLNAOffset : QRCT.GUI.genericTestApi
     {
         private Button bnConvert;
         private Button bnGetLNAOffset;

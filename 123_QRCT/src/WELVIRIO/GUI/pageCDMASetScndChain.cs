@@ -1,4 +1,4 @@
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
     using System.Collections;
     using System.ComponentModel;

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WELVIRIO.Controls;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
 	/// <summary>
 	/// Testbrowser control for Get Therm button functionality.

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
     public class pageLTESetLNAState : genericTestApi
     {

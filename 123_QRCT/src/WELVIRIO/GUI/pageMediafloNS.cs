@@ -6,7 +6,7 @@ using AxXtremeSuiteControls;
 using XtremeSuiteControls;
 using WELVIRIO.FTMCommands;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
     public class pageMediafloNS : genericTestApi
     {

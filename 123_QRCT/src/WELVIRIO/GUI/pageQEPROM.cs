@@ -4,12 +4,10 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using WELVIRIO.CUSTOM;
-using WELVIRIO.clsActionScript;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
-    public class pageQEPROM : WELVIRIO.GUI.genericTestApi
+    public class pageQEPROM : QRCT.GUI.genericTestApi
 	{
         private Label labelRowID;
         private Label labelWriteLSB;

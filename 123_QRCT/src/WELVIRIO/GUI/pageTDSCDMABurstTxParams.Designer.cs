@@ -1,4 +1,4 @@
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
      public class pageTDSCDMABurstTxParams : genericTestApi
     {

@@ -1,4 +1,4 @@
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
 	using System;
 	using System.Collections;
@@ -10,7 +10,7 @@ namespace WELVIRIO.GUI
 	/// This page builds one device action per button, or per combo for TFCS, and registers the
 	/// controls that supply each action's inputs.
 	/// </summary>
-	public class pageWCDMABERSession : WELVIRIO.GUI.genericTestApi
+	public class pageWCDMABERSession : QRCT.GUI.genericTestApi
 	{
 		Button bnStartBERSession;
 		TextBox txtTimeOut;
@@ -139,19 +139,19 @@ namespace WELVIRIO.GUI
 		CheckedListBox clBoxRecfgCH;
 		Label label48;
 		GroupBox groupBox7;
-		WELVIRIO.GUI.pageCDMAScndTestCallMode pageCDMAScndTestCallMode1;
+		QRCT.GUI.pageCDMAScndTestCallMode pageCDMAScndTestCallMode1;
 		GroupBox groupBox17;
 		Label label49;
 		ComboBox cboUplinkTFCS;
 		Label label50;
 		ComboBox cboDownLinkTFCS;
 		GroupBox groupBox18;
-		WELVIRIO.GUI.pageSeBerCommon pageSeBerCommon1;
+		QRCT.GUI.pageSeBerCommon pageSeBerCommon1;
 		pageBEREventStatus WCDMABEREvent;
 		GroupBox groupBox19;
 		GroupBox groupBox20;
 		pageBEREventStatus HSDPABEREvent;
-		WELVIRIO.GUI.pageWCDMAULPwr pageWCDMAULPwr1;
+		QRCT.GUI.pageWCDMAULPwr pageWCDMAULPwr1;
         pageSEBERStat pageSEBERStat1;
 		TextBox txtRxLevelAGC;
 		TextBox txtRxLeveldBm;
@@ -227,7 +227,7 @@ namespace WELVIRIO.GUI
             this.groupBox9 = new System.Windows.Forms.GroupBox();
             this.bnStopSession = new System.Windows.Forms.Button();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
-            this.pageWCDMAULPwr1 = new WELVIRIO.GUI.pageWCDMAULPwr();
+            this.pageWCDMAULPwr1 = new QRCT.GUI.pageWCDMAULPwr();
             this.groupBox17 = new System.Windows.Forms.GroupBox();
             this.label50 = new System.Windows.Forms.Label();
             this.label49 = new System.Windows.Forms.Label();
@@ -236,7 +236,7 @@ namespace WELVIRIO.GUI
             this.groupBox16 = new System.Windows.Forms.GroupBox();
             this.bnLoadDefault = new System.Windows.Forms.Button();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
-            this.pageCDMAScndTestCallMode1 = new WELVIRIO.GUI.pageCDMAScndTestCallMode();
+            this.pageCDMAScndTestCallMode1 = new QRCT.GUI.pageCDMAScndTestCallMode();
             this.groupBox6 = new System.Windows.Forms.GroupBox();
             this.groupBox15 = new System.Windows.Forms.GroupBox();
             this.bnStopHSDPASession = new System.Windows.Forms.Button();
@@ -302,12 +302,12 @@ namespace WELVIRIO.GUI
             this.label47 = new System.Windows.Forms.Label();
             this.cboSCCHCodeNum = new System.Windows.Forms.ComboBox();
             this.groupBox18 = new System.Windows.Forms.GroupBox();
-            this.pageSeBerCommon1 = new WELVIRIO.GUI.pageSeBerCommon();
-            this.WCDMABEREvent = new WELVIRIO.GUI.pageBEREventStatus();
+            this.pageSeBerCommon1 = new QRCT.GUI.pageSeBerCommon();
+            this.WCDMABEREvent = new QRCT.GUI.pageBEREventStatus();
             this.groupBox19 = new System.Windows.Forms.GroupBox();
             this.groupBox20 = new System.Windows.Forms.GroupBox();
-            this.HSDPABEREvent = new WELVIRIO.GUI.pageBEREventStatus();
-            this.pageSEBERStat1 = new WELVIRIO.GUI.pageSEBERStat();
+            this.HSDPABEREvent = new QRCT.GUI.pageBEREventStatus();
+            this.pageSEBERStat1 = new QRCT.GUI.pageSEBERStat();
             this.txtRxLevelAGC = new System.Windows.Forms.TextBox();
             this.txtRxLeveldBm = new System.Windows.Forms.TextBox();
             this.bnRxLevel = new System.Windows.Forms.Button();
@@ -315,8 +315,8 @@ namespace WELVIRIO.GUI
             this.groupBox21 = new System.Windows.Forms.GroupBox();
             this.label52 = new System.Windows.Forms.Label();
             this.label51 = new System.Windows.Forms.Label();
-            this.pageWCDMA_TPC1 = new WELVIRIO.GUI.pageWCDMA_TPC();
-            this.pageWCDMARSCP1 = new WELVIRIO.GUI.pageWCDMARSCP();
+            this.pageWCDMA_TPC1 = new QRCT.GUI.pageWCDMA_TPC();
+            this.pageWCDMARSCP1 = new QRCT.GUI.pageWCDMARSCP();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox3.SuspendLayout();

@@ -2,10 +2,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WELVIRIO;
-using WELVIRIO.Exceptions;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
 	/// <summary>
 	/// Panel that sets and reads the WCDMA DVGA offset and converts a dBm reading in the AGC box

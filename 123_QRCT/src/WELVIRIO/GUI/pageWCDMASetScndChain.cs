@@ -2,10 +2,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WELVIRIO;
-using WELVIRIO.Exceptions;
 
-namespace WELVIRIO.GUI
+namespace QRCT.GUI
 {
 	/// <summary>
 	/// Panel with a drop-down that switches the WCDMA secondary receive chain on or off.

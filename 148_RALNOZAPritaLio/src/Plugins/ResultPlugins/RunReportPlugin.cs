@@ -11,6 +11,8 @@ using RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure;
 using RALNOZA.QDM.Libraries.DBAccessLibrary;
 using RALNOZA.PritaLio.PritaLioInterface;
 using RALNOZA.PritaLio.Utilities;
+using Constants = RALNOZA.PritaLio.PritaLioInterface.Constants;
+using LogType = RALNOZA.PritaLio.PritaLioInterface.LogType;
 
 namespace RALNOZA.PritaLio.Plugins.ResultPlugins
 {
@@ -121,7 +123,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
         {
             PritaLioMessage msg = new PritaLioMessage
             {
-                MessageType = PritaLioMessageType.RunPlugin
+                MessageType = PritaLioMessageType.HandleResult
             };
             this.MessageToPritaLio(msg);
         }
@@ -148,17 +150,17 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                         this.Configuration.AddNewConfiguration(serializedRunReportPluginConfigKey, CommonFunctions.SerializeToString<DataMinerCommandLineConfiguration>(this.CommandLineConfiguration));
                         this.Configuration.AddNewConfiguration(serializedFormatDescriptorEditorConfigKey, CommonFunctions.SerializeToString<FormatDescriptorEditorConfiguration>(RunReportPluginUserInterface.Configuration));
                         break;
-                    case PritaLioMessageType.ResetUI:
+                    case PritaLioMessageType.ResetWorkspace:
                         this.ResetConfiguration();
                         // After a reset, the auto-descriptor flag is read again from the current
                         // database.
                         this.SetAutoFormatDescriptor();
                         break;
-                    case PritaLioMessageType.DataForPlugin:
+                    case PritaLioMessageType.GetMyDataType:
                         // Tells PritaLio that this plugin takes a file and folder collection.
                         msg.Data = PritaLioDataTypes.FileFolderCollection;
                         break;
-                    case PritaLioMessageType.RunPlugin:
+                    case PritaLioMessageType.HandleResult:
                         // Work on a deep copy so the per-run changes (format descriptor path,
                         // grouping, input plugin, temporary output file) stay out of the
                         // configuration that the panel binds to and that gets saved.
@@ -211,7 +213,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                         this.tempFormatDescriptorFilePath = null;
                         break;
 
-                    case PritaLioMessageType.UpdateConfig:
+                    case PritaLioMessageType.CommandLineModeArguments:
                         this.LoadCommandLineArgsConfig((Dictionary<string, object>)msg.Arguments);
                         break;
 
@@ -668,7 +670,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                         PritaLioMessage pritalioMsg = new PritaLioMessage
                         {
                             Arguments = PlugInInfo,
-                            MessageType = PritaLioMessageType.ActivatePlugin
+                            MessageType = PritaLioMessageType.SelectPlugin
                         };
                         this.MessageToPritaLio(pritalioMsg);
                     }
@@ -680,7 +682,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                         PritaLioMessage pritalioMsg = new PritaLioMessage
                         {
                             Arguments = PlugInInfo,
-                            MessageType = PritaLioMessageType.DeactivatePlugin
+                            MessageType = PritaLioMessageType.UnSelectPlugin
                         };
                         this.MessageToPritaLio(pritalioMsg);
                     }
@@ -1131,7 +1133,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
         {
             PritaLioMessage msg = new PritaLioMessage
             {
-                MessageType = PritaLioMessageType.UpdateCommandString
+                MessageType = PritaLioMessageType.CommandLineOptionsChanged
             };
             MessageToPritaLio(msg);
         }

@@ -33,6 +33,10 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
         // User interface event handler
         public event RunSelectedFormatDescriptorHandler OnRunSelectedFormatDescriptor;
 
+        // The result views bind the editor's commands under these names.
+        public static System.Windows.Input.RoutedCommand EditFormatDescriptorCommand = CustomCommands.EditFormatDescriptorCommand;
+        public static System.Windows.Input.RoutedCommand EditDisplayPropertiesCommand = CustomCommands.EditDisplayProperties;
+
         DataMinerCommandLineConfiguration commandLineConfiguration = new DataMinerCommandLineConfiguration() ;
 
         public DataMinerCommandLineConfiguration CommandLineConfiguration
@@ -200,7 +204,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
             {
                 // When IsNewFile is true, the cast is skipped. Otherwise FormatDescriptorObj must
                 // be non-null and be a BindableObject, or this throws.
-                if (FdEditor.IsNewFile || ((BindableObject)FdEditor.FormatDescriptorObj).HasObjectChanged)
+                if (FdEditor.IsNewFile || ((RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure.BindableObject)FdEditor.FormatDescriptorObj).HasObjectChanged)
                 {
                     MessageBoxResult result = MessageBox.Show("Currently edited format descriptor is unsaved. Do you want to save the format descriptor for report genreration?", "Run report",
                         MessageBoxButton.YesNo);

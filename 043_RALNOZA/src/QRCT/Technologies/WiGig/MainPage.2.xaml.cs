@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages;
-using RALNOZA.QRCT.ModuleLib.Enums;
 using System.Windows.Threading;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 

@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
 using RALNOZA.QRCT.ModuleLib;
-using RALNOZA.QRCT.ModuleLib.KWAF;
-using RALNOZA.UserControls.WPF.MeasurementParameters;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
@@ -101,10 +99,10 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             string[] rtnStrings = null;
             try
             {
-                // "-1" is passed as the first argument, and only the checkbox state comes from the
+                // "-1" is passed as the first argument, and only the bias text comes from the
                 // control.
                 string dc = "-1";
-                bool? dc_bool = IfLo.MuxCSBUF12_Bias;
+                string dc_bool = IfLo.MuxCSBUF12_Bias;
                 rtnStrings = BizLogic.BB_LO_MuxCSBUF12(dc, dc_bool);
             }
             catch (Exception rt)
@@ -121,8 +119,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             try
             {
                 string i = "-1";
-                bool? pwdn = IfLo.MuxCS24_Pwdn;
-                bool? dc_bool = IfLo.MuxCS24_Bias;
+                string pwdn = IfLo.MuxCS24_Pwdn;
+                string dc_bool = IfLo.MuxCS24_Bias;
                 // The selected mux index from the IfLo control picks which CS24 entry is written,
                 // together with its power-down and bias states.
                 rtnStrings = BizLogic.BB_LO_MuxCS24(i, IfLo.MuxIndex, pwdn, dc_bool);
@@ -142,7 +140,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             try
             {
                 string i = "-1";
-                bool? dc_bool = IfLo.MuxCS48_Bias;
+                string dc_bool = IfLo.MuxCS48_Bias;
                 // The CS48 write is keyed by XifIndex, the same index used for the Xif power-down
                 // write.
                 rtnStrings = BizLogic.BB_LO_MuxCS48(i, IfLo.XifIndex, dc_bool);
@@ -161,7 +159,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             try
             {
                 string i = "-1";
-                bool? pwdn = IfLo.MuxXif_Pwdn;
+                string pwdn = IfLo.MuxXif_Pwdn;
                 rtnStrings = BizLogic.BB_LO_MuxXifPwdn(i, IfLo.XifIndex, pwdn);
             }
             catch (Exception rt)
@@ -834,13 +832,13 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             // every print mode.
             if (rtnStrings[0].Contains("No Phone Connected"))
             {
-                InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", "Please check DUT connect");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Please check DUT connect");
                 return;
             }
 
             if (rtnStrings[0].Contains("Not RF id selected"))
             {
-                InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", "Not RF id selected, please press refresh button first");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Not RF id selected, please press refresh button first");
                 return;
             }
 
@@ -854,16 +852,16 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                     // "0x1" or one of the listed phrases in the second entry marks success.
                     if (rtnStrings[1] == "0x1" || rtnStrings[1].Contains("Measure_Temperature") || rtnStrings[1].Contains("Preset done") || rtnStrings[1].Contains("Amp to"))
                     {
-                        InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_MESSAGE", rtnStrings[0]);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", rtnStrings[0]);
                     }
                     else
                     {
-                        InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", rtnStrings[0]);
+                        InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", rtnStrings[0]);
                     }
                 }
                 else
                 {
-                    InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", rtnStrings[0]);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", rtnStrings[0]);
                 }
 
                 return;
@@ -874,19 +872,19 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 // This check can only be false here, because the same text already returned above.
                 if (rtnStrings[0].Contains("No Phone Connected"))
                 {
-                    InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", "Please check DUT connect");
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Please check DUT connect");
                 }
                 else
                 {
                     // In ErrorMessage mode the second entry is logged, so the array needs at least
                     // two elements.
-                    InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", rtnStrings[1]);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", rtnStrings[1]);
                 }
                 return;
             }
             if (type == printMessageType.DutNotConnected)
             {
-                InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_ERROR_MESSAGE", "Please check DUT connect");
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", "Please check DUT connect");
                 return;
             }
 
@@ -894,7 +892,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             // logs every entry as a normal message.
             foreach (string returnedString in rtnStrings)
             {
-                InitiateMessageSend(ControlArea.LogPage, "ADD_QRCT_MESSAGE", returnedString);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", returnedString);
             }
         }
 

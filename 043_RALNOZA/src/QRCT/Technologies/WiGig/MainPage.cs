@@ -1,9 +1,6 @@
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Messages.CoreHELPER;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.ModuleLib.Modules;
-using RALNOZA.QRCT.ModuleLib.Resources;
 using RALNOZA.WPF.Controls.CustomControls;
 using System;
 using System.Windows;

@@ -6,11 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.WinLib;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.WinLib.Windows.MessageTypes.PanelMessage;
-using RALNOZA.QRCT.WinLib.Windows.MessageTypes.WigigMessage;
 using System.Data;
 
 namespace RALNOZA.QRCT.Technologies.WiGig

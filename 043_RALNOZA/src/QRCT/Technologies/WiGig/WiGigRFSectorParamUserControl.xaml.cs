@@ -1,6 +1,4 @@
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Entity;
-using RALNOZA.QRCT.ModuleLib.Extensions;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System;
 using System.Windows.Controls;

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Datatypes;
-using RALNOZA.QRCT.ModuleLib.Datatypes.Enums;
-using RALNOZA.QRCT.ModuleLib.Datatypes.EventArgs;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 
 namespace RALNOZA.QRCT.Technologies.WiGig

@@ -6,9 +6,6 @@ using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Logging;
-using RALNOZA.QRCT.ModuleLib.Resources;
-using RALNOZA.QRCT.ModuleLib.Validation;
 
 namespace RALNOZA.QRCT.Technologies.WiGig
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Controls;
-using RALNOZA.QRCT.Technologies.WiGig.Constants;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 

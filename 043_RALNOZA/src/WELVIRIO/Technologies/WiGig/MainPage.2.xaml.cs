@@ -5,24 +5,18 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using ModuleWiGig.Controls;
-using ModuleWiGig.LogParser;
 
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.ZigbeeWifiTechnologies.WelvirioLib;
-using RALNOZA.QRCT.ZigbeeWifiTechnologies.WelvirioLib.WelvirioTraceDef;
 using RALNOZA.WPF.Controls.CustomControls;
-using ModuleWiGig.Forms;
 
 namespace RALNOZA.QRCT.Technologies.WiGig
 {
     public partial class MainPage : GenericQRCTBase, ICommunication, ISubscriber<WigigStatusInfo>
     {
         #region Control Group Decelration
-        internal RfPage rfPage;
         #endregion
         #region Module Instants
 

@@ -3,18 +3,12 @@ using System.Windows;
 using System.ComponentModel.Composition;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Commands = RALNOZA.QRCT.Technologies.WiGig.Commands;
-using RALNOZA.QRCT.ModuleLib.DUTComm;
-using GenericDialogs = RALNOZA.QRCT.ModuleLib.Messages.Dialogs.Generic;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Messages.Dialogs.Generic;
 using Panel = RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.CommonControls.Common;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages;
 using RALNOZA.QRCT.Technologies.WiGig.Common;
 using RALNOZA.QRCT.ModuleLib.Logs;
-using RALNOZA.CommonControls.Misc;
 using RALNOZA.QRCT.ModuleLib;
 
 namespace RALNOZA.QRCT.Technologies.WiGig

@@ -6,18 +6,11 @@ using System.Resources;
 
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Support;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages;
-using RALNOZA.QRCT.ModuleLib.Messages.Document;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.ModuleLib.MessageBus.Events;
-using RALNOZA.QRCT.ModuleLib.Messages.Services;
 using System.Windows.Media.Animation;
 using RALNOZA.QRCT.Technologies.WiGig;
-using RALNOZA.QRCT.ModuleLib.Messages.HomePlugin;
-using RALNOZA.QRCT.UIControls.Generic;
-using RALNOZA.QRCT.UIControls.Plugins;
 
 namespace RALNOZA.QRCT.Technologies.WiGig
 {

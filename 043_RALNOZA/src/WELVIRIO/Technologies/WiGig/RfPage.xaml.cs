@@ -1,5 +1,4 @@
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Foundation;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using System;
 using System.Windows.Controls;

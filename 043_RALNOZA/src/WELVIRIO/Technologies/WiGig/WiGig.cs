@@ -41,7 +41,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 // returned list never alters what later callers see.
                 return new List<ApplicationConstants.QRCTTargetType>()
                 {
-                    ApplicationConstants.QRCTTargetType.WiGig
+                    ApplicationConstants.QRCTTargetType.WIGIG_UDT
                 };
             }
         }

@@ -1,12 +1,6 @@
 using RALNOZA.QRCT.ModuleLib;
-using RALNOZA.QRCT.ModuleLib.ArgumentType;
-using RALNOZA.QRCT.ModuleLib.Exceptions;
-using RALNOZA.QRCT.ModuleLib.FileIO;
 using RALNOZA.QRCT.ModuleLib.Helpers;
-using RALNOZA.QRCT.ModuleLib.Models;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.Module_WiGig;
-using WELVIRIOApp.Shared;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

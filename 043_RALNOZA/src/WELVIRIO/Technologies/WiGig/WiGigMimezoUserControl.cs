@@ -6,7 +6,6 @@ using RALNOZA.QRCT.Technologies.WiGig.UserControls;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.Technologies.WiGig.Core;
 
 namespace RALNOZA.QRCT.Technologies.WiGig
 {

@@ -1,4 +1,3 @@
-using RALNOZA.QRCT.ModuleLib.DUTComm;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.Technologies.WiGig.Common;
 

@@ -1,7 +1,7 @@
-using RALNOZA.CYSAVO.BT;
-using RALNOZA.CYSAVO.BTTestSuite;
+using RALNOZA.CTE.BT;
+using RALNOZA.CTE.BTTestSuite;
 using SELSATRO.Framework;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.QTMDotNetKernelInterface;
@@ -10,7 +10,7 @@ using System.Linq;
 using System;
 using System.IO;
 
-namespace RALNOZA.CYSAVO.BTDUT
+namespace RALNOZA.CTE.BTDUT
 {
     public class BTDUT_Common
     {
@@ -169,9 +169,9 @@ namespace RALNOZA.CYSAVO.BTDUT
     {   
         #region Setup tests
         [QTMTest(Description = "This test initializes the DUT and open the resource handle based on configuration file details and also maps the DUT to a DUT_ID")]
-        [QTMParameter(ArgumentName = "DUTConfigFilename", IOType = ParameterIOType.Input, DefaultValue = @"C:\Talvavan\WCN\ProdTests\ConfigFiles\BluetoothDUTConfig.xml", UnitOfMeasure = "NA", Description = "Location of DUT config file", DisplayHint = DisplayHints.DisplayHint_FilePath_Existing)]
-        [QTMParameter(ArgumentName = "DUT_ID", IOType = ParameterIOType.Input, DefaultValue = "DUT1", UnitOfMeasure = "NA", Description = "Required field to identify DUT", DisplayHint = DisplayHints.DisplayHint_Text)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.DisplayHint_Text)]
+        [QTMParameter(ArgumentName = "DUTConfigFilename", IOType = ParameterIOType.Input, DefaultValue = @"C:\Talvavan\WCN\ProdTests\ConfigFiles\BluetoothDUTConfig.xml", UnitOfMeasure = "NA", Description = "Location of DUT config file", DisplayHint = DisplayHints.FILE)]
+        [QTMParameter(ArgumentName = "DUT_ID", IOType = ParameterIOType.Input, DefaultValue = "DUT1", UnitOfMeasure = "NA", Description = "Required field to identify DUT", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.NORMAL)]
         public bool InitializeDUT(
                                          string DUTConfigFilename,
                                           string DUT_ID,
@@ -197,7 +197,7 @@ namespace RALNOZA.CYSAVO.BTDUT
         }
 
         [QTMTest(Description = "This test disconnects the DUT and closes all resources associated to the device under test")]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.DisplayHint_Text)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.NORMAL)]
         public bool DisconnectDUT(out string errorMessage)
         {
             
@@ -214,8 +214,8 @@ namespace RALNOZA.CYSAVO.BTDUT
         }
 
         [QTMTest(Description = "This test activates the device under test based on selected DUT_ID. <br>Note</b> Please run InitializeDUT test before running this test to configure and associate DUT_ID to device under test")]
-        [QTMParameter(ArgumentName = "DUT_ID", IOType = ParameterIOType.Input, DefaultValue = "DUT1", UnitOfMeasure = "NA", Description = "Required field to identify DUT", DisplayHint = DisplayHints.DisplayHint_Text)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.DisplayHint_Text)]
+        [QTMParameter(ArgumentName = "DUT_ID", IOType = ParameterIOType.Input, DefaultValue = "DUT1", UnitOfMeasure = "NA", Description = "Required field to identify DUT", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.NORMAL)]
         public bool ActivateDUT(
                                          string DUT_ID,
                                          out string errorMessage
@@ -239,8 +239,8 @@ namespace RALNOZA.CYSAVO.BTDUT
         }
 
         [QTMTest(Description = "This test configures delay after HCI reset in milli seconds")]
-        [QTMParameter(ArgumentName = "delay_ms", IOType = ParameterIOType.Input, DefaultValue = "800", UnitOfMeasure = "Milli Seconds", Description = "Delay after HCI reset is issued", DisplayHint = DisplayHints.DisplayHint_Text)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.DisplayHint_Text)]
+        [QTMParameter(ArgumentName = "delay_ms", IOType = ParameterIOType.Input, DefaultValue = "800", UnitOfMeasure = "Milli Seconds", Description = "Delay after HCI reset is issued", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.NORMAL)]
         public bool SetDelayAfterHCIReset(int delay_ms, out string errorMessage)
         {
             errorMessage = "";
@@ -261,9 +261,9 @@ namespace RALNOZA.CYSAVO.BTDUT
         }
 
         [QTMTest(Description = "This test downloads NVM file to device under test")]
-        [QTMParameter(ArgumentName = "NVMFilename", IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Location of NVM file name", DisplayHint = DisplayHints.DisplayHint_FilePath_Existing)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.DisplayHint_Text)]
-        [QTMParameter(ArgumentName = "skipResponseChecks", DefaultValue = "No", IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Skip response checks", DisplayHint = DisplayHints.DisplayHint_YesNo)]
+        [QTMParameter(ArgumentName = "NVMFilename", IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Location of NVM file name", DisplayHint = DisplayHints.FILE)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "skipResponseChecks", DefaultValue = "No", IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Skip response checks", DisplayHint = DisplayHints.YESNO)]
         public bool LoadNVMFile(
                                     string NVMFilename,
                                     bool skipResponseChecks,
@@ -295,9 +295,9 @@ namespace RALNOZA.CYSAVO.BTDUT
         }
 
         [QTMTest(Description = "This test downloads firmware patch to device under test")]
-        [QTMParameter(ArgumentName = "FirmwarePatchFilename", IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Location of firmware patch file", DisplayHint = DisplayHints.DisplayHint_FilePath_Existing)]
-        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.DisplayHint_Text)]
-        [QTMParameter(ArgumentName = "skipResponseChecks", DefaultValue = "No", IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Skip response checks", DisplayHint = DisplayHints.DisplayHint_YesNo)]
+        [QTMParameter(ArgumentName = "FirmwarePatchFilename", IOType = ParameterIOType.Input, DefaultValue = "", UnitOfMeasure = "NA", Description = "Location of firmware patch file", DisplayHint = DisplayHints.FILE)]
+        [QTMParameter(ArgumentName = "errorMessage", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test", DisplayHint = DisplayHints.NORMAL)]
+        [QTMParameter(ArgumentName = "skipResponseChecks", DefaultValue = "No", IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Skip response checks", DisplayHint = DisplayHints.YESNO)]
         public bool PatchFirmware(
                                      string FirmwarePatchFilename,
                                      bool skipResponseChecks,

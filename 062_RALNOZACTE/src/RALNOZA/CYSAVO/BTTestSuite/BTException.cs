@@ -1,6 +1,6 @@
 using System;
 
-namespace RALNOZA.CYSAVO.BTTestSuite
+namespace RALNOZA.CTE.BTTestSuite
 {
     [Serializable]
     public class BTException : Exception

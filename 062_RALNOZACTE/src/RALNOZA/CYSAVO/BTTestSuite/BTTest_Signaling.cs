@@ -2,16 +2,13 @@ using System;
 using System.Linq;
 using RALNOZA.QTMDotNetKernelInterface;
 using SELSATRO.Framework;
-using RALNOZA.CYSAVO.BT;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using RALNOZA.TILib.SwitchBox;
-using RALNOZA.TILib.WirelessConnectivityTester;
 using RALNOZA.TILib.InterfaceDefinitions;
 using System.Diagnostics;
 using RALNOZA.TILib.SignalGenerator;
 
-namespace RALNOZA.CYSAVO.BTTestSuite
+namespace RALNOZA.CTE.BTTestSuite
 {
     public partial class BTTest_Signaling : BTTestSuiteCommon
     {
@@ -26,11 +23,11 @@ namespace RALNOZA.CYSAVO.BTTestSuite
         [QTMParameter(ArgumentName = "PACKET_ERROR_RATE", UnitOfMeasure = "%", Description = "FER %", LowerLimit = "0", UpperLimit = "30", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "TP/RCV/CA/BV-03-C [C/I Performance]")]
         [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "78", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.CheckBox, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "DIRTY_TX", DisplayHint = DisplayHints.CHECK, Description = "Dirty mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ComboBox, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
-        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ComboBox, Description = "RF Switch Path Type", DefaultValue = "NONE")]
-        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.CheckBox, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PACKET_TYPE", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type, valid packets DH1, DH3 and DH5", DefaultValue = "BT_DH1", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "SWITCHBOX_PATH", DisplayHint = DisplayHints.ENUM_LIST, Description = "RF Switch Path Type", DefaultValue = "NONE")]
+        [QTMParameter(ArgumentName = "HOPPING", DisplayHint = DisplayHints.CHECK, Description = "Channel Hopping mode", DefaultValue = "No", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "DEFAULT_TX_POWER", Description = "Default Tx Power for test", DefaultValue = "-40", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "RX_LEVEL", Description = "Test RX power from Tester", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "SEARCH_POWER_START", Description = "Start Test RX power from VSG, Start and Stop are sam"

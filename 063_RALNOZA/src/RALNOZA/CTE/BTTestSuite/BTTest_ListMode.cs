@@ -1,5 +1,4 @@
 using System;
-using QMSLPhone.CDMALib;
 using RALNOZA.TILib.WCNTester;
 
 namespace RALNOZA.CTE.BTTestSuite

@@ -346,6 +346,16 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             }
             return true;
         }
+        /// <summary>
+        /// Continuous packets at mcs for the Tx measurements; sector -1 keeps the Tx sector that
+        /// is set. The Tx level comes from the gain row already set, so power is not sent.
+        /// </summary>
+        public bool Set_Tx_transmitPackets(int sector, double power, uint mcs)
+        {
+            if (sector >= 0 && !chipCommand.sendWMI_UTCommand("c", "hwd_rfc_tx_sectgain_on", sector + ",0,0", out response))
+                return false;
+            return Set_Tx_transmitPackets(0, 5, mcs, 4096);
+        }
         public bool Set_OTP_Address(uint rf_id, uint xpm_bit_address, uint num_bytes, uint verify, string[] data_bytes, out uint status)
         {
             status = 999;

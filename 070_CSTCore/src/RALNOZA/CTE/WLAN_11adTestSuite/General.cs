@@ -81,7 +81,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         spectrumAnalyzer_chPower.ConfigureChannelPowerUpperBand1Ghz(channelPowerParams);
                         // Waits for the channel-power setup to finish before continuous sweep is
                         // restarted.
-                        spectrumAnalyzer.CheckForOPC();
+                        spectrumAnalyzer.WaitCommandComplete(-1);
                         spectrumAnalyzer_chPower.SetContinuousSweep();
                         break;
                     case "TX_LO_TM_t":
@@ -133,7 +133,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                         spectrumAnalyzer.SetMarker(RALNOZA.TILib.SpectrumAnalyzer.SAAbsolutePosition.ON, RALNOZA.TILib.SpectrumAnalyzer.SAPositionOffset.OFF, CenterFreq, RALNOZA.TILib.SpectrumAnalyzer.SAFrequencyUnit.GHZ);
                         spectrumAnalyzer_chPower = spectrumAnalyzer as RALNOZA.TILib.SpectrumAnalyzer.ISpectrumAnalyzer_OneButtonMeasurement;
                         spectrumAnalyzer_chPower.ConfigureChannelPowerUpperBand1Ghz(chPowerParams);
-                        spectrumAnalyzer.CheckForOPC();
+                        spectrumAnalyzer.WaitCommandComplete(-1);
                         spectrumAnalyzer_chPower.SetContinuousSweep();
                         // Only the Talyn power cases set attenuation here as well. The common
                         // block below sets it again with the same attLevel of 0.
@@ -170,7 +170,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 string[] c = spectrumAnalyzer.ToString().Split('.');
                 string analyzerType = c[c.Length - 1].ToUpper();
                 spectrumAnalyzer.SetPreAmplifire(preAMP);
-                spectrumAnalyzer.CheckForOPC();
+                spectrumAnalyzer.WaitCommandComplete(-1);
             }
             catch (Exception ex)
             {

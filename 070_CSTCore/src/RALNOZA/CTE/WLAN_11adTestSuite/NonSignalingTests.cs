@@ -15,6 +15,7 @@ using RALNOZA.CYSAVO.WLAN_11adTestSuite;
 
 namespace RALNOZA.CTE.WLAN_11adTestSuite
 {
+    [QTMTestClass]
     public partial class NonSignalingTests : Common_Helper
     {
         string errorMessage;

@@ -382,7 +382,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 DUT_Prop.ToneFreqGhz = toneFreq;
                 // Any mode other than TX, Idle included, is treated as RX.
                 DUT_Prop.RfWorkMode = (rfWorkMode.ToString().ToUpper() == "TX")? BBRF_WorkMode.TX:BBRF_WorkMode.RX;
-                if(rfWorkMode == DutWorkMode.Tx)
+                if(rfWorkMode == DutWorkMode.TX)
                 {
                     rfModuleConfig.txSector_idx = sector;
                 }
@@ -448,7 +448,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             {                
                 DUT_Prop.ToneFreqGhz = toneFreq;
                 DUT_Prop.RfWorkMode = rfWorkMode.ToString().ToUpper() == "TX" ? BBRF_WorkMode.TX : BBRF_WorkMode.RX;
-                if (rfWorkMode == DutWorkMode.Tx)
+                if (rfWorkMode == DutWorkMode.TX)
                 {
                     rfModuleConfig.txSector_idx = sector;
                 }
@@ -559,7 +559,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             debugFunctions(DebugCode.SetKeepFirstTime);
             try
             {
-                if (rfWorkMode == DutWorkMode.Tx)
+                if (rfWorkMode == DutWorkMode.TX)
                 {
                     // No_Antenna indexes the configured threshold lists directly. An index at or
                     // past the list length throws and returns false.
@@ -650,7 +650,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 // when building a sector.
                 arrayAntenna[No_Antenna][0] = (double)No_Antenna;
                 arrayAntenna[No_Antenna][1] = antennaPower;
-                if (rfWorkMode == DutWorkMode.Tx)
+                if (rfWorkMode == DutWorkMode.TX)
                 {
                     QTMDotNetKernelInterface.GlobalVariable.SetGlobalVariable("Antenna_TH_LL", rfModuleConfig.TxAntennaConnectivtyTH_LL[No_Antenna].ToString());
                     QTMDotNetKernelInterface.GlobalVariable.SetGlobalVariable("Antenna_TH_UL", rfModuleConfig.TxAntennaConnectivtyTH_UL[No_Antenna].ToString());
@@ -1422,7 +1422,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 if (wigigTesterProp.SourceType.ToString() != "DUT")
                 {
                     Common_Helper.WIGIGTestBox.manualSendCommand("QCOM:UNIT:TIME us");
-                    Common_Helper.WIGIGTestBox.manualSendCommandPollForCompletion("QCOM:WIG:SENSe:DWELl 1," + vsaCaptureTimeuSec, mTimeoutMs: 5000);
+                    Common_Helper.WIGIGTestBox.manualSendCommandPollForCompletion("QCOM:WIG:SENSe:DWELl 1," + vsaCaptureTimeuSec, TimeOutMs: 5000);
                     Common_Helper.WIGIGTestBox.VsgSetFreqLevel(DUT_Prop.IfFreqGhz, inputPower);
                     Common_Helper.WIGIGTestBox.VsgSetModulation(mcs);
                     Common_Helper.WIGIGTestBox.VsgEnableWithoutReset(true, 0);
@@ -1912,7 +1912,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 if (wigigTesterProp.SourceType.ToString() != "DUT")
                 {
                     Common_Helper.WIGIGTestBox.manualSendCommand("QCOM:UNIT:TIME us");
-                    Common_Helper.WIGIGTestBox.manualSendCommandPollForCompletion("QCOM:WIG:SENSe:DWELl 1," + vsaCaptureTimeuSec, mTimeoutMs: 5000);
+                    Common_Helper.WIGIGTestBox.manualSendCommandPollForCompletion("QCOM:WIG:SENSe:DWELl 1," + vsaCaptureTimeuSec, TimeOutMs: 5000);
                     Common_Helper.WIGIGTestBox.VsgSetFreqLevel(DUT_Prop.RfFreqGhz, inputPower);
                     Common_Helper.WIGIGTestBox.VsgSetModulation(mcs);
                     Common_Helper.WIGIGTestBox.VsgEnableWithoutReset(true, 0);

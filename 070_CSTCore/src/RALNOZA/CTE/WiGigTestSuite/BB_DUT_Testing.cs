@@ -1,7 +1,7 @@
 using System;
 namespace RALNOZA.CTE.WiGigTestSuite
 {
-    public class BB_DUT_Testing
+    public partial class BB_DUT_Testing_Helper
     {
         /// <summary>
         /// Null until UpdateTypeBB succeeds.

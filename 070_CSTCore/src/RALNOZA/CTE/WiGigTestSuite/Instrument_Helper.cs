@@ -459,7 +459,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                         if (mcs != -999)
                         {
                             WIGIGTestBox.VsgSetModulation((uint)mcs);
-                            WIGIGTestBox.VsgEnableWithoutReset(true, (int)WiGigTesterProp.SourcePlayMode);
+                            WIGIGTestBox.VsgEnableWithoutReset(true, (uint)WiGigTesterProp.SourcePlayMode);
                             WIGIGTestBox.manualSendCommand("QCOM:UNIT:TIME us");
                             WIGIGTestBox.manualSendCommand(string.Format("QCOM:WIG:SENSe:DWELl {0},{1}",
                                 WiGigTesterProp.SensePort, 50));

@@ -1,4 +1,5 @@
 using System;
+using RALNOZA.QRCT.Technologies.WiGig;
 using RALNOZA.TILib;
 
 namespace RALNOZA.CTE.WiGigTestSuite

@@ -126,7 +126,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
             // -999 so unmeasured antennas stand out.
             antennaChainGain = Enumerable.Repeat((double)-999, antennaStop - antennaStart + 1).ToArray();
             antennaChainPower = Enumerable.Repeat((double)-999, antennaStop - antennaStart + 1).ToArray();
-            float[] EVM_Sensitivity = WiGig_Common_Helper.testLimits.RxG1classification_EVM_UL;
+            double EVM_Sensitivity = WiGig_Common_Helper.testLimits.RxG1classification_EVM_UL;
 
             WiGig_Common_Helper.DUTProperties.rfSector = antennaIndex;
             int tempChan = WiGig_Common_Helper.DUTProperties.channel;
@@ -151,9 +151,9 @@ namespace RALNOZA.CTE.WiGigTestSuite {
 
                 //get temperature
                 string[] valueOfTemp = wigigBusinessLogic.Measure_Temperature(WiGig_Common_Helper.DUTProperties.rfId);
-                // The temperature is taken from index 2 of the reply. A shorter reply or a
+                // The temperature is taken from index 3 of the reply. A shorter reply or a
                 // non-numeric value throws and fails the test.
-                Tj = double.Parse(valueOfTemp[2]);
+                Tj = double.Parse(valueOfTemp[3]);
 
                 double rfCenterFreq = WiGig_Common_Helper.DUTProperties.rfFreqGhz;
                 double ifCenterFreq = WiGig_Common_Helper.DUTProperties.ifFreqGhz;
@@ -163,7 +163,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
                     new string[] { ifCenterFreq.ToString() });
                 this.instrumnetHelper.WigigTester_AccrodingTest(WiGig_Common_Helper.WIGIGTestBox, GetRunTestName, true);
 
-                WiGig_Common_Helper.WIGIGTestBox.SetChannelPower(20000000, State.ON);
+                WiGig_Common_Helper.WIGIGTestBox.SetChannelPower(20000000, State.On);
                 
                 for (int tryCount = 0; tryCount < numLoopAntennaRun; tryCount++) {
                     int ii = 0;
@@ -266,7 +266,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
             try {
                 int tempInitialize = -999; int[] temperatures = new int[8];
                 var temperaturesInit = wigigBusinessLogic.Get_Initial_Temperatures();
-                int.TryParse(temperaturesInit[1], out tempInitialize);//First value in array is sensor temperature from RF
+                int.TryParse(temperaturesInit[2], out tempInitialize);//First value in array is sensor temperature from RF
 
                 int numTry = 0;
                 // Parsable entries only are kept; the first parsed value is skipped and the next
@@ -311,10 +311,10 @@ namespace RALNOZA.CTE.WiGigTestSuite {
 
                 // The stored calibration value is in hundredths of a degree, for example raw 27350
                 // / 10 = 2735, which the read-back test divides by 100 to get 27.35.
-                Add_Num_to_Dict_RF_OTP_Write("RF_tempcalib", (int)sensorValue / 10, swapAdress: true);
+                Add_Num_to_Dict_RF_OTP_Write("RF_tempcalib", (int)sensorValue / 10, littleEndian: false);
                 // Ambient is scaled the same way, for example 25.0 * 1000 / 10 = 2500. The cast
                 // truncates, so 25.004 also gives 2500.
-                Add_Num_to_Dict_RF_OTP_Write("RF_ambcalib", (int)(Ambient_Temperature * 1000 / 10), swapAdress: true);
+                Add_Num_to_Dict_RF_OTP_Write("RF_ambcalib", (int)(Ambient_Temperature * 1000 / 10), littleEndian: false);
                 // Verify starts at 1 and is ANDed with each read-back comparison, so one
                 // mismatching entry leaves it 0.
                 Verify = 1;
@@ -324,10 +324,11 @@ namespace RALNOZA.CTE.WiGigTestSuite {
                             item.Value[0], item.Value[1].ToUpper(), item.Value[2]));
                     wigigBusinessLogic.RF_WriteOTP(WiGig_Common_Helper.DUTProperties.rfId, item.Key, int.Parse(item.Value[0]), item.Value[1].ToString());
                     string[] readValue = wigigBusinessLogic.RF_ReadOTP(WiGig_Common_Helper.DUTProperties.rfId, item.Key, int.Parse(item.Value[0]));
-                    string realStr = String.Join(",", readValue);
-                    // Drops everything up to the first comma of the read-back, then turns '-' into
-                    // ',' and upper-cases the rest. This puts it in the same form as the written
-                    // value so the two strings can be compared.
+                    string realStr = String.Join(",", readValue.Skip(1));
+                    // Joins the read-back without its log line, drops everything up to the first
+                    // comma (the status), then turns '-' into ',' and upper-cases the rest. This
+                    // puts it in the same form as the written value so the two strings can be
+                    // compared.
                     realStr = realStr.Substring(realStr.IndexOf(',') + 1).Replace('-', ',').ToUpper();
                     Verify &= (realStr == item.Value[1].ToUpper() ? 1 : 0);
                     QSPRConsole_writeLogConsole(String.Format("{0}|{1},{2}",
@@ -343,7 +344,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
 
                 Thread.Sleep(Wait_Time);
                 string[] temps = wigigBusinessLogic.Measure_Temperature(WiGig_Common_Helper.DUTProperties.rfId);
-                RF_Temperature = Math.Round(double.Parse(temps[2]), 2);
+                RF_Temperature = Math.Round(double.Parse(temps[3]), 2);
             }
             catch (Exception ex) {
                 this.QSPRConsole_writeLogAndErrorConsole(ex.Message);
@@ -389,7 +390,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
 
                 Thread.Sleep(Wait_Time);
                 string[] temps = wigigBusinessLogic.Measure_Temperature(WiGig_Common_Helper.DUTProperties.rfId);
-                RF_Temperature = Math.Round(double.Parse(temps[2]), 2);
+                RF_Temperature = Math.Round(double.Parse(temps[3]), 2);
             }
             catch (Exception ex) {
                 this.QSPRConsole_writeLogAndErrorConsole(ex.Message);
@@ -457,7 +458,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
                 // 23.2 is stored as "24".
                 GlobalVariable.SetGlobalVariable("ATS_Tx_Measure_Sector_EIRP", Math.Ceiling(Tx_Sector_EIRP).ToString());
                 string[] valueOfTemp = wigigBusinessLogic.Measure_Temperature(WiGig_Common_Helper.DUTProperties.rfId);
-                Tj = double.Parse(valueOfTemp[2]);
+                Tj = double.Parse(valueOfTemp[3]);
             }
             catch (Exception ex) {
                 this.QSPRConsole_writeLogAndErrorConsole(ex.Message);
@@ -662,13 +663,13 @@ namespace RALNOZA.CTE.WiGigTestSuite {
 
                 WiGig_Common_Helper.WIGIGTestBox.VsgSetFreqLevel(WiGig_Common_Helper.DUT_Prop.RfFreqGhz, inputPower);
                 WiGig_Common_Helper.WIGIGTestBox.VsgSetModulation(mcs);
-                WiGig_Common_Helper.WIGIGTestBox.VsgEnableWithoutReset(true, increment: 0);
+                WiGig_Common_Helper.WIGIGTestBox.VsgEnableWithoutReset(true, numOfFramesZeroForContinuous: 0);
                 WiGig_Common_Helper.WIGIGTestBox.VSGSentDone();
 
                 WiGig_Common_Helper.WIGIGTestBox.Set_TxMeasureEvm(test.SensePort, mcs, WiGig_Common_Helper.DUT_Prop.IfFreqGhz, powerLevel,
                     vsaTriggerLevel, numAverages, chEstimationMethod, vsaCaptureTimeuSec);
 
-                int tempIndx = WiGig_Common_Helper.DUT_Prop.RfSectorGain;
+                int tempIndx = (int)WiGig_Common_Helper.DUT_Prop.RfSectorGain;
                 double[,] gainIndexRes = new double[4, 15];
                 RF_DUT_Testing_Sparrow test1 = new RF_DUT_Testing_Sparrow();
                 // The named arguments carry other values than their names suggest: deltaEVM gets

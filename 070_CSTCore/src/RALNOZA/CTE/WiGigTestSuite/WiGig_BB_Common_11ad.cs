@@ -17,6 +17,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
     /// one step leaves for a later step, such as loaded production files, lives in that helper, so
     /// all steps must run on the same instance of this class to see it.
     /// </summary>
+    [QTMTestClass]
     class WiGig_BB_Common_11ad
     {
         /// <summary>

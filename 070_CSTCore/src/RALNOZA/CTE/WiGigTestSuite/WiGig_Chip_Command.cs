@@ -3,11 +3,9 @@ using QC.QMSL;
 using QMSLPhone = QC.QMSLPhone.Phone;
 using System.Text;
 using RALNOZA.QTMDotNetKernelInterface;
-using QSPR = RALNOZA.CTE.QSPR.WLAN.UI.Form_QSPR_WLAN;
 using System.Globalization;
 using RALNOZA.TILib.InterfaceDefinitions;
 using System.Threading;
-using QXDM = RALNOZA.CTE.WLAN.SDS.Main.Form_WLanCal;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {

@@ -14,6 +14,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
     /// This class is the QTM-facing set of WiGig steps. Every method forwards to one
     /// WiGig_Common_Testing instance, and the enum types come from WiGig_Common_Helper.
     /// </summary>
+    [QTMTestClass]
     class WiGig_Common_11ad
     {
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using RALNOZA.QRCT.Technologies.WiGig;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -1317,7 +1318,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
             int numberOfPoints = 1000;
             int AttLevel = -1;
             bool preAmpEnable = false;
-            DetectionTypeOption detectionType = DetectionTypeOption.Normal;
+            DetectionTypeOption detectionType = DetectionTypeOption.NORM;
 
             try
             {
@@ -1799,17 +1800,17 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
                     string[] otpResultArr = wigigBusinessLogic.RF_ReadOTP(rfID, (int)WiGig_Common_Helper.Dict.RF_OTP_Map[key][0], (int)WiGig_Common_Helper.Dict.RF_OTP_Map[key][1]);
 
-                    // Index 0 of the flow result is the status, and "0x1" means success. Index 1
+                    // Index 1 of the flow result is the status, and "0x1" means success. Index 2
                     // is the data, written as dash-separated hex bytes.
-                    if (otpResultArr[0] != "0x1")
+                    if (otpResultArr[1] != "0x1")
                     {
                         throw new Exception("DmTools:Fail flow 'RF_ReadOTP'; " + string.Join(",", otpResultArr));
                     }
                     string[] tempOtpResultChars;
                     if (littleEndian)
-                    { tempOtpResultChars = otpResultArr[1].Split(new char[] { '-' }); }
+                    { tempOtpResultChars = otpResultArr[2].Split(new char[] { '-' }); }
                     else
-                    { tempOtpResultChars = otpResultArr[1].Split(new char[] { '-' }).Reverse().ToArray(); }
+                    { tempOtpResultChars = otpResultArr[2].Split(new char[] { '-' }).Reverse().ToArray(); }
 
                     foreach (string str in tempOtpResultChars)
                     {
@@ -1842,15 +1843,15 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
                     string[] otpResultArr = wigigBusinessLogic.BB_ReadOTP((int)WiGig_Common_Helper.Dict.BB_OTP_Map[key][0], (int)WiGig_Common_Helper.Dict.BB_OTP_Map[key][1]);
 
-                    if (otpResultArr[0] != "0x1")
+                    if (otpResultArr[1] != "0x1")
                     {
                         throw new Exception("DmTools:Fail flow 'BB_ReadOTP'; " + string.Join(",", otpResultArr));
                     }
                     string[] tempOtpResultChars;
                     if (littleEndian)
-                    { tempOtpResultChars = otpResultArr[1].Split(new char[] { '-' }); }
+                    { tempOtpResultChars = otpResultArr[2].Split(new char[] { '-' }); }
                     else
-                    { tempOtpResultChars = otpResultArr[1].Split(new char[] { '-' }).Reverse().ToArray(); }
+                    { tempOtpResultChars = otpResultArr[2].Split(new char[] { '-' }).Reverse().ToArray(); }
 
                     foreach (string str in tempOtpResultChars)
                     {
@@ -1882,11 +1883,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
                 string[] otpResultArr = wigigBusinessLogic.RF_ReadOTP(rfID, (int)WiGig_Common_Helper.Dict.RF_OTP_Map[key][0], (int)WiGig_Common_Helper.Dict.RF_OTP_Map[key][1]);
 
-                if (otpResultArr[0] != "0x1")
+                if (otpResultArr[1] != "0x1")
                 {
                     throw new Exception("DmTools:Fail flow 'RF_ReadOTP'; " + string.Join(",", otpResultArr));
                 }
-                if (!Convert_OTP_Data_to_Integer(otpResultArr[1], out value, true))
+                if (!Convert_OTP_Data_to_Integer(otpResultArr[2], out value, true))
                 {
                     throw new Exception("Parsing error: " + string.Join(",", otpResultArr));
                 }
@@ -1905,11 +1906,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
                 string[] otpResultArr = wigigBusinessLogic.BB_ReadOTP((int)WiGig_Common_Helper.Dict.BB_OTP_Map[key][0], (int)WiGig_Common_Helper.Dict.BB_OTP_Map[key][1]);
 
-                if (otpResultArr[0] != "0x1")
+                if (otpResultArr[1] != "0x1")
                 {
                     throw new Exception("DmTools:Fail flow 'BB_ReadOTP'; " + string.Join(",", otpResultArr));
                 }
-                if (!Convert_OTP_Data_to_Integer(otpResultArr[1], out value, true))
+                if (!Convert_OTP_Data_to_Integer(otpResultArr[2], out value, true))
                 {
                     throw new Exception("Parsing error: " + string.Join(",", otpResultArr));
                 }
@@ -3017,7 +3018,8 @@ namespace RALNOZA.CTE.WiGigTestSuite
         {
             DUT,
             IF,
-            RF
+            RF,
+            NONE
         };
 
         public enum BBRF_WorkMode

@@ -1,4 +1,5 @@
 using System;
+using RALNOZA.QRCT.Technologies.WiGig;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -37,10 +38,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
                     ConnectDutUsingDutType(type, wlanDut, resourcesId[0], useQPST, userDefinedTransportDll);
                     resourcesId = wigigBusinessLogic.Get_DUT_Interfaces();
 
-                    // The list just read is indexed at indexId + 1, while a caller-supplied list
-                    // is indexed at indexId. If the list is shorter than indexId + 2, this throws
+                    // The list just read is indexed at indexId + 2 (after the log line and the
+                    // status), while a caller-supplied list is indexed at indexId. If the list is
+                    // shorter than indexId + 3, this throws
                     // and the method returns false.
-                    resourceId = string.Format("{0}:{1}", internalComPort[0], resourcesId[indexId + 1]);
+                    resourceId = string.Format("{0}:{1}", internalComPort[0], resourcesId[indexId + 2]);
                 }
                 else
                 {
@@ -95,11 +97,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 }
                 ////////////////////////////////Reading DUT Chip Info//////////////////
                 bool flagVerdict;
-                // Indexes 4 and 5 of the status bar array hold the baseband and RF chip names.
-                // Test_Parameters reads the same array using indexes 1 to 7.
+                // Indexes 5 and 6 of the status bar array hold the baseband and RF chip names.
+                // Test_Parameters reads the same array using indexes 2 to 8.
                 string[] ArraysParamsDUTs = wigigBusinessLogic.Get_StatusBarRefresh(out flagVerdict);
-                DUTProperties.nameBbChip = ArraysParamsDUTs[4];
-                DUTProperties.nameRfChip = ArraysParamsDUTs[5];
+                DUTProperties.nameBbChip = ArraysParamsDUTs[5];
+                DUTProperties.nameRfChip = ArraysParamsDUTs[6];
 
                 BB_DUT_Testing_Helper bb_Lib = new BB_DUT_Testing_Helper();
                 // Both helpers are given the Talyn testing type whatever chip names are read.
@@ -563,13 +565,13 @@ namespace RALNOZA.CTE.WiGigTestSuite
             {
                 bool flagVerdict;
                 string[] ArraysParamsDUTs = wigigBusinessLogic.Get_StatusBarRefresh(out flagVerdict);
-                FW = ArraysParamsDUTs[1];
-                BL = ArraysParamsDUTs[2];
-                RF_STAT = ArraysParamsDUTs[3];
-                BB_type = ArraysParamsDUTs[4];
-                RF_type = ArraysParamsDUTs[5];
-                FW_type = ArraysParamsDUTs[6];
-                BRD_type = ArraysParamsDUTs[7];
+                FW = ArraysParamsDUTs[2];
+                BL = ArraysParamsDUTs[3];
+                RF_STAT = ArraysParamsDUTs[4];
+                BB_type = ArraysParamsDUTs[5];
+                RF_type = ArraysParamsDUTs[6];
+                FW_type = ArraysParamsDUTs[7];
+                BRD_type = ArraysParamsDUTs[8];
 
                 DUTProperties.FW = FW;
 

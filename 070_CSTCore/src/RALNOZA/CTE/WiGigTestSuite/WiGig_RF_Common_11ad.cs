@@ -10,6 +10,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
     /// shared helper and returns the helper's pass/fail result unchanged. The attributes define
     /// each test's defaults and limits; the helper does the actual work.
     /// </summary>
+    [QTMTestClass]
     class WiGig_RF_Common_11ad
     {
         /// <summary>

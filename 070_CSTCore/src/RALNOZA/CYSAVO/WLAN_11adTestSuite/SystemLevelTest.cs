@@ -6,6 +6,8 @@ using System.Threading;
 using QC.QMSLPhone;
 using CSTCore;
 using CommonEnums = CSTCore.CommonEnums;
+using CommonStructures = CSTCore.CommonStructures;
+using TestBedConfig = CSTCore.TestBedConfig;
 using CSTCore.Logging;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT;
@@ -140,12 +142,12 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
                 throw new Exception("Please check resource ID on Access Point and Station. Both cannot be AUTO at the same time");
             }
             //Intialize AP
-            SLT.Devices.InitHelper.CreateAPObject(apConfig.OS, out apHandle);
+            RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices.InitHelper.CreateAPObject(apConfig.OS, out apHandle);
             SetOptionalConfig(apHandle, apConfig);
             ResolveDeviceIdForAutoMode(apHandle, apConfig, staConfig.ResourceID);
             apHandle.ConnectToDevice(apConfig.ResourceID);
             //Initialize STA
-            SLT.Devices.InitHelper.CreateSTAObject(staConfig.OS, out staHandle);
+            RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices.InitHelper.CreateSTAObject(staConfig.OS, out staHandle);
             SetOptionalConfig(staHandle, staConfig);
             ResolveDeviceIdForAutoMode(staHandle, staConfig, apConfig.ResourceID);
             staHandle.ConnectToDevice(staConfig.ResourceID);

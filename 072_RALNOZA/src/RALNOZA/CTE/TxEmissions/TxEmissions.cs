@@ -6,18 +6,15 @@ using System.Runtime.InteropServices;
 using Microsoft.Office.Interop.Excel;
 
 using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.TILib.XMLDriverDispatcher;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.SpectrumAnalyzer;
-using RALNOZA.TILib.Source;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.Monitor;
-using RALNOZA.TILib.VectorSignalGenerator;
 using RALNOZA.TILib.ResourceManager;
 using System.IO;
 
 namespace RALNOZA.CTE.TxEmissions
 {
+    [QTMDotNetKernelInterface.QTMTestClass]
     public partial class TxEmissions
     {
         /// <summary>
@@ -44,7 +41,7 @@ namespace RALNOZA.CTE.TxEmissions
         private int numberOfAverages;
         private double sweepTime;
 
-        private SAFrequencyUnit FrequencyUnits = SAFrequencyUnit.MHz;
+        private SAFrequencyUnit FrequencyUnits = SAFrequencyUnit.MHZ;
 
         private static ISpectrumAnalyzer SADevice;
         private Microsoft.Office.Interop.Excel.Application excelApplication;
@@ -77,13 +74,13 @@ namespace RALNOZA.CTE.TxEmissions
         /// </summary>
         [QTMDotNetKernelInterface.QTMTest(Description = "This function sets the SpecAN station calibration pathname." +
                                            "If user does not set the path name tests uses default = DUTSpecANAmplifiedPath")]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
                                         Description = "error message from test", DefaultValue = "",
-                                        IOType = ParameterIOType.OUT)]
-        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "SpecANPathname", DisplayHint = DisplayHints.None,
+                                        IOType = ParameterIOType.Output)]
+        [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "SpecANPathname", DisplayHint = DisplayHints.NORMAL,
                                              Description = "Pathname in station calibration file from DUT to spectrum analyzer",
                                                 DefaultValue = "DUTSpecANAmplifiedPath",
-                                                IOType = ParameterIOType.OUT)]
+                                                IOType = ParameterIOType.Output)]
         public bool SetSpecANPathname(out string errorMessage,
                                       string SpecANPathname)
         {
@@ -103,42 +100,42 @@ namespace RALNOZA.CTE.TxEmissions
         }
 
         [QTMParameter(ArgumentName = "Attenuation", Description = "-1 = auto", DefaultValue = "-1", UnitOfMeasure = "dB",
-            DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "ReferenceLeveldB", Description = "Reference Level in dB", DefaultValue = "20",
-            UnitOfMeasure = "dB", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "dB", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "dBPerDiv", Description = "Sets the per-division display scaling for the y-axis when", DefaultValue = "10",
-            UnitOfMeasure = "dB", IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "dB", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "DetectorType", Description = "Detector type enum", DefaultValue = "SMP",
-            DisplayHint = DisplayHints.TextBox, IOType = ParameterIOType.IN)]
+            DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "DisplayType", Description = "Spec AN trace display options", DefaultValue = "WRITE_A",
-            DisplayHint = DisplayHints.TextBox, IOType = ParameterIOType.IN)]
+            DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "NoiseMarkerON", Description = "Peak = noise marker OFF, Average = noise marker ON", DefaultValue = "NO",
-            DisplayHint = DisplayHints.YesNo, IOType = ParameterIOType.IN)]
+            DisplayHint = DisplayHints.YESNO, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "EnableInternalPreAmp", Description = "Options to enable Spec AN pre-amp", DefaultValue = "ON",
-            UnitOfMeasure = "", DisplayHint = DisplayHints.OnOff, IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "NumberOfAverages", DisplayHint = DisplayHints.None, Description = "Number of averages for spectrum analyzer",
-            DefaultValue = "0", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "NumberOfPoints", DisplayHint = DisplayHints.None, Description = "Number of points for spectrum analyzer",
-            DefaultValue = "2000", IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "", DisplayHint = DisplayHints.ONOFF, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NumberOfAverages", DisplayHint = DisplayHints.NORMAL, Description = "Number of averages for spectrum analyzer",
+            DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "NumberOfPoints", DisplayHint = DisplayHints.NORMAL, Description = "Number of points for spectrum analyzer",
+            DefaultValue = "2000", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "ResolutionBW", Description = "ResolutionBW in MHz", DefaultValue = "0.01",
-            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "VideoBW", Description = "VideoBW in MHz", DefaultValue = "0.03",
-            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "StartFrequency", Description = "Start Frequency in MHz", DefaultValue = "2402",
-            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "StopFrequency", Description = "Stop Frequency in MHz", DefaultValue = "2480",
-            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "MHz", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "SweepTime_ms", Description = "0= auto, sweep time in ms", DefaultValue = "0",
-            UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
+            UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "WaitTimeBeforeCapturingTrace_ms", Description = "wait time in ms",
-            DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.None, IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "Frequency", DisplayHint = DisplayHints.None, Description = "Array of frequency points",
-            IOType = ParameterIOType.OUT, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "MHz")]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.None, Description = "Array of power values",
-            IOType = ParameterIOType.OUT, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+            DefaultValue = "0", UnitOfMeasure = "milli sec", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Frequency", DisplayHint = DisplayHints.NORMAL, Description = "Array of frequency points",
+            IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "MHz")]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, Description = "Array of power values",
+            IOType = ParameterIOType.Output, DefaultValue = "", NumberOfElements = 2000, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
             Description = "error message from test", DefaultValue = "",
-            IOType = ParameterIOType.OUT)]
+            IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Out of band emmisions, Spec AN set up test. Once this test is finished Excel plot can be made")]
         public bool OutOfBandEmissions(out string errorMessage,
                                                    int NumberOfPoints,
@@ -161,7 +158,7 @@ namespace RALNOZA.CTE.TxEmissions
         {
             errorMessage = "";
             double videoToRes = 0;
-            VideoTriggerMode VideoTriggerMode = VideoTriggerMode.OFF;
+            VideoTriggerMode VideoTriggerMode = VideoTriggerMode.FREE;
 
             // Both outputs get a 2000-element array up front, so callers still receive non-null
             // arrays when the method returns false.
@@ -223,7 +220,7 @@ namespace RALNOZA.CTE.TxEmissions
                 }
                 // GetResBW is read in Hz and converted to the working unit for the log line.
                 DebugMessage.Write(logWindowName, "Res BW: " + ConvertFrequency(SADevice.GetResBW(),
-                    SAFrequencyUnit.Hz, FrequencyUnits).ToString() + FrequencyUnits.ToString(), TraceLevel.Info);
+                    SAFrequencyUnit.HZ, FrequencyUnits).ToString() + FrequencyUnits.ToString(), TraceLevel.Info);
 
 
 
@@ -236,7 +233,7 @@ namespace RALNOZA.CTE.TxEmissions
                     SADevice.SetVidBW(VideoBW, FrequencyUnits);
                 }
                 DebugMessage.Write(logWindowName, "Video BW: " + ConvertFrequency(SADevice.GetVidBW(),
-                    SAFrequencyUnit.Hz, FrequencyUnits).ToString() + FrequencyUnits.ToString(), TraceLevel.Info);
+                    SAFrequencyUnit.HZ, FrequencyUnits).ToString() + FrequencyUnits.ToString(), TraceLevel.Info);
 
                 // A ratio is computed only when both bandwidths are given, for example 0.03 / 0.01
                 // = 3. If either one is zero (auto), the ratio stays 0 and the analyzer picks it.
@@ -330,21 +327,21 @@ namespace RALNOZA.CTE.TxEmissions
 
         }
         [QTMParameter(ArgumentName = "InstrumentConfigFilename", Description = "Location of instrument config file",
-        IOType = ParameterIOType.IN, DefaultValue = "C:\\TALVAVAN\\WCN\\15.4DVT\\ConfigFiles\\15.4_DVT_InstrumentConfigFile.xml",
-            DisplayHint = DisplayHints.FileOpenDialog2)]
+        IOType = ParameterIOType.Input, DefaultValue = "C:\\TALVAVAN\\WCN\\15.4DVT\\ConfigFiles\\15.4_DVT_InstrumentConfigFile.xml",
+            DisplayHint = DisplayHints.FILE)]
         [QTMParameter(ArgumentName = "CalibrationFilename", Description = "Location of station calibration file name",
-            IOType = ParameterIOType.IN, DefaultValue = "C:\\Talvavan\\WCN\\15.4DVT\\StationCalibration\\QTA_CalDataFile.xml",
-            DisplayHint = DisplayHints.FileOpenDialog2)]
+            IOType = ParameterIOType.Input, DefaultValue = "C:\\Talvavan\\WCN\\15.4DVT\\StationCalibration\\QTA_CalDataFile.xml",
+            DisplayHint = DisplayHints.FILE)]
 
         [QTMParameter(ArgumentName = "SpecANResourceID", Description = "Spec AN resource ID from instrument config file", 
-            IOType = ParameterIOType.IN, DefaultValue = "SPECAN", DisplayHint = DisplayHints.None)]
+            IOType = ParameterIOType.Input, DefaultValue = "SPECAN", DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter(ArgumentName = "ResetSpecAN", Description = "Reset specAN before test starts",
-            IOType = ParameterIOType.IN, DefaultValue = "True", DisplayHint = DisplayHints.HideTest)]
+            IOType = ParameterIOType.Input, DefaultValue = "True", DisplayHint = DisplayHints.NORMAL)]
 
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
             Description = "error message from test", DefaultValue = "",
-            IOType = ParameterIOType.OUT)]
+            IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test initializes the spectrum analyzer with various paramters and also resets the box if configured")]
         public bool InitializeSpectrumAnalyzer(out string errorMessage,
                                                string InstrumentConfigFilename,
@@ -394,28 +391,28 @@ namespace RALNOZA.CTE.TxEmissions
         }
 
 
-        [QTMParameter(ArgumentName = "ExcelFileName", IOType = ParameterIOType.IN
-            , DisplayHint = DisplayHints.FileOpenDialog2,
+        [QTMParameter(ArgumentName = "ExcelFileName", IOType = ParameterIOType.Input
+            , DisplayHint = DisplayHints.FILE,
         Description = "Excel Chart File name and location")]
 
-        [QTMParameter(ArgumentName = "SpecLimit", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "SpecLimit", DisplayHint = DisplayHints.NORMAL,
             Description = "Spec limit for limit line plotting",
-            DefaultValue = "-78", IOType = ParameterIOType.IN, UnitOfMeasure = "dBm")]
-        [QTMParameter(ArgumentName = "ChartName", DisplayHint = DisplayHints.None,
+            DefaultValue = "-78", IOType = ParameterIOType.Input, UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "ChartName", DisplayHint = DisplayHints.NORMAL,
             Description = "Chart name in excel",
-            DefaultValue = "SampleChart", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "Sheetname", DisplayHint = DisplayHints.None,
+            DefaultValue = "SampleChart", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "Sheetname", DisplayHint = DisplayHints.NORMAL,
             Description = "Sheet name in excel",
-            DefaultValue = "SampleSheet", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "EmissionsType", DisplayHint = DisplayHints.TextBox,
+            DefaultValue = "SampleSheet", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "EmissionsType", DisplayHint = DisplayHints.NORMAL,
             Description = "Graph type dBperHz = AVG or dBm = Peak",
-            DefaultValue = "Peak", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "ExcelVisible", DisplayHint = DisplayHints.HideTest,
+            DefaultValue = "Peak", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "ExcelVisible", DisplayHint = DisplayHints.NORMAL,
             Description = "Make excel visible while plotting option",
-            DefaultValue = "False", IOType = ParameterIOType.IN)]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+            DefaultValue = "False", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
             Description = "error message from test", DefaultValue = "",
-            IOType = ParameterIOType.OUT)]
+            IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Creates excel plots. This test requires OutOfBandEmissions test as a pre-requisite")]
         public bool PlotExcelCharts(out string errorMessage,
                                                   string ExcelFileName,
@@ -456,6 +453,45 @@ namespace RALNOZA.CTE.TxEmissions
             }
 
         }
+        /// <summary>
+        /// Writes the trace (frequency, power) and the spec limit to a new sheet of ExcelFileName (a
+        /// new workbook when the file does not exist), draws them as one line chart named ChartName
+        /// with its value axis up to yAxisMaximum, saves the workbook and quits Excel. The BT suite's
+        /// emissions test charts through this too.
+        /// </summary>
+        public static void MakeExcelCharts(string Sheetname, object EmissionsType, double yAxisMaximum, int numberOfPoints, double[] frequencyTrace, double[] powerLevelTrace, string ExcelFileName, int SpecLimit, bool ExcelVisible, string ChartName)
+        {
+            Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
+            try
+            {
+                excel.Visible = ExcelVisible;
+                dynamic workbook = File.Exists(ExcelFileName) ? excel.Workbooks.Open(ExcelFileName) : excel.Workbooks.Add();
+                dynamic sheet = workbook.Worksheets.Add();
+                sheet.Name = Sheetname;
+                sheet.Cells[1, 1] = "Frequency";
+                sheet.Cells[1, 2] = EmissionsType.ToString();
+                sheet.Cells[1, 3] = "Spec Limit";
+                for (int i = 0; i < numberOfPoints; i++)
+                {
+                    sheet.Cells[i + 2, 1] = frequencyTrace[i];
+                    sheet.Cells[i + 2, 2] = powerLevelTrace[i];
+                    sheet.Cells[i + 2, 3] = SpecLimit;
+                }
+                dynamic chart = sheet.ChartObjects().Add(200, 10, 600, 300).Chart;
+                chart.ChartWizard(sheet.get_Range("A1", "C" + (numberOfPoints + 1)), XlChartTypeLine, Type.Missing, XlColumns, 1, 1, true, ChartName, "Frequency", "Power (dBm)");
+                chart.Axes(XlValue).MaximumScale = yAxisMaximum;
+                workbook.SaveAs(ExcelFileName);
+                workbook.Close(false);
+            }
+            finally
+            {
+                excel.Quit();
+            }
+        }
+
+        // Excel's chart constants: xlLine, xlColumns, xlValue.
+        const int XlChartTypeLine = 4, XlColumns = 2, XlValue = 2;
+
         /// <summary>
         /// Closes the workbook without saving and quits Excel. It then releases the range, sheet
         /// and chart wrappers. The parameters hide the fields of the same names, so setting them to
@@ -526,13 +562,13 @@ namespace RALNOZA.CTE.TxEmissions
             {
                 switch (from)
                 {
-                    case SAFrequencyUnit.kHz:
+                    case SAFrequencyUnit.KHZ:
                         f = f * 1e3;
                         break;
-                    case SAFrequencyUnit.MHz:
+                    case SAFrequencyUnit.MHZ:
                         f = f * 1e6;
                         break;
-                    case SAFrequencyUnit.GHz:
+                    case SAFrequencyUnit.GHZ:
                         f = f * 1e9;
                         break;
                     default:
@@ -541,13 +577,13 @@ namespace RALNOZA.CTE.TxEmissions
                 // convert from Hz (base unit) to toUnit
                 switch (to)
                 {
-                    case SAFrequencyUnit.kHz:
+                    case SAFrequencyUnit.KHZ:
                         f = f * (1 / 1e3);
                         break;
-                    case SAFrequencyUnit.MHz:
+                    case SAFrequencyUnit.MHZ:
                         f = f * (1 / 1e6);
                         break;
-                    case SAFrequencyUnit.GHz:
+                    case SAFrequencyUnit.GHZ:
                         f = f * (1 / 1e9);
                         break;
                     default:

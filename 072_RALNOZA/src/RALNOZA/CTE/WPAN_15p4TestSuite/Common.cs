@@ -1,12 +1,7 @@
 using System;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.DeviceConfiguration;
-using RALNOZA.TILib.Relay;
 using System.Xml.Serialization;
-using RALNOZA.TILib.Misc;
-using QC.TestScriptComponents.QSPR;
 using RALNOZA.QTMDotNetKernelInterface;
-using EVNEZO.Components.WPAN.QuartzInstrumentController;
 using RALNOZA.TILib.SignalGenerator;
 using RALNOZA.TestResource;
 
@@ -194,7 +189,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             {
                 if (SGDevice != null)
                 {
-                    SGDevice.SetFrequency(jammerFreq, SGFrequencyUnits.SG_FREQUENCY_UNIT_MHZ);
+                    SGDevice.SetFrequency(jammerFreq, SGFrequencyUnits.MHz);
                     // The interferer is corrected with its own path's loss at jammerFreq, not with
                     // the wanted-signal path.
                     SGDevice.SetAmplitude(startPower + GetPathLoss(WPAN_CW_SG_StationCalPathName, jammerFreq));
@@ -209,7 +204,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             {
                 if (ARBDevice != null)
                 {
-                    ARBDevice.SetFrequency(jammerFreq, SGFrequencyUnits.SG_FREQUENCY_UNIT_MHZ);
+                    ARBDevice.SetFrequency(jammerFreq, SGFrequencyUnits.MHz);
                     ARBDevice.SetAmplitude(startPower + GetPathLoss(WPAN_ARB_SG_StationCalPathName, jammerFreq));
                     // Plays the waveform named by interfereWaveformName, which must already be in
                     // the generator's memory.

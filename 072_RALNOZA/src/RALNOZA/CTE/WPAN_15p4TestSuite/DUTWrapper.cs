@@ -12,14 +12,15 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
     /// message is copied out and logged, and the step returns false instead of throwing, so the
     /// test station always gets a result.
     /// </summary>
+    [QTMTestClass]
     public class DUTWrapper : WPAN15p4DUT_Common
     {
 
         #region General tests
 
         [QTMTest(Description = "This test sends MLME Reset Request")]
-        [QTMParameter(ArgumentName = "resetPIBAttributes", DisplayHint = DisplayHints.None, DefaultValue = "2", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Options 0, 1 ,2")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "resetPIBAttributes", DisplayHint = DisplayHints.NORMAL, DefaultValue = "2", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Options 0, 1 ,2")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_MLME_RESET_REQUEST(uint resetPIBAttributes, out string errorMessage)
         {
             // Set before the try so the out parameter holds "" on the success path, where nothing
@@ -42,7 +43,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         }
 
         [QTMTest(Description = "This test sends BT HCI Reset command")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool BTDUT_Send_HCI_RESET(out string errorMessage)
         {
             errorMessage = "";
@@ -63,8 +64,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             }
         }
         [QTMTest(Description = "This test sends BT command using raw bytes")]
-        [QTMParameter(ArgumentName = "HCICommand", DisplayHint = DisplayHints.None, DefaultValue = "01,03,0C,00", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Comma separated HCI command, example for HCI Reset = 01,03,0C,00")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "HCICommand", DisplayHint = DisplayHints.NORMAL, DefaultValue = "01,03,0C,00", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Comma separated HCI command, example for HCI Reset = 01,03,0C,00")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool BTDUT_Send_HCI_Command(string HCICommand, out string errorMessage)
         {
             errorMessage = "";
@@ -100,7 +101,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         }
 
         [QTMTest(Description = "This test sends VS DUT Enable Request")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_VS_EnableTestMode(out string errorMessage)
         {
             errorMessage = "";
@@ -117,7 +118,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 return false;
             }
         }
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         [QTMTest(Description = "This test sends VS DUT End Test Request. This test will stop Tx and Rx mode")]
         public bool DUT_VS_EndTest(out string errorMessage)
         {
@@ -137,11 +138,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         }
 
         [QTMTest(Description = "This test sends VS DUT Tx Test Request with various parameters")]
-        [QTMParameter(ArgumentName = "Mode", DisplayHint = DisplayHints.DropDown, DefaultValue = "BURST_MOD_DATA", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "WPAN Mode type (enum options)")]
-        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.None, DefaultValue = "15", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Power level 0 to 15")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.DropDown, DefaultValue = "WPAN_15p4_QPSK_ALL_1", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "WPAN 15p4 packet type (enum options)")]
-        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.None, DefaultValue = "11", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Tx Channel (11-26)")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "Mode", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "BURST_MOD_DATA", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "WPAN Mode type (enum options)")]
+        [QTMParameter(ArgumentName = "PowerLevel", DisplayHint = DisplayHints.NORMAL, DefaultValue = "15", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Power level 0 to 15")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "WPAN_15p4_QPSK_ALL_1", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "WPAN 15p4 packet type (enum options)")]
+        [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, DefaultValue = "11", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Tx Channel (11-26)")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_VS_TxTest(
             int TxChannel,
             WPAN_15p4_PacketType PacketType,
@@ -171,11 +172,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         }
 
         [QTMTest(Description = "This test sends VS DUT Rx Test Request with various parameters")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.DropDown, DefaultValue = "WPAN_15p4_QPSK_ALL_1", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "WPAN 15p4 packet type (enum options)")]
-        [QTMParameter(ArgumentName = "PayloadLength", DisplayHint = DisplayHints.None, DefaultValue = "20", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Payload length in decimal")]
-        [QTMParameter(ArgumentName = "FlagType", DisplayHint = DisplayHints.DropDown, DefaultValue = "PHR_CRC", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "WPAN 15p4 RX Burst flag type (enum options)")]
-        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.None, DefaultValue = "11", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Tx Channel (11-26)")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "WPAN_15p4_QPSK_ALL_1", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "WPAN 15p4 packet type (enum options)")]
+        [QTMParameter(ArgumentName = "PayloadLength", DisplayHint = DisplayHints.NORMAL, DefaultValue = "20", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Payload length in decimal")]
+        [QTMParameter(ArgumentName = "FlagType", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "PHR_CRC", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "WPAN 15p4 RX Burst flag type (enum options)")]
+        [QTMParameter(ArgumentName = "RxChannel", DisplayHint = DisplayHints.NORMAL, DefaultValue = "11", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Tx Channel (11-26)")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_VS_RxTest(
             int RxChannel,
             WPAN_15p4_PacketType PacketType,
@@ -200,9 +201,9 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         }
 
         [QTMTest(Description = "This test downloads NVM file. \r\n<b>NOTE:</b> NVM download does not work in Test mode. To come out of test mode send MLME Reset command with Reset PIB enabled")]
-        [QTMParameter(ArgumentName = "NVMFilename", DisplayHint = DisplayHints.FilterFile, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Location of NVM file name")]
-        [QTMParameter(ArgumentName = "skipResponses", DisplayHint = DisplayHints.Boolean, DefaultValue = "No", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Skip responses while downloading NVM file")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "NVMFilename", DisplayHint = DisplayHints.FILE, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Location of NVM file name")]
+        [QTMParameter(ArgumentName = "skipResponses", DisplayHint = DisplayHints.CHECK, DefaultValue = "No", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Skip responses while downloading NVM file")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_DownloadNVM(string NVMFilename, bool skipResponses, out string errorMessage)
         {
             errorMessage = "";
@@ -232,9 +233,9 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
         [QSPRTestInternal]
         [QTMTest(Description = "This test sends VS Poke request with various parameters")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.None, DefaultValue = "40201120", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "4 byte address in hex example: 40201120")]
-        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.None, DefaultValue = "11223344", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "4 byte data in hex example: 11223344")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL, DefaultValue = "40201120", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "4 byte address in hex example: 40201120")]
+        [QTMParameter(ArgumentName = "Data", DisplayHint = DisplayHints.NORMAL, DefaultValue = "11223344", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "4 byte data in hex example: 11223344")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_VS_Poke(
             string Address,
             string Data,
@@ -288,11 +289,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         
         [QSPRTestInternal]
         [QTMTest(Description = "This test sends VS Peek request")]
-        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.None, DefaultValue = "000123ac", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "4 byte address in hex example: 000123ac")]
-        [QTMParameter(ArgumentName = "ElementSize", DisplayHint = DisplayHints.None, DefaultValue = "4", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Element size , default = 4")]
-        [QTMParameter(ArgumentName = "NumberOfElements", DisplayHint = DisplayHints.None, DefaultValue = "1", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Number of elements , default = 1")]
-        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.None, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Out, Description = "Peek value in hex")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "Address", DisplayHint = DisplayHints.NORMAL, DefaultValue = "000123ac", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "4 byte address in hex example: 000123ac")]
+        [QTMParameter(ArgumentName = "ElementSize", DisplayHint = DisplayHints.NORMAL, DefaultValue = "4", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Element size , default = 4")]
+        [QTMParameter(ArgumentName = "NumberOfElements", DisplayHint = DisplayHints.NORMAL, DefaultValue = "1", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Number of elements , default = 1")]
+        [QTMParameter(ArgumentName = "PeekValueHex", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", UnitOfMeasure = "NA", IOType = ParameterIOType.Output, Description = "Peek value in hex")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_VS_Peek(
             string Address,
             out string PeekValueHex,
@@ -334,8 +335,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         #region Private Methods
 
         [QTMTest(Description = "Select DUT interface")]
-        [QTMParameter(ArgumentName = "InterfaceID", DisplayHint = DisplayHints.DropDown, DefaultValue = "1", UnitOfMeasure = "NA", IOType = ParameterIOType.In, Description = "Interface ID options, 0 = ALL, 1 = 1st interface, 2= 2nd interface and so on")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, DefaultValue = "", IOType = ParameterIOType.Out, Description = "error message from test")]
+        [QTMParameter(ArgumentName = "InterfaceID", DisplayHint = DisplayHints.ENUM_LIST, DefaultValue = "1", UnitOfMeasure = "NA", IOType = ParameterIOType.Input, Description = "Interface ID options, 0 = ALL, 1 = 1st interface, 2= 2nd interface and so on")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, DefaultValue = "", IOType = ParameterIOType.Output, Description = "error message from test")]
         public bool DUT_SELECT_INTERFACE(byte InterfaceID, out string errorMessage)
         {
             errorMessage = "";

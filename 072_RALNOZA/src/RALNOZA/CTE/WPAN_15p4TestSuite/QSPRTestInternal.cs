@@ -9,10 +9,6 @@ using System.Text.RegularExpressions; //for Regex
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
 using RALNOZA.TILib.ResourceManager;
-using RALNOZA.TILib.XMLDriverDispatcher;
-using RALNOZA.TILib.Source;
-using RALNOZA.TILib.Monitor;
-using RALNOZA.TILib.VectorSignalGenerator;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.LibraryManager;
 #endregion

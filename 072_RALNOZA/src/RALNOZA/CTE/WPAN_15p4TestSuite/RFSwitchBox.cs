@@ -40,10 +40,10 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         /// <returns>true/false, true=success, false=failure</returns>
         [QTMTest(Description = "This function initializes the RF switch box based on instrument config file and resource ID")]
         [QTMParameter(ArgumentName = "InstrumentConfigurationFile", IOType = ParameterIOType.Input,
-            DefaultValue = @"0", Description = "Instrument config file", DisplayHint = DisplayHints.File, UnitOfMeasure = @"NA")]
+            DefaultValue = @"0", Description = "Instrument config file", DisplayHint = DisplayHints.FILE, UnitOfMeasure = @"NA")]
         [QTMParameter(ArgumentName = "ResourceIDSwitchBox", IOType = ParameterIOType.Input,
-            DefaultValue = @"0", Description = "RF switch box resource ID listed in instrument config file", DisplayHint = DisplayHints.None, UnitOfMeasure = @"NA")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+            DefaultValue = @"0", Description = "RF switch box resource ID listed in instrument config file", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = @"NA")]
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
 
         public bool InitializeRFSwitchBox(out string errorMessage, string InstrumentConfigurationFile, string ResourceID)
@@ -81,7 +81,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns>true/false, true=success, false=failure</returns>
         [QTMTest(Description = "This function reset all switches to default positions")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool ResetPaths(out string errorMessage)
         {
@@ -120,7 +120,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns>true/false, true=success, false=failure</returns>
         [QTMTest(Description = "This test sets the path from SG ARB to DUT, used for station calibration only")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_SGARB_DUT(out string errorMessage)
         {
@@ -152,7 +152,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns>true/false, true=success, false=failure</returns>
         [QTMTest(Description = "This test sets the path from signaling tester to DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_Attenuated(out string errorMessage)
         {
@@ -192,7 +192,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         /// <param name="errorMessage">error message from test</param>
         /// <returns>true/false, true=success, false=failure</returns>
         [QTMTest(Description = "This test sets the path from non signaling tester to DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_Attenuated_NS(out string errorMessage)
         {
@@ -227,7 +227,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         ///<returns>true/false, true=success, false=failure</returns>
         ///</summary>
         [QTMTest(Description = "This test sets direct path from signaling tester to DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_Direct(out string errorMessage)
         {
@@ -263,7 +263,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         ///<returns>true/false, true=success, false=failure</returns>
         ///</summary>
         [QTMTest(Description = "This test sets direct path from non signaling tester to DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_Direct_NS(out string errorMessage)
         {
@@ -299,7 +299,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         ///<returns>true/false, true=success, false=failure</returns>
         ///</summary>
         [QTMTest(Description = "This test sets amplified path from signaling tester to DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_Amplified(out string errorMessage)
         {
@@ -335,7 +335,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         ///<returns>true/false, true=success, false=failure</returns>
         ///</summary>
         [QTMTest(Description = "This test sets amplified path from none signaling tester to DUT")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_Amplified_NS(out string errorMessage)
         {
@@ -371,7 +371,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         ///<returns>true/false, true=success, false=failure</returns>
         ///</summary>
         [QTMTest(Description = "This test sets the path from DUT to spectrum analyzer")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_SpecAN_Direct(out string errorMessage)
         {
@@ -408,7 +408,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         ///<returns>true/false, true=success, false=failure</returns>
         ///</summary>
         [QTMTest(Description = "This test sets amplified path from DUT to spectrum analyzer")]
-        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
             DefaultValue = "", Description = "error message from test")]
         public bool SetPath_DUT_SpecAN_AMPLIFIED(out string errorMessage)
         {

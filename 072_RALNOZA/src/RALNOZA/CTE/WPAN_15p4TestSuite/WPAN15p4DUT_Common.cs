@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.DeviceConfiguration;
-using RALNOZA.TILib.Relay;
 using System.IO;
 using System.Xml.Serialization;
-using RALNOZA.TILib.Misc;
-using QC.TestScriptComponents.QSPR;
 using RALNOZA.QTMDotNetKernelInterface;
-using EVNEZO.Components.WPAN.QuartzInstrumentController;
 
 namespace RALNOZA.CTE.WPAN_15p4TestSuite
 {
@@ -50,7 +45,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             }
 
             configFileHandle = new WPAN15p4ConfigFileParsing(DUTConfigFilename);
-            DUTOptionalItemsDetails dutOptionalItemsDetails = configFileHandle.DUTOptionalItems;
+            var dutOptionalItemsDetails = configFileHandle.DUTOptionalItems;
             string dutType = configFileHandle.dutDetails.connectionType;
 
             if (dutType.ToUpper() == "DIAG")

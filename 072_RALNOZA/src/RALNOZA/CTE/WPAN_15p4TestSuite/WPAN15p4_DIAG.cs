@@ -2,14 +2,15 @@ using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.InterfaceDefinitions;
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Threading;
-using RALNOZA.QMSLPhone;
+using QC.QMSLPhone;
 namespace RALNOZA.CTE.WPAN_15p4TestSuite
 {
     class WPAN15p4_DIAG : IWPAN15p4DUT
     {       
         const int phoneDisconnectDelay = 1000;
-        RALNOZA.QMSLPhone.Phone phone = RALNOZA.QMSLPhone.Phone.PhoneInstance;
+        QC.QMSLPhone.Phone phone = QC.QMSLPhone.Phone.PhoneInstance;
         private DUTDetails targetDetails = new DUTDetails();       
         string comportString = "",diagTypeString = "", targetTypeString = "", connectionTypeString = "";      
         PhoneTargetType targetType;
@@ -75,11 +76,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 // transport.
                 if (useQPST)
                 {
-                    phone.SetLibraryMode(LibraryModeEnum.QMSL_LIBRARY_MODE_SERACH_COM_RANGE);
+                    phone.SetLibraryMode(LibraryModeEnum.QPST);
                 }
                 else
                 {
-                    phone.SetLibraryMode(LibraryModeEnum.QMSL_LIBRARY_MODE_DIRECT_TRANSPORT);
+                    phone.SetLibraryMode(LibraryModeEnum.q2k);
                 }
 
                 //Connect to the phone
@@ -88,7 +89,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 {
                     // AUTO mode passes 0xFFFF instead of a port number, leaving port selection to
                     // the library.
-                    phone.ConnectToServer(0xFFFF, targetType, diagType);
+                    phone.ConnectToServer(0xFFFF, (QC.QMSLPhone.Phone.TargetType)targetType, (QC.QMSLPhone.Phone.DiagType)diagType);
                 }
                 else
                 {
@@ -101,7 +102,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                         // int.Parse throw.
                         comportString = comportString.Substring(3, comportString.Length - 3);
                     }
-                    phone.ConnectToServer(int.Parse(comportString),targetType,diagType);
+                    phone.ConnectToServer(int.Parse(comportString),(QC.QMSLPhone.Phone.TargetType)targetType,(QC.QMSLPhone.Phone.DiagType)diagType);
                 }               
             }          
 
@@ -235,11 +236,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         }
 
         [QTMTest]
-        [QTMParameter(ArgumentName = "fileName", DefaultValue = @"C:\log\QMSL_dut_log.txt", DisplayHint = DisplayHints.Browse, Description = "Filename for logging")]
+        [QTMParameter(ArgumentName = "fileName", DefaultValue = @"C:\log\QMSL_dut_log.txt", DisplayHint = DisplayHints.FILE, Description = "Filename for logging")]
         public bool EnableQMSLDutLogs(string fileName = @"C:\log\QMSL_dut_log.txt")
         {
-            QMSLPhone.Phone phone;
-            phone = QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone;
+            phone = QC.QMSLPhone.Phone.PhoneInstance;
             // Unlike the other commands, logging failures are logged and reported as false instead
             // of thrown.
             try
@@ -261,8 +262,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         [QTMTest]
         public bool DisableQMSLDutLogs()
         {
-            QMSLPhone.Phone phone;
-            phone = QMSLPhone.Phone.PhoneInstance;
+            QC.QMSLPhone.Phone phone;
+            phone = QC.QMSLPhone.Phone.PhoneInstance;
             try
             {
                 if (!CheckConnectedAndConnect())
@@ -286,11 +287,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
         /// </summary>
         private bool CheckConnectedAndConnect()
         {
-            phone = QMSLPhone.Phone.PhoneInstance;
+            phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             if (phone == null)
             {
-                phone = QMSLPhone.Phone.PhoneInstance;
+                phone = QC.QMSLPhone.Phone.PhoneInstance;
             }
 
             return phone.IsPhoneConnected();
@@ -303,9 +304,91 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 throw new PhoneException("Phone is not connected");
             }
 
-            phone = QMSLPhone.Phone.PhoneInstance;
+            phone = QC.QMSLPhone.Phone.PhoneInstance;
 
             phone.FTM_WPAN15p4_SELECT_INTERFACE(interfaceID);
+        }
+            // Over DIAG the 15.4 stack commands go to the radio as TABI messages inside the FTM 15.4
+        // command; the radio's confirmation comes back in the HCI log.
+        const ushort ftm15p4CommandCode = 5;
+        const ushort hciLogCode = 0x1366;
+        const byte tabiPeek = 23, tabiPoke = 24, tabiMlmeSet = 12, tabiMlmeScan = 11, tabiMcpsData = 0;
+
+        /// <summary>
+        /// Sends one TABI request (opcode and parameters) and gives the fields of its confirmation
+        /// (status first); throws when the radio does not answer.
+        /// </summary>
+        private byte[] SendTabiRequest(byte opcode, byte[] parameters)
+        {
+            if (!CheckConnectedAndConnect())
+            {
+                throw new PhoneException("Phone is not connected");
+            }
+            byte[] request = new byte[] { 0x4B, 11 }.Concat(BitConverter.GetBytes(ftm15p4CommandCode))
+                .Concat(new byte[2]).Concat(BitConverter.GetBytes((uint)(4 + parameters.Length))).Concat(new byte[] { 0, opcode })
+                .Concat(BitConverter.GetBytes((ushort)parameters.Length)).Concat(parameters).ToArray();
+            short responseLength = 512;
+            byte[] response = new byte[512];
+            DiagLogMessage logMessage;
+            phone.configLogging(hciLogCode, true);
+            phone.SendSync((short)request.Length, request, ref responseLength, response);
+            if (!phone.getLogMessage(out logMessage, hciLogCode) || logMessage.message[16 + 1] != opcode)
+            {
+                throw new WPAN_15p4Exception("No confirmation from the radio for TABI opcode " + opcode);
+            }
+            return logMessage.message.Skip(16 + 4).ToArray();
+        }
+
+        public void SendWPAN15p4Commands(byte[] commandBytes)
+        {
+            SendTabiRequest(commandBytes[0], commandBytes.Skip(1).ToArray());
+        }
+
+        public bool SendBTCommands(byte[] bytes)
+        {
+            if (!CheckConnectedAndConnect())
+            {
+                throw new PhoneException("Phone is not connected");
+            }
+            short responseLength = 512;
+            phone.SendSync((short)bytes.Length, bytes, ref responseLength, new byte[512]);
+            return true;
+        }
+
+        public void Poke(string Address, string Data)
+        {
+            uint address = uint.Parse(Address, System.Globalization.NumberStyles.HexNumber);
+            Data = Data.PadLeft(8, '0');
+            byte[] data = Enumerable.Range(0, 4).Select(i => byte.Parse(Data.Substring(2 * i, 2), System.Globalization.NumberStyles.HexNumber)).ToArray();
+            SendTabiRequest(tabiPoke, new byte[] { 4, 1 }.Concat(BitConverter.GetBytes(address)).Concat(new byte[] { 4 }).Concat(data).ToArray());
+        }
+
+        public void Peek(string Address, out string DataHex, uint ElementSize = 4, uint NumberOfElements = 1)
+        {
+            uint address = uint.Parse(Address, System.Globalization.NumberStyles.HexNumber);
+            byte[] fields = SendTabiRequest(tabiPeek, new byte[] { (byte)ElementSize, (byte)NumberOfElements }.Concat(BitConverter.GetBytes(address)).ToArray());
+            DataHex = "0x" + BitConverter.ToString(fields.Skip(7).ToArray()).Replace("-", "");
+        }
+
+        public void MLMEScanWithEDOut(uint scanType, uint channel, uint duration, out string ED_Out)
+        {
+            byte[] fields = SendTabiRequest(tabiMlmeScan, new byte[] { (byte)scanType }.Concat(BitConverter.GetBytes(channel)).Concat(new byte[] { (byte)duration }).ToArray());
+            ED_Out = fields.Length > 1 ? fields[fields.Length - 1].ToString() : "-999";
+        }
+
+        public void MLMESet(uint PIBAttribute, uint PIBAttributeIndex, uint PIBAttributeLength, List<uint> PIBAttributeValue)
+        {
+            byte[] fields = SendTabiRequest(tabiMlmeSet, new byte[] { (byte)PIBAttribute, (byte)PIBAttributeIndex, (byte)PIBAttributeLength }.Concat(PIBAttributeValue.Select(v => (byte)v)).ToArray());
+            if (fields[0] != 0)
+            {
+                throw new WPAN_15p4Exception("Failed to Set PIB Attribute");
+            }
+        }
+
+        public void MCPSDataRequest(uint SrcAddrMode, uint DstAddrMode, uint DstPANID, ulong DstAddr, uint MSDULength, out string Status)
+        {
+            byte[] fields = SendTabiRequest(tabiMcpsData, new byte[] { (byte)SrcAddrMode, (byte)DstAddrMode }.Concat(BitConverter.GetBytes((ushort)DstPANID)).Concat(BitConverter.GetBytes(DstAddr)).Concat(new byte[] { (byte)MSDULength }).ToArray());
+            Status = fields[0].ToString("X2");
         }
     }
 }

@@ -359,8 +359,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 btBuilder = new BTBuilder();
 
                 // Build the CYNENIA
-                wpan15p4Builder.BuildCYNENIA(PacketReceiveMode.APIFramework, false, 1, false, true);
-                btBuilder.BuildCYNENIA(PacketReceiveMode.APIFramework, false, 1, false, true);
+                wpan15p4Builder.BuildCYNENIA(PacketReceiveMode.Synchronous, false, 1, false, true);
+                btBuilder.BuildCYNENIA(PacketReceiveMode.Synchronous, false, 1, false, true);
 
                 // Intialize the 802.15.4 specific APIs
                 this.InitializeAPIs();
@@ -849,11 +849,11 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             {
                 // Only WPAN and Warning data are logged. Other packet data types are dropped so
                 // that fragmented raw chunks do not clutter the window.
-                if (packetData.type == PacketDataType.WPAN)
+                if (packetData.type == PacketDataType.ZigBee)
                 {
                     DebugMessage.Write(this.rawBytesWindowName, "Data In: " + Conversions.ByteArrayTo0xHexString(packetData.bytes, false) + "\r\n");
                 }
-                else if (packetData.type == PacketDataType.Warning)
+                else if (packetData.type == PacketDataType.WarningMessage)
                 {
                     // Warning bytes are logged as text, not hex, and without a trailing line
                     // break.
@@ -873,13 +873,13 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             public void NotifyObserver(OutgoingPacketData packetData)
             {
                 // Log information in Debug Window
-                if (packetData.type == PacketDataType.WPAN)
+                if (packetData.type == PacketDataType.ZigBee)
                 {
                     // Outgoing data includes echoed bytes, so the same bytes can appear as both
                     // Data Out and Data In.
                     DebugMessage.Write(this.rawBytesWindowName, "Data Out: " + Conversions.ByteArrayTo0xHexString(packetData.bytes, false) + "\r\n");
                 }
-                else if (packetData.type == PacketDataType.Warning)
+                else if (packetData.type == PacketDataType.WarningMessage)
                 {
                     DebugMessage.Write(this.warningMessageWindowName,
                                        "Warning: " + Conversions.ByteArrayToString(packetData.bytes));

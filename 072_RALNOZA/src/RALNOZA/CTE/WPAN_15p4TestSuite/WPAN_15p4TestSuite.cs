@@ -2,10 +2,6 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 {
     using RALNOZA.QTMDotNetKernelInterface;
     using RALNOZA.TILib.ResourceManager;
-    using RALNOZA.TILib.InstrumentManager;
-    using RALNOZA.TILib.RadioTester;
-    using RALNOZA.TILib.PowerProbe;
-    using RALNOZA.TILib.Gps;
     using QC.QMSLPhone;
 
     using System.Security.Cryptography;

@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-namespace RALNOZA.CYSAVO.WPAN_15p4TestSuite
+namespace RALNOZA.CTE.WPAN_15p4TestSuite
 {
     public class WPAN15p4ConfigFileParsing
     {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-namespace RALNOZA.CYSAVO.WPAN_15p4TestSuite
+namespace RALNOZA.CTE.WPAN_15p4TestSuite
 {
     /// <summary>
     /// Routes station messages to the named kernel windows; each Write call sends one finished

@@ -6,34 +6,34 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using RALNOZA.WELVIRIO.ModuleLib.Utilities;
-using RALNOZA.WELVIRIO.UI.Constants;
-using RALNOZA.WELVIRIO.UI.Events;
-using RALNOZA.WELVIRIO.UI.Instruments;
-using RALNOZA.WELVIRIO.UI.Interfaces;
-using RALNOZA.WELVIRIO.UI.Logs;
-using RALNOZA.WELVIRIO.UI.Windows.SettingsWindow;
+using RALNOZA.QRCT.ModuleLib.Utilities;
+using RALNOZA.QRCT.UI.Constants;
+using RALNOZA.QRCT.UI.Events;
+using RALNOZA.QRCT.UI.Instruments;
+using RALNOZA.QRCT.UI.Interfaces;
+using RALNOZA.QRCT.UI.Logs;
+using RALNOZA.QRCT.UI.Windows.SettingsWindow;
 using RALNOZA.WPF.Controls.QAboutWindow;
-using RALNOZA.WELVIRIO.ModuleLib.Logs;
-using RALNOZA.WELVIRIO.ModuleLib.RFConfig;
-using RALNOZA.WELVIRIO.UI.Messages;
-using RALNOZA.WELVIRIO.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Logs;
+using RALNOZA.QRCT.ModuleLib.RFConfig;
+using RALNOZA.QRCT.UI.Messages;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
 using System.Globalization;
 using System.Windows.Controls;
 using RALNOZA.WPF.Controls.CustomControls;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.ShortcutManager;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.ShortcutManager;
 using System.Windows.Input;
 using System.Reflection;
 using System.Diagnostics;
 using ToolsManagement;
-using RALNOZA.WELVIRIO.ModuleLib.Constants.ConfigFactory;
-using RALNOZA.WELVIRIO.ModuleLib.PlatformConfiguration.Messages;
+using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
+using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Messages;
 using List = System.Collections.Generic.List<string>;
-using RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets.TargetFactory;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
 
-namespace RALNOZA.WELVIRIO.UI
+namespace RALNOZA.QRCT.UI
 {
     /// <summary>
     /// Interaction logic for MainWindow.xaml

@@ -52,7 +52,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
             if (e.Parameter != null)
             {
                 // Get reference to the discriminting structure.
-                FormatDescriptorStructure.DiscriminatorElement dStruct = e.Parameter as FormatDescriptorStructure.DiscriminatorElement;
+                DiscriminatorElement dStruct = e.Parameter as DiscriminatorElement;
 
                 // Set the target discriminating structure
                 if (dStruct != null)
@@ -80,7 +80,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
             if (e.Parameter != null)
             {
                 // Get reference to the discriminting structure.
-                FormatDescriptorStructure.DiscriminatorElement dStruct = e.Parameter as FormatDescriptorStructure.DiscriminatorElement;
+                DiscriminatorElement dStruct = e.Parameter as DiscriminatorElement;
 
                 // Set the target discriminating structure
                 e.CanExecute = dStruct != null ? true : false;

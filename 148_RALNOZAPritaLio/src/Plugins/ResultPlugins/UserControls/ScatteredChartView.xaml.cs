@@ -112,7 +112,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
         {
             if (e.Parameter != null)
             {
-                ClipboardManager.Copy<object>(e.Parameter);
+                ClipboardManager.Copy(e.Parameter);
             }
         }
 

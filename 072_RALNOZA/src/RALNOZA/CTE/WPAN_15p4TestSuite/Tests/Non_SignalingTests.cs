@@ -6,12 +6,9 @@ using RALNOZA.QTMDotNetKernelInterface;
 
 using RALNOZA.TestResource;
 
-using RALNOZA.CTE.QTAStationCalMgr_SDS;
-using RALNOZA.QmslPhone;
+using QC.QMSLPhone;
 using tl = RALNOZA.TILib;
-using qmsl = RALNOZA.QmslPhone;
-using WPAN15p4;
-using BT;
+using qmsl = QC.QMSLPhone;
 using System.Threading;
 using System.Globalization;
 #endregion
@@ -23,6 +20,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
     /// <summary>
     /// Class with non signaling tests.
     /// </summary>
+    [QTMTestClass]
     public class Non_SignalingTests : Common
     {
 
@@ -40,12 +38,12 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         /// <param name="Status_List"></param>
         /// <param name="SuccessRate"></param>
         /// <returns></returns>
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
         Description = "error message from test", DefaultValue = "",
-        IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "Status_List", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "Array of status based on number of data requests", DefaultValue = "", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "SuccessRate", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "Percentage of success based on number of data requests", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumString, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
+        IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "Status_List", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Array of status based on number of data requests", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ArgumentName = "SuccessRate", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Percentage of success based on number of data requests", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
         #region     QTMTest
         /// <summary>
         /// This test is set VSG with waveforms file and runs ED scan with specified channel. Once test is done scan test reports ED OUT from ED scan response.
@@ -56,22 +54,22 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
     " Default duration = 0x200")]
         #endregion
         [QTMParameter(ArgumentName = "RxChannel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "RX channel",
         DefaultValue = "11",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "PowerLevel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Power Level for sensitivity and max input test",
         UnitOfMeasure = "dBm",
-        IOType = ParameterIOType.In,
+        IOType = ParameterIOType.Input,
         DefaultValue = "-60")]
 
         [QTMParameter(ArgumentName = "NumberOfDataRequests",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Coarse number of packets required for test",
         DefaultValue = "10",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
         public bool CCA_Characterization(out string errorMessage,
                                             int RxChannel, 
                                             WPAN_15p4_PacketType PacketType,  
@@ -94,7 +92,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                 // VSGEnableRF calls below run in either case.
                 if (WPANTestBox != null)
                 {
-                    WPANTestBox.VSGModulationSet(PacketType);
+                    WPANTestBox.VSGModulationSet((RALNOZA.TILib.WCNTester.WPAN_15p4_PacketType)PacketType);
                 }
                 // Maps a 2.4 GHz channel number to its centre frequency in MHz: channel 11 gives
                 // 2405 and channel 26 gives 2405 + 15 * 5 = 2480. The station path loss for that
@@ -185,30 +183,30 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         #endregion 
 
         #region ED Characterization
-        [QTMParameter(ArgumentName = "ED_OUT_DECIMAL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "Array of ED _OUT, decimal value", DefaultValue = "", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "ED_OUT_HEX", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "Array of ED _OUT, hex value", DefaultValue = "", NumberOfElements = 1)]
-        [QTMParameter(ArgumentName = "ED_OUT_AVG_DECIMAL", DisplayHint = DisplayHints.None, IOType = ParameterIOType.Out, Description = "Average value ED _OUT based on number of scans, decimal value", DefaultValue = "")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumString, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "ED_OUT_DECIMAL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Array of ED _OUT, decimal value", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ArgumentName = "ED_OUT_HEX", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Array of ED _OUT, hex value", DefaultValue = "", NumberOfElements = 1)]
+        [QTMParameter(ArgumentName = "ED_OUT_AVG_DECIMAL", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output, Description = "Average value ED _OUT based on number of scans, decimal value", DefaultValue = "")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
         Description = "error message from test", DefaultValue = "",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
         [QTMParameter(ArgumentName = "RxChannel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "RX channel",
         DefaultValue = "11",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "PowerLevel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Power Level for sensitivity and max input test",
         UnitOfMeasure = "dBm",
-        IOType = ParameterIOType.In,
+        IOType = ParameterIOType.Input,
         DefaultValue = "-60")]
 
         [QTMParameter(ArgumentName = "NumberOfScans",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Coarse number of packets required for test",
         DefaultValue = "10",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
         #region     QTMTest
         /// <summary>
         /// This test is set VSG with waveforms file and runs ED scan with specified channel. Once test is done scan test reports ED OUT from ED scan response.
@@ -239,7 +237,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                 
                 if (WPANTestBox != null)
                 {
-                    WPANTestBox.VSGModulationSet(PacketType);
+                    WPANTestBox.VSGModulationSet((RALNOZA.TILib.WCNTester.WPAN_15p4_PacketType)PacketType);
                 }
                 // Uses the same channel-to-MHz mapping and path-loss correction as the CCA test:
                 // channel 11 gives 2405 MHz and each channel step adds 5 MHz.
@@ -363,44 +361,44 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         /// <param name="InterferencePowerLevel"></param>
         /// <returns></returns>
         [QTMParameter(ArgumentName = "PER",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "PER in percent",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         UnitOfMeasure = "%",
         UpperLimit = "50", LowerLimit = "0")]
 
         [QTMParameter(ArgumentName = "RxChannel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "RX channel",
         DefaultValue = "11",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "StartPowerdBm",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo",
         DefaultValue = "-60",
         UnitOfMeasure = "dBm",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "StopPowerdBm",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo",
         DefaultValue = "-60",
         UnitOfMeasure = "dBm",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "CoarseNumberOfPackets",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Coarse number of packets required for test",
         DefaultValue = "100",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "FineNumberOfPackets",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Fine number of packets required for test",
         DefaultValue = "500",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "coarseStepSize",
         DefaultValue = "2.0",
@@ -413,42 +411,42 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         Description = "step size for BER fine search loop")]
 
         [QTMParameter(ArgumentName = "ReceiverTestType",
-        DisplayHint = DisplayHints.EnumString,
+        DisplayHint = DisplayHints.ENUM_LIST,
         Description = "RX Test Type",
         DefaultValue = "Sensitivity",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "NumberofGoodPackets",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Number of good packets received",
         DefaultValue = "",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
         Description = "error message from test", DefaultValue = "",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
 
         [QTMParameter(ArgumentName = "FlagType",
         Description = "WPAN 15p4 RX Burst flag type",
         DefaultValue = "PHR_CRC",
-        IOType = ParameterIOType.In,
+        IOType = ParameterIOType.Input,
         UnitOfMeasure = "NA",
-        DisplayHint = DisplayHints.EnumString)]
+        DisplayHint = DisplayHints.ENUM_LIST)]
 
         [QTMParameter(ArgumentName = "PayloadLength",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Payload length in decimal",
         DefaultValue = "18",
-        IOType = ParameterIOType.In,
+        IOType = ParameterIOType.Input,
         UnitOfMeasure = "NA")]
 
-        [QTMParameter(ArgumentName = "C2I_Blocking", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "C2I_Blocking", DisplayHint = DisplayHints.NORMAL,
         Description = "Space of naming of C2I_Blocking additional parameters",
         DefaultValue = "C2I_Blocking")]
 
         // For Interfering
         [QTMParameter(ArgumentName = "InterfereFrequency",
-        ParentName = "C2I_Blocking", DisplayHint = DisplayHints.None,
+        ParentName = "C2I_Blocking", DisplayHint = DisplayHints.NORMAL,
         Description = "Interfere frequency",
         UnitOfMeasure = "MHz",
         DefaultValue = "3000")]
@@ -469,13 +467,13 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
        UnitOfMeasure = "",
        DefaultValue = "WF1")]
         [QTMParameter(ArgumentName = "DesiredReferencePowerLevel",
-        ParentName = "C2I_Blocking", DisplayHint = DisplayHints.None,
+        ParentName = "C2I_Blocking", DisplayHint = DisplayHints.NORMAL,
         Description = "Desired Reference Power level",
         UnitOfMeasure = "dBm",
         DefaultValue = "-82")]
 
         [QTMParameter(ArgumentName = "InterferencePowerLevel",
-        IOType = ParameterIOType.Out, DisplayHint = DisplayHints.None,
+        IOType = ParameterIOType.Output, DisplayHint = DisplayHints.NORMAL,
         Description = "Interference Power level",
         UnitOfMeasure = "dBm",
         UpperLimit = "30", LowerLimit = "-90")]
@@ -500,26 +498,26 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
     " * DesiredReferencePowerLevel is power from 15.4 tester to DUT")]
         #endregion
         [QTMParameter(ArgumentName = "LPR",
-         DisplayHint = DisplayHints.None,
+         DisplayHint = DisplayHints.NORMAL,
          Description = "Lost packet rate",
          DefaultValue = "",
-         IOType = ParameterIOType.Out,
+         IOType = ParameterIOType.Output,
          UnitOfMeasure = "%",
          UpperLimit = "50",
          LowerLimit = "0")]
 
         [QTMParameter(ArgumentName = "RxPowerLevel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Power Level for sensitivity and max input test",
         UnitOfMeasure = "dBm",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
 
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumString, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
         [QTMParameter(ArgumentName = "BER",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "BER in percent",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         UnitOfMeasure = "%",
         UpperLimit = "0.1", LowerLimit = "0")]
         public bool RxPerformance(out string errorMessage,
@@ -588,7 +586,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                 {                    
                     if (WPANTestBox != null)
                     {
-                        WPANTestBox.VSGModulationSet(PacketType);
+                        WPANTestBox.VSGModulationSet((RALNOZA.TILib.WCNTester.WPAN_15p4_PacketType)PacketType);
                     }
 
                     QTALogMgr.Log(" ");
@@ -691,7 +689,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                     globalBERLoopSign = -1; //Reverse is the only possible Bin search direction for Interference based BER test
                     if (WPANTestBox != null)
                     {
-                        WPANTestBox.VSGModulationSet(PacketType);
+                        WPANTestBox.VSGModulationSet((RALNOZA.TILib.WCNTester.WPAN_15p4_PacketType)PacketType);
                     }
 
                     QTALogMgr.Log(" ");
@@ -857,34 +855,34 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         /// <param name="PowerLevel"></param>
         /// <param name="WaituntilVSGSent"></param>
         /// <returns></returns>
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
         Description = "error message from test", DefaultValue = "",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
        
         [QTMParameter(ArgumentName = "RxChannel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "RX channel",
         DefaultValue = "11",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "PowerLevel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Power Level for sensitivity and max input test",
         UnitOfMeasure = "dBm",
-        IOType = ParameterIOType.In
+        IOType = ParameterIOType.Input
         )]
 
         [QTMParameter(ArgumentName = "NumberOfPackets",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Coarse number of packets required for test",
         DefaultValue = "100",
-        IOType = ParameterIOType.In)]
+        IOType = ParameterIOType.Input)]
 
         [QTMParameter(ArgumentName = "WaituntilVSGSent",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "True if want to wait until VSG is sent done, or False if dont want to wait while VSG is sending the packets",
         DefaultValue = "True",
-        IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumString, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
+        IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "WPAN 15.4 Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
         #region     QTMTest
         /// <summary>
         /// This test is set VSG with waveforms file and runs number of packets specified.
@@ -903,7 +901,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                 
                 if (WPANTestBox != null)
                 {
-                    WPANTestBox.VSGModulationSet(PacketType);
+                    WPANTestBox.VSGModulationSet((RALNOZA.TILib.WCNTester.WPAN_15p4_PacketType)PacketType);
                 }
                 // Uses the same channel-to-MHz mapping (channel 11 gives 2405 MHz, plus 5 MHz per
                 // channel) and the same path-loss correction as the receive tests.
@@ -969,21 +967,21 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         /// <param name="NumberofGoodPackets"></param>
         /// <param name="PER"></param>
         /// <returns></returns>
-        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "BER", DisplayHint = DisplayHints.NORMAL,
         Description = "BER in percent",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         UnitOfMeasure = "%",
         UpperLimit = "0.1", LowerLimit = "0")]
 
         [QTMParameter(ArgumentName = "PER",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "PER in percent",        
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         UnitOfMeasure = "%")]
    
-        [QTMParameter(ArgumentName = "PacketSent", DisplayHint = DisplayHints.None, Description = "Packets sents, if field is 0 or empty PER will not be calcualted", DefaultValue = "0",  IOType = ParameterIOType.In)]
+        [QTMParameter(ArgumentName = "PacketSent", DisplayHint = DisplayHints.NORMAL, Description = "Packets sents, if field is 0 or empty PER will not be calcualted", DefaultValue = "0",  IOType = ParameterIOType.Input)]
         #region     QTMTest
         /// <summary>
         /// This test is get Rx stats          
@@ -991,14 +989,14 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         [QTMTest(Description =
     "This test is get Rx stats")]
         #endregion
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
         Description = "error message from test", DefaultValue = "",
-        IOType = ParameterIOType.Out)]        
+        IOType = ParameterIOType.Output)]        
         [QTMParameter(ArgumentName = "NumberofGoodPackets",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Number of good packets received",
         DefaultValue = "",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
         public bool GetRxStats(int PacketSent, out string errorMessage, out double BER,
                           out int NumberofGoodPackets,
                           out double PER)
@@ -1066,121 +1064,121 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         /// <param name="SpecMargin_Lower"></param>
         /// <param name="SpecMargin_Upper"></param>
         /// <returns></returns>
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None,
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL,
         Description = "error message from test", DefaultValue = "",
-        IOType = ParameterIOType.Out)]
+        IOType = ParameterIOType.Output)]
 
         [QTMParameter(ArgumentName = "TxChannel",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "TX channel (11-26)",
         DefaultValue = "11",
-        IOType = ParameterIOType.In)]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.EnumString, Description = "Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
+        IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Packet Type", DefaultValue = "WPAN_15p4_QPSK_ALL_1")]
 
         [QTMParameter(ArgumentName = "NumberOfAverages",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Number of averages/packets",
         DefaultValue = "3",
-        IOType = ParameterIOType.In,
+        IOType = ParameterIOType.Input,
         UnitOfMeasure = "",
         LowerLimit = "", UpperLimit = "")]
 
 
 
         [QTMParameter(ArgumentName = "AvgPower",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Transmit power in dBm",
         UnitOfMeasure = "dBm",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "-3", UpperLimit = "")]
 
         [QTMParameter(ArgumentName = "EVM_ALL",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "EVM for ALL parts of the packet",
         UnitOfMeasure = "%",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "35")]
 
         [QTMParameter(ArgumentName = "EVM_PSDU",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "EVM for PSDU (PHY service data unit)",
         UnitOfMeasure = "%",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "35")]
 
         [QTMParameter(ArgumentName = "EVM_SHR_PHR",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "EVM SHR_PHR (synchronization header / PHY header)",
         UnitOfMeasure = "%",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "", UpperLimit = "35")]
 
         [QTMParameter(ArgumentName = "EVMOffset_ALL",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "EVM offset ALL for compensated IQ offset",
         UnitOfMeasure = "%",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "35")]
 
         [QTMParameter(ArgumentName = "EVMOffset_PSDU",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "EVM offset PSDU for compensated IQ offset",
         UnitOfMeasure = "%",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "35")]
 
         [QTMParameter(ArgumentName = "EVMOffset_SHR_PHR",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Offset EVM for SHR_PHR (packet header) for compensated IQ offset",
         UnitOfMeasure = "%",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "35")]
 
         [QTMParameter(ArgumentName = "FreqError",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Frequency error",
         UnitOfMeasure = "Khz",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "35", UpperLimit = "65")]
 
         [QTMParameter(ArgumentName = "SymbolClockError",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Symbol Clock frequency error",
         UnitOfMeasure = "ppm",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "-20", UpperLimit = "20")]
 
         [QTMParameter(ArgumentName = "LOLeakage",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "LO leakage",
         UnitOfMeasure = "dB",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "", UpperLimit = "")]
 
         [QTMParameter(ArgumentName = "SpecMargin_Lower",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Spectrum margin Lower side",
         UnitOfMeasure = "dB",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "30")]
 
         [QTMParameter(ArgumentName = "SpecMargin_Upper",
-        DisplayHint = DisplayHints.None,
+        DisplayHint = DisplayHints.NORMAL,
         Description = "Spectrum margin Upper side",
         UnitOfMeasure = "dB",
         DefaultValue = "",
-        IOType = ParameterIOType.Out,
+        IOType = ParameterIOType.Output,
         LowerLimit = "0", UpperLimit = "30")]
         #region     QTMTest
         /// <summary>
@@ -1233,7 +1231,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                 // The analyser is tuned to the transmit channel before the measurement so the
                 // measurement uses that channel.
                 SetVSAChannel(TxChannel);
-                WPANTestBox.MeasureTxPowerEVMFreqError(TxChannel, PacketType, NumberOfAverages, out AvgPower, out EVM_ALL, out EVM_PSDU, out EVM_SHR_PHR, out EVMOffset_ALL, out EVMOffset_PSDU, out EVMOffset_SHR_PHR, out FreqError, out SymbolClockError, out LOLeakage, out SpecMargin_Lower, out SpecMargin_Upper);                
+                WPANTestBox.MeasureTxPowerEVMFreqError(TxChannel, (RALNOZA.TILib.WCNTester.WPAN_15p4_PacketType)PacketType, NumberOfAverages, out AvgPower, out EVM_ALL, out EVM_PSDU, out EVM_SHR_PHR, out EVMOffset_ALL, out EVMOffset_PSDU, out EVMOffset_SHR_PHR, out FreqError, out SymbolClockError, out LOLeakage, out SpecMargin_Lower, out SpecMargin_Upper);                
                 // Each raw value from the test box is passed through RoundDouble before it is
                 // reported.
                 AvgPower = RoundDouble(AvgPower);

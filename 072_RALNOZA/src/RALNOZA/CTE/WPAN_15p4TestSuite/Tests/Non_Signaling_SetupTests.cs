@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.Common;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TestResource;
 using RALNOZA.QTMDotNetKernelInterface;
@@ -18,10 +17,10 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
     {
         #region WPAN 15.4 Non-Sig Tests
                 
-        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.None, Description = "Resource ID for instrument config file, default = WPAN15p4TesterNS", DefaultValue = "WPAN15p4TesterNS")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
-        [QTMParameter(ArgumentName = "InstrumentConfigFilename", DisplayHint = DisplayHints.Browse, Description = "Location of instrument config file, default = C:\\TALVAVAN\\WCN\\ProdTests\\ConfigFiles\\WCNTesterConfig.xml", DefaultValue = "C:\\TALVAVAN\\WCN\\ProdTests\\ConfigFiles\\WCNTesterConfig.xml")]
-        [QTMParameter(ArgumentName = "CalibrationFilename", UnitOfMeasure = "NA", Description = "Station calibration file name, default location is C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml", DisplayHint = DisplayHints.Browse, DefaultValue = "C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml")]
+        [QTMParameter(ArgumentName = "ResourceID", DisplayHint = DisplayHints.NORMAL, Description = "Resource ID for instrument config file, default = WPAN15p4TesterNS", DefaultValue = "WPAN15p4TesterNS")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
+        [QTMParameter(ArgumentName = "InstrumentConfigFilename", DisplayHint = DisplayHints.FILE, Description = "Location of instrument config file, default = C:\\TALVAVAN\\WCN\\ProdTests\\ConfigFiles\\WCNTesterConfig.xml", DefaultValue = "C:\\TALVAVAN\\WCN\\ProdTests\\ConfigFiles\\WCNTesterConfig.xml")]
+        [QTMParameter(ArgumentName = "CalibrationFilename", UnitOfMeasure = "NA", Description = "Station calibration file name, default location is C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml", DisplayHint = DisplayHints.FILE, DefaultValue = "C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml")]
         [QTMTest(Description = "Initializes and connects to WPAN 15.4 test equipment and also sets station calibration file default = C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml"), ]
         public bool InitializeWPAN15p4Tester_NonSignaling(out string errorMessage, string InstrumentConfigFilename, string ResourceID, string CalibrationFilename)
         {
@@ -70,14 +69,14 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                     // same way: the RF port goes straight to SG1.
                     if (!mmFileInPlace || mmFile.Length == 0)
                     {
-                        WPANTestBox.SetRFPortRouting(RFPortRouting.SG1_Port);
+                        WPANTestBox.SetRFPortRouting(RFPortRouting.USE_CFG_FILE_OPTCONFIG);
                     }
                     else
                     {
                         // The external routing file must be set before External_MultiplexManager
                         // is selected. The routing mode reads its mapping from that file.
                         WPANTestBox.SetExternalRoutingConfigFile(mmFile);
-                        WPANTestBox.SetRFPortRouting(RFPortRouting.External_MultiplexManager);
+                        WPANTestBox.SetRFPortRouting(RFPortRouting.USE_EXTERNAL_ROUTING);
                     }
 
                     // The same DUT index is applied again after routing has been chosen, so it is
@@ -119,7 +118,7 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
             }
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "Disconnects from WPAN 15.4 test equipment"), ]
         public bool DisconnectWPAN15p4Tester_NonSignaling(out string errorMessage)
         {
@@ -139,8 +138,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
             }
         }
 
-        [QTMParameter(ArgumentName = "triggerLeveldB", DisplayHint = DisplayHints.None, Description = "Trigger level in dB", DefaultValue = "-25", IOType = ParameterIOType.In, UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "triggerLeveldB", DisplayHint = DisplayHints.NORMAL, Description = "Trigger level in dB", DefaultValue = "-25", IOType = ParameterIOType.Input, UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets signal Trigger Level in dB, if not set test uses default value -25 dB")]
         public bool SetVSATriggerLevel(out string errorMessage, double triggerLeveldB)
         {
@@ -160,8 +159,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
             }
         }
 
-        [QTMParameter(ArgumentName = "maxRFLeveldB", DisplayHint = DisplayHints.None, Description = "max expected level in dBm", DefaultValue = "12", IOType = ParameterIOType.In, UnitOfMeasure = "dB")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "maxRFLeveldB", DisplayHint = DisplayHints.NORMAL, Description = "max expected level in dBm", DefaultValue = "12", IOType = ParameterIOType.Input, UnitOfMeasure = "dB")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets max input expected signal level in dB, if not set test uses default value 12 dB")]
         public bool SetMaxVSARFLevel(out string errorMessage, double maxRFLeveldB)
         {
@@ -181,9 +180,9 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
             }
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out, UnitOfMeasure = "NA")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "NA")]
         [QTMTest(Description = "This test sets station calibration file name")]
-        [QTMParameter(ArgumentName = "CalibrationFilename", UnitOfMeasure = "NA", Description = "Station calibration file name, default location is C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml", DisplayHint = DisplayHints.Browse, DefaultValue = "C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml")]
+        [QTMParameter(ArgumentName = "CalibrationFilename", UnitOfMeasure = "NA", Description = "Station calibration file name, default location is C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml", DisplayHint = DisplayHints.FILE, DefaultValue = "C:\\TALVAVAN\\WCN\\ProdTests\\StationCal\\QTA_CalDataFile.xml")]
         public bool SetStationCalibrationFile(out string errorMessage, string CalibrationFilename)
         {
             errorMessage = "";
@@ -211,9 +210,9 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
             }
         }
 
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test sets station calibration path name, default pathname is WPAN15p4Path")]
-        [QTMParameter(ArgumentName = "WPAN15p4Pathname", DisplayHint = DisplayHints.None, Description = "WPAN15p4 path name for stational calibration file", DefaultValue = "WPAN15p4Path", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "WPAN15p4Pathname", DisplayHint = DisplayHints.NORMAL, Description = "WPAN15p4 path name for stational calibration file", DefaultValue = "WPAN15p4Path", IOType = ParameterIOType.Input)]
         public bool SetWPAN15p4Pathname(out string errorMessage, string WPAN15p4Pathname)
         {
             errorMessage = "";
@@ -235,14 +234,14 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
 
         #region WPAN 15.4 C2I and Blocking Tests
 
-        [QTMParameter(ArgumentName = "CWResourceID", DisplayHint = DisplayHints.None, Description = "Resource ID for instrument config file")]
-        [QTMParameter(ArgumentName = "ARBPresent", DisplayHint = DisplayHints.Boolean, Description = "If No, ARB signal generator is not initialized", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.None, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Out)]
+        [QTMParameter(ArgumentName = "CWResourceID", DisplayHint = DisplayHints.NORMAL, Description = "Resource ID for instrument config file")]
+        [QTMParameter(ArgumentName = "ARBPresent", DisplayHint = DisplayHints.CHECK, Description = "If No, ARB signal generator is not initialized", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
         [QTMTest(Description = "This test is initializes interfere CW and ARB signal generators required for C2I and Blocking tests")]
-        [QTMParameter(ArgumentName = "ResetCW", DisplayHint = DisplayHints.Boolean, Description = "Send *RST at initialization", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "CWPresent", DisplayHint = DisplayHints.Boolean, Description = "If No, CW signal generator is not initialized", DefaultValue = "No")]
-        [QTMParameter(ArgumentName = "ARBResourceID", DisplayHint = DisplayHints.None, Description = "Resource ID for instrument config file")]
-        [QTMParameter(ArgumentName = "ResetARB", DisplayHint = DisplayHints.Boolean, Description = "Send *RST at initialization", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "ResetCW", DisplayHint = DisplayHints.CHECK, Description = "Send *RST at initialization", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "CWPresent", DisplayHint = DisplayHints.CHECK, Description = "If No, CW signal generator is not initialized", DefaultValue = "No")]
+        [QTMParameter(ArgumentName = "ARBResourceID", DisplayHint = DisplayHints.NORMAL, Description = "Resource ID for instrument config file")]
+        [QTMParameter(ArgumentName = "ResetARB", DisplayHint = DisplayHints.CHECK, Description = "Send *RST at initialization", DefaultValue = "No")]
 
         public bool Initialize_CW_ARB_SignalGenerators(out string errorMessage, string CWResourceID, bool ResetCW, bool CWPresent, string ARBResourceID, bool ResetARB, bool ARBPresent)
         {

@@ -1,16 +1,16 @@
 using System;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.UI.Utilities;
-using RALNOZA.WELVIRIO.UI.Constants;
+using RALNOZA.QRCT.UI.Utilities;
+using RALNOZA.QRCT.UI.Constants;
 
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Windows.Threading;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.QMSL;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.QMSL;
 using System.ComponentModel;
-using RALNOZA.WELVIRIO.UI.Interfaces;
+using RALNOZA.QRCT.UI.Interfaces;
 
-namespace RALNOZA.WELVIRIO.UI.Statusbar
+namespace RALNOZA.QRCT.UI.Statusbar
 {
     /// <summary>
     /// Interaction logic for APQStatusbar.xaml

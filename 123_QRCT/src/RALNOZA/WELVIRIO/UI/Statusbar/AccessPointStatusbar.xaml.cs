@@ -1,12 +1,12 @@
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.UI.Constants;
+using RALNOZA.QRCT.UI.Constants;
 
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.QMSL;
-using RALNOZA.WELVIRIO.UI.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.QMSL;
+using RALNOZA.QRCT.UI.Interfaces;
 
-namespace RALNOZA.WELVIRIO.UI.Statusbar
+namespace RALNOZA.QRCT.UI.Statusbar
 {
     /// <summary>
     /// Interaction logic for AccessPointStatusbar.xaml

@@ -1,18 +1,18 @@
 using System;
 using System.Windows.Controls;
-using RALNOZA.WELVIRIO.UI.Utilities;
-using RALNOZA.WELVIRIO.UI.Constants;
+using RALNOZA.QRCT.UI.Utilities;
+using RALNOZA.QRCT.UI.Constants;
 
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Windows.Threading;
 using System.Threading;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.QMSL;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.QMSL;
 using System.ComponentModel;
-using RALNOZA.WELVIRIO.UI.Interfaces;
+using RALNOZA.QRCT.UI.Interfaces;
 
-namespace RALNOZA.WELVIRIO.UI.Statusbar
+namespace RALNOZA.QRCT.UI.Statusbar
 {
     /// <summary>
     /// Interaction logic for MSMMDMStatusbar.xaml
@@ -69,7 +69,7 @@ namespace RALNOZA.WELVIRIO.UI.Statusbar
 
                 // Starts or stops polling based on the config flag, not on messageText.
                 case "MSMMDM_ADD_STATUS_POLLING":
-                    if (RALNOZA.WELVIRIO.ModuleLib.Constants.ConfigFactory.ConfigManager.Config.AppSettings.StatusPollingEnabled)
+                    if (RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory.ConfigManager.Config.AppSettings.StatusPollingEnabled)
                         StartPolling();
                     else
                         StopPolling();
@@ -181,11 +181,11 @@ namespace RALNOZA.WELVIRIO.UI.Statusbar
                 // tick, 1 s after it starts.
                 PhoneStatusTimer.Change(STATUS_POLLING_INTERVAL, Timeout.Infinite);
 
-                if (RALNOZA.WELVIRIO.ModuleLib.Constants.ConfigFactory.ConfigManager.Config.AppSettings.StatusPollingEnabled)
+                if (RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory.ConfigManager.Config.AppSettings.StatusPollingEnabled)
                 {
                     bool retValue = false;
-                    if (RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.IsPhoneConnected())
-                        retValue = RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.GetPhoneMode(ref operatingMode);
+                    if (RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.IsPhoneConnected())
+                        retValue = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.GetPhoneMode(ref operatingMode);
 
                     if (retValue)
                     {

@@ -5,17 +5,17 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using RALNOZA.WPF.Controls.CustomControls;
-using RALNOZA.WELVIRIO.UI.Constants;
-using RALNOZA.WELVIRIO.UI.Interfaces;
-using RALNOZA.WELVIRIO.UI.Utilities;
-using RALNOZA.WELVIRIO.ModuleLib.Constants;
-using RALNOZA.WELVIRIO.ModuleLib.Interfaces;
-using RALNOZA.WELVIRIO.ModuleLib.Logger;
-using RALNOZA.WELVIRIO.ModuleLib.Targets;
-using RALNOZA.WELVIRIO.ModuleLib.OEMWrapper;
-using RALNOZA.WELVIRIO.ModuleLib.Controls;
+using RALNOZA.QRCT.UI.Constants;
+using RALNOZA.QRCT.UI.Interfaces;
+using RALNOZA.QRCT.UI.Utilities;
+using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Logger;
+using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.OEMWrapper;
+using RALNOZA.QRCT.ModuleLib.Controls;
 
-namespace RALNOZA.WELVIRIO.UI.Toolbar
+namespace RALNOZA.QRCT.UI.Toolbar
 {
     /// <summary>
     /// Interaction logic for UDTWiGigToolbar.xaml
@@ -125,7 +125,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
         private void UpdateResourceIdFromRegistry()
         {
             List<string> listOfResIds = new List<string>();
-            RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetResourceIdListFromRegistry(ref listOfResIds);
+            RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetResourceIdListFromRegistry(ref listOfResIds);
 
             cfgViewModel.RemoveAllItems();
             int index = 0;
@@ -196,7 +196,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
                         index++;
                     }
                     // Delete item
-                    RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.DeleteResourceIdIndexFromRegistry(index);
+                    RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.DeleteResourceIdIndexFromRegistry(index);
                     UpdateResourceIdFromRegistry();
                 }
             }
@@ -234,7 +234,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
 
                 // A failed connect is expected to throw. Everything below it updates the UI as if
                 // connected and must stay after this call.
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.ConnectToDUT(DmToolsIP, InterfaceName);
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.ConnectToDUT(DmToolsIP, InterfaceName);
 
                 // -------------------- Update Toolbar Elements -------------------
 
@@ -246,13 +246,13 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
                 // updates
                 string message = string.Empty;
                 string level = string.Empty;
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
                 m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", message);
                  
                 // Make API call, check to see if connection went fine
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.IsDUTConnected();
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.IsDUTConnected();
                 // Logging
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
                 m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", message);
                     
                 // Update Statusbar UI
@@ -277,7 +277,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
             try
             {
                
-                    RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.DisconnectDUT();
+                    RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.DisconnectDUT();
                     m_parentToolbar.InitiateMessageSend(ControlArea.ConnectionIndicator, "SHOW_TARGET_DISCONNECTED_ICON", null);
                
                  // update UI
@@ -293,7 +293,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
                 // updates
                 string message = string.Empty;
                 string level = string.Empty;
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
                 m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", message);
             }
             catch (Exception ex)
@@ -314,7 +314,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
                 UpdateResourceIdFromRegistry();
                 // Saves whatever the user typed, joined as "ip:interface", with no check for empty
                 // text or duplicates.
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.SaveResourceIdToRegistry(txbDmToolsIP.Text + ":" + cbInterfaceName.Text.ToString());
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.SaveResourceIdToRegistry(txbDmToolsIP.Text + ":" + cbInterfaceName.Text.ToString());
                 UpdateResourceIdFromRegistry();
                 // Reassigning the same DataContext object is a no-op for the binding, because the
                 // same view model instance was already set.
@@ -337,7 +337,7 @@ namespace RALNOZA.WELVIRIO.UI.Toolbar
                 List<string> interfaceList = new List<string>();                
                 // Rescans on every open using the current IP text. On failure the old items stay,
                 // because Clear runs only after a successful scan.
-                RALNOZA.WELVIRIO.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.ScanInterfacesFromDmTools(txbDmToolsIP.Text, ref interfaceList);
+                RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.ScanInterfacesFromDmTools(txbDmToolsIP.Text, ref interfaceList);
                 cbInterfaceName.Items.Clear();
                 foreach (string inter in interfaceList)
                 {

@@ -209,7 +209,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
             }
             // The enum name with underscores removed must equal wpa_state exactly, for example
             // "COMPLETED".
-            string isWpaCompleted = Enum.GetName(typeof(Wpa_State), Wpa_State.COMPLETED).Replace("_", string.Empty);
+            string isWpaCompleted = Enum.GetName(typeof(Wpa_State), Wpa_State._COMPLETED).Replace("_", string.Empty);
             if (returnValue_WpaState_Value.Equals(isWpaCompleted))
             {
                 connectionStatus.connected = true;

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WELVIRIO.Controls;
 
-namespace WELVIRIO.GUI.pages.RF.commonPage
+namespace QRCT.GUI.pages.RF.commonPage
 {
 	/// <summary>
     /// Class for frequency adjust

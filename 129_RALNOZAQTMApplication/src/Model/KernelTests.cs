@@ -1,0 +1,304 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using RALNOZA.QTMInterface;
+using RALNOZA.QTMDotNetKernel;
+using RALNOZA.QTMScriptKernel;
+using RALNOZA.GlobalVariableManager;
+
+namespace RALNOZA.QTMApplication
+{
+    /// <summary>
+    /// A test of a .NET test DLL: the .NET kernel (one for the application) loads the DLL, gives the
+    /// test's parameters and runs it by its real name "Class.Method".
+    /// </summary>
+    [Serializable]
+    public class DotNetTest : BaseTest
+    {
+        public static DotNetKernel dotNetKernel = new DotNetKernel();
+
+        private DotNetTestProperties dotNetProperties = new DotNetTestProperties();
+
+        public DotNetTest()
+        {
+        }
+
+        public DotNetTest(string name, string targetName)
+            : base(name, targetName)
+        {
+            dotNetProperties.TestName = name;
+            dotNetProperties.RealName = name;
+            dotNetProperties.TargetName = targetName;
+            dotNetProperties.TestIndexCopy = index;
+        }
+
+        [XmlIgnore]
+        public override TestProperties Properties
+        {
+            get { return dotNetProperties; }
+            set { dotNetProperties = (DotNetTestProperties)value; }
+        }
+
+        [XmlElement("DotNetProperties")]
+        public DotNetTestProperties DotNetProperties
+        {
+            get { return dotNetProperties; }
+            set { dotNetProperties = value; }
+        }
+
+        public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
+        {
+            int result = dotNetKernel.RunTest(testName, ref objParameters, ref objProperties);
+            TestDone(result == DotNetKernel.iPassed ? TestResult.Passed
+                : result == DotNetKernel.iFailed ? TestResult.Failed : TestResult.Exception, objProperties);
+        }
+
+        public static string GetTestDescription(string dllName, string testName)
+        {
+            return dotNetKernel.GetTestDescription(testName);
+        }
+
+        /// <summary>The properties a new test of the DLL starts with: its DLL's name and version.</summary>
+        public static TestProperties GetTestProperties(string dllName, string testName)
+        {
+            DotNetTestProperties properties = new DotNetTestProperties();
+            properties.RealName = testName;
+            properties.Description = dotNetKernel.GetTestDescription(testName);
+            properties.DllName = System.IO.Path.GetFileName(dllName);
+            if (System.IO.File.Exists(dllName))
+                properties.MinDllVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(dllName).FileVersion;
+            return properties;
+        }
+
+        public static bool Options(string assemblyName, ref Hashtable listOfTestParameter)
+        {
+            return dotNetKernel.Options(assemblyName, ref listOfTestParameter, false);
+        }
+
+        /// <summary>Keeps the tests of listOfTests (the kernel's new list) in the order of oldTestList
+        /// where they were listed there; the new ones follow.</summary>
+        protected static void ParseTestList(string oldTestList, ref string listOfTests)
+        {
+            List<string> newTests = new List<string>(listOfTests.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            List<string> ordered = new List<string>();
+            foreach (string test in (oldTestList ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (newTests.Remove(test.Trim()))
+                    ordered.Add(test.Trim());
+            }
+            ordered.AddRange(newTests);
+            listOfTests = string.Join(",", ordered.ToArray());
+        }
+    }
+
+    /// <summary>A test of a script file, run by the script kernel.</summary>
+    [Serializable]
+    public class ScriptTest : BaseTest
+    {
+        private static readonly ScriptKernel scriptKernel = new ScriptKernel();
+
+        public ScriptTest()
+        {
+        }
+
+        public ScriptTest(string name, string targetName)
+            : base(name, targetName)
+        {
+            Properties.TargetName = targetName;
+        }
+
+        public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
+        {
+            bool passed = scriptKernel.RunTest(containerName, ref objParameters, ref objProperties);
+            TestDone(passed ? TestResult.Passed : TestResult.Failed, objParameters);
+        }
+
+        public static bool Load(string scriptName, ref string listOfTests)
+        {
+            return scriptKernel.LoadTestDLL(scriptName, ref listOfTests);
+        }
+
+        public static bool Unload(string scriptName)
+        {
+            return scriptKernel.UnloadTestDLL(scriptName);
+        }
+
+        /// <summary>The script's options dialog on its parameters; OK returns the edited ones.</summary>
+        public static bool Options(string scriptName, ParameterCollection parameters, out ParameterCollection parametersOut)
+        {
+            parametersOut = parameters;
+            ScriptOptionsDialog dialog = new ScriptOptionsDialog(parameters == null ? null : parameters.GetParameterObjectInputFormat());
+            if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                return false;
+            parametersOut = new ParameterCollection(dialog.Parameters);
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// A test of a Hive (COM) test DLL. The Hive kernel is a COM server of the tester's install; where
+    /// it is not registered (QTM.Kernels.HiveKernel false) its tests cannot run.
+    /// </summary>
+    [Serializable]
+    public class HiveTest : BaseTest
+    {
+        /// <summary>The SUITE values the Hive tests declared, by "module__test__parameter".</summary>
+        public static Dictionary<string, OriginalSUITEValue> SUITEDeclaredValues = new Dictionary<string, OriginalSUITEValue>();
+        private static string treeName = "";
+
+        private HiveTestProperties hiveProperties = new HiveTestProperties();
+
+        public HiveTest()
+        {
+        }
+
+        public HiveTest(string name, string targetName)
+            : base(name, targetName)
+        {
+            hiveProperties.TestName = name;
+            hiveProperties.RealName = name;
+            hiveProperties.TargetName = targetName;
+            hiveProperties.TestIndexCopy = index;
+        }
+
+        [XmlIgnore]
+        public override TestProperties Properties
+        {
+            get { return hiveProperties; }
+            set { hiveProperties = (HiveTestProperties)value; }
+        }
+
+        [XmlElement("HiveProperties")]
+        public HiveTestProperties HiveProperties
+        {
+            get { return hiveProperties; }
+            set { hiveProperties = value; }
+        }
+
+        public static void SetTreeName(string name)
+        {
+            treeName = name;
+        }
+
+        public static void SendGlobalVariable(string name, object value)
+        {
+            QTMGlobalVariable.SetGlobalVariable(name, value == null ? "" : value.ToString());
+        }
+
+        public static string GetTestDescription(string testName)
+        {
+            return "";
+        }
+
+        public static TestProperties GetTestProperties(string testName)
+        {
+            HiveTestProperties properties = new HiveTestProperties();
+            properties.RealName = testName;
+            return properties;
+        }
+
+        public static void Options()
+        {
+        }
+    }
+
+    /// <summary>A test of a LabVIEW VI, run by the LabVIEW kernel.</summary>
+    [Serializable]
+    public class LabVIEWTest : BaseTest
+    {
+        public LabVIEWTest()
+        {
+        }
+
+        public LabVIEWTest(string name, string targetName)
+            : base(name, targetName)
+        {
+            Properties.TargetName = targetName;
+        }
+
+        public static void Options()
+        {
+        }
+    }
+}
+
+namespace RALNOZA.CompareTestTree
+{
+    /// <summary>
+    /// The application's side of a CTS test (a test of a DLL on an embedded target): the target's
+    /// client reports the end of a test and its text output through these.
+    /// </summary>
+    public partial class CTSTest
+    {
+        public const int iPassed = 1;
+        public const int iFailed = 0;
+
+        public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
+        {
+        }
+
+        /// <summary>Ends the running CTS test named testName with the client's result and output values.</summary>
+        public static void OnTestDone(string testName, int testResult, object outParams)
+        {
+            foreach (BaseTest test in BaseTest.ListOfTestsRunning.ToArray())
+            {
+                CTSTest ctsTest = test as CTSTest;
+                if (ctsTest != null && (ctsTest.ToString() == testName || ctsTest.Properties.RealName == testName))
+                {
+                    ctsTest.TestDone(testResult == iPassed ? RALNOZA.QTMInterface.TestResult.Passed
+                        : testResult == iFailed ? RALNOZA.QTMInterface.TestResult.Failed : RALNOZA.QTMInterface.TestResult.Exception, outParams);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>Text a test on the target writes to a window: traced under the window's name.</summary>
+        public static void OnTextOut(string windowName, string text)
+        {
+            TraceMessage.Write(windowName, text, TraceMessageType.Trace);
+        }
+
+        public static void Options()
+        {
+        }
+    }
+}
+
+namespace RALNOZA.QTMApplication
+{
+    /// <summary>
+    /// A test case of the test management system: a folder whose tests are the case's steps and
+    /// whose properties are the case's (id, version, approval state, type).
+    /// </summary>
+    [Serializable]
+    public class TestCaseTest : FolderTest
+    {
+        public TestCaseTest()
+        {
+            FolderProperties = new TestCaseTestProperties();
+        }
+
+        public TestCaseTest(string name)
+            : base(name)
+        {
+            TestCaseTestProperties properties = new TestCaseTestProperties();
+            properties.TestName = name;
+            properties.RealName = FOLDER;
+            properties.TestIndexCopy = index;
+            properties.StopOnError = StopOnErrorTypes.None;
+            FolderProperties = properties;
+        }
+
+        [XmlIgnore]
+        public TestCaseTestProperties TestCaseProperties
+        {
+            get { return (TestCaseTestProperties)FolderProperties; }
+            set { FolderProperties = value; }
+        }
+
+        /// <summary>The test case as the test management system gave it, when the case came from there.</summary>
+        [XmlIgnore]
+        public TestCaseMaster TestCaseMasterData { get; set; }
+    }
+}

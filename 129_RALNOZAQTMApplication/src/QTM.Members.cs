@@ -1,0 +1,113 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinDock;
+using RALNOZA.QsprShared.Config;
+
+namespace RALNOZA.QTMApplication
+{
+    /// <summary>
+    /// The main window's members that its other files use and no file declares: the fields behind
+    /// its static properties, the menu keys of the help tutorials and their files, its constructor and
+    /// the handlers InitializeComponent attaches to the form.
+    /// </summary>
+    public partial class QTM
+    {
+        // Keys (and captions) of the Help > Tutorials menu items; each tutorial is a file in the help folder.
+        private const string CHARTING_KEY = "Charting";
+        private const string CTS_DVT_TREE_KEY = "CTS DVT Tree to QSPR Tree Converter";
+        private const string LOOPING_KEY = "Looping";
+        private const string PARAMETER_KEY = "Parameter Setting";
+        private const string TESTER_CONFIGURATION_KEY = "Tester Configuration";
+        private const string TEST_RESULTS_KEY = "Test Results";
+        private const string IMPORTING_LINKING_KEY = "Importing/Linking";
+        private const string PROPERTIES_KEY = "Properties";
+        private const string ADDING_SCRIPTS_KEY = "Adding Scripts";
+        private const string ADDING_REMOTE_TARGET_KEY = "Adding Remote Target";
+        private const string CHARTING_FILENAME_KEY = "Charting.htm";
+        private const string CTS_DVT_TREE_FILENAME_KEY = "CTSDVTTreeConverter.htm";
+        private const string LOOPING_FILENAME_KEY = "Looping.htm";
+        private const string PARAMETER_FILENAME_KEY = "ParameterSetting.htm";
+        private const string TESTER_CONFIGURATION_FILENAME_KEY = "TesterConfiguration.htm";
+        private const string TEST_RESULTS_FILENAME_KEY = "TestResults.htm";
+        private const string IMPORTING_LINKING_FILENAME_KEY = "ImportingLinking.htm";
+        private const string PROPERTIES_FILENAME_KEY = "Properties.htm";
+        // Menu keys of the logging commands (MenuMessage).
+        private const string ENABLE_ALL_LOGGING = "Enable All Logging";
+        private const string DISABLE_ALL_LOGGING = "Disable All Logging";
+        /// <summary>The result plug-in that writes a registered tree's data to the database.</summary>
+        private const string XMLDB_PLUGIN = "XmlForDB";
+        /// <summary>Width and height of the logout button drawn on the dock pane caption.</summary>
+        private const int LOGOUT_IMAGE = 16;
+
+        private static QTMStatusBar statusBar;
+        private static Form window;
+        private static Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
+        private static ImageList imageListMenu1;
+        public static TestTreeWindow STestTreeWindowCollection;
+        public static TestResultsColl STestResultsCollection;
+
+        // The plug-in types each window collection has created, by type name.
+        private Hashtable instantiatedTTDPluginTypes = new Hashtable();
+        private Hashtable instantiatedParamPluginTypes = new Hashtable();
+        private Hashtable instantiatedTestResultPluginTypes = new Hashtable();
+        private Hashtable instantiatedDebugWindowPlugInTypes = new Hashtable();
+        private Hashtable instantiatedUserWindowPluginTypes = new Hashtable();
+        private Hashtable instantiatedTestCasesPluginTypes = new Hashtable();
+
+        private bool checkState;
+        private DockableControlPane activePane;
+        private readonly bool hideWindow;
+
+        public QTM(bool hideWindow)
+        {
+            this.hideWindow = hideWindow;
+            InitializeComponent();
+            window = this;
+            ultraToolbarsManager1 = ultraToolbarsManager;
+            imageListMenu1 = imageListMenu;
+            STestTreeWindowCollection = TestTreeWindowCollection;
+            STestResultsCollection = TestResultsCollection;
+        }
+
+        /// <summary>The parsed command line (StartApp.Main sets it before the window runs).</summary>
+        public static QTMArguments QArguments
+        {
+            get { return qArguments; }
+            set { qArguments = value; }
+        }
+
+        /// <summary>The file name of the open test tree.</summary>
+        public static string CurrentTreeName
+        {
+            get { return currentTreeName; }
+            set { currentTreeName = value; }
+        }
+
+        private void QTM_HandleCreated(object sender, EventArgs e)
+        {
+            window = this;
+        }
+
+        private void QTM_Load(object sender, EventArgs e)
+        {
+            SetSecurity();
+            LoadWorkspaceConfiguration();
+            if (hideWindow)
+                HideWindow();
+            else if (WConfig.MinimizeAtStartup)
+                WindowState = FormWindowState.Minimized;
+        }
+
+        private void QTM_Closing(object sender, CancelEventArgs e)
+        {
+            SaveSettings();
+        }
+
+        private void ultraStatusBar1_MouseLeaveElement(object sender, Infragistics.Win.UIElementEventArgs e)
+        {
+            toolTip1.Active = false;
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using RALNOZA.QTMInterface;
+
+namespace RALNOZA.QTMApplication.Registry
+{
+    /// <summary>
+    /// The target of the tests that run on this PC: each test container is loaded, and each test
+    /// run, by the kernel of its type (the .NET kernel for DotNetTest, the script kernel for
+    /// ScriptTest, ...), where QTMEmbeddedTarget sends them to a device.
+    /// </summary>
+    [Serializable]
+    public class QTMThisPCTarget : QTMTarget
+    {
+        public QTMThisPCTarget() : base()
+        {
+        }
+
+        public QTMThisPCTarget(string name)
+            : base(name)
+        {
+        }
+
+        public override QTMTargetType TargetType
+        {
+            get { return QTMTargetType.ThisPC; }
+        }
+
+        public override void RunTest(BaseTest sender, string containerName, ref object objParams, ref object objProperties)
+        {
+            sender.RunQTMTest(sender.Properties.RealName, containerName, ref objParams, ref objProperties);
+        }
+
+        public override void GetResultsParamInfo(BaseTest sender, ref object obj)
+        {
+            if (sender is DotNetTest)
+                DotNetTest.dotNetKernel.GetResultsParamInfo(ref obj);
+        }
+
+        public override bool LoadContainer(QTMTestContainer testContainer, ref string listOfTests)
+        {
+            bool hideTests = false;
+            switch (testContainer.ContainerType)
+            {
+                case QTMTestTypes.DotNetTest:
+                case QTMTestTypes.DotNetTestEx:
+                    return DotNetTestEx.Load(testContainer.Name, ref listOfTests, ref hideTests);
+                case QTMTestTypes.ScriptTest:
+                    ScriptTest.Load(testContainer.Name, ref listOfTests);
+                    return true;
+            }
+            return true;
+        }
+
+        public override void UnloadContainer(QTMTestTypes sender, string name)
+        {
+            switch (sender)
+            {
+                case QTMTestTypes.DotNetTest:
+                case QTMTestTypes.DotNetTestEx:
+                    DotNetTestEx.Unload(name);
+                    break;
+                case QTMTestTypes.ScriptTest:
+                    ScriptTest.Unload(name);
+                    break;
+            }
+        }
+
+        public override void GetAllParamInfo(BaseTest sender, string realName, string containerName, ref object obj)
+        {
+            if (sender is DotNetTest)
+                DotNetTest.dotNetKernel.GetAllParamInfo(realName, ref obj);
+        }
+
+        public override void StopTest(BaseTest sender)
+        {
+            sender.StopQTMTest();
+        }
+
+        public override void OnTestMessage(TestMsgType msgType, string testFullPath, TestResult result)
+        {
+        }
+
+        public override void SetGlobalVariable(string Name, string Value)
+        {
+            SetGlobalVariable(Name, (object)Value);
+        }
+
+        public override void SetGlobalVariable(string Name, int Value)
+        {
+            SetGlobalVariable(Name, (object)Value);
+        }
+
+        public override void SetGlobalVariable(string Name, object Value)
+        {
+            if (QTM.Kernels.HiveKernel)
+                HiveTest.SendGlobalVariable(Name, Value);
+        }
+
+        public override bool MenuMessages(string message)
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using QC.QMSLPhone;
+using RALNOZA.QTMDotNetKernel;
+using RALNOZA.TILib.WCNTester;
+using RALNOZATILib.Tests;
+using Xunit;
+
+namespace RALNOZA.CTE.BTTestSuite.Tests
+{
+    /// <summary>
+    /// The BT test suite as the test manager runs it: the .NET kernel loads the suite DLL, connects the
+    /// phone over DIAG, puts its BT controller into the RX burst test and reads the statistics the suite
+    /// turns into BER, PER and RSSI, with the limits the station checks them against.
+    /// </summary>
+    public class BtSuiteTests
+    {
+        private const string Dut = "RALNOZA.CTE.BTTestSuite.BT_DUT.";
+        private static readonly string SuiteDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "062_RALNOZACTE.dll");
+
+        private readonly DotNetKernel kernel = new DotNetKernel();
+
+        public BtSuiteTests()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(SuiteDll, ref list, false, ref hide));
+        }
+
+        private static int Column(object[,] table, string name)
+        {
+            for (int i = 0; i < table.GetLength(1); i++)
+                if ((string)table[0, i] == name) return i;
+            throw new KeyNotFoundException(name);
+        }
+
+        private int Run(string test, out object[,] results, params string[] values)
+        {
+            return RunQualified(Dut + test, out results, values);
+        }
+
+        private int RunQualified(string test, out object[,] results, params string[] values)
+        {
+            object info = null;
+            Assert.True(kernel.GetAllParamInfo(test, ref info));
+            for (int v = 0; v < values.Length; v += 2)
+                ((object[,])info)[3, Column((object[,])info, values[v])] = values[v + 1];
+            object output = null;
+            int result = kernel.RunTest(test, ref info, ref output);
+            results = (object[,])output;
+            return result;
+        }
+
+        /// <summary>The bench's DH1 packets on channel 10 at signalDbm; the phone receives them for a while.</summary>
+        private object[,] ReceiveBurst(double signalDbm, string statsTest, params string[] values)
+        {
+            Phone.PhoneInstance.BtSignalMHz = 2412;
+            Phone.PhoneInstance.BtSignalDbm = signalDbm;
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("ConnectDutUsingDutType", out results, "resourceID", "COM1"));
+            Assert.Equal(DotNetKernel.iPassed, Run("BTDUT_EnableBT_DUTMode", out results));
+            Assert.Equal(DotNetKernel.iPassed, Run("BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST", out results, "RxChannel", "10", "PacketType", "BT_DH1"));
+            Thread.Sleep(300);
+            Assert.Equal(DotNetKernel.iPassed, Run(statsTest, out results, values));
+            return results;
+        }
+
+        [Fact]
+        public void RxBurstStatisticsGiveTheBerAndRssiOfTheBenchSignal()
+        {
+            object[,] results = ReceiveBurst(-60, "BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_STATS");
+            Assert.Equal("0", results[3, Column(results, "BER")]);
+            Assert.Equal("-60", results[3, Column(results, "RSSI")]);
+            Assert.True(int.Parse((string)results[3, Column(results, "TotalGoodPacketsReceived")]) > 100);
+        }
+
+        [Theory]
+        [InlineData(-89.0, true)]   // above the sensitivity: no bit errors
+        [InlineData(-91.0, false)]  // 1 dB below: a tenth of the DH1 packets with errors, BER 0.37 % over 0.1 %
+        public void BerMeetsTheTestsLimitOnlyAboveTheSensitivity(double signalDbm, bool withinLimit)
+        {
+            object[,] results = ReceiveBurst(signalDbm, "BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_STATS_WITH_EXPECTED_PACKETS",
+                "ExpectedPackets", "1000000", "PACKET_TYPE", "BT_DH1");
+            int ber = Column(results, "BIT_ERROR_RATE");
+            double value = double.Parse((string)results[3, ber]);
+            Assert.Equal(withinLimit, value >= double.Parse((string)results[6, ber]) && value <= double.Parse((string)results[5, ber]));
+            int rxPackets = int.Parse((string)results[3, Column(results, "RX_PACKETS")]);
+            Assert.Equal((1000000 - rxPackets) / 10000.0, double.Parse((string)results[3, Column(results, "PACKET_ERROR_RATE")]), 6);
+        }
+
+        [Theory]
+        [InlineData("BD,35,9C,BD,35,9C", DotNetKernel.iPassed)]
+        [InlineData("BD359CBD359C", DotNetKernel.iException)]   // only the comma form is taken
+        [InlineData("BD,35,9C,BD,35", DotNetKernel.iException)] // five fields
+        public void RxBurstTakesASixByteCommaSeparatedBluetoothAddress(string address, int expected)
+        {
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("ConnectDutUsingDutType", out results, "resourceID", "COM1"));
+            Assert.Equal(DotNetKernel.iPassed, Run("BTDUT_EnableBT_DUTMode", out results));
+            Assert.Equal(expected, Run("BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST", out results, "RxChannel", "10", "BluetoothAddress", address));
+        }
+
+        [Fact]
+        public void NonSignalingSuiteDrivesItsTesterThroughScpi()
+        {
+            File.Copy(typeof(WCNTester_CMW500BT).Assembly.Location, Path.Combine(Bench.Folder, "100_ralnozatilibwcntester.dll"), true);
+            Bench.Load(Bench.Visa32Instrument("BT_TESTER", "CMW500BT", "100_ralnozatilibwcntester.dll", Bench.NewResource()));
+            const string Suite = "RALNOZA.CTE.BTTestSuite.BTTest_NonSignaling.";
+            object[,] results;
+
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "InitializeBTTester_NonSignaling", out results, "ResourceID", "BT_TESTER"));
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "ScpiSendCommand", out results, "commands", "SOUR:GPRF:GEN:RFS:LEV -42.5"));
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "ScpiQueryInstrument", out results, "query", "SOUR:GPRF:GEN:RFS:LEV?"));
+            Assert.Equal(@"-42.5\n", results[3, Column(results, "response")]);   // line ends shown escaped
+        }
+    }
+}

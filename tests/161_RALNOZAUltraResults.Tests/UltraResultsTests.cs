@@ -1,0 +1,99 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using RALNOZA.QTMInterface;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UltraResultsTests
+{
+    public class UltraResultsTests
+    {
+        public UltraResultsTests()
+        {
+            // QTM sets its folders before it loads the result plug-ins.
+            GlobalInformation.RunTimeConfig = new RunTimeConfigInfo { logDirectory = "Logs", configDirectory = "Config", xlTemplatesDirectory = "Templates" };
+        }
+
+        private static MsgData Message(TestMsgType type, string path, TestResult result, object param)
+        {
+            return new MsgData { msgType = type, TestFullPath = path, Result = result, ParamResult = param, time = DateTime.Now, LoopDetails = "", SerialNumber = "SN42" };
+        }
+
+        private static ParamValue Param(string name, string value, string ll, string ul)
+        {
+            return new ParamValue { ParamName = name, Value = new ArrayList { value }, LL = new ArrayList { ll }, UL = new ArrayList { ul },
+                Unit = "dBm", dataType = DataType.Double, EnabledDataLogging = new ArrayList { true } };
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T) return (T)child;
+                T found = Find<T>(child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AUnitsTestResultsShowInTheGridWithOutOfLimitValuesMarked()
+        {
+            using (Form form = new Form())
+            {
+                RALNOZA.UltraResults.UltraResults results = new RALNOZA.UltraResults.UltraResults { Dock = DockStyle.Fill };
+                form.Controls.Add(results);
+                form.Show();
+                ArrayList config = new ArrayList { new TesterConfigurationInfo("Station", "ST7") };
+                results.OnMsg(new ArrayList {
+                    Message(TestMsgType.OnUnitStart, "SN42", TestResult.Passed, new PhoneStart { configInfo = config }),
+                    Message(TestMsgType.OnTestResult, "Tx\\Power", TestResult.Failed, new ArrayList { Param("Power", "12.5", "10", "20"), Param("Evm", "-20", "-40", "-25") }) });
+                UltraGrid grid = Find<UltraGrid>(results);
+                // The rows are written on the window's thread, posted there by the message.
+                for (int i = 0; i < 100 && grid.Rows.Count < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.True(grid.Rows.Count == 2, Find<RichTextBox>(results).Text);
+                Assert.Equal("Evm", grid.Rows[1].Cells["ParameterName"].Value);
+                Assert.Equal("Failed", grid.Rows[1].Cells["ParamResult"].Value);
+                Assert.Equal("Passed", grid.Rows[0].Cells["ParamResult"].Value);
+                Assert.Equal("SN42", grid.Rows[0].Cells["UUT_SN"].Value);
+                // Outside its limits on a failed test: red.
+                Assert.Equal(Color.Red, ((DataGridView)grid).Rows[1].Cells["ParamResult"].Style.BackColor);
+                Assert.False(grid.Columns["SessionDataRID"].Visible);
+                Assert.Equal("Param Num Value", grid.Columns["NumValue"].HeaderText);
+            }
+        }
+
+        [Fact]
+        public void AtUnitEndTheUnitsResultsAreWrittenAsXml()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            using (Form form = new Form())
+            {
+                RALNOZA.UltraResults.UltraResults results = new RALNOZA.UltraResults.UltraResults();
+                form.Controls.Add(results);
+                form.Show();
+                RALNOZA.UltraResults.UltraResults.DataLoggingConfig.WriteXml = true;
+                RALNOZA.UltraResults.UltraResults.DataLoggingConfig.XmlPath = folder;
+                results.OnMsg(new ArrayList {
+                    Message(TestMsgType.OnUnitStart, "SN7", TestResult.Passed, new PhoneStart { configInfo = new ArrayList() }),
+                    Message(TestMsgType.OnTestResult, "Rx", TestResult.Passed, new ArrayList { Param("Rssi", "-70", "-90", "-60") }) });
+                UltraGrid grid = Find<UltraGrid>(results);
+                for (int i = 0; i < 100 && grid.Rows.Count < 1; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                results.OnMsg(new ArrayList { Message(TestMsgType.OnUnitEnd, "SN7", TestResult.Passed, null) });
+            }
+
+            string[] files = Directory.GetFiles(folder);
+            Assert.Single(files);
+            System.Data.DataSet written = new System.Data.DataSet();
+            written.ReadXml(files[0]);
+            Assert.Equal("Rssi", written.Tables["Results"].Rows[0]["ParameterName"]);
+            Assert.Equal("SN7", written.Tables["TesterConfiguration"].Rows[0]["Value"]);
+        }
+    }
+}
