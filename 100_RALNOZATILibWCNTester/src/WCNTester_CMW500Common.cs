@@ -165,7 +165,7 @@ namespace RALNOZA.TILib.WCNTester
         System.Threading.Thread.Sleep(1000);
         WriteString("SOUR:GPRF:GEN:ARB:SCO?");
         string strScenFrame = ReadString();
-        resulttemp = strScenFrame.Split(',');
+        resulttemp = strScenFrame.Replace("\\n", "").Split(',');
         // The second comma-separated field of the SCO reply is read as the play count. A reply
         // with no comma throws IndexOutOfRangeException.
         numOfPlays = int.Parse(resulttemp[1]);

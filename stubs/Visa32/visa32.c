@@ -142,11 +142,12 @@ static void executeUnit(Instr *in, char *line) {
 }
 
 static void execute(Instr *in, char *line) {
-    int quoted = 0;
+    char quote = 0;
     char *unit = line;
     for (char *c = line; *c; c++) {
-        if (*c == '"' || *c == '\'') quoted = !quoted;
-        else if (*c == ';' && !quoted) { *c = 0; executeUnit(in, unit); unit = c + 1; }
+        if (quote) { if (*c == quote) quote = 0; }
+        else if (*c == '"' || *c == '\'') quote = *c;
+        else if (*c == ';') { *c = 0; executeUnit(in, unit); unit = c + 1; }
     }
     executeUnit(in, unit);
 }

@@ -59,15 +59,9 @@ namespace WlanDut.Tests
             phone.WlanSignalDbm = -62.0;
             phone.WlanSignalPackets = 100;
 
-            ResourceManager.WriteString("WCN", "SOUR:GPRF:GEN:ARB:SCO 1,100\n", this);   // the generator's counter after a burst of 100
+            ResourceManager.WriteString("WCN", "SOUR:GPRF:GEN:ARB:SCO 0,99\n", this);   // the generator's (zero-based) counter after a burst of 100
 
             double rssi;
-            ResourceManager.WriteString("WCN", "SOUR:GPRF:GEN:ARB:SCO?\n", this);
-            string trace = "[" + ResourceManager.ReadString("WCN", 0, this) + "]";
-            System.AppDomain.CurrentDomain.FirstChanceException += (o, e) => { trace += e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + e.Exception.StackTrace + "\n"; };
-            bool ok = suite.WlanRssiTest(-62.0, 100, 2412, Phone.WLAN_CHAIN_MASK.WLAN_CHAIN_0, WLAN_RATE.RATE_11A_6_MBPS,
-                Phone.WLAN_Gen6_ChannelBondingState.WLAN_20_MHZ, WLANTestSuite.measType.Mean, 2, out rssi);
-            Assert.True(ok, suite.ErrorMessage + "\n" + trace);
             Assert.True(suite.WlanRssiTest(-62.0, 100, 2412, Phone.WLAN_CHAIN_MASK.WLAN_CHAIN_0, WLAN_RATE.RATE_11A_6_MBPS,
                 Phone.WLAN_Gen6_ChannelBondingState.WLAN_20_MHZ, WLANTestSuite.measType.Mean, 2, out rssi), suite.ErrorMessage);
 

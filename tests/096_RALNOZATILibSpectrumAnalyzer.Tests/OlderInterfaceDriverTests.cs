@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using NationalInstruments.ModularInstruments.Interop;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
@@ -17,22 +16,8 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
     /// </summary>
     public class OlderInterfaceDriverTests
     {
-        /// <summary>
-        /// NI's interop assembly beside the drivers, as it is installed with them: the driver
-        /// assembly's types name it (SA_NI5665), and the ResourceManager reads them all.
-        /// </summary>
-        internal static void InstallNiInterop()
-        {
-            string target = Path.Combine(Bench.Folder, "NationalInstruments.Interop.dll");
-            if (!File.Exists(target))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NationalInstruments.Interop.dll"), target);
-            }
-        }
-
         private T Create<T>(string model)
         {
-            InstallNiInterop();
             Bench.Load(Bench.Visa32Instrument("SA", model, "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
             return (T)ResourceManager.GetAnInstrument("SA", this);
         }
@@ -118,7 +103,6 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
         [Fact]
         public void NI5665FindsTheGeneratorsToneAndItsChannelPower()
         {
-            InstallNiInterop();
             Bench.Load(Bench.FacadeInstrument("SA", "NI5665", "096_ralnozatilibspectrumanalyzer.dll", ""));
             var sa = (ISpectrumAnalyzer_OneButtonMeasurement)ResourceManager.GetAnInstrument("SA", this);
             using (var generator = new niRFSG("PXI1Slot2", false, true))

@@ -15,7 +15,6 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
     {
         private ISpectrumAnalyzer Create()
         {
-            OlderInterfaceDriverTests.InstallNiInterop();
             Bench.Load(Bench.Visa32Instrument("SA", "RS_FSQ26", "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
             return (ISpectrumAnalyzer)ResourceManager.GetAnInstrument("SA", this);
         }

@@ -804,6 +804,22 @@ namespace QC.QMSLPhone
                 wlanRegisters.TryGetValue(register, out held);
                 WlanAnswer("RegValue", "0x" + held.ToString("X"));
             }
+            // A receive set-up (rxMode with its channel in MHz) starts receiving; stopRx ends it
+            // with the report of what the bench sent on that channel.
+            byte[] rxChannel;
+            if (wlanTlvRequest.ContainsKey("rxMode") && wlanTlvRequest.TryGetValue("channel", out rxChannel))
+                wlanRxChannelMhz = WlanNumber(rxChannel);
+            if (wlanTlvRequest.ContainsKey("stopRx"))
+            {
+                uint total, crcErrors, secErrors;
+                double rssiDbm;
+                FTM_WLAN_Pritebex_V4_RECEIVE_REPORT(out total, out rssiDbm, out crcErrors, out secErrors);
+                WlanAnswer("totalPkt", total);
+                WlanAnswer("goodPackets", total - crcErrors);
+                WlanAnswer("crcErrPkt", crcErrors);
+                WlanAnswer("secErrPkt", secErrors);
+                WlanAnswer("rssi", rssiDbm);
+            }
             wlanTlvState["status"] = Encoding.ASCII.GetBytes("0");
             WlanCommands["TLV 0x" + wlanTlvOpcode.ToString("X")] = wlanTlvRequest.Values.Cast<object>().ToArray();
         }
