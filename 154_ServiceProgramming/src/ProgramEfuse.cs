@@ -278,7 +278,7 @@ namespace ServiceProgramming
         /// Perform result comparison operation on Config Registers Hex values
         /// </summary>
         [QTMParameter(ParameterIOType.Input,
-            TestList = "ReadFuses_V2",
+            TestList = "ReadFuses_V2,ReadFuses",
             Description = "Set True to compare registers to a value",
             DefaultValue = "0",
             NumberOfElements = 1)] 

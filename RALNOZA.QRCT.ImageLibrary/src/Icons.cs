@@ -42,4 +42,18 @@ namespace RALNOZA.QRCT.ImageLibrary.Icons
 
     public class Merge : UserControl { }
 
+    public class Code : UserControl { }
+
+    public class CustomAPI : UserControl { }
+
+    public class Filter : UserControl { }
+
+    public class FilterOpen : UserControl { }
+
+    public class GraphView : UserControl { }
+
+    public class Play : UserControl { }
+
+    public class Stop : UserControl { }
+
 }

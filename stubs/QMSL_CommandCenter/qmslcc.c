@@ -304,11 +304,36 @@ static int run_cellular(dispatcher_t *d, const char *n)
    of dBm); with none the receiver measures its noise floor, -110 dBm. The AGC reading is the 1x scale:
    tenths of dB above -63.2 dBm. */
 static int tx_power_on, tx_power_dbm;
+/* The RF mode pages: QLIB_FTM_SET_MODE takes an FTM phone mode whose band the band table knows and forgets
+   the channel; QLIB_FTM_SET_CHAN takes a channel of that band; the synthesizer is locked ("1") once both
+   are set. Helper_IsValidULChannel: is the channel an uplink channel of the mode's band (WCDMA below the
+   downlink UARFCNs, LTE from the band's uplink offset; GSM, CDMA and TD-SCDMA channels are both).
+   QLIB_FTM_SET_PDM keeps the value of each PDM. */
+static int rf_mode = -1; static int64_t rf_chan = -1; static int pdm[8];
+static int ul_channel(int mode, int64_t ch)
+{
+    int tech, band; double dl, ul;
+    if (!rf_mode_band(mode, &tech, &band) || !band_freq(tech, band, ch, &dl, &ul)) return 0;
+    if (tech == 1) return ch < 10562;
+    if (tech == 3) for (unsigned k = 0; k < sizeof lte_bands / sizeof lte_bands[0]; k++)
+        if (lte_bands[k].band == band + 1) return ch >= lte_bands[k].nul;
+    return 1;
+}
 static int run_rf_pages(dispatcher_t *d, const char *n)
 {
+    int tech, band; double dl, ul;
+    if (strcmp(n, "FTM_SET_MODE") == 0) { if (!rf_mode_band((int)in_int(d, 0), &tech, &band)) return 0; rf_mode = (int)in_int(d, 0); rf_chan = -1; return 1; }
+    if (strcmp(n, "FTM_SET_CHAN") == 0) {
+        if (!rf_mode_band(rf_mode, &tech, &band) || !band_freq(tech, band, in_int(d, 0), &dl, &ul)) return 0;
+        rf_chan = in_int(d, 0); return 1; }
+    if (strcmp(n, "Helper_IsValidULChannel") == 0) return ul_channel((int)in_int(d, 0), in_int(d, 1));
+    if (strcmp(n, "FTM_GET_SYNTH_STATE") == 0) { out_str(d, rf_mode >= 0 && rf_chan >= 0 ? "1" : "0"); return 1; }
+    if (strcmp(n, "FTM_SET_PDM") == 0) { int id = (int)in_int(d, 0); if (id < 0 || id >= 8) return 0; pdm[id] = (int)in_int(d, 1); return 1; }
     if (strcmp(n, "FTM_SET_TX_POWER_DBM") == 0) { tx_power_on = (int)in_int(d, 0); tx_power_dbm = (int)in_int(d, 1); return 1; }
-    if (strcmp(n, "FTM_GET_RX_LEVEL_DBM") == 0) {
+    /* the cdma2000 page's Rx level: chain 0 or 1 (both see the bench signal), AGC then level */
+    if (strcmp(n, "FTM_GET_RX_LEVEL_DBM") == 0 || strcmp(n, "FTM_CDMA2000_RX_LEVEL_REQ") == 0) {
         const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); int dbm10 = bench ? atoi(bench) : -1100;
+        if (n[4] == 'C' && (uint64_t)in_int(d, 0) > 1) return 0;
         out_int(d, dbm10 + 632); out_int(d, dbm10); return 1; }
     return -1;
 }

@@ -15,7 +15,7 @@ namespace ServiceProgramming.Tests
     /// The service programming test DLL run by QTM's .NET kernel on the stand-in phone: SPC, NV
     /// items, ESN / pseudo ESN, EFS files and PRL, each as a test tree runs them after connecting.
     /// </summary>
-    public class ServiceProgrammingTests : IDisposable
+    public partial class ServiceProgrammingTests : IDisposable
     {
         private readonly DotNetKernel kernel = new DotNetKernel();
         private readonly Phone phone;

@@ -16,7 +16,7 @@ namespace SwDownload.Tests
     /// The software download test DLL run by QTM's .NET kernel: a meta-build's images found through
     /// its contents.xml, raw-program and patch files, and sent to the device over Sahara and Firehose.
     /// </summary>
-    public class SwDownloadTests : IDisposable
+    public partial class SwDownloadTests : IDisposable
     {
         private const string Prefix = "SwDownload.SwDownloadTest.";
         private readonly DotNetKernel kernel = new DotNetKernel();
@@ -33,6 +33,7 @@ namespace SwDownload.Tests
         public void Dispose()
         {
             Phone.PhoneInstance.DisconnectServer();
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
 
         private int Run(string test, out Dictionary<string, string> outputs, params string[] nameValues)

@@ -1,3 +1,6 @@
+// ElroBex (153) converts .res files with the same TestResult.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("153_ElroBex")]
+
 namespace RALNOZA.QRCT.Technologies.MMI.Common
 {
     using System;
@@ -65,22 +68,19 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
             }
 
             /// <summary>
-            /// Assumes exactly one non-parameter key. With both TEST_NAME and Result present, e.g.
-            /// 5 lines, this gives 4 although only 3 parameters exist.
+            /// The lines other than TEST_NAME and Result; valid after GenerateParamList.
             /// </summary>
             public int GetNumOfParam() 
             {
-                return this.nameValues.Length-1;
+                return this.ParamList.Length;
             }
 
             /// <summary>
-            /// Sized as Length-1 on the same assumption. If neither special key is present, the
-            /// last write overruns the array. If both are present, the last slot stays null and
-            /// AddTest later dereferences it.
+            /// Collects the lines other than TEST_NAME and Result, in file order.
             /// </summary>
             public void GenerateParamList()
             {
-                this.ParamList = new nameValue[this.nameValues.Length-1];
+                this.ParamList = new nameValue[this.nameValues.Length];
                 int index = 0;
                 for (int idx = 0; idx < this.nameValues.Length; idx++)
                 {
@@ -93,6 +93,7 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
                         index++;
                     }
                 }
+                System.Array.Resize(ref this.ParamList, index);
 
             }
 
@@ -113,6 +114,15 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
             public String name;
             public String value;
 
+            public nameValue()
+            {
+            }
+
+            public nameValue(String name, String value)
+            {
+                this.name = name;
+                this.value = value;
+            }
         }
 
         /// <summary>
@@ -473,8 +483,7 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
             
 
             String[] allKeys = GetKeys(section);
-            // Length-1 has the same assumption as GetNumOfParam: exactly one of TEST_NAME and
-            // Result is present.
+            // Length-1 assumes exactly one of TEST_NAME and Result is present.
             String[] parameterNames = new string[allKeys.Length - 1];
             int resultIndex = 0;
 

@@ -161,8 +161,8 @@ namespace SwDownload
             "QPHONEMS_NV_SetTargetSupportMultiSIM, QPHONEMS_NV_SetCurrentSubscriptionIndex, " +
             "QPHONEMS_DownloadQcnFileFromPhone, QPHONEMS_UploadQcnFileToPhone, DisplayVersion, UploadHexFile, " +
             "DownloadCEFSFile, Reset, QPHONEMS_StrmDownload_Reset, QPHONEMS_DLoad_Reset, QPHONEMS_SetFactoryToken, " +
-            "CheckIfPortExists, UploadAPImageUsingFastboot, ExecuteFastbootFlashCommand, ExecuteFastbootRebootCommand, " +
-            "IsDeviceInFastboot, FastbootRawCommand, FastbootEraseCommand, ExecuteCommand_StandardOut, ExecuteCommand, " +
+            "CheckIfPortExists, UploadAPImageUsingFastBoot, ExecuteFastBootFlashCommand, ExecuteFastBootRebootCommand, " +
+            "IsDeviceInFastBootMode, FastBootRawCommand, ExecuteFastBootEraseCommand, ExecuteCommand_StandardOut, ExecuteCommand, " +
             "FastBootThroughput, UploadCEFSFile, DelayBasedOnPort, DelayBasedOnPanel, FactoryImageDownload, UpdateTestRunProcess, " +
             "EnableQMSLLogging, CheckDeviceStatus, QPHONEMS_SendDefaultSPC, QPHONEMS_BackupNVFromMobileToQCN, QPHONEMS_SetupStrmDlRetries",
             Description = "Software Download Error Code", DefaultValue = "", NumberOfElements = 1)]

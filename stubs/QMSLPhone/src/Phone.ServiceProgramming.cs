@@ -130,6 +130,9 @@ namespace QC.QMSLPhone
         /// <summary>The files of the phone's EFS, by path.</summary>
         public IDictionary<string, byte[]> EfsFiles { get { return efsFiles; } }
 
+        /// <summary>The SIM lock (personalisation) data set for each feature.</summary>
+        public IDictionary<UIMSIMLockPersoFeatureType, byte[]> PersoData { get { return persoData; } }
+
         /// <summary>The status of the last packet (efuse) command.</summary>
         public string PacketStatus { get; private set; }
 
@@ -446,6 +449,7 @@ namespace QC.QMSLPhone
         private bool PdrUnlocked(string spc, ref string error)
         {
             CheckConnected();
+            error = "";
             if (SendSPC(spc)) return true;
             error = "SPC refused";
             return false;
@@ -472,11 +476,14 @@ namespace QC.QMSLPhone
             mcc = imsi[0]; elevenTwelve = imsi[1]; min1 = imsi[2]; min2 = imsi[3]; accolc = imsi[4];
         }
 
-        /// <summary>The IMSI digits: MCC (3), MNC (2), then MIN2 (3) and MIN1 (7).</summary>
+        /// <summary>
+        /// The IMSI as one byte per digit, last digit first; read first to last: MCC (3), MNC (2),
+        /// then MIN2 (3) and MIN1 (7).
+        /// </summary>
         public void WritePDR_IMSI(int index, byte[] imsi, string spc, ref string mcc, ref string elevenTwelve, ref string min1, ref string min2, ref string accolc, ref string error)
         {
             if (!PdrUnlocked(spc, ref error)) return;
-            string digits = System.Text.Encoding.ASCII.GetString(imsi);
+            string digits = new string(imsi.Reverse().Select(d => (char)('0' + d)).ToArray());
             if (digits.Length != 15 || !digits.All(char.IsDigit)) { error = "Invalid IMSI " + digits; return; }
             mcc = digits.Substring(0, 3); elevenTwelve = digits.Substring(3, 2); min2 = digits.Substring(5, 3); min1 = digits.Substring(8, 7);
             imsis[index] = new[] { mcc, elevenTwelve, min1, min2, accolc };

@@ -53,11 +53,11 @@ namespace QRCT.GUI
             // The setting ID is sent as a 16-bit unsigned value, so it must match the UInt16
             // parameter.
             pAction.addInput(new ftmValueData((Object)iRFNVID, FTMDATASIZE.FTM_USHORT));
-            ftmCtrlData ctrlFirstULongBitMask = new ftmCtrlData((Object)firstULongBitMask, FTMDATASIZE.FTM_ULONG);
+            ftmCtrlData ctrlFirstULongBitMask = new ftmCtrlData(firstULongBitMask, FTMDATASIZE.FTM_ULONG);
             // Outputs are bound in order: the first returned 32-bit mask fills this checklist and
             // the second fills the next one, so swapping these two calls swaps the masks.
             pAction.addOutput(ctrlFirstULongBitMask);
-            ftmCtrlData ctrlSecondULongBitMask = new ftmCtrlData((Object)secondULongBitMask, FTMDATASIZE.FTM_ULONG);
+            ftmCtrlData ctrlSecondULongBitMask = new ftmCtrlData(secondULongBitMask, FTMDATASIZE.FTM_ULONG);
             pAction.addOutput(ctrlSecondULongBitMask);
             pAction.apiTestName = "Helper_Read_BC_Configuration";
 

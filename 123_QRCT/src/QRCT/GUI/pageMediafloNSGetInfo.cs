@@ -240,26 +240,26 @@ namespace QRCT.GUI
 		private void GetActiveFlowIds()
 		{
 			ctrlTable.Add(txtNumberActiveFlows.Name, txtNumberActiveFlows);
-			ctrlTable.Add(txtFlowId1.Name, txtFlowId1);
-			ctrlTable.Add(txtFlowId2.Name, txtFlowId2);
-			ctrlTable.Add(txtFlowId3.Name, txtFlowId3);
-			ctrlTable.Add(txtFlowId4.Name, txtFlowId4);
-			ctrlTable.Add(txtFlowId5.Name, txtFlowId5);
-			ctrlTable.Add(txtFlowId6.Name, txtFlowId6);
-			ctrlTable.Add(txtFlowId7.Name, txtFlowId7);
-			ctrlTable.Add(txtFlowId8.Name, txtFlowId8);
-			ctrlTable.Add(txtFlowId9.Name, txtFlowId9);
-			ctrlTable.Add(txtFlowId10.Name, txtFlowId10);
-			ctrlTable.Add(txtFlowId11.Name, txtFlowId11);
-			ctrlTable.Add(txtFlowId12.Name, txtFlowId12);
-			ctrlTable.Add(txtFlowId13.Name, txtFlowId13);
-			ctrlTable.Add(txtFlowId14.Name, txtFlowId14);
-			ctrlTable.Add(txtFlowId15.Name, txtFlowId15);
-			ctrlTable.Add(txtFlowId16.Name, txtFlowId16);
-			ctrlTable.Add(txtFlowId17.Name, txtFlowId17);
-			ctrlTable.Add(txtFlowId18.Name, txtFlowId18);
-			ctrlTable.Add(txtFlowId19.Name, txtFlowId19);
-			ctrlTable.Add(txtFlowId20.Name, txtFlowId20);
+			ctrlTable.Add(this.txtFlowId1.Name, this.txtFlowId1);
+			ctrlTable.Add(this.txtFlowId2.Name, this.txtFlowId2);
+			ctrlTable.Add(this.txtFlowId3.Name, this.txtFlowId3);
+			ctrlTable.Add(this.txtFlowId4.Name, this.txtFlowId4);
+			ctrlTable.Add(this.txtFlowId5.Name, this.txtFlowId5);
+			ctrlTable.Add(this.txtFlowId6.Name, this.txtFlowId6);
+			ctrlTable.Add(this.txtFlowId7.Name, this.txtFlowId7);
+			ctrlTable.Add(this.txtFlowId8.Name, this.txtFlowId8);
+			ctrlTable.Add(this.txtFlowId9.Name, this.txtFlowId9);
+			ctrlTable.Add(this.txtFlowId10.Name, this.txtFlowId10);
+			ctrlTable.Add(this.txtFlowId11.Name, this.txtFlowId11);
+			ctrlTable.Add(this.txtFlowId12.Name, this.txtFlowId12);
+			ctrlTable.Add(this.txtFlowId13.Name, this.txtFlowId13);
+			ctrlTable.Add(this.txtFlowId14.Name, this.txtFlowId14);
+			ctrlTable.Add(this.txtFlowId15.Name, this.txtFlowId15);
+			ctrlTable.Add(this.txtFlowId16.Name, this.txtFlowId16);
+			ctrlTable.Add(this.txtFlowId17.Name, this.txtFlowId17);
+			ctrlTable.Add(this.txtFlowId18.Name, this.txtFlowId18);
+			ctrlTable.Add(this.txtFlowId19.Name, this.txtFlowId19);
+			ctrlTable.Add(this.txtFlowId20.Name, this.txtFlowId20);
 
 			ftmAction _qlibTestCase = new ftmAction(this);
 			_qlibTestCase.apiTestName = "QLIB_FTM_MFLO_NS_GET_ALL_ACTIVE_FLOW_IDS";

@@ -56,7 +56,7 @@ namespace QRCT.GUI
             txtRespPkt.Tag = "The default request packet is the 'Get Synth State' FTM command.";
 
             //define the capture case
-            ftmAction g1 = new ftmAction( (Control)this);
+            ftmAction g1 = new ftmAction(this);
             // A fixed input of 1000, sent as an unsigned long ahead of the other inputs.
             ftmValueData delta = new ftmValueData( 1000, FTMDATASIZE.FTM_ULONG);
             

@@ -60,7 +60,7 @@ namespace RALNOZA.QRCT.UI
         #region Properties
         public ControlArea ControlArea
         {
-            get { return ControlArea.ACTIVITY_AREA; }
+            get { return ControlArea.Activity; }
         }
 
         #endregion
@@ -68,7 +68,7 @@ namespace RALNOZA.QRCT.UI
         #region EventHandlers
         private void pnlActivity_CloseEvent(object sender, System.Windows.RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.VIEW_AREA, "CLOSE_ACTIVITY_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "CLOSE_ACTIVITY_WINDOW", null);
         }
 
         private void ActivityControl_Loaded(object sender, RoutedEventArgs e)

@@ -1,4 +1,3 @@
-using RALNOZA.QRCT.ModuleLib.Extensions;
 using RALNOZA.QRCT.UI.Mvvm;
 using System.Collections.ObjectModel;
 using System.Text;

@@ -7,7 +7,6 @@ using RALNOZA.QRCT.UI.Interfaces;
 using System.IO;
 using RALNOZA.QRCT.ModuleLib.Interfaces.CustomXML;
 using System.Reflection;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using System.Windows;
 using RALNOZA.QRCT.ModuleLib.UsageLogger;
@@ -71,7 +70,7 @@ namespace RALNOZA.QRCT.UI
         {
             get 
             {
-                return ControlArea.COMMAND_AREA;
+                return ControlArea.Command;
             }
         }
 
@@ -119,7 +118,7 @@ namespace RALNOZA.QRCT.UI
 
         private void pnlCommandDetails_CloseEvent(object sender, System.Windows.RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.VIEW_AREA, "CLOSE_COMMAND_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "CLOSE_COMMAND_WINDOW", null);
         }
         #endregion
 
@@ -150,7 +149,7 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private void AddControlInTab(IQRCTControlEx<UserControl> currCommand)
         {
-            InitiateMessageSend(ControlArea.VIEW_AREA, "OPEN_COMMAND_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "OPEN_COMMAND_WINDOW", null);
             bool isControlPresent = false;
             foreach (var tabPage in DockingManager.DocumentContainer.TabDocuments.Items)
             {
@@ -256,14 +255,14 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private void UpdateOpenedTabsInConfig()
         {
-            ConfigManager.Config.UserConfigurationSettings.CommandTabs.Clear();
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.CommandTabs.Clear();
             // The list is rebuilt with one entry per docked document, followed by the floating
             // windows appended after it.
-            ConfigManager.Config.UserConfigurationSettings.CommandTabs = DockingManager?.DocumentContainer?.Documents
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.CommandTabs = DockingManager?.DocumentContainer?.Documents
             ?.Select(a => _currentlyOpenedPanels[(UserControl)((TabPage)a).Content])
             ?.Select(a => new Tab() { DisplayName = a.DisplayName, Technology = a.Technology })
             ?.ToList();
-            ConfigManager.Config.UserConfigurationSettings.CommandTabs.AddRange(DockingManager.DocumentContainer.FloatingWindows
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.CommandTabs.AddRange(DockingManager.DocumentContainer.FloatingWindows
             .Select(a => _currentlyOpenedPanels[(UserControl)a.Content])
             .Select(a => new Tab() { DisplayName = a.DisplayName, Technology = a.Technology }));
         }
@@ -308,14 +307,14 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private void MaximizePanel()
         {
-            InitiateMessageSend(ControlArea.NAVIGATION_AREA, "CLOSE_NAVIGATION_PANEL", null);
-            InitiateMessageSend(ControlArea.VIEW_AREA, "CLOSE_ACTIVITY_WINDOW", null);
+            InitiateMessageSend(ControlArea.Navigation, "CLOSE_NAVIGATION_PANEL", null);
+            InitiateMessageSend(ControlArea.Master, "CLOSE_ACTIVITY_WINDOW", null);
         }
 
         private void RestorePanel()
         {
-            InitiateMessageSend(ControlArea.NAVIGATION_AREA, "OPEN_NAVIGATION_PANEL", null);
-            InitiateMessageSend(ControlArea.VIEW_AREA, "OPEN_ACTIVITY_WINDOW", null);
+            InitiateMessageSend(ControlArea.Navigation, "OPEN_NAVIGATION_PANEL", null);
+            InitiateMessageSend(ControlArea.Master, "OPEN_ACTIVITY_WINDOW", null);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using RALNOZA.WPF.Controls;
+using RALNOZA.WPF.Controls.CustomControls;
 using System.Windows;
 using System.Windows.Forms;
 

@@ -26,7 +26,7 @@ namespace RALNOZA.QRCT.UI
 
         public ControlArea ControlArea
         {
-            get { return ControlArea.LOGCONTROL; }
+            get { return ControlArea.Log; }
         }
 
         public InitiateMessageSendDelegate InitiateMessageSend { get; set; }
@@ -54,7 +54,7 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private async void AddControlInTab(IQRCTControlEx<UserControl> control)
         {
-            await Task.Run(() => Dispatcher.Invoke(() => InitiateMessageSend(ControlArea.OVERLAY, "OPEN_LOG_WINDOW", null)));
+            await Task.Run(() => Dispatcher.Invoke(() => InitiateMessageSend(ControlArea.Master, "OPEN_LOG_WINDOW", null)));
             var currentTask = Dispatcher.BeginInvoke(new Action(() =>
             {
                 AddControl(control);
@@ -134,14 +134,14 @@ namespace RALNOZA.QRCT.UI
 
         private void MaximizePanel()
         {
-            InitiateMessageSend(ControlArea.NAVIGATIONPANEL, "CLOSE_NAVIGATION_PANEL", null);
-            InitiateMessageSend(ControlArea.OVERLAY, "CLOSE_ACTIVITY_WINDOW", null);
+            InitiateMessageSend(ControlArea.Navigation, "CLOSE_NAVIGATION_PANEL", null);
+            InitiateMessageSend(ControlArea.Master, "CLOSE_ACTIVITY_WINDOW", null);
         }
 
         private void RestorePanel()
         {
-            InitiateMessageSend(ControlArea.NAVIGATIONPANEL, "OPEN_NAVIGATION_PANEL", null);
-            InitiateMessageSend(ControlArea.OVERLAY, "OPEN_ACTIVITY_WINDOW", null);
+            InitiateMessageSend(ControlArea.Navigation, "OPEN_NAVIGATION_PANEL", null);
+            InitiateMessageSend(ControlArea.Master, "OPEN_ACTIVITY_WINDOW", null);
         }
 
         private void pnlCharts_OnToggleChanged(object sender, RoutedEventArgs e)
@@ -160,7 +160,7 @@ namespace RALNOZA.QRCT.UI
 
         private void pnlCharts_CloseEvent(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.OVERLAY, "CLOSE_LOG_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "CLOSE_LOG_WINDOW", null);
         }
     }
 }

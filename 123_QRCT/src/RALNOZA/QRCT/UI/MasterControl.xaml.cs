@@ -27,13 +27,13 @@ namespace RALNOZA.QRCT.UI
         void MasterControl_Loaded(object sender, RoutedEventArgs e)
         {
             //Notify MainWindow that the master control has been loaded.
-            InitiateMessageSend(ControlArea.MainWindow, "MASTER_CONTROL_STATE", new MasterControlState(this.rfConfigCtrl.IsVisible, this.CommandCtrl.IsVisible, this.LogCtrl.IsVisible, ((UIElement)this.ActivityCtrl).IsVisible));
+            InitiateMessageSend(ControlArea.Toolbar, "MASTER_CONTROL_STATE", new MasterControlState(this.rfConfigCtrl.IsVisible, this.CommandCtrl.IsVisible, this.LogCtrl.IsVisible, ((UIElement)this.ActivityCtrl).IsVisible));
 
         }
         
         public ControlArea ControlArea
         {
-            get { return ControlArea.QRCT_UI; }
+            get { return ControlArea.Master; }
         }
 
         public InitiateMessageSendDelegate InitiateMessageSend
@@ -105,7 +105,7 @@ namespace RALNOZA.QRCT.UI
             }
 
             //After executing some messages, we need to make sure the MainWindow knows about the change.
-            InitiateMessageSend(ControlArea.MainWindow, "MASTER_CONTROL_STATE", new MasterControlState(this.rfConfigCtrl.IsVisible, this.CommandCtrl.IsVisible, this.LogCtrl.IsVisible, ((UIElement)this.ActivityCtrl).IsVisible));
+            InitiateMessageSend(ControlArea.Toolbar, "MASTER_CONTROL_STATE", new MasterControlState(this.rfConfigCtrl.IsVisible, this.CommandCtrl.IsVisible, this.LogCtrl.IsVisible, ((UIElement)this.ActivityCtrl).IsVisible));
 
             return msgExecuted;
         }

@@ -69,7 +69,7 @@ namespace RALNOZA.QRCT.UI
 
         public ControlArea ControlArea
         {
-            get { return ControlArea.MainWindow_NavigationCtrl; }
+            get { return ControlArea.Navigation; }
         }
 
         #region Resize_Main_Window 
@@ -210,7 +210,7 @@ namespace RALNOZA.QRCT.UI
         {
             // InitiateMessageSend is assigned from outside. It must be set before any expand,
             // collapse or message arrives, or this call throws.
-            this.InitiateMessageSend(ControlArea.MainWindow, "NAVIGATION_CONTROL_STATE", new NavigationControlState(_isExpanded));
+            this.InitiateMessageSend(ControlArea.Toolbar, "NAVIGATION_CONTROL_STATE", new NavigationControlState(_isExpanded));
         }
 
         #endregion

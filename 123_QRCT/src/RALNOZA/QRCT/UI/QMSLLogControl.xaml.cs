@@ -1,8 +1,8 @@
 using RALNOZA.QRCT.ImageLibrary.Icons;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
+using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Logs;
-using MSMMDMTarget = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.UI.Controls;
 using RALNOZA.QRCT.UI.Utilities;
 using RALNOZA.QRCT.UI.Windows.SettingsWindow;
@@ -21,10 +21,11 @@ namespace RALNOZA.QRCT.UI
         private ActivityControlMembers m_activityControlMembers;
         QMSLLogFilterViewModel m_qmslLogFilterViewModel;
         private System.Timers.Timer logTimer;
+        private static IMSMMDM MSMMDMTarget { get { return TargetFactory.Target.MSMMDMTarget; } }
         public QMSLLogControl()
         {
             QMSLLogUtils.qmslTextLogStarted += QmslTextLogStarted;
-            ConfigManager.Config.AppSettings.PropertyChanged += AppSettings_PropertyChanged;
+            ConfigFactory.ConfigManager.Config.AppSettings.PropertyChanged += AppSettings_PropertyChanged;
             InitializeComponent();
             InitializeViewModel();
             SetQMSLLogStartButton();
@@ -37,13 +38,13 @@ namespace RALNOZA.QRCT.UI
         {
             if (e.PropertyName.Equals("IsQMSLLogEnabled"))
             {
-                if (ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
+                if (ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
                 {
                     // With no phone connected, polling is not started; a later connect does not
                     // start it from this handler.
                     if (MSMMDMTarget.IsPhoneConnected())
                     {
-                        if (ConfigManager.Config.AppSettings.IsQMSLLogEnabled == true)
+                        if (ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled == true)
                         {
                             QMSLLogUtils.ApplyQMSLLogSettings();
                             StartQMSLLogging();
@@ -237,7 +238,7 @@ namespace RALNOZA.QRCT.UI
             this.DataContext = m_activityControlMembers;
             m_qmslLogFilterViewModel = QMSLLogFilterViewModel.QMSLLogFilterInstance;
 
-            if (ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
+            if (ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
                 StartQMSLLogging();
             else
                 startQMSLlOG.Visibility = Visibility.Collapsed;
@@ -268,13 +269,13 @@ namespace RALNOZA.QRCT.UI
                 // The mask "0xFFFF" uses the overload without a mask; any other value is passed to
                 // Convert.ToUInt32, which accepts only decimal text, so a hex string other than
                 // this one throws and is logged as a failure.
-                if (ConfigManager.Config.AppSettings.QmslLogMask == "0xFFFF")
+                if (ConfigFactory.ConfigManager.Config.AppSettings.QmslLogMask == "0xFFFF")
                 {
                     MSMMDMTarget.EnableQMSLTextLog(fileName);
                 }
                 else
                 {
-                    MSMMDMTarget.EnableQMSLTextLog(fileName, Convert.ToUInt32(ConfigManager.Config.AppSettings.QmslLogMask));
+                    MSMMDMTarget.EnableQMSLTextLog(fileName, Convert.ToUInt32(ConfigFactory.ConfigManager.Config.AppSettings.QmslLogMask));
                 }
                 LoggerFactory.Logger.LogMessage("QMSL log saving started at :" + fileName, LogCategory.Info);
                 LoggerFactory.Logger.LogMessage("Click the stop button, when you want to stop saving QMSL logs", LogCategory.Info);
@@ -316,7 +317,7 @@ namespace RALNOZA.QRCT.UI
                 string[] qmslLogTokens = asyncTextLogs.Split(new char[] { ',' }, 3);
 
                 if (qmslLogTokens.Length > 1)
-                    if (ConfigManager.Config.AppSettings.QmslLogFilter.Contains(qmslLogTokens[1]))
+                    if (ConfigFactory.ConfigManager.Config.AppSettings.QmslLogFilter.Contains(qmslLogTokens[1]))
                         isQualifiedQMSLlog = true;
             }
 
@@ -325,7 +326,7 @@ namespace RALNOZA.QRCT.UI
 
         internal void PopulateQMSLMessage(string messageText)
         {
-            if (ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
+            if (ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
             {
                 // Invoke blocks the worker thread until the UI thread has added the message,
                 // keeping messages in the order they were read.

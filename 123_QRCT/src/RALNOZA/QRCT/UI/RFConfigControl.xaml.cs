@@ -42,7 +42,7 @@ namespace RALNOZA.QRCT.UI
 
         public ControlArea ControlArea
         {
-            get { return ControlArea.MainWindow_RFConfigControl; }
+            get { return ControlArea.RFConfig; }
         }
 
         #endregion
@@ -75,7 +75,7 @@ namespace RALNOZA.QRCT.UI
         /// <param name="e"></param>
         private void pnlRFDetails_CloseEvent(object sender, RoutedEventArgs e)
         {
-            this.InitiateMessageSend(ControlArea.MainWindow_ActivitiesControl, "CLOSE_RFCONFIG_WINDOW", null);
+            this.InitiateMessageSend(ControlArea.Master, "CLOSE_RFCONFIG_WINDOW", null);
         }
 
         #endregion
@@ -127,15 +127,15 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private void MaximizePanel()
         {
-            this.InitiateMessageSend(ControlArea.MainWindow_NavigationCtrl, "CLOSE_NAVIGATION_PANEL", null);
-            this.InitiateMessageSend(ControlArea.MainWindow_ActivitiesControl, "CLOSE_ACTIVITY_WINDOW", null);
+            this.InitiateMessageSend(ControlArea.Navigation, "CLOSE_NAVIGATION_PANEL", null);
+            this.InitiateMessageSend(ControlArea.Master, "CLOSE_ACTIVITY_WINDOW", null);
         }
 
         private void RestorePanel()
         {
 
-            this.InitiateMessageSend(ControlArea.MainWindow_NavigationCtrl, "OPEN_NAVIGATION_PANEL", null);
-            this.InitiateMessageSend(ControlArea.MainWindow_ActivitiesControl, "OPEN_ACTIVITY_WINDOW", null);
+            this.InitiateMessageSend(ControlArea.Navigation, "OPEN_NAVIGATION_PANEL", null);
+            this.InitiateMessageSend(ControlArea.Master, "OPEN_ACTIVITY_WINDOW", null);
         }
 
 
@@ -152,7 +152,7 @@ namespace RALNOZA.QRCT.UI
             // Opening the window is marshalled back onto the UI thread from a worker task. The tab
             // is added only if that step finished without a fault. Render priority lets the opened
             // window lay out before the tab is inserted.
-            Task.Run(() => this.Dispatcher.Invoke(() => this.InitiateMessageSend(ControlArea.MainWindow_ActivitiesControl, "OPEN_RFCONFIG_WINDOW", null))).ContinueWith((openRFPanel) =>
+            Task.Run(() => this.Dispatcher.Invoke(() => this.InitiateMessageSend(ControlArea.Master, "OPEN_RFCONFIG_WINDOW", null))).ContinueWith((openRFPanel) =>
             {
                 if (openRFPanel.Status == TaskStatus.RanToCompletion)
                 {
@@ -273,7 +273,7 @@ namespace RALNOZA.QRCT.UI
         public static UsageInfo GetUsageInfo(IQRCTControlEx<UserControl> qrctControlInfo)
         {
             UsageInfo sendingData = new UsageInfo();
-            sendingData.Action = UsageDataSourceAction.OpenRFDebugTab;
+            sendingData.Action = UsageDataSourceAction.PANEL_UI;
             sendingData.Source = GetUsageDataSource(qrctControlInfo);
             sendingData.AppsVersion = AppVersion;
             sendingData.Msg1 = qrctControlInfo.Technology;
@@ -285,19 +285,19 @@ namespace RALNOZA.QRCT.UI
 
         private static UsageDataSource GetUsageDataSource(IQRCTControlEx<UserControl> qrctControlInfo)
         {
-            UsageDataSource source = UsageDataSource.Default;
+            UsageDataSource source = UsageDataSource.QRCT4_FRAMEWORK;
             // Despite the variable name, this is the assembly's simple name. Assemblies not listed
             // fall to Default, as does the explicit Default group.
             var version = qrctControlInfo.Control.GetType().Assembly.GetName().Name;
             switch (version)
             {
                 case "ModuleBluetooth":
-                    source = UsageDataSource.DebugBluetoothConfig;
+                    source = UsageDataSource.BT;
                     break;
 
                 case "ModuleWLAN":
                 case "ModuleWLANInternal":
-                    source = UsageDataSource.DebugWLANConfig;
+                    source = UsageDataSource.WLAN;
                     break;
 
                 case "ModuleCellular":
@@ -307,7 +307,7 @@ namespace RALNOZA.QRCT.UI
                 case "ModuleNR5GMMWDebug":
                 case "ModuleNR5GSUB6Verify":
                 case "ModuleNR5GSUB6Debug":
-                    source = UsageDataSource.DebugWWANConfig;
+                    source = UsageDataSource.FTM_RF_DEBUG;
                     break;
 
                 // Common shared by all interfaces
@@ -317,7 +317,7 @@ namespace RALNOZA.QRCT.UI
                 case "Module_FTM_Common_Internal":
                 case "Module_Cal_NV_Analysis":
                 case "RFTestServer":
-                    source = UsageDataSource.DebugCommonConfig;
+                    source = UsageDataSource.FTM_RF_DEBUG;
                     break;
 
                 case "ModuleCoreBSP":
@@ -334,11 +334,11 @@ namespace RALNOZA.QRCT.UI
                 case "ModuleWiGig":
                 case "ModuleXTTDiffTool":
                 case "ModuleZigBee15p4":
-                    source = UsageDataSource.Default;
+                    source = UsageDataSource.QRCT4_FRAMEWORK;
                     break;
 
                 default:
-                    source = UsageDataSource.Default;
+                    source = UsageDataSource.QRCT4_FRAMEWORK;
                     break;
             }
 

@@ -13,15 +13,12 @@ using RALNOZA.WPF.Controls.CustomControls;
 using RALNOZA.QRCT.UI.Controls;
 using RALNOZA.QRCT.UI.Controls.Shared;
 using RALNOZA.QRCT.UI.Interfaces;
-using RALNOZA.WPF.Controls.CustomControls.Interfaces;
 
 using RALNOZA.QRCT.UI.Messages;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
+using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
-using RALNOZA.QRCT.ModuleLib.Messages.Global;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Module;
 using System.ComponentModel;
@@ -43,7 +40,7 @@ namespace RALNOZA.QRCT.UI
 
         #region Interface Members
 
-        public ControlArea ControlArea => ControlArea.SelectionControl;
+        public ControlArea ControlArea => ControlArea.Selection;
 
         public IList<IQRCTControlEx<UserControl>> LoadedIQRCTControls
         {
@@ -257,22 +254,22 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private void RestoreTabs()
         {
-            foreach (var tab in ConfigManager.Config.UserConfigurationSettings.CommandTabs)
+            foreach (var tab in ConfigFactory.ConfigManager.Config.UserConfigurationSettings.CommandTabs)
             {
                 var control = LoadedIQRCTControls.FirstOrDefault(_ctrl => 
                                                                      _ctrl.Technology == tab.Technology
                                                                      && _ctrl.DisplayName == tab.DisplayName);
 
                 if(control != null)
-                InitiateMessageSend(ControlArea.CommandControl, "SHOW_COMMAND", control);
+                InitiateMessageSend(ControlArea.Command, "SHOW_COMMAND", control);
             }
 
-            foreach (var tab in ConfigManager.Config.UserConfigurationSettings.LogTabs)
+            foreach (var tab in ConfigFactory.ConfigManager.Config.UserConfigurationSettings.LogTabs)
             {
                 var control = LoadedIQRCTControls.FirstOrDefault(_ctrl => _ctrl.Technology == tab.Technology
                                                                                                 && _ctrl.DisplayName == tab.DisplayName);
                 if (control != null)
-                    InitiateMessageSend(ControlArea.LogControl, "SHOW_LOGS", control);
+                    InitiateMessageSend(ControlArea.Log, "SHOW_LOGS", control);
             }
         }
 
@@ -295,7 +292,7 @@ namespace RALNOZA.QRCT.UI
         {
             if(InitiateMessageSend != null)
             {
-                InitiateMessageSend(ControlArea.MainWindow, "TOGGLE_SELECTION_CONTROL_EXPANDER", GetMinimumHeightForSelectionControl(techContainer.Header));
+                InitiateMessageSend(ControlArea.Navigation, "TOGGLE_SELECTION_CONTROL_EXPANDER", GetMinimumHeightForSelectionControl(techContainer.Header));
             }
         }
 
@@ -443,8 +440,8 @@ namespace RALNOZA.QRCT.UI
 
         private void UpdateTargetAndChipsetSelection()
         {
-            ConfigManager.Config.UserConfigurationSettings.Category = cmbCategories.SelectedItem?.ToString();
-            ConfigManager.Config.UserConfigurationSettings.Chipset = cmbChipset.SelectedItem?.ToString();
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Category = cmbCategories.SelectedItem?.ToString();
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Chipset = cmbChipset.SelectedItem?.ToString();
         }
 
         private void SetTargetAndChipsetSelection()
@@ -454,17 +451,17 @@ namespace RALNOZA.QRCT.UI
             // values missing from the lists leave no selection.
             if (!_isUpdatedFromConfig)
             {
-                if (string.IsNullOrEmpty(ConfigManager.Config.UserConfigurationSettings.Target))
+                if (string.IsNullOrEmpty(ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Target))
                 {
                     return;
                 }
-                if (!string.IsNullOrEmpty(ConfigManager.Config.UserConfigurationSettings.Chipset))
+                if (!string.IsNullOrEmpty(ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Chipset))
                 {
-                    cmbChipset.SelectedItem = ConfigManager.Config.UserConfigurationSettings.Chipset;
+                    cmbChipset.SelectedItem = ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Chipset;
                 }
-                if (!string.IsNullOrEmpty(ConfigManager.Config.UserConfigurationSettings.Category))
+                if (!string.IsNullOrEmpty(ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Category))
                 {
-                    cmbCategories.SelectedItem = ConfigManager.Config.UserConfigurationSettings.Category;
+                    cmbCategories.SelectedItem = ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Category;
                 }
                 _isUpdatedFromConfig = true;
             }

@@ -6,9 +6,6 @@ using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
-using RALNOZA.QRCT.ModuleLib.Messages.QDLMessages;
-using RALNOZA.QRCT.ModuleLib.Messages.MSMMessages;
-using RALNOZA.QRCT.ModuleLib.Messages.UDTMessages;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 
 namespace RALNOZA.QRCT.UI
@@ -28,7 +25,7 @@ namespace RALNOZA.QRCT.UI
 
         public ControlArea ControlArea
         {
-            get { return ControlArea.STATUSBAR    ; }
+            get { return ControlArea.Statusbar    ; }
         }
 
         public StatusControl()

@@ -2,12 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.MessageBus.MessageBusFactory;
+using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Messages;
 using RALNOZA.QRCT.ModuleLib.Module;
-using RALNOZA.QRCT.ModuleLib.Targets.TargetFactory;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.UI.Toolbar;
 using RALNOZA.QRCT.UI.Windows.SettingsWindow;
@@ -50,7 +49,7 @@ namespace RALNOZA.QRCT.UI
         /// <summary>
         ///     The Area of this control in the application
         /// </summary>
-        public ControlArea ControlArea => ControlArea.ToolbarArea;
+        public ControlArea ControlArea => ControlArea.Toolbar;
 
         #region Toolbar Items 
         #region Toolbar Item Settings
@@ -75,17 +74,17 @@ namespace RALNOZA.QRCT.UI
             SetSelectedTarget(cmbTarget.SelectedItem.ToString());
             // If a configured mode is not a QmslLibraryMode name, that target keeps its current
             // mode. The same libraryMode variable is reused for each out parameter.
-            if (Enum.TryParse(ConfigManager.Config.AppSettings.MSMMDMLibraryMode, out QmslLibraryMode libraryMode))
+            if (Enum.TryParse(ConfigFactory.ConfigManager.Config.AppSettings.MSMMDMLibraryMode, out QmslLibraryMode libraryMode))
             {
                 TargetFactory.Target.MSMMDMTarget.LibraryMode = libraryMode;
             }
 
-            if (Enum.TryParse(ConfigManager.Config.AppSettings.APQLibraryMode, out libraryMode))
+            if (Enum.TryParse(ConfigFactory.ConfigManager.Config.AppSettings.APQLibraryMode, out libraryMode))
             {
                 TargetFactory.Target.APQTarget.LibraryMode = libraryMode;
             }
 
-            if (Enum.TryParse(ConfigManager.Config.AppSettings.QDLLibraryMode, out libraryMode))
+            if (Enum.TryParse(ConfigFactory.ConfigManager.Config.AppSettings.QDLLibraryMode, out libraryMode))
             {
                 TargetFactory.Target.QDLTarget.LibraryMode = libraryMode;
             }
@@ -170,7 +169,7 @@ namespace RALNOZA.QRCT.UI
         {
             // When nothing is selected, null is stored, and the next start then skips restoring a
             // target.
-            ConfigManager.Config.UserConfigurationSettings.Target = cmbTarget.SelectedItem?.ToString();
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Target = cmbTarget.SelectedItem?.ToString();
         }
 
         /// <summary>
@@ -183,12 +182,12 @@ namespace RALNOZA.QRCT.UI
             // an empty setting is never retried.
             if (!_isUpdatedFromCOnfiguration)
             {
-                if (!string.IsNullOrEmpty(ConfigManager.Config.UserConfigurationSettings.Target))
+                if (!string.IsNullOrEmpty(ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Target))
                 {
                     // Setting SelectedItem raises SelectionChanged, which runs the full target
                     // switch. The saved text must be an exact QRCTTargetType member name, because
                     // Enum.Parse throws on any other value and nothing here catches it.
-                    cmbTarget.SelectedItem = (ApplicationConstants.QRCTTargetType)Enum.Parse(typeof(ApplicationConstants.QRCTTargetType), ConfigManager.Config.UserConfigurationSettings.Target);
+                    cmbTarget.SelectedItem = (ApplicationConstants.QRCTTargetType)Enum.Parse(typeof(ApplicationConstants.QRCTTargetType), ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Target);
                 }
                 _isUpdatedFromCOnfiguration = true;
             }
@@ -207,8 +206,8 @@ namespace RALNOZA.QRCT.UI
 
                 // InitiateMessageSend must be assigned by the host before any selection happens,
                 // because every branch relies on it.
-                InitiateMessageSend.Invoke(ControlArea.Left, "SELECTION_POPULATE_CATEGORIES_FOR_TARGET", enumValue);
-                InitiateMessageSend.Invoke(ControlArea.StatusBar, "SHOW_STATUSBAR_FOR_TECHNOLOGY", enumValue);
+                InitiateMessageSend.Invoke(ControlArea.Selection, "SELECTION_POPULATE_CATEGORIES_FOR_TARGET", enumValue);
+                InitiateMessageSend.Invoke(ControlArea.Statusbar, "SHOW_STATUSBAR_FOR_TECHNOLOGY", enumValue);
 
                 // Toolbars are cached and reused, and a WPF element can have only one parent. The
                 // container is cleared first so the cached instance can be added again and only
@@ -265,7 +264,7 @@ namespace RALNOZA.QRCT.UI
                     default:
                         // A value outside the handled cases is logged instead of thrown, so the
                         // container stays empty.
-                        InitiateMessageSend.Invoke(ControlArea.LogWindow, "ADD_QRCT_MESSAGE", "Invalid Choice for Set Target Type");
+                        InitiateMessageSend.Invoke(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Invalid Choice for Set Target Type");
                         break;
                 }
             }
@@ -273,7 +272,7 @@ namespace RALNOZA.QRCT.UI
             {
                 // Any exception here, including a failed parse of the selection text, becomes a
                 // log line. The target messages sent before the failure are not undone.
-                InitiateMessageSend.Invoke(ControlArea.LogWindow, "ADD_QRCT_MESSAGE", "Failed: Setting current Target Type");
+                InitiateMessageSend.Invoke(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: Setting current Target Type");
             }
         }
 
@@ -288,7 +287,7 @@ namespace RALNOZA.QRCT.UI
             // The success line is logged only when the call returns true.
             if (TargetFactory.Target.MSMMDMTarget.SetTargetType(((int)ApplicationConstants.QRCTTargetType.TargetType_MSM).ToString()))
             {
-                InitiateMessageSend.Invoke(ControlArea.LogWindow, "ADD_QRCT_MESSAGE", "Success: QLIB_SetTargetType(" + enumValue.ToString() + ")");
+                InitiateMessageSend.Invoke(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Success: QLIB_SetTargetType(" + enumValue.ToString() + ")");
             }
         }
 
@@ -303,7 +302,7 @@ namespace RALNOZA.QRCT.UI
             // sets no target type at all.
             if (TargetFactory.Target.MSMMDMTarget.SetTargetType(((int)ApplicationConstants.QRCTTargetType.TargetType_APQ).ToString()))
             {
-                InitiateMessageSend.Invoke(ControlArea.LogWindow, "ADD_QRCT_MESSAGE", "Success: QLIB_SetTargetType(" + enumValue.ToString() + ")");
+                InitiateMessageSend.Invoke(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Success: QLIB_SetTargetType(" + enumValue.ToString() + ")");
             }
         }
 
@@ -323,7 +322,7 @@ namespace RALNOZA.QRCT.UI
         /// <param name="e"></param>
         private void toggle_Commands_From_Toolbar(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend.Invoke(ControlArea.NavigationRight, "TOGGLE_COMMAND_WINDOW", null);
+            InitiateMessageSend.Invoke(ControlArea.Master, "TOGGLE_COMMAND_WINDOW", null);
         }
 
         /// <summary>
@@ -333,7 +332,7 @@ namespace RALNOZA.QRCT.UI
         /// <param name="e"></param>
         private void toggle_Logs_From_Toolbar(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend.Invoke(ControlArea.NavigationRight, "TOGGLE_LOG_WINDOW", null);
+            InitiateMessageSend.Invoke(ControlArea.Master, "TOGGLE_LOG_WINDOW", null);
         }
 
         /// <summary>
@@ -343,7 +342,7 @@ namespace RALNOZA.QRCT.UI
         /// <param name="e"></param>
         private void toggle_Activity_From_Toolbar(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend.Invoke(ControlArea.NavigationRight, "TOGGLE_ACTIVITY_WINDOW", null);
+            InitiateMessageSend.Invoke(ControlArea.Master, "TOGGLE_ACTIVITY_WINDOW", null);
         }
 
         /// <summary>
@@ -353,7 +352,7 @@ namespace RALNOZA.QRCT.UI
         /// <param name="e"></param>
         private void toggle_RFC_From_Toolbar(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend.Invoke(ControlArea.NavigationRight, "TOGGLE_RFCONFIG_WINDOW", null);
+            InitiateMessageSend.Invoke(ControlArea.Master, "TOGGLE_RFCONFIG_WINDOW", null);
         }
         #endregion
 

@@ -8,12 +8,10 @@ using System.Windows;
 using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib.Utilities;
 using RALNOZA.QRCT.UI.Constants;
-using RALNOZA.QRCT.UI.Events;
-using RALNOZA.QRCT.UI.Instruments;
 using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.UI.Logs;
 using RALNOZA.QRCT.UI.Windows.SettingsWindow;
-using RALNOZA.WPF.Controls.QAboutWindow;
+using static RALNOZA.WPF.Controls.CustomControls.QAboutWindow;
 using RALNOZA.QRCT.ModuleLib.Logs;
 using RALNOZA.QRCT.ModuleLib.RFConfig;
 using RALNOZA.QRCT.UI.Messages;
@@ -27,10 +25,9 @@ using System.Windows.Input;
 using System.Reflection;
 using System.Diagnostics;
 using ToolsManagement;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
 using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Messages;
 using List = System.Collections.Generic.List<string>;
-using RALNOZA.QRCT.ModuleLib.Targets.TargetFactory;
+using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 
 namespace RALNOZA.QRCT.UI
@@ -179,9 +176,9 @@ namespace RALNOZA.QRCT.UI
         {
             try
             {
-                if (!Directory.Exists(ConfigManager.Config.AppSettings.QMSLLogFolder))
+                if (!Directory.Exists(ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder))
                 {
-                    Directory.CreateDirectory(ConfigManager.Config.AppSettings.QMSLLogFolder);
+                    Directory.CreateDirectory(ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder);
                 }
             }
             catch (Exception)
@@ -247,12 +244,12 @@ namespace RALNOZA.QRCT.UI
             RFConfigController rfconfigcontroller = RFConfigFactory.RFConfigController;
             if (!(rfconfigcontroller.IsAnyDataEngineAvailable()))
             {
-                InitiateMessageSend(ControlArea.NAVIGATION, "CLOSE_PLATFORM_CONFIGURATION_PANEL", null);
-                InitiateMessageSend(ControlArea.SELECTION, "HIDE_NAVIGATION_LAUNCHER", null);
+                InitiateMessageSend(ControlArea.Navigation, "CLOSE_PLATFORM_CONFIGURATION_PANEL", null);
+                InitiateMessageSend(ControlArea.Selection, "HIDE_NAVIGATION_LAUNCHER", null);
             }
             else
             {
-                InitiateMessageSend(ControlArea.NAVIGATION, "OPEN_PLATFORM_CONFIGURATION_PANEL", null);
+                InitiateMessageSend(ControlArea.Navigation, "OPEN_PLATFORM_CONFIGURATION_PANEL", null);
             }
         }
 
@@ -301,17 +298,17 @@ namespace RALNOZA.QRCT.UI
         /// </summary>
         private void SetUserConfigValues()
         {
-            WindowState = (WindowState)ConfigManager.Config.UserConfigurationSettings.WindowState;
+            WindowState = (WindowState)ConfigFactory.ConfigManager.Config.UserConfigurationSettings.WindowState;
             if (WindowState != WindowState.Maximized)
             {
-                Height = ConfigManager.Config.UserConfigurationSettings.WindowHeight;
-                Width = ConfigManager.Config.UserConfigurationSettings.WindowWidth;
+                Height = ConfigFactory.ConfigManager.Config.UserConfigurationSettings.WindowHeight;
+                Width = ConfigFactory.ConfigManager.Config.UserConfigurationSettings.WindowWidth;
             }
         }
 
         private void PopulateTargets()
         {
-            InitiateMessageSend(ControlArea.TOOLBAR, "POPULATE_TARGETS", null);
+            InitiateMessageSend(ControlArea.Toolbar, "POPULATE_TARGETS", null);
         }
 
         /// <summary>
@@ -351,13 +348,13 @@ namespace RALNOZA.QRCT.UI
         {
             try
             {
-                ConfigManager.Config.UserConfigurationSettings.WindowHeight = Height;
-                ConfigManager.Config.UserConfigurationSettings.WindowWidth = Width;
-                ConfigManager.Config.UserConfigurationSettings.WindowState = (int)WindowState;
-                InitiateMessageSend(ControlArea.TOOLBAR, "MAIN_WINDOW_CLOSED", null);
-                InitiateMessageSend(ControlArea.PLATFORM_CONFIGURATION, "MAIN_WINDOW_CLOSED", null);
-                InitiateMessageSend(ControlArea.LOGS, "MAIN_WINDOW_CLOSED", null);
-                InitiateMessageSend(ControlArea.STATUS, "MAIN_WINDOW_CLOSED", null);
+                ConfigFactory.ConfigManager.Config.UserConfigurationSettings.WindowHeight = Height;
+                ConfigFactory.ConfigManager.Config.UserConfigurationSettings.WindowWidth = Width;
+                ConfigFactory.ConfigManager.Config.UserConfigurationSettings.WindowState = (int)WindowState;
+                InitiateMessageSend(ControlArea.Toolbar, "MAIN_WINDOW_CLOSED", null);
+                InitiateMessageSend(ControlArea.PlatformConfigurationPanel, "MAIN_WINDOW_CLOSED", null);
+                InitiateMessageSend(ControlArea.Log, "MAIN_WINDOW_CLOSED", null);
+                InitiateMessageSend(ControlArea.Statusbar, "MAIN_WINDOW_CLOSED", null);
                 if (TargetFactory.Target.MSMMDMTarget != null)
                 {
                     TargetFactory.Target.MSMMDMTarget.DisconnectAllServers();
@@ -375,8 +372,8 @@ namespace RALNOZA.QRCT.UI
             }
             finally
             {
-                ConfigManager.UpdateConfigFile();
-                MessageBusFactory.MessageBus.PublishMessage(new WELVIRIO_ApplicationExit());
+                ConfigFactory.ConfigManager.UpdateConfigFile();
+                MessageBusFactory.MessageBus.PublishMessage(new QRCT_ApplicationExit());
                 Application.Current.Shutdown();
             }
         }
@@ -435,7 +432,7 @@ namespace RALNOZA.QRCT.UI
             {
                 // An unknown or missing language key throws a lookup exception, and the culture
                 // then falls back to English.
-                LocalizationHelper.ChangeCulture(new CultureInfo(ApplicationConstants.Languages[ConfigManager.Config.UserConfigurationSettings.Language]));
+                LocalizationHelper.ChangeCulture(new CultureInfo(ApplicationConstants.Languages[ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Language]));
             }
             catch (Exception)
             {
@@ -493,27 +490,27 @@ namespace RALNOZA.QRCT.UI
 
         private void menu_View_Commands_Click(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.MASTER, "TOGGLE_COMMAND_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "TOGGLE_COMMAND_WINDOW", null);
         }
 
         private void menu_View_Logs_Click(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.MASTER, "TOGGLE_LOG_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "TOGGLE_LOG_WINDOW", null);
         }
 
         private void menu_View_RFConfig_Click(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.MASTER, "TOGGLE_RFCONFIG_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "TOGGLE_RFCONFIG_WINDOW", null);
         }
 
         private void menu_View_Activity_Click(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.MASTER, "TOGGLE_ACTIVITY_WINDOW", null);
+            InitiateMessageSend(ControlArea.Master, "TOGGLE_ACTIVITY_WINDOW", null);
         }
 
         private void menu_View_Navigation_Click(object sender, RoutedEventArgs e)
         {
-            InitiateMessageSend(ControlArea.NAVIGATION, "TOGGLE_NAVIGATION_PANEL", null);
+            InitiateMessageSend(ControlArea.Navigation, "TOGGLE_NAVIGATION_PANEL", null);
         }
         private void menu_Settings_Settings_Click(object sender, RoutedEventArgs e)
         {

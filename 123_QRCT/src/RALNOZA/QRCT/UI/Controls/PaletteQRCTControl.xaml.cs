@@ -95,13 +95,13 @@ namespace RALNOZA.QRCT.UI.Controls
                 switch (QRCTControl.ControlType)
                 {
                     case ApplicationConstants.ControlType.Command:
-                        m_parentContainer.InitiateMessageSend(ControlArea.TabularView, "SHOW_COMMAND", QRCTControl);
+                        m_parentContainer.InitiateMessageSend(ControlArea.Command, "SHOW_COMMAND", QRCTControl);
                         break;
                     case ApplicationConstants.ControlType.Chart:
-                        m_parentContainer.InitiateMessageSend(ControlArea.ChartView, "SHOW_LOGS", QRCTControl);
+                        m_parentContainer.InitiateMessageSend(ControlArea.Log, "SHOW_LOGS", QRCTControl);
                         break;
                     case ApplicationConstants.ControlType.API:
-                        m_parentContainer.InitiateMessageSend(ControlArea.TabularView, "SHOW_COMMAND", QRCTControl);
+                        m_parentContainer.InitiateMessageSend(ControlArea.Command, "SHOW_COMMAND", QRCTControl);
                         break;
                 }
             }

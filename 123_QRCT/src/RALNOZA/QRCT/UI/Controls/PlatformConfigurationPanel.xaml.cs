@@ -5,7 +5,6 @@ using System.Windows.Input;
 
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Module;
-using RALNOZA.QRCT.ModuleLib.Module.ModuleFactory;
 using RALNOZA.QRCT.ModuleLib.PlatformConfiguration;
 using RALNOZA.QRCT.ModuleLib.PlatformConfiguration.Logs;
 using RALNOZA.QRCT.UI.Interfaces;
@@ -42,11 +41,11 @@ namespace RALNOZA.QRCT.UI.Controls
 
                 // This is a static event, so the panel hooks it once and unhooks it on the first
                 // completion; the handler runs only once.
-                ModuleController.ModuleCreationCompleted += new EventHandler<ModulesCreatedEventArgs>(ModuleController_ModuleCreationCompleted);
+                ModuleFactory.ModuleController.ModuleCreationCompleted += new EventHandler<ModulesCreatedEventArgs>(ModuleController_ModuleCreationCompleted);
             }
             catch (Exception creationException)
             {
-                this.InitiateMessageSend?.Invoke(ControlArea.MasterControl, "ADD_QRCT_ERROR_MESSAGE", creationException.Message);
+                this.InitiateMessageSend?.Invoke(ControlArea.Activity, "ADD_QRCT_ERROR_MESSAGE", creationException.Message);
             }
         }
 
@@ -67,7 +66,7 @@ namespace RALNOZA.QRCT.UI.Controls
 
             // A new delegate for the same method still removes the existing subscription, because
             // delegate equality compares the target and the method.
-            ModuleController.ModuleCreationCompleted -= new EventHandler<ModulesCreatedEventArgs>(ModuleController_ModuleCreationCompleted);
+            ModuleFactory.ModuleController.ModuleCreationCompleted -= new EventHandler<ModulesCreatedEventArgs>(ModuleController_ModuleCreationCompleted);
 
             // The header becomes clickable only after module creation completes, so it cannot be
             // toggled before then.
@@ -88,7 +87,7 @@ namespace RALNOZA.QRCT.UI.Controls
         {
             // These handlers call InitiateMessageSend without a null check, so a log event raised
             // before the delegate is assigned throws NullReferenceException.
-            this.InitiateMessageSend(ControlArea.MasterControl, "ADD_QRCT_MESSAGE", e.Message);
+            this.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", e.Message);
         }
 
         /// <summary>
@@ -98,7 +97,7 @@ namespace RALNOZA.QRCT.UI.Controls
         /// <param name="e">The <see cref="LogErrorMessageEventArgs" /> instance containing the event data.</param>
         void PlatformConfiguration_OnLogErrorMessage(object sender, LogErrorMessageEventArgs e)
         {
-            this.InitiateMessageSend(ControlArea.MasterControl, "ADD_QRCT_ERROR_MESSAGE", e.ErrorMessage);
+            this.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_ERROR_MESSAGE", e.ErrorMessage);
         }
 
         #region IMainWindowControl Interface
@@ -148,7 +147,7 @@ namespace RALNOZA.QRCT.UI.Controls
             {
                 // The header height is sent so the main window can collapse the panel down to its
                 // header.
-                this.InitiateMessageSend(ControlArea.MainWindow, "TOGGLE_PLATFORM_CONFIGURATION_CONTENT", Panel.Header.ActualHeight);
+                this.InitiateMessageSend(ControlArea.Navigation, "TOGGLE_PLATFORM_CONFIGURATION_CONTENT", Panel.Header.ActualHeight);
             }
         }
     }

@@ -142,7 +142,7 @@ namespace RALNOZA.QRCT.UI.Macro
             if(lastRecordedQRCTControl != null)
             {
                 {
-                    CommandCtrl.InitiateMessageSend(ControlArea.CommandArea, "SHOW_COMMAND", lastRecordedQRCTControl);
+                    CommandCtrl.InitiateMessageSend(ControlArea.Command, "SHOW_COMMAND", lastRecordedQRCTControl);
                     // Busy-waits on the calling thread until the panel switch takes effect. If the
                     // switch never happens, this loop never ends.
                     while (CommandCtrl.CurrentCommandPanel != lastRecordedQRCTControl) { }
@@ -232,7 +232,7 @@ namespace RALNOZA.QRCT.UI.Macro
             var control = qRCTControl ?? GetControl();
             if (control != null)
             {
-                CommandCtrl.InitiateMessageSend(ControlArea.CommandArea, "SHOW_COMMAND", control);
+                CommandCtrl.InitiateMessageSend(ControlArea.Command, "SHOW_COMMAND", control);
                 while (CommandCtrl.CurrentCommandPanel != control) { }
                 // The initial state is loaded before playback, because the recorded actions assume
                 // the panel starts in that state.

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using RALNOZA.QRCT.UI.Common;
 using RALNOZA.QRCT.UI.Mvvm;
 using System;
 using System.Threading.Tasks;

@@ -9,7 +9,7 @@ namespace RALNOZA.QRCT.UI.Mvvm
         /// Depth-first search. A null or empty childName returns the first element of type T. A
         /// null parent returns null.
         /// </summary>
-        public static T FindChildByName<T>(DependencyObject parent, string childName)
+        public static T FindChildByName<T>(this DependencyObject parent, string childName)
            where T : DependencyObject
         {
             if (parent == null) return null;
@@ -54,7 +54,7 @@ namespace RALNOZA.QRCT.UI.Mvvm
 		/// Follows only the first child at each level, so siblings are never searched. The type
 		/// must match exactly; subclasses of T do not count.
 		/// </summary>
-		public static DependencyObject FindVisualChild<T>(DependencyObject rootObject)
+		public static DependencyObject FindVisualChild<T>(this DependencyObject rootObject)
 		{
 			if (VisualTreeHelper.GetChildrenCount(rootObject) == 0)
 				return null;

@@ -38,7 +38,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             switch (SelectedItem)
             {
                 case "QPHONEMS":
-                    TargetFactory.Target.APQTarget.LibraryMode = QmslLibraryMode.QPHONEMS;
+                    TargetFactory.Target.APQTarget.LibraryMode = QmslLibraryMode.QMSL_INTERNAL;
                     break;
                 case "QPST":
                     TargetFactory.Target.APQTarget.LibraryMode = QmslLibraryMode.QPST;
@@ -121,7 +121,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
 
                     // The button text doubles as the connection state. LibraryModeChange reads it
                     // as well, so any change to these strings must be matched there.
-                    m_parentToolbar.InitiateMessageSend(ControlArea.BOTTOM_TOOLBAR, "SHOW_TARGET_CONNECTED_ICON", null);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
 
                     btnConnection.Text = "Disconnect";
                 }
@@ -140,15 +140,15 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     status = TargetFactory.Target.APQTarget.DisconnectAllServers();
                     if (status)
                     {
-                        m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_PHONE_CONNECTED", "false");
-                        m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_COM_STATUS", "COM: Disconnected");
-                        m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_SW_BUILD", "---");
-                        m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---");
-                        m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_PHONE_OPERATING_MODE", "Mode: No Phone Connected");
-                        m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_PHONE_CONNECTED", "false");
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_COM_STATUS", "COM: Disconnected");
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_SW_BUILD", "---");
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---");
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_PHONE_OPERATING_MODE", "Mode: No Phone Connected");
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
                     }
 
-                    m_parentToolbar.InitiateMessageSend(ControlArea.BOTTOM_TOOLBAR, "SHOW_TARGET_DISCONNECTED_ICON", null);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_DISCONNECTED_ICON", null);
 
                     btnConnection.Text = "Connect";
                 }
@@ -184,7 +184,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             // the enum's numeric value.
             foreach (QmslLibraryMode tMode in Enum.GetValues(typeof(QmslLibraryMode)))
             {
-                if (tMode == QmslLibraryMode.QPHONEMS ||
+                if (tMode == QmslLibraryMode.QMSL_INTERNAL ||
                     tMode == QmslLibraryMode.QPST ||
                     tMode == QmslLibraryMode.NORTENIX)
                 {
@@ -228,7 +228,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 COMViewModel.RemoveAllItems();
                 ClearNORTENIXSelectedData();
 
-                m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + TargetFactory.Target.APQTarget.LibraryMode);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + TargetFactory.Target.APQTarget.LibraryMode);
                 previousValue = presentValue;
             }
         }
@@ -263,8 +263,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (TargetFactory.Target.APQTarget.UpdateComPorts(ref ComPortList))
                 {
                     // Update to Connection console window
-                    m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + TargetFactory.Target.APQTarget.LibraryMode.ToString());
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Number of available COM Ports: " + ComPortList.Count.ToString());
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + TargetFactory.Target.APQTarget.LibraryMode.ToString());
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Number of available COM Ports: " + ComPortList.Count.ToString());
 
                     COMViewModel.RemoveAllItems();
 
@@ -277,12 +277,12 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
                 }
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
             }
         }
 
@@ -296,8 +296,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // List out the NORTENIX devices
                 TargetFactory.Target.APQTarget.UpdateNORTENIXPorts(ref numListSize, ref deviceHandleList, ref protocolHandleList, ref description);
 
-                m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Connection Method: NORTENIX");
-                m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Number of available COM Ports: " + numListSize.ToString());
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Connection Method: NORTENIX");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Number of available COM Ports: " + numListSize.ToString());
 
                 COMViewModel.RemoveAllItems();
 
@@ -311,7 +311,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Failed to Get NORTENIX ports");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get NORTENIX ports");
             }
         }
 
@@ -350,7 +350,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (!status)
                 {
                     COMViewModel.ClearComboBoxSelection();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
                 }
             }
             catch (Exception Ex)
@@ -361,7 +361,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // All others are swallowed here without a log entry.
                 if (Ex.Source == "QMSL_CommandCenter")
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", Ex.Message);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", Ex.Message);
                 }
             }
         }       
@@ -371,22 +371,22 @@ namespace RALNOZA.QRCT.UI.Toolbar
          */
         private void ConnectStatusUpdate(string device)
         {
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_PHONE_CONNECTED", "true");
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_COM_STATUS", device + ": Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_PHONE_CONNECTED", "true");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_COM_STATUS", device + ": Connected");
 
             string hwSwVersion = string.Empty;
             if (TargetFactory.Target.APQTarget.GetPhoneHwSwVersion(ref hwSwVersion))
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_SW_BUILD", hwSwVersion);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_SW_BUILD", hwSwVersion);
             }
 
             string phoneMode = string.Empty;
             if (TargetFactory.Target.APQTarget.GetPhoneMode(ref phoneMode))
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_PHONE_OPERATING_MODE", "Mode: " + phoneMode);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_PHONE_OPERATING_MODE", "Mode: " + phoneMode);
             }
                        
-            m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", device + ": Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", device + ": Connected");
         }
 
         /**
@@ -394,12 +394,12 @@ namespace RALNOZA.QRCT.UI.Toolbar
          */
         private void DisconnectStatusUpdate()
         {
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_PHONE_CONNECTED", "false");
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_COM_STATUS", "Disconnected");
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_SW_BUILD", "---");
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---" );
-            m_parentToolbar.InitiateMessageSend(ControlArea.APQUEUE, "APQ_ADD_PHONE_OPERATING_MODE", "Mode: No Phone Connected");
-            m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_PHONE_CONNECTED", "false");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_COM_STATUS", "Disconnected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_SW_BUILD", "---");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---" );
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "APQ_ADD_PHONE_OPERATING_MODE", "Mode: No Phone Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
             COMViewModel.ClearComboBoxSelection();
         }
 
@@ -440,7 +440,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (!status)
                 {
                     COMViewModel.ClearComboBoxSelection();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
                 }
             }
             catch (Exception Ex)
@@ -452,11 +452,11 @@ namespace RALNOZA.QRCT.UI.Toolbar
 
                 if (Ex.Source == "QMSL_CommandCenter")
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", Ex.Message);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", Ex.Message);
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.LOGGING_SCREEN, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
                 }
             }
 

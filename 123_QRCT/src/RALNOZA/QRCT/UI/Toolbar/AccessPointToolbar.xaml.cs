@@ -25,7 +25,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // the text the user typed.
                 ipAddress = txbDUT.Text;
                 ModuleLib.Targets.TargetFactory.Target.AccessPoint.ConnectToDUT(txbDUT.Text);
-                m_parentToolbar.InitiateMessageSend(ControlArea.SAHARASTATUS, "SHOW_TARGET_CONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
 
                 // Buttons switch only if ConnectToDUT did not throw; otherwise the catch reports
                 // the error and Connect stays visible.
@@ -36,7 +36,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 string apiResponseLogText = string.Empty;
 
                 ModuleLib.Targets.TargetFactory.Target.AccessPoint.GetLastApiLogs(ref apiCommandLogText, ref apiResponseLogText);
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", apiCommandLogText);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", apiCommandLogText);
 
                 // Its return value is ignored; the call is made so that the next GetLastApiLogs
                 // reports its command.
@@ -48,15 +48,15 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // The log strings are reused, so this reads the command text from the
                 // IsDUTConnected call, not from the connect call.
                 ModuleLib.Targets.TargetFactory.Target.AccessPoint.GetLastApiLogs(ref apiCommandLogText, ref apiResponseLogText);
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", apiCommandLogText);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", apiCommandLogText);
 
-                m_parentToolbar.InitiateMessageSend(ControlArea.WLAN, "UDT_WLAN_ADD_RESOURCEID", "ResourceID : " + ipAddress.ToString() + " : Connected");
-                m_parentToolbar.InitiateMessageSend(ControlArea.WLAN, "UDT_WLAN_ADD_CONNECT_METHOD", "Mode: User Defined Transport");
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", ipAddress.ToString() + ": Connected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WLAN_ADD_RESOURCEID", "ResourceID : " + ipAddress.ToString() + " : Connected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WLAN_ADD_CONNECT_METHOD", "Mode: User Defined Transport");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ipAddress.ToString() + ": Connected");
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
 
@@ -69,24 +69,24 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 ModuleLib.Targets.TargetFactory.Target.AccessPoint.DisconnectDUT();
 
                 //Update TOP status with ConnStatus icon
-                m_parentToolbar.InitiateMessageSend(ControlArea.SAHARASTATUS, "SHOW_TARGET_DISCONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_DISCONNECTED_ICON", null);
 
                 //Update button Visibility
                 btnConnect.Visibility = Visibility.Visible;
                 btnDisconnect.Visibility = Visibility.Collapsed;
-                m_parentToolbar.InitiateMessageSend(ControlArea.WLAN, "UDT_WLAN_ADD_RESOURCEID", "ResourceID: Disconnected");
-                m_parentToolbar.InitiateMessageSend(ControlArea.WLAN, "UDT_WLAN_ADD_SWVERSION", "---");
-                m_parentToolbar.InitiateMessageSend(ControlArea.WLAN, "UDT_WLAN_ADD_CONNECT_METHOD", "Mode: No Device Connected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WLAN_ADD_RESOURCEID", "ResourceID: Disconnected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WLAN_ADD_SWVERSION", "---");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WLAN_ADD_CONNECT_METHOD", "Mode: No Device Connected");
 
                 string apiCommandLogText = string.Empty;
                 string apiResponseLogText = string.Empty;
 
                 ModuleLib.Targets.TargetFactory.Target.AccessPoint.GetLastApiLogs(ref apiCommandLogText, ref apiResponseLogText);
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", apiCommandLogText);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", apiCommandLogText);
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
 
@@ -139,7 +139,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 }
                 catch (Exception ex)
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QRCTCONTROL, "ADD_QRCT_MESSAGE", ex.Message);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
                 }
                 // The key is closed even when reading fails, since the catch does not rethrow.
                 rKey.Close();

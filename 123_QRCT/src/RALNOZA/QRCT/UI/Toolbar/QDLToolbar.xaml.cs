@@ -36,10 +36,10 @@ namespace RALNOZA.QRCT.UI.Toolbar
             switch (((QComboBoxItem)(cmbQDLLibMode.SelectedItem))?.DisplayMember)
             {
                 case "QPHONEMS":
-                    TargetFactory.Target.QDLTarget.LibraryMode = QmslLibraryMode.QMSL_Native;
+                    TargetFactory.Target.QDLTarget.LibraryMode = QmslLibraryMode.QMSL_INTERNAL;
                     break;
                 case "NORTENIX":
-                    TargetFactory.Target.QDLTarget.LibraryMode = QmslLibraryMode.QMSL_NORTENIX;
+                    TargetFactory.Target.QDLTarget.LibraryMode = QmslLibraryMode.NORTENIX;
                     break;
             }
             // Persisted so InitializeClassMembers can restore the same mode on the next start.
@@ -50,7 +50,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
         {
             // The port list source follows the library mode. NORTENIX lists service-provided devices,
             // and the other mode lists serial COM ports.
-            if (TargetFactory.Target.QDLTarget.LibraryMode == QmslLibraryMode.QMSL_NORTENIX)
+            if (TargetFactory.Target.QDLTarget.LibraryMode == QmslLibraryMode.NORTENIX)
             {
                 PopulateDeviceDescription();
             }
@@ -66,8 +66,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // Fills the count, both handle arrays and the descriptions together. Entry i of
                 // each array describes the same device.
                 TargetFactory.Target.QDLTarget.UpdateNORTENIXPorts(ref numListSize, ref deviceHandleList, ref protocolHandleList, ref description);
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", ("Connection Method: " + "NORTENIX"));
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", ("Number of available COM Ports: " + numListSize.ToString()));
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ("Connection Method: " + "NORTENIX"));
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ("Number of available COM Ports: " + numListSize.ToString()));
                 // Cleared only after the query succeeds, so a failed query leaves the previous
                 // list in place.
                 COMViewModel.RemoveAllItems();
@@ -80,7 +80,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed to Get NORTENIX ports");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get NORTENIX ports");
             }
         }
         private void btnConnect_Click(object sender, RoutedEventArgs e)
@@ -89,7 +89,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             {
                 if (cmbCom.SelectedValue != null)
                 {
-                    if (TargetFactory.Target.QDLTarget.LibraryMode == QmslLibraryMode.QMSL_NORTENIX)
+                    if (TargetFactory.Target.QDLTarget.LibraryMode == QmslLibraryMode.NORTENIX)
                     {
                         ConnectServerUsingNORTENIX();
                     }
@@ -101,14 +101,14 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // Runs even when no port is selected or the connect attempt reports failure. The
                 // two connect paths catch their own exceptions, so this block rarely reaches the
                 // catch below.
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusBar, "SHOW_TARGET_CONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
                 this.btnConnect.Visibility = Visibility.Collapsed;
                 this.btnDisconnect.Visibility = Visibility.Visible;
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
         private void SetSelectedComPort()
@@ -139,7 +139,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (!result)
                 {
                     COMViewModel.ClearComboBoxSelection();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
                 }
             }
             catch (Exception ex)
@@ -149,7 +149,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // clear the selection, with no footer message.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", ex.Message);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
         }
@@ -159,15 +159,15 @@ namespace RALNOZA.QRCT.UI.Toolbar
         /// </summary>
         private void ConnectStatusUpdate(string device)
         {
-            m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_PHONE_CONNECTED", "true");
-            m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_COM_STATUS", device + ": Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_PHONE_CONNECTED", "true");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_COM_STATUS", device + ": Connected");
             string version = string.Empty;
             if (TargetFactory.Target.QDLTarget.GetPhoneHwSwVersion(ref version))
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_SW_BUILD", version);
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", version.ToString());
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_SW_BUILD", version);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", version.ToString());
             }
-            m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", device + ": Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", device + ": Connected");
         }
         /// <summary>
         /// Resets every header field set on connect and clears the port selection so the combo box
@@ -175,11 +175,11 @@ namespace RALNOZA.QRCT.UI.Toolbar
         /// </summary>
         private void DisconnectStatusUpdate()
         {
-            m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_PHONE_CONNECTED", "false");
-            m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_COM_STATUS", "Disconnected");
-            m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_SW_BUILD", "---");
-            m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---");
-            m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_PHONE_CONNECTED", "false");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_COM_STATUS", "Disconnected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_SW_BUILD", "---");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
             COMViewModel.ClearComboBoxSelection();
         }
         public bool ConnectServerUsingNORTENIX()
@@ -212,7 +212,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (!result)
                 {
                     COMViewModel.ClearComboBoxSelection();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
                 }
             }
             catch (Exception ex)
@@ -220,11 +220,11 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 COMViewModel.ClearComboBoxSelection();
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", ex.Message);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed: COM port connection");
                 }
             }
             return result;
@@ -236,16 +236,16 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // The result is ignored, so the UI always moves to the disconnected state unless
                 // the call throws.
                 TargetFactory.Target.QDLTarget.DisconnectAllServers();
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusBar, "SHOW_TARGET_DISCONNECTED_ICON", null);
-                m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_COM_STATUS", "COM: Disconnected");
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "COM: Disconnected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_DISCONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_COM_STATUS", "COM: Disconnected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "COM: Disconnected");
                 this.btnConnect.Visibility = Visibility.Visible;
                 this.btnDisconnect.Visibility = Visibility.Collapsed;
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed to disconnect COM port");
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to disconnect COM port");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
         public QDLToolbar(IMainWindowControl parentToolbar)
@@ -265,7 +265,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             // ValueMember holds the numeric enum value.
             foreach (QmslLibraryMode level in Enum.GetValues(typeof(QmslLibraryMode)))
             {
-                if (level == QmslLibraryMode.QMSL_Native || level == QmslLibraryMode.QMSL_NORTENIX)
+                if (level == QmslLibraryMode.QMSL_INTERNAL || level == QmslLibraryMode.NORTENIX)
                 {
                     QmslLibMode.QComboBoxItems.Add(new QComboBoxItem { DisplayMember = QComboBoxViewModel.GetEnumDescription(level), ValueMember = (double)level });
                 }
@@ -297,7 +297,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 COMViewModel.ClearComboBoxSelection();
                 COMViewModel.RemoveAllItems();
                 ClearNORTENIXSelectedData();
-                m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + TargetFactory.Target.QDLTarget.LibraryMode);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + TargetFactory.Target.QDLTarget.LibraryMode);
                 // Stored as the enum name, so later comparisons in this method match what
                 // LibraryMode.ToString() returns.
                 previousValue = presentValue;
@@ -324,8 +324,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // stays null and is not touched.
                 if (TargetFactory.Target.QDLTarget.UpdateComPorts(ref comPortsList))
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + ((IQRCTTarget)TargetFactory.Target.QDLTarget).TargetType.ToString());
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Number of available COM Ports: " + comPortsList.Count.ToString());
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + ((IQRCTTarget)TargetFactory.Target.QDLTarget).TargetType.ToString());
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Number of available COM Ports: " + comPortsList.Count.ToString());
                     COMViewModel.RemoveAllItems();
                     foreach (ushort port in comPortsList)
                     {
@@ -336,13 +336,13 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Header, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + ((IQRCTTarget)TargetFactory.Target.QDLTarget).TargetType.ToString());
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "QDL_ADD_QMSL_LIBRARY_MODE", "Connection Method: " + ((IQRCTTarget)TargetFactory.Target.QDLTarget).TargetType.ToString());
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
                 }
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.Footer, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get COM ports");
             }
         }
     }

@@ -255,7 +255,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // If ConnectToDUT throws, none of the steps below run. The catch reports the
                 // message, and the Connect button stays visible.
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTBluetoothTarget.ConnectToDUT(connectionDetailsLocal);
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.TOOLBAR, "SHOW_TARGET_CONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
 
                 string apiLogsFormatted, apiLogsPlain;
                 apiLogsFormatted = String.Empty;
@@ -265,7 +265,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // call's API log is posted to the message area. The result of IsDUTConnected
                 // itself is discarded.
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTBluetoothTarget.GetLastApiLogs(ref apiLogsFormatted, ref apiLogsPlain);
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", apiLogsFormatted);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Activity, "ADD_QRCT_MESSAGE", apiLogsFormatted);
 
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTBluetoothTarget.IsDUTConnected();
 
@@ -275,29 +275,29 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 btnDisonnect.Visibility = System.Windows.Visibility.Visible;
 
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTBluetoothTarget.GetLastApiLogs(ref apiLogsFormatted, ref apiLogsPlain);
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", apiLogsFormatted);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Activity, "ADD_QRCT_MESSAGE", apiLogsFormatted);
 
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_RESOURCEID", "ResourceID : " + connectionDetailsLocal + " : Connected");
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_RESOURCEID", "ResourceID : " + connectionDetailsLocal + " : Connected");
                 if (deviceid.ToUpper().Contains("COM"))
                 {
-                    m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_SWVERSION", "UART-" + deviceid.ToString());
+                    m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_SWVERSION", "UART-" + deviceid.ToString());
                 }
                 else if (deviceid.ToUpper().Contains("REMOTE"))
                 {
-                    m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_SWVERSION", "REMOTE-" + ipaddress.ToString() + ":" + port.ToString());
+                    m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_SWVERSION", "REMOTE-" + ipaddress.ToString() + ":" + port.ToString());
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_SWVERSION", "USB");
+                    m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_SWVERSION", "USB");
                 }
 
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_CONNECT_METHOD", "Mode: User Defined Transport");
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_CONNECT_METHOD", "Mode: User Defined Transport");
 
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", connectionDetailsLocal + ": Connected");
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Activity, "ADD_QRCT_MESSAGE", connectionDetailsLocal + ": Connected");
             }
             catch (Exception exp)
             {
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", exp.Message);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Activity, "ADD_QRCT_MESSAGE", exp.Message);
                 System.Windows.MessageBox.Show(exp.Message);
             }
         }
@@ -310,24 +310,24 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // The icon, buttons and property fields are reset only when DisconnectDUT returns
                 // without throwing. On failure the Disconnect button remains visible.
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTBluetoothTarget.DisconnectDUT();
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.TOOLBAR, "SHOW_TARGET_DISCONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Toolbar, "SHOW_TARGET_DISCONNECTED_ICON", null);
                 btnConnect.Visibility = System.Windows.Visibility.Visible;
                 btnDisonnect.Visibility = System.Windows.Visibility.Collapsed;
 
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_RESOURCEID", "ResourceID: Disconnected");
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_SWVERSION", "---");
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.PROPERTY, "UDT_BT_ADD_CONNECT_METHOD", "Mode: No Device Connected");
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_RESOURCEID", "ResourceID: Disconnected");
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_SWVERSION", "---");
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Statusbar, "UDT_BT_ADD_CONNECT_METHOD", "Mode: No Device Connected");
             
                 string apiLogsFormatted, apiLogsPlain;
                 apiLogsFormatted = String.Empty;
                 apiLogsPlain = String.Empty;
 
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTBluetoothTarget.GetLastApiLogs(ref apiLogsFormatted, ref apiLogsPlain);
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", apiLogsFormatted);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Activity, "ADD_QRCT_MESSAGE", apiLogsFormatted);
             }
             catch (Exception exp)
             {
-                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.MESSAGE, "ADD_QRCT_MESSAGE", exp.Message);
+                m_parentToolbar.InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Activity, "ADD_QRCT_MESSAGE", exp.Message);
                 System.Windows.MessageBox.Show(exp.Message);
             }
         }

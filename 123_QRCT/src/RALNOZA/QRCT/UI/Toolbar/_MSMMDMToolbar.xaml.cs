@@ -40,7 +40,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
         {
             // The drop-down is repopulated on every open, so newly attached devices or ports
             // appear without a restart.
-            if (TargetFactory.Target.MSMMDMTarget.LibraryMode == QmslLibraryMode.QMSL_TCP_SERVER)
+            if (TargetFactory.Target.MSMMDMTarget.LibraryMode == QmslLibraryMode.NORTENIX)
             {
                 PopulateDeviceDescription();
             }
@@ -92,7 +92,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     // With no port selected the connect helpers are skipped entirely.
                     if (cmbCom.SelectedValue != null)
                     {
-                        if (TargetFactory.Target.MSMMDMTarget.LibraryMode == QmslLibraryMode.QMSL_TCP_SERVER)
+                        if (TargetFactory.Target.MSMMDMTarget.LibraryMode == QmslLibraryMode.NORTENIX)
                         {
                             ConnectServerUsingNORTENIX();
                         }
@@ -101,7 +101,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                             SetSelectedComPort();
                         }
                     }
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QActionButton,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar,
                                                         "SHOW_TARGET_CONNECTED_ICON",
                                                         null);
                     btnConnection.Text = "Disconnect";
@@ -119,7 +119,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     // flip back only if it does not throw.
                     TargetFactory.Target.MSMMDMTarget.DisconnectAllServers();
 
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QActionButton,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar,
                                                         "SHOW_TARGET_DISCONNECTED_ICON",
                                                         null);
                     btnConnection.Text = "Connect";
@@ -143,13 +143,13 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.QPST;
                     break;
                 case "QPHONEMS":
-                    TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.QPHONE;
+                    TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.QMSL_INTERNAL;
                     break;
                 case "QMSL TCPIP Server":
-                    TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.TCPIP;
+                    TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.QMSL_TCPIP_Server;
                     break;
                 case "NORTENIX":
-                    TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.QMSL_TCP_SERVER;
+                    TargetFactory.Target.MSMMDMTarget.LibraryMode = QmslLibraryMode.NORTENIX;
                     break;
             }
 
@@ -240,7 +240,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // keeps later selections from indexing into a stale list.
                 ClearNORTENIXSelectedData();
 
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, 
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, 
                                                     "MSMMDM_ADD_QMSL_LIBRARY_MODE",
                                                     "Connection Method: " + TargetFactory.Target.MSMMDMTarget.LibraryMode);
                 m_previousValue = m_presentValue;
@@ -270,10 +270,10 @@ namespace RALNOZA.QRCT.UI.Toolbar
             {
                 if (TargetFactory.Target.MSMMDMTarget.UpdateComPorts(ref comPorts))
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, 
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, 
                                                         "MSMMDM_ADD_QMSL_LIBRARY_MODE",
                                                         "Connection Method: " + TargetFactory.Target.MSMMDMTarget.LibraryMode);
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                 "ADD_QRCT_MESSAGE",
                                 "Number of available COM Ports: " + comPorts.Count);
                     // The list is cleared only after a successful query, so a failed query leaves
@@ -286,17 +286,17 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QRCT,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar,
                                                        "MSMMDM_ADD_QMSL_LIBRARY_MODE",
                                                        "Connection Method: " + TargetFactory.Target.MSMMDMTarget.LibraryMode);
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Failed to Get COM ports");
                 }
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                     "ADD_QRCT_MESSAGE",
                                                     "Failed to Get COM ports");
             }
@@ -310,8 +310,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // whatever was held before.
                 TargetFactory.Target.MSMMDMTarget.UpdateNORTENIXPorts(ref m_numListSize, ref m_deviceHandleList, ref m_protocolHandleList, ref m_description);
 
-                m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar, "ADD_QRCT_MESSAGE", "Connection Method: NORTENIX");
-                m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar, "ADD_QRCT_MESSAGE", ("Number of available COM Ports: " + m_numListSize));
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Connection Method: NORTENIX");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ("Number of available COM Ports: " + m_numListSize));
                 // Old entries are removed before the fresh list is added, so no index refers to an
                 // earlier result.
                 COMViewModel.RemoveAllItems();
@@ -326,7 +326,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar, "ADD_QRCT_MESSAGE", "Failed to Get NORTENIX ports");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "Failed to Get NORTENIX ports");
             }
         }
 
@@ -364,7 +364,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (!success)
                 {
                     COMViewModel.ClearComboBoxSelection();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Failed: COM port connection");
                 }
@@ -377,7 +377,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // clears the selection without a status message.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         ex.Message);
                 }
@@ -386,37 +386,37 @@ namespace RALNOZA.QRCT.UI.Toolbar
 
         private void ConnectStatusUpdate(string device)
         {
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_PHONE_CONNECTED", "true");
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_COM_STATUS", device + " : Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_PHONE_CONNECTED", "true");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_COM_STATUS", device + " : Connected");
             var targetSwVersion = string.Empty;
             // The version and mode queries are best effort. A false result skips the version line
             // or shows a fallback mode text, and the connection stays up.
             if (TargetFactory.Target.MSMMDMTarget.GetPhoneHwSwVersion(ref targetSwVersion))
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_SW_BUILD", targetSwVersion);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_SW_BUILD", targetSwVersion);
             }
             var modeValue = string.Empty;
 
             if (TargetFactory.Target.MSMMDMTarget.GetPhoneMode(ref modeValue))
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_PHONE_OPERATING_MODE", "Mode: " + modeValue);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_PHONE_OPERATING_MODE", "Mode: " + modeValue);
             }
             else
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_PHONE_OPERATING_MODE", "Mode: Operating Mode cannot be determined. Please switch to the other modem for current operating mode");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_PHONE_OPERATING_MODE", "Mode: Operating Mode cannot be determined. Please switch to the other modem for current operating mode");
             }
 
-            m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar, "ADD_QRCT_MESSAGE", device + ": Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", device + ": Connected");
         }
 
         private void DisconnectStatusUpdate()
         {
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_PHONE_CONNECTED", "false");
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_COM_STATUS", "Disconnected");
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_SW_BUILD", "---");
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---");
-            m_parentToolbar.InitiateMessageSend(ControlArea.QRCT, "MSMMDM_ADD_PHONE_OPERATING_MODE", "Mode: No Phone Connected");
-            m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_PHONE_CONNECTED", "false");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_COM_STATUS", "Disconnected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_SW_BUILD", "---");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_QMSL_LIBRARY_MODE", "Connection Method: ---");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "MSMMDM_ADD_PHONE_OPERATING_MODE", "Mode: No Phone Connected");
+            m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", "QLIB_DisconnectAllServers()");
             // The combo selection is cleared last so the port list shows nothing selected once all
             // status fields read as disconnected.
             COMViewModel.ClearComboBoxSelection();
@@ -457,7 +457,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 if (!success)
                 {
                     COMViewModel.ClearComboBoxSelection();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Failed: COM port connection");
                 }
@@ -472,13 +472,13 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 // exceptions as well.
                 if (ex.Source == "QMSL_CommandCenter")
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         ex.Message);
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Failed: COM port connection");
                 }
@@ -511,7 +511,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                         success = TargetFactory.Target.MSMMDMTarget.SetPhoneMode("3");
                         break;
                     default:
-                        m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                             "ADD_QRCT_MESSAGE",
                                                             "Invalid Choice for Set Phone Mode");
                         break;
@@ -519,20 +519,20 @@ namespace RALNOZA.QRCT.UI.Toolbar
 
                 if (success)
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Success: QLIB_DIAG_CONTROL_F(" + enumValue + ")");
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Failed: QLIB_DIAG_CONTROL_F()");
                 }
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                     "ADD_QRCT_MESSAGE",
                                                     "Failed: QLIB_DIAG_CONTROL_F()");
             }
@@ -557,7 +557,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                         success = TargetFactory.Target.MSMMDMTarget.SetBootMode("1");
                         break;
                     default:
-                        m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                             "ADD_QRCT_MESSAGE",
                                                             "Invalid Choice: Set Boot Mode");
                         break;
@@ -565,20 +565,20 @@ namespace RALNOZA.QRCT.UI.Toolbar
 
                 if (success)
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Success: QLIB_ChangeFTM_BootMode(" + enumValue + ")");
                 }
                 else
                 {
-                    m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                         "ADD_QRCT_MESSAGE",
                                                         "Failed: QLIB_ChangeFTM_BootMode()");
                 }
             }
             catch (Exception)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.QStatusBar,
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                                                     "ADD_QRCT_MESSAGE",
                                                     "Failed: QLIB_ChangeFTM_BootMode()");
             }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Logs;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
 
 namespace RALNOZA.QRCT.UI.Utilities
 {
@@ -33,7 +32,7 @@ namespace RALNOZA.QRCT.UI.Utilities
                 ValidateQMSLLogDirectory();
                 CleanupQMSLLogDirectory();
 
-                if (ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
+                if (ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled)
                 {
                     EnableQMSLTextLog();
                 }
@@ -50,7 +49,7 @@ namespace RALNOZA.QRCT.UI.Utilities
         /// </summary>
         private static void ValidateQMSLLogDirectory()
         {
-            string logPath = ConfigManager.Config.AppSettings.QMSLLogFolder;
+            string logPath = ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder;
             try
             {
                 if (string.IsNullOrEmpty(logPath))
@@ -66,13 +65,13 @@ namespace RALNOZA.QRCT.UI.Utilities
                 if (!attr.HasFlag(FileAttributes.Directory))
                 {
                     // if file path assign to directory path
-                    ConfigManager.Config.AppSettings.QMSLLogFolder = Directory.GetParent(logPath).FullName;
+                    ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder = Directory.GetParent(logPath).FullName;
                 }
             }
             catch (Exception)
             {
                 //QMSL log Directory is invalid, assigning to default directory
-                ConfigManager.Config.AppSettings.QMSLLogFolder = DefaultConfig.QMSL_LOG_FOLDER;
+                ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder = DefaultConfig.QMSL_LOG_FOLDER;
             }
         }
 
@@ -83,9 +82,9 @@ namespace RALNOZA.QRCT.UI.Utilities
         {
             try
             {
-                if (ConfigManager.Config.AppSettings.IsQMSLLogDeleteEnabled)
+                if (ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogDeleteEnabled)
                 {
-                    DirectoryInfo logDir = new DirectoryInfo(ConfigManager.Config.AppSettings.QMSLLogFolder);
+                    DirectoryInfo logDir = new DirectoryInfo(ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder);
 
                     //Get files matching QMSL Log pattern
                     FileSystemInfo[] files = logDir.GetFiles("*.QMSLLOG");
@@ -93,7 +92,7 @@ namespace RALNOZA.QRCT.UI.Utilities
                     {
                         // With a keep value of 7, files created more than 7 days before now are
                         // deleted; only *.QMSLLOG files are considered.
-                        if (file.CreationTime < (DateTime.Now.AddDays(-ConfigManager.Config.AppSettings.DaysToKeepQMSLLogs)))
+                        if (file.CreationTime < (DateTime.Now.AddDays(-ConfigFactory.ConfigManager.Config.AppSettings.DaysToKeepQMSLLogs)))
                         {
                             //Delete if match
                             file.Delete();
@@ -116,16 +115,16 @@ namespace RALNOZA.QRCT.UI.Utilities
             {
                 // The "hh" format is a 12-hour clock with no date, so names can repeat across days
                 // or between AM and PM.
-                string fileName = ConfigManager.Config.AppSettings.QMSLLogFolder + "\\QRCT4_" + DateTime.Now.ToString("hhmmss") + ".QMSLLOG";
+                string fileName = ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder + "\\QRCT4_" + DateTime.Now.ToString("hhmmss") + ".QMSLLOG";
                 // "0xFFFF" uses the overload without a mask; any other value must be a decimal
                 // string, since Convert.ToUInt32 does not parse a hex prefix.
-                if (ConfigManager.Config.AppSettings.QmslLogMask == "0xFFFF")
+                if (ConfigFactory.ConfigManager.Config.AppSettings.QmslLogMask == "0xFFFF")
                 {
                     ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.EnableQMSLTextLog(fileName);
                 }
                 else
                 {
-                    ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.EnableQMSLTextLog(fileName, Convert.ToUInt32(ConfigManager.Config.AppSettings.QmslLogMask));
+                    ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.EnableQMSLTextLog(fileName, Convert.ToUInt32(ConfigFactory.ConfigManager.Config.AppSettings.QmslLogMask));
 
                 }
                 // The event is raised only after the log is enabled, because a failure above jumps

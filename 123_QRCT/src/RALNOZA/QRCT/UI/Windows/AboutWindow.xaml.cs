@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using RALNOZA.WPF.Controls;
+using RALNOZA.WPF.Controls.CustomControls;
 using System.Windows.Forms;
 
 namespace RALNOZA.QRCT.UI.Windows

@@ -3,9 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
-using RALNOZA.QRCT.ModuleLib.DLF;
-using RALNOZA.QRCT.ModuleLib.Parsers.F3;
 using RALNOZA.QRCT.UI.Mvvm;
 
 namespace RALNOZA.QRCT.UI.Windows
@@ -20,11 +17,11 @@ namespace RALNOZA.QRCT.UI.Windows
         {
             // F3MaskValue is an 8-character binary string whose last character is bit 0. Index 7
             // is Low (1), down to index 3 for Fatal (16), matching MaskValue.
-            LowMask = ConfigManager.Config.AppSettings.F3MaskValue[7] == '1';
-            MediumMask = ConfigManager.Config.AppSettings.F3MaskValue[6] == '1';
-            HighMask = ConfigManager.Config.AppSettings.F3MaskValue[5] == '1';
-            ErrorMask = ConfigManager.Config.AppSettings.F3MaskValue[4] == '1';
-            FatalMask = ConfigManager.Config.AppSettings.F3MaskValue[3] == '1';
+            LowMask = ConfigFactory.ConfigManager.Config.AppSettings.F3MaskValue[7] == '1';
+            MediumMask = ConfigFactory.ConfigManager.Config.AppSettings.F3MaskValue[6] == '1';
+            HighMask = ConfigFactory.ConfigManager.Config.AppSettings.F3MaskValue[5] == '1';
+            ErrorMask = ConfigFactory.ConfigManager.Config.AppSettings.F3MaskValue[4] == '1';
+            FatalMask = ConfigFactory.ConfigManager.Config.AppSettings.F3MaskValue[3] == '1';
             // Severity masks are read only here. Initialize reloads only the text fields, so a
             // cancelled close does not reset the mask checkboxes.
             Initialize();
@@ -32,11 +29,11 @@ namespace RALNOZA.QRCT.UI.Windows
 
         private void Initialize()
         {
-            _qsrFIle = ConfigManager.Config.AppSettings.F3Qsr4FilePath;
-            _ssidList = ConfigManager.Config.AppSettings.F3SSIDList;
-            _fileName = ConfigManager.Config.AppSettings.F3FileName;
-            _line = ConfigManager.Config.AppSettings.F3Line;
-            _messages= ConfigManager.Config.AppSettings.F3Message;
+            _qsrFIle = ConfigFactory.ConfigManager.Config.AppSettings.F3Qsr4FilePath;
+            _ssidList = ConfigFactory.ConfigManager.Config.AppSettings.F3SSIDList;
+            _fileName = ConfigFactory.ConfigManager.Config.AppSettings.F3FileName;
+            _line = ConfigFactory.ConfigManager.Config.AppSettings.F3Line;
+            _messages= ConfigFactory.ConfigManager.Config.AppSettings.F3Message;
         }
 
         /// <summary>
@@ -47,11 +44,11 @@ namespace RALNOZA.QRCT.UI.Windows
         {
             if (canSave)
             {
-                ConfigManager.Config.AppSettings.F3Qsr4FilePath = QsrFile;
-                ConfigManager.Config.AppSettings.F3SSIDList = SSIDList;
-                ConfigManager.Config.AppSettings.F3FileName = FileName;
-                ConfigManager.Config.AppSettings.F3Line = Line;
-                ConfigManager.Config.AppSettings.F3Message = Message;
+                ConfigFactory.ConfigManager.Config.AppSettings.F3Qsr4FilePath = QsrFile;
+                ConfigFactory.ConfigManager.Config.AppSettings.F3SSIDList = SSIDList;
+                ConfigFactory.ConfigManager.Config.AppSettings.F3FileName = FileName;
+                ConfigFactory.ConfigManager.Config.AppSettings.F3Line = Line;
+                ConfigFactory.ConfigManager.Config.AppSettings.F3Message = Message;
             }
             else
             {
@@ -222,7 +219,7 @@ namespace RALNOZA.QRCT.UI.Windows
             {
                 MaskSet(this, new EventArgs());
                 // Example: Low, High and Fatal give 1+4+16 = 21, stored as "00010101".
-                ConfigManager.Config.AppSettings.F3MaskValue = Convert.ToString(MaskValue(), 2).PadLeft(8, '0');
+                ConfigFactory.ConfigManager.Config.AppSettings.F3MaskValue = Convert.ToString(MaskValue(), 2).PadLeft(8, '0');
             }
         }
 

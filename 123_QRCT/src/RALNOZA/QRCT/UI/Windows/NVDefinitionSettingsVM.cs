@@ -1,4 +1,4 @@
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
+using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.UI.Mvvm;
 using System;
 using System.Collections.Generic;
@@ -91,7 +91,7 @@ namespace RALNOZA.QRCT.UI.Windows
             this.secondaryNvDefinitionFiles = new ObservableCollection<NVDefinitionFileVM>();
 
             // Works on a copy, so the app settings change only on a saved close.
-            this.m_secondaryNVDefinitionFiles = new List<string>(ConfigManager.Config.AppSettings.NvDefinitionFiles);
+            this.m_secondaryNVDefinitionFiles = new List<string>(ConfigFactory.ConfigManager.Config.AppSettings.NvDefinitionFiles);
             this.Initialize();
         }
 
@@ -208,12 +208,12 @@ namespace RALNOZA.QRCT.UI.Windows
             {
                 // Reads the paths from the row view models. Since rows mirror the list, this
                 // equals the working list, blank entries included.
-                ConfigManager.Config.AppSettings.NvDefinitionFiles = new List<string>
+                ConfigFactory.ConfigManager.Config.AppSettings.NvDefinitionFiles = new List<string>
                     (this.SecondaryNvDefinitionFiles.Select(a => a.NvDefinitionFilePath));
             }
             else
             {
-                this.m_secondaryNVDefinitionFiles = new List<string>(ConfigManager.Config.AppSettings.NvDefinitionFiles);
+                this.m_secondaryNVDefinitionFiles = new List<string>(ConfigFactory.ConfigManager.Config.AppSettings.NvDefinitionFiles);
                 this.Initialize();
             }
         }

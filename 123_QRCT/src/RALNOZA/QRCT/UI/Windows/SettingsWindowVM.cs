@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib.Constants;
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
 using RALNOZA.QRCT.ModuleLib.Controls;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Logs;
@@ -190,11 +189,11 @@ namespace RALNOZA.QRCT.UI.Windows
                 // Single throws when the stored language matches no key or matches more than one;
                 // the catch then falls back to English and leaves the theme at its default.
                 LanguageSelected = ApplicationConstants.Languages.Single(
-                    a => a.Key == ConfigManager.Config.UserConfigurationSettings.Language);
+                    a => a.Key == ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Language);
 
                 ThemeName mckinleyThemeName = default(ThemeName);
                 // An unparsable theme name leaves the ThemeName default value, with no exception.
-                Enum.TryParse(ConfigManager.Config.UserConfigurationSettings.Theme, out mckinleyThemeName);
+                Enum.TryParse(ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Theme, out mckinleyThemeName);
                 ThemeSelected = mckinleyThemeName;
             }
             catch
@@ -232,13 +231,13 @@ namespace RALNOZA.QRCT.UI.Windows
 
         private void SetConfigSettings()
         {
-            TreeNVDisplayTypeSelected = ConfigManager.Config.UserConfigurationSettings.TreeNvLoadType;
-            IsStatusPollingEnabled = ConfigManager.Config.AppSettings.StatusPollingEnabled;
-            QMSLLogFolder = ConfigManager.Config.AppSettings.QMSLLogFolder;
-            IsQMSLLogEnabled = ConfigManager.Config.AppSettings.IsQMSLLogEnabled;
-            IsQMSLLogDeleteEnabled = ConfigManager.Config.AppSettings.IsQMSLLogDeleteEnabled;
-            DaysToKeepQMSLLogs = ConfigManager.Config.AppSettings.DaysToKeepQMSLLogs;
-            CustomXMLFolder = ConfigManager.Config.AppSettings.CustomXMLFolder;
+            TreeNVDisplayTypeSelected = ConfigFactory.ConfigManager.Config.UserConfigurationSettings.TreeNvLoadType;
+            IsStatusPollingEnabled = ConfigFactory.ConfigManager.Config.AppSettings.StatusPollingEnabled;
+            QMSLLogFolder = ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder;
+            IsQMSLLogEnabled = ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled;
+            IsQMSLLogDeleteEnabled = ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogDeleteEnabled;
+            DaysToKeepQMSLLogs = ConfigFactory.ConfigManager.Config.AppSettings.DaysToKeepQMSLLogs;
+            CustomXMLFolder = ConfigFactory.ConfigManager.Config.AppSettings.CustomXMLFolder;
         }
 
 
@@ -246,14 +245,14 @@ namespace RALNOZA.QRCT.UI.Windows
         private void SaveConfigSettings()
         {
 
-            ConfigManager.Config.AppSettings.StatusPollingEnabled = IsStatusPollingEnabled;
-            ConfigManager.Config.AppSettings.QMSLLogFolder = QMSLLogFolder;
-            ConfigManager.Config.AppSettings.IsQMSLLogEnabled = IsQMSLLogEnabled;
-            ConfigManager.Config.AppSettings.IsQMSLLogDeleteEnabled = IsQMSLLogDeleteEnabled;
-            ConfigManager.Config.AppSettings.DaysToKeepQMSLLogs = DaysToKeepQMSLLogs;
-            ConfigManager.Config.AppSettings.CustomXMLFolder = CustomXMLFolder;
+            ConfigFactory.ConfigManager.Config.AppSettings.StatusPollingEnabled = IsStatusPollingEnabled;
+            ConfigFactory.ConfigManager.Config.AppSettings.QMSLLogFolder = QMSLLogFolder;
+            ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogEnabled = IsQMSLLogEnabled;
+            ConfigFactory.ConfigManager.Config.AppSettings.IsQMSLLogDeleteEnabled = IsQMSLLogDeleteEnabled;
+            ConfigFactory.ConfigManager.Config.AppSettings.DaysToKeepQMSLLogs = DaysToKeepQMSLLogs;
+            ConfigFactory.ConfigManager.Config.AppSettings.CustomXMLFolder = CustomXMLFolder;
 
-            ConfigManager.Config.UserConfigurationSettings.TreeNvLoadType = TreeNVDisplayTypeSelected;
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.TreeNvLoadType = TreeNVDisplayTypeSelected;
 
         }
 
@@ -275,7 +274,7 @@ namespace RALNOZA.QRCT.UI.Windows
 
             List<string> dllNames = modulesToLoad.Select(Path.GetFileNameWithoutExtension).ToList();
 
-            List<string> blackListedModules = ConfigManager.Config.ModuleSettings.BlackListModules;
+            List<string> blackListedModules = ConfigFactory.ConfigManager.Config.ModuleSettings.BlackListModules;
 
             // Left outer join: a DLL with no blacklist match gets a null d and is selected, e.g.
             // files A and B with blacklist [B] give A selected and B unselected.
@@ -328,7 +327,7 @@ namespace RALNOZA.QRCT.UI.Windows
         {
             // The stored filter list is semicolon-separated; each entry is compared with the
             // option name after "__" is collapsed to "_".
-            string[] selectedFilters = ConfigManager.Config.AppSettings.QmslLogFilter.Split(';');
+            string[] selectedFilters = ConfigFactory.ConfigManager.Config.AppSettings.QmslLogFilter.Split(';');
 
             //Loop for all the filters in configuration file
             foreach (var filter in selectedFilters)
@@ -547,7 +546,7 @@ namespace RALNOZA.QRCT.UI.Windows
             try
             {
                 GenericFolderSelectDialog openFolderDialog = new GenericFolderSelectDialog
-                { Title = "Please select Custom XML folder: ", InitialDirectory = ConfigManager.Config.AppSettings.CustomXMLFolder };
+                { Title = "Please select Custom XML folder: ", InitialDirectory = ConfigFactory.ConfigManager.Config.AppSettings.CustomXMLFolder };
 
                 if (openFolderDialog.ShowDialog()) CustomXMLFolder = openFolderDialog.FileName;
             }
@@ -613,9 +612,9 @@ namespace RALNOZA.QRCT.UI.Windows
         {
             try
             {
-                ConfigManager.Config.UserConfigurationSettings.Language = LanguageSelected.Key;
+                ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Language = LanguageSelected.Key;
 
-                LocalizationHelper.ChangeCulture(new CultureInfo(ApplicationConstants.Languages[ConfigManager.Config.UserConfigurationSettings.Language]));
+                LocalizationHelper.ChangeCulture(new CultureInfo(ApplicationConstants.Languages[ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Language]));
             }
             catch (Exception)
             {
@@ -630,7 +629,7 @@ namespace RALNOZA.QRCT.UI.Windows
         /// </summary>
         private void ResetToDefaultClick()
         {
-            ConfigManager.Config.AppSettings.ResetQMSLSettings();
+            ConfigFactory.ConfigManager.Config.AppSettings.ResetQMSLSettings();
             SetConfigSettings();
             UpdateUIWithSelectedFilters();
         }
@@ -638,7 +637,7 @@ namespace RALNOZA.QRCT.UI.Windows
         private void ThemeSelectionChanged()
         {
             AppUtilities.ApplyTheme(ThemeSelected.ToString());
-            ConfigManager.Config.UserConfigurationSettings.Theme = ThemeSelected.ToString();
+            ConfigFactory.ConfigManager.Config.UserConfigurationSettings.Theme = ThemeSelected.ToString();
         }
 
         /// <summary>
@@ -674,7 +673,7 @@ namespace RALNOZA.QRCT.UI.Windows
 
                 List<string> unCheckedModules
                     = ModulesDisplayed.Where(a => !a.IsSelected).Select(a => a.DllName).ToList();
-                ConfigManager.Config.ModuleSettings.BlackListModules = unCheckedModules;
+                ConfigFactory.ConfigManager.Config.ModuleSettings.BlackListModules = unCheckedModules;
             }
 
             LanguageSelectionChanged();
@@ -692,7 +691,7 @@ namespace RALNOZA.QRCT.UI.Windows
             AppDictioanryConfigUpdate();
 
             m_qmslLogFilterViewModel.SaveQMSLFilters();
-            ConfigManager.UpdateConfigFile();
+            ConfigFactory.ConfigManager.UpdateConfigFile();
 
             LoggerFactory.Logger.LogMessage("Settings are updated successfully", LogCategory.Info);
         }
@@ -701,9 +700,9 @@ namespace RALNOZA.QRCT.UI.Windows
         {
             foreach (var setting in _appDict)
             {
-                if (ConfigManager.Config.AppDictionary.Data.ContainsKey(setting.Key))
+                if (ConfigFactory.ConfigManager.Config.AppDictionary.Data.ContainsKey(setting.Key))
                 {
-                    ConfigManager.Config.AppDictionary.Data[setting.Key] = setting.Value;
+                    ConfigFactory.ConfigManager.Config.AppDictionary.Data[setting.Key] = setting.Value;
                 }
 
             }
@@ -740,7 +739,7 @@ namespace RALNOZA.QRCT.UI.Windows
 
             _isPopulating = true;
             ConfigDataTable.Clear();
-            foreach (var appdict in ConfigManager.Config.AppDictionary.Data)
+            foreach (var appdict in ConfigFactory.ConfigManager.Config.AppDictionary.Data)
             {
                 DataRow row = ConfigDataTable.NewRow();
                 row[0] = appdict.Key;

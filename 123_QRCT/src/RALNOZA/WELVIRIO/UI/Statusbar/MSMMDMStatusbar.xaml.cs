@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using System.Threading;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.QMSL;
 using System.ComponentModel;
 using RALNOZA.QRCT.UI.Interfaces;
 
@@ -137,7 +136,7 @@ namespace RALNOZA.QRCT.UI.Statusbar
             }
             catch (Exception)
             {
-                m_parentControl.InitiateMessageSend(ControlArea.StatusWindow,
+                m_parentControl.InitiateMessageSend(ControlArea.Activity,
                     "ADD_WELVIRIO_MESSAGE", "Failed to Enable Phone Status Polling");
             }
         }
@@ -153,7 +152,7 @@ namespace RALNOZA.QRCT.UI.Statusbar
             }
             catch (Exception)
             {
-                m_parentControl.InitiateMessageSend(ControlArea.StatusWindow,
+                m_parentControl.InitiateMessageSend(ControlArea.Activity,
                     "ADD_WELVIRIO_MESSAGE", "Failed to Disable Phone Status Polling");
             }
         }

@@ -10,9 +10,7 @@ using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.UI.Utilities;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
-using RALNOZA.QRCT.ModuleLib.Logger;
 using RALNOZA.QRCT.ModuleLib.Targets;
-using RALNOZA.QRCT.ModuleLib.OEMWrapper;
 using RALNOZA.QRCT.ModuleLib.Controls;
 
 namespace RALNOZA.QRCT.UI.Toolbar
@@ -202,7 +200,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow,
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity,
                     "ADD_WELVIRIO_MESSAGE", ex.Message);
             }
         }
@@ -238,7 +236,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
 
                 // -------------------- Update Toolbar Elements -------------------
 
-                m_parentToolbar.InitiateMessageSend(ControlArea.ConnectionIndicator, "SHOW_TARGET_CONNECTED_ICON", null);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
                 // UI Elements
                 btnConnect.Visibility = Visibility.Collapsed;
                 btnDisconnect.Visibility = Visibility.Visible;
@@ -247,25 +245,25 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 string message = string.Empty;
                 string level = string.Empty;
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", message);
                  
                 // Make API call, check to see if connection went fine
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.IsDUTConnected();
                 // Logging
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", message);
                     
                 // Update Statusbar UI
-                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar1, "UDT_WIGIG_ADD_RESOURCEID",
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WIGIG_ADD_RESOURCEID",
                     "ResourceID : " + DmToolsIP.ToString() + ":" + InterfaceName.ToString() + " : Connected");
-                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar1, "UDT_WIGIG_ADD_CONNECT_METHOD", "Mode: User Defined Transport");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WIGIG_ADD_CONNECT_METHOD", "Mode: User Defined Transport");
 
                 // Update Log
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", DmToolsIP.ToString() + ": " + InterfaceName.ToString() + ": Connected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", DmToolsIP.ToString() + ": " + InterfaceName.ToString() + ": Connected");
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", ex.Message);
                 MessageBox.Show(ex.Message);
             }
 
@@ -278,27 +276,27 @@ namespace RALNOZA.QRCT.UI.Toolbar
             {
                
                     RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.DisconnectDUT();
-                    m_parentToolbar.InitiateMessageSend(ControlArea.ConnectionIndicator, "SHOW_TARGET_DISCONNECTED_ICON", null);
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_DISCONNECTED_ICON", null);
                
                  // update UI
                 btnConnect.Visibility = Visibility.Visible;
                 btnDisconnect.Visibility = Visibility.Collapsed;
 
                 // Resets the status bar text to match the disconnected defaults.
-                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar1, "UDT_WIGIG_ADD_RESOURCEID",
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WIGIG_ADD_RESOURCEID",
                     "ResourceID: Disconnected");
-                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar1, "UDT_WIGIG_ADD_SWVERSION", "---");
-                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar1, "UDT_WIGIG_ADD_CONNECT_METHOD", "Mode: No Device Connected");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WIGIG_ADD_SWVERSION", "---");
+                m_parentToolbar.InitiateMessageSend(ControlArea.Statusbar, "UDT_WIGIG_ADD_CONNECT_METHOD", "Mode: No Device Connected");
 
                 // updates
                 string message = string.Empty;
                 string level = string.Empty;
                 RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.UDTWiGigTarget.GetLastApiLogs(ref message, ref level);
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", message);
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", ex.Message);
             }
 
         }
@@ -324,7 +322,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", ex.Message);
             }
 
         }
@@ -346,7 +344,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
             catch (Exception ex)
             {
-                m_parentToolbar.InitiateMessageSend(ControlArea.StatusWindow, "ADD_WELVIRIO_MESSAGE", ex.Message);
+                m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_WELVIRIO_MESSAGE", ex.Message);
             }
         }
 

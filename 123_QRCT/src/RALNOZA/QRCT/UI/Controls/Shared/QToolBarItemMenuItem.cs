@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.TextFormatting;
 
-using RALNOZA.QRCT.ModuleLib.Constants.Arguments;
-using RALNOZA.QRCT.ModuleLib.Controllers;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Macro;
 using RALNOZA.QRCT.UI.Mvvm;

@@ -17,7 +17,7 @@ namespace RALNOZA.QRCT.UI.Logs.Converters
             {
                 // The Office theme has a light background and uses darker colours with black as
                 // the default; other themes use light colours with white.
-                if (ThemeManager.Instance.CurrentTheme == ThemeName.Office)
+                if (ThemeManager.Instance.CurrentTheme == ThemeName.Light)
                 {
                     if (logCategory == LogCategory.Warning)
                         return new BrushConverter().ConvertFrom("#F5A623") as SolidColorBrush;

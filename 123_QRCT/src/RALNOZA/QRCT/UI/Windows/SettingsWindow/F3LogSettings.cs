@@ -1,4 +1,4 @@
-using RALNOZA.QRCT.ModuleLib.Constants.ConfigFactory;
+using RALNOZA.QRCT.ModuleLib.Constants;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;

@@ -8,7 +8,7 @@ namespace RALNOZA.QRCT.UI.Windows.SettingsWindow
     /// <summary>
     /// Interaction logic for SettingsWindow.xaml
     /// </summary>
-    public partial class SettingsWindow : RALNOZA.WPF.Controls.QWindow
+    public partial class SettingsWindow : RALNOZA.WPF.Controls.CustomControls.QWindow
     {
         #region class member fields & properties
 
