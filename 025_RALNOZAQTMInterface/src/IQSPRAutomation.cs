@@ -87,6 +87,21 @@ namespace RALNOZA.QTMInterface
         // Sent to debug-window plug-ins such as ESCParamView with the Tech/Band/Device of the opened test.
         Maintenance,
         Unknown,
+        // The QTM application's own messages (scheduler, tree view, status bar, result queue).
+        BeforeWaitBeforeStart, BlockingCR, CheckIgnoringIntermediateResults, Complete,
+        EndIgnoringIntermediateResults, Error, ErrorNoReboot, ExitTestSequence,
+        ExplorerContainerLoadTest, Fail, Handler, HoldTestProcessComplete, HoldTestProcessFail,
+        HoldTestProcessPass, LoopSame, MSG_CreateSubscript, MSG_ExpandTreeNodes,
+        MSG_FolderTestComplete, MSG_NoParamView, MSG_OpenFolders, MSG_RefreshTTD,
+        MSG_ResetAllResults, MSG_TargetConnectFailed, MSG_TestCheckedStateChanged, MSG_TestIsQueued,
+        MSG_TestLimits, MSG_TestLoop_Selected, MSG_TestLoop_Unselected, MSG_TestMeasurement,
+        MSG_TestPasted, MSG_TestQueueEnded, MSG_TestQueueEndedWithDebuggingSelected,
+        MSG_UpDateLeftIcons, MSG_UpDateNodeTag, NoMessageTypeRelatedToResult, PauseSchedulerStart,
+        Prompt, ResultMessage, RetryMessageReset, RunningTestDone, SendException, SetLoopTestResult,
+        SetupTestDone, StartIgnoringIntermediateResults, StartPass2Msg, Stdout, StdoutStdout,
+        StepEnd, StepStart, StopIgnoringIntermediateResults, SubmitTestData, TM_PROPERTY_UPDATE,
+        TM_STATUS_UPDATE, TestMessage, TestPanel_Summary, TestUpdate, TimeoutOccurred,
+        VisibleTreeChanged,
     }
 
     /// <summary>

@@ -19,6 +19,9 @@ namespace RALNOZA.QTMInterface
     {
         MENU_MESSAGE,
         SPECIAL_MESSAGE,
+        // The QTM application's: a plug-in asking to run a sequence, a user-interface callback.
+        PLUGIN_RUNSEQUENCE_COMMAND,
+        UserInterface,
     }
 
 
@@ -170,6 +173,8 @@ namespace RALNOZA.QTMInterface
         /// Current TestTree is in Paused mode
         /// </summary>
         Pausing,
+        // Results the QTM application's scheduler and folders set.
+        Skipped, NotTested, TestCaseBlocked, Break, Cancel, Stop,
     }
 
     public enum TestConditionType
@@ -233,7 +238,8 @@ namespace RALNOZA.QTMInterface
         Single,
         DataTable,
         NULLABLE,
-        Unknown,
+        Unknown,        // A structure parameter of the QTM application.
+        STRUCTURE,
     }
 
     public enum IOType

@@ -1682,8 +1682,8 @@ namespace RALNOZA.QTMApplication
         private System.Windows.Forms.GroupBox groupBox5;
         public RALNOZA.QsprShared.Config.WorkspaceConfig WConfig 
         {
-            get { return QSPRWindow.WConfig; }
-            set { QSPRWindow.WConfig = value; }
+            get { return QTM.WConfig; }
+            set { QTM.WConfig = value; }
         }
 
         private System.Windows.Forms.CheckBox checkBoxAutoSync;

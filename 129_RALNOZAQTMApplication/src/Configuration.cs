@@ -29,7 +29,6 @@ namespace RALNOZA.QTMApplication
             // WConfig below goes through QSPRWindow, so every edit in this dialog, including the
             // sub-dialogs, changes the live workspace config at once. The file on disk is written
             // only by Ok.
-            theScheduler = mainWindow._scheduler;
 
             System.Security.Principal.WindowsIdentity wi = System.Security.Principal.WindowsIdentity.GetCurrent();
             System.Security.Principal.WindowsPrincipal p = new System.Security.Principal.WindowsPrincipal(wi);
@@ -48,7 +47,7 @@ namespace RALNOZA.QTMApplication
             
             // Index 2 is the SUITE SubSystem tab, so this depends on the order the pages are added
             // to utcMain.
-            if (RALNOZA.QsprShared.GlobalData.QTMData.Kernels.HiveKernel)
+            if (QTM.Kernels.HiveKernel)
             {
                 utcMain.TabPages[2].Visible = true;
             }
@@ -81,12 +80,11 @@ namespace RALNOZA.QTMApplication
                 txtDebugWindowLocation.KeyDown += new KeyEventHandler(txtDebugWindowLocation_KeyDown);
             }
 
-            // The access level is compared as the enum's name string. Technician, Operator and
-            // Guest get the whole Security tab disabled; any other level reaches the edit-button
+            // The access level is compared as the enum's name string. Technician and Operator
+            // get the whole Security tab disabled; any other level reaches the edit-button
             // check below.
             if (QSPRMainWindow.FeatureConfigInfo.SecurityAccessLevel == AccessLevel.Technician.ToString() ||
-                QSPRMainWindow.FeatureConfigInfo.SecurityAccessLevel == AccessLevel.Operator.ToString() ||
-                QSPRMainWindow.FeatureConfigInfo.SecurityAccessLevel == AccessLevel.Guest.ToString())
+                QSPRMainWindow.FeatureConfigInfo.SecurityAccessLevel == AccessLevel.Operator.ToString())
             {
                 this.ultraTabPageControl4.Enabled = false;
             }
@@ -419,7 +417,7 @@ namespace RALNOZA.QTMApplication
             // "Tree View" is always item 0. It is the fallback when the saved start-up plugin is
             // no longer registered.
             cmbTreeTabs.Items.Add("Tree View");
-            foreach (string str in QSPRMainWindow.SWPFTestTreeWindowCollection.TTDPlugInsColl.Keys)
+            foreach (string str in QSPRMainWindow.STestTreeWindowCollection.TTDPlugInsColl.Keys)
             {
                 cmbTreeTabs.Items.Add(str);
             }
@@ -524,7 +522,7 @@ namespace RALNOZA.QTMApplication
         private void SetTreeChangedFlagEvent(object sender, EventArgs e)
         {
             treeChanged = true;
-            theScheduler.GlobalStatus.RegistrationStatus.TreeConfigChanged = true;
+            GlobalStatus.RegistrationStatus.TreeConfigChanged = true;
         }
 
         private void txtTestResultsSaveLocation_TextChanged(object sender, EventArgs e)
@@ -634,7 +632,7 @@ namespace RALNOZA.QTMApplication
 
         private void ultraButtonDllPaths_Click(object sender, EventArgs e)
         {
-            DllPaths dllPaths = new DllPaths(theScheduler.QTMData.WConfig);
+            DllPaths dllPaths = new DllPaths(QTM.WConfig);
             dllPaths.ShowDialog();
         }
 
@@ -669,7 +667,7 @@ namespace RALNOZA.QTMApplication
                 treeChanged = true;
                 // Only when the list actually changed are the flag set and the kernel manager
                 // updated.
-                theScheduler.KernelMgr.UpdateSUITELoopConditions();
+                Scheduler.UpdateSUITELoopConditions();
             }
         }
 
@@ -730,7 +728,7 @@ namespace RALNOZA.QTMApplication
             // Raised for both checking and unchecking, so it covers either radio. It also runs
             // while Configuration_Load sets the radios.
             buttonConfigureSuiteLoopConditions.Enabled = radioBtnConfigLoopCond.Checked;
-            theScheduler.KernelMgr.UpdateSUITELoopConditions();
+            Scheduler.UpdateSUITELoopConditions();
         }
 
         private void ultraCheckEnableSUITEOutParam_CheckedChanged(object sender, EventArgs e)

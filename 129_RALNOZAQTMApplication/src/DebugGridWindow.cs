@@ -193,7 +193,7 @@ namespace RALNOZA.QTMApplication
             {
                 switch (msgData.msgType)
                 {
-                    case TestMsgType.TestStarting:
+                    case TestMsgType.OnTestStart:
                         {
                             // Stamped before clearing so every append-mode save in this test
                             // reuses one file name and merges into it.
@@ -202,7 +202,7 @@ namespace RALNOZA.QTMApplication
                             break;
                         }
 
-                    case TestMsgType.TestEnded:
+                    case TestMsgType.OnTestResult:
                         {
                             if (QTM.WConfig.SaveAllDebugWindows)
                             {

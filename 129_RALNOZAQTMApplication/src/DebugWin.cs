@@ -938,13 +938,13 @@ namespace RALNOZA.QTMApplication
 				// unchanged.
 				switch (e.UserAccessLevel)
 				{
-					case AccessLevel.Admin:
-					case AccessLevel.ProductionAdmin:
+					case AccessLevel.Engineer:
+					case AccessLevel.Technician:
 						{
 							txtMessages.ReadOnly = true;
 							break;
 						}
-					case AccessLevel.Normal:
+					case AccessLevel.Operator:
 						{
 							txtMessages.ReadOnly = true;
 							break;

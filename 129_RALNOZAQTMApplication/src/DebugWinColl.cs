@@ -160,7 +160,6 @@ namespace RALNOZA.QTMApplication
                         DockManager.WindowStyle = Infragistics.Win.UltraWinDock.WindowStyle.Office2003;
                         break;
                     case AccessLevel.Engineer:
-                    case AccessLevel.Administrator:
                         DockManager.WindowStyle = Infragistics.Win.UltraWinDock.WindowStyle.VisualStudio2005;
                         break;
                 }
@@ -839,7 +838,7 @@ namespace RALNOZA.QTMApplication
 						//Suspend layout update until : after the font and size styles are set to debug windows
 						this.SuspendLayout();
 
-						dWin = new DebugWin();
+						dWin = new DebugWin(QTM.WConfig);
 
 						// a debug window tries to copy base windows font size, style. So window name has to be filled before creation
 						dWin.WindowName = debugInfo.strWindowName;

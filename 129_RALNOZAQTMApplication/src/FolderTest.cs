@@ -777,7 +777,7 @@ namespace RALNOZA.QTMApplication
                if (iTotalCount > 0 && depth != 0)
                {
                   qData = new MsgData();
-                  qData.msgType = TestMsgType.QueuePanel_Test;
+                  qData.msgType = TestMsgType.OnEnqueueTest;
                   qData.TestFullPath = this.TestPath;
                   qData.TestIndex = this.Index;
                   list.Add(qData);
@@ -790,7 +790,7 @@ namespace RALNOZA.QTMApplication
                   msg.Object = list;
                   msg.Result = TestResult.Passed;
                   msg.TestIndex = Index;
-                  BaseTest.msgDelegate(TestMsgType.QueuePanel_Test, msg);
+                  BaseTest.msgDelegate(TestMsgType.OnEnqueueTest, msg);
                }
                // A folder that will not run takes its children's entries back out of the queue
                // list.
@@ -1945,7 +1945,7 @@ namespace RALNOZA.QTMApplication
                   msg.TestPathInTree = test.TestPath;
 
                   BaseTest.msgDelegate(TestMsgType.OnAbort, msg);
-                  if (test is RALNOZA.Hive.HiveTest)
+                  if (test is HiveTest)
                   {
                      test.StopTest();
                   }
@@ -1978,7 +1978,7 @@ namespace RALNOZA.QTMApplication
             msg.TestIndex = "";
             if (msgDelegate != null)
             {
-               msgDelegate(TestMsgType.Test_LoopEnd, msg);
+               msgDelegate(TestMsgType.OnLoopEnd, msg);
             }
          }
       }
@@ -2012,7 +2012,7 @@ namespace RALNOZA.QTMApplication
 
                if (msgDelegate != null)
                {
-                  msgDelegate(TestMsgType.Test_LoopData, msg);
+                  msgDelegate(TestMsgType.OnLoopStart, msg);
                }
                descFlag = true;
 

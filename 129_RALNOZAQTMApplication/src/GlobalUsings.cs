@@ -14,3 +14,7 @@ global using RALNOZA.QsprShared.Config;
 // test-tree view by the later names; QTM and TTDUltraTreeView create them with themselves.
 global using QSPRMainWindow = RALNOZA.QTMApplication.QTM;
 global using TTDWpfTreeView = RALNOZA.QTMApplication.TTDUltraTreeView;
+// QTMUtility/QsprUtility (QsprMiscShared) and PathUtils (RALNOZA.QSPR), used without a using directive.
+global using QsprMiscShared.Utilities;
+global using RALNOZA.QSPR;
+global using RALNOZA.QTMApplication.Scenarios;

@@ -334,7 +334,7 @@ namespace RALNOZA.QTMApplication
 
         private void loopGrid_InitializeRow(object sender, InitializeRowEventArgs e)
         {            
-            e.Row.Cells[SELECTION].Style = ColumnStyle.CheckBox;
+            e.Row.Cells[SELECTION].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
             // The column widths are set for each row, but the result is the same every time.
             e.Row.Cells[SELECTION].Column.Width = 55;
             e.Row.Cells[ROW_ID].Activation = Activation.Disabled;
@@ -383,24 +383,24 @@ namespace RALNOZA.QTMApplication
                             // update.
                             switch (cond.DataType)
                             {
-                                case ParameterType.DOUBLE:
+                                case DataType.Double:
                                     // Doubles are parsed with the invariant culture, so the
                                     // decimal separator is always '.', whatever the user's locale.
                                     // The integer cases use the current culture.
                                     double.Parse(e.NewValue.ToString(), CultureInfo.InvariantCulture);
                                     break;
-                                case ParameterType.INTEGER:
+                                case DataType.Int:
                                     int.Parse(e.NewValue.ToString());
                                     break;
-                                case ParameterType.HEXADECIMAL:
+                                case DataType.Hex:
                                     // HexNumber takes digits only, with no "0x" prefix, so "1F"
                                     // gives 31 and "0x1F" is rejected.
                                     int.Parse(e.NewValue.ToString(), NumberStyles.HexNumber);
                                     break;
-                                case ParameterType.SHORT:
+                                case DataType.Int16:
                                     short.Parse(e.NewValue.ToString());
                                     break;
-                                case ParameterType.BYTE:
+                                case DataType.Byte:
                                     byte.Parse(e.NewValue.ToString());
                                     break;
                             }

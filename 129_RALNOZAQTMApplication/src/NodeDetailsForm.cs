@@ -276,7 +276,7 @@ namespace RALNOZA.QTMApplication
             if (nodeBaseTest is FolderTest)
             {
                 FolderTest selectedFolderTest = (FolderTest)nodeBaseTest;
-                ObservableCollection<BaseTest> children = selectedFolderTest.TestList;
+                System.Collections.ArrayList children = selectedFolderTest.TestList;
 
                 foreach (BaseTest node in children)
                 {

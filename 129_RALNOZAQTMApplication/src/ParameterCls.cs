@@ -1137,6 +1137,10 @@ namespace RALNOZA.QTMApplication
             set { parentName = value; }
         }
 
+        // An output whose result the operator may edit (a manual test case step's).
+        [Browsable(false)]
+        public bool CanEditResultValue { get; set; }
+
         [Browsable(false)]
         public System.Data.DataTable DataTableValue
         {

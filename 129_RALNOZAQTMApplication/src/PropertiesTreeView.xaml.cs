@@ -867,47 +867,7 @@ namespace RALNOZA.QTMApplication
 
         internal string GetRegexMatchString(string name)
         {
-            // With regex support on: "^Logger$" gives \\Logger$, "^Logger" gives \\Logger(.*)$,
-            // "Logger$" gives \\(.*)Logger$, and "Logger" gives \\Logger$. The leading \\ is a
-            // regex escape for one literal backslash, so the name must follow a separator in the
-            // path. With regex support off, the name is returned unchanged.
-            string testNameToUse = name;
-            //The work is done on the search string, once for each location rather than for each test.
-            if (RALNOZA.QsprShared.GlobalData.GlobalStatus.RegexSupportEnabled)
-            {
-                //load up testNameToUse with a regex
-                if (testNameToUse.StartsWith("^") && testNameToUse.EndsWith("$"))
-                {
-                    //remove the first ^ for exact path matching
-                    testNameToUse = testNameToUse.Remove(0, 1);
-                    // The pattern keeps its trailing $ and returns here, skipping the anchor
-                    // handling below.
-                    testNameToUse = "\\\\" + testNameToUse;
-                    return testNameToUse;
-                }
-                if (testNameToUse.StartsWith("^"))
-                {
-                    //to search matching the start only: the regular expresion will be (InputPath)(.*)
-                    testNameToUse = testNameToUse.Remove(0, 1);
-                    testNameToUse += "(.*)";
-                }
-                if (testNameToUse.EndsWith("$"))
-                {
-                    //to search matching the end only: the regular expresion will be (.*)(InputPath)
-                    testNameToUse = "(.*)" + testNameToUse;
-                }
-                else
-                {
-                    testNameToUse += "$";
-                }
-
-                // A pattern that already starts with an escaped backslash is not prefixed again.
-                if (!testNameToUse.StartsWith("\\\\"))
-                {
-                    testNameToUse = "\\\\" + testNameToUse;
-                }
-            }
-            return testNameToUse;
+            return TTDUltraTreeView.GetRegexMatchString(name);
         }
 
         private bool FindMatches(BaseTest testToSearchFrom, string testNameToMatch, ref List<BaseTest> matchingTests, Stack<string> currentTreeStack)

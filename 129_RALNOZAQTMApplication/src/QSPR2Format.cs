@@ -811,8 +811,8 @@ namespace RALNOZA.QTMApplication
                     }
                 }
 
-                    if (test.Properties.StopOnError == RALNOZA.QTMApplication.StopOnErrorTypes.CompleteStop ||
-                            test.Properties.StopOnError == RALNOZA.QTMApplication.StopOnErrorTypes.CompleteStopNoRetry)
+                    if (test.Properties.StopOnError == StopOnErrorTypes.CompleteStop ||
+                            test.Properties.StopOnError == StopOnErrorTypes.CompleteStopNoRetry)
                     {
                         cNode.NodeProperties += 2;
                     }
@@ -1028,7 +1028,7 @@ namespace RALNOZA.QTMApplication
 
                 foreach (QTMTarget target in QTM.theRegistry.Targets.Values)
                 {
-                    if (target.TargetType == RALNOZA.QTMInterface.eTargetLocation.eThisPC)
+                    if (target.TargetType == QTMTargetType.ThisPC)
                     {
                         mTarget = target;
                         break;
@@ -1060,7 +1060,7 @@ namespace RALNOZA.QTMApplication
 
                 foreach (QTMTarget target in QTM.theRegistry.Targets.Values)
                 {
-                    if (target.TargetType == RALNOZA.QTMInterface.eTargetLocation.eThisPC)
+                    if (target.TargetType == QTMTargetType.ThisPC)
                     {
                         mTarget = target;
                         break;

@@ -543,11 +543,11 @@ namespace RALNOZA.QTMApplication
         {
 
             
-            // This returns true if any queued FailHandler entry has a Fail or ProgramError result.
+            // This returns true if any queued OnTestResult entry has a Fail or ProgramError result.
             // An empty queue gives false.
             foreach (MsgData msg in messageQueue)
             {
-                if (msg.msgType == TestMsgType.FailHandler &&
+                if (msg.msgType == TestMsgType.OnTestResult &&
                     (msg.Result == TestResult.Failed || msg.Result == TestResult.Exception))
                     return true;
             }
@@ -615,9 +615,9 @@ namespace RALNOZA.QTMApplication
             }
 
             //Command line arguments processing
-            if (msgType == TestMsgType.EndSequence)
+            if (msgType == TestMsgType.OnUnitEnd)
             {
-                // The exit code comes from the EndSequence result: Pass gives 1, Fail gives -2,
+                // The exit code comes from the OnUnitEnd result: Pass gives 1, Fail gives -2,
                 // ProgramError gives -1, and any other result gives -3.
                 if (message.Result == TestResult.Passed)
                 {
@@ -767,15 +767,15 @@ namespace RALNOZA.QTMApplication
                         GlobalStatus.TestMsgHold = false;
 
                         // When the held step passes, the queue is scanned from newest to oldest.
-                        // The first FailHandler entry that did not pass sets the global result,
-                        // unless the result is already Fail. For example, a queue of [FailHandler
-                        // Pass, FailHandler ProgramError] sets ProgramError.
+                        // The first OnTestResult entry that did not pass sets the global result,
+                        // unless the result is already Fail. For example, a queue of [OnTestResult
+                        // Pass, OnTestResult ProgramError] sets ProgramError.
                         if (GlobalStatus.GlobalTestResult != TestResult.Failed)
                         {
                             for (int i = messageQueue.Count - 1; i >= 0; i--)
                             {
                                 MsgData data = (MsgData)messageQueue[i];
-                                if (data.msgType == TestMsgType.FailHandler)
+                                if (data.msgType == TestMsgType.OnTestResult)
                                 {
                                     if (data.Result != TestResult.Passed)
                                     {
@@ -794,8 +794,8 @@ namespace RALNOZA.QTMApplication
                         }
                         break;
 
-                    case TestMsgType.EndSequence:                        
-                    case TestMsgType.FailHandler:                    
+                    case TestMsgType.OnUnitEnd:                        
+                    case TestMsgType.OnTestResult:                    
                     case TestMsgType.Complete:                    
                     case TestMsgType.Fail:                    
                     case TestMsgType.Prompt:                    
@@ -810,9 +810,9 @@ namespace RALNOZA.QTMApplication
                         messageQueue.Add(newMsg);
                         refreshTestTree = true;
 
-                        // FailHandler and Complete are held in the queue while a test is on hold.
+                        // OnTestResult and Complete are held in the queue while a test is on hold.
                         // The other types in this group always flush the queue.
-                        if (msgType == TestMsgType.FailHandler ||
+                        if (msgType == TestMsgType.OnTestResult ||
                             msgType == TestMsgType.Complete)
                         {
 
@@ -886,7 +886,7 @@ namespace RALNOZA.QTMApplication
                         messageQueue.Add(newMsg);
                         break;
 
-                    case TestMsgType.ClickedTestCaseNode:
+                    case TestMsgType.OnTestNodeSelected:
                         processMsgQueue = true;
                         refreshTestTree = true;
                         messageQueue.Add(newMsg);

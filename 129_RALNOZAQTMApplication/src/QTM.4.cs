@@ -619,7 +619,7 @@ namespace RALNOZA.QTMApplication
 	        Rectangle rectangle)
         {
 			ButtonUIElement buttonUIElement = new ButtonUIElement(parent);
-			buttonUIElement.Appearance = new Appearance();
+			buttonUIElement.Appearance = new Infragistics.Win.Appearance();
 			buttonUIElement.Appearance.ThemedElementAlpha = Alpha.Transparent;
 
 			if (backGroundImage != null)

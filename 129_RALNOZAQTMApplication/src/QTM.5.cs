@@ -105,7 +105,7 @@ namespace RALNOZA.QTMApplication
 
                         case "Edit Work Space Configuration":
                             {
-                                var dlg = new Configuration();
+                                var dlg = new Configuration(this);
 
                                 // Captured before the dialog so a change to ShowDebugMessages can
                                 // be detected afterwards.
@@ -837,7 +837,7 @@ namespace RALNOZA.QTMApplication
                             WConfig.LastUsedSerialNumber = "";
                         }
 
-                        using (var inputSerialNum = new GetSerialNo(TesterConfigurationList, WConfig.LastUsedSerialNumber))
+                        using (var inputSerialNum = new GetSerialNo(TesterConfigurationList, WConfig.LastUsedSerialNumber, GlobalStatus.SimulatorMode))
                         {
                             if (inputSerialNum.ShowDialog() == DialogResult.OK)
                             {

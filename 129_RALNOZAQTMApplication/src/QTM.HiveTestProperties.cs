@@ -133,7 +133,7 @@ namespace RALNOZA.QTMApplication
 
                     BaseCondition condition = new BaseCondition();
                     condition.Name = "C1";
-                    condition.Result = TestResult.Fail;
+                    condition.Result = RALNOZA.QTMInterface.TestResult.Failed;
                     condition.TestConditionType = ConditionType.TestResult;
                     this.PostCondition.AddCondition(condition);
                     this.PostCondition.Action = PostConditionActions.CompleteStop;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using RALNOZA.QsprShared.Config;
@@ -14,6 +16,9 @@ namespace RALNOZA.QTMApplication
     /// </summary>
     public partial class QTM
     {
+        // The mini QSPR window; none unless QSPR runs in mini mode.
+        private MiniQTM miniQTM;
+
         // Keys (and captions) of the Help > Tutorials menu items; each tutorial is a file in the help folder.
         private const string CHARTING_KEY = "Charting";
         private const string CTS_DVT_TREE_KEY = "CTS DVT Tree to QSPR Tree Converter";
@@ -33,6 +38,8 @@ namespace RALNOZA.QTMApplication
         private const string TEST_RESULTS_FILENAME_KEY = "TestResults.htm";
         private const string IMPORTING_LINKING_FILENAME_KEY = "ImportingLinking.htm";
         private const string PROPERTIES_FILENAME_KEY = "Properties.htm";
+        private const string ADDING_SCRIPT_FILENAME_KEY = "AddingScripts.htm";
+        private const string ADDING_REMOTE_TARGET_FILENAME_KEY = "AddingRemoteTarget.htm";
         // Menu keys of the logging commands (MenuMessage).
         private const string ENABLE_ALL_LOGGING = "Enable All Logging";
         private const string DISABLE_ALL_LOGGING = "Disable All Logging";
@@ -65,6 +72,7 @@ namespace RALNOZA.QTMApplication
             this.hideWindow = hideWindow;
             InitializeComponent();
             window = this;
+            statusBar = new QTMStatusBar(ultraStatusBar1, this);
             ultraToolbarsManager1 = ultraToolbarsManager;
             imageListMenu1 = imageListMenu;
             STestTreeWindowCollection = TestTreeWindowCollection;
@@ -109,5 +117,30 @@ namespace RALNOZA.QTMApplication
         {
             toolTip1.Active = false;
         }
-    }
+
+        /// <summary>
+        /// Writes the main window's place, size and state (WindowSettings.config in the
+        /// configuration folder) beside the docking layout saved with it.
+        /// </summary>
+        private void StoreAppWindowSettings()
+        {
+            Rectangle bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            string file = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Path.Combine(FeatureConfigInfo.ConfigDirectory, "WindowSettings.config"));
+            File.WriteAllText(file, string.Format("{0},{1},{2},{3},{4}", bounds.Left, bounds.Top, bounds.Width, bounds.Height, WindowState));
+        }
+
+        /// <summary>
+        /// Shortens the recent-file list, and its menu, to the workspace's RecentFileListSize (the
+        /// Options dialog calls it after changing the size).
+        /// </summary>
+        public void UpdateRecentFile()
+        {
+            ArrayList list = WConfig.RecentFileList;
+            while (list.Count > WConfig.RecentFileListSize && list.Count > 0)
+            {
+                DeleteMenuItem((string)list[list.Count - 1]);
+                list.RemoveAt(list.Count - 1);
+            }
+        }
+}
 }

@@ -28,14 +28,14 @@ namespace RALNOZA.QTMApplication
 
                 switch (e.UserAccessLevel)
                 {
-                    // The guest level also switches to a different visual style from the other
+                    // The operator (guest) level also switches to a different visual style from the other
                     // levels. This makes the read-only state recognisable.
-                    case AccessLevel.GUEST:
+                    case AccessLevel.Operator:
 
                         this.ultraDockManager1.WindowStyle = Infragistics.Win.UltraWinDock.WindowStyle.VisualStudio2005;
                         this.ultraStatusBar1.ViewStyle = Infragistics.Win.UltraWinStatusBar.ViewStyle.VisualStudio2005;
                         this.ultraToolbarsManager.Style = Infragistics.Win.UltraWinToolbars.ToolbarStyle.VisualStudio2005;
-                        // Guest is the only level that disables Cut, Copy and Paste. The USER and
+                        // Operator is the only level that disables Cut, Copy and Paste. The Technician and
                         // ENGINEER cases never re-enable them, so they stay disabled after a later
                         // change to those levels.
                         UltraToolbarsManager.Tools["Edit"].SharedProps.Enabled = false;
@@ -58,7 +58,7 @@ namespace RALNOZA.QTMApplication
                         UltraToolbarsManager.Tools["Debug"].SharedProps.Enabled = false;
                         UpdateWindowBG(SystemColors.Control);
                         break;
-                    case AccessLevel.USER:
+                    case AccessLevel.Technician:
                         this.ultraDockManager1.WindowStyle = Infragistics.Win.UltraWinDock.WindowStyle.Office2003;
                         this.ultraStatusBar1.ViewStyle = Infragistics.Win.UltraWinStatusBar.ViewStyle.Office2003;
                         this.ultraToolbarsManager.Style = Infragistics.Win.UltraWinToolbars.ToolbarStyle.Office2003;

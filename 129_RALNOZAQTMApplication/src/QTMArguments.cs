@@ -99,6 +99,17 @@ namespace RALNOZA.QTMApplication
         }
 
         /// <summary>
+        /// QSPR runs as the mini QSPR window (ID, location, top-most, lock and colour switches);
+        /// it then saves no settings when it closes.
+        /// </summary>
+        public bool MiniMode
+        {
+            get { return miniMode; }
+            set { miniMode = value; }
+        }
+        private bool miniMode;
+
+        /// <summary>
         /// Returns false when usage help is requested, when the first argument is not an existing
         /// file, or when an unexpected error occurs. Otherwise it returns true.
         /// </summary>

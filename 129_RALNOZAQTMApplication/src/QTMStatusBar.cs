@@ -1,11 +1,9 @@
 using System;
-using System.Windows.Controls;
 using RALNOZA.QsprCommon;
 using RALNOZA.QsprShared.Trace;
 using RALNOZA.QTMInterface;
 using QsprMiscShared.Utilities;
-using System.Windows;
-using System.Windows.Controls.Primitives;
+using Infragistics.Win.UltraWinStatusBar;
 
 namespace RALNOZA.QTMApplication
 {
@@ -25,7 +23,7 @@ namespace RALNOZA.QTMApplication
         private DateTime startTime = DateTime.Now;
         private DateTime currTestStartTime;
         private bool showElapsedTime;
-        private StatusBar statusBar;
+        private UltraStatusBar statusBar;
         private QSPRMainWindow mainWindow;
 
         /// <summary>
@@ -33,7 +31,7 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         /// <param name="statusBar"></param>
         /// <param name="window"></param>
-        public QTMStatusBar(StatusBar statusBar, QSPRMainWindow window)
+        public QTMStatusBar(UltraStatusBar statusBar, QSPRMainWindow window)
         {
             iTotalTestsSoFar = 0;
             this.statusBar = statusBar;
@@ -53,8 +51,7 @@ namespace RALNOZA.QTMApplication
             set
             {
                 strTestMsg = value;
-                TextBlock test = statusBar.FindName<TextBlock>("testName");
-                test.Text = strTestMsg;
+                statusBar.Panels["testName"].Text = strTestMsg;
             }
         }
 
@@ -139,8 +136,7 @@ namespace RALNOZA.QTMApplication
             set
             {
                 strDebugMsg = value;
-                TextBlock debug = statusBar.FindName<TextBlock>("debug");
-                debug.Text = strDebugMsg;
+                statusBar.Panels["debug"].Text = strDebugMsg;
             }
         }
 
@@ -157,8 +153,7 @@ namespace RALNOZA.QTMApplication
             set
             {
                 strLoopMsg = value;
-                TextBlock loop = statusBar.FindName<TextBlock>("loop");
-                loop.Text = strLoopMsg;
+                statusBar.Panels["loop"].Text = strLoopMsg;
             }
         }
 
@@ -175,9 +170,7 @@ namespace RALNOZA.QTMApplication
             set
             {
                 strPluginMsg = value;
-                TextBlock loop = statusBar.FindName<TextBlock>("PluginStatus");
-
-                loop.Text = strPluginMsg;
+                statusBar.Panels["PluginStatus"].Text = strPluginMsg;
             }
         }
 
@@ -194,8 +187,7 @@ namespace RALNOZA.QTMApplication
             set
             {
                 strUnitMsg = value;
-                TextBlock unit = statusBar.FindName<TextBlock>("unitName");
-                unit.Text = strUnitMsg;
+                statusBar.Panels["unitName"].Text = strUnitMsg;
             }
         }
 
@@ -215,14 +207,14 @@ namespace RALNOZA.QTMApplication
                 // for the new run.
                 this.iMax = value;
                 this.iTotalTestsSoFar = 0;
-                ProgressBar progress = statusBar.FindName<ProgressBar>("Progress");
-                statusBar.FindName<TextBlock>("TextBlockPercentage").Text = "0%";
+                ProgressBarInfo progress = statusBar.Panels["Progress"].ProgressBarInfo;
+                statusBar.Panels["Progress"].Text = "0%";
                 progress.Maximum = iMax;
                 progress.Value = 0;
                 // A zero or negative total does not show the bar, but it does not hide it either.
                 if (iMax > 0)
                 {
-                    progress.Visibility = Visibility.Visible;
+                    statusBar.Panels["Progress"].Visible = true;
                 }
 
                 DebugMessage = "";
@@ -243,15 +235,15 @@ namespace RALNOZA.QTMApplication
                 // OnTestDone.
                 iTotalTestsSoFar = iMax - 1;
                 OnTestDone();
-                statusBar.FindName<TextBlock>("loop").Text = "";
-                statusBar.FindName<TextBlock>("debug").Text = "";
-                statusBar.FindName<TextBlock>("TextBlockPercentage").Text = "0%";
+                statusBar.Panels["loop"].Text = "";
+                statusBar.Panels["debug"].Text = "";
+                statusBar.Panels["Progress"].Text = "0%";
                 TestMessage = "No tests running...";
                 // Setting NoOfTests to 0 also zeroes the counter, resets the bar and percentage,
                 // and clears the debug message. The bar is collapsed on the next line because this
                 // setter only ever makes it visible.
                 NoOfTests = 0;
-                statusBar.FindName<ProgressBar>("Progress").Visibility = Visibility.Collapsed;
+                statusBar.Panels["Progress"].Visible = false;
                 PluginMessage = "";
             }
             catch
@@ -269,7 +261,7 @@ namespace RALNOZA.QTMApplication
             iTotalTestsSoFar++;
             try
             {
-                ProgressBar progress = statusBar.FindName<ProgressBar>("Progress");
+                ProgressBarInfo progress = statusBar.Panels["Progress"].ProgressBarInfo;
                 // Keeps progress from going past the maximum; tests beyond the announced count
                 // leave the bar and percentage unchanged.
                 if (progress.Maximum >= iTotalTestsSoFar)
@@ -277,12 +269,12 @@ namespace RALNOZA.QTMApplication
                     progress.Value = iTotalTestsSoFar;
                     // Integer percentage after a double division, truncated: 2 of 3 tests gives
                     // 66%, not 67%.
-                    statusBar.FindName<TextBlock>("TextBlockPercentage").Text = string.Format("{0}%", (int)(100 * iTotalTestsSoFar / progress.Maximum));
+                    statusBar.Panels["Progress"].Text = string.Format("{0}%", (int)(100 * iTotalTestsSoFar / progress.Maximum));
                 }
 
                 // Only the test name box is cleared here; strTestMsg keeps the old name, so
                 // reading TestMessage still returns the finished test.
-                statusBar.FindName<TextBlock>("testName").Text = "";//Status bar will not be updated after the test is finished.
+                statusBar.Panels["testName"].Text = "";//Status bar will not be updated after the test is finished.
             }
             catch (Exception e)
             {
@@ -305,7 +297,7 @@ namespace RALNOZA.QTMApplication
                         TestMessage = "Tree is paused";
                         break;
 
-                    case TestMsgType.SchedulerStart:
+                    case TestMsgType.OnStartOfDebugTesting:
                         // Param must box an int for this message; any other type throws and is
                         // logged by the catch below.
                         NoOfTests = (int)Param;
@@ -315,13 +307,13 @@ namespace RALNOZA.QTMApplication
                         showElapsedTime = true;
                         break;
 
-                    case TestMsgType.SchedulerEnd:
+                    case TestMsgType.OnEndOfDebugTesting:
                         // Hide the elapsedtime
                         showElapsedTime = false;
                         OnAllTestsDone();
                         break;
 
-                    case TestMsgType.TestSequenceStart:
+                    case TestMsgType.OnUnitStart:
                         // Show elapsedtime
                         showElapsedTime = true;
                         this.startTime = DateTime.Now;
@@ -331,7 +323,7 @@ namespace RALNOZA.QTMApplication
                         var test = (PhoneStart)Param;
                         NoOfTests = (int)test.count;
                         break;
-                    case TestMsgType.TestSequenceEnd:
+                    case TestMsgType.OnUnitEnd:
                         // Hide the elapsedtime
                         showElapsedTime = false;
                         UnitMessage = strMsg;
@@ -342,16 +334,16 @@ namespace RALNOZA.QTMApplication
                     case TestMsgType.OnLoopStart:
                         // Loop text comes from the scheduler's global status on the main window,
                         // not from the message itself.
-                        LoopMessage = mainWindow._scheduler.GlobalStatus.LoopDetails;
+                        LoopMessage = GlobalStatus.LoopDetails;
                         break;
 
                     case TestMsgType.LoopSame:
-                        LoopMessage = mainWindow._scheduler.GlobalStatus.LoopDetails;
+                        LoopMessage = GlobalStatus.LoopDetails;
                         break;
                     
                     case TestMsgType.OnTestStart:
                         TestMessage = strMsg;
-                        LoopMessage = mainWindow._scheduler.GlobalStatus.LoopDetails;
+                        LoopMessage = GlobalStatus.LoopDetails;
                         // Param must box a DateTime marking when this test began; it drives
                         // CurrentTestElapsedTime.
                         this.currTestStartTime = (DateTime)Param;
@@ -387,7 +379,7 @@ namespace RALNOZA.QTMApplication
                     case TestMsgType.ErrorNoReboot:
                         break;
                     
-                    case TestMsgType.Aborted:
+                    case TestMsgType.OnAbort:
                         UnitMessage = strMsg;
                         break;
                     default:
@@ -407,9 +399,9 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         public void Clear()
         {
-            statusBar.FindName<TextBlock>("loop").Text = "";
-            statusBar.FindName<TextBlock>("debug").Text = "";
-            statusBar.FindName<ProgressBar>("Progress").Visibility = Visibility.Collapsed;
+            statusBar.Panels["loop"].Text = "";
+            statusBar.Panels["debug"].Text = "";
+            statusBar.Panels["Progress"].Visible = false;
             // This text starts with a space, unlike the one set in OnAllTestsDone.
             TestMessage = " No tests running...";
             UnitMessage = "";

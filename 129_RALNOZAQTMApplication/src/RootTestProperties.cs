@@ -135,6 +135,15 @@ namespace RALNOZA.QTMApplication
             set { autoUpdateLinkedTree = value; }
         }
 
+        // The dynamic-limit files (Excel, XML) a test plan carries with it.
+        [Browsable(false)]
+        [DefaultValue("")]
+        public String DynamicLimitsFileExcel { get; set; } = "";
+
+        [Browsable(false)]
+        [DefaultValue("")]
+        public String DynamicLimitsFileXML { get; set; } = "";
+
         [Category("Tester")]
         [Description("Specifies the location of the Tester Configuration file.")]
         [DefaultValue("")]

@@ -8,7 +8,7 @@ using RALNOZA.QTMInterface;
 
 namespace RALNOZA.QTMApplication
 {
-    public class Scheduler
+    public partial class Scheduler
     {
         //Global Variables --Section Start--
         public enum TestingType : int { GoNoGo, Debug, SetupTest };
@@ -455,7 +455,7 @@ namespace RALNOZA.QTMApplication
                 {
                     message.TestCaseName = ((RootTestProperties)RootFolder.Properties).TestName;                   
                 }
-                msgDelegate(TestMsgType.EngStart, message);
+                msgDelegate(TestMsgType.OnUnitStart, message);
                 
             }
             catch (Exception ex)
@@ -509,13 +509,13 @@ namespace RALNOZA.QTMApplication
                 }
 
                 TestMessage message = GenerateTestMessage(globalTestResult);
-                msgDelegate(TestMsgType.EngDone, message);
+                msgDelegate(TestMsgType.OnUnitEnd, message);
 
                 // The serial number read at the end of the run is stored as the default for the
                 // next session.
                 QTM.WConfig.LastUsedSerialNumber = GetSN();
                 GlobalStatus.DVTMode = false;
-                // Cleanup skips the TreeDone message, so it is sent only when the run ends on its
+                // Cleanup skips the OnSessionStop (tree done) message, so it is sent only when the run ends on its
                 // own.
                 if (!sentFromCleanup)
                     OnTreeDone();
@@ -534,7 +534,7 @@ namespace RALNOZA.QTMApplication
             TestResult globalTestResult = GlobalStatus.GlobalTestResult;
 
             TestMessage message = GenerateTestMessage(globalTestResult);
-            msgDelegate(TestMsgType.TreeDone, message);
+            msgDelegate(TestMsgType.OnSessionStop, message);
             TraceMessage.Write("RALNOZA.QTMApplication.Scheduler", "OnTreeDone message sent", TraceMessageType.Trace);
         }
 
@@ -705,7 +705,7 @@ namespace RALNOZA.QTMApplication
                 message.Result = TestResult.Passed;
                 message.TestIndex = "";
                 if (msgDelegate != null)
-                    msgDelegate(TestMsgType.QueueTestCount, message);
+                    msgDelegate(TestMsgType.OnStartOfDebugTesting, message);
             }
             catch (Exception ex)
             {
@@ -728,7 +728,7 @@ namespace RALNOZA.QTMApplication
                 message.Result = TestResult.Passed;
                 message.TestIndex = "";
                 if (msgDelegate != null)
-                    msgDelegate(TestMsgType.DebugDone, message);
+                    msgDelegate(TestMsgType.OnEndOfDebugTesting, message);
             }
             catch (Exception ex)
             {
@@ -979,7 +979,7 @@ namespace RALNOZA.QTMApplication
                         return false;
 
                     // A folder whose check state is checkNull runs exactly one pass.
-                    if (ParentFolder.Properties.CheckStateTest == CheckVal.checkNull && scenarioIndex > -1)
+                    if (ParentFolder.Properties.CheckStateTest == CheckState.Indeterminate && scenarioIndex > -1)
                         break;
 
                     scenarioIndex++;
@@ -1128,12 +1128,12 @@ namespace RALNOZA.QTMApplication
                         messageAfterLoop.Result = TestResult.Passed;
                         // A folder with check state checkNull reports its pass as Skipped only
                         // when the root asks for skipped results to be logged.
-                        if (ParentFolder.Properties.CheckStateTest == CheckVal.checkNull 
+                        if (ParentFolder.Properties.CheckStateTest == CheckState.Indeterminate 
                             && ParentFolder.GetRootTest().RootProperties.LogSkippedResults)
                             messageAfterLoop.Result = TestResult.Skipped;
                         messageAfterLoop.TestIndex = "";
                         if (msgDelegate != null)
-                            msgDelegate(TestMsgType.LoopDone, messageAfterLoop);
+                            msgDelegate(TestMsgType.OnLoopEnd, messageAfterLoop);
 
                         TraceMessage.EndXMLLogging(); //Ends XML Logging for the entire tree
 

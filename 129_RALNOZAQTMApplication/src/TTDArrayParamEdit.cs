@@ -664,7 +664,7 @@ namespace RALNOZA.QTMApplication
                         // For enum choices each item shows "value  name" when every constraint has
                         // two parts, otherwise just the name; the stored value is always the value
                         // part.
-                        if (ParameterCollection.CreateNameValueList(constraints, out nameList, out valueList))
+                        if (TTDParamView.CreateNameValueList(constraints, out nameList, out valueList))
                         {
                             bool bIsAllConsHasTwoParts = QTMUtility.IsAllConstraintsHaveTwoParts(constraints);
                             for (int i1 = 0; i1 < nameList.Count; i1++)
@@ -792,7 +792,7 @@ namespace RALNOZA.QTMApplication
                         string headerText = cell.OwningColumn.HeaderText;
                         // Cells are checked against their column's header text, so the header of
                         // each column decides which rule ValidateParameter applies to it.
-                        if (!TTDParameterView.ValidateParameter(cell.Value.ToString(), headerText, parameter.DataType, parameter.IsNullable))
+                        if (!TTDParamView.ValidateParameter(cell.Value.ToString(), headerText, parameter.DataType, parameter.IsNullable))
                         {
                             // ignore the empty value cell for the report parameter.
                             if(!(parameter.IsOutput && headerText == "Value"))

@@ -617,7 +617,7 @@ namespace RALNOZA.QTMApplication
                 }
                 currScenarios.ConditionCheck = GetCheckedRows();
 
-                (currentTest as BaseTest).Root.Scheduler.GlobalStatus.RegistrationStatus.LoopSelectionChanged = true;
+                GlobalStatus.RegistrationStatus.LoopSelectionChanged = true;
             }
         }
 

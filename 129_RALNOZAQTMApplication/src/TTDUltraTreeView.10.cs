@@ -353,7 +353,7 @@ namespace RALNOZA.QTMApplication
 						}
 						else 
 						{
-							// Next or Antepenult beside a top-level folder would put a non-folder
+							// Next or previous sibling beside a top-level folder would put a non-folder
 							// directly under the root, so it is refused.
 							if(ParentNode.Parent == TTDUltraRootNode && !(NewNode.Tag is FolderTest))
 							{
@@ -364,7 +364,7 @@ namespace RALNOZA.QTMApplication
 								nIndex = ParentNode.Index +1;
 								bInsert = true;	
 							}
-							else if (insertPosition == Position.Antepenult)
+							else if (insertPosition == Position.PreviousSibling)
 							{
 								nIndex = ParentNode.Index;
 								bInsert = true;	
@@ -374,7 +374,7 @@ namespace RALNOZA.QTMApplication
 					}
 					else if(ParentNode.Parent.Tag is RootTest && !(NewNode.Tag is FolderTest))
 					{
-						if(insertPosition == Position.NextSibling || insertPosition == Position.Antepenult)
+						if(insertPosition == Position.NextSibling || insertPosition == Position.PreviousSibling)
 						{
 							return false;
 						}
@@ -387,7 +387,7 @@ namespace RALNOZA.QTMApplication
 						nIndex = ParentNode.Index +1;
 						bInsert = true;	
 					}
-					else if (insertPosition == Position.Antepenult)
+					else if (insertPosition == Position.PreviousSibling)
 					{
 						nIndex = ParentNode.Index;
 						bInsert = true;	
@@ -406,7 +406,7 @@ namespace RALNOZA.QTMApplication
 						nIndex = ParentNode.Index +1;
 						bInsert = true;	
 					}
-					else if (insertPosition == Position.Antepenult)
+					else if (insertPosition == Position.PreviousSibling)
 					{
 						nIndex = ParentNode.Index;
 						bInsert = true;	

@@ -369,7 +369,7 @@ namespace RALNOZA.QTMApplication
 
                         // A relative link location is resolved against TreeName before hashing. A
                         // browsed file name below is hashed as it stands.
-                        string resolvedPath = RALNOZA.PathUtils.ConvertToAbsolute(TreeName, updatedPath);
+                        string resolvedPath = PathUtils.ConvertToAbsolute(TreeName, updatedPath);
                         LatestChecksum = LinkedTree.GetFileHash(resolvedPath);
                         // An empty hash is treated as "file not found". The stored LinkChecksum
                         // fallbacks below make the comparison equal, so no update follows.

@@ -73,7 +73,7 @@ namespace RALNOZA.QTMApplication
                     status = true;
                 // These further flags count only for test-plan trees; other trees look only at the
                 // four flags above.
-                if (Root.RootProperties.TreeType == TestTreeType.TestPlan)
+                if (Root.RootProperties.TreeType == TreeTypes.TestPlan)
 
                 {
                     if (GlobalStatus.RegistrationStatus.LoopRowDeleted)
@@ -638,7 +638,7 @@ namespace RALNOZA.QTMApplication
                         {
                             if (conditionInfo.conditionType == TestConditionType.PreCondition)
                             {
-                                RALNOZA.QTMApplication.TestConditions.TestPreCondition preCondition = new RALNOZA.QTMApplication.TestConditions.TestPreCondition();
+                                RALNOZA.CompareTestTree.TestPreCondition preCondition = new RALNOZA.CompareTestTree.TestPreCondition();
                                 condition.Copy(preCondition);
                                 // The pre-condition points at the test named in the condition
                                 // info, which can be a different test from the one receiving it.
@@ -671,10 +671,10 @@ namespace RALNOZA.QTMApplication
                             }
                             else
                             {
-                                RALNOZA.QTMApplication.TestConditions.TestPostCondition postCondition = new RALNOZA.QTMApplication.TestConditions.TestPostCondition();
+                                RALNOZA.CompareTestTree.TestPostCondition postCondition = new RALNOZA.CompareTestTree.TestPostCondition();
                                 condition.Copy(postCondition);
 
-                                if (conditionInfo.conditionBasedOn == ConditionBasedOn.TestParameters)
+                                if (conditionInfo.conditionBasedOn == ConditionBasedOn.TestParameterValue)
                                 {
                                     bool bOutputParamFound = false;
 
@@ -737,13 +737,13 @@ namespace RALNOZA.QTMApplication
             condition.TestConditionType = RALNOZA.QTMApplication.TestConditions.ConditionType.TestParameters;
 
             condition.ParameterName = conditionInfo.paramName;
-            condition.ParameterSign = conditionInfo.conditionSign;
+            condition.ParameterSign = (TestConditions.ConditionSign)conditionInfo.conditionSign;
 
             // LowerLimit and UpperLimit set no value, because the comparison uses the parameter's
             // own limit; any other value type leaves CompareToType unset.
             switch (conditionInfo.valueType)
             {
-                case ConditionValueType.ConstantValue:
+                case ConditionValueType.Constant:
                     condition.CompareToType = RALNOZA.QTMApplication.TestConditions.CompareType.Constant;
                     condition.ParameterValue = conditionInfo.value;
                     break;
@@ -777,7 +777,7 @@ namespace RALNOZA.QTMApplication
             condition.TestConditionType = RALNOZA.QTMApplication.TestConditions.ConditionType.TestResult;
 
             // Every result other than Pass is stored as Fail.
-            if (conditionInfo.testResult == TestResultCondition.Pass)
+            if (conditionInfo.testResult == TestResultCondition.Passed)
             {
                 condition.Result = RALNOZA.QTMInterface.TestResult.Passed;
             }
@@ -801,11 +801,11 @@ namespace RALNOZA.QTMApplication
             condition.TestConditionType = RALNOZA.QTMApplication.TestConditions.ConditionType.GlobalVariables;
 
             condition.GlobalVariableName = conditionInfo.globalVarName;
-            condition.ParameterSign = conditionInfo.conditionSign;
+            condition.ParameterSign = (TestConditions.ConditionSign)conditionInfo.conditionSign;
 
             switch (conditionInfo.valueType)
             {
-                case ConditionValueType.ConstantValue:
+                case ConditionValueType.Constant:
                     condition.CompareToType = RALNOZA.QTMApplication.TestConditions.CompareType.Constant;
                     condition.GlobalVariableValue = conditionInfo.value;
                     break;
@@ -879,7 +879,7 @@ namespace RALNOZA.QTMApplication
                                 {
                                     destBaseTest.Properties.PostCondition.Enabled = true;
                                     destBaseTest.Properties.PostCondition.Expression = conditionInfo.formula;
-                                    destBaseTest.Properties.PostCondition.Action = conditionInfo.action;
+                                    destBaseTest.Properties.PostCondition.Action = (PostConditionActions)Enum.Parse(typeof(PostConditionActions), conditionInfo.action.ToString());
                                     // The post-condition stores the inverse of
                                     // RunWhenConditionMet, while the pre-condition stores it
                                     // unchanged; keep the two assignments paired this way when
@@ -888,7 +888,7 @@ namespace RALNOZA.QTMApplication
                                     // Only a branch action needs a branch target, and it is
                                     // resolved before the tree is refreshed so that a bad name
                                     // throws without marking the tree as changed.
-                                    if (conditionInfo.action == PostConditionAction.BranchToTest)
+                                    if (conditionInfo.action == PostConditionAction.Branch)
                                     {
                                         string destBranchTestIndex = GetIndexFromTestName(conditionInfo.branchToTestName, conditionInfo.testIndex);
                                         // An empty index means the branch target is unusable; the

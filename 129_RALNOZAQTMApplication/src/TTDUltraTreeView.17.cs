@@ -380,10 +380,10 @@ namespace RALNOZA.QTMApplication
         private bool SetLoopForAutomation(LoopInfo loopInfo, UltraTreeNode folderNode)
         {
             LoopScenarioValues scenarioCollection = null;
-            //If DeleteLoop then set it to null
+            //If None (delete the loop) then set it to null
             switch (loopInfo.LoopType)
             {
-                case QTMInterface.LoopTypes.DeleteLoop:
+                case QTMInterface.LoopTypes.None:
 
                     scenarioCollection = null;
 
@@ -422,11 +422,11 @@ namespace RALNOZA.QTMApplication
 
             //return true if loop is set. 
             //Loop could be not set due to incorrect value or folder does not have any test or incorrect name.
-            if (scenarioCollection == null && loopInfo.LoopType != QTMInterface.LoopTypes.DeleteLoop)
+            if (scenarioCollection == null && loopInfo.LoopType != QTMInterface.LoopTypes.None)
             {
                 return false;
             }
-            else if (scenarioCollection != null && loopInfo.LoopType == QTMInterface.LoopTypes.DeleteLoop)
+            else if (scenarioCollection != null && loopInfo.LoopType == QTMInterface.LoopTypes.None)
             {
                 return false;
             }

@@ -232,7 +232,7 @@ namespace RALNOZA.QTMApplication
             bool result = false;
             try
             {
-                NodeDetailsForm nodeDetailsForm = new NodeDetailsForm((BaseTest)selectedNode.Tag);
+                NodeDetailsForm nodeDetailsForm = new NodeDetailsForm((BaseTest)selectedNode.Tag, QTM.WConfig);
                 nodeDetailsForm.ShowDialog();
                 result = true;
             }

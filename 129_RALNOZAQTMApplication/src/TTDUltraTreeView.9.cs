@@ -722,7 +722,7 @@ namespace RALNOZA.QTMApplication
 
                 switch (msgType)
                 {
-                    case TestMsgType.MSG_TestComplete:
+                    case TestMsgType.OnTestResult:
                         UltraTreeNode     node = (UltraTreeNode)TestNodesColl[testIndex];
 
                         if (node == null)
@@ -762,7 +762,7 @@ namespace RALNOZA.QTMApplication
 
                         break;
 
-                    case TestMsgType.MSG_TestStarted:
+                    case TestMsgType.OnTestStart:
                         node = (UltraTreeNode)TestNodesColl[testIndex];
 
                         if (node == null)
@@ -829,7 +829,7 @@ namespace RALNOZA.QTMApplication
                         bc.QueueTestCount(0, new ArrayList());
                         break;
 
-                    case TestMsgType.MSG_TestQueued:
+                    case TestMsgType.OnEnqueueTest:
                         node = (UltraTreeNode)TestNodesColl[testIndex];
                         if (node == null)
                         {
@@ -881,7 +881,7 @@ namespace RALNOZA.QTMApplication
                         this.RefreshTree(ultraTreeTTDView);
                         break;
 
-                    case TestMsgType.MSG_AbortNow:
+                    case TestMsgType.OnAbort:
                         node = (UltraTreeNode)TestNodesColl[testIndex];
                         if (node == null)
                         {

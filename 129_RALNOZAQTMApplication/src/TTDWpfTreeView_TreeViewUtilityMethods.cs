@@ -652,24 +652,7 @@ namespace RALNOZA.QTMApplication
 
 		private bool IsEnabled(BaseTest node)
 		{
-			// if the selected node is a folder and it is a valid linktree:
-			if (node is FolderTest && (node as FolderTest).FolderProperties.LinkRoot)
-			{
-				return true;
-			}
-
-			// if the selected node is a test which is being run as part of a _valid_ link folder or link tree that is to say it's readonly
-			if (node.Properties.LinkNode)
-			{
-				// Only an active link node is read-only. An inactive link node is treated like an
-				// ordinary test.
-				if (node.Properties.IsLinkActive == true)
-				{
-					return false;
-				}
-				return true;
-			}
-			return true;
+			return TTDUltraTreeView.IsEnabled(node);
 		}
 	}
 }

@@ -331,7 +331,7 @@ namespace RALNOZA.QTMApplication
 
             foreach (string correctContainer in correctContainers)
             {
-                _treeView.AddContainer(QTMTestTypes.Container, correctContainer);
+                _treeView.AddContainer(QTMTestTypes.Empty, correctContainer);
             }
         }
 
@@ -400,7 +400,7 @@ namespace RALNOZA.QTMApplication
 
             //hide the first step if we want so you don't see a blank one and then the test step underneath.  used for TPPRL and configure to hide single test step in testcase
             testCaseFolderNode.TestList[0].TestUserInterfaceProperties.Visible =
-                (treeView._scheduler.QTMData.WConfig.ShowSingleStepTestCaseSteps || testCaseMaster.LatestVersion.Steps.Count > 1);
+                (QTM.WConfig.ShowSingleStepTestCaseSteps || testCaseMaster.LatestVersion.Steps.Count > 1);
 
             SetupNodeAsTestStepIncludingChildren(testCaseFolderNode, testCaseMaster.LatestVersion);
             testCaseFolderNode.Properties.Expanded = true;
@@ -731,7 +731,7 @@ namespace RALNOZA.QTMApplication
             QTMTestContainer container;
             // The registry has to know the container for this test, or no step is produced. The
             // caller then drops the whole record.
-            if (((QTMRegistry)test.Root.Scheduler.QTMData.theRegistry).GetContainerForTest(
+            if (((QTMRegistry)QTM.theRegistry).GetContainerForTest(
                 test.Properties.RealName, test.Properties.TargetName, out container) == false)
             {
                 MessageBox.Show(

@@ -8,7 +8,7 @@ using RALNOZA.QsprShared.Dialogs;
 using RALNOZA.QsprTestObjects.Tests.Base;
 using RALNOZA.QsprTestObjects.Tests.TestCase;
 using RALNOZA.QTMInterface.Business_Objects;
-using TestFolderTest = RALNOZA.QsprTestObjects.Tests.Base.FolderTest;
+using TestFolderTest = RALNOZA.QTMApplication.FolderTest;
 
 namespace RALNOZA.QTMApplication
 {
@@ -43,7 +43,7 @@ namespace RALNOZA.QTMApplication
 			//Registry.UpdateDLLVersions() needs to be run if a qtm test(.qtm) is loaded from Test plan manager; 
 			//it seems that this method is not executed as the program flow does not come thorough the method RegisterTestPlansForExecution()
 			//so the xml generated have empty dll version and command line executable properties.
-			_treeView._scheduler.Registry.UpdateDLLVersions();
+			QTM.theRegistry.UpdateDLLVersions();
 
             // The name falls back from the test name to the root's real name, is padded when
             // short, and is finally overridden by a stored test plan name when one exists.

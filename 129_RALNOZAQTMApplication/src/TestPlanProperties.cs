@@ -79,6 +79,12 @@ namespace RALNOZA.QTMApplication
         [Description("The Display ID for this test plan.")]
         public long ID { get; set; }
 
+        // Who created this test plan version
+        [ReadOnly(true)]
+        [Category("Test Plan")]
+        [Description("The user who created the test plan.")]
+        public String CreatedBy { get; set; }
+
         // Status of this test plan
         [ReadOnly(true)]
         [Category("Test Plan")]

@@ -510,6 +510,11 @@ namespace RALNOZA.QTMApplication
 			set { linkNode = value; }
 		}
 
+		// A test the operator performs by hand (ManualTest).
+		[DefaultValue(false)]
+		[Browsable(false)]
+		public bool IsManual { get; set; }
+
 		[Browsable(false)]
 		[DefaultValue(null)]
 		public bool? IsLinkActive

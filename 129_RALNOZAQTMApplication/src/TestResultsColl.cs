@@ -166,7 +166,7 @@ namespace RALNOZA.QTMApplication
 				this.SuspendLayout();
 				// Registering first lets the count below tell whether this is the first plugin.
 				this.FormedTestResultPluginTypes.Add(testResultForm.Name, testResultForm);
-				this.QSPRWindow._scheduler.GlobalStatus.PluginList.Add(testResultForm.Name);
+				GlobalStatus.PluginList.Add(testResultForm.Name);
 				
 				testResultForm.OnTestResultsPluginEventHandler += new RALNOZA.QTMInterface.TestResultPlugin.TestResultsPluginEventHandler(this.Plugin_OnTestResultsPluginEventHandler);
 				// The first plugin reuses the designer's placeholder tab instead of adding a new
@@ -245,9 +245,9 @@ namespace RALNOZA.QTMApplication
 				switch (e.Key)
 				{
 					case "Tree Changed":
-						QSPRMainWindow.SWPFTestTreeWindowCollection.TreeChanged = true;
+						TestTreeWindow.TTDView.TreeChanged = true;
 
-						this.QSPRWindow._scheduler.GlobalStatus.RegistrationStatus.PluginDataChanged = true;
+						GlobalStatus.RegistrationStatus.PluginDataChanged = true;
 						callBackResult.Result = true;
 						break;
 					case "Status Bar":
@@ -259,7 +259,7 @@ namespace RALNOZA.QTMApplication
 						// is rejected with Result false.
 						if (e.Message is RALNOZA.QTMInterface.BasePlugin)
 						{
-							this.QSPRWindow.SendLogDoneMessage((RALNOZA.QTMInterface.BasePlugin)e.Message);
+							QTM.SendLogDoneMessage((RALNOZA.QTMInterface.BasePlugin)e.Message);
 							callBackResult.Result = true;
 						}
 						else
@@ -290,12 +290,12 @@ namespace RALNOZA.QTMApplication
 			try
 			{
 			    // Any option value other than exactly "Auto Update" takes the buffered path.
-			    if (this.QSPRWindow.WConfig.TestResultMessageProcessingOption != "Auto Update")
+			    if (QTM.WConfig.TestResultMessageProcessingOption != "Auto Update")
 				{
 					mQueue.Enqueue(messageQueue);
 
-					if (lastMessage.msgType == TestMsgType.EndRun ||
-						lastMessage.msgType == TestMsgType.EndLoop)
+					if (lastMessage.msgType == TestMsgType.OnUnitEnd ||
+						lastMessage.msgType == TestMsgType.OnLoopEnd)
 					{
 						ArrayList messageArray = new ArrayList();
 						while (mQueue.Count > 0)
@@ -350,7 +350,7 @@ namespace RALNOZA.QTMApplication
 					}
 				}
 				// Cleared even while messages are still being buffered.
-				this.QSPRWindow._scheduler.GlobalStatus.ProcessTestResultsPlugIns = false;
+				GlobalStatus.ProcessTestResultsPlugIns = false;
 			}
 			catch (Exception ex)
 			{
@@ -408,7 +408,7 @@ namespace RALNOZA.QTMApplication
 				{
 					// Only traces EndRun arrival per plugin; the whole batch is delivered
 					// regardless.
-					if (d.msgType == TestMsgType.EndRun)
+					if (d.msgType == TestMsgType.OnUnitEnd)
 					{
 						TraceMessage.WriteAlways(this.ToString(), "In SendMsgToWindows(object stateInfo) from Thread pool:" + pluginData.testResultForm.Caption, (TraceMessageType)0);
 					}

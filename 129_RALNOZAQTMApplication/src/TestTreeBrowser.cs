@@ -92,7 +92,7 @@ namespace RALNOZA.QTMApplication
                 // the folder contains sub tests and is expanded
                 if (testFolder.TestList.Count > 0 && testFolder.Properties.Expanded)
                 {
-                    currentTest = testFolder.TestList[0];
+                    currentTest = (BaseTest)testFolder.TestList[0];
                 }
                 else // get the sibling
                 {
@@ -130,7 +130,7 @@ namespace RALNOZA.QTMApplication
                 // the test is not the last one
                 if (index < parent.TestList.Count - 1)
                 {
-                    currentTest = parent.TestList[index + 1];
+                    currentTest = (BaseTest)parent.TestList[index + 1];
                 }
                 else if(checkParentSiblings)
                 {
@@ -175,7 +175,7 @@ namespace RALNOZA.QTMApplication
                                 while (currentTest is FolderTest && (currentTest as FolderTest).TestList.Count > 0 && currentTest.Properties.Expanded)
                                 {
                                     FolderTest folder = currentTest as FolderTest;
-                                    currentTest = folder.TestList[folder.TestList.Count - 1];
+                                    currentTest = (BaseTest)folder.TestList[folder.TestList.Count - 1];
                                 }
                             }
                             else
@@ -232,7 +232,7 @@ namespace RALNOZA.QTMApplication
                 int index = parent.TestList.IndexOf(baseTest);
                 if (index > 0)
                 {
-                    currentTest = parent.TestList[index - 1];
+                    currentTest = (BaseTest)parent.TestList[index - 1];
                 }
             }
 

@@ -2164,7 +2164,7 @@ namespace RALNOZA.QTMApplication
         public bool Closing()
         {
             //DE 1137, 1143, 1207, 1242 - checks CES Checkout
-            if (QSecurity.UserAccessLevel == AccessLevel.CESCheckoutUser)
+            if (QSecurity.UserAccessLevel.ToString() == "CESCheckoutUser")
             {
                 if (ttdTreeView.TreeChanged && !QSecurity.LockedQGroup)
                 {
@@ -2262,7 +2262,7 @@ namespace RALNOZA.QTMApplication
 
                 RootTest rootTest = (RootTest)TTDUltraTreeView.TTDUltraRootNode.Tag;
                 // A relative config path is resolved against the tree file's location.
-                string fqConfigFile = RALNOZA.PathUtils.ConvertToAbsolute(TTDUltraTreeView.TreeName, rootTest.RootProperties.ConfigFileName);
+                string fqConfigFile = PathUtils.ConvertToAbsolute(TTDUltraTreeView.TreeName, rootTest.RootProperties.ConfigFileName);
 
                 foreach (TTDPlugIn tfrm in this.TTDPlugInsColl.Values)
                 {
@@ -2294,7 +2294,7 @@ namespace RALNOZA.QTMApplication
                 // priority over linked ones.
                 foreach (FolderTest testFolder in linkedFoldersList)
                 {
-                    string fqLinkedConfigFile = RALNOZA.PathUtils.ConvertToAbsolute(TTDUltraTreeView.TreeName, testFolder.FolderProperties.ConfigLocation);
+                    string fqLinkedConfigFile = PathUtils.ConvertToAbsolute(TTDUltraTreeView.TreeName, testFolder.FolderProperties.ConfigLocation);
 
                     foreach (TTDPlugIn tfrm in this.TTDPlugInsColl.Values)
                     {
@@ -2328,7 +2328,7 @@ namespace RALNOZA.QTMApplication
         //Gets Tester Configutaion for all the linked files to the tree
         public ArrayList GetTesterConfigurationForLinkedTree(string ConfigFileName)
         {
-            string fqLinkedConfigFile = RALNOZA.PathUtils.ConvertToAbsolute(TTDUltraTreeView.TreeName, ConfigFileName);
+            string fqLinkedConfigFile = PathUtils.ConvertToAbsolute(TTDUltraTreeView.TreeName, ConfigFileName);
 
             TraceMessage.Write(this.ToString(), "GetTesterConfigurationForLinkedTree", TraceMessageType.Trace);
             try

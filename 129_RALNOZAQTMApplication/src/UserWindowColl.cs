@@ -157,7 +157,7 @@ namespace RALNOZA.QTMApplication
 
                                    // Requires QSPRWindow to have been assigned; otherwise the
                                    // exception is caught and its message returned.
-                                   QSPRWindow.UpdateGlobalVble(true);
+                                   QTM.UpdateGlobalVble(true);
 
                                    callbackResult.Result = true;
                                    break;

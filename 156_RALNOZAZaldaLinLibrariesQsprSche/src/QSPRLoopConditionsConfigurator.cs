@@ -33,6 +33,11 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
         #region Properties
 
         /// <summary>
+        /// True after Save: the list was saved from the dialog.
+        /// </summary>
+        public bool IsLoopConditionsChanged { get { return isLoopConditionsChanged; } }
+
+        /// <summary>
         /// Get Configured Loop Conditions
         /// </summary>
         public string ConfiguredLoopConditions

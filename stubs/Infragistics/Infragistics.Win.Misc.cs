@@ -17,7 +17,7 @@ namespace Infragistics.Win.Misc
     {
         public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.Appearance HotTrackAppearance { get; set; } = new Infragistics.Win.Appearance();
-        public bool UseHotTracking { get; set; }
+        public DefaultableBoolean UseHotTracking { get; set; }
     }
 
     public class UltraGridBagLayoutPanel : TableLayoutPanel

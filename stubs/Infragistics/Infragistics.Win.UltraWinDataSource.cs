@@ -36,6 +36,7 @@ namespace Infragistics.Win.UltraWinDataSource
     {
         internal UltraDataBand(DataTable table) { Columns = new UltraDataColumnsCollection(table); }
         public UltraDataColumnsCollection Columns { get; private set; }
+        public string Key { get; set; }
     }
 
     public class UltraDataRowsCollection

@@ -255,7 +255,7 @@ namespace Infragistics.Win.UltraWinDock
         public DockAreaLayoutStyle LayoutStyle { get; set; }
         public bool ShowCloseButton { get; set; }
         public bool ShowDisabledButtons { get; set; }
-        public bool ShowMenuButton { get; set; }
+        public DefaultableBoolean ShowMenuButton { get; set; }
         public bool ShowMaximizeButton { get; set; }
         public bool AnimationEnabled { get; set; }
         public bool CompressUnpinnedTabs { get; set; }
@@ -317,6 +317,16 @@ namespace Infragistics.Win.UltraWinDock
             writer.Flush();
         }
 
+        public void SaveAsBinary(string fileName)
+        {
+            using (FileStream stream = File.Create(fileName)) SaveAsBinary(stream);
+        }
+
+        public void LoadFromBinary(string fileName)
+        {
+            using (FileStream stream = File.OpenRead(fileName)) LoadFromBinary(stream);
+        }
+
         /// <summary>Reads back what SaveAsBinary wrote and pins or unpins the panes of those texts.</summary>
         public void LoadFromBinary(Stream stream)
         {
@@ -335,6 +345,18 @@ namespace Infragistics.Win.UltraWinDock
         public void EndInit() { HostControl = hostControl; }
         public void BeginUpdate() { }
         public void EndUpdate() { }
+        public void EndUpdate(bool verifyStructure) { EndUpdate(); }
+
+        /// <summary>The pane whose control holds the focus.</summary>
+        public DockableControlPane ActivePane
+        {
+            get
+            {
+                foreach (DockableControlPane pane in ControlPanes)
+                    if (pane.Control != null && pane.Control.ContainsFocus) return pane;
+                return null;
+            }
+        }
         public void SuspendLayout() { hostControl?.SuspendLayout(); }
         public void ResumeLayout() { hostControl?.ResumeLayout(); }
         public void ResumeLayout(bool performLayout) { hostControl?.ResumeLayout(performLayout); }

@@ -18,14 +18,14 @@ namespace Infragistics.Win.UltraWinGrid
     public enum CellClickAction { Default, Edit, RowSelect, CellSelect, EditAndSelectText }
 
     [Flags]
-    public enum PropertyCategories { None = 0, Bands = 1, SortedColumns = 2, All = 0xFFFF }
+    public enum PropertyCategories { None = 0, Bands = 1, SortedColumns = 2, General = 4, All = 0xFFFF }
 
     public partial class ColumnHeader
     {
         private string caption;
-        internal UltraGridColumn Column { get; set; }
+        public UltraGridColumn Column { get; internal set; }
 
-        public string Caption
+        public override string Caption
         {
             get { return caption ?? Column?.Key; }
             set { caption = value; Column?.Apply(); }
@@ -58,7 +58,10 @@ namespace Infragistics.Win.UltraWinGrid
             GridColumn.HeaderText = Header.Caption;
             if (formatInfo != null)
                 GridColumn.DefaultCellStyle.FormatProvider = formatInfo;
+            ApplyEditing();
         }
+
+        partial void ApplyEditing();
     }
 
     public partial class ColumnsCollection
@@ -74,6 +77,7 @@ namespace Infragistics.Win.UltraWinGrid
                 columns.Add(column);
             }
             column.Header.Column = column;
+            column.Owner = this;
             column.GridColumn = gridColumn;
             column.Apply();
         }

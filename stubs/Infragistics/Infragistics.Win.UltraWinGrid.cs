@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum AllowAddNew { Default, No, Yes, TemplateOnBottom, TemplateOnTop }
     public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
     public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum SelectType { Default, None, Single, Extended }
+    public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
     public enum RowConnectorStyle { Default, None, Dotted, Dashed, Solid }
     public enum ScrollBounds { Default, ScrollToLastItem, ScrollToFill }
     public enum ScrollStyle { Default, Deferred, Immediate }
@@ -70,6 +70,10 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public CancelableAutoSizeEditEventArgs(Infragistics.Win.DefaultableBoolean autoSize) { AutoSize = autoSize; }
         public Infragistics.Win.DefaultableBoolean AutoSize { get; set; }
+        public int StartWidth { get; set; }
+        public int StartHeight { get; set; }
+        public int MaxWidth { get; set; }
+        public int MaxHeight { get; set; }
     }
 
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
@@ -84,7 +88,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     #region Layout
 
-    public partial class ColumnHeader
+    public partial class ColumnHeader : HeaderBase
     {
         public int VisiblePosition { get; set; }
     }
@@ -111,7 +115,10 @@ namespace Infragistics.Win.UltraWinGrid
         public void AddRange(object[] columnsToAdd)
         {
             foreach (UltraGridColumn column in columnsToAdd)
+            {
+                column.Owner = this;
                 columns.Add(column);
+            }
         }
 
         public UltraGridColumn this[int index]
@@ -159,6 +166,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void Add(UltraGridBand band)
         {
+            band.Index = bands.Count;
             bands.Add(band);
         }
 
@@ -245,7 +253,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class CellsCollection
+    public partial class CellsCollection
     {
         private readonly DataGridViewRow row;
 
@@ -349,7 +357,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class SelectedRowsCollection
+    public partial class SelectedRowsCollection
     {
         private readonly DataGridView grid;
 
@@ -364,10 +372,11 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class Selected
+    public partial class Selected
     {
         internal Selected(DataGridView grid)
         {
+            this.grid = grid;
             Rows = new SelectedRowsCollection(grid);
         }
 
@@ -377,31 +386,37 @@ namespace Infragistics.Win.UltraWinGrid
     #endregion
 
     /// <summary>The grid's drawn band headers; the stand-in draws through the DataGridView and builds none.</summary>
-    public class BandHeadersUIElement : Infragistics.Win.UIElement
+    public partial class BandHeadersUIElement : Infragistics.Win.UIElement
     {
         public BandHeadersUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
         public UltraGridBand Band { get; set; }
     }
 
-    public class HeaderUIElement : Infragistics.Win.UIElement
+    public partial class HeaderUIElement : Infragistics.Win.UIElement
     {
         public HeaderUIElement(Infragistics.Win.UIElement parent) : base(parent) { }
     }
 
     public class HeaderBase
     {
-        public string Caption { get; set; }
+        public Appearance Appearance { get; set; } = new Appearance();
+        public virtual string Caption { get; set; }
         public int Height { get; set; }
     }
 
     /// <summary>What UltraGrid and its drop-down share.</summary>
-    public class UltraGridBase : DataGridView
+    public partial class UltraGridBase : DataGridView
     {
+        internal readonly UltraGridLayout displayLayout = new UltraGridLayout();
+
+        public UltraGridLayout DisplayLayout
+        {
+            get { return displayLayout; }
+        }
     }
 
     public partial class UltraGrid : UltraGridBase
     {
-        private readonly UltraGridLayout displayLayout = new UltraGridLayout();
 
         public event InitializeLayoutEventHandler InitializeLayout;
         public event RowEventHandler AfterRowInsert;
@@ -413,11 +428,6 @@ namespace Infragistics.Win.UltraWinGrid
             // Mono's DataGridView loses a row added to the bound table while its add-row line is
             // shown, so rows are added through the data source only.
             AllowUserToAddRows = false;
-        }
-
-        public UltraGridLayout DisplayLayout
-        {
-            get { return displayLayout; }
         }
 
         public new RowsCollection Rows
@@ -492,7 +502,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// A drop-down list over a data source. Bound to an UltraDataSource it lists the first column
     /// unless a display member is set; its Value is the selected value (the text when not bound).
     /// </summary>
-    public class UltraCombo : ComboBox
+    public partial class UltraCombo : ComboBox
     {
         public UltraCombo()
         {
@@ -561,20 +571,20 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
 
     /// <summary>The rows of a band below a row.</summary>
-    public class UltraGridChildBand
+    public partial class UltraGridChildBand
     {
         public UltraGridChildBand(UltraGridBand band) { Band = band; }
         public UltraGridBand Band { get; private set; }
     }
 
     /// <summary>The visible part of the rows (the grid scrolls as one region).</summary>
-    public class RowScrollRegion
+    public partial class RowScrollRegion
     {
         public int Position { get; set; }
     }
 
     /// <summary>The visible part of the columns (the grid scrolls as one region).</summary>
-    public class ColScrollRegion
+    public partial class ColScrollRegion
     {
         public int Position { get; set; }
     }

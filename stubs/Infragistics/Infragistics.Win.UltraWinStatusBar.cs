@@ -1,6 +1,6 @@
 // Stand-in for Infragistics NetAdvantage for Windows Forms, namespace Infragistics.Win.UltraWinStatusBar.
-// UltraStatusBar is a StatusStrip; each panel is shown by a label (or a progress bar for a progress
-// panel) that follows the panel's text, width and visibility. Only the members the project uses.
+// UltraStatusBar is a StatusStrip; each panel is shown by a label (a marquee panel's text too; a progress
+// bar for a progress panel) that follows the panel's text, width and visibility. Only the members the project uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,12 +12,25 @@ namespace Infragistics.Win.UltraWinStatusBar
     public enum PanelSizingMode { Fixed, Automatic, Spring, Adjustable }
     public enum PanelStyle { Text, AutoStatusText, Progress, Marquee, Date, Time, KeyState, Button, StateButton, ControlContainer, MDIList }
 
+    /// <summary>The progress panel's bar: its value and range show on the panel's bar.</summary>
     public class ProgressBarInfo
     {
+        private int value, minimum, maximum = 100;
+
+        internal ToolStripProgressBar Bar { get; set; }
+
         public Appearance FillAppearance { get; set; } = new Appearance();
-        public int Value { get; set; }
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
+        public int Value { get { return value; } set { this.value = value; Apply(); } }
+        public int Minimum { get { return minimum; } set { minimum = value; Apply(); } }
+        public int Maximum { get { return maximum; } set { maximum = value; Apply(); } }
+
+        internal void Apply()
+        {
+            if (Bar == null) return;
+            Bar.Minimum = Math.Min(minimum, maximum);
+            Bar.Maximum = maximum;
+            Bar.Value = Math.Max(Bar.Minimum, Math.Min(value, maximum));
+        }
     }
 
     public class MarqueeInfo
@@ -51,10 +64,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 
         internal ToolStripItem CreateItem()
         {
-            if (style == PanelStyle.Progress || style == PanelStyle.Marquee)
+            if (style == PanelStyle.Progress)
             {
                 ToolStripProgressBar bar = new ToolStripProgressBar();
-                if (style == PanelStyle.Marquee) bar.Style = ProgressBarStyle.Marquee;
+                ProgressBarInfo.Bar = bar;
+                ProgressBarInfo.Apply();
                 Item = bar;
             }
             else
@@ -109,7 +123,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 
         public PanelsCollection Panels { get; private set; }
         public ViewStyle ViewStyle { get; set; }
-        public DefaultableBoolean WrapText { get; set; }
+        public bool WrapText { get; set; }
 
         public event UIElementEventHandler MouseEnterElement;
         public event UIElementEventHandler MouseLeaveElement;

@@ -48,6 +48,8 @@ namespace Infragistics.Win.UltraWinToolbars
     public class AppearancesHolder
     {
         public Appearance Appearance { get; set; }
+        public Appearance AppearanceOnMenu { get; set; }
+        public Appearance AppearanceOnToolbar { get; set; }
     }
 
     /// <summary>Properties shared by every instance of a tool; a change is applied to each instance's item.</summary>

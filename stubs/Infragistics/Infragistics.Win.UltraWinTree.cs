@@ -125,6 +125,7 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode this[int index] { get { return nodes[index]; } }
         public void Add(UltraTreeNode node) { if (!nodes.Contains(node)) nodes.Add(node); }
         public void AddRange(UltraTreeNode[] newNodes) { foreach (UltraTreeNode node in newNodes) Add(node); }
+        public void AddRange(UltraTreeNode[] newNodes, bool clearExistingSelection) { if (clearExistingSelection) Clear(); AddRange(newNodes); }
         public void Remove(UltraTreeNode node) { nodes.Remove(node); }
         public void Clear() { nodes.Clear(); }
         public bool Contains(UltraTreeNode node) { return nodes.Contains(node); }
@@ -280,6 +281,8 @@ namespace Infragistics.Win.UltraWinTree
             base.OnAfterSelect(e);
             if (e.Node is UltraTreeNode) Select((UltraTreeNode)e.Node);
         }
+
+        public void PerformAction(UltraTreeAction action, bool shift, bool ctrl) { PerformAction(action); }
 
         public void PerformAction(UltraTreeAction action)
         {

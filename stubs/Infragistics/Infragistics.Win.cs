@@ -142,6 +142,12 @@ namespace Infragistics.Win
             return null;
         }
 
+        /// <summary>The context of the type on this element or above; the stand-in's contexts are all exact.</summary>
+        public object GetContext(Type type, bool checkParentElementContexts)
+        {
+            return GetContext(type);
+        }
+
         public object GetContext(Type type)
         {
             for (UIElement e = this; e != null; e = e.Parent)
@@ -162,8 +168,8 @@ namespace Infragistics.Win
         public ButtonUIElement(UIElement parent) : base(parent) { }
         public string Text { get; set; }
         public IToolTipItem ToolTipItem { get; set; }
-        public event EventHandler ElementClick;
-        internal void PerformClick() { ElementClick?.Invoke(this, EventArgs.Empty); }
+        public event UIElementEventHandler ElementClick;
+        internal void PerformClick() { ElementClick?.Invoke(this, new UIElementEventArgs(this)); }
     }
 
     public interface IUIElementCreationFilter
@@ -200,11 +206,22 @@ namespace Infragistics.Win
         public object Tag { get; set; }
     }
 
+    /// <summary>The items of a value list.</summary>
+    public class ValueListItemList : List<ValueListItem>
+    {
+        public ValueListItem Add(object dataValue, string displayText)
+        {
+            ValueListItem item = new ValueListItem(dataValue, displayText);
+            Add(item);
+            return item;
+        }
+    }
+
     public class ValueList
     {
-        private readonly List<ValueListItem> valueListItems = new List<ValueListItem>();
+        private readonly ValueListItemList valueListItems = new ValueListItemList();
 
-        public List<ValueListItem> ValueListItems
+        public ValueListItemList ValueListItems
         {
             get { return valueListItems; }
         }

@@ -32,8 +32,16 @@ namespace RALNOZA.QTMApplication
         /// <summary>Where the tests send their messages (QTM's message handler).</summary>
         public static MessageDelegate msgDelegate;
 
-        /// <summary>The tests started and not yet done; a folder waits until it is empty.</summary>
-        public static ArrayList ListOfTestsRunning = ArrayList.Synchronized(new ArrayList());
+        /// <summary>
+        /// The tests started and not yet done, by name (the description name where one is set, else
+        /// the test name); a folder waits until it is empty.
+        /// </summary>
+        public static Hashtable ListOfTestsRunning = Hashtable.Synchronized(new Hashtable());
+
+        protected string RunningName
+        {
+            get { return Properties.DescriptionName.Trim() != "" ? Properties.DescriptionName.Trim() : Properties.TestName; }
+        }
 
         public BaseTest()
         {
@@ -163,8 +171,12 @@ namespace RALNOZA.QTMApplication
         [Browsable(false)]
         public string TestPath
         {
-            get { return parent == null ? Properties.TestName : parent.TestPath + "." + Properties.TestName; }
+            // The tree view sets the path of the node that shows the test; unset, it is built from the names.
+            get { return testPath ?? (parent == null ? Properties.TestName : parent.TestPath + "." + Properties.TestName); }
+            set { testPath = value; }
         }
+
+        private string testPath;
 
         /// <summary>The root of the tree this test is in.</summary>
         [XmlIgnore]
@@ -220,13 +232,13 @@ namespace RALNOZA.QTMApplication
             return null;
         }
 
-        /// <summary>Adds the looping folders above this test (nearest first) to list.</summary>
+        /// <summary>Adds a link from each looping folder above this test (nearest first) to this test to list.</summary>
         public void CreateLoopParentList(ArrayList list)
         {
             for (FolderTest folder = parent; folder != null; folder = folder.Parent)
             {
                 if (folder.FolderProperties.Scenarios != null && !folder.FolderProperties.DisableLooping)
-                    list.Add(folder);
+                    list.Add(new DeletedLink(folder.Index, Index));
             }
         }
 
@@ -244,7 +256,7 @@ namespace RALNOZA.QTMApplication
         public void StopTest()
         {
             StopQTMTest();
-            ListOfTestsRunning.Remove(this);
+            ListOfTestsRunning.Remove(RunningName);
         }
 
         /// <summary>
@@ -315,7 +327,7 @@ namespace RALNOZA.QTMApplication
         {
             RuntimeAttributes.TestRan = true;
             RuntimeAttributes.TestStartTime = DateTime.Now;
-            ListOfTestsRunning.Add(this);
+            ListOfTestsRunning[RunningName] = this;
             SendTestMessage(TestMsgType.OnTestStart, TestResult.Running, null);
 
             object objParams = Properties.Parameters == null ? null : Properties.Parameters.GetParameterObjectInputFormat();
@@ -343,11 +355,11 @@ namespace RALNOZA.QTMApplication
                 Properties.Parameters.UpdateParameters(objResults, false);
             RuntimeAttributes.Failed = result != TestResult.Passed;
             RuntimeAttributes.Exception = result == TestResult.Exception;
-            ListOfTestsRunning.Remove(this);
+            ListOfTestsRunning.Remove(RunningName);
             SendTestMessage(TestMsgType.OnTestResult, result, objResults);
         }
 
-        private void SendTestMessage(TestMsgType msgType, TestResult result, object details)
+        protected void SendTestMessage(TestMsgType msgType, TestResult result, object details)
         {
             if (msgDelegate == null)
                 return;

@@ -241,7 +241,7 @@ namespace RALNOZA.CompareTestTree
         /// <summary>Ends the running CTS test named testName with the client's result and output values.</summary>
         public static void OnTestDone(string testName, int testResult, object outParams)
         {
-            foreach (BaseTest test in BaseTest.ListOfTestsRunning.ToArray())
+            foreach (BaseTest test in new ArrayList(BaseTest.ListOfTestsRunning.Values))
             {
                 CTSTest ctsTest = test as CTSTest;
                 if (ctsTest != null && (ctsTest.ToString() == testName || ctsTest.Properties.RealName == testName))

@@ -253,7 +253,9 @@ namespace RALNOZA.QTMApplication
     public class TestUserInterfaceProperties
     {
         public bool IsInEditMode { get; set; }
+        public string BackColor { get; set; }
         public string OriginalTestNameBeforeEdit { get; set; } = "";
+        public string EditName { get; set; } = "";
         public bool Expanded { get; set; }
         public System.Collections.Generic.List<RALNOZA.QTMApplication.Registry.QTMTestContainerItem> Items { get; } = new System.Collections.Generic.List<RALNOZA.QTMApplication.Registry.QTMTestContainerItem>();
     }

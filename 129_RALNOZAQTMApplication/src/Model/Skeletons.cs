@@ -5,13 +5,8 @@ using System.Windows.Forms;
 
 namespace RALNOZA.QTMApplication
 {
-    public class ScenarioHandler { }
     public class SupportedKernels { public bool CTSKernel; public bool HiveKernel; public bool ScriptKernel; public bool LabViewKernel; public bool DotNetKernel; }
     public delegate void OnNodeSelectedDelegate(BaseTest test);
-}
-namespace RALNOZA.QTMApplication.TestConditions
-{
-    public class FormulaBuilderUC : UserControl { }
 }
 namespace RALNOZA.QTMApplication.Registry
 {

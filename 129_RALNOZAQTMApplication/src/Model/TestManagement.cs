@@ -14,7 +14,7 @@ namespace RALNOZA.QTMInterface
     public class TestCaseMaster
     {
         public long Id { get; set; }
-        public string DisplayId { get; set; }
+        public long DisplayId { get; set; }
         public string Name { get; set; }
         public List<TestCaseVersion> Versions { get; set; } = new List<TestCaseVersion>();
         public TestCaseVersion LatestVersion { get; set; }
@@ -25,7 +25,7 @@ namespace RALNOZA.QTMInterface
     public class TestCaseVersion
     {
         public long Id { get; set; }
-        public uint VersionNumber { get; set; }
+        public int VersionNumber { get; set; }
         public ApprovalStates ApprovalState { get; set; }
         public DateTime CreatedDate { get; set; }
         public DateTime ModifiedDate { get; set; }
@@ -61,6 +61,8 @@ namespace RALNOZA.QTMInterface
     [Serializable]
     public class TestPlanVersion
     {
+        public long Id { get; set; }
+        public string CreatedBy { get; set; }
         public long MasterId { get; set; }
         /// <summary>The test plan (tree file) as XML.</summary>
         public string XmlData { get; set; }
@@ -75,6 +77,9 @@ namespace RALNOZA.QTMInterface
     {
         public string ExcelFile { get; set; }
         public string XmlFile { get; set; }
+        /// <summary>The files' contents, where the files were there.</summary>
+        public byte[] ExcelData { get; set; }
+        public byte[] XmlData { get; set; }
     }
 
     /// <summary>Test cases the test management plug-in sends to the tree (after a request or an update).</summary>

@@ -34,6 +34,10 @@ namespace RALNOZA.QTMApplication.Registry
 		{
 		}
 
+		/// <summary>Whether the registry's root node is expanded in the registry view.</summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public bool Expanded { get; set; }
+
 		/// <summary>
 		/// Add targets to list
 		/// </summary>

@@ -178,6 +178,10 @@ namespace RALNOZA.QTMApplication.Registry
             } 
         }
 			
+		/// <summary>The container's node state in the registry view (its items, its renaming).</summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public TestUserInterfaceProperties UserInterfaceProperties { get; } = new TestUserInterfaceProperties();
+
 		public bool Expanded
 		{
 			set

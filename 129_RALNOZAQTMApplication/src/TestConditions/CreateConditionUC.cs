@@ -1482,7 +1482,7 @@ namespace RALNOZA.QTMApplication.TestConditions
             try
             {
                 this.ultraTreeGV.Nodes.Clear();
-                string[] gvnames = QTMGlobalVariable.SortedGVNames;
+                string[] gvnames = (string[])QTMGlobalVariable.SortedGVNames.ToArray(typeof(string));
                 foreach (string gv in gvnames)
                 {
                     ultraTreeGV.Nodes.Add(gv, gv);

@@ -3,7 +3,7 @@ using System.Windows.Media;
 
 namespace RALNOZA.QTMApplication.Utilities
 {
-    public static class NodeAppearanceUtility
+    public static partial class NodeAppearanceUtility
     {
         /// <summary>
         /// Colours the node and every ancestor up to the root, siblings untouched.

@@ -85,9 +85,9 @@ namespace RALNOZA.QTMApplication.Validation
         private bool ValidateTest(BaseTest test)
         {
 
-            if (test is RALNOZA.QsprTestObjects.Tests.DotNet.DotNetTest)
+            if (test is DotNetTest)
             {
-                if (!IsDllVersionValidForTest(test as RALNOZA.QsprTestObjects.Tests.DotNet.DotNetTest))
+                if (!IsDllVersionValidForTest(test as DotNetTest))
                     _invalidTestIndexList.Add(test.Index);
             }
             else if (test is FolderTest)
