@@ -309,7 +309,8 @@ static int tx_power_on, tx_power_dbm;
    are set. Helper_IsValidULChannel: is the channel an uplink channel of the mode's band (WCDMA below the
    downlink UARFCNs, LTE from the band's uplink offset; GSM, CDMA and TD-SCDMA channels are both).
    QLIB_FTM_SET_PDM keeps the value of each PDM. */
-static int rf_mode = -1; static int64_t rf_chan = -1; static int pdm[8];
+static int rf_mode = -1; static int64_t rf_chan = -1; static int pdm[8], lna_offset[8];
+static int rx_agc(void) { const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); return (bench ? atoi(bench) : -1100) + 632; }
 static int ul_channel(int mode, int64_t ch)
 {
     int tech, band; double dl, ul;
@@ -328,13 +329,17 @@ static int run_rf_pages(dispatcher_t *d, const char *n)
         rf_chan = in_int(d, 0); return 1; }
     if (strcmp(n, "Helper_IsValidULChannel") == 0) return ul_channel((int)in_int(d, 0), in_int(d, 1));
     if (strcmp(n, "FTM_GET_SYNTH_STATE") == 0) { out_str(d, rf_mode >= 0 && rf_chan >= 0 ? "1" : "0"); return 1; }
+    /* LNA offsets per LNA state: the offset to get is the one set plus what the receiver measures above the
+       AGC expected at the bench level. Helper_ConvertDbmToAgc (mode, dBm) uses the receiver's AGC scale. */
+    if (strcmp(n, "FTM_SET_LNA_OFFSET") == 0) { int i = (int)in_int(d, 0); if (i < 0 || i >= 8) return 0; lna_offset[i] = (int16_t)in_int(d, 1); return 1; }
+    if (strcmp(n, "FTM_GET_LNA_OFFSET") == 0) { int i = (int)in_int(d, 0); if (i < 0 || i >= 8) return 0; out_int(d, lna_offset[i] + rx_agc() - in_int(d, 1)); return 1; }
+    if (strcmp(n, "Helper_ConvertDbmToAgc") == 0) { double dbm = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1); double agc = dbm * 10 + 632; out_int(d, (int64_t)(agc < 0 ? agc - 0.5 : agc + 0.5)); return 1; }
     if (strcmp(n, "FTM_SET_PDM") == 0) { int id = (int)in_int(d, 0); if (id < 0 || id >= 8) return 0; pdm[id] = (int)in_int(d, 1); return 1; }
     if (strcmp(n, "FTM_SET_TX_POWER_DBM") == 0) { tx_power_on = (int)in_int(d, 0); tx_power_dbm = (int)in_int(d, 1); return 1; }
     /* the cdma2000 page's Rx level: chain 0 or 1 (both see the bench signal), AGC then level */
     if (strcmp(n, "FTM_GET_RX_LEVEL_DBM") == 0 || strcmp(n, "FTM_CDMA2000_RX_LEVEL_REQ") == 0) {
-        const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); int dbm10 = bench ? atoi(bench) : -1100;
         if (n[4] == 'C' && (uint64_t)in_int(d, 0) > 1) return 0;
-        out_int(d, dbm10 + 632); out_int(d, dbm10); return 1; }
+        out_int(d, rx_agc()); out_int(d, rx_agc() - 632); return 1; }
     return -1;
 }
 

@@ -93,6 +93,30 @@ namespace QRCT.Tests
             });
         }
 
+        [Fact]
+        public void LnaOffsetPageReadsBackTheOffsetSetPlusWhatTheReceiverMeasures()
+        {
+            Environment.SetEnvironmentVariable("QMSL_STANDIN_RX_DBM10", "-600");
+            var page = new pageTDSCDMARxLNAOffset();
+            page.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            Shown(page, () =>
+            {
+                Field<TextBox>(page, "txtSetIndex").Text = "1";
+                Field<TextBox>(page, "txtSetOffset").Text = "100";
+                Field<Button>(page, "bnSetLNAOffset").PerformClick();
+                Field<TextBox>(page, "txtAGCValue").Text = "-60";
+                Field<Button>(page, "bnConvert").PerformClick();
+                Assert.Equal("32", Field<TextBox>(page, "txtAGCValue").Text);
+
+                Field<TextBox>(page, "txtGetIndex").Text = "1";
+                Field<Button>(page, "bnGetLNAOffset").PerformClick();
+                Assert.Equal("100", Field<TextBox>(page, "txtGetOffset").Text);
+                Environment.SetEnvironmentVariable("QMSL_STANDIN_RX_DBM10", "-590");
+                Field<Button>(page, "bnGetLNAOffset").PerformClick();
+                Assert.Equal("110", Field<TextBox>(page, "txtGetOffset").Text);
+            });
+        }
+
         // The channel is sent, then checked as an uplink channel: a downlink UARFCN fails the check.
         [Theory]
         [InlineData("9888", false)]
