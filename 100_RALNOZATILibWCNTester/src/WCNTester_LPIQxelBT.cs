@@ -366,7 +366,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // Frequency tolerance is measured only for DH1 packets. Every other packet type
             // returns the sentinel -999.
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 WriteString("BT;CALC:TXQ 0,3");
                 CheckForError();
@@ -576,7 +576,7 @@ namespace RALNOZA.TILib.WCNTester
                 throw new WCNCustomException("Result length is not 2, the result is incomplete.");
             }
 
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 WriteString("BT;FETC:TXQ:CLAS:AVER?");
                 result = ReadString();
@@ -645,7 +645,7 @@ namespace RALNOZA.TILib.WCNTester
             }
 
 
-            if (packetType == BTPacketType.DH1 || packetType == BTPacketType.EDR ||
+            if (packetType == BTPacketType.BT_DH1 || packetType == BTPacketType.EDR ||
                 packetType == BTPacketType.LE1M)
             {
                 // The 20 dB bandwidth comes back in Hz and is stored in MHz; 1 100 000 becomes
@@ -1623,6 +1623,67 @@ namespace RALNOZA.TILib.WCNTester
         public void SetLEPhyMode(LePhyTypeOptions phyMode)
         {
           //Always LE1M
+        }
+
+        public void SetRFPortRouting(RFPortRouting routingOption)
+        {
+            // The IQxel takes its port routing from its own configuration; the option selects nothing here.
+        }
+
+        // Calls this driver has no IQxel command for.
+        public double MeasureDeltaF2Average(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureACPAllChannels(BTPacketType packetType, out double[] results)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureEDRDifferentialPhaseEncoding(BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureFrequencyRange(BTPacketType packetType, out double lowestFrequency, out double highestFrequency)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SaveVSASignalFileCapture(bool saveCapture, string folderLocation)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetCTEtypeslotDuration(LECTEType type, LECTESlotDuration duration)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetLEStableModulation(bool useStableModulation)
+        {
+            throw new NotSupportedException();
+        }
+
+        public Type GetUnderlyingType()
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool IsEntryValid(string key, string value)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetItemInfo(string key, string value)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -4,14 +4,9 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using RALNOZA.TILib.Base;
 using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.Logger;
-using RALNOZA.TILib.Utility;
-using RALNOZA.TILib.WirelessConnectivity.TestInfo;
-using RALNOZA.TILib.WirelessConnectivity.TestInterface;
-using RALNOZA.TILib.WirelessConnectivity.Testers;
 namespace RALNOZA.TILib.WCNTester
 {
     public partial class WCNTester_RSCBT : IEEE488Instrument, IWCNTesterInterface_BT_Signaling, ICheckForStop, IWCNTesterInterface_BT_NS, IWCNTesterInterface_BLE, IWCNTesterInterface_BT_WLAN, IWCNTester
@@ -113,7 +108,7 @@ namespace RALNOZA.TILib.WCNTester
 
         #region Signaling BT Interface Members
 
-        public void MeasureTXSpectrumACP(int txChannel, int rxChannel, bool gatedMeasurement, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, bool allChannels, double pathLossdB, out double[] results)
+        public void MeasureTXSpectrumACP(int txChannel, int rxChannel, bool gatedMeasurement, BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, bool allChannels, double pathLossdB, out double[] results)
         {
             if (allChannels == false)
             {
@@ -143,7 +138,7 @@ namespace RALNOZA.TILib.WCNTester
                 // Set the test parameters
                 SetDefaultTxPwrLvl(txPowerLeveldBm);
                 SetFixedPathloss(pathLossdB);
-                SetPacketType(packetType, BTTestType.LBT);
+                SetPacketType(packetType, BTTestType.Loopback);
 
                 // Set the Tx HopSet and wait for the command to execute
                 base.WriteString("2;PROC:SIGN:HSCH RXTX;*OPC?");
@@ -400,7 +395,7 @@ namespace RALNOZA.TILib.WCNTester
 
         }
 
-        public void MeasureEDRPhaseEncoding(int txChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double packetsWithNoBitErrorsPercent)
+        public void MeasureEDRPhaseEncoding(int txChannel, BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double packetsWithNoBitErrorsPercent)
         {
             packetsWithNoBitErrorsPercent = -999;
 
@@ -435,7 +430,7 @@ namespace RALNOZA.TILib.WCNTester
                     throw new WCNCustomException("Failed to complete operation, failed OPC query");
 
                 // Set Packet Type for the Test
-                SetPacketType(packetType, BTTestType.TXT);
+                SetPacketType(packetType, BTTestType.TxMode);
 
                 // Set the Tx HopSet and wait for the command to execute
                 base.WriteString("2;PROC:SIGN:HSCH RXTX;*OPC?");
@@ -463,7 +458,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureGFSKInitialCarrierFrequencyTolerance(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out double frequencyTolerance)
+        public void MeasureGFSKInitialCarrierFrequencyTolerance(int txChannel, int rxChannel, BTPacketType packetType, double txPowerLeveldBm, BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out double frequencyTolerance)
         {
             frequencyTolerance = -999;
             try
@@ -501,12 +496,12 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the BT Test mode
+                    case BTTestType.Loopback: // Configure the BT Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT"); // Loop Back
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT SPRS"); // Set default pattern. Payload is written here as well poorly documented on the API
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
                         break;
-                    case BTTestType.TXT: // TX Test mode
+                    case BTTestType.TxMode: // TX Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         base.WriteString("2;PROC:SSIG:TMOD:TXT:PATT SPRS;*OPC?");
                         break;
@@ -523,10 +518,10 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT:
+                    case BTTestType.Loopback:
                         base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel)); // This assumes n x n LBT configuration
                         break;
-                    case BTTestType.TXT:
+                    case BTTestType.TxMode:
                         base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
                         break;
                 }
@@ -553,7 +548,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureGFSKCarrierFrequencyDrift(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out double maxDrift, out double maxDriftRate)
+        public void MeasureGFSKCarrierFrequencyDrift(int txChannel, int rxChannel, BTPacketType packetType, double txPowerLeveldBm, BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out double maxDrift, out double maxDriftRate)
         {
             maxDrift = -999;
             maxDriftRate = -999;
@@ -592,13 +587,13 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the BT Test mode
+                    case BTTestType.Loopback: // Configure the BT Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT"); // Loop Back
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT P11"); // Set default pattern. Payload is written here as well poorly documented on the API
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
                         break;
 
-                    case BTTestType.TXT: // TX Test mode
+                    case BTTestType.TxMode: // TX Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         base.WriteString("2;PROC:SSIG:TMOD:TXT:PATT SPRS;*OPC?");
                         break;
@@ -613,10 +608,10 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT:
+                    case BTTestType.Loopback:
                         base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel)); // This assumes n x n LBT configuration
                         break;
-                    case BTTestType.TXT:
+                    case BTTestType.TxMode:
                         base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
                         break;
                 }
@@ -645,7 +640,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureEnhancedPowerControl(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out PowerControlResults pcResults)
+        public void MeasureEnhancedPowerControl(int txChannel, int rxChannel, BTPacketType packetType, double txPowerLeveldBm, BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out PowerControlResults pcResults)
         {
             pcResults = new PowerControlResults();
             List<double> powerSteps = new List<double>();
@@ -693,13 +688,13 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the BT Test mode
+                    case BTTestType.Loopback: // Configure the BT Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT"); // Loop Back
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT SPRS"); // Set default pattern. Payload is written here as well poorly documented on the API
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
                         break;
 
-                    case BTTestType.TXT: // TX Test mode
+                    case BTTestType.TxMode: // TX Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         base.WriteString("2;PROC:SSIG:TMOD:TXT:PATT SPRS;*OPC?");
                         break;
@@ -711,10 +706,10 @@ namespace RALNOZA.TILib.WCNTester
                 WriteStringWithErrorCheck(string.Format("2;CONF:POW:REL:MFR {0}", txChannel));
                 switch (testType)
                 {
-                    case BTTestType.LBT: // This assumes n x n LBT configuration
+                    case BTTestType.Loopback: // This assumes n x n LBT configuration
                         base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel));
                         break;
-                    case BTTestType.TXT:
+                    case BTTestType.TxMode:
                         base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
                         break;
                 }
@@ -793,7 +788,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasurePowerControl(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out PowerControlResults pcResults)
+        public void MeasurePowerControl(int txChannel, int rxChannel, BTPacketType packetType, double txPowerLeveldBm, BTTestType testType, bool hoppingMode, int numberOfPackets, double pathLossdB, out PowerControlResults pcResults)
         {
             pcResults = new PowerControlResults();
             List<double> powerSteps = new List<double>();
@@ -837,13 +832,13 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the LBT Test mode
+                    case BTTestType.Loopback: // Configure the LBT Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT"); // Loop Back
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT SPRS"); // Set default pattern. Payload is written here as well poorly documented on the API
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
                         break;
 
-                    case BTTestType.TXT: // Configure the TX Test mode
+                    case BTTestType.TxMode: // Configure the TX Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         base.WriteString("2;PROC:SSIG:TMOD:TXT:PATT SPRS;*OPC?");
                         break;
@@ -856,10 +851,10 @@ namespace RALNOZA.TILib.WCNTester
                 WriteStringWithErrorCheck(string.Format("2;CONF:POW:TIME:MFR {0}", txChannel));
                 switch (testType)
                 {
-                    case BTTestType.LBT: // This assumes n x n LBT configuration
+                    case BTTestType.Loopback: // This assumes n x n LBT configuration
                         base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel));
                         break;
-                    case BTTestType.TXT:
+                    case BTTestType.TxMode:
                         base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
                         break;
                 }
@@ -953,7 +948,7 @@ namespace RALNOZA.TILib.WCNTester
                 // Configure the TXT test mode for the test
                 switch (testType)
                 {
-                    case BTTestType.LBT:
+                    case BTTestType.Loopback:
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT");
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT P44");
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
@@ -961,7 +956,7 @@ namespace RALNOZA.TILib.WCNTester
                             throw new WCNCustomException("Failed to complete operation, failed OPC query");
                         break;
 
-                    case BTTestType.TXT:
+                    case BTTestType.TxMode:
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TXT:PATT P44");
                         break;
@@ -971,7 +966,7 @@ namespace RALNOZA.TILib.WCNTester
                 // Set the frequency for the test
                 WriteStringWithErrorCheck("2;PROC:SIGN:FREQ:UNIT CH");
 
-                if (testType == BTTestType.LBT)
+                if (testType == BTTestType.Loopback)
                     base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel));
                 else
                     base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
@@ -1004,7 +999,7 @@ namespace RALNOZA.TILib.WCNTester
                 // The delta F2 figures need the P11 (1010) pattern. The P44 run above supplies
                 // delta F1. The pattern is therefore switched between the two fetches, on the same
                 // connection and channel.
-                if (testType == BTTestType.LBT)
+                if (testType == BTTestType.Loopback)
                     WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT P11");
                 else
                     WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TXT:PATT P11");
@@ -1039,7 +1034,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureEDR_CFS_ModulationAccuracy(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, bool hoppingMode, double txPowerLeveldBm, int numberOfPackets, BTTestType testType, double pathLossdB, out double initialFreqError, out double freqError, out double blockFreqError, out double devmRMS, out double devmPeak, out double devm99Percent)
+        public void MeasureEDR_CFS_ModulationAccuracy(int txChannel, int rxChannel, BTPacketType packetType, bool hoppingMode, double txPowerLeveldBm, int numberOfPackets, BTTestType testType, double pathLossdB, out double initialFreqError, out double freqError, out double blockFreqError, out double devmRMS, out double devmPeak, out double devm99Percent)
         {
             initialFreqError = -999;
             freqError = -999;
@@ -1087,7 +1082,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the BT Test mode
+                    case BTTestType.Loopback: // Configure the BT Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT"); // Loop Back
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT SPRS"); // Set default pattern. Payload is written here as well poorly documented on the API
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
@@ -1095,14 +1090,14 @@ namespace RALNOZA.TILib.WCNTester
                             throw new WCNCustomException("Failed to complete operation, failed OPC query");
                         break;
 
-                    case BTTestType.TXT: // TX Test mode
+                    case BTTestType.TxMode: // TX Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TXT:PATT SPRS");
                         break;
                 }
 
                 WriteStringWithErrorCheck("2;PROC:SIGN:FREQ:UNIT CH");
-                if (testType == BTTestType.LBT)
+                if (testType == BTTestType.Loopback)
                     base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel)); // This assumes n x n LBT configuration
                 else
                     base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
@@ -1116,40 +1111,40 @@ namespace RALNOZA.TILib.WCNTester
                 string testMode = "";
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the BT Test mode
+                    case BTTestType.Loopback: // Configure the BT Test mode
                         testMode = "LBT";
                         break;
-                    case BTTestType.TXT: // TX Test mode
+                    case BTTestType.TxMode: // TX Test mode
                         testMode = "TXT";
                         break;
                 }
 
                 switch (packetType)
                 {
-                    case BTPacketType.E21P:
+                    case BTPacketType.BT_2_DH1:
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E21P", testMode));
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E21P 31", testMode));
                         break;
-                    case BTPacketType.E23P:
+                    case BTPacketType.BT_2_DH3:
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E23P", testMode));
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E23P 356", testMode));
                         break;
-                    case BTPacketType.E25P:
+                    case BTPacketType.BT_2_DH5:
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E25P", testMode));
                         // These payload lengths differ from the ones SetPacketType writes for the
                         // same types. For example, E25P uses 656 here and 679 there, so calling
                         // this path after SetPacketType changes the payload.
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E25P 656", testMode)); //EDR, DELS = False, 656 Octets
                         break;
-                    case BTPacketType.E31P:
+                    case BTPacketType.BT_3_DH1:
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E31P", testMode));
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E31P 11", testMode));
                         break;
-                    case BTPacketType.E33P:
+                    case BTPacketType.BT_3_DH3:
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E33P", testMode));
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E33P 536", testMode));
                         break;
-                    case BTPacketType.E35P:
+                    case BTPacketType.BT_3_DH5:
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E35P", testMode));
                         WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E35P 986", testMode));
                         break;
@@ -1196,7 +1191,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureTX20dBSpectrumBandwidth(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, double detectionLeveldB, out double flKhz, out double fhKhz, out double FH_FL)
+        public void MeasureTX20dBSpectrumBandwidth(int txChannel, int rxChannel, BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, double detectionLeveldB, out double flKhz, out double fhKhz, out double FH_FL)
         {
             fhKhz = -999;
             flKhz = -999;
@@ -1219,7 +1214,7 @@ namespace RALNOZA.TILib.WCNTester
                 SetFixedPathloss(pathLossdB);
 
                 // Set Packet Type for the Test
-                SetPacketType(packetType, BTTestType.LBT);
+                SetPacketType(packetType, BTTestType.Loopback);
                 base.WriteString("2;PROC:SIGN:HSCH RXTX;*OPC?");
                 if (!base.ReadString().Contains("1"))
                     throw new WCNCustomException("Failed to complete operation, failed OPC query");
@@ -1274,7 +1269,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureTXSpectrumFrequencyRange(RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double flkhz, out double fhKhz)
+        public void MeasureTXSpectrumFrequencyRange(BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double flkhz, out double fhKhz)
         {
             fhKhz = -999;
             flkhz = -999;
@@ -1296,7 +1291,7 @@ namespace RALNOZA.TILib.WCNTester
                 SetFixedPathloss(pathLossdB);
 
                 // Set Packet Type for the Test
-                SetPacketType(packetType, BTTestType.LBT);
+                SetPacketType(packetType, BTTestType.Loopback);
                 base.WriteString("2;PROC:SIGN:HSCH RXTX;*OPC?");
                 if (!base.ReadString().Contains("1"))
                     throw new WCNCustomException("Failed to complete operation, failed OPC query");
@@ -1399,7 +1394,7 @@ namespace RALNOZA.TILib.WCNTester
                 SetDefaultTxPwrLvl(txPowerLeveldBm);
 
                 // Set Packet Type for the Test
-                SetPacketType(packetType, BTTestType.LBT);
+                SetPacketType(packetType, BTTestType.Loopback);
 
                 // Set the Hopping Mode
                 if (hoppingMode)
@@ -1630,7 +1625,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public bool SetupRxSensitivity(int rxChannel, int txChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, bool Dirty, bool hoppingMode, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, double rxPowerdBm, double berLimitPercent, double ferLimitPercent, double lprLimit)
+        public bool SetupRxSensitivity(int rxChannel, int txChannel, BTPacketType packetType, bool Dirty, bool hoppingMode, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, double rxPowerdBm, double berLimitPercent, double ferLimitPercent, double lprLimit)
         {
             // These limits persist and are read by later MeasureGFSK_BER_FER calls.
             rxFERLimit = ferLimitPercent;
@@ -1689,7 +1684,7 @@ namespace RALNOZA.TILib.WCNTester
             SetRxPacketType(packetType);
 
             // Set the Sig:Packet Type for proper FER measurements
-            SetPacketType(packetType, BTTestType.LBT);
+            SetPacketType(packetType, BTTestType.Loopback);
 
             // Set the Dirty Transmitter
             WriteStringWithErrorCheck("2;CONF:MSIG:DTX:SCOP RXQ");
@@ -1752,46 +1747,46 @@ namespace RALNOZA.TILib.WCNTester
             switch (packetType)
             {
                 //GFSK
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP DH1");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:DH1P 27");
                     break;
-                case BTPacketType.DH3:
+                case BTPacketType.BT_DH3:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP DH3");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:DH3P 183");
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP DH5");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:DH5P 339");
                     break;
                 //PI / 4 - DQPSK (E2x)
-                case BTPacketType.E21P:
+                case BTPacketType.BT_2_DH1:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP E21P");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:E21P 54");
                     isRxPacketEDR = true;
                     break;
-                case BTPacketType.E23P:
+                case BTPacketType.BT_2_DH3:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP E23P");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:E23P 367");
                     isRxPacketEDR = true;
                     break;
-                case BTPacketType.E25P:
+                case BTPacketType.BT_2_DH5:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP E25P");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:E25P 679");
                     isRxPacketEDR = true;
                     break;
                 //8 DPSK (E3x)
-                case BTPacketType.E31P:
+                case BTPacketType.BT_3_DH1:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP E31P");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:E31P 83");
                     isRxPacketEDR = true;
                     break;
-                case BTPacketType.E33P:
+                case BTPacketType.BT_3_DH3:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP E33P");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:E33P 552");
                     isRxPacketEDR = true;
                     break;
-                case BTPacketType.E35P:
+                case BTPacketType.BT_3_DH5:
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:PTYP E35P");
                     WriteStringWithErrorCheck("2;CONF:RXQ:BER:TSET1:LOTS:E35P 1021");
                     isRxPacketEDR = true;
@@ -1901,7 +1896,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void MeasureEDRRelativeTransmitPower(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTTestType testType, bool hoppingMode, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double gfskPower, out double dpskPower, out double relativePower)
+        public void MeasureEDRRelativeTransmitPower(int txChannel, int rxChannel, BTPacketType packetType, BTTestType testType, bool hoppingMode, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double gfskPower, out double dpskPower, out double relativePower)
         {
             gfskPower = -999;
             dpskPower = -999;
@@ -1941,13 +1936,13 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (testType)
                 {
-                    case BTTestType.LBT: // Configure the BT Test mode
+                    case BTTestType.Loopback: // Configure the BT Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY LBT"); // Loop Back
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:LBT:PATT SPRS");
                         base.WriteString("2;PROC:SSIG:TMOD:LBT:WHIT OFF;*OPC?"); // Setting whitening to OFF
                         break;
 
-                    case BTTestType.TXT: // TX Test mode
+                    case BTTestType.TxMode: // TX Test mode
                         WriteStringWithErrorCheck("2;PROC:SSIG:TMOD:TMTY TXT");
                         base.WriteString("2;PROC:SSIG:TMOD:TXT:PATT SPRS;*OPC?");
                         break;
@@ -1959,10 +1954,10 @@ namespace RALNOZA.TILib.WCNTester
                 WriteStringWithErrorCheck(string.Format("2;CONF:POW:REL:MFR {0}", txChannel));
                 switch (testType)
                 {
-                    case BTTestType.LBT: // This assumes n x n LBT configuration
+                    case BTTestType.Loopback: // This assumes n x n LBT configuration
                         base.WriteString(string.Format("2;PROC:SSIG:LBT:FREQ {0},{1};*OPC?", txChannel, rxChannel));
                         break;
-                    case BTTestType.TXT:
+                    case BTTestType.TxMode:
                         base.WriteString(string.Format("2;PROC:SSIG:TXT:FREQ {0};*OPC?", txChannel));
                         break;
                 }
@@ -2127,10 +2122,8 @@ namespace RALNOZA.TILib.WCNTester
 
         private static void AddLogUserMessage(string message)
         {
-            if (!Log.IsMessageTypeEnabled(MessageType.UserMessage))
-                Log.EnableMessageType(MessageType.UserMessage);
-            // User messages are enabled on demand so that this entry is always logged.
-            Log.Add(new Message(MessageType.UserMessage, "WCNTester_RSCBT", message));
+            // The log writes every message type, so this entry is always logged.
+            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "WCNTester_RSCBT", message));
         }
 
         private void GetEnhancedPowerResults(ref PowerControlResults pcResults, List<double> powerList, ref bool state, string upDownState)
@@ -2822,7 +2815,7 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
-        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE1M)
+        public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
         {
             try
             {
@@ -2836,13 +2829,13 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (channelMode)
                 {
-                    case ACPChannelMode.Low:
+                    case ACPChannelMode.LOW:
                         center_channel = 4;
                         break;
                     case ACPChannelMode.MID:
                         center_channel = 38;
                         break;
-                    case ACPChannelMode.High:
+                    case ACPChannelMode.HIGH:
                         center_channel = 74;
                         break;
                 }
@@ -2877,7 +2870,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (channelMode)
                 {
-                    case ACPChannelMode.Low:
+                    case ACPChannelMode.LOW:
                         WriteStringWithErrorCheck(string.Format("4;CONF:SPEC:ACP:CFR {0}", center_channel));
                         WriteStringWithErrorCheck("4;CONF:SPEC:ACP:MFR:REL -3,-2,-1,1,2,3");
                         resultArray = GetACPValues();
@@ -2992,7 +2985,7 @@ namespace RALNOZA.TILib.WCNTester
                         }
                         break;
 
-                    case ACPChannelMode.High:
+                    case ACPChannelMode.HIGH:
                         WriteStringWithErrorCheck(string.Format("4;CONF:SPEC:ACP:CFR {0}", center_channel));
                         WriteStringWithErrorCheck("4;CONF:SPEC:ACP:MFR:REL -3,-2,-1,1,2,3");
                         resultArray = GetACPValues();
@@ -3421,10 +3414,10 @@ namespace RALNOZA.TILib.WCNTester
             string testMode = "";
             switch (testType)
             {
-                case BTTestType.LBT: // Configure the BT Test mode
+                case BTTestType.Loopback: // Configure the BT Test mode
                     testMode = "LBT";
                     break;
-                case BTTestType.TXT: // TX Test mode
+                case BTTestType.TxMode: // TX Test mode
                     testMode = "TXT";
                     break;
                 default:
@@ -3433,39 +3426,39 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP DH1", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:DH1P 27", testMode));
                     break;
-                case BTPacketType.DH3:
+                case BTPacketType.BT_DH3:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP DH3", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:DH3P 183", testMode));
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP DH5", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:DH5P 339", testMode));
                     break;
-                case BTPacketType.E21P:
+                case BTPacketType.BT_2_DH1:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E21P", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E21P 54", testMode));
                     break;
-                case BTPacketType.E23P:
+                case BTPacketType.BT_2_DH3:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E23P", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E23P 367", testMode));
                     break;
-                case BTPacketType.E25P:
+                case BTPacketType.BT_2_DH5:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E25P", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E25P 679", testMode)); //EDR, DELS = False, 679 Octets
                     break;
-                case BTPacketType.E31P:
+                case BTPacketType.BT_3_DH1:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E31P", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E31P 83", testMode));
                     break;
-                case BTPacketType.E33P:
+                case BTPacketType.BT_3_DH3:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E33P", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E33P 552", testMode));
                     break;
-                case BTPacketType.E35P:
+                case BTPacketType.BT_3_DH5:
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:PTYP E35P", testMode));
                     WriteStringWithErrorCheck(string.Format("2;PROC:SSIG:TMOD:{0}:LOTS:E35P 1021", testMode));
                     break;
@@ -3521,7 +3514,7 @@ namespace RALNOZA.TILib.WCNTester
         }
 
 
-        public void MeasureEDRBERFloorSensitivity(int txChannel, int rxChannel, RALNOZA.TILib.WirelessConnectivity.TestInfo.BTPacketType packetType, double rxPowerLeveldBm, bool hoppingMode, int thresholdNumberOfPackets, int totalNumberOfPackets, double pathLossdB, double thresholdBERLimit, double totalBERLimit, out EDRBERFloorResults edrBERResult)
+        public void MeasureEDRBERFloorSensitivity(int txChannel, int rxChannel, BTPacketType packetType, double rxPowerLeveldBm, bool hoppingMode, int thresholdNumberOfPackets, int totalNumberOfPackets, double pathLossdB, double thresholdBERLimit, double totalBERLimit, out EDRBERFloorResults edrBERResult)
         {
             // Default values
             edrBERResult.BitsInError = -999;
@@ -3623,6 +3616,141 @@ namespace RALNOZA.TILib.WCNTester
                     edrBERResult.BitsInError = edrResult.OverallBER;
 	            }
             }
+        }
+
+        byte[] IWCNTesterInterface_BT_NS.GetWaveformBluetoothAddress()
+        {
+            string waveformBtAddress = GetConfigOptionString("BluetoothAddress");
+            if (waveformBtAddress == null)
+                throw new WCNCustomException("Failed to find Bluetooth address from the config file");
+            return waveformBtAddress.Split(',').Select(b => byte.Parse(b, NumberStyles.HexNumber)).ToArray();
+        }
+
+        // The CBT is a signaling tester: the non-signaling (test mode) calls, port routing and
+        // CTE and EDR guard time/sync measurements are not supported.
+        public void VSGModulationSet(BTPacketType packetType, bool btContinuous)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureOutputPower(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureDeltaF1Average(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureDeltaF2Average(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureDeltaF2Max(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureGFSKCarrierDrift(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureGFSKDeltaF2AndCarrierDrift(int txChannel, BTPacketType packetType, out double DeltaF2, out double CarrierDrift, out double CarrierDriftRate)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureInitialCarrierFrequencyTolerance(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasurePowerAndInitialCarrierFrequencyTolerance(int txChannel, BTPacketType packetType, out double PowerdBm, out double FrequencyTolerance)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureEDRAverageDEVM(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureEDRPeakDEVM(double txChannel, BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureEDRDEVM(BTPacketType packetType, out double PeakDEVM, out double AverageDEVM)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureEDR_ALL(BTPacketType packetType, out double AvgPower, out double RelativeTxPower, out double DEVM99Percent, out double EDRAverageDEVM, out double EDRPeakDEVM, out double Omega_i, out double Omega_o, out double Omega_i_o)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SaveVSASignalFileCapture(bool saveCapture, string folderLocation)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasurePower_InitialCarrierFrequencyTolerance_20dBBandwidth_ACP(int txChannel, BTPacketType packetType, out double PowerdBm, out double FrequencyTolerance, out double FH_FL, out double[] results)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureFrequencyRange(BTPacketType packetType, out double lowestFrequency, out double highestFrequency)
+        {
+            throw new NotSupportedException();
+        }
+
+        public double MeasureEDRDifferentialPhaseEncoding(BTPacketType packetType)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetExternalRoutingConfigFile(string configurationFilePath)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetDutIndex(int dutIndex)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetActivePortMaskRouting()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureACPAllChannels(BTPacketType packetType, out double[] results)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetCTEtypeslotDuration(LECTEType type, LECTESlotDuration duration)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetRFPortRouting(RFPortRouting routingOption)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureEDRGuardTime(int txChannel, int rxChannel, BTPacketType packetType, BTTestType testType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, out double guardTime)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureEDRsynchronizationsequenceandtrailer(int txChannel, BTPacketType packetType, double txPowerLeveldBm, int numberOfPackets, double pathLossdB, BTTestType testmode, out double syncBitError, out double trailerBitError)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -3,7 +3,7 @@
    the state its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it; a query
    with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write.
    Headers compare in SCPI short form (SOURce = SOUR), an unknown query queues -113 and answers
-   nothing, so the read times out; SYST:ERR? and SYST:ERR:ALL? read the error queue, *CLS clears it.
+   nothing, so the read times out; SYST:ERR?, SYST:ERR:ALL? and ERR:ALL? (LitePoint) read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
    A message holds units joined by ';' (outside quotes), each run in turn; *OPC? answers 1, as every
    command is complete when the next one is read. */
 #include <stdio.h>
@@ -112,8 +112,10 @@ static void executeUnit(Instr *in, char *line) {
 
     if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; return; }
     if (query && strcmp(key, "*OPC") == 0) { reply(in, "1"); return; }
+    /* status byte: bit 2 (4) set while the error queue holds entries */
+    if (query && strcmp(key, "*STB") == 0) { reply(in, in->errors[0] ? "4" : "0"); return; }
     size_t kl = strlen(key);
-    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0))) {
+    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0) || strcmp(key, "ERR:ALL") == 0)) {
         int all = key[kl - 1] == 'L';
         if (!in->errors[0]) { reply(in, "0,\"No error\""); return; }
         if (all) { for (char *c = in->errors; *c; c++) if (*c == ';') *c = ','; reply(in, in->errors); in->errors[0] = 0; return; }

@@ -22,6 +22,10 @@ namespace RALNOZA.TILib.WCNTester
         CW = 0x63, BT_Longest = 0x30, BT_OFF = 0x31,
         DM1,
         DM3, 
+        /// <summary>
+        /// Capture classes of the older drivers: any EDR packet, and LE 1M.
+        /// </summary>
+        EDR = 0x40, LE1M = 0x41,
     }
 
     public enum CfoEstimationOption
@@ -66,6 +70,12 @@ namespace RALNOZA.TILib.WCNTester
         LE1M_LE2M_LELR8 = 7, // Not for VSA based
         BR_EDR_LE1M_LE2M = 9, // Not for VSA based
         BR_EDR_LE1M_LE2M_LELR8 = 10, // Not for VSA based
+        /// <summary>
+        /// The list-mode setups of the older IQxel driver.
+        /// </summary>
+        NonsignalingMode = 11,
+        BREDRConfigurationMode1 = 12,
+        BREDRConfigurationMode2 = 13,
     }
 
     public enum FORWARD_ERROR_CORRECTION
