@@ -13,6 +13,8 @@ namespace XtremeDockingPane
         DockLeftOf,
         DockRightOf,
         DockTopOf,
-        DockBottomOf     
+        DockBottomOf,
+        xtpPaneDockLeft = DockLeftOf,
+        xtpPaneDockRight = DockRightOf
     }
 }

@@ -237,7 +237,9 @@ namespace XtremeDockingPane
         PaneNoHideable = 2,
         PaneNoFloatable = 4,
         PaneNoCaption = 8,
-        PaneHasMenuButton = 0x10
+        PaneHasMenuButton = 0x10,
+        xtpPaneNoCloseable = PaneNoCloseable,
+        xtpPaneNoFloatable = PaneNoFloatable
     }
 
     /// <summary>

@@ -135,7 +135,9 @@ namespace RALNOZA.QTMTargetHelper
         DisconnectTarget,
         LoadDLL,
         UnloadDLL,
-        DownloadFile
+        DownloadFile,
+        // The QTM tree view connects the named embedded target and loads a file on it.
+        loadEmbeddedTarget
     }
     public interface IEmbeddedClient
     {

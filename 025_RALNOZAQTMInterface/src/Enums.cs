@@ -72,6 +72,11 @@ namespace RALNOZA.QTMInterface
         Last,
         PreviousSibling,
         NextSibling,
+        // The tree view's own placements: At the selected node (inside an open folder, else after
+        // it), Above it, and Inside a folder.
+        At,
+        Above,
+        Inside,
     }
 
     ///<summary>

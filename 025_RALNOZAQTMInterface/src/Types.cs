@@ -246,7 +246,9 @@ namespace RALNOZA.QTMInterface
     {
         Input,
         Output,
-        Monitor
+        Monitor,
+        // A parameter the user added to the test; the loop setup does not check its values.
+        USER_DEFINED
     }
 
     public enum ConditionBasedOn

@@ -599,6 +599,8 @@ namespace RALNOZA.QTMApplication
       public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
       {
       }
+      // The serializer needs the base's attribute repeated on the override.
+      [XmlAttribute("Index")]
       public override string Index
       {
          get

@@ -475,6 +475,45 @@ namespace RALNOZA.QTMApplication
             }
         }
 
+        /// <summary>The looped parameter of the test of that index under the root, or null (a folder loop, a missing test).</summary>
+        private static ParameterCls FindLoopParam(RootTest root, string testIndex, string paramName)
+        {
+            if (root == null || string.IsNullOrEmpty(testIndex) || string.IsNullOrEmpty(paramName))
+                return null;
+            BaseTest test = root.Index == testIndex ? root : root.FindTest(testIndex);
+            if (test == null || test.Properties.Parameters == null)
+                return null;
+            return test.Properties.Parameters.FindParam(paramName);
+        }
+
+        /// <summary>A loop value as this loop's parameter shows it (an enumeration's name, Yes/No, On/Off, ...).</summary>
+        public string GetDisplayString(RootTest root, string value)
+        {
+            ParameterCls param = FindLoopParam(root, TestIndex, ParamName);
+            return param == null ? value : param.GetDisplayValue(value);
+        }
+
+        /// <summary>
+        /// The loop's values as the parameter shows them. A range with too many values to list
+        /// shows its original text in the first row.
+        /// </summary>
+        public List<string> GetDisplayStrings(RootTest root, ArrayList loopValues, string testIndex, string paramName, string originalValue)
+        {
+            List<string> displayStrings = new List<string>();
+            if (originalValue != null && originalValue.StartsWith(EXCEED_MAX))
+            {
+                displayStrings.Add(originalValue);
+                return displayStrings;
+            }
+            ParameterCls param = FindLoopParam(root, testIndex, paramName);
+            foreach (object value in loopValues)
+            {
+                string text = value == null ? "" : value.ToString();
+                displayStrings.Add(param == null ? text : param.GetDisplayValue(text));
+            }
+            return displayStrings;
+        }
+
         // scheduler calls this function to get original value as defined in loop setup dialog
         // Loop setup dialog calls this function to get loop can set original value
         public string OriginalValue

@@ -629,8 +629,8 @@ namespace RALNOZA.QTMApplication
 
 							// Entries are parse-checked only for integer display hints. The parsed
 							// values are discarded, and a bad entry throws.
-							if ((tParam.DisplayHint == BASETYPE_SELECT.BASETYPE_SELECT_INTEGER 
-								|| tParam.DisplayHint == BASETYPE_SELECT.BASETYPE_SELECT_INTEGER_HEXADECIMAL)) 
+							if ((tParam.DisplayHint == (int)QTMInterface.DisplayHints.HIVE_DISPHINT_DEC 
+								|| tParam.DisplayHint == (int)QTMInterface.DisplayHints.HIVE_DISPHINT_HEX)) 
 							{
 								switch(loop.DataType)
 								{

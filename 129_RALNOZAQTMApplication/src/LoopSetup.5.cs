@@ -56,7 +56,7 @@ namespace RALNOZA.QTMApplication
                 {
                     switch (tParam.DisplayHint)
                     {
-                        case DisplayHints.DH_Discrete01:
+                        case QTMInterface.ParamDisplayHint.DISPHINT_CHK_BOX_YES_NO:
                             parsedString = "";
                             for (int count = 0; count < enteredValues.Length; count++)
                             {
@@ -145,8 +145,8 @@ namespace RALNOZA.QTMApplication
                             }
                             break;
 
-                        case DisplayHints.DH_Boolean:
-                        case DisplayHints.DH_DiscreteSelection:
+                        case QTMInterface.ParamDisplayHint.DISPHINT_CHK_BOX_CAPS:
+                        case (int)QTMInterface.DisplayHints.CTST_DISPHINT_CHECK:
                             parsedString = "";
                             for (int count = 0; count < enteredValues.Length; count++)
                             {
@@ -228,7 +228,7 @@ namespace RALNOZA.QTMApplication
                             }
                             break;
 
-                        case DisplayHints.DH_ToggleButton:
+                        case QTMInterface.ParamDisplayHint.DISPHINT_CHK_BOX_ON_OFF:
                             parsedString = "";
                             for (int count = 0; count < enteredValues.Length; count++)
                             {
@@ -312,7 +312,7 @@ namespace RALNOZA.QTMApplication
                             }
                             break;
 
-                        case DisplayHints.DH_Discrete:
+                        case QTMInterface.ParamDisplayHint.DISPHINT_CHK_BOX_USER_DFN:
                             ArrayList loopValues = new ArrayList();
                             // For start/stop/step input the values are expanded into every step
                             // before checking. "1,5,2" gives 1, 3, 5 and each one must be allowed.
@@ -405,7 +405,7 @@ namespace RALNOZA.QTMApplication
                             }
                             break;
 
-                        case DisplayHints.DH_EnumCombo:
+                        case QTMInterface.ParamDisplayHint.DISPHINT_ENUM_LIST_BOX:
                             ArrayList valueList;
                             ArrayList indexList;
                             // Builds two parallel lists from the constraints: display names and

@@ -640,7 +640,7 @@ namespace RALNOZA.QTMApplication
 
                 treeChanged = value;
                 // The window title is updated on every set, even when the value does not change.
-                global::RALNOZA.QTMInterface.QTM.UpdateWindowName(Caption + " Tree ID: " + Root.RootProperties.TreeStringID);
+                QTM.UpdateWindowName(Caption + " Tree ID: " + Root.RootProperties.TreeStringID);
                 //Dirty flag functionality
                 //check whether this function has been called after tree is loaded. If not after that we need not update the tree
                 if ((Root.RootProperties.TreeType == TreeTypes.TestPlan) && Root.RootProperties != null && Root.RootProperties is TestPlanProperties && (!bLoadingTree))

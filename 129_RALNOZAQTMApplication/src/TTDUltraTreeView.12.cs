@@ -502,7 +502,7 @@ namespace RALNOZA.QTMApplication
 						}
 						if (asLink)
 						{
-							at(this, fName, qTST.FolderProperties.ConfigLocation);
+							linkFileFoundHandlers?.Invoke(this, fName, qTST.FolderProperties.ConfigLocation);
 						}
 						// When the drop target has a parent, only its sibling collection is
 						// rebuilt. Otherwise the whole tree is.

@@ -442,7 +442,7 @@ namespace RALNOZA.QTMApplication
                         }
                         // This runs for every active link root that was neither deleted nor
                         // stopped by a failed conversion, whichever branch ran above.
-                        at(this, tmpFolder.FolderProperties.LinkLocation, tmpFolder.FolderProperties.ConfigLocation);
+                        linkFileFoundHandlers?.Invoke(this, tmpFolder.FolderProperties.LinkLocation, tmpFolder.FolderProperties.ConfigLocation);
                     }
                 }
             }

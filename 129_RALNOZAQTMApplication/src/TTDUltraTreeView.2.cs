@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using System.Data;
+using RALNOZA.GlobalVariableManager;
 namespace RALNOZA.QTMApplication
 {
     using COMKERNELLib;

@@ -777,7 +777,7 @@ namespace RALNOZA.QTMApplication
                     if (showResult == DialogResult.Yes)
                     {
                         QTM.theRegistry.UpdateDLLVersions();
-                        RALNOZA.QTMInterface.Business_Objects.TestPlanMaster tempTestPlan = _testPlanDragDrop.CreateTestPlanData(Root, @"C:\ExampleVendor\qspr\TestPlans\testplan.xtt");
+                        RALNOZA.QTMInterface.TestPlanMaster tempTestPlan = _testPlanDragDrop.CreateTestPlanData(Root, @"C:\ExampleVendor\qspr\TestPlans\testplan.xtt");
                         plugin.SaveTestPlan(tempTestPlan);
                     }
                 }

@@ -66,7 +66,7 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         private const string CLIPBOARD_MUTEX_NAME = "TestTreeClipboardMutexName";
 
-        private RootTest Root = new RootTest(ROOT);
+        internal RootTest Root = new RootTest(ROOT);
         private TestTreeInfo TTInfo = new TestTreeInfo();
 
         //images list for test
@@ -288,7 +288,7 @@ namespace RALNOZA.QTMApplication
         /// The panel starts with the Parameters view recorded as the tab in view.
         /// </summary>
         private string currentTabInView = PARAMETER_VIEW_NAME;
-        private Hashtable TestCasesPluginsColl = new Hashtable();
+        internal Hashtable TestCasesPluginsColl = new Hashtable();
 
         #region Events of TTDUltraTreeView
         /// <summary>

@@ -24,6 +24,7 @@ using RALNOZA.QsprShared.Interfaces;
 using System.Windows;
 using QsprMiscShared.Utilities;
 using MessageBox = System.Windows.Forms.MessageBox;
+using Infragistics.Win.UltraWinTree;
 
 
 namespace RALNOZA.QTMApplication
@@ -45,10 +46,31 @@ namespace RALNOZA.QTMApplication
             this._treeView = treeView;
         }
 
-        public void HandleTestCaseDrop(System.Windows.DragEventArgs e, BaseTest DropNode)
+        /// <summary>The tree node showing the test (the tree keeps them by test index).</summary>
+        private static UltraTreeNode NodeOf(BaseTest test)
+        {
+            return test == null ? null : (UltraTreeNode)TTDUltraTreeView.TestNodesCollection[test.Index];
+        }
+
+        private static void Select(BaseTest test)
+        {
+            UltraTreeNode node = NodeOf(test);
+            if (node != null)
+            {
+                node.Control.SelectedNodes.Clear();
+                node.Selected = true;
+            }
+        }
+
+        public void HandleTestCaseDrop(System.Windows.Forms.DragEventArgs e, UltraTreeNode DropNode)
+        {
+            HandleTestCaseDrop(e.Data, (BaseTest)DropNode.Tag);
+        }
+
+        private void HandleTestCaseDrop(System.Windows.Forms.IDataObject data, BaseTest DropNode)
         {
             {
-                var testCaseDataList = e.Data.GetData(typeof(List<TestCaseMaster>)) as List<TestCaseMaster>;
+                var testCaseDataList = data.GetData(typeof(List<TestCaseMaster>)) as List<TestCaseMaster>;
 
                 if (testCaseDataList != null)
                 {
@@ -59,7 +81,7 @@ namespace RALNOZA.QTMApplication
             }
 
             {
-                var testCaseIds = e.Data.GetData(typeof(List<Int64>)) as List<Int64>;
+                var testCaseIds = data.GetData(typeof(List<Int64>)) as List<Int64>;
 
                 if (testCaseIds == null || testCaseIds.Count == 0)
                 {
@@ -91,21 +113,21 @@ namespace RALNOZA.QTMApplication
         {
             FolderTest NewFolder = new FolderTest("Manual");
             NewFolder.Properties.CheckStateTest = CheckState.Checked;
-            return _treeView.AddNewNode(root, NewFolder, pos, false);
+            return _treeView.AddNewNode(NodeOf(root), new UltraTreeNode("", NewFolder.Properties.TestName) { Tag = NewFolder }, pos, false);
         }
 
         public bool AddStartupFolderToTree(BaseTest root, Position pos)
         {
             FolderTest NewFolder = new FolderTest("StartUp");
             NewFolder.Properties.CheckStateTest = CheckState.Checked;
-            return _treeView.AddNewNode(root, NewFolder, pos, false);
+            return _treeView.AddNewNode(NodeOf(root), new UltraTreeNode("", NewFolder.Properties.TestName) { Tag = NewFolder }, pos, false);
         }
 
         public bool AddShutdownFolderToTree(BaseTest root, Position pos)
         {
             FolderTest NewFolder = new FolderTest("ShutDown");
             NewFolder.Properties.CheckStateTest = CheckState.Checked;
-            return _treeView.AddNewNode(root, NewFolder, pos, false);
+            return _treeView.AddNewNode(NodeOf(root), new UltraTreeNode("", NewFolder.Properties.TestName) { Tag = NewFolder }, pos, false);
         }
 
         void OnRequestTestCasesByIdResult(List<TestCaseMaster> testCases)
@@ -125,7 +147,7 @@ namespace RALNOZA.QTMApplication
             {
                 //create folders if needed for testplan
                 //create and add testplanstartup
-                if (_treeView.InvokeRequired())
+                if (_treeView.InvokeRequired)
                 {
                     AddFolder afDel = AddStartupFolderToTree;
                     _treeView.Invoke(afDel, _treeView.Root, Position.Inside);
@@ -135,21 +157,21 @@ namespace RALNOZA.QTMApplication
                     ati.newTestName = "TestPlanStartup";
                     // FirstOrDefault(...).Index throws if the StartUp folder was not added, for
                     // example when AddNewNode returned false.
-                    ati.destinationIndex = ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("StartUp"); }).FirstOrDefault().Index;
+                    ati.destinationIndex = ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("StartUp"); }).FirstOrDefault().Index;
                     ati.position = Position.Inside;
 
-                    _treeView.AddTestExcelUpload(ati, ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("StartUp"); }).FirstOrDefault());
+                    _treeView.AddTestExcelUpload(ati, ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("StartUp"); }).FirstOrDefault());
                 }
 
                 //create and add manual
-                if (_treeView.InvokeRequired())
+                if (_treeView.InvokeRequired)
                 {
                     AddFolder afDel = AddFolderToTree;
                     _treeView.Invoke(afDel, _treeView.Root, Position.Inside);
                 }
 
                 //create and add testplanshutdown
-                if (_treeView.InvokeRequired())
+                if (_treeView.InvokeRequired)
                 {
                     AddFolder afDel = AddShutdownFolderToTree;
                     _treeView.Invoke(afDel, _treeView.Root, Position.Inside);
@@ -157,14 +179,14 @@ namespace RALNOZA.QTMApplication
                     AddTestInfo ati = new AddTestInfo();
                     ati.realName = "TestPlanShutdown";
                     ati.newTestName = "TestPlanShutdown";
-                    ati.destinationIndex = ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("ShutDown"); }).FirstOrDefault().Index;
+                    ati.destinationIndex = ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("ShutDown"); }).FirstOrDefault().Index;
                     ati.position = Position.Inside;
 
-                    _treeView.AddTestExcelUpload(ati, ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("ShutDown"); }).FirstOrDefault());
+                    _treeView.AddTestExcelUpload(ati, ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("ShutDown"); }).FirstOrDefault());
                 }
 
                 //set dropnode to manual
-                _dropNode = ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("Manual"); }).FirstOrDefault();
+                _dropNode = ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("Manual"); }).FirstOrDefault();
             }
             else
             //there are steps added already.  if there's no manual folder yet, create one.
@@ -172,7 +194,7 @@ namespace RALNOZA.QTMApplication
                 // Prefers an existing root-level folder named Manual as the drop target.
                 if (((FolderTest)_treeView.Root).TestList != null && ((FolderTest)_treeView.Root).TestList.Count > 0)
                 {
-                    _dropNode = ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("Manual"); }).FirstOrDefault();
+                    _dropNode = ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("Manual"); }).FirstOrDefault();
                 }
 
                 if (_dropNode == null)
@@ -182,10 +204,10 @@ namespace RALNOZA.QTMApplication
                     //if there's a shutdown, put manual under it since we might have tests that were using teardown plugins before tracelink integration
                     if (teardown != null && teardown.Parent != null && teardown.Parent.Parent != null)
                     {
-                        if (_treeView.InvokeRequired())
+                        if (_treeView.InvokeRequired)
                         {
                             int itemIndex = ((FolderTest)_treeView.Root).TestList.IndexOf(teardown.Parent);
-                            BaseTest before = ((FolderTest)_treeView.Root).TestList[itemIndex - 1];
+                            BaseTest before = (BaseTest)((FolderTest)_treeView.Root).TestList[itemIndex - 1];
                             // The neighbour is collapsed before the new folder is placed inside
                             // it.
                             before.Properties.Expanded = false;
@@ -197,7 +219,7 @@ namespace RALNOZA.QTMApplication
                     else
                     {
                         //there wasn't a shutdown.  just put it at root.
-                        if (_treeView.InvokeRequired())
+                        if (_treeView.InvokeRequired)
                         {
                             AddFolder afDel = AddFolderToTree;
                             _treeView.Invoke(afDel, _treeView.Root, Position.Inside);
@@ -206,7 +228,7 @@ namespace RALNOZA.QTMApplication
 
                     // After creation the Manual folder is looked up again at root level only. When
                     // it was placed inside another folder, this lookup returns null.
-                    _dropNode = ((FolderTest)_treeView.Root).TestList.ToList().Where((T) => { return T.Properties.TestName.Equals("Manual"); }).FirstOrDefault();
+                    _dropNode = ((FolderTest)_treeView.Root).TestList.Cast<BaseTest>().Where((T) => { return T.Properties.TestName.Equals("Manual"); }).FirstOrDefault();
                 }
                 else
                 {
@@ -247,7 +269,7 @@ namespace RALNOZA.QTMApplication
             }
 
             if (foldertoreturn != null)
-                _treeView.TestTreeSelectionManager.SelectTest(foldertoreturn, false, false);
+                Select(foldertoreturn);
 
             //end handle dragdrop
         }
@@ -263,13 +285,18 @@ namespace RALNOZA.QTMApplication
 
         }
 
+        public FolderTest AddTestCase(TestCaseMaster testCaseMaster, UltraTreeNode dropNode)
+        {
+            return AddTestCase(testCaseMaster, (BaseTest)dropNode.Tag);
+        }
+
         delegate FolderTest AddTestCaseDelegate(TestCaseMaster testCaseMaster, BaseTest dropNode,
                                                       bool retainTestCaseIndex = false, string nodePath = "");
         public FolderTest AddTestCase(TestCaseMaster testCaseMaster, BaseTest dropNode, bool retainTestCaseIndex = false, string nodePath = "")
         {
             // Re-enters on the UI thread when called from a worker. The forwarded call always
             // passes an empty nodePath, so a nodePath given from a worker thread is not used.
-            if (_treeView.InvokeRequired())
+            if (_treeView.InvokeRequired)
             {
                 AddTestCaseDelegate dgAdv = new AddTestCaseDelegate(AddTestCase);
                 return _treeView.Invoke(dgAdv, testCaseMaster, dropNode, retainTestCaseIndex, "") as FolderTest;
@@ -286,12 +313,17 @@ namespace RALNOZA.QTMApplication
                 }
 
                 FolderTest testCaseFolderNode = null;
-                _treeView.TestTreeSelectionManager.SelectTest(dropNode, false, false);
+                Select(dropNode);
 
                 // A folder target receives the new case inside it. Any other node gets it as a
                 // sibling after it.
                 Position pos = dropNode is FolderTest ? Position.Inside : Position.NextSibling;
-                bool addSuccessful = _treeView.AddFolder(pos, out testCaseFolderNode, dropNode, true);
+                UltraTreeNode folderTreeNode;
+                bool addSuccessful = _treeView.AddFolder(pos, out folderTreeNode, NodeOf(dropNode), true);
+                if (addSuccessful)
+                {
+                    testCaseFolderNode = (FolderTest)folderTreeNode.Tag;
+                }
 
                 if (addSuccessful)
                 {
@@ -308,7 +340,7 @@ namespace RALNOZA.QTMApplication
                 // Runs even if the folder could not be added. testCaseFolderNode may then be null
                 // when it is selected next.
                 AddTestDLLsToRegistry(testCaseMaster);
-                _treeView.TestTreeSelectionManager.SelectTest(testCaseFolderNode, false, false);
+                Select(testCaseFolderNode);
 
                 return testCaseFolderNode;
             }
@@ -331,7 +363,7 @@ namespace RALNOZA.QTMApplication
 
             foreach (string correctContainer in correctContainers)
             {
-                _treeView.AddContainer(QTMTestTypes.Empty, correctContainer);
+                _treeView.AddContainer(QTMTestTypes.Empty, new string[] { correctContainer });
             }
         }
 
@@ -387,19 +419,21 @@ namespace RALNOZA.QTMApplication
 
             (testCaseFolderNode as TestCaseTest).Properties.TestName = testCaseMaster.Name;
 
-            TreeViewNodeImageExtensions.ConfigureNodeImage(testCaseFolderNode, @"/QSPR;component/Icons/TestTreeTestCase.png", @"/QSPR;component/Icons/TestTreeTestCase.png");
-
-            treeView.TestTreeEditor.EndTestNameEdit(testCaseFolderNode, true);
+            // The tree node shows the test case image and its name, its label edit ended.
+            UltraTreeNode folderTreeNode = NodeOf(testCaseFolderNode);
+            folderTreeNode.Override.NodeAppearance.Image = TTDUltraTreeView.TEST_CASE_IMAGE;
+            folderTreeNode.Text = testCaseMaster.Name;
+            folderTreeNode.EndEdit(false);
 
             // The deserialized children replace the folder's list before nodes are built, so the
             // UI reflects the stored steps.
             testCaseFolderNode.TestList = testCase.TestList;
-            treeView.ConstructNodesFromFolder(testCaseFolderNode as TestCaseTest);
+            treeView.ConstructNodesFromFolder(folderTreeNode, testCaseFolderNode as TestCaseTest);
 
             testCaseFolderNode.Properties.CheckStateTest = System.Windows.Forms.CheckState.Checked;
 
             //hide the first step if we want so you don't see a blank one and then the test step underneath.  used for TPPRL and configure to hide single test step in testcase
-            testCaseFolderNode.TestList[0].TestUserInterfaceProperties.Visible =
+            ((BaseTest)testCaseFolderNode.TestList[0]).TestUserInterfaceProperties.Visible =
                 (QTM.WConfig.ShowSingleStepTestCaseSteps || testCaseMaster.LatestVersion.Steps.Count > 1);
 
             SetupNodeAsTestStepIncludingChildren(testCaseFolderNode, testCaseMaster.LatestVersion);
@@ -412,7 +446,7 @@ namespace RALNOZA.QTMApplication
             // so references to sibling steps get rewritten to the new identifiers.
             UpdateIndexReferences(testCaseFolderNode);
 
-            treeView.RefreshTreeViewList(((FolderTest)treeView.Root).TestList.ToList());
+            treeView.RefreshTreeViewList(TTDUltraTreeView.TTDUltraRootNode.Nodes);
         }
 
         static void UpdateIndexReferences(BaseTest node)
@@ -432,7 +466,7 @@ namespace RALNOZA.QTMApplication
                     foreach (BaseCondition condition in test.Properties.Scenarios.Condition.Conditions)
                     {
                         if (condition is ScenarioCondition)
-                            ((condition as ScenarioCondition).TestIndex = ReplaceOldIndexWithNewIndex((condition as ScenarioCondition).TestIndex));
+                            (condition as ScenarioCondition).TestIndex = ReplaceOldIndexWithNewIndex((condition as ScenarioCondition).TestIndex);
                     }
                 }
             }

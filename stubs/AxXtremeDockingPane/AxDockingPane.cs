@@ -32,6 +32,8 @@ namespace AxXtremeDockingPane
         public event _DDockingPaneEvents_AttachPaneEventHandler AttachPaneEvent;
         public DockingPaneOptions Options { get; private set; }
         public AxHost.State OcxState { get; set; }
+        /// <summary>The form or page the panes dock in (AxHost.ContainingControl).</summary>
+        public ContainerControl ContainingControl { get; set; }
 
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); }

@@ -56,6 +56,9 @@ namespace Infragistics.Win.UltraWinTree
 
     public delegate void AfterNodeSelectEventHandler(object sender, SelectEventArgs e);
     public delegate void BeforeNodeSelectEventHandler(object sender, BeforeSelectEventArgs e);
+    public delegate void AfterNodeChangedEventHandler(object sender, NodeEventArgs e);
+    public delegate void BeforeNodeChangedEventHandler(object sender, CancelableNodeEventArgs e);
+    public delegate void BeforeCheckEventHandler(object sender, BeforeCheckEventArgs e);
 
     #endregion
 
@@ -242,6 +245,36 @@ namespace Infragistics.Win.UltraWinTree
 
         public new event AfterNodeSelectEventHandler AfterSelect;
         public new event BeforeNodeSelectEventHandler BeforeSelect;
+        public new event AfterNodeChangedEventHandler AfterCheck;
+        public new event AfterNodeChangedEventHandler AfterCollapse;
+        public new event AfterNodeChangedEventHandler AfterExpand;
+        public new event AfterNodeChangedEventHandler AfterLabelEdit;
+        public new event BeforeCheckEventHandler BeforeCheck;
+        public new event BeforeNodeChangedEventHandler BeforeLabelEdit;
+
+        // The TreeView's own events are raised again with the node as an UltraTreeNode.
+        protected override void OnAfterCheck(TreeViewEventArgs e) { base.OnAfterCheck(e); if (e.Node is UltraTreeNode) AfterCheck?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
+        protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); if (e.Node is UltraTreeNode) AfterCollapse?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
+        protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); if (e.Node is UltraTreeNode) AfterExpand?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e) { base.OnAfterLabelEdit(e); if (e.Node is UltraTreeNode) AfterLabelEdit?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
+
+        protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeCheck(e);
+            if (!(e.Node is UltraTreeNode)) return;
+            BeforeCheckEventArgs args = new BeforeCheckEventArgs((UltraTreeNode)e.Node);
+            BeforeCheck?.Invoke(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnBeforeLabelEdit(e);
+            if (!(e.Node is UltraTreeNode)) return;
+            CancelableNodeEventArgs args = new CancelableNodeEventArgs((UltraTreeNode)e.Node);
+            BeforeLabelEdit?.Invoke(this, args);
+            e.CancelEdit = args.Cancel;
+        }
 
         public new TreeNodesCollection Nodes { get { return new TreeNodesCollection(base.Nodes); } }
         public SelectedNodesCollection SelectedNodes { get { return selectedNodes; } }

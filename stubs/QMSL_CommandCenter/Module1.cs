@@ -43,6 +43,9 @@ internal static unsafe partial class Module1
     [DllImport(Lib)] internal static extern byte qcc_log_start(int code);
     [DllImport(Lib)] internal static extern byte qcc_log_stop(int code);
     [DllImport(Lib)] internal static extern byte qcc_log_stop_all_diag();
+    [DllImport(Lib)] internal static extern byte qcc_ftm_log_get(int code, ushort* size, uint* count);
+    [DllImport(Lib)] internal static extern byte qcc_single_log_get(int logCode, int id, ushort* size);
+    [DllImport(Lib)] internal static extern uint qcc_ftm_log_field(uint index, int offset, int bytes);
     [DllImport(Lib)] internal static extern byte qcc_nv_clear_values();
     [DllImport(Lib)] internal static extern byte qcc_nv_clear_defs();
     [DllImport(Lib)] internal static extern byte qcc_nv_load_defs(string path, int* count, int* err);

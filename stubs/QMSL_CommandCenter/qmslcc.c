@@ -209,6 +209,25 @@ static int run_wlan(dispatcher_t *d, const char *n)
     return 0;
 }
 
+/* ---- the QRCT WLAN pages (123: pageWLANGen6PTT, pageWLANPritebexQC) ----
+ * GEN6_START puts the chip given (its part number) in test mode and answers the version byte of its NV
+ * (QMSL_STANDIN_WLAN_NV_VERSION, the NV on the bench; 2 when unset); GEN6_STOP leaves test mode.
+ * Pritebex_GET_THERM reads the chip's thermistor (QMSL_STANDIN_WLAN_THERM, 25 when unset). */
+static int wlan_gen6_chip;
+
+static int run_wlan_pages(dispatcher_t *d, const char *n)
+{
+    if (strcmp(n, "FTM_WLAN_GEN6_START") == 0)
+    {
+        int chip = (int)in_int(d, 0); const char *nv = getenv("QMSL_STANDIN_WLAN_NV_VERSION");
+        if (chip != 1312 && chip != 1314 && chip != 3620 && chip != 3660 && chip != 3680) return 0;
+        wlan_gen6_chip = chip; out_int(d, nv ? atoi(nv) : 2); return 1;
+    }
+    if (strcmp(n, "FTM_WLAN_GEN6_STOP") == 0) { if (!wlan_gen6_chip) return 0; wlan_gen6_chip = 0; return 1; }
+    if (strcmp(n, "FTM_WLAN_Pritebex_GET_THERM") == 0) { const char *t = getenv("QMSL_STANDIN_WLAN_THERM"); out_int(d, t ? atoi(t) : 25); return 1; }
+    return -1;
+}
+
 /* Band helper: downlink and uplink MHz of a channel. tech 0 CDMA (band class 0, 1), 1 WCDMA band I, 2 GSM
    (0/1 900, 2 PCS 1900, 3 DCS 1800, 4 850), 3 LTE (band index: band - 1), 4 TD-SCDMA; an LTE channel at or
    above the band's uplink offset is an uplink EARFCN. */
@@ -465,6 +484,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
         int asked = (int)in_int(d, 2), n = tuner_count < asked ? tuner_count : asked;
         out_int(d, n); out_bytes(d, &tuner[0][0], 16 * 35); return 1; }
     { int cell = run_cellular(d, n); if (cell >= 0) return cell; } /* cellular (037) */
+    { int page = run_wlan_pages(d, n); if (page >= 0) return page; } /* QRCT WLAN pages (123) */
     { int wlan = run_wlan(d, n); if (wlan >= 0) return wlan; } /* WLAN (044) */
     { int page = run_rf_pages(d, n); if (page >= 0) return page; } /* QRCT RF pages (123) */
 #undef API
@@ -639,4 +659,42 @@ uint8_t qcc_log_stop_all_diag(void)
     int stopped = 0;
     for (int k = 0; k < nactive; ) if (active_logs[k] < 0x1000000) { active_logs[k] = active_logs[--nactive]; stopped = 1; } else k++;
     return (uint8_t)stopped;
+}
+
+/* ---- FTM log packets (log code 0x1174): while an FTM log is on, each fetch gets the packet the phone
+   sends at its logging interval. Layout: length (2), log code (2), time stamp (8), FTM log id (2), then
+   the log's fields from offset 14. The AGC logs carry the receiver's AGC (1x scale, as a 10-bit two's
+   complement value; the 16-bit HDR logs 5 and 7 in 1/640 dB, 64 times that) and the Tx AGC of the
+   power override. */
+static unsigned char ftm_pkt[64]; static int ftm_pkt_len;
+static void put16(int off, int v) { ftm_pkt[off] = (unsigned char)v; ftm_pkt[off + 1] = (unsigned char)(v >> 8); }
+static int ftm_log_build(int on, int log_code, int code, uint16_t *size)
+{
+    if (!on) return 0;
+    memset(ftm_pkt, 0, sizeof ftm_pkt); ftm_pkt_len = sizeof ftm_pkt;
+    put16(0, ftm_pkt_len); put16(2, log_code); put16(12, code);
+    int wide = code == 5 || code == 7, tx = tx_power_on ? tx_power_dbm * 10 + 632 : -512;
+    put16(14, wide ? rx_agc() * 64 : rx_agc() & 0x3FF);
+    put16(16, wide ? tx * 64 : tx & 0x3FF);
+    *size = (uint16_t)ftm_pkt_len; return 1;
+}
+/* FTM logs are on from QMSL_Ext_EnableFTMLog (log code 0x117C, id); any other log code from a diag start. */
+uint8_t qcc_ftm_log_get(int code, uint16_t *size, uint32_t *count)
+{
+    int on = 0;
+    for (int k = 0; k < nactive; k++) if (active_logs[k] == (0x1000000 | code)) on = *count > 0;
+    *count = (uint32_t)ftm_log_build(on, 0x117C, code, size); return (uint8_t)*count;
+}
+uint8_t qcc_single_log_get(int log_code, int id, uint16_t *size)
+{
+    int on = 0;
+    for (int k = 0; k < nactive; k++) if (active_logs[k] < 0x1000000 && (active_logs[k] & 0xFFFF) == log_code) on = 1;
+    return (uint8_t)ftm_log_build(on, log_code, id, size);
+}
+uint32_t qcc_ftm_log_field(uint32_t index, int offset, int bytes)
+{
+    uint32_t v = 0;
+    if (index != 0 || offset < 0 || offset + bytes > ftm_pkt_len) return 0;
+    for (int k = bytes - 1; k >= 0; k--) v = (v << 8) | ftm_pkt[offset + k];
+    return v;
 }

@@ -234,6 +234,14 @@ namespace RALNOZA.CompareTestTree
         public const int iPassed = 1;
         public const int iFailed = 0;
 
+        public CTSTest(string name, string targetName)
+            : base(name, targetName)
+        {
+            Properties.TestName = name;
+            Properties.RealName = name;
+            Properties.TargetName = targetName;
+        }
+
         public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
         {
         }

@@ -257,6 +257,8 @@ namespace RALNOZA.QTMApplication
         public string OriginalTestNameBeforeEdit { get; set; } = "";
         public string EditName { get; set; } = "";
         public bool Expanded { get; set; }
+        /// <summary>Whether the node shows (a test case's single step may be hidden).</summary>
+        public bool Visible { get; set; } = true;
         public System.Collections.Generic.List<RALNOZA.QTMApplication.Registry.QTMTestContainerItem> Items { get; } = new System.Collections.Generic.List<RALNOZA.QTMApplication.Registry.QTMTestContainerItem>();
     }
 }

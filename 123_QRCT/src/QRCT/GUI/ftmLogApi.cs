@@ -8,7 +8,7 @@ namespace QRCT.GUI
 {
     public class ftmLogApi : genericLogApi
     {
-        private const int FTM_LOG_CODE = 0x1174;
+        private const int FTM_LOG_CODE = 0x117C;
 
         protected const ushort LOG_FTM2_LOG_BT				= 0x01;
 		protected const ushort LOG_FTM2_LOG_DACC_ACCUM		= 0x02;
@@ -317,6 +317,14 @@ namespace QRCT.GUI
                         DateTime dt = DateTime.Now;
                         {
                             string currTime = dt.ToString("hh:mm:ss.fff");
+                            // One column per field after the time, as initLogPacket titles them.
+                            foreach (ftmLogData field in logPacket.fieldList)
+                            {
+                                if (field.title != "TimeStamp")
+                                {
+                                    currTime += "," + field.data;
+                                }
+                            }
                             logDataGrid.DataLog(currTime);
                         }
 

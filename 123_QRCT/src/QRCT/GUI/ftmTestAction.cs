@@ -1235,13 +1235,13 @@ namespace QRCT.GUI
 		///
 		/// constructor, without an initial value
 		/// 
-		public ftmLogData( UInt32 inOffset, FTMDATASIZE inSize, string inTitle, FTM_LOG_FIELD_CHART_CHOICE chartSel, bool asStairs )
+		public ftmLogData( UInt32 inOffset, FTMDATASIZE inSize, string inTitle, FTM_LOG_FIELD_CHART_CHOICE chartSel, bool CanBeSigned = false )
 		{
 			size = inSize;
 			myTitle = inTitle;
 			myOffset = inOffset;
 			myChart = chartSel;
-			myLineStyle = asStairs;
+			myLineStyle = CanBeSigned;
 			myData = null;
 		}
 

@@ -7,6 +7,7 @@ namespace QRCT.GUI
     {
       
 
+#if false // repeats the rate strings, rateTable and baseBandType of pageWLANGen6PTT.cs (the built copy)
         const String rate11bLong1mbps = "11b LONG 1 Mbps";
         const String rate11bLong2mbps = "11b LONG 2 Mbps";
         const String rate11bLong5_5mbps = "11b LONG 5.5 Mbps";
@@ -34,6 +35,7 @@ namespace QRCT.GUI
         ArrayList rateTable;
 
         BaseBandSupportedType baseBandType;
+#endif
 
         /// <summary>
         /// Auxillary function to set the rate table content based

@@ -5,6 +5,7 @@ namespace QRCT.GUI
         /// <summary> 
         /// Required designer variable.
         /// </summary>
+#if false // repeats the fields of pageWLANGen6PTT.cs (the built copy)
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TextBox txtNoOfFrames;
         private System.Windows.Forms.TextBox txtSpacing;
@@ -22,6 +23,7 @@ namespace QRCT.GUI
         private System.Windows.Forms.ComboBox cboChannelBonding;
         private System.Windows.Forms.CheckBox cbLdpcRateEnable;
         private System.Windows.Forms.ComboBox cboTxMode;
+#endif
 
         #region Component Designer generated code
 

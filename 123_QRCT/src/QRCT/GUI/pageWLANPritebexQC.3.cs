@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 
-using QCN;
+// using QCN; (no part holds this namespace; the page uses nothing from it)
 
 namespace QRCT.GUI
 {

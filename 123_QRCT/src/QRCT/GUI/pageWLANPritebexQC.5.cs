@@ -3,9 +3,11 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using QRCT.XtraMSL;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
+// using QRCT.XtraMSL; (no part holds this namespace; the page uses nothing from it)
 
-using QLIB_WLAN_REG_INFO;
+// using QLIB_WLAN_REG_INFO; (no part holds this namespace; the page uses nothing from it)
 
 namespace QRCT.GUI
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using QRCT.Configuration;
+// using QRCT.Configuration; (no part holds this namespace; the page uses nothing from it)
 
 namespace QRCT.GUI
 {

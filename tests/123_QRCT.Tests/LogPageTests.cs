@@ -1,0 +1,61 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using QRCT.GUI;
+using Xunit;
+
+namespace QRCT.Tests
+{
+    /// <summary>
+    /// A log page from the application's start: Enable Log turns the phone's FTM log on, each
+    /// timer tick fetches the packets the phone sends from its state and adds a grid row of the
+    /// decoded fields.
+    /// </summary>
+    public class LogPageTests
+    {
+        private static readonly frameMain main = Start();
+
+        private static frameMain Start()
+        {
+            var form = new frameMain();
+            form.Show();
+            return form;
+        }
+
+        private static object Field(Type type, object owner, string name)
+        {
+            return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void WcdmaAgcLogShowsTheReceiverAgcAsSigned10Bit()
+        {
+            // -100 dBm at the receiver: AGC -1000 + 632 = -368, sent as 10 bits (0x290) and shown
+            // signed; with no Tx power override the Tx AGC is its floor, 0x200 = -512.
+            Environment.SetEnvironmentVariable("QMSL_STANDIN_RX_DBM10", "-1000");
+            try
+            {
+                var page = new logWCDMAAGCStatus();
+                using (var form = new Form())
+                {
+                    form.Controls.Add(page);
+                    form.Show();
+                    var enable = Field(typeof(genericLogApi), page, "ControlEnable");
+                    ((ToolStripItem)Field(enable.GetType(), enable, "Item")).PerformClick();
+                    typeof(ftmLogApi).GetMethod("logTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+
+                    var grid = Field(typeof(genericLogApi), page, "logDataGrid");
+                    var table = (DataTable)Field(typeof(dataGridHandler), grid, "logDataTable");
+                    Assert.Equal(1, table.Rows.Count);
+                    Assert.Equal("-368", table.Rows[0]["RX AGC"]);
+                    Assert.Equal("-512", table.Rows[0]["TX AGC"]);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("QMSL_STANDIN_RX_DBM10", null);
+            }
+        }
+    }
+}
