@@ -20,7 +20,7 @@ namespace Infragistics.Win.Misc
         public DefaultableBoolean UseHotTracking { get; set; }
     }
 
-    public class UltraGridBagLayoutPanel : TableLayoutPanel
+    public partial class UltraGridBagLayoutPanel : TableLayoutPanel, System.ComponentModel.ISupportInitialize
     {
         public bool ExpandToFitHeight { get; set; }
         public bool ExpandToFitWidth { get; set; }
@@ -41,7 +41,7 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>Lays out the container's controls; the designer's positions are kept.</summary>
-    public class UltraGridBagLayoutManager : Component
+    public partial class UltraGridBagLayoutManager : Component, System.ComponentModel.ISupportInitialize
     {
         public UltraGridBagLayoutManager() { }
         public UltraGridBagLayoutManager(IContainer container) { container?.Add(this); }
@@ -49,7 +49,7 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>Flows the container's visible controls left to right, wrapping at its width.</summary>
-    public class UltraFlowLayoutManager : Component
+    public partial class UltraFlowLayoutManager : Component, System.ComponentModel.ISupportInitialize
     {
         private Control containerControl;
 

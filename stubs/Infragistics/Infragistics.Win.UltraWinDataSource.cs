@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinDataSource
         public void Clear() { table.Rows.Clear(); }
     }
 
-    public class UltraDataSource : Component, IListSource
+    public partial class UltraDataSource : Component, IListSource, System.ComponentModel.ISupportInitialize
     {
         private readonly DataTable table = new DataTable("Band 0");
 

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-    public class UltraTextEditor : TextBox
+    public partial class UltraTextEditor : TextBox, System.ComponentModel.ISupportInitialize
     {
         private string nullText;
 
@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A radio button per item; Value and CheckedIndex follow the checked button.</summary>
-    public class UltraOptionSet : FlowLayoutPanel
+    public partial class UltraOptionSet : FlowLayoutPanel, System.ComponentModel.ISupportInitialize
     {
         private readonly List<RadioButton> buttons = new List<RadioButton>();
         private int checkedIndex = -1;
@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>Hosts a control as a grid cell's editor; the stand-in grid edits in its own cells, so this only keeps the controls.</summary>
-    public class UltraControlContainerEditor : Component
+    public partial class UltraControlContainerEditor : Component, System.ComponentModel.ISupportInitialize
     {
         public UltraControlContainerEditor() { }
         public UltraControlContainerEditor(IContainer container) { container?.Add(this); }

@@ -502,7 +502,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// A drop-down list over a data source. Bound to an UltraDataSource it lists the first column
     /// unless a display member is set; its Value is the selected value (the text when not bound).
     /// </summary>
-    public partial class UltraCombo : ComboBox
+    public partial class UltraCombo : ComboBox, System.ComponentModel.ISupportInitialize
     {
         public UltraCombo()
         {

@@ -113,7 +113,7 @@ namespace Infragistics.Win.UltraWinStatusBar
         public UltraStatusBar StatusBar { get; private set; }
     }
 
-    public class UltraStatusBar : StatusStrip
+    public partial class UltraStatusBar : StatusStrip, System.ComponentModel.ISupportInitialize
     {
         public UltraStatusBar()
         {

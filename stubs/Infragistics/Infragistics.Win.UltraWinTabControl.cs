@@ -110,7 +110,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public IEnumerator GetEnumerator() { return tabs.GetEnumerator(); }
     }
 
-    public class UltraTabControl : TabControl
+    public partial class UltraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
         private UltraTab previous;
 

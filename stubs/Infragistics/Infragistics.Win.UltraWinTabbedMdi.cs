@@ -69,7 +69,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
     public delegate void CancelableMdiTabEventHandler(object sender, CancelableMdiTabEventArgs e);
     public delegate void MdiTabContextMenuEventHandler(object sender, MdiTabContextMenuEventArgs e);
 
-    public class UltraTabbedMdiManager : Component
+    public partial class UltraTabbedMdiManager : Component, System.ComponentModel.ISupportInitialize
     {
         private Form mdiParent;
         private readonly HashSet<Form> hooked = new HashSet<Form>();

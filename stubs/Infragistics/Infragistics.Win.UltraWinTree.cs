@@ -232,7 +232,7 @@ namespace Infragistics.Win.UltraWinTree
     /// A TreeView of UltraTreeNodes. The active node is the TreeView's selected node; the selected
     /// nodes collection follows it, and the Infragistics select events are raised around it.
     /// </summary>
-    public class UltraTree : TreeView
+    public partial class UltraTree : TreeView, System.ComponentModel.ISupportInitialize
     {
         private readonly SelectedNodesCollection selectedNodes = new SelectedNodesCollection();
         private readonly ArrayList clipboard = new ArrayList();
