@@ -39,7 +39,20 @@ namespace RFCalibration_CSharp.Tests
                 new XElement("DUT1_Iteration", "2")).Save(SettingPath);
             form = new MainForm();
             form.Show();
+            // Mono answers InvokeRequired with false for a control whose handle is not made yet (the
+            // boxes on tab pages not shown), so the worker would write to them from its own thread.
+            CreateHandles(form);
             Application.DoEvents();
+        }
+
+        private static void CreateHandles(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                child.CreateControl();
+                IntPtr handle = child.Handle;
+                CreateHandles(child);
+            }
         }
 
         public void Dispose()
