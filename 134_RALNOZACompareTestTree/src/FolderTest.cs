@@ -7,80 +7,21 @@ using System.Xml.Serialization;
 namespace RALNOZA.CompareTestTree
 {
 	/// <summary>
-	/// Folder node of the test tree. Child tests sit in TestList in order, and the comparison walks
-	/// that order as a sequence.
+	/// The tree comparer's part of the folder node (the application's FolderTest). Child tests sit
+	/// in TestList in order, and the comparison walks that order as a sequence.
 	/// </summary>
-	[Serializable]
-	public class FolderTest: BaseTest
+	public static class FolderTestCompare
 	{
-		public const string FOLDER = "Folder";
-		private ArrayList arrayTests = new ArrayList();
-		private FolderTestProperties folderProperties = new FolderTestProperties();
-
-		public FolderTest()
-		{}
-		/// <summary>
-		/// RealName is always "Folder" and StopOnError starts at None here. The parameterless
-		/// constructor keeps default properties, which XmlSerializer needs.
-		/// </summary>
-		public FolderTest(string name): base(name)
-		{
-			folderProperties = new FolderTestProperties();
-			folderProperties.RealName = FOLDER;
-
-			folderProperties.TestName = name;
-			folderProperties.StopOnError = StopOnErrorTypes.None;
-		}
-
-		/// <summary>
-		/// The getter always returns "Folder", whatever value is set.
-		/// </summary>
-		[System.Xml.Serialization.XmlAttribute("NodeType")]
-		public override string NodeType
-		{
-			get { return FOLDER;}
-			set { base.NodeType = value;}
-		}
-
-		public override TestProperties Properties
-		{
-			get { return folderProperties;}
-			// Throws InvalidCastException if the value is not a FolderTestProperties.
-			set
-			{
-				folderProperties = (FolderTestProperties)value;
-			}
-		}
-
-		public FolderTestProperties FolderProperties
-		{
-			get {return folderProperties;}
-			set {folderProperties = value;}
-		}
-
-		/// <summary>
-		/// Each XmlElement entry lets XmlSerializer read and write that concrete type inside the
-		/// untyped ArrayList. A child of any other type fails serialization.
-		/// </summary>
-		[XmlElement(typeof(FolderTest))]
-		[XmlElement(typeof(LabVIEWTest))]
-		[XmlElement(typeof(HiveTest))]
-		[XmlElement(typeof(BaseTest))]
-		[XmlElement(typeof(DotNetTest))]
-		[XmlElement(typeof(CTSTest))]
-		[XmlElement(typeof(ScriptTest))]
-		public ArrayList TestList
-		{
-			get { return arrayTests;}
-			set { arrayTests = value;}
-		}
+		public const string FOLDER = FolderTest.FOLDER;
+		// The NodeType InsertNewTest writes for a test.
+		public const string TEST = "Test";
 
 		/// <summary>
 		/// Linear search from startIndex for the first child with both the same name and the same
 		/// node type. On no match the outputs are null and -1. Example: children A,B,C, searching
 		/// "C" from 1 gives index 2.
 		/// </summary>
-		internal void GetFolderByNameFromIndex(int startIndex, string folderName, string nodeType, out BaseTest newBaseFolder, out int newbaseFolderIndex)
+		internal static void GetFolderByNameFromIndex(this FolderTest folder, int startIndex, string folderName, string nodeType, out BaseTest newBaseFolder, out int newbaseFolderIndex)
 		{
 			newBaseFolder = null;
 			newbaseFolderIndex = -1;
@@ -88,9 +29,9 @@ namespace RALNOZA.CompareTestTree
 			// Entries before startIndex are never checked, so items the comparison has already
 			// consumed cannot match again.
 			newbaseFolderIndex = startIndex;
-			while(newbaseFolderIndex < TestList.Count)
+			while(newbaseFolderIndex < folder.TestList.Count)
 			{
-				BaseTest thisTest = (BaseTest)TestList[newbaseFolderIndex];
+				BaseTest thisTest = (BaseTest)folder.TestList[newbaseFolderIndex];
 				if(thisTest.Properties.TestName == folderName && thisTest.NodeType == nodeType)
 				{
 					newBaseFolder = thisTest;
@@ -107,7 +48,7 @@ namespace RALNOZA.CompareTestTree
 		/// then its children compared against baseFolder. baseFolder must be a FolderTest or the
 		/// cast throws.
 		/// </summary>
-		public override void HandleTheTests(BaseTest baseFolder, string matchString, ref XmlDocument xmlDoc, ref XmlElement therootNode)
+		public static void HandleTheTests(this FolderTest folder, BaseTest baseFolder, string matchString, ref XmlDocument xmlDoc, ref XmlElement therootNode)
 		{
 			XmlElement updatedTestNode = xmlDoc.CreateElement("FolderTest");
 			updatedTestNode.SetAttribute("NodeType", FOLDER);
@@ -116,9 +57,9 @@ namespace RALNOZA.CompareTestTree
 
 			FolderTest baseFolderTest = (FolderTest)baseFolder;
 			
-			this.FolderProperties.CompareProperties("FolderProperties", baseFolderTest.FolderProperties, null, ref xmlDoc, ref updatedTestNode);
+			folder.FolderProperties.CompareProperties("FolderProperties", baseFolderTest.FolderProperties, null, ref xmlDoc, ref updatedTestNode);
 
-			CompareFolders(this, baseFolderTest, null,  ref xmlDoc, ref updatedTestNode);
+			folder.CompareFolders(folder, baseFolderTest, null,  ref xmlDoc, ref updatedTestNode);
 
 			therootNode.AppendChild(updatedTestNode);
 		}
@@ -132,7 +73,7 @@ namespace RALNOZA.CompareTestTree
 		/// under one tag. Example: base A,B,C and modified A,X,C give A Match, B Remove, X Add, C
 		/// Match.
 		/// </summary>
-		public void CompareFolders(FolderTest modifiedFolder, FolderTest baseFolder, string overrideAttrib, ref XmlDocument xmlDoc, ref XmlElement therootNode)
+		public static void CompareFolders(this FolderTest folder, FolderTest modifiedFolder, FolderTest baseFolder, string overrideAttrib, ref XmlDocument xmlDoc, ref XmlElement therootNode)
 		{
 			XmlElement updatedTestNode = null;
 		
@@ -164,7 +105,7 @@ namespace RALNOZA.CompareTestTree
 						FolderTest baseSubFolder = (FolderTest)baseTest;
 						modifiedSubFolder.FolderProperties.CompareProperties("FolderProperties", baseSubFolder.FolderProperties, overrideAttrib, ref xmlDoc, ref updatedTestNode);
 						
-						CompareFolders(modifiedSubFolder, baseSubFolder, overrideAttrib, ref xmlDoc, ref updatedTestNode);
+						folder.CompareFolders(modifiedSubFolder, baseSubFolder, overrideAttrib, ref xmlDoc, ref updatedTestNode);
 						therootNode.AppendChild(updatedTestNode);
 					}
 					else
@@ -195,7 +136,7 @@ namespace RALNOZA.CompareTestTree
 						
 							// Comparing the folder with itself under "Remove" lists every
 							// descendant as removed.
-							CompareFolders(baseSubFolder, baseSubFolder, "Remove", ref xmlDoc, ref updatedTestNode);
+							folder.CompareFolders(baseSubFolder, baseSubFolder, "Remove", ref xmlDoc, ref updatedTestNode);
 							therootNode.AppendChild(updatedTestNode);
 						}
 						else
@@ -221,7 +162,7 @@ namespace RALNOZA.CompareTestTree
 								FolderTest addSubFolder = (FolderTest)addTest;
 								addSubFolder.FolderProperties.CompareProperties("FolderProperties", addSubFolder.FolderProperties, "Add", ref xmlDoc, ref updatedTestNode);
 						
-								CompareFolders(addSubFolder, addSubFolder, "Add", ref xmlDoc, ref updatedTestNode);
+								folder.CompareFolders(addSubFolder, addSubFolder, "Add", ref xmlDoc, ref updatedTestNode);
 								therootNode.AppendChild(updatedTestNode);
 							}
 							else
@@ -261,7 +202,7 @@ namespace RALNOZA.CompareTestTree
 					FolderTest addSubFolder = (FolderTest)updatedTest;
 					addSubFolder.FolderProperties.CompareProperties("FolderProperties", addSubFolder.FolderProperties, "Add", ref xmlDoc, ref updatedTestNode);
 						
-					CompareFolders(addSubFolder, addSubFolder, "Add", ref xmlDoc, ref updatedTestNode);
+					folder.CompareFolders(addSubFolder, addSubFolder, "Add", ref xmlDoc, ref updatedTestNode);
 					therootNode.AppendChild(updatedTestNode);
 				}
 				else
@@ -285,7 +226,7 @@ namespace RALNOZA.CompareTestTree
 					therootNode.AppendChild(updatedTestNode);
 
 					baseSubFolder.FolderProperties.CompareProperties("FolderProperties", baseSubFolder.FolderProperties, "Remove", ref xmlDoc, ref updatedTestNode);
-					CompareFolders(baseSubFolder, baseSubFolder, "Remove", ref xmlDoc, ref updatedTestNode);
+					folder.CompareFolders(baseSubFolder, baseSubFolder, "Remove", ref xmlDoc, ref updatedTestNode);
 					therootNode.AppendChild(updatedTestNode);
 				}
 				else
@@ -299,7 +240,7 @@ namespace RALNOZA.CompareTestTree
 			
 		}
 
-		public void InsertNewTest(BaseTest newTest, string deltaTag, ref XmlDocument xmlDoc, ref XmlElement therootNode)
+		public static void InsertNewTest(this FolderTest folder, BaseTest newTest, string deltaTag, ref XmlDocument xmlDoc, ref XmlElement therootNode)
 		{
 			if(newTest.NodeType == "FolderTest")
 			{
