@@ -13,11 +13,12 @@ namespace RALNOZA.QTMDotNetKernel
     public delegate void DotNetTestDoneEventHandler(string testName, int testResult, object parameters);
 
     /// <summary>
-    /// Runs the tests of .NET test DLLs. A test is a public bool method of a [QTMTestClass] class, named
-    /// "ClassFullName.MethodName"; its parameters are the [QTMParameter] properties whose TestList names the
-    /// method and the method's own arguments. Parameter arrays are object[12, n], one column a parameter:
-    /// 0 name, 1 data type, 2 number of elements, 3 value, 4 IO type, 5 upper limit, 6 lower limit,
-    /// 7 unit, 8 description, 9 constraints, 10 display hint, 11 not used.
+    /// Runs the tests of .NET test DLLs. A test is a public bool method of a [QTMTestClass] class, or a
+    /// [QTMTest] method of a class without that attribute, named "ClassFullName.MethodName"; its
+    /// parameters are the [QTMParameter] properties whose TestList names the method and the method's own
+    /// arguments. Parameter arrays are object[12, n], one column a parameter: 0 name, 1 data type,
+    /// 2 number of elements, 3 value, 4 IO type, 5 upper limit, 6 lower limit, 7 unit, 8 description,
+    /// 9 constraints, 10 display hint, 11 not used.
     /// </summary>
     public class DotNetKernel
     {
@@ -58,14 +59,17 @@ namespace RALNOZA.QTMDotNetKernel
                 List<string> names = new List<string>();
                 foreach (Type type in assembly.GetTypes())
                 {
-                    if (!type.IsClass || type.IsAbstract || !Attribute.IsDefined(type, typeof(QTMTestClass)))
+                    if (!type.IsClass || type.IsAbstract)
                         continue;
+                    bool testClass = Attribute.IsDefined(type, typeof(QTMTestClass));
                     foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                     {
                         if (method.ReturnType != typeof(bool) || method.IsSpecialName)
                             continue;
                         QTMTest testAttribute = (QTMTest)Attribute.GetCustomAttribute(method, typeof(QTMTest));
                         if (testAttribute != null && !testAttribute.IsQTMTest)
+                            continue;
+                        if (!testClass && testAttribute == null)
                             continue;
                         if (testPlanOnly && (testAttribute == null || !testAttribute.CanAddToTestPlan))
                             continue;

@@ -190,7 +190,7 @@ namespace RALNOZA.CYSAVO.WLANCharPostProc
             return true;
         }
 
-        private String TranslateGlobals(String cmdStr)
+        internal static String TranslateGlobals(String cmdStr)
         {
             int iFoundFirstDollar;
             int iFoundSecondDollar;
@@ -230,7 +230,7 @@ namespace RALNOZA.CYSAVO.WLANCharPostProc
         }
         //The router needs the standard SN to identify the phone. If no "SN" is set,
         //a CLPCCalData(Month_Day_Year_Hour_Minute_Second_MilliSec) tag is used as SN.
-        private String CheckSnGvar()
+        private static String CheckSnGvar()
         {
             String snGvarValue = "";
             bool getGVRetVal = GlobalVariable.GetGlobalVariable("SN", out snGvarValue);
