@@ -10,13 +10,13 @@ namespace RALNOZA.TILib.WCNTester
     /// </summary>
     public struct CustomConfigMCSIndex
     {
-        public int mcsindex;
+        public uint mcsindex;
         public double channelbw;
         public int oversamplingfactor;
         /// <summary>
         /// Assigns the arguments as given, with no range or sign checks.
         /// </summary>
-        public CustomConfigMCSIndex(int mcsindex, double channelbw, int oversamplingfactor)
+        public CustomConfigMCSIndex(uint mcsindex, double channelbw, int oversamplingfactor)
         {
             this.mcsindex = mcsindex;
             this.channelbw = channelbw;

@@ -17,11 +17,13 @@ namespace RALNOZA.TILib.WCNTester
 
 		private static readonly Dictionary<TxWlanMeasure, TxMeasureWlanTestMethodology> TxMeasureWlanTestMethodologies;
 
+#if false // an older copy: WCNTester_CommonSCPIWLAN.21.cs holds the built WaveformParameter
 		private struct WaveformParameter
 		{
 			public double PeakToAverageRatioDb;
 			public double RMSPowerOffsetDb;
 		}
+#endif
 
 		private static readonly Dictionary<WLAN_RATE, WaveformParameter> WaveformParameters;
 
@@ -680,11 +682,11 @@ namespace RALNOZA.TILib.WCNTester
 			if (Int32.Parse(validResults[0], _numberStyleInt, _formatProvider) == 0)
 			{
 				// Any valid type other than "BCC" is reported as LDPC.
-				codingType = (validResults[1].Trim().Equals("BCC") ? CodingType.Bcc : CodingType.Ldpc);
+				codingType = (validResults[1].Trim().Equals("BCC") ? CodingType.BCC : CodingType.LDPC);
 			}
 			else
 			{
-				codingType = CodingType.Unknown;
+				codingType = CodingType.Null;
 			}
 		}
 		#endregion Get EVM Data

@@ -7,13 +7,8 @@ using System.Text.RegularExpressions;
 using System.Diagnostics;
 using System.Threading;
 using System.Xml.XPath;
-using RALNOZA.TILib.InstrumentIO;
-using RALNOZA.TILib.InstrumentIO.VisaInterfaces;
-using RALNOZA.TILib.Misc;
-using RALNOZA.TILib.MiscExceptions;
 using RALNOZA.TILib.Logger;
 using RALNOZA.TILib.GenericInterface;
-using RALNOZA.TILib.TimeAndDate;
 
 
 namespace RALNOZA.TILib.WCNTester
@@ -62,13 +57,13 @@ namespace RALNOZA.TILib.WCNTester
         private Boolean Dirty = false;
         private bool useStableModulation = false;
         private bool IsPerReportIntegrity = false;
-        private LePhyTypeOptions phyModeType = LePhyTypeOptions.LE1M;
+        private LePhyTypeOptions phyModeType = LePhyTypeOptions.LE_1M_PHY;
         private int LePayload = 37;
         private List<InfoItem> dutTerminalInfo;
         private string correctionTableName = "ExternalAttenuation";
         private TimeSpan measurementDuration = TimeSpan.FromMilliseconds(1);
         private LECTEType cteType = LECTEType.AOA;
-        private LECTESlotDuration cteSlotDuration = LECTESlotDuration.Slot1_Microsecond;
+        private LECTESlotDuration cteSlotDuration = LECTESlotDuration._1US;
         private bool isCTEenabled = false;
 
         #region Waveform Parameter
@@ -856,15 +851,15 @@ namespace RALNOZA.TILib.WCNTester
             // Any payload other than 255 uses the 37-byte waveforms.
             if (LePayload == 255)
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_11110000_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                 }
@@ -875,15 +870,15 @@ namespace RALNOZA.TILib.WCNTester
             }
             else
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_11110000_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                 }
@@ -942,15 +937,15 @@ namespace RALNOZA.TILib.WCNTester
         {
             if (LePayload == 255)
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_10101010_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                 }
@@ -961,15 +956,15 @@ namespace RALNOZA.TILib.WCNTester
             }
             else
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_10101010_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                 }
@@ -1026,15 +1021,15 @@ namespace RALNOZA.TILib.WCNTester
         {
             if (LePayload == 255)
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_10101010_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                 }
@@ -1045,15 +1040,15 @@ namespace RALNOZA.TILib.WCNTester
             }
             else
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_10101010_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                 }
@@ -1114,15 +1109,15 @@ namespace RALNOZA.TILib.WCNTester
         {
             if (LePayload == 255)
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_PRBS9_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                 }
@@ -1133,15 +1128,15 @@ namespace RALNOZA.TILib.WCNTester
             }
             else
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_PRBS9_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                 }
@@ -1161,7 +1156,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // LE2M returns 13 ACP values instead of 7. The field is temporarily widened for this
             // parse and set back afterwards, because the other ACP parsers share it.
-            if (phyType == LePhyTypeOptions.LE2M)
+            if (phyType == LePhyTypeOptions.LE_2M_PHY)
             {
                 ThreeChannelACPResultLength = 13;
             }
@@ -1228,7 +1223,7 @@ namespace RALNOZA.TILib.WCNTester
                         break;
                 }
 
-                if (CTESlotDuration == LECTESlotDuration.Slot2_Microsecond)
+                if (CTESlotDuration == LECTESlotDuration._2US)
                 {
                     ctemode = "_2US";
                 }
@@ -1237,12 +1232,12 @@ namespace RALNOZA.TILib.WCNTester
                     ctemode = "_1US";
                 }
 
-                if (phyType == LePhyTypeOptions.LE1M)
+                if (phyType == LePhyTypeOptions.LE_1M_PHY)
                 {
                     // Example: LE1M, payload 37, AOD, 2 us gives "BT_LE_PRBS9_37_CTE_20_AOD_2US".
                     cteSetup = "BT_LE_PRBS9_" + LePayload + "_CTE_20_" + duration + ctemode;
                 }
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     cteSetup = "BT_LE2M_PRBS9_" + LePayload + "_CTE_20_" + duration + ctemode;
                 }
@@ -1263,15 +1258,15 @@ namespace RALNOZA.TILib.WCNTester
             {
                 if (LePayload == 255)
                 {
-                    if (phyType == LePhyTypeOptions.LE2M)
+                    if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_PRBS9_255);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR2)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                     }
@@ -1282,15 +1277,15 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 else
                 {
-                    if (phyType == LePhyTypeOptions.LE2M)
+                    if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_PRBS9_37);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR2)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                     }
@@ -1402,7 +1397,7 @@ namespace RALNOZA.TILib.WCNTester
                         break;
                 }
 
-                if (CTESlotDuration == LECTESlotDuration.Slot2_Microsecond)
+                if (CTESlotDuration == LECTESlotDuration._2US)
                 {
                     ctemode = "_2US";
                 }
@@ -1411,12 +1406,12 @@ namespace RALNOZA.TILib.WCNTester
                     ctemode = "_1US";
                 }
 
-                if (phyType == LePhyTypeOptions.LE1M)
+                if (phyType == LePhyTypeOptions.LE_1M_PHY)
                 {
                     // Drift measurements use the 11110000 pattern for CTE, while power uses PRBS9.
                     cteSetup = "BT_LE_11110000_" + LePayload + "_CTE_20_" + duration + ctemode;
                 }
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     cteSetup = "BT_LE2M_11110000_" + LePayload + "_CTE_20_" + duration + ctemode;
                 }
@@ -1436,15 +1431,15 @@ namespace RALNOZA.TILib.WCNTester
             {
                 if (LePayload == 255)
                 {
-                    if (phyType == LePhyTypeOptions.LE2M)
+                    if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_10101010_255);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR2)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                     }
@@ -1455,15 +1450,15 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 else
                 {
-                    if (phyType == LePhyTypeOptions.LE2M)
+                    if (phyType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_10101010_37);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR8)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                     }
-                    else if (phyType == LePhyTypeOptions.LELR2)
+                    else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                     {
                         VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                     }
@@ -1478,7 +1473,7 @@ namespace RALNOZA.TILib.WCNTester
 
             string resultsStr = "";
             // Delta F2 is skipped for LE coded phys (LELR2 and LELR8).
-            if (phyType != LePhyTypeOptions.LELR2 && phyType != LePhyTypeOptions.LELR8)
+            if (phyType != LePhyTypeOptions.LE_Coded_PHY_S2 && phyType != LePhyTypeOptions.LE_Coded_PHY_S8)
             {
                 resultsStr = SendReceiveQuery(":OBVIRO:BT:CALCulate:MODulation" + _scpiDutIndex + ":DELTa:FTWO?", 5000);
                 string[] resultArr1 = resultsStr.Split(',');
@@ -1558,6 +1553,23 @@ namespace RALNOZA.TILib.WCNTester
             }
         }
 
+        /// <summary>
+        /// The LE carrier frequency offset and drift from the same captures as
+        /// LE_MeasureDeltaF2CarrierFrequencyAndDrift: fn max is the EFRequency offset, f0 to fn and
+        /// fn to fn-5 the DRIFt reply's drift and drift rate, f1 to f0 the initial frequency offset
+        /// (-999 where the instrument gives none).
+        /// </summary>
+        public void LE_MeasureCarrierFrequencyAndDrift(int txChannel, out double frequencyOffsetKHz, out double driftFnMaxKHz, out double driftF0_FnMaxKHz,
+                                                       out double driftF1_F0MaxKHz, out double driftF1_Fn5KHz, LePhyTypeOptions phyType = LePhyTypeOptions.LE_1M_PHY)
+        {
+            double deltaF2, frequencyDrift, maxDriftRate, initialFrequencyOffset;
+            LE_MeasureDeltaF2CarrierFrequencyAndDrift(txChannel, out deltaF2, out frequencyOffsetKHz, out frequencyDrift, out maxDriftRate, out initialFrequencyOffset, phyType);
+            driftFnMaxKHz = Math.Abs(frequencyOffsetKHz);
+            driftF0_FnMaxKHz = Math.Abs(frequencyDrift);
+            driftF1_F0MaxKHz = initialFrequencyOffset == -999 ? -999 : Math.Abs(initialFrequencyOffset);
+            driftF1_Fn5KHz = Math.Abs(maxDriftRate);
+        }
+
         public void LE_MeasureInbandEmissionAllChannels(ACPChannelMode channelMode, out double[] results, LePhyTypeOptions phyType)
         {
             int numResults = 80;
@@ -1567,15 +1579,15 @@ namespace RALNOZA.TILib.WCNTester
 
             if (LePayload == 255)
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_PRBS9_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_255);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_255);
                 }
@@ -1586,15 +1598,15 @@ namespace RALNOZA.TILib.WCNTester
             }
             else
             {
-                if (phyType == LePhyTypeOptions.LE2M)
+                if (phyType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LE2M_PRBS9_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR8)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S8)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR8_11111111_37);
                 }
-                else if (phyType == LePhyTypeOptions.LELR2)
+                else if (phyType == LePhyTypeOptions.LE_Coded_PHY_S2)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_LELR2_11111111_37);
                 }
@@ -1757,10 +1769,10 @@ namespace RALNOZA.TILib.WCNTester
             int errorCode;
             uint invalidMask;
 
-            if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_PRBS9
-                || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_PRBS9 
-                || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9
-                || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9)
+            if (txMode == BTTxListModeType.BR_EDR
+                || txMode == BTTxListModeType.BR_EDR_LE1M 
+                || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M
+                || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8)
             {
                 segmentCount++;
 
@@ -2066,11 +2078,11 @@ namespace RALNOZA.TILib.WCNTester
                 }
             }
 
-            if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_PRBS9
-                || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9
-                || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9
-                || txMode == BTTxListModeType.LE1M_PRBS9
-                || txMode == BTTxListModeType.LE1M_LE2M_LER8_PRBS9)
+            if (txMode == BTTxListModeType.BR_EDR_LE1M
+                || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M
+                || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8
+                || txMode == BTTxListModeType.LE1M
+                || txMode == BTTxListModeType.LE1M_LE2M_LELR8)
             {
                 segmentCount++;
 
@@ -2180,10 +2192,10 @@ namespace RALNOZA.TILib.WCNTester
 
             }
 
-            if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9
-                || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9
-                || txMode == BTTxListModeType.LE1M_LE2M_LER8_PRBS9
-                || txMode == BTTxListModeType.LE2M_PRBS9)
+            if (txMode == BTTxListModeType.BR_EDR_LE1M_LE2M
+                || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8
+                || txMode == BTTxListModeType.LE1M_LE2M_LELR8
+                || txMode == BTTxListModeType.LE2M)
             {
                 segmentCount++;
 
@@ -2289,9 +2301,9 @@ namespace RALNOZA.TILib.WCNTester
                 }
             }
 
-            if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9
-                || txMode == BTTxListModeType.LE1M_LE2M_LER8_PRBS9
-                || txMode == BTTxListModeType.LER8_PRBS9)
+            if (txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8
+                || txMode == BTTxListModeType.LE1M_LE2M_LELR8
+                || txMode == BTTxListModeType.LELR8)
             {
                 // LE coded S=8 has one segment. All of its values are read from it.
                 segmentCount++;
@@ -2388,26 +2400,26 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (txMode)
             {
-                case BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_PRBS9:
+                case BTTxListModeType.BR_EDR_LE1M:
                     segmentCount = 9;
                     break;
-                case BTTxListModeType.DH1_DH5_2DH5_3DH5_PRBS9:
+                case BTTxListModeType.BR_EDR:
                     segmentCount = 6;
                     break;
-                case BTTxListModeType.LE1M_PRBS9:
-                case BTTxListModeType.LE2M_PRBS9:
+                case BTTxListModeType.LE1M:
+                case BTTxListModeType.LE2M:
                     segmentCount = 3;
                     break;
-                case BTTxListModeType.LER8_PRBS9:
+                case BTTxListModeType.LELR8:
                     segmentCount = 1;
                     break;
-                case BTTxListModeType.LE1M_LE2M_LER8_PRBS9:
+                case BTTxListModeType.LE1M_LE2M_LELR8:
 	                segmentCount=7;
 	                break;
-                case BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9:
+                case BTTxListModeType.BR_EDR_LE1M_LE2M:
                     segmentCount = 12;
                     break;
-                case BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9:
+                case BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8:
                     segmentCount = 13;
                     break;
             }
@@ -2443,10 +2455,10 @@ namespace RALNOZA.TILib.WCNTester
             // then LE1M, LE2M and LE coded.
             for (int i = 1; i <= segmentCount;)
             {
-                if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_PRBS9
-                    || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_PRBS9
-                    || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9
-                    || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9)
+                if (txMode == BTTxListModeType.BR_EDR
+                    || txMode == BTTxListModeType.BR_EDR_LE1M
+                    || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M
+                    || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8)
                 {
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_DH1_PRBS9_27, _scpiConcatenationToken));
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_DH5_PRBS9_339, _scpiConcatenationToken));
@@ -2456,30 +2468,30 @@ namespace RALNOZA.TILib.WCNTester
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_3DH5_PRBS9_1021, _scpiConcatenationToken));
                 }
 
-                if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_PRBS9
-                    || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9
-                    || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9
-                    || txMode == BTTxListModeType.LE1M_PRBS9
-                    || txMode == BTTxListModeType.LE1M_LE2M_LER8_PRBS9)
+                if (txMode == BTTxListModeType.BR_EDR_LE1M
+                    || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M
+                    || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8
+                    || txMode == BTTxListModeType.LE1M
+                    || txMode == BTTxListModeType.LE1M_LE2M_LELR8)
                 {
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LE_PRBS9_37, _scpiConcatenationToken));
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LE_11110000_37, _scpiConcatenationToken));
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LE_10101010_37, _scpiConcatenationToken));
                 }
 
-                if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_PRBS9
-                    || txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9
-                    || txMode == BTTxListModeType.LE1M_LE2M_LER8_PRBS9
-                    || txMode == BTTxListModeType.LE2M_PRBS9)
+                if (txMode == BTTxListModeType.BR_EDR_LE1M_LE2M
+                    || txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8
+                    || txMode == BTTxListModeType.LE1M_LE2M_LELR8
+                    || txMode == BTTxListModeType.LE2M)
                 {
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LE2M_PRBS9_37, _scpiConcatenationToken));
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LE2M_11110000_37, _scpiConcatenationToken));
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LE2M_10101010_37, _scpiConcatenationToken));
                 }
 
-                if (txMode == BTTxListModeType.DH1_DH5_2DH5_3DH5_LE1M_LE2M_LER8_PRBS9
-                    || txMode == BTTxListModeType.LE1M_LE2M_LER8_PRBS9
-                    || txMode == BTTxListModeType.LER8_PRBS9)
+                if (txMode == BTTxListModeType.BR_EDR_LE1M_LE2M_LELR8
+                    || txMode == BTTxListModeType.LE1M_LE2M_LELR8
+                    || txMode == BTTxListModeType.LELR8)
                 {
                     setupParameterCmds.Append(String.Format(":OBVIRO:BT:SENSe:LIST:SEGMENT{0}:PARameters:PMASk{1} {2},'{3}'{4}", i++, _scpiDutIndex, command_vsa_port_mask, Waveform_parameter.BT_LELR8_11111111_37, _scpiConcatenationToken));
                 }
@@ -2629,6 +2641,23 @@ namespace RALNOZA.TILib.WCNTester
 
 
             return retItems;
+        }
+
+        // Like the other drivers of the family (WCNTester_CommonSCPIWPAN15p4), the settings are
+        // listed only.
+        public Type GetUnderlyingType()
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool IsEntryValid(string key, string value)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetItemInfo(string key, string value)
+        {
+            throw new NotSupportedException();
         }
 
 
@@ -3245,8 +3274,8 @@ namespace RALNOZA.TILib.WCNTester
             string configFile = Enum.GetName(typeof(Waveform_parameter), (int)packetType);
 
             // For QHS PHY Modes
-            if ((phyModeType >= LePhyTypeOptions.QHS2) &&
-               (phyModeType <= LePhyTypeOptions.QHS6))
+            if ((phyModeType >= LePhyTypeOptions.LE_HS_2M) &&
+               (phyModeType <= LePhyTypeOptions.LE_HS_6M))
             {
                 configFile = ConfigFileKey;
             }
@@ -3264,18 +3293,18 @@ namespace RALNOZA.TILib.WCNTester
                 string phy;
                 switch (phyModeType)
                 {
-                    case LePhyTypeOptions.LE2M:
+                    case LePhyTypeOptions.LE_2M_PHY:
                         phy = "LE2M";
                         break;
-                    case LePhyTypeOptions.LELR2:
+                    case LePhyTypeOptions.LE_Coded_PHY_S2:
                         phy = "LELR2";
                         break;
-                    case LePhyTypeOptions.LELR8:
+                    case LePhyTypeOptions.LE_Coded_PHY_S8:
                         phy = "LELR8";
                         break;
                     // Any phy other than LE2M, LELR2 and LELR8 is named LE1M in the stable name.
                     default:
-                    case LePhyTypeOptions.LE1M:
+                    case LePhyTypeOptions.LE_1M_PHY:
                         phy = "LE1M";
                         break;
                 }
@@ -3302,7 +3331,7 @@ namespace RALNOZA.TILib.WCNTester
                         break;
                 }
 
-                if (CTESlotDuration == LECTESlotDuration.Slot2_Microsecond)
+                if (CTESlotDuration == LECTESlotDuration._2US)
                 {
                     ctemode = "_2US";
                 }
@@ -3311,11 +3340,11 @@ namespace RALNOZA.TILib.WCNTester
                     ctemode = "_1US";
                 }
 
-                if (phyModeType == LePhyTypeOptions.LE1M)
+                if (phyModeType == LePhyTypeOptions.LE_1M_PHY)
                 {
                     cteSetup = "BT_LE_PRBS9_" + LePayload + "_CTE_20_" + duration + ctemode;
                 }
-                if (phyModeType == LePhyTypeOptions.LE2M)
+                if (phyModeType == LePhyTypeOptions.LE_2M_PHY)
                 {
                     cteSetup = "BT_LE2M_PRBS9_" + LePayload + "_CTE_20_" + duration + ctemode;
                 }
@@ -3341,7 +3370,7 @@ namespace RALNOZA.TILib.WCNTester
                 // 255, 35 or 1023 keeps the name from the packet type or key.
                 if (LePayload == 37)
                 {
-                    if (phyModeType == LePhyTypeOptions.LE1M)
+                    if (phyModeType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         if (Dirty)
                         {
@@ -3357,7 +3386,7 @@ namespace RALNOZA.TILib.WCNTester
                         }
 
                     }
-                    else if (phyModeType == LePhyTypeOptions.LE2M)
+                    else if (phyModeType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         if (Dirty)
                         {
@@ -3372,7 +3401,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.BT_LE2M_PRBS9_37.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.LELR8)
+                    else if (phyModeType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         if (Dirty)
                         {
@@ -3387,7 +3416,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.BT_LELR8_PRBS9_37.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.LELR2)
+                    else if (phyModeType == LePhyTypeOptions.LE_Coded_PHY_S2)
                     {
                         if (Dirty)
                         {
@@ -3405,7 +3434,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 else if (LePayload == 255)
                 {
-                    if (phyModeType == LePhyTypeOptions.LE1M)
+                    if (phyModeType == LePhyTypeOptions.LE_1M_PHY)
                     {
                         if (Dirty)
                         {
@@ -3420,7 +3449,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.BT_LE_PRBS9_255.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.LE2M)
+                    else if (phyModeType == LePhyTypeOptions.LE_2M_PHY)
                     {
                         if (Dirty)
                         {
@@ -3435,7 +3464,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.BT_LE2M_PRBS9_255.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.LELR8)
+                    else if (phyModeType == LePhyTypeOptions.LE_Coded_PHY_S8)
                     {
                         if (Dirty)
                         {
@@ -3450,7 +3479,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.BT_LELR8_PRBS9_255.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.LELR2)
+                    else if (phyModeType == LePhyTypeOptions.LE_Coded_PHY_S2)
                     {
                         if (Dirty)
                         {
@@ -3468,7 +3497,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 else if (LePayload == 35) // QHS Packet
                 {
-                    if (phyModeType == LePhyTypeOptions.QHS2)
+                    if (phyModeType == LePhyTypeOptions.LE_HS_2M)
                     {
                         if (Dirty)
                         {
@@ -3483,7 +3512,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS2_CS_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS3)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_3M)
                     {
                         if (Dirty)
                         {
@@ -3498,7 +3527,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS3_CS_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS4)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_4M)
                     {
                         if (Dirty)
                         {
@@ -3513,7 +3542,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS4_CS_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS5)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_5M)
                     {
                         if (Dirty)
                         {
@@ -3528,7 +3557,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS5_CS_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS6)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_6M)
                     {
                         if (Dirty)
                         {
@@ -3546,7 +3575,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 else if (LePayload == 1023) //QHS Packet
                 {
-                    if (phyModeType == LePhyTypeOptions.QHS2)
+                    if (phyModeType == LePhyTypeOptions.LE_HS_2M)
                     {
                         if (Dirty)
                         {
@@ -3561,7 +3590,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS2_CL_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS3)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_3M)
                     {
                         if (Dirty)
                         {
@@ -3576,7 +3605,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS3_CL_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS4)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_4M)
                     {
                         if (Dirty)
                         {
@@ -3591,7 +3620,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS4_CL_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS5)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_5M)
                     {
                         if (Dirty)
                         {
@@ -3606,7 +3635,7 @@ namespace RALNOZA.TILib.WCNTester
                             configFile = Waveform_parameter.QHS5_CL_PRBS9.ToString();
                         }
                     }
-                    else if (phyModeType == LePhyTypeOptions.QHS6)
+                    else if (phyModeType == LePhyTypeOptions.LE_HS_6M)
                     {
                         if (Dirty)
                         {
@@ -3753,12 +3782,12 @@ namespace RALNOZA.TILib.WCNTester
                 string[] openTechs;
                 switch (_scpiRfPortRouting)
                 {
-                    case RFPortRouting.XML_Terminals:
+                    case RFPortRouting.USE_CFG_FILE_OPTCONFIG:
                         openTechs = new string[] { "BT" };
                         GetTerminalsXml(ref dutTerminalInfo);
                         break;
 
-                    case RFPortRouting.XML_MultiplexManager:
+                    case RFPortRouting.USE_EXTERNAL_ROUTING:
                         openTechs = new string[] { "BT", "WLAN" };
                         GetMultiplexManagerXml(ref dutTerminalInfo, _scpiExternalRoutingConfigFile, openTechs);
                         break;
@@ -4135,7 +4164,7 @@ namespace RALNOZA.TILib.WCNTester
             ClearErrorQueue();
             string configFile;
             // An unmodulated carrier uses a separate waveform command instead of an ARB file.
-            if (packetType == BTPacketType.BT_UNMODULATED)
+            if (packetType == BTPacketType.CW)
             {
                 configFile = ":OBVIRO:SOURce:WAVeform 'CW'";
             }
@@ -4251,7 +4280,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             // ConnectToTester opens the link only when it is not already open, then restores the
             // default timeout.
-            Log.Add(new Message(MessageType.Info, "BT SCPI Version", "BT SCPI Ver.: " + _scpiFirmwareRev));
+            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "BT SCPI Version", "BT SCPI Ver.: " + _scpiFirmwareRev));
             if (!HWInterface.IsOpen())
             {
                 HWInterface.Open();
@@ -4465,46 +4494,46 @@ namespace RALNOZA.TILib.WCNTester
             // parameters.
             if (LePayload == 1023)
             {
-                if (phyType == LePhyTypeOptions.QHS2)
+                if (phyType == LePhyTypeOptions.LE_HS_2M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS2_PRBS9_1023);
                 }
-                else if (phyType == LePhyTypeOptions.QHS3)
+                else if (phyType == LePhyTypeOptions.LE_HS_3M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS3_PRBS9_1023);
                 }
-                else if (phyType == LePhyTypeOptions.QHS4)
+                else if (phyType == LePhyTypeOptions.LE_HS_4M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS4_PRBS9_1023);
                 }
-                else if (phyType == LePhyTypeOptions.QHS5)
+                else if (phyType == LePhyTypeOptions.LE_HS_5M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS5_PRBS9_1023);
                 }
-                else if (phyType == LePhyTypeOptions.QHS6)
+                else if (phyType == LePhyTypeOptions.LE_HS_6M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS6_PRBS9_1023);
                 }
             }
             else if (LePayload == 35)
             {
-                if (phyType == LePhyTypeOptions.QHS2)
+                if (phyType == LePhyTypeOptions.LE_HS_2M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS2_PRBS9_35);
                 }
-                else if (phyType == LePhyTypeOptions.QHS3)
+                else if (phyType == LePhyTypeOptions.LE_HS_3M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS3_PRBS9_35);
                 }
-                else if (phyType == LePhyTypeOptions.QHS4)
+                else if (phyType == LePhyTypeOptions.LE_HS_4M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS4_PRBS9_35);
                 }
-                else if (phyType == LePhyTypeOptions.QHS5)
+                else if (phyType == LePhyTypeOptions.LE_HS_5M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS5_PRBS9_35);
                 }
-                else if (phyType == LePhyTypeOptions.QHS6)
+                else if (phyType == LePhyTypeOptions.LE_HS_6M)
                 {
                     VSASetSignalAnalysisParameters(Waveform_parameter.BT_QHS6_PRBS9_35);
                 }

@@ -10,9 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 
-using Agilent.N4010.WLanTest;
 using Instrument = RALNOZA.TILib.Instrument;
-using ni80211WLANBTMeasure;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -231,7 +229,7 @@ namespace RALNOZA.TILib.WCNTester
 							//Note: some SCPI command were renamed to support CMW, enable compatibility mode
 							_scpi2Cmw = true;
 
-							RALNOZA.TILib.Logger.Log.Add(new Logger.Message(Logger.MessageType.Diagnostic, "SCPI Config", "CMW"));
+							RALNOZA.TILib.Logger.Log.Add(new Logger.Message(Logger.MessageType.DRIVER_VERBOSE_USER_MESSAGE, "SCPI Config", "CMW"));
 
 							break;
 						default:
@@ -894,13 +892,13 @@ namespace RALNOZA.TILib.WCNTester
 
 				switch (_scpiRfPortRouting)
 				{
-					case RFPortRouting.Internal:
+					case RFPortRouting.USE_CFG_FILE_OPTCONFIG:
 						technologyNames = new string[] { "WLAN" };
 
 						//Create terminals from OptionalConfigInfoList param store
 						GetTerminalsXml(ref dutTerminalInfo, technologyNames[0]);
 						break;
-					case RFPortRouting.External:
+					case RFPortRouting.USE_EXTERNAL_ROUTING:
 
 						technologyNames = new string[] { "BT", "WLAN" };
 

@@ -2,13 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Text;
 
-using RALNOZA.TILib.CalibrationData;
-using RALNOZA.TILib.Common;
-using RALNOZA.TILib.Equipment.WCNTester;
 using RALNOZA.TILib.Instrument;
-using RALNOZA.TILib.TraceLogs;
-using RALNOZA.TILib.WCNSignalAnalyzer;
-using RALNOZA.TILib.WCNSignalGenerator;
 
 namespace RALNOZA.TILib.WCNTester
 {

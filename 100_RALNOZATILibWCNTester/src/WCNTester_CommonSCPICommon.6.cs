@@ -1,6 +1,5 @@
 #define TRACE
 
-using Agilent.N4010;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using System.Text;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.InterfaceDefinitions;
 using RALNOZA.TILib.WCNTester;
-using ni80211WLANBTMeasure;
 using System.Xml.Serialization;
 
 namespace RALNOZA.TILib.WCNTester

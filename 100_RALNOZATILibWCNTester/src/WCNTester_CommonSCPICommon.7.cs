@@ -38,7 +38,7 @@ namespace RALNOZA.TILib.WCNTester
         /// Saves an arbitrary block of binary data bytes to a text file, converting
         /// the bytes to single or double values.
         /// </summary>
-        /// <param name="resultType">Result type DataResultsType.SINGLE or DataResultsType.DOUBLE</param>
+        /// <param name="resultType">Result type DataResultsType.singlePrecision_32bit or DataResultsType.doublePrecision_64bit</param>
         /// <param name="byteOrder">byte order</param>
         /// <param name="binaryByteData">binary data byte array</param>
         /// <param name="filePathName">File path name to save with auto .txt</param>
@@ -60,8 +60,8 @@ namespace RALNOZA.TILib.WCNTester
             // rejected with WCNCustomException before any file is created.
             switch (resultType)
             {
-                case DataResultsType.SINGLE:
-                case DataResultsType.DOUBLE:
+                case DataResultsType.singlePrecision_32bit:
+                case DataResultsType.doublePrecision_64bit:
 
                     #region Check/make the file name
 
@@ -77,7 +77,7 @@ namespace RALNOZA.TILib.WCNTester
                     try
                     {
                         // Save to a label file
-                        bool swapOrder = (byteOrder == ArbitraryBlockByteOrder.SWAP);
+                        bool swapOrder = (byteOrder == ArbitraryBlockByteOrder.Network_BigEndian);
                         // i counts elements and j is the byte offset of the current element. Both
                         // are shared by the column and row loops below.
                         int i;
@@ -86,7 +86,7 @@ namespace RALNOZA.TILib.WCNTester
                         // block closes it before the success trace is written.
                         using (StreamWriter fileWriterData = new StreamWriter(fileName))
                         {
-                            if (resultType == DataResultsType.SINGLE)
+                            if (resultType == DataResultsType.singlePrecision_32bit)
                             {
                                 int size = 4;
                                 // Trailing bytes that do not fill a whole element are ignored. For
@@ -145,7 +145,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                             }
                             else
-                            { // (resultType == DataResultsType.DOUBLE)
+                            { // (resultType == DataResultsType.doublePrecision_64bit)
                                 // Doubles use 8 bytes per element. For example, 20 bytes give n =
                                 // 2 values, and the last 4 bytes are ignored.
                                 int size = 8;
@@ -287,7 +287,7 @@ namespace RALNOZA.TILib.WCNTester
                         // The matching array must not be null.
                         switch (resultType)
                         {
-                            case DataResultsType.STRING:
+                            case DataResultsType.text:
                                 if (fileDataInColumns)
                                 {
                                     foreach (string txt in textResults)
@@ -309,7 +309,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.INT8:
+                            case DataResultsType.integer_8bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (sbyte val in int8Results)
@@ -332,7 +332,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.UINT8:
+                            case DataResultsType.unsignedInteger_8bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (byte val in uint8Results)
@@ -353,7 +353,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.INT16:
+                            case DataResultsType.integer_16bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (short val in int16Results)
@@ -374,7 +374,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.UINT16:
+                            case DataResultsType.unsignedInteger_16bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (ushort val in uint16Results)
@@ -393,7 +393,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.INT32:
+                            case DataResultsType.integer_32bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (int val in int32Results)
@@ -412,7 +412,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.UINT32:
+                            case DataResultsType.unsignedInteger_32bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (uint val in uint32Results)
@@ -432,7 +432,7 @@ namespace RALNOZA.TILib.WCNTester
                                 break;
 
                             // INT is the 64-bit case here and reads int64Results.
-                            case DataResultsType.INT:
+                            case DataResultsType.integer_64bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (long val in int64Results)
@@ -452,7 +452,7 @@ namespace RALNOZA.TILib.WCNTester
                                 break;
 
                             // UINT is the unsigned 64-bit case here and reads uint64Results.
-                            case DataResultsType.UINT:
+                            case DataResultsType.unsignedInteger_64bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (ulong val in uint64Results)
@@ -471,7 +471,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.DECIMAL128:
+                            case DataResultsType.decimal_128bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (decimal val in decimal128Results)
@@ -490,7 +490,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.SINGLE:
+                            case DataResultsType.singlePrecision_32bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (float val in singleResults)
@@ -511,7 +511,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.DOUBLE:
+                            case DataResultsType.doublePrecision_64bit:
                                 if (fileDataInColumns)
                                 {
                                     foreach (double val in doubleResults)
@@ -568,7 +568,7 @@ namespace RALNOZA.TILib.WCNTester
         /// the number of data bytes to read in. This inheritance method does a blocking read 
         /// on the instrument for the query result and does not return until all data read.
         /// </summary>
-        /// <param name="resultType">Result type DataResultsType.INT32, DataResultsType.SINGLE or DataResultsType.DOUBLE</param>
+        /// <param name="resultType">Result type DataResultsType.integer_32bit, DataResultsType.singlePrecision_32bit or DataResultsType.doublePrecision_64bit</param>
         /// <param name="intResults">Query results 32-bit integer array</param>
         /// <param name="singleResults">Query results single float array</param>
         /// <param name="doubleResults">Query results double float array</param>
@@ -587,9 +587,9 @@ namespace RALNOZA.TILib.WCNTester
             // anything is read from the stream.
             switch (resultType)
             {
-                case DataResultsType.INT32:
-                case DataResultsType.SINGLE:
-                case DataResultsType.DOUBLE:
+                case DataResultsType.integer_32bit:
+                case DataResultsType.singlePrecision_32bit:
+                case DataResultsType.doublePrecision_64bit:
                     try
                     {
                         // The timeout is at least 1 ms so that a zero or negative value never
@@ -655,7 +655,7 @@ namespace RALNOZA.TILib.WCNTester
                         // arrays, never null.
                         switch (resultType)
                         {
-                            case DataResultsType.INT32:
+                            case DataResultsType.integer_32bit:
                                 size = 4;
                                 // The element count is rounded down. For example, n = 10 gives 2
                                 // ints, and the last 2 bytes are read but not copied.
@@ -676,7 +676,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.SINGLE:
+                            case DataResultsType.singlePrecision_32bit:
                                 size = 4;
                                 intResults = new int[0];
                                 singleResults = new float[n / size];
@@ -691,7 +691,7 @@ namespace RALNOZA.TILib.WCNTester
                                 }
                                 break;
 
-                            case DataResultsType.DOUBLE:
+                            case DataResultsType.doublePrecision_64bit:
                                 size = 8;
                                 intResults = new int[0];
                                 singleResults = new float[0];

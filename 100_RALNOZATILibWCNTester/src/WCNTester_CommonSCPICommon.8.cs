@@ -14,7 +14,7 @@ namespace RALNOZA.TILib.WCNTester
     {
         #region Query Saving Binary methods for WCN-Tester
         //The following methods are used for saving ArbitraryBlock APIs to text files (csv)
-        protected string ReceiveQuerySaveArbitraryBlockCharacterText(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.LeastSignificantByteFirst, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
+        protected string ReceiveQuerySaveArbitraryBlockCharacterText(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Windows_LittleEndian, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] ReceiveQuerySaveArbitraryBlockCharacterText(): called");
 
@@ -138,7 +138,7 @@ namespace RALNOZA.TILib.WCNTester
             // when a timestamp is appended.
             return checkedFileName;
         }
-        protected string ReceiveQuerySaveArbitraryBlockDoublePrecisionText(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.LeastSignificantByteFirst, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
+        protected string ReceiveQuerySaveArbitraryBlockDoublePrecisionText(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Windows_LittleEndian, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] ReceiveQuerySaveArbitraryBlockDoublePrecisionText(): called");
 
@@ -162,7 +162,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 // LeastSignificantByteFirst selects the branch that reverses each element's bytes
                 // before BitConverter reads them. The other order is read as stored.
-                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.LeastSignificantByteFirst);
+                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.Windows_LittleEndian);
 
                 string fileRowSeparatorString = Char.ToString(fileRowSeparatorCharacter);
 
@@ -263,7 +263,7 @@ namespace RALNOZA.TILib.WCNTester
             }
             return checkedFileName;
         }
-        protected string ReceiveQuerySaveArbitraryBlockInt8Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.LeastSignificantByteFirst, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
+        protected string ReceiveQuerySaveArbitraryBlockInt8Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Windows_LittleEndian, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] ReceiveQuerySaveArbitraryBlockInt8Text(): called");
 
@@ -357,7 +357,7 @@ namespace RALNOZA.TILib.WCNTester
             }
             return checkedFileName;
         }
-        protected string ReceiveQuerySaveArbitraryBlockInt16Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.LeastSignificantByteFirst, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
+        protected string ReceiveQuerySaveArbitraryBlockInt16Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Windows_LittleEndian, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] ReceiveQuerySaveArbitraryBlockInt16Text(): called");
 
@@ -380,7 +380,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 streamInterface.IOTimeout = _ioTimeoutDefault;
 
-                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.LeastSignificantByteFirst);
+                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.Windows_LittleEndian);
 
                 // There might be settings of Trim End. Don't assume there must be one in the end.                
                 string fileRowSeparatorString = Char.ToString(fileRowSeparatorCharacter);
@@ -490,7 +490,7 @@ namespace RALNOZA.TILib.WCNTester
             }
             return checkedFileName;
         }
-        protected string ReceiveQuerySaveArbitraryBlockInt32Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.LeastSignificantByteFirst, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
+        protected string ReceiveQuerySaveArbitraryBlockInt32Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Windows_LittleEndian, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] ReceiveQuerySaveArbitraryBlockInt32Text(): called");
 
@@ -512,7 +512,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 streamInterface.IOTimeout = _ioTimeoutDefault;
 
-                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.LeastSignificantByteFirst);
+                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.Windows_LittleEndian);
 
                 string fileRowSeparatorString = Char.ToString(fileRowSeparatorCharacter);
 
@@ -607,7 +607,7 @@ namespace RALNOZA.TILib.WCNTester
             }
             return checkedFileName;
         }
-        protected string ReceiveQuerySaveArbitraryBlockInt64Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.LeastSignificantByteFirst, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
+        protected string ReceiveQuerySaveArbitraryBlockInt64Text(string query, ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Windows_LittleEndian, string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true, double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false, char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] ReceiveQuerySaveArbitraryBlockInt64Text(): called");
 
@@ -629,7 +629,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 streamInterface.IOTimeout = _ioTimeoutDefault;
 
-                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.LeastSignificantByteFirst);
+                bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.Windows_LittleEndian);
 
                 string fileRowSeparatorString = Char.ToString(fileRowSeparatorCharacter);
 

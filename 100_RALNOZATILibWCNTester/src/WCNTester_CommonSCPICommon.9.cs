@@ -22,7 +22,7 @@ namespace RALNOZA.TILib.WCNTester
         /// rethrown as WCNCustomException.
         /// </summary>
         protected string ReceiveQuerySaveArbitraryBlockSinglePrecisionText(string query,
-            ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.BigEndian,
+            ArbitraryBlockByteOrder arbitraryBlockByteOrder = ArbitraryBlockByteOrder.Network_BigEndian,
             string filePathName = "", string fileDefaultExtension = ".txt", bool fileAppendDateTimeStamp = true,
             double fileXaxisStartValue = 0.0, double fileXaxisStopValue = 0.0, bool fileDataInColumn = false,
             char fileRowSeparatorCharacter = ',', long timeoutMsec = 5000)
@@ -59,7 +59,7 @@ namespace RALNOZA.TILib.WCNTester
                 // restores it too, for failures before this line or while the file is written.
                 streamInterface.IOTimeout = _ioTimeoutDefault;
 
-                bool arKind = arbitraryBlockByteOrder == ArbitraryBlockByteOrder.BigEndian;
+                bool arKind = arbitraryBlockByteOrder == ArbitraryBlockByteOrder.Network_BigEndian;
                 string fsc = fileRowSeparatorCharacter.ToString();
                 // Trailing bytes beyond a multiple of four are ignored by the integer division.
                 int i, j, floatSizeInBytes = 4, arLength = binaryResponse.Length / floatSizeInBytes;

@@ -16,7 +16,7 @@ namespace RALNOZA.TILib.WCNTester
     public partial class WCNTester_CommonSCPICommon : StreamInstrument
     {
         protected bool                  _scpi2Cmw = false;                                  
-        protected RFPortRouting         _scpiRfPortRouting = null;
+        protected RFPortRouting         _scpiRfPortRouting;
         protected double                _wlan80p80PowerOffsetDb = 0.0;
  
         /// <summary>
@@ -26,7 +26,7 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         public void ScpiOpenSocketToHw()
         {
-            Logger.Log.Add(new Logger.Message(Logger.MessageType.DebugInfo, "WLAN SCPI Version", ("WLAN SCPI Ver.: " + _scpiFirmwareRev).ToString()));
+            Logger.Log.Add(new Logger.Message(Logger.MessageType.DRIVER_VERBOSE_USER_MESSAGE, "WLAN SCPI Version", ("WLAN SCPI Ver.: " + _scpiFirmwareRev).ToString()));
             if (!HWInterface.IsOpen())
             {
                 HWInterface.Open();
@@ -41,7 +41,7 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         public void ConnectToTester(bool wlan = false)
         {
-            Logger.Log.Add(new Logger.Message(Logger.MessageType.DebugInfo, "WLAN SCPI Version", ("WLAN SCPI Ver.: " + _scpiFirmwareRev).ToString()));
+            Logger.Log.Add(new Logger.Message(Logger.MessageType.DRIVER_VERBOSE_USER_MESSAGE, "WLAN SCPI Version", ("WLAN SCPI Ver.: " + _scpiFirmwareRev).ToString()));
 
             if (!HWInterface.IsOpen())
                 HWInterface.Open();

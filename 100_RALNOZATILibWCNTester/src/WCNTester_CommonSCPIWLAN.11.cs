@@ -5,23 +5,8 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Windows.Forms;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.LibraryManager.Enums;
-using RALNOZA.TILib.Enums;
-using RALNOZA.TILib.Diagnostics;
 using RALNOZA.TILib.InterfaceDefinitions;
-using RALNOZA.TILib.GpibInstruments;
-using RALNOZA.TILib.GpibInstruments.Enums;
-using RALNOZA.TILib.WirelessConnectivity;
-using RALNOZA.TILib.WirelessConnectivity.Enums;
-using RALNOZA.TILib.WirelessConnectivity.Structs;
-using VisaNS;
-using IviWlan;
-using Agilent.N4010.WLanTest.Interop;
 using System.Xml.Serialization;
-using RALNOZA.TILib.Enums.InstrumentInterfaces;
-using Agilent.N4010.WLanTest;
-using RALNOZA.TILib.WirelessConnectivity.Enums.Shared;
-using RALNOZA.TILib.PowerMeter.Structs;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -358,7 +343,7 @@ namespace RALNOZA.TILib.WCNTester
                     throw new WCNCustomException("GetEvmPowerAvg() failed: evmType array size = zero (0)");
                 }
 
-                if (evmType[0] == ChainOrStream.Chain1)
+                if (evmType[0] == ChainOrStream.Chain)
                 {
                     // Fetch EVM based on end point selection 
                     evmDb = QueryResultWlanBitMask(_scpiForm ? $":QCOM:WLAN:CALCulate{wlanType[1]}:EVM{_scpiDutIndex}:CHAin?" : $":QCOM:WLAN:CALC{wlanType[0]}:EVM{_scpiDutIndex}:CHA?");
@@ -501,7 +486,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 }
 
-                else if (evmType[0] == ChainOrStream.Chain1)
+                else if (evmType[0] == ChainOrStream.Chain)
                 {
                     // Fetch EVM based on end point selection 
                     evmDb = QueryResultWlanBitMask(_scpiForm ? $":QCOM:WLAN:CALCulate{wlanType[1]}:EVM{_scpiDutIndex}:CHAin?" : $":QCOM:WLAN:CALC{wlanType[0]}:EVM{_scpiDutIndex}:CHA?");

@@ -558,19 +558,19 @@ namespace RALNOZA.TILib.WCNTester
 
             // Write command              : :NCHA:QCOM:WLAN:SENS:EVM:DMM<N/Y>Val (B010)
             // dssEvmMethod = { DsssEvmMeasurementMethod.Standard978µs,
-            //                  DsssEvmMeasurementMethod.Standard709µs,
-            //                  DsssEvmMeasurementMethod.Standard812µs };
+            //                  DsssEvmMeasurementMethod.Standard2007,
+            //                  DsssEvmMeasurementMethod.Standard2016 };
 
             string[] measMethod = new string[dssEvmMethod.Length];
 
             for (int i = 0; i < dssEvmMethod.Length; i++)
             {
                 // Any method other than 812µs or 709µs, including 978µs, maps to "STD99".
-                if (dssEvmMethod[i] == DsssEvmMeasurementMethod.Standard812µs)
+                if (dssEvmMethod[i] == DsssEvmMeasurementMethod.Standard2016)
                 {
                     measMethod[i] = "STD16";
                 }
-                else if (dssEvmMethod[i] == DsssEvmMeasurementMethod.Standard709µs)
+                else if (dssEvmMethod[i] == DsssEvmMeasurementMethod.Standard2007)
                 {
                     measMethod[i] = "STD07";
                 }

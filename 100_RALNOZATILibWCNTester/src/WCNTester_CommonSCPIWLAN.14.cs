@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
 using RALNOZA.TILib;
-using Agilent.N4010.WLanTest;
-using NationalInstruments.ReferenceDesignLibraries;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -253,7 +251,7 @@ namespace RALNOZA.TILib.WCNTester
                 // short form encodes them as "1"/"0", the long form as "ON"/"OFF".
                 for (int i = 0; i < maxLength; i++)
                 {
-                    strSTBC[i] = (STBC[i] == STBC_Enable.STBC_ENABLE) ? "1" : "0";
+                    strSTBC[i] = (STBC[i] == STBC_Enable.STBC_Enabled) ? "1" : "0";
                 }
 
                 sbCommand.Append(":QCOM:WLAN:SOUR:STBC");
@@ -269,7 +267,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 for (int i = 0; i < maxLength; i++)
                 {
-                    strSTBC[i] = (STBC[i] == STBC_Enable.STBC_ENABLE) ? "ON" : "OFF";
+                    strSTBC[i] = (STBC[i] == STBC_Enable.STBC_Enabled) ? "ON" : "OFF";
                 }
 
                 sbCommand.Append(":QCOM:WLAN:SOURce:FBWidth:STBC:PMASk");

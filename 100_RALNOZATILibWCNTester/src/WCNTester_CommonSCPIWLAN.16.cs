@@ -5,8 +5,6 @@ using RALNOZA.TILib.PowerMeter;
 
 using System.Diagnostics;
 
-using Agilent.N4010.WLanTest;
-using ni80211WLANBTMeasure;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -603,7 +601,7 @@ namespace RALNOZA.TILib.WCNTester
             }
 
             // Parsing "None" succeeds, but it selects no test, so it is rejected.
-            if (txMeasureHandle[0] == TxWlanMeasure.None)
+            if (txMeasureHandle[0] == TxWlanMeasure.none)
                 throw (new WCNCustomException("TxWlanListCommandsAppendData() failed: NO test selected"));
 
             if (dutPortMask == 0)
@@ -781,13 +779,13 @@ namespace RALNOZA.TILib.WCNTester
             commandTxSegmentDuration = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:DUR " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:DURation ");
             // Duration, offsets and average count are taken from the ListWlan settings once, when
             // the builders are made, not per segment.
-            commandTxSegmentDuration.Append(WCNTester_CommonSCPIWLAN.ListWlan.SegmentDurationMsec);
+            commandTxSegmentDuration.Append(ListWlan.SegmentDurationMsec);
             commandTxMeasurementOffset = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:MOFF " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:MOFFset ");
-            commandTxMeasurementOffset.Append(WCNTester_CommonSCPIWLAN.ListWlan.MeasurementOffsetMsec);
+            commandTxMeasurementOffset.Append(ListWlan.MeasurementOffsetMsec);
             commandTxMeasurementDuration = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:MDUR " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:MDURation ");
-            commandTxMeasurementDuration.Append(WCNTester_CommonSCPIWLAN.ListWlan.MeasurementDurationMsec);
+            commandTxMeasurementDuration.Append(ListWlan.MeasurementDurationMsec);
             commandTxAverageCount = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:AVER:COUN " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:AVERage:COUNt ");
-            commandTxAverageCount.Append(WCNTester_CommonSCPIWLAN.ListWlan.VsaNumAverages);
+            commandTxAverageCount.Append(ListWlan.VsaNumAverages);
             commandTxPbond = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:PBON " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:PBONd ");
             commandTxFrequency = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:FREQ " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:FREQuency:CENTer ");
             commandTxPowerReference = new StringBuilder(!_scpiForm ? ":OBVIRO:WLAN:SENS:LIST:SEGM:POW:REF " : ":OBVIRO:WLAN:SENSe:LIST:SEGMent:POWer:REFerence:LEVel ");

@@ -324,7 +324,7 @@ namespace RALNOZA.TILib.WCNTester
             commands.Append(portMask);
             if (values.Length == 1)
             {
-                string value = (values[0] == ChannelEstimationOption.PREAMBLE_BASED ? "PRE" : "FULL");
+                string value = (values[0] == ChannelEstimationOption.preambleOnly ? "PRE" : "FULL");
                 do
                 {
                     // Mask 0 still runs the loop once but appends nothing, so the output is just
@@ -352,7 +352,7 @@ namespace RALNOZA.TILib.WCNTester
                         if ((portMask & 1) != 0)
                         {
                             commands.Append(",");
-                            commands.Append(values[valueIndex++] == ChannelEstimationOption.PREAMBLE_BASED ? "PRE" : "FULL");
+                            commands.Append(values[valueIndex++] == ChannelEstimationOption.preambleOnly ? "PRE" : "FULL");
                         }
                         portMask = portMask >> 1;
                     } while (portMask != 0);
@@ -375,7 +375,7 @@ namespace RALNOZA.TILib.WCNTester
             commands.Append(portMask);
             if (values.Length == 1)
             {
-                string value = (values[0] == CfoEstimationOption.PREAMBLE_BASED ? "PRE" : "FULL");
+                string value = (values[0] == CfoEstimationOption.preambleOnly ? "PRE" : "FULL");
                 do
                 {
                     if ((portMask & 1) != 0)
@@ -396,7 +396,7 @@ namespace RALNOZA.TILib.WCNTester
                         if ((portMask & 1) != 0)
                         {
                             commands.Append(",");
-                            commands.Append(values[valueIndex] == CfoEstimationOption.PREAMBLE_BASED ? "PRE" : "FULL");
+                            commands.Append(values[valueIndex] == CfoEstimationOption.preambleOnly ? "PRE" : "FULL");
                         }
                         // The index advances for every bit, set or clear, which keeps it aligned
                         // with the port number rather than with the count of set bits.
@@ -420,7 +420,7 @@ namespace RALNOZA.TILib.WCNTester
             commands.Append(portMask);
             if (values.Length == 1)
             {
-                string value = (values[0] == ChannelEstimationOption.PREAMBLE_BASED ? "PRE" : "FULL");
+                string value = (values[0] == ChannelEstimationOption.preambleOnly ? "PRE" : "FULL");
                 do
                 {
                     if ((portMask & 1) != 0)
@@ -441,7 +441,7 @@ namespace RALNOZA.TILib.WCNTester
                         if ((portMask & 1) != 0)
                         {
                             commands.Append(",");
-                            commands.Append(values[valueIndex] == ChannelEstimationOption.PREAMBLE_BASED ? "PRE" : "FULL");
+                            commands.Append(values[valueIndex] == ChannelEstimationOption.preambleOnly ? "PRE" : "FULL");
                         }
                         valueIndex++;
                         portMask = portMask >> 1;
@@ -557,16 +557,16 @@ namespace RALNOZA.TILib.WCNTester
             {
                 switch (values[0])
                 {
-                    case PPDU_TYPE.SU:
+                    case PPDU_TYPE.SingleUser:
                         value = "SU";
                         break;
-                    case PPDU_TYPE.MU:
+                    case PPDU_TYPE.MultipleUsers:
                         value = "MU";
                         break;
-                    case PPDU_TYPE.ERSU:
+                    case PPDU_TYPE.ExtRangeSingleUser:
                         value = "ERSU";
                         break;
-                    case PPDU_TYPE.TRIG:
+                    case PPDU_TYPE.Trigger:
                         value = "TRIG";
                         break;
                     default:
@@ -599,16 +599,16 @@ namespace RALNOZA.TILib.WCNTester
                             // wrapped a second time.
                             switch (values[valueIndex])
                             {
-                                case PPDU_TYPE.SU:
+                                case PPDU_TYPE.SingleUser:
                                     commands.Append("SU");
                                     break;
-                                case PPDU_TYPE.MU:
+                                case PPDU_TYPE.MultipleUsers:
                                     commands.Append("MU");
                                     break;
-                                case PPDU_TYPE.ERSU:
+                                case PPDU_TYPE.ExtRangeSingleUser:
                                     commands.Append("ERSU");
                                     break;
-                                case PPDU_TYPE.TRIG:
+                                case PPDU_TYPE.Trigger:
                                     commands.Append("TRIGGER");
                                     break;
                                 default:

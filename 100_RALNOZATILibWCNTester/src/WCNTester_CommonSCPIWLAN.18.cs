@@ -4,11 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using RALNOZA.TILib.Label6;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.UnitConversions;
-using RALNOZA.TILib.LibraryManager.TestTechnology.WCN.WLAN_Syn;
-using RALNOZA.TILib.LibraryManager.TestTechnology.WCN.WLAN_TxDual;
 
 #pragma warning disable 419
 
@@ -267,7 +263,7 @@ namespace RALNOZA.TILib.WCNTester
                 commands.Append("CONFigure:WLAN:MEAS1:MEValuation:COMPensation:CESTimation ");
                 // This form takes one setting for all ports, so only the first channel-estimation
                 // entry is used; any option other than PREAMBLE maps to payload.
-                if (channelEstimationMethod[0] == ChannelEstimationOption.PREAMBLE) commands.Append("PREamble"); else commands.Append("PAYLoad");
+                if (channelEstimationMethod[0] == ChannelEstimationOption.preambleOnly) commands.Append("PREamble"); else commands.Append("PAYLoad");
             }
             else
             {

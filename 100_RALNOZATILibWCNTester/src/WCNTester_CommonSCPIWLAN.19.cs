@@ -278,13 +278,13 @@ namespace RALNOZA.TILib.WCNTester
             // other enum value falls through to the throw below.
             switch (powerClass11p)
             {
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_A:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_A:
                     return "A";
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_B:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_B:
                     return "B";
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_C:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_C:
                     return "C";
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_TRANSMIT_POWER_CLASS_D:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_D:
                     return "D";
             }
             throw new WCNCustomException("GetSmaskPowerClassString() failed: invalid power class " + powerClass11p.ToString());
@@ -457,7 +457,7 @@ namespace RALNOZA.TILib.WCNTester
                 channelGuardIntervalUsec = 0.8;
                 channelLongTrainingFieldType = 0;
                 channelSpaceTimeBlockCoding = false;
-                channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_BYPASS;
+                channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.NONE;
                 channelDualCarrierModulation = false;
                 return;
             }
@@ -482,7 +482,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 channelLongTrainingFieldType = 0;
                 channelSpaceTimeBlockCoding = false;
-                channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_BYPASS;
+                channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.NONE;
                 channelDualCarrierModulation = false;
                 return;
             }
@@ -516,9 +516,9 @@ namespace RALNOZA.TILib.WCNTester
                 channelLongTrainingFieldType = 0;
                 // Only LDPC is kept as a choice. Every other coding setting, including -1 carried
                 // over from CW, becomes BYPASS.
-                if (channelForwardErrorCorrection != FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_LDPC)
+                if (channelForwardErrorCorrection != FORWARD_ERROR_CORRECTION.LDPC)
                 {
-                    channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_BYPASS;
+                    channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.NONE;
                 }
                 // Space-time block coding is not touched for 802.11n and keeps the caller's value.
                 channelDualCarrierModulation = false;
@@ -551,9 +551,9 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 channelLongTrainingFieldType = 0;
                 // Only LDPC survives. Any other coding setting becomes BYPASS.
-                if (channelForwardErrorCorrection != FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_LDPC)
+                if (channelForwardErrorCorrection != FORWARD_ERROR_CORRECTION.LDPC)
                 {
-                    channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_BYPASS;
+                    channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.NONE;
                 }
                 channelDualCarrierModulation = false;
                 return;
@@ -584,9 +584,9 @@ namespace RALNOZA.TILib.WCNTester
                     channelGuardIntervalUsec = 3.2;
                 }
                 // ChannelLongTrainingFieldType and ChannelSpaceTimeBlockCoding are left unchanged for 802.11ax.
-                if (channelForwardErrorCorrection != FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_LDPC)
+                if (channelForwardErrorCorrection != FORWARD_ERROR_CORRECTION.LDPC)
                 {
-                    channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_BYPASS;
+                    channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.NONE;
                 }
                 return;
             }
@@ -600,7 +600,7 @@ namespace RALNOZA.TILib.WCNTester
                 channelGuardIntervalUsec = ((int)(10 * channelGuardIntervalUsec) <= 8) ? 0.8 : ((int)(10 * channelGuardIntervalUsec) <= 16) ? 1.6 : 3.2;
                 channelLongTrainingFieldType = 0;
                 channelSpaceTimeBlockCoding = false;
-                channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.FORWARD_ERROR_CORRECTION_BYPASS;
+                channelForwardErrorCorrection = FORWARD_ERROR_CORRECTION.NONE;
                 channelDualCarrierModulation = false;
                 return;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Diagnostics;
 
-using RALNOZA.TILib.Definition;
 
 namespace RALNOZA.TILib.WCNTester
 {

@@ -3,7 +3,7 @@ namespace RALNOZA.TILib.WCNTester
     public partial class WCNTester_CommonSCPIWLAN : WCNTester_CommonSCPICommon, 
         IWCNTesterInterface_SCPI, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
     {
-        private ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Chain0;
+        private ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Chain_1;
 
         public WCNTester_CommonSCPIWLAN()
         {

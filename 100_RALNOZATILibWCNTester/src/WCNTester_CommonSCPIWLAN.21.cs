@@ -2,11 +2,7 @@ namespace RALNOZA.TILib.WCNTester
 {
     using System;
     using System.Linq;
-    using RALNOZA.TILib.LibraryManager.Constants;
-    using RALNOZA.TILib.LibraryManager.CoreDataObjects;
-    using RALNOZA.TILib.LibraryManager.Interfaces;
     using RALNOZA.TILib.PowerMeter;
-    using Agilent.N4010.WLanTest;
 
     /// <summary>
     /// Execute wifi recipes.

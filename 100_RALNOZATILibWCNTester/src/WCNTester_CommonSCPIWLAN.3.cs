@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
-using Agilent.LXD.NSA.WLAN.FourXXX;
-using Agilent.LXD.NSA.WLAN.FourXXX.CW;
 
 namespace RALNOZA.TILib.WCNTester
 {

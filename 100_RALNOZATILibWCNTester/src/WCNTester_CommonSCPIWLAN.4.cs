@@ -1,4 +1,3 @@
-using Agilent.N4010.WLanTest;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -323,7 +322,7 @@ namespace RALNOZA.TILib.WCNTester
 				VsgReset(dutPortMask, ":WLAN");
 
 				// use the base to query the file names and put them in as ARB files
-				base.LoadArbWaveformFiles(dutPortMask, rate, waveFileNames, out waveNamesArb);
+				LoadArbWaveformFiles(dutPortMask, rate, waveFileNames, out waveNamesArb);
 
 				// set power
                 SetVsgFreqLevel(dutPortMask, channelFreqHz, powerLevelDbm);

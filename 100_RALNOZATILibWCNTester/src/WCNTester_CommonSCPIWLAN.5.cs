@@ -3,9 +3,6 @@ using System.Diagnostics;
 using System.Resources;
 using System.Text;
 using RALNOZA.TILib.LibraryManager;
-using RALNOZA.TILib.MeasurementSolution.Common;
-using RALNOZA.TILib.MeasurementSolution.InterfaceDefinitions.TestSet;
-using RALNOZA.TILib.MeasurementSolution.PowerMeter;
 
 namespace RALNOZA.TILib.WCNTester
 {

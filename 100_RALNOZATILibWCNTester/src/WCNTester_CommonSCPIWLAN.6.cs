@@ -692,7 +692,7 @@ namespace RALNOZA.TILib.WCNTester
                 // The CFO method follows only the first channel-estimation entry: Reference maps
                 // to Reference, and anything else maps to L_LTF. A null array throws and is
                 // wrapped below.
-                CfoEstimationOption[] cfoEstimationOptions = { (CfoEstimationOption)((chEstimationMethod[0] == ChannelEstimationOption.Reference) ? CfoEstimationOption.Reference : CfoEstimationOption.L_LTF) };
+                CfoEstimationOption[] cfoEstimationOptions = { (CfoEstimationOption)((chEstimationMethod[0] == ChannelEstimationOption.fullpacketEstimate) ? CfoEstimationOption.fullpacketEstimate : CfoEstimationOption.preambleOnly) };
 				StringBuilder scpiCommandScalar = new StringBuilder();
 
                 // [:WLAN]:MEASurement<instance>:ESTimation:CHANnel <EstMethod>, <CfoMethod>
@@ -806,7 +806,7 @@ namespace RALNOZA.TILib.WCNTester
                 #region SCALAR-METRICS-CONFIG
                 // The CFO method follows only the first channel-estimation entry: Reference maps
                 // to Reference, and anything else maps to L_LTF.
-                CfoEstimationOption[] cfoEstimationOptions = { (CfoEstimationOption)((chEstimationMethod[0] == ChannelEstimationOption.Reference) ? CfoEstimationOption.Reference : CfoEstimationOption.L_LTF) };
+                CfoEstimationOption[] cfoEstimationOptions = { (CfoEstimationOption)((chEstimationMethod[0] == ChannelEstimationOption.fullpacketEstimate) ? CfoEstimationOption.fullpacketEstimate : CfoEstimationOption.preambleOnly) };
 
                 StringBuilder scpiCommandScalar = new StringBuilder();
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using RALNOZA.TILib.PowerMeter;
 using RALNOZA.TILib.WCNTester;
-using TypeSafeEnum;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -93,7 +92,7 @@ public void TxMeasureEvmPowerMask(uint dutPortMask, WLAN_RATE[] rate, uint[] por
         var chEstCommands = new StringBuilder();
         // CFO estimation follows only the first channel estimation entry. FREQ maps to PILOT and
         // every other option maps to STF, so one CFO setting applies to all ports.
-        var cfoEstimationMeas = new[] { chEstimationMethod[0] == ChannelEstimationOption.FREQ ? CfoEstimationOption.PILOT : CfoEstimationOption.STF };
+        var cfoEstimationMeas = new[] { chEstimationMethod[0] == ChannelEstimationOption.fullpacketEstimate ? CfoEstimationOption.fullpacketEstimate : CfoEstimationOption.preambleOnly };
         AppendWlanEstimationMethodsConfiguration(chEstCommands, dutPortMask, chEstimationMethod, cfoEstimationMeas, channelBwSelect);
         // This call sends the accumulated configuration. InitiateFetchVsaData must come after it,
         // or the capture runs with the previous setup.
@@ -112,7 +111,7 @@ public void TxMeasureEvmPowerMask(uint dutPortMask, WLAN_RATE[] rate, uint[] por
         GetEvmTxQualityBitMask(out carrierFreqErrorPpm, out symbolClockErrorPpm, out ampImbDb, out loLeakageDbc, out phaseImbDeg, channelBwSelect, rate[0].ToString(), dutPortMask);
 
         // remove dsss in segment power
-        bool removeSeg = (rate[0] >= WLAN_RATE.S_DBPSK) && (rate[0] <= WLAN_RATE.L_CCK_11) ? cckRemoveInBandSegments : true;
+        bool removeSeg = (rate[0] >= WLAN_RATE.RATE_11B_LONG_1_MBPS) && (rate[0] <= WLAN_RATE.RATE_11B_SHORT_11_MBPS) ? cckRemoveInBandSegments : true;
 
         // get mask margins
         double[] marginsEndpointStartFreqHz;
@@ -202,7 +201,7 @@ public void TxMeasureEvmPowerMaskFlatness(uint dutPortMask, WLAN_RATE[] rate, ui
         var chEstCommands = new StringBuilder();
         // CFO estimation is derived from chEstimationMethod[0] alone: FREQ gives PILOT, anything
         // else gives STF.
-        var cfoEstimationMeas = new[] { chEstimationMethod[0] == ChannelEstimationOption.FREQ ? CfoEstimationOption.PILOT : CfoEstimationOption.STF };
+        var cfoEstimationMeas = new[] { chEstimationMethod[0] == ChannelEstimationOption.fullpacketEstimate ? CfoEstimationOption.fullpacketEstimate : CfoEstimationOption.preambleOnly };
         AppendWlanEstimationMethodsConfiguration(chEstCommands, dutPortMask, chEstimationMethod, cfoEstimationMeas, channelBwSelect);
         // The configuration must be sent before InitiateFetchVsaData; every result query
         // afterwards reads that capture.
@@ -221,7 +220,7 @@ public void TxMeasureEvmPowerMaskFlatness(uint dutPortMask, WLAN_RATE[] rate, ui
         GetEvmTxQualityBitMask(out carrierFreqErrorPpm, out symbolClockErrorPpm, out ampImbDb, out loLeakageDbc, out phaseImbDeg, channelBwSelect, rate[0].ToString(), dutPortMask);
 
         // remove dsss in segment power
-        bool removeSeg = (rate[0] >= WLAN_RATE.S_DBPSK) && (rate[0] <= WLAN_RATE.L_CCK_11) ? cckRemoveInBandSegments : true;
+        bool removeSeg = (rate[0] >= WLAN_RATE.RATE_11B_LONG_1_MBPS) && (rate[0] <= WLAN_RATE.RATE_11B_SHORT_11_MBPS) ? cckRemoveInBandSegments : true;
 
         // get mask margins
         double[] marginsEndpointStartFreqHz;
@@ -336,7 +335,7 @@ public void TxMeasurePower(uint dutPortMask, WLAN_RATE[] rate, uint[] portBondin
         var commands = new StringBuilder();
         // The third flag is false here, so mask statistics are not enabled for a power-only
         // measurement.
-        AppendWlanTestMethodologyConfiguration(commands, dutPortMask, true, true, false);
+        AppendWlanTestMethodologyConfiguration(commands, dutPortMask, true, true, false, null);
         var chEstCommands = new StringBuilder(); // no channelEst commands
         // A single default-valued power class entry is passed, because this measurement takes no
         // class from the caller.
@@ -457,7 +456,7 @@ public void TxMeasureWlan(TxWlanMeasure testSelection, uint dutPortMask, WLAN_RA
     if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] TxMeasureWlan(): called");
 
     // NONE is rejected before any instrument traffic, so no error queue is read in that case.
-    if (testSelection == TxWlanMeasure.NONE) throw new WCNCustomException("TxMeasureWlan() failed: NO test selected");
+    if (testSelection == TxWlanMeasure.none) throw new WCNCustomException("TxMeasureWlan() failed: NO test selected");
 
     // Both queues start out empty rather than null. This lets the catch block read their lengths
     // even when the failure happens before they are filled.
@@ -498,7 +497,7 @@ public void TxMeasureWlan(TxWlanMeasure testSelection, uint dutPortMask, WLAN_RA
         {
             // The CFO option comes from the first channel estimation entry before the arrays are
             // stretched. As a result, every port gets the same CFO setting.
-            var cfoEstimationMeas = new[] { chEstimationMethod[0] == ChannelEstimationOption.FREQ ? CfoEstimationOption.PILOT : CfoEstimationOption.STF };
+            var cfoEstimationMeas = new[] { chEstimationMethod[0] == ChannelEstimationOption.fullpacketEstimate ? CfoEstimationOption.fullpacketEstimate : CfoEstimationOption.preambleOnly };
             int maskTotalCountTmp = MaskTotalCount(dutPortMask);
             // Both arrays are stretched to the mask's entry count, because the AX estimation
             // configuration is built per port.

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Diagnostics;
-using Agilent.N4010.WLanTest;
 
-using TestIntf;
-using WRCharacterizationTester;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -135,7 +132,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             if (_scpiTraceEnabled) Trace.WriteLineIf(_scpiTraceSwitch.TraceInfo, "[SCPI] TxMeasureWlanCh(): called");
 
-            if (testSelection == TxWlanMeasurement.NO_TEST)
+            if (testSelection == TxWlanMeasurement.none)
             {
                 throw new WCNCustomException("TxMeasureWlanCh() failed: NO test selected");
             }

@@ -329,7 +329,7 @@ namespace RALNOZA.TILib.WCNTester
             string[] _maskLimitTable = { "" };
             // In-band segments are removed for every rate except the CCK range Cck1_0Mbps to
             // Cck11_0Mbps. This relies on those enum values being contiguous and in order.
-            bool cckRemoveInBandSegments = !((WLAN_RATE.Cck1_0Mbps <= rate) && (rate <= WLAN_RATE.Cck11_0Mbps));
+            bool cckRemoveInBandSegments = !((WLAN_RATE.RATE_11B_LONG_1_MBPS <= rate) && (rate <= WLAN_RATE.RATE_11B_SHORT_11_MBPS));
             int[] vsaAverages = { 1 };
             TxMeasureMaskMargins(chain, txRate, portsSpectralMask, txFreqHz, txPower, vsaTriggerLevelOffsetDbr, vsaAverages,
                 _txPowerClass11p,
@@ -367,7 +367,7 @@ namespace RALNOZA.TILib.WCNTester
             // This reassignment of txCount is not read again.
             txCount = vsaTriggerLevelOffsetDbr.Length;
             WLAN_P_TRANSMIT_POWER_CLASS[] _txPowerClass11p = { txPowerClass11p };
-            bool cckRemoveInBandSegmentsCalc = ((WLAN_RATE.Cck1_0Mbps <= rate) && (rate <= WLAN_RATE.Cck11_0Mbps)) ? cckRemoveInBandSegments : true;
+            bool cckRemoveInBandSegmentsCalc = ((WLAN_RATE.RATE_11B_LONG_1_MBPS <= rate) && (rate <= WLAN_RATE.RATE_11B_SHORT_11_MBPS)) ? cckRemoveInBandSegments : true;
             int[] vsaAverages = { 1 };
             TxMeasureMaskMargins(chain, _rate, portBonding, txFreqHz, txPower, vsaTriggerLevelOffsetDbr, vsaAverages,
                 _txPowerClass11p,
@@ -397,10 +397,10 @@ namespace RALNOZA.TILib.WCNTester
                 txCount = vsaTriggerLevelOffsetDbr.Length;
                 int[] vsaAverages = { 1 };
                 double[] powerDroopEachBurst, powerMinEachBurst;
-                double[]powerMinAfterPkEachBurst;
+                double[]powerMinAfterPkEachBurst, powerPkMaxEachBurst;
                 // Droop, minimum and post-peak minimum are measured but not returned. Any failure
                 // is wrapped as WCNCustomException with the inner exception's text.
-                TxMeasurePower(chain, _rate, portBonding, txFreqHz, txPower, vsaTriggerLevelOffsetDbr, vsaAverages, out powerAvgEachBurst, out powerDroopEachBurst, out powerMinEachBurst, out powerPkEachBurst, out powerMinAfterPkEachBurst);
+                TxMeasurePower(chain, _rate, portBonding, txFreqHz, txPower, vsaTriggerLevelOffsetDbr, vsaAverages, out powerAvgEachBurst, out powerDroopEachBurst, out powerMinEachBurst, out powerPkEachBurst, out powerMinAfterPkEachBurst, out powerPkMaxEachBurst);
             }
             catch (Exception ex)
             {

@@ -24,7 +24,7 @@ namespace RALNOZA.TILib.WCNTester
         private UInt32 command_vsa_port_mask = 1;
         private double capture_time = 20;
         int MHz_to_Hz = 1000000;
-        private WPAN_15p4_PacketType wpanPacketType = WPAN_15p4_PacketType.ZIGBEE_OQPSK_PRBS16_20MHZ_PKT_DEMOD;
+        private WPAN_15p4_PacketType wpanPacketType = WPAN_15p4_PacketType.WPAN_15p4_QPSK_PN16;
         RFPortRouting scpiRfPortRouting;
         public enum ZigBEE_Waveform_Parameter
         {
@@ -486,11 +486,11 @@ namespace RALNOZA.TILib.WCNTester
                 string[] technologiesToUpper;
                 switch (_scpiRfPortRouting)
                 {
-                    case RFPortRouting.CoreXml:
+                    case RFPortRouting.USE_CFG_FILE_OPTCONFIG:
                         technologiesToUpper = new string[] {"ZIGBee"};
                         GetTerminalsXml(ref dutTerminalInfo);
                         break;
-                    case RFPortRouting.ExternalXml:
+                    case RFPortRouting.USE_EXTERNAL_ROUTING:
                         // External routing covers several technologies. Each one is routed in
                         // turn, using only the entries tagged with its name.
                         technologiesToUpper = new string[] {"BT","WLAN","ZIGBee"};
@@ -644,7 +644,7 @@ namespace RALNOZA.TILib.WCNTester
             SpecMargin_Upper = -999;
             // The analysis waveform is fixed to PRBS9 whatever packetType the caller passes.
             // Changing this changes which waveform the EVM and clock results refer to.
-            VSASetSignalAnalysisParameters(WPAN_15p4_PacketType.ZIGBEE_OQPSK_PRBS9_20MHZ_PKT_DEMOD);
+            VSASetSignalAnalysisParameters(WPAN_15p4_PacketType.WPAN_15p4_QPSK_PN9);
 
             // This must run before any CALCulate query. It reconfigures the analyser and blocks
             // until INITiate and FETCh complete, so the queries below read results from this
@@ -856,7 +856,7 @@ namespace RALNOZA.TILib.WCNTester
             {
                 if (numOfFramesZeroForContinuous == 0)
                 {
-                    if (wpanPacketType != WPAN_15p4_PacketType.Carrier_Wave)
+                    if (wpanPacketType != WPAN_15p4_PacketType.CW)
                     {
                         scpiCommand.Append(":QCOM:ZIGBee:SOURce:ARB:STATe:PMASk" + _scpiDutIndex + " " + command_vsg_port_mask + ",1");
                         scpiCommand.Append(_scpiConcatenationToken);
@@ -870,7 +870,7 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 else
                 {
-                    if (wpanPacketType != WPAN_15p4_PacketType.Carrier_Wave)
+                    if (wpanPacketType != WPAN_15p4_PacketType.CW)
                     {
                         scpiCommand.Append(":QCOM:ZIGBee:SOURce:ARB:STATe:PMASk" + _scpiDutIndex + " " + command_vsg_port_mask + ",1");
                         scpiCommand.Append(_scpiConcatenationToken);
@@ -907,7 +907,7 @@ namespace RALNOZA.TILib.WCNTester
             // The ARB file name is the waveform enum name with the same integer value. A value
             // with no matching name gives null, which is sent as an empty quoted name.
             string arbFileName = System.Enum.GetName(typeof(ZigBEE_Waveform_Parameter), (int)packetType);
-            if (this.wpanPacketType == WPAN_15p4_PacketType.Carrier_Wave) //configure VSG to be CW generator, no need to download arb file
+            if (this.wpanPacketType == WPAN_15p4_PacketType.CW) //configure VSG to be CW generator, no need to download arb file
             {
                 StringBuilder scpiCommand1 = new StringBuilder(":QCOM:SOURce:WAVeform 'CW'");
                 SendCommand(scpiCommand1);

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Text;
 using System.Threading;
 using RALNOZA.TILib.WCNTester.Common;
-using RALNOZA.TILib.WCNTester.Common.Xml;
 using RALNOZA.TILib.GenericInterface;
 
 namespace RALNOZA.TILib.WCNTester
@@ -143,11 +142,11 @@ namespace RALNOZA.TILib.WCNTester
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            int avlBytes = GetAvailableBytes();
+            int avlBytes = streamInterface.GetAvailableBytes();
 
             while (avlBytes == 0 && sw.Elapsed.TotalSeconds < timeoutIqBytesFromEquipSec)
             {
-                avlBytes = GetAvailableBytes();
+                avlBytes = streamInterface.GetAvailableBytes();
                 Thread.Sleep(100);
             }
 
@@ -163,7 +162,7 @@ namespace RALNOZA.TILib.WCNTester
             {
                 byteData = Read(4096);// may read less
                 w.Write(byteData, 0, byteData.Length);
-                avlBytes = GetAvailableBytes();
+                avlBytes = streamInterface.GetAvailableBytes();
             }
 
             // close file

@@ -1,24 +1,10 @@
 using System;
-using IVI.Driver.Interop;
 using RALNOZA.TILib.LibraryManager;
-using NationalInstruments.RFSG;
-using NationalInstruments.Examples.TXAnalysis;
-using NationalInstruments.Examples.TXAnalysis.ConfigTypes;
-using NationalInstruments.Examples.TXAnalysis.DebugUtilities;
-using NationalInstruments.Examples.TXAnalysis.ResultTypes;
 using NationalInstruments.Examples.ni80211BTAnalysis;
 using NationalInstruments.Examples.ni80211WLANAnalysis;
 using NationalInstruments.Examples.ni80211WLANGeneration;
 using NationalInstruments.Examples.ni80211BTGeneration;
-using NationalInstruments.Examples.ni80211OFDMAnalysis;
-using NationalInstruments.Examples.ni80211OFDMGeneration;
-using NationalInstruments.Examples.ni80211802GenericAnalysis;
-using NationalInstruments.Examples.ni80211TridentDriver;
 using NationalInstruments.Examples.ni80211WLANBTMeasure;
-using NationalInstruments.Examples.ni80211WLANBTMeasure.PeakPowerStatistics;
-using NationalInstruments.Examples.ni80211WLANBTMeasure.SpectralMask;
-using Agilent.N4010.WLanTest;
-using QCNSv4VIMPLib;
 using RALNOZA.TILib.GenericInterface;
 
 namespace RALNOZA.TILib.WCNTester

@@ -71,237 +71,216 @@ namespace RALNOZA.TILib.WCNTester
         {
             switch (rate)
             {
-                case WLAN_RATE.DSSS_RATE1M: return MainForm.WLAN_RATE.DSSSRate1M;
-                case WLAN_RATE.DSSS_RATE2M: return MainForm.WLAN_RATE.DSSSRate2M;
+                case WLAN_RATE.RATE_11B_LONG_1_MBPS: return MainForm.WLAN_RATE.DSSSRate1M;
+                case WLAN_RATE.RATE_11B_LONG_2_MBPS: return MainForm.WLAN_RATE.DSSSRate2M;
                 // DSSS 5.5 and 11 Mbit/s are sent to the tester's CCK codes, while 1 and 2 Mbit/s
                 // stay DSSS. This follows the tester's naming, not the library's.
-                case WLAN_RATE.DSSS_RATE5_5M: return MainForm.WLAN_RATE.CCKRate5_5M;
-                case WLAN_RATE.DSSS_RATE11M: return MainForm.WLAN_RATE.CCKRate11M;
+                case WLAN_RATE.RATE_11B_LONG_5_5_MBPS: return MainForm.WLAN_RATE.CCKRate5_5M;
+                case WLAN_RATE.RATE_11B_LONG_11_MBPS: return MainForm.WLAN_RATE.CCKRate11M;
 
                 // The short-preamble group has no 1 Mbit/s entry, so a short-preamble 1M value
                 // would reach the default.
-                case WLAN_RATE.DSSS_SHORT_RATE2M: return MainForm.WLAN_RATE.DSSSShortRate2M;
-                case WLAN_RATE.DSSS_SHORT_RATE5_5M: return MainForm.WLAN_RATE.CCKShortRate5_5M;
-                case WLAN_RATE.DSSS_SHORT_RATE11M: return MainForm.WLAN_RATE.CCKShortRate11M;
+                case WLAN_RATE.RATE_11B_SHORT_2_MBPS: return MainForm.WLAN_RATE.DSSSShortRate2M;
+                case WLAN_RATE.RATE_11B_SHORT_5_5_MBPS: return MainForm.WLAN_RATE.CCKShortRate5_5M;
+                case WLAN_RATE.RATE_11B_SHORT_11_MBPS: return MainForm.WLAN_RATE.CCKShortRate11M;
 
-                // The OFDM, ERP and LEGACY variants of each legacy rate share one tester code. For
-                // example, ERP_RATE24M and LEGACY_RATE24M both yield OFDMRate24M.
-                case WLAN_RATE.OFDM_RATE6M:
-                case WLAN_RATE.ERP_RATE6M:
-                case WLAN_RATE.LEGACY_RATE6M: return MainForm.WLAN_RATE.OFDMRate6M;
-                case WLAN_RATE.OFDM_RATE9M:
-                case WLAN_RATE.ERP_RATE9M:
-                case WLAN_RATE.LEGACY_RATE9M: return MainForm.WLAN_RATE.OFDMRate9M;
-                case WLAN_RATE.OFDM_RATE12M:
-                case WLAN_RATE.ERP_RATE12M:
-                case WLAN_RATE.LEGACY_RATE12M: return MainForm.WLAN_RATE.OFDMRate12M;
-                case WLAN_RATE.OFDM_RATE18M:
-                case WLAN_RATE.ERP_RATE18M:
-                case WLAN_RATE.LEGACY_RATE18M: return MainForm.WLAN_RATE.OFDMRate18M;
-                case WLAN_RATE.OFDM_RATE24M:
-                case WLAN_RATE.ERP_RATE24M:
-                case WLAN_RATE.LEGACY_RATE24M: return MainForm.WLAN_RATE.OFDMRate24M;
-                case WLAN_RATE.OFDM_RATE36M:
-                case WLAN_RATE.ERP_RATE36M:
-                case WLAN_RATE.LEGACY_RATE36M: return MainForm.WLAN_RATE.OFDMRate36M;
-                case WLAN_RATE.OFDM_RATE48M:
-                case WLAN_RATE.ERP_RATE48M:
-                case WLAN_RATE.LEGACY_RATE48M: return MainForm.WLAN_RATE.OFDMRate48M;
-                case WLAN_RATE.OFDM_RATE54M:
-                case WLAN_RATE.ERP_RATE54M:
-                case WLAN_RATE.LEGACY_RATE54M: return MainForm.WLAN_RATE.OFDMRate54M;
+                case WLAN_RATE.RATE_11A_6_MBPS: return MainForm.WLAN_RATE.OFDMRate6M;
+                case WLAN_RATE.RATE_11A_9_MBPS: return MainForm.WLAN_RATE.OFDMRate9M;
+                case WLAN_RATE.RATE_11A_12_MBPS: return MainForm.WLAN_RATE.OFDMRate12M;
+                case WLAN_RATE.RATE_11A_18_MBPS: return MainForm.WLAN_RATE.OFDMRate18M;
+                case WLAN_RATE.RATE_11A_24_MBPS: return MainForm.WLAN_RATE.OFDMRate24M;
+                case WLAN_RATE.RATE_11A_36_MBPS: return MainForm.WLAN_RATE.OFDMRate36M;
+                case WLAN_RATE.RATE_11A_48_MBPS: return MainForm.WLAN_RATE.OFDMRate48M;
+                case WLAN_RATE.RATE_11A_54_MBPS: return MainForm.WLAN_RATE.OFDMRate54M;
 
-                // Library HT_MCSn values carry no bandwidth in their names and are all mapped to
-                // the tester's 20 MHz HT codes. The 40 MHz codes come only from the HT40_ values
-                // below.
-                case WLAN_RATE.HT_MCS0: return MainForm.WLAN_RATE.HT20MCS0;
-                case WLAN_RATE.HT_MCS1: return MainForm.WLAN_RATE.HT20MCS1;
-                case WLAN_RATE.HT_MCS2: return MainForm.WLAN_RATE.HT20MCS2;
-                case WLAN_RATE.HT_MCS3: return MainForm.WLAN_RATE.HT20MCS3;
-                case WLAN_RATE.HT_MCS4: return MainForm.WLAN_RATE.HT20MCS4;
-                case WLAN_RATE.HT_MCS5: return MainForm.WLAN_RATE.HT20MCS5;
-                case WLAN_RATE.HT_MCS6: return MainForm.WLAN_RATE.HT20MCS6;
-                case WLAN_RATE.HT_MCS7: return MainForm.WLAN_RATE.HT20MCS7;
+                case WLAN_RATE.RATE_11N_HT20_MCS0: return MainForm.WLAN_RATE.HT20MCS0;
+                case WLAN_RATE.RATE_11N_HT20_MCS1: return MainForm.WLAN_RATE.HT20MCS1;
+                case WLAN_RATE.RATE_11N_HT20_MCS2: return MainForm.WLAN_RATE.HT20MCS2;
+                case WLAN_RATE.RATE_11N_HT20_MCS3: return MainForm.WLAN_RATE.HT20MCS3;
+                case WLAN_RATE.RATE_11N_HT20_MCS4: return MainForm.WLAN_RATE.HT20MCS4;
+                case WLAN_RATE.RATE_11N_HT20_MCS5: return MainForm.WLAN_RATE.HT20MCS5;
+                case WLAN_RATE.RATE_11N_HT20_MCS6: return MainForm.WLAN_RATE.HT20MCS6;
+                case WLAN_RATE.RATE_11N_HT20_MCS7: return MainForm.WLAN_RATE.HT20MCS7;
 
-                case WLAN_RATE.HT_MCS8: return MainForm.WLAN_RATE.HT20MCS8;
-                case WLAN_RATE.HT_MCS9: return MainForm.WLAN_RATE.HT20MCS9;
-                case WLAN_RATE.HT_MCS10: return MainForm.WLAN_RATE.HT20MCS10;
-                case WLAN_RATE.HT_MCS11: return MainForm.WLAN_RATE.HT20MCS11;
-                case WLAN_RATE.HT_MCS12: return MainForm.WLAN_RATE.HT20MCS12;
-                case WLAN_RATE.HT_MCS13: return MainForm.WLAN_RATE.HT20MCS13;
-                case WLAN_RATE.HT_MCS14: return MainForm.WLAN_RATE.HT20MCS14;
-                case WLAN_RATE.HT_MCS15: return MainForm.WLAN_RATE.HT20MCS15;
+                case WLAN_RATE.RATE_11N_HT20_MCS8: return MainForm.WLAN_RATE.HT20MCS8;
+                case WLAN_RATE.RATE_11N_HT20_MCS9: return MainForm.WLAN_RATE.HT20MCS9;
+                case WLAN_RATE.RATE_11N_HT20_MCS10: return MainForm.WLAN_RATE.HT20MCS10;
+                case WLAN_RATE.RATE_11N_HT20_MCS11: return MainForm.WLAN_RATE.HT20MCS11;
+                case WLAN_RATE.RATE_11N_HT20_MCS12: return MainForm.WLAN_RATE.HT20MCS12;
+                case WLAN_RATE.RATE_11N_HT20_MCS13: return MainForm.WLAN_RATE.HT20MCS13;
+                case WLAN_RATE.RATE_11N_HT20_MCS14: return MainForm.WLAN_RATE.HT20MCS14;
+                case WLAN_RATE.RATE_11N_HT20_MCS15: return MainForm.WLAN_RATE.HT20MCS15;
 
-                case WLAN_RATE.HT_MCS16: return MainForm.WLAN_RATE.HT20MCS16;
-                case WLAN_RATE.HT_MCS17: return MainForm.WLAN_RATE.HT20MCS17;
-                case WLAN_RATE.HT_MCS18: return MainForm.WLAN_RATE.HT20MCS18;
-                case WLAN_RATE.HT_MCS19: return MainForm.WLAN_RATE.HT20MCS19;
-                case WLAN_RATE.HT_MCS20: return MainForm.WLAN_RATE.HT20MCS20;
-                case WLAN_RATE.HT_MCS21: return MainForm.WLAN_RATE.HT20MCS21;
-                case WLAN_RATE.HT_MCS22: return MainForm.WLAN_RATE.HT20MCS22;
-                case WLAN_RATE.HT_MCS23: return MainForm.WLAN_RATE.HT20MCS23;
+                case WLAN_RATE.RATE_11N_HT20_MCS16: return MainForm.WLAN_RATE.HT20MCS16;
+                case WLAN_RATE.RATE_11N_HT20_MCS17: return MainForm.WLAN_RATE.HT20MCS17;
+                case WLAN_RATE.RATE_11N_HT20_MCS18: return MainForm.WLAN_RATE.HT20MCS18;
+                case WLAN_RATE.RATE_11N_HT20_MCS19: return MainForm.WLAN_RATE.HT20MCS19;
+                case WLAN_RATE.RATE_11N_HT20_MCS20: return MainForm.WLAN_RATE.HT20MCS20;
+                case WLAN_RATE.RATE_11N_HT20_MCS21: return MainForm.WLAN_RATE.HT20MCS21;
+                case WLAN_RATE.RATE_11N_HT20_MCS22: return MainForm.WLAN_RATE.HT20MCS22;
+                case WLAN_RATE.RATE_11N_HT20_MCS23: return MainForm.WLAN_RATE.HT20MCS23;
 
-                case WLAN_RATE.HT40_MCS0: return MainForm.WLAN_RATE.HT40MCS0;
-                case WLAN_RATE.HT40_MCS1: return MainForm.WLAN_RATE.HT40MCS1;
-                case WLAN_RATE.HT40_MCS2: return MainForm.WLAN_RATE.HT40MCS2;
-                case WLAN_RATE.HT40_MCS3: return MainForm.WLAN_RATE.HT40MCS3;
-                case WLAN_RATE.HT40_MCS4: return MainForm.WLAN_RATE.HT40MCS4;
-                case WLAN_RATE.HT40_MCS5: return MainForm.WLAN_RATE.HT40MCS5;
-                case WLAN_RATE.HT40_MCS6: return MainForm.WLAN_RATE.HT40MCS6;
-                case WLAN_RATE.HT40_MCS7: return MainForm.WLAN_RATE.HT40MCS7;
+                case WLAN_RATE.RATE_11N_HT40_MCS0: return MainForm.WLAN_RATE.HT40MCS0;
+                case WLAN_RATE.RATE_11N_HT40_MCS1: return MainForm.WLAN_RATE.HT40MCS1;
+                case WLAN_RATE.RATE_11N_HT40_MCS2: return MainForm.WLAN_RATE.HT40MCS2;
+                case WLAN_RATE.RATE_11N_HT40_MCS3: return MainForm.WLAN_RATE.HT40MCS3;
+                case WLAN_RATE.RATE_11N_HT40_MCS4: return MainForm.WLAN_RATE.HT40MCS4;
+                case WLAN_RATE.RATE_11N_HT40_MCS5: return MainForm.WLAN_RATE.HT40MCS5;
+                case WLAN_RATE.RATE_11N_HT40_MCS6: return MainForm.WLAN_RATE.HT40MCS6;
+                case WLAN_RATE.RATE_11N_HT40_MCS7: return MainForm.WLAN_RATE.HT40MCS7;
 
-                case WLAN_RATE.HT40_MCS8: return MainForm.WLAN_RATE.HT40MCS8;
-                case WLAN_RATE.HT40_MCS9: return MainForm.WLAN_RATE.HT40MCS9;
-                case WLAN_RATE.HT40_MCS10: return MainForm.WLAN_RATE.HT40MCS10;
-                case WLAN_RATE.HT40_MCS11: return MainForm.WLAN_RATE.HT40MCS11;
-                case WLAN_RATE.HT40_MCS12: return MainForm.WLAN_RATE.HT40MCS12;
-                case WLAN_RATE.HT40_MCS13: return MainForm.WLAN_RATE.HT40MCS13;
-                case WLAN_RATE.HT40_MCS14: return MainForm.WLAN_RATE.HT40MCS14;
-                case WLAN_RATE.HT40_MCS15: return MainForm.WLAN_RATE.HT40MCS15;
+                case WLAN_RATE.RATE_11N_HT40_MCS8: return MainForm.WLAN_RATE.HT40MCS8;
+                case WLAN_RATE.RATE_11N_HT40_MCS9: return MainForm.WLAN_RATE.HT40MCS9;
+                case WLAN_RATE.RATE_11N_HT40_MCS10: return MainForm.WLAN_RATE.HT40MCS10;
+                case WLAN_RATE.RATE_11N_HT40_MCS11: return MainForm.WLAN_RATE.HT40MCS11;
+                case WLAN_RATE.RATE_11N_HT40_MCS12: return MainForm.WLAN_RATE.HT40MCS12;
+                case WLAN_RATE.RATE_11N_HT40_MCS13: return MainForm.WLAN_RATE.HT40MCS13;
+                case WLAN_RATE.RATE_11N_HT40_MCS14: return MainForm.WLAN_RATE.HT40MCS14;
+                case WLAN_RATE.RATE_11N_HT40_MCS15: return MainForm.WLAN_RATE.HT40MCS15;
 
-                case WLAN_RATE.HT40_MCS16: return MainForm.WLAN_RATE.HT40MCS16;
-                case WLAN_RATE.HT40_MCS17: return MainForm.WLAN_RATE.HT40MCS17;
-                case WLAN_RATE.HT40_MCS18: return MainForm.WLAN_RATE.HT40MCS18;
-                case WLAN_RATE.HT40_MCS19: return MainForm.WLAN_RATE.HT40MCS19;
-                case WLAN_RATE.HT40_MCS20: return MainForm.WLAN_RATE.HT40MCS20;
-                case WLAN_RATE.HT40_MCS21: return MainForm.WLAN_RATE.HT40MCS21;
-                case WLAN_RATE.HT40_MCS22: return MainForm.WLAN_RATE.HT40MCS22;
-                case WLAN_RATE.HT40_MCS23: return MainForm.WLAN_RATE.HT40MCS23;
+                case WLAN_RATE.RATE_11N_HT40_MCS16: return MainForm.WLAN_RATE.HT40MCS16;
+                case WLAN_RATE.RATE_11N_HT40_MCS17: return MainForm.WLAN_RATE.HT40MCS17;
+                case WLAN_RATE.RATE_11N_HT40_MCS18: return MainForm.WLAN_RATE.HT40MCS18;
+                case WLAN_RATE.RATE_11N_HT40_MCS19: return MainForm.WLAN_RATE.HT40MCS19;
+                case WLAN_RATE.RATE_11N_HT40_MCS20: return MainForm.WLAN_RATE.HT40MCS20;
+                case WLAN_RATE.RATE_11N_HT40_MCS21: return MainForm.WLAN_RATE.HT40MCS21;
+                case WLAN_RATE.RATE_11N_HT40_MCS22: return MainForm.WLAN_RATE.HT40MCS22;
+                case WLAN_RATE.RATE_11N_HT40_MCS23: return MainForm.WLAN_RATE.HT40MCS23;
 
-                // Library VHT names with no NSS part are single-stream and map to Nss1 codes. The
-                // trailing number is the bandwidth: VHT_MCS3_40 becomes VHT40Nss1MCS3.
-                case WLAN_RATE.VHT_MCS0_20: return MainForm.WLAN_RATE.VHT20Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_20: return MainForm.WLAN_RATE.VHT20Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_20: return MainForm.WLAN_RATE.VHT20Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_20: return MainForm.WLAN_RATE.VHT20Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_20: return MainForm.WLAN_RATE.VHT20Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_20: return MainForm.WLAN_RATE.VHT20Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_20: return MainForm.WLAN_RATE.VHT20Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_20: return MainForm.WLAN_RATE.VHT20Nss1MCS7;
+                // The library's 11AC MCS number is ten times the streams less one, plus the MCS:
+                // RATE_11AC_HT40_MCS13 becomes VHT40Nss2MCS3.
+                case WLAN_RATE.RATE_11AC_HT20_MCS0: return MainForm.WLAN_RATE.VHT20Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT20_MCS1: return MainForm.WLAN_RATE.VHT20Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT20_MCS2: return MainForm.WLAN_RATE.VHT20Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT20_MCS3: return MainForm.WLAN_RATE.VHT20Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT20_MCS4: return MainForm.WLAN_RATE.VHT20Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT20_MCS5: return MainForm.WLAN_RATE.VHT20Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT20_MCS6: return MainForm.WLAN_RATE.VHT20Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT20_MCS7: return MainForm.WLAN_RATE.VHT20Nss1MCS7;
                 // The 20 MHz single- and two-stream groups stop at MCS8, so MCS9 at those widths
                 // would reach the default. The three-stream 20 MHz group goes up to MCS9.
-                case WLAN_RATE.VHT_MCS8_20: return MainForm.WLAN_RATE.VHT20Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT20_MCS8: return MainForm.WLAN_RATE.VHT20Nss1MCS8;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_20: return MainForm.WLAN_RATE.VHT20Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_20: return MainForm.WLAN_RATE.VHT20Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_20: return MainForm.WLAN_RATE.VHT20Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_20: return MainForm.WLAN_RATE.VHT20Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_20: return MainForm.WLAN_RATE.VHT20Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_20: return MainForm.WLAN_RATE.VHT20Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_20: return MainForm.WLAN_RATE.VHT20Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_20: return MainForm.WLAN_RATE.VHT20Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_20: return MainForm.WLAN_RATE.VHT20Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT20_MCS10: return MainForm.WLAN_RATE.VHT20Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT20_MCS11: return MainForm.WLAN_RATE.VHT20Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT20_MCS12: return MainForm.WLAN_RATE.VHT20Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT20_MCS13: return MainForm.WLAN_RATE.VHT20Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT20_MCS14: return MainForm.WLAN_RATE.VHT20Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT20_MCS15: return MainForm.WLAN_RATE.VHT20Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT20_MCS16: return MainForm.WLAN_RATE.VHT20Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT20_MCS17: return MainForm.WLAN_RATE.VHT20Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT20_MCS18: return MainForm.WLAN_RATE.VHT20Nss2MCS8;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_20: return MainForm.WLAN_RATE.VHT20Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_20: return MainForm.WLAN_RATE.VHT20Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_20: return MainForm.WLAN_RATE.VHT20Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_20: return MainForm.WLAN_RATE.VHT20Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_20: return MainForm.WLAN_RATE.VHT20Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_20: return MainForm.WLAN_RATE.VHT20Nss3MCS5;
-                case WLAN_RATE.VHT_NSS3_MCS6_20: return MainForm.WLAN_RATE.VHT20Nss3MCS6;
-                case WLAN_RATE.VHT_NSS3_MCS7_20: return MainForm.WLAN_RATE.VHT20Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_20: return MainForm.WLAN_RATE.VHT20Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_20: return MainForm.WLAN_RATE.VHT20Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT20_MCS20: return MainForm.WLAN_RATE.VHT20Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT20_MCS21: return MainForm.WLAN_RATE.VHT20Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT20_MCS22: return MainForm.WLAN_RATE.VHT20Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT20_MCS23: return MainForm.WLAN_RATE.VHT20Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT20_MCS24: return MainForm.WLAN_RATE.VHT20Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT20_MCS25: return MainForm.WLAN_RATE.VHT20Nss3MCS5;
+                case WLAN_RATE.RATE_11AC_HT20_MCS26: return MainForm.WLAN_RATE.VHT20Nss3MCS6;
+                case WLAN_RATE.RATE_11AC_HT20_MCS27: return MainForm.WLAN_RATE.VHT20Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT20_MCS28: return MainForm.WLAN_RATE.VHT20Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT20_MCS29: return MainForm.WLAN_RATE.VHT20Nss3MCS9;
 
-                case WLAN_RATE.VHT_MCS0_40: return MainForm.WLAN_RATE.VHT40Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_40: return MainForm.WLAN_RATE.VHT40Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_40: return MainForm.WLAN_RATE.VHT40Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_40: return MainForm.WLAN_RATE.VHT40Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_40: return MainForm.WLAN_RATE.VHT40Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_40: return MainForm.WLAN_RATE.VHT40Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_40: return MainForm.WLAN_RATE.VHT40Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_40: return MainForm.WLAN_RATE.VHT40Nss1MCS7;
-                case WLAN_RATE.VHT_MCS8_40: return MainForm.WLAN_RATE.VHT40Nss1MCS8;
-                case WLAN_RATE.VHT_MCS9_40: return MainForm.WLAN_RATE.VHT40Nss1MCS9;
+                case WLAN_RATE.RATE_11AC_HT40_MCS0: return MainForm.WLAN_RATE.VHT40Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT40_MCS1: return MainForm.WLAN_RATE.VHT40Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT40_MCS2: return MainForm.WLAN_RATE.VHT40Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT40_MCS3: return MainForm.WLAN_RATE.VHT40Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT40_MCS4: return MainForm.WLAN_RATE.VHT40Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT40_MCS5: return MainForm.WLAN_RATE.VHT40Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT40_MCS6: return MainForm.WLAN_RATE.VHT40Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT40_MCS7: return MainForm.WLAN_RATE.VHT40Nss1MCS7;
+                case WLAN_RATE.RATE_11AC_HT40_MCS8: return MainForm.WLAN_RATE.VHT40Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT40_MCS9: return MainForm.WLAN_RATE.VHT40Nss1MCS9;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_40: return MainForm.WLAN_RATE.VHT40Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_40: return MainForm.WLAN_RATE.VHT40Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_40: return MainForm.WLAN_RATE.VHT40Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_40: return MainForm.WLAN_RATE.VHT40Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_40: return MainForm.WLAN_RATE.VHT40Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_40: return MainForm.WLAN_RATE.VHT40Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_40: return MainForm.WLAN_RATE.VHT40Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_40: return MainForm.WLAN_RATE.VHT40Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_40: return MainForm.WLAN_RATE.VHT40Nss2MCS8;
-                case WLAN_RATE.VHT_NSS2_MCS9_40: return MainForm.WLAN_RATE.VHT40Nss2MCS9;
+                case WLAN_RATE.RATE_11AC_HT40_MCS10: return MainForm.WLAN_RATE.VHT40Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT40_MCS11: return MainForm.WLAN_RATE.VHT40Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT40_MCS12: return MainForm.WLAN_RATE.VHT40Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT40_MCS13: return MainForm.WLAN_RATE.VHT40Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT40_MCS14: return MainForm.WLAN_RATE.VHT40Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT40_MCS15: return MainForm.WLAN_RATE.VHT40Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT40_MCS16: return MainForm.WLAN_RATE.VHT40Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT40_MCS17: return MainForm.WLAN_RATE.VHT40Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT40_MCS18: return MainForm.WLAN_RATE.VHT40Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT40_MCS19: return MainForm.WLAN_RATE.VHT40Nss2MCS9;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_40: return MainForm.WLAN_RATE.VHT40Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_40: return MainForm.WLAN_RATE.VHT40Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_40: return MainForm.WLAN_RATE.VHT40Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_40: return MainForm.WLAN_RATE.VHT40Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_40: return MainForm.WLAN_RATE.VHT40Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_40: return MainForm.WLAN_RATE.VHT40Nss3MCS5;
-                case WLAN_RATE.VHT_NSS3_MCS6_40: return MainForm.WLAN_RATE.VHT40Nss3MCS6;
-                case WLAN_RATE.VHT_NSS3_MCS7_40: return MainForm.WLAN_RATE.VHT40Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_40: return MainForm.WLAN_RATE.VHT40Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_40: return MainForm.WLAN_RATE.VHT40Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT40_MCS20: return MainForm.WLAN_RATE.VHT40Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT40_MCS21: return MainForm.WLAN_RATE.VHT40Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT40_MCS22: return MainForm.WLAN_RATE.VHT40Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT40_MCS23: return MainForm.WLAN_RATE.VHT40Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT40_MCS24: return MainForm.WLAN_RATE.VHT40Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT40_MCS25: return MainForm.WLAN_RATE.VHT40Nss3MCS5;
+                case WLAN_RATE.RATE_11AC_HT40_MCS26: return MainForm.WLAN_RATE.VHT40Nss3MCS6;
+                case WLAN_RATE.RATE_11AC_HT40_MCS27: return MainForm.WLAN_RATE.VHT40Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT40_MCS28: return MainForm.WLAN_RATE.VHT40Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT40_MCS29: return MainForm.WLAN_RATE.VHT40Nss3MCS9;
 
-                case WLAN_RATE.VHT_MCS0_80: return MainForm.WLAN_RATE.VHT80Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_80: return MainForm.WLAN_RATE.VHT80Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_80: return MainForm.WLAN_RATE.VHT80Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_80: return MainForm.WLAN_RATE.VHT80Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_80: return MainForm.WLAN_RATE.VHT80Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_80: return MainForm.WLAN_RATE.VHT80Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_80: return MainForm.WLAN_RATE.VHT80Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_80: return MainForm.WLAN_RATE.VHT80Nss1MCS7;
-                case WLAN_RATE.VHT_MCS8_80: return MainForm.WLAN_RATE.VHT80Nss1MCS8;
-                case WLAN_RATE.VHT_MCS9_80: return MainForm.WLAN_RATE.VHT80Nss1MCS9;
+                case WLAN_RATE.RATE_11AC_HT80_MCS0: return MainForm.WLAN_RATE.VHT80Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT80_MCS1: return MainForm.WLAN_RATE.VHT80Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT80_MCS2: return MainForm.WLAN_RATE.VHT80Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT80_MCS3: return MainForm.WLAN_RATE.VHT80Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT80_MCS4: return MainForm.WLAN_RATE.VHT80Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT80_MCS5: return MainForm.WLAN_RATE.VHT80Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT80_MCS6: return MainForm.WLAN_RATE.VHT80Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT80_MCS7: return MainForm.WLAN_RATE.VHT80Nss1MCS7;
+                case WLAN_RATE.RATE_11AC_HT80_MCS8: return MainForm.WLAN_RATE.VHT80Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT80_MCS9: return MainForm.WLAN_RATE.VHT80Nss1MCS9;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_80: return MainForm.WLAN_RATE.VHT80Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_80: return MainForm.WLAN_RATE.VHT80Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_80: return MainForm.WLAN_RATE.VHT80Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_80: return MainForm.WLAN_RATE.VHT80Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_80: return MainForm.WLAN_RATE.VHT80Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_80: return MainForm.WLAN_RATE.VHT80Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_80: return MainForm.WLAN_RATE.VHT80Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_80: return MainForm.WLAN_RATE.VHT80Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_80: return MainForm.WLAN_RATE.VHT80Nss2MCS8;
-                case WLAN_RATE.VHT_NSS2_MCS9_80: return MainForm.WLAN_RATE.VHT80Nss2MCS9;
+                case WLAN_RATE.RATE_11AC_HT80_MCS10: return MainForm.WLAN_RATE.VHT80Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT80_MCS11: return MainForm.WLAN_RATE.VHT80Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT80_MCS12: return MainForm.WLAN_RATE.VHT80Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT80_MCS13: return MainForm.WLAN_RATE.VHT80Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT80_MCS14: return MainForm.WLAN_RATE.VHT80Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT80_MCS15: return MainForm.WLAN_RATE.VHT80Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT80_MCS16: return MainForm.WLAN_RATE.VHT80Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT80_MCS17: return MainForm.WLAN_RATE.VHT80Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT80_MCS18: return MainForm.WLAN_RATE.VHT80Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT80_MCS19: return MainForm.WLAN_RATE.VHT80Nss2MCS9;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_80: return MainForm.WLAN_RATE.VHT80Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_80: return MainForm.WLAN_RATE.VHT80Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_80: return MainForm.WLAN_RATE.VHT80Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_80: return MainForm.WLAN_RATE.VHT80Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_80: return MainForm.WLAN_RATE.VHT80Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_80: return MainForm.WLAN_RATE.VHT80Nss3MCS5;
-                // In the 80 MHz three-stream group, MCS6 has no case here, so VHT_NSS3_MCS6_80
+                case WLAN_RATE.RATE_11AC_HT80_MCS20: return MainForm.WLAN_RATE.VHT80Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT80_MCS21: return MainForm.WLAN_RATE.VHT80Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT80_MCS22: return MainForm.WLAN_RATE.VHT80Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT80_MCS23: return MainForm.WLAN_RATE.VHT80Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT80_MCS24: return MainForm.WLAN_RATE.VHT80Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT80_MCS25: return MainForm.WLAN_RATE.VHT80Nss3MCS5;
+                // In the 80 MHz three-stream group, MCS6 has no case here, so RATE_11AC_HT80_MCS26
                 // resolves to the default.
-                case WLAN_RATE.VHT_NSS3_MCS7_80: return MainForm.WLAN_RATE.VHT80Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_80: return MainForm.WLAN_RATE.VHT80Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_80: return MainForm.WLAN_RATE.VHT80Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT80_MCS27: return MainForm.WLAN_RATE.VHT80Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT80_MCS28: return MainForm.WLAN_RATE.VHT80Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT80_MCS29: return MainForm.WLAN_RATE.VHT80Nss3MCS9;
 
-                case WLAN_RATE.VHT_MCS0_160: return MainForm.WLAN_RATE.VHT160Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_160: return MainForm.WLAN_RATE.VHT160Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_160: return MainForm.WLAN_RATE.VHT160Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_160: return MainForm.WLAN_RATE.VHT160Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_160: return MainForm.WLAN_RATE.VHT160Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_160: return MainForm.WLAN_RATE.VHT160Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_160: return MainForm.WLAN_RATE.VHT160Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_160: return MainForm.WLAN_RATE.VHT160Nss1MCS7;
-                case WLAN_RATE.VHT_MCS8_160: return MainForm.WLAN_RATE.VHT160Nss1MCS8;
-                case WLAN_RATE.VHT_MCS9_160: return MainForm.WLAN_RATE.VHT160Nss1MCS9;
+                case WLAN_RATE.RATE_11AC_HT160_MCS0: return MainForm.WLAN_RATE.VHT160Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT160_MCS1: return MainForm.WLAN_RATE.VHT160Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT160_MCS2: return MainForm.WLAN_RATE.VHT160Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT160_MCS3: return MainForm.WLAN_RATE.VHT160Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT160_MCS4: return MainForm.WLAN_RATE.VHT160Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT160_MCS5: return MainForm.WLAN_RATE.VHT160Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT160_MCS6: return MainForm.WLAN_RATE.VHT160Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT160_MCS7: return MainForm.WLAN_RATE.VHT160Nss1MCS7;
+                case WLAN_RATE.RATE_11AC_HT160_MCS8: return MainForm.WLAN_RATE.VHT160Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT160_MCS9: return MainForm.WLAN_RATE.VHT160Nss1MCS9;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_160: return MainForm.WLAN_RATE.VHT160Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_160: return MainForm.WLAN_RATE.VHT160Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_160: return MainForm.WLAN_RATE.VHT160Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_160: return MainForm.WLAN_RATE.VHT160Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_160: return MainForm.WLAN_RATE.VHT160Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_160: return MainForm.WLAN_RATE.VHT160Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_160: return MainForm.WLAN_RATE.VHT160Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_160: return MainForm.WLAN_RATE.VHT160Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_160: return MainForm.WLAN_RATE.VHT160Nss2MCS8;
-                case WLAN_RATE.VHT_NSS2_MCS9_160: return MainForm.WLAN_RATE.VHT160Nss2MCS9;
+                case WLAN_RATE.RATE_11AC_HT160_MCS10: return MainForm.WLAN_RATE.VHT160Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT160_MCS11: return MainForm.WLAN_RATE.VHT160Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT160_MCS12: return MainForm.WLAN_RATE.VHT160Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT160_MCS13: return MainForm.WLAN_RATE.VHT160Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT160_MCS14: return MainForm.WLAN_RATE.VHT160Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT160_MCS15: return MainForm.WLAN_RATE.VHT160Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT160_MCS16: return MainForm.WLAN_RATE.VHT160Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT160_MCS17: return MainForm.WLAN_RATE.VHT160Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT160_MCS18: return MainForm.WLAN_RATE.VHT160Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT160_MCS19: return MainForm.WLAN_RATE.VHT160Nss2MCS9;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_160: return MainForm.WLAN_RATE.VHT160Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_160: return MainForm.WLAN_RATE.VHT160Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_160: return MainForm.WLAN_RATE.VHT160Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_160: return MainForm.WLAN_RATE.VHT160Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_160: return MainForm.WLAN_RATE.VHT160Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_160: return MainForm.WLAN_RATE.VHT160Nss3MCS5;
-                case WLAN_RATE.VHT_NSS3_MCS6_160: return MainForm.WLAN_RATE.VHT160Nss3MCS6;
-                case WLAN_RATE.VHT_NSS3_MCS7_160: return MainForm.WLAN_RATE.VHT160Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_160: return MainForm.WLAN_RATE.VHT160Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_160: return MainForm.WLAN_RATE.VHT160Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT160_MCS20: return MainForm.WLAN_RATE.VHT160Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT160_MCS21: return MainForm.WLAN_RATE.VHT160Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT160_MCS22: return MainForm.WLAN_RATE.VHT160Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT160_MCS23: return MainForm.WLAN_RATE.VHT160Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT160_MCS24: return MainForm.WLAN_RATE.VHT160Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT160_MCS25: return MainForm.WLAN_RATE.VHT160Nss3MCS5;
+                case WLAN_RATE.RATE_11AC_HT160_MCS26: return MainForm.WLAN_RATE.VHT160Nss3MCS6;
+                case WLAN_RATE.RATE_11AC_HT160_MCS27: return MainForm.WLAN_RATE.VHT160Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT160_MCS28: return MainForm.WLAN_RATE.VHT160Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT160_MCS29: return MainForm.WLAN_RATE.VHT160Nss3MCS9;
 
                 // The fallback returns a valid measurement rate instead of failing, so a wrong
                 // rate selection shows up only as a measurement at 12M OFDM.
@@ -310,183 +289,182 @@ namespace RALNOZA.TILib.WCNTester
         }
 
         /// <summary>
-        /// Receive-side counterpart of niRateEnum with a smaller case set. Only the OFDM_ names
-        /// have legacy cases here, so ERP_ and LEGACY_ inputs reach the default. The same is true
-        /// of the 160 MHz VHT values, HT_MCS1 and VHT_NSS3_MCS6_80.
+        /// Receive-side counterpart of niRateEnum with a smaller case set: the 160 MHz VHT values,
+        /// RATE_11N_HT20_MCS1 and RATE_11AC_HT80_MCS26 reach the default.
         /// </summary>
         public MainForm.WLAN_RATE niRxRateEnum(WLAN_RATE rate)
         {
             switch (rate)
             {
-                case WLAN_RATE.DSSS_RATE1M: return MainForm.WLAN_RATE.DSSSRate1M;
-                case WLAN_RATE.DSSS_RATE2M: return MainForm.WLAN_RATE.DSSSRate2M;
-                case WLAN_RATE.DSSS_RATE5_5M: return MainForm.WLAN_RATE.CCKRate5_5M;
-                case WLAN_RATE.DSSS_RATE11M: return MainForm.WLAN_RATE.CCKRate11M;
+                case WLAN_RATE.RATE_11B_LONG_1_MBPS: return MainForm.WLAN_RATE.DSSSRate1M;
+                case WLAN_RATE.RATE_11B_LONG_2_MBPS: return MainForm.WLAN_RATE.DSSSRate2M;
+                case WLAN_RATE.RATE_11B_LONG_5_5_MBPS: return MainForm.WLAN_RATE.CCKRate5_5M;
+                case WLAN_RATE.RATE_11B_LONG_11_MBPS: return MainForm.WLAN_RATE.CCKRate11M;
 
-                case WLAN_RATE.DSSS_SHORT_RATE2M: return MainForm.WLAN_RATE.DSSSShortRate2M;
-                case WLAN_RATE.DSSS_SHORT_RATE5_5M: return MainForm.WLAN_RATE.CCKShortRate5_5M;
-                case WLAN_RATE.DSSS_SHORT_RATE11M: return MainForm.WLAN_RATE.CCKShortRate11M;
+                case WLAN_RATE.RATE_11B_SHORT_2_MBPS: return MainForm.WLAN_RATE.DSSSShortRate2M;
+                case WLAN_RATE.RATE_11B_SHORT_5_5_MBPS: return MainForm.WLAN_RATE.CCKShortRate5_5M;
+                case WLAN_RATE.RATE_11B_SHORT_11_MBPS: return MainForm.WLAN_RATE.CCKShortRate11M;
 
-                case WLAN_RATE.OFDM_RATE6M: return MainForm.WLAN_RATE.OFDMRate6M;
-                case WLAN_RATE.OFDM_RATE9M: return MainForm.WLAN_RATE.OFDMRate9M;
-                case WLAN_RATE.OFDM_RATE12M: return MainForm.WLAN_RATE.OFDMRate12M;
-                case WLAN_RATE.OFDM_RATE18M: return MainForm.WLAN_RATE.OFDMRate18M;
-                case WLAN_RATE.OFDM_RATE24M: return MainForm.WLAN_RATE.OFDMRate24M;
-                case WLAN_RATE.OFDM_RATE36M: return MainForm.WLAN_RATE.OFDMRate36M;
-                case WLAN_RATE.OFDM_RATE48M: return MainForm.WLAN_RATE.OFDMRate48M;
-                case WLAN_RATE.OFDM_RATE54M: return MainForm.WLAN_RATE.OFDMRate54M;
+                case WLAN_RATE.RATE_11A_6_MBPS: return MainForm.WLAN_RATE.OFDMRate6M;
+                case WLAN_RATE.RATE_11A_9_MBPS: return MainForm.WLAN_RATE.OFDMRate9M;
+                case WLAN_RATE.RATE_11A_12_MBPS: return MainForm.WLAN_RATE.OFDMRate12M;
+                case WLAN_RATE.RATE_11A_18_MBPS: return MainForm.WLAN_RATE.OFDMRate18M;
+                case WLAN_RATE.RATE_11A_24_MBPS: return MainForm.WLAN_RATE.OFDMRate24M;
+                case WLAN_RATE.RATE_11A_36_MBPS: return MainForm.WLAN_RATE.OFDMRate36M;
+                case WLAN_RATE.RATE_11A_48_MBPS: return MainForm.WLAN_RATE.OFDMRate48M;
+                case WLAN_RATE.RATE_11A_54_MBPS: return MainForm.WLAN_RATE.OFDMRate54M;
 
-                // HT_MCS1 has no case in this list, so it resolves to OFDMRate12M.
-                case WLAN_RATE.HT_MCS0: return MainForm.WLAN_RATE.HT20MCS0;
-                case WLAN_RATE.HT_MCS2: return MainForm.WLAN_RATE.HT20MCS2;
-                case WLAN_RATE.HT_MCS3: return MainForm.WLAN_RATE.HT20MCS3;
-                case WLAN_RATE.HT_MCS4: return MainForm.WLAN_RATE.HT20MCS4;
-                case WLAN_RATE.HT_MCS5: return MainForm.WLAN_RATE.HT20MCS5;
-                case WLAN_RATE.HT_MCS6: return MainForm.WLAN_RATE.HT20MCS6;
-                case WLAN_RATE.HT_MCS7: return MainForm.WLAN_RATE.HT20MCS7;
+                // RATE_11N_HT20_MCS1 has no case in this list, so it resolves to OFDMRate12M.
+                case WLAN_RATE.RATE_11N_HT20_MCS0: return MainForm.WLAN_RATE.HT20MCS0;
+                case WLAN_RATE.RATE_11N_HT20_MCS2: return MainForm.WLAN_RATE.HT20MCS2;
+                case WLAN_RATE.RATE_11N_HT20_MCS3: return MainForm.WLAN_RATE.HT20MCS3;
+                case WLAN_RATE.RATE_11N_HT20_MCS4: return MainForm.WLAN_RATE.HT20MCS4;
+                case WLAN_RATE.RATE_11N_HT20_MCS5: return MainForm.WLAN_RATE.HT20MCS5;
+                case WLAN_RATE.RATE_11N_HT20_MCS6: return MainForm.WLAN_RATE.HT20MCS6;
+                case WLAN_RATE.RATE_11N_HT20_MCS7: return MainForm.WLAN_RATE.HT20MCS7;
 
-                case WLAN_RATE.HT_MCS8: return MainForm.WLAN_RATE.HT20MCS8;
-                case WLAN_RATE.HT_MCS9: return MainForm.WLAN_RATE.HT20MCS9;
-                case WLAN_RATE.HT_MCS10: return MainForm.WLAN_RATE.HT20MCS10;
-                case WLAN_RATE.HT_MCS11: return MainForm.WLAN_RATE.HT20MCS11;
-                case WLAN_RATE.HT_MCS12: return MainForm.WLAN_RATE.HT20MCS12;
-                case WLAN_RATE.HT_MCS13: return MainForm.WLAN_RATE.HT20MCS13;
-                case WLAN_RATE.HT_MCS14: return MainForm.WLAN_RATE.HT20MCS14;
-                case WLAN_RATE.HT_MCS15: return MainForm.WLAN_RATE.HT20MCS15;
+                case WLAN_RATE.RATE_11N_HT20_MCS8: return MainForm.WLAN_RATE.HT20MCS8;
+                case WLAN_RATE.RATE_11N_HT20_MCS9: return MainForm.WLAN_RATE.HT20MCS9;
+                case WLAN_RATE.RATE_11N_HT20_MCS10: return MainForm.WLAN_RATE.HT20MCS10;
+                case WLAN_RATE.RATE_11N_HT20_MCS11: return MainForm.WLAN_RATE.HT20MCS11;
+                case WLAN_RATE.RATE_11N_HT20_MCS12: return MainForm.WLAN_RATE.HT20MCS12;
+                case WLAN_RATE.RATE_11N_HT20_MCS13: return MainForm.WLAN_RATE.HT20MCS13;
+                case WLAN_RATE.RATE_11N_HT20_MCS14: return MainForm.WLAN_RATE.HT20MCS14;
+                case WLAN_RATE.RATE_11N_HT20_MCS15: return MainForm.WLAN_RATE.HT20MCS15;
 
-                case WLAN_RATE.HT_MCS16: return MainForm.WLAN_RATE.HT20MCS16;
-                case WLAN_RATE.HT_MCS17: return MainForm.WLAN_RATE.HT20MCS17;
-                case WLAN_RATE.HT_MCS18: return MainForm.WLAN_RATE.HT20MCS18;
-                case WLAN_RATE.HT_MCS19: return MainForm.WLAN_RATE.HT20MCS19;
-                case WLAN_RATE.HT_MCS20: return MainForm.WLAN_RATE.HT20MCS20;
-                case WLAN_RATE.HT_MCS21: return MainForm.WLAN_RATE.HT20MCS21;
-                case WLAN_RATE.HT_MCS22: return MainForm.WLAN_RATE.HT20MCS22;
-                case WLAN_RATE.HT_MCS23: return MainForm.WLAN_RATE.HT20MCS23;
+                case WLAN_RATE.RATE_11N_HT20_MCS16: return MainForm.WLAN_RATE.HT20MCS16;
+                case WLAN_RATE.RATE_11N_HT20_MCS17: return MainForm.WLAN_RATE.HT20MCS17;
+                case WLAN_RATE.RATE_11N_HT20_MCS18: return MainForm.WLAN_RATE.HT20MCS18;
+                case WLAN_RATE.RATE_11N_HT20_MCS19: return MainForm.WLAN_RATE.HT20MCS19;
+                case WLAN_RATE.RATE_11N_HT20_MCS20: return MainForm.WLAN_RATE.HT20MCS20;
+                case WLAN_RATE.RATE_11N_HT20_MCS21: return MainForm.WLAN_RATE.HT20MCS21;
+                case WLAN_RATE.RATE_11N_HT20_MCS22: return MainForm.WLAN_RATE.HT20MCS22;
+                case WLAN_RATE.RATE_11N_HT20_MCS23: return MainForm.WLAN_RATE.HT20MCS23;
 
-                case WLAN_RATE.HT40_MCS0: return MainForm.WLAN_RATE.HT40MCS0;
-                case WLAN_RATE.HT40_MCS1: return MainForm.WLAN_RATE.HT40MCS1;
-                case WLAN_RATE.HT40_MCS2: return MainForm.WLAN_RATE.HT40MCS2;
-                case WLAN_RATE.HT40_MCS3: return MainForm.WLAN_RATE.HT40MCS3;
-                case WLAN_RATE.HT40_MCS4: return MainForm.WLAN_RATE.HT40MCS4;
-                case WLAN_RATE.HT40_MCS5: return MainForm.WLAN_RATE.HT40MCS5;
-                case WLAN_RATE.HT40_MCS6: return MainForm.WLAN_RATE.HT40MCS6;
-                case WLAN_RATE.HT40_MCS7: return MainForm.WLAN_RATE.HT40MCS7;
+                case WLAN_RATE.RATE_11N_HT40_MCS0: return MainForm.WLAN_RATE.HT40MCS0;
+                case WLAN_RATE.RATE_11N_HT40_MCS1: return MainForm.WLAN_RATE.HT40MCS1;
+                case WLAN_RATE.RATE_11N_HT40_MCS2: return MainForm.WLAN_RATE.HT40MCS2;
+                case WLAN_RATE.RATE_11N_HT40_MCS3: return MainForm.WLAN_RATE.HT40MCS3;
+                case WLAN_RATE.RATE_11N_HT40_MCS4: return MainForm.WLAN_RATE.HT40MCS4;
+                case WLAN_RATE.RATE_11N_HT40_MCS5: return MainForm.WLAN_RATE.HT40MCS5;
+                case WLAN_RATE.RATE_11N_HT40_MCS6: return MainForm.WLAN_RATE.HT40MCS6;
+                case WLAN_RATE.RATE_11N_HT40_MCS7: return MainForm.WLAN_RATE.HT40MCS7;
 
-                case WLAN_RATE.HT40_MCS8: return MainForm.WLAN_RATE.HT40MCS8;
-                case WLAN_RATE.HT40_MCS9: return MainForm.WLAN_RATE.HT40MCS9;
-                case WLAN_RATE.HT40_MCS10: return MainForm.WLAN_RATE.HT40MCS10;
-                case WLAN_RATE.HT40_MCS11: return MainForm.WLAN_RATE.HT40MCS11;
-                case WLAN_RATE.HT40_MCS12: return MainForm.WLAN_RATE.HT40MCS12;
-                case WLAN_RATE.HT40_MCS13: return MainForm.WLAN_RATE.HT40MCS13;
-                case WLAN_RATE.HT40_MCS14: return MainForm.WLAN_RATE.HT40MCS14;
-                case WLAN_RATE.HT40_MCS15: return MainForm.WLAN_RATE.HT40MCS15;
+                case WLAN_RATE.RATE_11N_HT40_MCS8: return MainForm.WLAN_RATE.HT40MCS8;
+                case WLAN_RATE.RATE_11N_HT40_MCS9: return MainForm.WLAN_RATE.HT40MCS9;
+                case WLAN_RATE.RATE_11N_HT40_MCS10: return MainForm.WLAN_RATE.HT40MCS10;
+                case WLAN_RATE.RATE_11N_HT40_MCS11: return MainForm.WLAN_RATE.HT40MCS11;
+                case WLAN_RATE.RATE_11N_HT40_MCS12: return MainForm.WLAN_RATE.HT40MCS12;
+                case WLAN_RATE.RATE_11N_HT40_MCS13: return MainForm.WLAN_RATE.HT40MCS13;
+                case WLAN_RATE.RATE_11N_HT40_MCS14: return MainForm.WLAN_RATE.HT40MCS14;
+                case WLAN_RATE.RATE_11N_HT40_MCS15: return MainForm.WLAN_RATE.HT40MCS15;
 
-                case WLAN_RATE.HT40_MCS16: return MainForm.WLAN_RATE.HT40MCS16;
-                case WLAN_RATE.HT40_MCS17: return MainForm.WLAN_RATE.HT40MCS17;
-                case WLAN_RATE.HT40_MCS18: return MainForm.WLAN_RATE.HT40MCS18;
-                case WLAN_RATE.HT40_MCS19: return MainForm.WLAN_RATE.HT40MCS19;
-                case WLAN_RATE.HT40_MCS20: return MainForm.WLAN_RATE.HT40MCS20;
-                case WLAN_RATE.HT40_MCS21: return MainForm.WLAN_RATE.HT40MCS21;
-                case WLAN_RATE.HT40_MCS22: return MainForm.WLAN_RATE.HT40MCS22;
-                case WLAN_RATE.HT40_MCS23: return MainForm.WLAN_RATE.HT40MCS23;
+                case WLAN_RATE.RATE_11N_HT40_MCS16: return MainForm.WLAN_RATE.HT40MCS16;
+                case WLAN_RATE.RATE_11N_HT40_MCS17: return MainForm.WLAN_RATE.HT40MCS17;
+                case WLAN_RATE.RATE_11N_HT40_MCS18: return MainForm.WLAN_RATE.HT40MCS18;
+                case WLAN_RATE.RATE_11N_HT40_MCS19: return MainForm.WLAN_RATE.HT40MCS19;
+                case WLAN_RATE.RATE_11N_HT40_MCS20: return MainForm.WLAN_RATE.HT40MCS20;
+                case WLAN_RATE.RATE_11N_HT40_MCS21: return MainForm.WLAN_RATE.HT40MCS21;
+                case WLAN_RATE.RATE_11N_HT40_MCS22: return MainForm.WLAN_RATE.HT40MCS22;
+                case WLAN_RATE.RATE_11N_HT40_MCS23: return MainForm.WLAN_RATE.HT40MCS23;
 
                 // The VHT lists cover only 20, 40 and 80 MHz. Any 160 MHz VHT input returns the
                 // default.
-                case WLAN_RATE.VHT_MCS0_20: return MainForm.WLAN_RATE.VHT20Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_20: return MainForm.WLAN_RATE.VHT20Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_20: return MainForm.WLAN_RATE.VHT20Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_20: return MainForm.WLAN_RATE.VHT20Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_20: return MainForm.WLAN_RATE.VHT20Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_20: return MainForm.WLAN_RATE.VHT20Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_20: return MainForm.WLAN_RATE.VHT20Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_20: return MainForm.WLAN_RATE.VHT20Nss1MCS7;
-                case WLAN_RATE.VHT_MCS8_20: return MainForm.WLAN_RATE.VHT20Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT20_MCS0: return MainForm.WLAN_RATE.VHT20Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT20_MCS1: return MainForm.WLAN_RATE.VHT20Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT20_MCS2: return MainForm.WLAN_RATE.VHT20Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT20_MCS3: return MainForm.WLAN_RATE.VHT20Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT20_MCS4: return MainForm.WLAN_RATE.VHT20Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT20_MCS5: return MainForm.WLAN_RATE.VHT20Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT20_MCS6: return MainForm.WLAN_RATE.VHT20Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT20_MCS7: return MainForm.WLAN_RATE.VHT20Nss1MCS7;
+                case WLAN_RATE.RATE_11AC_HT20_MCS8: return MainForm.WLAN_RATE.VHT20Nss1MCS8;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_20: return MainForm.WLAN_RATE.VHT20Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_20: return MainForm.WLAN_RATE.VHT20Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_20: return MainForm.WLAN_RATE.VHT20Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_20: return MainForm.WLAN_RATE.VHT20Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_20: return MainForm.WLAN_RATE.VHT20Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_20: return MainForm.WLAN_RATE.VHT20Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_20: return MainForm.WLAN_RATE.VHT20Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_20: return MainForm.WLAN_RATE.VHT20Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_20: return MainForm.WLAN_RATE.VHT20Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT20_MCS10: return MainForm.WLAN_RATE.VHT20Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT20_MCS11: return MainForm.WLAN_RATE.VHT20Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT20_MCS12: return MainForm.WLAN_RATE.VHT20Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT20_MCS13: return MainForm.WLAN_RATE.VHT20Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT20_MCS14: return MainForm.WLAN_RATE.VHT20Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT20_MCS15: return MainForm.WLAN_RATE.VHT20Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT20_MCS16: return MainForm.WLAN_RATE.VHT20Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT20_MCS17: return MainForm.WLAN_RATE.VHT20Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT20_MCS18: return MainForm.WLAN_RATE.VHT20Nss2MCS8;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_20: return MainForm.WLAN_RATE.VHT20Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_20: return MainForm.WLAN_RATE.VHT20Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_20: return MainForm.WLAN_RATE.VHT20Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_20: return MainForm.WLAN_RATE.VHT20Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_20: return MainForm.WLAN_RATE.VHT20Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_20: return MainForm.WLAN_RATE.VHT20Nss3MCS5;
-                case WLAN_RATE.VHT_NSS3_MCS6_20: return MainForm.WLAN_RATE.VHT20Nss3MCS6;
-                case WLAN_RATE.VHT_NSS3_MCS7_20: return MainForm.WLAN_RATE.VHT20Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_20: return MainForm.WLAN_RATE.VHT20Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_20: return MainForm.WLAN_RATE.VHT20Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT20_MCS20: return MainForm.WLAN_RATE.VHT20Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT20_MCS21: return MainForm.WLAN_RATE.VHT20Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT20_MCS22: return MainForm.WLAN_RATE.VHT20Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT20_MCS23: return MainForm.WLAN_RATE.VHT20Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT20_MCS24: return MainForm.WLAN_RATE.VHT20Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT20_MCS25: return MainForm.WLAN_RATE.VHT20Nss3MCS5;
+                case WLAN_RATE.RATE_11AC_HT20_MCS26: return MainForm.WLAN_RATE.VHT20Nss3MCS6;
+                case WLAN_RATE.RATE_11AC_HT20_MCS27: return MainForm.WLAN_RATE.VHT20Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT20_MCS28: return MainForm.WLAN_RATE.VHT20Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT20_MCS29: return MainForm.WLAN_RATE.VHT20Nss3MCS9;
 
-                case WLAN_RATE.VHT_MCS0_40: return MainForm.WLAN_RATE.VHT40Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_40: return MainForm.WLAN_RATE.VHT40Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_40: return MainForm.WLAN_RATE.VHT40Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_40: return MainForm.WLAN_RATE.VHT40Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_40: return MainForm.WLAN_RATE.VHT40Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_40: return MainForm.WLAN_RATE.VHT40Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_40: return MainForm.WLAN_RATE.VHT40Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_40: return MainForm.WLAN_RATE.VHT40Nss1MCS7;
-                case WLAN_RATE.VHT_MCS8_40: return MainForm.WLAN_RATE.VHT40Nss1MCS8;
-                case WLAN_RATE.VHT_MCS9_40: return MainForm.WLAN_RATE.VHT40Nss1MCS9;
+                case WLAN_RATE.RATE_11AC_HT40_MCS0: return MainForm.WLAN_RATE.VHT40Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT40_MCS1: return MainForm.WLAN_RATE.VHT40Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT40_MCS2: return MainForm.WLAN_RATE.VHT40Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT40_MCS3: return MainForm.WLAN_RATE.VHT40Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT40_MCS4: return MainForm.WLAN_RATE.VHT40Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT40_MCS5: return MainForm.WLAN_RATE.VHT40Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT40_MCS6: return MainForm.WLAN_RATE.VHT40Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT40_MCS7: return MainForm.WLAN_RATE.VHT40Nss1MCS7;
+                case WLAN_RATE.RATE_11AC_HT40_MCS8: return MainForm.WLAN_RATE.VHT40Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT40_MCS9: return MainForm.WLAN_RATE.VHT40Nss1MCS9;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_40: return MainForm.WLAN_RATE.VHT40Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_40: return MainForm.WLAN_RATE.VHT40Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_40: return MainForm.WLAN_RATE.VHT40Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_40: return MainForm.WLAN_RATE.VHT40Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_40: return MainForm.WLAN_RATE.VHT40Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_40: return MainForm.WLAN_RATE.VHT40Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_40: return MainForm.WLAN_RATE.VHT40Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_40: return MainForm.WLAN_RATE.VHT40Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_40: return MainForm.WLAN_RATE.VHT40Nss2MCS8;
-                case WLAN_RATE.VHT_NSS2_MCS9_40: return MainForm.WLAN_RATE.VHT40Nss2MCS9;
+                case WLAN_RATE.RATE_11AC_HT40_MCS10: return MainForm.WLAN_RATE.VHT40Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT40_MCS11: return MainForm.WLAN_RATE.VHT40Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT40_MCS12: return MainForm.WLAN_RATE.VHT40Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT40_MCS13: return MainForm.WLAN_RATE.VHT40Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT40_MCS14: return MainForm.WLAN_RATE.VHT40Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT40_MCS15: return MainForm.WLAN_RATE.VHT40Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT40_MCS16: return MainForm.WLAN_RATE.VHT40Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT40_MCS17: return MainForm.WLAN_RATE.VHT40Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT40_MCS18: return MainForm.WLAN_RATE.VHT40Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT40_MCS19: return MainForm.WLAN_RATE.VHT40Nss2MCS9;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_40: return MainForm.WLAN_RATE.VHT40Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_40: return MainForm.WLAN_RATE.VHT40Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_40: return MainForm.WLAN_RATE.VHT40Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_40: return MainForm.WLAN_RATE.VHT40Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_40: return MainForm.WLAN_RATE.VHT40Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_40: return MainForm.WLAN_RATE.VHT40Nss3MCS5;
-                case WLAN_RATE.VHT_NSS3_MCS6_40: return MainForm.WLAN_RATE.VHT40Nss3MCS6;
-                case WLAN_RATE.VHT_NSS3_MCS7_40: return MainForm.WLAN_RATE.VHT40Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_40: return MainForm.WLAN_RATE.VHT40Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_40: return MainForm.WLAN_RATE.VHT40Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT40_MCS20: return MainForm.WLAN_RATE.VHT40Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT40_MCS21: return MainForm.WLAN_RATE.VHT40Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT40_MCS22: return MainForm.WLAN_RATE.VHT40Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT40_MCS23: return MainForm.WLAN_RATE.VHT40Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT40_MCS24: return MainForm.WLAN_RATE.VHT40Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT40_MCS25: return MainForm.WLAN_RATE.VHT40Nss3MCS5;
+                case WLAN_RATE.RATE_11AC_HT40_MCS26: return MainForm.WLAN_RATE.VHT40Nss3MCS6;
+                case WLAN_RATE.RATE_11AC_HT40_MCS27: return MainForm.WLAN_RATE.VHT40Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT40_MCS28: return MainForm.WLAN_RATE.VHT40Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT40_MCS29: return MainForm.WLAN_RATE.VHT40Nss3MCS9;
 
-                case WLAN_RATE.VHT_MCS0_80: return MainForm.WLAN_RATE.VHT80Nss1MCS0;
-                case WLAN_RATE.VHT_MCS1_80: return MainForm.WLAN_RATE.VHT80Nss1MCS1;
-                case WLAN_RATE.VHT_MCS2_80: return MainForm.WLAN_RATE.VHT80Nss1MCS2;
-                case WLAN_RATE.VHT_MCS3_80: return MainForm.WLAN_RATE.VHT80Nss1MCS3;
-                case WLAN_RATE.VHT_MCS4_80: return MainForm.WLAN_RATE.VHT80Nss1MCS4;
-                case WLAN_RATE.VHT_MCS5_80: return MainForm.WLAN_RATE.VHT80Nss1MCS5;
-                case WLAN_RATE.VHT_MCS6_80: return MainForm.WLAN_RATE.VHT80Nss1MCS6;
-                case WLAN_RATE.VHT_MCS7_80: return MainForm.WLAN_RATE.VHT80Nss1MCS7;
-                case WLAN_RATE.VHT_MCS8_80: return MainForm.WLAN_RATE.VHT80Nss1MCS8;
-                case WLAN_RATE.VHT_MCS9_80: return MainForm.WLAN_RATE.VHT80Nss1MCS9;
+                case WLAN_RATE.RATE_11AC_HT80_MCS0: return MainForm.WLAN_RATE.VHT80Nss1MCS0;
+                case WLAN_RATE.RATE_11AC_HT80_MCS1: return MainForm.WLAN_RATE.VHT80Nss1MCS1;
+                case WLAN_RATE.RATE_11AC_HT80_MCS2: return MainForm.WLAN_RATE.VHT80Nss1MCS2;
+                case WLAN_RATE.RATE_11AC_HT80_MCS3: return MainForm.WLAN_RATE.VHT80Nss1MCS3;
+                case WLAN_RATE.RATE_11AC_HT80_MCS4: return MainForm.WLAN_RATE.VHT80Nss1MCS4;
+                case WLAN_RATE.RATE_11AC_HT80_MCS5: return MainForm.WLAN_RATE.VHT80Nss1MCS5;
+                case WLAN_RATE.RATE_11AC_HT80_MCS6: return MainForm.WLAN_RATE.VHT80Nss1MCS6;
+                case WLAN_RATE.RATE_11AC_HT80_MCS7: return MainForm.WLAN_RATE.VHT80Nss1MCS7;
+                case WLAN_RATE.RATE_11AC_HT80_MCS8: return MainForm.WLAN_RATE.VHT80Nss1MCS8;
+                case WLAN_RATE.RATE_11AC_HT80_MCS9: return MainForm.WLAN_RATE.VHT80Nss1MCS9;
 
-                case WLAN_RATE.VHT_NSS2_MCS0_80: return MainForm.WLAN_RATE.VHT80Nss2MCS0;
-                case WLAN_RATE.VHT_NSS2_MCS1_80: return MainForm.WLAN_RATE.VHT80Nss2MCS1;
-                case WLAN_RATE.VHT_NSS2_MCS2_80: return MainForm.WLAN_RATE.VHT80Nss2MCS2;
-                case WLAN_RATE.VHT_NSS2_MCS3_80: return MainForm.WLAN_RATE.VHT80Nss2MCS3;
-                case WLAN_RATE.VHT_NSS2_MCS4_80: return MainForm.WLAN_RATE.VHT80Nss2MCS4;
-                case WLAN_RATE.VHT_NSS2_MCS5_80: return MainForm.WLAN_RATE.VHT80Nss2MCS5;
-                case WLAN_RATE.VHT_NSS2_MCS6_80: return MainForm.WLAN_RATE.VHT80Nss2MCS6;
-                case WLAN_RATE.VHT_NSS2_MCS7_80: return MainForm.WLAN_RATE.VHT80Nss2MCS7;
-                case WLAN_RATE.VHT_NSS2_MCS8_80: return MainForm.WLAN_RATE.VHT80Nss2MCS8;
-                case WLAN_RATE.VHT_NSS2_MCS9_80: return MainForm.WLAN_RATE.VHT80Nss2MCS9;
+                case WLAN_RATE.RATE_11AC_HT80_MCS10: return MainForm.WLAN_RATE.VHT80Nss2MCS0;
+                case WLAN_RATE.RATE_11AC_HT80_MCS11: return MainForm.WLAN_RATE.VHT80Nss2MCS1;
+                case WLAN_RATE.RATE_11AC_HT80_MCS12: return MainForm.WLAN_RATE.VHT80Nss2MCS2;
+                case WLAN_RATE.RATE_11AC_HT80_MCS13: return MainForm.WLAN_RATE.VHT80Nss2MCS3;
+                case WLAN_RATE.RATE_11AC_HT80_MCS14: return MainForm.WLAN_RATE.VHT80Nss2MCS4;
+                case WLAN_RATE.RATE_11AC_HT80_MCS15: return MainForm.WLAN_RATE.VHT80Nss2MCS5;
+                case WLAN_RATE.RATE_11AC_HT80_MCS16: return MainForm.WLAN_RATE.VHT80Nss2MCS6;
+                case WLAN_RATE.RATE_11AC_HT80_MCS17: return MainForm.WLAN_RATE.VHT80Nss2MCS7;
+                case WLAN_RATE.RATE_11AC_HT80_MCS18: return MainForm.WLAN_RATE.VHT80Nss2MCS8;
+                case WLAN_RATE.RATE_11AC_HT80_MCS19: return MainForm.WLAN_RATE.VHT80Nss2MCS9;
 
-                case WLAN_RATE.VHT_NSS3_MCS0_80: return MainForm.WLAN_RATE.VHT80Nss3MCS0;
-                case WLAN_RATE.VHT_NSS3_MCS1_80: return MainForm.WLAN_RATE.VHT80Nss3MCS1;
-                case WLAN_RATE.VHT_NSS3_MCS2_80: return MainForm.WLAN_RATE.VHT80Nss3MCS2;
-                case WLAN_RATE.VHT_NSS3_MCS3_80: return MainForm.WLAN_RATE.VHT80Nss3MCS3;
-                case WLAN_RATE.VHT_NSS3_MCS4_80: return MainForm.WLAN_RATE.VHT80Nss3MCS4;
-                case WLAN_RATE.VHT_NSS3_MCS5_80: return MainForm.WLAN_RATE.VHT80Nss3MCS5;
-                case WLAN_RATE.VHT_NSS3_MCS7_80: return MainForm.WLAN_RATE.VHT80Nss3MCS7;
-                case WLAN_RATE.VHT_NSS3_MCS8_80: return MainForm.WLAN_RATE.VHT80Nss3MCS8;
-                case WLAN_RATE.VHT_NSS3_MCS9_80: return MainForm.WLAN_RATE.VHT80Nss3MCS9;
+                case WLAN_RATE.RATE_11AC_HT80_MCS20: return MainForm.WLAN_RATE.VHT80Nss3MCS0;
+                case WLAN_RATE.RATE_11AC_HT80_MCS21: return MainForm.WLAN_RATE.VHT80Nss3MCS1;
+                case WLAN_RATE.RATE_11AC_HT80_MCS22: return MainForm.WLAN_RATE.VHT80Nss3MCS2;
+                case WLAN_RATE.RATE_11AC_HT80_MCS23: return MainForm.WLAN_RATE.VHT80Nss3MCS3;
+                case WLAN_RATE.RATE_11AC_HT80_MCS24: return MainForm.WLAN_RATE.VHT80Nss3MCS4;
+                case WLAN_RATE.RATE_11AC_HT80_MCS25: return MainForm.WLAN_RATE.VHT80Nss3MCS5;
+                case WLAN_RATE.RATE_11AC_HT80_MCS27: return MainForm.WLAN_RATE.VHT80Nss3MCS7;
+                case WLAN_RATE.RATE_11AC_HT80_MCS28: return MainForm.WLAN_RATE.VHT80Nss3MCS8;
+                case WLAN_RATE.RATE_11AC_HT80_MCS29: return MainForm.WLAN_RATE.VHT80Nss3MCS9;
 
                 // Same fallback as the transmit mapping. Unlisted receive rates come back as
                 // OFDMRate12M without any signal to the caller.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using NationalInstruments.Examples.ni80211WLANGeneration;
 using NationalInstruments.Examples.ni80211WLANBTMeasure;
-using Agilent.N4010.WLanTest;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -17,7 +16,7 @@ namespace RALNOZA.TILib.WCNTester
         //        
         private NationalInstruments.Examples.ni80211WLANAnalysis.MainForm niVSA = new NationalInstruments.Examples.ni80211WLANAnalysis.MainForm(NationalInstruments.Examples.ni80211WLANBTMeasure.MainForm.WLAN_RATE.CCK_1mbps); 
         private NationalInstruments.Examples.ni80211WLANGeneration.MainForm niVSG = new NationalInstruments.Examples.ni80211WLANGeneration.MainForm(NationalInstruments.Examples.ni80211WLANBTMeasure.MainForm.WLAN_RATE.CCK_1mbps); 
-	    private ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.CH_1_ONLY;
+	    private ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Chain_1;
 
         // VSG Mutex, so only one instance of  application
         // executes this critical section in the code
@@ -38,14 +37,14 @@ namespace RALNOZA.TILib.WCNTester
         // to update NI hardware with IQ Tester platform's mcs_index concept.
         private Dictionary<WLAN_RATE, CustomConfigMCSIndex> configMap = new Dictionary<WLAN_RATE, CustomConfigMCSIndex>();
 
-         ChainMask lastChainMask = ChainMask.CH_1_ONLY;
+         ChainMask lastChainMask = ChainMask.Chain_1;
 	
         // Need to store VSA results of this type for later retrieval. 
         private double[][] saved_spectrumTrace    = null;
         private int        saved_spectrumTraceSize;
         private double[][] saved_spectralMaskTrace   = null;
 	    private double[][] saved_frequencyList       = null;
-	    private DsssEvmMeasurementMethod txq_dsss_measurement_method = DsssEvmMeasurementMethod.METHOD2;
+	    private DsssEvmMeasurementMethod txq_dsss_measurement_method = DsssEvmMeasurementMethod.Standard2007;
 	
         /// <summary>
         /// For NI Trident, user settings for RATE CustomConfigMCSIndex
@@ -55,56 +54,56 @@ namespace RALNOZA.TILib.WCNTester
         private void InitializeConfigMap()
         {
 		    // Stream 0 EVM Rates
-		    configMap.Add( WLAN_RATE.HTMF_MCS_0_2MHZ,	new CustomConfigMCSIndex((uint)0, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_1_2MHZ,   new CustomConfigMCSIndex((uint)1, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_2_2MHZ,   new CustomConfigMCSIndex((uint)2, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_3_2MHZ,   new CustomConfigMCSIndex((uint)3, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_4_2MHZ,   new CustomConfigMCSIndex((uint)4, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_5_2MHZ,   new CustomConfigMCSIndex((uint)5, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_6_2MHZ,   new CustomConfigMCSIndex((uint)6, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_7_2MHZ,   new CustomConfigMCSIndex((uint)7, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_0_4MHZ,   new CustomConfigMCSIndex((uint)0, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_1_4MHZ,   new CustomConfigMCSIndex((uint)1, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_2_4MHZ,   new CustomConfigMCSIndex((uint)2, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_3_4MHZ,   new CustomConfigMCSIndex((uint)3, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_4_4MHZ,   new CustomConfigMCSIndex((uint)4, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_5_4MHZ,   new CustomConfigMCSIndex((uint)5, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_6_4MHZ,   new CustomConfigMCSIndex((uint)6, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_7_4MHZ,   new CustomConfigMCSIndex((uint)7, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS0,	new CustomConfigMCSIndex((uint)0, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS1,   new CustomConfigMCSIndex((uint)1, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS2,   new CustomConfigMCSIndex((uint)2, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS3,   new CustomConfigMCSIndex((uint)3, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS4,   new CustomConfigMCSIndex((uint)4, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS5,   new CustomConfigMCSIndex((uint)5, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS6,   new CustomConfigMCSIndex((uint)6, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT20_MCS7,   new CustomConfigMCSIndex((uint)7, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS0,   new CustomConfigMCSIndex((uint)0, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS1,   new CustomConfigMCSIndex((uint)1, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS2,   new CustomConfigMCSIndex((uint)2, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS3,   new CustomConfigMCSIndex((uint)3, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS4,   new CustomConfigMCSIndex((uint)4, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS5,   new CustomConfigMCSIndex((uint)5, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS6,   new CustomConfigMCSIndex((uint)6, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11N_HT40_MCS7,   new CustomConfigMCSIndex((uint)7, 40000000, 3) );
 		
 		    // Stream 1 EVM Rates
-		    configMap.Add( WLAN_RATE.HTMF_MCS_0_2MHZ_S1, new CustomConfigMCSIndex((uint)0, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_1_2MHZ_S1, new CustomConfigMCSIndex((uint)1, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_2_2MHZ_S1, new CustomConfigMCSIndex((uint)2, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_3_2MHZ_S1, new CustomConfigMCSIndex((uint)3, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_4_2MHZ_S1, new CustomConfigMCSIndex((uint)4, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_5_2MHZ_S1, new CustomConfigMCSIndex((uint)5, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_6_2MHZ_S1, new CustomConfigMCSIndex((uint)6, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_7_2MHZ_S1, new CustomConfigMCSIndex((uint)7, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_8_2MHZ_S1, new CustomConfigMCSIndex((uint)8, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_9_2MHZ_S1, new CustomConfigMCSIndex((uint)9, 20000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_0_4MHZ_S1, new CustomConfigMCSIndex((uint)0, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_1_4MHZ_S1, new CustomConfigMCSIndex((uint)1, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_2_4MHZ_S1, new CustomConfigMCSIndex((uint)2, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_3_4MHZ_S1, new CustomConfigMCSIndex((uint)3, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_4_4MHZ_S1, new CustomConfigMCSIndex((uint)4, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_5_4MHZ_S1, new CustomConfigMCSIndex((uint)5, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_6_4MHZ_S1, new CustomConfigMCSIndex((uint)6, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_7_4MHZ_S1, new CustomConfigMCSIndex((uint)7, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_8_4MHZ_S1, new CustomConfigMCSIndex((uint)8, 40000000, 3) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_9_4MHZ_S1, new CustomConfigMCSIndex((uint)9, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS0, new CustomConfigMCSIndex((uint)0, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS1, new CustomConfigMCSIndex((uint)1, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS2, new CustomConfigMCSIndex((uint)2, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS3, new CustomConfigMCSIndex((uint)3, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS4, new CustomConfigMCSIndex((uint)4, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS5, new CustomConfigMCSIndex((uint)5, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS6, new CustomConfigMCSIndex((uint)6, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS7, new CustomConfigMCSIndex((uint)7, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS8, new CustomConfigMCSIndex((uint)8, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT20_MCS9, new CustomConfigMCSIndex((uint)9, 20000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS0, new CustomConfigMCSIndex((uint)0, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS1, new CustomConfigMCSIndex((uint)1, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS2, new CustomConfigMCSIndex((uint)2, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS3, new CustomConfigMCSIndex((uint)3, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS4, new CustomConfigMCSIndex((uint)4, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS5, new CustomConfigMCSIndex((uint)5, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS6, new CustomConfigMCSIndex((uint)6, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS7, new CustomConfigMCSIndex((uint)7, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS8, new CustomConfigMCSIndex((uint)8, 40000000, 3) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT40_MCS9, new CustomConfigMCSIndex((uint)9, 40000000, 3) );
 		
 		    // Stream 3 EVM Rates
-		    configMap.Add( WLAN_RATE.HTMF_MCS_0_2MHZ_S3, new CustomConfigMCSIndex((uint)0, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_1_2MHZ_S3, new CustomConfigMCSIndex((uint)1, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_2_2MHZ_S3, new CustomConfigMCSIndex((uint)2, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_3_2MHZ_S3, new CustomConfigMCSIndex((uint)3, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_4_2MHZ_S3, new CustomConfigMCSIndex((uint)4, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_5_2MHZ_S3, new CustomConfigMCSIndex((uint)5, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_6_2MHZ_S3, new CustomConfigMCSIndex((uint)6, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_7_2MHZ_S3, new CustomConfigMCSIndex((uint)7, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_8_2MHZ_S3, new CustomConfigMCSIndex((uint)8, 80000000, 4) );
-		    configMap.Add( WLAN_RATE.HTMF_MCS_9_2MHZ_S3, new CustomConfigMCSIndex((uint)9, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS0, new CustomConfigMCSIndex((uint)0, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS1, new CustomConfigMCSIndex((uint)1, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS2, new CustomConfigMCSIndex((uint)2, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS3, new CustomConfigMCSIndex((uint)3, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS4, new CustomConfigMCSIndex((uint)4, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS5, new CustomConfigMCSIndex((uint)5, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS6, new CustomConfigMCSIndex((uint)6, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS7, new CustomConfigMCSIndex((uint)7, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS8, new CustomConfigMCSIndex((uint)8, 80000000, 4) );
+		    configMap.Add( WLAN_RATE.RATE_11AC_HT80_MCS9, new CustomConfigMCSIndex((uint)9, 80000000, 4) );
 	    }
 	
 	
@@ -160,7 +159,7 @@ namespace RALNOZA.TILib.WCNTester
         }
         public void GetSignalCodingType(out CodingType codingType)
         {
-		    codingType = CodingType.Convolutional;
+		    codingType = CodingType.BCC;
         }
 		
         public void SetVSGModulation(
@@ -254,7 +253,7 @@ namespace RALNOZA.TILib.WCNTester
         {
 		    ChainMask chainMask;
 			// Precedence is BLOCKER_CHAINMASK as a raw number, then VST_IDENT vst1 to vst5, then
-			// the CH_1_ONLY default. Any other VST_IDENT value throws.
+			// the Chain_1 default. Any other VST_IDENT value throws.
 			string chMask = GetConfigOptionString("BLOCKER_CHAINMASK");
 			if (chMask != null) {
 				chainMask = (ChainMask)Convert.ToUInt32(chMask);
@@ -265,19 +264,19 @@ namespace RALNOZA.TILib.WCNTester
 				    ident=ident.ToLower();
 				    switch (ident)  {
 				        case "vst1":
-					        chainMask = ChainMask.CH_1_ONLY;
+					        chainMask = ChainMask.Chain_1;
 					        break;
 				        case "vst2":
-					        chainMask = ChainMask.CH_2_ONLY;
+					        chainMask = ChainMask.Chain_2;
 					        break;
 				        case "vst3":
-					        chainMask = ChainMask.CH_3_ONLY;
+					        chainMask = ChainMask.Chain_3;
 					        break;
 				        case "vst4":
-					        chainMask = ChainMask.CH_4_ONLY;
+					        chainMask = ChainMask.Chain_4;
 					        break;
 				        case "vst5":
-					        chainMask = ChainMask.CH_5_ONLY;
+					        chainMask = ChainMask.Chain_5;
 					        break;
 				        default:
 					        throw new WCNCustomException("Illegal blocker generator specification.");
@@ -333,7 +332,7 @@ namespace RALNOZA.TILib.WCNTester
                 // and then calls VSACapture() which will overwrite any settings
                 // the user has put in their HCF, so the HCF value must already
                 // be set. Messy.
-                if( chEstimationMethod == ChannelEstimationOption.ONLY)
+                if( chEstimationMethod == ChannelEstimationOption.preambleOnly)
                 { niVSA.SetConfig("preambleOnly", "true");}
                 else
                 { niVSA.SetConfig("preambleOnly", "false");}
@@ -466,8 +465,8 @@ namespace RALNOZA.TILib.WCNTester
                 niVSA.SetConfig("chainMask", System.Convert.ToString(niChainMask));
                 niVSA.SetConfig("pathLoss", System.Convert.ToString(System.Convert.ToString(pathLossDB[0])));
                 
-                // Make sure MeasureCWPower() is only called when triggerType is TriggerType.IFPower and trigger level is -1000dBm
-                if (triggerType == TriggerType.IFPower && vsaTriggerLevelDB[0]== -1000)
+                // Make sure MeasureCWPower() is only called when triggerType is TriggerType.Edge and trigger level is -1000dBm
+                if (triggerType == TriggerType.Edge && vsaTriggerLevelDB[0]== -1000)
                 {
                     niVSA.MeasureCWPower(
                     niChainMask,
@@ -778,27 +777,27 @@ namespace RALNOZA.TILib.WCNTester
 		
 		/// <summary>
 		/// Maps a mask to a contiguous mask covering chain 1 up to its highest chain. Example:
-		/// CH_24 gives 15 (chains 1 to 4). It also records the mask so GetEVMTxQuality reads from
+		/// Chains_2_4 gives 15 (chains 1 to 4). It also records the mask so GetEVMTxQuality reads from
 		/// the chains last used here.
 		/// </summary>
 		private int AssignChainMaskFromEnum(ChainMask chainMask) {
 		    this.lastChainMask = chainMask;
 		    switch (chainMask) {
-		        case ChainMask.CH_1_ONLY : return 1;
-		        case ChainMask.CH_2_ONLY : 
-		        case ChainMask.CH_12: return 3;
-		        case ChainMask.CH_3_ONLY: 
-		        case ChainMask.CH_13:
-		        case ChainMask.CH_23:
-		        case ChainMask.CH_123:	 return 7;
-		        case ChainMask.CH_4_ONLY:
-		        case ChainMask.CH_14:
-		        case ChainMask.CH_24:
-		        case ChainMask.CH_124:
-		        case ChainMask.CH_34:
-		        case ChainMask.CH_134:
-		        case ChainMask.CH_234:
-		        case ChainMask.CH_1234:	 return 15;
+		        case ChainMask.Chain_1 : return 1;
+		        case ChainMask.Chain_2 : 
+		        case ChainMask.Chains_1_2: return 3;
+		        case ChainMask.Chain_3: 
+		        case ChainMask.Chains_1_3:
+		        case ChainMask.Chains_2_3:
+		        case ChainMask.Chains_1_2_3:	 return 7;
+		        case ChainMask.Chain_4:
+		        case ChainMask.Chains_1_4:
+		        case ChainMask.Chains_2_4:
+		        case ChainMask.Chains_1_2_4:
+		        case ChainMask.Chains_3_4:
+		        case ChainMask.Chains_1_3_4:
+		        case ChainMask.Chains_2_3_4:
+		        case ChainMask.Chains_1_2_3_4:	 return 15;
 		    }
 		    throw new WCNCustomException("Unknown chain mask value: " + chainMask.ToString());
 
@@ -811,7 +810,7 @@ namespace RALNOZA.TILib.WCNTester
 		/// </summary>
 		private int GetValidatedChainMask(ChainMask chainMask) {
 	    int blockerMask = (int) GetBlockerChainMask();
-		// The enum is treated as a bit field: each CH_ value's bits are the chains it selects.
+		// The enum is treated as a bit field: each value's bits are the chains it selects.
 		if ((blockerMask & (uint)chainMask) == 0) {
 			throw new WCNCustomException("Conflicting chain mask between VSGs and Blocker");
 		}
@@ -834,35 +833,35 @@ namespace RALNOZA.TILib.WCNTester
 	{
 		evmDataMb = -999;
 		switch (rate) {
-		    case WLAN_RATE.DSSS_DBPSK_1Mbps: evmDataMb  = 1;
+		    case WLAN_RATE.RATE_11B_LONG_1_MBPS: evmDataMb  = 1;
 		        break;
-		    case WLAN_RATE.DSSS_DQPSK_2Mbps:
-		    case WLAN_RATE.DSSS_DQPSK_2Mbps_ShortPreamble: evmDataMb  = 2;
+		    case WLAN_RATE.RATE_11B_LONG_2_MBPS:
+		    case WLAN_RATE.RATE_11B_SHORT_2_MBPS: evmDataMb  = 2;
 		        break;
-		    case WLAN_RATE.CCK_5_5Mbps:
-		    case WLAN_RATE.CCK_5_5Mbps_ShortPreamble: evmDataMb  = 5.5;
+		    case WLAN_RATE.RATE_11B_LONG_5_5_MBPS:
+		    case WLAN_RATE.RATE_11B_SHORT_5_5_MBPS: evmDataMb  = 5.5;
 		        break;
-		    case WLAN_RATE.CCK_11Mbps:
-		    case WLAN_RATE.CCK_11Mbps_ShortPreamble: evmDataMb  = 11;
+		    case WLAN_RATE.RATE_11B_LONG_11_MBPS:
+		    case WLAN_RATE.RATE_11B_SHORT_11_MBPS: evmDataMb  = 11;
 		        break;
-		    case WLAN_RATE.OFDM_BPSK_36MB_6Mbps: evmDataMb  = 6;
+		    case WLAN_RATE.RATE_11A_6_MBPS: evmDataMb  = 6;
 		        break;
-		    case WLAN_RATE.OFDM_BPSK_36MB_9Mbps: evmDataMb  = 9;
+		    case WLAN_RATE.RATE_11A_9_MBPS: evmDataMb  = 9;
 		        break;
-		    case WLAN_RATE.OFDM_BPSK_48MB_12Mbps: evmDataMb  = 12;
+		    case WLAN_RATE.RATE_11A_12_MBPS: evmDataMb  = 12;
 		        break;
-		    case WLAN_RATE.OFDM_BPSK_48MB_18Mbps: evmDataMb  = 18;
+		    case WLAN_RATE.RATE_11A_18_MBPS: evmDataMb  = 18;
 		        break;
-		    case WLAN_RATE.OFDM_QPSK_36MB_24Mbps: evmDataMb  = 24;
+		    case WLAN_RATE.RATE_11A_24_MBPS: evmDataMb  = 24;
 		        break;
-		    case WLAN_RATE.OFDM_QPSK_36MB_36Mbps: evmDataMb  = 36;
+		    case WLAN_RATE.RATE_11A_36_MBPS: evmDataMb  = 36;
 		        break;
-		    case WLAN_RATE.OFDM_QPSK_48MB_48Mbps: evmDataMb  = 48;
+		    case WLAN_RATE.RATE_11A_48_MBPS: evmDataMb  = 48;
 		        break;
-		    case WLAN_RATE.OFDM_QPSK_48MB_54Mbps: evmDataMb  = 54;
+		    case WLAN_RATE.RATE_11A_54_MBPS: evmDataMb  = 54;
 		        break;
-		    case WLAN_RATE.HTMF_MCS_0_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_0_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS0:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS0:
 		        // The guard interval is compared exactly against 800 ns; any other value,
 		        // including one that is very close to 800 ns, selects the short-guard-interval
 		        // rate.
@@ -873,8 +872,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 7.2;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_1_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_1_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS1:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS1:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 13;
 		        }
@@ -882,8 +881,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 14.4;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_2_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_2_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS2:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS2:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 19.5;
 		        }
@@ -891,8 +890,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 21.7;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_3_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_3_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS3:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS3:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 26;
 		        }
@@ -900,8 +899,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 28.9;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_4_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_4_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS4:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS4:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 39;
 		        }
@@ -909,8 +908,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 43.3;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_5_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_5_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS5:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS5:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 52;
 		        }
@@ -918,8 +917,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 57.8;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_6_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_6_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS6:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS6:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 58.5;
 		        }
@@ -927,8 +926,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 65;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_7_2MHZ:
-		    case WLAN_RATE.HTMF_MCS_7_2MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT20_MCS7:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS7:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 65;
 		        }
@@ -936,7 +935,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 72.2;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_8_2MHZ_S1:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS8:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 78;
 		        }
@@ -944,11 +943,11 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 86.7;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_9_2MHZ_S1:
+		    case WLAN_RATE.RATE_11AC_HT20_MCS9:
 		        evmDataMb  = -999;
 		        break;
-		    case WLAN_RATE.HTMF_MCS_0_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_0_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS0:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS0:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 13.5;
 		        }
@@ -956,8 +955,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 15.0;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_1_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_1_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS1:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS1:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 27;
 		        }
@@ -965,8 +964,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 30;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_2_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_2_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS2:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS2:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 40.5;
 		        }
@@ -974,8 +973,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 45;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_3_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_3_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS3:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS3:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 54;
 		        }
@@ -983,8 +982,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 60;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_4_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_4_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS4:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS4:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 81;
 		        }
@@ -992,8 +991,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 90;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_5_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_5_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS5:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS5:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 108;
 		        }
@@ -1001,8 +1000,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 120;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_6_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_6_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS6:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS6:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 121.5;
 		        }
@@ -1010,8 +1009,8 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 135;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_7_4MHZ:
-		    case WLAN_RATE.HTMF_MCS_7_4MHZ_S1:
+		    case WLAN_RATE.RATE_11N_HT40_MCS7:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS7:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 135;
 		        }
@@ -1019,7 +1018,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 150;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_8_4MHZ_S1:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS8:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 162;
 		        }
@@ -1027,7 +1026,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 180;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_9_4MHZ_S1:
+		    case WLAN_RATE.RATE_11AC_HT40_MCS9:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 180;
 		        }
@@ -1035,7 +1034,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 200;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_0_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS0:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 29.3;
 		        }
@@ -1043,7 +1042,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 32.5;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_1_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS1:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 58.5;
 		        }
@@ -1051,7 +1050,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 65;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_2_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS2:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 87.8;
 		        }
@@ -1059,7 +1058,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 97.5;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_3_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS3:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 117;
 		        }
@@ -1067,7 +1066,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 130;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_4_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS4:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 175.5;
 		        }
@@ -1075,7 +1074,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 195;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_5_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS5:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 234;
 		        }
@@ -1083,7 +1082,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 260;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_6_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS6:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 263.3;
 		        }
@@ -1091,7 +1090,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 292.5;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_7_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS7:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 292.5;
 		        }
@@ -1099,7 +1098,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 325;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_8_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS8:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 351;
 		        }
@@ -1107,7 +1106,7 @@ namespace RALNOZA.TILib.WCNTester
 		            evmDataMb  = 390;
 		        }
 		        break;
-		    case WLAN_RATE.HTMF_MCS_9_2MHZ_S3:
+		    case WLAN_RATE.RATE_11AC_HT80_MCS9:
 		        if (guardInterval == 800e-9) {
 		            evmDataMb  = 390;
 		        }
@@ -1144,6 +1143,70 @@ namespace RALNOZA.TILib.WCNTester
 		    }
 		    return c;
 	    }
+
+        public void SetRFPortRouting(RFPortRouting routingOption)
+        {
+            //not implemented for this test instrument.
+        }
+
+        // The port-mask forms: the NI generator takes its chains from SetVSGModulation's mask,
+        // so the port mask is passed there and the other calls act on those chains.
+        public void SetVsgModulationPortMask(uint dutPortMask, WLAN_RATE rate)
+        {
+            SetVSGModulation(rate, (ChainMask)dutPortMask);
+        }
+
+        public void SetVsgModulationModePortMask(uint dutPortMask, bool FECCodingType, STBC_Enable STBC)
+        {
+            SetVSGModulationMode(FECCodingType, STBC);
+        }
+
+        public void VsgEnableRfPortMask(uint dutPortMask, bool rfEnable, int numOfFramesZeroForContinuous)
+        {
+            VSGEnableRF(rfEnable, numOfFramesZeroForContinuous);
+        }
+
+        public void VsgSetPortMask(uint dutPortMask, double frequencyMHz, double signalLeveldBm)
+        {
+            VSGSet(frequencyMHz, signalLeveldBm);
+        }
+
+        public void VsgSetPortMask(uint dutPortMask, double frequencyMHz, double[] signalLeveldBm)
+        {
+            VSGSet(frequencyMHz, signalLeveldBm);
+        }
+
+        // The NI generator sets one frequency for all its chains.
+        public void VsgSetPortMask(uint dutPortMask, double[] frequencyMHz, double[] signalLeveldBm)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void MeasureMask(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, ChainMask chainMask, double[] pathLossDB,
+            double[] vsaTriggerLevelDB, bool shortGuardInterval, WLAN_P_TRANSMIT_POWER_CLASS txPowerClass11p,
+            out double[] violationPct, out double[] avgTxPower, out double[][] margins, out double[][] frequencies)
+        {
+            MeasureMask(rate, chFreqMHz, powerLevelDBm, chainMask, pathLossDB, vsaTriggerLevelDB, shortGuardInterval,
+                out violationPct, out avgTxPower, out margins, out frequencies);
+        }
+
+        public void GetNPacketEVMTxPower(WLAN_RATE rate, double chFreqMHz, ChainMask txChainMask, double[] pathLossDB,
+            ChannelEstimationOption chEstimationMethod, out double[][] powerPeakArray, out double[][] powerAvgArray,
+            out double[][] evmAvgArray, out double[] evmRateMbArray)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SetupVSAForDelayedCapture(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, double[] pathLossDB,
+            double[] vsaTriggerLevelDB, ChainMask chainMask, double captureTimeSecs, double offsetSec, double timeoutSec)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void VSASetCaptureTime(double captureTime)
+        {
+            throw new NotSupportedException();
+        }
 	    #endregion  // Interface
     }
    #endregion

@@ -1,7 +1,6 @@
 using System;
 
 using RALNOZA.TILib.WCNTester;
-using IVI.Driver.Interop;
 using RALNOZA.TILib.LibraryManager;
 
 
@@ -43,20 +42,20 @@ namespace RALNOZA.TILib.WCNTester
             powerPkEachBurst[0] = MeasurePeakPower();
 
             int index;
-            // Maps a single chain to its pathLossDB slot, for example CH3 to index 2. Combined
+            // Maps a single chain to its pathLossDB slot, for example Chain_3 to index 2. Combined
             // masks fall to -1 and are rejected.
             switch (chainMask)
             {
-                case ChainMask.CH4:
+                case ChainMask.Chain_4:
                     index = 3;
                     break;
-                case ChainMask.CH3:
+                case ChainMask.Chain_3:
                     index = 2;
                     break;
-                case ChainMask.CH2:
+                case ChainMask.Chain_2:
                     index = 1;
                     break;
-                case ChainMask.CH1:
+                case ChainMask.Chain_1:
                     index = 0;
                     break;
                 default:

@@ -1,7 +1,6 @@
 using System;
 
 using RALNOZA.TILib.WCNTester;
-using IVI.Driver.Interop;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.PowerMeter;
 using RALNOZA.TILib.GenericInterface;
@@ -24,7 +23,7 @@ namespace RALNOZA.TILib.WCNTester
             // Reset comes first so the unit setting below is not overwritten by the reset.
             this.Reset();
             // Readings are taken in dBm, so the path loss in dB can be added to them directly.
-            this.SetUnit(PMUnit.dbM);
+            this.SetUnit(PMUnit.DBM);
             
         }
 

@@ -1,7 +1,6 @@
 using System;
 
 using RALNOZA.TILib.WCNTester;
-using IVI.Driver.Interop;
 using RALNOZA.TILib.LibraryManager;
 
 
@@ -45,16 +44,16 @@ namespace RALNOZA.TILib.WCNTester
             // Only single-chain masks map to a loss index; anything else becomes -1 and throws.
             switch (chainMask)
             {
-                case ChainMask.CH4:
+                case ChainMask.Chain_4:
                     index = 3;
                     break;
-                case ChainMask.CH3:
+                case ChainMask.Chain_3:
                     index = 2;
                     break;
-                case ChainMask.CH2:
+                case ChainMask.Chain_2:
                     index = 1;
                     break;
-                case ChainMask.CH1:
+                case ChainMask.Chain_1:
                     index = 0;
                     break;
                 default:

@@ -1,7 +1,6 @@
 using System;
 
 using RALNOZA.TILib.WCNTester;
-using IVI.Driver.Interop;
 using RALNOZA.TILib.LibraryManager;
 using RALNOZA.TILib.PowerMeter;
 using RALNOZA.TILib.GenericInterface;

@@ -31,16 +31,16 @@ namespace RALNOZA.TILib.WCNTester
             powerPkEachBurst[0] = -999; //*RSNRP-Z doesn't have direct access to Peak power
             switch (chainMask)
             {
-                case ChainMask.CHAIN3:
+                case ChainMask.Chain_4:
                     index = 3;
                     break;
-                case ChainMask.CHAIN2:
+                case ChainMask.Chain_3:
                     index = 2;
                     break;
-                case ChainMask.CHAIN1:
+                case ChainMask.Chain_2:
                     index = 1;
                     break;
-                case ChainMask.CHAIN0:
+                case ChainMask.Chain_1:
                     index = 0;
                     break;
                 // Combined or unknown masks map to -1, which the range check turns into an

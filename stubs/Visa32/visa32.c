@@ -3,13 +3,15 @@
    the state its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it; a query
    with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write.
    Headers compare in SCPI short form (SOURce = SOUR), an unknown query queues -113 and answers
-   nothing, so the read times out; SYST:ERR?, SYST:ERR:ALL? and ERR:ALL? (LitePoint) read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
-   A message holds units joined by ';' (outside quotes), each run in turn; *OPC? answers 1, as every
+   nothing, so the read times out; SYST:ERR?, a subsystem's ERR? not written to (LitePoint), SYST:ERR:ALL? and ERR:ALL? read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
+   A number written with a unit is answered in the base unit (FREQ 2412MHz: FREQ? answers 2.412e+09).
+   A message holds units joined by ';' (outside quotes), each run in turn; *OPC? and a subsystem's OPC? answer 1, as every
    command is complete when the next one is read. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <ctype.h>
+#include <strings.h>
 
 #define VI_SUCCESS 0
 #define VI_SUCCESS_TERM_CHAR 0x3FFF0005
@@ -98,6 +100,22 @@ static void trim(char *s) {
     size_t n = strlen(s); while (n && isspace((unsigned char)s[n - 1])) s[--n] = 0;
 }
 
+/* A number written with a unit suffix ("2412MHz", "-10 dBm") is kept as the instrument answers it:
+   a plain number in the base unit (Hz, s, V, A, dB). Other arguments are kept as written. */
+static void baseUnit(char *args) {
+    static const struct { const char *suffix; double scale; } units[] = {
+        { "GHZ", 1e9 }, { "MHZ", 1e6 }, { "KHZ", 1e3 }, { "HZ", 1 }, { "MS", 1e-3 }, { "US", 1e-6 },
+        { "NS", 1e-9 }, { "S", 1 }, { "MV", 1e-3 }, { "V", 1 }, { "MA", 1e-3 }, { "A", 1 },
+        { "DBM", 1 }, { "DB", 1 } };
+    char *end;
+    double value = strtod(args, &end);
+    if (end == args) return;
+    while (isspace((unsigned char)*end)) end++;
+    if (!*end) return;
+    for (size_t u = 0; u < sizeof(units) / sizeof(units[0]); u++)
+        if (strcasecmp(end, units[u].suffix) == 0) { snprintf(args, 64, "%.12g", value * units[u].scale); return; }
+}
+
 static void executeUnit(Instr *in, char *line) {
     trim(line);
     if (!*line) return;
@@ -111,11 +129,13 @@ static void executeUnit(Instr *in, char *line) {
     shortForm(hdr, key);
 
     if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; return; }
-    if (query && strcmp(key, "*OPC") == 0) { reply(in, "1"); return; }
+    size_t kl = strlen(key);
+    /* *OPC? and a subsystem's OPC? (LitePoint ":QCOM:WLAN:SYST:OPC?") */
+    if (query && (strcmp(key, "*OPC") == 0 || (kl >= 4 && strcmp(key + kl - 4, ":OPC") == 0))) { reply(in, "1"); return; }
     /* status byte: bit 2 (4) set while the error queue holds entries */
     if (query && strcmp(key, "*STB") == 0) { reply(in, in->errors[0] ? "4" : "0"); return; }
-    size_t kl = strlen(key);
-    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0) || strcmp(key, "ERR:ALL") == 0)) {
+    /* a subsystem's ERR? (LitePoint ":QCOM:WLAN:ERR?") reads the one queue, unless written to */
+    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 4 && strcmp(key + kl - 4, ":ERR") == 0 && !getState(in, key)) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0) || strcmp(key, "ERR:ALL") == 0)) {
         int all = key[kl - 1] == 'L';
         if (!in->errors[0]) { reply(in, "0,\"No error\""); return; }
         if (all) { for (char *c = in->errors; *c; c++) if (*c == ';') *c = ','; reply(in, in->errors); in->errors[0] = 0; return; }
@@ -133,6 +153,7 @@ static void executeUnit(Instr *in, char *line) {
         reply(in, v);
         return;
     }
+    baseUnit(args);
     setState(in, key, args);
     char *comma = strchr(args, ',');
     if (comma) {

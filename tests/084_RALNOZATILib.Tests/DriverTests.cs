@@ -103,7 +103,7 @@ namespace RALNOZATILib.Tests
             pm.SetUnit(PMUnit.DBM);
 
             Assert.Equal(-12.5, pm.MeasurePower());
-            Assert.Equal("2412 MHZ", Query("SENS1:FREQ?"));
+            Assert.Equal("2412000000", Query("SENS1:FREQ?"));
             Assert.Equal("DBM", Query("UNIT1:POW?"));
         }
 

@@ -44,8 +44,8 @@ namespace RALNOZATILibSignalGenerator.Tests
             sg.EnableRFOutput(true);
 
             Assert.IsType<SG_AgilentN5182A>(sg);
-            Assert.Equal("2.412GHz", Query(":FREQ:FIX?"));
-            Assert.Equal("-25.50DBM", Query(":POW?"));
+            Assert.Equal("2412000000", Query(":FREQ:FIX?"));
+            Assert.Equal("-25.5", Query(":POW?"));
             Assert.Equal("ON", Query(":OUTP:STAT?"));
             Write(":FREQ:FIX 915000000");
             Assert.Equal(915, sg.GetFrequency(SGFrequencyUnits.MHz));

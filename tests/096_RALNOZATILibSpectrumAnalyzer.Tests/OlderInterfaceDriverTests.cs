@@ -82,7 +82,7 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             Assert.Equal("'SA'", Query("INST:SEL?"));
             Assert.Equal("NONE", Query("MEAS:CHAN?"));
             Assert.Equal("CHP", Query("SENS:MEAS:CHAN?"));
-            Assert.Equal("2412 MHz", Query("FREQ:CENT?"));
+            Assert.Equal("2412000000", Query("FREQ:CENT?"));
             Assert.True(sa.GetPreAmplifire());
             Assert.Equal(-21.5, result.channelPower);
             Assert.Equal(-84.3, result.powerSpectralDensity);

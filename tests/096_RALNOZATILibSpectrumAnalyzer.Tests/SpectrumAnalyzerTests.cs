@@ -42,7 +42,7 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             sa.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NEXT_PEAK, 0, SAFrequencyUnit.HZ);
 
             Assert.IsType<SA_RS_FSQ26>(sa);
-            Assert.Equal("2412MHz", Query("FREQ:CENT?"));
+            Assert.Equal("2412000000", Query("FREQ:CENT?"));
             Assert.Equal("-10", Query("DISP:TRAC:Y:RLEV?"));
             Assert.Equal("ON", Query("CALC:MARK:MAX:AUTO?"));
             Assert.Equal(2412100000, sa.GetMarkerFreq());

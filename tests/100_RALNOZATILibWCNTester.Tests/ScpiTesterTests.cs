@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using RALNOZA.TILib.ResourceManager;
+using RALNOZA.TILib.WCNTester;
+using RALNOZATILib.Tests;
+using Xunit;
+
+namespace RALNOZATILibWCNTester.Tests
+{
+    /// <summary>
+    /// The LitePoint SCPI family created by the ResourceManager from its model on the stand-in VISA
+    /// instrument (the assembly is put beside the bench by WcnTesterTests).
+    /// </summary>
+    public class ScpiTesterTests
+    {
+        private const string Settings = "<OptionalConfigInfoList><InfoItem Name=\"DUT1_PORT1_VSA_TERM\" Value=\"2\" />"
+            + "<InfoItem Name=\"DUT1_PORT1_VSG_TERM\" Value=\"3\" /><InfoItem Name=\"WaveformBluetoothAddress\" Value=\"BD,35,9C,BD,35,9C\" />"
+            + "</OptionalConfigInfoList>";
+
+        private T Create<T>(string model, string settings = Settings)
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WcnTesterTests).TypeHandle);
+            Bench.Load(Bench.Visa32Instrument("WCN", model, "100_ralnozatilibwcntester.dll", Bench.NewResource(), settings));
+            return (T)ResourceManager.GetAnInstrument("WCN", this);
+        }
+
+        private string Query(string query)
+        {
+            ResourceManager.WriteString("WCN", query + "\n", this);
+            return ResourceManager.ReadString("WCN", 0, this).TrimEnd('\n');
+        }
+
+        [Fact]
+        public void CommonScpiWlanRoutesTheDutPortsAndSetsTheGenerator()
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN");
+            tester.ConnectToTester(true);
+
+            uint vsaMask, vsgMask;
+            tester.RouteTerminalsXml(out vsaMask, out vsgMask);
+            tester.VsgSetPortMask(vsgMask, 2412, -60.5);
+
+            Assert.Equal(1u, vsaMask);
+            Assert.Equal(1u, vsgMask);
+            Assert.Equal("1,2", Query(":OBVIRO:WLAN:SENS:ROUT:PMAS1?"));
+            Assert.Equal("1,3", Query(":OBVIRO:WLAN:SOUR:ROUT:PMAS1?"));
+            Assert.Equal("1,2412000000", Query(":OBVIRO:WLAN:SOUR:FREQ:PMAS?"));
+            Assert.Equal("1,-60.5", Query(":OBVIRO:WLAN:SOUR:POW:PMAS?"));
+        }
+
+        [Fact]
+        public void CommonScpiWlanRefusesARoutingWithoutDutTerminals()
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN",
+                "<OptionalConfigInfoList><InfoItem Name=\"MIMO_CONFIG\" Value=\"2x2\" /></OptionalConfigInfoList>");
+            tester.ConnectToTester(true);
+
+            uint vsaMask, vsgMask;
+            var error = Assert.Throws<WCNCustomException>(() => tester.RouteTerminalsXml(out vsaMask, out vsgMask));
+            Assert.Contains("No chains", error.Message);
+        }
+
+        [Fact]
+        public void CommonScpiBtMeasuresTheLeCarrierOffsetAndDriftInKilohertz()
+        {
+            var tester = Create<IWCNTesterInterface_BLE>("CommonSCPIBT");
+            ((IWCNTester)tester).ConnectToTester();
+            // what the analyzer measured: error code, invalid-port mask, then the values in Hz
+            ResourceManager.WriteString("WCN", ":OBVIRO:BT:CALC:MOD:DELT:FTWO 0,0,240000,250000\n", this);
+            ResourceManager.WriteString("WCN", ":OBVIRO:BT:CALC:MOD:EFR 0,0,-12500\n", this);
+            ResourceManager.WriteString("WCN", ":OBVIRO:BT:CALC:MOD:INIT:FREQ:OFFS 0,0,3000\n", this);
+            ResourceManager.WriteString("WCN", ":OBVIRO:BT:CALC:MOD:DRIF 0,0,-8000,4500\n", this);
+
+            double offset, fnMax, f0Fn, f1F0, f1Fn5;
+            tester.LE_MeasureCarrierFrequencyAndDrift(19, out offset, out fnMax, out f0Fn, out f1F0, out f1Fn5);
+
+            Assert.Equal(new[] { -12.5, 12.5, 8.0, 3.0, 4.5 }, new[] { offset, fnMax, f0Fn, f1F0, f1Fn5 });
+            Assert.Equal("1,'BT_LE_10101010_37'", Query(":OBVIRO:BT:SENS:PAR:PMAS?"));
+        }
+
+        [Fact]
+        public void CommonScpiWpanSetsTheGenerator()
+        {
+            var tester = Create<IWCNTesterInterface_WPAN_15p4>("CommonSCPIWPAN15p4");
+            ((IWCNTester)tester).ConnectToTester();
+
+            tester.VSGSet(2405, -70.5);
+
+            Assert.Equal("1,2405000000", Query(":QCOM:ZIGB:SOUR:FREQ:PMAS?"));
+            Assert.Equal("1,-70.5", Query(":QCOM:ZIGB:SOUR:POW:LEV:PMAS?"));
+        }
+    }
+}
