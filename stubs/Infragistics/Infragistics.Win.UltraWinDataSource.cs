@@ -47,7 +47,17 @@ namespace Infragistics.Win.UltraWinDataSource
 
         public int Count { get { return table.Rows.Count; } }
         public void Add(object[] values) { table.Rows.Add(values); }
-        public void AddRange(object[] rows) { foreach (UltraDataRow row in rows) Add(row.Values); }
+        /// <summary>Designer rows: their values are column key and cell value pairs.</summary>
+        public void AddRange(object[] rows)
+        {
+            foreach (UltraDataRow row in rows)
+            {
+                DataRow dataRow = table.NewRow();
+                for (int i = 0; i + 1 < row.Values.Length; i += 2)
+                    dataRow[(string)row.Values[i]] = row.Values[i + 1];
+                table.Rows.Add(dataRow);
+            }
+        }
         public void Clear() { table.Rows.Clear(); }
     }
 

@@ -530,7 +530,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 int index = Grid.FirstDisplayedScrollingRowIndex;
-                return index >= 0 && !Grid.Rows[index].IsNewRow ? new UltraGridRow(Grid.Rows[index]) : null;
+                return index >= 0 && index < Grid.Rows.Count && !Grid.Rows[index].IsNewRow ? new UltraGridRow(Grid.Rows[index]) : null;
             }
             set { Grid.FirstDisplayedScrollingRowIndex = value.GridRow.Index; }
         }

@@ -82,5 +82,23 @@ namespace QTMApplication.Tests
                 Assert.Equal("", view.GetNextNode(next));
             }
         }
+
+        /// <summary>The command line's rules: a repeated variable keeps its first value, a value holding '='
+        /// is dropped, a bad location or time leaves the default, a help switch fails the parse.</summary>
+        [Theory]
+        [InlineData(true, "A=1;", "0,0;-1", "/gv:A=1", "/gv:A=2")]
+        [InlineData(true, "", "0,0;-1", "/gv:A=1=2")]
+        [InlineData(true, "", "0,0;-1", "/location:10,abc", "/maxtesttime:x")]
+        [InlineData(true, "", "5,6;30", "/location:5,6", "/maxtesttime:30")]
+        [InlineData(false, "", "0,0;-1", "/sn:1", "/?")]
+        public void TheArgumentsFollowTheirRules(bool parsed, string variables, string placeAndTime, params string[] args)
+        {
+            QTMArguments arguments = new QTMArguments();
+            Assert.Equal(parsed, arguments.Parse(args));
+            string seen = "";
+            foreach (var pair in arguments.GlobalVariables) seen += pair.Key + "=" + pair.Value + ";";
+            Assert.Equal(variables, seen);
+            Assert.Equal(placeAndTime, arguments.StartingLocation.X + "," + arguments.StartingLocation.Y + ";" + arguments.MaxTestTime);
+        }
     }
 }

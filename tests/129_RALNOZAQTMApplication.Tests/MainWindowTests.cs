@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Infragistics.Win.UltraWinTree;
+using RALNOZA.QTMApplication;
+using RALNOZA.QTMInterface;
+using RALNOZA.QTMSecurity;
+using Tests.Shared;
+using Xunit;
+
+namespace QTMApplication.Tests
+{
+    /// <summary>
+    /// The application as Main starts it: the arguments parsed, the main window created and shown.
+    /// Its login (140's Windows logon) refuses every user under Mono; the tests begin behind it: the
+    /// login dialog is closed as a successful login closes it, with the engineer's access level.
+    /// </summary>
+    public class MainWindowTests
+    {
+        /// <summary>The folders the feature configuration (Feature.config beside the exe) names, under one test folder.</summary>
+        private static string Folder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "qtm129");
+            FeatureConfig config = new FeatureConfig();
+            config.ConfigDirectory = Path.Combine(folder, "QSPRConfigurations") + "/";
+            config.PluginsDirectory = Path.Combine(folder, "QSPRPlugins") + "/";
+            config.LogDirectory = Path.Combine(folder, "TestLog") + "/";
+            config.TraceMsgDirectory = Path.Combine(folder, "TraceLogs") + "/";
+            config.TempDirectory = Path.Combine(folder, "Temp") + "/";
+            config.StyleSheetsDirectory = Path.Combine(folder, "QSPRStyleSheets") + "/";
+            Directory.CreateDirectory(config.ConfigDirectory);
+            Directory.CreateDirectory(config.PluginsDirectory);
+            QTM.FeatureConfigInfo = config;
+            return folder;
+        }
+
+        /// <summary>
+        /// Runs Main with the arguments; once the main window shows, runs the steps in it, then closes
+        /// it. Every other window that opens is passed to onDialog (which closes it) or else closed;
+        /// their captions and texts are returned.
+        /// </summary>
+        private static List<string> RunQtm(Action<QTM> steps, Action<Form> onDialog, params string[] args)
+        {
+            Exception failure = null;
+            bool done = false;
+            var seen = new List<Form>();
+            var dialogs = new List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in OpenForms())
+                {
+                    if (open is LoginScreen)
+                    {
+                        QSecurity.SetAccessLevel(AccessLevel.Engineer);
+                        open.DialogResult = DialogResult.OK;
+                    }
+                    else if (open is QTM)
+                    {
+                        if (!seen.Contains(open))
+                        {
+                            seen.Add(open);
+                            // Shown follows the end of Load: the login, the tree named on the command line opened.
+                            open.Shown += delegate
+                            {
+                                open.BeginInvoke((MethodInvoker)delegate
+                                {
+                                    done = true;
+                                    try { steps((QTM)open); }
+                                    catch (Exception ex) { failure = ex; }
+                                    open.Close();
+                                });
+                            };
+                        }
+                    }
+                    else if (open.Visible && !seen.Contains(open))
+                    {
+                        seen.Add(open);
+                        dialogs.Add(open.GetType().Name + ": " + open.Text + " " + Text(open));
+                        try { if (onDialog != null) onDialog(open); else open.Close(); }
+                        catch (Exception ex) { failure = ex; open.Close(); }
+                    }
+                }
+            };
+            timer.Start();
+            ProgramEntry.Run(typeof(QTM.StartApp), "", args);
+            timer.Dispose();
+            if (failure != null) throw new Exception(string.Join("\n", dialogs), failure);
+            Assert.True(done, string.Join("\n", dialogs));
+            return dialogs;
+        }
+
+        /// <summary>A message box's text (Mono's MessageBoxForm keeps it in a field), or the texts of a dialog's labels.</summary>
+        private static string Text(Control control)
+        {
+            var field = control.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (field != null) return (string)field.GetValue(control);
+            string text = "";
+            foreach (Control child in control.Controls)
+                text += (child is Label ? child.Text + " " : "") + Text(child);
+            return text;
+        }
+
+        private static List<Form> OpenForms()
+        {
+            var forms = new List<Form>();
+            foreach (Form f in Application.OpenForms) forms.Add(f);
+            return forms;
+        }
+
+        /// <summary>Clicks the main window's menu or toolbar item of that tool key.</summary>
+        private static void Click(Form form, string key)
+        {
+            string caption = QTM.UltraToolbarsManager.Tools[key].SharedProps.Caption ?? key;
+            foreach (ToolStripItem item in Items(form))
+                if (item.Text == caption && item.Enabled && !(item is ToolStripDropDownItem && ((ToolStripDropDownItem)item).HasDropDownItems))
+                {
+                    item.PerformClick();
+                    return;
+                }
+            throw new Exception("no enabled item " + key);
+        }
+
+        private static IEnumerable<ToolStripItem> Items(Control control)
+        {
+            if (control is ToolStrip)
+                foreach (ToolStripItem item in ((ToolStrip)control).Items)
+                    foreach (ToolStripItem i in Items(item)) yield return i;
+            foreach (Control child in control.Controls)
+                foreach (ToolStripItem i in Items(child)) yield return i;
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItem item)
+        {
+            yield return item;
+            ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+            if (dropDown != null && dropDown.HasDropDownItems)
+            {
+                dropDown.ShowDropDown();
+                dropDown.HideDropDown();
+                foreach (ToolStripItem sub in new List<ToolStripItem>(OfType(dropDown.DropDownItems)))
+                    foreach (ToolStripItem i in Items(sub)) yield return i;
+            }
+        }
+
+        private static IEnumerable<ToolStripItem> OfType(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items) yield return item;
+        }
+
+        private static UltraTreeNode Node(UltraTreeNode parent, string text)
+        {
+            foreach (UltraTreeNode node in parent.Nodes)
+                if (node.Text == text) return node;
+            return null;
+        }
+
+        private static RootTest Open(string fileName)
+        {
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                return ((SerializeComponents)new XmlSerializer(typeof(SerializeComponents)).Deserialize(stream)).theRootTest;
+        }
+
+        private static string WriteTree()
+        {
+            string fileName = Path.Combine(Folder(), "Bench.xtt");
+            RootTest root = new RootTest("Bench");
+            FolderTest folder = new FolderTest("Tx");
+            ScriptTest test = new ScriptTest("Power", "This PC");
+            test.Properties.Parameters.Add(new ParameterCls("Level", DataType.Double, 1, "1.5", IOType.Input, "10", "0", "dBm", "", "", 0, false));
+            folder.TestList.Add(test);
+            root.TestList.Add(folder);
+            SerializeComponents sc = new SerializeComponents();
+            sc.theRootTest = root;
+            sc.theTestTreeInfo.TestTreeVersion = 11;
+            sc.theTestTreeInfo.QGlobalVariables = new GlobalVariables();
+            sc.theRegistry = new RALNOZA.QTMApplication.Registry.QTMRegistry();
+            using (StreamWriter writer = new StreamWriter(fileName))
+                new XmlSerializer(typeof(SerializeComponents)).Serialize(writer, sc);
+            return fileName;
+        }
+
+        [Fact]
+        public void MainParsesItsArgumentsAndShowsTheTreeNamedFirst()
+        {
+            string file = WriteTree();
+            var dialogs = RunQtm(qtm =>
+            {
+                Assert.Equal("1234", QTM.QArguments.SerialNumber);
+                Assert.Equal("B1", QTM.QArguments.GlobalVariables["Band"]);
+                UltraTreeNode root = TestTreeWindow.TTDView.TestTree.Nodes[0];
+                Assert.Equal("Bench", root.Text);
+                Assert.NotNull(Node(Node(root, "Tx"), "Power"));
+            }, null, file, "/nosplashscreen", "/sn:1234", "/gv:Band=B1");
+            Assert.Empty(dialogs);
+        }
+
+        [Fact]
+        public void ATreeEditedThroughTheMainWindowIsSaved()
+        {
+            string file = WriteTree();
+            var dialogs = RunQtm(qtm =>
+            {
+                UltraTreeNode tx = Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                tx.Selected = true;
+                Click(qtm, "New Folder");
+                // The tree view's command for "Set Test Parameter" (the main window's automation interface).
+                CallbackResultInfo set = TestTreeWindow.TTDView.SetTestParameter(new ParamInfo { TestName = ((BaseTest)Node(tx, "Power").Tag).Index, IsTestIndex = true, ParameterName = "Level", ParameterValue = "2.5", Array2DIndex = LoopCondition.NOT_2D_ARRAY });
+                Assert.True(set.Result, set.Message + "");
+                // And its "Set Loop Type": the folder runs three times.
+                Assert.True(TestTreeWindow.TTDView.SetLoopType(new LoopInfo { FolderName = ((BaseTest)tx.Tag).Index, IsTestIndex = true, LoopType = RALNOZA.QTMInterface.LoopTypes.CountDown, Count = 3 }));
+                Click(qtm, "Save");
+            }, dialog =>
+            {
+                // Mono names no Program Files folder, so the tree view takes every folder for it: keep the folder.
+                if (Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close();
+            }, file, "/nosplashscreen");
+            // The new folder follows the selected one; the parameter keeps its new value.
+            RootTest saved = Open(file);
+            Assert.Equal(2, saved.TestList.Count);
+            Assert.IsType<FolderTest>(saved.TestList[1]);
+            FolderTest tx = (FolderTest)saved.TestList[0];
+            LoopCondition loop = (LoopCondition)tx.FolderProperties.Scenarios.LoopConditions[0];
+            Assert.Equal(RALNOZA.QTMApplication.LoopTypes.BYCOUNT, loop.LoopType);
+            Assert.Equal("3", loop.LoopValuesAsString);
+            Assert.Equal("2.5", tx.FindTestFromTestName("Power", false).Properties.Parameters.GetParamValue("Level"));
+        }
+
+        [Fact]
+        public void TheMenusOpenTheirDialogs()
+        {
+            string file = WriteTree();
+            var opened = new List<string>();
+            RunQtm(qtm =>
+            {
+                Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
+                Click(qtm, "Loop Setup");
+                // The dialogs the parameter view and the loop and property editors open, made as their handlers make them
+                // (Options > Edit Work Space Configuration stops in Configuration's constructor: Mono's user name has no domain).
+                foreach (Form form in new Form[] { new RALNOZA.QTMApplication.TestConditions.PreConditionDialog(), new RALNOZA.QTMApplication.TestConditions.PostConditionDialog(), new TTDArrayParamEdit(), new BranchTreeDialog(), new RALNOZA.QTMApplication.Scenarios.ScenarioConditionDialog() })
+                    using (form) Assert.NotNull(form.Icon);
+            }, dialog =>
+            {
+                opened.Add(dialog.GetType().Name);
+                dialog.Close();
+            }, file, "/nosplashscreen");
+            Assert.Equal(new[] { "LoopSetup" }, opened);
+        }
+    }
+}
