@@ -8,24 +8,13 @@ using RALNOZA.TILib.Instrument;
 using System.Threading;
 
 using RALNOZA.TILib.PowerMeter;
-using Agilent.N4010.WLanTest;
-using NationalInstruments.CommunicationsSystemsDesign;
-using Ivi;
-using Ivi.Visa;
-using RALNOZA.TILib.Utilities;
 using System.IO;
 using RALNOZA.TILib.HWInterface;
-using Agilent.LogicalComm.PhysicalLayer;
-using Agilent.N4010.WLanTest.BluetoothInterface;
-using Agilent.N4010.WLanTest.BluetoothInterface.ValueTypes;
-using Agilent.N4010.WLanTest.Common.ValueTypes;
-using Agilent.N4010.WLanTest.Common.InterfaceClasses;
-using RALNOZA.TILib.InstrumentConfiguration;
 using System.Collections.Generic;
 
 namespace RALNOZA.TILib.WCNTester
 {
-    public class WCNTester_AgilentN4010ABT : IEEE488Instrument, //Inherit funtionality and base Implementations
+    public partial class WCNTester_AgilentN4010ABT : IEEE488Instrument, //Inherit funtionality and base Implementations
         IWCNTesterInterface_BT,
         IWCNTesterInterface_BT_NS,
         IWCNTesterInterface_BLE,
@@ -52,6 +41,8 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         const int VI_ATTR_SEND_END_EN = 0x3FFF0016;
         const int VI_ATTR_TMO_VALUE = 0x3FFF001A;
+        const uint VI_TRUE = 1;
+        const uint VI_FALSE = 0;
         #endregion
 
         #region Private Methods
@@ -84,21 +75,21 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     base.WriteString("DIAG:HW:DAP:PACK:BT DH1,216," + payloadType.ToString() + "\n");
                     CheckForError();
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     base.WriteString("DIAG:HW:DAP:PACK:BT DH5,2712," + payloadType.ToString() + "\n");//DH5,2712 default, DH5,349 for 3.5dB | | 373 for 3db, 400 for 2.5db, 435 for 2db, 474 for 1.5db,519 for 1dB, 572 for 0.5dB
                     CheckForError();
                     break;
-                case BTPacketType.EDR2DH5:
+                case BTPacketType.BT_2_DH5:
                     enhancedDataRate = true;
                     base.WriteString("DIAG:HW:DAP:PACK:BT EDR_2DH5,5432," +
                         payloadType.ToString());
                     CheckForError();
                     break;
-                case BTPacketType.EDR3DH5:
+                case BTPacketType.BT_3_DH5:
                     enhancedDataRate = true;
                     base.WriteString("DIAG:HW:DAP:PACK:BT EDR_3DH5,8168," +
                         payloadType.ToString());
@@ -392,7 +383,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // Frequency tolerance is measured only for DH1. For every other packet type it is set
             // to -999 to mean "not measured".
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 base.WriteString("DIAG:HW:DAP:MEAS:RES 0,0\n");
                 CheckForError();
@@ -493,16 +484,16 @@ namespace RALNOZA.TILib.WCNTester
             string file = "";
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     file = GetConfigOptionString("EntireARBLocation_DH1");
                     break;
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     file = GetConfigOptionString("EntireARBLocation_DH5");
                     break;
-                case BTPacketType.EDR2DH5:
+                case BTPacketType.BT_2_DH5:
                     file = GetConfigOptionString("EntireARBLocation_2DH5");
                     break;
-                case BTPacketType.EDR3DH5:
+                case BTPacketType.BT_3_DH5:
                     file = GetConfigOptionString("EntireARBLocation_3DH5");
                     break;
                 default:

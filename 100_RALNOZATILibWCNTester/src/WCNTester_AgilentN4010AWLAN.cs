@@ -9,14 +9,14 @@ using Agilent.N4010.WLanTest.Measurements;
 using Agilent.N4010.WLanTest.Utility;
 using RALNOZA.TILib.Logger;
 using RALNOZA.TILib.WCNTester;
-using RALNOZA.TILib.LIBRARY_MANAGER;
+using RALNOZA.TILib.LibraryManager;
 
 namespace RALNOZA.TILib.WCNTester
 {
     public class WCNTester_AgilentN4010AWLAN : WCNTester_AgilentN4010ACommon, IWCNTesterInterface_WLAN
     {
         #region Member Variables
-        ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.SISO1;
+        ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Chain_1;
         private bool demod11aDataOK = false;
         private bool demod11bDataOK = false;
         private bool demod11nDataOK = false;
@@ -37,7 +37,7 @@ namespace RALNOZA.TILib.WCNTester
 	    private double txq_dsss_avgEvm;
  	    private double txq_dsss_peakEvmPct;
         private double txq_dsss_avgEvmPct;
-        private DsssEvmMeasurementMethod txq_dsss_evmMeasurementMethod = DsssEvmMeasurementMethod.DSSS_PEAK_EVM_DIVIDE_BY_SQRT2;
+        private DsssEvmMeasurementMethod txq_dsss_evmMeasurementMethod = DsssEvmMeasurementMethod.Standard1999;
         #endregion
 
         #region Getters/Setters
@@ -126,8 +126,8 @@ namespace RALNOZA.TILib.WCNTester
 
             WLAN_MODE wifiMode = AwgWifiMode;
             if (wifiMode == WLAN_MODE.WIFI_11N_HT20 ||
-                wifiMode == WLAN_MODE.WIFI_11N_HT40_CBW20 ||
-                wifiMode == WLAN_MODE.WIFI_11N_HT40)
+                wifiMode == WLAN_MODE.WIFI_11N_40MHz ||
+                wifiMode == WLAN_MODE.WIFI_11N_40MHz)
             {
                 nSamplesPerSec = Gets11nSampleRate(wifiMode);
             }
@@ -139,12 +139,11 @@ namespace RALNOZA.TILib.WCNTester
                     case WLAN_MODE.WIFI_11B:
                         Inst.AWG.PlayB(AwgSegmentName, AwgPower, 0.0);
                         break;
-                    case WLAN_MODE.WIFI_11A:
+                    case WLAN_MODE.WIFI_11AG:
                         Inst.AWG.PlayA(AwgSegmentName, AwgPower, 0.0);
                         break;
                     case WLAN_MODE.WIFI_11N_HT20:
-                    case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                    case WLAN_MODE.WIFI_11N_HT40:
+                    case WLAN_MODE.WIFI_11N_40MHz:
                         Inst.AWG.PlayCustom(AwgSegmentName, AwgPower, 0.0, nSamplesPerSec);
                         break;
                 }
@@ -185,12 +184,11 @@ namespace RALNOZA.TILib.WCNTester
                     case WLAN_MODE.WIFI_11B:
                         Inst.AWG.SelectSequenceB(AwgSequenceName, AwgPower, 0.0);
                         break;
-                    case WLAN_MODE.WIFI_11A:
+                    case WLAN_MODE.WIFI_11AG:
                         Inst.AWG.SelectSequenceA(AwgSequenceName, AwgPower, 0.0);
                         break;
                     case WLAN_MODE.WIFI_11N_HT20:
-                    case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                    case WLAN_MODE.WIFI_11N_HT40:
+                    case WLAN_MODE.WIFI_11N_40MHz:
                         Inst.AWG.SelectSequenceCustom(AwgSequenceName, AwgPower, 0.0, nSamplesPerSec);
                         if (bActivateDummySequenceName == true)
                         {
@@ -250,51 +248,53 @@ namespace RALNOZA.TILib.WCNTester
                 peakToAvg = 10; // change to a different value for each wiFi rate
                 switch (rate)
                 {
-                    case WLAN_RATE.WIFI_RATE_11B_1MBPS_DBPSK://1000.0f
-                    case WLAN_RATE.WIFI_RATE_11B_2MBPS_DQPSK://1000.0f
-                    case WLAN_RATE.WIFI_RATE_11B_5_5MBPS_DQPSK_CCK://1700.0f
-                    case WLAN_RATE.WIFI_RATE_11B_11MBPS_DQPSK_CCK://1700.0f
+                    case WLAN_RATE.RATE_11B_LONG_1_MBPS://1000.0f
+                    case WLAN_RATE.RATE_11B_LONG_2_MBPS://1000.0f
+                    case WLAN_RATE.RATE_11B_LONG_5_5_MBPS://1700.0f
+                    case WLAN_RATE.RATE_11B_LONG_11_MBPS://1700.0f
                         wifiMode = WLAN_MODE.WIFI_11B;
                         peakToAvg = 3.0;
                         break;
-                    case WLAN_RATE.WIFI_RATE_11G_6_MBPS_BPSK_CC_12: //1300.0f
-                    case WLAN_RATE.WIFI_RATE_11G_9_MBPS_BPSK_CC_34://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11G_12_MBPS_QPSK_CC_12://1300.0f
+#if false // the older 11G 6/9/12 Mbps names: 084 names these OFDM rates once (RATE_11A_*), measured as 11a/g below
+                    case WLAN_RATE.RATE_11A_6_MBPS: //1300.0f
+                    case WLAN_RATE.RATE_11A_9_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_12_MBPS://1300.0f
                         // These 11g rates are grouped with the 11b modes, so they are measured
                         // with the 11b demodulator and mask.
                         wifiMode = WLAN_MODE.WIFI_11B;
                         peakToAvg = 3.0;
                         break;
-                    case WLAN_RATE.WIFI_RATE_11G_18_MBPS_QPSK_CC_34://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11G_24_MBPS_16_QAM_CC_12://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11G_36_MBPS_16_QAM_CC_34://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11G_48_MBPS_64_QAM_CC_23://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11A_6_MBPS_BPSK_CC_12://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11A_9_MBPS_BPSK_CC_34://1300.0f
-                    case WLAN_RATE.WIFI_RATE_54_MBPS_64_QAM_CC_34://1300.0f
-                    case WLAN_RATE.WIFI_RATE_11A_12_MBPS_QPSK_CC_12://1300.0f
-                        wifiMode = WLAN_MODE.WIFI_11A;
+#endif
+                    case WLAN_RATE.RATE_11A_6_MBPS: //1300.0f
+                    case WLAN_RATE.RATE_11A_9_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_12_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_18_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_24_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_36_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_48_MBPS://1300.0f
+                    case WLAN_RATE.RATE_11A_54_MBPS://1300.0f
+                        wifiMode = WLAN_MODE.WIFI_11AG;
                         break;
-                    case WLAN_RATE.WIFI_11N_MCS0_6MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS1_13MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS2_19_5MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS3_26MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS4_39MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS5_52MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS6_58_5MBPS:    //1700.0f
-                    case WLAN_RATE.WIFI_11N_MCS7_65MBPS:    //1700.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS0:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS1:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS2:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS3:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS4:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS5:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS6:    //1700.0f
+                    case WLAN_RATE.RATE_11N_HT20_MCS7:    //1700.0f
                         wifiMode = WLAN_MODE.WIFI_11N_HT20;
                         packetFormat = 1;
                         break;
-                    case WLAN_RATE.WIFI_11N_MCS0_HT40_13_5MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS1_HT40_27MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS2_HT40_40_5MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS3_HT40_54MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS4_HT40_81MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS5_HT40_108MBPS:    //1300.0f
-                    case WLAN_RATE.WIFI_11N_MCS6_HT40_121_5MBPS:    //1700.0f
-                    case WLAN_RATE.WIFI_11N_MCS7_HT40_135MBPS:    //1700.0f
-                        wifiMode = WLAN_MODE.WIFI_11N_HT40;
+                    case WLAN_RATE.RATE_11N_HT40_MCS0:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS1:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS2:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS3:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS4:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS5:    //1300.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS6:    //1700.0f
+                    case WLAN_RATE.RATE_11N_HT40_MCS7:    //1700.0f
+                        wifiMode = WLAN_MODE.WIFI_11N_40MHz;
                         packetFormat = 1;
                         break;
                     default:
@@ -413,8 +413,8 @@ namespace RALNOZA.TILib.WCNTester
                     default: value = 999; break;
                 }
             }
-            if (wifiMode == WLAN_MODE.WIFI_11N_HT40 ||
-                wifiMode == WLAN_MODE.WIFI_11N_HT40_CBW20)
+            if (wifiMode == WLAN_MODE.WIFI_11N_40MHz ||
+                wifiMode == WLAN_MODE.WIFI_11N_40MHz)
             {
                 switch (mcsValue)
                 {
@@ -463,8 +463,8 @@ namespace RALNOZA.TILib.WCNTester
                 }
 
             }
-            else if (wifiMode == WLAN_MODE.WIFI_11N_HT40_CBW20 ||
-                     wifiMode == WLAN_MODE.WIFI_11N_HT40)
+            else if (wifiMode == WLAN_MODE.WIFI_11N_40MHz ||
+                     wifiMode == WLAN_MODE.WIFI_11N_40MHz)
             {
                 sampleRateFile = GetConfigOptionString("WaveformSampleRate_11N_HT40");
                 if (string.IsNullOrEmpty(sampleRateFile) == true)
@@ -508,12 +508,11 @@ namespace RALNOZA.TILib.WCNTester
                 case WLAN_MODE.WIFI_11B:
                     Inst.IEEE802_11b.Autorange.Run();
                     break;
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                     Inst.IEEE802_11a.Autorange.Run();
                     break;
                 case WLAN_MODE.WIFI_11N_HT20:
-                case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                case WLAN_MODE.WIFI_11N_HT40:
+                case WLAN_MODE.WIFI_11N_40MHz:
                     Inst.IEEE802_11n.Autorange.Run();
                     break;
                 default:
@@ -542,15 +541,14 @@ namespace RALNOZA.TILib.WCNTester
                     Inst.TriggerLevel = Inst.IEEE802_11b.Autorange.TriggerLevel;
                     Inst.MaxPacketLength = Inst.IEEE802_11b.Autorange.MaxPacketLength;
                     break;
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                     Inst.PowerRange = Inst.IEEE802_11a.Autorange.PowerRange;
                     Inst.TriggerLevel = Inst.IEEE802_11a.Autorange.TriggerLevel;
                     Inst.MaxPacketLength = Inst.IEEE802_11a.Autorange.MaxPacketLength;
                     Inst.MaxSymbolsUsed = Inst.IEEE802_11a.Autorange.MaxSymbolsUsed;
                     break;
                 case WLAN_MODE.WIFI_11N_HT20:
-                case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                case WLAN_MODE.WIFI_11N_HT40:
+                case WLAN_MODE.WIFI_11N_40MHz:
                     Inst.PowerRange = Inst.IEEE802_11n.Autorange.PowerRange;
                     Inst.TriggerLevel = Inst.IEEE802_11n.Autorange.TriggerLevel;
                     Inst.MaxPacketLength = Inst.IEEE802_11n.Autorange.MaxPacketLength;
@@ -567,7 +565,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             // N4010A only measures EVM in %.
             peakEvmPct = txq_dsss_peakEvmPct;
-            if (txq_dsss_evmMeasurementMethod == DsssEvmMeasurementMethod.DSSS_PEAK_EVM_DIVIDE_BY_SQRT2)
+            if (txq_dsss_evmMeasurementMethod == DsssEvmMeasurementMethod.Standard1999)
             {
                 peakEvmPct = peakEvmPct * (Math.Sqrt(2));
             }
@@ -616,7 +614,7 @@ namespace RALNOZA.TILib.WCNTester
                             phaseImbDeg[0] = 0; // this information is not given in the measurement.
                             clockErrPPM[0] = Inst.IEEE802_11b.Demod.ChipClockFrequencyError;
                             break;
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                             if (demod11aDataOK == false)
                             {
                                 throw new WCNCustomException("MeasureEVM() needs to be done for 802.11a before GetFreqErr() for data capture");
@@ -629,8 +627,7 @@ namespace RALNOZA.TILib.WCNTester
                             clockErrPPM[0] = Inst.IEEE802_11a.Demod.SymbolClockFrequencyError;
                             break;
                         case WLAN_MODE.WIFI_11N_HT20:
-                        case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                        case WLAN_MODE.WIFI_11N_HT40:
+                        case WLAN_MODE.WIFI_11N_40MHz:
                             if (demod11nDataOK == false)
                             {
                                 throw new WCNCustomException("MeasureEVM() needs to be done for 802.11n before GetFreqErr() for data capture");
@@ -652,7 +649,7 @@ namespace RALNOZA.TILib.WCNTester
 
                     // The leakage is measured again here, and this also re-runs the 11n demod or
                     // the 11a CFL capture, using the HEADER channel estimation.
-                    loLeakage[0] = getLoLeakage(wifiMode, ChannelEstimationOption.HEADER, 20);
+                    loLeakage[0] = getLoLeakage(wifiMode, ChannelEstimationOption.preambleOnly, 20);
                 }
                 else
                 {
@@ -673,8 +670,13 @@ namespace RALNOZA.TILib.WCNTester
         {
             // Instrument driver method is returning not-supported at this time!
             WCNCustomException ex = new WCNCustomException("GetNPacketEVMTxPower not supported in AgilentN4010A");
-            Log.Add(new Message(MessageType.Error, "GetNPacketEVMTxPower", ex));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetNPacketEVMTxPower", ex));
             throw ex;
+        }
+
+        public bool MeasureCWFreqErr(double chFreqMHz, double powerLevelDBm, double[] pathLossDB, uint chainMask, out double FreqErrHz)
+        {
+            throw new WCNCustomException("MeasureCWFreqErr not supported in AgilentN4010A");
         }
 
         public void GetSignalCodingType(out CodingType codingType)
@@ -694,7 +696,7 @@ namespace RALNOZA.TILib.WCNTester
         public void MeasureEVM(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, ChainMask chainMask, double[] pathLossDB, double[] vsaTriggerLevelDB, ChannelEstimationOption chEstimationMethod, bool shortGuardInterval, ChainOrStream channelEVM, out double[] evm, out double evmDataMb, out double[] avgTxPower)
         {
             Int32 indexMIMO = 0;
-            if (chainMask == ChainMask.SISO1)
+            if (chainMask == ChainMask.Chain_1)
             {
                 indexMIMO = 1;
             }
@@ -759,7 +761,7 @@ namespace RALNOZA.TILib.WCNTester
                             Inst.IEEE802_11b.Demod.RightGatedPowerTime = 100e-6;
                             Inst.IEEE802_11b.Demod.MeasureGatedPower = true;
                             Inst.IEEE802_11b.Demod.ReferenceFilterType = ReferenceFilterTypeEnum.gaussian24Time;
-                            if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                            if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                             {
                                 Inst.IEEE802_11b.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                             }
@@ -819,14 +821,14 @@ namespace RALNOZA.TILib.WCNTester
                             evmDataMb = GetBitRate(bitRate);
                             GetRMSPower(indexMIMO, out avgTxPower[0]);
                             break;
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                             Inst.IEEE802_11a.Demod.TrackAmplitude = true;
                             Inst.IEEE802_11a.Demod.TrackPhase = true;
                             Inst.IEEE802_11a.Demod.TrackTiming = true;
                             Inst.IEEE802_11a.Demod.LeftGatedPowerTime = 0;
                             Inst.IEEE802_11a.Demod.RightGatedPowerTime = 50e-6;
                             Inst.IEEE802_11a.Demod.MeasureGatedPower = true;
-                            if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                            if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                             {
                                 Inst.IEEE802_11a.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                             }
@@ -879,7 +881,7 @@ namespace RALNOZA.TILib.WCNTester
                             Inst.IEEE802_11n.Demod.TrackPhase = true;
                             Inst.IEEE802_11n.Demod.TrackTiming = true;
                             Inst.IEEE802_11n.Demod.NumChannels = 1;
-                            if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                            if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                             {
                                 Inst.IEEE802_11n.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                             }
@@ -922,8 +924,7 @@ namespace RALNOZA.TILib.WCNTester
                             evmDataMb = GetBitRateFromMCSFor802_11n(Inst.IEEE802_11n.Demod.MCS, Inst.IEEE802_11n.Demod.GuardInterval, wifiMode);
                             GetRMSPower(indexMIMO, out avgTxPower[0]);
                             break;
-                        case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                        case WLAN_MODE.WIFI_11N_HT40:
+                        case WLAN_MODE.WIFI_11N_40MHz:
                             Inst.IEEE802_11n.Demod.GuardInterval = GuardIntervalEnum.ddLONG;
                             Inst.IEEE802_11n.ExpectedSignalBandwidth = ExpectedSignalBandwidthEnum.ddEXPECTED_SIGNAL_BANDWIDTH_40_MHZ;
                             Inst.IEEE802_11n.Demod.TrackAmplitude = true;
@@ -983,7 +984,7 @@ namespace RALNOZA.TILib.WCNTester
         public void MeasureMask(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, ChainMask chainMask, double[] pathLossDB, double[] vsaTriggerLevelDB, bool shortGuardInterval, WLAN_P_TRANSMIT_POWER_CLASS txPowerClass11p, out double[] violationPct, out double[] avgTxPower, out double[][] margins, out double[][] frequencies)
         {
             int indexMIMO = 0;
-            if (chainMask == ChainMask.SISO1)
+            if (chainMask == ChainMask.Chain_1)
             {
                 indexMIMO = 1;
             }
@@ -1097,7 +1098,7 @@ namespace RALNOZA.TILib.WCNTester
                             frequencyListArray = sFreqList;
                             spectralMaskTraceArray = sMaskList;
                             break;
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
 
                             for (int retry = 5; ; )
                             {
@@ -1145,8 +1146,7 @@ namespace RALNOZA.TILib.WCNTester
                             spectralMaskTraceArray = sMaskLista;
                             break;
                         case WLAN_MODE.WIFI_11N_HT20:
-                        case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                        case WLAN_MODE.WIFI_11N_HT40:
+                        case WLAN_MODE.WIFI_11N_40MHz:
                             for (int retry = 5; ; )
                             {
                                 Inst.IEEE802_11n.SpectralMask.Initiate();
@@ -1226,7 +1226,7 @@ namespace RALNOZA.TILib.WCNTester
         public void MeasurePower(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, ChainMask chainMask, TriggerType triggerType, double[] pathLossDB, double[] vsaTriggerLevelDB, bool shortGuardInterval, out double[] powerAvEachBurst, out double[] powerPkEachBurst)
         {
             int indexMIMO = 0;
-            if (chainMask == ChainMask.SISO1)
+            if (chainMask == ChainMask.Chain_1)
             {
                 indexMIMO = 1;
             }
@@ -1248,12 +1248,11 @@ namespace RALNOZA.TILib.WCNTester
                 switch (wifiMode)
                 {
                     case WLAN_MODE.WIFI_11B:
-                    case WLAN_MODE.WIFI_11A:
+                    case WLAN_MODE.WIFI_11AG:
                     case WLAN_MODE.WIFI_11N_HT20:
                         Inst.IEEE802_11n.ExpectedSignalBandwidth = ExpectedSignalBandwidthEnum.ddEXPECTED_SIGNAL_BANDWIDTH_20_MHZ;
                         break;
-                    case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                    case WLAN_MODE.WIFI_11N_HT40:
+                    case WLAN_MODE.WIFI_11N_40MHz:
                         Inst.IEEE802_11n.ExpectedSignalBandwidth = ExpectedSignalBandwidthEnum.ddEXPECTED_SIGNAL_BANDWIDTH_40_MHZ;
                         break;
                     default:
@@ -1338,7 +1337,7 @@ namespace RALNOZA.TILib.WCNTester
         public void MeasureSpectrum(WLAN_RATE rate, double chFreqMHz, double powerLevelDBm, ChainMask chainMask, double[] pathLossDB, double[] vsaTriggerLevelDB, bool shortGuardInterval, out double[] spectrumPower, out int[] carrierNumber, out double[] flatnessMargin, out double[] loLeakage)
         {
             int indexMIMO = 0;
-            if (chainMask == ChainMask.SISO1)
+            if (chainMask == ChainMask.Chain_1)
             {
                 indexMIMO = 1;
             }
@@ -1347,7 +1346,7 @@ namespace RALNOZA.TILib.WCNTester
             flatnessMargin = new double[] { -999, -999, -999, -999 }; //initial value
             loLeakage = new double[] { -999, -999, -999, -999 }; //initial value
 
-            ChannelEstimationOption chEstimationMethod = ChannelEstimationOption.HEADER;
+            ChannelEstimationOption chEstimationMethod = ChannelEstimationOption.preambleOnly;
             const double timeoutSec = 20;
 
             string useAutoRange = GetConfigOptionString("UseAutoRange");
@@ -1392,7 +1391,7 @@ namespace RALNOZA.TILib.WCNTester
                     switch (wifiMode)
                     {
                         case WLAN_MODE.WIFI_11B:
-                            if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                            if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                             {
                                 Inst.IEEE802_11b.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                             }
@@ -1427,9 +1426,9 @@ namespace RALNOZA.TILib.WCNTester
                             // carrier, so it is negated to give a leakage level in dBc.
                             loLeakage[0] = (-1) * loLeakage[0];
                             break;
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                             Inst.MaxSymbolsUsed = 16;
-                            if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                            if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                             {
                                 Inst.IEEE802_11a.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                             }
@@ -1518,14 +1517,13 @@ namespace RALNOZA.TILib.WCNTester
                             carrierNumber[0] = ndex;
                             break;
                         case WLAN_MODE.WIFI_11N_HT20:
-                        case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                        case WLAN_MODE.WIFI_11N_HT40:
+                        case WLAN_MODE.WIFI_11N_40MHz:
 
                             Inst.IEEE802_11n.Demod.TrackAmplitude = true;
                             Inst.IEEE802_11n.Demod.TrackPhase = true;
                             Inst.IEEE802_11n.Demod.TrackTiming = true;
                             Inst.IEEE802_11n.Demod.NumChannels = 1;
-                            if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                            if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                             {
                                 Inst.IEEE802_11n.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                             }
@@ -1606,7 +1604,7 @@ namespace RALNOZA.TILib.WCNTester
         }
         public void SetVSGModulation(WLAN_RATE rate, ChainMask chainMask)
         {
-            if (chainMask == ChainMask.SISO1)
+            if (chainMask == ChainMask.Chain_1)
             {
                 try
                 {
@@ -1649,7 +1647,7 @@ namespace RALNOZA.TILib.WCNTester
             else
             {
                 WCNCustomException ex = new WCNCustomException(string.Format("MIMO measurements are not supported on this driver\n"));
-                Log.Add(new Message(MessageType.Error, "SetVSGModulation", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                 throw ex;
             }
         }
@@ -1662,7 +1660,7 @@ namespace RALNOZA.TILib.WCNTester
         public void SetVSGModulationMode(bool FECCodingType, STBC_Enable STBC)
         {
             // Only BCC coding with STBC disabled is accepted. Any other request throws.
-            if (FECCodingType == true || STBC > STBC_Enable.STBC_DISABLE)
+            if (FECCodingType == true || STBC > STBC_Enable.STBC_Disabled)
             {
                 throw new WCNCustomException("AgilentN4010A : FECCodingType is not set to true or STBC Enabled\n");
             }
@@ -1672,7 +1670,7 @@ namespace RALNOZA.TILib.WCNTester
         {
                 // driver is returning not-supported at this time!
                 WCNCustomException ex = new WCNCustomException("SetupVSAForDelayedCapture not supported in AgilentN4010A");
-                Log.Add(new Message(MessageType.Error, "SetupVSAForDelayedCapture", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetupVSAForDelayedCapture", ex));
                 throw ex;
         }
 
@@ -1680,7 +1678,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             // driver is returning not-supported at this time!
             WCNCustomException ex = new WCNCustomException("VSASetCaptureTime not supported in AgilentN4010A");
-            Log.Add(new Message(MessageType.Error, "SetupVSAForDelayedCapture", ex));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetupVSAForDelayedCapture", ex));
             throw ex;
         }
         public void VsgSetPortMask(uint vsgPortMask, double[] frequencyMHz, double[] signalLeveldBm)
@@ -1718,7 +1716,7 @@ namespace RALNOZA.TILib.WCNTester
                             evmRmsPowerDBm = Inst.IEEE802_11b.Demod.GatedPower;
                             evmRmsPowerDBm = evmRmsPowerDBm + wlanPathLossDb; // to get the measured RMS power
                             break;
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                             if (demod11aDataOK == false)
                             {
                                 throw new WCNCustomException("MeasureEVM() needs to be done for 802.11a before GetRMSPower() for data capture");
@@ -1727,8 +1725,7 @@ namespace RALNOZA.TILib.WCNTester
                             evmRmsPowerDBm = evmRmsPowerDBm + wlanPathLossDb; // to get the measured RMS power
                             break;
                         case WLAN_MODE.WIFI_11N_HT20:
-                        case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                        case WLAN_MODE.WIFI_11N_HT40:
+                        case WLAN_MODE.WIFI_11N_40MHz:
                             if (demod11nDataOK == false)
                             {
                                 throw new WCNCustomException("MeasureEVM() needs to be done for 802.11n before GetRMSPower() for data capture");
@@ -1761,7 +1758,7 @@ namespace RALNOZA.TILib.WCNTester
             switch (wifiMode)
             {
                 case WLAN_MODE.WIFI_11B:
-                    if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                    if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                     {
                         Inst.IEEE802_11b.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                     }
@@ -1792,9 +1789,9 @@ namespace RALNOZA.TILib.WCNTester
                     loLeakage = Inst.IEEE802_11b.CarrierSuppression.Result;
                     loLeakage = (-1) * loLeakage;
                     break;
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                     Inst.MaxSymbolsUsed = 16;
-                    if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                    if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                     {
                         Inst.IEEE802_11a.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                     }
@@ -1853,14 +1850,13 @@ namespace RALNOZA.TILib.WCNTester
                     }
                     break;
                 case WLAN_MODE.WIFI_11N_HT20:
-                case WLAN_MODE.WIFI_11N_HT40_CBW20:
-                case WLAN_MODE.WIFI_11N_HT40:
+                case WLAN_MODE.WIFI_11N_40MHz:
 
                     Inst.IEEE802_11n.Demod.TrackAmplitude = true;
                     Inst.IEEE802_11n.Demod.TrackPhase = true;
                     Inst.IEEE802_11n.Demod.TrackTiming = true;
                     Inst.IEEE802_11n.Demod.NumChannels = 1;
-                    if (chEstimationMethod == ChannelEstimationOption.HEADER)
+                    if (chEstimationMethod == ChannelEstimationOption.preambleOnly)
                     {
                         Inst.IEEE802_11n.Demod.EqualizationType = EqualizationTypeEnum.symbolTrainingPreamble;
                     }
@@ -2112,7 +2108,7 @@ namespace RALNOZA.TILib.WCNTester
             {
                 //Something went wrong
                 WCNCustomException ex = new WCNCustomException("VerifyTXSpectrum() failed: " + e.Message);
-                Log.Add(new Message(MessageType.Error, "VerifyPowerMask", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "VerifyPowerMask", ex));
                 throw ex;
             }
 
@@ -2157,7 +2153,7 @@ namespace RALNOZA.TILib.WCNTester
 
         /// <summary>
         /// Builds the five-point mask, made of offsets in MHz and levels in dBr, for the mode.
-        /// HT40_CBW20 and any other mode get no case and return an empty list, which makes
+        /// Any other mode gets no case and returns an empty list, which makes
         /// VerifyPowerMask fail. For the 11n modes the level table depends on whether the channel
         /// is below 2485 MHz.
         /// </summary>
@@ -2195,7 +2191,7 @@ namespace RALNOZA.TILib.WCNTester
             //Populate the wifi mask with all mask points
             switch (wifiMode)
             {
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                     for (int i = 0; i < 5; i++)
                     {
                         mask = new WIFI_MASK(_11aFreq[i], _11aPower[i]);
@@ -2223,7 +2219,7 @@ namespace RALNOZA.TILib.WCNTester
                         powerMask.Add(mask);
                     }
                     break;
-                case WLAN_MODE.WIFI_11N_HT40:
+                case WLAN_MODE.WIFI_11N_40MHz:
                     for (int i = 0; i < 5; i++)
                     {
                         if (freqMHz < 2485)

@@ -110,19 +110,19 @@ namespace RALNOZA.TILib.WCNTester
             string waveformFullLocation = "";
             switch (packetType)
             {
-                case BTPacketType.DH1:
+                case BTPacketType.BT_DH1:
                     waveformFullLocation = GetConfigOptionString("EntireARBLocation_DH1");
                     break;
 
-                case BTPacketType.DH5:
+                case BTPacketType.BT_DH5:
                     waveformFullLocation = GetConfigOptionString("EntireARBLocation_DH5");
                     break;
 
-                case BTPacketType.TWO_DH5:
+                case BTPacketType.BT_2_DH5:
                     waveformFullLocation = GetConfigOptionString("EntireARBLocation_2DH5");
                     break;
 
-                case BTPacketType.THREE_DH5:
+                case BTPacketType.BT_3_DH5:
                     waveformFullLocation = GetConfigOptionString("EntireARBLocation_3DH5");
                     break;
 
@@ -371,7 +371,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // Frequency tolerance is read only for DH1. Every other packet type returns -999 as a
             // "not measured" value.
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 AddDriverLog("LP_GetScalarMeasurement", "Pre-call,freq_est,0");
                 FrequencyTolerance = LP_GetScalarMeasurement("freq_est", 0);
@@ -456,7 +456,7 @@ namespace RALNOZA.TILib.WCNTester
             PowerdBm = measurementValue + pathLossdB; // added each time the measurement is taken, to add the correct path loss values for current frequency 
 
 
-            if (packetType == BTPacketType.DH1)
+            if (packetType == BTPacketType.BT_DH1)
             {
                 AddDriverLog("LP_GetScalarMeasurement", "Pre-call,freq_est,0");
                 FrequencyTolerance = LP_GetScalarMeasurement("freq_est", 0);
@@ -467,9 +467,9 @@ namespace RALNOZA.TILib.WCNTester
 
             // The 20 dB bandwidth is read only for the basic-rate DH packet types. The tester
             // value is divided by 1e6, so 1.0e6 becomes 1.0 MHz.
-            if ((packetType == BTPacketType.DH1) ||
-                (packetType == BTPacketType.DH3) ||
-                (packetType == BTPacketType.DH5))
+            if ((packetType == BTPacketType.BT_DH1) ||
+                (packetType == BTPacketType.BT_DH3) ||
+                (packetType == BTPacketType.BT_DH5))
             {
                 AddDriverLog("LP_GetScalarMeasurement", "Pre-call,bandwidth20dB,0");
                 FH_FL = LP_GetScalarMeasurement("bandwidth20dB", 0) / 1e6;
@@ -485,9 +485,9 @@ namespace RALNOZA.TILib.WCNTester
             results = new double[ThreeChannelACPResultLength];
             double currentResult = -999;
 
-            if ((packetType == BTPacketType.DH1) ||
-                (packetType == BTPacketType.DH3) ||
-                (packetType == BTPacketType.DH5))
+            if ((packetType == BTPacketType.BT_DH1) ||
+                (packetType == BTPacketType.BT_DH3) ||
+                (packetType == BTPacketType.BT_DH5))
             {
                 // Result indexes run from 2 to 8 (counter + 2), so entry 0 holds index 2. The loss
                 // is added to each entry in the same way as to total power.

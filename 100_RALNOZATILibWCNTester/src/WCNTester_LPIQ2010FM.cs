@@ -33,16 +33,16 @@ namespace RALNOZA.TILib.WCNTester
 
             // Used by VSG modulated signal generation
             private double fmCarrierPowerdBm = 0.0;
-            private FM_VSG_MOD_STATE fmModulationEnable = FM_VSG_MOD_STATE.DISABLED;
+            private FM_VSG_MOD_STATE fmModulationEnable = FM_VSG_MOD_STATE.MOD_OFF;
             private UInt32 fmTotalDeviationHz = 0;
-            private FM_VSG_STEREO_STATE fmStereoEnable = FM_VSG_STEREO_STATE.MONO;
+            private FM_VSG_STEREO_STATE fmStereoEnable = FM_VSG_STEREO_STATE.STEREO_OFF;
             private UInt32 fmPilotDeviationHz = 0;
-            private FM_VSG_RDS_STATE fmRdsEnable = FM_VSG_RDS_STATE.DISABLED;
+            private FM_VSG_RDS_STATE fmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
             private UInt32 fmRdsDeviationHz = 0;
             private FM_PREEMPHASIS fmPreEmphasis;
             private string fmRdsTransmitString;
             private double fmAudioToneFreqHz = 0;
-            private FM_VSG_AM_STATE fmAmEnable = FM_VSG_AM_STATE.DISABLED;
+            private FM_VSG_AM_STATE fmAmEnable = FM_VSG_AM_STATE.AM_OFF;
             private UInt32 fmAmFreqHz = 0;
             private UInt32 fmAmDepthPercent = 0;
 
@@ -166,7 +166,7 @@ namespace RALNOZA.TILib.WCNTester
                 // Mirrors the setup methods: mono tones go on the left channel only, stereo tones
                 // on both channels equally, so the restarted signal matches the one set up before.
                 WCNTester_LPIQ2010Common.IQM_FM_AUDIO_CHANNEL audioChannel = WCNTester_LPIQ2010Common.IQM_FM_AUDIO_CHANNEL.LEFT_ONLY;
-                if (this.FmStereoEnable == FM_VSG_STEREO_STATE.STEREO)
+                if (this.FmStereoEnable == FM_VSG_STEREO_STATE.STEREO_ON)
                     audioChannel = WCNTester_LPIQ2010Common.IQM_FM_AUDIO_CHANNEL.LEFT_EQUALS_RIGHT;
                 // The 100.0 is passed unchanged in every call in this class.
                 DOTNET_LP_FM_SetAudioSingleTone(FmAudioToneFreqHz, audioChannel, 100.0, this.FmStereoEnable);
@@ -280,7 +280,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 switch (deEmphasis)
                 {
-                    case FM_DEEMPHASIS.NO_EMPHASIS:
+                    case FM_DEEMPHASIS.DE_EMPHASIS_NONE:
                         // With no emphasis, audioFilter1 changes from 2 to 1, matching the value
                         // used for file-based analysis below, and the de-emphasis filter is
                         // removed.
@@ -288,15 +288,15 @@ namespace RALNOZA.TILib.WCNTester
                         audioFilter4 = WCNTester_LPIQ2010Common.IQM_FM_AUDIO_FILTER_TYPE.NO_FILTER;
                         audioFilter4Var = 0.0;
                         break;
-                    case FM_DEEMPHASIS.DEEMPHASIS_25US:
+                    case FM_DEEMPHASIS.DE_EMPHASIS_25US:
                         audioFilter4 = WCNTester_LPIQ2010Common.IQM_FM_AUDIO_FILTER_TYPE.DEEMPHASIS;   // 2.5e−5 seconds deemphasis
                         audioFilter4Var = 0.000025;
                         break;
-                    case FM_DEEMPHASIS.DEEMPHASIS_50US:
+                    case FM_DEEMPHASIS.DE_EMPHASIS_50US:
                         audioFilter4 = WCNTester_LPIQ2010Common.IQM_FM_AUDIO_FILTER_TYPE.DEEMPHASIS;   // 5e−5 seconds deemphasis
                         audioFilter4Var = 0.00005;
                         break;
-                    case FM_DEEMPHASIS.DEEMPHASIS_75US:
+                    case FM_DEEMPHASIS.DE_EMPHASIS_75US:
                         audioFilter4 = WCNTester_LPIQ2010Common.IQM_FM_AUDIO_FILTER_TYPE.DEEMPHASIS;   // 7.5e−5 seconds deemphasis
                         audioFilter4Var = 0.000075;
                         break;
@@ -322,18 +322,18 @@ namespace RALNOZA.TILib.WCNTester
                 // First establish base class parameters
                 FmCarrierFreqHz = carrierFreqHz;
                 FmCarrierPowerdBm = carrierPowerdBm;
-                FmModulationEnable = FM_VSG_MOD_STATE.ENABLED;
+                FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
                 FmTotalDeviationHz = totalFmDeviationHz;
-                FmStereoEnable = FM_VSG_STEREO_STATE.MONO;   // Base class pilot deviation N/A since this is a mono-only signal
+                FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_OFF;   // Base class pilot deviation N/A since this is a mono-only signal
                 // Pilot and RDS deviation still get fixed values for the mono signal even though
                 // pilot and RDS are disabled, so SetVsg always receives defined numbers.
                 FmPilotDeviationHz = 6750;
-                FmRdsEnable = FM_VSG_RDS_STATE.DISABLED;
+                FmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
                 FmRdsDeviationHz = 2000;
                 FmPreEmphasis = preEmphasis;           // "Mono: Pre-emphasis in mono is 50 μS (Japan) or 75 μS (USA)
                 FmRdsTransmitString = "OBVIRO RDS";
                 FmAudioToneFreqHz = audioToneFreqHz;
-                FmAmEnable = FM_VSG_AM_STATE.DISABLED;
+                FmAmEnable = FM_VSG_AM_STATE.AM_OFF;
                 // Behavioral isolation... signal parameters have changed, but we don't know if any measurements have been taken
                 this.IsAudioAnalysisDataCurrent = false;
                 
@@ -356,18 +356,18 @@ namespace RALNOZA.TILib.WCNTester
                 // First establish base class parameters
                 FmCarrierFreqHz = carrierFreqHz;
                 FmCarrierPowerdBm = carrierPowerdBm;
-                FmModulationEnable = FM_VSG_MOD_STATE.ENABLED;
+                FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
                 FmTotalDeviationHz = totalFmDeviationHz;
-                FmStereoEnable = FM_VSG_STEREO_STATE.MONO;   // Base class pilot deviation N/A since this is a mono-only signal
+                FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_OFF;   // Base class pilot deviation N/A since this is a mono-only signal
                 FmPilotDeviationHz = 6750;
-                FmRdsEnable = FM_VSG_RDS_STATE.DISABLED;
+                FmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
                 FmRdsDeviationHz = 2000;
                 FmPreEmphasis = preEmphasis;           // "Mono: Pre-emphasis in mono is 50 μS (Japan) or 75 μS (USA)
                 FmRdsTransmitString = "OBVIRO RDS";
                 FmAudioToneFreqHz = audioToneFreqHz;
                 // AM state is recorded here, but AdjustFmSignalPower does not reapply AM, so a
                 // later power change regenerates the signal without AM distortion.
-                FmAmEnable = FM_VSG_AM_STATE.ENABLED;
+                FmAmEnable = FM_VSG_AM_STATE.AM_ON;
                 FmAmFreqHz = amFreqHz;
                 FmAmDepthPercent = amDepthPercent;
                 // Behavioral isolation... signal parameters have changed, but we don't know if any measurements have been taken
@@ -384,7 +384,7 @@ namespace RALNOZA.TILib.WCNTester
                // ...followed by actually generating the single tone
                 DOTNET_LP_FM_SetAudioSingleTone(audioToneFreqHz, WCNTester_LPIQ2010Common.IQM_FM_AUDIO_CHANNEL.LEFT_ONLY, 100.0, this.FmStereoEnable);
                 // Add AM in Mono-mode
-                DOTNET_LP_FM_SetVsgAmDistortion(FM_VSG_AM_STATE.ENABLED, amFreqHz, amDepthPercent);
+                DOTNET_LP_FM_SetVsgAmDistortion(FM_VSG_AM_STATE.AM_ON, amFreqHz, amDepthPercent);
 
                 DOTNET_LP_FM_StartVsg();
             }
@@ -397,16 +397,16 @@ namespace RALNOZA.TILib.WCNTester
                 // First establish base class parameters
                 FmCarrierFreqHz = carrierFreqHz;
                 FmCarrierPowerdBm = carrierPowerdBm;
-                FmModulationEnable = FM_VSG_MOD_STATE.ENABLED;
+                FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
                 FmTotalDeviationHz = totalFmDeviationHz;
-                FmStereoEnable = FM_VSG_STEREO_STATE.STEREO;
+                FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_ON;
                 FmPilotDeviationHz = pilotDeviationHz;
-                FmRdsEnable = FM_VSG_RDS_STATE.DISABLED;
+                FmRdsEnable = FM_VSG_RDS_STATE.RDS_OFF;
                 FmRdsDeviationHz = 2000;
                 FmPreEmphasis = preEmphasis;           // "Mono: Pre-emphasis in mono is 50 μS (Japan) or 75 μS (USA)
                 FmRdsTransmitString = "OBVIRO RDS";
                 FmAudioToneFreqHz = audioToneFreqHz;
-                FmAmEnable = FM_VSG_AM_STATE.DISABLED;
+                FmAmEnable = FM_VSG_AM_STATE.AM_OFF;
                 // Behavioral isolation... signal parameters have changed, but we don't know if any measurements have been taken
                 this.IsAudioAnalysisDataCurrent = false;
                 
@@ -431,16 +431,16 @@ namespace RALNOZA.TILib.WCNTester
                 // First establish base class parameters
                 FmCarrierFreqHz = carrierFreqHz;
                 FmCarrierPowerdBm = carrierPowerdBm;
-                FmModulationEnable = FM_VSG_MOD_STATE.ENABLED;
+                FmModulationEnable = FM_VSG_MOD_STATE.MOD_ON;
                 FmTotalDeviationHz = totalFmDeviationHz;
-                FmStereoEnable = FM_VSG_STEREO_STATE.STEREO;
+                FmStereoEnable = FM_VSG_STEREO_STATE.STEREO_ON;
                 FmPilotDeviationHz = pilotDeviationHz;
-                FmRdsEnable = FM_VSG_RDS_STATE.ENABLED;
+                FmRdsEnable = FM_VSG_RDS_STATE.RDS_ON;
                 FmRdsDeviationHz = rdsDeviationHz;
                 FmPreEmphasis = preEmphasis;           // "Mono: Pre-emphasis in mono is 50 μS (Japan) or 75 μS (USA)
                 FmRdsTransmitString = rdsTransmitString;
                 FmAudioToneFreqHz = audioToneFreqHz;
-                FmAmEnable = FM_VSG_AM_STATE.DISABLED;
+                FmAmEnable = FM_VSG_AM_STATE.AM_OFF;
                 // Behavioral isolation... signal parameters have changed, but we don't know if any measurements have been taken
                 this.IsAudioAnalysisDataCurrent = false;
                 
@@ -485,7 +485,7 @@ namespace RALNOZA.TILib.WCNTester
                 int sampleRate = GetFmAudioSampleRate();
                 // The capture is always stereo regardless of the current VSG stereo state; the
                 // duration and sample rate come from configuration and throw if missing.
-                DOTNET_LP_FM_AudioDataCapture(longFileName, duration, sampleRate, FM_VSG_STEREO_STATE.STEREO);
+                DOTNET_LP_FM_AudioDataCapture(longFileName, duration, sampleRate, FM_VSG_STEREO_STATE.STEREO_ON);
                 // A new capture replaces the data that the earlier analysis described, so results
                 // are marked stale until the file is analyzed.
                 this.IsAudioAnalysisDataCurrent = false;
@@ -595,7 +595,7 @@ namespace RALNOZA.TILib.WCNTester
                 {
                     // The order matters: AM and interference are cleared and the VSG is stopped
                     // before the caller reprograms it with SetVsg and restarts it with StartVsg.
-                    DOTNET_LP_FM_SetVsgAmDistortion(FM_VSG_AM_STATE.DISABLED, 0, 0);
+                    DOTNET_LP_FM_SetVsgAmDistortion(FM_VSG_AM_STATE.AM_OFF, 0, 0);
                     DOTNET_LP_FM_StopVsgInterference();
                     DOTNET_LP_FM_StopVsg();
                 }
@@ -693,7 +693,7 @@ namespace RALNOZA.TILib.WCNTester
                 private FM_AUDIOCAPTURESOURCE GetFmAudioCaptureSource()
                 {
                     int audioCaptureSourceInt = 0;
-                    FM_AUDIOCAPTURESOURCE audioCaptureSource = FM_AUDIOCAPTURESOURCE.REF_OUTPUT;
+                    FM_AUDIOCAPTURESOURCE audioCaptureSource = FM_AUDIOCAPTURESOURCE.LP_AIM;
                     string audioCaptureSourceString = GetConfigOptionString("FmAudioCaptureSource");
                     if (string.IsNullOrEmpty(audioCaptureSourceString))
                         throw new WCNCustomException("Failed to find FmAudioCaptureSource in OptionalConfigInfoList of instrument config file");
