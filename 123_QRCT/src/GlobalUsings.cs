@@ -2,3 +2,5 @@
 global using FTMDATASIZE = RALNOZA.QRCT.UI.Logs.FTMDATASIZE;
 global using FTM_LOG_FIELD_CHART_CHOICE = RALNOZA.QRCT.CustomXML.Legacy.FTM_LOG_FIELD_CHART_CHOICE;
 global using QRCTCUSTOMAPIPOSITION = RALNOZA.QRCT.CustomXML.Legacy.QRCTCUSTOMAPIPOSITION;
+// The QMSL library mode (QPHONEMS, QPST, ...) the QRCT pages read from the main frame: 124's QmslLibraryMode.
+global using QMSL_LIBRARY_MODE = RALNOZA.QRCT.ModuleLib.Interfaces.QmslLibraryMode;

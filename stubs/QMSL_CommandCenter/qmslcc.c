@@ -100,6 +100,15 @@ static efs_t *find_efs(const char *path)
     return NULL;
 }
 
+/* Copies a file of this machine into the phone's file system. */
+static int efs_put(const char *local, const char *remote)
+{
+    FILE *f = fopen(local, "rb"); efs_t *e; if (!f) return 0;
+    if (!(e = find_efs(remote))) { if (nefs >= 256) { fclose(f); return 0; } e = &efs[nefs++]; snprintf(e->path, sizeof e->path, "%s", remote); }
+    free(e->data); fseek(f, 0, SEEK_END); e->len = ftell(f); fseek(f, 0, SEEK_SET);
+    e->data = malloc(e->len > 0 ? e->len : 1); e->len = (long)fread(e->data, 1, e->len, f); e->dir = 0; fclose(f); return 1;
+}
+
 static const char *mode_name(int mode)
 {
     switch (mode) { case 0: return "OFFLINE_A"; case 1: return "OFFLINE_D"; case 2: return "RESET"; case 3: return "FTM"; case 4: return "ONLINE"; default: return "UNKNOWN"; }
@@ -362,6 +371,149 @@ static int run_rf_pages(dispatcher_t *d, const char *n)
     return -1;
 }
 
+/* QRCT pages, second set (123): the DVT script page's strings, the GSM and MediaFLO polling pages,
+   MediaFLO settings, LTE Tx waveform, Bluetooth list mode.
+   QMCC_HWTC_SEND_DVT_STRING runs a DVT command string on the phone, which hands back the string it ran
+   (the parameter is in/out). The GSM RSSI is the received bench level in tenths of dB above -160 dBm
+   (the scale is picked). MediaFLO: QLIB_FTM_MF_TUNE_PLL locks the synthesizer; the Rx RSSI is the bench
+   level in dBm, the AGC state the LNA gain state for it (0 above -50 dBm, then one a 20 dB step, to 3)
+   and the DVGA the rest of the level in tenths of dB. */
+static int dvt_runs, mf_pll_locked; static char dvt_last[256];
+static int mf_demod[7], mf_jd_mode, mf_ns[4], lte_tx_mod, lte_tx_wf = -1, bt_list_tx, bt_list_rx, bt_list_ch, bt_list_rot; static unsigned char bt_bd_addr[6];
+static int bench_dbm10(void) { const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); return bench ? atoi(bench) : -1100; }
+/* The GPS IQ captures: the phone writes ksamples x 1024 IQ pairs (signed bytes) of the bench tone, an
+   eighth of the sample rate off the centre, its amplitude the level above -130 dBm in dB. */
+static int write_iq(const char *path, int64_t ksamples)
+{
+    static const int cos16[16] = { 1000, 924, 707, 383, 0, -383, -707, -924, -1000, -924, -707, -383, 0, 383, 707, 924 };
+    int a = (bench_dbm10() + 1300) / 10; FILE *f;
+    if (ksamples <= 0 || !path[0] || !(f = fopen(path, "wb"))) return 0;
+    a = a < 0 ? 0 : a > 127 ? 127 : a;
+    for (int64_t k = 0; k < ksamples * 1024; k++) { signed char iq[2] = { (signed char)(a * cos16[(k * 2) % 16] / 1000), (signed char)(a * cos16[(k * 2 + 12) % 16] / 1000) }; fwrite(iq, 1, 2, f); }
+    fclose(f); return 1;
+}
+static double agps_iq[3][1024]; static int agps_n, agps_fetched;
+static int ap_tests, ap_run, gps_sa_rf, gps_dwells, gps_wb_running, qmsl_timeouts[16], tx_sweep_step = 8 /* picked */, tx_sweep_interval, tx_sweep_avg, tx_swept, tx_hdet[32];
+static int run_qrct_pages2(dispatcher_t *d, const char *n)
+{
+    /* Tx calibration sweep: 32 steps down from PDM 511 by the step size; the HDET (a square-law
+       detector, 12 bits) of each step is kept once the sweep has run. */
+    if (strcmp(n, "FTM_SET_TX_SWEEP_STEP_SIZE") == 0) { if (in_int(d, 0) <= 0) return 0; tx_sweep_step = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_CONFIGURE_TX_SWEEP_CAL") == 0) { tx_sweep_interval = (int)in_int(d, 0); tx_sweep_avg = (int)in_int(d, 1); return 1; }
+    if (strcmp(n, "FTM_TX_SWEEP_CAL") == 0) {
+        tx_swept = in_int(d, 0) != 0;
+        for (int k = 0; k < 32; k++) { int pdm = 511 - k * tx_sweep_step; pdm = pdm < 0 ? 0 : pdm; tx_hdet[k] = pdm * pdm / 64 > 4095 ? 4095 : pdm * pdm / 64; }
+        return 1; }
+    if (strcmp(n, "FTM_GET_HDET_FROM_TX_SWEEP_CAL") == 0) { if (!tx_swept || (uint64_t)in_int(d, 0) >= 32) return 0; out_int(d, tx_hdet[in_int(d, 0)]); return 1; }
+    if (strcmp(n, "FTM_GET_ALL_HDET_FROM_TX_SWEEP_CAL") == 0 || strcmp(n, "FTM_GET_ALL_HDET_FROM_TX_SWEEP_CAL_V2") == 0) {
+        for (int k = 0; tx_swept && k < 32; k++) out_int(d, tx_hdet[k]);
+        return tx_swept; }
+    /* AGPS IQ capture (the external IQ page): 1024 samples of the bench tone, fetched into the library,
+       then given as time-domain I, Q and time (doubles, at 2.048 MHz) with the I and Q mean and
+       standard deviation. */
+    if (strcmp(n, "FTM_AGPS_IQ_CAPTURE") == 0) {
+        static const int cos16[16] = { 1000, 924, 707, 383, 0, -383, -707, -924, -1000, -924, -707, -383, 0, 383, 707, 924 };
+        int a = (bench_dbm10() + 1300) / 10; a = a < 0 ? 0 : a;
+        agps_n = 1024; agps_fetched = 0;
+        for (int k = 0; k < agps_n; k++) { agps_iq[0][k] = a * cos16[(k * 2) % 16] / 1000.0; agps_iq[1][k] = a * cos16[(k * 2 + 12) % 16] / 1000.0; agps_iq[2][k] = k / 2.048e6; }
+        out_int(d, agps_n); return 1; }
+    if (strcmp(n, "FTM_AGPS_Get_IQ_Data") == 0) { if (!agps_n || in_int(d, 0) != agps_n) return 0; agps_fetched = 1; return 1; }
+    if (strcmp(n, "QMCC_HWTC_IQ_Capture_GetFFTRecordSize") == 0) { if (!agps_fetched) return 0; out_int(d, agps_n); return 1; }
+    if (strcmp(n, "QMCC_HWTC_IQ_Capture_GetTimeDomain") == 0) {
+        if (!agps_fetched) return 0;
+        out_int(d, agps_n);
+        for (int c = 0; c < 3; c++) out_bytes(d, (const unsigned char *)agps_iq[c], agps_n * (int)sizeof(double));
+        for (int c = 0; c < 2; c++) {
+            double sum = 0, sq = 0, mean, var;
+            for (int k = 0; k < agps_n; k++) { sum += agps_iq[c][k]; sq += agps_iq[c][k] * agps_iq[c][k]; }
+            mean = sum / agps_n; var = sq / agps_n - mean * mean; out_dbl(d, mean);
+            { double r = var > 0 ? var : 0; for (int it = 0; it < 40 && r > 0; it++) r = 0.5 * (r + var / r); out_dbl(d, r); } }
+        return 1; }
+    /* FTM AP (the phone's test application): files written to the phone go to its file system; a
+       sequence selected there has one test a non-empty line; the phone passes every test it runs. */
+    if (strcmp(n, "FTM_AP_WRITE_FILE") == 0) { if (!efs_put(in_str(d, 1), in_str(d, 0))) return 0; out_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_AP_SELECT_SEQUENCE") == 0) {
+        efs_t *e = find_efs(in_str(d, 0)); int tests = 0, text = 0;
+        for (long k = 0; e && k < e->len; k++) { if (e->data[k] == '\n') { tests += text; text = 0; } else if (e->data[k] > ' ') text = 1; }
+        ap_tests = e ? tests + text : 0; out_int(d, e ? 0 : 1); out_int(d, ap_tests); return 1; }
+    if (strcmp(n, "FTM_AP_EXECUTE_ALL_TESTS") == 0) { out_int(d, ap_tests ? 0 : 1); ap_run += ap_tests; return 1; }
+    if (strcmp(n, "FTM_AP_CLEAR_RESULTS") == 0) { ap_run = 0; out_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_AP_TEST_APP_STATUS") == 0) { out_int(d, 0); out_int(d, 0); out_int(d, 0); return 1; }
+    if (strcmp(n, "ConfigureTimeOut") == 0) { if ((uint64_t)in_int(d, 0) >= 16) return 0; qmsl_timeouts[in_int(d, 0)] = (int)in_int(d, 1); return 1; }
+    /* Gen8 wideband: control 0 starts a capture of samples (index 7) into the IQ file (index 11), 1 stops it. */
+    if (strcmp(n, "DIAG_GPS_GEN8_START_IQ_TEST_CollectResults") == 0) {
+        if (in_int(d, 0) == 1) { if (!gps_wb_running) return 0; gps_wb_running = 0; return 1; }
+        gps_wb_running = write_iq(in_str(d, 11), in_int(d, 7)); return gps_wb_running; }
+    /* GPS standalone RF verification mode: 1 enters it, 0 leaves it; the answer is the mode the GPS
+       engine is in. */
+    if (strcmp(n, "DIAG_GPS_SA_RF_VERIF_MODE_SWITCH_WithWait") == 0) { if ((uint64_t)in_int(d, 0) > 1) return 0; gps_sa_rf = (int)in_int(d, 0); out_str(d, gps_sa_rf ? "SA RF VERIF" : "NORMAL"); return 1; }
+    /* Gen8 prescribed dwell: a GPS dwell (GPS command at index 0) searches one satellite, its SV id
+       (index 7) one of the 32 GPS satellites. */
+    if (strcmp(n, "DIAG_GPS_GEN8_PRESCRIBED_DWELL_WithWait") == 0) { if (in_int(d, 0) && (in_int(d, 7) < 1 || in_int(d, 7) > 32)) return 0; gps_dwells++; return 1; }
+    /* narrow band: kilo-samples at index 12, IQ file at index 27 */
+    if (strcmp(n, "DIAG_GPS_START_IQ_TEST_CollectResults") == 0) return write_iq(in_str(d, 27), in_int(d, 12));
+    if (strcmp(n, "QMCC_HWTC_SEND_DVT_STRING") == 0) {
+        if (!in_str(d, 0)[0]) return 0;
+        snprintf(dvt_last, sizeof dvt_last, "%s", in_str(d, 0)); dvt_runs++; out_str(d, dvt_last); return 1; }
+    if (strcmp(n, "FTM_GET_RSSI") == 0) { int r = bench_dbm10() + 1600; out_int(d, r > 0 ? r : 0); return 1; }
+    /* MediaFLO band helper: the centre (MHz) of a 6 MHz television channel, VHF 7-13 from 174 MHz,
+       UHF and US 14-69 from 470 MHz; the L band has no such channels. */
+    if (strcmp(n, "Helper_MediafloConvertChannelToFreq") == 0) {
+        int64_t band = in_int(d, 0), ch = in_int(d, 1);
+        if (band == 0 && ch >= 7 && ch <= 13) { out_dbl(d, 177 + 6.0 * (ch - 7)); return 1; }
+        if ((band == 1 || band == 2) && ch >= 14 && ch <= 69) { out_dbl(d, 473 + 6.0 * (ch - 14)); return 1; }
+        return 0; }
+    if (strcmp(n, "FTM_MF_TUNE_PLL") == 0) { mf_pll_locked = 1; return 1; }
+    if (strcmp(n, "FTM_MF_SYNTH_LOCK") == 0) { out_int(d, mf_pll_locked); return 1; }
+    if (strcmp(n, "FTM_MF_GET_RX_RSSI") == 0) { out_int(d, bench_dbm10() / 10); return 1; }
+    if (strcmp(n, "FTM_MF_GET_AGC_STATE") == 0) {
+        int lvl = bench_dbm10(), state = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1; if (state > 3) state = 3;
+        out_int(d, state); out_int(d, (lvl + 500 + 200 * state) & 0x7FFF); return 1; }
+    /* MediaFLO demodulator and network-stack settings the phone keeps: the jammer detector reports the
+       mode set (auto: mode 1) and a jammer (state 1) while the bench level is above -30 dBm. */
+    if (strcmp(n, "FTM_UBM_MF_SET_DEMOD_CONFIG") == 0) { for (int k = 0; k < 7; k++) mf_demod[k] = (int)in_int(d, k); return 1; }
+    if (strcmp(n, "FTM_MFLO_NS_SET_JAMMER_DETECT_MODE") == 0) { if ((uint64_t)in_int(d, 0) > 2) return 0; mf_jd_mode = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_MFLO_NS_GET_JAMMER_DETECT_STATE") == 0) { int jam = bench_dbm10() > -300; out_int(d, mf_jd_mode ? mf_jd_mode : 1); out_int(d, jam); out_int(d, jam ? mf_jd_mode : 0); return 1; }
+    if (strcmp(n, "FTM_MFLO_NS_FREEZE_GAIN_STATE") == 0) { mf_ns[0] = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_MFLO_NS_SET_FLO_SLEEP") == 0) { if ((uint64_t)in_int(d, 0) > 3) return 0; mf_ns[1] = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_MFLO_NS_ENABLE_AFC_OUTER_LOOP") == 0) { mf_ns[2] = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_MFLO_NS_DISABLE_AGC_GAIN_TRACKING") == 0) { mf_ns[3] = (int)in_int(d, 0); return 1; }
+    /* LTE Tx: the modulation and waveform the phone sends; a PUSCH must fit the 100 resource blocks of
+       20 MHz from its start block. */
+    if (strcmp(n, "FTM_LTE_SET_TX_MODULATION_TYPE") == 0) { if ((uint64_t)in_int(d, 0) > 2) return 0; lte_tx_mod = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_LTE_SET_TX_WAVEFORM") == 0) {
+        if (in_int(d, 0) == 1 && in_int(d, 3) + in_int(d, 1) > 100) return 0;
+        lte_tx_wf = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_LTE_STOP_TX_WAVEFORM") == 0) { lte_tx_wf = -1; return 1; }
+    /* Bluetooth: the BD address set is the one read back. List mode: in Rx the phone receives each packet type (DH1, DH5, 2DH5, 3DH5, LE) once a
+       rotation, all of them good; the status is its summary line, then the counters per type. */
+    if (strcmp(n, "FTM_BT_SET_BD_ADDR") == 0) { for (int k = 0; k < 6; k++) bt_bd_addr[k] = (unsigned char)in_int(d, k); return 1; }
+    if (strcmp(n, "FTM_BT_GET_BD_ADDR") == 0) { for (int k = 0; k < 6; k++) out_int(d, bt_bd_addr[k]); return 1; }
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_SEQ_TX") == 0) { bt_list_rx = 0; bt_list_tx = 1; return 1; }
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_SEQ_RX") == 0) { bt_list_tx = 0; bt_list_rx = 1; bt_list_ch = (int)in_int(d, 0); bt_list_rot = (int)in_int(d, 3); return 1; }
+    if (strcmp(n, "QMCC_FTM_BT_HCI_Reset") == 0) { bt_list_rx = bt_list_tx = 0; bt_list_rot = 0; return 1; }
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_SEQ_RX_STATUS") == 0) {
+        char line[64]; if (!bt_list_rx) return 0;
+        snprintf(line, sizeof line, "Rx list mode, channel %d, %d rotations", bt_list_ch, bt_list_rot); out_str(d, line);
+        for (int t = 0; t < 4; t++) { for (int k = 0; k < 6; k++) out_int(d, bt_list_rot); out_int(d, 0); }
+        for (int k = 0; k < 6; k++) out_int(d, bt_list_rot);
+        return 1; }
+    return -1;
+}
+
+/* QRCT basic views (123): the IQ capture view. QLIB_FTM_GET_MODE_ID answers the mode QLIB_FTM_SET_MODE_ID
+   set; QLIB_FTM_IQ_CAPTURE_GET_CONFIG answers the IQ capture block of the receive path asked (0 or 1): max
+   record size, sample format (0: 8-bit I and Q), sampling frequency (Hz), max record size per diag packet,
+   status (0). The block's figures are the stand-in's own (picked). */
+static int run_qrct_views(dispatcher_t *d, const char *n)
+{
+    if (strcmp(n, "FTM_GET_MODE_ID") == 0) { out_int(d, ftm_mode_id); return 1; }
+    if (strcmp(n, "FTM_IQ_CAPTURE_GET_CONFIG") == 0) {
+        if ((uint64_t)in_int(d, 0) > 1) return 0;
+        out_int(d, 8192); out_int(d, 0); out_int(d, 7680000); out_int(d, 512); out_int(d, 0); return 1; }
+    return -1;
+}
+
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
 static int run(dispatcher_t *d, const char *name, int execute)
 {
@@ -422,11 +574,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
             if (in_int(d, 1)) out_int(d, word);
         }
         return 1; }
-    API("EfsWrite") {
-        FILE *f = fopen(in_str(d, 0), "rb"); if (!f) return 0;
-        efs_t *e = find_efs(in_str(d, 1)); if (!e) { if (nefs >= 256) { fclose(f); return 0; } e = &efs[nefs++]; snprintf(e->path, sizeof e->path, "%s", in_str(d, 1)); }
-        free(e->data); fseek(f, 0, SEEK_END); e->len = ftell(f); fseek(f, 0, SEEK_SET);
-        e->data = malloc(e->len > 0 ? e->len : 1); e->len = (long)fread(e->data, 1, e->len, f); e->dir = 0; fclose(f); return 1; }
+    API("EfsWrite") return efs_put(in_str(d, 0), in_str(d, 1));
     API("EfsRead") {
         efs_t *e = find_efs(in_str(d, 0)); if (!e || e->dir) return 0;
         FILE *f = fopen(in_str(d, 1), "wb"); if (!f) return 0; fwrite(e->data, 1, e->len, f); fclose(f); return 1; }
@@ -487,6 +635,8 @@ static int run(dispatcher_t *d, const char *name, int execute)
     { int page = run_wlan_pages(d, n); if (page >= 0) return page; } /* QRCT WLAN pages (123) */
     { int wlan = run_wlan(d, n); if (wlan >= 0) return wlan; } /* WLAN (044) */
     { int page = run_rf_pages(d, n); if (page >= 0) return page; } /* QRCT RF pages (123) */
+    { int page = run_qrct_pages2(d, n); if (page >= 0) return page; } /* QRCT pages, second set (123) */
+    { int view = run_qrct_views(d, n); if (view >= 0) return view; } /* QRCT basic views (123) */
 #undef API
     return 0;
 }

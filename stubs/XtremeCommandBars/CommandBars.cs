@@ -11,7 +11,7 @@ namespace XtremeCommandBars
 
     public enum XTPVisualTheme { xtpThemeOffice2000 = 0, xtpThemeOfficeXP = 1, xtpThemeOffice2003 = 2 }
 
-    public interface ICommandBarEdit { string Text { get; set; } }
+    public interface ICommandBarEdit { string Text { get; set; } bool Visible { get; set; } }
 
     public class CommandBarControl
     {

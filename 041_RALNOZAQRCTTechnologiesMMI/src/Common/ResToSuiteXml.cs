@@ -13,7 +13,7 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
     /// <summary>
     /// Converts MMI Result file to SuiteXML format file
     /// </summary>
-    internal class ResToSUITEXml
+    public class ResToSUITEXml
     {
         /// <summary>
         /// One INI section: its name plus every name=value line under it, in file order. TEST_NAME

@@ -19,6 +19,9 @@ namespace ELBERIA.QMSL_CommandCenter
 			m_pLogPktMngr = Module1.AllocNewLogPacketManager();
 			m_pMultipleLogPktMngr = Module1.AllocNewMultipleLogPacketManager();
 		}
+		/// <summary>The status APICall returns when the command ran (the native library's 1).</summary>
+		public const byte QMCC_RET_SUCCESS = 1;
+
 		/// <summary>
 		/// The byte returned is the native status, passed back unchanged.
 		/// </summary>

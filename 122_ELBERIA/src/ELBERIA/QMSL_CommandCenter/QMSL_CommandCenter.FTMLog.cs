@@ -28,6 +28,14 @@ namespace ELBERIA.QMSL_CommandCenter
 			return Module1.qcc_single_log_get(logCode, logId, logSize);
 		}
 
+		/// <summary>The older form (richTextBoxLogHandler): fetches one packet; GetBYTEFromLog(offset) reads it.</summary>
+		public byte GetSingleFTMLog(ushort ftmLogId, ushort* logSize, uint timeoutMs)
+		{
+			uint one = 1;
+			return GetMultiFTMLogs(ftmLogId, logSize, &one, timeoutMs);
+		}
+
+		public byte GetBYTEFromLog(ushort offset) { return GetBYTEFromLog(0u, offset); }
 		public byte GetBYTEFromLog(uint record, ushort offset) { return (byte)Module1.qcc_ftm_log_field(record, offset, 1); }
 		public sbyte GetSBYTEFromLog(uint record, ushort offset) { return (sbyte)Module1.qcc_ftm_log_field(record, offset, 1); }
 		public ushort GetWORDFromLog(uint record, ushort offset) { return (ushort)Module1.qcc_ftm_log_field(record, offset, 2); }

@@ -561,6 +561,10 @@ namespace QRCT.GUI
             // A row is logged only when every item polled successfully.
             if (pollList.pollStatusLog())
             {
+                // One column per output after the time, in the order GetLogDataTitles titles them.
+                foreach (statusLogListItem item in pollList.statusLogItems)
+                    foreach (ftmChartData data in item.outputs)
+                        Elapsed += "," + data.data;
                 logDataGrid.DataLog(Elapsed);
             }
         }

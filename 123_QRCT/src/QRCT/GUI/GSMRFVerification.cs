@@ -2,17 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QRCT.ELBERIA.TestPlans;
-using CommandCenter;
 using QMSL;
-using QMSL.Advanced;
-using QRCT.ELBERIA.Designer;
 
-using QRCT.GUICommon.CommonApi;
-using QRCT.GUICommon.Controls;
-using QRCT.GUICommon.CommonControls;
-using QRCT.GUICommon.CommonControls.RF;
-using QRCT.GUICommon.CommonControls.RF.commonPage;
 
 namespace QRCT.GUI
 {

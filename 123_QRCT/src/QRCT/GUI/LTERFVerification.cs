@@ -13,28 +13,28 @@ namespace QRCT.GUI {
             // Must run before AddActions, which uses the controls created here.
             InitializeComponent();
             //NOTE: calling AddActions for quick implementations
-            pageLTERFModePcell.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageSetTxOnOff1.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageSetFreqAdjust1.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageLTETxConfigure1.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageSetNS1.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageSetTxPower1.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
+            pageLTERFModePcell.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageSetTxOnOff1.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageSetFreqAdjust1.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageLTETxConfigure1.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageSetNS1.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageSetTxPower1.AddActions(QMSL_FTM_MODE_ID.LTE, "");
             // The secondary chain and secondary receive controls use LTE_RX1, not LTE, so they
             // address the second receive path.
-            pageLTESetScndChain1.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_RX1, "");
-            pageLTESetLNAStatePrim.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageGetRxLeveldBmPrim.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE, "");
-            pageLTESetLNAStateSec.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_RX1, "");
-            pageGetRxLeveldBmSec.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_RX1, "");
+            pageLTESetScndChain1.AddActions(QMSL_FTM_MODE_ID.LTE_RX1, "");
+            pageLTESetLNAStatePrim.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageGetRxLeveldBmPrim.AddActions(QMSL_FTM_MODE_ID.LTE, "");
+            pageLTESetLNAStateSec.AddActions(QMSL_FTM_MODE_ID.LTE_RX1, "");
+            pageGetRxLeveldBmSec.AddActions(QMSL_FTM_MODE_ID.LTE_RX1, "");
             //Scell
-            pageLTERFModeScell.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_C3, "");
+            pageLTERFModeScell.AddActions(QMSL_FTM_MODE_ID.LTE_C3, "");
             // The SCell secondary chain and receive controls use LTE_C4, while SCell setup and
             // primary receive use LTE_C3.
-            pageLTESetScndChainScell.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_C4, "");
-            pageLTESetLNAStateScellPrim.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_C3, "");
-            pageGetRxLeveldBmScellPrim.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_C3, "");
-            pageLTESetLNAStateScellSec.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_C4, "");
-            pageGetRxLeveldBmScellSec.AddActions(QRCT.QMSL_FTM_MODE_ID.LTE_C4, "");
+            pageLTESetScndChainScell.AddActions(QMSL_FTM_MODE_ID.LTE_C4, "");
+            pageLTESetLNAStateScellPrim.AddActions(QMSL_FTM_MODE_ID.LTE_C3, "");
+            pageGetRxLeveldBmScellPrim.AddActions(QMSL_FTM_MODE_ID.LTE_C3, "");
+            pageLTESetLNAStateScellSec.AddActions(QMSL_FTM_MODE_ID.LTE_C4, "");
+            pageGetRxLeveldBmScellSec.AddActions(QMSL_FTM_MODE_ID.LTE_C4, "");
             
             base.testApiTitle = "LTE";
         }

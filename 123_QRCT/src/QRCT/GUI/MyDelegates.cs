@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using xtremereportcontrol = AxXtremeReportControl;
 
 namespace QRCT.GUI
 {

@@ -164,4 +164,357 @@ namespace QRCT.GUI
         LOG_C_HIGH_LEVEL_START = 0x4000,
         LOG_C_HIGH_LEVEL_STOP = 0x8000
     }
+
+    /// <summary>
+    /// The mobile mode byte sent first with QMCC_HWTC_SBI_READ/WRITE (SBIScript). No member is
+    /// named by the code; the phone stand-in (stubs/QMSL_CommandCenter) takes any value.
+    /// </summary>
+    public enum FTM_SBI_MOBILE_MODE : byte
+    {
+    }
+
+    /// <summary>The kinds of line in an SBI script (SBIScript).</summary>
+    public enum SBI_SCRIPT_CMD_TYPE
+    {
+        COMMENT,
+        READ,
+        WRITE,
+        WAIT
+    }
+
+    /// <summary>
+    /// FTM diag command codes of a polled log (richTextBoxLogHandler). Picked value: only the
+    /// "none assigned" mark is named by the code.
+    /// </summary>
+    public enum FTM_DIAG_CODE : ushort
+    {
+        INVALID_DIAG_CODE = 0xFFFF // picked
+    }
+
+    /// <summary>
+    /// FTM log ids (QMSL's FTM log packet ids, polled with GetSingleFTMLog). Picked values, agreeing
+    /// with the phone stand-in (stubs/QMSL_CommandCenter), which keeps the packets per id.
+    /// </summary>
+    public enum FTM_LOG_ID : ushort
+    {
+        BLUETOOTH = 0x0A, // picked
+        INVALID_LOG_ID = 0xFFFF // picked
+    }
+
+    /// <summary>The IQ capture graphs, in the order of the graph combo boxes (the index is cast).</summary>
+    public enum IQ_CAPTURE_GRAPH_TYPE
+    {
+        F_DOMAIN,
+        T_DOMAIN,
+        POLAR
+    }
+
+    /// <summary>The IQ capture windowing kinds, in the order of the windowing combo boxes (Hann, Welch, Bartlett, Disable).</summary>
+    public enum IQ_CAPTURE_WINDOWING_TYPE
+    {
+        HANN,
+        WELCH,
+        BARTLETT,
+        DISABLE
+    }
+
+    /// <summary>The receive path an IQ capture reads.</summary>
+    public enum IQ_CAPTURE_PATH_SELECTION
+    {
+        Path0,
+        Path1
+    }
+
+    /// <summary>The carrier an IQ capture reads.</summary>
+    public enum IQ_CAPTURE_CARRIER_SELECTION
+    {
+        Carrier0,
+        Carrier1
+    }
+
+    /// <summary>
+    /// How QRCT was installed (frameMain.InstallLevel): the internal release shows the pages and
+    /// commands kept from customers. Picked values.
+    /// </summary>
+    public enum QRCT_INSTALL_LEVEL
+    {
+        EXTERNAL_LICENSE = 0, // picked
+        INTERNAL_RELEASE = 1 // picked
+    }
+}
+
+namespace QMSL
+{
+    /// <summary>
+    /// The GSM IQ capture modes of QLIB_FTM_GSM_CAPTURE_IQ. Picked values: the QMSL header is outside
+    /// code.
+    /// </summary>
+    public enum QMSL_FTM_GSM_IQ_MODE
+    {
+        GSM_IQ_STOP = 0, // picked
+        GSM_IQ_CAPTURE_CONTINOUS = 1, // picked
+        GSM_IQ_CAPTURE_SINGLESHOT = 2 // picked
+    }
+}
+
+namespace QRCT.GUI
+{
+    /// <summary>The LTE Tx modulation of QLIB_FTM_LTE_SET_TX_MODULATION_TYPE (picked values, in the page's order).</summary>
+    public enum E_LTE_QAM_TYPE
+    {
+        E_LTE_QAM_TYPE_QPSK = 0, // picked
+        E_LTE_QAM_TYPE_16_QAM = 1, // picked
+        E_LTE_QAM_TYPE_64_QAM = 2 // picked
+    }
+
+    /// <summary>
+    /// The LTE Tx waveforms of QLIB_FTM_LTE_SET_TX_WAVEFORM (picked values, in the page's order; the
+    /// phone stand-in takes 0 as the CW tone, which uses no resource blocks).
+    /// </summary>
+    public enum QMSL_LTE_CW_WF
+    {
+        WAVEFORM_1MHz_OFFSET_CW_ISOLATED = 0, // picked
+        WAVEFORM_LTE_PUSCH = 1, // picked
+        WAVEFORM_LTE_PUCCH = 2, // picked
+        WAVEFORM_LTE_PRACH = 3, // picked
+        WAVEFORM_LTE_SRS = 4, // picked
+        WAVEFORM_LTE_UPPTS = 5 // picked
+    }
+
+    /// <summary>MediaFLO demodulator settings of QLIB_FTM_UBM_MF_SET_DEMOD_CONFIG (picked values, in the page's order).</summary>
+    public enum FTM_MEDIAFLO_FFT_SIZE
+    {
+        FTM_MFLO_2K_FFT = 0, // picked
+        FTM_MFLO_4K_FFT = 1, // picked
+        FTM_MFLO_8K_FFT = 2 // picked
+    }
+
+    public enum FTM_MEDIAFLO_CP_LENGTH
+    {
+        FTM_MFLO_1_16_CP_LENGTH = 0, // picked
+        FTM_MFLO_1_8_CP_LENGTH = 1, // picked
+        FTM_MFLO_3_16_CP_LENGTH = 2, // picked
+        FTM_MFLO_1_4_CP_LENGTH = 3 // picked
+    }
+
+    public enum FTM_MFLO_PILOT_PATTERN
+    {
+        FTM_MFLO_2_6_PILOT_PATTERN = 0, // picked
+        FTM_MFLO_0_3_6_PILOT_PATTERN = 1 // picked
+    }
+
+    public enum FTM_MFLO_DMTT_MODE
+    {
+        FTM_MFLO_DMTT_DISABLED = 0, // picked
+        FTM_MFLO_DMTT_LEGACY = 1, // picked
+        FTM_MFLO_DMTT_W_TDM2_DS_ASSISTED_RDSP_NOT_USED = 2, // picked
+        FTM_MFLO_DMTT_W_TDM2_DS_ASSISTED_RDSP_USED = 3, // picked
+        FTM_MFLO_DMTT_TPC_BASED = 4 // picked
+    }
+
+    /// <summary>MediaFLO network-stack settings (picked values, in the page's order).</summary>
+    public enum FTM_MEDIAFLO_JD_MODE
+    {
+        FTM_MFLO_JD_AUTO = 0, // picked
+        FTM_MFLO_JD_MODE_1 = 1, // picked
+        FTM_MFLO_JD_MODE_2 = 2 // picked
+    }
+
+    public enum FTM_MEDIAFLO_SLEEP_SETTING_TYPE
+    {
+        SLEEP_AND_SNOOZE_DISABLED = 0, // picked
+        SLEEP_DISABLED_SNOOZE_ENABLED = 1, // picked
+        SLEEP_ENABLED_SNOOZE_DISABLED = 2, // picked
+        SLEEP_ENABLED_SNOOZE_ENABLED = 3 // picked
+    }
+
+    /// <summary>
+    /// The cGPS narrow-band IQ capture settings: each is the index of its entry in the page's combo
+    /// box (the page compares SelectedIndex with them).
+    /// </summary>
+    public enum CONST_CGPS_VALID_FFT_CONFIG
+    {
+        CGPS_FFT_DISABLED = 0
+    }
+
+    public enum CONST_CGPS_SIGMA_DELTA_INPUT
+    {
+        CGPS_SD_INPUT_RF = 0
+    }
+
+    public enum CONST_CGPS_SM_POINT_ONLY3
+    {
+        DUAL_POINT_COLLECT = 0,
+        SINGLE_POINT_COLLECT_0ST = 1,
+        SINGLE_POINT_COLLECT_1ST = 2,
+        SINGLE_POINT_COLLECT_3RD = 3
+    }
+
+    public enum CONST_CGPS_SAMPLE_FREQ
+    {
+        FOUR_BITS_I_AND_FOUR_BITS_Q_AT_8_184 = 3
+    }
+}
+
+namespace QRCT.GUI
+{
+    /// <summary>The FM radio settings of the FM page's commands (QLIB_FTM_FM_*). Picked values.</summary>
+    public enum FM_PRODUCT
+    {
+        WCN_36xx = 0, // picked
+        WCN_2243 = 1, // picked
+        Si4705 = 2 // picked
+    }
+
+    public enum FM_RADIOBAND
+    {
+        BAND_US_EUROPE = 0, // picked
+        BAND_JAPAN_STANDARD = 1, // picked
+        BAND_JAPAN_WIDE = 2, // picked
+        BAND_USER_DEFINED_BAND = 3 // picked
+    }
+
+    public enum FM_CHSPACING
+    {
+        CHSPACE_200KHZ = 0, // picked
+        CHSPACE_100KHZ = 1, // picked
+        CHSPACE_50KHZ = 2 // picked
+    }
+
+    public enum FM_EMPHASIS
+    {
+        EMPHASIS_75_US = 0, // picked
+        EMPHASIS_50_US = 1 // picked
+    }
+
+    public enum RDS_STD
+    {
+        RDS_RBDS = 0, // picked
+        RDS_RDS = 1, // picked
+        RDS_NONE = 2 // picked
+    }
+
+    public enum FM_RX_SEARCH_MODE
+    {
+        SEARCH_MODE_SEEK = 0, // picked
+        SEARCH_MODE_SCAN = 1 // picked
+    }
+
+    public enum FM_RX_SEARCH_DIRECTION
+    {
+        SEARCH_DIR_UP = 0, // picked
+        SEARCH_DIR_DOWN = 1 // picked
+    }
+
+    /// <summary>How long a scan stays on each station found, in seconds (picked values).</summary>
+    public enum FM_RX_SEARCH_DWELL
+    {
+        DWELL_PERIOD_1S = 1, // picked
+        DWELL_PERIOD_2S = 2, // picked
+        DWELL_PERIOD_3S = 3, // picked
+        DWELL_PERIOD_4S = 4, // picked
+        DWELL_PERIOD_5S = 5, // picked
+        DWELL_PERIOD_6S = 6, // picked
+        DWELL_PERIOD_7S = 7 // picked
+    }
+
+    public enum FM_RSSI_THRESHOLD
+    {
+        SIGNAL_THRESHOLD_VERY_WEAK = 0, // picked
+        SIGNAL_THRESHOLD_WEAK = 1, // picked
+        SIGNAL_THRESHOLD_STRONG = 2, // picked
+        SIGNAL_THRESHOLD_VERY_STRONG = 3 // picked
+    }
+
+    public enum FM_DEST_DEVICE
+    {
+        FM_DEST_HEADSET = 0, // picked
+        FM_DEST_SPEAKER = 1 // picked
+    }
+
+    public enum FM_CURRENT_MODE
+    {
+        FM_MODE_OFF = 0, // picked
+        FM_RX_MODE_ACTIVE = 1 // picked
+    }
+
+    public enum FM_WWAN_MODE
+    {
+        WWAN_NONE = 0, // picked
+        WWAN_1X = 1, // picked
+        WWAN_WCDMA = 2, // picked
+        WWAN_SVDO = 3 // picked
+    }
+}
+
+namespace QRCT.GUI
+{
+    /// <summary>
+    /// GPS standalone RF verification mode (QLIB_DIAG_GPS_SA_RF_VERIF_MODE_SWITCH_WithWait): picked
+    /// values; the phone stand-in enters the mode on 1 and leaves it on 0.
+    /// </summary>
+    public enum GPS_SA_RF_VERIF_MODE_SWITCH
+    {
+        EXIT_MODE = 0, // picked
+        ENTER_MODE = 1 // picked
+    }
+
+    /// <summary>The cGPS page's prescribed dwell settings (picked values, in the page's order).</summary>
+    public enum GPS_PRESCRIBED_DWELL_CHIP_RATE
+    {
+        CHIPX1 = 0, // picked
+        CHIPX2 = 1 // picked
+    }
+
+    public enum GPS_PRESCRIBED_DWELL_START_TIME
+    {
+        START_NOW = 0, // picked
+        USE_TOA = 1 // picked
+    }
+
+    public enum GPS_PRESCRIBED_DWELL_SOURCE
+    {
+        USE_RF = 0, // picked
+        USE_TS = 1 // picked
+    }
+
+    public enum GPS_PRESCRIBED_DWELL_SEARCH_MODE
+    {
+        SEARCH_MODE_0 = 0, // picked
+        SEARCH_MODE_1 = 1, // picked
+        SEARCH_MODE_2 = 2 // picked
+    }
+}
+
+namespace QRCT.GUI
+{
+    /// <summary>
+    /// The MediaFLO bands of Helper_MediafloConvertChannelToFreq (picked values; the phone stand-in
+    /// takes VHF and UHF television channels, US as the UHF channels).
+    /// </summary>
+    public enum FTM_MEDIAFLO_BAND
+    {
+        FTM_BH_MEDIAFLO_BAND_VHF = 0, // picked
+        FTM_BH_MEDIAFLO_BAND_UHF = 1, // picked
+        FTM_BH_MEDIAFLO_BAND_US = 2, // picked
+        FTM_BH_MEDIAFLO_BAND_L_BAND = 3 // picked
+    }
+}
+
+namespace QRCT.GUI
+{
+    /// <summary>The technology an IQ capture page captures for: the index of its entry in the page's list.</summary>
+    public enum IQ_CAPTURE_TECHNOLOGY
+    {
+        COMMON = 0,
+        AGPS = 1,
+        MEDIAFLO = 2
+    }
+
+    /// <summary>The antenna an IQ capture reads, in the page's order.</summary>
+    public enum IQ_CAPTURE_ANTENNA
+    {
+        ANTENNA_0 = 0,
+        ANTENNA_1 = 1
+    }
 }

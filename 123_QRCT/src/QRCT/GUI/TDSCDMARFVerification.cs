@@ -13,17 +13,17 @@ namespace QRCT.GUI {
             InitializeComponent();
 
             //NOTE: calling AddActions for quick implementations
-            pageTDSCDMARFMode1.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
-            pageSetFreqAdjust1.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
-            pageTDSCDMABurstTx1.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
-            pageTDSCDMABurstTxParams1.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            pageTDSCDMARFMode1.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            pageSetFreqAdjust1.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            pageTDSCDMABurstTx1.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            pageTDSCDMABurstTxParams1.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
             // Secondary chain and secondary receive controls bind to TDSCDMA_RX1 to reach the
             // second receive path.
-            pageSetScndChain1.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RX1, "");
-            pageTDSCDMABurstRxPri.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
-            pageGetRxLeveldBmPri.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
-            pageTDSCDMABurstRxSec.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RX1, "");
-            pageGetRxLeveldBmSec.AddActions(QRCT.QMSL_FTM_MODE_ID.TDSCDMA_RX1, "");
+            pageSetScndChain1.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RX1, "");
+            pageTDSCDMABurstRxPri.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            pageGetRxLeveldBmPri.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RF, "");
+            pageTDSCDMABurstRxSec.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RX1, "");
+            pageGetRxLeveldBmSec.AddActions(QMSL_FTM_MODE_ID.TDSCDMA_RX1, "");
 
             base.testApiTitle = "TD-SCDMA";
         }

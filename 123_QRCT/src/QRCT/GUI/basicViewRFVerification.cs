@@ -2,14 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QRCT.ELBERIA.TestPlans;
-using CommandCenter;
 using QMSL;
-using QMSL.Advanced;
-using QRCT.ELBERIA.Designer;
 
-using QRCT.GUICommon.CommonApi;
-using QRCT.GUICommon.CommonControls;
 using QRCT.GUI.pages.RF.commonPage;
 
 namespace QRCT.GUI

@@ -2,12 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QCN;
-using xoogler;
-using xoogler.strings;
-using Global;
-using xoogler.protocols;
-using Airborn;
 
 namespace QRCT.GUI
 {
@@ -59,7 +53,7 @@ namespace QRCT.GUI
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frameQMSLDebugMsg));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frameF3Msg));
             this.tabControl = new AxXtremeSuiteControls.AxTabControl();
             ((System.ComponentModel.ISupportInitialize)(this.tabControl)).BeginInit();
             this.SuspendLayout();

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Airborn;
-using Global;
 
 namespace QRCT.GUI
 {

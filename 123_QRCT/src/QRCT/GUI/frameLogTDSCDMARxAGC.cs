@@ -1,5 +1,4 @@
 using QMSL;
-using QCAT.UI.Extension;
 using System.Windows.Forms;
 using System.Drawing;
 

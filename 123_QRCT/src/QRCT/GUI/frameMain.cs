@@ -33,6 +33,34 @@ namespace QRCT.GUI
 
         private static int currentPort;
 
+        /// <summary>The QMSL library mode the phone is reached through: QMSL's own (QPHONEMS), as ConnectPhone leaves it.</summary>
+        public static QMSL_LIBRARY_MODE GetQmslLibraryMode()
+        {
+            return QMSL_LIBRARY_MODE.QMSL_INTERNAL;
+        }
+
+        /// <summary>
+        /// How this QRCT was installed; pages keep internal-only commands for INTERNAL_RELEASE. No
+        /// installer sets it here, so it stays the customer level.
+        /// </summary>
+        public static QRCT_INSTALL_LEVEL InstallLevel { get; private set; } = QRCT_INSTALL_LEVEL.EXTERNAL_LICENSE;
+
+        /// <summary>Whether a special feature key is registered (gates LTE IQ capture); none is.</summary>
+        public static bool SpecialFeatureKeyRegistered { get; private set; }
+
+        /// <summary>The user-defined transport (resource and transport DLL) of this session.</summary>
+        public static QRCTUserDefinedTransportSetting m_currentUserDefinedTransport = new QRCTUserDefinedTransportSetting();
+
+        /// <summary>Keeps the user-defined transport in the user's QRCT registry key for the next start.</summary>
+        public static void SaveUserDefinedTrasnportSettingToRegistry(QRCTUserDefinedTransportSetting setting)
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Talvavan\QRCT\UserDefinedTransport"))
+            {
+                key.SetValue("ResourceID", setting.ResourceID ?? "");
+                key.SetValue("UserDefinedTransport", setting.UserDefinedTransport ?? "");
+            }
+        }
+
         /// <summary>
         /// Connects QMSL to the first phone it finds; the pages' commands then go to that phone.
         /// </summary>

@@ -84,6 +84,11 @@ namespace QRCT.GUI
         /// Only controls with a non-null default go into ctrlList, so only those are restored. The
         /// tooltip is set either way.
         /// </summary>
+        protected void AddControl(Control ctrl, object defaultValue)
+        {
+            AddControl(ctrl, defaultValue, null);
+        }
+
         protected void AddControl(Control ctrl, object defaultValue, String toolTip)
         {            
             ctrlInfoStruct cis = new ctrlInfoStruct();

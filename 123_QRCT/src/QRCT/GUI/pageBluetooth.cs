@@ -191,6 +191,12 @@ namespace QRCT.GUI
             CFTMLogDispatcher.GetFTMLogDispatcher().StopFTMLogging((ushort)ftmLogId);
         }
 
+        /// <summary>Get Logs: starts the Bluetooth FTM log stream this page receives.</summary>
+        private void buttonGetLogs_Click(object sender, EventArgs e)
+        {
+            StartLogging();
+        }
+
         unsafe public void OnFtmLogReceived(object sender, FTMLogReceivedEventArgs e)
         {
             ushort LogPayloadLength;
@@ -241,18 +247,18 @@ namespace QRCT.GUI
         {
             try
             {
-                this.frameMain.ftmDebugMsg.GUILog("QLIB_FTM_BT_EnableLogging");
+                frameMain.ftmDebugMsg.GUILog("QLIB_FTM_BT_EnableLogging");
                 byte ret;
                 QMSL_CommandCenter qmslCmdCtr = new QMSL_CommandCenter();
                 ret = qmslCmdCtr.APICall("QLIB_FTM_BT_EnableLogging");
                 if (ret == 0)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_EnableLogging failed");
+                    frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_EnableLogging failed");
                 }
             }
             catch (Exception ex)
             {
-                this.frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_EnableLogging failed: {0}", ex.Message));
+                frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_EnableLogging failed: {0}", ex.Message));
             }
         }
 
@@ -882,12 +888,12 @@ namespace QRCT.GUI
                 list.Add(a);
                 if (!executeActions(list))
                 {
-                    this.frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_SET_LegacyLoggingMode failed");
+                    frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_SET_LegacyLoggingMode failed");
                 }
             }
             catch (Exception ex)
             {
-                this.frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_SET_LegacyLoggingMode failed: {0}", ex.Message));
+                frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_SET_LegacyLoggingMode failed: {0}", ex.Message));
             }
         }
 
@@ -941,7 +947,7 @@ namespace QRCT.GUI
 
             catch (Exception ex)
             {
-                this.frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_GET_BD_ADDR failed: {0}", ex.Message));
+                frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_GET_BD_ADDR failed: {0}", ex.Message));
             }
 
 
@@ -986,7 +992,7 @@ namespace QRCT.GUI
             int TXchannel = 0;
             if (!int.TryParse(this.textBoxChannelForRSSI.Text, out TXchannel))
             {
-                this.frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_HCI_GET_RSSI failed: invalid entry for channel :{0}", this.textBoxChannelForRSSI.Text));
+                frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_HCI_GET_RSSI failed: invalid entry for channel :{0}", this.textBoxChannelForRSSI.Text));
                 return;
             }
 
@@ -994,7 +1000,7 @@ namespace QRCT.GUI
             // no command is sent.
             if ((TXchannel < 0) || (TXchannel > 78))
             {
-                this.frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_HCI_GET_RSSI failed: out of range channel number :{0}", this.textBoxChannelForRSSI.Text));
+                frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_HCI_GET_RSSI failed: out of range channel number :{0}", this.textBoxChannelForRSSI.Text));
                 return;
             }
 
@@ -1040,18 +1046,18 @@ namespace QRCT.GUI
             {
                 try
                 {
-                    this.frameMain.ftmDebugMsg.GUILog("QLIB_FTM_BT_EnableLogging");
+                    frameMain.ftmDebugMsg.GUILog("QLIB_FTM_BT_EnableLogging");
                     byte ret;
                     QMSL_CommandCenter qmslCmdCtr = new QMSL_CommandCenter();
                     ret = qmslCmdCtr.APICall("QLIB_FTM_BT_EnableLogging");
                     if (ret == 0)
                     {
-                        this.frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_EnableLogging failed");
+                        frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_EnableLogging failed");
                     }
                 }
                 catch (Exception ex)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_EnableLogging failed: {0}", ex.Message));
+                    frameMain.ftmDebugMsg.GUIError(string.Format("QLIB_FTM_BT_EnableLogging failed: {0}", ex.Message));
                 }
 
 

@@ -1560,9 +1560,9 @@ namespace QRCT.GUI
             if (result != (byte)0)
             {
                 string resultStr = QMSLAPI.GetParamString();
-                this.frameMain.ftmDebugMsg.GUILog("BT Receiver Test Statistics\n");
-                this.frameMain.ftmDebugMsg.GUILog("----------------------------\n");
-                this.frameMain.ftmDebugMsg.GUILog(resultStr);
+                frameMain.ftmDebugMsg.GUILog("BT Receiver Test Statistics\n");
+                frameMain.ftmDebugMsg.GUILog("----------------------------\n");
+                frameMain.ftmDebugMsg.GUILog(resultStr);
 
                 // Zeroing first means the labels never mix counts from this read with counts from
                 // an earlier one.
@@ -1610,7 +1610,7 @@ namespace QRCT.GUI
             }
             else
             {
-                this.frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_PROD_TEST_SUBCOMMAND_TEST_SEQ_RX_STATUS failed");
+                frameMain.ftmDebugMsg.GUIError("QLIB_FTM_BT_PROD_TEST_SUBCOMMAND_TEST_SEQ_RX_STATUS failed");
             }
         }
 
@@ -1774,7 +1774,7 @@ namespace QRCT.GUI
             }
             else
             {
-                this.frameMain.ftmDebugMsg.GUIError("Can't parse rotation number.");
+                frameMain.ftmDebugMsg.GUIError("Can't parse rotation number.");
             }
             lblLEPERPercentValue.Text = per.ToString("P4");
         }

@@ -4,8 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using QRCT.QLib;
-using QRCT.Misc;
 
 namespace QRCT.GUI
 {
@@ -63,58 +61,58 @@ namespace QRCT.GUI
 			ArrayList cboSlots = new ArrayList () ;
 			// The shown text is in kilo samples, and the bound value is that count divided by
 			// 1024, so "32K" is sent as 32.
-			cboSlots.Add (new QRCT.
+			cboSlots.Add (new QRCT.GUI.
 
 	CFtmDataPair ("1K", 1)) ;
 
-			cboSlots.Add (new QRCT.
+			cboSlots.Add (new QRCT.GUI.
 
 	CFtmDataPair ("2K", 2)) ;
-			cboSlots.Add (new QRCT.
+			cboSlots.Add (new QRCT.GUI.
 
 	CFtmDataPair ("4K", 4)) ;
-			cboSlots.Add (new QRCT.
+			cboSlots.Add (new QRCT.GUI.
 
 	CFtmDataPair ("8K", 8)) ;
-			cboSlots.Add (new QRCT.
+			cboSlots.Add (new QRCT.GUI.
 
 	CFtmDataPair ("16K", 16)) ;
-			cboSlots.Add (new QRCT.
+			cboSlots.Add (new QRCT.GUI.
 
 	CFtmDataPair ("32K", 32)) ;
 			// With DropDownList style, the user can choose only these six sizes.
 			ComboDataBind (this.cboSnrCaptureSize, cboSlots) ;	
 
 			ArrayList cboIntg = new ArrayList () ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("1", 1)) ;
 
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("2", 2)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("3", 3)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("4", 4)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("5", 5)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("6", 6)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("7", 7)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("8", 8)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("9", 9)) ;
-			cboIntg.Add (new QRCT.
+			cboIntg.Add (new QRCT.GUI.
 
 	CFtmDataPair ("10", 10)) ;
 

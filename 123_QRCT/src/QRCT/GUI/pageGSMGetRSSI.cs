@@ -1,9 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QMSL_FTM_MODE_ID = Talvavan.QMSLTraceAPI.QMSL_FTM_MODE_ID;
 using System.Collections;
-using DictionaryListBoxItem = QMSL_CommandCenter.DictionaryListBoxItem;
 using System.Windows.Forms;
 
 namespace QRCT.GUI

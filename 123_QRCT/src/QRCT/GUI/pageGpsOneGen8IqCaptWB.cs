@@ -253,7 +253,7 @@ namespace QRCT.GUI
                     break;
 
                 default:
-                    this.frameMain.ftmDebugMsg.GUIError("cboCollectMode_SelectedIndexChanged() - cboCollectMode.SelectedIndex undefined.");
+                    frameMain.ftmDebugMsg.GUIError("cboCollectMode_SelectedIndexChanged() - cboCollectMode.SelectedIndex undefined.");
                     break;
             }
             #endregion 

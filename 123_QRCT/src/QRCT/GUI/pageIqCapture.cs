@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using QRCT.GUI.QCAT30;
 
 using ELBERIA.QMSL_CommandCenter;
 
@@ -114,8 +113,8 @@ namespace QRCT.GUI
 
             ArrayList arrayList5 = new ArrayList();
 
-            arrayList5.Add(new CFtmDataPair("1MHz", ELBERIA.QMSL_CommandCenter.QMSL_CommandCenter.AGPS_IQ_CAPTURE_SAMPLING_FREQUENCY.OneMHz));
-            arrayList5.Add(new CFtmDataPair("2KHz", ELBERIA.QMSL_CommandCenter.QMSL_CommandCenter.AGPS_IQ_CAPTURE_SAMPLING_FREQUENCY.TwoKHz));
+            arrayList5.Add(new CFtmDataPair("1MHz", AGPS_IQ_CAPTURE_SAMPLING_FREQUENCY.OneMHz));
+            arrayList5.Add(new CFtmDataPair("2KHz", AGPS_IQ_CAPTURE_SAMPLING_FREQUENCY.TwoKHz));
 
             this.cboSamplingFreq.ValueMember = "valueMember";
             this.cboSamplingFreq.DisplayMember = "displayMember";
@@ -541,7 +540,7 @@ namespace QRCT.GUI
                         // warning also fires.
                         if((exponentRaw / exponentInt) != 1.0)
                         {
-                            this.frameMain.ftmDebugMsg.GUIError("Warning: Max Record Size (" + this.maxRecordSize + ") is not a power of 2. Will Automatically round to nearest power of 2. \n");
+                            frameMain.ftmDebugMsg.GUIError("Warning: Max Record Size (" + this.maxRecordSize + ") is not a power of 2. Will Automatically round to nearest power of 2. \n");
                         }
                     }
                 }
@@ -559,7 +558,7 @@ namespace QRCT.GUI
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(err.Message + "\n");
+                frameMain.ftmDebugMsg.GUIError(err.Message + "\n");
             }
         }
 
@@ -610,7 +609,7 @@ namespace QRCT.GUI
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(err.Message + "\n");
+                frameMain.ftmDebugMsg.GUIError(err.Message + "\n");
             }
 
             if (done)
@@ -643,7 +642,7 @@ namespace QRCT.GUI
                 double CtoN = 0;
 
                 this.GetFreqDomain(ref data, ref freqs, size, out CtoN);
-                this.frameMain.ftmDebugMsg.GUILog("C/N: " + (Math.Round(CtoN, 4)).ToString() + "dB");
+                frameMain.ftmDebugMsg.GUILog("C/N: " + (Math.Round(CtoN, 4)).ToString() + "dB");
             }
             else if (graphType == IQ_CAPTURE_GRAPH_TYPE.T_DOMAIN)
             {
@@ -658,11 +657,11 @@ namespace QRCT.GUI
                 double     QstDev = 0;
 
                 this.GetTimeDomain(ref IData, ref QData, ref time, size, out Imean, out IstDev, out Qmean, out QstDev);
-                this.frameMain.ftmDebugMsg.GUILog("T-Domain Stats:");
-                this.frameMain.ftmDebugMsg.GUILog(
+                frameMain.ftmDebugMsg.GUILog("T-Domain Stats:");
+                frameMain.ftmDebugMsg.GUILog(
                     "   I mean: " + ((double)Math.Round(Imean, 4)).ToString() + 
                     " I sdev: " + ((double)Math.Round(IstDev, 2)).ToString());
-                this.frameMain.ftmDebugMsg.GUILog(
+                frameMain.ftmDebugMsg.GUILog(
                     "   Q mean: " + ((double)Math.Round(Qmean, 4)).ToString() +
                     " Q sdev: " + ((double)Math.Round(QstDev, 2)).ToString());
             }
@@ -713,7 +712,7 @@ namespace QRCT.GUI
                     commandRanslated = command + "()";
                     qmslComCenter.Reset();
                     result = qmslComCenter.APICall(command);
-                    this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                    frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                     if (result == 1)
                     {
                         length = qmslComCenter.GetParamInt();
@@ -727,7 +726,7 @@ namespace QRCT.GUI
 
                     if (result == 0)
                     {
-                        this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                        frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                         outfile.Close();
                         return;
                     }
@@ -744,7 +743,7 @@ namespace QRCT.GUI
                     commandRanslated = command + "()";
                     qmslComCenter.Reset();
                     result = qmslComCenter.APICall(command);
-                    this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);     
+                    frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);     
                     if (result == 1)
                     {
                         // length is overwritten by the Q count, and the write loop uses it for
@@ -758,7 +757,7 @@ namespace QRCT.GUI
                     }
                     if (result == 0)
                     {
-                        this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                        frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                         outfile.Close();
                         return;
                     }
@@ -785,7 +784,7 @@ namespace QRCT.GUI
                     commandRanslated = command + "()";
                     qmslComCenter.Reset();
                     result = qmslComCenter.APICall(command);
-                    this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                    frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                     if (result == 1)
                     {
                         length = qmslComCenter.GetParamInt();
@@ -797,7 +796,7 @@ namespace QRCT.GUI
 
                     if (result == 0)
                     {
-                        this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                        frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                         outfile.Close();
                         return;
                     }
@@ -814,7 +813,7 @@ namespace QRCT.GUI
                     commandRanslated = command + "()";
                     qmslComCenter.Reset();
                     result = qmslComCenter.APICall(command);
-                    this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                    frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                     if (result == 1)
                     {
                         length = qmslComCenter.GetParamInt();
@@ -826,7 +825,7 @@ namespace QRCT.GUI
 
                     if (result == 0)
                     {
-                        this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                        frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                         outfile.Close();
                         return;
                     }
@@ -849,7 +848,7 @@ namespace QRCT.GUI
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
             }
         }
@@ -882,7 +881,7 @@ namespace QRCT.GUI
             { 
                 qmslComCenter.Reset();
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result == 1)
                 {
                     this.maxRecordSize = qmslComCenter.GetParamUnsignedShort();
@@ -901,16 +900,16 @@ namespace QRCT.GUI
                         this.maxRecordSize.ToString() + ", SampleBitFormat = " +
                         this.sampleBitFormat.ToString() +
                         ", SamplingFreq = " + this.samplingFreq.ToString();
-                    this.frameMain.ftmDebugMsg.GUILog(commandRanslated);
+                    frameMain.ftmDebugMsg.GUILog(commandRanslated);
                 }
                 else
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
                 result = 0;
             }
@@ -941,16 +940,16 @@ namespace QRCT.GUI
                 qmslComCenter.Reset();
                 qmslComCenter.AddParamUnsignedShort((ushort)antenna);
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result != 1)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                     return false;
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
                 return false;
             }
@@ -964,16 +963,16 @@ namespace QRCT.GUI
                 commandRanslated = command + "()";
                 qmslComCenter.AddParamUnsignedShort(recordSize);
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result != 1)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                     return false;
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
                 return false;
             }
@@ -1006,20 +1005,20 @@ namespace QRCT.GUI
                 qmslComCenter.AddParamUnsignedShort(startDelay);
                 qmslComCenter.AddParamUnsignedChar(autoCenter);
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result == 1)
                 {
                     retrieveLength = qmslComCenter.GetParamUnsignedShort();
                 }
                 else
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                     return false;
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
                 return false;
             }
@@ -1031,16 +1030,16 @@ namespace QRCT.GUI
                 commandRanslated = command + "()";
                 qmslComCenter.AddParamUnsignedShort(retrieveLength);
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result != 1)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                     return false;
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
                 return false;
             }
@@ -1063,16 +1062,16 @@ namespace QRCT.GUI
                 commandRanslated = command + "()";
                 qmslComCenter.AddParamUnsignedShort(recordSize);
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result != 1)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                     return false;
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
                 return false;
             }
@@ -1109,15 +1108,15 @@ namespace QRCT.GUI
                 qmslComCenter.AddParamUnsignedChar(doWindowing);
                 qmslComCenter.AddParamInt((int)windowingType);
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
                 if (result != 1)
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
             }
         }
@@ -1141,7 +1140,7 @@ namespace QRCT.GUI
                 commandRanslated = command + "()";
                 qmslComCenter.Reset();
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
 
                 if (result == 1)
                 {
@@ -1149,12 +1148,12 @@ namespace QRCT.GUI
                 }
                 else
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
             }
 
@@ -1180,7 +1179,7 @@ namespace QRCT.GUI
                 commandRanslated = command + "()";
                 qmslComCenter.Reset();
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
 
                 if (result == 1)
                 {
@@ -1211,12 +1210,12 @@ namespace QRCT.GUI
                 }
                 else
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
             }
         }
@@ -1238,7 +1237,7 @@ namespace QRCT.GUI
                 command = "QMCC_HWTC_IQ_Capture_GetTimeDomain";
                 commandRanslated = command + "()";
                 result = qmslComCenter.APICall(command);
-                this.frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
+                frameMain.ftmDebugMsg.GUILogWithTime(commandRanslated);
 
                 if (result == 1)
                 {
@@ -1277,12 +1276,12 @@ namespace QRCT.GUI
                 }
                 else
                 {
-                    this.frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
+                    frameMain.ftmDebugMsg.GUIError(command + " Failed.\n");
                 }
             }
             catch (Exception err)
             {
-                this.frameMain.ftmDebugMsg.GUIError(
+                frameMain.ftmDebugMsg.GUIError(
                     command + " Failed :" + err.Message + "\n");
             }
         }
@@ -1306,7 +1305,7 @@ namespace QRCT.GUI
             // An empty name is reported, but the text box is still updated with it.
             if (sFile == "" || sFile == null)
             {
-                this.frameMain.ftmDebugMsg.GUIError("Invalid File Name.\n");
+                frameMain.ftmDebugMsg.GUIError("Invalid File Name.\n");
             }
             this.txtFileName.Text = sFile;
 

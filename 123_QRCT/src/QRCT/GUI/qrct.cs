@@ -6,6 +6,8 @@ using System.Xml.Serialization;
 using System.Diagnostics;
 using System.ComponentModel;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 
 namespace QRCT.GUI
 {
