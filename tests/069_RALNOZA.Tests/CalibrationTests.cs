@@ -48,8 +48,8 @@ namespace RALNOZA.Tests
         }
 
         [Theory]
-        [InlineData(Phone.WLAN_DataRate.OFDM_6Mb, "2412 MHZ")]
-        [InlineData(Phone.WLAN_DataRate.HT40OFFSET_MCS0_20, "2422 MHZ")]   // HT40 is measured 10 MHz above
+        [InlineData(Phone.WLAN_DataRate.OFDM_6Mb, "2412000000")]
+        [InlineData(Phone.WLAN_DataRate.HT40OFFSET_MCS0_20, "2422000000")]   // HT40 is measured 10 MHz above
         public void MeasurePowerReadsThePowerMeterAndAddsThePathLoss(Phone.WLAN_DataRate rate, string meterFreq)
         {
             string folder = NewFolder();
