@@ -4,8 +4,11 @@ using System.Diagnostics;
 
 namespace RALNOZA.TILib.WCNTester
 {
-    public partial class WCNTester_CommonSCPIWLAN : WCNTester_CommonSCPICommon, IWCNTesterInterface_SCPI, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
+    public partial class WCNTester_CommonSCPIWLAN : WCNTester_CommonSCPICommon, IWCNTesterInterface_SCPI, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester, IWCNTesterInterface_Blocker
     {
+        /// <summary>As a blocker tester, its own VSG sends the blocker signal.</summary>
+        public IWCNTesterInterface_SCPI generator { get { return this; } }
+
         /// <summary>
         /// Measures CW carrier frequency error on one DUT port. Returns false and sets
         /// cwFreqErrorHz to _qsprFloatError if any step throws; pathLossDb is not used here.

@@ -26,7 +26,7 @@ namespace WlanDut.Tests
         }
 
         /// <summary>Station cal file with path WCD: 3.0 dB across 2.4 to 2.5 GHz.</summary>
-        private static string CalFile()
+        internal static string CalFile()
         {
             PathList list = new PathList();
             RALNOZA.CalManager.Path path = new RALNOZA.CalManager.Path { NAME = "WCD", ID = 1 };

@@ -163,13 +163,4 @@ namespace RALNOZA.CTE.WLANTestSuite
             Value = value;
         }
     }
-
-    /// <summary>The second WCN tester that sends the blocker signal of a receiver blocking test.</summary>
-    public interface IWCNTesterInterface_Blocker : RALNOZA.TILib.WCNTester.IWCNTester
-    {
-        RALNOZA.TILib.WCNTester.IWCNTesterInterface_SCPI generator { get; }
-
-        /// <summary>True once the blocker generator has sent the packets it was given.</summary>
-        bool VSGSentDone();
-    }
 }

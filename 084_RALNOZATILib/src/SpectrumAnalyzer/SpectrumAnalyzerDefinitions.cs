@@ -696,7 +696,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         AbsNone,
         ABSOLUTE,
         CenterFrequency = CENTER_FREQ,
-        SUGGESTED_START_FREQ
+        SUGGESTED_START_FREQ = PEAK
     }
    
     // MODE - averaging type 0:VIDeo, 1:RMS, 2:LOG, 3:SCAL, 4:AUTO
@@ -742,7 +742,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         Ref,
         CENTER,
         None = NONE,
-        Zero
+        Zero = NONE
     }
     // Time Unit - 0:SEC, 1:MSEC, 2:USEC
     public enum SATimeUnit

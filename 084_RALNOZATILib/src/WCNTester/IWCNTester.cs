@@ -45,10 +45,10 @@ namespace RALNOZA.TILib.WCNTester
         LTSIGNAL,
         NORMAL,
         Default,
-        PreambleOnly = preambleOnly,
         _unspecified,
         none,
-        previouslyProvided
+        previouslyProvided,
+        PreambleOnly = preambleOnly
     }
 
     public enum BTTestType
