@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using RALNOZA.QsprShared.Config;
+using RALNOZA.QTMDotNetKernelInterface;
 
 namespace RALNOZA.QTMApplication
 {
@@ -67,11 +68,27 @@ namespace RALNOZA.QTMApplication
         private DockableControlPane activePane;
         private readonly bool hideWindow;
 
+        /// <summary>What the test DLLs write through the .NET kernel's DebugMessage goes to the main window.</summary>
+        static QTM()
+        {
+            DebugMessage.OnTextOut += (name, text, level) => ((QTM)window).OnTextOut(name, text, level, false);
+            DebugMessage.OnPrintDebug += (name, options, values) => ((QTM)window).OnPrintDebugMsg(name, options, values);
+            DebugMessage.OnTpl2WindowMsg += (name, command, info) => ((QTM)window).OnTPL2WindowMsg(name, command, info);
+            DebugMessage.OnHTMLWindowMsg += (name, command, text) => ((QTM)window).OnHTMLWindowMsg(name, command, text);
+            DebugMessage.OnGenericMsg += (type, data, types, names) => ((QTM)window).OnGenericMsg(type, data, types, names);
+            DebugMessage.OnGenericParamMsg += (type, id, name, value, units, lower, upper, types, names) => ((QTM)window).OnGenericParamMsg(type, id, name, value, units, lower, upper, types, names);
+            DebugMessage.OnCustomMsg += (data, types, names) => ((QTM)window).OnCustomMsg(data, types, names);
+        }
+
         public QTM(bool hideWindow)
         {
             this.hideWindow = hideWindow;
             InitializeComponent();
             window = this;
+            // The tests, the scheduler and the registry send their messages to the main window.
+            BaseTest.msgDelegate = OnTestMessages;
+            Scheduler.SetMessageDelegate(OnTestMessages);
+            Registry.QTMRegistry.QTMMessageDelegate = OnTestMessages;
             statusBar = new QTMStatusBar(ultraStatusBar1, this);
             ultraToolbarsManager1 = ultraToolbarsManager;
             imageListMenu1 = imageListMenu;

@@ -50,6 +50,10 @@ namespace RALNOZA.QTMApplication
             this.imageListOffice2003Big = new ImageList(this.components);
             this.imageListOffice2003Small = new ImageList(this.components);
             this.imageListAttribute = new ImageList(this.components);
+            // The attribute marks drawn left of a node (stop on error, must run, branch, ...): the
+            // first commit has no .resx with their images, so each of the 19 is a blank image.
+            for (int i = 0; i < 19; i++)
+                this.imageListAttribute.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.ultraTreeTTDView = new UltraTree();
             this.ultraTreeRegistry = new UltraTree();
             this.panel1 = new Panel();

@@ -20,7 +20,7 @@ namespace QTMApplication.Tests
     public class MainWindowTests
     {
         /// <summary>The folders the feature configuration (Feature.config beside the exe) names, under one test folder.</summary>
-        private static string Folder()
+        internal static string Folder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "qtm129");
             FeatureConfig config = new FeatureConfig();
@@ -41,7 +41,7 @@ namespace QTMApplication.Tests
         /// it. Every other window that opens is passed to onDialog (which closes it) or else closed;
         /// their captions and texts are returned.
         /// </summary>
-        private static List<string> RunQtm(Action<QTM> steps, Action<Form> onDialog, params string[] args)
+        internal static List<string> RunQtm(Action<QTM> steps, Action<Form> onDialog, params string[] args)
         {
             Exception failure = null;
             bool done = false;
@@ -93,7 +93,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>A message box's text (Mono's MessageBoxForm keeps it in a field), or the texts of a dialog's labels.</summary>
-        private static string Text(Control control)
+        internal static string Text(Control control)
         {
             var field = control.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             if (field != null) return (string)field.GetValue(control);
@@ -111,7 +111,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Clicks the main window's menu or toolbar item of that tool key.</summary>
-        private static void Click(Form form, string key)
+        internal static void Click(Form form, string key)
         {
             string caption = QTM.UltraToolbarsManager.Tools[key].SharedProps.Caption ?? key;
             foreach (ToolStripItem item in Items(form))
@@ -150,7 +150,7 @@ namespace QTMApplication.Tests
             foreach (ToolStripItem item in items) yield return item;
         }
 
-        private static UltraTreeNode Node(UltraTreeNode parent, string text)
+        internal static UltraTreeNode Node(UltraTreeNode parent, string text)
         {
             foreach (UltraTreeNode node in parent.Nodes)
                 if (node.Text == text) return node;

@@ -313,9 +313,22 @@ namespace RALNOZA.QTMApplication
             return 0;
         }
 
+        /// <summary>
+        /// Whether the test runs in its folder's pass, by the rules a folder keeps for itself: an
+        /// unchecked test only when run from its menu; once a failure stops the folder (StopOnError
+        /// set) only a tree must-run test, a folder must-run test of a failed folder, a paused tree or
+        /// a retried parent; a tool test only when run from its menu.
+        /// </summary>
         public virtual bool CanTestRun(TestRuntimeAttributes folderAttributes)
         {
-            return false;
+            if (Properties.CheckStateTest == CheckState.Unchecked)
+                return folderAttributes.RightClickTest;
+            if (folderAttributes.StopOnError > 0 && folderAttributes.PostConditionAction != PostConditionActions.RestartTestTreeWithoutMustRuns)
+                return Properties.TreeMustRun || (Properties.FolderMustRun && folderAttributes.Failed)
+                    || RuntimeAttributes.StopOnError == StopOnErrorTypes.PauseTestTree || Scheduler.ParentHasRetry(this);
+            if (Properties.ToolTest)
+                return RuntimeAttributes.RightClickTest;
+            return true;
         }
 
         /// <summary>
@@ -328,12 +341,14 @@ namespace RALNOZA.QTMApplication
             RuntimeAttributes.TestRan = true;
             RuntimeAttributes.TestStartTime = DateTime.Now;
             ListOfTestsRunning[RunningName] = this;
-            SendTestMessage(TestMsgType.OnTestStart, TestResult.Running, null);
+            SendTestMessage(TestMsgType.OnTestStart, TestResult.Running, RuntimeAttributes.TestStartTime);
 
             object objParams = Properties.Parameters == null ? null : Properties.Parameters.GetParameterObjectInputFormat();
             object objResults = null;
             try
             {
+                // The registry loads the test's container the first time one of its tests runs.
+                QTM.theRegistry.LoadContainer(Properties.RealName, Properties.TargetName, false);
                 QTM.theRegistry.RunTest(this, ref objParams, ref objResults);
             }
             catch (Exception ex)
@@ -354,9 +369,18 @@ namespace RALNOZA.QTMApplication
             if (objResults != null && Properties.Parameters != null)
                 Properties.Parameters.UpdateParameters(objResults, false);
             RuntimeAttributes.Failed = result != TestResult.Passed;
+            // A failed test's own stop-on-error level goes into its run, where its folder takes it up.
+            if (RuntimeAttributes.Failed && Properties.StopOnError > RuntimeAttributes.StopOnError)
+                RuntimeAttributes.StopOnError = Properties.StopOnError;
+            // A failed test is listed for the results dialog and sets the run's result, unless the
+            // run has already failed or the test's result is held for its step.
+            Properties.TestResult = result == TestResult.Passed;
+            if (result != TestResult.Passed && GlobalStatus.GlobalTestResult != TestResult.Failed && !GlobalStatus.TestMsgHold)
+                GlobalStatus.GlobalTestResult = result;
             RuntimeAttributes.Exception = result == TestResult.Exception;
             ListOfTestsRunning.Remove(RunningName);
-            SendTestMessage(TestMsgType.OnTestResult, result, objResults);
+            // The result views take the logged parameters with their values (ParamValue items).
+            SendTestMessage(TestMsgType.OnTestResult, result, Properties.Parameters == null ? new ArrayList() : Properties.Parameters.GetParameterExportList(true, false, false));
         }
 
         protected void SendTestMessage(TestMsgType msgType, TestResult result, object details)

@@ -42,6 +42,8 @@ namespace RALNOZA.QTMApplication.Registry
             switch (testContainer.ContainerType)
             {
                 case QTMTestTypes.DotNetTest:
+                    // All the DLL's tests; DotNetTestEx.Load lists only those marked for test plans.
+                    return DotNetTest.dotNetKernel.LoadTestDLL(testContainer.Name, ref listOfTests, false, ref hideTests);
                 case QTMTestTypes.DotNetTestEx:
                     return DotNetTestEx.Load(testContainer.Name, ref listOfTests, ref hideTests);
                 case QTMTestTypes.ScriptTest:

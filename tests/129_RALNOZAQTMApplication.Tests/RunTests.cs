@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Infragistics.Win.UltraWinTree;
+using RALNOZA.QTMApplication;
+using RALNOZA.QTMApplication.Registry;
+using RALNOZA.QTMInterface;
+using Xunit;
+
+namespace QTMApplication.Tests
+{
+    /// <summary>
+    /// A tree of 149's and 132's sample tests run from the main window's Run Tree through the .NET
+    /// kernel, with the plug-in (TPL2) the application loads from its plug-in folder.
+    /// </summary>
+    public class RunTests
+    {
+        private const int PassedImage = 7, FailedImage = 8;   // the tree view's pass and fail icons
+
+        private static DotNetTest Test(string realName, params ParameterCls[] parameters)
+        {
+            DotNetTest test = new DotNetTest(realName.Substring(realName.LastIndexOf('.') + 1), "This PC");
+            test.Properties.RealName = realName;
+            foreach (ParameterCls parameter in parameters)
+                test.Properties.Parameters.Add(parameter);
+            return test;
+        }
+
+        private static ParameterCls Param(string name, DataType type, string value, IOType io, string upper = "", string lower = "")
+        {
+            return new ParameterCls(name, type, value.Split(',').Length, value, io, upper, lower, "", "", "", 0, false);
+        }
+
+        /// <summary>The tree file: folder Tx of the tests, the test DLLs in This PC's registry; the plug-ins copied to the plug-in folder.</summary>
+        private static string WriteTree(params BaseTest[] tests)
+        {
+            string folder = MainWindowTests.Folder();
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            // A plug-in folder of these runs' own, so the other tests' windows open without plug-ins.
+            QTM.FeatureConfigInfo.PluginsDirectory = Path.Combine(folder, "RunPlugins") + "/";
+            if (Directory.Exists(QTM.FeatureConfigInfo.PluginsDirectory)) Directory.Delete(QTM.FeatureConfigInfo.PluginsDirectory, true);
+            Directory.CreateDirectory(QTM.FeatureConfigInfo.PluginsDirectory);
+            // UltraResults (161) is left out: its unit end fails (the unit start message never reaches it) and shows a box on its worker thread.
+            foreach (string plugin in new[] { "160_RALNOZAQTMPluginsTPL2Plugin.dll" })
+                File.Copy(Path.Combine(bin, plugin), Path.Combine(QTM.FeatureConfigInfo.PluginsDirectory, plugin), true);
+            RootTest root = new RootTest("Run");
+            root.RootProperties.EnableDatabase = false;
+            FolderTest tx = new FolderTest("Tx");
+            tx.TestList.AddRange(tests);
+            root.TestList.Add(tx);
+            SerializeComponents sc = new SerializeComponents();
+            sc.theRootTest = root;
+            sc.theTestTreeInfo.TestTreeVersion = 11;
+            sc.theTestTreeInfo.QGlobalVariables = new GlobalVariables();
+            sc.theRegistry = new QTMRegistry();
+            QTMTarget thisPC = sc.theRegistry.Add("This PC", QTMTargetType.ThisPC);
+            thisPC.AddTestContainer(Path.Combine(bin, "149_SampleDotNet.dll"), QTMTestTypes.DotNetTest);
+            thisPC.AddTestContainer(Path.Combine(bin, "132_QTMCodingSample.dll"), QTMTestTypes.DotNetTest);
+            string fileName = Path.Combine(folder, "Run.xtt");
+            using (StreamWriter writer = new StreamWriter(fileName))
+                new XmlSerializer(typeof(SerializeComponents)).Serialize(writer, sc);
+            return fileName;
+        }
+
+        /// <summary>Clicks Run Tree and answers the run's dialogs as a user does (a serial number, OK); returns the dialogs' texts.</summary>
+        private static string Run(string file, Action<QTM> after)
+        {
+            var dialogs = MainWindowTests.RunQtm(qtm =>
+            {
+                var t = QTM.theRegistry.GetTarget("This PC");
+                Console.Error.WriteLine("containers " + t.HashContainers.Count);
+                foreach (QTMTestContainer c in t.HashContainers.Values) { string l = ""; bool h = false; Console.Error.WriteLine(c.Name + " " + QTM.theRegistry.LoadContainer(c, false) + " " + DotNetTestEx.Load(c.Name, ref l, ref h) + " " + l); }
+                MainWindowTests.Click(qtm, "Run Tree");
+                Application.DoEvents();
+                after(qtm);
+            }, dialog =>
+            {
+                if (dialog is GetSerialNo)
+                {
+                    dialog.Controls.Find("txtSerialNumber", true)[0].Text = "1234";
+                    ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                }
+                else dialog.Close();
+            }, file, "/nosplashscreen");
+            return string.Join("\n", dialogs);
+        }
+
+
+        private static int Image(UltraTreeNode folder, string text)
+        {
+            return (int)MainWindowTests.Node(folder, text).Override.NodeAppearance.Image;
+        }
+
+        [Fact]
+        public void RunTreeRunsTheDotNetTestsAndShowsTheirResults()
+        {
+            string file = WriteTree(
+                Test("SampleDotNet.Sample.TestA", Param("Voltage", DataType.Double, "10", IOType.Input), Param("Power", DataType.Double, "20", IOType.Input), Param("MeasuredValue", DataType.Double, "0", IOType.Output, "1000", "0")),
+                Test("DebugMessageTests.TPLSample.TPLExample2", Param("tpl2WindowName", DataType.String, "TPL", IOType.Input)),
+                Test("SampleDotNet.Sample.IntegerArrayTest", Param("IntArray", DataType.Int, "1,2", IOType.Input)));
+            string dialogs = Run(file, qtm =>
+            {
+                UltraTreeNode tx = MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                Assert.Equal(PassedImage, Image(tx, "TestA"));
+                Assert.Equal(PassedImage, Image(tx, "TPLExample2"));
+                Assert.Equal(FailedImage, Image(tx, "IntegerArrayTest"));
+                // The kernel's output value is taken into the test's parameters.
+                Assert.Equal("200", ((BaseTest)MainWindowTests.Node(tx, "TestA").Tag).Properties.Parameters.GetParamValue("MeasuredValue"));
+                // The plug-ins of the plug-in folder are loaded (TPL2's debug window is "TPL3").
+                Assert.Contains("TPL3", GlobalStatus.PluginList.Cast<string>());
+            });
+            // The run's results dialog: failed, with the failed test listed.
+            Assert.Contains("GoNoGoResults: Results FAIL", dialogs);
+        }
+
+        /// <summary>A failed test that skips its folder keeps the folder's later tests from running; without it they run.</summary>
+        [Theory]
+        [InlineData(RALNOZA.CompareTestTree.StopOnErrorTypes.None, "200")]
+        [InlineData(RALNOZA.CompareTestTree.StopOnErrorTypes.SkipTheFolder, "0")]
+        public void AFailedTestStopsItsFolderByItsStopOnError(RALNOZA.CompareTestTree.StopOnErrorTypes stopOnError, string measured)
+        {
+            BaseTest failing = Test("SampleDotNet.Sample.IntegerArrayTest", Param("IntArray", DataType.Int, "1,2", IOType.Input));
+            failing.Properties.StopOnError = stopOnError;
+            string file = WriteTree(failing,
+                Test("SampleDotNet.Sample.TestA", Param("Voltage", DataType.Double, "10", IOType.Input), Param("Power", DataType.Double, "20", IOType.Input), Param("MeasuredValue", DataType.Double, "0", IOType.Output, "1000", "0")));
+            string dialogs = Run(file, qtm =>
+            {
+                UltraTreeNode tx = MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                Assert.Equal(measured, ((BaseTest)MainWindowTests.Node(tx, "TestA").Tag).Properties.Parameters.GetParamValue("MeasuredValue"));
+            });
+            Assert.Contains("GoNoGoResults: Results FAIL", dialogs);
+        }
+    }
+}
