@@ -383,6 +383,9 @@ namespace Infragistics.Win.UltraWinDock
                 e.Control.Dock = DockStyle.Fill;
                 page.Controls.Add(e.Control);
                 tabs.TabPages.Add(page);
+                // The area's selected tab (SelectedTabIndex) is the one shown, so its control is created.
+                DockAreaPane area = e.Control.Controls.Count > 0 ? ((DockableWindow)e.Control).Owner?.ControlPanes[e.Control.Controls[0]]?.ParentArea : null;
+                if (area != null && area.SelectedTabIndex < area.Panes.Count && (area.Panes[area.SelectedTabIndex] as DockableControlPane)?.Control == e.Control.Controls[0]) tabs.SelectedTab = page;
             }
         }
 

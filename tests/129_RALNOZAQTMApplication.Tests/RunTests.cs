@@ -69,9 +69,6 @@ namespace QTMApplication.Tests
         {
             var dialogs = MainWindowTests.RunQtm(qtm =>
             {
-                var t = QTM.theRegistry.GetTarget("This PC");
-                Console.Error.WriteLine("containers " + t.HashContainers.Count);
-                foreach (QTMTestContainer c in t.HashContainers.Values) { string l = ""; bool h = false; Console.Error.WriteLine(c.Name + " " + QTM.theRegistry.LoadContainer(c, false) + " " + DotNetTestEx.Load(c.Name, ref l, ref h) + " " + l); }
                 MainWindowTests.Click(qtm, "Run Tree");
                 Application.DoEvents();
                 after(qtm);
@@ -96,9 +93,12 @@ namespace QTMApplication.Tests
         [Fact]
         public void RunTreeRunsTheDotNetTestsAndShowsTheirResults()
         {
+            string tpl3 = Path.Combine(MainWindowTests.Folder(), "Run.tpl3");
+            File.Delete(tpl3);
             string file = WriteTree(
                 Test("SampleDotNet.Sample.TestA", Param("Voltage", DataType.Double, "10", IOType.Input), Param("Power", DataType.Double, "20", IOType.Input), Param("MeasuredValue", DataType.Double, "0", IOType.Output, "1000", "0")),
                 Test("DebugMessageTests.TPLSample.TPLExample2", Param("tpl2WindowName", DataType.String, "TPL", IOType.Input)),
+                Test("DebugMessageTests.TPLSample.SaveTPLToFile", Param("fileName", DataType.String, tpl3, IOType.Input), Param("tpl2WindowName", DataType.String, "TPL", IOType.Input)),
                 Test("SampleDotNet.Sample.IntegerArrayTest", Param("IntArray", DataType.Int, "1,2", IOType.Input)));
             string dialogs = Run(file, qtm =>
             {
@@ -113,6 +113,8 @@ namespace QTMApplication.Tests
             });
             // The run's results dialog: failed, with the failed test listed.
             Assert.Contains("GoNoGoResults: Results FAIL", dialogs);
+            // TPL2 wrote the TPL window's messages to the file the test named.
+            Assert.Contains("CheckPhone Communication", File.ReadAllText(tpl3));
         }
 
         /// <summary>A failed test that skips its folder keeps the folder's later tests from running; without it they run.</summary>
