@@ -74,9 +74,9 @@ namespace RALNOZA.QTMDotNetKernel
                         if (testPlanOnly && (testAttribute == null || !testAttribute.CanAddToTestPlan))
                             continue;
                         string testName = type.FullName + "." + method.Name;
-                        if (tests.ContainsKey(testName))
-                            continue;
-                        tests[testName] = method;
+                        // A DLL loaded again lists its tests again; the first DLL that named a test keeps it.
+                        if (!tests.ContainsKey(testName))
+                            tests[testName] = method;
                         names.Add(testName);
                     }
                 }
