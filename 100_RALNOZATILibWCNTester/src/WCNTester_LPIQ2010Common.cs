@@ -1,3 +1,5 @@
+// The IQ2010 drivers use the LPIQxel common class's port numbers (IQmeasure's port argument, 1 to 3).
+global using IQV_PORT_ENUM = RALNOZA.TILib.WCNTester.WCNTester_LPIQxelCommon.IQV_PORT_ENUM;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -13,16 +15,6 @@ namespace RALNOZA.TILib.WCNTester
     /// </summary>
     public class WCNTester_LPIQ2010Common : StreamInstrument
     {
-        /// <summary>
-        /// Passed straight to IQmeasure as the port argument, so the values must stay 1, 2 and 3.
-        /// </summary>
-        public enum IQV_PORT_ENUM
-        {
-            IQV_PORT_OFF = 1,
-            IQV_PORT_LEFT = 2,
-            IQV_PORT_RIGHT = 3
-        };
-
         /// <summary>
         /// The last argument of LP_VsaDataCapture: a blocking capture returns with the data.
         /// </summary>
