@@ -156,6 +156,17 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
         }
 
         [Fact]
+        public void TalynBasebandChecksTheRfThroughTheCommonHelper()
+        {
+            ConnectDut();
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "UpdateTypeBB", out results, "dutType", "Talyn"));
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "RFIC_Connectivty", out results));
+            Assert.Equal("RF_OK", Get(results, "RF_Status"));
+            Assert.Equal("48.25", Get(results, "RF_Temperature"));
+        }
+
+        [Fact]
         public void RfSuiteSetsTheDutUpForATxTest()
         {
             ConnectDut();

@@ -7,7 +7,8 @@ namespace RALNOZA.CTE.WiGigTestSuite
 {
     /// <summary>
     /// Base of the per-chip baseband test steps. The production files, the tester state and the
-    /// OTP burn are common to the chips; a step a chip routine does not override is not
+    /// OTP burn are common to the chips, and so are the MAC burn and the RF connectivity check of
+    /// the suite's common helper; another step a chip routine does not override is not
     /// available for that chip: it is logged and fails.
     /// </summary>
     internal abstract class BB_DUT_TestingBase : WiGig_Common_Helper
@@ -157,8 +158,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
         public virtual bool Write_MacAddress(out string MAC_Address)
         {
-            MAC_Address = default;
-            return NotAvailable();
+            return base.Write_MacAddress(out MAC_Address);
         }
 
         public virtual bool Write_OEMMacAddress(out string MAC_Address)
@@ -188,9 +188,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
         public virtual bool RFIC_Connectivty(out string RF_Status, out double RF_Temperature)
         {
-            RF_Status = default;
-            RF_Temperature = default;
-            return NotAvailable();
+            return base.RFIC_Connectivty(out RF_Status, out RF_Temperature);
         }
 
         public virtual bool TX_LO_TM(string StatePath, YesNoOption FastSweep, out uint[] Tested_xif_ports, out double[] LO_power_per_GC, out double LO_power_per_GC_Min, out double LO_power_per_GC_Max, out double[] LO_power_per_Xif_GC0)
