@@ -518,3 +518,37 @@ namespace QRCT.GUI
         ANTENNA_1 = 1
     }
 }
+
+namespace QRCT.GUI
+{
+    /// <summary>
+    /// The MediaFLO RF modes, bandwidths and flow binding types the network-simulator pages send
+    /// (QLIB_FTM_MFLO_NS_*). Picked values, in the pages' order (the RF modes as FTM_MEDIAFLO_BAND's).
+    /// </summary>
+    public enum FTM_MEDIAFLO_RF_MODE
+    {
+        FTM_MFLO_VHF = 0, // picked
+        FTM_MFLO_UHF = 1, // picked
+        FTM_MFLO_US = 2, // picked
+        FTM_MFLO_L_BAND = 3 // picked
+    }
+
+    public enum FTM_MEDIAFLO_BANDWIDTH
+    {
+        FTM_MFLO_5_MHZ_BW = 0, // picked
+        FTM_MFLO_6_MHZ_BW = 1, // picked
+        FTM_MFLO_7_MHZ_BW = 2, // picked
+        FTM_MFLO_8_MHZ_BW = 3 // picked
+    }
+
+    public enum FTM_MEDIAFLO_BINDING_TYPE
+    {
+        MFLO_OVERHEAD = 0, // picked
+        RT_VIDEO_CODEC = 1, // picked
+        RT_AUDIO_CODEC = 2, // picked
+        NRT_MEDIA = 3, // picked
+        DATACAST = 4, // picked
+        TAP = 5, // picked
+        FIXED_TAP = 6 // picked
+    }
+}

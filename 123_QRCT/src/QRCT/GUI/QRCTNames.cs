@@ -21,3 +21,9 @@ namespace QRCT.Utilities.IGLog { }
 namespace QRCT.MyControls { }
 // The outside QMSL library's namespace: pageCDMA2000 and pageFTM_Sequencer name it and take no type from it.
 namespace QMSL { }
+// Namespaces of the full product that the GSM, LTE and MediaFLO frames and pages name in a using
+// directive and take no type from.
+namespace Global { }
+namespace QCN { }
+namespace xoogler { }
+namespace WELVIRIO.FTMCommands { }
