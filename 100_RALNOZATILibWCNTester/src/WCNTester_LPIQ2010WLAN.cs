@@ -8,10 +8,10 @@ using System.Threading;
 namespace RALNOZA.TILib.WCNTester
 {
     /// <summary>
-    /// Single-port driver: only ChainMask.Left or stream index 1 is measured. Per-chain outputs are
+    /// Single-port driver: only ChainMask.Chain_1 or stream index 1 is measured. Per-chain outputs are
     /// 4-element arrays with -999 in every slot that is not filled.
     /// </summary>
-    public class WCNTester_LPIQ2010WLAN : WCNTester_LPIQ2010Common, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
+    public partial class WCNTester_LPIQ2010WLAN : WCNTester_LPIQ2010Common, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
     {       
         /// <summary>
         /// The numeric values are handed to Analyze80211n as packetFormat, so each member must keep
@@ -84,8 +84,8 @@ namespace RALNOZA.TILib.WCNTester
         private double txq_dsss_avgEvm;
         private double txq_dsss_peakEvmPct;
         private double txq_dsss_avgEvmPct;
-        private DsssEvmMeasurementMethod txq_dsss_evmMeasurementMethod = DsssEvmMeasurementMethod.MagnitudeError;
-        private ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Left;
+        private DsssEvmMeasurementMethod txq_dsss_evmMeasurementMethod = DsssEvmMeasurementMethod.Standard1999;
+        private ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Chain_1;
 
         public WLAN_RATE WlanRate
         {
@@ -130,7 +130,7 @@ namespace RALNOZA.TILib.WCNTester
                 if (!evmAnalysisDataOK)
                 {
                     WCNCustomException ex = new WCNCustomException("MeasureEVM()needs to be done before GetRMSPower() for data capture");
-                    Log.Add(new Message(MessageType.WARNING, "GetRMSPower", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetRMSPower", ex));
                     throw ex;
                 }
 
@@ -140,7 +140,7 @@ namespace RALNOZA.TILib.WCNTester
                     switch (wifiMode)
                     {
                         case WLAN_MODE.WIFI_11B:
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                         case WLAN_MODE.WIFI_11ABG_11N:
                         case WLAN_MODE.WIFI_11A_11N:
                         case WLAN_MODE.WIFI_11P:
@@ -153,7 +153,7 @@ namespace RALNOZA.TILib.WCNTester
                                 evmRmsPowerDBm = evmRmsPowerDBm + this.wlanPathLossDb;
                                 break;
                             }
-                        case WLAN_MODE.WIFI_11N:
+                        case WLAN_MODE.WIFI_11N_HT20:
                         case WLAN_MODE.WIFI_11N_40MHz:
                         case WLAN_MODE.WIFI_11N_COMPOSITE:
                             {
@@ -179,7 +179,7 @@ namespace RALNOZA.TILib.WCNTester
             {
                 evmRmsPowerDBm = -999;
                 WCNCustomException ex = new WCNCustomException("PowerMeterRMSPower() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "GetRMSPower", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetRMSPower", ex));
                 throw ex;
             }
         }
@@ -218,7 +218,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException(string.Format("Failed to analyze power at {0} MHz; {1}", chFreqMHz, getErrorMessage(err)));
-                        Log.Add(new Message(MessageType.WARNING, "MeasurePower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasurePower", ex));
                         throw ex;
                     }
 
@@ -237,7 +237,7 @@ namespace RALNOZA.TILib.WCNTester
                         powerAvg = NA_NUMBER;
 
                         WCNCustomException ex = new WCNCustomException(string.Format("WiFi_TX_Power_Analysis_Failed getting AveragePower at {0} MHz return OK.\n", chFreqMHz));
-                        Log.Add(new Message(MessageType.WARNING, "MeasureCWPower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureCWPower", ex));
                         throw ex;
                     }
                 }
@@ -249,7 +249,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("MeasureCWPower() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "MeasureCWPower", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureCWPower", ex));
                 throw ex;
             }
         }
@@ -260,7 +260,7 @@ namespace RALNOZA.TILib.WCNTester
         public void GetDsssPeakEvm(out double peakEvmPct)
         {
             peakEvmPct = this.txq_dsss_peakEvmPct;
-            if (txq_dsss_evmMeasurementMethod == DsssEvmMeasurementMethod.MagnitudeError)
+            if (txq_dsss_evmMeasurementMethod == DsssEvmMeasurementMethod.Standard1999)
             {
                 //WTIPLLAPPS-1725: Check out the math, it is a little hand-wavey, but this equation 
                 //comes from the equation directly above: EVM_EVM = (0.7/sqrt(2))*MagErr (assuming Remove DC is turned ON)
@@ -291,7 +291,7 @@ namespace RALNOZA.TILib.WCNTester
                 if (err != 0)
                 {
                     WCNCustomException ex = new WCNCustomException("Failed to turn off VSG, LP_EnableVsgRF(0) return error." + getErrorMessage(err));
-                    Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                     throw ex;
                 }
 
@@ -310,38 +310,39 @@ namespace RALNOZA.TILib.WCNTester
                 if (err != 0)
                 {
                     WCNCustomException ex = new WCNCustomException("Fail to set VSG Modulation LP_SetVsgModulation(waveFile)" + getErrorMessage(err));
-                    Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                     throw ex;
                 }
             }
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("SetVSGModulation() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                 throw ex;
             }
         }
 
         /// <summary>
-        /// Depends on the order of WLAN_RATE members. Rates below MCS8_20MHz map to 1 stream, those
-        /// below MCS16 to 2, and those below MCS24 to 3. The range from N600_MCS8_40MHz_L20 to
-        /// 11P_27MBPS maps to 1. Reordering the enum changes these results.
+        /// Depends on the order of WLAN_RATE members. Rates below HT20_MCS8 map to 1 stream, those
+        /// below MCS16 to 2, and those below MCS24 to 3. The N600 40 MHz (L20) rates and the 11p
+        /// 10 MHz rates map to 1. Reordering the enum changes these results.
         /// </summary>
         private uint getMimoStream(WLAN_RATE rate)
         {
-            if (rate < WLAN_RATE.WIFI_MCS8_20MHz)
+            if (rate < WLAN_RATE.RATE_11N_HT20_MCS8)
             {
                 return 1;
             }
-            else if (rate < WLAN_RATE.WIFI_MCS16_20MHz)
+            else if (rate < WLAN_RATE.RATE_11N_HT20_MCS16)
             {
                 return 2;
             }
-            else if (rate < WLAN_RATE.WIFI_MCS24_20MHz)
+            else if (rate < WLAN_RATE.RATE_11N_HT20_MCS24)
             {
                 return 3;
             }
-            else if ((rate >= WLAN_RATE.WIFI_N600_MCS8_40MHz_L20) && (rate <= WLAN_RATE.WIFI_11P_27MBPS))
+            else if (((rate >= WLAN_RATE.WIFI_N600_MCS8_40MHz_L20) && (rate <= WLAN_RATE.WIFI_N600_MCS15_40MHz_L20))
+                || ((rate >= WLAN_RATE.RATE_11P_BW10_3_MBPS) && (rate <= WLAN_RATE.RATE_11P_BW10_27_MBPS)))
             {
                 return 1;
             }
@@ -365,78 +366,78 @@ namespace RALNOZA.TILib.WCNTester
                 peakToAvg = 10;
                 switch (rate)
                 {
-                    case WLAN_RATE.WIFI_1MBPS:
-                    case WLAN_RATE.WIFI_2MBPS:
-                    case WLAN_RATE.WIFI_5_5MBPS:
-                    case WLAN_RATE.WIFI_11MBPS:
+                    case WLAN_RATE.RATE_11B_LONG_1_MBPS:
+                    case WLAN_RATE.RATE_11B_LONG_2_MBPS:
+                    case WLAN_RATE.RATE_11B_LONG_5_5_MBPS:
+                    case WLAN_RATE.RATE_11B_LONG_11_MBPS:
                         wifiMode = WLAN_MODE.WIFI_11B;
                         peakToAvg = 2;
                         break;
-                    case WLAN_RATE.WIFI_2MBPS_SHORT:
-                    case WLAN_RATE.WIFI_5_5MBPS_SHORT:
-                    case WLAN_RATE.WIFI_11MBPS_SHORT:
+                    case WLAN_RATE.RATE_11B_SHORT_2_MBPS:
+                    case WLAN_RATE.RATE_11B_SHORT_5_5_MBPS:
+                    case WLAN_RATE.RATE_11B_SHORT_11_MBPS:
                         wifiMode = WLAN_MODE.WIFI_11B;
                         peakToAvg = 2;
                         break;
-                    case WLAN_RATE.WIFI_6MBPS:
-                    case WLAN_RATE.WIFI_9MBPS:
-                    case WLAN_RATE.WIFI_12MBPS:
-                    case WLAN_RATE.WIFI_18MBPS:
-                    case WLAN_RATE.WIFI_24MBPS:
-                    case WLAN_RATE.WIFI_36MBPS:
-                    case WLAN_RATE.WIFI_48MBPS:
-                    case WLAN_RATE.WIFI_54MBPS:
-                        wifiMode = WLAN_MODE.WIFI_11A;
+                    case WLAN_RATE.RATE_11A_6_MBPS:
+                    case WLAN_RATE.RATE_11A_9_MBPS:
+                    case WLAN_RATE.RATE_11A_12_MBPS:
+                    case WLAN_RATE.RATE_11A_18_MBPS:
+                    case WLAN_RATE.RATE_11A_24_MBPS:
+                    case WLAN_RATE.RATE_11A_36_MBPS:
+                    case WLAN_RATE.RATE_11A_48_MBPS:
+                    case WLAN_RATE.RATE_11A_54_MBPS:
+                        wifiMode = WLAN_MODE.WIFI_11AG;
                         break;
-                    case WLAN_RATE.WIFI_11P_3MBPS:
-                    case WLAN_RATE.WIFI_11P_4_5MBPS:
-                    case WLAN_RATE.WIFI_11P_6MBPS:
-                    case WLAN_RATE.WIFI_11P_9MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_3_MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_4p5_MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_6_MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_9_MBPS:
                         wifiMode = WLAN_MODE.WIFI_11P;
                         break;
-                    case WLAN_RATE.WIFI_11P_12MBPS:
-                    case WLAN_RATE.WIFI_11P_18MBPS:
-                    case WLAN_RATE.WIFI_11P_24MBPS:
-                    case WLAN_RATE.WIFI_11P_27MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_12_MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_18_MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_24_MBPS:
+                    case WLAN_RATE.RATE_11P_BW10_27_MBPS:
                         wifiMode = WLAN_MODE.WIFI_11P;
                         break;
-                    case WLAN_RATE.WIFI_MCS0_20MHz:
-                    case WLAN_RATE.WIFI_MCS1_20MHz:
-                    case WLAN_RATE.WIFI_MCS2_20MHz:
-                    case WLAN_RATE.WIFI_MCS3_20MHz:
-                    case WLAN_RATE.WIFI_MCS4_20MHz:
-                    case WLAN_RATE.WIFI_MCS5_20MHz:
-                    case WLAN_RATE.WIFI_MCS6_20MHz:
-                    case WLAN_RATE.WIFI_MCS7_20MHz:
-                    case WLAN_RATE.WIFI_MCS8_20MHz:
-                    case WLAN_RATE.WIFI_MCS9_20MHz:
-                    case WLAN_RATE.WIFI_MCS10_20MHz:
-                    case WLAN_RATE.WIFI_MCS11_20MHz:
-                    case WLAN_RATE.WIFI_MCS12_20MHz:
-                    case WLAN_RATE.WIFI_MCS13_20MHz:
-                    case WLAN_RATE.WIFI_MCS14_20MHz:
-                    case WLAN_RATE.WIFI_MCS15_20MHz:
-                    case WLAN_RATE.WIFI_MCS16_20MHz:
-                    case WLAN_RATE.WIFI_MCS17_20MHz:
-                    case WLAN_RATE.WIFI_MCS18_20MHz:
-                    case WLAN_RATE.WIFI_MCS19_20MHz:
-                    case WLAN_RATE.WIFI_MCS20_20MHz:
-                    case WLAN_RATE.WIFI_MCS21_20MHz:
-                    case WLAN_RATE.WIFI_MCS22_20MHz:
-                    case WLAN_RATE.WIFI_MCS23_20MHz:
-                        wifiMode = WLAN_MODE.WIFI_11N;
+                    case WLAN_RATE.RATE_11N_HT20_MCS0:
+                    case WLAN_RATE.RATE_11N_HT20_MCS1:
+                    case WLAN_RATE.RATE_11N_HT20_MCS2:
+                    case WLAN_RATE.RATE_11N_HT20_MCS3:
+                    case WLAN_RATE.RATE_11N_HT20_MCS4:
+                    case WLAN_RATE.RATE_11N_HT20_MCS5:
+                    case WLAN_RATE.RATE_11N_HT20_MCS6:
+                    case WLAN_RATE.RATE_11N_HT20_MCS7:
+                    case WLAN_RATE.RATE_11N_HT20_MCS8:
+                    case WLAN_RATE.RATE_11N_HT20_MCS9:
+                    case WLAN_RATE.RATE_11N_HT20_MCS10:
+                    case WLAN_RATE.RATE_11N_HT20_MCS11:
+                    case WLAN_RATE.RATE_11N_HT20_MCS12:
+                    case WLAN_RATE.RATE_11N_HT20_MCS13:
+                    case WLAN_RATE.RATE_11N_HT20_MCS14:
+                    case WLAN_RATE.RATE_11N_HT20_MCS15:
+                    case WLAN_RATE.RATE_11N_HT20_MCS16:
+                    case WLAN_RATE.RATE_11N_HT20_MCS17:
+                    case WLAN_RATE.RATE_11N_HT20_MCS18:
+                    case WLAN_RATE.RATE_11N_HT20_MCS19:
+                    case WLAN_RATE.RATE_11N_HT20_MCS20:
+                    case WLAN_RATE.RATE_11N_HT20_MCS21:
+                    case WLAN_RATE.RATE_11N_HT20_MCS22:
+                    case WLAN_RATE.RATE_11N_HT20_MCS23:
+                        wifiMode = WLAN_MODE.WIFI_11N_HT20;
                         // Only the HT MCS rates set a greenfield preamble. All other rates keep
                         // format 0.
                         packetFormat = (int)WLAN_PreambleRate.PREAMBLE_GREENFIELD_11N;
                         break;
-                    case WLAN_RATE.WIFI_MCS0_40MHz:
-                    case WLAN_RATE.WIFI_MCS1_40MHz:
-                    case WLAN_RATE.WIFI_MCS2_40MHz:
-                    case WLAN_RATE.WIFI_MCS3_40MHz:
-                    case WLAN_RATE.WIFI_MCS4_40MHz:
-                    case WLAN_RATE.WIFI_MCS5_40MHz:
-                    case WLAN_RATE.WIFI_MCS6_40MHz:
-                    case WLAN_RATE.WIFI_MCS7_40MHz:
+                    case WLAN_RATE.RATE_11N_HT40_MCS0:
+                    case WLAN_RATE.RATE_11N_HT40_MCS1:
+                    case WLAN_RATE.RATE_11N_HT40_MCS2:
+                    case WLAN_RATE.RATE_11N_HT40_MCS3:
+                    case WLAN_RATE.RATE_11N_HT40_MCS4:
+                    case WLAN_RATE.RATE_11N_HT40_MCS5:
+                    case WLAN_RATE.RATE_11N_HT40_MCS6:
+                    case WLAN_RATE.RATE_11N_HT40_MCS7:
                         wifiMode = WLAN_MODE.WIFI_11N_40MHz;
                         packetFormat = (int)WLAN_PreambleRate.PREAMBLE_GREENFIELD_11N;
                         break;
@@ -462,7 +463,7 @@ namespace RALNOZA.TILib.WCNTester
                         break;
                     default:
                         WCNCustomException ex = new WCNCustomException("WLAN RATE not supported");
-                        Log.Add(new Message(MessageType.WARNING, "getWifiMode", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "getWifiMode", ex));
                         throw ex;
                 }
                 ok = true;
@@ -470,7 +471,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("getWifiMode() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "getWifiMode", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "getWifiMode", ex));
                 throw ex;
             }
             return ok;
@@ -505,7 +506,7 @@ namespace RALNOZA.TILib.WCNTester
                     err = LP_Analyze80211b(1, 0, 1);
                     AddDriverLog("LP_Analyze80211b", string.Format("Post-call, err: {0}", err));
                     break;
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                 case WLAN_MODE.WIFI_11P:
                     Analyze80211p(2, 1, 2, 2, 1, 0);
                     AddDriverLog("LP_Analyze80211ag", string.Format("Pre-call, ph_corr_mode: {0}, chEstimationMethod: {1}, sym_tim_corr: {2}, freq_sync: {3}, ampl_track: {4}", 3, (int)chEstimationMethod, 2, 2, 2));
@@ -518,7 +519,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("Analyze80211p() return error." + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "Analyze80211p", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "Analyze80211p", ex));
                         throw ex;
                     }
                     break;
@@ -527,11 +528,11 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("Analyze80211p() return error." + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "Analyze80211p", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "Analyze80211p", ex));
                         throw ex;
                     }
                     break;
-                case WLAN_MODE.WIFI_11N:
+                case WLAN_MODE.WIFI_11N_HT20:
                 case WLAN_MODE.WIFI_11N_40MHz:
                 case WLAN_MODE.WIFI_11N_COMPOSITE:
                     AddDriverLog("LP_SetAnalysisParameterInteger", string.Format("Pre-call, measurement: {0}, parameter: {1}, value: {2}", "Analyze80211n", "frequencyCorr", 2));
@@ -540,13 +541,13 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("LP_SetAnalysisParameterInteger() return error." + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "aquireVSAData", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "aquireVSAData", ex));
                         throw ex;
                     }
 
                     // Maps the enum to the 0/1 flag Analyze80211n expects.
                     int enableFullPacketChannelEst = 0;
-                    if (chEstimationMethod == ChannelEstimationOption.FullPacket)
+                    if (chEstimationMethod == ChannelEstimationOption.fullpacketEstimate)
                     {
                         enableFullPacketChannelEst = 1;
                     }
@@ -573,14 +574,14 @@ namespace RALNOZA.TILib.WCNTester
                     break;
                 default:
                     WCNCustomException ex2 = new WCNCustomException("WLAN Mode not supported");
-                    Log.Add(new Message(MessageType.WARNING, "aquireVSAData", ex2));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "aquireVSAData", ex2));
                     throw ex2;
             }
 
             if (err != 0)
             {
                 WCNCustomException ex = new WCNCustomException("Failed to analyze signal." + getErrorMessage(err));
-                Log.Add(new Message(MessageType.WARNING, "aquireVSAData", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "aquireVSAData", ex));
                 throw ex;
             }
             else
@@ -607,13 +608,13 @@ namespace RALNOZA.TILib.WCNTester
                     err = LP_Analyze80211b(1, 0, 1);
                     AddDriverLog("LP_Analyze80211b", string.Format("Post-call, err: {0}", err));
                     break;
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                     AddDriverLog("LP_Analyze80211ag", string.Format("Pre-call, ph_corr_mode: {0}, chEstimationMethod: {1}, sym_tim_corr: {2}, freq_sync: {3}, ampl_track: {4}", 3, (int)chEstimationMethod, 2, 2, 2));
                     err = LP_Analyze80211ag(3, (int)chEstimationMethod, 2, 2, 2);
                     AddDriverLog("LP_Analyze80211ag", string.Format("Post-call, err: {0}", err));
                     break;
 
-                case WLAN_MODE.WIFI_11N:
+                case WLAN_MODE.WIFI_11N_HT20:
                 case WLAN_MODE.WIFI_11N_40MHz:
                 case WLAN_MODE.WIFI_11N_COMPOSITE:
                     AddDriverLog("LP_SetAnalysisParameterInteger", string.Format("Pre-call, measurement: {0}, parameter: {1}, value: {2}", "Analyze80211n", "frequencyCorr", 2));
@@ -622,12 +623,12 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("LP_SetAnalysisParameterInteger() return error." + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "aquireVSAData", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "aquireVSAData", ex));
                         throw ex;
                     }
 
                     int enableFullPacketChannelEst = 0;
-                    if (chEstimationMethod == ChannelEstimationOption.FullPacket)
+                    if (chEstimationMethod == ChannelEstimationOption.fullpacketEstimate)
                     {
                         enableFullPacketChannelEst = 1;
                     }
@@ -654,14 +655,14 @@ namespace RALNOZA.TILib.WCNTester
                     break;
                 default:
                     WCNCustomException ex2 = new WCNCustomException("WLAN Mode not supported");
-                    Log.Add(new Message(MessageType.WARNING, "aquireVSAData", ex2));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "aquireVSAData", ex2));
                     throw ex2;
             }
 
             if (err != 0)
             {
                 WCNCustomException ex = new WCNCustomException("Failed to analyze signal." + getErrorMessage(err));
-                Log.Add(new Message(MessageType.WARNING, "aquireVSAData", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "aquireVSAData", ex));
                 throw ex;
             }
             else
@@ -684,7 +685,7 @@ namespace RALNOZA.TILib.WCNTester
             if (err != 0)
             {
                 WCNCustomException ex0 = new WCNCustomException("Fail to set VSA amplitude tolerance in dB." + getErrorMessage(err));
-                Log.Add(new Message(MessageType.WARNING, "captureVSAData", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "captureVSAData", ex0));
                 throw ex0;
             }
 
@@ -706,7 +707,7 @@ namespace RALNOZA.TILib.WCNTester
             if (err != 0)
             {
                 WCNCustomException ex0 = new WCNCustomException("Fail to setup VSA, LP_SetVsa() return error." + getErrorMessage(err));
-                Log.Add(new Message(MessageType.WARNING, "captureVSAData", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "captureVSAData", ex0));
                 throw ex0;
             }
 
@@ -738,7 +739,7 @@ namespace RALNOZA.TILib.WCNTester
                 if (err != 0)
                 {
                     WCNCustomException ex0 = new WCNCustomException("Fail to setup VSA, LP_SetVsa() return error." + getErrorMessage(err));
-                    Log.Add(new Message(MessageType.WARNING, "captureVSAData", ex0));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "captureVSAData", ex0));
                     throw ex0;
                 }
 
@@ -750,7 +751,7 @@ namespace RALNOZA.TILib.WCNTester
             if (err != 0)
             {
                 WCNCustomException ex0 = new WCNCustomException(string.Format("Failed to capture signal at {0} MHz.", chFreqMHz) + getErrorMessage(err));
-                Log.Add(new Message(MessageType.WARNING, "captureVSAData", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "captureVSAData", ex0));
                 throw ex0;
             }
             return true;
@@ -774,7 +775,7 @@ namespace RALNOZA.TILib.WCNTester
             else
             {
                 WCNCustomException ex0 = new WCNCustomException("Failed to retrieve 11B loLeakageDb.");
-                Log.Add(new Message(MessageType.WARNING, "Get11bLoLeakage", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "Get11bLoLeakage", ex0));
                 throw ex0;
             }
         }
@@ -793,7 +794,7 @@ namespace RALNOZA.TILib.WCNTester
             else
             {
                 WCNCustomException ex0 = new WCNCustomException("Failed to retrieve 11B loLeakageDb.");
-                Log.Add(new Message(MessageType.WARNING, "Get11bLoLeakage", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "Get11bLoLeakage", ex0));
                 throw ex0;
             }
         }
@@ -831,7 +832,7 @@ namespace RALNOZA.TILib.WCNTester
             if (Dlength != 64)
             {
                 WCNCustomException ex0 = new WCNCustomException("IQ Data length not equal to 64");
-                Log.Add(new Message(MessageType.WARNING, "LoResultSpectralFlatness11AG", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "LoResultSpectralFlatness11AG", ex0));
                 throw ex0;
             }
             s = Dlength;
@@ -1024,7 +1025,7 @@ namespace RALNOZA.TILib.WCNTester
             if (Dlength <= 0)
             {
                 WCNCustomException ex0 = new WCNCustomException("NO Measurement Result: GetVectorMeasurement: channelEst");
-                Log.Add(new Message(MessageType.WARNING, "LoResultSpectralFlatness11N", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "LoResultSpectralFlatness11N", ex0));
                 throw ex0;
 
             }
@@ -1035,7 +1036,7 @@ namespace RALNOZA.TILib.WCNTester
             if (streamIndex >= numberOfStream)
             {
                 WCNCustomException ex0 = new WCNCustomException("Special case, needs to be returned");
-                Log.Add(new Message(MessageType.WARNING, "LoResultSpectralFlatness11N", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "LoResultSpectralFlatness11N", ex0));
                 throw ex0;
 
             }
@@ -1046,16 +1047,16 @@ namespace RALNOZA.TILib.WCNTester
 
             // The bandwidth the tester reports must match the requested mode, or the carrier
             // layout below would be wrong.
-            if ((wifiMode == WLAN_MODE.WIFI_11N) && (bandwidthMhz != 20))
+            if ((wifiMode == WLAN_MODE.WIFI_11N_HT20) && (bandwidthMhz != 20))
             {
                 WCNCustomException ex0 = new WCNCustomException("No Valid Spectrum Analysis");
-                Log.Add(new Message(MessageType.WARNING, "LoResultSpectralFlatness11N", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "LoResultSpectralFlatness11N", ex0));
                 throw ex0;
             }
             if ((wifiMode == WLAN_MODE.WIFI_11N_40MHz) && (bandwidthMhz != 40))
             {
                 WCNCustomException ex0 = new WCNCustomException("No Valid Spectrum Analysis");
-                Log.Add(new Message(MessageType.WARNING, "LoResultSpectralFlatness11N", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "LoResultSpectralFlatness11N", ex0));
                 throw ex0;
             }
 
@@ -1286,16 +1287,16 @@ namespace RALNOZA.TILib.WCNTester
             // when the mask does not use it.
             switch (txPowerClass11p)
             {
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_PRI:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_A:
                     config11p_pri.CopyTo(usedTxPowMask, 0);
                     break;
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_PRI_PRO_REQUIRED:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_B:
                     config11p_pri_pro_required.CopyTo(usedTxPowMask, 0);
                     break;
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_PRI_PRO_OPTIONAL:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_C:
                     config11p_pri_pro_optional.CopyTo(usedTxPowMask, 0);
                     break;
-                case WLAN_P_TRANSMIT_POWER_CLASS.WLAN_P_OPTIONAL:
+                case WLAN_P_TRANSMIT_POWER_CLASS.CLASS_D:
                     config11p_opt.CopyTo(usedTxPowMask, 0);
                     break;
                 default:
@@ -1304,7 +1305,7 @@ namespace RALNOZA.TILib.WCNTester
 
             switch (wifiMode)
             {
-                case WLAN_MODE.WIFI_11A:
+                case WLAN_MODE.WIFI_11AG:
                 case WLAN_MODE.WIFI_11P:
                     for (int i = 0; i < 5; i++)
                     {
@@ -1319,7 +1320,7 @@ namespace RALNOZA.TILib.WCNTester
                         wifiMaskInit.Add(item);
                     }
                     break;
-                case WLAN_MODE.WIFI_11N:
+                case WLAN_MODE.WIFI_11N_HT20:
                     for (int i = 0; i < 5; i++)
                     {
                         // Below 2485 MHz the last corner is -45 dB, otherwise -40 dB.
@@ -1518,7 +1519,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("VerifyTXSpectrum() failed: " + e.Message);
-                Log.Add(new Message(MessageType.WARNING, "VerifyPowerMask", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "VerifyPowerMask", ex));
                 throw ex;
             }
 
@@ -1560,7 +1561,7 @@ namespace RALNOZA.TILib.WCNTester
             if (String.IsNullOrEmpty(value))
             {
                 WCNCustomException ex0 = new WCNCustomException("Failed to find wavefilePath.  Please add an entry to the test instrument config file <OptionalConfigInfoList> section : <InfoItem Name=\"WaveFilePath\" Value =\"Full Path Name\" />");
-                Log.Add(new Message(MessageType.WARNING, "GetWavefilePathConfig", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetWavefilePathConfig", ex0));
                 throw ex0;
             }
 
@@ -1574,7 +1575,7 @@ namespace RALNOZA.TILib.WCNTester
             if (String.IsNullOrEmpty(value))
             {
                 WCNCustomException ex0 = new WCNCustomException("Failed to find wavefile name: " + rateName + ".  Please add an entry to the test instrument config file <OptionalConfigInfoList> section : <InfoItem Name=\"" + rateName + "\" Value =\"wave file name\" />");
-                Log.Add(new Message(MessageType.WARNING, "GetWavefileName", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetWavefileName", ex0));
                 throw ex0;
             }
 
@@ -1592,7 +1593,7 @@ namespace RALNOZA.TILib.WCNTester
             if (String.IsNullOrEmpty(value))
             {
                 WCNCustomException ex0 = new WCNCustomException("Failed to find wavefile name: " + rateName + ".  Please add an entry to the test instrument config file <OptionalConfigInfoList> section : <InfoItem Name=\"" + rateName + "\" Value =\"ref file name\" />");
-                Log.Add(new Message(MessageType.WARNING, "GetRefFileName", ex0));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetRefFileName", ex0));
                 throw ex0;
             }
 
@@ -1601,7 +1602,7 @@ namespace RALNOZA.TILib.WCNTester
 
         /// <summary>
         /// Analyses power on the current capture, with no new capture, and reads the named average
-        /// and peak results. Only ChainMask.Left fills index 0; other masks leave -999.
+        /// and peak results. Only ChainMask.Chain_1 fills index 0; other masks leave -999.
         /// </summary>
         private void getTxPower(double chFreqMHz, ChainMask chainMask, double[] pathLossDB,
                                 string avgMeasurement, string peakMeasurement,
@@ -1615,7 +1616,7 @@ namespace RALNOZA.TILib.WCNTester
                 powerAvEachBurst = new double[4] { -999, -999, -999, -999 };
                 powerPkEachBurst = new double[4] { -999, -999, -999, -999 };
 
-                if (chainMask == ChainMask.Left)
+                if (chainMask == ChainMask.Chain_1)
                 {
                     double T_interval0 = 3.2;
                     double max_pow_diff_dB = 15;
@@ -1626,7 +1627,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException(string.Format("Failed to analyze power at {0} MHz; {1}", chFreqMHz, getErrorMessage(err)));
-                        Log.Add(new Message(MessageType.WARNING, "getTxPower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "getTxPower", ex));
                         throw ex;
                     }
 
@@ -1643,7 +1644,7 @@ namespace RALNOZA.TILib.WCNTester
                         powerAvEachBurst[chainIndex] = NA_NUMBER;
 
                         WCNCustomException ex = new WCNCustomException(string.Format("WiFi_TX_Power_Analysis_Failed getting AveragePower at {0} MHz return OK.\n", chFreqMHz));
-                        Log.Add(new Message(MessageType.WARNING, "getTxPower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "getTxPower", ex));
                         throw ex;
                     }
 
@@ -1660,7 +1661,7 @@ namespace RALNOZA.TILib.WCNTester
                         powerPkEachBurst[chainIndex] = NA_NUMBER;
 
                         WCNCustomException ex = new WCNCustomException(string.Format("WiFi_TX_Power_Analysis_Failed getting PeakPower at {0} MHz return OK.\n", chFreqMHz));
-                        Log.Add(new Message(MessageType.WARNING, "getTxPower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "getTxPower", ex));
                         throw ex;
                     }
                 }
@@ -1673,7 +1674,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("getTxPower() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "getTxPower", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "getTxPower", ex));
                 throw ex;
             }
         }
@@ -1708,14 +1709,14 @@ namespace RALNOZA.TILib.WCNTester
                 if (!evmAnalysisDataOK)
                 {
                     WCNCustomException ex = new WCNCustomException("GetEVMTxQuality ()needs to be done before GetFreqErr() for data capture");
-                    Log.Add(new Message(MessageType.WARNING, "GetFreqErr", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetFreqErr", ex));
                     throw ex;
                 }
 
                 switch (wifiMode)
                 {
                     case WLAN_MODE.WIFI_11B:
-                    case WLAN_MODE.WIFI_11A:
+                    case WLAN_MODE.WIFI_11AG:
                     case WLAN_MODE.WIFI_11ABG_11N:
                     case WLAN_MODE.WIFI_11A_11N:
                     case WLAN_MODE.WIFI_11P:
@@ -1749,7 +1750,7 @@ namespace RALNOZA.TILib.WCNTester
                                 Get11bLoLeakage(out loLeakage[chainIndex]);
                                 AddDriverLog("Get11bLoLeakage", string.Format("Post-call, loLeakage: {0}", loLeakage[chainIndex]));
                             }
-                            else if ((wifiMode == WLAN_MODE.WIFI_11A) || (wifiMode == WLAN_MODE.WIFI_11ABG_11N) || (wifiMode == WLAN_MODE.WIFI_11A_11N) || (wifiMode == WLAN_MODE.WIFI_11P))
+                            else if ((wifiMode == WLAN_MODE.WIFI_11AG) || (wifiMode == WLAN_MODE.WIFI_11ABG_11N) || (wifiMode == WLAN_MODE.WIFI_11A_11N) || (wifiMode == WLAN_MODE.WIFI_11P))
                             {
                                 AddDriverLog("LoResultSpectralFlatness11AG", string.Format("Pre-call"));
                                 // Only loLeakage is returned here. The flatness results go into
@@ -1760,7 +1761,7 @@ namespace RALNOZA.TILib.WCNTester
                             break;
                         }
 
-                    case WLAN_MODE.WIFI_11N:
+                    case WLAN_MODE.WIFI_11N_HT20:
                     case WLAN_MODE.WIFI_11N_40MHz:
                     case WLAN_MODE.WIFI_11N_COMPOSITE:
                         {
@@ -1803,7 +1804,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("GetEVMTxQuality() failed:" + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "GetEVMTxQuality", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetEVMTxQuality", ex));
                 throw ex;
             }
         }
@@ -1812,7 +1813,7 @@ namespace RALNOZA.TILib.WCNTester
                                           out double[][] powerPeakArray, out double[][] powerAvgArray, out double[][] evmAvgArray, out double[] evmDataMbArray)
         {
             WCNCustomException ex = new WCNCustomException("GetNPacketEVMTxPower not supported in IQ2010");
-            Log.Add(new Message(MessageType.WARNING, "GetNPacketEVMTxPower", ex));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "GetNPacketEVMTxPower", ex));
             throw ex;
         }
 
@@ -1854,7 +1855,7 @@ namespace RALNOZA.TILib.WCNTester
             avgTxPower = new double[4] { -999, -999, -999, -999 };
             evmDataMb = -999;
 
-            if (chainMask == ChainMask.Left)
+            if (chainMask == ChainMask.Chain_1)
             {
                 try
                 {
@@ -1884,7 +1885,7 @@ namespace RALNOZA.TILib.WCNTester
                             evm[chainIndex] = txq_dsss_peakEvm;
                             AddDriverLog("LP_GetScalarMeasurement", string.Format("Post-call, evm: {0}", evm[chainIndex]));
                             break;
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                         case WLAN_MODE.WIFI_11ABG_11N:
                         case WLAN_MODE.WIFI_11A_11N:
                         case WLAN_MODE.WIFI_11P:
@@ -1898,7 +1899,7 @@ namespace RALNOZA.TILib.WCNTester
                             txq_dsss_peakEvmPct = Math.Pow(10, txq_dsss_peakEvm / 20);
                             AddDriverLog("LP_GetScalarMeasurement", string.Format("Post-call, evm: {0}", evm[chainIndex]));
                             break;
-                        case WLAN_MODE.WIFI_11N:
+                        case WLAN_MODE.WIFI_11N_HT20:
                         case WLAN_MODE.WIFI_11N_40MHz:
                         case WLAN_MODE.WIFI_11N_COMPOSITE:
                             AddDriverLog("LP_GetScalarMeasurement", string.Format("Pre-call, measurement: {0}, index: {1}", "evmAvgAll", 0));
@@ -1915,7 +1916,7 @@ namespace RALNOZA.TILib.WCNTester
                         AddDriverLog("LP_GetScalarMeasurement", string.Format("Pre-call, measurement: {0}, index: {1}", "bitRateInMHz", 0));
                         evmDataMb = LP_GetScalarMeasurement("bitRateInMHz", 0);
                     }
-                    else if ((wifiMode == WLAN_MODE.WIFI_11A) || (wifiMode == WLAN_MODE.WIFI_11ABG_11N) || (wifiMode == WLAN_MODE.WIFI_11A_11N) || (wifiMode == WLAN_MODE.WIFI_11P))
+                    else if ((wifiMode == WLAN_MODE.WIFI_11AG) || (wifiMode == WLAN_MODE.WIFI_11ABG_11N) || (wifiMode == WLAN_MODE.WIFI_11A_11N) || (wifiMode == WLAN_MODE.WIFI_11P))
                     {
                         AddDriverLog("LP_GetScalarMeasurement", string.Format("Pre-call, measurement: {0}, index: {1}", "dataRate", 0));
                         evmDataMb = LP_GetScalarMeasurement("dataRate", 0);
@@ -1930,7 +1931,7 @@ namespace RALNOZA.TILib.WCNTester
                 catch (Exception e)
                 {
                     WCNCustomException ex = new WCNCustomException("MeasureEVM() failed:" + e.ToString());
-                    Log.Add(new Message(MessageType.WARNING, "MeasureEVM", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureEVM", ex));
                     throw ex;
                 }
             }
@@ -1972,7 +1973,7 @@ namespace RALNOZA.TILib.WCNTester
                 int err;
                 int stream = 0;
 
-                if (chainMask == ChainMask.Left) stream = 1;
+                if (chainMask == ChainMask.Chain_1) stream = 1;
 
                 int ht40Mode = 0;
 
@@ -2001,7 +2002,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("LP_AnalyzePower() return error" + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "MeasureMask", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureMask", ex));
                         throw ex;
                     }
 
@@ -2028,7 +2029,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("Analyze FFT return error." + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "MeasureMask", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureMask", ex));
                         throw ex;
                     }
 
@@ -2079,7 +2080,7 @@ namespace RALNOZA.TILib.WCNTester
                     avgTxPower = new double[4] { -999, -999, -999, -999 };
 
                     WCNCustomException ex = new WCNCustomException("MIMO measurements are not supported on this driver\n");
-                    Log.Add(new Message(MessageType.WARNING, "MeasureMask", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureMask", ex));
                     throw ex;                   
 
                 }            
@@ -2087,7 +2088,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("MeasureMask() failed:" + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "MeasureMask", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureMask", ex));
                 throw ex;
             }
 
@@ -2122,7 +2123,7 @@ namespace RALNOZA.TILib.WCNTester
                     ht40Mode = 1;
                 }
 
-                if (chainMask == ChainMask.Left)
+                if (chainMask == ChainMask.Chain_1)
                 {
                     stream = 1;
                 }
@@ -2156,7 +2157,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err0 != 0)
                     {
                         WCNCustomException ex = new WCNCustomException(string.Format("Failed to analyze power at {0} MHz; {1}", chFreqMHz, getErrorMessage(err0)));
-                        Log.Add(new Message(MessageType.WARNING, "MeasurePower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasurePower", ex));
                         throw ex;
                     }
 
@@ -2173,7 +2174,7 @@ namespace RALNOZA.TILib.WCNTester
                         powerAvEachBurst[chainIndex] = NA_NUMBER;
 
                         WCNCustomException ex = new WCNCustomException(string.Format("WiFi_TX_Power_Analysis_Failed getting AveragePower at {0} MHz return OK.\n", chFreqMHz));
-                        Log.Add(new Message(MessageType.WARNING, "MeasurePower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasurePower", ex));
                         throw ex;
                     }
 
@@ -2190,7 +2191,7 @@ namespace RALNOZA.TILib.WCNTester
                         powerPkEachBurst[chainIndex] = NA_NUMBER;
 
                         WCNCustomException ex = new WCNCustomException(string.Format("WiFi_TX_Power_Analysis_Failed getting PeakPower at {0} MHz return OK.\n", chFreqMHz));
-                        Log.Add(new Message(MessageType.WARNING, "MeasurePower", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasurePower", ex));
                         throw ex;
                     }
                 }
@@ -2200,14 +2201,14 @@ namespace RALNOZA.TILib.WCNTester
                     powerPkEachBurst[chainIndex] = -999;
 
                     WCNCustomException ex = new WCNCustomException(string.Format("MIMO measurements are not supported on this driver\n"));
-                    Log.Add(new Message(MessageType.WARNING, "MeasurePower", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasurePower", ex));
                     throw ex; 
                 }
             } 
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("MeasurePower() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "MeasurePower", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasurePower", ex));
                 throw ex;
             }
         }
@@ -2225,7 +2226,7 @@ namespace RALNOZA.TILib.WCNTester
             int err = 0;
             int stream = 0;
 
-            if (chainMask == ChainMask.Left)
+            if (chainMask == ChainMask.Chain_1)
             {
                 stream = 1;
             }
@@ -2234,7 +2235,7 @@ namespace RALNOZA.TILib.WCNTester
             flatnessMargin = new double[4] { -999, -999, -999, -999 };
             loLeakage = new double[4] { -999, -999, -999, -999 };
 
-            ChannelEstimationOption chEstimationMethod = ChannelEstimationOption.LTF;
+            ChannelEstimationOption chEstimationMethod = ChannelEstimationOption.preambleOnly;
 
             try
             {
@@ -2275,24 +2276,24 @@ namespace RALNOZA.TILib.WCNTester
                         Get11bLoLeakage(rate, out loLeakage[0]);
                         break;
 
-                        case WLAN_MODE.WIFI_11A:
+                        case WLAN_MODE.WIFI_11AG:
                         AddDriverLog("LP_Analyze80211ag", string.Format("Pre-call, ph_corr_mode: {0}, chEstimationMethod: {1}, sym_tim_corr: {2}, freq_sync: {3}, ampl_track: {4}", 3, (int)chEstimationMethod, 2, 2, 2));
                         err = LP_Analyze80211ag(3, (int)chEstimationMethod, 2, 2, 2);
                         AddDriverLog("LP_Analyze80211ag", string.Format("Post-call, err: {0}", err));
                         if (err != 0)
                         {
                             WCNCustomException ex = new WCNCustomException("LP_Analyze80211ag() return error." + getErrorMessage(err));
-                            Log.Add(new Message(MessageType.WARNING, "MeasureSpectrum", ex));
+                            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureSpectrum", ex));
                             throw ex;
                         }
 
                         LoResultSpectralFlatness11AG(out carrierNumber[0], out flatnessMargin[0], out loLeakage[0]);
                         break;
 
-                        case WLAN_MODE.WIFI_11N:
+                        case WLAN_MODE.WIFI_11N_HT20:
                         case WLAN_MODE.WIFI_11N_40MHz:
                         case WLAN_MODE.WIFI_11N_COMPOSITE:
-                        if (chEstimationMethod == ChannelEstimationOption.FullPacket)
+                        if (chEstimationMethod == ChannelEstimationOption.fullpacketEstimate)
                         {
                             AddDriverLog("LP_Analyze80211n", string.Format("Pre-call, type: {0}, mode: {1}, enablePhaseCorr: {2}, enableSymTimingCorr: {3}, enableAmplitudeTracking: {4}, decodePSDU: {5}, enableFullPacketChannelEst: {6}, referenceFile: {7}, packetFormat: {8}", "EWC", "nxn", 1, 1, 0, 0, 1, "", packetFormat));
                             err = Analyze80211n("EWC", "nxn", 1, 1, 0, 0, 1, "", packetFormat);
@@ -2306,7 +2307,7 @@ namespace RALNOZA.TILib.WCNTester
                         if (err != 0)
                         {
                             WCNCustomException ex = new WCNCustomException("LP_Analyze80211n() return error." + getErrorMessage(err));
-                            Log.Add(new Message(MessageType.WARNING, "MeasureSpectrum", ex));
+                            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureSpectrum", ex));
                             throw ex;
                         }
 
@@ -2316,7 +2317,7 @@ namespace RALNOZA.TILib.WCNTester
                         carrierNumber[0] = -999;
                         flatnessMargin[0] = -999;
                         WCNCustomException ex1 = new WCNCustomException("WLAN Mode not supported");
-                        Log.Add(new Message(MessageType.WARNING, "MeasureSpectrum", ex1));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureSpectrum", ex1));
                         throw ex1;
                     }
                 }
@@ -2325,14 +2326,14 @@ namespace RALNOZA.TILib.WCNTester
                     carrierNumber[0] = -999;
                     flatnessMargin[0] = -999;
                     WCNCustomException ex1 = new WCNCustomException(string.Format("MIMO measurements are not supported on this driver\n"));
-                    Log.Add(new Message(MessageType.WARNING, "MeasureSpectrum", ex1));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureSpectrum", ex1));
                     throw ex1;
                 }
             }
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("MeasureSpectrum() failed:" + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "MeasureSpectrum", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureSpectrum", ex));
                 throw ex;
             }
         }
@@ -2344,7 +2345,7 @@ namespace RALNOZA.TILib.WCNTester
 
         /// <summary>
         /// The port mask value is cast directly to ChainMask, so only the value matching
-        /// ChainMask.Left is accepted.
+        /// ChainMask.Chain_1 is accepted.
         /// </summary>
         public void SetVsgModulationPortMask(uint vsgPortMask, WLAN_RATE rate)
         {
@@ -2355,7 +2356,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             string rateName = GetWavefileName(rate.ToString());
 
-            if (chainMask == ChainMask.Left)
+            if (chainMask == ChainMask.Chain_1)
             {
                 try
                 {
@@ -2365,7 +2366,7 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("Failed to turn off VSG, LP_EnableVsgRF(0) return error." + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                         throw ex;
                     }
 
@@ -2382,21 +2383,21 @@ namespace RALNOZA.TILib.WCNTester
                     if (err != 0)
                     {
                         WCNCustomException ex = new WCNCustomException("Fail to set VSG Modulation LP_SetVsgModulation(waveFile)" + getErrorMessage(err));
-                        Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                        Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                         throw ex;
                     }
                 }
                 catch (Exception e)
                 {
                     WCNCustomException ex = new WCNCustomException("SetVSGModulation() failed: " + e.ToString());
-                    Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                     throw ex;
                 }
             }
             else
             {
                 WCNCustomException ex = new WCNCustomException(string.Format("MIMO measurements are not supported on this driver\n"));
-                Log.Add(new Message(MessageType.WARNING, "SetVSGModulation", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                 throw ex;
             }
         }
@@ -2419,7 +2420,7 @@ namespace RALNOZA.TILib.WCNTester
             double captureTimeSecs, double offsetSec, double timeoutSec)
         {
             WCNCustomException ex = new WCNCustomException("SetupVSAForDelayedCapture not supported in IQ2010");
-            Log.Add(new Message(MessageType.WARNING, "SetupVSAForDelayedCapture", ex));
+            Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetupVSAForDelayedCapture", ex));
             throw ex;
         }
 
@@ -2492,7 +2493,7 @@ namespace RALNOZA.TILib.WCNTester
                 if (err0 != 0)
                 {
                     WCNCustomException ex = new WCNCustomException(string.Format("Failed LP_AnalyzeCWFreq at {0} MHz; {1}", chFreqMHz, getErrorMessage(err0)));
-                    Log.Add(new Message(MessageType.WARNING, "MeasureCWFreqErr", ex));
+                    Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureCWFreqErr", ex));
                     throw ex;
                 }
 
@@ -2504,7 +2505,7 @@ namespace RALNOZA.TILib.WCNTester
             catch (Exception e)
             {
                 WCNCustomException ex = new WCNCustomException("MeasureCWFreqErr() failed: " + e.ToString());
-                Log.Add(new Message(MessageType.WARNING, "MeasureCWFreqErr", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "MeasureCWFreqErr", ex));
                 throw ex;
             }
 
@@ -2555,9 +2556,9 @@ namespace RALNOZA.TILib.WCNTester
             switch (port)
             {
                 case IQV_PORT_ENUM.IQV_PORT_LEFT:
-                    result = ChainMask.Left; break;
+                    result = ChainMask.Chain_1; break;
                 case IQV_PORT_ENUM.IQV_PORT_RIGHT:
-                    result = ChainMask.Right; break;
+                    result = ChainMask.Chain_2; break;
             }
 
             return result;

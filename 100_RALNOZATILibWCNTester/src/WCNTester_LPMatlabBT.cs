@@ -403,7 +403,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             StringBuilder cmd = new StringBuilder();
 
-            if ((IsDirty == false) || (PhyModeType < LePhyTypeOptions.LE_HS_LR_LRUC) || (PhyModeType > LePhyTypeOptions.LE_HS_CS)) // Base Class if not LEHS or if no Dirty Waveforms
+            if ((IsDirty == false) || (((PhyModeType < LePhyTypeOptions.LE_HS_LR_LRUC) || (PhyModeType > LePhyTypeOptions.LE_HS_CS)) && (PhyModeType != LePhyTypeOptions.LE_HS_2M))) // Base Class if not LEHS or if no Dirty Waveforms
             {
                 base.VSGEnableRF(rfEnable, numOfFramesZeroForContinuous);
                 return;
@@ -457,7 +457,7 @@ namespace RALNOZA.TILib.WCNTester
         public void VSGSet(double chFreqMHz,double signalLeveldBm)
         {
 
-            if ((IsDirty == false) || (PhyModeType < LePhyTypeOptions.LE_HS_LR_LRUC) || (PhyModeType > LePhyTypeOptions.LE_HS_CS)) // Base Class if not LEHS or if no Dirty Waveforms
+            if ((IsDirty == false) || (((PhyModeType < LePhyTypeOptions.LE_HS_LR_LRUC) || (PhyModeType > LePhyTypeOptions.LE_HS_CS)) && (PhyModeType != LePhyTypeOptions.LE_HS_2M))) // Base Class if not LEHS or if no Dirty Waveforms
             {
                 base.VSGSet(chFreqMHz, signalLeveldBm);
                 return;
@@ -495,7 +495,7 @@ namespace RALNOZA.TILib.WCNTester
         /// <returns></returns>
         public bool VSGSentDone()
         {
-            if ((IsDirty == false) || (PhyModeType < LePhyTypeOptions.LE_HS_LR_LRUC) || (PhyModeType > LePhyTypeOptions.LE_HS_CS)) // Base Class if not LEHS or if no Dirty Waveforms
+            if ((IsDirty == false) || (((PhyModeType < LePhyTypeOptions.LE_HS_LR_LRUC) || (PhyModeType > LePhyTypeOptions.LE_HS_CS)) && (PhyModeType != LePhyTypeOptions.LE_HS_2M))) // Base Class if not LEHS or if no Dirty Waveforms
             {
                 return base.VSGSentDone();
             }

@@ -6,9 +6,14 @@
    (the VSG's signal when its RF is on, on the same port and within the sampled band, else only the
    noise floor of the sample rate), and each analysis computes its results from that capture:
    power from the level, frequency error from the generator's offset to the analyzer, EVM and SNR
-   from the level over the noise floor. A measurement no analysis gave answers NA (-99999.99). */
+   from the level over the noise floor. A measurement no analysis gave answers NA (-99999.99).
+   A WLAN waveform file may name its signal ("bw=20 rate=54 streams=1": channel bandwidth in MHz,
+   data rate in Mbps, spatial streams); the WLAN analyses report these, and the spectrum (FFT and
+   mask analyses) holds the signal over 52 of each 64 subcarriers of its band plus the noise floor.
+   File names take Windows' backslash as a separator. */
 #include <math.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 
@@ -18,6 +23,9 @@
 #define GENERATOR_EVM_DB -40.0   /* the generator's own modulation quality */
 #define ANALYZER_HEADROOM_DB 10.0 /* over the reference level the analyzer's input clips */
 #define FM_RF_BANDWIDTH_HZ 200e3
+#define GENERATOR_LO_LEAKAGE_DBC -45.0 /* the generator's carrier leakage, relative to its total power */
+#define OCCUPIED_SHARE (52.0 / 64) /* of the channel bandwidth, that an OFDM signal fills */
+#define MAX_BINS 4096
 
 enum { OK = 0, ERR_NOT_INIT, ERR_NO_TESTER, ERR_FILE, ERR_VSA_NOT_SET, ERR_NO_TRIGGER, ERR_OVERLOAD,
        ERR_NO_CAPTURE, ERR_ANALYSIS, ERR_PORT, ERR_FM_VSA_NOT_SET, ERR_COUNT };
@@ -35,6 +43,8 @@ static char testerIp[64];
 static double vsgFreqHz = 2412e6, vsgLevelDbm = -100;
 static int vsgPort = PORT_OFF, vsgRf, vsgFrames;
 static char vsgWaveform[1024];
+static double vsgBwMHz = 20, vsgRateMbps = NA_NUMBER;
+static int vsgStreams = 1;
 
 /* analyzer */
 static int vsaSet, vsaPort = PORT_OFF;
@@ -42,8 +52,9 @@ static double vsaFreqHz, vsaRefDbm, vsaExtAttenDb, vsaTriggerDb;
 
 /* what the last capture holds: signal level and offset, noise floor; and what the analysis found */
 static int captured, signalPresent;
-static double capLevelDbm, capOffsetHz, capNoiseDbm;
-static int analyzed;
+static double capLevelDbm, capOffsetHz, capNoiseDbm, capSampleHz, capBwMHz, capRateMbps;
+static int analyzed, capStreams;
+static double fftResBwHz; /* of the last spectrum analysis; 0 when there is none */
 
 /* FM generator, analyzer and the FM capture (also what an audio file holds) */
 typedef struct {
@@ -111,14 +122,33 @@ int LP_SetVsg(double rfFreqHz, double levelDbm, int port)
     return OK;
 }
 
+static FILE *openFile(const char *fileName, const char *mode)
+{
+    char path[1024], *p;
+    snprintf(path, sizeof path, "%s", fileName);
+    for (p = path; *p; p++) if (*p == '\\') *p = '/';
+    return fopen(path, mode);
+}
+
+static double fileValue(const char *text, const char *key, double fallback)
+{
+    const char *at = strstr(text, key);
+    return at ? atof(at + strlen(key)) : fallback;
+}
+
 int LP_SetVsgModulation(const char *fileName, int loadInternalWaveform)
 {
     int err = ready();
+    char text[256] = "";
     FILE *f;
     if (err) return err;
-    if (!fileName || !(f = fopen(fileName, "rb"))) return ERR_FILE;
+    if (!fileName || !(f = openFile(fileName, "rb"))) return ERR_FILE;
+    text[fread(text, 1, sizeof text - 1, f)] = 0;
     fclose(f);
     snprintf(vsgWaveform, sizeof vsgWaveform, "%s", fileName);
+    vsgBwMHz = fileValue(text, "bw=", 20);
+    vsgRateMbps = fileValue(text, "rate=", NA_NUMBER);
+    vsgStreams = (int)fileValue(text, "streams=", 1);
     return OK;
 }
 
@@ -173,6 +203,9 @@ int LP_VsaDataCapture(double seconds, int triggerType, double sampleFreqHz, int 
     if (err) return err;
     if (!vsaSet) return ERR_VSA_NOT_SET;
     captured = analyzed = 0;
+    fftResBwHz = 0;
+    capSampleHz = sampleFreqHz;
+    capBwMHz = vsgBwMHz; capRateMbps = vsgRateMbps; capStreams = vsgStreams;
     capNoiseDbm = -174 + 10 * log10(sampleFreqHz) + NOISE_FIGURE_DB;
     capOffsetHz = vsgFreqHz - vsaFreqHz;
     signalPresent = vsgRf && vsgPort == vsaPort && fabs(capOffsetHz) < sampleFreqHz / 2;
@@ -202,6 +235,75 @@ static int analyze(void)
 
 int LP_AnalyzeBluetooth(double dataRate, const char *analysisType) { return analyze(); }
 int LP_AnalyzeZigbee(void) { return analyze(); }
+int LP_Analyze80211b(int eqTaps, int dcRemove, int method) { return analyze(); }
+int LP_Analyze80211ag(int phCorr, int chEstimate, int symTimCorr, int freqSync, int amplTrack) { return analyze(); }
+int LP_Analyze80211p(int phCorr, int chEstimate, int symTimCorr, int freqSync, int amplTrack, int ofdmMode) { return analyze(); }
+int LP_Analyze80211n(const char *type, const char *mode, int phaseCorr, int symTimingCorr, int amplitudeTracking, int decodePsdu,
+                     int fullPacketChannelEst, const char *referenceFile, int packetFormat) { return analyze(); }
+int LP_AnalyzePower(double tInterval, double maxPowDiffDb) { return analyze(); }
+int LP_AnalyzeCWFreq(void) { return analyze(); }
+
+int LP_SetVsaAmplitudeTolerance(double toleranceDb) { return ready(); }
+int LP_SetAnalysisParameterInteger(const char *measurement, const char *parameter, int value) { return ready(); }
+
+/* The spectrum of the capture, in bins of the resolution bandwidth across the sampled band. */
+int LP_AnalyzeFFT(double nfft, double resBwHz, const char *windowType)
+{
+    if (!captured) return ERR_NO_CAPTURE;
+    fftResBwHz = resBwHz > 0 ? resBwHz : 100e3;
+    return OK;
+}
+
+int LP_AnalyzeHT40Mask(void) { return LP_AnalyzeFFT(0, 100e3, NULL); }
+
+/* The channel estimate of each stream, interleaved bin by bin: the used subcarriers at unit
+   gain, the DC bin holding the generator's carrier leakage against the total of the carriers. */
+static int channelEstimate(int bins, int first, int last, int streams, double *re, double *im, int length)
+{
+    int n = bins * streams, bin, s, k;
+    double carriers = 2.0 * (last - first + 1);
+    if (n > length) return 0;
+    for (k = 0; k < n; k++) re[k] = im[k] = 0;
+    for (s = 0; s < streams; s++)
+    {
+        for (bin = first; bin <= last; bin++) re[streams * bin + s] = re[streams * (bins - bin) + s] = 1;
+        re[s] = sqrt(carriers * pow(10, GENERATOR_LO_LEAKAGE_DBC / 10));
+    }
+    return n;
+}
+
+int LP_GetVectorMeasurement(const char *name, double *re, double *im, int length)
+{
+    int n, k;
+    if (strcmp(name, "x") == 0 || strcmp(name, "y") == 0)
+    {
+        double occupiedHz = capBwMHz * 1e6 * OCCUPIED_SHARE;
+        double noiseDbm = -174 + 10 * log10(fftResBwHz) + NOISE_FIGURE_DB;
+        double signalDbm = capLevelDbm - 10 * log10(occupiedHz / fftResBwHz);
+        if (!analyzed || fftResBwHz <= 0) return 0;
+        n = (int)(capSampleHz / fftResBwHz);
+        if (n > length) n = length;
+        for (k = 0; k < n; k++)
+        {
+            double f = -capSampleHz / 2 + k * fftResBwHz;
+            double p = pow(10, noiseDbm / 10) + (fabs(f - capOffsetHz) <= occupiedHz / 2 ? pow(10, signalDbm / 10) : 0);
+            re[k] = name[0] == 'x' ? f : 10 * log10(p);
+            im[k] = 0;
+        }
+        return n;
+    }
+    if (!analyzed) return 0;
+    if (strcmp(name, "hhEst") == 0) return channelEstimate(64, 1, 26, 1, re, im, length);
+    if (strcmp(name, "channelEst") == 0)
+        return capBwMHz >= 40 ? channelEstimate(128, 2, 58, capStreams, re, im, length) : channelEstimate(64, 1, 28, capStreams, re, im, length);
+    if (strcmp(name, "loLeakageDb") == 0 && length > 0)
+    {
+        re[0] = GENERATOR_LO_LEAKAGE_DBC;
+        im[0] = 0;
+        return 1;
+    }
+    return 0;
+}
 
 /* EVM of the capture: the generator's own EVM and the noise over the signal, as power ratios. */
 static double evmRatio(void)
@@ -222,11 +324,19 @@ double LP_GetScalarMeasurement(const char *name, int index)
     if (strcmp(name, "bValid") == 0) return 1;
     /* power: in dBm where the name says so, else linear (mW) */
     if (strstr(name, "ower") || strncmp(name, "P_", 2) == 0)
-        return endsWith(name, "dBm") || endsWith(name, "Db") ? powerDbm : pow(10, powerDbm / 10);
-    if (strcmp(name, "freq_est") == 0 || strcmp(name, "leFreqOffset") == 0 || endsWith(name, "OffsetFineHz"))
+        return endsWith(name, "dBm") || endsWith(name, "Db") || strcmp(name, "rmsPowerNoGap") == 0 ? powerDbm : pow(10, powerDbm / 10);
+    if (strcmp(name, "freq_est") == 0 || strcmp(name, "leFreqOffset") == 0 || endsWith(name, "OffsetFineHz")
+        || strncmp(name, "freqErr", 7) == 0 || strcmp(name, "frequency") == 0)
         return capOffsetHz;
+    /* the WLAN EVMs (evmAll, evmAvgAll; evmPk, the peak of a sine-like error: rms times sqrt 2) in dB */
+    if (strncmp(name, "evm", 3) == 0 && !endsWith(name, "Db"))
+        return 20 * log10(evmRatio() * (strcmp(name, "evmPk") == 0 ? sqrt(2.0) : 1));
     if (strstr(name, "EVM") || strstr(name, "evm"))
         return endsWith(name, "Db") ? 20 * log10(evmRatio()) : evmRatio();
+    if (strcmp(name, "dataRate") == 0 || strcmp(name, "bitRateInMHz") == 0 || strcmp(name, "rateInfo_dataRateMbps") == 0)
+        return capRateMbps;
+    if (strcmp(name, "rateInfo_spatialStreams") == 0) return capStreams;
+    if (strcmp(name, "rateInfo_bandwidthMhz") == 0) return capBwMHz;
     return NA_NUMBER;
 }
 

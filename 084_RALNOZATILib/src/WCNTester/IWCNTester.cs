@@ -5,7 +5,8 @@ namespace RALNOZA.TILib.WCNTester
     /// idea.
     /// </summary>
     public enum CodingType { BCC, LDPC, Null,
- Coding_OFDM};
+ Coding_OFDM,
+ HT = 4};
 
     public enum BTPacketType
     {

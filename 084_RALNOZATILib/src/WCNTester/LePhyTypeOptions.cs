@@ -23,5 +23,10 @@ namespace RALNOZA.TILib.WCNTester
         LE_HS_5M = 9,
         /// <summary> PHY type 10, 6000 kHz Channel Spacing, 6.0 Mbps </summary>
         LE_HS_6M = 10,
+        /// <summary> The older LE high-speed PHY types (Matlab LEHS2, LEHS3, LEHS5, LEHS6; LE_HS_2M is LEHS4) </summary>
+        LE_HS_LR_LRUC = 11,
+        LE_HS_LR_SS = 12,
+        LE_HS_1M = 13,
+        LE_HS_CS = 14,
     }
 }

@@ -7,6 +7,7 @@ namespace RALNOZA.TILib.WCNTester
     {
         FreeRun = 0,
         Edge = 1,
-        VsaNoLoopback
+        VsaNoLoopback,
+        FromSpectrumMask = 3
     }
 }

@@ -39,5 +39,11 @@ namespace RALNOZA.TILib.WCNTester
         WIFI_MODE_AC_VHT80,
         WIFI_MODE_N_1T1R_HT40,
         WIFI_MODE_N_HT40,
+        /// <summary>
+        /// The composite (MIMO with a reference file) and 11a/11n modes of the older IQ2010 WLAN driver.
+        /// </summary>
+        WIFI_11N_COMPOSITE = 122,
+        WIFI_11A_11N = 123,
+        WIFI_11ABG_11N = 124,
     }
 }
