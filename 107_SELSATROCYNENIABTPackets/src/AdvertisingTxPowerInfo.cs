@@ -268,7 +268,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 case 0xFEu: return AdvertisingTxPowerEnum.Tx_PWR_Level_MINUS_2_dBm;
                 case 0xFFu: return AdvertisingTxPowerEnum.Tx_PWR_Level_MINUS_1_dBm;
             }
-            return AdvertisingTxPowerEnum.InvalidAdvertisingTxPowerValue;
+            return AdvertisingTxPowerEnum.InvalidExtendedAdvertisingTxPowerValue;
         }
 
         /// <summary>
