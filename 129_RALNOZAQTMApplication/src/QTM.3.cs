@@ -874,7 +874,7 @@ namespace RALNOZA.QTMApplication
                         messageQueue.Add(newMsg);
                         break;
 
-                    case TestMsgType.StepStart:
+                    case TestMsgType.OnUnitStart:
                         processMsgQueue = true;
                         refreshTestTree = true;
                         messageQueue.Add(newMsg);

@@ -224,6 +224,7 @@ namespace Infragistics.Win.UltraWinGrid
         public ColumnStyle Style;
         public ValueList ValueList;
         public int RowSpacingBefore;
+        public bool Initialized;
     }
 
     public partial class UltraGridCell
@@ -588,6 +589,19 @@ namespace Infragistics.Win.UltraWinGrid
         public UpdateMode UpdateMode { get; set; }
         public IUIElementCreationFilter CreationFilter { get; set; }
 
+        /// <summary>A DataSet shows its first table as band 0 (the grid is flat: related tables are not shown).</summary>
+        public new object DataSource
+        {
+            get { return base.DataSource; }
+            set
+            {
+                System.Data.DataSet set = value as System.Data.DataSet;
+                base.DataSource = null;
+                DataMember = set != null && set.Tables.Count > 0 ? set.Tables[0].TableName : "";
+                base.DataSource = value;
+            }
+        }
+
         public UltraGridCell ActiveCell
         {
             get { return CurrentCell == null ? null : new UltraGridCell(CurrentCell); }
@@ -632,22 +646,34 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
         {
             base.OnRowsAdded(e);
-            if (InitializeRow == null)
-                return;
             for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
-            {
-                if (!base.Rows[i].IsNewRow)
-                    InitializeRow(this, new InitializeRowEventArgs(new UltraGridRow(base.Rows[i]), false));
-            }
+                RaiseInitializeRow(base.Rows[i]);
+        }
+
+        /// <summary>Mono's DataGridView adds the rows of a bound list without RowsAdded: they are initialised once bound.</summary>
+        partial void InitializeBoundRows()
+        {
+            foreach (DataGridViewRow row in base.Rows)
+                RaiseInitializeRow(row);
+        }
+
+        private void RaiseInitializeRow(DataGridViewRow row)
+        {
+            if (InitializeRow == null || row.IsNewRow || GridItemState.Of(row).Initialized)
+                return;
+            GridItemState.Of(row).Initialized = true;
+            InitializeRow(this, new InitializeRowEventArgs(new UltraGridRow(row), false));
         }
 
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
             base.OnCellValidating(e);
-            if (BeforeCellUpdate == null || !IsCurrentCellDirty || e.RowIndex < 0)
+            if (BeforeCellUpdate == null || !IsCurrentCellInEditMode || e.RowIndex < 0)
                 return;
             BeforeCellUpdateEventArgs args = new BeforeCellUpdateEventArgs(CellAt(e.ColumnIndex, e.RowIndex), e.FormattedValue);
             BeforeCellUpdate(this, args);
+            // A cancelled update is not committed: the cell shows its value again.
+            e.Cancel = args.Cancel;
             if (args.Cancel)
                 CancelEdit();
         }

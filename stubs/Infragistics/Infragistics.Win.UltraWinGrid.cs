@@ -474,9 +474,11 @@ namespace Infragistics.Win.UltraWinGrid
             BindLayoutColumns();
             if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset && InitializeLayout != null)
                 InitializeLayout(this, new InitializeLayoutEventArgs(displayLayout));
+            InitializeBoundRows();
         }
 
         partial void BindLayoutColumns();
+        partial void InitializeBoundRows();
 
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using RALNOZA.QTMApplication;
 using RALNOZA.QTMInterface;
@@ -157,10 +158,10 @@ namespace QTMApplication.Tests
             return null;
         }
 
-        private static RootTest Open(string fileName)
+        private static SerializeComponents Open(string fileName)
         {
             using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
-                return ((SerializeComponents)new XmlSerializer(typeof(SerializeComponents)).Deserialize(stream)).theRootTest;
+                return (SerializeComponents)new XmlSerializer(typeof(SerializeComponents)).Deserialize(stream);
         }
 
         private static string WriteTree()
@@ -201,6 +202,10 @@ namespace QTMApplication.Tests
         public void ATreeEditedThroughTheMainWindowIsSaved()
         {
             string file = WriteTree();
+            // A result plug-in (UltraResults) in the plug-in folder: its settings are saved with the tree.
+            QTM.FeatureConfigInfo.PluginsDirectory = Path.Combine(Path.GetDirectoryName(file), "SavePlugins") + "/";
+            Directory.CreateDirectory(QTM.FeatureConfigInfo.PluginsDirectory);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "161_RALNOZAUltraResults.dll"), Path.Combine(QTM.FeatureConfigInfo.PluginsDirectory, "161_RALNOZAUltraResults.dll"), true);
             var dialogs = RunQtm(qtm =>
             {
                 UltraTreeNode tx = Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
@@ -218,7 +223,8 @@ namespace QTMApplication.Tests
                 if (Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close();
             }, file, "/nosplashscreen");
             // The new folder follows the selected one; the parameter keeps its new value.
-            RootTest saved = Open(file);
+            SerializeComponents components = Open(file);
+            RootTest saved = components.theRootTest;
             Assert.Equal(2, saved.TestList.Count);
             Assert.IsType<FolderTest>(saved.TestList[1]);
             FolderTest tx = (FolderTest)saved.TestList[0];
@@ -226,6 +232,32 @@ namespace QTMApplication.Tests
             Assert.Equal(RALNOZA.QTMApplication.LoopTypes.BYCOUNT, loop.LoopType);
             Assert.Equal("3", loop.LoopValuesAsString);
             Assert.Equal("2.5", tx.FindTestFromTestName("Power", false).Properties.Parameters.GetParamValue("Level"));
+            ConfigInfo results = (ConfigInfo)components.thePlugInConfig.TestResultsConfig[0];
+            Assert.Equal("UltraResults", results.PlugInName);
+            Assert.Equal("True", results.PlugInConfigValues[results.PlugInConfigNames.IndexOf("EnableGrid")]);
+        }
+
+        /// <summary>The selected test's parameters show in the parameter grid; a value typed into the grid is the parameter's if valid for its type.</summary>
+        [Theory]
+        [InlineData("2.5", "2.5")]
+        [InlineData("abc", "1.5")]
+        public void AValueTypedIntoTheParameterGridSetsTheParameter(string typed, string value)
+        {
+            string file = WriteTree();
+            RunQtm(qtm =>
+            {
+                UltraTreeNode power = Node(Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power");
+                power.Selected = true;
+                Click(qtm, "Show Parameters");
+                UltraGrid grid = (UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridInput", true)[0];
+                Assert.Equal("Level", grid.Rows[0].Cells[TTDParamView.PARAMETER_NAME].Value);
+                grid.ActiveCell = grid.Rows[0].Cells[TTDParamView.VALUE];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = typed;
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                Assert.Equal(value, ((BaseTest)power.Tag).Properties.Parameters.GetParamValue("Level"));
+            }, null, file, "/nosplashscreen");
         }
 
         [Fact]
@@ -237,16 +269,19 @@ namespace QTMApplication.Tests
             {
                 Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
                 Click(qtm, "Loop Setup");
-                // The dialogs the parameter view and the loop and property editors open, made as their handlers make them
+                // The dialogs the parameter grid's cells and the property editors open, made as their handlers make them
                 // (Options > Edit Work Space Configuration stops in Configuration's constructor: Mono's user name has no domain).
-                foreach (Form form in new Form[] { new RALNOZA.QTMApplication.TestConditions.PreConditionDialog(), new RALNOZA.QTMApplication.TestConditions.PostConditionDialog(), new TTDArrayParamEdit(), new BranchTreeDialog(), new RALNOZA.QTMApplication.Scenarios.ScenarioConditionDialog() })
+                foreach (Form form in new Form[] { new RALNOZA.QTMApplication.TestConditions.PreConditionDialog(), new RALNOZA.QTMApplication.TestConditions.PostConditionDialog(), new TTDArrayParamEdit(), new BranchTreeDialog() })
                     using (form) Assert.NotNull(form.Icon);
             }, dialog =>
             {
                 opened.Add(dialog.GetType().Name);
-                dialog.Close();
+                // Loop Setup's Scenario Break Condition button opens the scenario's condition dialog.
+                if (dialog is LoopSetup)
+                    dialog.BeginInvoke((MethodInvoker)delegate { ((Button)dialog.Controls.Find("btnBreakCondition", true)[0]).PerformClick(); dialog.Close(); });
+                else dialog.Close();
             }, file, "/nosplashscreen");
-            Assert.Equal(new[] { "LoopSetup" }, opened);
+            Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog" }, opened);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace QTMApplication.Tests
     {
         private const int PassedImage = 7, FailedImage = 8;   // the tree view's pass and fail icons
 
-        private static DotNetTest Test(string realName, params ParameterCls[] parameters)
+        internal static DotNetTest Test(string realName, params ParameterCls[] parameters)
         {
             DotNetTest test = new DotNetTest(realName.Substring(realName.LastIndexOf('.') + 1), "This PC");
             test.Properties.RealName = realName;
@@ -28,13 +28,13 @@ namespace QTMApplication.Tests
             return test;
         }
 
-        private static ParameterCls Param(string name, DataType type, string value, IOType io, string upper = "", string lower = "")
+        internal static ParameterCls Param(string name, DataType type, string value, IOType io, string upper = "", string lower = "")
         {
             return new ParameterCls(name, type, value.Split(',').Length, value, io, upper, lower, "", "", "", 0, false);
         }
 
         /// <summary>The tree file: folder Tx of the tests, the test DLLs in This PC's registry; the plug-ins copied to the plug-in folder.</summary>
-        private static string WriteTree(params BaseTest[] tests)
+        internal static string WriteTree(params BaseTest[] tests)
         {
             string folder = MainWindowTests.Folder();
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -42,7 +42,7 @@ namespace QTMApplication.Tests
             QTM.FeatureConfigInfo.PluginsDirectory = Path.Combine(folder, "RunPlugins") + "/";
             if (Directory.Exists(QTM.FeatureConfigInfo.PluginsDirectory)) Directory.Delete(QTM.FeatureConfigInfo.PluginsDirectory, true);
             Directory.CreateDirectory(QTM.FeatureConfigInfo.PluginsDirectory);
-            // UltraResults (161) is left out: its unit end fails (the unit start message never reaches it) and shows a box on its worker thread.
+            // UltraResults (161) is added by its own run test (UltraResultsRunTests).
             foreach (string plugin in new[] { "160_RALNOZAQTMPluginsTPL2Plugin.dll" })
                 File.Copy(Path.Combine(bin, plugin), Path.Combine(QTM.FeatureConfigInfo.PluginsDirectory, plugin), true);
             RootTest root = new RootTest("Run");
@@ -65,7 +65,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Clicks Run Tree and answers the run's dialogs as a user does (a serial number, OK); returns the dialogs' texts.</summary>
-        private static string Run(string file, Action<QTM> after)
+        internal static string Run(string file, Action<QTM> after)
         {
             var dialogs = MainWindowTests.RunQtm(qtm =>
             {

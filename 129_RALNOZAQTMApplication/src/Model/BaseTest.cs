@@ -395,6 +395,8 @@ namespace RALNOZA.QTMApplication
             msg.TestIndex = Index;
             msg.NodeRID = Properties.NodeRID;
             msg.TestPathInTree = TestPath;
+            // The unit's serial number, as the folders' messages carry it (the result plug-ins' UUT_SN).
+            RALNOZA.GlobalVariableManager.QTMGlobalVariable.GetGlobalVariable("SN", out msg.SerialNumber);
             msgDelegate(msgType, msg);
         }
 

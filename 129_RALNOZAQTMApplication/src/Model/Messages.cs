@@ -37,6 +37,7 @@ namespace RALNOZA.QTMApplication
 
     /// <summary>The plug-ins' settings saved with the workspace: the tree windows' and the result windows'.</summary>
     [Serializable]
+    [System.Xml.Serialization.XmlInclude(typeof(ConfigInfo))]
     public class PluginConfig
     {
         public ArrayList AllConfig = new ArrayList();

@@ -84,6 +84,8 @@ namespace RALNOZA.QTMApplication.Registry
 
         public override void SetGlobalVariable(string Name, string Value)
         {
+            // The .NET kernel's global variables, where this PC's tests and the run's messages read them (the unit's "SN").
+            RALNOZA.GlobalVariableManager.QTMGlobalVariable.SetGlobalVariable(Name, Value);
             SetGlobalVariable(Name, (object)Value);
         }
 
