@@ -4,9 +4,10 @@ using System.Text;
 using System.Threading;
 using System.Runtime.InteropServices;
 
-using RALNOZA.CyroTix.Instrument;
-using RALNOZA.CyroTix.Logger;
-using RALNOZA.CyroTix.HWInterface;
+using RALNOZA.TILib.Instrument;
+using RALNOZA.TILib.Logger;
+using RALNOZA.TILib.HWInterface;
+using RALNOZA.TILib.WCNTester;
 
 
 
@@ -15,7 +16,7 @@ namespace RALNOZA.CyroTix.WCNTester
     /// <summary>
     /// The class is an implementation of  **IWcnTester** for LitePoint IQxel WLAN instruments.
     /// </summary>
-    public class WCNTester_LPIQxelWLAN : IInstrument, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
+    public partial class WCNTester_LPIQxelWLAN : IInstrument, IWCNTesterInterface_WLAN, IWCNTesterInterface_BT_WLAN, IWCNTester
     {
         private const int Standard = 1;
         private const int Standard2007 = 3;
@@ -49,7 +50,7 @@ namespace RALNOZA.CyroTix.WCNTester
         private Dictionary<string, string> optionalConfigureInfoList;
 
         private int analysisMethod11b = 1; //indicates if the default 11b DSSS analysis method is in use or not
-        private WLAN_RATE wlanRate = WLAN_RATE._11AG_12Mbps;
+        private WLAN_RATE wlanRate = WLAN_RATE.RATE_11A_12_MBPS;
         /// <summary>
         /// There is one trace and one peak slot per chain, for up to four chains.
         /// </summary>
@@ -97,7 +98,7 @@ namespace RALNOZA.CyroTix.WCNTester
 
         protected string Model = "IQXEL80"; // IQXEL80 or IQXEL160
 
-        ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.CHAIN_0;
+        ChainMask DEFAULT_BLOCKER_CHAIN_MASK = ChainMask.Chain_1;
 
         public WCNTester_LPIQxelWLAN()
         {
@@ -397,7 +398,7 @@ namespace RALNOZA.CyroTix.WCNTester
                 string errMsg = getErrorMessage(status);
                 AddDriverLog("IQapi LP_SetVsgModulation Failed.", string.Format("Post-call,errMsg: {0}", errMsg));
                 WCNCustomException ex = new WCNCustomException("Fail to set VSG Modulation LP_SetVsgModulation(waveFile)" + errMsg);
-                Log.Add(new Message(MessageType.Error, "SetVSGModulation", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "SetVSGModulation", ex));
                 throw ex;
             }
 
@@ -420,7 +421,7 @@ namespace RALNOZA.CyroTix.WCNTester
                 string errMsg = getErrorMessage(status);
                 AddDriverLog("IQapi LP_VsaDataCapture Failed.", string.Format("Post-call,errMsg: {0}", errMsg));
                 WCNCustomException ex = new WCNCustomException("Fail LP_VsaDataCapture() " + errMsg);
-                Log.Add(new Message(MessageType.Error, "LP_VsaDataCapture", ex));
+                Log.Add(new Message(MessageType.DRIVER_EXCEPTION, "LP_VsaDataCapture", ex));
                 throw ex;
             }
             return status;
@@ -454,7 +455,7 @@ namespace RALNOZA.CyroTix.WCNTester
         public void GetSignalCodingType(out CodingType codingType)
         {
             // The same coding type is always returned whatever was measured.
-            codingType = CodingType.BCC19;
+            codingType = CodingType.BCC;
         }
 
         public void GetSpectrumTrace(out double[][] spectrumTrace, out double[] frequencyList, out double[] spectralMaskTrace)
@@ -488,7 +489,7 @@ namespace RALNOZA.CyroTix.WCNTester
             }
             evmDataMb = -999;
 
-            this.wlanEnableFullPacketChannelEst = (chEstimationMethod == ChannelEstimationOption.FullPacketChEstimation ? 1 : 0);
+            this.wlanEnableFullPacketChannelEst = (chEstimationMethod == ChannelEstimationOption.fullpacketEstimate ? 1 : 0);
             wlanTimeOfCapture = .3;
 
             try
@@ -626,7 +627,7 @@ namespace RALNOZA.CyroTix.WCNTester
                         int status;
                         // This relies on WLAN_MODE order: VHT80 and every mode declared after it
                         // use the VHT80 FFT analysis, and all others use the technology FFT.
-                        if (wifiMode >= WLAN_MODE.VHT80)
+                        if (wifiMode >= WLAN_MODE.WIFI_MODE_AC_VHT80)
                         {
                             status = AnalyzeVHT80TechnologyFFT(0, 100e03, "");
                         }
@@ -723,49 +724,49 @@ namespace RALNOZA.CyroTix.WCNTester
             int[] arr = null;
             switch (chainMask)
             {
-                case ChainMask.CHAIN_0:
+                case ChainMask.Chain_1:
                     arr = new[] { 1 };
                     break;
-                case ChainMask.CHAIN_0_1:
+                case ChainMask.Chains_1_2:
                     arr = new[] { 1, 2 };
                     break;
-                case ChainMask.CHAIN_0_1_2:
+                case ChainMask.Chains_1_2_3:
                     arr = new[] { 1, 2, 3 };
                     break;
-                case ChainMask.CHAIN_0_1_3:
+                case ChainMask.Chains_1_2_4:
                     arr = new[] { 1, 2, 4 };
                     break;
-                case ChainMask.CHAIN_0_1_2_3:
+                case ChainMask.Chains_1_2_3_4:
                     arr = new[] { 1, 2, 3, 4 };
                     break;
-                case ChainMask.CHAIN_0_2:
+                case ChainMask.Chains_1_3:
                     arr = new[] { 1, 3 };
                     break;
-                case ChainMask.CHAIN_0_2_3:
+                case ChainMask.Chains_1_3_4:
                     arr = new[] { 1, 3, 4 };
                     break;
-                case ChainMask.CHAIN_0_3:
+                case ChainMask.Chains_1_4:
                     arr = new[] { 1, 4 };
                     break;
-                case ChainMask.CHAIN_1:
+                case ChainMask.Chain_2:
                     arr = new[] { 2 };
                     break;
-                case ChainMask.CHAIN_1_2:
+                case ChainMask.Chains_2_3:
                     arr = new[] { 2, 3 };
                     break;
-                case ChainMask.CHAIN_1_2_3:
+                case ChainMask.Chains_2_3_4:
                     arr = new[] { 2, 3, 4 };
                     break;
-                case ChainMask.CHAIN_1_3:
+                case ChainMask.Chains_2_4:
                     arr = new[] { 2, 4 };
                     break;
-                case ChainMask.CHAIN_2:
+                case ChainMask.Chain_3:
                     arr = new[] { 3 };
                     break;
-                case ChainMask.CHAIN_2_3:
+                case ChainMask.Chains_3_4:
                     arr = new[] { 3, 4 };
                     break;
-                case ChainMask.CHAIN_3:
+                case ChainMask.Chain_4:
                     arr = new[] { 4 };
                     break;
                 default:
@@ -824,13 +825,13 @@ namespace RALNOZA.CyroTix.WCNTester
                 bool dataCaptured;
                 // An external trigger uses the normal PAPR-padded capture. Any other trigger type
                 // uses free run with 40 MHz capture only for the listed modes.
-                if (triggerType == TriggerType.EXTERNAL)            
+                if (triggerType == TriggerType.Edge)            
                 {
                     dataCaptured = acquireVSAData(rate);
                 }
                 else //free run
                 {
-                    if (wifiMode == WLAN_MODE._11AC_40Mhz || wifiMode == WLAN_MODE.OFDM_10MHz_USE_11p)
+                    if (wifiMode == WLAN_MODE.WIFI_11AC_40MHz || wifiMode == WLAN_MODE.WIFI_11P_10MHz)
                     {
                         ht40Mode = 1;
                     }
@@ -901,7 +902,7 @@ namespace RALNOZA.CyroTix.WCNTester
          
             try
             {
-                if (chainMask == ChainMask.CHAIN_0)
+                if (chainMask == ChainMask.Chain_1)
                 {
                     mimoConfig = "nxn";
                 }
@@ -1031,7 +1032,7 @@ namespace RALNOZA.CyroTix.WCNTester
         public void SetVSGModulation(WLAN_RATE rate, ChainMask chainMask)
         {
             string wavfilename = GetWavefileName(rate.ToString());
-            if (chainMask == ChainMask.CHAIN_0)
+            if (chainMask == ChainMask.Chain_1)
             {
                 try
                 {
@@ -1120,7 +1121,7 @@ namespace RALNOZA.CyroTix.WCNTester
         {
             // LDPC and STBC need a different waveform set instead of a mode switch, so any request
             // for them throws.
-            if (FECCodingType || (STBC > STBC_Enable.STBC_DISABLE))
+            if (FECCodingType || (STBC > STBC_Enable.STBC_Disabled))
             {
                 throw new WCNCustomException("For IQxel LPDC/STBC test, please alway set the flag to false, instead change the WCNTesterConfig.xml file to point the mod file to a different folder with LDPC/STDC enabled wave.");
             }
@@ -1162,12 +1163,12 @@ namespace RALNOZA.CyroTix.WCNTester
         {
             switch (method)
             {
-                case DsssEvmMeasurementMethod.PeakValue:
+                case DsssEvmMeasurementMethod.Standard1999:
                     // The values are analyser codes: 1 reports EVM at the symbol peak and 3
                     // reports RMS EVM. An unlisted method leaves the current setting.
                     analysisMethod11b = 1; // 1: Peak 11b EVM: EVM at Symbol Peak
                     break;
-                case DsssEvmMeasurementMethod.RmsMean:
+                case DsssEvmMeasurementMethod.Standard2007:
                     analysisMethod11b = 3; // 3: RMS RMS EVM: Not EVM at symbol peak 
                     break;
                 default:
@@ -1195,27 +1196,27 @@ namespace RALNOZA.CyroTix.WCNTester
         {
             switch (chainMask)
             {
-                case ChainMask.CHAIN_0:
+                case ChainMask.Chain_1:
                     return 1;
-                // This returns the highest chain number plus one, not the count of set chains.
-                // CHAIN_1 gives 2 because it is measured on VSA 2, and result arrays are sized so
+                // This returns the highest chain number, not the count of set chains.
+                // Chain_2 gives 2 because it is measured on VSA 2, and result arrays are sized so
                 // that index vsaNum-1 fits.
-                case ChainMask.CHAIN_1:
-                case ChainMask.CHAIN_0_1:
+                case ChainMask.Chain_2:
+                case ChainMask.Chains_1_2:
                     return 2;
-                case ChainMask.CHAIN_2:
-                case ChainMask.CHAIN_0_2:
-                case ChainMask.CHAIN_1_2:
-                case ChainMask.CHAIN_0_1_2:
+                case ChainMask.Chain_3:
+                case ChainMask.Chains_1_3:
+                case ChainMask.Chains_2_3:
+                case ChainMask.Chains_1_2_3:
                     return 3;
-                case ChainMask.CHAIN_3:
-                case ChainMask.CHAIN_0_3:
-                case ChainMask.CHAIN_1_3:
-                case ChainMask.CHAIN_0_1_3:
-                case ChainMask.CHAIN_2_3:
-                case ChainMask.CHAIN_0_2_3:
-                case ChainMask.CHAIN_1_2_3:
-                case ChainMask.CHAIN_0_1_2_3:
+                case ChainMask.Chain_4:
+                case ChainMask.Chains_1_4:
+                case ChainMask.Chains_2_4:
+                case ChainMask.Chains_1_2_4:
+                case ChainMask.Chains_3_4:
+                case ChainMask.Chains_1_3_4:
+                case ChainMask.Chains_2_3_4:
+                case ChainMask.Chains_1_2_3_4:
                     return 4;
                 default:
                     throw new WCNCustomException("Unknown chain mask value");
@@ -1230,238 +1231,238 @@ namespace RALNOZA.CyroTix.WCNTester
             // get the WLAN_MODE
             switch (rate)
             {
-                case WLAN_RATE._11B_1Mbps:
-                case WLAN_RATE._11B_2Mbps:
-                case WLAN_RATE._11B_5_5Mbps:
-                case WLAN_RATE._11B_11Mbps:
-                    wifiMode = WLAN_MODE._11B;
+                case WLAN_RATE.RATE_11B_LONG_1_MBPS:
+                case WLAN_RATE.RATE_11B_LONG_2_MBPS:
+                case WLAN_RATE.RATE_11B_LONG_5_5_MBPS:
+                case WLAN_RATE.RATE_11B_LONG_11_MBPS:
+                    wifiMode = WLAN_MODE.WIFI_11B;
                     peakToAvg = 2;
                     break;
-                case WLAN_RATE._11B_2Mbps_ShortPreamble:
-                case WLAN_RATE._11B_5_5Mbps_ShortPreamble:
-                case WLAN_RATE._11B_11Mbps_ShortPreamble:
-                    wifiMode = WLAN_MODE._11B;
+                case WLAN_RATE.RATE_11B_SHORT_2_MBPS:
+                case WLAN_RATE.RATE_11B_SHORT_5_5_MBPS:
+                case WLAN_RATE.RATE_11B_SHORT_11_MBPS:
+                    wifiMode = WLAN_MODE.WIFI_11B;
                     peakToAvg = 2;
                     break;
-                case WLAN_RATE._11AG_6Mbps:
-                case WLAN_RATE._11AG_9Mbps:
-                case WLAN_RATE._11AG_12Mbps:
-                case WLAN_RATE._11AG_18Mbps:
-                case WLAN_RATE._11AG_24Mbps:
-                case WLAN_RATE._11AG_36Mbps:
-                case WLAN_RATE._11AG_48Mbps:
-                case WLAN_RATE._11AG_54Mbps:
-                    wifiMode = WLAN_MODE._11AG;
+                case WLAN_RATE.RATE_11A_6_MBPS:
+                case WLAN_RATE.RATE_11A_9_MBPS:
+                case WLAN_RATE.RATE_11A_12_MBPS:
+                case WLAN_RATE.RATE_11A_18_MBPS:
+                case WLAN_RATE.RATE_11A_24_MBPS:
+                case WLAN_RATE.RATE_11A_36_MBPS:
+                case WLAN_RATE.RATE_11A_48_MBPS:
+                case WLAN_RATE.RATE_11A_54_MBPS:
+                    wifiMode = WLAN_MODE.WIFI_11AG;
                     break;
-                case WLAN_RATE._11N_MCS0_BPSK_1_2:
-                case WLAN_RATE._11N_MCS1_QPSK_1_2:
-                case WLAN_RATE._11N_MCS2_QPSK_3_4:
-                case WLAN_RATE._11N_MCS3_16QAM_1_2:
-                case WLAN_RATE._11N_MCS4_16QAM_3_4:
-                case WLAN_RATE._11N_MCS5_64QAM_2_3:
-                case WLAN_RATE._11N_MCS6_64QAM_3_4:
-                case WLAN_RATE._11N_MCS7_64QAM_5_6:
-                case WLAN_RATE._11N_MCS8_BPSK_1_2:
-                case WLAN_RATE._11N_MCS9_QPSK_1_2:
-                case WLAN_RATE._11N_MCS10_QPSK_3_4:
-                case WLAN_RATE._11N_MCS11_16QAM_1_2:
-                case WLAN_RATE._11N_MCS12_16QAM_3_4:
-                case WLAN_RATE._11N_MCS13_64QAM_2_3:
-                case WLAN_RATE._11N_MCS14_64QAM_3_4:
-                case WLAN_RATE._11N_MCS15_64QAM_5_6:
-                case WLAN_RATE._11N_MCS16_BPSK_1_2:
-                case WLAN_RATE._11N_MCS17_QPSK_1_2:
-                case WLAN_RATE._11N_MCS18_QPSK_3_4:
-                case WLAN_RATE._11N_MCS19_16QAM_1_2:
-                case WLAN_RATE._11N_MCS20_16QAM_3_4:
-                case WLAN_RATE._11N_MCS21_64QAM_2_3:
-                case WLAN_RATE._11N_MCS22_64QAM_3_4:
-                case WLAN_RATE._11N_MCS23_64QAM_5_6:
-                    wifiMode = WLAN_MODE._11BG_HT20;
+                case WLAN_RATE.RATE_11N_HT20_MCS0:
+                case WLAN_RATE.RATE_11N_HT20_MCS1:
+                case WLAN_RATE.RATE_11N_HT20_MCS2:
+                case WLAN_RATE.RATE_11N_HT20_MCS3:
+                case WLAN_RATE.RATE_11N_HT20_MCS4:
+                case WLAN_RATE.RATE_11N_HT20_MCS5:
+                case WLAN_RATE.RATE_11N_HT20_MCS6:
+                case WLAN_RATE.RATE_11N_HT20_MCS7:
+                case WLAN_RATE.RATE_11N_HT20_MCS8:
+                case WLAN_RATE.RATE_11N_HT20_MCS9:
+                case WLAN_RATE.RATE_11N_HT20_MCS10:
+                case WLAN_RATE.RATE_11N_HT20_MCS11:
+                case WLAN_RATE.RATE_11N_HT20_MCS12:
+                case WLAN_RATE.RATE_11N_HT20_MCS13:
+                case WLAN_RATE.RATE_11N_HT20_MCS14:
+                case WLAN_RATE.RATE_11N_HT20_MCS15:
+                case WLAN_RATE.RATE_11N_HT20_MCS16:
+                case WLAN_RATE.RATE_11N_HT20_MCS17:
+                case WLAN_RATE.RATE_11N_HT20_MCS18:
+                case WLAN_RATE.RATE_11N_HT20_MCS19:
+                case WLAN_RATE.RATE_11N_HT20_MCS20:
+                case WLAN_RATE.RATE_11N_HT20_MCS21:
+                case WLAN_RATE.RATE_11N_HT20_MCS22:
+                case WLAN_RATE.RATE_11N_HT20_MCS23:
+                    wifiMode = WLAN_MODE.WIFI_11N_HT20;
                     break;
-                case WLAN_RATE._11N_HT40_MCS0_BPSK_1_2:
-                case WLAN_RATE._11N_HT40_MCS1_QPSK_1_2:
-                case WLAN_RATE._11N_HT40_MCS2_QPSK_3_4:
-                case WLAN_RATE._11N_HT40_MCS3_16QAM_1_2:
-                case WLAN_RATE._11N_HT40_MCS4_16QAM_3_4:
-                case WLAN_RATE._11N_HT40_MCS5_64QAM_2_3:
-                case WLAN_RATE._11N_HT40_MCS6_64QAM_3_4:
-                case WLAN_RATE._11N_HT40_MCS7_64QAM_5_6:
-                case WLAN_RATE._11N_HT40_MCS8_BPSK_1_2:
-                case WLAN_RATE._11N_HT40_MCS9_QPSK_1_2:
-                case WLAN_RATE._11N_HT40_MCS10_QPSK_3_4:
-                case WLAN_RATE._11N_HT40_MCS11_16QAM_1_2:
-                case WLAN_RATE._11N_HT40_MCS12_16QAM_3_4:
-                case WLAN_RATE._11N_HT40_MCS13_64QAM_2_3:
-                case WLAN_RATE._11N_HT40_MCS14_64QAM_3_4:
-                case WLAN_RATE._11N_HT40_MCS15_64QAM_5_6:
-                case WLAN_RATE._11N_HT40_MCS16_BPSK_1_2:
-                case WLAN_RATE._11N_HT40_MCS17_QPSK_1_2:
-                case WLAN_RATE._11N_HT40_MCS18_QPSK_3_4:
-                case WLAN_RATE._11N_HT40_MCS19_16QAM_1_2:
-                case WLAN_RATE._11N_HT40_MCS20_16QAM_3_4:
-                case WLAN_RATE._11N_HT40_MCS21_64QAM_2_3:
-                case WLAN_RATE._11N_HT40_MCS22_64QAM_3_4:
-                case WLAN_RATE._11N_HT40_MCS23_64QAM_5_6:
-                    wifiMode = WLAN_MODE._11BG_HT40;
+                case WLAN_RATE.RATE_11N_HT40_MCS0:
+                case WLAN_RATE.RATE_11N_HT40_MCS1:
+                case WLAN_RATE.RATE_11N_HT40_MCS2:
+                case WLAN_RATE.RATE_11N_HT40_MCS3:
+                case WLAN_RATE.RATE_11N_HT40_MCS4:
+                case WLAN_RATE.RATE_11N_HT40_MCS5:
+                case WLAN_RATE.RATE_11N_HT40_MCS6:
+                case WLAN_RATE.RATE_11N_HT40_MCS7:
+                case WLAN_RATE.RATE_11N_HT40_MCS8:
+                case WLAN_RATE.RATE_11N_HT40_MCS9:
+                case WLAN_RATE.RATE_11N_HT40_MCS10:
+                case WLAN_RATE.RATE_11N_HT40_MCS11:
+                case WLAN_RATE.RATE_11N_HT40_MCS12:
+                case WLAN_RATE.RATE_11N_HT40_MCS13:
+                case WLAN_RATE.RATE_11N_HT40_MCS14:
+                case WLAN_RATE.RATE_11N_HT40_MCS15:
+                case WLAN_RATE.RATE_11N_HT40_MCS16:
+                case WLAN_RATE.RATE_11N_HT40_MCS17:
+                case WLAN_RATE.RATE_11N_HT40_MCS18:
+                case WLAN_RATE.RATE_11N_HT40_MCS19:
+                case WLAN_RATE.RATE_11N_HT40_MCS20:
+                case WLAN_RATE.RATE_11N_HT40_MCS21:
+                case WLAN_RATE.RATE_11N_HT40_MCS22:
+                case WLAN_RATE.RATE_11N_HT40_MCS23:
+                    wifiMode = WLAN_MODE.WIFI_11N_40MHz;
                 break;
-                case WLAN_RATE._11AC_VHT20_MCS0_BPSK_1_2_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS1_QPSK_1_2_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS2_QPSK_3_4_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS3_16QAM_1_2_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS4_16QAM_3_4_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS5_64QAM_2_3_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS6_64QAM_3_4_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS7_64QAM_5_6_1SS:
-                case WLAN_RATE._11AC_VHT20_MCS8_256QAM_3_4_1SS:
+                case WLAN_RATE.RATE_11AC_HT20_MCS0:
+                case WLAN_RATE.RATE_11AC_HT20_MCS1:
+                case WLAN_RATE.RATE_11AC_HT20_MCS2:
+                case WLAN_RATE.RATE_11AC_HT20_MCS3:
+                case WLAN_RATE.RATE_11AC_HT20_MCS4:
+                case WLAN_RATE.RATE_11AC_HT20_MCS5:
+                case WLAN_RATE.RATE_11AC_HT20_MCS6:
+                case WLAN_RATE.RATE_11AC_HT20_MCS7:
+                case WLAN_RATE.RATE_11AC_HT20_MCS8:
 
-                case WLAN_RATE._11AC_VHT20_MCS0_BPSK_1_2_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS1_QPSK_1_2_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS2_QPSK_3_4_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS3_16QAM_1_2_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS4_16QAM_3_4_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS5_64QAM_2_3_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS6_64QAM_3_4_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS7_64QAM_5_6_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS8_256QAM_3_4_2SS:
-                case WLAN_RATE._11AC_VHT20_MCS9_256QAM_5_6_2SS:
+                case WLAN_RATE.RATE_11AC_HT20_MCS10:
+                case WLAN_RATE.RATE_11AC_HT20_MCS11:
+                case WLAN_RATE.RATE_11AC_HT20_MCS12:
+                case WLAN_RATE.RATE_11AC_HT20_MCS13:
+                case WLAN_RATE.RATE_11AC_HT20_MCS14:
+                case WLAN_RATE.RATE_11AC_HT20_MCS15:
+                case WLAN_RATE.RATE_11AC_HT20_MCS16:
+                case WLAN_RATE.RATE_11AC_HT20_MCS17:
+                case WLAN_RATE.RATE_11AC_HT20_MCS18:
+                case WLAN_RATE.RATE_11AC_HT20_MCS19:
 
-                case WLAN_RATE._11AC_VHT20_MCS0_BPSK_1_2_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS1_QPSK_1_2_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS2_QPSK_3_4_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS3_16QAM_1_2_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS4_16QAM_3_4_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS5_64QAM_2_3_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS6_64QAM_3_4_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS7_64QAM_5_6_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS8_256QAM_3_4_3SS:
-                case WLAN_RATE._11AC_VHT20_MCS9_256QAM_5_6_3SS:
-                    wifiMode = WLAN_MODE._11AC_20Mhz;
+                case WLAN_RATE.RATE_11AC_HT20_MCS20:
+                case WLAN_RATE.RATE_11AC_HT20_MCS21:
+                case WLAN_RATE.RATE_11AC_HT20_MCS22:
+                case WLAN_RATE.RATE_11AC_HT20_MCS23:
+                case WLAN_RATE.RATE_11AC_HT20_MCS24:
+                case WLAN_RATE.RATE_11AC_HT20_MCS25:
+                case WLAN_RATE.RATE_11AC_HT20_MCS26:
+                case WLAN_RATE.RATE_11AC_HT20_MCS27:
+                case WLAN_RATE.RATE_11AC_HT20_MCS28:
+                case WLAN_RATE.RATE_11AC_HT20_MCS29:
+                    wifiMode = WLAN_MODE.WIFI_11AC_HT20;
                     break;     
-                case WLAN_RATE._11AC_VHT40_MCS0_BPSK_1_2_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS1_QPSK_1_2_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS2_QPSK_3_4_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS3_16QAM_1_2_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS4_16QAM_3_4_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS5_64QAM_2_3_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS6_64QAM_3_4_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS7_64QAM_5_6_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS8_256QAM_3_4_1SS:
-                case WLAN_RATE._11AC_VHT40_MCS9_256QAM_5_6_1SS:
+                case WLAN_RATE.RATE_11AC_HT40_MCS0:
+                case WLAN_RATE.RATE_11AC_HT40_MCS1:
+                case WLAN_RATE.RATE_11AC_HT40_MCS2:
+                case WLAN_RATE.RATE_11AC_HT40_MCS3:
+                case WLAN_RATE.RATE_11AC_HT40_MCS4:
+                case WLAN_RATE.RATE_11AC_HT40_MCS5:
+                case WLAN_RATE.RATE_11AC_HT40_MCS6:
+                case WLAN_RATE.RATE_11AC_HT40_MCS7:
+                case WLAN_RATE.RATE_11AC_HT40_MCS8:
+                case WLAN_RATE.RATE_11AC_HT40_MCS9:
 
-                case WLAN_RATE._11AC_VHT40_MCS0_BPSK_1_2_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS1_QPSK_1_2_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS2_QPSK_3_4_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS3_16QAM_1_2_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS4_16QAM_3_4_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS5_64QAM_2_3_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS6_64QAM_3_4_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS7_64QAM_5_6_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS8_256QAM_3_4_2SS:
-                case WLAN_RATE._11AC_VHT40_MCS9_256QAM_5_6_2SS:
+                case WLAN_RATE.RATE_11AC_HT40_MCS10:
+                case WLAN_RATE.RATE_11AC_HT40_MCS11:
+                case WLAN_RATE.RATE_11AC_HT40_MCS12:
+                case WLAN_RATE.RATE_11AC_HT40_MCS13:
+                case WLAN_RATE.RATE_11AC_HT40_MCS14:
+                case WLAN_RATE.RATE_11AC_HT40_MCS15:
+                case WLAN_RATE.RATE_11AC_HT40_MCS16:
+                case WLAN_RATE.RATE_11AC_HT40_MCS17:
+                case WLAN_RATE.RATE_11AC_HT40_MCS18:
+                case WLAN_RATE.RATE_11AC_HT40_MCS19:
 
-                case WLAN_RATE._11AC_VHT40_MCS0_BPSK_1_2_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS1_QPSK_1_2_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS2_QPSK_3_4_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS3_16QAM_1_2_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS4_16QAM_3_4_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS5_64QAM_2_3_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS6_64QAM_3_4_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS7_64QAM_5_6_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS8_256QAM_3_4_3SS:
-                case WLAN_RATE._11AC_VHT40_MCS9_256QAM_5_6_3SS:
-                    wifiMode = WLAN_MODE._11AC_40Mhz;
+                case WLAN_RATE.RATE_11AC_HT40_MCS20:
+                case WLAN_RATE.RATE_11AC_HT40_MCS21:
+                case WLAN_RATE.RATE_11AC_HT40_MCS22:
+                case WLAN_RATE.RATE_11AC_HT40_MCS23:
+                case WLAN_RATE.RATE_11AC_HT40_MCS24:
+                case WLAN_RATE.RATE_11AC_HT40_MCS25:
+                case WLAN_RATE.RATE_11AC_HT40_MCS26:
+                case WLAN_RATE.RATE_11AC_HT40_MCS27:
+                case WLAN_RATE.RATE_11AC_HT40_MCS28:
+                case WLAN_RATE.RATE_11AC_HT40_MCS29:
+                    wifiMode = WLAN_MODE.WIFI_11AC_40MHz;
                     break;
 
-                case WLAN_RATE._11AC_VHT80_MCS0_BPSK_1_2_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS0:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS1_QPSK_1_2_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS1:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS2_QPSK_3_4_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS2:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;   
-                case WLAN_RATE._11AC_VHT80_MCS3_16QAM_1_2_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS3:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS4_16QAM_3_4_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS4:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS5_64QAM_2_3_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS5:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS6_64QAM_3_4_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS6:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS7_64QAM_5_6_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS7:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS8_256QAM_3_4_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS8:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_1SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS9:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS0_BPSK_1_2_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS10:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS1_QPSK_1_2_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS11:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS2_QPSK_3_4_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS12:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS3_16QAM_1_2_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS13:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS4_16QAM_3_4_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS14:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS5_64QAM_2_3_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS15:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS6_64QAM_3_4_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS16:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;    
-                case WLAN_RATE._11AC_VHT80_MCS7_64QAM_5_6_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS17:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;                
-                case WLAN_RATE._11AC_VHT80_MCS8_256QAM_3_4_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS18:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_2SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS19:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS0_BPSK_1_2_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS20:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS1_QPSK_1_2_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS21:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS2_QPSK_3_4_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS22:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS3_16QAM_1_2_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS23:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS4_16QAM_3_4_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS24:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS5_64QAM_2_3_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS25:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS6_64QAM_3_4_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS26:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS7_64QAM_5_6_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS27:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS8_256QAM_3_4_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS28:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
-                case WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_3SS:
-                    wifiMode = WLAN_MODE.VHT80;
+                case WLAN_RATE.RATE_11AC_HT80_MCS29:
+                    wifiMode = WLAN_MODE.WIFI_MODE_AC_VHT80;
                     break;
                 default:
                     // Unlisted rates throw, so callers never continue with a stale wifiMode.
@@ -1583,7 +1584,7 @@ namespace RALNOZA.CyroTix.WCNTester
 
             switch (wifiMode)
             {
-                case WLAN_MODE._11AG:
+                case WLAN_MODE.WIFI_11AG:
 
                     for (int i = 0; i < 5; i++)
                     {               
@@ -1591,14 +1592,14 @@ namespace RALNOZA.CyroTix.WCNTester
                         maskTmp.Add(entry);
                     }
                     break;
-                case WLAN_MODE._11B:
+                case WLAN_MODE.WIFI_11B:
                     for (int i = 0; i < 5; i++)
                     {
                         entry = new WIFI_MASK(freq_20M[i], power_20M[i]);
                         maskTmp.Add(entry);
                     }
                     break;
-                case WLAN_MODE._11BG_HT20: 
+                case WLAN_MODE.WIFI_11N_HT20: 
                     for (int i = 0; i < 5; i++)
                     {
                         // Below 2485 MHz the lower-channel mask is used; at 2485 and above the
@@ -1612,8 +1613,8 @@ namespace RALNOZA.CyroTix.WCNTester
                         maskTmp.Add(entry);
                     }
                     break;
-                case WLAN_MODE._11BG_HT40:
-                case WLAN_MODE._11p:
+                case WLAN_MODE.WIFI_11N_40MHz:
+                case WLAN_MODE.WIFI_11P:
                     for (int i = 0; i < 5; i++)
                     {
                         if (freqMhz < 2485)
@@ -1624,7 +1625,7 @@ namespace RALNOZA.CyroTix.WCNTester
                         maskTmp.Add(entry);
                     }       
                     break;
-                case WLAN_MODE._11AC_20Mhz:
+                case WLAN_MODE.WIFI_11AC_HT20:
                     for (int i = 0; i < 5; i++)
                         {
                             entry = new WIFI_MASK( freq_10Mz[i], power_10Mz[i] );
@@ -1632,8 +1633,8 @@ namespace RALNOZA.CyroTix.WCNTester
                             maskTmp.Add(entry);
                         }
                     break;
-                case WLAN_MODE._11AC_40Mhz:
-                case WLAN_MODE.OFDM_10MHz_USE_11p:
+                case WLAN_MODE.WIFI_11AC_40MHz:
+                case WLAN_MODE.WIFI_11P_10MHz:
                     for (int i = 0; i < 5; i++)
                     {
                         entry = new WIFI_MASK(freq_ht40[i], power_10Mz[i]);
@@ -1641,10 +1642,10 @@ namespace RALNOZA.CyroTix.WCNTester
                         maskTmp.Add(entry);
                     }     
                 break;
-                case WLAN_MODE.VHT80:
-                case WLAN_MODE._11AC_80Mhz:           
-                case WLAN_MODE._11AC_80_plus_80Mhz:
-                case WLAN_MODE._11AC_160Mhz:
+                case WLAN_MODE.WIFI_MODE_AC_VHT80:
+                case WLAN_MODE.WIFI_11AC_80MHz:           
+                case WLAN_MODE.WIFI_11AC_160MHz_NC:
+                case WLAN_MODE.WIFI_11AC_160MHz:
                     for (int i = 0; i < 5; i++)
                     {
                         entry = new WIFI_MASK(freq_vht80[i], power_10Mz[i]);
@@ -1815,7 +1816,7 @@ namespace RALNOZA.CyroTix.WCNTester
             // The 11b mask repeats its breakpoints (11, 11, 22, 22), so the segment walk only ever
             // leaves index 2 or index 4. Margins land only in slots 1 and 3, which are moved down
             // to 0 and 1, and the unused slots are set to NaN.
-            if (wifiMode == WLAN_MODE._11B)
+            if (wifiMode == WLAN_MODE.WIFI_11B)
             {
                 margin_pos[0] = margin_pos[1];
                 freq_margin_pos[0] = freq_margin_pos[1];
@@ -1908,22 +1909,22 @@ namespace RALNOZA.CyroTix.WCNTester
             string analysisString = "";
             switch (wifiMode)
             {
-                case WLAN_MODE._11B:
-                case WLAN_MODE._11AG:
-                case WLAN_MODE._11BG_HT20:
-                case WLAN_MODE._11AC_20Mhz:
+                case WLAN_MODE.WIFI_11B:
+                case WLAN_MODE.WIFI_11AG:
+                case WLAN_MODE.WIFI_11N_HT20:
+                case WLAN_MODE.WIFI_11AC_HT20:
                     analysisString = "AnalyzeFFT";
                     break;
-                case WLAN_MODE._11BG_HT40:
-                case WLAN_MODE._11p:
-                case WLAN_MODE._11AC_40Mhz: 
-                case WLAN_MODE.OFDM_10MHz_USE_11p:
+                case WLAN_MODE.WIFI_11N_40MHz:
+                case WLAN_MODE.WIFI_11P:
+                case WLAN_MODE.WIFI_11AC_40MHz: 
+                case WLAN_MODE.WIFI_11P_10MHz:
                     analysisString = "AnalyzeHT40";
                     break;
-                case WLAN_MODE.VHT80:
-                case WLAN_MODE._11AC_80Mhz: 
-                case WLAN_MODE._11AC_80_plus_80Mhz:  
-                case WLAN_MODE._11AC_160Mhz:
+                case WLAN_MODE.WIFI_MODE_AC_VHT80:
+                case WLAN_MODE.WIFI_11AC_80MHz: 
+                case WLAN_MODE.WIFI_11AC_160MHz_NC:  
+                case WLAN_MODE.WIFI_11AC_160MHz:
                     analysisString = "AnalyzeVHT80Mask";
                     break;
             }
@@ -1943,7 +1944,7 @@ namespace RALNOZA.CyroTix.WCNTester
                 //channelEVM
                 switch (wifiMode)
                 {
-                    case WLAN_MODE._11B:
+                    case WLAN_MODE.WIFI_11B:
                         // 11b analysis reports its power under a different name from the OFDM
                         // analysers, so it has its own branch.
                         evmRmsPowerDBm[0] = GetScalarMeasurement("rmsPowerNoGap", 0);
@@ -2003,7 +2004,7 @@ namespace RALNOZA.CyroTix.WCNTester
             {
                 switch (wifiMode)
                 {
-                    case WLAN_MODE._11B:
+                    case WLAN_MODE.WIFI_11B:
 
                         evm_freqErrorPPM[iVSA] = GetScalarMeasurement("freqErr", 0);
                         evm_phaseImbDeg[iVSA] = GetScalarMeasurement("phaseErr", 0);
@@ -2054,21 +2055,21 @@ namespace RALNOZA.CyroTix.WCNTester
         {
             switch (wifiMode)
             {   
-                case WLAN_MODE._11B:
+                case WLAN_MODE.WIFI_11B:
                     return 3;
-                case WLAN_MODE._11AG:
+                case WLAN_MODE.WIFI_11AG:
                     return 2;
-                case WLAN_MODE._11BG_HT20:
-                case WLAN_MODE._11BG_HT40:
-                case WLAN_MODE._11p:
+                case WLAN_MODE.WIFI_11N_HT20:
+                case WLAN_MODE.WIFI_11N_40MHz:
+                case WLAN_MODE.WIFI_11P:
                     return 1;
-                case WLAN_MODE._11AC_20Mhz:
-                case WLAN_MODE._11AC_40Mhz: 
-                case WLAN_MODE.OFDM_10MHz_USE_11p:
-                case WLAN_MODE.VHT80:
-                case WLAN_MODE._11AC_80Mhz:
-                case WLAN_MODE._11AC_80_plus_80Mhz:
-                case WLAN_MODE._11AC_160Mhz:
+                case WLAN_MODE.WIFI_11AC_HT20:
+                case WLAN_MODE.WIFI_11AC_40MHz: 
+                case WLAN_MODE.WIFI_11P_10MHz:
+                case WLAN_MODE.WIFI_MODE_AC_VHT80:
+                case WLAN_MODE.WIFI_11AC_80MHz:
+                case WLAN_MODE.WIFI_11AC_160MHz_NC:
+                case WLAN_MODE.WIFI_11AC_160MHz:
                         return 0;
             }
             return -1;
@@ -2082,7 +2083,7 @@ namespace RALNOZA.CyroTix.WCNTester
         {
             switch (wifiMode)
             {
-                case WLAN_MODE._11B:
+                case WLAN_MODE.WIFI_11B:
 
                     evm[iVSA] = GetScalarMeasurement("evmPk", 0);
                     evmDataMb[iVSA] = GetScalarMeasurement("bitRateInMHz", 0);
@@ -2144,14 +2145,14 @@ namespace RALNOZA.CyroTix.WCNTester
             Marshal.Copy(arr, 0, arrPtr, 4);
             switch (wifiMode)
             {
-                case WLAN_MODE._11B:
+                case WLAN_MODE.WIFI_11B:
                     // Only the first entry of the order is passed for single-VSA analysis, which
                     // is why arr[0] must hold the chain being measured.
                     SetAnalysisParameterIntegerArray("Analyze11b", "prefOrderSignals", arrPtr, 1);
                     status = SetAnalysisParameterInteger( "Analyze11b", "vsaNum", 1, false );
                     status = Analyze80211b(1, 0, 1, 8.8e-06, 1.52e-05);
                     break;
-                case WLAN_MODE._11AG:
+                case WLAN_MODE.WIFI_11AG:
                     SetAnalysisParameterIntegerArray("Analyze80211ac", "prefOrderSignals", arrPtr, 1);
                     // The power detection signal is only redirected when the chain is not VSA 1.
                     // Chain 1 keeps the analyser's default detection.
@@ -2178,9 +2179,9 @@ namespace RALNOZA.CyroTix.WCNTester
                         1,  //numberOfPacketToAnalysis
                         8.8e-06, 1.52e-05);
                     break;
-                case WLAN_MODE._11BG_HT20:
-                case WLAN_MODE._11BG_HT40:
-                case WLAN_MODE._11p:
+                case WLAN_MODE.WIFI_11N_HT20:
+                case WLAN_MODE.WIFI_11N_40MHz:
+                case WLAN_MODE.WIFI_11P:
                     if (GetStreamNum(wlanRate) == 1)
                     {
                         SetAnalysisParameterIntegerArray("Analyze80211n", "prefOrderSignals", arrPtr, 1);
@@ -2212,13 +2213,13 @@ namespace RALNOZA.CyroTix.WCNTester
                    wlanfrequencyCorr, 
                    8.8e-06, 1.52e-05);
                     break;
-                case WLAN_MODE._11AC_20Mhz:
-                case WLAN_MODE._11AC_40Mhz:
-                case WLAN_MODE.OFDM_10MHz_USE_11p:
-                case WLAN_MODE.VHT80:
-                case WLAN_MODE._11AC_80Mhz:
-                case WLAN_MODE._11AC_80_plus_80Mhz:
-                case WLAN_MODE._11AC_160Mhz:
+                case WLAN_MODE.WIFI_11AC_HT20:
+                case WLAN_MODE.WIFI_11AC_40MHz:
+                case WLAN_MODE.WIFI_11P_10MHz:
+                case WLAN_MODE.WIFI_MODE_AC_VHT80:
+                case WLAN_MODE.WIFI_11AC_80MHz:
+                case WLAN_MODE.WIFI_11AC_160MHz_NC:
+                case WLAN_MODE.WIFI_11AC_160MHz:
                     if (GetStreamNum(wlanRate) == 1)
                     {
                         SetAnalysisParameterIntegerArray("Analyze80211ac", "prefOrderSignals", arrPtr, 1);
@@ -2303,18 +2304,18 @@ namespace RALNOZA.CyroTix.WCNTester
                 // These range checks rely on the declaration order of WLAN_RATE, where each stream
                 // group of HT40/VHT40 rates is contiguous. Mode 1 selects 40 MHz capture, 6
                 // selects the 80 MHz capture, and every other rate captures with 0.
-                if ((dataRate >= WLAN_RATE._11N_HT40_MCS0_BPSK_1_2 && dataRate <= WLAN_RATE._11N_HT40_MCS7_64QAM_5_6) ||
-                    (dataRate >= WLAN_RATE._11AC_VHT40_MCS0_BPSK_1_2_1SS && dataRate <= WLAN_RATE._11AC_VHT40_MCS9_256QAM_5_6_1SS) ||
-                    (dataRate >= WLAN_RATE._11N_HT40_MCS8_BPSK_1_2 && dataRate <= WLAN_RATE._11N_HT40_MCS15_64QAM_5_6) ||
-                    (dataRate >= WLAN_RATE._11AC_VHT40_MCS0_BPSK_1_2_2SS && dataRate <= WLAN_RATE._11AC_VHT40_MCS9_256QAM_5_6_2SS) ||
-                    (dataRate >= WLAN_RATE._11N_HT40_MCS16_BPSK_1_2 && dataRate <= WLAN_RATE._11N_HT40_MCS23_64QAM_5_6) ||
-                    (dataRate >= WLAN_RATE._11AC_VHT40_MCS0_BPSK_1_2_3SS && dataRate <= WLAN_RATE._11AC_VHT40_MCS9_256QAM_5_6_3SS))
+                if ((dataRate >= WLAN_RATE.RATE_11N_HT40_MCS0 && dataRate <= WLAN_RATE.RATE_11N_HT40_MCS7) ||
+                    (dataRate >= WLAN_RATE.RATE_11AC_HT40_MCS0 && dataRate <= WLAN_RATE.RATE_11AC_HT40_MCS9) ||
+                    (dataRate >= WLAN_RATE.RATE_11N_HT40_MCS8 && dataRate <= WLAN_RATE.RATE_11N_HT40_MCS15) ||
+                    (dataRate >= WLAN_RATE.RATE_11AC_HT40_MCS10 && dataRate <= WLAN_RATE.RATE_11AC_HT40_MCS19) ||
+                    (dataRate >= WLAN_RATE.RATE_11N_HT40_MCS16 && dataRate <= WLAN_RATE.RATE_11N_HT40_MCS23) ||
+                    (dataRate >= WLAN_RATE.RATE_11AC_HT40_MCS20 && dataRate <= WLAN_RATE.RATE_11AC_HT40_MCS29))
                 {
                     ht40Mode = 1;
                 }
-                else if ((dataRate >= WLAN_RATE._11AC_VHT80_MCS0_BPSK_1_2_1SS && dataRate <= WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_1SS) ||
-                    (dataRate >= WLAN_RATE._11AC_VHT80_MCS0_BPSK_1_2_2SS && dataRate <= WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_2SS) ||
-                    (dataRate >= WLAN_RATE._11AC_VHT80_MCS0_BPSK_1_2_3SS && dataRate <= WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_3SS))
+                else if ((dataRate >= WLAN_RATE.RATE_11AC_HT80_MCS0 && dataRate <= WLAN_RATE.RATE_11AC_HT80_MCS9) ||
+                    (dataRate >= WLAN_RATE.RATE_11AC_HT80_MCS10 && dataRate <= WLAN_RATE.RATE_11AC_HT80_MCS19) ||
+                    (dataRate >= WLAN_RATE.RATE_11AC_HT80_MCS20 && dataRate <= WLAN_RATE.RATE_11AC_HT80_MCS29))
                 {
                     ht40Mode = 6;
                 }
@@ -2338,15 +2339,15 @@ namespace RALNOZA.CyroTix.WCNTester
             // This relies on the WLAN_RATE order. Every rate declared up to the last 1-stream
             // VHT80 rate counts as one stream, then the 2-stream and 3-stream VHT blocks follow;
             // anything after them throws.
-            if (dataRate <= WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_1SS)
+            if (dataRate <= WLAN_RATE.RATE_11AC_HT80_MCS9)
             {
                 return 1;
             }
-            else if (dataRate <= WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_2SS)
+            else if (dataRate <= WLAN_RATE.RATE_11AC_HT80_MCS19)
             {
                 return 2;
             }
-            else if (dataRate <= WLAN_RATE._11AC_VHT80_MCS9_256QAM_5_6_3SS)
+            else if (dataRate <= WLAN_RATE.RATE_11AC_HT80_MCS29)
             {
                 return 3;
             }
@@ -2390,7 +2391,7 @@ namespace RALNOZA.CyroTix.WCNTester
             {
                 // The mode is forced so that later helpers that switch on wifiMode have a defined
                 // value for the CW measurement.
-                wifiMode = WLAN_MODE._11AC_20Mhz;
+                wifiMode = WLAN_MODE.WIFI_11AC_HT20;
                 // A CW tone has no crest factor, so the reference level is the expected power
                 // itself.
                 peakToAvg = 0; // not needed for CW, VSG is already at peak
@@ -2571,7 +2572,7 @@ namespace RALNOZA.CyroTix.WCNTester
             VSGSet(frequencyMHz, powerLevelDBm);
         }
 
-        public void ConnectToTester()
+        public void ConnectToTester(bool wlan = false)
         {
             int status = -1;
             
@@ -2763,7 +2764,7 @@ namespace RALNOZA.CyroTix.WCNTester
         /// </summary>
         public static void AddDriverLog(string functionaName, string message)
         {
-            Log.Add(new Message(MessageType.Debug, functionaName, message));
+            Log.Add(new Message(MessageType.DRIVER_VERBOSE_USER_MESSAGE, functionaName, message));
         }
 
         /// <summary>
@@ -2958,10 +2959,10 @@ namespace RALNOZA.CyroTix.WCNTester
             switch( iqVConnect )
             {
                 case IQV_PORT_ENUM.IQV_PORT_LEFT:
-                    return ChainMask.CHAIN_0;
+                    return ChainMask.Chain_1;
 
                 case IQV_PORT_ENUM.IQV_PORT_RIGHT:
-                    return ChainMask.CHAIN_1;
+                    return ChainMask.Chain_2;
 
                 default:
                         return DEFAULT_BLOCKER_CHAIN_MASK;
