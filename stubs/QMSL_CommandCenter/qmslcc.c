@@ -2,8 +2,8 @@
  * ELBERIA.QMSL_CommandCenter managed classes) and for the phone it talks to. The phone keeps the
  * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, and the test
  * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts, and the
- * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override and the
- * level the receiver measures from the bench signal) and answers
+ * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override, offsets and
+ * QEPROM rows, and the level the receiver measures from the bench signal) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
 #include <stdio.h>
@@ -362,6 +362,7 @@ static int run_rf_pages(dispatcher_t *d, const char *n)
     if (strcmp(n, "FTM_SET_LNA_OFFSET") == 0) { int i = (int)in_int(d, 0); if (i < 0 || i >= 8) return 0; lna_offset[i] = (int16_t)in_int(d, 1); return 1; }
     if (strcmp(n, "FTM_GET_LNA_OFFSET") == 0) { int i = (int)in_int(d, 0); if (i < 0 || i >= 8) return 0; out_int(d, lna_offset[i] + rx_agc() - in_int(d, 1)); return 1; }
     if (strcmp(n, "Helper_ConvertDbmToAgc") == 0) { double dbm = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1); double agc = dbm * 10 + 632; out_int(d, (int64_t)(agc < 0 ? agc - 0.5 : agc + 0.5)); return 1; }
+    if (strcmp(n, "Helper_ConvertAgcToDbm") == 0) { double agc = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1); out_dbl(d, (agc - 632) / 10); return 1; }
     if (strcmp(n, "FTM_SET_PDM") == 0) { int id = (int)in_int(d, 0); if (id < 0 || id >= 8) return 0; pdm[id] = (int)in_int(d, 1); return 1; }
     if (strcmp(n, "FTM_SET_TX_POWER_DBM") == 0) { tx_power_on = (int)in_int(d, 0); tx_power_dbm = (int)in_int(d, 1); return 1; }
     /* the cdma2000 page's Rx level: chain 0 or 1 (both see the bench signal), AGC then level */
@@ -459,7 +460,7 @@ static int run_qrct_pages2(dispatcher_t *d, const char *n)
     /* MediaFLO band helper: the centre (MHz) of a 6 MHz television channel, VHF 7-13 from 174 MHz,
        UHF and US 14-69 from 470 MHz; the L band has no such channels. */
     if (strcmp(n, "Helper_MediafloConvertChannelToFreq") == 0) {
-        int64_t band = in_int(d, 0), ch = in_int(d, 1);
+        int64_t band = d->nin == 1 ? 2 : in_int(d, 0), ch = in_int(d, d->nin == 1 ? 0 : 1); /* channel alone: the US band (picked) */
         if (band == 0 && ch >= 7 && ch <= 13) { out_dbl(d, 177 + 6.0 * (ch - 7)); return 1; }
         if ((band == 1 || band == 2) && ch >= 14 && ch <= 69) { out_dbl(d, 473 + 6.0 * (ch - 14)); return 1; }
         return 0; }
@@ -511,6 +512,39 @@ static int run_qrct_views(dispatcher_t *d, const char *n)
     if (strcmp(n, "FTM_IQ_CAPTURE_GET_CONFIG") == 0) {
         if ((uint64_t)in_int(d, 0) > 1) return 0;
         out_int(d, 8192); out_int(d, 0); out_int(d, 7680000); out_int(d, 512); out_int(d, 0); return 1; }
+    return -1;
+}
+
+/* QRCT pages, third set (123): Rx readings and DVGA offsets of the RF pages, the GSM Rx level, MediaFLO
+   synthesizer lock as text. The Rx AGC is the 1x scale sent as 10 bits (both carriers of a dual-carrier
+   receiver see the bench signal); C/N is the bench level above the noise floor, in dB. The DVGA offsets
+   (the single-carrier and the dual-carrier path) are got as the LNA offsets are: the one set plus what the
+   receiver measures above the AGC expected. GSM: the Rx burst is set up for an expected level, then the
+   level measured is the bench level in dBm/16 with its raw RSSI (the GSM RSSI scale). */
+static int dvga_offset[2], gsm_rx_setup; static uint32_t qeprom[256][2];
+static int run_qrct_pages3(dispatcher_t *d, const char *n)
+{
+    int dc = strstr(n, "DUAL_CARRIER_DVGA") != NULL;
+    if (strcmp(n, "FTM_GET_RX_AGC") == 0 || strcmp(n, "FTM_GET_CAGC_DUAL_CARRIER_RX_AGC") == 0) { out_int(d, rx_agc() & 0x3FF); return 1; }
+    if (strcmp(n, "FTM_GET_CTON") == 0) { int cn = (bench_dbm10() + 1100) / 10; out_int(d, cn > 0 ? cn : 0); return 1; }
+    if (strcmp(n, "FTM_SET_DVGA_OFFSET") == 0 || strcmp(n, "FTM_SET_DUAL_CARRIER_DVGA_OFFSET") == 0) { dvga_offset[dc] = (int16_t)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_GET_DVGA_OFFSET") == 0 || strcmp(n, "FTM_GET_DUAL_CARRIER_DVGA_OFFSET") == 0) { out_int(d, dvga_offset[dc] + rx_agc() - in_int(d, 0)); return 1; }
+    if (strcmp(n, "FTM_GSM_SETUP_RX_BURST_FOR_EXPECTED_PWR") == 0) { if (in_int(d, 1) <= 0) return 0; gsm_rx_setup = 1; return 1; }
+    if (strcmp(n, "FTM_GSM_GET_MEAS_PWR") == 0) { int r = bench_dbm10() + 1600; if (!gsm_rx_setup) return 0; out_int(d, bench_dbm10() * 16 / 10); out_int(d, r > 0 ? r : 0); return 1; }
+    /* QEPROM: one-time programmable rows (fuses), a write only sets bits; read gives the raw row and the
+       corrected one (the phone corrects nothing), status 0 and its message. */
+    if (strcmp(n, "FTM_QEPROM_WRITE") == 0 || strcmp(n, "FTM_QEPROM_READ") == 0) {
+        uint64_t row = (uint64_t)in_int(d, 0); int w = strcmp(n, "FTM_QEPROM_WRITE") == 0; if (row >= 256) return 0;
+        if (w) { qeprom[row][0] |= (uint32_t)in_int(d, 1); qeprom[row][1] |= (uint32_t)in_int(d, 2); }
+        else for (int k = 0; k < 4; k++) out_int(d, qeprom[row][k % 2]);
+        out_int(d, 0); out_str(d, "SUCCESS"); return 1; }
+    /* GPS C/No of the bench signal (dB-Hz): its level above the thermal noise floor (-174 dBm/Hz) less the
+       receiver's noise figure, 2 dB (picked); the generator sits on the GPS frequency (offset 0 Hz). */
+    if (strcmp(n, "DIAG_CGPS_GET_EMBEDDED_CALCULATED_CTON") == 0 || strcmp(n, "DIAG_GEN8_GET_EMBEDDED_CALCULATED_CTON") == 0) {
+        out_dbl(d, bench_dbm10() / 10.0 + 174 - 2); out_int(d, 0); return 1; }
+    /* the MediaFLO network stack's RSSI: its validity, then the bench level in 1/100 dB */
+    if (strcmp(n, "FTM_MFLO_NS_GET_RSSI") == 0) { out_str(d, "VALID"); out_int(d, bench_dbm10() * 10); return 1; }
+    if (strcmp(n, "FTM_MF_SYNTH_LOCK_As_String") == 0) { out_str(d, mf_pll_locked ? "1" : "0"); return 1; }
     return -1;
 }
 
@@ -591,6 +625,14 @@ static int run(dispatcher_t *d, const char *name, int execute)
        phone hears every packet of the test. */
     API("FTM_ANT_RX_TEST") { ant_rx_packets = (int)in_int(d, 2); return 1; }
     API("FTM_ANT_RX_TEST_STATUS") { out_int(d, ant_rx_packets); out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, 0); return 1; }
+    /* The QRCT ANT page sends the same tests as FTM_ANT_Transmitter_Test_With_Power_Control and
+       FTM_ANT_Receiver_Test (the same parameters) and reads their results with the *_Result_Status calls:
+       packets, then (Rx) loss, packet error, CRC error and bit error rates as text and the sync losses,
+       then the test status. */
+    API("FTM_ANT_Transmitter_Test_With_Power_Control") { ant_tx_packets = (int)in_int(d, 3); return 1; }
+    API("FTM_ANT_Receiver_Test") { ant_rx_packets = (int)in_int(d, 2); return 1; }
+    API("FTM_ANT_Transmitter_Test_Result_Status") { out_int(d, ant_tx_packets); out_str(d, "SUCCESS"); return 1; }
+    API("FTM_ANT_Receiver_Test_Result_Status") { out_int(d, ant_rx_packets); for (int k = 0; k < 4; k++) out_str(d, "0"); out_int(d, 0); out_str(d, "SUCCESS"); return 1; }
     API("FTM_FM_RX_SET_STATION") { fm_station = in_int(d, 0); return 1; }
     API("FTM_FM_RX_SET_MUTE_MODE") { fm_mute = (int)in_int(d, 0); return 1; }
     /* station, service available, RSSI, stereo, RDS sync, mute mode, scaled RSSI */
@@ -611,6 +653,9 @@ static int run(dispatcher_t *d, const char *name, int execute)
     API("GPS_GEN8_Get_GNSS_Engine_Revision_long") { out_int(d, 56); return 1; }
     API("GPS_GEN8_Nav_Set_Config") { gnss_nav_mask = (int)in_int(d, 0) & 0x33; out_int(d, 0x33); out_int(d, gnss_nav_mask); return 1; }
     /* MMI boot modes: SetMode chooses the mode of the next boot; the phone runs HLOS (0) until then. */
+    /* (The FFBM page sends them as FTM_FFBM_SET_MODE and FTM_FFBM_GET_MODE.) */
+    if (strcmp(n, "FTM_FFBM_SET_MODE") == 0) n = "SetMode";
+    if (strcmp(n, "FTM_FFBM_GET_MODE") == 0) n = "GetMode";
     API("SetMode") { mmi_next_mode = (int)in_int(d, 0); mmi_next_sub = (int)in_int(d, 1); out_int(d, 0); return 1; }
     API("GetMode") { out_int(d, 0); out_int(d, 0); out_int(d, 0); out_int(d, mmi_next_mode); out_int(d, mmi_next_sub); return 1; }
     /* Fingerprint sensor: its identity and the test parameters set on it (by id), read back as text. */
@@ -637,6 +682,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
     { int page = run_rf_pages(d, n); if (page >= 0) return page; } /* QRCT RF pages (123) */
     { int page = run_qrct_pages2(d, n); if (page >= 0) return page; } /* QRCT pages, second set (123) */
     { int view = run_qrct_views(d, n); if (view >= 0) return view; } /* QRCT basic views (123) */
+    { int page = run_qrct_pages3(d, n); if (page >= 0) return page; } /* QRCT pages, third set (123) */
 #undef API
     return 0;
 }

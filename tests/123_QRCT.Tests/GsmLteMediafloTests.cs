@@ -7,8 +7,8 @@ using Xunit;
 namespace QRCT.Tests
 {
     /// <summary>
-    /// The GSM, polar cal and LTE frames on the main form's tabs, and the MediaFLO and main-control
-    /// views, each opened under Xvfb.
+    /// The GSM, polar cal, LTE, HDR and TD-SCDMA log and WLAN frames on the main form's tabs, and the
+    /// MediaFLO and main-control views, each opened under Xvfb.
     /// </summary>
     public class GsmLteMediafloTests
     {
@@ -31,6 +31,9 @@ namespace QRCT.Tests
         [InlineData(typeof(frameGSMPolarExt), null, "GSM External Polar Cal", typeof(basicViewGSMPolarExt))]
         [InlineData(typeof(frameGSMPolarInt), null, "GSM Internal Polar Cal", typeof(basicViewGSMPolarInt))]
         [InlineData(typeof(frameLTE), QMSL_FTM_MODE_ID.LTE_C3, "LTE RF (Secondary cell)", null)]
+        [InlineData(typeof(frameLogHDRAGCCh1), null, "HDR AGC Status - Chain 1", null)]
+        [InlineData(typeof(frameLogTDSCDMATxAGC), null, "TD-SCDMA Tx AGC (FTM LOG ID:0x1121) Status", null)]
+        [InlineData(typeof(frameWLANPritebexQC), null, "WLAN QC98XX/QC6174/QC99XX", null)]
         public void FrameIsShownOnTheMainFormsTab(Type frame, QMSL_FTM_MODE_ID? mode, string title, Type view)
         {
             var page = (genericPage)(mode == null ? Activator.CreateInstance(frame) : Activator.CreateInstance(frame, mode.Value));

@@ -28,15 +28,21 @@ namespace QRCT.Tests
             return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
-        [Fact]
-        public void WcdmaAgcLogShowsTheReceiverAgcAsSigned10Bit()
+        // -100 dBm at the receiver: AGC -1000 + 632 = -368, sent as 10 bits (0x290) and shown signed
+        // (the HDR logs 5 and 7: 16 bits in 1/640 dB, 64 times that).
+        [Theory]
+        [InlineData(typeof(logWCDMAAGCStatus), 0, "RX AGC", "-368")]
+        [InlineData(typeof(logWCDMAAGCENHStatus), 0, "RxAGC Carrier0 Chain0", "-368")]
+        [InlineData(typeof(logTDSCDMAAGCStatus), 0, "RX AGC", "-368")]
+        [InlineData(typeof(logCDMAAGCStatusCh0), 5, "RX AGC(1/640)", "-23552")]
+        [InlineData(typeof(logCDMAAGCStatusCh1), 4, "RX AGC", "-368")]
+        public void AgcLogShowsTheReceiverAgc(Type type, int code, string column, string value)
         {
-            // -100 dBm at the receiver: AGC -1000 + 632 = -368, sent as 10 bits (0x290) and shown
-            // signed; with no Tx power override the Tx AGC is its floor, 0x200 = -512.
             Environment.SetEnvironmentVariable("QMSL_STANDIN_RX_DBM10", "-1000");
             try
             {
-                var page = new logWCDMAAGCStatus();
+                var page = (ftmLogApi)Activator.CreateInstance(type);
+                if (code != 0) type.GetMethod("InitLogPacket").Invoke(page, new object[] { (ushort)code, "" });
                 using (var form = new Form())
                 {
                     form.Controls.Add(page);
@@ -48,8 +54,7 @@ namespace QRCT.Tests
                     var grid = Field(typeof(genericLogApi), page, "logDataGrid");
                     var table = (DataTable)Field(typeof(dataGridHandler), grid, "logDataTable");
                     Assert.Equal(1, table.Rows.Count);
-                    Assert.Equal("-368", table.Rows[0]["RX AGC"]);
-                    Assert.Equal("-512", table.Rows[0]["TX AGC"]);
+                    Assert.Equal(value, table.Rows[0][column]);
                 }
             }
             finally

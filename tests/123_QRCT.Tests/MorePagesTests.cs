@@ -146,6 +146,7 @@ namespace QRCT.Tests
         [Theory]
         [InlineData(typeof(pageGpsOneGen8IqCaptWB), "txtSamples", "txtIQFile", "bnStartCapture")]
         [InlineData(typeof(pageCGPSIqCaptureNB), "txtKiloSamples", "txtIQ_File", "bnPerformIQ_Capt")]
+        [InlineData(typeof(pageCGPSIqCaptureWB), "txtKiloSamples", "txtIQ_File", "bnPerformIQ_Capt")]
         public void GpsIqCapturePageHasThePhoneWriteTheSamplesAsked(Type type, string samples, string iqFile, string start)
         {
             string file = Path.GetFullPath(type.Name + ".bin");
