@@ -652,12 +652,16 @@ int LP_FM_Analyze_Audio_Stereo(int resolution, int bwStartHz, int bwEndHz, int f
     return OK;
 }
 
-/* The audio file keeps the captured signal, so that loading it gives the same analysis. */
+/* The audio interface records the DUT's audio: the generator's signal as the DUT receives it (no
+   analyzer set-up needed). The audio file keeps it, so that loading it gives the same analysis. */
 int LP_FM_AudioDataCapture(const char *fileName, double milliseconds, int sampleRate, int stereo)
 {
     FILE *f;
-    int err = LP_FM_VsaDataCapture(milliseconds);
+    int err = ready();
     if (err) return err;
+    fmCapture = fmVsg;
+    fmCaptured = 1;
+    fmRfAnalyzed = fmDemodAnalyzed = fmAudioAnalyzed = 0;
     if (!(f = fopen(fileName, "wb"))) return ERR_FILE;
     fwrite(&fmCapture, sizeof fmCapture, 1, f);
     fclose(f);

@@ -2,9 +2,6 @@ using QC.QMSLPhone;
 using RALNOZA.CTE;
 using Xunit;
 
-// The phone is one instance per process.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RALNOZA.CTE.Tests
 {
     /// <summary>

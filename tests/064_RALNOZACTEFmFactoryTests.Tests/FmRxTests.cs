@@ -2,9 +2,6 @@ using QC.QMSLPhone;
 using RALNOZA.CTE.FmFactoryTests;
 using Xunit;
 
-// The phone is one instance per process.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RALNOZA.CTE.FmFactoryTests.Tests
 {
     /// <summary>

@@ -5,9 +5,6 @@ using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
 using Xunit;
 
-// The suite keeps its DUT, logger and configuration in statics, and the phone stand-in is one instance.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RALNOZA.NFCTestSuite.Tests
 {
     /// <summary>

@@ -10,7 +10,8 @@ namespace RALNOZA.QSPRWCNUtility.Tests
 {
     /// <summary>
     /// The operator pop-ups of the WCN UI tests: the option dialog opens with the last choice of the
-    /// test selected, and returns the value of the option the operator picks.
+    /// test selected, and returns the value of the option the operator picks; the check-box dialog
+    /// passes only once every box is ticked.
     /// </summary>
     public class UiTestsTests
     {
@@ -52,6 +53,33 @@ namespace RALNOZA.QSPRWCNUtility.Tests
             Assert.True(SelectAs(ui, 2, out preselected, out value));
             Assert.Equal(1, preselected);   // the last choice of this test
             Assert.Equal("3", value);
+        }
+
+        [Theory]
+        [InlineData(2, true)]    // every box ticked: OK is enabled and closes the dialog
+        [InlineData(1, false)]   // one left: OK stays disabled, the operator cancels
+        public void SelectCheckBoxPassesOnlyWhenTheOperatorTicksEveryBox(int ticks, bool expected)
+        {
+            bool? okEnabled = null;
+            Timer operatorTimer = new Timer { Interval = 200 };
+            operatorTimer.Tick += (s, e) =>
+            {
+                ShowCheckBoxes dialog = Application.OpenForms.OfType<ShowCheckBoxes>().FirstOrDefault();
+                if (dialog == null) return;
+                operatorTimer.Stop();
+                foreach (CheckBox box in dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<CheckBox>().Take(ticks))
+                    box.Checked = true;
+                Button ok = dialog.Controls.OfType<Button>().Single(b => b.Text == "OK");
+                okEnabled = ok.Enabled;
+                (ok.Enabled ? ok : dialog.Controls.OfType<Button>().Single(b => b.Text == "Cancel")).PerformClick();
+            };
+            operatorTimer.Start();
+            string error;
+            bool passed = new WCNUITests().SelectCheckBox("Antenna connected,Shield closed", "Before the test", out error);
+            operatorTimer.Dispose();
+
+            Assert.Equal(expected, passed);
+            Assert.Equal(expected, okEnabled);
         }
     }
 }

@@ -4,9 +4,6 @@ using RALNOZA.CalManager;
 using RALNOZA.TestResource;
 using Xunit;
 
-// QTAStationCalMgr keeps one CalManager and the station file names in static fields.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RALNOZA.Tests
 {
     /// <summary>

@@ -6,9 +6,6 @@ using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
 using Xunit;
 
-// The suite keeps its DUT in statics, and the phone stand-in is one instance.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
 {
     /// <summary>

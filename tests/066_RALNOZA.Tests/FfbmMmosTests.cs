@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using QC.QMSLPhone;
+using RALNOZA.QTMDotNetKernel;
+using Xunit;
+
+namespace RALNOZA.QSPRWCNUtility.Tests
+{
+    /// <summary>
+    /// The FFBM/MMOS steps as the .NET kernel runs them: the phone connected, a connectivity FTM mode
+    /// switched on through the phone's FTM test app, and an FTM utility enabled.
+    /// </summary>
+    public class FfbmMmosTests
+    {
+        private const string Steps = "RALNOZA.CTE.QSPRWCNUtility.FFBM_MMOS.FFBM_MMOS.";
+        private readonly DotNetKernel kernel = new DotNetKernel();
+
+        private int Run(string test, params string[] values)
+        {
+            object info = null;
+            Assert.True(kernel.GetAllParamInfo(Steps + test, ref info));
+            object[,] table = (object[,])info;
+            for (int v = 0; v < values.Length; v += 2)
+                for (int i = 0; i < table.GetLength(1); i++)
+                    if ((string)table[0, i] == values[v]) table[3, i] = values[v + 1];
+            object output = null;
+            return kernel.RunTest(Steps + test, ref info, ref output);
+        }
+
+        [Fact]
+        public void EnablesTheModesFtmTestOnThePhoneThroughItsSequence()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "066_RALNOZA.dll"), ref list, false, ref hide));
+            Phone phone = Phone.PhoneInstance;
+
+            Assert.Equal(DotNetKernel.iPassed, Run("Connect", "comport", "1"));
+            Assert.Equal(DotNetKernel.iPassed, Run("Enable_FFBM_MMOS", "connectivityMode", "BT", "onOff", "True",
+                "maxIdleTimeoutms", "2000", "sequenceFilename", "ftm_seq.xml"));
+            Assert.Equal(DotNetKernel.iPassed, Run("EnableFTM_AP", "FTMOptions", "WLAN", "onOff", "True"));
+
+            Assert.Equal("ftm_seq.xml", phone.FtmApSequence);
+            Assert.Equal("BT_FTM_ON", phone.FtmApTestsRun.Last());
+            Assert.True(phone.IsFtmUtilityOn(1));   // the WLAN utility
+            Assert.Equal(DotNetKernel.iPassed, Run("Disconnect"));
+            Assert.Equal(DotNetKernel.iFailed, Run("EnableFTM_AP", "FTMOptions", "BT", "onOff", "True"));   // no phone
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using RALNOZA.CalManager;
+using RALNOZA.TestResource;
+using RALNOZA.TILib.ResourceManager;
+using RALNOZATILib.Tests;
+using Xunit;
+
+namespace RALNOZA.Tests
+{
+    /// <summary>
+    /// The station calibration of a path: the cal manager sweeps the generator over the path's band,
+    /// reads the power meter at each point and writes the loss (generator level less the reading) to
+    /// the station's cal file.
+    /// </summary>
+    public class StationCalSweepTests
+    {
+        [Fact]
+        public void StationCalTestWritesTheMeasuredLossOfEachPoint()
+        {
+            Bench.Load(Bench.Visa32Instrument("CalSG", "HPE4438C", "095_ralnozatilibsignalgenerator.dll", Bench.NewResource())
+                + Bench.Visa32Instrument("CalPM", "GIG8651A", "087_ralnozatilibpowermeter.dll", Bench.NewResource()));
+            ResourceManager.WriteString("CalPM", "FETCH -13.5\n", this);   // what reaches the meter through the path
+            string pathDef = System.IO.Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_pathdef.xml");
+            File.WriteAllText(pathDef, "<root><GlobalResourceID><SGResourceID>CalSG</SGResourceID><PMResourceID>CalPM</PMResourceID></GlobalResourceID>"
+                + "<PathList><Path><NAME>CBMain_RX0</NAME><ID>10</ID><CalInstrumentType>PM</CalInstrumentType><UseCalCable>false</UseCalCable>"
+                + "<MaxValue>30</MaxValue><MinValue>0</MinValue><MaxVerifyDelta>1</MaxVerifyDelta><InitSigGenLevel>-10</InitSigGenLevel>"
+                + "<InstructionsList><Instruction>Connect the meter to the RX0 cable</Instruction></InstructionsList></Path></PathList></root>");
+            string calFile = System.IO.Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_cal.xml");
+            QTAStationCalMgr mgr = new QTAStationCalMgr
+            {
+                InsConfigFileName = ResourceManager.ConfigFileName, PathDefConfigFileName = pathDef, CalDataFileName = calFile,
+                CalPath = QTAStationCalPath.CBMain_RX0, BandClass = QTABandClassOption.StartStopStep, SSSFREQ = "800;850;25", WritePathLossData = true
+            };
+
+            Assert.True(mgr.Initialize(true));
+            Assert.True(mgr.StationCalTest());
+
+            PathList written = new CalData().loadCalData(calFile);
+            Assert.Equal("CBMain_RX0", written.XmlPath[0].NAME);
+            Assert.Equal(new double[] { 800, 825, 850 }, written.XmlPath[0].DList.Data.ConvertAll(d => d.Frequency).ToArray());
+            Assert.All(written.XmlPath[0].DList.Data, d => Assert.Equal(3.5, d.LossValue));
+            Assert.Equal(3.5, QTAStationCalMgr.GetPathLoss(QTAStationCalPath.CBMain_RX0, 830), 2);
+        }
+    }
+}
