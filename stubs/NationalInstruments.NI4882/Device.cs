@@ -1,10 +1,14 @@
 // Stand-in for NI-488.2's NationalInstruments.NI4882.Device (the members the GPIB interfaces call
 // through reflection). Each board/primary/secondary address is one instrument that keeps the state
 // its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it, with the rules of the
-// stand-in Visa32 library: headers compare in SCPI short form, "HEADER a,b" also answers
-// "HEADER? a" with b, an unknown query queues -113 and answers nothing, so the read times out;
-// SYST:ERR? reads the error queue, *CLS clears it, *OPC? answers 1 (every operation completes at
-// once). A message may hold several commands separated by ';'; a leading ':' (the root) is dropped.
+// stand-in Visa32 library: headers compare in SCPI short form (SOUR:VOLT:LEV:IMM:AMPL is VOLT),
+// "HEADER a,b" also answers "HEADER? a" with b (and "HEADER a,b,c" answers "HEADER? a,b" with c),
+// a channel list written last is the channel it sets ("VOLT 3.3,(@1)": "VOLT? (@1)" answers 3.3),
+// an unknown query queues -113 and answers nothing, so the read times out; SYST:ERR? reads the
+// error queue, *CLS clears it, *OPC? answers 1 (every operation completes at once); *ESR? answers
+// the standard event status register and clears it (*OPC sets bit 0, an undefined header bit 5,
+// the command error bit; *CLS clears it). A message may hold several commands separated by ';';
+// a leading ':' (the root) is dropped.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -18,6 +22,7 @@ namespace NationalInstruments.NI4882
             public readonly Dictionary<string, string> State = new Dictionary<string, string>();
             public readonly Queue<string> Replies = new Queue<string>();
             public readonly Queue<string> Errors = new Queue<string>();
+            public int Esr;
         }
 
         private static readonly Dictionary<string, Instrument> instruments = new Dictionary<string, Instrument>();
@@ -129,6 +134,18 @@ namespace NationalInstruments.NI4882
             if (key == "*CLS")
             {
                 instrument.Errors.Clear();
+                instrument.Esr = 0;
+                return;
+            }
+            if (key == "*OPC" && !query)
+            {
+                instrument.Esr |= 1;
+                return;
+            }
+            if (key == "*ESR" && query)
+            {
+                instrument.Replies.Enqueue(instrument.Esr.ToString());
+                instrument.Esr = 0;
                 return;
             }
             if (query && (key.EndsWith("SYST:ERR") || key.EndsWith("SYST:ERR:ALL")))
@@ -151,9 +168,15 @@ namespace NationalInstruments.NI4882
             if (query)
             {
                 string value;
+                int first = args.IndexOf(',');
                 if (instrument.State.TryGetValue(args.Length > 0 ? key + " " + args : key, out value))
                 {
                     instrument.Replies.Enqueue(value);
+                }
+                else if (first > 0 && instrument.State.TryGetValue(key + " " + args.Substring(0, first).Trim(), out value)
+                    && value.StartsWith(args.Substring(first + 1).Trim() + ","))
+                {
+                    instrument.Replies.Enqueue(value.Substring(args.Substring(first + 1).Trim().Length + 1));
                 }
                 else if (key == "*IDN")
                 {
@@ -166,10 +189,16 @@ namespace NationalInstruments.NI4882
                 else
                 {
                     instrument.Errors.Enqueue("-113,\"Undefined header\"");
+                    instrument.Esr |= 0x20;
                 }
                 return;
             }
             instrument.State[key] = args;
+            int list = args.LastIndexOf("(@");
+            if (list > 0 && args.Substring(0, list).TrimEnd().EndsWith(","))
+            {
+                instrument.State[key + " " + args.Substring(list)] = args.Substring(0, list).TrimEnd().TrimEnd(',').Trim();
+            }
             int comma = args.IndexOf(',');
             if (comma >= 0)
             {
@@ -177,20 +206,33 @@ namespace NationalInstruments.NI4882
             }
         }
 
-        /// <summary>SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel.</summary>
+        /// <summary>
+        /// SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel;
+        /// the default nodes [SOURce:] at the root, [:LEVel][:IMMediate][:AMPLitude] after VOLT, CURR
+        /// and POW, and [:CW|:FIXed] after FREQ are dropped.
+        /// </summary>
         private static string ShortForm(string header)
         {
-            var parts = header.Split(':');
-            for (int i = 0; i < parts.Length; i++)
+            var parts = new List<string>();
+            foreach (string p in header.Split(':'))
             {
-                string p = parts[i];
                 int letters = 0;
                 while (letters < p.Length && char.IsLetter(p[letters]))
                 {
                     letters++;
                 }
                 int keep = letters > 4 ? ("AEIOUaeiou".IndexOf(p[3]) >= 0 ? 3 : 4) : letters;
-                parts[i] = (p.Substring(0, keep) + p.Substring(letters)).ToUpperInvariant();
+                string node = (p.Substring(0, keep) + p.Substring(letters)).ToUpperInvariant();
+                string level = parts.Count > 0 ? parts[parts.Count - 1] : "";
+                if (!((level == "VOLT" || level == "CURR" || level == "POW") && (node == "LEV" || node == "IMM" || node == "AMPL"))
+                    && !(level == "FREQ" && (node == "CW" || node == "FIX")))
+                {
+                    parts.Add(node);
+                }
+            }
+            if (parts.Count > 1 && parts[0] == "SOUR")
+            {
+                parts.RemoveAt(0);
             }
             return string.Join(":", parts);
         }

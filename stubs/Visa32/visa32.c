@@ -1,16 +1,24 @@
 /* Stand-in for the VISA library Visa32.dll (NI-VISA / Keysight IO Libraries): the calls
    RALNOZA.VISA.Visa32 makes through DllImport. Each resource string is one instrument that keeps
    the state its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it; a query
-   with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write.
-   Headers compare in SCPI short form (SOURce = SOUR), an unknown query queues -113 and answers
-   nothing, so the read times out; SYST:ERR?, a subsystem's ERR? not written to (LitePoint), SYST:ERR:ALL? and ERR:ALL? read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
-   A number written with a unit is answered in the base unit (FREQ 2412MHz: FREQ? answers 2.412e+09).
+   with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write ("HEADER? a,b": what
+   followed "a,b,"), and a channel list written last is the channel it sets ("VOLT 3.3,(@1)": "VOLT? (@1)" answers 3.3).
+   Headers compare in SCPI short form (SOURce = SOUR; default nodes dropped, see shortForm), an unknown query queues -113
+   and answers nothing, so the read times out; SYST:ERR[:NEXT]?, ERR? and a subsystem's ERR? not written to (Marconi,
+   LitePoint), SYST:ERR:ALL? and ERR:ALL? read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
+   *ESR? answers the standard event status register and clears it: *OPC sets bit 0, each error queued sets its class's
+   bit; *CLS clears it. CONF? names the measurement last chosen with CONF:<name>.
+   A number written with a unit is answered in the base unit (FREQ 2412MHz: FREQ? answers 2.412e+09; also Advantest's
+   GZ, MZ, KZ).
    A message holds units joined by ';' (outside quotes), each run in turn; *OPC? and a subsystem's OPC? answer 1, as every
    command is complete when the next one is read. The no-error reply is 0,"No error" (R&S, Anritsu), or the text of the
    environment variable VISA32_NO_ERROR_REPLY when it is set (Keysight answers +0,"No error").
    A message ends at a line feed, or with the write while VI_ATTR_SEND_END_EN is on (the default); a definite-length
    block (#<n><length><bytes>) is taken whole, and what follows it in the message is dropped. MMEM:DATA "<dir>:<name>",<block>
-   keeps a file in the instrument's memory, MMEM:CAT? "<dir>" lists that folder (used,free,"name,BIN,size",...).
+   keeps a file in the instrument's memory (a name without a folder goes in the current folder, MMEM:CDIR), MMEM:DATA?
+   answers it as a block (read whole), MMEM:DEL removes it, MMEM:DEL:<dir> empties a folder, MMEM:COPY and MEM:COPY:NAME
+   copy ("<name>@<dir>" is "<dir>:<name>"), MMEM:CAT? "<dir>" lists that folder (used,free,"name,BIN,size",...);
+   MMEM:STOR:RES:PTAB stores the peak table of trace 1 (see storePeakTable), MMEM:STOR:TRAC a trace (see storeTrace).
    The N4010A's digital analysis (DIAG:HW:DAP:MEAS:<m>) captures the instrument's own source looped back to its input
    (see dapMeasure) and keeps its results for DIAG:HW:DAP:READ:<m>?. */
 #include <stdio.h>
@@ -45,7 +53,9 @@ typedef struct Instr {
     size_t scanFrom, blockAt, blockData, blockLen, blockLeft;   /* a definite-length block in it (blockAt > 0) */
     const unsigned char *block;        /* the block of the unit being run */
     char out[8192]; size_t outLen;     /* replies waiting to be read */
+    size_t outBlock; int outPartial;   /* block bytes left in the reply being read; a reply read in part */
     char errors[2048];                 /* error queue, entries joined by ';' */
+    unsigned esr;                      /* standard event status register (IEEE 488.2) */
     struct Instr *next;
 } Instr;
 typedef struct { int used; int isRM; Instr *instr; unsigned names[MAX_ATTRS], values[MAX_ATTRS]; int nattr; } Session;
@@ -79,23 +89,39 @@ static void setState(Instr *in, const char *key, const char *value) {
 }
 
 /* SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel; a
-   leading ':' (the root) is dropped. */
+   leading ':' (the root) is dropped, and so are the default nodes [SOURce:] at the root, [:LEVel][:IMMediate]
+   [:AMPLitude] after VOLT, CURR and POW, and [:CW|:FIXed] after FREQ (SOURce:VOLT:LEV:IMM:AMPL is VOLT). */
 static void shortForm(const char *hdr, char *dst) {
     const char *p = hdr[0] == ':' ? hdr + 1 : hdr;
+    char *start = dst, *node = dst, *level = NULL, *freq = NULL;
     while (*p) {
         const char *q = p; while (*q && *q != ':') q++;
         size_t letters = 0; while (p + letters < q && isalpha((unsigned char)p[letters])) letters++;
         size_t keep = letters;
         if (letters > 4) keep = strchr("AEIOUaeiou", p[3]) ? 3 : 4;
+        node = dst;
         for (size_t k = 0; k < keep; k++) *dst++ = toupper((unsigned char)p[k]);
         for (const char *d = p + letters; d < q; d++) *dst++ = toupper((unsigned char)*d);
-        if (*q == ':') *dst++ = ':', q++;
-        p = q;
+        *dst = 0;
+        if ((level && (strcmp(node, "LEV") == 0 || strcmp(node, "IMM") == 0 || strcmp(node, "AMPL") == 0))
+            || (freq && (strcmp(node, "CW") == 0 || strcmp(node, "FIX") == 0))) dst = node;
+        else {
+            level = (strcmp(node, "VOLT") == 0 || strcmp(node, "CURR") == 0 || strcmp(node, "POW") == 0) ? node : NULL;
+            freq = strcmp(node, "FREQ") == 0 ? node : NULL;
+            if (*q == ':') *dst++ = ':';
+        }
+        p = *q == ':' ? q + 1 : q;
     }
+    if (dst > start && dst[-1] == ':') dst--;
     *dst = 0;
+    if (strncmp(start, "SOUR:", 5) == 0) memmove(start, start + 5, strlen(start + 5) + 1);
 }
 
 static void pushError(Instr *in, const char *err) {
+    /* the error's class sets its bit of the event status register: command (-1xx) bit 5, execution (-2xx) bit 4,
+       device-specific (-3xx) bit 3, query (-4xx) bit 2 */
+    int code = -atoi(err);
+    if (code >= 100 && code < 500) in->esr |= 0x20 >> (code / 100 - 1);
     if (strlen(in->errors) + strlen(err) + 2 >= sizeof(in->errors)) return;
     if (in->errors[0]) strcat(in->errors, ";");
     strcat(in->errors, err);
@@ -116,7 +142,7 @@ static void trim(char *s) {
    a plain number in the base unit (Hz, s, V, A, dB). Other arguments are kept as written. */
 static void baseUnit(char *args) {
     static const struct { const char *suffix; double scale; } units[] = {
-        { "GHZ", 1e9 }, { "MHZ", 1e6 }, { "KHZ", 1e3 }, { "HZ", 1 }, { "MS", 1e-3 }, { "US", 1e-6 },
+        { "GHZ", 1e9 }, { "MHZ", 1e6 }, { "KHZ", 1e3 }, { "HZ", 1 }, { "GZ", 1e9 }, { "MZ", 1e6 }, { "KZ", 1e3 }, { "MS", 1e-3 }, { "US", 1e-6 },
         { "NS", 1e-9 }, { "S", 1 }, { "MV", 1e-3 }, { "V", 1 }, { "MA", 1e-3 }, { "A", 1 },
         { "DBM", 1 }, { "DB", 1 } };
     char *end;
@@ -147,28 +173,112 @@ static File *findFile(Instr *in, const char *name) {
     return NULL;
 }
 
-/* MMEM:DATA "<dir>:<name>",<block>: the file is kept (replacing one of that name). */
-static void keepFile(Instr *in, const char *args) {
-    char name[512]; unquote(args, name, sizeof(name));
-    File *f = findFile(in, name);
-    if (!f) { f = calloc(1, sizeof(File)); f->name = dupstr(name); f->next = in->files; in->files = f; }
-    free(f->data); f->data = malloc(in->blockLen + 1); memcpy(f->data, in->block, in->blockLen); f->len = in->blockLen;
+/* A file's full name: "<dir>:<name>" and "\..." names as written, "<name>@<dir>" as "<dir>:<name>", another name in
+   the current folder (MMEM:CDIR), in its sub-folder sub ("" or "<folder>\"). */
+static void filePath(Instr *in, const char *args, const char *sub, char *dst, size_t size) {
+    char name[512], dir[512] = ""; unquote(args, name, sizeof(name));
+    char *at = strchr(name, '@');
+    if (at) { *at = 0; snprintf(dst, size, "%s:%s", at + 1, name); return; }
+    const char *cdir = getState(in, "MMEM:CDIR");
+    if (cdir) unquote(cdir, dir, sizeof(dir));
+    if (strchr(name, ':') || name[0] == '\\') snprintf(dst, size, "%s", name);
+    else snprintf(dst, size, "%s%s%s%s", dir, dir[0] ? "\\" : "", sub, name);
 }
 
-/* MMEM:CAT? "<dir>": bytes used, bytes free, then "name,BIN,size" for each file of the folder. */
+static void putFile(Instr *in, const char *name, const void *data, size_t len) {
+    File *f = findFile(in, name);
+    if (!f) { f = calloc(1, sizeof(File)); f->name = dupstr(name); f->next = in->files; in->files = f; }
+    free(f->data); f->data = malloc(len + 1); memcpy(f->data, data, len); f->len = len;
+}
+
+/* MMEM:DATA "<dir>:<name>",<block>: the file is kept (replacing one of that name). */
+static void keepFile(Instr *in, const char *args) {
+    char name[1100]; filePath(in, args, "", name, sizeof(name));
+    putFile(in, name, in->block, in->blockLen);
+}
+
+/* MMEM:COPY and MEM:COPY:NAME "<from>","<to>": a copy of the file; MMEM:DEL:<dir> removes the files of that folder. */
+static void copyFile(Instr *in, const char *args) {
+    char from[1100], to[1100]; const char *comma = strchr(args, ',');
+    filePath(in, args, "", from, sizeof(from)); filePath(in, comma ? comma + 1 : "", "", to, sizeof(to));
+    File *f = findFile(in, from);
+    if (!f || !comma) { pushError(in, "-256,\"File name not found\""); return; }
+    putFile(in, to, f->data, f->len);
+}
+static void clearFolder(Instr *in, const char *dir) {
+    size_t dl = strlen(dir);
+    for (File **p = &in->files; *p; ) {
+        File *f = *p;
+        if (strncasecmp(f->name, dir, dl) == 0 && f->name[dl] == ':') { *p = f->next; free(f->name); free(f->data); free(f); }
+        else p = &f->next;
+    }
+}
+
+/* MMEM:DATA? "<name>": the file as a definite-length block; MMEM:DEL "<name>" removes it. */
+static void sendFile(Instr *in, const char *args, int remove) {
+    char name[1100], head[32]; filePath(in, args, "", name, sizeof(name));
+    File **p = &in->files;
+    while (*p && strcasecmp((*p)->name, name) != 0) p = &(*p)->next;
+    if (!*p) { pushError(in, "-256,\"File name not found\""); return; }
+    File *f = *p;
+    if (remove) { *p = f->next; free(f->name); free(f->data); free(f); return; }
+    snprintf(name, sizeof(name), "%zu", f->len);
+    size_t h = (size_t)snprintf(head, sizeof(head), "#%zu%s", strlen(name), name);
+    if (in->outLen + h + f->len + 1 >= sizeof(in->out)) { pushError(in, "-223,\"Too much data\""); return; }
+    memcpy(in->out + in->outLen, head, h); memcpy(in->out + in->outLen + h, f->data, f->len);
+    in->outLen += h + f->len; in->out[in->outLen++] = '\n';
+}
+
+/* MMEM:CAT? "<dir>", "<dir>:" or a path "C:\": bytes used, bytes free, then "name,BIN,size" for each file of the folder. */
 static void catalog(Instr *in, const char *args) {
     char dir[512], text[8000]; unquote(args, dir, sizeof(dir));
     size_t used = 0, dl = strlen(dir), n;
+    if (!dl || !strchr(":\\/", dir[dl - 1])) dir[dl++] = ':', dir[dl] = 0;
     for (File *f = in->files; f; f = f->next) used += f->len;
     n = (size_t)snprintf(text, sizeof(text), "%zu,%zu", used, (size_t)512000000 - used);
     for (File *f = in->files; f; f = f->next)
-        if (strncasecmp(f->name, dir, dl) == 0 && f->name[dl] == ':' && n < sizeof(text))
-            n += (size_t)snprintf(text + n, sizeof(text) - n, ",\"%s,BIN,%zu\"", f->name + dl + 1, f->len);
+        if (strncasecmp(f->name, dir, dl) == 0 && !strpbrk(f->name + dl, "\\") && n < sizeof(text))
+            n += (size_t)snprintf(text + n, sizeof(text) - n, ",\"%s,BIN,%zu\"", f->name + dl, f->len);
     reply(in, text);
 }
 
 static int isOn(const char *v) { return v && (strcasecmp(v, "ON") == 0 || strcmp(v, "1") == 0); }
 static double number(Instr *in, const char *key, double dflt) { const char *v = getState(in, key); return v ? atof(v) : dflt; }
+
+/* MMEM:STOR:RES:PTAB "<file>" while the peak table is on: a CSV file in the results folder of the current folder,
+   as the X-series analyzers store it (a title, DATA, a blank line, then "<n>,<Hz>,<dBm>" a peak): the points of
+   trace 1 (TRAC:DATA TRACE1,<dBm>,...) above the one before and not below the one after, in frequency order over
+   the span (FREQ:STAR/STOP, or FREQ:CENT and FREQ:SPAN). */
+static void storePeakTable(Instr *in, const char *args) {
+    const char *trace = getState(in, "TRAC:DATA TRACE1");
+    if (!isOn(getState(in, "CALC:MARK:PEAK:TABL:STAT")) || !trace) { pushError(in, "-221,\"Settings conflict\""); return; }
+    double y[1024], start, stop; size_t n = 0, len; char *end, text[8000], name[1100];
+    for (const char *p = trace; n < 1024; p = end + 1) { y[n++] = strtod(p, &end); if (*end != ',') break; }
+    start = number(in, "FREQ:STAR", number(in, "FREQ:CENT", 0) - number(in, "FREQ:SPAN", 0) / 2);
+    stop = number(in, "FREQ:STOP", number(in, "FREQ:CENT", 0) + number(in, "FREQ:SPAN", 0) / 2);
+    len = (size_t)snprintf(text, sizeof(text), "Peak Table\r\nDATA\r\n\r\n");
+    for (size_t k = 1, peak = 0; k + 1 < n && len + 100 < sizeof(text); k++)
+        if (y[k] > y[k - 1] && y[k] >= y[k + 1])
+            len += (size_t)snprintf(text + len, sizeof(text) - len, "%zu,%.10g,%.3f\r\n", ++peak, start + (stop - start) * k / (n - 1), y[k]);
+    filePath(in, args, "results\\", name, sizeof(name));
+    putFile(in, name, text, len);
+}
+
+/* MMEM:STOR:TRAC TRACE<n>|ALL,"<file>": the trace (each trace set, for ALL) as a line "TRACE<n>,<point>,...", lines
+   joined by CR LF. */
+static void storeTrace(Instr *in, char *args) {
+    char text[8000], key[32], name[1100]; size_t len = 0; char *comma = strchr(args, ',');
+    if (!comma) { pushError(in, "-109,\"Missing parameter\""); return; }
+    *comma = 0; trim(args);
+    for (int t = 1; t <= 6; t++) {
+        snprintf(key, sizeof(key), "TRACE%d", t);
+        const char *v; char k2[64]; snprintf(k2, sizeof(k2), "TRAC:DATA %s", key);
+        if ((strcasecmp(args, "ALL") == 0 || strcasecmp(args, key) == 0) && (v = getState(in, k2)) && len + strlen(v) + 20 < sizeof(text))
+            len += (size_t)snprintf(text + len, sizeof(text) - len, "%s%s,%s", len ? "\r\n" : "", key, v);
+    }
+    filePath(in, comma + 1, "", name, sizeof(name));
+    putFile(in, name, text, len);
+}
 
 /* What the digital analysis captures: the source's ARB waveform (big-endian 16-bit I,Q pairs at the ARB clock),
    played at the source's level (the waveform's mean power over the file) and frequency, heard at the front end's
@@ -176,13 +286,13 @@ static double number(Instr *in, const char *key, double dflt) { const char *v = 
 typedef struct { double *i, *q, *p; size_t n, b0, b1; double fs, offsetHz, dbOffset, sps; } Capture;
 
 static int capture(Instr *in, Capture *c) {
-    const char *out = getState(in, "OUTP"), *wave = getState(in, "SOUR:RAD:ARB:WAV");
+    const char *out = getState(in, "OUTP"), *wave = getState(in, "RAD:ARB:WAV");
     if (!out) out = getState(in, "OUTP:STAT");
-    if (!isOn(out) || !isOn(getState(in, "SOUR:RAD:ARB:STAT")) || !wave) return 0;
+    if (!isOn(out) || !isOn(getState(in, "RAD:ARB:STAT")) || !wave) return 0;
     char name[512]; unquote(wave, name, sizeof(name));
     File *f = findFile(in, name);
-    c->fs = number(in, "SOUR:RAD:ARB:CLOC:SRAT", 0);
-    c->offsetHz = number(in, "SOUR:FREQ:FIX", 0) - number(in, "DIAG:HW:FEA:FREQ", 0);
+    c->fs = number(in, "RAD:ARB:CLOC:SRAT", 0);
+    c->offsetHz = number(in, "FREQ", 0) - number(in, "DIAG:HW:FEA:FREQ", 0);
     if (!f || f->len < 8 || c->fs <= 0 || fabs(c->offsetHz) > number(in, "DIAG:HW:DAP:BAND", 1e9) / 2) return 0;
     c->n = f->len / 4; c->sps = c->fs * 1e-6;
     c->i = malloc(c->n * sizeof(double)); c->q = malloc(c->n * sizeof(double)); c->p = malloc(c->n * sizeof(double));
@@ -196,7 +306,7 @@ static int capture(Instr *in, Capture *c) {
     if (peak == 0) { free(c->i); free(c->q); free(c->p); return 0; }
     for (c->b0 = 0; c->p[c->b0] < peak / 100; c->b0++) {}
     for (c->b1 = c->n; c->p[c->b1 - 1] < peak / 100; c->b1--) {}
-    c->dbOffset = number(in, "SOUR:POW:LEV:IMM:AMPL", 0) - 10 * log10(mean)
+    c->dbOffset = number(in, "POW", 0) - 10 * log10(mean)
         + (isOn(getState(in, "SENS:CORR:LOSS:STAT")) ? number(in, "SENS:CORR:LOSS:FIX", 0) : 0);
     return 1;
 }
@@ -312,14 +422,17 @@ static void executeUnit(Instr *in, char *line) {
     if (query) hdr[h - 1] = 0;
     shortForm(hdr, key);
 
-    if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; return; }
+    if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; in->esr = 0; return; }
+    /* *OPC sets the operation-complete bit (bit 0) of *ESR? at once, as nothing is pending; reading clears it */
+    if (!query && strcmp(key, "*OPC") == 0) { in->esr |= 1; return; }
+    if (query && strcmp(key, "*ESR") == 0) { char v[8]; snprintf(v, sizeof(v), "%u", in->esr); in->esr = 0; reply(in, v); return; }
     size_t kl = strlen(key);
     /* *OPC? and a subsystem's OPC? (LitePoint ":QCOM:WLAN:SYST:OPC?") */
     if (query && (strcmp(key, "*OPC") == 0 || (kl >= 4 && strcmp(key + kl - 4, ":OPC") == 0))) { reply(in, "1"); return; }
     /* status byte: bit 2 (4) set while the error queue holds entries */
     if (query && strcmp(key, "*STB") == 0) { reply(in, in->errors[0] ? "4" : "0"); return; }
     /* a subsystem's ERR? (LitePoint ":QCOM:WLAN:ERR?") reads the one queue, unless written to */
-    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 4 && strcmp(key + kl - 4, ":ERR") == 0 && !getState(in, key)) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0) || strcmp(key, "ERR:ALL") == 0)) {
+    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 13 && strcmp(key + kl - 13, "SYST:ERR:NEXT") == 0) || ((strcmp(key, "ERR") == 0 || (kl >= 4 && strcmp(key + kl - 4, ":ERR") == 0)) && !getState(in, key)) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0) || strcmp(key, "ERR:ALL") == 0)) {
         int all = key[kl - 1] == 'L';
         const char *none = getenv("VISA32_NO_ERROR_REPLY");
         if (!in->errors[0]) { reply(in, none && *none ? none : "0,\"No error\""); return; }
@@ -331,10 +444,24 @@ static void executeUnit(Instr *in, char *line) {
     }
     if (query && strcmp(key, "MMEM:CAT") == 0) { catalog(in, args); return; }
     if (!query && strcmp(key, "MMEM:DATA") == 0 && in->block) { keepFile(in, args); return; }
+    if ((query && strcmp(key, "MMEM:DATA") == 0) || (!query && strcmp(key, "MMEM:DEL") == 0)) { sendFile(in, args, !query); return; }
+    if (!query && strcmp(key, "MMEM:STOR:RES:PTAB") == 0) { storePeakTable(in, args); return; }
+    if (!query && strcmp(key, "MMEM:STOR:TRAC") == 0) { storeTrace(in, args); return; }
+    if (!query && (strcmp(key, "MMEM:COPY") == 0 || strcmp(key, "MEM:COPY:NAME") == 0)) { copyFile(in, args); return; }
+    if (!query && strncmp(key, "MMEM:DEL:", 9) == 0) { clearFolder(in, strrchr(hdr, ':') + 1); return; }
+    /* the current folder: the root until MMEM:CDIR names one */
+    if (query && strcmp(key, "MMEM:CDIR") == 0 && !getState(in, key)) { reply(in, "\"\""); return; }
     if (query) {
         char k2[3072];
         if (*args) snprintf(k2, sizeof(k2), "%s %s", key, args); else snprintf(k2, sizeof(k2), "%s", key);
         const char *v = getState(in, k2);
+        char *comma = strchr(args, ',');
+        if (!v && comma) {   /* "HEADER? a,b" answers what followed "a,b," in the last "HEADER a,b,..." write */
+            size_t rl = strlen(comma + 1);
+            snprintf(k2, sizeof(k2), "%s %.*s", key, (int)(comma - args), args);
+            v = getState(in, k2);
+            if (v && strncmp(v, comma + 1, rl) == 0 && v[rl] == ',') v += rl + 1; else v = NULL;
+        }
         if (!v && strcmp(key, "*IDN") == 0) { char idn[600]; snprintf(idn, sizeof(idn), "Stand-in,VISA instrument,%s,1.0", in->resource); reply(in, idn); return; }
         if (!v) { pushError(in, "-113,\"Undefined header\""); return; }
         reply(in, v);
@@ -342,8 +469,19 @@ static void executeUnit(Instr *in, char *line) {
     }
     baseUnit(args);
     setState(in, key, args);
+    /* CONF:<measurement>[:...] chooses the measurement that CONF? names */
+    if (strncmp(key, "CONF:", 5) == 0) { char m[64]; snprintf(m, sizeof(m), "%.*s", (int)strcspn(key + 5, ":"), key + 5); setState(in, "CONF", m); }
     if (strncmp(key, "DIAG:HW:DAP:MEAS:", 17) == 0) dapMeasure(in, key + 17, args);
-    char *comma = strchr(args, ',');
+    char *comma = strchr(args, ','), *list = NULL;
+    for (char *l = strstr(args, "(@"); l; l = strstr(l + 1, "(@")) list = l;
+    char *before = list; while (before && before > args && before[-1] == ' ') before--;
+    if (list && before > args && before[-1] == ',') {
+        /* a channel list last ("VOLT 3.3,(@1)") sets those channels: "VOLT? (@1)" answers 3.3 */
+        char k2[3072], v[2048];
+        snprintf(v, sizeof(v), "%.*s", (int)(before - 1 - args), args); trim(v);
+        snprintf(k2, sizeof(k2), "%s %s", key, list);
+        setState(in, k2, v);
+    }
     if (comma) {
         char k2[3072]; *comma = 0; trim(args);
         snprintf(k2, sizeof(k2), "%s %s", key, args);
@@ -451,12 +589,19 @@ int viRead(unsigned vi, unsigned char *buf, unsigned count, unsigned *got) {
     if (!s || s->isRM) return VI_ERROR_INV_OBJECT;
     Instr *in = s->instr;
     if (in->outLen == 0) return VI_ERROR_TMO;
-    size_t line = 0; while (line < in->outLen && in->out[line] != '\n') line++;
+    /* a reply ends at its line feed; one that is a definite-length block ends at the line feed after the block */
+    if (!in->outPartial && in->out[0] == '#' && in->out[1] > '0' && in->out[1] <= '9') {
+        char len[10]; size_t d = (size_t)(in->out[1] - '0');
+        memcpy(len, in->out + 2, d); len[d] = 0; in->outBlock = 2 + d + strtoul(len, NULL, 10);
+    }
+    size_t line = in->outBlock < in->outLen ? in->outBlock : in->outLen;
+    while (line < in->outLen && in->out[line] != '\n') line++;
     size_t n = line + 1;   /* the reply and its line feed */
     int status = VI_SUCCESS_TERM_CHAR;
     if (n > count) { n = count; status = VI_SUCCESS_MAX_CNT; }
     memcpy(buf, in->out, n);
     memmove(in->out, in->out + n, in->outLen - n); in->outLen -= n;
+    in->outBlock = in->outBlock > n ? in->outBlock - n : 0; in->outPartial = status == VI_SUCCESS_MAX_CNT;
     *got = (unsigned)n;
     return status;
 }

@@ -71,10 +71,10 @@ namespace RALNOZATILib.Tests
         [Fact]
         public void MultimeterReportsAnErrorTheInstrumentFlags()
         {
-            var dmm = Create<IDigitalMultiMeter>("Agilent34401A", "083_digitalmultimeter.dll");
-            Write("*ESR 32");   // command error
+            var dmm = Create<IDigitalMultiMeter>("Agilent34410A", "083_digitalmultimeter.dll");
+            Write("NOSUCH:HEADER?");   // the instrument flags a command error
 
-            var e = Assert.Throws<InstrumentException>(() => dmm.GetResistanceOhms());
+            var e = Assert.Throws<InstrumentException>(() => dmm.GetTemperatureDegrees());
             Assert.Contains("0x20", e.Message);
         }
 

@@ -80,7 +80,7 @@ namespace RALNOZATILibSignalGenerator.Tests
         public void ReportsAnErrorTheInstrumentFlagsInItsStatusRegister()
         {
             var sg = Create("AgilentN5182A", "503");
-            Write("*ESR 16");   // execution error
+            Write("MMEM:DEL \"NOFILE\"");   // execution error: file name not found
 
             var e = Assert.Throws<InstrumentException>(() => sg.EnableRFOutput(false));
             Assert.Contains("0x10", e.Message);
