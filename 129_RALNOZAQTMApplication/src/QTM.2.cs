@@ -361,6 +361,7 @@ namespace RALNOZA.QTMApplication
             this.TestTreeWindowCollection.TabIndex = 19;
             this.TestTreeWindowCollection.TreeChanged = false;
             this.TestTreeWindowCollection.OnTTDPluginMenu += new RALNOZA.QTMApplication.TestTreeWindow.TTDPluginMenuDelegate(this.TestTreeWindowCollection_OnTTDPluginMenu);
+            this.TestTreeWindowCollection.NodeSelectedDel = this.OnNodeSelect;
             // 
             // TestResultsCollection
             // 

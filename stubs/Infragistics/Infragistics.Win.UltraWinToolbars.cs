@@ -181,9 +181,11 @@ namespace Infragistics.Win.UltraWinToolbars
             ToolStripDropDownItem item = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             Apply(item);
             Shared.items.Add(item);
-            // The drop-down is filled when it opens, so tools added later show too.
+            // The drop-down is filled now (its tools' shortcuts work before it opens) and again when
+            // it opens, so tools added later show too.
             item.DropDownOpening += delegate { Fill(item.DropDownItems); };
-            item.DropDownItems.Add(new ToolStripMenuItem());
+            Fill(item.DropDownItems);
+            if (item.DropDownItems.Count == 0) item.DropDownItems.Add(new ToolStripMenuItem());
             return item;
         }
 

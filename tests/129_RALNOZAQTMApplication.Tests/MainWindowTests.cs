@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using RALNOZA.QTMApplication;
 using RALNOZA.QTMInterface;
@@ -151,6 +153,17 @@ namespace QTMApplication.Tests
             foreach (ToolStripItem item in items) yield return item;
         }
 
+        /// <summary>Makes the grid's cell of that row and column the current one (the grid scrolls to it) and clicks it as the mouse does.</summary>
+        private static void ClickCell(DataGridView grid, int row, string column)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, row, false);
+            Rectangle content = grid.CurrentCell.ContentBounds;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + content.X + content.Width / 2, cell.Y + content.Y + content.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { e });
+        }
+
         internal static UltraTreeNode Node(UltraTreeNode parent, string text)
         {
             foreach (UltraTreeNode node in parent.Nodes)
@@ -171,6 +184,8 @@ namespace QTMApplication.Tests
             FolderTest folder = new FolderTest("Tx");
             ScriptTest test = new ScriptTest("Power", "This PC");
             test.Properties.Parameters.Add(new ParameterCls("Level", DataType.Double, 1, "1.5", IOType.Input, "10", "0", "dBm", "", "", 0, false));
+            test.Properties.Parameters.Add(new ParameterCls("Levels", DataType.Double, 2, "1,2", IOType.Input, "10", "0", "dBm", "", "", 0, false));
+            test.Properties.Parameters.Add(new ParameterCls("Measured", DataType.Double, 1, "0", IOType.Output, "10", "0", "dBm", "", "", 0, false));
             folder.TestList.Add(test);
             root.TestList.Add(folder);
             SerializeComponents sc = new SerializeComponents();
@@ -269,9 +284,14 @@ namespace QTMApplication.Tests
             {
                 Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
                 Click(qtm, "Loop Setup");
-                // The dialogs the parameter grid's cells and the property editors open, made as their handlers make them
+                // The parameter grids' cell buttons: an array's Value opens the array editor, an output's Logging Condition the condition dialog.
+                Node(Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Selected = true;
+                Click(qtm, "Show Parameters");
+                ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridInput", true)[0], 1, TTDParamView.VALUE);
+                ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridOutput", true)[0], 0, TTDParamView.LOGGING_CONDITION);
+                // The dialogs the property editors open, made as their editors make them
                 // (Options > Edit Work Space Configuration stops in Configuration's constructor: Mono's user name has no domain).
-                foreach (Form form in new Form[] { new RALNOZA.QTMApplication.TestConditions.PreConditionDialog(), new RALNOZA.QTMApplication.TestConditions.PostConditionDialog(), new TTDArrayParamEdit(), new BranchTreeDialog() })
+                foreach (Form form in new Form[] { new RALNOZA.QTMApplication.TestConditions.PostConditionDialog(), new BranchTreeDialog() })
                     using (form) Assert.NotNull(form.Icon);
             }, dialog =>
             {
@@ -281,7 +301,55 @@ namespace QTMApplication.Tests
                     dialog.BeginInvoke((MethodInvoker)delegate { ((Button)dialog.Controls.Find("btnBreakCondition", true)[0]).PerformClick(); dialog.Close(); });
                 else dialog.Close();
             }, file, "/nosplashscreen");
-            Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog" }, opened);
+            Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog", "TTDArrayParamEdit", "PreConditionDialog" }, opened);
+        }
+
+        /// <summary>The menu and toolbar tools that open a dialog of their own (Open and Save As open Mono's file dialog);
+        /// a hidden tool (MessageUI) is reached by its shortcut.</summary>
+        [Theory]
+        [InlineData("About QSPR", "About: About QSPR")]
+        [InlineData("SearchSetting", "SearchSetting: Search Setting")]
+        [InlineData("Open", "DialogForm: Open")]
+        [InlineData("SaveAs", "DialogForm: Save As")]
+        [InlineData("DeleteAllBreakpoints", "MessageBoxForm: QSPR - Delete All Breakpoints")]
+        [InlineData("Save As Customized Layout", "MessageBoxForm:  Customized Layout saved.")]
+        [InlineData("MessageUI", "TraceMessageUI: Trace Messages")]
+        public void AToolOpensItsDialog(string key, string dialog)
+        {
+            var dialogs = RunQtm(qtm =>
+            {
+                SharedProps tool = QTM.UltraToolbarsManager.Tools[key].SharedProps;
+                if (tool.Visible) Click(qtm, key);
+                else typeof(Form).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(qtm, new object[] { Message.Create(qtm.Handle, 0x100, IntPtr.Zero, IntPtr.Zero), (Keys)tool.Shortcut });
+                // A window the tool leaves open (MessageUI's) is closed by the timer before the main window closes.
+                for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }, null, WriteTree(), "/nosplashscreen");
+            Assert.StartsWith(dialog, Assert.Single(dialogs));
+        }
+
+        /// <summary>View > Show Static View of Parameters shows the selected test's parameters in the Properties pane.</summary>
+        [Fact]
+        public void TheStaticViewShowsTheSelectedTestsParameters()
+        {
+            RunQtm(qtm =>
+            {
+                Node(Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Selected = true;
+                Click(qtm, "Show Static View of Parameters");
+                TTDParamView view = (TTDParamView)qtm.Controls.Find("PropertiesWindowCollection", true)[0].Controls.Find("ttdParamView", true)[0];
+                Assert.Equal("Level", ((UltraGrid)view.Controls.Find("ultraGridInput", true)[0]).Rows[0].Cells[TTDParamView.PARAMETER_NAME].Value);
+            }, null, WriteTree(), "/nosplashscreen");
+        }
+
+        /// <summary>The Login tool opens the login dialog (140's); a successful login turns the tool to Logout.</summary>
+        [Fact]
+        public void TheLoginToolLogsInThroughTheLoginDialog()
+        {
+            RunQtm(qtm =>
+            {
+                Click(qtm, "Login");
+                Assert.Equal("Logout", QTM.UltraToolbarsManager.Tools["Login"].SharedProps.ToolTipText);
+            }, null, WriteTree(), "/nosplashscreen");
         }
     }
 }
