@@ -249,6 +249,7 @@ namespace RALNOZA.QTMApplication
 			        // Both views fill the same tab page, so the view on top of the z-order is the
 			        // one shown. The loop view, added first, starts on top.
 			        ttdParamView.BringToFront();
+			        ttdParamView.Test = value;
 			        ttdParamView.Parameters = value.Properties.Parameters;
 			        ttdParamView.ReadOnly = true;
 			        ttdLoopView.CurrentTest = value;

@@ -322,7 +322,7 @@ namespace RALNOZA.QTMApplication
                         LoadTreeDockConfiguration(DOCKING_TTD_CONFIG_FNAME, true);
                         break;
                     case "Tree Edit Mode Layout":                   
-                        retVal = LoadPredefinedDockingConfiguration("QC.QTMApplication.TreeEditConfigurations.DockingTTD.config");                        
+                        retVal = LoadPredefinedDockingConfiguration("RALNOZA.QTMApplication.TreeEditConfigurations.DockingTTD.config");                        
                         break;
                     case "QSPR2.0 Window Layout":
                         retVal = LoadPredefinedDockingConfiguration("QC.QTMApplication.QSPR2LayoutConfigs.DockingTTD.config");

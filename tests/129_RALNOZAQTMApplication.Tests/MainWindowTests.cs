@@ -328,7 +328,24 @@ namespace QTMApplication.Tests
             Assert.StartsWith(dialog, Assert.Single(dialogs));
         }
 
-        /// <summary>View > Show Static View of Parameters shows the selected test's parameters in the Properties pane.</summary>
+        /// <summary>The Windows menu's layout tools pin or unpin the main window's panes as their layout says.</summary>
+        [Theory]
+        [InlineData("Restore Window Layout", "Debug Windows", true)]
+        [InlineData("Tree Edit Mode Layout", "Debug Windows", false)]
+        [InlineData("QSPR2.0 Window Layout", "Properties", false)]
+        [InlineData("Test Results Layout", "Test Tree", false)]
+        public void ALayoutToolPinsItsPanes(string key, string pane, bool pinned)
+        {
+            RunQtm(qtm =>
+            {
+                var dock = (Infragistics.Win.UltraWinDock.UltraDockManager)typeof(QTM).GetField("ultraDockManager1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(qtm);
+                dock.ControlPanes[pane].Pinned = !pinned;
+                Click(qtm, key);
+                Assert.Equal(pinned, dock.ControlPanes[pane].Pinned);
+            }, null, WriteTree(), "/nosplashscreen");
+        }
+
+        /// <summary>View > Show Static View of Parameters shows the selected test's parameters in the Properties pane, read-only.</summary>
         [Fact]
         public void TheStaticViewShowsTheSelectedTestsParameters()
         {
@@ -338,6 +355,7 @@ namespace QTMApplication.Tests
                 Click(qtm, "Show Static View of Parameters");
                 TTDParamView view = (TTDParamView)qtm.Controls.Find("PropertiesWindowCollection", true)[0].Controls.Find("ttdParamView", true)[0];
                 Assert.Equal("Level", ((UltraGrid)view.Controls.Find("ultraGridInput", true)[0]).Rows[0].Cells[TTDParamView.PARAMETER_NAME].Value);
+                Assert.True(view.ReadOnly);
             }, null, WriteTree(), "/nosplashscreen");
         }
 
