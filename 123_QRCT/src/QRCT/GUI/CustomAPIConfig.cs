@@ -3,6 +3,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
+using QCN;
 
 namespace QRCT.GUI
 {

@@ -2,8 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using CommandCenter;
 using QMSL;
+using QMSL.Advanced;
 
+using QRCT.GUICommon.CommonApi;
+using QRCT.GUICommon.Controls;
+using QRCT.GUICommon.CommonControls;
+using QRCT.GUICommon.CommonControls.RF;
+using QRCT.GUICommon.CommonControls.RF.commonPage;
 
 namespace QRCT.GUI
 {

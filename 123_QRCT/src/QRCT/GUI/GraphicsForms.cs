@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
+using Steema.TeeChart.Functions;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Editors;
 

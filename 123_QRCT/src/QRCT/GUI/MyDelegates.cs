@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using xtremereportcontrol = AxXtremeReportControl;
 
 namespace QRCT.GUI
 {

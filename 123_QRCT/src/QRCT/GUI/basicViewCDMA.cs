@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using QMSL;
 using QRCT;
 using QRCT.GUI.pages.RF.commonPage;
+using QRCT.DIAG;
 
 namespace QRCT.GUI
 {

@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using System.Windows.Forms.Layout;
+using EDIT_CONTROLS;
+using QRCT.Controls.BasicTestView;
 
 using System.ComponentModel.Design;
 

@@ -2,8 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using CommandCenter;
 using QMSL;
+using QMSL.Advanced;
 
+using QRCT.GUICommon.CommonApi;
+using QRCT.GUICommon.CommonControls;
 using QRCT.GUI.pages.RF.commonPage;
 
 namespace QRCT.GUI

@@ -2,6 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using QCN;
+using xoogler;
+using xoogler.strings;
+using Global;
+using xoogler.protocols;
+using Airborn;
 
 namespace QRCT.GUI
 {

@@ -2,6 +2,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Global;
+using QCN;
 using QMSL;
 using QRCT;
 

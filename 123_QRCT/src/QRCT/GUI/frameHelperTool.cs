@@ -1,6 +1,11 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using QCN;
+using xoogler;
+using xoogler.strings;
+using Global;
+using BalambanTechGen;
 using QMSL;
 
 namespace QRCT.GUI

@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Airborn;
+using Global;
 
 namespace QRCT.GUI
 {

@@ -1,4 +1,5 @@
 using QMSL;
+using QCAT.UI.Extension;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -1,6 +1,6 @@
 namespace QRCT.GUI
 {
-    // using QCAT.UI.Extension; (no part holds this namespace; the page uses nothing from it)
+    using QCAT.UI.Extension;
     using QMSL;
     using System.ComponentModel;
     using System.Drawing;

@@ -2,6 +2,10 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Interop.XtremeSuiteControls;
+using Interop.XtremeCommandBars;
+using QRCT_Wrapper;
+using QLIB;
 
 namespace QRCT.GUI
 {

@@ -4,6 +4,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using QRCT.QLib;
+using QRCT.Misc;
 
 namespace QRCT.GUI
 {

@@ -3,6 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using QRCT.GUI.pages.FTM_AP;
+using QRCT.IntfLayers;
 using RALNOZA.QRCT.Technologies.MMI.Common;
 using FTM_API_GENERIC = RALNOZA.QRCT.UI.Logs;
 using System.IO;

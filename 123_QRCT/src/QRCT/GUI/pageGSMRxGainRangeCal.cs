@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using QRCT.ExternalDevice;
 using QRCT;
 
 namespace QRCT.GUI

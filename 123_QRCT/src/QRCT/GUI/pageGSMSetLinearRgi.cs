@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections;
+using QMSL;
 
 namespace QRCT.GUI
 {

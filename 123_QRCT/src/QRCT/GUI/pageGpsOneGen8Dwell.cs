@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
+using QRCT.SYS;
 
 #endregion Using Directives
 

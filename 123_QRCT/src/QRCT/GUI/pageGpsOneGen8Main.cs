@@ -3,6 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 
+using QCT.CommandCenter;
+using QCT.DiagPacket;
+using QCT.Mask;
+using QCT.Config;
+using QCT.Diag;
 using QMSL;
 
 using QRCT;

@@ -3,6 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Passport;
+using C_FTM;
 using QRCT;
 
 namespace QRCT.GUI

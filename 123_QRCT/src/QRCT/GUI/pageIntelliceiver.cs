@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
+using QRCT.ExternDevice;
+using QRCT.ExternDevice.AMSS;
+using QMSL_CS;
 
 namespace QRCT.GUI
 {

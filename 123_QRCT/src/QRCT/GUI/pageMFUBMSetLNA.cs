@@ -6,8 +6,11 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Windows.Forms.Design;
 
+using QCAT;
 using Microsoft.Win32;
+using QCAT.SUPPORT;
 
+using QLIB_TEST_API;
 #endregion
 
 namespace QRCT.GUI

@@ -7,8 +7,11 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms.Design;
 
+using QCAT;
 using Microsoft.Win32;
+using QCAT.SUPPORT;
 
+using QLIB_TEST_API;
 #endregion
 
 namespace QRCT.GUI

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-// using CommandInterface.QmslMessages; (no part holds this namespace; the page uses nothing from it)
+using CommandInterface.QmslMessages;
 
 namespace QRCT.GUI
 {

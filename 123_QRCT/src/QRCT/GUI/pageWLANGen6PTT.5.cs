@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Timers;
 
-// using CommandCenter; (no part holds this namespace; the page uses nothing from it)
+using CommandCenter;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// using QRCT.properties; (no part holds this namespace; the page uses nothing from it)
+using QRCT.properties;
 using QRCT.GUI;
 using System;
 using System.Collections;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
-// using QRCT.QMSLWrapper; (no part holds this namespace; the page uses nothing from it)
+using QRCT.QMSLWrapper;
 using System.Collections.Generic;
 
 namespace QRCT.GUI

@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 
-// using QCN; (no part holds this namespace; the page uses nothing from it)
+using QCN;
 
 namespace QRCT.GUI
 {

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
-// using QRCT.XtraMSL; (no part holds this namespace; the page uses nothing from it)
+using QRCT.XtraMSL;
 
-// using QLIB_WLAN_REG_INFO; (no part holds this namespace; the page uses nothing from it)
+using QLIB_WLAN_REG_INFO;
 
 namespace QRCT.GUI
 {

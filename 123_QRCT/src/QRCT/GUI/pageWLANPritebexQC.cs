@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-// using QRCT.Configuration; (no part holds this namespace; the page uses nothing from it)
+using QRCT.Configuration;
 
 namespace QRCT.GUI
 {

@@ -4,6 +4,7 @@ using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using QRCT.DataModel;
 
 using ELBERIA.QMSL_CommandCenter;
 

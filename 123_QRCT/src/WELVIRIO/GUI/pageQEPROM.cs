@@ -4,6 +4,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using WELVIRIO.CUSTOM;
+using WELVIRIO.clsActionScript;
 
 namespace QRCT.GUI
 {

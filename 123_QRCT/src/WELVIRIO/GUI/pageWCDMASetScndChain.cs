@@ -2,6 +2,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using WELVIRIO;
+using WELVIRIO.Exceptions;
 
 namespace QRCT.GUI
 {

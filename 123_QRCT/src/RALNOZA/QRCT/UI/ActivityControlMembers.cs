@@ -1,3 +1,4 @@
+using RALNOZA.QRCT.ModuleLib.Extensions;
 using RALNOZA.QRCT.UI.Mvvm;
 using System.Collections.ObjectModel;
 using System.Text;

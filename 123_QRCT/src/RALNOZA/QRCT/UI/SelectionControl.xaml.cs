@@ -13,12 +13,14 @@ using RALNOZA.WPF.Controls.CustomControls;
 using RALNOZA.QRCT.UI.Controls;
 using RALNOZA.QRCT.UI.Controls.Shared;
 using RALNOZA.QRCT.UI.Interfaces;
+using RALNOZA.WPF.Controls.CustomControls.Interfaces;
 
 using RALNOZA.QRCT.UI.Messages;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using static RALNOZA.QRCT.ModuleLib.Constants.ChipSelection;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
+using RALNOZA.QRCT.ModuleLib.Messages.Global;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
 using RALNOZA.QRCT.ModuleLib.Module;
 using System.ComponentModel;

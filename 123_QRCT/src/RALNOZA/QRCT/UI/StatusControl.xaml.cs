@@ -6,6 +6,9 @@ using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.MessageBus;
+using RALNOZA.QRCT.ModuleLib.Messages.QDLMessages;
+using RALNOZA.QRCT.ModuleLib.Messages.MSMMessages;
+using RALNOZA.QRCT.ModuleLib.Messages.UDTMessages;
 using RALNOZA.QRCT.ModuleLib.Messages.Panel;
 
 namespace RALNOZA.QRCT.UI

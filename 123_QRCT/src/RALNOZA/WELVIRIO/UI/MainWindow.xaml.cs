@@ -8,6 +8,8 @@ using System.Windows;
 using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib.Utilities;
 using RALNOZA.QRCT.UI.Constants;
+using RALNOZA.QRCT.UI.Events;
+using RALNOZA.QRCT.UI.Instruments;
 using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.UI.Logs;
 using RALNOZA.QRCT.UI.Windows.SettingsWindow;

@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using RALNOZA.QRCT.UI.Common;
 using RALNOZA.QRCT.UI.Mvvm;
 using System;
 using System.Threading.Tasks;

@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Input;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.ModuleLib.DLF;
+using RALNOZA.QRCT.ModuleLib.Parsers.F3;
 using RALNOZA.QRCT.UI.Mvvm;
 
 namespace RALNOZA.QRCT.UI.Windows

@@ -6,6 +6,7 @@ using RALNOZA.QRCT.UI.Constants;
 using RALNOZA.QRCT.ModuleLib.Targets;
 using System.Windows.Threading;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.QMSL;
 using System.ComponentModel;
 using RALNOZA.QRCT.UI.Interfaces;
 

@@ -3,6 +3,7 @@ using RALNOZA.QRCT.UI.Constants;
 
 using RALNOZA.QRCT.ModuleLib.Targets;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.QMSL;
 using RALNOZA.QRCT.UI.Interfaces;
 
 namespace RALNOZA.QRCT.UI.Statusbar

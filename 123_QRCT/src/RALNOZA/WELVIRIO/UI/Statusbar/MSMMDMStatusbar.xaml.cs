@@ -8,6 +8,7 @@ using System.Windows.Threading;
 using System.Threading;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.QMSL;
 using System.ComponentModel;
 using RALNOZA.QRCT.UI.Interfaces;
 

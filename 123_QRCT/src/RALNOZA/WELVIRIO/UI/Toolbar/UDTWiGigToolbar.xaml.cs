@@ -10,7 +10,9 @@ using RALNOZA.QRCT.UI.Interfaces;
 using RALNOZA.QRCT.UI.Utilities;
 using RALNOZA.QRCT.ModuleLib.Constants;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
+using RALNOZA.QRCT.ModuleLib.Logger;
 using RALNOZA.QRCT.ModuleLib.Targets;
+using RALNOZA.QRCT.ModuleLib.OEMWrapper;
 using RALNOZA.QRCT.ModuleLib.Controls;
 
 namespace RALNOZA.QRCT.UI.Toolbar

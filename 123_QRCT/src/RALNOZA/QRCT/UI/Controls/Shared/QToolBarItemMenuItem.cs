@@ -2,6 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.TextFormatting;
 
+using RALNOZA.QRCT.ModuleLib.Constants.Arguments;
+using RALNOZA.QRCT.ModuleLib.Controllers;
 using RALNOZA.QRCT.ModuleLib.Interfaces;
 using RALNOZA.QRCT.ModuleLib.Macro;
 using RALNOZA.QRCT.UI.Mvvm;
