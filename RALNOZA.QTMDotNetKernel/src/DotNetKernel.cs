@@ -364,6 +364,11 @@ namespace RALNOZA.QTMDotNetKernel
             }
             if (type.IsEnum)
                 return Enum.Parse(type, text.Trim(), true);
+            // QTM hands check boxes on as 1/0 and the test DLLs default them to Yes/No or On/Off.
+            if (type == typeof(bool) && Array.IndexOf(new[] { "1", "YES", "ON" }, text.Trim().ToUpperInvariant()) >= 0)
+                return true;
+            if (type == typeof(bool) && Array.IndexOf(new[] { "0", "NO", "OFF" }, text.Trim().ToUpperInvariant()) >= 0)
+                return false;
             Type underlying = Nullable.GetUnderlyingType(type);
             if (underlying != null)
                 return text.Trim().Length == 0 ? null : ConvertValue(text, underlying);

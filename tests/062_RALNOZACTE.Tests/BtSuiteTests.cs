@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
@@ -53,14 +54,33 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
             return result;
         }
 
+        private static string Value(object[,] results, string name)
+        {
+            return (string)results[3, Column(results, name)];
+        }
+
+        /// <summary>Runs the step, which must pass, and gives its results.</summary>
+        private object[,] Pass(string test, params string[] values)
+        {
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(test, out results, values));
+            return results;
+        }
+
+        /// <summary>The phone connected over DIAG with its Bluetooth in test mode.</summary>
+        private void ConnectInTestMode()
+        {
+            Pass("ConnectDutUsingDutType", "resourceID", "COM1");
+            Pass("BTDUT_EnableBT_DUTMode");
+        }
+
         /// <summary>The bench's DH1 packets on channel 10 at signalDbm; the phone receives them for a while.</summary>
         private object[,] ReceiveBurst(double signalDbm, string statsTest, params string[] values)
         {
             Phone.PhoneInstance.BtSignalMHz = 2412;
             Phone.PhoneInstance.BtSignalDbm = signalDbm;
             object[,] results;
-            Assert.Equal(DotNetKernel.iPassed, Run("ConnectDutUsingDutType", out results, "resourceID", "COM1"));
-            Assert.Equal(DotNetKernel.iPassed, Run("BTDUT_EnableBT_DUTMode", out results));
+            ConnectInTestMode();
             Assert.Equal(DotNetKernel.iPassed, Run("BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST", out results, "RxChannel", "10", "PacketType", "BT_DH1"));
             Thread.Sleep(300);
             Assert.Equal(DotNetKernel.iPassed, Run(statsTest, out results, values));
@@ -97,8 +117,7 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
         public void RxBurstTakesASixByteCommaSeparatedBluetoothAddress(string address, int expected)
         {
             object[,] results;
-            Assert.Equal(DotNetKernel.iPassed, Run("ConnectDutUsingDutType", out results, "resourceID", "COM1"));
-            Assert.Equal(DotNetKernel.iPassed, Run("BTDUT_EnableBT_DUTMode", out results));
+            ConnectInTestMode();
             Assert.Equal(expected, Run("BTDUT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST", out results, "RxChannel", "10", "BluetoothAddress", address));
         }
 
@@ -114,6 +133,55 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
             Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "ScpiSendCommand", out results, "commands", "SOUR:GPRF:GEN:RFS:LEV -42.5"));
             Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "ScpiQueryInstrument", out results, "query", "SOUR:GPRF:GEN:RFS:LEV?"));
             Assert.Equal(@"-42.5\n", results[3, Column(results, "response")]);   // line ends shown escaped
+        }
+
+        [Fact]
+        public void ADutNamedInItsConfigFileIsConnectedAndSetUp()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "bt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string config = Path.Combine(folder, "bt.xml"), nvm = Path.Combine(folder, "bt.nvm");
+            File.WriteAllText(config, "<root><BluetoothConfiguration><DUT><OptionalConfigInfoList>"
+                + "<InfoItem Name=\"ConnectionType\" Value=\"DIAG\"/><InfoItem Name=\"comPort\" Value=\"COM1\"/>"
+                + "</OptionalConfigInfoList></DUT></BluetoothConfiguration></root>");
+            File.WriteAllText(nvm, "01,1B,02");
+
+            Pass("BTDUT_SetConfigFile", "BTConfigFilename", config);
+            Assert.Equal("COM1", Value(Pass("BTDUT_GetValueFromConfigFile", "BTConfigFilename", config, "ItemName", "COMPORT"), "ItemValue"));
+            Pass("BTDUT_Connect");
+            Pass("BTDUT_EnableBT_DUTMode");
+            Pass("BTDUT_SetBluetoothChipID", "BluetoothChipID", "3002");
+            Pass("BTDUT_LoadNVMFile", "NVMFilename", nvm);   // its check box defaults to No
+
+            Assert.Equal(3002, Phone.PhoneInstance.BtChipId);
+            Assert.Equal("01,1B,02", Phone.PhoneInstance.BtNvmFile);
+            Directory.Delete(folder, true);
+        }
+
+        [Theory]
+        [InlineData("BTDUT_PROD_TEST_SUBCOMMAND_TEST_TX_BURST", "TX")]   // hopping defaults to Off
+        [InlineData("BTDUT_LE_TX_Command", "LE TX")]   // LE takes the even BR/EDR channels
+        public void TxStepsKeepThePhoneTransmittingOnTheChannelUntilStopped(string test, string mode, params string[] values)
+        {
+            ConnectInTestMode();
+            Pass("BTDUT_SetDelayAfterTxON", "delay_ms", "0");
+            Pass(test, new[] { "TxChannel", "4" }.Concat(values).ToArray());
+            Assert.Equal(mode, Phone.PhoneInstance.BtTest);
+            Assert.Equal(2406, Phone.PhoneInstance.BtTestMHz);
+            Pass("BTDUT_PROD_TEST_STOP");
+            Assert.Equal("", Phone.PhoneInstance.BtTest);
+        }
+
+        [Fact]
+        public void CalibrationValuesWrittenToThePhoneAreReadBack()
+        {
+            ConnectInTestMode();
+            Pass("BTDUT_FTM_BT_SET_BD_ADDR", "BDAddress", "00,02,5B,0A,1C,33");
+            Assert.Equal("0:2:5B:A:1C:33", Value(Pass("BTDUT_FTM_BT_GET_BD_ADDR"), "BDAddress"));
+            Pass("BTDUT_SET_TECH_PL_MAPPING_CORRECTION", "TechnologyType", "1", "PowerLevel", "5", "OffsetValue", "-1.5");
+            Assert.StartsWith("1,5,241,", Value(Pass("BTDUT_GET_TECH_PL_MAPPING_CORRECTION"), "OffsetArray"));   // -15 tenths of a dB
+            Pass("BTDUT_Set_ConfigXtalFTrim", "capValue", "17");
+            Assert.Equal(17, Phone.PhoneInstance.BtXtalTrim);
         }
     }
 }

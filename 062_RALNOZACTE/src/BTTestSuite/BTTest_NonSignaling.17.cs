@@ -32,7 +32,7 @@ namespace RALNOZA.CTE.BTTestSuite
         [QTMParameter(ArgumentName = "EDRAverageDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
         [QTMParameter(ArgumentName = "EDRPeakDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
         [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0")]
-        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5")]
+        [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_3_DH5")]
         [QTMTest(Description = "[OBSOLETE]This test is obsolete, please use the new Measure_EDR_Power_ModulationAccuracy test.")]
         public bool Measure_EDRModulation(out string errorMessage, int TxChannel, BlueTooth_PacketType PacketType, out double EDRAverageDEVM, out double EDRPeakDEVM)
         {

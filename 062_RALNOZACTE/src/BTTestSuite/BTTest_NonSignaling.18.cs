@@ -29,7 +29,7 @@ namespace RALNOZA.CTE.BTTestSuite
     [QTMParameter(ArgumentName = "EDRAverageDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Average DEVM, Limit for 2DHx = 0.20 and for 3DHx = 0.13", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.20")]
     [QTMParameter(ArgumentName = "EDRPeakDEVM", DisplayHint = DisplayHints.NORMAL, Description = "Peak DEVM, Limit for 2DHx = 0.35 and for 3DHx = 0.25", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "", LowerLimit = "0", UpperLimit = "0.35")]
     [QTMParameter(ArgumentName = "TxChannel", DisplayHint = DisplayHints.NORMAL, Description = "TX channel (0-78)", DefaultValue = "0", IOType = ParameterIOType.Input)]
-    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5")]
+    [QTMParameter(ArgumentName = "PacketType", DisplayHint = DisplayHints.ENUM_LIST, Description = "Bluetooth Packet Type", DefaultValue = "BT_3_DH5")]
     [QTMParameter(ArgumentName = "errorMessage", DisplayHint = DisplayHints.NORMAL, Description = "error message from test", DefaultValue = "", IOType = ParameterIOType.Output)]
     [QTMParameter(ArgumentName = "AvgPower", DisplayHint = DisplayHints.NORMAL, Description = "Output Power (average)", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dBm", LowerLimit = "-20", UpperLimit = "14")]
     [QTMParameter(ArgumentName = "RelativeTxPower", DisplayHint = DisplayHints.NORMAL, Description = "Relative Tx Power", DefaultValue = "", IOType = ParameterIOType.Output, UnitOfMeasure = "dB", LowerLimit = "-4", UpperLimit = "1")]

@@ -24,7 +24,7 @@ namespace RALNOZA.CTE.BTTestSuite
               DisplayHint = DisplayHints.ENUM_LIST,
               Description = "LE PHY options")]
         [QTMParameter(ArgumentName = "MODULATION_TYPE",
-              DefaultValue = "BT_EDR",
+              DefaultValue = "BR_EDR",
               IOType = ParameterIOType.Input,
               DisplayHint = DisplayHints.ENUM_LIST,
               Description = "Modulation Type")]

@@ -338,7 +338,7 @@ namespace RALNOZA.CTE.BTTestSuite
         public bool Measure_EDR_Power_ModulationAccuracy(
             [QTMParameter(ArgumentName = "errorMessage", Description = "error message from test", DefaultValue = "", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Output)] out string errorMessage,
             [QTMParameter(ArgumentName = "TX_CHANNEL", Description = "TX channel (0-78)", DefaultValue = "0", DisplayHint = DisplayHints.NORMAL, IOType = ParameterIOType.Input)] int TX_CHANNEL,
-            [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DefaultValue = "BT_3DH5", DisplayHint = DisplayHints.ENUM_LIST)] BlueTooth_PacketType PACKET_TYPE,
+            [QTMParameter(ArgumentName = "PACKET_TYPE", Description = "Bluetooth Packet Type", DefaultValue = "BT_3_DH5", DisplayHint = DisplayHints.ENUM_LIST)] BlueTooth_PacketType PACKET_TYPE,
             [QTMParameter(ArgumentName = "PACKET_PAYLOAD_TYPE", Description = "Bluetooth transmit pattern", DefaultValue = "PSEUDO_RANDOM", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] BlueTooth_TransmittPatternPayload PACKET_PAYLOAD_TYPE,
             [QTMParameter(ArgumentName = "TX_POWER_LEVEL", Description = "Bluetooth Power Level (WCN36x0/WCN2243 = 0-9, AR3002 = 0-7)", DefaultValue = "9", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] byte TX_POWER_LEVEL,
             [QTMParameter(ArgumentName = "BLUETOOTH_ADDRESS", Description = "Bluetooth Address, comma separated, example = BD,35,9C,BD,35,9C", DefaultValue = "BD,35,9C,BD,35,9C", DisplayHint = DisplayHints.NORMAL, UnitOfMeasure = "NA", IOType = ParameterIOType.Input)] string BLUETOOTH_ADDRESS,
