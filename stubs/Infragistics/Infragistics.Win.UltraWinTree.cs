@@ -334,12 +334,14 @@ namespace Infragistics.Win.UltraWinTree
             foreach (UltraTreeNode node in selectedNodes) clipboard.Add(node.Clone());
         }
 
-        /// <summary>Keeps the selected nodes and takes them out of the tree.</summary>
+        /// <summary>Keeps the selected nodes and takes them out of the tree; they stay the selected nodes until another is selected.</summary>
         public void CutSelectedNodes()
         {
             clipboard.Clear();
-            foreach (UltraTreeNode node in selectedNodes) { clipboard.Add(node); node.Remove(); }
-            selectedNodes.Clear();
+            foreach (UltraTreeNode node in selectedNodes) clipboard.Add(node);
+            // No other node is selected as the cut ones leave the tree.
+            SelectedNode = null;
+            foreach (UltraTreeNode node in clipboard) node.Remove();
         }
     }
 

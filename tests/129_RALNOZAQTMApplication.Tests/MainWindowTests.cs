@@ -187,6 +187,7 @@ namespace QTMApplication.Tests
             test.Properties.Parameters.Add(new ParameterCls("Levels", DataType.Double, 2, "1,2", IOType.Input, "10", "0", "dBm", "", "", 0, false));
             test.Properties.Parameters.Add(new ParameterCls("Measured", DataType.Double, 1, "0", IOType.Output, "10", "0", "dBm", "", "", 0, false));
             folder.TestList.Add(test);
+            folder.TestList.Add(new ScriptTest("Gain", "This PC"));
             root.TestList.Add(folder);
             SerializeComponents sc = new SerializeComponents();
             sc.theRootTest = root;
@@ -252,6 +253,29 @@ namespace QTMApplication.Tests
             Assert.Equal("True", results.PlugInConfigValues[results.PlugInConfigNames.IndexOf("EnableGrid")]);
         }
 
+        /// <summary>Edit > Copy or Cut and Paste: the selected test goes after the test selected for Paste; Delete (confirmed) removes it.</summary>
+        [Theory]
+        [InlineData("Copy", "Power,Gain,Power")]
+        [InlineData("Cut", "Gain,Power")]
+        [InlineData("Delete", "Gain")]
+        public void TheEditToolsMoveCopyAndDeleteTests(string key, string names)
+        {
+            RunQtm(qtm =>
+            {
+                UltraTreeNode tx = Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                Node(tx, "Power").Selected = true;
+                Click(qtm, key);
+                if (key != "Delete")
+                {
+                    Node(tx, "Gain").Selected = true;
+                    Click(qtm, "Paste");
+                }
+                var texts = new List<string>();
+                foreach (UltraTreeNode node in tx.Nodes) texts.Add(node.Text);
+                Assert.Equal(names, string.Join(",", texts));
+            }, dialog => { dialog.DialogResult = DialogResult.Yes; }, WriteTree(), "/nosplashscreen");
+        }
+
         /// <summary>The selected test's parameters show in the parameter grid; a value typed into the grid is the parameter's if valid for its type.</summary>
         [Theory]
         [InlineData("2.5", "2.5")]
@@ -289,10 +313,6 @@ namespace QTMApplication.Tests
                 Click(qtm, "Show Parameters");
                 ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridInput", true)[0], 1, TTDParamView.VALUE);
                 ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridOutput", true)[0], 0, TTDParamView.LOGGING_CONDITION);
-                // The dialogs the property editors open, made as their editors make them
-                // (Options > Edit Work Space Configuration stops in Configuration's constructor: Mono's user name has no domain).
-                foreach (Form form in new Form[] { new RALNOZA.QTMApplication.TestConditions.PostConditionDialog(), new BranchTreeDialog() })
-                    using (form) Assert.NotNull(form.Icon);
             }, dialog =>
             {
                 opened.Add(dialog.GetType().Name);
@@ -304,6 +324,98 @@ namespace QTMApplication.Tests
             Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog", "TTDArrayParamEdit", "PreConditionDialog" }, opened);
         }
 
+        /// <summary>Clicks the "..." button of the Properties pane's row of that property, as the mouse does.</summary>
+        private static void EditProperty(string property)
+        {
+            PropertyGrid grid = (PropertyGrid)TestTreeWindow.TTDView.Controls.Find("gridTTDProp", true)[0];
+            // The tabs the grid lies on (the main window's Test Tree pane, the tree view's Properties tab) are clicked.
+            for (Control c = grid; c.Parent != null; c = c.Parent)
+                if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            grid.SelectedGridItem = Item(root, property);
+            Control box = Controls(grid).Find(c => c.GetType().Name == "PropertyGridTextBox");
+            ((Button)box.GetType().GetField("dialog_button", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box)).PerformClick();
+        }
+
+        private static GridItem Item(GridItem parent, string label)
+        {
+            foreach (GridItem item in parent.GridItems)
+            {
+                GridItem found = item.Label == label ? item : Item(item, label);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        private static List<Control> Controls(Control parent)
+        {
+            var all = new List<Control>();
+            foreach (Control child in parent.Controls) { all.Add(child); all.AddRange(Controls(child)); }
+            return all;
+        }
+
+        /// <summary>The Properties pane's editors: Branch On Error picks a later test of the tree (not the root), Post Condition Action opens the post condition dialog.</summary>
+        [Theory]
+        [InlineData("Gain", "Gain")]
+        [InlineData("Bench", "")]
+        public void ThePropertiesPaneEditorsOpenTheirDialogs(string branchTo, string branch)
+        {
+            var opened = new List<string>();
+            BaseTest test = null;
+            RunQtm(qtm =>
+            {
+                UltraTreeNode power = Node(Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power");
+                power.Selected = true;
+                test = (BaseTest)power.Tag;
+                EditProperty("BranchOnError");
+                EditProperty("PostConditionAction");
+            }, dialog =>
+            {
+                opened.Add(dialog.GetType().Name);
+                if (dialog is BranchTreeDialog)
+                {
+                    UltraTree tree = (UltraTree)dialog.Controls.Find("ultraTreeTTDView", true)[0];
+                    foreach (UltraTreeNode node in new[] { tree.Nodes[0], Node(Node(tree.Nodes[0], "Tx"), "Gain") })
+                        if (node.Text == branchTo) node.Selected = true;
+                    ((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick();
+                }
+                else dialog.Close();
+            }, WriteTree(), "/nosplashscreen");
+            Assert.Equal(new[] { "BranchTreeDialog", "PostConditionDialog" }, opened);
+            Assert.Equal(branch, test.Properties.BranchOnError);
+        }
+
+        /// <summary>Debug > Enable/Disable All Breakpoints change the breakpoints the tree has and set none where there is none.</summary>
+        [Theory]
+        [InlineData("Enable All Breakpoints", BreakPointTypes.Disable, BreakPointTypes.Enable)]
+        [InlineData("Disable All Breakpoints", BreakPointTypes.Enable, BreakPointTypes.Disable)]
+        public void TheBreakpointToolsChangeTheTreesBreakpoints(string key, BreakPointTypes before, BreakPointTypes after)
+        {
+            RunQtm(qtm =>
+            {
+                UltraTreeNode tx = Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                BaseTest power = (BaseTest)Node(tx, "Power").Tag, gain = (BaseTest)Node(tx, "Gain").Tag;
+                power.Properties.BreakPoint = before;
+                Click(qtm, key);
+                Assert.Equal(after, power.Properties.BreakPoint);
+                Assert.Equal(BreakPointTypes.None, gain.Properties.BreakPoint);
+            }, null, WriteTree(), "/nosplashscreen");
+        }
+
+        /// <summary>Simulation Mode marks the tree view's Run Test as a simulated run.</summary>
+        [Fact]
+        public void SimulationModeMarksRunTest()
+        {
+            RunQtm(qtm =>
+            {
+                var tools = (UltraToolbarsManager)typeof(TTDUltraTreeView).GetField("ultraToolbarsManager1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestTreeWindow.TTDView);
+                Click(qtm, "Simulation Mode");
+                Assert.Equal("Run Test (Simulation Mode)", tools.Tools["Run Test"].SharedProps.Caption);
+                Click(qtm, "Simulation Mode");
+            }, null, WriteTree(), "/nosplashscreen");
+        }
+
         /// <summary>The menu and toolbar tools that open a dialog of their own (Open and Save As open Mono's file dialog);
         /// a hidden tool (MessageUI) is reached by its shortcut.</summary>
         [Theory]
@@ -312,7 +424,6 @@ namespace QTMApplication.Tests
         [InlineData("Open", "DialogForm: Open")]
         [InlineData("SaveAs", "DialogForm: Save As")]
         [InlineData("DeleteAllBreakpoints", "MessageBoxForm: QSPR - Delete All Breakpoints")]
-        [InlineData("Save As Customized Layout", "MessageBoxForm:  Customized Layout saved.")]
         [InlineData("MessageUI", "TraceMessageUI: Trace Messages")]
         public void AToolOpensItsDialog(string key, string dialog)
         {
@@ -334,15 +445,36 @@ namespace QTMApplication.Tests
         [InlineData("Tree Edit Mode Layout", "Debug Windows", false)]
         [InlineData("QSPR2.0 Window Layout", "Properties", false)]
         [InlineData("Test Results Layout", "Test Tree", false)]
+        [InlineData("Debug Layout", "Debug Windows", true)]
         public void ALayoutToolPinsItsPanes(string key, string pane, bool pinned)
         {
             RunQtm(qtm =>
             {
-                var dock = (Infragistics.Win.UltraWinDock.UltraDockManager)typeof(QTM).GetField("ultraDockManager1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(qtm);
+                var dock = Dock(qtm);
                 dock.ControlPanes[pane].Pinned = !pinned;
                 Click(qtm, key);
                 Assert.Equal(pinned, dock.ControlPanes[pane].Pinned);
             }, null, WriteTree(), "/nosplashscreen");
+        }
+
+        private static Infragistics.Win.UltraWinDock.UltraDockManager Dock(QTM qtm)
+        {
+            return (Infragistics.Win.UltraWinDock.UltraDockManager)typeof(QTM).GetField("ultraDockManager1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(qtm);
+        }
+
+        /// <summary>Restore Customized Layout brings the panes back as Save As Customized Layout saved them.</summary>
+        [Fact]
+        public void ACustomizedLayoutIsRestoredAsSaved()
+        {
+            var dialogs = RunQtm(qtm =>
+            {
+                Dock(qtm).ControlPanes["Properties"].Pinned = false;
+                Click(qtm, "Save As Customized Layout");
+                Dock(qtm).ControlPanes["Properties"].Pinned = true;
+                Click(qtm, "Restore Customized Layout");
+                Assert.False(Dock(qtm).ControlPanes["Properties"].Pinned);
+            }, null, WriteTree(), "/nosplashscreen");
+            Assert.StartsWith("MessageBoxForm:  Customized Layout saved.", Assert.Single(dialogs));
         }
 
         /// <summary>View > Show Static View of Parameters shows the selected test's parameters in the Properties pane, read-only.</summary>

@@ -19,7 +19,6 @@ namespace RALNOZA.QTMApplication
 namespace RALNOZA.QTMApplication.TestConditions
 {
     public class PreConditionUITypeEditor : System.Drawing.Design.UITypeEditor { }
-    public class PostConditionUITypeEditor : System.Drawing.Design.UITypeEditor { }
 }
 namespace ManagedQSPR
 {
