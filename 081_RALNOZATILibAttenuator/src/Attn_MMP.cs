@@ -56,7 +56,8 @@ namespace RALNOZA.TILib.Attenuator
             String attenStr = base.ReadString();
             // close() runs only on success; a timeout above throws with the link still open.
             close();
-            return Convert.ToDouble(attenStr);     //return data
+            // The interfaces hand the line ending over as the text \n (and \r).
+            return Convert.ToDouble(attenStr.Replace(@"\n", "").Replace(@"\r", ""));     //return data
         }
 
         public string GetDeviceName()

@@ -775,8 +775,10 @@ namespace RALNOZA.CyroTix.HWInterface
                 }
 
                 // Read any characters in the serial port stream before writing to avoid unexpected responses being
-                // misinterpreted as the response from the most recently issued command
-                serialPortArray[portNumber - 1].ReadExisting();
+                // misinterpreted as the response from the most recently issued command (only when
+                // there are any: Mono's ReadExisting waits for a byte when none is buffered)
+                if (serialPortArray[portNumber - 1].BytesToRead > 0)
+                    serialPortArray[portNumber - 1].ReadExisting();
 
                 // Write the data to the serial port
                 serialPortArray[portNumber - 1].Write(data, 0, data.GetLength(0));
@@ -812,8 +814,10 @@ namespace RALNOZA.CyroTix.HWInterface
                 }
 
                 // Read any characters in the serial port stream before writing to avoid unexpected responses being
-                // misinterpreted as the response from the most recently issued command
-                serialPortArray[portNumber - 1].ReadExisting();
+                // misinterpreted as the response from the most recently issued command (only when
+                // there are any: Mono's ReadExisting waits for a byte when none is buffered)
+                if (serialPortArray[portNumber - 1].BytesToRead > 0)
+                    serialPortArray[portNumber - 1].ReadExisting();
 
                 // Write the data to the serial port
                 serialPortArray[portNumber - 1].Write(buffer, 0, 1);
@@ -846,8 +850,10 @@ namespace RALNOZA.CyroTix.HWInterface
                 }
 
                 // Read any characters in the serial port stream before writing to avoid unexpected responses being
-                // misinterpreted as the response from the most recently issued command
-                serialPortArray[portNumber - 1].ReadExisting();
+                // misinterpreted as the response from the most recently issued command (only when
+                // there are any: Mono's ReadExisting waits for a byte when none is buffered)
+                if (serialPortArray[portNumber - 1].BytesToRead > 0)
+                    serialPortArray[portNumber - 1].ReadExisting();
 
                 // Literal \n and \r text in the argument becomes real control characters, and
                 // WriteLine then adds the port's NewLine. For example, "*IDN?" is sent as "*IDN?"
