@@ -348,18 +348,20 @@ namespace QTMApplication.Tests
             return null;
         }
 
-        private static List<Control> Controls(Control parent)
+        internal static List<Control> Controls(Control parent)
         {
             var all = new List<Control>();
             foreach (Control child in parent.Controls) { all.Add(child); all.AddRange(Controls(child)); }
             return all;
         }
 
-        /// <summary>The Properties pane's editors: Branch On Error picks a later test of the tree (not the root), Post Condition Action opens the post condition dialog.</summary>
+        /// <summary>The Properties pane's editors: Branch On Error picks a later test of the tree (not the root), Post Condition Action
+        /// and Pre Condition Enabled open the post and pre condition dialogs.</summary>
         [Theory]
-        [InlineData("Gain", "Gain")]
-        [InlineData("Bench", "")]
-        public void ThePropertiesPaneEditorsOpenTheirDialogs(string branchTo, string branch)
+        [InlineData("Gain", "Gain", "PostConditionAction", "PostConditionDialog")]
+        [InlineData("Bench", "", "PostConditionAction", "PostConditionDialog")]
+        [InlineData("Gain", "Gain", "PreConditionEnabled", "PreConditionDialog")]
+        public void ThePropertiesPaneEditorsOpenTheirDialogs(string branchTo, string branch, string condition, string conditionDialog)
         {
             var opened = new List<string>();
             BaseTest test = null;
@@ -369,7 +371,7 @@ namespace QTMApplication.Tests
                 power.Selected = true;
                 test = (BaseTest)power.Tag;
                 EditProperty("BranchOnError");
-                EditProperty("PostConditionAction");
+                EditProperty(condition);
             }, dialog =>
             {
                 opened.Add(dialog.GetType().Name);
@@ -382,7 +384,7 @@ namespace QTMApplication.Tests
                 }
                 else dialog.Close();
             }, WriteTree(), "/nosplashscreen");
-            Assert.Equal(new[] { "BranchTreeDialog", "PostConditionDialog" }, opened);
+            Assert.Equal(new[] { "BranchTreeDialog", conditionDialog }, opened);
             Assert.Equal(branch, test.Properties.BranchOnError);
         }
 

@@ -65,10 +65,11 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Clicks Run Tree and answers the run's dialogs as a user does (a serial number, OK); returns the dialogs' texts.</summary>
-        internal static string Run(string file, Action<QTM> after)
+        internal static string Run(string file, Action<QTM> after, Action<QTM> before = null)
         {
             var dialogs = MainWindowTests.RunQtm(qtm =>
             {
+                if (before != null) before(qtm);
                 MainWindowTests.Click(qtm, "Run Tree");
                 Application.DoEvents();
                 after(qtm);
@@ -115,6 +116,29 @@ namespace QTMApplication.Tests
             Assert.Contains("GoNoGoResults: Results FAIL", dialogs);
             // TPL2 wrote the TPL window's messages to the file the test named.
             Assert.Contains("CheckPhone Communication", File.ReadAllText(tpl3));
+        }
+
+        /// <summary>A test reads the test that runs through QTMInfo (132's CurrentTreeInfo writes its name to the Tree Info window).</summary>
+        [Fact]
+        public void ATestReadsItsOwnPathFromQTMInfo()
+        {
+            string text = "", path = null;
+            Run(WriteTree(Test("QTMCodingSample.TreeParamInfo.CurrentTreeInfo")), qtm =>
+            {
+                UltraTreeNode test = MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "CurrentTreeInfo");
+                Assert.Equal(PassedImage, (int)test.Override.NodeAppearance.Image);
+                path = ((BaseTest)test.Tag).TestPath;
+                // The debug window shows what the test wrote on its timer.
+                for (int i = 0; i < 100 && !text.Contains("Current Test Name"); i++, System.Threading.Thread.Sleep(50), Application.DoEvents())
+                    foreach (DebugWin window in MainWindowTests.Controls(qtm).OfType<DebugWin>().Where(w => w.Caption == "Tree Info"))
+                        text = MainWindowTests.Controls(window).OfType<RichTextBox>().First().Text;
+            }, qtm =>
+            {
+                // Options' debug window settings: the level DebugMessage.Write(window, text) writes at, windows updated as text comes.
+                QTM.WConfig.DebugTraceLevel = System.Diagnostics.TraceLevel.Verbose;
+                QTM.WConfig.DebugWindowUpdateOption = "Auto Update";
+            });
+            Assert.Contains("Current Test Name " + path, text);
         }
 
         /// <summary>A failed test that skips its folder keeps the folder's later tests from running; without it they run.</summary>

@@ -341,6 +341,10 @@ namespace RALNOZA.QTMApplication
             RuntimeAttributes.TestRan = true;
             RuntimeAttributes.TestStartTime = DateTime.Now;
             ListOfTestsRunning[RunningName] = this;
+            // The test DLLs' QTMInfo (CurrentTestName, CurrentLoopDetails, ParamList) and the debug
+            // windows (its logging flag) read the test that runs from the global "CurrentTestDetails".
+            RALNOZA.GlobalVariableManager.QTMGlobalVariable.SetGlobalVariableObject("CurrentTestDetails", new MsgData { TestFullPath = TestPath, TestIndex = Index,
+                LoopDetails = GlobalStatus.LoopDetails, LoggingEnabled = Properties.LoggingEnabled, ParamResult = Properties.Parameters == null ? null : Properties.Parameters.GetParameterExportList(false, false, false) });
             SendTestMessage(TestMsgType.OnTestStart, TestResult.Running, RuntimeAttributes.TestStartTime);
 
             object objParams = Properties.Parameters == null ? null : Properties.Parameters.GetParameterObjectInputFormat();

@@ -16,10 +16,6 @@ namespace RALNOZA.QTMApplication
     public class OpenFileUITypeEditor : System.Drawing.Design.UITypeEditor { }
     public class ParamCollectionConverter : System.ComponentModel.TypeConverter { }
 }
-namespace RALNOZA.QTMApplication.TestConditions
-{
-    public class PreConditionUITypeEditor : System.Drawing.Design.UITypeEditor { }
-}
 namespace ManagedQSPR
 {
     /// <summary>A double parameter of a Hive test, in the layout of HIVEUI_CInt.</summary>
