@@ -3,17 +3,17 @@
  * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, and the test
  * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts, and the
  * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override, offsets and
- * QEPROM rows, and the level the receiver measures from the bench signal) and answers
+ * QEPROM rows, its audio paths and tones, camera, NFC controller, AGPS engine, thermistors, IM2 codes,
+ * calibration results, PMIC and the settings of the set-only RF pages, and the level the receiver
+ * measures from the bench signal) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <time.h>
 
-typedef struct { int kind; int64_t i; double d; char *s; unsigned char *b; int blen; } value_t; /* kind: 0 int, 1 double, 2 string, 3 bytes */
-
-#define MAXV 256
-typedef struct { value_t in[MAXV]; int nin; value_t out[MAXV]; int nout; int outpos; unsigned char resp[512]; int resplen; } dispatcher_t;
+#include "qmslcc.h" /* the dispatcher; the log packets, Tx status and sequencer (qmslcc_logs.c) */
 
 /* ---- the phone ---- */
 static int phone_port = -1;                 /* COM port the phone sits on */
@@ -79,9 +79,9 @@ uint8_t qcc_add_bytes(dispatcher_t *d, const unsigned char *v, int len)
 }
 uint8_t qcc_add_ptr(dispatcher_t *d, void *p) { return qcc_add_int(d, (int64_t)(intptr_t)p); }
 
-static int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].kind == 1 ? (int64_t)d->in[k].d : d->in[k].i) : 0; }
-static const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
-static void out_int(dispatcher_t *d, int64_t v) { if (d->nout < MAXV) { d->out[d->nout].kind = 0; d->out[d->nout++].i = v; } }
+int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].kind == 1 ? (int64_t)d->in[k].d : d->in[k].i) : 0; }
+const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
+void out_int(dispatcher_t *d, int64_t v) { if (d->nout < MAXV) { d->out[d->nout].kind = 0; d->out[d->nout++].i = v; } }
 static void out_bytes(dispatcher_t *d, const unsigned char *v, int len) { if (d->nout < MAXV) { value_t *x = &d->out[d->nout++]; x->kind = 3; x->b = malloc(len); memcpy(x->b, v, len); x->blen = len; } }
 static void out_dbl(dispatcher_t *d, double v) { if (d->nout < MAXV) { d->out[d->nout].kind = 1; d->out[d->nout++].d = v; } }
 static void out_str(dispatcher_t *d, const char *v) { if (d->nout < MAXV) { d->out[d->nout].kind = 2; d->out[d->nout++].s = strdup(v); } }
@@ -381,7 +381,7 @@ static int run_rf_pages(dispatcher_t *d, const char *n)
    and the DVGA the rest of the level in tenths of dB. */
 static int dvt_runs, mf_pll_locked; static char dvt_last[256];
 static int mf_demod[7], mf_jd_mode, mf_ns[4], lte_tx_mod, lte_tx_wf = -1, bt_list_tx, bt_list_rx, bt_list_ch, bt_list_rot; static unsigned char bt_bd_addr[6];
-static int bench_dbm10(void) { const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); return bench ? atoi(bench) : -1100; }
+int bench_dbm10(void) { const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); return bench ? atoi(bench) : -1100; }
 /* The GPS IQ captures: the phone writes ksamples x 1024 IQ pairs (signed bytes) of the bench tone, an
    eighth of the sample rate off the centre, its amplitude the level above -130 dBm in dB. */
 static int write_iq(const char *path, int64_t ksamples)
@@ -548,6 +548,437 @@ static int run_qrct_pages3(dispatcher_t *d, const char *n)
     return -1;
 }
 
+/* QRCT pages, fourth set (123): audio, camera, NFC, AGPS, Bluetooth EPTM and LE, thermistors, IM2, the
+   calibration pages and the set-only pages. Figures the pages' code does not fix are the stand-in's own
+   and marked "picked". */
+static double since(double t0) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return t.tv_sec + t.tv_nsec / 1e9 - t0; }
+static double sine(double x) /* sin(x) for the tones, without libm */
+{
+    const double pi = 3.14159265358979; double x2, term, sum; int k;
+    x -= 2 * pi * (int64_t)(x / (2 * pi)); if (x > pi) x -= 2 * pi; if (x < -pi) x += 2 * pi;
+    x2 = x * x; term = sum = x;
+    for (k = 1; k < 12; k++) { term *= -x2 / ((2 * k) * (2 * k + 1)); sum += term; }
+    return sum;
+}
+static const char *bench_env(const char *name, const char *dflt) { const char *v = getenv(name); return v ? v : dflt; }
+
+/* Audio: the path, volume, loopbacks, tone and noise suppressor set. The microphone hears the tone the
+   speaker plays when a loopback (DSP or PCM) is on, at the volume set (0 to 255 of full scale), else
+   silence; a capture writes what it hears, 16-bit mono at 8 kHz (PCM enable: the rate, channels and
+   width asked), as WAV when asked. */
+static int audio_path = -1, audio_vol, audio_dsp_lb, audio_pcm_lb, audio_ns, tone_on, tone_hi, tone_lo, audio_in = -1, audio_out = -1;
+static int write_pcm(const char *path, int64_t frames, int rate, int chans, int width, int wav)
+{
+    FILE *f; int bytes = width / 8; double amp = (audio_dsp_lb || audio_pcm_lb) && tone_on ? audio_vol / 255.0 : 0;
+    if (frames <= 0 || !path[0] || rate <= 0 || chans <= 0 || (width != 8 && width != 16 && width != 24 && width != 32) || !(f = fopen(path, "wb"))) return 0;
+    if (wav) {
+        uint32_t data = (uint32_t)(frames * chans * bytes), u32; uint16_t u16;
+        fwrite("RIFF", 1, 4, f); u32 = 36 + data; fwrite(&u32, 4, 1, f); fwrite("WAVEfmt ", 1, 8, f);
+        u32 = 16; fwrite(&u32, 4, 1, f); u16 = 1; fwrite(&u16, 2, 1, f); u16 = (uint16_t)chans; fwrite(&u16, 2, 1, f);
+        u32 = (uint32_t)rate; fwrite(&u32, 4, 1, f); u32 = (uint32_t)(rate * chans * bytes); fwrite(&u32, 4, 1, f);
+        u16 = (uint16_t)(chans * bytes); fwrite(&u16, 2, 1, f); u16 = (uint16_t)width; fwrite(&u16, 2, 1, f);
+        fwrite("data", 1, 4, f); fwrite(&data, 4, 1, f); }
+    for (int64_t k = 0; k < frames; k++) {
+        double t = (double)k / rate, s = amp * (tone_lo ? 0.5 * (sine(2 * 3.14159265358979 * tone_hi * t) + sine(2 * 3.14159265358979 * tone_lo * t)) : sine(2 * 3.14159265358979 * tone_hi * t));
+        int32_t v = (int32_t)(s * ((1u << (width - 1)) - 1));
+        if (width == 8) v += 128; /* 8-bit PCM is unsigned */
+        for (int c = 0; c < chans; c++) fwrite(&v, 1, bytes, f); }
+    fclose(f); return 1;
+}
+static int run_audio(dispatcher_t *d, const char *n)
+{
+    if (strncmp(n, "FTM_AUDIO_", 10) != 0) return -1;
+    n += 10;
+    if (strcmp(n, "SET_PATH") == 0) { int p = (int)in_int(d, 0); if (p < 0 || p > 31 || (p > 20 && p < 28 && p % 2)) return 0; audio_path = p; return 1; }
+    if (strcmp(n, "SET_VOLUME") == 0) { audio_vol = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "DSP_LOOPBACK") == 0) { audio_dsp_lb = in_int(d, 0) != 0; return 1; }
+    if (strcmp(n, "PCM_LOOPBACK") == 0) { audio_pcm_lb = in_int(d, 0) != 0; return 1; }
+    if (strcmp(n, "NS_CONTROL") == 0) { audio_ns = in_int(d, 0) != 0; return 1; }
+    /* high, low (0: one tone), sound method; a tone above the 4 kHz a path carries at 8 kHz is refused */
+    if (strcmp(n, "TONES_PLAY") == 0) { if (audio_path < 0 || in_int(d, 0) <= 0 || in_int(d, 0) >= 4000 || in_int(d, 1) >= 4000) return 0; tone_hi = (int)in_int(d, 0); tone_lo = (int)in_int(d, 1); tone_on = 1; return 1; }
+    if (strcmp(n, "TONES_STOP") == 0) { tone_on = 0; return 1; }
+    /* buffers of 160 samples, WAV?, file */
+    if (strcmp(n, "CapturePCMandTransferData") == 0) return audio_path >= 0 && write_pcm(in_str(d, 2), in_int(d, 0) * 160, 8000, 1, 16, in_int(d, 1) != 0);
+    /* input device (0-13), output device (0-16): status 0 when the codec has both */
+    if (strcmp(n, "SET_PATH_INPUT_OUTPUT") == 0) {
+        int ok = (uint64_t)in_int(d, 0) <= 13 && (uint64_t)in_int(d, 1) <= 16;
+        if (ok) { audio_in = (int)in_int(d, 0); audio_out = (int)in_int(d, 1); }
+        out_int(d, ok ? 0 : 1); return 1; }
+    /* buffers, rate, channels, width, frame size (samples a buffer), file name, folder: status 0 once written */
+    if (strcmp(n, "PCM_ENABLE_WITH_PARAMS") == 0) {
+        char path[520]; const char *dir = in_str(d, 6);
+        snprintf(path, sizeof path, "%s%s%s", dir, dir[0] && dir[strlen(dir) - 1] != '/' && dir[strlen(dir) - 1] != '\\' ? "/" : "", in_str(d, 5));
+        out_int(d, audio_in >= 0 && write_pcm(path, in_int(d, 0) * in_int(d, 4), (int)in_int(d, 1), (int)in_int(d, 2), (int)in_int(d, 3), 1) ? 0 : 1); return 1; }
+    return 0;
+}
+
+/* Camera: the sensor (SET_SENSOR_ID) started, its parameters (id 0 state: 0 stopped, 1 started, 2
+   previewing; id 1 the last command; the rest settable within their range), the picture and display
+   dimensions and the picture taken. A raw picture is 4:2:2 YCbCr, 2 bytes a pixel (the sensor's colour
+   bars); the encoder is not modelled: a JPEG picture is the raw size times (quality + 10) / 1000 (picked) of
+   the frame's first bytes. */
+static int cam_sensor, cam_state, cam_cmd, cam_w, cam_h, cam_lcd, cam_fmt; static int64_t cam_size; static unsigned char *cam_pic;
+#define CAM_DEFAULTS { 0, 0, 0, 0, 0, 5, 5, 5, 0, 0, 0, 0, 15, 0, 0, 0, 0, 0, 0, 0, 0, 90 } /* picked */
+static const int64_t cam_dflt[22] = CAM_DEFAULTS; static int64_t cam_parm[22] = CAM_DEFAULTS;
+static const int cam_range[22][3] = { {0,2,1}, {0,20,1}, {0,10,1}, {0,270,90}, {0,1,1}, {0,10,1}, {0,10,1}, {0,10,1}, {0,4,1}, {0,5,1}, {0,7,1},
+    {0,3,1}, {5,30,1}, {0,2,1}, {0,1,1}, {0,1,1}, {0,3,1}, {0,1,1}, {0,3,1}, {0,640,16}, {0,480,16}, {1,99,1} }; /* min, max, step (picked) */
+static const int cam_presets[10][2] = { {48,80}, {160,120}, {176,144}, {320,240}, {352,288}, {640,480}, {1024,768}, {1280,968}, {1280,1024}, {1600,1200} };
+static int cam_take(int64_t quality, int fmt)
+{
+    static const unsigned char bars[8][3] = { {235,128,128}, {210,16,146}, {170,166,16}, {145,54,34}, {106,202,222}, {81,90,240}, {41,240,110}, {16,128,128} };
+    int64_t raw = (int64_t)cam_w * cam_h * 2;
+    if (cam_state != 2 || raw <= 0 || (fmt == 1 && (quality < 1 || quality > 99)) || fmt > 1) return 0;
+    free(cam_pic); cam_pic = malloc(raw); cam_fmt = fmt;
+    for (int64_t k = 0; k < raw; k += 2) { int x = (int)((k / 2) % cam_w), bar = x * 8 / cam_w; cam_pic[k] = bars[bar][0]; cam_pic[k + 1] = bars[bar][(k / 2) % 2 ? 2 : 1]; }
+    cam_size = fmt == 1 ? raw * (quality + 10) / 1000 : raw; return 1;
+}
+static int run_camera(dispatcher_t *d, const char *n)
+{
+    if (strcmp(n, "QMCC_Camera_Get_Recommended_Settings") == 0) { if ((uint64_t)in_int(d, 0) > 9) return 0; out_int(d, cam_presets[in_int(d, 0)][0]); out_int(d, cam_presets[in_int(d, 0)][1]); return 1; }
+    if (strncmp(n, "FTM_CAMERA_", 11) != 0) return -1;
+    n += 11; cam_cmd++;
+    if (strcmp(n, "SET_SENSOR_ID") == 0) { if (cam_state) return 0; cam_sensor = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "START") == 0) { cam_state = cam_state ? cam_state : 1; return 1; }
+    if (strcmp(n, "STOP") == 0) { cam_state = 0; return 1; }
+    if (strcmp(n, "SET_PARM") == 0) {
+        int id = (int)in_int(d, 0); int64_t v = in_int(d, 1);
+        if (!cam_state || id < 2 || id > 21 || v < cam_range[id][0] || v > cam_range[id][1] || (v - cam_range[id][0]) % cam_range[id][2]) return 0;
+        cam_parm[id] = v; return 1; }
+    if (strcmp(n, "GET_PARM") == 0) {
+        int id = (int)in_int(d, 0); if (!cam_state || id < 0 || id > 21) return 0;
+        cam_parm[0] = cam_state; cam_parm[1] = cam_cmd;
+        for (int k = 0; k < 3; k++) out_int(d, cam_range[id][k]);
+        out_int(d, cam_dflt[id]); out_int(d, cam_parm[id]); return 1; }
+    /* picture width, height, display width */
+    if (strcmp(n, "SET_DIMENSIONS") == 0) { if (!cam_state || in_int(d, 0) <= 0 || in_int(d, 1) <= 0 || in_int(d, 0) > 4096 || in_int(d, 1) > 4096) return 0; cam_w = (int)in_int(d, 0); cam_h = (int)in_int(d, 1); cam_lcd = (int)in_int(d, 2); return 1; }
+    if (strcmp(n, "START_PREVIEW") == 0) { if (!cam_state || !cam_w) return 0; cam_state = 2; return 1; }
+    if (strcmp(n, "STOP_PREVIEW") == 0) { if (cam_state != 2) return 0; cam_state = 1; return 1; }
+    if (strcmp(n, "TAKE_PICTURE_AND_ENCODE") == 0) { if (!cam_take(in_int(d, 0), (int)in_int(d, 1))) return 0; out_int(d, cam_size); return 1; }
+    /* auto size?, width, height, delay (ms), quality, format: start, size, preview, take, stop */
+    if (strcmp(n, "PerformTakePictureSequence") == 0) {
+        if (in_int(d, 1) <= 0 || in_int(d, 2) <= 0) return 0;
+        cam_state = 2; cam_w = (int)in_int(d, 1); cam_h = (int)in_int(d, 2);
+        if (!cam_take(in_int(d, 4), (int)in_int(d, 5))) { cam_state = 0; return 0; }
+        cam_state = 0; out_int(d, cam_size); return 1; }
+    /* file, data size (the picture's), transfer size (bytes a packet) */
+    if (strcmp(n, "GetEntirePicture") == 0) {
+        FILE *f; if (!cam_pic || in_int(d, 1) != cam_size || in_int(d, 2) <= 0 || !in_str(d, 0)[0] || !(f = fopen(in_str(d, 0), "wb"))) return 0;
+        for (int64_t k = 0; k < cam_size; k += in_int(d, 2)) fwrite(cam_pic + k, 1, (size_t)(cam_size - k < in_int(d, 2) ? cam_size - k : in_int(d, 2)), f);
+        fclose(f); return 1; }
+    return 0;
+}
+
+/* NFC controller: polling (types A, B, F) finds the bench's tag (QMSL_STANDIN_NFC_TAG: A, B or F; none
+   when unset), listening finds the bench reader's field (QMSL_STANDIN_NFC_READER) and SWP1 the UICC
+   (QMSL_STANDIN_NFC_UICC=1). Each find is a notification kept in the log while logs are on. NCI
+   commands get the response of their group and opcode with status OK; the self test measures the RF
+   oscillator at 122880 (picked) against the limits and the SWP links asked for. The controller's I2C
+   slaves keep the registers written (lists of hex bytes). */
+static int nfc_mode, nfc_types, nfc_logs, nfc_cw; static char nfc_log[2048]; static unsigned char nfc_i2c[128][256];
+static void nfc_notify(const char *ntf)
+{
+    if (!nfc_logs || strlen(nfc_log) + strlen(ntf) + 2 >= sizeof nfc_log) return;
+    strcat(nfc_log, ntf); strcat(nfc_log, "\n");
+}
+static const char *nci_name(int gid, int oid)
+{
+    static const char *core[] = { "CORE_RESET", "CORE_INIT", "CORE_SET_CONFIG", "CORE_GET_CONFIG", "CORE_CONN_CREATE", "CORE_CONN_CLOSE" };
+    static const char *rf[] = { "RF_DISCOVER_MAP", "RF_SET_LISTEN_MODE_ROUTING", "RF_GET_LISTEN_MODE_ROUTING", "RF_DISCOVER", "RF_DISCOVER_SELECT", "", "RF_DEACTIVATE" };
+    if (gid == 0 && oid < 6) return core[oid];
+    if (gid == 1 && oid < 7 && rf[oid][0]) return rf[oid];
+    return NULL;
+}
+/* An NCI command packet (hex bytes, spaces between): its response packet and the two names; 0 when it is no command. */
+static int nci_run(const char *cmd, char *rsp, int rsplen, char *cname, char *rname)
+{
+    unsigned char b[258]; int nb = 0; const char *p = cmd, *name; char *end;
+    while (*p && nb < 258) { long v = strtol(p, &end, 16); if (end == p) break; b[nb++] = (unsigned char)v; p = end; }
+    if (nb < 3 || (b[0] >> 5) != 1 || nb != 3 + b[2] || !(name = nci_name(b[0] & 0x0F, b[1] & 0x3F))) return 0;
+    /* CORE_RESET answers the NCI version 1.0 and the reset type asked; the rest answer the status alone */
+    if ((b[0] & 0x0F) == 0 && b[1] == 0) snprintf(rsp, rsplen, "40 00 03 00 10 %02X", nb > 3 ? b[3] : 0);
+    else snprintf(rsp, rsplen, "%02X %02X 01 00", 0x40 | (b[0] & 0x0F), b[1] & 0x3F);
+    snprintf(cname, 64, "%s_CMD", name); snprintf(rname, 64, "%s_RSP", name); return 1;
+}
+static int i2c_list(const char *text, int *v, int max)
+{
+    int n = 0; const char *p = text; char *end;
+    while (*p && n < max) { while (*p == ' ' || *p == ',') p++; if (!*p) break; long x = strtol(p, &end, 16); if (end == p || x < 0 || x > 255) return -1; v[n++] = (int)x; p = end; }
+    return n;
+}
+static int run_nfc(dispatcher_t *d, const char *n)
+{
+    char rsp[800], cname[64], rname[64], text[600]; const char *tag;
+    if (strncmp(n, "FTM_NFC_", 8) != 0) return -1;
+    n += 8;
+    if (strcmp(n, "SetPollingMode") == 0 || strcmp(n, "SetListeningMode") == 0) { nfc_mode = n[3] == 'P' ? 1 : 2; nfc_types = 0; return 1; }
+    if (strncmp(n, "PollType", 8) == 0 || strncmp(n, "ListenType", 10) == 0) {
+        if (nfc_mode != (n[0] == 'P' ? 1 : 2)) return 0;
+        nfc_types |= 1 << (n[strlen(n) - 1] - 'A'); return 1; }
+    if (strcmp(n, "DetectTag") == 0 || strcmp(n, "DetectField") == 0) {
+        int field = n[6] == 'F'; tag = bench_env(field ? "QMSL_STANDIN_NFC_READER" : "QMSL_STANDIN_NFC_TAG", "");
+        if (nfc_mode != (field ? 2 : 1)) return 0;
+        if (tag[0] >= 'A' && tag[0] <= 'F' && (nfc_types >> (tag[0] - 'A') & 1)) {
+            snprintf(text, sizeof text, field ? "Type %c reader field detected" : "Type %c tag detected", tag[0]);
+            nfc_notify(field ? "RF_FIELD_INFO_NTF" : "RF_INTF_ACTIVATED_NTF"); }
+        else snprintf(text, sizeof text, field ? "No field detected" : "No tag detected");
+        out_str(d, text); return 1; }
+    if (strcmp(n, "SWP1_Detect") == 0) { int uicc = atoi(bench_env("QMSL_STANDIN_NFC_UICC", "0")); out_str(d, uicc ? "SWP1 UICC detected" : "SWP1 no UICC"); if (uicc) nfc_notify("NFCEE_DISCOVER_NTF"); return 1; }
+    /* SWP1?, SWP2?, oscillator lower and upper limits */
+    if (strcmp(n, "Self_Test") == 0) {
+        int uicc = atoi(bench_env("QMSL_STANDIN_NFC_UICC", "0")), osc = 122880, pass = osc >= in_int(d, 2) && osc <= in_int(d, 3);
+        int swp = (!in_int(d, 0) || uicc) && (!in_int(d, 1) || uicc);
+        snprintf(text, sizeof text, "RF oscillator %d: %s; SWP: %s", osc, pass ? "PASS" : "FAIL", swp ? "PASS" : "FAIL"); out_str(d, text); return 1; }
+    if (strcmp(n, "EnableLogs") == 0) { nfc_logs = 1; return 1; }
+    if (strcmp(n, "ClearNtfLogs") == 0) { nfc_log[0] = 0; return 1; }
+    if (strcmp(n, "GetAllNtfLogs_String") == 0) { out_str(d, nfc_log); return 1; }
+    if (strcmp(n, "NFCC_CMD_RSP") == 0) { if (!nci_run(in_str(d, 0), rsp, sizeof rsp, cname, rname)) return 0; out_str(d, rsp); out_str(d, cname); out_str(d, rname); return 1; }
+    /* a sequence file: one command packet a line; the output lists each command's response */
+    if (strcmp(n, "ExecuteNciSequenceFile") == 0) {
+        FILE *f = fopen(in_str(d, 0), "r"); char line[800], all[4096] = ""; int ok = 1;
+        if (!f) return 0;
+        while (fgets(line, sizeof line, f)) {
+            line[strcspn(line, "\r\n")] = 0; if (!line[0]) continue;
+            if (!nci_run(line, rsp, sizeof rsp, cname, rname)) { ok = 0; break; }
+            if (strlen(all) + strlen(rname) + strlen(rsp) + 4 < sizeof all) { strcat(all, rname); strcat(all, ": "); strcat(all, rsp); strcat(all, "\n"); } }
+        fclose(f); if (!ok) return 0; out_str(d, all); return 1; }
+    if (strcmp(n, "I2C_SLAVE_WRITE") == 0 || strcmp(n, "I2C_SLAVE_READ") == 0) {
+        int slave = (int)in_int(d, 0), regs[15], vals[15], nr = i2c_list(in_str(d, 1), regs, 15), nv = 0; char a[64] = "", v[64] = "", one[8];
+        if (slave < 0 || slave > 127 || nr <= 0) return 0;
+        if (n[10] == 'W') { nv = i2c_list(in_str(d, 2), vals, 15); if (nv != nr) return 0; for (int k = 0; k < nr; k++) nfc_i2c[slave][regs[k]] = (unsigned char)vals[k]; out_int(d, 0); return 1; }
+        for (int k = 0; k < nr; k++) { snprintf(one, sizeof one, "%s%02X", k ? " " : "", regs[k]); strcat(a, one); snprintf(one, sizeof one, "%s%02X", k ? " " : "", nfc_i2c[slave][regs[k]]); strcat(v, one); }
+        out_int(d, 0); out_str(d, a); out_str(d, v); return 1; }
+    if (strcmp(n, "Turn_Tx_CW_On") == 0 || strcmp(n, "Turn_Tx_CW_Off") == 0) { nfc_cw = strcmp(n + 11, "On") == 0; return 1; }
+    return 0;
+}
+
+/* Bluetooth production tests (EPTM) and LE direct tests. The tester on the bench sends at the bench
+   level (QMSL_STANDIN_RX_DBM10); the receiver hears it from -90 dBm (picked), every packet good: a
+   receive burst of the packets configured (0: continuous, one packet each 1.25 ms slot since the
+   receive started), LE one packet each 625 us. */
+static int bt_chip, bt_legacy_log, bt_eptm_tx, bt_eptm_rx, bt_burst, bt_txc, bt_le_rx, bt_le_tx; static double bt_rx_t0;
+static int bt_hears(void) { return bench_dbm10() >= -900; }
+static int bt_channels(const char *text)
+{
+    int n = 0; const char *p = text; char *end;
+    while (*p) { long c = strtol(p, &end, 10); if (end == p) break; if (c < 0 || c > 78) return 0; n++; p = end; }
+    return n == 5;
+}
+static int run_bt(dispatcher_t *d, const char *n)
+{
+    if (strcmp(n, "FTM_BT_SET_CHIP_ID") == 0) { bt_chip = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_BT_SET_LegacyLoggingMode") == 0) { bt_legacy_log = (int)in_int(d, 0); return 1; }
+    /* hop channels (5), pattern, packet type, whitening, power, Rx high gain, BD address, hopping, payload length, LT address */
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_TX") == 0 || strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_RX_ONLY") == 0) {
+        int rx = n[strlen(n) - 1] == 'Y'; int64_t plen = in_int(d, 8);
+        if (!bt_channels(in_str(d, 0)) || plen < 0 || plen > 1021) return 0;
+        bt_eptm_tx = !rx; bt_eptm_rx = rx; bt_txc = 0; if (rx) bt_rx_t0 = since(0); return 1; }
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_RX_BURST_CONFIG") == 0) { bt_burst = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_STATS") == 0) {
+        char line[96]; int64_t all = bt_burst ? bt_burst : (int64_t)(since(bt_rx_t0) / 1.25e-3);
+        if (!bt_eptm_rx) return 0;
+        snprintf(line, sizeof line, "Rx test: %s, RSSI %d dBm", bt_hears() ? "tester heard" : "no signal", bench_dbm10() / 10); out_str(d, line);
+        for (int r = 0; r < 5; r++) {
+            out_int(d, bench_dbm10() / 10); for (int k = 0; k < 6; k++) out_int(d, 0);
+            out_int(d, !bt_hears() ? 0 : bt_burst ? bt_burst : r == 0 ? all : 0); }
+        if (!bt_burst) bt_rx_t0 = since(0);
+        return 1; }
+    /* channel (0-78), power, test type, pattern length, pattern */
+    if (strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_TXC_ONLY") == 0 || strcmp(n, "FTM_BT_PROD_TEST_SUBCOMMAND_TEST_TXC_AR3002") == 0) {
+        if ((uint64_t)in_int(d, 0) > 78) return 0; bt_txc = 1; bt_eptm_tx = bt_eptm_rx = 0; return 1; }
+    /* packet type: the packets received and those with CRC errors since the receive started */
+    if (strcmp(n, "FTM_BT_PROD_TEST_HCI_GET_PER_AR3002") == 0) {
+        if (!bt_eptm_rx) return 0; out_int(d, bt_hears() ? (int64_t)(since(bt_rx_t0) / 1.25e-3) : 0); out_int(d, 0); return 1; }
+    /* LE: channel 0-39; transmitter also the payload length (0-37) and pattern (0-7) */
+    if (strcmp(n, "FTM_BT_LE_HCI_RECEIVER_TEST") == 0) { if ((uint64_t)in_int(d, 0) > 39) return 0; bt_le_rx = 1; bt_le_tx = 0; bt_rx_t0 = since(0); return 1; }
+    if (strcmp(n, "FTM_BT_LE_HCI_TRANSMITTER_TEST") == 0) { if ((uint64_t)in_int(d, 0) > 39 || (uint64_t)in_int(d, 1) > 37 || (uint64_t)in_int(d, 2) > 7) return 0; bt_le_tx = 1; bt_le_rx = 0; return 1; }
+    if (strcmp(n, "FTM_BT_LE_HCI_TEST_END") == 0) {
+        int64_t got = bt_le_rx && bt_hears() ? (int64_t)(since(bt_rx_t0) / 625e-6) : 0;
+        if (!bt_le_rx && !bt_le_tx) return 0;
+        bt_le_rx = bt_le_tx = 0; out_int(d, got > 65535 ? 65535 : got); return 1; }
+    return -1;
+}
+
+/* AGPS: test mode on, standalone mode, tracking one satellite of the bench's GPS signal; C/N in 1/10 dB
+   is the GPS C/No of the bench level (as the CGPS pages'). The self test checks the memory and signal
+   processor and gives the checksum of the boot code (the build id text, CRC-16/CCITT). */
+static int agps_test, agps_standalone, agps_sv;
+static int run_agps(dispatcher_t *d, const char *n)
+{
+    if (strncmp(n, "FTM_AGPS_", 9) != 0) return -1;
+    n += 9;
+    if (strcmp(n, "SET_TEST_MODE") == 0) { agps_test = in_int(d, 0) != 0; if (!agps_test) agps_standalone = agps_sv = 0; return 1; }
+    if (strcmp(n, "IDLE_MODE") == 0) { if (!agps_test) return 0; agps_standalone = agps_sv = 0; return 1; }
+    if (strcmp(n, "STANDALONE_TEST_MODE") == 0) { if (!agps_test) return 0; agps_standalone = 1; return 1; }
+    if (strcmp(n, "SV_TRACKING") == 0) { if (!agps_standalone || in_int(d, 0) < 1 || in_int(d, 0) > 32) return 0; agps_sv = (int)in_int(d, 0); return 1; }
+    if (strcmp(n, "GET_CTON") == 0) { if (!agps_sv) return 0; out_int(d, bench_dbm10() + 1720); return 1; }
+    if (strcmp(n, "SELF_TEST") == 0) {
+        char sw[64], sum[8]; uint16_t crc = 0xFFFF;
+        if (!agps_test) return 0;
+        snprintf(sw, sizeof sw, "STANDIN.%s.%d", mode_name(phone_mode), com_port);
+        for (const char *p = sw; *p; p++) { crc ^= (uint16_t)(*p << 8); for (int k = 0; k < 8; k++) crc = crc & 0x8000 ? (uint16_t)(crc << 1 ^ 0x1021) : (uint16_t)(crc << 1); }
+        snprintf(sum, sizeof sum, "%04X", crc); out_str(d, "PASS"); out_str(d, "PASS"); out_str(d, sum); return 1; }
+    return -1;
+}
+
+/* Thermistors: the phone's temperature is the bench's (QMSL_STANDIN_PHONE_TEMP_C, 25 when unset); the
+   NTC reading falls 400 counts a degree from 32768 at 25 C (16 bits, picked); the legacy reading is its
+   top byte. The unified read takes a device of the two transceivers (picked). */
+static int64_t therm_counts(void) { int64_t c = 32768 - 400 * (atoi(bench_env("QMSL_STANDIN_PHONE_TEMP_C", "25")) - 25); return c < 0 ? 0 : c > 65535 ? 65535 : c; }
+
+/* IM2 of the receivers: the second-order product is least at the codes I 128, Q 128, transconductor 64
+   (picked); the suppression is 70 dB less a quarter dB a code away in I and Q and an eighth in GM, and 0
+   with the IM2 circuit off. The phone's IM2 calibration finds those codes; the DC update answers the DC
+   DACs that cancel what the codes set leave (2048 + 2 a code in I, 2 a code in Q). */
+static int im2_on = 1, im2_code[3] = { 128, 128, 64 };
+static int64_t im2_suppression(int64_t i, int64_t q, int64_t gm)
+{
+    int64_t di = i > 128 ? i - 128 : 128 - i, dq = q > 128 ? q - 128 : 128 - q, dg = gm > 64 ? gm - 64 : 64 - gm, s = 70 - di / 4 - dq / 4 - dg / 8;
+    return !im2_on || s < 0 ? 0 : s;
+}
+
+/* Calibration pages. MediaFLO RSSI cal points: in gain state g the raw RSSI (1/10 dB) is the bench level
+   plus the state's gain, 60 dB less 20 dB a state (picked); the point taken (level told, raw) is kept
+   per state and written to NV when asked. GSM Rx gain ranges: each range asked reads the bench level on
+   the GSM RSSI scale less 10 dB a range (picked). The GSM Tx detector cal steps the VGA from 0 until the
+   detector (2 counts a VGA step, picked) is within the tolerance of the value asked. */
+static int mf_cal_taken[4], mf_cal_raw[4], mf_cal_level[4], mf_cal_written, cal_state, cdma_cal_pending, cdma_cal_band = -1, internal_cal_done, tx_internal_cal[8], gsm_det_vga = -1;
+static int64_t mf_ubm_freq;
+
+/* Set-only commands: the phone keeps each one's arguments (and its first string) as its setting. */
+typedef struct { char name[48]; int64_t a[12]; int n; char s[260]; } setting_t;
+static setting_t settings[96]; static int nsettings;
+static const char *set_only[] = { "FTM_SELECT_RX_ANTENNA", "FTM_SET_BLOCK_MASK", "FTM_SET_SECONDARY_CHAIN", "FTM_SECOND_CHAIN_TEST_CALL",
+    "FTM_SET_PA_RANGE", "FTM_SET_PA_STATE", "FTM_SET_HDET_TRACKING", "FTM_SET_LNA_RANGE", "FTM_SET_PA_DAC_INPUT", "FTM_SET_PA_START_DELTA",
+    "FTM_SET_PA_STOP_DELTA", "FTM_SET_PDM_signed", "FTM_SET_OPLL_BW", "FTM_SET_TWOTONE_FREQ_OFFSET", "FTM_GSM_SET_LINEAR_RGI",
+    "FTM_SET_RX_BURST", "FTM_SET_RX_CONTINUOUS", "FTM_LTE_SET_NET_SIG_VALUE", "FTM_LTE_SET_TX_BANDWIDTH", "FTM_LTE_SET_RX_BANDWIDTH",
+    "FTM_LTE_SET_TDD_PARAMS", "FTM_SET_MULTI_CHAN", "FTM_PMIC_AMUX_CONFIG", "FTM_PMIC_CHG_SET_SWITCH_STATE", "FTM_PMIC_CONFIG_BATT_ALARM",
+    "FTM_PMIC_CONFIG_COIN_CELL_CHGR", "FTM_PMIC_CONFIG_PWR_CTRL_LIMIT", "FTM_PMIC_CONFIG_TRICKLE_CHARGER", "FTM_PMIC_CONFIG_USB_TRANSISTOR_LIMITS",
+    "FTM_PMIC_CONFIG_WALL_CHGR_TRANSISTOR_LIMITS", "FTM_PMIC_CONFIG_WALL_PULSE_CHGR", "FTM_PMIC_CONFIG_WALL_PULSE_CHGR_VBAT_DET",
+    "FTM_PMIC_SPKR_CONFIG", "FTM_SET_PMIC_DRIVE_LEVEL", "FTM_PMIC_VREG_CONFIG_LDO_PD_SW", "FTM_PMIC_VREG_CONFIG_LP_MODE_CONTROL",
+    "FTM_PMIC_VREG_CONFIG_SMPS_MODE", "FTM_PMIC_VREG_SMPS_CLK_CONFIG", "FTM_MF_LNA_SELECT", "FTM_MF_RF_SWITCH_CONFIG", "FTM_UBM_MF_SET_LNA",
+    "FTM_UBM_MF_LNA_SELECT_2", "FTM_UBM_MF_RF_SET_ANT_TUNE_2", "QMCC_HWTC_MF_LO_TEST_OUT", "FTM_XPT_TXAGC_OVERRIDE", "FTM_LOAD_DPD_TBLS",
+    "FTM_SET_SMPS_PA_BIAS_OVERRIDE", "FTM_SET_SMPS_PA_BIAS_VAL", "FTM_SET_FREQ_ADJUST", "FTM_SET_RF_POWER_MODE",
+    "FTM_EVDO_DEMOD_FWD_WITH_NO_REV", "FTM_EVDO_MOD_REVERSE_TRA", "FTM_EVDO_CHANGE_DRC", "FTM_EVDO_MOD_ACC", "FTM_EVDO_REV_A_DEMOD_FWD_WITH_NO_REV",
+    "FTM_EVDO_REV_A_MOD_TRA", "FTM_EVDO_REV_A_CONF_MAC_FOR_FWD_CC_MAC_FTC", "FTM_EVDO_REV_A_MOD_ACC", "FTM_TDSCDMA_BURST_TX", "FTM_TDSCDMA_BURST_RX",
+    "FTM_TDSCDMA_SET_BURST_TX_PARAMS", "FTM_CDMA_CW_WAVEFORM", "FTM_SET_OFFSET_CW", "QMCC_FTM_CDMA_CW_WAVEFORM_SELECTOR", NULL };
+static setting_t *setting(const char *name)
+{
+    for (int k = 0; k < nsettings; k++) if (strcmp(settings[k].name, name) == 0) return &settings[k];
+    return NULL;
+}
+static int keep_setting(dispatcher_t *d, const char *name)
+{
+    setting_t *s = setting(name);
+    if (!s) { if (nsettings >= 96) return 0; s = &settings[nsettings++]; snprintf(s->name, sizeof s->name, "%s", name); }
+    s->n = d->nin < 12 ? d->nin : 12; s->s[0] = 0;
+    for (int k = 0; k < s->n; k++) { s->a[k] = in_int(d, k); if (!s->s[0] && d->in[k].kind == 2) snprintf(s->s, sizeof s->s, "%s", d->in[k].s); }
+    return 1;
+}
+static int64_t setting_arg(const char *name, int k, int64_t dflt) { setting_t *s = setting(name); return s && k < s->n ? s->a[k] : dflt; }
+
+/* PMIC: regulators (enable mask, level in mV per regulator), interrupts (the real-time status of the
+   battery status IRQ, 9 (picked), is set while the battery, QMSL_STANDIN_VBAT_MV (3800 when unset), is
+   outside the battery alarm's limits (mV); a cleared IRQ stays clear), the microphone bias (on/off, level
+   2.00, 1.93, 1.80 or 1.73 V). */
+static uint32_t vreg_on, vreg_ext_on; static int vreg_mv[64], mic_on, mic_level, irq_cleared[64];
+static int run_cal_and_settings(dispatcher_t *d, const char *n)
+{
+    for (int k = 0; set_only[k]; k++) if (strcmp(n, set_only[k]) == 0) return keep_setting(d, n);
+    if (strcmp(n, "QMCC_FTM_GET_THERM_Both") == 0) { out_int(d, in_int(d, 0) ? therm_counts() : therm_counts() >> 8); return 1; }
+    if (strcmp(n, "FTM_GET_UNIFIED_ENH_THERM") == 0) { if ((uint64_t)in_int(d, 1) > 1) return 0; out_int(d, therm_counts()); return 1; }
+    if (strcmp(n, "FTM_GET_CDMA_IM2") == 0) { if (ftm_mode_id < 0) return 0; for (int k = 0; k < 3; k++) out_int(d, im2_code[k]); return 1; }
+    if (strcmp(n, "FTM_MF_GET_IM2") == 0) { im2_code[0] = im2_code[1] = 128; im2_code[2] = 64; out_int(d, im2_suppression(128, 128, 64)); for (int k = 0; k < 3; k++) out_int(d, im2_code[k]); return 1; }
+    if (strcmp(n, "QMCC_HWTC_MF_ENABLE_IM2_CIRCUIT") == 0) { im2_on = in_int(d, 0) != 0; return 1; }
+    if (strcmp(n, "QMCC_HWTC_MF_SET_IM2") == 0) { for (int k = 0; k < 3; k++) im2_code[k] = (int)in_int(d, k); return 1; }
+    if (strcmp(n, "QMCC_HWTC_MF_GET_IM2_SUPPRESSION") == 0) { out_int(d, im2_suppression(in_int(d, 0), in_int(d, 1), in_int(d, 2))); return 1; }
+    if (strcmp(n, "QMCC_HWTC_MF_FORCE_DC_UPDATE") == 0) { out_int(d, 2048 + 2 * (im2_code[0] - 128)); out_int(d, 2 * (im2_code[1] - 128)); return 1; }
+    /* gain state, level told (1/10 dBm)[, averages]: the raw RSSI */
+    if (strcmp(n, "FTM_MF_GET_RSSI_CAL_POINT") == 0 || strcmp(n, "FTM_UBM_MF_GET_RSSI_CAL_POINT") == 0) {
+        int g = (int)in_int(d, 0); if (g < 0 || g > 3 || (n[4] == 'U' && in_int(d, 2) <= 0)) return 0;
+        mf_cal_raw[g] = bench_dbm10() + 600 - 200 * g; mf_cal_level[g] = (int)in_int(d, 1); mf_cal_taken[g] = 1; out_int(d, mf_cal_raw[g]); return 1; }
+    if (strcmp(n, "FTM_MF_WRITE_CAL_DATA") == 0) { if (!(mf_cal_taken[0] | mf_cal_taken[1] | mf_cal_taken[2] | mf_cal_taken[3])) return 0; mf_cal_written |= 1 << in_int(d, 0); return 1; }
+    /* item (0 the cal channel list: the channel the RF is tuned to; 1 the RSSI cal points), gain state */
+    if (strcmp(n, "FTM_UBM_MF_WRITE_CAL_DATA_TO_NV") == 0) {
+        int64_t item = in_int(d, 0), g = in_int(d, 1);
+        if (item == 0 ? !mf_ubm_freq : item != 1 || (uint64_t)g > 3 || !mf_cal_taken[g]) return 0; mf_cal_written |= 1 << (8 + item); return 1; }
+    /* RF mode, frequency (kHz), bandwidth */
+    if (strcmp(n, "FTM_UBM_MF_RF_INITIALIZE") == 0) { if (in_int(d, 1) <= 0) return 0; mf_ubm_freq = in_int(d, 1); mf_pll_locked = 1; return 1; }
+    if (strcmp(n, "FTM_UBM_MF_SYNTH_LOCK_As_String") == 0) { out_str(d, mf_pll_locked ? "1" : "0"); return 1; }
+    if (strcmp(n, "FTM_UBM_MF_SET_RF_ON") == 0) { mf_pll_locked = mf_pll_locked && in_int(d, 0) != 0; return keep_setting(d, n); }
+    if (strcmp(n, "FTM_UBM_MF_TOGGLE_TCXO_ON") == 0) return keep_setting(d, n);
+    /* a gain state forced (SET_GAIN_STATE) holds; otherwise the AGC picks it from the bench level (as FTM_MF_GET_AGC_STATE) */
+    if (strcmp(n, "FTM_MF_SET_GAIN_STATE") == 0 || strcmp(n, "FTM_UBM_MF_SET_GAIN_STATE") == 0) { if ((uint64_t)in_int(d, 0) > 3) return 0; return keep_setting(d, "FTM_MF_SET_GAIN_STATE"); }
+    if (strcmp(n, "FTM_UBM_MF_GET_AGC_STATE") == 0) {
+        int lvl = bench_dbm10(), auto_state = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1, state = (int)setting_arg("FTM_MF_SET_GAIN_STATE", 0, auto_state > 3 ? 3 : auto_state);
+        out_int(d, (lvl + 500 + 200 * state) & 0x7FFF); out_int(d, state); return 1; }
+    if (strcmp(n, "FTM_UBM_MF_GET_RSSI") == 0) { out_int(d, mf_pll_locked); out_int(d, mf_pll_locked ? bench_dbm10() / 10 : 0); return 1; }
+    if (strcmp(n, "FTM_SET_CALIBRATION_STATE") == 0) { cal_state = in_int(d, 0) != 0; return 1; }
+    /* Intelliceiver (CDMA API2) cal, path 0-4 at the level told (dBm): the DVGA offset is what the receiver
+       measures above the AGC expected (1/10 dB), an LNA gain step's the same less its 16 dB step (picked);
+       the IM2 cal finds the IM2 codes; the Intelliceiver cal gives the jammer detector's level, 30 dB over
+       the bench signal (picked). The results wait for the commit of their band. */
+    if (strncmp(n, "FTM_CDMA_API2_", 14) == 0) {
+        const char *c = n + 14; char text[96]; int path = (int)in_int(d, 0), off = bench_dbm10() - 10 * (int)in_int(d, 1);
+        if (strcmp(c, "COMMIT_RF_TO_NV") == 0) { if (!cdma_cal_pending) return 0; cdma_cal_pending = 0; cdma_cal_band = (int)in_int(d, 0); return 1; }
+        if (path < 0 || path > 4) return 0;
+        if (strcmp(c, "CALIBRATE_DVGA_Return_String") == 0) snprintf(text, sizeof text, "C%d DVGA offset %d", path, off);
+        else if (strcmp(c, "CALIBRATE_LNA_Return_String") == 0) { if ((uint64_t)in_int(d, 2) > 3) return 0; snprintf(text, sizeof text, "C%d LNA step %d offset %d", path, (int)in_int(d, 2), off - 160 * (int)in_int(d, 2)); }
+        else if (strcmp(c, "CALIBRATE_IM2_Return_String") == 0) { out_int(d, im2_suppression(128, 128, 64)); snprintf(text, sizeof text, "C%d IM2 I %d Q %d GM %d", path, 128, 128, 64); }
+        else if (strcmp(c, "CALIBRATE_INTELLICEIVER_Return_String") == 0) snprintf(text, sizeof text, "C%d jammer detector %d dBm", path, bench_dbm10() / 10 + 30);
+        else return 0;
+        cdma_cal_pending = 1; out_str(d, text); return 1; }
+    if (strcmp(n, "FTM_DO_INTERNAL_DEVICE_CAL") == 0) { internal_cal_done = 1; return 1; }
+    /* technology, band, device (0-7) */
+    if (strcmp(n, "FTM_DO_TX_INTERNAL_CAL") == 0) { if ((uint64_t)in_int(d, 2) >= 8) return 0; tx_internal_cal[in_int(d, 2)] = (int)in_int(d, 1) + 1; return 1; }
+    /* 8 gain range flags, averages, toggle Rx: the RSSI of each range asked */
+    if (strcmp(n, "FTM_RX_GAIN_RANGE_CAL") == 0) {
+        if (ftm_mode_id < 0 || in_int(d, 8) <= 0) return 0;
+        for (int r = 0; r < 8; r++) { int rssi = bench_dbm10() + 1600 - 100 * r; out_int(d, in_int(d, r) && rssi > 0 ? rssi : 0); }
+        return 1; }
+    /* detector value asked, tolerance, store?: VGA, detector, status (0 found, 1 not) */
+    if (strcmp(n, "FTM_GSM_DO_TX_DETECTOR_CAL") == 0) {
+        int64_t want = in_int(d, 0), tol = in_int(d, 1); int vga = 0;
+        while (vga < 255 && 2 * vga < want - tol) vga++;
+        int det = 2 * vga > 255 ? 255 : 2 * vga, found = det >= want - tol && det <= want + tol;
+        if (found && in_int(d, 2)) gsm_det_vga = vga;
+        out_int(d, vga); out_int(d, det); out_int(d, found ? 0 : 1); return 1; }
+    /* path delay (echoed as the phone took it) */
+    if (strcmp(n, "FTM_SET_PATH_DELAY") == 0) { keep_setting(d, n); out_int(d, in_int(d, 0)); return 1; }
+    /* the LNA state for the expected downlink level (dBm x 10): 0 above -50 dBm, then one a 12 dB step, to 5 (picked) */
+    if (strcmp(n, "FTM_LTE_SET_LNA_STATE_DBM") == 0) { int64_t lvl = in_int(d, 0), st = lvl > -500 ? 0 : (-500 - lvl) / 120 + 1; keep_setting(d, n); out_int(d, st > 5 ? 5 : st); return 1; }
+    if (strcmp(n, "FTM_RF_MODE_EXIT") == 0) { rf_mode = -1; rf_chan = -1; tx_power_on = 0; return 1; }
+    if (strcmp(n, "FTM_LOAD_RF_NV") == 0) { char text[48]; snprintf(text, sizeof text, "RF NV loaded: %d items", nnv); out_str(d, text); return 1; }
+    /* override?, 0, code 1, code 2, switch: error code 0 and the codes in effect */
+    if (strcmp(n, "FTM_SET_TUNER_TUNE_CODE_OVERRIDE") == 0) {
+        keep_setting(d, n); out_int(d, 0); out_int(d, in_int(d, 0) ? in_int(d, 2) : 0); out_int(d, in_int(d, 0) ? in_int(d, 3) : 0); return 1; }
+    /* PMIC regulators: operation (1 on, 0 off), mask */
+    if (strcmp(n, "FTM_PMIC_VREG_CONTROL") == 0 || strcmp(n, "FTM_PMIC_VREG_CONTROL_EXT") == 0) {
+        uint32_t *on = n[strlen(n) - 1] == 'T' ? &vreg_ext_on : &vreg_on; if (in_int(d, 0)) *on |= (uint32_t)in_int(d, 1); else *on &= ~(uint32_t)in_int(d, 1); return 1; }
+    if (strcmp(n, "FTM_PMIC_VREG_SET_LEVEL") == 0) { if ((uint64_t)in_int(d, 0) >= 64) return 0; vreg_mv[in_int(d, 0)] = (int)in_int(d, 1); return 1; }
+    if (strcmp(n, "FTM_PMIC_VREG_GET_LEVEL") == 0) { if ((uint64_t)in_int(d, 0) >= 64) return 0; out_int(d, vreg_mv[in_int(d, 0)]); return 1; }
+    if (strcmp(n, "FTM_PMIC_INT_GET_RT_STATUS") == 0 || strcmp(n, "FTM_PMIC_INT_IRQ_CLR") == 0) {
+        int id = (int)in_int(d, 0), vbat = atoi(bench_env("QMSL_STANDIN_VBAT_MV", "3800")); setting_t *alarm = setting("FTM_PMIC_CONFIG_BATT_ALARM");
+        int raised = alarm && (vbat < alarm->a[0] || vbat > alarm->a[1]); if (id < 0 || id >= 64) return 0;
+        if (strstr(n, "IRQ_CLR")) { irq_cleared[id] = 1; return 1; }
+        out_int(d, id == 9 && raised && !irq_cleared[id]); return 1; }
+    if (strcmp(n, "FTM_PMIC_TEST_HARD_RESET") == 0) { vreg_on = vreg_ext_on = 0; memset(vreg_mv, 0, sizeof vreg_mv); memset(irq_cleared, 0, sizeof irq_cleared); mic_on = mic_level = 0; return 1; }
+    if (strcmp(n, "FTM_PMIC_TEST_MIC_ENABLE") == 0) { mic_on = in_int(d, 0) != 0; out_str(d, mic_on ? "Mic bias enabled" : "Mic bias disabled"); return 1; }
+    /* 0 get (level, status), 1 set (level index) */
+    if (strcmp(n, "FTM_PMIC_TEST_MIC_SET_GET_VOLTAGE_LEVEL") == 0) {
+        static const int mic_mv[4] = { 2000, 1930, 1800, 1730 }; char text[32];
+        if (in_int(d, 0)) { if ((uint64_t)in_int(d, 1) > 3) return 0; mic_level = (int)in_int(d, 1); out_str(d, "SUCCESS"); return 1; }
+        snprintf(text, sizeof text, "%d mV", mic_on ? mic_mv[mic_level] : 0); out_str(d, text); out_str(d, "SUCCESS"); return 1; }
+    return -1;
+}
+
+static int run_qrct_pages4(dispatcher_t *d, const char *n)
+{
+    int r;
+    if ((r = run_audio(d, n)) >= 0 || (r = run_camera(d, n)) >= 0 || (r = run_nfc(d, n)) >= 0 || (r = run_bt(d, n)) >= 0
+        || (r = run_agps(d, n)) >= 0 || (r = run_cal_and_settings(d, n)) >= 0) return r;
+    return -1;
+}
+
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
 static int run(dispatcher_t *d, const char *name, int execute)
 {
@@ -683,6 +1114,8 @@ static int run(dispatcher_t *d, const char *name, int execute)
     { int page = run_qrct_pages2(d, n); if (page >= 0) return page; } /* QRCT pages, second set (123) */
     { int view = run_qrct_views(d, n); if (view >= 0) return view; } /* QRCT basic views (123) */
     { int page = run_qrct_pages3(d, n); if (page >= 0) return page; } /* QRCT pages, third set (123) */
+    { int logs = run_logs(d, n); if (logs >= 0) return logs; } /* Tx status and sequencer (qmslcc_logs.c) */
+    { int page = run_qrct_pages4(d, n); if (page >= 0) return page; } /* QRCT pages, fourth set (123) */
 #undef API
     return 0;
 }
@@ -690,6 +1123,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
 uint8_t qcc_dispatch(dispatcher_t *d, const char *name)
 {
     int status = run(d, name, 1);
+    if (status) log_note(d, name);
     d->outpos = 0;
     /* The response packet of the call: its outputs packed little-endian, as a SendSync reply. */
     d->resplen = 0;
@@ -862,13 +1296,14 @@ uint8_t qcc_log_stop_all_diag(void)
    the log's fields from offset 14. The AGC logs carry the receiver's AGC (1x scale, as a 10-bit two's
    complement value; the 16-bit HDR logs 5 and 7 in 1/640 dB, 64 times that) and the Tx AGC of the
    power override. */
-static unsigned char ftm_pkt[64]; static int ftm_pkt_len;
+static unsigned char ftm_pkt[FTM_PKT_MAX]; static int ftm_pkt_len;
 static void put16(int off, int v) { ftm_pkt[off] = (unsigned char)v; ftm_pkt[off + 1] = (unsigned char)(v >> 8); }
 static int ftm_log_build(int on, int log_code, int code, uint16_t *size)
 {
     if (!on) return 0;
     memset(ftm_pkt, 0, sizeof ftm_pkt); ftm_pkt_len = sizeof ftm_pkt;
     put16(0, ftm_pkt_len); put16(2, log_code); put16(12, code);
+    { int other = log_layout(ftm_pkt, log_code, code); if (other >= 0) { *size = (uint16_t)ftm_pkt_len; return other; } }
     int wide = code == 5 || code == 7, tx = tx_power_on ? tx_power_dbm * 10 + 632 : -512;
     put16(14, wide ? rx_agc() * 64 : rx_agc() & 0x3FF);
     put16(16, wide ? tx * 64 : tx & 0x3FF);
@@ -883,7 +1318,7 @@ uint8_t qcc_ftm_log_get(int code, uint16_t *size, uint32_t *count)
 }
 uint8_t qcc_single_log_get(int log_code, int id, uint16_t *size)
 {
-    int on = 0;
+    int on = log_streams(log_code);
     for (int k = 0; k < nactive; k++) if (active_logs[k] < 0x1000000 && (active_logs[k] & 0xFFFF) == log_code) on = 1;
     return (uint8_t)ftm_log_build(on, log_code, id, size);
 }

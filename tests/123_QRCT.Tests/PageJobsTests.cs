@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using QRCT.GUI;
@@ -23,7 +24,7 @@ namespace QRCT.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static string Run(Type type, QMSL_FTM_MODE_ID? mode, string fields, string buttons, string shown)
+        internal static string Run(Type type, QMSL_FTM_MODE_ID? mode, string fields, string buttons, string shown)
         {
             var page = (Control)Activator.CreateInstance(type);
             if (mode != null)
@@ -37,6 +38,7 @@ namespace QRCT.Tests
                     string[] pair = field.Split('=');
                     var control = Field<Control>(page, pair[0]);
                     if (control is ComboBox combo) combo.SelectedIndex = combo.FindStringExact(pair[1]);
+                    else if (control is CheckBox check) check.Checked = bool.Parse(pair[1]);
                     else control.Text = pair[1];
                 }
                 foreach (string button in buttons.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
@@ -44,7 +46,7 @@ namespace QRCT.Tests
                         typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
                     else
                         Field<Button>(page, button).PerformClick();
-                return Field<Control>(page, shown).Text;
+                return string.Join(",", shown.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(box => Field<Control>(page, box).Text));
             }
         }
 

@@ -73,8 +73,7 @@ namespace QRCT.GUI
             {
                 ushort incomingLogID;
                 // In-out value for GetMultiFTMLogs: it goes in as the most packets to fetch, and
-                // the call writes back how many arrived. The single-log path never changes it, so
-                // that path still loops over ten indexes.
+                // the call writes back how many arrived. The single-log path fetches one.
                 uint packetCount = 10;
                 // The command center is reset before every poll so that each tick starts from a
                 // fresh state.
@@ -103,6 +102,7 @@ namespace QRCT.GUI
                     {
                         return;
                     }
+                    packetCount = 1;
                 }
 
                 unsafe
