@@ -8,7 +8,10 @@
 // error queue, *CLS clears it, *OPC? answers 1 (every operation completes at once); *ESR? answers
 // the standard event status register and clears it (*OPC sets bit 0, an undefined header bit 5,
 // the command error bit; *CLS clears it). A message may hold several commands separated by ';';
-// a leading ':' (the root) is dropped.
+// a leading ':' (the root) is dropped. HP 437B-language power meters: TR1, TR2 and TR3 put a reading
+// (the FETC the bench sets) in place of what waits to be read, and a reply takes the place of an unread
+// reading; PKH answers the highest since the last PKH. Some models answer in forms of their own (see
+// ReplyForm), told by the model field of the *IDN? answer the bench gives them.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -23,7 +26,19 @@ namespace NationalInstruments.NI4882
             public readonly Queue<string> Replies = new Queue<string>();
             public readonly Queue<string> Errors = new Queue<string>();
             public int Esr;
+            public bool Reading;
         }
+
+        [Flags]
+        private enum Form { None = 0, Echo = 1, CrLf = 2, EndOnly = 4, BoolNumber = 8 }
+
+        // The reply forms of the Visa32 stand-in's replyForm, by model: TTi supplies echo the header
+        // ("V1 12.000"), Weinschel attenuators end a reply with CR LF, Keithley 29xx generators with END
+        // alone, the E82x7 generators answer booleans 1 or 0 (Marconi's node form needs the Visa32
+        // stand-in's base units, which this one lacks).
+        private static readonly string[] formModels = { "QPX600", "4205", "2910", "2920", "E8247C", "E8257D", "E8267D" };
+        private static readonly Form[] modelForms = { Form.Echo, Form.CrLf, Form.EndOnly, Form.EndOnly,
+            Form.BoolNumber, Form.BoolNumber, Form.BoolNumber };
 
         private static readonly Dictionary<string, Instrument> instruments = new Dictionary<string, Instrument>();
         private readonly Instrument instrument;
@@ -87,7 +102,8 @@ namespace NationalInstruments.NI4882
             {
                 throw new GpibException("Timeout: the instrument at " + address + " has nothing to send.");
             }
-            return instrument.Replies.Dequeue() + "\n";
+            Form form = ReplyForm();
+            return instrument.Replies.Dequeue() + ((form & Form.CrLf) != 0 ? "\r\n" : (form & Form.EndOnly) != 0 ? "" : "\n");
         }
 
         public string ReadString(int count)
@@ -119,6 +135,25 @@ namespace NationalInstruments.NI4882
             }
         }
 
+        /// <summary>The model's reply form: the model is the second field of the *IDN? answer the bench wrote.</summary>
+        private Form ReplyForm()
+        {
+            string idn;
+            string[] fields = instrument.State.TryGetValue("*IDN", out idn) ? idn.Split(',') : new string[0];
+            int model = fields.Length > 1 ? Array.FindIndex(formModels, m => fields[1].Contains(m)) : -1;
+            return model < 0 ? Form.None : modelForms[model];
+        }
+
+        private void Reply(string text)
+        {
+            if (instrument.Reading)
+            {
+                instrument.Replies.Clear();
+                instrument.Reading = false;
+            }
+            instrument.Replies.Enqueue(text);
+        }
+
         private void Execute(string unit)
         {
             if (unit.Length == 0)
@@ -144,7 +179,7 @@ namespace NationalInstruments.NI4882
             }
             if (key == "*ESR" && query)
             {
-                instrument.Replies.Enqueue(instrument.Esr.ToString());
+                Reply(instrument.Esr.ToString());
                 instrument.Esr = 0;
                 return;
             }
@@ -152,16 +187,16 @@ namespace NationalInstruments.NI4882
             {
                 if (instrument.Errors.Count == 0)
                 {
-                    instrument.Replies.Enqueue("0,\"No error\"");
+                    Reply("0,\"No error\"");
                 }
                 else if (key.EndsWith("ALL"))
                 {
-                    instrument.Replies.Enqueue(string.Join(",", instrument.Errors.ToArray()));
+                    Reply(string.Join(",", instrument.Errors.ToArray()));
                     instrument.Errors.Clear();
                 }
                 else
                 {
-                    instrument.Replies.Enqueue(instrument.Errors.Dequeue());
+                    Reply(instrument.Errors.Dequeue());
                 }
                 return;
             }
@@ -171,26 +206,36 @@ namespace NationalInstruments.NI4882
                 int first = args.IndexOf(',');
                 if (instrument.State.TryGetValue(args.Length > 0 ? key + " " + args : key, out value))
                 {
-                    instrument.Replies.Enqueue(value);
+                    Form form = ReplyForm();
+                    if ((form & Form.BoolNumber) != 0 && (value.ToUpperInvariant() == "ON" || value.ToUpperInvariant() == "OFF"))
+                    {
+                        value = value.ToUpperInvariant() == "ON" ? "1" : "0";
+                    }
+                    Reply((form & Form.Echo) != 0 && !key.StartsWith("*") ? header.Substring(0, header.Length - 1) + " " + value : value);
                 }
                 else if (first > 0 && instrument.State.TryGetValue(key + " " + args.Substring(0, first).Trim(), out value)
                     && value.StartsWith(args.Substring(first + 1).Trim() + ","))
                 {
-                    instrument.Replies.Enqueue(value.Substring(args.Substring(first + 1).Trim().Length + 1));
+                    Reply(value.Substring(args.Substring(first + 1).Trim().Length + 1));
                 }
                 else if (key == "*IDN")
                 {
-                    instrument.Replies.Enqueue("Stand-in,GPIB instrument," + address + ",1.0");
+                    Reply("Stand-in,GPIB instrument," + address + ",1.0");
                 }
                 else if (key == "*OPC")
                 {
-                    instrument.Replies.Enqueue("1");
+                    Reply("1");
                 }
                 else
                 {
                     instrument.Errors.Enqueue("-113,\"Undefined header\"");
                     instrument.Esr |= 0x20;
                 }
+                return;
+            }
+            if (key == "TR1" || key == "TR2" || key == "TR3" || key == "PKH")
+            {
+                Trigger(key);
                 return;
             }
             instrument.State[key] = args;
@@ -203,6 +248,36 @@ namespace NationalInstruments.NI4882
             if (comma >= 0)
             {
                 instrument.State[key + " " + args.Substring(0, comma).Trim()] = args.Substring(comma + 1).Trim();
+            }
+        }
+
+        /// <summary>
+        /// HP 437B-language power meters (HP 437B, Giga-tronics 8541C): a trigger's reading (the power at
+        /// the sensor, FETC as the bench sets it for every meter) takes the place of what waits to be read;
+        /// PKH answers the highest reading since the last PKH and starts the peak hold over.
+        /// </summary>
+        private void Trigger(string key)
+        {
+            string reading, peak;
+            bool held = instrument.State.TryGetValue("PKH", out peak);
+            if (!instrument.State.TryGetValue(key == "PKH" ? "PKH" : "FETC", out reading))
+            {
+                instrument.Errors.Enqueue("-230,\"Data corrupt or stale\"");
+                instrument.Esr |= 0x10;
+                return;
+            }
+            if (key == "PKH")
+            {
+                instrument.State.Remove("PKH");
+                Reply(reading);
+                return;
+            }
+            instrument.Reading = true;
+            Reply(reading);
+            instrument.Reading = true;
+            if (!held || double.Parse(reading, System.Globalization.CultureInfo.InvariantCulture) > double.Parse(peak, System.Globalization.CultureInfo.InvariantCulture))
+            {
+                instrument.State["PKH"] = reading;
             }
         }
 

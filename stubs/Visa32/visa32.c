@@ -20,7 +20,12 @@
    copy ("<name>@<dir>" is "<dir>:<name>"), MMEM:CAT? "<dir>" lists that folder (used,free,"name,BIN,size",...);
    MMEM:STOR:RES:PTAB stores the peak table of trace 1 (see storePeakTable), MMEM:STOR:TRAC a trace (see storeTrace).
    The N4010A's digital analysis (DIAG:HW:DAP:MEAS:<m>) captures the instrument's own source looped back to its input
-   (see dapMeasure) and keeps its results for DIAG:HW:DAP:READ:<m>?. */
+   (see dapMeasure) and keeps its results for DIAG:HW:DAP:READ:<m>?.
+   A block written under a header with no other argument is kept, and the header's query answers it as a block.
+   HP 437B-language power meters: TR1, TR2 and TR3 put a reading (the FETC the bench sets) in the output buffer in place of
+   what waits there, and a reply takes the place of an unread reading; PKH answers the highest since the last PKH.
+   Some models answer in forms of their own (see replyForm), told by the model field of the *IDN? answer the bench gives
+   them ("*IDN THURLBY THANDAR,QPX600DP,1234,1.0"). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -56,6 +61,7 @@ typedef struct Instr {
     size_t outBlock; int outPartial;   /* block bytes left in the reply being read; a reply read in part */
     char errors[2048];                 /* error queue, entries joined by ';' */
     unsigned esr;                      /* standard event status register (IEEE 488.2) */
+    int reading;                       /* the output buffer holds only a meter's reading, which a reply replaces */
     struct Instr *next;
 } Instr;
 typedef struct { int used; int isRM; Instr *instr; unsigned names[MAX_ATTRS], values[MAX_ATTRS]; int nattr; } Session;
@@ -126,10 +132,31 @@ static void pushError(Instr *in, const char *err) {
     if (in->errors[0]) strcat(in->errors, ";");
     strcat(in->errors, err);
 }
+/* Reply forms that differ by model, where the drivers parse them so; the model is the second field of the *IDN? answer
+   the bench gives the instrument ("*IDN Weinschel,4205A,1234,1.0"). */
+enum { ECHO = 1, MARCONI = 2, CRLF = 4, END_ONLY = 8, BOOL_NUM = 16 };
+static int replyForm(Instr *in) {
+    static const struct { const char *model; int form; } models[] = {
+        { "QPX600", ECHO },                          /* TTi supplies: "V1?" answers "V1 12.000" */
+        { "2025", MARCONI }, { "2031", MARCONI },   /* Marconi generators: ":MODE FM", ":CFRQ:VALUE 100000000;INC 25000" */
+        { "4205", CRLF },                            /* Weinschel attenuators end a reply with CR LF */
+        { "2910", END_ONLY }, { "2920", END_ONLY },  /* Keithley 29xx generators end a reply with END alone */
+        { "E8247C", BOOL_NUM }, { "E8257D", BOOL_NUM }, { "E8267D", BOOL_NUM } };   /* booleans answered 1 or 0 */
+    const char *idn = getState(in, "*IDN"), *m = idn ? strchr(idn, ',') : NULL;
+    if (!m) return 0;
+    char model[128]; snprintf(model, sizeof(model), "%.*s", (int)strcspn(m + 1, ","), m + 1);
+    for (size_t k = 0; k < sizeof(models) / sizeof(models[0]); k++) if (strstr(model, models[k].model)) return models[k].form;
+    return 0;
+}
+
 static void reply(Instr *in, const char *text) {
     size_t n = strlen(text);
-    if (in->outLen + n + 1 >= sizeof(in->out)) return;
-    memcpy(in->out + in->outLen, text, n); in->outLen += n; in->out[in->outLen++] = '\n';
+    int crlf = (replyForm(in) & CRLF) != 0;
+    if (in->reading) in->outLen = in->outBlock = in->outPartial = in->reading = 0;
+    if (in->outLen + n + 2 >= sizeof(in->out)) return;
+    memcpy(in->out + in->outLen, text, n); in->outLen += n;
+    if (crlf) in->out[in->outLen++] = '\r';
+    in->out[in->outLen++] = '\n';
 }
 
 static void trim(char *s) {
@@ -214,19 +241,25 @@ static void clearFolder(Instr *in, const char *dir) {
     }
 }
 
+/* A file as a definite-length block reply. */
+static void sendBlock(Instr *in, File *f) {
+    char len[32], head[32];
+    snprintf(len, sizeof(len), "%zu", f->len);
+    size_t h = (size_t)snprintf(head, sizeof(head), "#%zu%s", strlen(len), len);
+    if (in->outLen + h + f->len + 1 >= sizeof(in->out)) { pushError(in, "-223,\"Too much data\""); return; }
+    memcpy(in->out + in->outLen, head, h); memcpy(in->out + in->outLen + h, f->data, f->len);
+    in->outLen += h + f->len; in->out[in->outLen++] = '\n';
+}
+
 /* MMEM:DATA? "<name>": the file as a definite-length block; MMEM:DEL "<name>" removes it. */
 static void sendFile(Instr *in, const char *args, int remove) {
-    char name[1100], head[32]; filePath(in, args, "", name, sizeof(name));
+    char name[1100]; filePath(in, args, "", name, sizeof(name));
     File **p = &in->files;
     while (*p && strcasecmp((*p)->name, name) != 0) p = &(*p)->next;
     if (!*p) { pushError(in, "-256,\"File name not found\""); return; }
     File *f = *p;
     if (remove) { *p = f->next; free(f->name); free(f->data); free(f); return; }
-    snprintf(name, sizeof(name), "%zu", f->len);
-    size_t h = (size_t)snprintf(head, sizeof(head), "#%zu%s", strlen(name), name);
-    if (in->outLen + h + f->len + 1 >= sizeof(in->out)) { pushError(in, "-223,\"Too much data\""); return; }
-    memcpy(in->out + in->outLen, head, h); memcpy(in->out + in->outLen + h, f->data, f->len);
-    in->outLen += h + f->len; in->out[in->outLen++] = '\n';
+    sendBlock(in, f);
 }
 
 /* MMEM:CAT? "<dir>", "<dir>:" or a path "C:\": bytes used, bytes free, then "name,BIN,size" for each file of the folder. */
@@ -410,6 +443,22 @@ static void dapMeasure(Instr *in, const char *m, char *args) {
     setState(in, key, r);
 }
 
+/* The headers that read the error queue: one ending in SYST:ERR, SYST:ERR:NEXT or SYST:ERR:ALL; ERR:ALL; ERR or a
+   subsystem's ERR (LitePoint ":QCOM:WLAN:ERR?"), unless written to. whole: 0 any ending, 1 the whole key, 2 the whole key
+   or its last node. */
+static int errorQuery(Instr *in, const char *key) {
+    static const struct { const char *suffix; int whole, unlessWritten; } forms[] = {
+        { "SYST:ERR", 0, 0 }, { "SYST:ERR:NEXT", 0, 0 }, { "SYST:ERR:ALL", 0, 0 }, { "ERR:ALL", 1, 0 }, { "ERR", 2, 1 } };
+    size_t kl = strlen(key);
+    for (size_t f = 0; f < sizeof(forms) / sizeof(forms[0]); f++) {
+        size_t sl = strlen(forms[f].suffix);
+        if (kl < sl || strcmp(key + kl - sl, forms[f].suffix) != 0) continue;
+        if (forms[f].whole && kl > sl && (forms[f].whole == 1 || key[kl - sl - 1] != ':')) continue;
+        if (!forms[f].unlessWritten || !getState(in, key)) return 1;
+    }
+    return 0;
+}
+
 static void executeUnit(Instr *in, char *line) {
     trim(line);
     if (!*line) return;
@@ -431,8 +480,7 @@ static void executeUnit(Instr *in, char *line) {
     if (query && (strcmp(key, "*OPC") == 0 || (kl >= 4 && strcmp(key + kl - 4, ":OPC") == 0))) { reply(in, "1"); return; }
     /* status byte: bit 2 (4) set while the error queue holds entries */
     if (query && strcmp(key, "*STB") == 0) { reply(in, in->errors[0] ? "4" : "0"); return; }
-    /* a subsystem's ERR? (LitePoint ":QCOM:WLAN:ERR?") reads the one queue, unless written to */
-    if (query && ((kl >= 8 && strcmp(key + kl - 8, "SYST:ERR") == 0) || (kl >= 13 && strcmp(key + kl - 13, "SYST:ERR:NEXT") == 0) || ((strcmp(key, "ERR") == 0 || (kl >= 4 && strcmp(key + kl - 4, ":ERR") == 0)) && !getState(in, key)) || (kl >= 12 && strcmp(key + kl - 12, "SYST:ERR:ALL") == 0) || strcmp(key, "ERR:ALL") == 0)) {
+    if (query && errorQuery(in, key)) {
         int all = key[kl - 1] == 'L';
         const char *none = getenv("VISA32_NO_ERROR_REPLY");
         if (!in->errors[0]) { reply(in, none && *none ? none : "0,\"No error\""); return; }
@@ -451,7 +499,31 @@ static void executeUnit(Instr *in, char *line) {
     if (!query && strncmp(key, "MMEM:DEL:", 9) == 0) { clearFolder(in, strrchr(hdr, ':') + 1); return; }
     /* the current folder: the root until MMEM:CDIR names one */
     if (query && strcmp(key, "MMEM:CDIR") == 0 && !getState(in, key)) { reply(in, "\"\""); return; }
+    /* a block written under another header (the bench's "TRAC:IQ:DATA:MEM #<n><length><bytes>": what the instrument
+       captured) is kept as a file of its own, and the header's query answers it as a block */
+    char blockName[1100]; snprintf(blockName, sizeof(blockName), "\001%s", key);
+    if (!query && in->block && !*args) { putFile(in, blockName, in->block, in->blockLen); return; }
+    if (query && findFile(in, blockName)) { sendBlock(in, findFile(in, blockName)); return; }
+    /* HP 437B-language power meters (HP 437B, Giga-tronics 8541C): TR1, TR2 and TR3 trigger a reading, which takes the
+       place of what waits to be read, as the reply to a query takes the place of an unread reading (the meter's output
+       buffer holds one message); the reading is the power at the sensor (FETC, as the bench sets it for every meter).
+       PKH answers the highest reading since the last PKH and starts the peak hold over. */
+    if (!query && (strcmp(key, "TR1") == 0 || strcmp(key, "TR2") == 0 || strcmp(key, "TR3") == 0)) {
+        const char *p = getState(in, "FETC"), *peak = getState(in, "PKH");
+        if (!p) { pushError(in, "-230,\"Data corrupt or stale\""); return; }
+        in->reading = 1; reply(in, p); in->reading = 1;
+        if (!peak || atof(p) > atof(peak)) setState(in, "PKH", p);
+        return;
+    }
+    if (!query && strcmp(key, "PKH") == 0) {
+        const char *peak = getState(in, "PKH");
+        if (!peak) { pushError(in, "-230,\"Data corrupt or stale\""); return; }
+        reply(in, peak); clearState(in, "PKH");
+        return;
+    }
     if (query) {
+        int form = replyForm(in);
+        const char *h0 = hdr[0] == ':' ? hdr + 1 : hdr;
         char k2[3072];
         if (*args) snprintf(k2, sizeof(k2), "%s %s", key, args); else snprintf(k2, sizeof(k2), "%s", key);
         const char *v = getState(in, k2);
@@ -463,7 +535,26 @@ static void executeUnit(Instr *in, char *line) {
             if (v && strncmp(v, comma + 1, rl) == 0 && v[rl] == ',') v += rl + 1; else v = NULL;
         }
         if (!v && strcmp(key, "*IDN") == 0) { char idn[600]; snprintf(idn, sizeof(idn), "Stand-in,VISA instrument,%s,1.0", in->resource); reply(in, idn); return; }
+        if (!v && (form & MARCONI) && !*args) {
+            /* a Marconi node answers its value and then its other settings: ":CFRQ:VALUE 100000000;INC 25000" */
+            char node[4096]; size_t n;
+            snprintf(k2, sizeof(k2), "%s:VAL", key);
+            if ((v = getState(in, k2))) {
+                n = (size_t)snprintf(node, sizeof(node), ":%s:VALUE %s", h0, v);
+                for (Entry *e = in->state; e && n < sizeof(node); e = e->next)
+                    if (strncmp(e->key, key, kl) == 0 && e->key[kl] == ':' && strcmp(e->key, k2) != 0)
+                        n += (size_t)snprintf(node + n, sizeof(node) - n, ";%s %s", e->key + kl + 1, e->value);
+                reply(in, node);
+                return;
+            }
+        }
         if (!v) { pushError(in, "-113,\"Undefined header\""); return; }
+        if ((form & BOOL_NUM) && (strcasecmp(v, "ON") == 0 || strcasecmp(v, "OFF") == 0)) v = strcasecmp(v, "ON") == 0 ? "1" : "0";
+        if ((form & (ECHO | MARCONI)) && key[0] != '*') {
+            /* the reply names its header: "V1 12.000" (TTi), ":MODE FM" (Marconi) */
+            char echo[3072]; snprintf(echo, sizeof(echo), "%s%s %s", form & MARCONI ? ":" : "", h0, v); reply(in, echo);
+            return;
+        }
         reply(in, v);
         return;
     }
@@ -596,11 +687,12 @@ int viRead(unsigned vi, unsigned char *buf, unsigned count, unsigned *got) {
     }
     size_t line = in->outBlock < in->outLen ? in->outBlock : in->outLen;
     while (line < in->outLen && in->out[line] != '\n') line++;
-    size_t n = line + 1;   /* the reply and its line feed */
+    size_t n = line + 1, skip = 0;   /* the reply and its line feed */
     int status = VI_SUCCESS_TERM_CHAR;
-    if (n > count) { n = count; status = VI_SUCCESS_MAX_CNT; }
+    if (!in->outBlock && (replyForm(in) & END_ONLY)) { n = line; skip = 1; status = VI_SUCCESS; }   /* END alone ends it */
+    if (n > count) { n = count; skip = 0; status = VI_SUCCESS_MAX_CNT; }
     memcpy(buf, in->out, n);
-    memmove(in->out, in->out + n, in->outLen - n); in->outLen -= n;
+    memmove(in->out, in->out + n + skip, in->outLen - n - skip); in->outLen -= n + skip;
     in->outBlock = in->outBlock > n ? in->outBlock - n : 0; in->outPartial = status == VI_SUCCESS_MAX_CNT;
     *got = (unsigned)n;
     return status;

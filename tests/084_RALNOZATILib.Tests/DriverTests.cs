@@ -94,6 +94,21 @@ namespace RALNOZATILib.Tests
         }
 
         [Fact]
+        public void QPX600DPSetsAndReadsBackEachChannel()
+        {
+            var ps = Create<IMultiChannelPS>("QPX600DP", "088_ralnozatilibpowersupply.dll");
+            Write("*IDN THURLBY THANDAR,QPX600DP,1234,1.0");   // its replies echo the header: "V2 12.5"
+
+            ps.SetVoltage(2, 12.5);
+            ps.SetCurrent(2, 1.5);
+            ps.SetVoltage(1, 3.3);
+
+            Assert.Equal(12.5, ps.GetVoltage(2));
+            Assert.Equal(1.5, ps.GetCurrent(2));
+            Assert.Equal(3.3, ps.GetVoltage(1));
+        }
+
+        [Fact]
         public void PowerMeterSetsTheFrequencyAndMeasuresPower()
         {
             var pm = Create<IPowerMeter>("KSN1913A", "087_ralnozatilibpowermeter.dll");
@@ -105,6 +120,22 @@ namespace RALNOZATILib.Tests
             Assert.Equal(-12.5, pm.MeasurePower());
             Assert.Equal("2412000000", Query("SENS1:FREQ?"));
             Assert.Equal("DBM", Query("UNIT1:POW?"));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void HP437BTriggersAReadingAndReadsIt(bool gpib)
+        {
+            const string dll = "087_ralnozatilibpowermeter.dll";
+            Bench.Load(gpib ? Bench.GpibInstrument("INSTR", "HP437B", dll) : Bench.Visa32Instrument("INSTR", "HP437B", dll, Bench.NewResource()));
+            var pm = (IPowerMeter)ResourceManager.GetAnInstrument("INSTR", this);
+            Write("FETC -12.5");   // the power at its sensor
+
+            pm.SetFrequency(2412);
+            pm.SetUnit(PMUnit.DBM);
+
+            Assert.Equal(-12.5, pm.MeasurePower());
         }
 
         [Theory]

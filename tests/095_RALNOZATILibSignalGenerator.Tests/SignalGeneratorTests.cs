@@ -76,6 +76,35 @@ namespace RALNOZATILibSignalGenerator.Tests
             if (taken) Assert.Null(e); else Assert.IsType<ArgumentOutOfRangeException>(e);
         }
 
+        // Each answers in its own form: Marconi with the carrier's step (CFRQ:INC) after it, ":CFRQ:VALUE 100000000;INC 25000",
+        // Keithley with no line feed.
+        [Theory]
+        [InlineData("MARC2025", "IFR,2025,1234,1.0", "CFRQ:INC 25kHz")]
+        [InlineData("MARC2031", "MARCONI INSTRUMENTS,2031,1234,1.0", "CFRQ:INC 25kHz")]
+        [InlineData("Keithley2920", "KEITHLEY INSTRUMENTS INC.,MODEL 2920,1234,1.0", "")]
+        public void SetsTheFrequencyAndReadsItBack(string model, string idn, string step)
+        {
+            var sg = Create(model, "");
+            Write("*IDN " + idn);
+            Write(step);
+
+            sg.SetFrequency(100, SGFrequencyUnits.MHz);
+
+            Assert.Equal(100, sg.GetFrequency(SGFrequencyUnits.MHz));
+        }
+
+        [Fact]
+        public void E8257DReadsItsOutputStateAsTheNumberTheInstrumentAnswers()
+        {
+            var sg = Create("AgilentE8257D", "");
+            Write("*IDN Agilent Technologies,E8257D,1234,1.0");
+
+            sg.EnableRFOutput(true);
+            Assert.True(sg.IsRFOutputEnabled());
+            sg.EnableRFOutput(false);
+            Assert.False(sg.IsRFOutputEnabled());
+        }
+
         [Fact]
         public void ReportsAnErrorTheInstrumentFlagsInItsStatusRegister()
         {

@@ -42,6 +42,20 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Throws<NotSupportedException>(() => tester.VSGSet(2412, new double[] { -60 }));
         }
 
+        [Fact]
+        public void GIG8541CTriggersTheAverageAndPeakReadingsOfAChain()
+        {
+            var tester = Create("PM_GIG8541C_WLAN");
+            ResourceManager.WriteString("WCN", "FETC -12.5\n", this);   // the power at its sensor
+            double[] average, peak;
+
+            tester.MeasurePower(WLAN_RATE.RATE_11A_6_MBPS, 5180, 10, ChainMask.Chain_2, TriggerType.FreeRun,
+                new double[] { 1, 2, 3, 4 }, new double[] { 0 }, false, out average, out peak);
+
+            Assert.Equal(-10.5, average[0]);
+            Assert.Equal(-10.5, peak[0]);
+        }
+
         // The HP meter fetches dBm; the R&S meter, idle, fetches watts with a time stamp (56.2 uW is -12.5 dBm).
         [Theory]
         [InlineData("PM_HPE4418B_WLAN", "-12.5", ChainMask.Chain_1, -11.5)]
