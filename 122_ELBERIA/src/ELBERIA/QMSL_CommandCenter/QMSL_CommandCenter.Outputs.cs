@@ -37,7 +37,7 @@ namespace ELBERIA.QMSL_CommandCenter
 		public int GetIntFromRespPkt(short offset) { return (int)Module1.qcc_resp_int(m_pCmdDispatcher, offset, 4); }
 		public uint GetUnsignedIntFromRespPkt(short offset) { return (uint)Module1.qcc_resp_int(m_pCmdDispatcher, offset, 4); }
 		public uint GetUnsignedLongFromRespPkt(short offset) { return (uint)Module1.qcc_resp_int(m_pCmdDispatcher, offset, 4); }
-		public long GetLongFromRespPkt(short offset) { return Module1.qcc_resp_int(m_pCmdDispatcher, offset, 8); }
+		public int GetLongFromRespPkt(short offset) { return (int)Module1.qcc_resp_int(m_pCmdDispatcher, offset, 4); }
 		public ulong GetUnsignedLongLongFromRespPkt(short offset) { return (ulong)Module1.qcc_resp_int(m_pCmdDispatcher, offset, 8); }
 		public double GetDoubleFromRespPkt(short offset) { return BitConverter.Int64BitsToDouble(Module1.qcc_resp_int(m_pCmdDispatcher, offset, 8)); }
 
