@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
+using RALNOZA.TILib.ResourceManager;
+using RALNOZATILib.Tests;
 using Xunit;
 
 namespace RALNOZA.NFCTestSuite.Tests
@@ -107,6 +110,60 @@ namespace RALNOZA.NFCTestSuite.Tests
             Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CYSAVO.NFCTestSuite.GeneralTests.EditFile", out results,
                 "FullFilePath", file, "Parameter", "NFC_DEBUG_ENABLED", "Value", "1"));
             Assert.Equal("NFC_DEBUG_ENABLED=1\nHOST_LISTEN_ENABLE=1\n", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void PollModeDetectsATagAndListenModeAReadersField()
+        {
+            ConnectPhone();
+            Phone.PhoneInstance.NfcTagType = "TYPE2";
+            Phone.PhoneInstance.NfcReaderFieldMHz = 13.56;
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_ConfigureDUT", out results, "SelectTestType", "INITIATOR_TEST", "SelectNFCTech", "A"));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_DetectTAG", out results, "SelectNFCTech", "A", "RetryCount", "0"));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_ConfigureDUT", out results, "SelectTestType", "TARGET_TEST", "SelectNFCTech", "A"));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_DetectField", out results, "RetryCount", "0"));
+            Assert.Equal("0", Get(results, "ErrorCode"));
+            Phone.PhoneInstance.NfcTagType = null;
+            Phone.PhoneInstance.NfcReaderFieldMHz = 0;
+        }
+
+        [Fact]
+        public void SelfCalReadsTheTrimOffsetAfterTheOperatorTurnsThePhone()
+        {
+            ConnectPhone();
+            Phone.PhoneInstance.NfcTrimOffset = -3;
+            int boxes = 0;
+            Timer dismiss = new Timer { Interval = 200 };   // the operator answers the "screen facing down" box
+            dismiss.Tick += delegate
+            {
+                foreach (Form open in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                {
+                    boxes++;
+                    open.Close();
+                }
+            };
+            dismiss.Start();
+            object[,] results;
+            int result = Run("NFCDUT_RunSelfCal", out results, "EnableEquipBasedVerification", "0");
+            dismiss.Dispose();
+            Assert.Equal(DotNetKernel.iPassed, result);
+            Assert.Equal(1, boxes);
+            Assert.Equal("FD", Get(results, "offset_hex"));
+            Assert.Equal("-3", Get(results, "offset_decimal"));
+        }
+
+        [Fact]
+        public void TheFrameworkPowersTheDutFromThePsSupplyAtTheStepsVoltage()
+        {
+            Bench.Load(Bench.Visa32Instrument("ps", "AgilentE3640A", "088_ralnozatilibpowersupply.dll", Bench.NewResource()));
+            ConnectPhone();   // DUT_InitFramework takes the supply, at 0 V
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CYSAVO.NFCTestSuite.GeneralTests.EnableDUTPower", out results, "voltage", "3.7"));
+            ResourceManager.WriteString("ps", "VOLT?\n", this);
+            Assert.Equal(3.7, double.Parse(ResourceManager.ReadString("ps", 0, this)), 3);
+            ResourceManager.WriteString("ps", "OUTP?\n", this);
+            Assert.Equal("ON", ResourceManager.ReadString("ps", 0, this).Trim());
         }
     }
 }

@@ -18,14 +18,19 @@ namespace RALNOZA.QSPRWCNUtility.Tests
 
         private int Run(string test, params string[] values)
         {
+            return RunQualified(Steps + test, values);
+        }
+
+        private int RunQualified(string test, params string[] values)
+        {
             object info = null;
-            Assert.True(kernel.GetAllParamInfo(Steps + test, ref info));
+            Assert.True(kernel.GetAllParamInfo(test, ref info));
             object[,] table = (object[,])info;
             for (int v = 0; v < values.Length; v += 2)
                 for (int i = 0; i < table.GetLength(1); i++)
                     if ((string)table[0, i] == values[v]) table[3, i] = values[v + 1];
             object output = null;
-            return kernel.RunTest(Steps + test, ref info, ref output);
+            return kernel.RunTest(test, ref info, ref output);
         }
 
         [Fact]
@@ -46,6 +51,32 @@ namespace RALNOZA.QSPRWCNUtility.Tests
             Assert.True(phone.IsFtmUtilityOn(1));   // the WLAN utility
             Assert.Equal(DotNetKernel.iPassed, Run("Disconnect"));
             Assert.Equal(DotNetKernel.iFailed, Run("EnableFTM_AP", "FTMOptions", "BT", "onOff", "True"));   // no phone
+        }
+
+        [Fact]
+        public void RunQsprTestTreeStartsQsprWithTheTreeSerialNumberAndGlobalVariables()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "066_RALNOZA.dll"), ref list, false, ref hide));
+            // QSPR.exe on the PATH: this test's records the command line it is started with.
+            string folder = Path.Combine(Path.GetTempPath(), "qspr" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string qspr = Path.Combine(folder, "QSPR.exe");
+            File.WriteAllText(qspr, "#!/bin/sh\necho \"$*\" > \"" + folder + "/args.txt\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + qspr).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try
+            {
+                Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CTE.QSPRWCNUtility.QSPR.QSPR_Automation.RunQSPRTestTree", "TestTree", "wlan.xtt",
+                    "TimeOutSeconds", "30", "SerialNumber", "SN7", "GV1_Name", "BAND", "GV1_Value", "B1", "CombineGVsWithSerialNumber", "True"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            Assert.Equal("wlan.xtt /close /suppressMessages /runtree /mode:auto /sn:SN7_B1 /gv:BAND=B1", File.ReadAllText(Path.Combine(folder, "args.txt")).Trim());
         }
     }
 }

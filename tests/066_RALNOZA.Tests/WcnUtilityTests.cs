@@ -84,17 +84,30 @@ namespace RALNOZA.QSPRWCNUtility.Tests
             Assert.Equal(expected, id);
         }
 
-        [Fact]
-        public void SendadbCommandRunsAdbAndReturnsItsOutput()
+        /// <summary>Runs the steps with this test's adb (a shell script) first on the PATH.</summary>
+        private static void WithAdb(string script, Action steps)
         {
-            // A device answering on adb: this test's adb echoes the command it is given.
             string folder = NewFolder();
             string adb = Path.Combine(folder, "adb");
-            File.WriteAllText(adb, "#!/bin/sh\necho \"device says: $*\"\n");
+            File.WriteAllText(adb, "#!/bin/sh\n" + script);
             System.Diagnostics.Process.Start("chmod", "+x " + adb).WaitForExit();
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
             try
+            {
+                steps();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
+        public void SendadbCommandRunsAdbAndReturnsItsOutput()
+        {
+            // A device answering on adb: this test's adb echoes the command it is given.
+            WithAdb("echo \"device says: $*\"\n", () =>
             {
                 string output, stdErr, error;
                 adbUtil util = new adbUtil();
@@ -103,11 +116,25 @@ namespace RALNOZA.QSPRWCNUtility.Tests
                     false, true, 30, false, 10, out output, out stdErr, out error);
                 Assert.True(ok, error);
                 Assert.Contains("device says: -s 1234 shell getprop ro.serialno", output);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void DeviceIdsAreTheOnlineDevicesLessTheIgnoredOnes()
+        {
+            // Three devices attached, one offline; each online device answers get-state.
+            WithAdb("if [ \"$1\" = devices ]; then printf 'List of devices attached\\nAAA1\\tdevice\\nBBB2\\toffline\\nCCC3\\tdevice\\nDDD4\\tdevice\\n'; else echo device; fi\n", () =>
             {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+                adbUtil util = new adbUtil();
+                Assert.True(util.SetGlobalSettingsForadbUtility(100, 500, 100, false, false));
+                int count;
+                string[] ids;
+                string error;
+                Assert.True(util.adbGetDeviceId(true, 2, 5, "DDD4", out count, out ids, out error), error);
+                Assert.Equal(new[] { "AAA1", "CCC3" }, ids);
+                Assert.False(util.adbGetDeviceId(true, 2, 0, "", out count, out ids, out error));   // three online, not two
+                Assert.True(util.adbWaitForDeviceState(string.Join(",", ids), 5, out error), error);
+            });
         }
     }
 }

@@ -15,8 +15,8 @@ namespace RALNOZA.Tests
     /// </summary>
     public class StationCalSweepTests
     {
-        [Fact]
-        public void StationCalTestWritesTheMeasuredLossOfEachPoint()
+        /// <summary>The bench (generator, meter), the path's definition and the manager set up for the RX0 path.</summary>
+        private QTAStationCalMgr SetUp(out string calFile)
         {
             Bench.Load(Bench.Visa32Instrument("CalSG", "HPE4438C", "095_ralnozatilibsignalgenerator.dll", Bench.NewResource())
                 + Bench.Visa32Instrument("CalPM", "GIG8651A", "087_ralnozatilibpowermeter.dll", Bench.NewResource()));
@@ -26,13 +26,19 @@ namespace RALNOZA.Tests
                 + "<PathList><Path><NAME>CBMain_RX0</NAME><ID>10</ID><CalInstrumentType>PM</CalInstrumentType><UseCalCable>false</UseCalCable>"
                 + "<MaxValue>30</MaxValue><MinValue>0</MinValue><MaxVerifyDelta>1</MaxVerifyDelta><InitSigGenLevel>-10</InitSigGenLevel>"
                 + "<InstructionsList><Instruction>Connect the meter to the RX0 cable</Instruction></InstructionsList></Path></PathList></root>");
-            string calFile = System.IO.Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_cal.xml");
-            QTAStationCalMgr mgr = new QTAStationCalMgr
+            calFile = System.IO.Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_cal.xml");
+            return new QTAStationCalMgr
             {
                 InsConfigFileName = ResourceManager.ConfigFileName, PathDefConfigFileName = pathDef, CalDataFileName = calFile,
                 CalPath = QTAStationCalPath.CBMain_RX0, BandClass = QTABandClassOption.StartStopStep, SSSFREQ = "800;850;25", WritePathLossData = true
             };
+        }
 
+        [Fact]
+        public void StationCalTestWritesTheMeasuredLossOfEachPoint()
+        {
+            string calFile;
+            QTAStationCalMgr mgr = SetUp(out calFile);
             Assert.True(mgr.Initialize(true));
             Assert.True(mgr.StationCalTest());
 
@@ -41,6 +47,29 @@ namespace RALNOZA.Tests
             Assert.Equal(new double[] { 800, 825, 850 }, written.XmlPath[0].DList.Data.ConvertAll(d => d.Frequency).ToArray());
             Assert.All(written.XmlPath[0].DList.Data, d => Assert.Equal(3.5, d.LossValue));
             Assert.Equal(3.5, QTAStationCalMgr.GetPathLoss(QTAStationCalPath.CBMain_RX0, 830), 2);
+        }
+
+        [Fact]
+        public void GetInstructionsShowsThePathsInstructionsToTheOperator()
+        {
+            string calFile;
+            QTAStationCalMgr mgr = SetUp(out calFile);
+            Assert.True(mgr.Initialize(true));
+            int boxes = 0;
+            System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 200 };   // the operator reads the box
+            dismiss.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form open in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
+                {
+                    boxes++;
+                    open.Close();
+                }
+            };
+            dismiss.Start();
+            bool shown = mgr.GetInstructions();
+            dismiss.Dispose();
+            Assert.True(shown);
+            Assert.Equal(1, boxes);
         }
     }
 }

@@ -88,5 +88,35 @@ namespace RALNOZA.Tests
             QTAStationCalMgr.StationCalDataFileName = converted;
             Assert.Equal(1.8, QTAStationCalMgr.GetPathLoss(QTAStationCalPath.CBMain_RX0, 830), 2);
         }
+
+        [Fact]
+        public void PathLossCsvIsRecordedIntoTheCalFileAndBackOut()
+        {
+            string folder = NewFolder();
+            QTAStationCalMgr mgr = new QTAStationCalMgr
+            {
+                PathLossFileName = System.IO.Path.Combine(folder, "loss.csv"),
+                CallTestRFCalDataFileName = System.IO.Path.Combine(folder, "CallTest.xml")
+            };
+            File.WriteAllText(mgr.PathLossFileName, "Freq,Loss\n800,1.5\n900,2.5\n");
+            Assert.True(mgr.RecordPathLossFromFile("CBMain_RX0", 10));
+            File.Delete(mgr.PathLossFileName);
+            Assert.True(mgr.RecordPathLossToFile("cbmain_rx0"));
+            Assert.Equal(new[] { "800,1.5", "900,2.5" }, File.ReadAllLines(mgr.PathLossFileName));
+            Assert.False(mgr.RecordPathLossToFile("Jammer1_RX0"));
+        }
+
+        [Fact]
+        public void SetAdditionalLossIsWhatGetAdditionalLossReadsBack()
+        {
+            // A file in the working folder: the manager archives the old file into an Archive folder
+            // beside it, which it finds by splitting the name at backslashes.
+            QTAStationCalMgr mgr = new QTAStationCalMgr { CalDataFileName = WriteCalFile("", 0), CalPath = QTAStationCalPath.CBMain_RX0, AdditionalLoss = 0.75 };
+            Assert.True(mgr.SetStationCalDataFileName());
+            Assert.True(mgr.SetAdditionalLoss());
+            mgr.AdditionalLoss = 0;
+            Assert.Equal(0.75, mgr.GetAdditionalLoss());
+            Assert.Equal(1.3 + 0.75, QTAStationCalMgr.GetPathLoss(QTAStationCalPath.CBMain_RX0, 830), 2);
+        }
     }
 }

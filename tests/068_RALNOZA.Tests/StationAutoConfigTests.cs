@@ -76,5 +76,52 @@ namespace RALNOZA.StationAutoConfig.Tests
             StationAutoConfig config = LoadStation(PathElement("VSA", 0, 1, 3, 2) + PathElement("VSG", 0, 2));
             Assert.ThrowsAny<Exception>(() => config.ConnectSingleDutChainPath(dut, chain, termType));
         }
+
+        /// <summary>Runs a step of the WLAN RF switch automation as the .NET kernel does, with the given inputs.</summary>
+        private static void RunStep(bool passes, string step, params string[] values)
+        {
+            string test = "RALNOZA.CYSAVO.RFSwitchStationAutoConfig.WlanRFSwitchAutomation." + step;
+            object info = null;
+            Assert.True(Kernel.GetAllParamInfo(test, ref info));
+            object[,] table = (object[,])info;
+            for (int v = 0; v < values.Length; v += 2)
+                for (int i = 0; i < table.GetLength(1); i++)
+                    if ((string)table[0, i] == values[v]) table[3, i] = values[v + 1];
+            object output = null;
+            Assert.True(Kernel.RunTest(test, ref info, ref output) == (passes ? 1 : 0), step);
+        }
+
+        private static readonly RALNOZA.QTMDotNetKernel.DotNetKernel Kernel = LoadKernel();
+
+        private static RALNOZA.QTMDotNetKernel.DotNetKernel LoadKernel()
+        {
+            var kernel = new RALNOZA.QTMDotNetKernel.DotNetKernel();
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "068_RALNOZA.dll"), ref list, false, ref hide));
+            return kernel;
+        }
+
+        [Fact]
+        public void TheSuiteStepsConnectTheChainsOfTheMaskAndTheDvtSwitches()
+        {
+            string paths = PathElement("VSA", 0, 0, 2, 2) + PathElement("VSA", 0, 1, 4, 2) + PathElement("VSG", 0, 0, 6, 2) + PathElement("VSG", 0, 1, 7, 2);
+            LoadStation(PathElement("VSA", 1, 0, 3, 2));   // the switch matrix, and a station the step replaces
+            string station = Write("station.xml", "<?xml version=\"1.0\"?><StationConfig>" + paths + "</StationConfig>");
+            var matrix = (RFSW_RenvaTiaUsb8SpdtA18)ResourceManager.GetAnInstrument("SW8", this);
+            RunStep(true, "GetStationPathConfig", "stationConfigPathAndFileName", station);
+            RunStep(true, "ConnectDutChainsPaths", "dut", "0", "chainMask", "WLAN_CHAIN_0_1", "termType", "VSA");
+            Assert.Equal(new[] { 2, 2 }, new[] { 2, 4 }.Select(matrix.GetSwitchPosition));
+            RunStep(true, "ConnectAllDutChainsPaths", "dut", "0", "termType", "VSG");
+            Assert.Equal(new[] { 2, 2 }, new[] { 6, 7 }.Select(matrix.GetSwitchPosition));
+            RunStep(false, "ConnectDutChainPerIndex", "dut", "1", "chainIndex", "0", "termType", "VSA");
+
+            RunStep(true, "ConnectDVTSwitches", "sw2599_1_name", "SW8", "sw2599_2_control_enable", "RELEASE_CONTROL",
+                "sw2599_3_control_enable", "RELEASE_CONTROL", "sw2599_4_control_enable", "RELEASE_CONTROL");
+            // The unit's two switches are the matrix's first two (the VSA path of chain 0 turned the second to 2)
+            RunStep(true, "SetDVTSwitches", "sw2599_1_sw0position", "NO", "sw2599_1_sw1position", "NO");
+            Assert.Equal(new[] { 1, 1 }, new[] { 1, 2 }.Select(matrix.GetSwitchPosition));
+            RunStep(true, "DisconnectDVTSwitches");
+        }
     }
 }

@@ -91,5 +91,30 @@ namespace RALNOZA.Tests
             File.WriteAllBytes(bdataIn, new byte[7]);
             Assert.False(cal.ReadBoardData(bdataIn, out error));
         }
+
+        [Fact]
+        public void TestEquipmentAveragingIsSetOnThePowerMeter()
+        {
+            string folder = NewFolder();
+            var cal = new CalibrationAndTest();
+            string error;
+            Assert.False(cal.EnableTestEquipmentAveraging(RFPowerMeasAbstract.AveragingOptions.On, 8, out error));   // no equipment yet
+            Assert.True(cal.InitializeTestEquip(Setup(folder), System.IO.Path.Combine(folder, "StationCal.xml"), "WLAN_PM", "PowerMeter", false, out error), error);
+            Assert.True(cal.EnableTestEquipmentAveraging(RFPowerMeasAbstract.AveragingOptions.On, 8, out error), error);
+            ResourceManager.WriteString("thePM", "SENS:AVER:COUN?\n", this);
+            Assert.Equal("8", ResourceManager.ReadString("thePM", 0, this).TrimEnd('\n'));
+            ResourceManager.WriteString("thePM", "SENS:AVER:STAT?\n", this);
+            Assert.Equal("1", ResourceManager.ReadString("thePM", 0, this).TrimEnd('\n'));
+            Assert.True(cal.DeInitializeTestEquip(out error), error);
+        }
+
+        [Fact]
+        public void InitDutPutsThePhoneInTestModeOverFtmByDefault()
+        {
+            var cal = new CalibrationAndTest();
+            string error;
+            Assert.True(cal.InitDUT(65535, out error), error);   // the first phone found
+            Assert.True(cal.DeInitDUT(out error), error);
+        }
     }
 }

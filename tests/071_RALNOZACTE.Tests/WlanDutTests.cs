@@ -91,5 +91,27 @@ namespace WlanDut.Tests
             string bdAddress;
             Assert.False(wrapper.WlanGetOtpBDAddress(out bdAddress));
         }
+
+        [Fact]
+        public void SelfCalibrationMeasuresSaturatedPowerOnTheBenchAndCalibratesFromIt()
+        {
+            ConnectDut(6004);
+            WlanTestSharedInfo.Dut.SetDelegate(new GetPowerDelegate((freq, rate, chain) => 18.5));   // the bench's power meter
+            WLANTestSuiteCalibration calibration = new WLANTestSuiteCalibration();
+            Assert.True(calibration.WlanSelfCalibrationSetUp("selfcal_setup.txt"));
+            double pSatPower, ofdmDelta;
+            uint thermal;
+            Assert.True(calibration.WlanSelfCalibrationMeas(1, Phone.WLAN_SINGLE_CHAIN_MASK.WLAN_SINGLE_CHAIN_0, 40, 17.0, 4, out pSatPower, out ofdmDelta, out thermal));
+            Assert.Equal(18.5, pSatPower);
+            Assert.Equal(1.5, ofdmDelta);
+            Assert.Equal(phone.WlanThermal, thermal);
+            short gainDelta, olpcPcdac, psatPcdac, psatParm;
+            ushort thermalCal;
+            uint cmacOlpc, cmacPsat;
+            Assert.True(calibration.WlanSelfCalibration(1, 1, out gainDelta, out thermalCal, out cmacOlpc, out cmacPsat, out olpcPcdac, out psatPcdac, out psatParm));
+            Assert.Equal(40, psatPcdac);
+            Assert.True(calibration.WlanSelfCalibrationToBinFile("selfcal.bin"));
+            Assert.True(calibration.WlanSelfCalibrationCommit(1));
+        }
     }
 }
