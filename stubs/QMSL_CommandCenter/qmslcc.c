@@ -4,8 +4,9 @@
  * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts, and the
  * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override, offsets and
  * QEPROM rows, its audio paths and tones, camera, NFC controller, AGPS engine, thermistors, IM2 codes,
- * calibration results, PMIC and the settings of the set-only RF pages, and the level the receiver
- * measures from the bench signal) and answers
+ * calibration results, PMIC and the settings of the set-only RF pages, its crystal trim, cdma2000
+ * non-signaling call, MediaFLO flows, xPT captures, and the level the receiver measures from the bench
+ * signal) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
 #include <stdio.h>
@@ -100,13 +101,21 @@ static efs_t *find_efs(const char *path)
     return NULL;
 }
 
+/* Puts data into a file of the phone's file system (made when missing). */
+static int efs_set(const char *remote, const unsigned char *data, long len)
+{
+    efs_t *e = find_efs(remote);
+    if (!e) { if (nefs >= 256) return 0; e = &efs[nefs++]; snprintf(e->path, sizeof e->path, "%s", remote); }
+    free(e->data); e->data = malloc(len > 0 ? len : 1); e->len = len; if (len > 0) memcpy(e->data, data, len); e->dir = 0; return 1;
+}
+
 /* Copies a file of this machine into the phone's file system. */
 static int efs_put(const char *local, const char *remote)
 {
-    FILE *f = fopen(local, "rb"); efs_t *e; if (!f) return 0;
-    if (!(e = find_efs(remote))) { if (nefs >= 256) { fclose(f); return 0; } e = &efs[nefs++]; snprintf(e->path, sizeof e->path, "%s", remote); }
-    free(e->data); fseek(f, 0, SEEK_END); e->len = ftell(f); fseek(f, 0, SEEK_SET);
-    e->data = malloc(e->len > 0 ? e->len : 1); e->len = (long)fread(e->data, 1, e->len, f); e->dir = 0; fclose(f); return 1;
+    FILE *f = fopen(local, "rb"); unsigned char *data; long len; int ok; if (!f) return 0;
+    fseek(f, 0, SEEK_END); len = ftell(f); fseek(f, 0, SEEK_SET);
+    data = malloc(len > 0 ? len : 1); len = (long)fread(data, 1, len, f); fclose(f);
+    ok = efs_set(remote, data, len); free(data); return ok;
 }
 
 static const char *mode_name(int mode)
@@ -169,8 +178,8 @@ static int wlan_complete(void)
 }
 
 /* The legacy (Pritebex) chips keep a MAC address in each of 8 locations and one in their OTP memory,
- * whose bytes ReadSegmentOTP reads as hex text. */
-static unsigned char wlan_loc_mac[8][6], wlan_otp[256];
+ * whose bytes ReadSegmentOTP reads as hex text and DumpOTPToFile writes to a file. */
+static unsigned char wlan_loc_mac[8][6], wlan_otp[256]; static wlan_param_t wlan_sticky[WLAN_MAXP]; static int wlan_nsticky;
 
 static int run_wlan_legacy(dispatcher_t *d, const char *f)
 {
@@ -187,6 +196,15 @@ static int run_wlan_legacy(dispatcher_t *d, const char *f)
         for (int k = 0; k < 6; k++) out_int(d, wlan_loc_mac[loc][k]);
         return 1;
     }
+    if (strcmp(f, "DumpOTPToFile") == 0) { FILE *out = fopen(in_str(d, 0), "wb"); if (!out) return 0; fwrite(wlan_otp, 1, sizeof wlan_otp, out); fclose(out); return 1; }
+    /* sticky register fields ("Register.Field"): written values stay until cleared */
+    if (strcmp(f, "StickyWrite") == 0 || strcmp(f, "StickyClear") == 0) {
+        const char *field = in_str(d, 0); int k;
+        if (!strchr(field, '.')) return 0;
+        for (k = 0; k < wlan_nsticky && strcmp(wlan_sticky[k].key, field); k++) ;
+        if (f[6] == 'C') { if (k == wlan_nsticky) return 0; wlan_sticky[k] = wlan_sticky[--wlan_nsticky]; return 1; }
+        if (k == WLAN_MAXP) return 0; if (k == wlan_nsticky) wlan_nsticky++;
+        snprintf(wlan_sticky[k].key, sizeof wlan_sticky[k].key, "%s", field); snprintf(wlan_sticky[k].val, sizeof wlan_sticky[k].val, "%lld", (long long)in_int(d, 1)); return 1; }
     if (strcmp(f, "ReadSegmentOTP") == 0)
     {
         int offset = (int)in_int(d, 0), length = (int)in_int(d, 1);
@@ -220,9 +238,12 @@ static int run_wlan(dispatcher_t *d, const char *n)
 
 /* ---- the QRCT WLAN pages (123: pageWLANGen6PTT, pageWLANPritebexQC) ----
  * GEN6_START puts the chip given (its part number) in test mode and answers the version byte of its NV
- * (QMSL_STANDIN_WLAN_NV_VERSION, the NV on the bench; 2 when unset); GEN6_STOP leaves test mode.
+ * (QMSL_STANDIN_WLAN_NV_VERSION, the NV on the bench; 2 when unset); GEN6_STOP leaves test mode. In test
+ * mode the chip keeps its MAC addresses and the chains enabled, and measures the bench level as each
+ * chain's RSSI.
  * Pritebex_GET_THERM reads the chip's thermistor (QMSL_STANDIN_WLAN_THERM, 25 when unset). */
-static int wlan_gen6_chip;
+static int wlan_gen6_chip; static unsigned char wlan_gen6_mac[4][6];
+static int keep_setting(dispatcher_t *d, const char *name);
 
 static int run_wlan_pages(dispatcher_t *d, const char *n)
 {
@@ -233,6 +254,17 @@ static int run_wlan_pages(dispatcher_t *d, const char *n)
         wlan_gen6_chip = chip; out_int(d, nv ? atoi(nv) : 2); return 1;
     }
     if (strcmp(n, "FTM_WLAN_GEN6_STOP") == 0) { if (!wlan_gen6_chip) return 0; wlan_gen6_chip = 0; return 1; }
+    if (strncmp(n, "FTM_WLAN_GEN6_", 14) == 0 && wlan_gen6_chip) {
+        const char *c = n + 14; int v2 = strstr(c, "_V2") != NULL, sel = v2 ? (int)in_int(d, 0) : 0;
+        /* MAC addresses: one, or (V2, NV3) one per selector 0-3; the six bytes in order */
+        if (strncmp(c, "SET_MAC_ADDR", 12) == 0 || strncmp(c, "GET_MAC_ADDR", 12) == 0) {
+            if (sel < 0 || sel > 3) return 0;
+            for (int k = 0; k < 6; k++) if (c[0] == 'S') wlan_gen6_mac[sel][k] = (unsigned char)in_int(d, v2 + k); else out_int(d, wlan_gen6_mac[sel][k]);
+            return 1; }
+        /* the RSSI of each chain: the bench level (dBm) */
+        if (strcmp(c, "GET_RX_RSSI_VAL") == 0 || strcmp(c, "GET_UNICAST_MAC_PKT_RSSI") == 0) { out_int(d, bench_dbm10() / 10); out_int(d, bench_dbm10() / 10); return 1; }
+        if (strcmp(c, "ENABLE_CHAINS") == 0) return keep_setting(d, "FTM_WLAN_GEN6_ENABLE_CHAINS");
+    }
     if (strcmp(n, "FTM_WLAN_Pritebex_GET_THERM") == 0) { const char *t = getenv("QMSL_STANDIN_WLAN_THERM"); out_int(d, t ? atoi(t) : 25); return 1; }
     return -1;
 }
@@ -846,7 +878,7 @@ static int64_t mf_ubm_freq;
 
 /* Set-only commands: the phone keeps each one's arguments (and its first string) as its setting. */
 typedef struct { char name[48]; int64_t a[12]; int n; char s[260]; } setting_t;
-static setting_t settings[96]; static int nsettings;
+static setting_t settings[128]; static int nsettings;
 static const char *set_only[] = { "FTM_SELECT_RX_ANTENNA", "FTM_SET_BLOCK_MASK", "FTM_SET_SECONDARY_CHAIN", "FTM_SECOND_CHAIN_TEST_CALL",
     "FTM_SET_PA_RANGE", "FTM_SET_PA_STATE", "FTM_SET_HDET_TRACKING", "FTM_SET_LNA_RANGE", "FTM_SET_PA_DAC_INPUT", "FTM_SET_PA_START_DELTA",
     "FTM_SET_PA_STOP_DELTA", "FTM_SET_PDM_signed", "FTM_SET_OPLL_BW", "FTM_SET_TWOTONE_FREQ_OFFSET", "FTM_GSM_SET_LINEAR_RGI",
@@ -869,7 +901,7 @@ static setting_t *setting(const char *name)
 static int keep_setting(dispatcher_t *d, const char *name)
 {
     setting_t *s = setting(name);
-    if (!s) { if (nsettings >= 96) return 0; s = &settings[nsettings++]; snprintf(s->name, sizeof s->name, "%s", name); }
+    if (!s) { if (nsettings >= 128) return 0; s = &settings[nsettings++]; snprintf(s->name, sizeof s->name, "%s", name); }
     s->n = d->nin < 12 ? d->nin : 12; s->s[0] = 0;
     for (int k = 0; k < s->n; k++) { s->a[k] = in_int(d, k); if (!s->s[0] && d->in[k].kind == 2) snprintf(s->s, sizeof s->s, "%s", d->in[k].s); }
     return 1;
@@ -971,11 +1003,219 @@ static int run_cal_and_settings(dispatcher_t *d, const char *n)
     return -1;
 }
 
+/* QRCT pages, fifth set (123): the ADC, GNSS XO factory cal, WCDMA ICI cal, xPT IQ capture and DPD file,
+   GSM Tx set and cdma2000 non-signaling pages. */
+static int xo_trim = 64, xo_err = 1024; /* the crystal's trim code and its error (HRPPM) at that code (picked) */
+static long now_ms(void) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return (long)(t.tv_sec * 1000 + t.tv_nsec / 1000000); }
+/* The cdma2000 non-signaling call: 0 none, 1 pilot acquired, 2 sync, 3 forward traffic (FCH demodulated);
+   the FCH is received without error at or above -104 dBm (the sensitivity, picked), a frame each 20 ms;
+   a full-rate frame 384 symbols, halved each rate step below (picked). */
+static int c2k_ns_on, c2k_state, c2k_band, c2k_chan, c2k_ser_rate; static long c2k_stat_ms;
+static int c2k_tune(int64_t band, int64_t chan) { double dl, ul; if (!band_freq(0, (int)band, chan, &dl, &ul)) return 0; c2k_band = (int)band; c2k_chan = (int)chan; return 1; }
+static int run_cdma2000_ns(dispatcher_t *d, const char *c)
+{
+    int heard = bench_dbm10() >= -1040;
+    if (strcmp(c, "NS_Start") == 0) { if ((uint64_t)in_int(d, 0) > 1) return 0; c2k_ns_on = 1; return 1; }
+    if (strcmp(c, "NS_Stop") == 0) { c2k_ns_on = 0; return 1; }
+    if (!c2k_ns_on) return 0;
+    if (strcmp(c, "NS_SetSER_RCandRS") == 0) { if ((uint64_t)in_int(d, 1) > 3) return 0; c2k_ser_rate = (int)in_int(d, 1); return 1; }
+    if (strcmp(c, "PILOT_ACQ") == 0) { if (!c2k_tune(in_int(d, 0), in_int(d, 1)) || !heard) return 0; c2k_state = 1; return 1; }
+    if (strcmp(c, "DEMOD_SYNC") == 0) { if (c2k_state < 1 || !heard) return 0; c2k_state = 2; return 1; }
+    /* band, channel, radio configuration, Walsh code, power control: straight to traffic */
+    if (strcmp(c, "GOTO_FWD_TRAFFIC_STATE") == 0) { if (!c2k_tune(in_int(d, 0), in_int(d, 1)) || !heard) return 0; c2k_state = 3; c2k_stat_ms = now_ms(); return keep_setting(d, "FTM_CDMA2000_DEMOD_FCH"); }
+    if (strcmp(c, "DEMOD_FCH") == 0) { if (c2k_state < 2) return 0; c2k_state = 3; c2k_stat_ms = now_ms(); return keep_setting(d, "FTM_CDMA2000_DEMOD_FCH"); }
+    if (c2k_state < 3) return 0;
+    if (strcmp(c, "FTM_FWD_HHO_SC") == 0) { if (!c2k_tune(in_int(d, 0), in_int(d, 1))) return 0; return 1; }
+    if (strcmp(c, "CMD_RELEASE") == 0) { c2k_state = 2; return 1; }
+    if (strcmp(c, "RESET_FCH_STAT") == 0) { c2k_stat_ms = now_ms(); return 1; }
+    if (strcmp(c, "GET_FCH_STAT") == 0) {
+        int64_t frames = (now_ms() - c2k_stat_ms) / 20, errors = heard ? 0 : frames, syms = frames * (384 >> c2k_ser_rate), sym_errors = errors * (384 >> c2k_ser_rate);
+        out_int(d, frames); out_int(d, errors); out_dbl(d, frames ? 100.0 * errors / frames : 0);
+        out_int(d, syms); out_int(d, sym_errors); out_dbl(d, syms ? 100.0 * sym_errors / syms : 0); return 1; }
+    if (strcmp(c, "DEMOD_DCCH") == 0 || strcmp(c, "DEMOD_FSCH") == 0 || strcmp(c, "MOD_FCH") == 0 || strcmp(c, "MOD_DCCH") == 0
+        || strcmp(c, "MOD_SCH") == 0 || strcmp(c, "SET_REV_PWR") == 0) { char name[48]; snprintf(name, sizeof name, "FTM_CDMA2000_%s", c); return keep_setting(d, name); }
+    /* a loopback needs the channels it loops: the forward one demodulated, the reverse one modulated */
+    if (strcmp(c, "FCH_LOOPBACK") == 0) return setting("FTM_CDMA2000_MOD_FCH") != NULL;
+    if (strcmp(c, "DCCH_LOOPBACK") == 0) return setting("FTM_CDMA2000_DEMOD_DCCH") && setting("FTM_CDMA2000_MOD_DCCH");
+    if (strcmp(c, "SCH_LOOPBACK") == 0) return setting("FTM_CDMA2000_DEMOD_FSCH") && setting("FTM_CDMA2000_MOD_SCH");
+    return 0;
+}
+
+/* The MediaFLO network stack's flow (the MediaFLO NS pages): the RF is initialised on a frequency (kHz;
+   the tune call takes Hz, as its page's default does), NS mode started, the FLO system acquired while the
+   bench level is at or above -95 dBm (the sensitivity, picked), then flows activated (20 at most). A flow's
+   MLC is its id's low 7 bits, its stream the binding type mod 3; NRT media and datacast are byte
+   interleaved, ids from 0x8000 local, the others wide (all picked). */
+static const char *mf_bindings[] = { "MFLO_OVERHEAD", "RT_VIDEO_CODEC", "RT_AUDIO_CODEC", "NRT_MEDIA", "DATACAST", "TAP", "FIXED_TAP" };
+static int64_t mf_ns_khz, mf_flow[20]; static int mf_ns_mode, mf_acquired, mf_flow_binding[20], mf_nflows;
+static int mf_flow_index(int64_t id) { for (int k = 0; k < mf_nflows; k++) if (mf_flow[k] == id) return k; return -1; }
+static void mf_stream_info(dispatcher_t *d, int k)
+{
+    int b = mf_flow_binding[k];
+    out_int(d, mf_flow[k] & 0x7F); out_int(d, b % 3); out_str(d, "NO"); out_str(d, b == 3 || b == 4 ? "YES" : "NO"); out_str(d, mf_flow[k] >= 0x8000 ? "LOCAL" : "WIDE");
+}
+static int run_mediaflo_ns(dispatcher_t *d, const char *c)
+{
+    const char *ois = mf_acquired ? "ACQUIRED" : "NOT ACQUIRED";
+    int k, lvl = bench_dbm10(), state = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1;
+    if (strcmp(c, "SET_CONFIG_OPTIONS") == 0) return keep_setting(d, "FTM_MFLO_NS_SET_CONFIG_OPTIONS");
+    if (strcmp(c, "INITIALIZE_RF") == 0 || strcmp(c, "TUNE_FREQ_AND_BW") == 0) {
+        int tune = c[0] == 'T'; int64_t khz = tune ? in_int(d, 0) / 1000 : in_int(d, 1);
+        if (khz < 470000 || khz > 1700000 || (uint64_t)in_int(d, tune ? 1 : 2) > 3 || (tune && !mf_ns_khz)) return 0;
+        mf_ns_khz = khz; mf_pll_locked = 1; mf_acquired = 0; mf_nflows = 0; return 1; }
+    if (strcmp(c, "SET_NS_MODE") == 0) { if (!mf_ns_khz) return 0; mf_ns_mode = 1; return 1; }
+    if (strcmp(c, "ACQUIRE_FLO_SYSTEM") == 0) { if (!mf_ns_mode || lvl < -950) return 0; mf_acquired = 1; out_str(d, "ACQUIRED"); out_str(d, "ACQUIRED"); return 1; }
+    if (strcmp(c, "GET_OIS_STATE") == 0) { out_str(d, ois); out_str(d, ois); return 1; }
+    /* the AIS channel of the frequency tuned (UHF: 6 MHz channels from 14 at 473 MHz) */
+    if (strcmp(c, "GET_AIS_CHANNEL") == 0) { if (mf_ns_khz < 470000 || mf_ns_khz >= 806000) return 0; out_int(d, (mf_ns_khz - 470000) / 6000 + 14); return 1; }
+    if (strcmp(c, "GET_RSSI_AND_GAIN_STATE") == 0) { out_int(d, state > 3 ? 3 : state); out_int(d, lvl * 10); out_str(d, "VALID"); return 1; }
+    if (strcmp(c, "ACTIVATE_FLOW") == 0) {
+        if (!mf_acquired || (uint64_t)in_int(d, 2) > 6 || ((k = mf_flow_index(in_int(d, 1))) < 0 && mf_nflows >= 20)) return 0;
+        if (k < 0) k = mf_nflows++;
+        mf_flow[k] = in_int(d, 1); mf_flow_binding[k] = (int)in_int(d, 2); mf_stream_info(d, k); return 1; }
+    if (strcmp(c, "DEACTIVATE_FLOW") == 0) { if ((k = mf_flow_index(in_int(d, 0))) < 0) return 0; mf_flow[k] = mf_flow[--mf_nflows]; mf_flow_binding[k] = mf_flow_binding[mf_nflows]; return 1; }
+    if (strcmp(c, "DEACTIVATE_ALL_FLOWS") == 0) { mf_nflows = 0; return 1; }
+    if (strcmp(c, "GET_STREAM_INFO") == 0) { if ((k = mf_flow_index(in_int(d, 0))) < 0) return 0; out_str(d, mf_bindings[mf_flow_binding[k]]); mf_stream_info(d, k); return 1; }
+    if (strcmp(c, "GET_ALL_ACTIVE_FLOW_IDS") == 0) { out_int(d, mf_nflows); for (k = 0; k < 20; k++) out_int(d, k < mf_nflows ? mf_flow[k] : 0); return 1; }
+    return -1;
+}
+
+/* The FM page's receiver and transmitter: the band (kHz limits) and channel spacing (200, 100, 50 kHz) the
+   receiver is enabled with; a search steps from the station by the spacing (up or down, wrapping at the
+   band's ends) to the bench FM generator's carrier, QMSL_STANDIN_FM_KHZ (none when unset), when its level
+   is at least the signal threshold (very weak to very strong: -105, -95, -85, -75 dBm, picked); else it
+   stays. Tuned to it, the RDS decoder counts 11.4 groups a second (half type 0, a quarter type 2) and
+   reads its program service name, QMSL_STANDIN_FM_PS. The timers and thresholds read back as set. */
+static int fm_rx_on, fm_tx_on, fm_spacing_khz = 200, fm_threshold, fm_rssi_timer, fm_pi_timer, fm_af_threshold, fm_tone; static int64_t fm_min, fm_max, fm_tx_station; static long fm_rds_ms;
+static int64_t fm_bench_khz(void) { return atoi(bench_env("QMSL_STANDIN_FM_KHZ", "0")); }
+static int run_fm(dispatcher_t *d, const char *c)
+{
+    static const int spacing[3] = { 200, 100, 50 }, threshold_dbm10[4] = { -1050, -950, -850, -750 };
+    int64_t groups = fm_rx_on && fm_station == fm_bench_khz() ? (now_ms() - fm_rds_ms) * 114 / 10000 : 0;
+    /* band, emphasis, spacing, RDS standard, lowest and highest frequency (kHz) */
+    if (strcmp(c, "RX_ENABLE_RECEIVER") == 0 || strcmp(c, "RX_CONFIGURE_RECEIVER") == 0 || strcmp(c, "TX_ENABLE_TRANSMITTER") == 0 || strcmp(c, "TX_CONFIGURE_TRANSMITTER") == 0) {
+        int tx = c[0] == 'T', *on = tx ? &fm_tx_on : &fm_rx_on;
+        if ((uint64_t)in_int(d, 2) > 2 || in_int(d, 4) >= in_int(d, 5) || (strstr(c, "CONFIGURE") && !*on)) return 0;
+        *on = 1; if (!tx) { fm_spacing_khz = spacing[in_int(d, 2)]; fm_min = in_int(d, 4); fm_max = in_int(d, 5); fm_rds_ms = now_ms(); }
+        return 1; }
+    if (strcmp(c, "RX_DISABLE_RECEIVER") == 0) { fm_rx_on = 0; return 1; }
+    if (strcmp(c, "TX_DISABLE_TRANSMITTER") == 0) { fm_tx_on = 0; return 1; }
+    if (strcmp(c, "TX_SET_STATION") == 0) { if (!fm_tx_on) return 0; fm_tx_station = in_int(d, 0); return 1; }
+    if (strcmp(c, "TX_SET_INTERNAL_TONE") == 0) { if (!fm_tx_on || (uint64_t)in_int(d, 0) > 5) return 0; fm_tone = (int)in_int(d, 0); return 1; }
+    if (!fm_rx_on) return 0;
+    /* mode, dwell, direction (0 up, 1 down) */
+    if (strcmp(c, "RX_SEARCH_STATIONS") == 0) {
+        int64_t f = fm_station < fm_min || fm_station > fm_max ? fm_min : fm_station, target = fm_bench_khz(), step = in_int(d, 2) ? -fm_spacing_khz : fm_spacing_khz;
+        if (target < fm_min || target > fm_max || bench_dbm10() < threshold_dbm10[fm_threshold]) return 1;
+        for (int64_t k = 0; k <= (fm_max - fm_min) / fm_spacing_khz; k++) {
+            f += step; if (f > fm_max) f = fm_min; if (f < fm_min) f = fm_max;
+            if (f == target) { fm_station = f; fm_rds_ms = now_ms(); break; } }
+        return 1; }
+    if (strcmp(c, "RX_CANCEL_SEARCH") == 0) return 1;
+    /* reset?: block errors, groups, type 0, type 2, block B, processed type 0 and 2, filtered, change filtered */
+    if (strcmp(c, "RX_READ_RDS_GROUP_COUNTERS") == 0) {
+        out_int(d, 0); out_int(d, groups); out_int(d, groups / 2); out_int(d, groups / 4); out_int(d, groups); out_int(d, groups / 2); out_int(d, groups / 4); out_int(d, 0); out_int(d, 0);
+        if (in_int(d, 0)) fm_rds_ms = now_ms(); return 1; }
+    if (strcmp(c, "RX_GET_RDS_PS") == 0) { if (!groups) return 0; out_str(d, bench_env("QMSL_STANDIN_FM_PS", "")); return 1; }
+    if (strcmp(c, "RX_SET_SIGNAL_THRESHOLD") == 0) { if ((uint64_t)in_int(d, 0) > 3) return 0; fm_threshold = (int)in_int(d, 0); return 1; }
+    if (strcmp(c, "RX_GET_SIGNAL_THRESHOLD") == 0) { out_int(d, fm_threshold); return 1; }
+    if (strcmp(c, "RX_SET_RSSI_CHECK_TIMER") == 0) { fm_rssi_timer = (int)in_int(d, 0); return 1; }
+    if (strcmp(c, "RX_GET_RSSI_CHECK_TIMER") == 0) { out_int(d, fm_rssi_timer); return 1; }
+    if (strcmp(c, "RX_SET_RDS_PI_TIMER") == 0) { fm_pi_timer = (int)in_int(d, 0); return 1; }
+    if (strcmp(c, "RX_GET_RDS_PI_TIMER") == 0) { out_int(d, fm_pi_timer); return 1; }
+    if (strcmp(c, "RX_SET_AF_THRESHOLD") == 0) { fm_af_threshold = (int)in_int(d, 0); return 1; }
+    if (strcmp(c, "RX_GET_AF_THRESHOLD") == 0) { out_int(d, fm_af_threshold); return 1; }
+    if (strcmp(c, "RX_SET_STEREO_MODE") == 0 || strcmp(c, "RX_ENABLE_NOTCH") == 0 || strcmp(c, "RX_SET_HLSI") == 0 || strcmp(c, "RX_SET_SOFTMUTE") == 0
+        || strcmp(c, "RX_SET_ANTENNA") == 0 || strcmp(c, "RX_RDS_GROUP_PROC_OPTIONS") == 0 || strcmp(c, "RX_ENABLE_AUDIO") == 0 || strcmp(c, "RX_DISABLE_AUDIO") == 0
+        || strcmp(c, "RX_SET_AUDIO_VOLUME") == 0 || strcmp(c, "NOTIFY_WAN") == 0 || strcmp(c, "SET_ROUTE_AUDIO") == 0) { char name[48]; snprintf(name, sizeof name, "FTM_FM_%s", c); return keep_setting(d, name); }
+    return -1;
+}
+
+/* xPT DPD tables: 16 AM-AM then 16 AM-PM entries (16 bits each); the PA expands an entry k by k x k
+   counts a dB of output above 0 dBm, the phase k x k / 4 (picked). */
+#define DPD_N 16
+static int run_qrct_pages5(dispatcher_t *d, const char *n)
+{
+    int dbm10;
+    if (strncmp(n, "FTM_CDMA2000_", 13) == 0) return run_cdma2000_ns(d, n + 13);
+    if (strncmp(n, "FTM_MFLO_NS_", 12) == 0) return run_mediaflo_ns(d, n + 12);
+    if (strncmp(n, "FTM_FM_", 7) == 0) return run_fm(d, n + 7);
+    /* ADC channels (16 bits, picked): 0 the battery (0-5000 mV), 1 the thermistor, 2 the Tx power
+       detector (64 counts a dB above -57 dBm, 0 with Tx off) */
+    if (strcmp(n, "FTM_GET_ADC_VAL") == 0) {
+        int64_t ch = in_int(d, 0), v;
+        if (ch == 0) v = (int64_t)atoi(bench_env("QMSL_STANDIN_VBAT_MV", "3800")) * 65535 / 5000;
+        else if (ch == 1) v = therm_counts();
+        else if (ch == 2) { int on = tx_state(&dbm10); v = on ? 64 * (dbm10 + 570) / 10 : 0; v = v < 0 ? 0 : v > 65535 ? 65535 : v; }
+        else return 0;
+        out_int(d, v); return 1; }
+    /* centre (kHz), offset (Hz), power (dBm), crystal type: the GNSS measures the crystal's error on the
+       bench tone (its C/No the bench level above -172 dBm/Hz), the coarse cal moves the trim a code per
+       128 HRPPM (picked); below 30 dB-Hz (picked) it fails and keeps the trim. */
+    if (strcmp(n, "GNSS_XO_Factory_Cal_Request_WithWait") == 0) {
+        int cno = bench_dbm10() / 10 + 172, init_trim = xo_trim, init_err = xo_err, temp = atoi(bench_env("QMSL_STANDIN_PHONE_TEMP_C", "25")), ok = cno >= 30, step;
+        if ((uint64_t)in_int(d, 3) > 2 || in_int(d, 0) <= 0) return 0;
+        if (ok) { step = (xo_err >= 0 ? xo_err + 64 : xo_err - 64) / 128; xo_trim += step; xo_err -= 128 * step; }
+        out_int(d, init_err); out_int(d, xo_err); out_dbl(d, temp); out_dbl(d, temp);
+        /* the crystal's temperature curve: C3..C1 its nominal ones (picked), C0 the error left */
+        out_int(d, 25); out_int(d, 0); out_int(d, -300); out_int(d, ok ? xo_err : init_err); out_int(d, temp); out_int(d, temp); out_int(d, 0);
+        out_int(d, cno); out_int(d, init_trim); out_int(d, xo_trim); out_str(d, ok ? "NONE" : "LOW C/NO"); out_str(d, ok ? "GOOD" : "BAD"); return 1; }
+    /* RF mode, secondary chain, multi-carrier, carrier: needs the channel and the LNA range set; the SNR
+       of the bench signal after the cal is its level above the noise floor (-110 dBm) */
+    if (strcmp(n, "QMCC_RFCAL_Rx_ICI_Calibration_Sequence") == 0) {
+        char text[80];
+        if (in_int(d, 0) != rf_mode || rf_chan < 0 || !setting("FTM_SET_LNA_RANGE") || (uint64_t)in_int(d, 3) > (in_int(d, 2) ? 1u : 0u)) return 0;
+        snprintf(text, sizeof text, "ICI cal done: chain %d, carrier %d", (int)in_int(d, 1), (int)in_int(d, 3));
+        out_dbl(d, (bench_dbm10() + 1100) / 10.0); out_str(d, text); return 1; }
+    /* device, feedback device, xPT type (0 EPT, 1 ET), samples, first, last, process, leakage, save, IQ file,
+       DPD file: the feedback receiver captures the Tx signal (its amplitude 100 counts a dB above -60 dBm,
+       picked), the processing makes the DPD tables; both go to the phone's file system when saved. */
+    if (strcmp(n, "FTM_XPT_Cal_Config_IQ_Capture") == 0) {
+        int64_t samples = in_int(d, 3); int on = tx_state(&dbm10), amp = (dbm10 + 600) * 10; int16_t *iq; uint16_t dpd[2 * DPD_N];
+        if (!on || samples <= 0 || in_int(d, 0) == in_int(d, 1) || (uint64_t)in_int(d, 2) > 1) return 0;
+        amp = amp < 0 ? 0 : amp > 32767 ? 32767 : amp;
+        iq = malloc(samples * 4);
+        { static const int cos8[8] = { 1000, 707, 0, -707, -1000, -707, 0, 707 };
+          for (int64_t k = 0; k < samples; k++) { iq[2 * k] = (int16_t)(amp * cos8[k % 8] / 1000); iq[2 * k + 1] = (int16_t)(amp * cos8[(k + 6) % 8] / 1000); } }
+        for (int k = 0; k < DPD_N; k++) { dpd[k] = (uint16_t)(k * 2048 + k * k * (dbm10 > 0 ? dbm10 / 10 : 0)); dpd[DPD_N + k] = (uint16_t)(k * k / 4); }
+        if (in_int(d, 8) && (!efs_set(in_str(d, 9), (unsigned char *)iq, (long)samples * 4) || (in_int(d, 6) && !efs_set(in_str(d, 10), (unsigned char *)dpd, sizeof dpd)))) { free(iq); return 0; }
+        free(iq); return 1; }
+    /* EFS DPD file, add detrough?, EFS detrough file (its entries as text), scale?, QPOET Vd min and max (V),
+       ET Vd min (V), PA bias (V x 1000), output file: the tables as text, AMAM, AMPM and DET lines; a scaled
+       detrough entry is its QPOET voltage (no lower than the ET Vd min) as a part of 32768 of the PA bias */
+    if (strcmp(n, "FTM_XPT_Get_Qrct_DPD_File") == 0) {
+        efs_t *e = find_efs(in_str(d, 0)), *det = in_int(d, 1) ? find_efs(in_str(d, 2)) : NULL; FILE *f; const uint16_t *t;
+        double vmin = d->in[4].d, vmax = d->in[5].d, etmin = d->in[6].d, bias = d->in[7].d / 1000;
+        if (!e || e->len < (long)(4 * DPD_N) || (in_int(d, 1) && !det) || !(f = fopen(in_str(d, 8), "w"))) return 0;
+        t = (const uint16_t *)e->data;
+        fprintf(f, "AMAM"); for (int k = 0; k < DPD_N; k++) fprintf(f, "\t%u", t[k]);
+        fprintf(f, "\nAMPM"); for (int k = 0; k < DPD_N; k++) fprintf(f, "\t%u", t[DPD_N + k]);
+        fprintf(f, "\n");
+        if (det) {
+            char *text = calloc(1, det->len + 1), *p, *end; memcpy(text, det->data, det->len);
+            fprintf(f, "DET");
+            for (p = text; ; p = end) {
+                long v = strtol(p, &end, 10); double vd;
+                if (end == p) break;
+                if (in_int(d, 3)) { vd = vmin + (vmax - vmin) * v / 32768; vd = vd < etmin ? etmin : vd; v = bias > 0 ? (long)(32768 * vd / bias + 0.5) : 0; v = v > 32767 ? 32767 : v; }
+                fprintf(f, "\t%ld", v); }
+            fprintf(f, "\n"); free(text); }
+        fclose(f); return 1; }
+    /* slot (0-7), data source, TSC (0-7), bursts, duration */
+    if (strcmp(n, "FTM_SET_TRANSMIT_CONT") == 0 || strcmp(n, "FTM_SET_TRANSMIT_BURST") == 0) {
+        if ((uint64_t)in_int(d, 0) > 7 || (uint64_t)in_int(d, 2) > 7 || ftm_mode_id < 0) return 0; return keep_setting(d, n); }
+    /* the polar 4x FMOD sweep: symbols a step (at least one), trigger DAC level */
+    if (strcmp(n, "FTM_GSM_TX_4X_FMOD_SWEEP") == 0) { if (in_int(d, 0) <= 0) return 0; return keep_setting(d, n); }
+    /* the PA profile file of this machine: the phone keeps its name */
+    if (strcmp(n, "FTM_SET_PA_PROFILE") == 0) { FILE *f = fopen(in_str(d, 0), "rb"); if (!f) return 0; fclose(f); return keep_setting(d, n); }
+    return -1;
+}
+
 static int run_qrct_pages4(dispatcher_t *d, const char *n)
 {
     int r;
     if ((r = run_audio(d, n)) >= 0 || (r = run_camera(d, n)) >= 0 || (r = run_nfc(d, n)) >= 0 || (r = run_bt(d, n)) >= 0
-        || (r = run_agps(d, n)) >= 0 || (r = run_cal_and_settings(d, n)) >= 0) return r;
+        || (r = run_agps(d, n)) >= 0 || (r = run_cal_and_settings(d, n)) >= 0 || (r = run_qrct_pages5(d, n)) >= 0) return r;
     return -1;
 }
 

@@ -21,4 +21,5 @@ int run_logs(dispatcher_t *d, const char *n);
 void log_note(dispatcher_t *d, const char *name);
 int log_layout(unsigned char *pkt, int log_code, int code);
 int log_streams(int log_code);
+int tx_state(int *dbm10);
 #endif

@@ -33,6 +33,8 @@ void log_note(dispatcher_t *d, const char *name)
     NOTE("FTM_RF_MODE_EXIT") { rf_mode = -1; channel = -1; tx_on = tx_override = 0; return; }
     NOTE("FTM_SET_TX_ON") { tx_on = 1; tx_mode = mode_id; frame_no = 0; return; }
     NOTE("FTM_SET_TX_OFF") { tx_on = 0; return; }
+    /* the GSM Tx page's continuous or burst transmission */
+    if (strcmp(n, "FTM_SET_TRANSMIT_CONT") == 0 || strcmp(n, "FTM_SET_TRANSMIT_BURST") == 0) { tx_on = 1; tx_mode = mode_id; frame_no = 0; return; }
     NOTE("FTM_SET_TX_POWER_DBM") { tx_override = (int)in_int(d, 0); tx_dbm = (int16_t)in_int(d, 1); return; }
     NOTE("FTM_SET_PA_RANGE") { pa_range = (int)in_int(d, 0); return; }
     NOTE("FTM_LTE_SET_NET_SIG_VALUE") { ns_value = (int)in_int(d, 0); return; }
@@ -203,6 +205,9 @@ int log_layout(unsigned char *p, int log_code, int code)
     }
     return -1;
 }
+
+/* Is the transmitter on; its power (1/10 dBm) */
+int tx_state(int *dbm10) { *dbm10 = tx_dbm10(); return tx_on; }
 
 /* Log code 0x11BC is the phone's FTM log for the DC loop and the sequencer: it needs no diag start. */
 int log_streams(int log_code) { return log_code == 0x11BC; }

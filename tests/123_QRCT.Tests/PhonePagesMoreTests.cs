@@ -26,7 +26,7 @@ namespace QRCT.Tests
             return owner;
         }
 
-        private static string Log()
+        internal static string Log()
         {
             return ((RichTextBox)Field(frameMain.ftmDebugMsg, "rtxtBoxLog")).Text;
         }
