@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
 using Xunit;
@@ -197,6 +200,191 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Assert.Equal("12", Get(results, "SectorGainNo"));
             Assert.Equal("True", Get(results, "TxEnabled"));
             Assert.Equal("False", Get(results, "RxEnabled"));
+        }
+
+        /// <summary>The operator: waits for the step's input box of that caption, types the text and presses Enter.</summary>
+        private static void Type(string caption, string text)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 300; i++, Thread.Sleep(100))
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (form.Text == caption && form.IsHandleCreated)
+                        {
+                            form.Invoke((Action)(() => { form.Controls.OfType<TextBox>().First().Text = text; form.Close(); }));
+                            return;
+                        }
+            }) { IsBackground = true }.Start();
+        }
+
+        [Fact]
+        public void MacAddressTheOperatorTypesIsBurntAndReadBack()
+        {
+            ConnectDut();
+            LoadBasebandOtpMap(",,MAC ADDRESS,0x304,,,,6,0");
+            object[,] results;
+            Type("MAC ADDRESS", "0x04CE14A1B2C3");
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "Write_MacAddress", out results));
+            Assert.Equal("0x04ce14a1b2c3", Get(results, "MAC_Address"));
+            // Burnt once, the step reports the MAC the chip holds and asks for none.
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "Write_MacAddress", out results));
+            Assert.Equal("0x04ce14a1b2c3", Get(results, "MAC_Address"));
+        }
+
+        /// <summary>One instrument of the station on its own VISA resource of the stand-in.</summary>
+        private static string Instrument(string id, string model, string driverDll)
+        {
+            return "<Instrument><ResourceIDList><Item>" + id + "</Item></ResourceIDList><Model>" + model + "</Model><DriverDLL>" + driverDll
+                + "</DriverDLL><HardwareInterface><InterfaceDLL>085_ralnoza.dll</InterfaceDLL><PartialClassName>Visa32</PartialClassName>"
+                + "<Visa32><Resource>GPIB0::" + Guid.NewGuid().ToString("N") + "::INSTR</Resource></Visa32></HardwareInterface></Instrument>";
+        }
+
+        /// <summary>
+        /// A station: the driver assemblies copied (lower-case, as the resource manager names them) beside a
+        /// configuration naming the WiGig tester and the other instruments, and a station cal file.
+        /// </summary>
+        private static string Station(out string calFile, string instruments = "")
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "wigig" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "0*.dll"))
+                File.Copy(dll, Path.Combine(folder, Path.GetFileName(dll).ToLowerInvariant()));
+            string config = Path.Combine(folder, "WIGIGTesterConfig.xml");
+            File.WriteAllText(config, "<?xml version=\"1.0\"?><root><InstrumentConfList DriverPathName=\"" + folder + "\" InterfacePathName=\""
+                + folder + "\"><Instruments>" + Instrument("WIGIGTester", "WiGig_EVNEZO_SCPI", "099_ralnozatilibwigigtester.dll")
+                + instruments + "</Instruments></InstrumentConfList></root>");
+            var path = new RALNOZA.CalManager.Path { NAME = "WIGIG_RF", ID = 1 };
+            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 57000, LossValue = 3.0 });
+            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 66000, LossValue = 3.0 });
+            var list = new RALNOZA.CalManager.PathList();
+            list.XmlPath.Add(path);
+            calFile = Path.Combine(folder, "WIGIG_CalDataFile.xml");
+            new RALNOZA.CalManager.CalData { Type = RALNOZA.CalManager.CalData.CalDataType.QTACalData }.saveCalData(calFile, list);
+            RALNOZA.TILib.ResourceManager.ResourceManager.ConfigFileName = config;
+            return config;
+        }
+
+        private string Query(string id, string query)
+        {
+            RALNOZA.TILib.ResourceManager.ResourceManager.WriteString(id, query + "\n", this);
+            return RALNOZA.TILib.ResourceManager.ResourceManager.ReadString(id, 0, this).TrimEnd('\n');
+        }
+
+        private void Write(string id, string command)
+        {
+            RALNOZA.TILib.ResourceManager.ResourceManager.WriteString(id, command + "\n", this);
+        }
+
+        /// <summary>The suite connects to the tester, which tells its versions.</summary>
+        private void InitializeTester(string config, string calFile)
+        {
+            Write("WIGIGTester", "QCOM:SYST:VERS WIGIG,2.0");
+            Write("WIGIGTester", "QCOM:SYST:VERS 3.1");
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "WigigInitializeTester", out results,
+                "testerConfigFileName", config, "stationCalFileName", calFile, "WigigTesterResourceID", "WIGIGTester"));
+        }
+
+        [Fact]
+        public void NonSignalingSuiteMeasuresTheTxEvmOnTheWiGigTester()
+        {
+            string calFile, config = Station(out calFile);
+            object[,] results;
+            InitializeTester(config, calFile);
+            // What the tester measures: status, count, then average, max and min EVM; power; rate.
+            Write("WIGIGTester", "QCOM:WIG:CALC:EVM 0,3,-30.456,-29.5,-31.25");
+            Write("WIGIGTester", "QCOM:WIG:CALC:POW:AVER 0,3,9.874,10.2,9.5");
+            Write("WIGIGTester", "QCOM:WIG:CALC:RATE 0,3,4620");
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "WigigMeasureTxEvmTest", out results, "channel", "2", "powerLevel", "10", "mcs", "12"));
+            Assert.Equal(new[] { "-30.46", "-29.5", "-31.25", "9.87", "-0.13", "4620" }, new[] { "evm", "maxEvm", "minEvm", "avgTxPower", "avgTxPowerDelta", "evmDataRate" }.Select(n => Get(results, n)));
+            Assert.Equal("60480000000", Query("WIGIGTester", "QCOM:WIG:SENS:FREQ:CENT? 1"));
+        }
+
+        [Fact]
+        public void WiGigSuiteSetsTheDutSupplyAndMeasuresItsPower()
+        {
+            string calFile, config = Station(out calFile, Instrument("PSU", "AgilentE3646A", "088_ralnozatilibpowersupply.dll"));
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "InitializePowerSupply", out results, "testerConfigFileName", config, "powerSupplyResourceId", "PSU"));
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "PowerSupply_SetValue", out results, "channels", "1", "voltageValues", "3.3", "currentValues", "500"));
+            Assert.Equal("0.5", Query("PSU", "CURR?"));
+            Write("PSU", "MEAS:CURR 0.25");
+            Write("PSU", "MEAS:VOLT 3.3");
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "PowerSupply_Measurement", out results, "channels", "1", "nameChannels", "VDD", "testName", "Idle"));
+            Assert.Equal(new[] { "250", "3.3", "825", "Idle" }, new[] { "Current", "Voltage", "Power", "TestName" }.Select(n => Get(results, n)));
+        }
+
+        [Fact]
+        public void RfProductionFileIsLoadedAndPrintedToTheLog()
+        {
+            var log = new List<string>();
+            RALNOZA.QTMDotNetKernelInterface.DotNetTextOutEventHandler keep = (window, text, level) => log.Add(text);
+            RALNOZA.QTMDotNetKernelInterface.DebugMessage.OnTextOut += keep;
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "RF_LoadProductionFile", out results, "RfAntennaThTable_CSVPath", "", "RfSectorTable_CSVPath", "",
+                "RfConfig_CSVPath", Csv("rfconfig", "RF config", ",,,,,7.1,Max EIRP [dBm],21.5"), "RfOTP_CSVPath", ""));
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "Print_Dict_csv", out results, "input", "RfConfig"));
+            RALNOZA.QTMDotNetKernelInterface.DebugMessage.OnTextOut -= keep;
+            Assert.Contains(log, line => line.EndsWith("|7.1|Max EIRP [dBm]|21.5"));
+        }
+
+        private const string Wlan11ad = "RALNOZA.CTE.WLAN_11adTestSuite.Common_11ad.";
+
+        [Fact]
+        public void Wlan11adSuiteBurnsTheMacAndReadsItFromTheChip()
+        {
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(Wlan11ad + "ConnectDutUsingDutType", out results, "type", "WILSERVER",
+                "resourceId", "127.0.0.1:12348", "useQPST", "False"));
+            // One chip for all tests: the MAC burnt is the one the WiGig suite's test burns.
+            Type("MAC ADDRESS", "0x04CE14A1B2C3");
+            Assert.Equal(DotNetKernel.iPassed, Run(Wlan11ad + "Write_MacAddress", out results));
+            Assert.Equal(DotNetKernel.iPassed, Run(Wlan11ad + "Read_MacAddress", out results));
+            Assert.Equal("0x04ce14a1b2c3", Get(results, "MAC_Address"));
+        }
+
+        [Theory]
+        [InlineData("0x04CE14")]
+        [InlineData("-1")]
+        public void Wlan11adSuiteBurnsNoMacTheOperatorCancelsOrCutsShort(string typed)
+        {
+            object[,] results;
+            Run(Wlan11ad + "ConnectDutUsingDutType", out results, "type", "WILSERVER", "resourceId", "127.0.0.1:12348", "useQPST", "False");
+            Type("MAC ADDRESS", typed);
+            Assert.Equal(DotNetKernel.iFailed, Run(Wlan11ad + "Write_MacAddress", out results));
+            Assert.Equal("-1", Get(results, "MAC_Address"));
+        }
+
+        [Fact]
+        public void NonSignalingSuiteSetsTheDutTransmittingOnASectorAndStopsIt()
+        {
+            ConnectDut();
+            uint sent = phone.WigigPacketsSent;
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "SetupTxRf", out results, "channel", "3", "numberPkts", "100",
+                "silience", "10", "MCS", "4", "length", "1000", "sector", "9", "sectorGain", "6"));
+            Assert.Equal(100u, phone.WigigPacketsSent - sent);
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "GetStatus", out results));
+            Assert.Equal(new[] { "3", "9", "6", "True" }, new[] { "channel", "SectorNo", "SectorGainNo", "TxEnabled" }.Select(n => Get(results, n)));
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "SetTxOff", out results));
+            Run(NonSignaling + "GetStatus", out results);
+            Assert.Equal("False", Get(results, "TxEnabled"));
+        }
+
+        [Fact]
+        public void PerSweepSendsEachLevelThroughThePathLossAndFindsNoPassingPower()
+        {
+            ConnectDut();
+            string calFile, config = Station(out calFile);
+            object[,] results;
+            InitializeTester(config, calFile);
+            // The DUT hears nothing of the tester here: every packet is lost at every level.
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "WigigPerSweepTest", out results, "channel", "2", "freqRange", "RFFreq",
+                "rfic", "0", "sector", "1", "sectorgain", "2", "startPower", "-50", "stopPower", "-60", "rate", "WIFI_11AD_MCS1", "pktCount", "100",
+                "stepSize", "-5", "perLimit", "10", "msecDelaybeforePktSend", "0"));
+            Assert.Equal(new[] { "-50,-55,-60", "100,100,100" }, new[] { "allPerPowers", "allMeasuredPERs" }.Select(n => Get(results, n)));
+            Assert.Equal(Convert.ToString(double.MinValue, System.Globalization.CultureInfo.InvariantCulture), Get(results, "maxPassPerPower"));
+            Assert.Equal("-57", Query("WIGIGTester", "QCOM:WIG:SOUR:POW:LEV? 1"));
         }
     }
 }

@@ -232,6 +232,7 @@ namespace QC.QMSLPhone
         {
             switch (name)
             {
+                case "MAC_ADDR_REQ": return WigigMacAddress();
                 case "hwf_bb_xpm_program_block": return ProgramOtp("BB", args, 0);
                 case "hwf_bb_xpm_read_block": return ReadOtp("BB", args, 0);
                 case "hwf_rf_xpm_program_block": return ProgramOtp("RF" + args[0], args, 1);
@@ -239,7 +240,10 @@ namespace QC.QMSLPhone
                 case "hwd_phy_rgf_tx_en": wigigTxEnabled = args.FirstOrDefault() == "1"; break;
                 case "hwd_phy_rgf_rx_en": wigigRxEnabled = args.FirstOrDefault() == "1"; break;
                 case "hwd_abif_caf_lpbk_mode": wigigLoopback = args.FirstOrDefault() == "1"; break;
-                case "hwd_rfc_powerdown": wigigRfPoweredDown = args.FirstOrDefault() == "1"; break;
+                case "hwd_rfc_powerdown":
+                    wigigRfPoweredDown = args.FirstOrDefault() == "1";
+                    if (wigigRfPoweredDown) wigigSectorMask = 0;   // as RF_SetSectorGain's "pwdn": no sector on
+                    break;
                 case "hwd_rfc_tx_sectgain_on":
                 case "hwd_rfc_rx_sectgain_on":
                     wigigSector = short.Parse(args[0]);
@@ -345,7 +349,7 @@ namespace QC.QMSLPhone
         }
 
         /// <summary>
-        /// address, length, then the data: one decimal number (little endian) or one value a byte.
+        /// address, length, then the data: one decimal number (little endian), one hex string of all the bytes in order, or one value a byte.
         /// OTP bits can only be set, never cleared.
         /// </summary>
         private string ProgramOtp(string block, string[] args, int first)
@@ -360,6 +364,8 @@ namespace QC.QMSLPhone
             }
             else
             {
+                if (data.Length == 1 && data[0].Length == 2 + 2 * length)   // one hex string (a MAC): its bytes in order
+                    data = Enumerable.Range(0, length).Select(i => "0x" + data[0].Substring(2 + 2 * i, 2)).ToArray();
                 if (data.Length != length)
                     return "Fail: " + data.Length + " bytes given for a block of " + length;
                 for (int i = 0; i < length; i++) bytes[i] = (byte)WigigNumber(data[i]);
@@ -374,6 +380,15 @@ namespace QC.QMSLPhone
             int address = WigigNumber(args[first]), length = WigigNumber(args[first + 1]);
             byte[] otp = OtpBlock(block);
             return "0x1," + string.Join("-", Enumerable.Range(address, length).Select(i => "0x" + Convert.ToString(otp[i], 16)));
+        }
+
+        private const int WigigMacOtpAddress = 0x304;
+
+        /// <summary>WMI MAC_ADDR_REQ: the MAC the baseband OTP holds at 0x304, as "a-b-c-d-e-f", each byte in hex.</summary>
+        private string WigigMacAddress()
+        {
+            byte[] otp = OtpBlock("BB");
+            return string.Join("-", Enumerable.Range(WigigMacOtpAddress, 6).Select(i => otp[i].ToString("x2")));
         }
     }
 }

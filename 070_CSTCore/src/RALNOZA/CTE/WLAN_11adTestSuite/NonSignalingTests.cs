@@ -870,7 +870,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             WIGIGTestBox.VsgEnable(false, 1);
             WIGIGTestBox.VsgSetModulation((uint)dataRate);
 
-            double tgtPower = powerLevel;
+            double tgtPower = powerLevel + pathLoss;
             WIGIGTestBox.VsgSetFreqLevel(chFreqGHz, tgtPower);
 
             // Counters are cleared after the generator is configured and before it is enabled, so
