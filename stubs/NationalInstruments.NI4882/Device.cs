@@ -4,7 +4,7 @@
 // stand-in Visa32 library: headers compare in SCPI short form (SOUR:VOLT:LEV:IMM:AMPL is VOLT),
 // "HEADER a,b" also answers "HEADER? a" with b (and "HEADER a,b,c" answers "HEADER? a,b" with c),
 // a channel list written last is the channel it sets ("VOLT 3.3,(@1)": "VOLT? (@1)" answers 3.3),
-// an unknown query queues -113 and answers nothing, so the read times out; SYST:ERR? reads the
+// an unknown query queues -113 and answers nothing, so the read times out; SYST:ERR? (and ERR? not written to) reads the
 // error queue, *CLS clears it, *OPC? answers 1 (every operation completes at once); *ESR? answers
 // the standard event status register and clears it (*OPC sets bit 0, an undefined header bit 5,
 // the command error bit; *CLS clears it). A message may hold several commands separated by ';';
@@ -14,6 +14,7 @@
 // ReplyForm), told by the model field of the *IDN? answer the bench gives them.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace NationalInstruments.NI4882
@@ -30,15 +31,20 @@ namespace NationalInstruments.NI4882
         }
 
         [Flags]
-        private enum Form { None = 0, Echo = 1, CrLf = 2, EndOnly = 4, BoolNumber = 8 }
+        private enum Form { None = 0, Echo = 1, CrLf = 2, EndOnly = 4, BoolNumber = 8, Marconi = 16 }
 
         // The reply forms of the Visa32 stand-in's replyForm, by model: TTi supplies echo the header
         // ("V1 12.000"), Weinschel attenuators end a reply with CR LF, Keithley 29xx generators with END
-        // alone, the E82x7 generators answer booleans 1 or 0 (Marconi's node form needs the Visa32
-        // stand-in's base units, which this one lacks).
-        private static readonly string[] formModels = { "QPX600", "4205", "2910", "2920", "E8247C", "E8257D", "E8267D" };
-        private static readonly Form[] modelForms = { Form.Echo, Form.CrLf, Form.EndOnly, Form.EndOnly,
-            Form.BoolNumber, Form.BoolNumber, Form.BoolNumber };
+        // alone, the Keithley and E82x7 generators answer booleans 1 or 0, Marconi generators answer a
+        // node with its settings (see Node) and keep a number written with a unit in the base unit
+        // (CFRQ:VALUE 100MHz: 100000000).
+        private static readonly string[] formModels = { "QPX600", "4205", "2910", "2920", "E8247C", "E8257D", "E8267D", "2025", "2031" };
+        private static readonly Form[] modelForms = { Form.Echo, Form.CrLf, Form.EndOnly | Form.BoolNumber, Form.EndOnly | Form.BoolNumber,
+            Form.BoolNumber, Form.BoolNumber, Form.BoolNumber, Form.Marconi, Form.Marconi };
+
+        // The unit suffixes a number may carry and their scale to the base unit (Hz, s, V, A, dB), longest first.
+        private static readonly string[] unitSuffixes = { "GHZ", "MHZ", "KHZ", "HZ", "GZ", "MZ", "KZ", "MS", "US", "NS", "S", "MV", "V", "MA", "A", "DBM", "DB" };
+        private static readonly double[] unitScales = { 1e9, 1e6, 1e3, 1, 1e9, 1e6, 1e3, 1e-3, 1e-6, 1e-9, 1, 1e-3, 1, 1e-3, 1, 1, 1 };
 
         private static readonly Dictionary<string, Instrument> instruments = new Dictionary<string, Instrument>();
         private readonly Instrument instrument;
@@ -183,7 +189,7 @@ namespace NationalInstruments.NI4882
                 instrument.Esr = 0;
                 return;
             }
-            if (query && (key.EndsWith("SYST:ERR") || key.EndsWith("SYST:ERR:ALL")))
+            if (query && (key.EndsWith("SYST:ERR") || key.EndsWith("SYST:ERR:ALL") || (key == "ERR" && !instrument.State.ContainsKey(key))))
             {
                 if (instrument.Errors.Count == 0)
                 {
@@ -200,18 +206,20 @@ namespace NationalInstruments.NI4882
                 }
                 return;
             }
+            Form form = ReplyForm();
             if (query)
             {
                 string value;
                 int first = args.IndexOf(',');
                 if (instrument.State.TryGetValue(args.Length > 0 ? key + " " + args : key, out value))
                 {
-                    Form form = ReplyForm();
                     if ((form & Form.BoolNumber) != 0 && (value.ToUpperInvariant() == "ON" || value.ToUpperInvariant() == "OFF"))
                     {
                         value = value.ToUpperInvariant() == "ON" ? "1" : "0";
                     }
-                    Reply((form & Form.Echo) != 0 && !key.StartsWith("*") ? header.Substring(0, header.Length - 1) + " " + value : value);
+                    // the reply names its header: "V1 12.000" (TTi), ":MODE FM" (Marconi)
+                    Reply((form & (Form.Echo | Form.Marconi)) != 0 && !key.StartsWith("*")
+                        ? ((form & Form.Marconi) != 0 ? ":" : "") + header.Substring(0, header.Length - 1) + " " + value : value);
                 }
                 else if (first > 0 && instrument.State.TryGetValue(key + " " + args.Substring(0, first).Trim(), out value)
                     && value.StartsWith(args.Substring(first + 1).Trim() + ","))
@@ -226,6 +234,10 @@ namespace NationalInstruments.NI4882
                 {
                     Reply("1");
                 }
+                else if ((form & Form.Marconi) != 0 && args.Length == 0 && (value = Node(key, header.Substring(0, header.Length - 1))) != null)
+                {
+                    Reply(value);
+                }
                 else
                 {
                     instrument.Errors.Enqueue("-113,\"Undefined header\"");
@@ -238,6 +250,21 @@ namespace NationalInstruments.NI4882
                 Trigger(key);
                 return;
             }
+            if ((form & Form.Marconi) != 0)
+            {
+                // the Marconi answers a number in its base unit (other models as written); a number written to a node
+                // is its value ("RFLV -10" is RFLV:VALUE -10); switching a node on or off ("RFLV:ON") undoes the other
+                double number;
+                args = BaseUnit(args);
+                if (key.IndexOf(':') < 0 && !key.StartsWith("*") && double.TryParse(args, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                {
+                    key += ":VAL";
+                }
+                if (args.Length == 0 && (key.EndsWith(":ON") || key.EndsWith(":OFF")))
+                {
+                    instrument.State.Remove(key.Substring(0, key.LastIndexOf(':')) + (key.EndsWith(":ON") ? ":OFF" : ":ON"));
+                }
+            }
             instrument.State[key] = args;
             int list = args.LastIndexOf("(@");
             if (list > 0 && args.Substring(0, list).TrimEnd().EndsWith(","))
@@ -249,6 +276,40 @@ namespace NationalInstruments.NI4882
             {
                 instrument.State[key + " " + args.Substring(0, comma).Trim()] = args.Substring(comma + 1).Trim();
             }
+        }
+
+        /// <summary>
+        /// A Marconi node answers the settings it holds in the instrument's order, then whether it is on:
+        /// ":CFRQ:VALUE 100000000;INC 25000", ":RFLV:UNITS DBM;TYPE PD;VALUE -10;INC 1;ON", ":MOD:ON";
+        /// null when it holds none.
+        /// </summary>
+        private string Node(string key, string header)
+        {
+            var fields = new List<string>();
+            foreach (string field in new[] { "UNITS", "TYPE", "VALUE", "INC", "ON", "OFF" })
+            {
+                string value;
+                if (instrument.State.TryGetValue(key + ":" + ShortForm(field), out value))
+                {
+                    fields.Add(value.Length > 0 ? field + " " + value : field);
+                }
+            }
+            return fields.Count > 0 ? ":" + header + ":" + string.Join(";", fields.ToArray()) : null;
+        }
+
+        /// <summary>A number written with a unit suffix ("2412MHz", "-10 dBm") in the base unit; other arguments as written.</summary>
+        private static string BaseUnit(string args)
+        {
+            for (int u = 0; u < unitSuffixes.Length; u++)
+            {
+                double value;
+                if (args.ToUpperInvariant().EndsWith(unitSuffixes[u]) && double.TryParse(args.Substring(0, args.Length - unitSuffixes[u].Length),
+                    NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                {
+                    return (value * unitScales[u]).ToString("G12", CultureInfo.InvariantCulture);
+                }
+            }
+            return args;
         }
 
         /// <summary>

@@ -25,7 +25,8 @@
    HP 437B-language power meters: TR1, TR2 and TR3 put a reading (the FETC the bench sets) in the output buffer in place of
    what waits there, and a reply takes the place of an unread reading; PKH answers the highest since the last PKH.
    Some models answer in forms of their own (see replyForm), told by the model field of the *IDN? answer the bench gives
-   them ("*IDN THURLBY THANDAR,QPX600DP,1234,1.0"). */
+   them ("*IDN THURLBY THANDAR,QPX600DP,1234,1.0"). Temperature controllers behind GPIB bridges keep their registers or
+   parameters (see watlowF4, watlow942). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -134,14 +135,15 @@ static void pushError(Instr *in, const char *err) {
 }
 /* Reply forms that differ by model, where the drivers parse them so; the model is the second field of the *IDN? answer
    the bench gives the instrument ("*IDN Weinschel,4205A,1234,1.0"). */
-enum { ECHO = 1, MARCONI = 2, CRLF = 4, END_ONLY = 8, BOOL_NUM = 16 };
+enum { ECHO = 1, MARCONI = 2, CRLF = 4, END_ONLY = 8, BOOL_NUM = 16, ICS4899 = 32, WATLOW942 = 64 };
 static int replyForm(Instr *in) {
     static const struct { const char *model; int form; } models[] = {
         { "QPX600", ECHO },                          /* TTi supplies: "V1?" answers "V1 12.000" */
         { "2025", MARCONI }, { "2031", MARCONI },   /* Marconi generators: ":MODE FM", ":CFRQ:VALUE 100000000;INC 25000" */
         { "4205", CRLF },                            /* Weinschel attenuators end a reply with CR LF */
-        { "2910", END_ONLY }, { "2920", END_ONLY },  /* Keithley 29xx generators end a reply with END alone */
-        { "E8247C", BOOL_NUM }, { "E8257D", BOOL_NUM }, { "E8267D", BOOL_NUM } };   /* booleans answered 1 or 0 */
+        { "2910", END_ONLY | BOOL_NUM }, { "2920", END_ONLY | BOOL_NUM },   /* Keithley 29xx: END alone ends a reply */
+        { "E8247C", BOOL_NUM }, { "E8257D", BOOL_NUM }, { "E8267D", BOOL_NUM },   /* booleans answered 1 or 0 */
+        { "4899", ICS4899 }, { "942", WATLOW942 } };   /* a Watlow F4 behind an ICS 4899, a Watlow 942 (Synergy 488) */
     const char *idn = getState(in, "*IDN"), *m = idn ? strchr(idn, ',') : NULL;
     if (!m) return 0;
     char model[128]; snprintf(model, sizeof(model), "%.*s", (int)strcspn(m + 1, ","), m + 1);
@@ -459,6 +461,49 @@ static int errorQuery(Instr *in, const char *key) {
     return 0;
 }
 
+/* A Watlow F4 behind an ICS 4899 GPIB-to-Modbus bridge: "W <register>, <value>" writes a register, "R <register>, <count>"
+   answers count registers from it, joined by ','. The registers mean what they mean to the F4 (as in
+   stubs/SerialInstruments/WatlowF4.cs): 100 input 1 (the chamber), 108 input 3, 300 set point 1, 602 and 603 its limits
+   are temperatures, kept in Celsius and passed as whole numbers in the units of 901 (0 Fahrenheit, 1 Celsius) with the
+   decimal places of 606 (Celsius and tenths until written); others are kept as written. A register never written answers
+   nothing (the bench writes the inputs and limits the chamber has). */
+static const char *f4Register(Instr *in, int r) {
+    char key[32]; snprintf(key, sizeof(key), "F4 %d", r);
+    const char *v = getState(in, key);
+    return v ? v : (r == 606 || r == 901) ? "1" : NULL;
+}
+static int f4Temperature(int r) { return r == 100 || r == 108 || r == 300 || r == 602 || r == 603; }
+static void watlowF4(Instr *in, int write, const char *args) {
+    int r = atoi(args), celsius = atoi(f4Register(in, 901));
+    const char *comma = strchr(args, ',');
+    double n = comma ? atof(comma + 1) : 1, scale = pow(10, atoi(f4Register(in, 606)));
+    char key[32], text[1024] = "";
+    if (write) {
+        if (f4Temperature(r)) { n /= scale; if (!celsius) n = (n - 32) * 5 / 9; }
+        snprintf(key, sizeof(key), "F4 %d", r); snprintf(text, sizeof(text), "%.12g", n); setState(in, key, text);
+        return;
+    }
+    for (int k = 0; k < (int)n; k++) {
+        const char *v = f4Register(in, r + k);
+        if (!v) { pushError(in, "-222,\"Data out of range\""); return; }
+        double d = atof(v);
+        if (f4Temperature(r + k)) d = round((celsius ? d : d * 9 / 5 + 32) * scale);
+        snprintf(text + strlen(text), sizeof(text) - strlen(text), "%s%.12g", k ? "," : "", d);
+    }
+    reply(in, text);
+}
+
+/* A Watlow 942 behind a Synergy 488 GPIB bridge: "= <name> <value>" sets a parameter ("= SP1 25" set point 1; the bench
+   gives the process input as "= C1 23.4"), "? <name>" answers it. */
+static void watlow942(Instr *in, int query, char *args) {
+    char name[64]; snprintf(name, sizeof(name), "%.*s", (int)strcspn(args, " \t"), args);
+    for (char *c = name; *c; c++) *c = (char)toupper((unsigned char)*c);
+    if (!query) { char *v = args + strlen(name); trim(v); setState(in, name, v); return; }
+    const char *v = getState(in, name);
+    if (!v) { pushError(in, "-113,\"Undefined header\""); return; }
+    reply(in, v);
+}
+
 static void executeUnit(Instr *in, char *line) {
     trim(line);
     if (!*line) return;
@@ -521,8 +566,10 @@ static void executeUnit(Instr *in, char *line) {
         reply(in, peak); clearState(in, "PKH");
         return;
     }
+    int form = replyForm(in);
+    if ((form & ICS4899) && (strcmp(key, "W") == 0 || strcmp(key, "R") == 0)) { watlowF4(in, key[0] == 'W', args); return; }
+    if ((form & WATLOW942) && (strcmp(key, "=") == 0 || (query && !*key))) { watlow942(in, query, args); return; }
     if (query) {
-        int form = replyForm(in);
         const char *h0 = hdr[0] == ':' ? hdr + 1 : hdr;
         char k2[3072];
         if (*args) snprintf(k2, sizeof(k2), "%s %s", key, args); else snprintf(k2, sizeof(k2), "%s", key);
@@ -536,17 +583,17 @@ static void executeUnit(Instr *in, char *line) {
         }
         if (!v && strcmp(key, "*IDN") == 0) { char idn[600]; snprintf(idn, sizeof(idn), "Stand-in,VISA instrument,%s,1.0", in->resource); reply(in, idn); return; }
         if (!v && (form & MARCONI) && !*args) {
-            /* a Marconi node answers its value and then its other settings: ":CFRQ:VALUE 100000000;INC 25000" */
-            char node[4096]; size_t n;
-            snprintf(k2, sizeof(k2), "%s:VAL", key);
-            if ((v = getState(in, k2))) {
-                n = (size_t)snprintf(node, sizeof(node), ":%s:VALUE %s", h0, v);
-                for (Entry *e = in->state; e && n < sizeof(node); e = e->next)
-                    if (strncmp(e->key, key, kl) == 0 && e->key[kl] == ':' && strcmp(e->key, k2) != 0)
-                        n += (size_t)snprintf(node + n, sizeof(node) - n, ";%s %s", e->key + kl + 1, e->value);
-                reply(in, node);
-                return;
+            /* a Marconi node answers the settings it holds in the instrument's order, then whether it is on:
+               ":CFRQ:VALUE 100000000;INC 25000", ":RFLV:UNITS DBM;TYPE PD;VALUE -10;INC 1;ON", ":MOD:ON" */
+            static const char *const fields[] = { "UNITS", "TYPE", "VALUE", "INC", "ON", "OFF" };
+            char node[4096], field[16]; size_t n = (size_t)snprintf(node, sizeof(node), ":%s:", h0), first = n;
+            for (size_t f = 0; f < sizeof(fields) / sizeof(fields[0]); f++) {
+                shortForm(fields[f], field); snprintf(k2, sizeof(k2), "%s:%s", key, field);
+                if ((v = getState(in, k2)) && n < sizeof(node))
+                    n += (size_t)snprintf(node + n, sizeof(node) - n, "%s%s%s%s", n > first ? ";" : "", fields[f], *v ? " " : "", v);
             }
+            if (n > first) { reply(in, node); return; }
+            v = NULL;
         }
         if (!v) { pushError(in, "-113,\"Undefined header\""); return; }
         if ((form & BOOL_NUM) && (strcasecmp(v, "ON") == 0 || strcasecmp(v, "OFF") == 0)) v = strcasecmp(v, "ON") == 0 ? "1" : "0";
@@ -559,6 +606,16 @@ static void executeUnit(Instr *in, char *line) {
         return;
     }
     baseUnit(args);
+    if (form & MARCONI) {
+        /* a number written to a node is its value ("RFLV -10" is RFLV:VALUE -10); switching it on or off ("RFLV:ON")
+           undoes the other */
+        char *end, *colon = strrchr(key, ':'), other[1100]; strtod(args, &end);
+        if (*args && !*end && !colon && key[0] != '*') strcat(key, ":VAL");
+        if (!*args && colon && (strcmp(colon, ":ON") == 0 || strcmp(colon, ":OFF") == 0)) {
+            snprintf(other, sizeof(other), "%.*s:%s", (int)(colon - key), key, colon[2] == 'N' ? "OFF" : "ON");
+            clearState(in, other);
+        }
+    }
     setState(in, key, args);
     /* CONF:<measurement>[:...] chooses the measurement that CONF? names */
     if (strncmp(key, "CONF:", 5) == 0) { char m[64]; snprintf(m, sizeof(m), "%.*s", (int)strcspn(key + 5, ":"), key + 5); setState(in, "CONF", m); }

@@ -13,9 +13,10 @@ namespace RALNOZATILibSignalGenerator.Tests
     /// </summary>
     public class SignalGeneratorTests
     {
-        private ISignalGenerator Create(string model, string options)
+        private ISignalGenerator Create(string model, string options, bool gpib = false)
         {
-            Bench.Load(Bench.Visa32Instrument("SG", model, "095_ralnozatilibsignalgenerator.dll", Bench.NewResource()));
+            const string dll = "095_ralnozatilibsignalgenerator.dll";
+            Bench.Load(gpib ? Bench.GpibInstrument("SG", model, dll) : Bench.Visa32Instrument("SG", model, dll, Bench.NewResource()));
             var sg = (ISignalGenerator)ResourceManager.GetAnInstrument("SG", this);
             Write("*ESR 0");
             Write(":DIAG:INF:OPT " + options);
@@ -76,21 +77,35 @@ namespace RALNOZATILibSignalGenerator.Tests
             if (taken) Assert.Null(e); else Assert.IsType<ArgumentOutOfRangeException>(e);
         }
 
-        // Each answers in its own form: Marconi with the carrier's step (CFRQ:INC) after it, ":CFRQ:VALUE 100000000;INC 25000",
-        // Keithley with no line feed.
+        // Each answers in its own form: Marconi a node with the settings it holds (the carrier's step, the level's units, type
+        // and step, as the instrument always holds them) and its on/off state, ":RFLV:UNITS DBM;TYPE PD;VALUE -10.5;INC 1;ON";
+        // Keithley with no line feed and booleans as 1/0.
         [Theory]
-        [InlineData("MARC2025", "IFR,2025,1234,1.0", "CFRQ:INC 25kHz")]
-        [InlineData("MARC2031", "MARCONI INSTRUMENTS,2031,1234,1.0", "CFRQ:INC 25kHz")]
-        [InlineData("Keithley2920", "KEITHLEY INSTRUMENTS INC.,MODEL 2920,1234,1.0", "")]
-        public void SetsTheFrequencyAndReadsItBack(string model, string idn, string step)
+        [InlineData("MARC2025", "IFR,2025,1234,1.0", "CFRQ:INC 25kHz;RFLV:UNITS DBM;RFLV:TYPE PD;RFLV:INC 1", false)]
+        [InlineData("MARC2025", "IFR,2025,1234,1.0", "CFRQ:INC 25kHz;RFLV:UNITS DBM;RFLV:TYPE PD;RFLV:INC 1", true)]
+        [InlineData("MARC2031", "MARCONI INSTRUMENTS,2031,1234,1.0", "CFRQ:INC 25kHz;RFLV:UNITS DBM;RFLV:INC 1", false)]
+        [InlineData("Keithley2920", "KEITHLEY INSTRUMENTS INC.,MODEL 2920,1234,1.0", "", false)]
+        public void SetsFrequencyLevelAndOutputAndReadsThemBack(string model, string idn, string settings, bool gpib)
         {
-            var sg = Create(model, "");
+            var sg = Create(model, "", gpib);
             Write("*IDN " + idn);
-            Write(step);
+            Write(settings);
 
             sg.SetFrequency(100, SGFrequencyUnits.MHz);
+            sg.SetAmplitude(-10.5);
+            sg.EnableRFOutput(true);
 
             Assert.Equal(100, sg.GetFrequency(SGFrequencyUnits.MHz));
+            Assert.True(sg.IsRFOutputEnabled());
+            SGAmplitudeUnits unit = SGAmplitudeUnits.DBM;
+            double level, step;
+            bool on;
+            // the 2031 reads its level only with its other settings (its GetAmplitude is not written)
+            if (sg is SG_MARC2031) ((SG_MARC2031)sg).GetRFLevelSettings(out unit, out on, out level, out step); else level = sg.GetAmplitude();
+            Assert.Equal(-10.5, level);
+            Assert.Equal(SGAmplitudeUnits.DBM, unit);
+            sg.EnableRFOutput(false);
+            Assert.False(sg.IsRFOutputEnabled());
         }
 
         [Fact]
