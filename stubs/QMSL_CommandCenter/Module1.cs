@@ -22,7 +22,7 @@ internal static unsafe partial class Module1
     [DllImport(Lib)] private static extern void* qcc_alloc(uint size);
     [DllImport(Lib)] private static extern void qcc_free(void* p);
     [DllImport(Lib)] private static extern byte qcc_clear(CCommandDispacher* c);
-    [DllImport(Lib)] private static extern byte qcc_add_int(CCommandDispacher* c, long v);
+    [DllImport(Lib)] private static extern byte qcc_add_int(CCommandDispacher* c, long v, int size);
     [DllImport(Lib)] private static extern byte qcc_add_double(CCommandDispacher* c, double v);
     [DllImport(Lib)] private static extern byte qcc_add_string(CCommandDispacher* c, string v);
     [DllImport(Lib)] private static extern byte qcc_add_bytes(CCommandDispacher* c, byte[] v, int len);
@@ -40,6 +40,7 @@ internal static unsafe partial class Module1
     [DllImport(Lib)] private static extern int qcc_pop_text_log(StringBuilder buf, int len);
     [DllImport(Lib)] internal static extern byte qcc_enable_f3(int enable);
     [DllImport(Lib)] internal static extern uint qcc_num_f3();
+    [DllImport(Lib)] private static extern int qcc_pop_f3(StringBuilder buf, int len);
     [DllImport(Lib)] internal static extern byte qcc_log_start(int code);
     [DllImport(Lib)] internal static extern byte qcc_log_stop(int code);
     [DllImport(Lib)] internal static extern byte qcc_log_stop_all_diag();
@@ -72,19 +73,19 @@ internal static unsafe partial class Module1
     internal static byte DispatchCommand(CCommandDispacher* c, string apiName) { return qcc_dispatch(c, apiName); }
     internal static byte CommandExists(CCommandDispacher* c, string apiName) { return qcc_exists(c, apiName); }
     internal static byte ClearParams(CCommandDispacher* c) { return qcc_clear(c); }
-    internal static byte AddCommandParam(CCommandDispacher* c, sbyte p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, byte p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, short p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, ushort p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, int p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, uint p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, long p) { return qcc_add_int(c, p); }
-    internal static byte AddCommandParam(CCommandDispacher* c, ulong p) { return qcc_add_int(c, (long)p); }
+    internal static byte AddCommandParam(CCommandDispacher* c, sbyte p) { return qcc_add_int(c, p, 1); }
+    internal static byte AddCommandParam(CCommandDispacher* c, byte p) { return qcc_add_int(c, p, 1); }
+    internal static byte AddCommandParam(CCommandDispacher* c, short p) { return qcc_add_int(c, p, 2); }
+    internal static byte AddCommandParam(CCommandDispacher* c, ushort p) { return qcc_add_int(c, p, 2); }
+    internal static byte AddCommandParam(CCommandDispacher* c, int p) { return qcc_add_int(c, p, 4); }
+    internal static byte AddCommandParam(CCommandDispacher* c, uint p) { return qcc_add_int(c, p, 4); }
+    internal static byte AddCommandParam(CCommandDispacher* c, long p) { return qcc_add_int(c, p, 8); }
+    internal static byte AddCommandParam(CCommandDispacher* c, ulong p) { return qcc_add_int(c, (long)p, 8); }
     internal static byte AddCommandParam(CCommandDispacher* c, double p) { return qcc_add_double(c, p); }
     internal static byte AddCommandParam(CCommandDispacher* c, string p) { return qcc_add_string(c, p); }
     internal static byte AddCommandParam(CCommandDispacher* c, byte[] p, int length) { return qcc_add_bytes(c, p, length); }
-    internal static byte AddParamUIntRaw(CCommandDispacher* c, uint p) { return qcc_add_int(c, p); }
-    internal static byte AddParamIntRaw(CCommandDispacher* c, int p) { return qcc_add_int(c, p); }
+    internal static byte AddParamUIntRaw(CCommandDispacher* c, uint p) { return qcc_add_int(c, p, 4); }
+    internal static byte AddParamIntRaw(CCommandDispacher* c, int p) { return qcc_add_int(c, p, 4); }
     internal static byte AddPointerParam(CCommandDispacher* c, void* p) { return qcc_add_ptr(c, p); }
 
     internal static string GetStringParam(CCommandDispacher* c)
@@ -94,10 +95,15 @@ internal static unsafe partial class Module1
         return buffer.ToString();
     }
 
-    internal static string PopTextLog()
+    internal static string PopTextLog() { return Pop(qcc_pop_text_log); }
+    internal static string PopF3Message() { return Pop(qcc_pop_f3); }
+
+    private delegate int PopLine(StringBuilder buf, int len);
+
+    private static string Pop(PopLine pop)
     {
         var buffer = new StringBuilder(1024);
-        qcc_pop_text_log(buffer, buffer.Capacity);
+        pop(buffer, buffer.Capacity);
         return buffer.ToString();
     }
 }

@@ -1,6 +1,6 @@
 /* Stand-in for the native half of QMSL_CommandCenter.dll (the QMSL phone library behind the
  * ELBERIA.QMSL_CommandCenter managed classes) and for the phone it talks to. The phone keeps the
- * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, and the test
+ * state the commands set (connection, modes, RFFE registers, EFS files, NV items, logs, F3 message filters, and the test
  * settings of its ANT, Bluetooth, FM, 802.15.4, GNSS, fingerprint, boot-mode and antenna tuner parts, and the
  * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override, offsets and
  * QEPROM rows, its audio paths and tones, camera, NFC controller, AGPS engine, thermistors, IM2 codes,
@@ -26,8 +26,9 @@ typedef struct { char path[260]; unsigned char *data; long len; int dir; } efs_t
 static efs_t efs[256]; static int nefs;
 typedef struct { int id; char name[64]; char value[256]; } nv_t;
 static nv_t nv[2048]; static int nnv;
-static char *text_log[256]; static int ntext; static int text_logging; static char text_log_file[260];
-static int f3_logging;
+typedef struct { char *line[256]; int n; } queue_t;  /* lines the library hands out oldest first */
+static queue_t text_log; static int text_logging; static char text_log_file[260];
+static queue_t f3_log; static int f3_logging; static struct { int ssid, mask; } f3_filter[64]; static int nf3_filter;
 static int bt_payload, bt_rx_packets;
 static int gnss_nav_mask, mmi_next_mode, mmi_next_sub, fp_params[64], tuner_count; static unsigned char tuner[16][35];
 static int ant_tx_packets, ant_rx_packets, fm_mute, zb_rx_channel, zb_rx_on; static int64_t fm_station;
@@ -44,13 +45,50 @@ static int port_of_phone(void)
     return phone_port;
 }
 
-static void log_line(const char *fmt, const char *a, int b)
+static void queue_push(queue_t *q, const char *line) { if (q->n < 256) q->line[q->n++] = strdup(line); }
+static int queue_pop(queue_t *q, char *buf, int len)
 {
-    char line[300];
-    if (!text_logging || ntext >= 256) return;
-    snprintf(line, sizeof line, fmt, a, b);
-    text_log[ntext++] = strdup(line);
+    if (q->n == 0) { buf[0] = 0; return 0; }
+    snprintf(buf, len, "%s", q->line[0]); free(q->line[0]);
+    memmove(q->line, q->line + 1, (--q->n) * sizeof q->line[0]); return 1;
+}
+
+/* A QMSL text log line: "time, log code (a QMSL_TEXT_LOG_CODE name), message". */
+static void log_line(const char *code, const char *fmt, const char *a, int b)
+{
+    char line[300], msg[256]; struct timespec t; struct tm tm;
+    if (!text_logging) return;
+    clock_gettime(CLOCK_REALTIME, &t); localtime_r(&t.tv_sec, &tm);
+    snprintf(msg, sizeof msg, fmt, a, b);
+    snprintf(line, sizeof line, "%02d:%02d:%02d.%03ld, %s, %s", tm.tm_hour, tm.tm_min, tm.tm_sec, t.tv_nsec / 1000000, code, msg);
+    queue_push(&text_log, line);
     if (text_log_file[0]) { FILE *f = fopen(text_log_file, "a"); if (f) { fprintf(f, "%s\n", line); fclose(f); } }
+}
+
+/* F3 messages: while F3 logging is on, the phone reports each command it runs, FTM commands under SSID
+   23, the others under SSID 14 (picked from the F3 page's permissible SSIDs), at mask 4 when done and 8
+   when refused (picked). It sends those whose level the SSID's message filter lets through
+   (QLIB_DIAG_SetMessageFilter: SSID, mask). A message is "time@SSID@mask@file@line@text", the time in
+   1.25 ms ticks since the GPS epoch (6 Jan 1980) above 16 sub-tick bits. */
+static void f3_command(const char *name, int status)
+{
+    const char *n = strncmp(name, "QLIB_", 5) == 0 ? name + 5 : name;
+    int ssid = strncmp(n, "FTM_", 4) == 0 ? 23 : 14, mask = status ? 4 : 8, k;
+    char msg[300]; struct timespec t;
+    for (k = 0; k < nf3_filter && f3_filter[k].ssid != ssid; k++) { }
+    if (!f3_logging || k == nf3_filter || !(f3_filter[k].mask & mask)) return;
+    clock_gettime(CLOCK_REALTIME, &t);
+    int64_t ticks = ((int64_t)t.tv_sec - 315964800) * 800 + t.tv_nsec / 1250000;
+    snprintf(msg, sizeof msg, "%lld@%d@%d@qmslcc.c@%d@%s %s", (long long)(ticks << 16), ssid, mask, __LINE__, n, status ? "done" : "refused");
+    queue_push(&f3_log, msg);
+}
+static int set_message_filter(int ssid, int mask)
+{
+    int k;
+    for (k = 0; k < nf3_filter && f3_filter[k].ssid != ssid; k++) { }
+    if (k == 64) return 0;
+    if (k == nf3_filter) nf3_filter++;
+    f3_filter[k].ssid = ssid; f3_filter[k].mask = mask; return 1;
 }
 
 /* ---- dispatcher ---- */
@@ -69,7 +107,8 @@ uint8_t qcc_clear(dispatcher_t *d)
 }
 
 static value_t *add_in(dispatcher_t *d) { return d->nin < MAXV ? &d->in[d->nin++] : NULL; }
-uint8_t qcc_add_int(dispatcher_t *d, int64_t v) { value_t *x = add_in(d); if (!x) return 0; x->kind = 0; x->i = v; return 1; }
+/* an integer of size bytes (its size places it in a SendSync request) */
+uint8_t qcc_add_int(dispatcher_t *d, int64_t v, int size) { value_t *x = add_in(d); if (!x) return 0; x->kind = 0; x->i = v; x->blen = size; return 1; }
 uint8_t qcc_add_double(dispatcher_t *d, double v) { value_t *x = add_in(d); if (!x) return 0; x->kind = 1; x->d = v; return 1; }
 uint8_t qcc_add_string(dispatcher_t *d, const char *v) { value_t *x = add_in(d); if (!x) return 0; x->kind = 2; x->s = strdup(v ? v : ""); return 1; }
 uint8_t qcc_add_bytes(dispatcher_t *d, const unsigned char *v, int len)
@@ -78,7 +117,7 @@ uint8_t qcc_add_bytes(dispatcher_t *d, const unsigned char *v, int len)
     x->kind = 3; x->b = malloc(len > 0 ? len : 1); x->blen = len; if (len > 0) memcpy(x->b, v, len);
     return 1;
 }
-uint8_t qcc_add_ptr(dispatcher_t *d, void *p) { return qcc_add_int(d, (int64_t)(intptr_t)p); }
+uint8_t qcc_add_ptr(dispatcher_t *d, void *p) { return qcc_add_int(d, (int64_t)(intptr_t)p, sizeof p); }
 
 int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].kind == 1 ? (int64_t)d->in[k].d : d->in[k].i) : 0; }
 const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
@@ -1220,6 +1259,7 @@ static int run_qrct_pages4(dispatcher_t *d, const char *n)
 }
 
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
+static int send_sync(dispatcher_t *d);
 static int run(dispatcher_t *d, const char *name, int execute)
 {
     const char *n = strncmp(name, "QLIB_", 5) == 0 ? name + 5 : name;
@@ -1287,6 +1327,8 @@ static int run(dispatcher_t *d, const char *name, int execute)
     if (strcmp(n, "EfsRmDir") == 0 || strcmp(n, "EfsDelete") == 0) {
         efs_t *e = find_efs(in_str(d, 0)); if (!e || e->dir != (strcmp(n, "EfsRmDir") == 0)) return 0;
         free(e->data); *e = efs[--nefs]; return 1; }
+    API("DIAG_SetMessageFilter") return set_message_filter((int)in_int(d, 0), (int)in_int(d, 1));
+    API("SendSync") return send_sync(d);
     /* ---- the phone's short-range radios (ANT, FM, 802.15.4) in FTM test mode ---- */
     API("FTM_ANT_Reset_Test") { ant_tx_packets = ant_rx_packets = 0; return 1; }
     /* frequency offset, power, packet rate, packets, device number/type, transmission type, payload[8] */
@@ -1360,16 +1402,42 @@ static int run(dispatcher_t *d, const char *name, int execute)
     return 0;
 }
 
-uint8_t qcc_dispatch(dispatcher_t *d, const char *name)
+static int run_noted(dispatcher_t *d, const char *name)
 {
     int status = run(d, name, 1);
     if (status) log_note(d, name);
-    d->outpos = 0;
-    /* The response packet of the call: its outputs packed little-endian, as a SendSync reply. */
+    f3_command(name, status);
+    return status;
+}
+
+/* QLIB_SendSync (time-out, request length, request fields): the request is its fields packed
+   little-endian at their sizes; the phone answers it with the request itself. */
+static int send_sync(dispatcher_t *d)
+{
+    unsigned char *pkt = d->resp; int len = (int)in_int(d, 1), at = 0;
+    if (len < 0 || len > (int)sizeof d->resp) return 0;
+    memset(pkt, 0, sizeof d->resp);
+    for (int k = 2; k < d->nin; k++)
+    {
+        value_t *v = &d->in[k];
+        int size = v->kind == 1 ? 8 : v->kind == 2 ? (int)strlen(v->s) : v->blen;
+        const void *src = v->kind == 0 ? (const void *)&v->i : v->kind == 1 ? (const void *)&v->d : v->kind == 2 ? (const void *)v->s : v->b;
+        if (at + size > (int)sizeof d->resp) return 0;
+        memcpy(pkt + at, src, size); at += size;
+    }
+    d->resplen = len;
+    return 1;
+}
+
+uint8_t qcc_dispatch(dispatcher_t *d, const char *name)
+{
     d->resplen = 0;
-    for (int k = 0; k < d->nout && d->resplen + 8 <= (int)sizeof d->resp; k++)
+    int status = run_noted(d, name);
+    d->outpos = 0;
+    /* The response packet of the call (a SendSync sets its own): its outputs packed little-endian. */
+    for (int k = 0, own = d->resplen > 0; !own && k < d->nout && d->resplen + 8 <= (int)sizeof d->resp; k++)
         if (d->out[k].kind == 0) { memcpy(d->resp + d->resplen, &d->out[k].i, 8); d->resplen += 8; }
-    log_line("%s returned %d", name, status);
+    log_line("LOG_FN", "%s returned %d", name, status);
     return (uint8_t)status;
 }
 
@@ -1398,15 +1466,11 @@ int64_t qcc_resp_int(dispatcher_t *d, int offset, int size)
 /* ---- QMSL text log and F3 messages ---- */
 uint8_t qcc_enable_text_log(const char *file, uint32_t type) { (void)type; text_logging = 1; snprintf(text_log_file, sizeof text_log_file, "%s", file ? file : ""); return 1; }
 uint8_t qcc_disable_text_log(void) { text_logging = 0; text_log_file[0] = 0; return 1; }
-uint32_t qcc_num_text_logs(void) { return (uint32_t)ntext; }
-int qcc_pop_text_log(char *buf, int len)
-{
-    if (ntext == 0) { buf[0] = 0; return 0; }
-    snprintf(buf, len, "%s", text_log[0]); free(text_log[0]);
-    memmove(text_log, text_log + 1, (--ntext) * sizeof text_log[0]); return 1;
-}
+uint32_t qcc_num_text_logs(void) { return (uint32_t)text_log.n; }
+int qcc_pop_text_log(char *buf, int len) { return queue_pop(&text_log, buf, len); }
 uint8_t qcc_enable_f3(int enable) { if (!connected) return 0; f3_logging = enable; return 1; }
-uint32_t qcc_num_f3(void) { return 0; }
+uint32_t qcc_num_f3(void) { return (uint32_t)f3_log.n; }
+int qcc_pop_f3(char *buf, int len) { return queue_pop(&f3_log, buf, len); }
 
 /* ---- NV items ---- */
 /* Result codes as QMSL's NV tool set numbers them. */

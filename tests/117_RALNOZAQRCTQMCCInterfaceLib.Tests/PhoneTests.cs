@@ -118,7 +118,7 @@ namespace QMCCInterfaceLib.Tests
             phone.IsPhoneConnected();
 
             Assert.Equal(1u, phone.GetNumAsyncTextLogs());
-            Assert.Equal("QLIB_IsPhoneConnected returned 0", phone.GetQmslAsyncTextLog());
+            Assert.EndsWith(", LOG_FN, QLIB_IsPhoneConnected returned 0", phone.GetQmslAsyncTextLog());
             Assert.Equal(0u, phone.GetNumAsyncTextLogs());
             Assert.Contains("QLIB_IsPhoneConnected returned 0", File.ReadAllText(file));
         }

@@ -47,7 +47,7 @@ namespace ELBERIA.QMSL_CommandCenter
 		public string GetQmslAsyncTextLog() { return Module1.PopTextLog(); }
 		public byte EnableF3MessageLogging(bool enable) { return Module1.qcc_enable_f3(enable ? 1 : 0); }
 		public uint GetNumF3MessageLogs() { return Module1.qcc_num_f3(); }
-		public string GetF3MessageLog() { return string.Empty; }
+		public string GetF3MessageLog() { return Module1.PopF3Message(); }
 
 		public byte NV_ClearNVValues() { return Module1.qcc_nv_clear_values(); }
 		public byte NV_ClearNVDefinition() { return Module1.qcc_nv_clear_defs(); }
