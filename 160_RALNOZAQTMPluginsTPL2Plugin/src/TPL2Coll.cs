@@ -50,6 +50,19 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             page.OnTpl2Info(command, tpl2Info);
         }
 
+        /// <summary>
+        /// QTM's Clear Debug Windows (sent to every debug window plug-in) clears each page.
+        /// </summary>
+        public override bool MenuMessages(string menuMessage)
+        {
+            if (menuMessage == "Clear Debug Windows")
+            {
+                foreach (Tpl2TabPage page in tabControl.TabPages)
+                    page.Clear();
+            }
+            return true;
+        }
+
         public override void OpenFile(string fileName)
         {
             Tpl2TabPage page = new Tpl2TabPage(System.IO.Path.GetFileName(fileName));

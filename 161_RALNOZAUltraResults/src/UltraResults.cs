@@ -1867,7 +1867,7 @@ namespace RALNOZA.UltraResults
                         break;
                 }
 
-                base.OnGenericMessage(messageType, data);
+                OnGenericMessage(messageType, data);
             }
             catch (Exception ex)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -9,6 +10,7 @@ using AlraDor;
 using RALNOZA.CompareTestTree;
 using RALNOZA.QTMApplication;
 using RALNOZA.QTMInterface;
+using QsprMiscShared.Utilities;
 using Tests.Shared;
 using Xunit;
 
@@ -77,38 +79,72 @@ namespace CompareTestTree.Tests
             return string.Join(" ", items);
         }
 
-        [Fact]
-        public void TheComparerAsQtmStartsItComparesTwoSavedTrees()
+        /// <summary>
+        /// Starts the comparer as QTM does, runs the steps once its form shows, then closes it; any
+        /// other window that opens is given to onDialog (or closed).
+        /// </summary>
+        private static void RunComparer(Action<Form> steps, Action<Form> onDialog = null)
         {
-            // Its result.xml goes to C:\TALVAVAN\QSPR\Temp, which Mono's MONO_IOMAP maps here.
-            Directory.CreateDirectory("C:/TALVAVAN/QSPR/Temp");
-            // The original saved "as QSPR": its root holds one folder of the root's name.
-            string original = Save(Folder(new RootTest("Bench"), Folder(new FolderTest("Bench"), Test("Power"), Test("Gain"))), "original.xtt");
-            string updated = Save(Folder(new RootTest("Bench"), Test("Power", "2.5"), Test("Noise")), "updated.xtt");
-            string status = null;
+            Form compare = null;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms)
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (form is frmCompare && form.Visible)
+                    if (form is frmCompare && form.Visible && compare == null)
                     {
-                        timer.Stop();
-                        form.Controls.Find("txtOldPath", true)[0].Text = original;
-                        form.Controls.Find("txtNewPath", true)[0].Text = updated;
-                        ((Button)form.Controls.Find("btnRunCompare", true)[0]).PerformClick();
-                        // Mono's WebBrowser has no engine and raises no DocumentCompleted: raised
-                        // here as the browser raises it once about:blank is loaded.
-                        typeof(frmCompare).GetMethod("wbBrowse_DocumentCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(form, new object[] { form, new WebBrowserDocumentCompletedEventArgs(new Uri("about:blank")) });
-                        status = form.Controls.Find("fileCompareStatus", true)[0].Text;
-                        form.Close();
-                        return;
+                        compare = form;
+                        form.BeginInvoke((MethodInvoker)delegate { steps(form); form.Close(); });
+                    }
+                    else if (!(form is frmCompare) && form.Visible && form.Tag == null)
+                    {
+                        form.Tag = "seen";
+                        if (onDialog != null) onDialog(form); else form.Close();
                     }
                 }
             };
             timer.Start();
             ProgramEntry.Run(typeof(frmCompare).Assembly.GetType("AlraDor.Program"), "");
+            timer.Dispose();
+        }
+
+        /// <summary>Run Compare on the two files, as the user does (the form compares once its browser has loaded a blank page).</summary>
+        private static string Compare(Form form, string original, string updated)
+        {
+            form.Controls.Find("txtOldPath", true)[0].Text = original;
+            form.Controls.Find("txtNewPath", true)[0].Text = updated;
+            ((Button)form.Controls.Find("btnRunCompare", true)[0]).PerformClick();
+            // Mono's WebBrowser has no engine and raises no DocumentCompleted: raised here as the
+            // browser raises it once about:blank is loaded.
+            typeof(frmCompare).GetMethod("wbBrowse_DocumentCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { form, new WebBrowserDocumentCompletedEventArgs(new Uri("about:blank")) });
+            return form.Controls.Find("fileCompareStatus", true)[0].Text;
+        }
+
+        private static string SaveTwoTrees(out string updated, string extension)
+        {
+            // Its result.xml goes to C:\TALVAVAN\QSPR\Temp, which Mono's MONO_IOMAP maps here.
+            Directory.CreateDirectory("C:/TALVAVAN/QSPR/Temp");
+            // The original saved "as QSPR": its root holds one folder of the root's name.
+            string original = Save(Folder(new RootTest("Bench"), Folder(new FolderTest("Bench"), Test("Power"), Test("Gain"))), "original.xtt");
+            updated = Save(Folder(new RootTest("Bench"), Test("Power", "2.5"), Test("Noise")), "updated.xtt");
+            if (extension == ".cxtt")
+            {
+                FileCompressionUtility.CompressFile(updated, "updated.cxtt");
+                updated = Path.GetFullPath("updated.cxtt");
+            }
+            return original;
+        }
+
+        // Trees saved plain or compressed (.cxtt, the file dialog's first choice).
+        [Theory]
+        [InlineData(".xtt")]
+        [InlineData(".cxtt")]
+        public void TheComparerAsQtmStartsItComparesTwoSavedTrees(string extension)
+        {
+            string updated, original = SaveTwoTrees(out updated, extension);
+            string status = null;
+            RunComparer(form => status = Compare(form, original, updated));
 
             Assert.Equal("Ready", status);
             XmlDocument result = new XmlDocument();
@@ -120,6 +156,40 @@ namespace CompareTestTree.Tests
             Assert.Contains("Value=1.5", level.GetAttribute("Original"));
             Assert.Contains("Value=2.5", level.InnerText);
             Assert.Equal(original, result.SelectSingleNode("rootnode/SerializeComponents/FileNames/BaseTree").InnerText);
+        }
+
+        // About opens the tool's about box; Open File 1 and 2 put the tree chosen in the file
+        // dialog (Mono's) into their path boxes.
+        [Theory]
+        [InlineData("btnAbout", null, "frmCompareAboutBox: About QSPR tree diff tool")]
+        [InlineData("btnOpenFile1", "txtOldPath", "DialogForm: Select Test tree 1")]
+        [InlineData("btnOpenFile2", "txtNewPath", "DialogForm: Select Test tree 2")]
+        public void TheButtonsOpenTheirDialogs(string button, string pathBox, string expected)
+        {
+            string tree = Save(new RootTest("Bench"), "chosen.xtt"), opened = null, path = null;
+            RunComparer(form =>
+            {
+                ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+                if (pathBox != null) path = form.Controls.Find(pathBox, true)[0].Text;
+            }, dialog =>
+            {
+                opened = dialog.GetType().Name + ": " + dialog.Text;
+                foreach (Control c in All(dialog))
+                    if (c is ComboBox) c.Text = tree;
+                Button open = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+                if (open != null) open.PerformClick(); else dialog.Close();
+            });
+            Assert.Equal(expected, opened);
+            if (pathBox != null) Assert.Equal(tree, path);
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control c in All(child)) yield return c;
+            }
         }
 
         [Theory]

@@ -26,4 +26,32 @@ public class ReportSettingsTests
         Assert.True(copy.DisplayLimits && copy.EnableDebugging);
         Assert.Equal("Spec", copy.CustomLimits);
     }
+
+    // Cancel writes nothing back.
+    [Fact]
+    public void CancelLeavesTheSettingsAsTheyWere()
+    {
+        ReportSettings settings = new ReportSettings();
+        using (ReportSettingsDialog dialog = new ReportSettingsDialog(settings))
+        {
+            dialog.Show();
+            ((CheckBox)dialog.Controls.Find("displayLimitsCheckBox", true)[0]).Checked = false;
+            ((Button)dialog.Controls.Find("CancelButton", true)[0]).PerformClick();
+        }
+        Assert.True(settings.DisplayLimits);
+    }
+
+    // Stored settings text: a setting absent from it keeps its default; text that is no
+    // ReportSettings document is refused.
+    [Theory]
+    [InlineData("<ReportSettings />", true, 5)]
+    [InlineData("<ReportSettings><DisplayLimits>false</DisplayLimits><LiveChartingOption>2</LiveChartingOption></ReportSettings>", false, 2)]
+    public void SettingsTextKeepsDefaultsForAbsentSettings(string text, bool displayLimits, int liveCharting)
+    {
+        ReportSettings settings = ReportSettings.DeserializeString(text);
+        Assert.Equal(displayLimits, settings.DisplayLimits);
+        Assert.Equal(liveCharting, settings.LiveChartingOption);
+        Assert.True(settings.ShowSerialNumberInCharts && settings.GenerateExcelAtEndOfTesting);
+        Assert.Throws<System.InvalidOperationException>(() => ReportSettings.DeserializeString("<Other />"));
+    }
 }

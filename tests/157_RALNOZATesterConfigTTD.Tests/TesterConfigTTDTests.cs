@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Serialization;
+using RALNOZA.QTMSecurity;
 using RALNOZA.QTMInterface;
 using RALNOZA.TesterConfigTTD;
 using Xunit;
@@ -36,5 +39,150 @@ public class TesterConfigTTDTests
             Assert.Equal("Bench7", info.Value);
         }
         File.Delete(file);
+    }
+
+    static string Write(string dir, string file, string link, params string[] nameValues)
+    {
+        ArrayOfSerialConfig doc = new ArrayOfSerialConfig();
+        SerialConfig serial = new SerialConfig();
+        for (int i = 0; i < nameValues.Length; i += 2)
+            serial.Configuration.Add(new Config { Name = nameValues[i], Value = nameValues[i + 1] });
+        doc.SerialConfig.Add(serial);
+        doc.LinkFile = link;
+        string path = Path.Combine(dir, file);
+        using (StreamWriter w = new StreamWriter(path))
+            new XmlSerializer(typeof(ArrayOfSerialConfig)).Serialize(w, doc);
+        return path;
+    }
+
+    static string NewFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "tc_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            T found = child as T ?? Find<T>(child);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    /// <summary>A click on the plug-in's menu item raises the strip's ItemClicked (Mono's PerformClick does not).</summary>
+    static void Click(Control plugin, string item)
+    {
+        MenuStrip menu = Find<MenuStrip>(plugin);
+        typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => i.Text == item)) });
+    }
+
+    static void Type(DataGridView grid, int row, string column, string text)
+    {
+        grid.CurrentCell = grid.Rows[row].Cells[column];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = text;
+        grid.EndEdit();
+    }
+
+    static string Entries(ArrayList list)
+    {
+        return string.Join(" ", list.Cast<TesterConfigurationInfo>().Select(i => i.Name + "=" + i.Value));
+    }
+
+    // QTM opens a tree: the plug-in opens the configuration the tree names (beside the tree); the
+    // run gets its entries as edited in the grid; QTM's Exit closes the plug-in's files.
+    [Fact]
+    public void QtmsTreeOpenShowsTheTreesConfigurationAndExitClosesIt()
+    {
+        string dir = NewFolder();
+        string config = Write(dir, "station.xml", "", "StationID", "Bench7");
+        string tree = Path.Combine(dir, "bench.xtt");
+        File.WriteAllText(tree, "<SerializeComponents><theRootTest><RootProperties><ConfigFileName>station.xml</ConfigFileName></RootProperties></theRootTest></SerializeComponents>");
+        using (Form form = new Form())
+        {
+            TesterConfigTTD plugin = new TesterConfigTTD { Dock = DockStyle.Fill };
+            form.Controls.Add(plugin);
+            form.Show();
+            TTDPlugIn host = plugin;
+            host.XmlTreeName = tree;
+            host.MenuMessages("Open");
+            ListView files = Find<ListView>(plugin);
+            Assert.Equal(config, Assert.Single(files.Items.Cast<ListViewItem>()).ToolTipText);
+
+            Find<DataGridView>(plugin).Rows[0].Cells["Value"].Value = "Bench9";
+            Assert.Equal("StationID=Bench9", Entries(host.GetConfiguration(config, false)));
+
+            host.MenuMessages("Exit");
+            Assert.Empty(files.Items);
+        }
+        Directory.Delete(dir, true);
+    }
+
+    // A configuration linked to another gets the linked file's entries, whose values win over its
+    // own; its own entries stay.
+    [Fact]
+    public void ALinkedFilesEntriesAreMergedOverTheOwnOnes()
+    {
+        string dir = NewFolder();
+        string lab = Write(dir, "lab.xml", "", "StationID", "Lab", "Site", "B2");
+        string bench = Write(dir, "bench.xml", lab, "StationID", "Bench7", "Slot", "3");
+        using (TesterConfigTTD plugin = new TesterConfigTTD())
+            Assert.Equal("StationID=Lab Slot=3 Site=B2", Entries(((TTDPlugIn)plugin).GetConfiguration(bench, true)));
+        Directory.Delete(dir, true);
+    }
+
+    // A name typed in the grid loses the characters XML names can't hold; the menu's Save writes
+    // the file. An operator gets the plug-in disabled, an engineer enabled.
+    [Fact]
+    public void EditedNamesAreSavedFromTheMenuAndOperatorsCannotEdit()
+    {
+        string dir = NewFolder();
+        string config = Write(dir, "station.xml", "", "StationID", "Bench7");
+        using (Form form = new Form())
+        {
+            TesterConfigTTD plugin = new TesterConfigTTD { Dock = DockStyle.Fill };
+            form.Controls.Add(plugin);
+            form.Show();
+            ((TTDPlugIn)plugin).GetConfiguration(config, true);
+            Type(Find<DataGridView>(plugin), 0, "Name", "Lot #1");
+            Click(plugin, "Save");
+
+            ArrayOfSerialConfig saved;
+            using (StreamReader r = new StreamReader(config))
+                saved = (ArrayOfSerialConfig)new XmlSerializer(typeof(ArrayOfSerialConfig)).Deserialize(r);
+            Assert.Equal("Lot1", ((Config)((SerialConfig)saved.SerialConfig[0]).Configuration[0]).Name);
+
+            AccessLevel level = QSecurity.UserAccessLevel;
+            QSecurity.SetAccessLevel(AccessLevel.Engineer);
+            Assert.True(plugin.Enabled);
+            QSecurity.SetAccessLevel(AccessLevel.Operator);
+            Assert.False(plugin.Enabled);
+            QSecurity.SetAccessLevel(level);
+        }
+        Directory.Delete(dir, true);
+    }
+
+    // New starts an unnamed configuration ("New File", no rows: the first commit holds no
+    // template resource), shown in the grid ready for rows. (Its Save asks for a name in Mono's
+    // save dialog, which shows only under a running message loop.)
+    [Fact]
+    public void NewStartsAnUnnamedConfiguration()
+    {
+        using (Form form = new Form())
+        {
+            TesterConfigTTD plugin = new TesterConfigTTD { Dock = DockStyle.Fill };
+            form.Controls.Add(plugin);
+            form.Show();
+            Click(plugin, "New");
+            ListViewItem item = Assert.Single(Find<ListView>(plugin).Items.Cast<ListViewItem>());
+            Assert.StartsWith("New File", item.Text);
+            DataGridView grid = Find<DataGridView>(plugin);
+            Assert.Same(item.Tag, grid.DataSource);
+            Assert.True(grid.AllowUserToAddRows);
+        }
     }
 }

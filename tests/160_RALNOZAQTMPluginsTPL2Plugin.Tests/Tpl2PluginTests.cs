@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using RALNOZA.QTM.Plugins.TPL2Plugin;
 using RALNOZA.QTMInterface;
 using Xunit;
@@ -65,6 +67,64 @@ public class Tpl2PluginTests
         {
             TPL2Coll.CurrentConfig = new TPL2Config();
             Directory.Delete(dir, true);
+        }
+    }
+
+    static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            T found = child as T ?? Find<T>(child);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    // A test's context holds its messages: selecting the context's node shows them in the grid,
+    // less the categories unchecked in Edit Filter List; QTM's Clear Debug Windows empties the page.
+    [Fact]
+    public void SelectedNodeShowsItsMessagesByFilterAndClearEmptiesThePage()
+    {
+        DebugWindowPlugIn plugin = new TPL2Coll();
+        using (Form form = new Form())
+        {
+            form.Controls.Add(plugin);
+            form.Show();
+            plugin.OnTpl2Message("Run", Tpl2Command.SetFilters, new Tpl2Info { FilterList = new List<string> { "Info", "Debug" } });
+            plugin.OnTpl2Message("Run", Tpl2Command.StartTest, Info("Test1", null));
+            plugin.OnTpl2Message("Run", Tpl2Command.StartContext, new Tpl2Info { ContextName = "Setup", ContextType = "Context", SystemTime = DateTime.Now });
+            plugin.OnTpl2Message("Run", Tpl2Command.PrintMessage, Info("Test1", "power on"));
+            plugin.OnTpl2Message("Run", Tpl2Command.PrintMessage, new Tpl2Info { Message = "register dump", FilterValue = "Debug", SystemTime = DateTime.Now });
+            plugin.OnTpl2Message("Run", Tpl2Command.StopContext, new Tpl2Info { SystemTime = DateTime.Now });
+            plugin.OnTpl2Message("Run", Tpl2Command.StopTest, Info("Test1", null));
+
+            TreeView tree = Find<TreeView>(plugin);
+            DataGridView grid = Find<DataGridView>(plugin);
+            TreeNode setup = tree.Nodes[0].Nodes["Test1"].Nodes["Setup"];
+            tree.SelectedNode = setup;
+            Func<string> shown = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Message"].Value));
+            Assert.Equal("power on,register dump", shown());
+
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open is Filters && open.Visible)
+                    {
+                        timer.Stop();
+                        CheckedListBox box = Find<CheckedListBox>(open);
+                        box.SetItemChecked(box.Items.IndexOf("Debug"), false);
+                        Find<Button>(open).PerformClick();
+                        return;
+                    }
+            };
+            timer.Start();
+            grid.ContextMenuStrip.Items[0].PerformClick();
+            timer.Dispose();
+            Assert.Equal("power on", shown());
+
+            plugin.MenuMessages("Clear Debug Windows");
+            Assert.Empty(tree.Nodes[0].Nodes);
         }
     }
 }

@@ -31,15 +31,81 @@ namespace UltraResultsTests
                 Unit = "dBm", dataType = DataType.Double, EnabledDataLogging = new ArrayList { true } };
         }
 
-        private static T Find<T>(Control parent) where T : Control
+        private static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
         {
             foreach (Control child in parent.Controls)
             {
-                if (child is T) return (T)child;
-                T found = Find<T>(child);
+                if (child is T && (match == null || match((T)child))) return (T)child;
+                T found = Find<T>(child, match);
                 if (found != null) return found;
             }
             return null;
+        }
+
+        private static void WaitForRows(UltraGrid grid, int count)
+        {
+            for (int i = 0; i < 100 && grid.Rows.Count < count; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        // A test DLL's generic messages (test start, output parameter, result) as QTM hands them on
+        // become a row; QTM's New clears the grid and gives the plug-in default logging settings.
+        [Fact]
+        public void GenericParameterMessagesBecomeARowAndNewClearsThem()
+        {
+            using (Form form = new Form())
+            {
+                RALNOZA.UltraResults.UltraResults results = new RALNOZA.UltraResults.UltraResults();
+                form.Controls.Add(results);
+                form.Show();
+                results.OnGenericParamMessage("StartTest", "", "Rx\\Sensitivity", "", "", "", "");
+                results.OnGenericParamMessage("OutputParam", "", "Rssi", "-95", "dBm", "-90", "-60");
+                results.OnGenericParamMessage("TestResult", "0", "", "", "", "", "");
+                UltraGrid grid = Find<UltraGrid>(results);
+                WaitForRows(grid, 1);
+                Assert.True(grid.Rows.Count == 1, Find<RichTextBox>(results).Text);
+                Assert.Equal("Rssi", grid.Rows[0].Cells["ParameterName"].Value);
+                Assert.Equal("Failed", grid.Rows[0].Cells["ParamResult"].Value);
+
+                RALNOZA.UltraResults.UltraResults.DataLoggingConfig.WriteXml = true;
+                results.MenuMessages("New");
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.False(RALNOZA.UltraResults.UltraResults.DataLoggingConfig.WriteXml);
+            }
+        }
+
+        // The list bar's Data Collection Configuration opens the settings dialog; its OK saves the
+        // settings and tells QTM the tree changed (so they are saved with it).
+        [Fact]
+        public void DataCollectionConfigurationOpensTheSettingsDialog()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "DataLogging.config");
+            RALNOZA.TestResultsLite.ConfigurationUI.DataLogConfigFile = file;
+            string told = null;
+            using (Form form = new Form())
+            {
+                RALNOZA.UltraResults.UltraResults results = new RALNOZA.UltraResults.UltraResults();
+                form.Controls.Add(results);
+                form.Show();
+                results.OnTestResultsPluginEventHandler += (sender, e) => { told = e.Key; return new CallbackResultInfo(); };
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                        if (open is RALNOZA.TestResultsLite.ConfigurationUI && open.Visible)
+                        {
+                            timer.Stop();
+                            foreach (Control c in open.Controls)
+                                if (c is Button && c.Text == "OK") ((Button)c).PerformClick();
+                            return;
+                        }
+                };
+                timer.Start();
+                Button item = Find<Button>(results, b => b.Text == "Data Collection Configuration");
+                item.PerformClick();
+                timer.Dispose();
+            }
+            Assert.Equal("Tree Changed", told);
+            Assert.True(File.Exists(file));
         }
 
         [Fact]
