@@ -214,15 +214,15 @@ namespace QRCT.Tests
             Assert.DoesNotContain("QLIB_FTM_UBM_MF_WRITE_CAL_DATA_TO_NV Failed", Log());
         }
 
-        // The cal data strings go to rich text boxes, which the action's output step does not fill (only text
-        // and list boxes); the IM2 suppression shows.
+        // The cal data strings show in their rich text boxes, the IM2 suppression in its box.
         [Fact]
         public void IntelliceiverPageCalibratesAndCommits()
         {
             string before = Log();
-            Assert.Equal("70", Run(typeof(pageIntelliceiver), null,
+            string shown = Run(typeof(pageIntelliceiver), null,
                 "cboDVGAPath=Primary(C0);txtDVGAInputPwr=-60;bnCalDVGA;cboLNAPath=Primary(C0);txtLNAInputPwr=-60;cboLNAGainStep=Second;bnCalLNA;cboIM2Path=Primary(C0);bnCalIM2;cboCommitBand=BC1;bnCommit",
-                "txtIM2Suppression"));
+                "txtIM2Suppression;rtbIM2CalData");
+            Assert.Equal("70|C0 IM2 I 128 Q 128 GM 64", shown);
             Assert.DoesNotContain(" Failed", Log().Substring(before.Length));
         }
 

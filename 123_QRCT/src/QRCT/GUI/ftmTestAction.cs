@@ -543,7 +543,7 @@ namespace QRCT.GUI
 							}
 						case FTMDATASIZE.FTM_STRING:
 							{
-								if ( ctrl.GetType() == typeof( TextBox ) )
+								if ( ctrl is TextBoxBase )
 								{
 									ctrl.Text = qmslCmdCtr.GetParamString();
 								}
