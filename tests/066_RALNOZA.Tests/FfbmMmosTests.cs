@@ -54,6 +54,22 @@ namespace RALNOZA.QSPRWCNUtility.Tests
         }
 
         [Fact]
+        public void GetComportBasedOnPhoneIdFindsThePortWhosePhoneHasThatChip()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "066_RALNOZA.dll"), ref list, false, ref hide));
+            const string Step = "RALNOZA.CTE.QSPRWCNUtility.PhoneUtility.GetComportBasedOnPhoneID";
+            Phone.PhoneInstance.SocChipId = 0x164;   // SM8250
+
+            Assert.Equal(DotNetKernel.iFailed, RunQualified(Step, "Phone_ID", "SDX55M"));
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Step, "Phone_ID", "SM8250"));
+            object results = null;
+            Assert.True(kernel.GetResultsParamInfo(ref results));
+            Assert.Contains("COM1", ((object[,])results).Cast<object>());   // Comport
+        }
+
+        [Fact]
         public void RunQsprTestTreeStartsQsprWithTheTreeSerialNumberAndGlobalVariables()
         {
             string list = "";

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using QC.QMSLPhone;
+using RALNOZA.QTMDotNetKernel;
 using RALNOZA.CTE.WlanDutControl;
 using WlanDutWrapper = RALNOZA.CTE.WlanDutWrapper.WlanDutWrapper;
 using RALNOZA.CTE.WLANTestSuite;
@@ -80,6 +82,47 @@ namespace WlanDut.Tests
             uint xtalCap;
             double freqErrPpm;
             Assert.Equal(pass, calibration.WlanXtalCalibration(5180, Phone.WLAN_SINGLE_CHAIN_MASK.WLAN_SINGLE_CHAIN_0, 10, 0, 0, 1, out xtalCap, out freqErrPpm));
+        }
+
+        private static Dictionary<string, string> RunStep(DotNetKernel kernel, string step, params string[] values)
+        {
+            object info = null;
+            Assert.True(kernel.GetAllParamInfo(step, ref info));
+            object[,] table = (object[,])info;
+            for (int v = 0; v < values.Length; v += 2)
+                for (int i = 0; i < table.GetLength(1); i++)
+                    if ((string)table[0, i] == values[v]) table[3, i] = values[v + 1];
+            object output = null;
+            Assert.True(kernel.RunTest(step, ref info, ref output) == DotNetKernel.iPassed, step);
+            Dictionary<string, string> results = new Dictionary<string, string>();
+            for (int i = 0; i < ((object[,])output).GetLength(1); i++)
+                results[(string)((object[,])output)[0, i]] = System.Convert.ToString(((object[,])output)[3, i]);
+            return results;
+        }
+
+        [Fact]
+        public void OtpMacMcnBoardDataVersionAndNoiseFloorStepsReachTheDutsNvmem()
+        {
+            DotNetKernel kernel = new DotNetKernel();
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(typeof(WLANTestSuite).Assembly.Location, ref list, false, ref hide));
+            const string Connect = "RALNOZA.CTE.WlanDutWrapper.WlanDutWrapper.ConnectVirtualDut", Cal = "RALNOZA.CTE.WLANTestSuite.WLANTestSuiteCalibration.";
+            phone.ConnectToServer(1, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD);
+            phone.WlanBoardDataVersion = "BDF.3.2";
+
+            RunStep(kernel, Connect, "type", "QLIB_TARGET_TYPE_MSM_MDM", "wlanID", "6180");
+            RunStep(kernel, Cal + "WlanSetOtpMAC", "macAddress", "0A1B2C3D4E5F");
+            Assert.Equal("0A1B2C3D4E5F", RunStep(kernel, Cal + "WlanGetOtpMAC")["macAddress"]);
+            Assert.Equal("BDF.3.2", RunStep(kernel, Cal + "WlanGetBoardDataVersion")["Version"]);
+
+            RunStep(kernel, Connect, "type", "QLIB_TARGET_TYPE_MSM_MDM", "wlanID", "9900");
+            RunStep(kernel, Cal + "WlanSetMcnNum", "mcnNumber", "MCN-4711");
+            Assert.Equal("MCN-4711", RunStep(kernel, Cal + "WlanGetMcnNum")["mcnNumber"]);
+            phone.WlanNoiseFloorDbm = -95;
+            phone.WlanSignalPackets = 0;   // no bench signal on the channel
+            Dictionary<string, string> floor = RunStep(kernel, Cal + "WlanGetNoiseFloor", "channel", "1", "ChainMask", "2");
+            Assert.Equal("0,-95,0,0,0,0,0,0,0,0,0,0,0,0,0,0", floor["NoiseFloorValues"]);   // chain 1 only
         }
 
         [Fact]

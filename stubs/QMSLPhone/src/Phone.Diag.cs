@@ -28,6 +28,11 @@ namespace QC.QMSLPhone
         private const byte DiagBadCmdCode = 0x13;
         private const byte DiagSubsysCmdCode = 0x4B;
         private const byte DiagSubsysFtm = 11;
+        private const byte DiagSubsysParams = 0x32;
+        private const ushort DiagExtMobileId = 6;
+
+        /// <summary>The SoC's chip id as its socinfo gives it (126: MSM8974, as SoftwareVersion says).</summary>
+        public uint SocChipId = 126;
 
         private readonly HashSet<ushort> enabledLogCodes = new HashSet<ushort>();
         private readonly List<DiagLogMessage> logMessages = new List<DiagLogMessage>();
@@ -52,6 +57,12 @@ namespace QC.QMSLPhone
                 if (answer != null)
                     foreach (ushort logCode in enabledLogCodes)
                         QueueLog(logCode, answer);
+            }
+            else if (req.Length == 4 && req[0] == DiagSubsysCmdCode && req[1] == DiagSubsysParams && BitConverter.ToUInt16(req, 2) == DiagExtMobileId)
+            {
+                // Mobile ID: the request's header, version 2, 3 bytes padding, the family (32 bits, 0)
+                // and the chip id (32 bits).
+                resp = req.Concat(new byte[] { 2, 0, 0, 0 }).Concat(BitConverter.GetBytes(0u)).Concat(BitConverter.GetBytes(SocChipId)).ToArray();
             }
             else
             {

@@ -431,20 +431,24 @@ namespace QC.QMSLPhone
         }
 
 
+        /// <summary>
+        /// The NVMEM actions (NVMEM_actions): 0-7 and 19 are the numbers the DUT controls also send
+        /// as plain numbers; the BT MAC, MCN and noise-floor actions are numbered by the stand-in.
+        /// </summary>
         public enum ActionID
         {
-            ACCESS_OTP_STREAM_COMMIT,
-            ACCESS_OTP_STREAM_QUERY,
-            ACCESS_OTP_STREAM_ADD_ITEM,
-            NVMEM_MAC_OPS_QUERY_OTP_STREAM,
-            NVMEM_MAC_OPS_SET_OTP_STREAM,
-            NVMEM_BT_MAC_OPS_SET_OTP_STREAM,
-            NVMEM_MCN_OPS_SET_OTP_STREAM,
-            NVMEM_MCN_OPS_QUERY_OTP_STREAM,
-            NVMEM_NF_OPS_QUERY_OTP_STREAM,
-            NVMEM_BOARD_DATA_VERSION_QUERY_OTP_STREAM,
-            WLAN_QMS_NVMEM_WRITE,
-            WLAN_QMS_NVMEM_READ
+            WLAN_QMS_NVMEM_READ = 0,
+            WLAN_QMS_NVMEM_WRITE = 1,
+            ACCESS_OTP_STREAM_COMMIT = 2,
+            ACCESS_OTP_STREAM_QUERY = 3,
+            ACCESS_OTP_STREAM_ADD_ITEM = 4,
+            NVMEM_MAC_OPS_SET_OTP_STREAM = 6,
+            NVMEM_MAC_OPS_QUERY_OTP_STREAM = 7,
+            NVMEM_BOARD_DATA_VERSION_QUERY_OTP_STREAM = 19,
+            NVMEM_BT_MAC_OPS_SET_OTP_STREAM = 20,
+            NVMEM_MCN_OPS_SET_OTP_STREAM = 21,
+            NVMEM_MCN_OPS_QUERY_OTP_STREAM = 22,
+            NVMEM_NF_OPS_QUERY_OTP_STREAM = 23
         }
 
         public enum MsgReqID
@@ -773,6 +777,7 @@ namespace QC.QMSLPhone
             CheckConnected();
             wlanTlvOpcode = opcode;
             wlanTlvRequest.Clear();
+            wlanTlvReply = null;
         }
 
         public void FTM_WLAN_TLV2_AddParam(byte[] key, Array value) { wlanTlvRequest[WlanKey(key)] = WlanBytes(value); }
@@ -804,6 +809,9 @@ namespace QC.QMSLPhone
                 wlanRegisters.TryGetValue(register, out held);
                 WlanAnswer("RegValue", "0x" + held.ToString("X"));
             }
+            byte[] action;
+            if (wlanTlvRequest.TryGetValue("NVMEM_actions", out action))
+                WlanNvmem((ActionID)WlanNumber(action));
             // A receive set-up (rxMode with its channel in MHz) starts receiving; stopRx ends it
             // with the report of what the bench sent on that channel.
             byte[] rxChannel;
@@ -831,7 +839,9 @@ namespace QC.QMSLPhone
         private int WlanTlvAnswer(string key, byte[] buffer)
         {
             byte[] value;
-            if (key.Length == 0)
+            if (key.Length == 0 && wlanTlvReply != null)
+                value = wlanTlvReply;
+            else if (key.Length == 0)
                 value = Encoding.ASCII.GetBytes(string.Join(";", wlanTlvState.Where(p => p.Key != "status").Select(p => p.Key + "=" + Encoding.ASCII.GetString(p.Value))));
             else if (!wlanTlvState.TryGetValue(key, out value))
                 value = new byte[0];
@@ -923,6 +933,59 @@ namespace QC.QMSLPhone
         public void FTM_WLAN_Pritebex_SET_OTP_REG_DOMAIN(Array regDomain) { CheckConnected(); wlanOtpRegDomain = regDomain.Cast<object>().Select(Convert.ToByte).ToArray(); }
         public void FTM_WLAN_Pritebex_GET_OTP_REG_DOMAIN(out int[] regDomain) { CheckConnected(); regDomain = wlanOtpRegDomain.Select(b => (int)b).ToArray(); }
 
+        /// <summary>The board data version the firmware reports; the receiver's noise floor on every chain (dBm).</summary>
+        public string WlanBoardDataVersion = "1.0";
+        public double WlanNoiseFloorDbm = -96;
+
+        private readonly Dictionary<string, byte> wlanNvMemory = new Dictionary<string, byte>();
+        private string wlanOtpMcn = "";
+        /// <summary>The answer of the last command where it is one value (read with an empty key), else null.</summary>
+        private byte[] wlanTlvReply;
+
+        /// <summary>
+        /// An NVMEM action: reads and writes of the non-volatile memory (NVMEM_mem) byte by byte, the
+        /// OTP's MAC, BT address and MCN, the board data version, and the noise floor of the chains in
+        /// txChain on a channel (MHz): the bench signal where it is on that channel and above the floor.
+        /// </summary>
+        private void WlanNvmem(ActionID action)
+        {
+            Func<string, byte[]> param = name => { byte[] v; return wlanTlvRequest.TryGetValue(name, out v) ? v : null; };
+            string text = null;
+            switch (action)
+            {
+                case ActionID.WLAN_QMS_NVMEM_READ:
+                case ActionID.WLAN_QMS_NVMEM_WRITE:
+                    if (param("NVMEM_address") == null) return;
+                    string memory = param("NVMEM_mem") == null ? "0" : WlanNumber(param("NVMEM_mem")).ToString();
+                    uint address = WlanNumber(param("NVMEM_address")), size = WlanNumber(param("NVMEM_size"));
+                    ulong value = action == ActionID.WLAN_QMS_NVMEM_WRITE ? WlanNumber(param("NVMEM_value")) : 0;
+                    for (int i = 0; i < size; i++)
+                    {
+                        string cell = memory + ":" + (address + i);
+                        byte held;
+                        if (action == ActionID.WLAN_QMS_NVMEM_WRITE) wlanNvMemory[cell] = (byte)(value >> (8 * i));
+                        else if (wlanNvMemory.TryGetValue(cell, out held)) value |= (ulong)held << (8 * i);
+                    }
+                    text = "0x" + value.ToString("X");
+                    break;
+                case ActionID.NVMEM_MAC_OPS_SET_OTP_STREAM: wlanOtpMacAddress = param("NVMEM_MAC"); break;
+                case ActionID.NVMEM_MAC_OPS_QUERY_OTP_STREAM: text = BitConverter.ToString(wlanOtpMacAddress).Replace("-", ""); break;
+                case ActionID.NVMEM_BT_MAC_OPS_SET_OTP_STREAM: wlanOtpBdAddress = param("NVMEM_BT_MAC_VALUE"); break;
+                case ActionID.NVMEM_MCN_OPS_SET_OTP_STREAM: wlanOtpMcn = WlanKey(param("NVMEM_MCN")); break;
+                case ActionID.NVMEM_MCN_OPS_QUERY_OTP_STREAM: text = wlanOtpMcn; break;
+                case ActionID.NVMEM_BOARD_DATA_VERSION_QUERY_OTP_STREAM: text = WlanBoardDataVersion; break;
+                case ActionID.NVMEM_NF_OPS_QUERY_OTP_STREAM:
+                    uint mhz = WlanNumber(param("channel")), chains = WlanNumber(param("txChain"));
+                    double dbm = WlanSignalMhz == mhz && WlanSignalPackets > 0 ? Math.Max(WlanSignalDbm, WlanNoiseFloorDbm) : WlanNoiseFloorDbm;
+                    // Each chain's floor: its magnitude in the low 16 bits, bit 28 set where it is negative.
+                    int reading = (int)Math.Round(Math.Abs(dbm)) | (dbm < 0 ? 0x10000000 : 0);
+                    for (int chain = 0; chain < 16; chain++)
+                        WlanAnswer("chain" + (chain + 1), (chains >> chain & 1) != 0 ? reading : 0);
+                    break;
+            }
+            if (text != null) wlanTlvReply = Encoding.ASCII.GetBytes(text);
+        }
+
         /// <summary>The OTP as text: one "name=hex" line per field the commands wrote.</summary>
         private string[] WlanOtpLines()
         {
@@ -930,6 +993,7 @@ namespace QC.QMSLPhone
             lines.Add("BD_ADDRESS=" + BitConverter.ToString(wlanOtpBdAddress));
             lines.Add("MAC_ADDRESS=" + BitConverter.ToString(wlanOtpMacAddress));
             lines.Add("REG_DOMAIN=" + BitConverter.ToString(wlanOtpRegDomain));
+            lines.Add("MCN=" + wlanOtpMcn);
             lines.AddRange(wlanOtpConfig.OrderBy(p => p.Key).Select(p => p.Key + "=" + p.Value.ToString("X8")));
             return lines.ToArray();
         }
