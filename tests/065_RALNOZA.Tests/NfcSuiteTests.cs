@@ -61,18 +61,33 @@ namespace RALNOZA.NFCTestSuite.Tests
         /// <summary>Writes a DUT config naming this suite's DLL, parses it, instantiates the DUT and connects.</summary>
         private object[,] ConnectPhone(string connectionType = "DIAG")
         {
-            string config = Path.Combine(Path.GetTempPath(), "nfc" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(config, "<root><NFCConfiguration><DUT><DUTInterfaceDLL>" + SuiteDll + "</DUTInterfaceDLL>"
-                + "<DUTFullClassName>NFCDUT_MTP</DUTFullClassName><OptionalConfigInfoList>"
-                + "<InfoItem Name=\"ConnectionType\" Value=\"" + connectionType + "\"/><InfoItem Name=\"PhoneComport\" Value=\"COM1\"/>"
-                + "<InfoItem Name=\"NFCChipType\" Value=\"AUTO\"/></OptionalConfigInfoList></DUT></NFCConfiguration></root>");
-            object[,] results;
-            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_SetConfigFile", out results, "NFCDUTConfigFilename", config));
-            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_Instantiate", out results));
-            Assert.Equal("RALNOZA.CTE.NFCTestSuite.NFCDUT_MTP", Get(results, "DUTInterface"));
+            object[,] results = Instantiate("NFCDUT_MTP", "<InfoItem Name=\"ConnectionType\" Value=\"" + connectionType + "\"/>"
+                + "<InfoItem Name=\"PhoneComport\" Value=\"COM1\"/><InfoItem Name=\"NFCChipType\" Value=\"AUTO\"/>");
             Assert.Equal(DotNetKernel.iPassed, Run("DUT_InitFramework", out results));
             Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_Connect", out results));
             return results;
+        }
+
+        private object[,] Instantiate(string dutClass, string infoItems)
+        {
+            string config = Path.Combine(Path.GetTempPath(), "nfc" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(config, "<root><NFCConfiguration><DUT><DUTInterfaceDLL>" + SuiteDll + "</DUTInterfaceDLL>"
+                + "<DUTFullClassName>" + dutClass + "</DUTFullClassName><OptionalConfigInfoList>" + infoItems
+                + "</OptionalConfigInfoList></DUT></NFCConfiguration></root>");
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_SetConfigFile", out results, "NFCDUTConfigFilename", config));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCDUT_Instantiate", out results));
+            Assert.Equal("RALNOZA.CTE.NFCTestSuite." + dutClass, Get(results, "DUTInterface"));
+            return results;
+        }
+
+        [Fact]
+        public void ASerialEvkConfigWithoutItsBaudRateIsRefused()
+        {
+            Instantiate("NFCDUT_SoC", "<InfoItem Name=\"ConnectionType\" Value=\"SERIAL\"/><InfoItem Name=\"Comport\" Value=\"COM7\"/>");
+            object[,] results;
+            Assert.Equal(DotNetKernel.iFailed, Run("DUT_InitFramework", out results));
+            Assert.Contains("Cannot find BaudRate field", Get(results, "errorMessage"));
         }
 
         [Fact]
@@ -151,6 +166,33 @@ namespace RALNOZA.NFCTestSuite.Tests
             Assert.Equal(1, boxes);
             Assert.Equal("FD", Get(results, "offset_hex"));
             Assert.Equal("-3", Get(results, "offset_decimal"));
+        }
+
+        [Fact]
+        public void FindResonanceSearchesTheCapCodeWhoseSweptResonanceMeetsTheTarget()
+        {
+            Bench.Load(Bench.Visa32Instrument("NFCTester", "LPIQNFC", "086_ralnozatilibnfctester.dll", Bench.NewResource()));
+            ConnectPhone();
+            EventHandler sweep = delegate   // the IQNFC sweeps the phone's antenna where it lies
+            {
+                long hz = (long)Math.Round(Phone.PhoneInstance.NfcResonanceMHz * 1e6);
+                ResourceManager.WriteString("NFCTester", "FETC:FSW:Q:FREQ 0," + hz + "," + hz + "\n", this);
+            };
+            Phone.PhoneInstance.NfcAntennaMHzAtCapCode0 = 14.5;
+            Phone.PhoneInstance.NfcAntennaMHzPerCapCode = 0.05;
+            Phone.PhoneInstance.NfcAntennaTuned += sweep;
+            foreach (string write in new[] { "*IDN LitePoint,IQNFC,1234,1.0", "OPT NFC_ADV", "FETC:FSW:Q 0,25,24", "FETC:FSW:BW 0,560000" })
+                ResourceManager.WriteString("NFCTester", write + "\n", this);
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CYSAVO.NFCTestSuite.InstrumentTests.InitializeNFCTester", out results,
+                "testerConfigFileName", ResourceManager.ConfigFileName));
+            int result = Run("NFCDUT_FindResonance", out results, "TargetTuneFreq", "13.56", "Tolerance", "0.02", "MinCapCode", "00", "MaxCapCode", "1F");
+            Phone.PhoneInstance.NfcAntennaTuned -= sweep;
+            Assert.Equal(DotNetKernel.iPassed, result);
+            Assert.Equal("13", Get(results, "CapCode"));       // 0x12 (13.60 MHz) estimated, then one step up
+            Assert.Equal("13.55", Get(results, "AchievedFreq"));
+            Assert.Equal("1", Get(results, "IterationCount"));
+            Assert.Equal("0", Get(results, "ErrorCode"));
         }
 
         [Fact]

@@ -46,15 +46,60 @@ namespace RALNOZA.NFCTestSuite.Tests
             ResourceManager.WriteString("NFCTester", command + "\n", this);
         }
 
-        [Fact]
-        public void ResonanceSweepReportsTheResonanceInMegahertzAndTheBandwidthInKilohertz()
+        private void Connect()
         {
             Bench.Load(Bench.Visa32Instrument("NFCTester", "LPIQNFC", "086_ralnozatilibnfctester.dll", Bench.NewResource()));
             Write("*IDN LitePoint,IQNFC,1234,1.0");
             Write("OPT NFC_ADV");
             Dictionary<string, string> results;
-
             Assert.Equal(DotNetKernel.iPassed, Run("InitializeNFCTester", out results, "testerConfigFileName", ResourceManager.ConfigFileName));
+        }
+
+        [Fact]
+        public void TargetTestReportsTheLoadModulationTheTesterCaptured()
+        {
+            Connect();
+            foreach (string fetch in new[] { "SYNC 0,1", "TXQ 0,12.5,22.2", "DRAT:MEAS 0,105940", "PAYL:BITS 0,0100", "PAYL:CRC 0,1",
+                "LMOD 0,0.0317", "LMOD:VPP 0,0.045", "SFR 0,847500", "FDT 0,86.4" })
+                Write("FETC:" + fetch);
+            Dictionary<string, string> results;
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCTargetTest", out results, "NfcType", "NFCA", "RetryCount", "0"));
+            Assert.Equal("31.7", results["Load_Modulation"]);      // A/m from the tester, in mA/m
+            Assert.Equal("105.94", results["Meas_DataRate"]);     // kbps
+            Assert.Equal("True", results["CRC"]);
+        }
+
+        [Fact]
+        public void InitiatorTestReportsTheFieldStrengthAndModulationOfThePoll()
+        {
+            Connect();
+            foreach (string fetch in new[] { "SYNC 0,1", "TXQ 0,95.1,97.5,120,1.1,2.2,3,4,5,6", "TPAR 0,2.5,1.8,0.4,0.3,0.1",
+                "DRAT 0,105940", "PAYL:BITS 0,0100110", "PAYL:CRC 0,0", "FSTR 0,1.52" })
+                Write("FETC:" + fetch);
+            Dictionary<string, string> results;
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCInitiatorTest", out results, "NfcType", "NFCA", "RetryCount", "0"));
+            Assert.Equal("1520", results["Meas_FS"]);   // mA/m
+            Assert.Equal("95.1", results["Mod_Index"]);
+            Assert.Equal("False", results["CRC"]);
+        }
+
+        [Fact]
+        public void CalibrationSweepsAtTheGivenLevelAndIsLoadedBack()
+        {
+            Connect();
+            Dictionary<string, string> results;
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCTesterCalibrate", out results, "FileName", "Cal1", "FS", "-12",
+                "FreqStart", "10", "FreqStep", "0.01", "FreqStop", "20"));
+            Assert.Equal(DotNetKernel.iPassed, Run("NFCTesterLoadCalibration", out results, "FileName", "Cal1"));
+            ResourceManager.WriteString("NFCTester", "FSW:LEV?\n", this);
+            Assert.Equal("-12", ResourceManager.ReadString("NFCTester", 0, this).TrimEnd('\n'));
+        }
+
+        [Fact]
+        public void ResonanceSweepReportsTheResonanceInMegahertzAndTheBandwidthInKilohertz()
+        {
+            Connect();
+            Dictionary<string, string> results;
             Assert.Equal(DotNetKernel.iPassed, Run("ConfigureNFCTester", out results, "SelectTestType", "FREQ_SWEEP_TEST",
                 "FreqStart", "12", "FreqStop", "15", "FreqStep", "0.01"));
             Write("FETC:FSW:Q 0,25.314,24.126");                  // what the sweep measured

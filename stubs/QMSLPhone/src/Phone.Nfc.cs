@@ -97,6 +97,7 @@ namespace QC.QMSLPhone
             else if (gid == 0x0F && oid == 0x01 && length >= 8)   // RF test: self calibration
             {
                 rsp.AddRange(new byte[] { 0x01, 0x00 });
+                TuneNfcAntenna(command);
                 if (nfcLogsEnabled && command[4] != 0)   // PRBS run: notifies the optimum offset
                     nfcNotifications.Add(new byte[] { 0x6F, 0x01, 0x05, command[3], command[4], (byte)NfcTrimOffset, command[6], command[7] });
             }

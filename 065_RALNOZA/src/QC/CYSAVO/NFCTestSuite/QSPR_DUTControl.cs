@@ -683,42 +683,42 @@ namespace QC.CYSAVO.NFCTestSuite
                 {
                     comportString = "";
                     OptionalConfigureInfoList.TryGetValue("Comport", out comportString);
-                    if (string.IsNullOrEmpty(connectionTypeString))
+                    if (string.IsNullOrEmpty(comportString))
                     {
                         throw new NFCException("Cannot find Comport field in the config file");
                     }
 
                     baudRateString = "";
                     OptionalConfigureInfoList.TryGetValue("BaudRate", out baudRateString);
-                    if (string.IsNullOrEmpty(connectionTypeString))
+                    if (string.IsNullOrEmpty(baudRateString))
                     {
                         throw new NFCException("Cannot find BaudRate field in the config file");
                     }
 
                     slaveAddressString = "";
                     OptionalConfigureInfoList.TryGetValue("Slave1_Address_NCI", out slaveAddressString);
-                    if (string.IsNullOrEmpty(connectionTypeString))
+                    if (string.IsNullOrEmpty(slaveAddressString))
                     {
                         throw new NFCException("Cannot find Slave1_Address_NCI field in the config file");
                     }
 
                     fmcomportString = "";
                     OptionalConfigureInfoList.TryGetValue("Comport", out fmcomportString);
-                    if (string.IsNullOrEmpty(connectionTypeString))
+                    if (string.IsNullOrEmpty(fmcomportString))
                     {
                         throw new NFCException("Cannot find Comport field in the config file");
                     }
 
                     fmbaudRateString = "";
                     OptionalConfigureInfoList.TryGetValue("BaudRate", out fmbaudRateString);
-                    if (string.IsNullOrEmpty(connectionTypeString))
+                    if (string.IsNullOrEmpty(fmbaudRateString))
                     {
                         throw new NFCException("Cannot find BaudRate field in the config file");
                     }
 
                     fmslaveAddressString = "";
                     OptionalConfigureInfoList.TryGetValue("Slave0_Address_TopLevel", out fmslaveAddressString);
-                    if (string.IsNullOrEmpty(connectionTypeString))
+                    if (string.IsNullOrEmpty(fmslaveAddressString))
                     {
                         throw new NFCException("Cannot find Slave0_Address_TopLevel field in the config file");
                     }
