@@ -26,7 +26,7 @@
    what waits there, and a reply takes the place of an unread reading; PKH answers the highest since the last PKH.
    Some models answer in forms of their own (see replyForm), told by the model field of the *IDN? answer the bench gives
    them ("*IDN THURLBY THANDAR,QPX600DP,1234,1.0"). Temperature controllers behind GPIB bridges keep their registers or
-   parameters (see watlowF4, watlow942). */
+   parameters (see watlowF4, watlow942). INIT, STOP and ABOR of a measurement node set the state FETC:<node>:STAT? answers. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -566,6 +566,19 @@ static void executeUnit(Instr *in, char *line) {
         reply(in, peak); clearState(in, "PKH");
         return;
     }
+    /* measurements (R&S CMW): INIT:<node> runs the measurement of that node, which completes at once (RDY), or repeats
+       until stopped (RUN) when CONF:<node>:REP CONT is set; STOP:<node> halts it with its results (RDY), ABOR:<node>
+       ends it (OFF); FETC:<node>:STAT? tells the state, OFF before any INIT. A result (FETC:<node>:<result>?) answers
+       what the bench wrote as that result, reliability indicator first, as measured; READ:<node>:<result>? answers what
+       the bench wrote under READ, else as FETC does. */
+    if (!query && !*args && (strncmp(key, "INIT:", 5) == 0 || strncmp(key, "STOP:", 5) == 0 || strncmp(key, "ABOR:", 5) == 0)) {
+        char k2[1100]; snprintf(k2, sizeof(k2), "CONF:%s:REP", key + 5);
+        const char *rep = getState(in, k2);
+        const char *state = key[0] == 'A' ? "OFF" : key[0] == 'I' && rep && strncasecmp(rep, "CONT", 4) == 0 ? "RUN" : "RDY";
+        snprintf(k2, sizeof(k2), "FETC:%s:STAT", key + 5); setState(in, k2, state);
+    }
+    if (query && strncmp(key, "READ:", 5) == 0 && !getState(in, key)) memcpy(key, "FETC", 4);
+    if (query && strncmp(key, "FETC:", 5) == 0 && kl > 10 && strcmp(key + kl - 5, ":STAT") == 0 && !getState(in, key)) { reply(in, "OFF"); return; }
     int form = replyForm(in);
     if ((form & ICS4899) && (strcmp(key, "W") == 0 || strcmp(key, "R") == 0)) { watlowF4(in, key[0] == 'W', args); return; }
     if ((form & WATLOW942) && (strcmp(key, "=") == 0 || (query && !*key))) { watlow942(in, query, args); return; }

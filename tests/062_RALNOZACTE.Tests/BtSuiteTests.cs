@@ -136,6 +136,33 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
         }
 
         [Fact]
+        public void PowerAndInitialCarrierFrequencyToleranceAreTheTestersMeasuredResults()
+        {
+            File.Copy(typeof(WCNTester_CMW500BT).Assembly.Location, Path.Combine(Bench.Folder, "100_ralnozatilibwcntester.dll"), true);
+            Bench.Load(Bench.Visa32Instrument("BT_TESTER", "CMW500BT", "100_ralnozatilibwcntester.dll", Bench.NewResource()));
+            const string Suite = "RALNOZA.CTE.BTTestSuite.BTTest_NonSignaling.";
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "InitializeBTTester_NonSignaling", out results, "ResourceID", "BT_TESTER"));
+            string calFile = Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_cal.xml");   // 2 dB from the DUT to the tester
+            var path = new RALNOZA.CalManager.Path { NAME = "BTPath", ID = 1 };
+            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 2400, LossValue = 2.0 });
+            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 2500, LossValue = 2.0 });
+            var list = new RALNOZA.CalManager.PathList();
+            list.XmlPath.Add(path);
+            new RALNOZA.CalManager.CalData { Type = RALNOZA.CalManager.CalData.CalDataType.QTACalData }.saveCalData(calFile, list);
+            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CTE.BTTestSuite.BTTestSuiteCommon.SetStationCalibrationFile", out results, "CalibrationFilename", calFile));
+            ConnectInTestMode();
+            // what the tester measures of the DH1 burst: reliability 0 first, average power 4.25 dBm, initial carrier frequency offset 12345 Hz
+            RALNOZA.TILib.ResourceManager.ResourceManager.WriteString("BT_TESTER", "FETC:BLU:MEAS:MEV:PVT:BRAT:AVER 0,1,4.25,6.5,3.0\n", this);
+            RALNOZA.TILib.ResourceManager.ResourceManager.WriteString("BT_TESTER", "FETC:BLU:MEAS:MEV:MOD:BRAT:AVER 0,1,0,12345,-2000,150\n", this);
+
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "Measure_Power_InitialCarrierFrequencyTolerance", out results, "TX_CHANNEL", "39", "PACKET_TYPE", "BT_DH1"));
+            Assert.Equal("4.25", Value(results, "PACKET_AVG_POWER"));
+            Assert.Equal("12.345", Value(results, "INIT_CARRIER_FREQ_TOLERANCE"));   // in kHz
+            Assert.Equal("TX", Phone.PhoneInstance.BtTest);   // the DUT's burst the tester measured
+        }
+
+        [Fact]
         public void ADutNamedInItsConfigFileIsConnectedAndSetUp()
         {
             string folder = Path.Combine(Path.GetTempPath(), "bt" + Guid.NewGuid().ToString("N"));

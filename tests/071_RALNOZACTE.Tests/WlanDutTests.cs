@@ -84,7 +84,7 @@ namespace WlanDut.Tests
             Assert.Equal(pass, calibration.WlanXtalCalibration(5180, Phone.WLAN_SINGLE_CHAIN_MASK.WLAN_SINGLE_CHAIN_0, 10, 0, 0, 1, out xtalCap, out freqErrPpm));
         }
 
-        private static Dictionary<string, string> RunStep(DotNetKernel kernel, string step, params string[] values)
+        internal static Dictionary<string, string> RunStep(DotNetKernel kernel, string step, params string[] values)
         {
             object info = null;
             Assert.True(kernel.GetAllParamInfo(step, ref info));
