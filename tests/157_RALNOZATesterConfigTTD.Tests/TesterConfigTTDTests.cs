@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -184,5 +185,121 @@ public class TesterConfigTTDTests
             Assert.Same(item.Tag, grid.DataSource);
             Assert.True(grid.AllowUserToAddRows);
         }
+    }
+
+    static ToolStripMenuItem Item(Control plugin, string text)
+    {
+        MenuStrip menu = Find<MenuStrip>(plugin);
+        return menu.Items.Cast<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.Cast<ToolStripItem>()).OfType<ToolStripMenuItem>().First(i => i.Text == text);
+    }
+
+    static string Rows(Control plugin)
+    {
+        return string.Join(" ", Find<DataGridView>(plugin).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Name"].Value + "=" + r.Cells["Value"].Value));
+    }
+
+    // Help opens the help dialog.
+    [Fact]
+    public void HelpOpensTheHelpDialog()
+    {
+        TesterConfigTTD plugin = new TesterConfigTTD();
+        Assert.StartsWith("HelpDialog: Help", Assert.Single(UserDialogs.Run(plugin, () => Click(plugin, "Help"))));
+    }
+
+    // Open shows the file chosen in the open dialog; Save As writes it under the name typed in the
+    // save dialog, which the list then shows.
+    [Fact]
+    public void OpenShowsTheChosenFileAndSaveAsWritesItUnderANewName()
+    {
+        string dir = NewFolder();
+        string config = Write(dir, "station.xml", "", "StationID", "Bench7");
+        string copy = Path.Combine(dir, "copy.xml");
+        TesterConfigTTD plugin = new TesterConfigTTD();
+        string rows = null, listed = null;
+        List<string> dialogs = UserDialogs.Run(plugin, () =>
+        {
+            Click(plugin, "Open");
+            rows = Rows(plugin);
+            Find<ListView>(plugin).Items[0].Selected = true;
+            Click(plugin, "Save As");
+            listed = Find<ListView>(plugin).Items[0].ToolTipText;
+        }, config, copy);
+        Assert.Equal(2, dialogs.Count);
+        Assert.DoesNotContain(" ", rows);
+        Assert.Equal(copy, listed);
+        Assert.Contains("Bench7", File.ReadAllText(copy));
+        Directory.Delete(dir, true);
+    }
+
+    // Add New Link merges the file chosen in the open dialog (asking first when names overlap);
+    // Remove Link, confirmed, drops the link (Mono's grid, bound to a table, keeps the rows it
+    // removes).
+    [Fact]
+    public void AddNewLinkMergesTheChosenFileAndRemoveLinkTakesItsRowsAway()
+    {
+        string dir = NewFolder();
+        string lab = Write(dir, "lab.xml", "", "StationID", "Lab", "Site", "B2");
+        string bench = Write(dir, "bench.xml", "", "StationID", "Bench7", "Slot", "3");
+        TesterConfigTTD plugin = new TesterConfigTTD();
+        string linked = null, removed = null;
+        List<string> dialogs = UserDialogs.Run(plugin, () =>
+        {
+            ((TTDPlugIn)plugin).GetConfiguration(bench, true);
+            Find<ListView>(plugin).Items[0].Selected = true;
+            Item(plugin, "Add New Link").PerformClick();
+            linked = Rows(plugin);
+            Item(plugin, "Remove Link").PerformClick();
+            removed = plugin.Controls.Find("lblCurrentFileMerger", true)[0].Text;
+        }, lab, "Yes", "OK");
+        Assert.Equal("StationID=Lab Slot=3 Site=B2", linked);
+        Assert.Equal("", removed);
+        Assert.Contains("overlapped by the link file", dialogs[1]);
+        Assert.StartsWith("MessageBoxForm: Confirm Link Remove", dialogs[2]);
+        Directory.Delete(dir, true);
+    }
+
+    // Refresh File reads the linked file again from disk.
+    [Fact]
+    public void RefreshFileReadsTheLinkedFileAgain()
+    {
+        string dir = NewFolder();
+        string lab = Write(dir, "lab.xml", "", "Site", "B2");
+        string bench = Write(dir, "bench.xml", lab, "Slot", "3");
+        TesterConfigTTD plugin = new TesterConfigTTD();
+        string rows = null;
+        UserDialogs.Run(plugin, () =>
+        {
+            ((TTDPlugIn)plugin).GetConfiguration(bench, true);
+            Find<ListView>(plugin).Items[0].Selected = true;
+            Write(dir, "lab.xml", "", "Site", "C4");
+            Find<ListView>(plugin).ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Refresh File").PerformClick();
+            rows = Rows(plugin);
+        });
+        Assert.Equal("Slot=3 Site=C4", rows);
+        Directory.Delete(dir, true);
+    }
+
+    // Delete Row, confirmed, removes the selected own rows. (Mono's grid, bound to a table, takes
+    // away the row after the current one, so only the count is checked.)
+    [Fact]
+    public void DeleteRowRemovesTheSelectedRowsOnceConfirmed()
+    {
+        string dir = NewFolder();
+        string config = Write(dir, "station.xml", "", "StationID", "Bench7", "Slot", "3");
+        TesterConfigTTD plugin = new TesterConfigTTD();
+        string rows = null;
+        List<string> dialogs = UserDialogs.Run(plugin, () =>
+        {
+            ((TTDPlugIn)plugin).GetConfiguration(config, true);
+            DataGridView grid = Find<DataGridView>(plugin);
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Delete Row").PerformClick();
+            rows = Rows(plugin);
+        }, "Yes");
+        Assert.Contains("delete selected rows", Assert.Single(dialogs));
+        Assert.DoesNotContain(" ", rows);
+        Directory.Delete(dir, true);
     }
 }

@@ -127,4 +127,55 @@ public class Tpl2PluginTests
             Assert.Empty(tree.Nodes[0].Nodes);
         }
     }
+
+    // Picking Delete in a test's context menu (a right click on the test) removes its messages and
+    // the node (Mono's tree keeps the node: its Nodes.Remove takes only the tree's top nodes).
+    [Fact]
+    public void DeleteInTheTreesMenuRemovesTheNode()
+    {
+        DebugWindowPlugIn plugin = new TPL2Coll();
+        UserDialogs.Run(plugin, () =>
+        {
+            plugin.OnTpl2Message("Run", Tpl2Command.StartTest, Info("Test1", null));
+            plugin.OnTpl2Message("Run", Tpl2Command.PrintMessage, Info("Test1", "m1"));
+            plugin.OnTpl2Message("Run", Tpl2Command.StopTest, Info("Test1", null));
+            TreeView tree = Find<TreeView>(plugin);
+            tree.ExpandAll();
+            TreeNode test = tree.Nodes[0].Nodes["Test1"];
+            tree.SelectedNode = test;
+            System.Drawing.Point at = new System.Drawing.Point(test.Bounds.X + 5, test.Bounds.Y + 5);
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+            Control page = tree;
+            while (!(page is Tpl2TabPage)) page = page.Parent;
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(Tpl2TabPage).GetField("contextMenuTestSequence", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            Assert.True(menu.Visible);
+            DataGridView grid = Find<DataGridView>(plugin);
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "m1".Equals(r.Cells["Message"].Value));
+            // Delete is the menu's one item; its handler hangs on the menu's own Click, which a click on the item
+            // raises under Windows (Mono raises the item's alone).
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(menu, new object[] { EventArgs.Empty });
+            tree.SelectedNode = tree.Nodes[0];
+            tree.SelectedNode = test;
+            Assert.Equal(0, grid.Rows.Count);
+        });
+    }
+
+    // The grid's Background Color opens the colour dialog; its OK sets the colour chosen.
+    [Fact]
+    public void BackgroundColorOpensTheColourDialog()
+    {
+        DebugWindowPlugIn plugin = new TPL2Coll();
+        plugin.OnTpl2Message("Run", Tpl2Command.StartTest, Info("Test1", null));
+        DataGridView grid = null;
+        List<string> dialogs = UserDialogs.Run(plugin, () =>
+        {
+            grid = Find<DataGridView>(plugin);
+            grid.BackgroundColor = System.Drawing.Color.Beige;
+            grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Background Color").PerformClick();
+        }, "OK");
+        Assert.StartsWith("DialogForm: Color", Assert.Single(dialogs));
+        Assert.Equal(System.Drawing.Color.Beige.ToArgb(), grid.BackgroundColor.ToArgb());
+    }
 }

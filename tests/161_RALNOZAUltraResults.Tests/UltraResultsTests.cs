@@ -17,7 +17,9 @@ namespace UltraResultsTests
         public UltraResultsTests()
         {
             // QTM sets its folders before it loads the result plug-ins.
-            GlobalInformation.RunTimeConfig = new RunTimeConfigInfo { logDirectory = "Logs", configDirectory = "Config", xlTemplatesDirectory = "Templates" };
+            string logs = Path.Combine(Path.GetTempPath(), "UltraResultsLogs");
+            Directory.CreateDirectory(logs);
+            GlobalInformation.RunTimeConfig = new RunTimeConfigInfo { logDirectory = logs, configDirectory = "Config", xlTemplatesDirectory = "Templates" };
         }
 
         private static MsgData Message(TestMsgType type, string path, TestResult result, object param)
@@ -161,5 +163,46 @@ namespace UltraResultsTests
             Assert.Equal("Rssi", written.Tables["Results"].Rows[0]["ParameterName"]);
             Assert.Equal("SN7", written.Tables["TesterConfiguration"].Rows[0]["Value"]);
         }
-    }
+    
+        // The list bar's Xml writes the grid's rows to the file named in the save dialog.
+        [Fact]
+        public void XmlExportWritesTheRowsToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            RALNOZA.UltraResults.UltraResults results = new RALNOZA.UltraResults.UltraResults();
+            List<string> dialogs = UserDialogs.Run(results, () =>
+            {
+                results.OnGenericParamMessage("StartTest", "", "Rx", "", "", "", "");
+                results.OnGenericParamMessage("OutputParam", "", "Rssi", "-70", "dBm", "-90", "-60");
+                results.OnGenericParamMessage("TestResult", "1", "", "", "", "", "");
+                WaitForRows(Find<UltraGrid>(results), 1);
+                Find<Button>(results, b => b.Text == "Export To Xml").PerformClick();
+            }, file, "OK");
+            Assert.Contains("generated successfully", dialogs[1]);
+            System.Data.DataSet written = new System.Data.DataSet();
+            written.ReadXml(file);
+            Assert.Equal("Rssi", written.Tables["Results"].Rows[0]["ParameterName"]);
+        }
+
+        // Convert Intermediate Files turns the files a unit's end leaves into the QTM-format XML.
+        [Fact]
+        public void ConvertIntermediateFilesWritesTheLastUnitsResults()
+        {
+            RALNOZA.UltraResults.UltraResults results = new RALNOZA.UltraResults.UltraResults();
+            List<string> dialogs = UserDialogs.Run(results, () =>
+            {
+                results.OnMsg(new ArrayList {
+                    Message(TestMsgType.OnUnitStart, "SN9", TestResult.Passed, new PhoneStart { configInfo = new ArrayList { new TesterConfigurationInfo("Station", "ST9") } }),
+                    Message(TestMsgType.OnTestResult, "Rx", TestResult.Passed, new ArrayList { Param("Rssi", "-70", "-90", "-60") }) });
+                WaitForRows(Find<UltraGrid>(results), 1);
+                results.OnMsg(new ArrayList { Message(TestMsgType.OnUnitEnd, "SN9", TestResult.Passed, null) });
+                Find<Button>(results, b => b.Text == "Convert Intermediate Files").PerformClick();
+            }, "OK");
+            Assert.True(dialogs.Count == 1 && dialogs[0].Contains("generated successfully"), string.Join("\n", dialogs));
+            System.Data.DataSet written = new System.Data.DataSet();
+            written.ReadXml(RALNOZA.TestResultsLite.ConstantNames.OUTPUT_QTM_FORMAT_FILE);
+            Assert.Equal("Rssi", written.Tables["Results"].Rows[0]["ParameterName"]);
+            Assert.Equal("SN9", written.Tables["TesterConfiguration"].Rows[0]["Value"]);
+        }
+}
 }
