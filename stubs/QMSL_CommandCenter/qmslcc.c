@@ -409,7 +409,7 @@ static int tx_power_on, tx_power_dbm;
    downlink UARFCNs, LTE from the band's uplink offset; GSM, CDMA and TD-SCDMA channels are both).
    QLIB_FTM_SET_PDM keeps the value of each PDM. */
 static int rf_mode = -1; static int64_t rf_chan = -1; static int pdm[8], lna_offset[8];
-static int rx_agc(void) { const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); return (bench ? atoi(bench) : -1100) + 632; }
+static int rx_agc(void) { return bench_dbm10() + 632; }
 static int ul_channel(int mode, int64_t ch)
 {
     int tech, band; double dl, ul;
@@ -453,6 +453,8 @@ static int run_rf_pages(dispatcher_t *d, const char *n)
 static int dvt_runs, mf_pll_locked; static char dvt_last[256];
 static int mf_demod[7], mf_jd_mode, mf_ns[4], lte_tx_mod, lte_tx_wf = -1, bt_list_tx, bt_list_rx, bt_list_ch, bt_list_rot; static unsigned char bt_bd_addr[6];
 int bench_dbm10(void) { const char *bench = getenv("QMSL_STANDIN_RX_DBM10"); return bench ? atoi(bench) : -1100; }
+/* the MediaFLO AGC's gain state for a level (dBm x 10): 0 above -50 dBm, one more each 20 dB below, to 3 */
+static int mf_gain_state(int lvl) { int s = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1; return s > 3 ? 3 : s; }
 /* The GPS IQ captures: the phone writes ksamples x 1024 IQ pairs (signed bytes) of the bench tone, an
    eighth of the sample rate off the centre, its amplitude the level above -130 dBm in dB. */
 static int write_iq(const char *path, int64_t ksamples)
@@ -539,7 +541,7 @@ static int run_qrct_pages2(dispatcher_t *d, const char *n)
     if (strcmp(n, "FTM_MF_SYNTH_LOCK") == 0) { out_int(d, mf_pll_locked); return 1; }
     if (strcmp(n, "FTM_MF_GET_RX_RSSI") == 0) { out_int(d, bench_dbm10() / 10); return 1; }
     if (strcmp(n, "FTM_MF_GET_AGC_STATE") == 0) {
-        int lvl = bench_dbm10(), state = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1; if (state > 3) state = 3;
+        int lvl = bench_dbm10(), state = mf_gain_state(lvl);
         out_int(d, state); out_int(d, (lvl + 500 + 200 * state) & 0x7FFF); return 1; }
     /* MediaFLO demodulator and network-stack settings the phone keeps: the jammer detector reports the
        mode set (auto: mode 1) and a jammer (state 1) while the bench level is above -30 dBm. */
@@ -980,7 +982,7 @@ static int run_cal_and_settings(dispatcher_t *d, const char *n)
     /* a gain state forced (SET_GAIN_STATE) holds; otherwise the AGC picks it from the bench level (as FTM_MF_GET_AGC_STATE) */
     if (strcmp(n, "FTM_MF_SET_GAIN_STATE") == 0 || strcmp(n, "FTM_UBM_MF_SET_GAIN_STATE") == 0) { if ((uint64_t)in_int(d, 0) > 3) return 0; return keep_setting(d, "FTM_MF_SET_GAIN_STATE"); }
     if (strcmp(n, "FTM_UBM_MF_GET_AGC_STATE") == 0) {
-        int lvl = bench_dbm10(), auto_state = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1, state = (int)setting_arg("FTM_MF_SET_GAIN_STATE", 0, auto_state > 3 ? 3 : auto_state);
+        int lvl = bench_dbm10(), state = (int)setting_arg("FTM_MF_SET_GAIN_STATE", 0, mf_gain_state(lvl));
         out_int(d, (lvl + 500 + 200 * state) & 0x7FFF); out_int(d, state); return 1; }
     if (strcmp(n, "FTM_UBM_MF_GET_RSSI") == 0) { out_int(d, mf_pll_locked); out_int(d, mf_pll_locked ? bench_dbm10() / 10 : 0); return 1; }
     if (strcmp(n, "FTM_SET_CALIBRATION_STATE") == 0) { cal_state = in_int(d, 0) != 0; return 1; }
@@ -1045,7 +1047,7 @@ static int run_cal_and_settings(dispatcher_t *d, const char *n)
 /* QRCT pages, fifth set (123): the ADC, GNSS XO factory cal, WCDMA ICI cal, xPT IQ capture and DPD file,
    GSM Tx set and cdma2000 non-signaling pages. */
 static int xo_trim = 64, xo_err = 1024; /* the crystal's trim code and its error (HRPPM) at that code (picked) */
-static long now_ms(void) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return (long)(t.tv_sec * 1000 + t.tv_nsec / 1000000); }
+static long now_ms(void) { return (long)(since(0) * 1000); }
 /* The cdma2000 non-signaling call: 0 none, 1 pilot acquired, 2 sync, 3 forward traffic (FCH demodulated);
    the FCH is received without error at or above -104 dBm (the sensitivity, picked), a frame each 20 ms;
    a full-rate frame 384 symbols, halved each rate step below (picked). */
@@ -1096,7 +1098,7 @@ static void mf_stream_info(dispatcher_t *d, int k)
 static int run_mediaflo_ns(dispatcher_t *d, const char *c)
 {
     const char *ois = mf_acquired ? "ACQUIRED" : "NOT ACQUIRED";
-    int k, lvl = bench_dbm10(), state = lvl > -500 ? 0 : (-500 - lvl) / 200 + 1;
+    int k, lvl = bench_dbm10(), state = mf_gain_state(lvl);
     if (strcmp(c, "SET_CONFIG_OPTIONS") == 0) return keep_setting(d, "FTM_MFLO_NS_SET_CONFIG_OPTIONS");
     if (strcmp(c, "INITIALIZE_RF") == 0 || strcmp(c, "TUNE_FREQ_AND_BW") == 0) {
         int tune = c[0] == 'T'; int64_t khz = tune ? in_int(d, 0) / 1000 : in_int(d, 1);
@@ -1107,7 +1109,7 @@ static int run_mediaflo_ns(dispatcher_t *d, const char *c)
     if (strcmp(c, "GET_OIS_STATE") == 0) { out_str(d, ois); out_str(d, ois); return 1; }
     /* the AIS channel of the frequency tuned (UHF: 6 MHz channels from 14 at 473 MHz) */
     if (strcmp(c, "GET_AIS_CHANNEL") == 0) { if (mf_ns_khz < 470000 || mf_ns_khz >= 806000) return 0; out_int(d, (mf_ns_khz - 470000) / 6000 + 14); return 1; }
-    if (strcmp(c, "GET_RSSI_AND_GAIN_STATE") == 0) { out_int(d, state > 3 ? 3 : state); out_int(d, lvl * 10); out_str(d, "VALID"); return 1; }
+    if (strcmp(c, "GET_RSSI_AND_GAIN_STATE") == 0) { out_int(d, state); out_int(d, lvl * 10); out_str(d, "VALID"); return 1; }
     if (strcmp(c, "ACTIVATE_FLOW") == 0) {
         if (!mf_acquired || (uint64_t)in_int(d, 2) > 6 || ((k = mf_flow_index(in_int(d, 1))) < 0 && mf_nflows >= 20)) return 0;
         if (k < 0) k = mf_nflows++;
