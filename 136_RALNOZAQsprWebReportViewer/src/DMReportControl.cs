@@ -363,13 +363,13 @@ namespace RALNOZA.QsprWebReportViewer
             if (dispAxis != null)
             {
                 //If the number value does not exist, we should use the automatic value. 
-                if (!double.TryParse(dispAxis.min, out min) && !_IsInLiveChatMode)
+                if (!double.TryParse(dispAxis.min, out min))
                 {
-                    min = autoMin;
+                    min = _IsInLiveChatMode ? double.NaN : autoMin;
                 }
-                if (!double.TryParse(dispAxis.max, out max) && !_IsInLiveChatMode)
+                if (!double.TryParse(dispAxis.max, out max))
                 {
-                    max = autoMax;
+                    max = _IsInLiveChatMode ? double.NaN : autoMax;
                 }
             }
             else if(!_IsInLiveChatMode)
