@@ -3,10 +3,16 @@
 // the way their callers read the four flags: EVM enables the modulation test, Power the spectral
 // power, MaskMargins the spectral mask, SpectralFlatness the fourth (flatness) test. The selections
 // of the interface's TxWlanMeasurement take the same rule. The rate tables declared beside it
-// (WaveformParameters, CmwWaveformParameters: the tester's waveform name of each WLAN_RATE) are in no
-// part either; they start empty, so a step that needs a rate stops at "invalid rate".
+// (WaveformParameters, CmwWaveformParameters: each WLAN_RATE's stream count and the tester's waveform
+// name) are in no part either; they are filled here for the 802.11 rates and CW of WLAN_RATE. No part
+// shows the testers' waveform names: the LitePoint name is the rate's own name (picked, as the SCPI
+// BT tester's waveforms are the names of its Waveform_parameter enum); the CMW name (picked) says what
+// ConfigureVsa reads from it: WLAN_B for 11b, BW<n> for the bandwidth (HT20 is BW20), else the rate's
+// name. The stream count follows the MCS index as the other drivers count it: eight to a stream for
+// 11n (LPIQ2010's getMimoStream), ten for 11ac (LPIQxel's GetStreamNum), one for 11a/b/g/p, 11ax and CW.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -22,6 +28,19 @@ namespace RALNOZA.TILib.WCNTester
             }
             WaveformParameters = new Dictionary<WLAN_RATE, WaveformParameter>();
             CmwWaveformParameters = new Dictionary<WLAN_RATE, WaveformParameter>();
+            foreach (string name in Enum.GetNames(typeof(WLAN_RATE)))
+            {
+                Match rate = Regex.Match(name, @"^RATE_(CW$|11([A-Z]+)(_.*?)?(MCS(\d+))?$)");
+                if (!rate.Success)
+                    continue;
+                int mcs = rate.Groups[5].Success ? int.Parse(rate.Groups[5].Value) : 0;
+                int streams = rate.Groups[2].Value == "N" ? mcs / 8 + 1 : rate.Groups[2].Value == "AC" ? mcs / 10 + 1 : 1;
+                WLAN_RATE key = (WLAN_RATE)Enum.Parse(typeof(WLAN_RATE), name);
+                WaveformParameters[key] = new WaveformParameter { StreamCount = streams, WifiRate = name };
+                string cmwName = name.Replace("RATE_11B", "WLAN_B").Replace("_HT", "_BW");
+                if (cmwName != name)
+                    CmwWaveformParameters[key] = new WaveformParameter { StreamCount = streams, WifiRate = cmwName };
+            }
         }
 
         private static TxMeasureWlanTestMethodology TestMethodology(string selection)

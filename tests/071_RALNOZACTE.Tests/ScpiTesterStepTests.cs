@@ -1,7 +1,10 @@
+using QC.QMSLPhone;
 using RALNOZA.CTE.WLANTestSuite;
 using RALNOZA.TILib.ResourceManager;
+using RALNOZA.TILib.WCNTester;
 using RALNOZATILib.Tests;
 using Xunit;
+using WlanDutWrapper = RALNOZA.CTE.WlanDutWrapper.WlanDutWrapper;
 
 namespace WlanDut.Tests
 {
@@ -33,6 +36,52 @@ namespace WlanDut.Tests
             Assert.Equal("1,6", Query(":OBVIRO:WLAN:SOUR:ROUT:PMAS1?"));
             Assert.Equal("3", Query(":OBVIRO:WLAN:SENS:PMAS?"));
             Assert.Equal("1", Query(":OBVIRO:WLAN:SOUR:PMAS?"));
+        }
+
+        /// <summary>The DUT on the phone stand-in, the SCPI tester on DUT 1's port 1 and the station's path WCD (3 dB).</summary>
+        private WLANTestSuite SetUpStation()
+        {
+            Phone.PhoneInstance.ConnectToServer(1, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD);
+            Assert.True(new WlanDutWrapper().ConnectVirtualDut(Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, 6180));
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WlanTestSuiteTests).TypeHandle);
+            Bench.Load(Bench.Visa32Instrument("WCN", "CommonSCPIWLAN", "100_ralnozatilibwcntester.dll", Bench.NewResource(),
+                "<OptionalConfigInfoList><InfoItem Name=\"MIMO_CONFIG\" Value=\"1x1\" /><InfoItem Name=\"DUT1_PORT1_VSA_TERM\" Value=\"1\" /><InfoItem Name=\"DUT1_PORT1_VSG_TERM\" Value=\"2\" /></OptionalConfigInfoList>"));
+            WLANTestSuite suite = new WLANTestSuite();
+            Assert.True(suite.InitializeWLANTester(ResourceManager.ConfigFileName, "WCN"), suite.ErrorMessage);
+            Assert.True(suite.GetStationCalFile(0, WlanTestSuiteTests.CalFile(), "WCN", "WCD", "WCD"), suite.ErrorMessage);
+            return suite;
+        }
+
+        [Fact]
+        public void ReceiveTestSendsTheRatesWaveformAndCountsWhatTheDutReceived()
+        {
+            WLANTestSuite suite = SetUpStation();
+            Phone.PhoneInstance.WlanSignalMhz = 2412;
+            Phone.PhoneInstance.WlanSignalDbm = -60;
+            Phone.PhoneInstance.WlanSignalPackets = 100;
+
+            uint received;
+            Assert.True(suite.WlanReceiveTest_NxN(-60, 1, WLAN_RATE.RATE_11N_HT20_MCS7, Phone.WLAN_Gen6_ChannelBondingState.WLAN_20_MHZ, 100,
+                Phone.WLAN_CHAIN_MASK.WLAN_CHAIN_0, false, false, 0, out received), suite.ErrorMessage);
+
+            Assert.Equal(100u, received);
+            Assert.Equal("1,'RATE_11N_HT20_MCS7',1", Query(":OBVIRO:WLAN:SOUR:ARB:LOAD?"));   // port 1 plays the rate's waveform, one stream
+            Assert.Equal("1,-60", Query(":OBVIRO:WLAN:SOUR:POW?"));   // the cable's 3 dB is in the tester's correction table from the station cal
+        }
+
+        [Fact]
+        public void TxVerifyPowerMeasuresTheRatesWaveformOnTheTester()
+        {
+            WLANTestSuite suite = SetUpStation();
+            // what the tester measures on port 1 (error 0, port mask 1, the value): average and peak power with their extremes
+            foreach (string result in new[] { "AVER 0,1,12.5", "AVER:MIN 0,1,12.25", "AVER:MAX 0,1,12.75", "PEAK 0,1,15.75", "PEAK:MIN 0,1,15.5", "PEAK:MAX 0,1,16" })
+                ResourceManager.WriteString("WCN", ":QCOM:WLAN:CALC:POW:" + result + "\n", this);
+            double[] avg, delta, max, min, peak, peakMax, peakMin, loss;
+            Assert.True(suite.WlanTxVerifyPowerTest_NxN(Phone.WLAN_DataRate.DSSSCCK_11Mb, 1, 12.0, Phone.WLAN_CHAIN_MASK.CBM_1, new[] { -10.0 }, 1,
+                out avg, out delta, out max, out min, out peak, out peakMax, out peakMin, out loss), suite.ErrorMessage);
+            Assert.Equal(new[] { 12.5 }, avg);
+            Assert.Equal(new[] { 15.75 }, peak);
+            Assert.Equal("1,'RATE_11B_LONG_11_MBPS',1", Query(":OBVIRO:WLAN:SENS:PAR?"));   // the analyzer set to the rate's waveform
         }
     }
 }

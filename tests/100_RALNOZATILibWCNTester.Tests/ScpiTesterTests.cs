@@ -60,6 +60,27 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Contains("No chains", error.Message);
         }
 
+        [Theory]
+        [InlineData(WLAN_RATE.RATE_11B_LONG_11_MBPS, 1u, 1)]
+        [InlineData(WLAN_RATE.RATE_11N_HT20_MCS15, 3u, 2)]     // 11n: eight MCS a stream
+        [InlineData(WLAN_RATE.RATE_11N_HT40_MCS16, 7u, 3)]
+        [InlineData(WLAN_RATE.RATE_11AC_HT80_MCS9, 1u, 1)]     // 11ac: ten MCS a stream
+        [InlineData(WLAN_RATE.RATE_11AC_HT80_MCS10, 3u, 2)]
+        [InlineData(WLAN_RATE.RATE_11AC_HT80_MCS10, 1u, 0)]    // two streams on one port: refused
+        public void CommonScpiWlanGeneratorLoadsTheRatesWaveformOnEnoughPortsForItsStreams(WLAN_RATE rate, uint mask, int streams)
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN");
+            tester.ConnectToTester(true);
+
+            if (streams == 0)
+            {
+                Assert.Contains("Stream count of 2", Assert.Throws<WCNCustomException>(() => tester.SetVsgModulationPortMask(mask, rate)).Message);
+                return;
+            }
+            tester.SetVsgModulationPortMask(mask, rate);
+            Assert.Equal(mask + ",'" + rate + "'," + streams, Query(":OBVIRO:WLAN:SOUR:ARB:LOAD?"));
+        }
+
         [Fact]
         public void CommonScpiBtMeasuresTheLeCarrierOffsetAndDriftInKilohertz()
         {
