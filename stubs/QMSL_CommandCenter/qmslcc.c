@@ -5,7 +5,8 @@
  * cellular FTM mode, band helper and LTE non-signaling call, the RF pages' transmit power override, offsets and
  * QEPROM rows, its audio paths and tones, camera, NFC controller, AGPS engine, thermistors, IM2 codes,
  * calibration results, PMIC and the settings of the set-only RF pages, its crystal trim, cdma2000
- * non-signaling call, MediaFLO flows, xPT captures, and the level the receiver measures from the bench
+ * non-signaling call, MediaFLO flows, xPT captures, the BER pages' GSM, EGPRS, WCDMA, TD-SCDMA and HSDPA
+ * non-signaling calls with their SE BER log, and the level the receiver measures from the bench
  * signal) and answers
  * from it. The licence check always refuses. Built with gcc into libqmslcc.so. */
 #include <stdint.h>
@@ -933,7 +934,7 @@ static const char *set_only[] = { "FTM_SELECT_RX_ANTENNA", "FTM_SET_BLOCK_MASK",
     "FTM_SET_SMPS_PA_BIAS_OVERRIDE", "FTM_SET_SMPS_PA_BIAS_VAL", "FTM_SET_FREQ_ADJUST", "FTM_SET_RF_POWER_MODE",
     "FTM_EVDO_DEMOD_FWD_WITH_NO_REV", "FTM_EVDO_MOD_REVERSE_TRA", "FTM_EVDO_CHANGE_DRC", "FTM_EVDO_MOD_ACC", "FTM_EVDO_REV_A_DEMOD_FWD_WITH_NO_REV",
     "FTM_EVDO_REV_A_MOD_TRA", "FTM_EVDO_REV_A_CONF_MAC_FOR_FWD_CC_MAC_FTC", "FTM_EVDO_REV_A_MOD_ACC", "FTM_TDSCDMA_BURST_TX", "FTM_TDSCDMA_BURST_RX",
-    "FTM_TDSCDMA_SET_BURST_TX_PARAMS", "FTM_CDMA_CW_WAVEFORM", "FTM_SET_OFFSET_CW", "QMCC_FTM_CDMA_CW_WAVEFORM_SELECTOR", NULL };
+    "FTM_TDSCDMA_SET_BURST_TX_PARAMS", "FTM_CDMA_CW_WAVEFORM", "FTM_SET_OFFSET_CW", "QMCC_FTM_CDMA_CW_WAVEFORM_SELECTOR", "FTM_DO_DC_CAL", NULL };
 static setting_t *setting(const char *name)
 {
     for (int k = 0; k < nsettings; k++) if (strcmp(settings[k].name, name) == 0) return &settings[k];
@@ -1260,6 +1261,75 @@ static int run_qrct_pages4(dispatcher_t *d, const char *n)
     return -1;
 }
 
+/* The QRCT BER session pages (123): non-signaling calls of GSM (EGPRS on its BCCH), WCDMA and TD-SCDMA,
+   HSDPA on a WCDMA or TD-SCDMA channel, and the SE BER log of the call. A session started, the cell is
+   found (GSM/EGPRS AssignBCCH, AcquirePilot) while the bench level is at or above -104 dBm (the
+   sensitivity, picked as the cdma2000 call's); then the traffic channel (AssignTraffic, SetupRMC_DCH)
+   and handovers on it; ReleaseTCH / DropAll go back to the cell, StopSession ends the call. Rx level: GSM
+   the RSSI as the GSM RF page's (tenths of dB above -160 dBm) and dBm x 16, WCDMA/TD-SCDMA (chain 0 or 1)
+   the AGC and dBm x 10; RxLev is dBm + 110 (0 to 63), RxQual 0 (7 when not heard, picked); RSCP and Ec/Io
+   are given as positive numbers of -dBm and -dB, Ec/Io 3 dB on the one bench cell (picked). The SE BER
+   log takes its reports at once, 1000 bits a report (picked), with no errors while the call hears the
+   bench, half the bits in error when it does not (picked). Settings (loopbacks, TFCS, UL power, TPC,
+   HSDPA channel configuration) are kept. */
+static int ber_state[3], ber_hsdpa, egprs_dl, egprs_ul, egprs_srb, se_ber_log = -1; static int64_t se_ber_reports;
+static int ber_heard(void) { return bench_dbm10() >= -1040; }
+static int run_ber(dispatcher_t *d, const char *n)
+{
+    static const char *tech[] = { "FTM_GSM_BER_", "FTM_WCDMA_BER_", "FTM_TDSCDMA_BER_" };
+    const char *c = NULL; int t, lvl = bench_dbm10();
+    if (strncmp(n, "QMCC_FTM_WCDMA_BER_", 19) == 0 && strstr(n, "TFCS_Config_Req")) return keep_setting(d, n);
+    if (strcmp(n, "FTM_GSM_ConfigLoopbackType") == 0 || strncmp(n, "FTM_HSDPA_BLER_Configure_", 25) == 0) return keep_setting(d, n);
+    if (strncmp(n, "FTM_SE_BER_", 11) == 0) {
+        c = n + 11;
+        if (strcmp(c, "Configure_Bit_Reordering") == 0) return keep_setting(d, n);
+        if (strcmp(c, "Start_Log") == 0) {
+            if (ber_state[0] < 3 && !egprs_srb && ber_state[1] < 3 && ber_state[2] < 3) return 0;
+            se_ber_log = 1; se_ber_reports = in_int(d, 0); return keep_setting(d, n); }
+        if (strcmp(c, "Stop_Log") == 0) { if (se_ber_log != 1) return 0; se_ber_log = 0; return 1; }
+        if (strcmp(c, "Get_Stats") == 0) {
+            if (se_ber_log < 0) return 0;
+            out_int(d, se_ber_reports); out_int(d, se_ber_reports * 1000); out_int(d, ber_heard() ? 0 : se_ber_reports * 500); return 1; }
+        return 0; }
+    if (strncmp(n, "FTM_HSDPA_BER_", 14) == 0 || strncmp(n, "FTM_HSDPA_BLER_", 15) == 0) {
+        c = strchr(n + 10, '_') + 1;
+        if (strcmp(c, "StartSession") == 0) { if (ber_state[1] < 3 && ber_state[2] < 3) return 0; ber_hsdpa = 1; return 1; }
+        if (strcmp(c, "StopSession") == 0) { if (!ber_hsdpa) return 0; ber_hsdpa = 0; return 1; }
+        if (strcmp(c, "Reconfigure_HS") == 0) { if (!ber_hsdpa) return 0; return keep_setting(d, n); }
+        return 0; }
+    if (strncmp(n, "FTM_EGPRS_BER_", 14) == 0) {
+        c = n + 14;
+        if (strcmp(c, "AssignBCCH") == 0) { if (ber_state[0] < 1 || !ber_heard()) return 0; ber_state[0] = 2; return keep_setting(d, n); }
+        if (ber_state[0] < 2) return 0;
+        if (strcmp(c, "Configure_DL_TBF") == 0) { egprs_dl = 1; return keep_setting(d, n); }
+        if (strcmp(c, "Configure_UL_TBF") == 0) { egprs_ul = 1; return keep_setting(d, n); }
+        if (strcmp(c, "Establish_SRB_LOOPBACK") == 0) { if (!egprs_dl || !egprs_ul) return 0; egprs_srb = 1; return 1; }
+        if (strcmp(c, "Release_All_TBF") == 0) { egprs_dl = egprs_ul = egprs_srb = 0; return 1; }
+        if (strcmp(c, "GetRxMetrics") == 0) { int rxlev = lvl / 10 + 110; out_int(d, rxlev < 0 ? 0 : rxlev > 63 ? 63 : rxlev); return 1; }
+        return 0; }
+    for (t = 0; t < 3 && strncmp(n, tech[t], strlen(tech[t])) != 0; t++) { }
+    if (t == 3) return -1;
+    c = n + strlen(tech[t]);
+    if (strstr(c, "TFCS_Config_Req")) return keep_setting(d, n);
+    if (strcmp(c, "StartSession") == 0) { ber_state[t] = 1; return 1; }
+    if (ber_state[t] < 1) return 0;
+    if (strcmp(c, "StopSession") == 0) { ber_state[t] = 0; if (t) ber_hsdpa = 0; else egprs_dl = egprs_ul = egprs_srb = 0; return 1; }
+    if (strcmp(c, "AssignBCCH") == 0 || strcmp(c, "AcquirePilot") == 0) { if (!ber_heard()) return 0; ber_state[t] = 2; return keep_setting(d, n); }
+    if (ber_state[t] < 2) return 0;
+    if (strcmp(c, "RX_LEVEL_REQ") == 0) {
+        if (t == 0) { int r = lvl + 1600; out_int(d, r > 0 ? r : 0); out_int(d, lvl * 16 / 10); return 1; }
+        if ((uint64_t)in_int(d, 0) > 1) return 0;
+        out_int(d, rx_agc()); out_int(d, lvl); return 1; }
+    if (strcmp(c, "RSCP") == 0) { for (int k = 0; k < 2; k++) { out_int(d, 3); out_int(d, -lvl / 10); } return 1; }
+    if (strcmp(c, "GetRxMetrics") == 0) { int rxlev = lvl / 10 + 110; out_int(d, rxlev < 0 ? 0 : rxlev > 63 ? 63 : rxlev); out_int(d, ber_heard() ? 0 : 7); return 1; }
+    if (strcmp(c, "AssignTraffic") == 0 || strcmp(c, "SetupRMC_DCH") == 0) { ber_state[t] = 3; return keep_setting(d, n); }
+    if (strcmp(c, "ReleaseTCH") == 0 || strcmp(c, "DropAll") == 0) { if (ber_state[t] < 3) return 0; ber_state[t] = 2; ber_hsdpa = 0; return 1; }
+    if (ber_state[t] < 3) return 0;
+    if (strncmp(c, "Handover", 8) == 0 || strcmp(c, "SET_UL_POWER") == 0) return keep_setting(d, n);
+    if (strcmp(c, "TPC_CONTROL") == 0) { out_int(d, 0); return keep_setting(d, n); }
+    return 0;
+}
+
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
 static int send_sync(dispatcher_t *d);
 static int run(dispatcher_t *d, const char *name, int execute)
@@ -1400,6 +1470,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
     { int page = run_qrct_pages3(d, n); if (page >= 0) return page; } /* QRCT pages, third set (123) */
     { int logs = run_logs(d, n); if (logs >= 0) return logs; } /* Tx status and sequencer (qmslcc_logs.c) */
     { int page = run_qrct_pages4(d, n); if (page >= 0) return page; } /* QRCT pages, fourth set (123) */
+    { int ber = run_ber(d, n); if (ber >= 0) return ber; } /* QRCT BER session pages (123) */
 #undef API
     return 0;
 }

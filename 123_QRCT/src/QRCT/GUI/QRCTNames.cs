@@ -11,6 +11,22 @@ global using EVDO_REVA_DRC_LENGTH = RALNOZA.QRCT.CustomXML.Legacy.EVDO_REVA_DRC_
 global using EVDO_REVA_DRC_LOCK_LENGTH = RALNOZA.QRCT.CustomXML.Legacy.EVDO_REVA_DRC_LOCK_LENGTH;
 global using EVDO_REVA_PREAMBLE_LENGTH = RALNOZA.QRCT.CustomXML.Legacy.EVDO_REVA_PREAMBLE_LENGTH;
 global using EVDO_REVA_RPC_STEP = RALNOZA.QRCT.CustomXML.Legacy.EVDO_REVA_RPC_STEP;
+// The BER session pages' enums, the same as 037's cellular constants (its newer names, same members).
+global using FTM_GSM_BER_DCCH_BAND = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmGsmBerDcchBand;
+global using FTM_GSM_BER_TCH_LOOPBACK_TYPE = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmGsmBerTchLoopbackType;
+global using FTM_GSM_BER_TCH_MODE = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmGsmBerTchMode;
+global using FTM_GSM_BER_TCH_SLOT = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmGsmBerTchSlot;
+global using FTM_HSDPA_BLER_DSCH_HARQ_SoftBits = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmHsdpaBlerDschHarqSoftBits;
+global using FTM_WCDMA_BER_N312_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmWcdmaBerN312;
+global using FTM_WCDMA_BER_N313_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmWcdmaBerN313;
+global using FTM_WCDMA_BER_N315_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmWcdmaBerN315;
+global using FTM_WCDMA_BER_PCA_Size_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmWcdmaBerStepSize;
+global using FTM_WCDMA_BER_PCA_Type_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmWcdmaBerPcaType;
+global using FTM_WCDMA_BER_RMC_Type_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmWcdmaBerRmcType;
+global using FTM_WCDMA_BER_RMC_DL_TFCS_CONFIG_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmBerRmcDlTfcsConfig;
+global using FTM_WCDMA_BER_RMC_UL_TFCS_CONFIG_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmBerRmcUlTfcsConfig;
+global using FTM_TDSCDMA_BER_RMC_DL_TFCS_CONFIG_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmBerRmcDlTfcsConfig;
+global using FTM_TDSCDMA_BER_RMC_UL_TFCS_CONFIG_Enum = RALNOZA.QRCT.Technologies.Cellular.Constants.FtmBerRmcUlTfcsConfig;
 
 namespace QRCT.Utility { }
 namespace QRCT.ExternalDevice { }
@@ -19,6 +35,15 @@ namespace QRCT.qmsl_interface_lib { }
 namespace QRCT.Utilities.QCHARTUTILITIES { }
 namespace QRCT.Utilities.IGLog { }
 namespace QRCT.MyControls { }
+// Namespaces the BER session pages name in a using directive (OBVIRO's FTM services, whose GSM BER enums and
+// mode id are 037's and 123's; QComLib; the HSDPA BER enums, 037's) and take no type from.
+namespace OBVIRO.Services.FTM { }
+namespace QComLib { }
+namespace QLIB_FTM_HSDPA_BER { }
+// Namespaces of the full product that basicViewWCDMA names in a using directive and takes no type from.
+namespace QRCT.GUI.common { }
+namespace QRCT.GUI.pages.Common_Header_Files { }
+namespace QRCT.GUI.pages.RF.PagePower { }
 // The outside QMSL library's namespace: pageCDMA2000 and pageFTM_Sequencer name it and take no type from it.
 namespace QMSL { }
 // Namespaces of the full product that the GSM, LTE and MediaFLO frames and pages name in a using

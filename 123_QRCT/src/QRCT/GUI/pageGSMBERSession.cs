@@ -118,7 +118,7 @@ namespace QRCT.GUI
         private System.Windows.Forms.Label label28;
         private System.Windows.Forms.Label label29;
         private System.Windows.Forms.Label label1;
-        private OBVIRO.Services.FTM.QMSL_FTM_MODE_ID mModeID;
+        private QMSL_FTM_MODE_ID mModeID;
         private ftmValueData m_ModeIDData;
         private ftmAction m_ModeIDAction;
 
@@ -1406,7 +1406,7 @@ namespace QRCT.GUI
         /// and SetModeID called before the GSM wiring methods run, because they add m_ModeIDAction
         /// to their lists and would add null otherwise.
         /// </summary>
-        public pageGSMBERSession(OBVIRO.Services.FTM.QMSL_FTM_MODE_ID modeID)
+        public pageGSMBERSession(QMSL_FTM_MODE_ID modeID)
             : base()
         {
             InitializeComponent();
@@ -1418,10 +1418,10 @@ namespace QRCT.GUI
 
             // The three loopback combos share one list in this order; the Tag value 3 used for
             // them below selects "Type C" by position.
-            pairs.Add(new CFtmDataPair("Disable Loopback", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_LOOPBACK_TYPE.Disable_Loopback));
-            pairs.Add(new CFtmDataPair("Type A", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_LOOPBACK_TYPE.Loopback_Type_A));
-            pairs.Add(new CFtmDataPair("Type B", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_LOOPBACK_TYPE.Loopback_Type_B));
-            pairs.Add(new CFtmDataPair("Type C", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_LOOPBACK_TYPE.Loopback_Type_C));
+            pairs.Add(new CFtmDataPair("Disable Loopback", FTM_GSM_BER_TCH_LOOPBACK_TYPE.Disable_Loopback));
+            pairs.Add(new CFtmDataPair("Type A", FTM_GSM_BER_TCH_LOOPBACK_TYPE.Loopback_Type_A));
+            pairs.Add(new CFtmDataPair("Type B", FTM_GSM_BER_TCH_LOOPBACK_TYPE.Loopback_Type_B));
+            pairs.Add(new CFtmDataPair("Type C", FTM_GSM_BER_TCH_LOOPBACK_TYPE.Loopback_Type_C));
 
             // One ArrayList is bound to three combos; the list is never changed after binding, so
             // sharing it is fine as long as that stays true.
@@ -1436,11 +1436,11 @@ namespace QRCT.GUI
 
             // The band list order matters because band Tags are indices: Tag 1 selects "EGSM 900"
             // and Tag 0 selects "PGSM 900".
-            pairs.Add(new CFtmDataPair("PGSM 900", OBVIRO.Services.FTM.FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_PGSM_900));
-            pairs.Add(new CFtmDataPair("EGSM 900", OBVIRO.Services.FTM.FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_EGSM_900));
-            pairs.Add(new CFtmDataPair("PCS 1900", OBVIRO.Services.FTM.FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_PCS_1900));
-            pairs.Add(new CFtmDataPair("DCS 1800", OBVIRO.Services.FTM.FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_DCS_1800));
-            pairs.Add(new CFtmDataPair("CELL 850", OBVIRO.Services.FTM.FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_CELL_850));
+            pairs.Add(new CFtmDataPair("PGSM 900", FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_PGSM_900));
+            pairs.Add(new CFtmDataPair("EGSM 900", FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_EGSM_900));
+            pairs.Add(new CFtmDataPair("PCS 1900", FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_PCS_1900));
+            pairs.Add(new CFtmDataPair("DCS 1800", FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_DCS_1800));
+            pairs.Add(new CFtmDataPair("CELL 850", FTM_GSM_BER_DCCH_BAND.FTM_GSM_BER_CELL_850));
 
             this.ComboDataBind(cboAssignBand, pairs);
             this.ComboDataBind(cboEGPRSBand, pairs);
@@ -1452,14 +1452,14 @@ namespace QRCT.GUI
             pairs = new System.Collections.ArrayList();
 
             // Slot entries are in slot order, so a slot Tag of 3 selects "Slot 3".
-            pairs.Add(new CFtmDataPair("Slot 0", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT0));
-            pairs.Add(new CFtmDataPair("Slot 1", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT1));
-            pairs.Add(new CFtmDataPair("Slot 2", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT2));
-            pairs.Add(new CFtmDataPair("Slot 3", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT3));
-            pairs.Add(new CFtmDataPair("Slot 4", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT4));
-            pairs.Add(new CFtmDataPair("Slot 5", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT5));
-            pairs.Add(new CFtmDataPair("Slot 6", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT6));
-            pairs.Add(new CFtmDataPair("Slot 7", OBVIRO.Services.FTM.FTM_GSM_BER_TCH_SLOT.SLOT7));
+            pairs.Add(new CFtmDataPair("Slot 0", FTM_GSM_BER_TCH_SLOT.SLOT0));
+            pairs.Add(new CFtmDataPair("Slot 1", FTM_GSM_BER_TCH_SLOT.SLOT1));
+            pairs.Add(new CFtmDataPair("Slot 2", FTM_GSM_BER_TCH_SLOT.SLOT2));
+            pairs.Add(new CFtmDataPair("Slot 3", FTM_GSM_BER_TCH_SLOT.SLOT3));
+            pairs.Add(new CFtmDataPair("Slot 4", FTM_GSM_BER_TCH_SLOT.SLOT4));
+            pairs.Add(new CFtmDataPair("Slot 5", FTM_GSM_BER_TCH_SLOT.SLOT5));
+            pairs.Add(new CFtmDataPair("Slot 6", FTM_GSM_BER_TCH_SLOT.SLOT6));
+            pairs.Add(new CFtmDataPair("Slot 7", FTM_GSM_BER_TCH_SLOT.SLOT7));
 
             this.ComboDataBind(cboDLSlot1Num, pairs);
             this.ComboDataBind(cboDLSlot2Num, pairs);
@@ -1512,7 +1512,7 @@ namespace QRCT.GUI
         /// action object is made once and reused; its input list is cleared and refilled so calling
         /// this again does not stack a second mode-ID input.
         /// </summary>
-        private void SetModeID(OBVIRO.Services.FTM.QMSL_FTM_MODE_ID modeID)
+        private void SetModeID(QMSL_FTM_MODE_ID modeID)
         {
             // The mode ID is sent as an unsigned int regardless of the enum's underlying size.
             this.m_ModeIDData = new ftmValueData(modeID, FTMDATASIZE.FTM_UINT);

@@ -177,6 +177,7 @@ namespace QRCT.GUI
 		}
 		#endregion
 
+		protected virtual string berCommand => "QLIB_FTM_TDSCDMA_BER_RSCP";
 		#region GUI Mapping
 		/// <summary>
 		/// The constructor does not call this method, so the Get button is bound only when a caller
@@ -192,7 +193,7 @@ namespace QRCT.GUI
 			
 
 			ftmAction AGCPdmAction = new ftmAction(this);
-			AGCPdmAction.apiTestName = "QLIB_FTM_TDSCDMA_BER_RSCP";
+			AGCPdmAction.apiTestName = berCommand;
 			// Outputs are added in the top-to-bottom order of the boxes and labels: Ec/Io Rx0,
 			// RSCP Rx0, Ec/Io Rx1, RSCP Rx1.
 			AGCPdmAction.addOutput(outputTxt_EcIoRx0);

@@ -95,6 +95,7 @@ namespace QRCT.GUI {
 		}
 
 		
+		protected virtual string waveformName => "TDSCDMA";
 		public void AddActions(QMSL_FTM_MODE_ID modeID, string title)
 		{
             testApiTitle = title + "Tx Waveform";
@@ -105,7 +106,7 @@ namespace QRCT.GUI {
             // picks one.
             Items.Add(new CFtmDataPair("", ""));
             Items.Add(new CFtmDataPair("CW", "1"));
-            Items.Add(new CFtmDataPair("TDSCDMA", "0"));
+            Items.Add(new CFtmDataPair(waveformName, "0"));
             // Offset CW carries an empty value; its frequency is sent through the Set Offset CW
             // button instead.
             Items.Add(new CFtmDataPair("Offset CW", ""));

@@ -20,7 +20,7 @@ namespace QRCT.GUI
 		private System.Windows.Forms.Button bnSetPwr;
 		private System.Windows.Forms.TextBox txtULPwr;
 		private System.Windows.Forms.ComboBox cboOnOff;
-		private System.Windows.Forms.GroupBox groupBox1;
+		protected System.Windows.Forms.GroupBox groupBox1;
 	
 		private System.ComponentModel.Container components = null;
 		#endregion
@@ -120,6 +120,7 @@ namespace QRCT.GUI
 		}
 		#endregion
 
+		protected virtual string berCommand => "QLIB_FTM_TDSCDMA_BER_SET_UL_POWER";
 		#region GUI Mapping
 		/// <summary>
 		/// The designer adds no list items, so cboOnOff stays empty until this runs.
@@ -141,7 +142,7 @@ namespace QRCT.GUI
 			// Inputs are added flag first, then level.
 			AGCULPdmAction.addInput(inputTxt_onoffControl);
 			AGCULPdmAction.addInput(inputTxt_ULPwr);
-			AGCULPdmAction.apiTestName = "QLIB_FTM_TDSCDMA_BER_SET_UL_POWER";
+			AGCULPdmAction.apiTestName = berCommand;
 			ArrayList AList = new ArrayList();
 			AList.Add(AGCULPdmAction);
 			Actions2Button(AList, bnSetPwr);

@@ -118,6 +118,7 @@ namespace QRCT.GUI
 		}
 		#endregion
 
+		protected virtual string berCommand => "QLIB_FTM_TDSCDMA_BER_TPC_CONTROL";
 		#region GUI Mapping
 		/// <summary>
 		/// The designer adds no list items, so both combo boxes stay empty until this runs.
@@ -146,7 +147,7 @@ namespace QRCT.GUI
 			ftmAction AGCTPCAction = new ftmAction(this);
 			AGCTPCAction.addInput(inputTxt_override);
 			AGCTPCAction.addInput(inputTxt_TPC);
-			AGCTPCAction.apiTestName = "QLIB_FTM_TDSCDMA_BER_TPC_CONTROL";
+			AGCTPCAction.apiTestName = berCommand;
 			AGCTPCAction.addOutput(outputStatus);
 			ArrayList AList = new ArrayList();
 			AList.Add(AGCTPCAction);
