@@ -1,4 +1,5 @@
 using QC.QMSLPhone;
+using RALNOZA.QTMDotNetKernel;
 using RALNOZA.CTE.WLANTestSuite;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WCNTester;
@@ -77,11 +78,24 @@ namespace WlanDut.Tests
             foreach (string result in new[] { "AVER 0,1,12.5", "AVER:MIN 0,1,12.25", "AVER:MAX 0,1,12.75", "PEAK 0,1,15.75", "PEAK:MIN 0,1,15.5", "PEAK:MAX 0,1,16" })
                 ResourceManager.WriteString("WCN", ":QCOM:WLAN:CALC:POW:" + result + "\n", this);
             double[] avg, delta, max, min, peak, peakMax, peakMin, loss;
-            Assert.True(suite.WlanTxVerifyPowerTest_NxN(Phone.WLAN_DataRate.DSSSCCK_11Mb, 1, 12.0, Phone.WLAN_CHAIN_MASK.CBM_1, new[] { -10.0 }, 1,
+            Assert.True(suite.WlanTxVerifyPowerTest_NxN(Phone.WLAN_DataRate.OFDM_54Mb, 1, 12.0, Phone.WLAN_CHAIN_MASK.CBM_1, new[] { -10.0 }, 1,
                 out avg, out delta, out max, out min, out peak, out peakMax, out peakMin, out loss), suite.ErrorMessage);
             Assert.Equal(new[] { 12.5 }, avg);
             Assert.Equal(new[] { 15.75 }, peak);
-            Assert.Equal("1,'RATE_11B_LONG_11_MBPS',1", Query(":OBVIRO:WLAN:SENS:PAR?"));   // the analyzer set to the rate's waveform
+            Assert.Equal("1,'RATE_11A_54_MBPS',1", Query(":OBVIRO:WLAN:SENS:PAR?"));   // the analyzer set to the rate's waveform
+
+            // the step as QTM runs it, with its default rate (RATE_11A_54_MBPS, a name of the tester's rate)
+            ResourceManager.WriteString("WCN", ":OBVIRO:WLAN:SENS:PAR 1,'RATE_11B_LONG_1_MBPS',1\n", this);
+            DotNetKernel kernel = new DotNetKernel();
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(typeof(WLANTestSuite).Assembly.Location, ref list, false, ref hide));
+            const string Suite = "RALNOZA.CTE.WLANTestSuite.WLANTestSuite.";
+            WlanDutTests.RunStep(kernel, Suite + "InitializeWLANTester", "testerConfigFileName", ResourceManager.ConfigFileName, "WlanTesterResourceID", "WCN");
+            WlanDutTests.RunStep(kernel, Suite + "GetStationCalFile", "stationCalFileName", WlanTestSuiteTests.CalFile(), "WlanTesterResourceID", "WCN");
+            var results = WlanDutTests.RunStep(kernel, Suite + "WlanTxVerifyPowerTest_NxN", "channel", "1", "powerLevel", "12.0", "chainMask", "CBM_1", "numAverages", "1");
+            Assert.Equal("12.5", results["txPowerAvg"]);
+            Assert.Equal("1,'RATE_11A_54_MBPS',1", Query(":OBVIRO:WLAN:SENS:PAR?"));
         }
     }
 }

@@ -189,7 +189,7 @@ namespace RALNOZA.CTE.WLANTestSuite
         /// <summary>Channel bandwidth in MHz of a DUT rate, from the name of the tester rate it maps to (20 MHz where it names none).</summary>
         public static double getBWFromWlanRate(Phone.WLAN_DataRate rate)
         {
-            string name = ((WLAN_RATE)(int)rate).ToString().ToUpperInvariant();
+            string name = testerRate(rate).ToString().ToUpperInvariant();
             if (name.Contains("160") || name.Contains("80P80")) return 160;
             if (name.Contains("80")) return 80;
             if (name.Contains("40")) return 40;
@@ -199,13 +199,32 @@ namespace RALNOZA.CTE.WLANTestSuite
         }
 
         /// <summary>
-        /// The tester rate and PHY preamble of a DUT rate. The DUT and the tester number their rates
-        /// alike (the suite sends tester rates to the DUT as they are), so the rate keeps its value;
-        /// the preamble follows its family: HT for 11n, VHT for 11ac, HE for 11ax, legacy otherwise.
+        /// The tester rate of a DUT rate. The suite's names of the tester's rates carry the tester's
+        /// numbers (the suite sends tester rates to the DUT as they are), so they keep their value; the
+        /// test-command names (069's rate index) go to the tester rate of the same rate.
+        /// </summary>
+        private static WLAN_RATE testerRate(Phone.WLAN_DataRate rate)
+        {
+            switch (rate)
+            {
+                case Phone.WLAN_DataRate.OFDM_6Mb: return WLAN_RATE.RATE_11A_6_MBPS;
+                case Phone.WLAN_DataRate.OFDM_36Mb: return WLAN_RATE.RATE_11A_36_MBPS;
+                case Phone.WLAN_DataRate.OFDM_54Mb: return WLAN_RATE.RATE_11A_54_MBPS;
+                case Phone.WLAN_DataRate.MCS0: return WLAN_RATE.RATE_11N_HT20_MCS0;
+                case Phone.WLAN_DataRate.MCS7: return WLAN_RATE.RATE_11N_HT20_MCS7;
+                case Phone.WLAN_DataRate.HT40OFFSET_MCS0_20: return WLAN_RATE.RATE_11N_HT40_MCS0;
+                case Phone.WLAN_DataRate.HT40OFFSET_MCS7_20: return WLAN_RATE.RATE_11N_HT40_MCS7;
+                default: return (WLAN_RATE)(int)rate;   // OFDM_1Mb and DSSSCCK_11Mb are the tester's 0 and 3 too
+            }
+        }
+
+        /// <summary>
+        /// The tester rate (see testerRate) and PHY preamble of a DUT rate; the preamble follows the
+        /// rate's family: HT for 11n, VHT for 11ac, HE for 11ax, legacy otherwise.
         /// </summary>
         public static void mapWlanRate(Phone.WLAN_DataRate rate, bool shortGuardInterval, out WLAN_RATE tilibRate, out Phone.WLAN_Gen6_PHYDBG_PreambleRate preamble, int phyId = 0)
         {
-            tilibRate = (WLAN_RATE)(int)rate;
+            tilibRate = testerRate(rate);
             string name = tilibRate.ToString();
             if (name.Contains("11AX") || name.Contains("_HE_"))
                 preamble = Phone.WLAN_Gen6_PHYDBG_PreambleRate.PREAMBLE_HE;

@@ -1,7 +1,10 @@
 // Stand-in for the WLAN test-command enumerations of QC.QMSLPhone.Phone (the managed QMSL wrapper)
-// that the TCMD calibration (069) and the station auto-config (068) name. Rate values follow the
-// test-command rate index: 20 and above are the 40 MHz (HT40) rates.
-// The universal (071) names of rates and TX modes follow from 100 on; chain masks keep their bits.
+// that the TCMD calibration (069) and the station auto-config (068) name. The test-command rate names
+// (OFDM_1Mb .. HT40OFFSET_MCS7_20) follow the test-command rate index (picked) whose 40 MHz (HT40) rates
+// start at 20: 069 sends the index to the tool as it is and asks for ht40plus from 20 on.
+// The WLAN suite's (071) names of the tester's rates (RATE_11A_54_MBPS ..) keep the numbers of the tester's
+// WLAN_RATE, as 071 sends them to the tester as they are (its step defaults name them, or give "14").
+// The other universal (071) names of rates and TX modes follow from 100 on (picked); chain masks keep their bits.
 namespace QC.QMSLPhone
 {
     public partial class Phone
@@ -69,6 +72,11 @@ namespace QC.QMSLPhone
             MCS7 = 19,
             HT40OFFSET_MCS0_20 = 20,
             HT40OFFSET_MCS7_20 = 27,
+            RATE_11A_54_MBPS = 14,
+            RATE_11N_HT20_MCS0 = 15,
+            RATE_11N_HT20_MCS7 = 22,
+            RATE_MCS_0_20 = 15,   // picked: MCS 0 on 20 MHz, as RATE_11N_HT20_MCS0
+            RATE_MCS_7_20 = 22,   // picked: MCS 7 on 20 MHz, as RATE_11N_HT20_MCS7
             WLAN_RATE_24 = 100,
             WLAN_DRATE_OFDM_1_5MBPS = 101,
             WLAN_DRATE_OFDM_6MBPS = 102,
