@@ -96,7 +96,7 @@ namespace QRCT.Tests
             Assert.Contains(rangeMode, sent);
             Assert.Contains("QLIB_FTM_SET_PA_RANGE(2)", sent);
             Assert.DoesNotContain(" Failed", sent);
-            Run(view, "pageGSMTxEnvDcCsSweep1.txtFileName=sweep.txt;pageGSMTxEnvDcCsSweep1.bnTxEnvDcCsSweep", "", null, out sent);
+            Run(view, "pageGSMTxEnvDcCsSweep1.txtFileName=sweep.txt;pageGSMTxEnvDcCsSweep1.bnGSMTxDACal", "", null, out sent);
             Assert.Contains(sweepMode, sent);
             Assert.Contains("QLIB_FTM_TX_ENV_DC_CS_SWEEP(sweep.txt)", sent);
         }

@@ -32,6 +32,10 @@ namespace QRCT.GUI
         }
 
 
+        protected virtual string calTitle => "GSM Tx DA Cal";
+        protected virtual string calCommand => "QLIB_FTM_DA_CAL";
+        protected virtual string calDescription => "Performs GSM Tx DA Calibration";
+
         /// <summary>
         /// Unlike the sweep pages, no defaults are loaded here, so the file name box starts empty.
         /// </summary>
@@ -43,7 +47,7 @@ namespace QRCT.GUI
             attachSetFtmAction.addInput(mode);
             attachSetFtmAction.apiTestName = "QLIB_FTM_SET_MODE_ID";
 
-            this.testApiTitle = "GSM Tx DA Cal";
+            this.testApiTitle = calTitle;
 
             //
             // Set Key input filed
@@ -56,12 +60,12 @@ namespace QRCT.GUI
             // Set Execute GSM Cal Process
             //
             ftmAction exGSMCalAction = new ftmAction(this);
-            exGSMCalAction.apiTestName = "QLIB_FTM_DA_CAL";
+            exGSMCalAction.apiTestName = calCommand;
 
             // The file path is passed as text, exactly as typed or chosen.
             ftmCtrlData filename = new ftmCtrlData(this.txtFileName, FTMDATASIZE.FTM_STRING);
             exGSMCalAction.addInput(filename);
-            exGSMCalAction.testBriefDesp = "Performs GSM Tx DA Calibration";
+            exGSMCalAction.testBriefDesp = calDescription;
 
             //
             // Add Action to button
