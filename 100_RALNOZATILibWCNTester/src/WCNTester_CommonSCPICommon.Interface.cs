@@ -449,6 +449,12 @@ namespace RALNOZA.TILib.WCNTester
 
             try
             {
+                if (_scpi2Cmw)
+                {
+                    // the CMW routes by the port tables (WCNTester_CommonSCPICommon.CmwPortTables.cs)
+                    SetCmwPortTable(name == "SetVsaRoutingIndex", dutPortMask, terminalsCatalogIndexes);
+                    return;
+                }
                 StringBuilder commands = new StringBuilder(":OBVIRO" + technology + node + (_scpiForm ? _scpiPmask : _scpiPmas) + " ");
                 AppendActiveMaskParameters(commands, dutPortMask, terminalsCatalogIndexes);
                 SendCommandCheckForError(commands, timeoutMsec, technology);

@@ -60,6 +60,38 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Contains("No chains", error.Message);
         }
 
+        [Fact]
+        public void CommonScpiWlanInTheCmwFormRoutesEachDutToItsConnectorAndMeasuresTxPower()
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN", "<OptionalConfigInfoList><InfoItem Name=\"SCPIConfig\" Value=\"CMW\" />"
+                + "<InfoItem Name=\"DUT1_PORT1_VSA_TERM\" Value=\"2\" /><InfoItem Name=\"DUT1_PORT1_VSG_TERM\" Value=\"3\" />"
+                + "<InfoItem Name=\"DUT2_PORT1_VSA_TERM\" Value=\"5\" /></OptionalConfigInfoList>");
+            tester.ConnectToTester(true);
+
+            uint vsaMask, vsgMask;
+            tester.RouteTerminalsXml(out vsaMask, out vsgMask);
+            // both routes of a DUT take its analyzer terminal as the connector
+            Assert.Equal("R12,RX11", Query(":ROUT:GPRF:MEAS:SCEN:SAL?"));
+            Assert.Equal("R118,TX21", Query(":ROUT:GPRF:GEN:SCEN:SAL?"));
+
+            // what the analyzer measured: fields 12 and 13 are the average and maximum power
+            ResourceManager.WriteString("WCN", "FETC:WLAN:MEAS:MEV:MOD:AVER 0,0,0,0,0,0,0,0,0,0,0,0,-7.5,-6.25\n", this);
+            double[] avg, avgMin, avgMax, peak, peakMin, peakMax;
+            tester.SetDutIndex(2);
+            tester.TxMeasurePower(1, new[] { WLAN_RATE.RATE_11AC_HT80_MCS9 }, null, new[] { 5.21e9 }, new[] { -5.0 }, new[] { -10.0 }, new[] { 1 },
+                out avg, out avgMin, out avgMax, out peak, out peakMin, out peakMax);
+
+            Assert.Equal("R15,RX11", Query(":ROUT:GPRF:MEAS:SCEN:SAL?"));
+            Assert.Equal("VHTofdm", Query(":CONF:WLAN:MEAS1:ISIG:STAN?"));
+            Assert.Equal("BW80mhz", Query(":CONF:WLAN:MEAS1:ISIG:BWID?"));   // from the CMW waveform name
+            Assert.Equal(new[] { -7.5, -6.25, -999 }, new[] { avg[0], avgMax[0], avg[1] });
+
+            // a DUT that no routing named has no connector
+            tester.SetDutIndex(3);
+            Assert.Contains("SetVsaPortMask failed", Assert.Throws<WCNCustomException>(() => tester.TxMeasurePower(1, new[] { WLAN_RATE.RATE_11AC_HT80_MCS9 }, null,
+                new[] { 5.21e9 }, new[] { -5.0 }, new[] { -10.0 }, new[] { 1 }, out avg, out avgMin, out avgMax, out peak, out peakMin, out peakMax)).Message);
+        }
+
         [Theory]
         [InlineData(WLAN_RATE.RATE_11B_LONG_11_MBPS, 1u, 1)]
         [InlineData(WLAN_RATE.RATE_11N_HT20_MCS15, 3u, 2)]     // 11n: eight MCS a stream
