@@ -38,6 +38,7 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             phone.WigigRfConnected = true;
             phone.WigigBbTemperature = 45.5;
             phone.WigigRfTemperature = 48.25;
+            phone.WigigBench = null;
         }
 
         private static string Get(object[,] results, string name)
@@ -253,11 +254,15 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             File.WriteAllText(config, "<?xml version=\"1.0\"?><root><InstrumentConfList DriverPathName=\"" + folder + "\" InterfacePathName=\""
                 + folder + "\"><Instruments>" + Instrument("WIGIGTester", "WiGig_EVNEZO_SCPI", "099_ralnozatilibwigigtester.dll")
                 + instruments + "</Instruments></InstrumentConfList></root>");
-            var path = new RALNOZA.CalManager.Path { NAME = "WIGIG_RF", ID = 1 };
-            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 57000, LossValue = 3.0 });
-            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 66000, LossValue = 3.0 });
+            // The RF cable (3 dB) most steps name, and the "WIGIG" path (5 dB) of WigigSendRxPacketsTest.
             var list = new RALNOZA.CalManager.PathList();
-            list.XmlPath.Add(path);
+            foreach (string name in new[] { "WIGIG_RF", "WIGIG" })
+            {
+                var path = new RALNOZA.CalManager.Path { NAME = name, ID = list.XmlPath.Count + 1 };
+                foreach (int mhz in new[] { 57000, 66000 })
+                    path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = mhz, LossValue = name == "WIGIG" ? 5.0 : 3.0 });
+                list.XmlPath.Add(path);
+            }
             calFile = Path.Combine(folder, "WIGIG_CalDataFile.xml");
             new RALNOZA.CalManager.CalData { Type = RALNOZA.CalManager.CalData.CalDataType.QTACalData }.saveCalData(calFile, list);
             RALNOZA.TILib.ResourceManager.ResourceManager.ConfigFileName = config;
@@ -371,20 +376,42 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Assert.Equal("False", Get(results, "TxEnabled"));
         }
 
+        /// <summary>The bench: a burst of the tester's generator (its source on) reaches the DUT through the 3 dB cable; then it idles.</summary>
+        private Tuple<uint, double> GeneratorBurst()
+        {
+            if (Query("WIGIGTester", "QCOM:WIG:SOUR:STAT? 1") != "ON") return null;
+            Write("WIGIGTester", "QCOM:WIG:SOUR:STAT 1,OFF");
+            return Tuple.Create(uint.Parse(Query("WIGIGTester", "QCOM:WIG:SOUR:SWE:COUN? 1")),
+                double.Parse(Query("WIGIGTester", "QCOM:WIG:SOUR:POW:LEV? 1"), System.Globalization.CultureInfo.InvariantCulture) - 3.0);
+        }
+
         [Fact]
-        public void PerSweepSendsEachLevelThroughThePathLossAndFindsNoPassingPower()
+        public void PerSweepCountsThePacketsTheDutHearsAndFindsWhereItStopsPassing()
         {
             ConnectDut();
             string calFile, config = Station(out calFile);
             object[,] results;
             InitializeTester(config, calFile);
-            // The DUT hears nothing of the tester here: every packet is lost at every level.
+            phone.WigigBench = GeneratorBurst;
+            // Each level sent through the path loss; the DUT (sensitivity -68 dBm) loses a tenth more a dB below it.
             Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "WigigPerSweepTest", out results, "channel", "2", "freqRange", "RFFreq",
-                "rfic", "0", "sector", "1", "sectorgain", "2", "startPower", "-50", "stopPower", "-60", "rate", "WIFI_11AD_MCS1", "pktCount", "100",
+                "rfic", "0", "sector", "1", "sectorgain", "2", "startPower", "-60", "stopPower", "-75", "rate", "WIFI_11AD_MCS1", "pktCount", "100",
                 "stepSize", "-5", "perLimit", "10", "msecDelaybeforePktSend", "0"));
-            Assert.Equal(new[] { "-50,-55,-60", "100,100,100" }, new[] { "allPerPowers", "allMeasuredPERs" }.Select(n => Get(results, n)));
-            Assert.Equal(Convert.ToString(double.MinValue, System.Globalization.CultureInfo.InvariantCulture), Get(results, "maxPassPerPower"));
-            Assert.Equal("-57", Query("WIGIGTester", "QCOM:WIG:SOUR:POW:LEV? 1"));
+            Assert.Equal(new[] { "-60,-65,-70,-75", "0,0,20,70", "-60", "-65" },
+                new[] { "allPerPowers", "allMeasuredPERs", "maxPassPerPower", "minPassPerPower" }.Select(n => Get(results, n)));
+            Assert.Equal("-72", Query("WIGIGTester", "QCOM:WIG:SOUR:POW:LEV? 1"));
+        }
+
+        [Fact]
+        public void SendRxPacketsSetsTheGeneratorThroughTheWigigPath()
+        {
+            string calFile, config = Station(out calFile);
+            object[,] results;
+            InitializeTester(config, calFile);
+            Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "WigigSendRxPacketsTest", out results, "chFreqGHz", "60.48", "Power", "-60",
+                "numPackets", "200", "rate", "WIFI_11AD_MCS1"));
+            Assert.Equal(new[] { "-55", "200", "WIFI_11AD_MCS1", "ON" },
+                new[] { "POW:LEV", "SWE:COUN", "ARB:LOAD", "STAT" }.Select(q => Query("WIGIGTester", "QCOM:WIG:SOUR:" + q + "? 1")));
         }
     }
 }

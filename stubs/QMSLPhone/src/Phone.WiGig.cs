@@ -1,7 +1,8 @@
 // Stand-in for the WiGig (802.11ad) FTM calls of QC.QMSLPhone.Phone: a WiGig device (Sparrow
 // baseband and RF) reached through a user-defined transport. It keeps its registers, mnemonics,
 // OTP blocks, channel, RF sector and gain, temperatures, TX/RX state and packet counters, and
-// answers the flow, UT and WMI commands ("WDelegate-N|command|parameters") from them.
+// answers the flow, UT and WMI commands ("WDelegate-N|command|parameters") from them. With RX on,
+// it counts the packets the bench's generator sends (WigigBench), lost below WigigSensitivityDbm.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -53,6 +54,13 @@ namespace QC.QMSLPhone
         public string WigigBoardFile { get; set; } = "Sparrow_M2 rev 0x1A";
         public string WigigFlowsVersion { get; set; } = "1.4.12";
         public uint WigigPacketsSent { get; private set; }
+        /// <summary>
+        /// The bench, asked as the RX counters are read: the packets its generator has sent to the antenna
+        /// since it was last asked, and their level there (dBm); null for none.
+        /// </summary>
+        public Func<Tuple<uint, double>> WigigBench;
+        /// <summary>The lowest level at which every packet is received (dBm; picked).</summary>
+        public double WigigSensitivityDbm = -68;
 
         public uint LoadUserDefinedTransportLibraryAndConnectDUT(string resourceId, string transportDll)
         {
@@ -152,16 +160,31 @@ namespace QC.QMSLPhone
             if (count < 0 || length <= 0)
                 throw new QC.QMSL.QMSLException("Invalid packet count or length");
             WigigPacketsSent += (uint)count;
-            if (!(wigigLoopback && wigigRxEnabled) || wigigRfPoweredDown)
+            if (wigigLoopback)
+                WigigReceive((uint)count, mcs > 12 ? 0 : (uint)count);
+        }
+
+        /// <summary>Counts packets heard, of which good ones pass their CRC, while RX is on.</summary>
+        private void WigigReceive(uint heard, uint good)
+        {
+            if (!wigigRxEnabled || wigigRfPoweredDown)
                 return;
             foreach (WigigRxReport report in new[] { wigigRx, wigigRxTotal })
             {
-                uint n = (uint)count;
-                report.inaSyncCounterDp += n;
-                report.sfdSyncCounterSc += n;
-                if (mcs > 12) { report.CrcErrorCounterSc += n; report.BerLastNonZeroCounterSc += n; }
-                else { report.CrcOkCounterSc += n; report.BerLastZeroCounterSc += n; }
+                report.inaSyncCounterDp += heard;
+                report.sfdSyncCounterSc += heard;
+                report.CrcOkCounterSc += good; report.BerLastZeroCounterSc += good;
+                report.CrcErrorCounterSc += heard - good; report.BerLastNonZeroCounterSc += heard - good;
             }
+        }
+
+        /// <summary>The bench's packets: a tenth more are lost for each dB below the sensitivity, none heard 10 dB below.</summary>
+        private void WigigHearBench()
+        {
+            Tuple<uint, double> sent = WigigBench == null ? null : WigigBench();
+            double margin = sent == null ? -99 : sent.Item2 - WigigSensitivityDbm;
+            if (margin >= -10)
+                WigigReceive(sent.Item1, margin >= 0 ? sent.Item1 : (uint)Math.Round(sent.Item1 * (1 + margin / 10)));
         }
 
         private static string WigigCounters(WigigRxReport r)
@@ -173,6 +196,7 @@ namespace QC.QMSLPhone
         public WigigRxReport FTM_WIGIG_GetRxStatistics()
         {
             CheckConnected();
+            WigigHearBench();
             return wigigRx.Copy();
         }
 
@@ -314,6 +338,7 @@ namespace QC.QMSLPhone
                     return "0x1";
                 case "BB_GetRxStatistics":
                     // The counters since the last clear, then the cumulative ones.
+                    WigigHearBench();
                     return "0x1," + WigigCounters(wigigRx) + "," + WigigCounters(wigigRxTotal);
                 case "BB_ClearRxStatistics":
                     wigigRx = new WigigRxReport();
