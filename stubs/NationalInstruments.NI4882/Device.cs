@@ -10,7 +10,9 @@
 // the command error bit; *CLS clears it). A message may hold several commands separated by ';';
 // a leading ':' (the root) is dropped. HP 437B-language power meters: TR1, TR2 and TR3 put a reading
 // (the FETC the bench sets) in place of what waits to be read, and a reply takes the place of an unread
-// reading; PKH answers the highest since the last PKH. Some models answer in forms of their own (see
+// reading; PKH answers the highest since the last PKH; their zero (ZE) and calibration (CL, then EN; "AE ZE" and
+// "AE CL EN" on the 8541C) are done at once and set bit 1 (2) of the status byte *STB? answers (CS and *CLS clear it).
+// The hardcopy query BMP? answers a blank screen image (the stand-in draws none). Some models answer in forms of their own (see
 // ReplyForm), told by the model field of the *IDN? answer the bench gives them.
 using System;
 using System.Collections.Generic;
@@ -28,6 +30,8 @@ namespace NationalInstruments.NI4882
             public readonly Queue<string> Errors = new Queue<string>();
             public int Esr;
             public bool Reading;
+            public int Stb;
+            public bool Calibrating;
         }
 
         [Flags]
@@ -125,7 +129,8 @@ namespace NationalInstruments.NI4882
 
         public byte[] ReadByteArray(int count)
         {
-            return Encoding.ASCII.GetBytes(ReadString(count));
+            // byte for byte (Latin-1), as a reply may be binary (the BMP? hardcopy)
+            return Encoding.GetEncoding(28591).GetBytes(ReadString(count));
         }
 
         public void Dispose()
@@ -176,6 +181,7 @@ namespace NationalInstruments.NI4882
             {
                 instrument.Errors.Clear();
                 instrument.Esr = 0;
+                instrument.Stb = 0;
                 return;
             }
             if (key == "*OPC" && !query)
@@ -204,6 +210,17 @@ namespace NationalInstruments.NI4882
                 {
                     Reply(instrument.Errors.Dequeue());
                 }
+                return;
+            }
+            if (query && key == "*STB")
+            {
+                // the status byte: bit 2 (4) while the error queue holds entries, and the bits a 437B-language meter sets
+                Reply(((instrument.Errors.Count > 0 ? 4 : 0) | instrument.Stb).ToString());
+                return;
+            }
+            if (query && key == "BMP")
+            {
+                Reply(Encoding.GetEncoding(28591).GetString(ScreenBmp()));
                 return;
             }
             Form form = ReplyForm();
@@ -248,6 +265,23 @@ namespace NationalInstruments.NI4882
             if (key == "TR1" || key == "TR2" || key == "TR3" || key == "PKH")
             {
                 Trigger(key);
+                return;
+            }
+            // 437B-language zero and calibration: CS clears the status byte, ZE zeroes the sensor, CL then EN calibrates
+            // it; each is done at once and sets bit 1 (2) of the status byte, which the drivers poll (*STB?) as done. AE
+            // runs the commands that follow it ("AE ZE", "AE CL EN": the Giga-tronics 8541C).
+            if (key == "CS" || key == "ZE" || key == "CL" || (key == "EN" && instrument.Calibrating))
+            {
+                instrument.Stb = key == "CS" ? 0 : key == "CL" ? instrument.Stb : instrument.Stb | 2;
+                instrument.Calibrating = key == "CL";
+                return;
+            }
+            if (key == "AE")
+            {
+                foreach (string command in args.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    Execute(command);
+                }
                 return;
             }
             if ((form & Form.Marconi) != 0)
@@ -340,6 +374,24 @@ namespace NationalInstruments.NI4882
             {
                 instrument.State["PKH"] = reading;
             }
+        }
+
+        /// <summary>
+        /// The screen: the stand-in draws none, so a hardcopy (BMP?) is a blank (black) image of 32 x 24 pixels
+        /// (picked), written by code as a BMP of 24 bits a pixel, uncompressed (as HCIMAG COL and HCCMPRS OFF ask).
+        /// </summary>
+        private static byte[] ScreenBmp()
+        {
+            const int width = 32, height = 24, row = (width * 3 + 3) & ~3;
+            var bmp = new byte[54 + row * height];
+            int[] fields = { 2, bmp.Length, 10, 54, 14, 40, 18, width, 22, height, 26, 1 | 24 << 16, 34, row * height, 38, 2835, 42, 2835 };
+            for (int f = 0; f < fields.Length; f += 2)
+            {
+                BitConverter.GetBytes(fields[f + 1]).CopyTo(bmp, fields[f]);
+            }
+            bmp[0] = (byte)'B';
+            bmp[1] = (byte)'M';
+            return bmp;
         }
 
         /// <summary>

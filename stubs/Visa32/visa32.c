@@ -19,11 +19,15 @@
    answers it as a block (read whole), MMEM:DEL removes it, MMEM:DEL:<dir> empties a folder, MMEM:COPY and MEM:COPY:NAME
    copy ("<name>@<dir>" is "<dir>:<name>"), MMEM:CAT? "<dir>" lists that folder (used,free,"name,BIN,size",...);
    MMEM:STOR:RES:PTAB stores the peak table of trace 1 (see storePeakTable), MMEM:STOR:TRAC a trace (see storeTrace).
+   A display's screen is a blank image written by code (see storeScreen): MMEM:STOR:SCR "<file>" keeps it as a file in
+   the format of the name's extension (PNG, GIF, BMP), and the hardcopy query BMP? answers it as a BMP.
    The N4010A's digital analysis (DIAG:HW:DAP:MEAS:<m>) captures the instrument's own source looped back to its input
    (see dapMeasure) and keeps its results for DIAG:HW:DAP:READ:<m>?.
    A block written under a header with no other argument is kept, and the header's query answers it as a block.
    HP 437B-language power meters: TR1, TR2 and TR3 put a reading (the FETC the bench sets) in the output buffer in place of
    what waits there, and a reply takes the place of an unread reading; PKH answers the highest since the last PKH.
+   Their zero (ZE) and calibration (CL, then EN; "AE ZE" and "AE CL EN" on the 8541C) are done at once and set bit 1 (2)
+   of the status byte that *STB? answers; CS (and *CLS) clears it.
    Some models answer in forms of their own (see replyForm), told by the model field of the *IDN? answer the bench gives
    them ("*IDN THURLBY THANDAR,QPX600DP,1234,1.0"). Temperature controllers behind GPIB bridges keep their registers or
    parameters (see watlowF4, watlow942). INIT, STOP and ABOR of a measurement node set the state FETC:<node>:STAT? answers. */
@@ -63,6 +67,8 @@ typedef struct Instr {
     char errors[2048];                 /* error queue, entries joined by ';' */
     unsigned esr;                      /* standard event status register (IEEE 488.2) */
     int reading;                       /* the output buffer holds only a meter's reading, which a reply replaces */
+    unsigned stb;                      /* status byte bits a 437B-language meter sets (zero and calibration done) */
+    int calibrating;                   /* a 437B-language CL waits for its EN */
     struct Instr *next;
 } Instr;
 typedef struct { int used; int isRM; Instr *instr; unsigned names[MAX_ATTRS], values[MAX_ATTRS]; int nattr; } Session;
@@ -262,6 +268,87 @@ static void sendFile(Instr *in, const char *args, int remove) {
     File *f = *p;
     if (remove) { *p = f->next; free(f->name); free(f->data); free(f); return; }
     sendBlock(in, f);
+}
+
+/* The screen: the stand-in draws none, so a stored screen or a hardcopy is a blank (black) image of
+   SCREEN_W x SCREEN_H pixels, written by code in the format asked. */
+#define SCREEN_W 32   /* picked */
+#define SCREEN_H 24   /* picked */
+static unsigned char *le(unsigned char *p, unsigned v, int n) { for (int k = 0; k < n; k++) *p++ = (unsigned char)(v >> 8 * k); return p; }
+static unsigned char *be(unsigned char *p, unsigned v) { for (int k = 3; k >= 0; k--) *p++ = (unsigned char)(v >> 8 * k); return p; }
+
+/* BMP: 24 bits a pixel, uncompressed (as HCIMAG COL and HCCMPRS OFF ask), rows of a multiple of 4 bytes. */
+static size_t bmpImage(unsigned char *b) {
+    unsigned row = (SCREEN_W * 3 + 3) & ~3u, size = 54 + row * SCREEN_H;
+    unsigned char *p = b; memset(b, 0, size);
+    *p++ = 'B'; *p++ = 'M'; p = le(p, size, 4); p = le(p, 0, 4); p = le(p, 54, 4);
+    p = le(p, 40, 4); p = le(p, SCREEN_W, 4); p = le(p, SCREEN_H, 4); p = le(p, 1, 2); p = le(p, 24, 2);
+    p = le(p, 0, 4); p = le(p, row * SCREEN_H, 4); p = le(p, 2835, 4); p = le(p, 2835, 4);
+    return size;
+}
+
+/* PNG: 8-bit RGB, its pixels in one stored (uncompressed) deflate block. */
+static unsigned crc32(const unsigned char *p, size_t n) {
+    unsigned c = 0xFFFFFFFFu;
+    while (n--) { c ^= *p++; for (int k = 0; k < 8; k++) c = (c >> 1) ^ (0xEDB88320u & (0u - (c & 1))); }
+    return ~c;
+}
+static unsigned char *pngChunk(unsigned char *p, const char *type, const unsigned char *data, unsigned n) {
+    p = be(p, n); memcpy(p, type, 4); memmove(p + 4, data, n);
+    unsigned crc = crc32(p, n + 4); return be(p + 4 + n, crc);
+}
+static size_t pngImage(unsigned char *b) {
+    unsigned char ihdr[13], idat[8192], *p = ihdr, *q = idat;
+    unsigned raw = SCREEN_H * (1 + SCREEN_W * 3), a = 1, d = 0;
+    p = be(p, SCREEN_W); p = be(p, SCREEN_H); *p++ = 8; *p++ = 2; *p++ = 0; *p++ = 0; *p++ = 0;
+    *q++ = 0x78; *q++ = 0x01; *q++ = 1; q = le(q, raw, 2); q = le(q, ~raw & 0xFFFF, 2);
+    memset(q, 0, raw); q += raw;   /* each row: filter 0, then black pixels */
+    for (unsigned k = 0; k < raw; k++) { a = a % 65521; d = (d + a) % 65521; }
+    q = be(q, d << 16 | a);
+    memcpy(b, "\x89PNG\r\n\x1a\n", 8);
+    p = pngChunk(b + 8, "IHDR", ihdr, 13); p = pngChunk(p, "IDAT", idat, (unsigned)(q - idat)); p = pngChunk(p, "IEND", (const unsigned char *)"", 0);
+    return (size_t)(p - b);
+}
+
+/* GIF: a 16-colour global table (the 48 bytes after the 13-byte header that the E44xxB and FSV drivers rewrite to
+   reverse it), every pixel colour 0; the LZW codes (5 bits) are the pixels one by one, a clear code before every 8
+   so that the code width never grows. */
+static size_t gifImage(unsigned char *b) {
+    unsigned char lzw[2048] = { 0 }, *p = b; size_t bits = 0;
+    memcpy(p, "GIF89a", 6); p = le(p + 6, SCREEN_W, 2); p = le(p, SCREEN_H, 2); *p++ = 0xF3; *p++ = 0; *p++ = 0;
+    memset(p, 0, 48); p += 48;
+    *p++ = 0x2C; p = le(p, 0, 4); p = le(p, SCREEN_W, 2); p = le(p, SCREEN_H, 2); *p++ = 0; *p++ = 4;
+    for (unsigned px = 0; px <= SCREEN_W * SCREEN_H; px++) {
+        unsigned codes[2] = { 16, px < SCREEN_W * SCREEN_H ? 0u : 17u };   /* clear, then the pixel (end at the last) */
+        for (int c = px % 8 ? 1 : 0; c < 2; c++)
+            for (int k = 0; k < 5; k++, bits++) if (codes[c] >> k & 1) lzw[bits / 8] |= (unsigned char)(1 << bits % 8);
+    }
+    for (size_t at = 0, n = (bits + 7) / 8; at < n; at += 255) {
+        size_t len = n - at < 255 ? n - at : 255;
+        *p++ = (unsigned char)len; memcpy(p, lzw + at, len); p += len;
+    }
+    *p++ = 0; *p++ = 0x3B;
+    return (size_t)(p - b);
+}
+
+/* MMEM:STOR:SCR "<file>": the screen kept as a file in the format of its extension (.PNG, .GIF, .BMP). */
+static void storeScreen(Instr *in, const char *args) {
+    char name[1100]; unsigned char img[8192]; size_t n;
+    filePath(in, args, "", name, sizeof(name));
+    const char *ext = strrchr(name, '.');
+    if (ext && strcasecmp(ext, ".PNG") == 0) n = pngImage(img);
+    else if (ext && strcasecmp(ext, ".GIF") == 0) n = gifImage(img);
+    else if (ext && strcasecmp(ext, ".BMP") == 0) n = bmpImage(img);
+    else { pushError(in, "-257,\"File name error\""); return; }
+    putFile(in, name, img, n);
+}
+
+/* A hardcopy query (BMP?): the image as it is, no block header; it is the only reply waiting (each reply is read
+   before the next query), so its length, not a line feed inside it, ends it. */
+static void sendImage(Instr *in, const unsigned char *img, size_t n) {
+    if (in->reading) in->outLen = in->outBlock = in->outPartial = in->reading = 0;
+    if (in->outLen || n + 1 >= sizeof(in->out)) { pushError(in, "-410,\"Query INTERRUPTED\""); return; }
+    memcpy(in->out, img, n); in->out[n] = '\n'; in->outLen = n + 1; in->outBlock = n;
 }
 
 /* MMEM:CAT? "<dir>", "<dir>:" or a path "C:\": bytes used, bytes free, then "name,BIN,size" for each file of the folder. */
@@ -516,15 +603,15 @@ static void executeUnit(Instr *in, char *line) {
     if (query) hdr[h - 1] = 0;
     shortForm(hdr, key);
 
-    if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; in->esr = 0; return; }
+    if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; in->esr = 0; in->stb = 0; return; }
     /* *OPC sets the operation-complete bit (bit 0) of *ESR? at once, as nothing is pending; reading clears it */
     if (!query && strcmp(key, "*OPC") == 0) { in->esr |= 1; return; }
     if (query && strcmp(key, "*ESR") == 0) { char v[8]; snprintf(v, sizeof(v), "%u", in->esr); in->esr = 0; reply(in, v); return; }
     size_t kl = strlen(key);
     /* *OPC? and a subsystem's OPC? (LitePoint ":QCOM:WLAN:SYST:OPC?") */
     if (query && (strcmp(key, "*OPC") == 0 || (kl >= 4 && strcmp(key + kl - 4, ":OPC") == 0))) { reply(in, "1"); return; }
-    /* status byte: bit 2 (4) set while the error queue holds entries */
-    if (query && strcmp(key, "*STB") == 0) { reply(in, in->errors[0] ? "4" : "0"); return; }
+    /* status byte: bit 2 (4) set while the error queue holds entries, and the bits a 437B-language meter sets */
+    if (query && strcmp(key, "*STB") == 0) { char v[8]; snprintf(v, sizeof(v), "%u", (in->errors[0] ? 4u : 0u) | in->stb); reply(in, v); return; }
     if (query && errorQuery(in, key)) {
         int all = key[kl - 1] == 'L';
         const char *none = getenv("VISA32_NO_ERROR_REPLY");
@@ -540,6 +627,8 @@ static void executeUnit(Instr *in, char *line) {
     if ((query && strcmp(key, "MMEM:DATA") == 0) || (!query && strcmp(key, "MMEM:DEL") == 0)) { sendFile(in, args, !query); return; }
     if (!query && strcmp(key, "MMEM:STOR:RES:PTAB") == 0) { storePeakTable(in, args); return; }
     if (!query && strcmp(key, "MMEM:STOR:TRAC") == 0) { storeTrace(in, args); return; }
+    if (!query && strcmp(key, "MMEM:STOR:SCR") == 0) { storeScreen(in, args); return; }
+    if (query && strcmp(key, "BMP") == 0) { unsigned char img[8192]; sendImage(in, img, bmpImage(img)); return; }
     if (!query && (strcmp(key, "MMEM:COPY") == 0 || strcmp(key, "MEM:COPY:NAME") == 0)) { copyFile(in, args); return; }
     if (!query && strncmp(key, "MMEM:DEL:", 9) == 0) { clearFolder(in, strrchr(hdr, ':') + 1); return; }
     /* the current folder: the root until MMEM:CDIR names one */
@@ -564,6 +653,17 @@ static void executeUnit(Instr *in, char *line) {
         const char *peak = getState(in, "PKH");
         if (!peak) { pushError(in, "-230,\"Data corrupt or stale\""); return; }
         reply(in, peak); clearState(in, "PKH");
+        return;
+    }
+    /* 437B-language zero and calibration: CS clears the status byte, ZE zeroes the sensor, CL then EN calibrates it;
+       each is done at once and sets bit 1 (2) of the status byte, which the drivers poll (*STB?) as done. AE runs the
+       commands that follow it ("AE ZE", "AE CL EN": the Giga-tronics 8541C). */
+    if (!query && strcmp(key, "CS") == 0) { in->stb = 0; return; }
+    if (!query && (strcmp(key, "ZE") == 0 || (strcmp(key, "EN") == 0 && in->calibrating))) { in->stb |= 2; in->calibrating = 0; return; }
+    if (!query && strcmp(key, "CL") == 0) { in->calibrating = 1; return; }
+    if (!query && strcmp(key, "AE") == 0) {
+        char *save = NULL;
+        for (char *w = strtok_r(args, " \t", &save); w; w = strtok_r(NULL, " \t", &save)) executeUnit(in, w);
         return;
     }
     /* measurements (R&S CMW): INIT:<node> runs the measurement of that node, which completes at once (RDY), or repeats
