@@ -287,7 +287,8 @@ namespace RALNOZA.TILib.WCNTester
              // Create process info object and attach to Matlab Executable, start it.
              Process proc = new Process();
              proc.StartInfo.FileName = exePath;
-             proc.StartInfo.Arguments = matlabPhyType + " " + payloadLength.ToString() + " " + iqFile + " " + outputTxt + " ";
+             // the paths quoted: Mono splits the arguments shell-style, dropping unquoted backslashes
+             proc.StartInfo.Arguments = matlabPhyType + " " + payloadLength.ToString() + " \"" + iqFile + "\" \"" + outputTxt + "\" ";
              proc.Start();
 
              // Wait on testing thread until the output file has been created, give up after the timeout

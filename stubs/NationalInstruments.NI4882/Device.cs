@@ -8,7 +8,10 @@
 // error queue, *CLS clears it, *OPC? answers 1 (every operation completes at once); *ESR? answers
 // the standard event status register and clears it (*OPC sets bit 0, an undefined header bit 5,
 // the command error bit; *CLS clears it). A message may hold several commands separated by ';';
-// a leading ':' (the root) is dropped. HP 437B-language power meters: TR1, TR2 and TR3 put a reading
+// a leading ':' (the root) is dropped. Its serial poll answers the status byte *STB? answers, with MAV (0x10) while a
+// reply waits. Measurements by node: INIT:<node> (done at once: RDY) and ABOR:<node> (OFF) set what FETC:<node>:STAT?
+// answers; READ:<node>? answers what the bench wrote under READ, else under FETC (the CBT's leading secondary address,
+// "2;READ:POW:TIME?", is a unit of its own: all its secondaries share one state). HP 437B-language power meters: TR1, TR2 and TR3 put a reading
 // (the FETC the bench sets) in place of what waits to be read, and a reply takes the place of an unread
 // reading; PKH answers the highest since the last PKH; their zero (ZE) and calibration (CL, then EN; "AE ZE" and
 // "AE CL EN" on the 8541C) are done at once and set bit 1 (2) of the status byte *STB? answers (CS and *CLS clear it).
@@ -81,11 +84,11 @@ namespace NationalInstruments.NI4882
             instrument.Replies.Clear();
         }
 
-        /// <summary>Status byte: MAV (0x10) while a reply waits to be read.</summary>
+        /// <summary>Status byte: the one *STB? answers, with MAV (0x10) while a reply waits to be read.</summary>
         public short SerialPoll()
         {
             Check();
-            return (short)(instrument.Replies.Count > 0 ? 0x10 : 0);
+            return (short)((instrument.Replies.Count > 0 ? 0x10 : 0) | (instrument.Errors.Count > 0 ? 4 : 0) | instrument.Stb);
         }
 
         public void Write(string data)
@@ -221,6 +224,22 @@ namespace NationalInstruments.NI4882
             if (query && key == "BMP")
             {
                 Reply(Encoding.GetEncoding(28591).GetString(ScreenBmp()));
+                return;
+            }
+            // measurements (R&S CBT): INIT:<node> runs the measurement of that node, which completes at once (RDY), ABOR:<node>
+            // ends it (OFF); FETC:<node>:STAT? tells the state, OFF before any INIT. READ:<node>? answers what the bench wrote
+            // under READ, else under FETC (the result it measured).
+            if (!query && args.Length == 0 && (key.StartsWith("INIT:") || key.StartsWith("ABOR:")))
+            {
+                instrument.State["FETC:" + key.Substring(5) + ":STAT"] = key[0] == 'I' ? "RDY" : "OFF";
+            }
+            if (query && key.StartsWith("READ:") && !instrument.State.ContainsKey(args.Length > 0 ? key + " " + args : key))
+            {
+                key = "FETC" + key.Substring(4);
+            }
+            if (query && key.StartsWith("FETC:") && key.EndsWith(":STAT") && !instrument.State.ContainsKey(key))
+            {
+                Reply("OFF");
                 return;
             }
             Form form = ReplyForm();

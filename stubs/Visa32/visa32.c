@@ -13,12 +13,15 @@
    A message holds units joined by ';' (outside quotes), each run in turn; *OPC? and a subsystem's OPC? answer 1, as every
    command is complete when the next one is read. The no-error reply is 0,"No error" (R&S, Anritsu), or the text of the
    environment variable VISA32_NO_ERROR_REPLY when it is set (Keysight answers +0,"No error").
+   A reply left unread when the next message comes is dropped and -410 queued (IEEE 488.2); VI_ATTR_ASRL_AVAIL_NUM
+   answers the count of reply bytes waiting.
    A message ends at a line feed, or with the write while VI_ATTR_SEND_END_EN is on (the default); a definite-length
    block (#<n><length><bytes>) is taken whole, and what follows it in the message is dropped. MMEM:DATA "<dir>:<name>",<block>
    keeps a file in the instrument's memory (a name without a folder goes in the current folder, MMEM:CDIR), MMEM:DATA?
    answers it as a block (read whole), MMEM:DEL removes it, MMEM:DEL:<dir> empties a folder, MMEM:COPY and MEM:COPY:NAME
    copy ("<name>@<dir>" is "<dir>:<name>"), MMEM:CAT? "<dir>" lists that folder (used,free,"name,BIN,size",...);
-   MMEM:STOR:RES:PTAB stores the peak table of trace 1 (see storePeakTable), MMEM:STOR:TRAC a trace (see storeTrace).
+   MMEM:STOR:RES:PTAB stores the peak table of trace 1 (see storePeakTable), MMEM:STOR:TRAC a trace (see storeTrace),
+   CAPT:SEGM<n>:STOR '<file>' a capture (the block the bench wrote under CAPT:SEGM<n>).
    A display's screen is a blank image written by code (see storeScreen): MMEM:STOR:SCR "<file>" keeps it as a file in
    the format of the name's extension (PNG, GIF, BMP), and the hardcopy query BMP? answers it as a BMP.
    The N4010A's digital analysis (DIAG:HW:DAP:MEAS:<m>) captures the instrument's own source looped back to its input
@@ -49,6 +52,7 @@
 #define VI_ATTR_TERMCHAR 0x3FFF0018
 #define VI_ATTR_TMO_VALUE 0x3FFF001A
 #define VI_ATTR_TERMCHAR_EN 0x3FFF0038
+#define VI_ATTR_ASRL_AVAIL_NUM 0x3FFF00AC
 
 #define MAX_SESSIONS 256
 #define MAX_ATTRS 16
@@ -62,7 +66,7 @@ typedef struct Instr {
     char *in; size_t inLen, inCap;     /* bytes of the message being written */
     size_t scanFrom, blockAt, blockData, blockLen, blockLeft;   /* a definite-length block in it (blockAt > 0) */
     const unsigned char *block;        /* the block of the unit being run */
-    char out[8192]; size_t outLen;     /* replies waiting to be read */
+    char *out; size_t outLen, outCap;  /* replies waiting to be read (the buffer grows as they need) */
     size_t outBlock; int outPartial;   /* block bytes left in the reply being read; a reply read in part */
     char errors[2048];                 /* error queue, entries joined by ';' */
     unsigned esr;                      /* standard event status register (IEEE 488.2) */
@@ -157,11 +161,18 @@ static int replyForm(Instr *in) {
     return 0;
 }
 
+/* Room in the output buffer for n more reply bytes. */
+static void room(Instr *in, size_t n) {
+    if (in->outLen + n <= in->outCap) return;
+    while (in->outCap < in->outLen + n) in->outCap = in->outCap ? in->outCap * 2 : 8192;
+    in->out = realloc(in->out, in->outCap);
+}
+
 static void reply(Instr *in, const char *text) {
     size_t n = strlen(text);
     int crlf = (replyForm(in) & CRLF) != 0;
     if (in->reading) in->outLen = in->outBlock = in->outPartial = in->reading = 0;
-    if (in->outLen + n + 2 >= sizeof(in->out)) return;
+    room(in, n + 2);
     memcpy(in->out + in->outLen, text, n); in->outLen += n;
     if (crlf) in->out[in->outLen++] = '\r';
     in->out[in->outLen++] = '\n';
@@ -254,7 +265,7 @@ static void sendBlock(Instr *in, File *f) {
     char len[32], head[32];
     snprintf(len, sizeof(len), "%zu", f->len);
     size_t h = (size_t)snprintf(head, sizeof(head), "#%zu%s", strlen(len), len);
-    if (in->outLen + h + f->len + 1 >= sizeof(in->out)) { pushError(in, "-223,\"Too much data\""); return; }
+    room(in, h + f->len + 1);
     memcpy(in->out + in->outLen, head, h); memcpy(in->out + in->outLen + h, f->data, f->len);
     in->outLen += h + f->len; in->out[in->outLen++] = '\n';
 }
@@ -347,8 +358,8 @@ static void storeScreen(Instr *in, const char *args) {
    before the next query), so its length, not a line feed inside it, ends it. */
 static void sendImage(Instr *in, const unsigned char *img, size_t n) {
     if (in->reading) in->outLen = in->outBlock = in->outPartial = in->reading = 0;
-    if (in->outLen || n + 1 >= sizeof(in->out)) { pushError(in, "-410,\"Query INTERRUPTED\""); return; }
-    memcpy(in->out, img, n); in->out[n] = '\n'; in->outLen = n + 1; in->outBlock = n;
+    if (in->outLen) { pushError(in, "-410,\"Query INTERRUPTED\""); return; }
+    room(in, n + 1); memcpy(in->out, img, n); in->out[n] = '\n'; in->outLen = n + 1; in->outBlock = n;
 }
 
 /* MMEM:CAT? "<dir>", "<dir>:" or a path "C:\": bytes used, bytes free, then "name,BIN,size" for each file of the folder. */
@@ -631,6 +642,17 @@ static void executeUnit(Instr *in, char *line) {
     if (query && strcmp(key, "BMP") == 0) { unsigned char img[8192]; sendImage(in, img, bmpImage(img)); return; }
     if (!query && (strcmp(key, "MMEM:COPY") == 0 || strcmp(key, "MEM:COPY:NAME") == 0)) { copyFile(in, args); return; }
     if (!query && strncmp(key, "MMEM:DEL:", 9) == 0) { clearFolder(in, strrchr(hdr, ':') + 1); return; }
+    /* CAPT:SEGM<n>:STOR '<file>' (LitePoint): the segment's capture kept as that file ('/Capture/x' is \Capture\x); what
+       the segment captured is the block the bench wrote under CAPT:SEGM<n> (picked) */
+    if (!query && strncmp(key, "CAPT:SEGM", 9) == 0 && strlen(key) > 5 && strcmp(key + strlen(key) - 5, ":STOR") == 0) {
+        char segment[1100], name[1100]; snprintf(segment, sizeof(segment), "\001%.*s", (int)(strlen(key) - 5), key);
+        File *f = findFile(in, segment);
+        if (!f) { pushError(in, "-230,\"Data corrupt or stale\""); return; }
+        for (char *c = args; *c; c++) if (*c == '/') *c = '\\';
+        filePath(in, args, "", name, sizeof(name));
+        putFile(in, name, f->data, f->len);
+        return;
+    }
     /* the current folder: the root until MMEM:CDIR names one */
     if (query && strcmp(key, "MMEM:CDIR") == 0 && !getState(in, key)) { reply(in, "\"\""); return; }
     /* a block written under another header (the bench's "TRAC:IQ:DATA:MEM #<n><length><bytes>": what the instrument
@@ -793,6 +815,8 @@ int viSetAttribute(unsigned vi, unsigned name, unsigned value) {
 int viGetAttribute(unsigned vi, unsigned name, unsigned *value) {
     Session *s = get(vi);
     if (!s) return VI_ERROR_INV_OBJECT;
+    /* the bytes of replies waiting to be read */
+    if (name == VI_ATTR_ASRL_AVAIL_NUM && !s->isRM) { *value = (unsigned)s->instr->outLen; return VI_SUCCESS; }
     for (int i = 0; i < s->nattr; i++) if (s->names[i] == name) { *value = s->values[i]; return VI_SUCCESS; }
     return VI_ERROR_INV_OBJECT;
 }
@@ -825,6 +849,9 @@ static void blockHeader(Instr *in) {
 static void endMessage(Instr *in) {
     append(in, 0); in->inLen--;
     if (in->blockAt) { in->block = (unsigned char *)in->in + in->blockData; in->blockLen = in->inLen - in->blockData < in->blockLen ? in->inLen - in->blockData : in->blockLen; in->in[in->blockAt] = 0; }
+    /* a reply left unread when the next message comes is dropped, and Query INTERRUPTED queued (IEEE 488.2); a meter's
+       reading waits until a reply takes its place, and a line end alone is no message */
+    if (in->outLen && !in->reading && in->in[strspn(in->in, " \t\r")]) { in->outLen = in->outBlock = in->outPartial = 0; pushError(in, "-410,\"Query INTERRUPTED\""); }
     execute(in, in->in);
     in->inLen = in->scanFrom = in->blockAt = in->blockLeft = 0; in->block = NULL;
 }

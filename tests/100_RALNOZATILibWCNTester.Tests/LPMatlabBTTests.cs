@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WCNTester;
 using RALNOZATILib.Tests;
@@ -11,11 +16,11 @@ namespace RALNOZATILibWCNTester.Tests
     /// </summary>
     public class LPMatlabBTTests
     {
-        private WCNTester_LPMatlabBT Connect(LePhyTypeOptions phyType)
+        private WCNTester_LPMatlabBT Connect(LePhyTypeOptions phyType, string infoItems = "")
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WcnTesterTests).TypeHandle);
             Bench.Load(Bench.Visa32Instrument("WCN", "LPMatlabBT", "100_ralnozatilibwcntester.dll", Bench.NewResource(),
-                "<OptionalConfigInfoList><InfoItem Name=\"DUT_PORT1_VSA_TERM\" Value=\"2\" /><InfoItem Name=\"DUT_PORT1_VSG_TERM\" Value=\"2\" /></OptionalConfigInfoList>"));
+                "<OptionalConfigInfoList><InfoItem Name=\"DUT_PORT1_VSA_TERM\" Value=\"2\" /><InfoItem Name=\"DUT_PORT1_VSG_TERM\" Value=\"2\" />" + infoItems + "</OptionalConfigInfoList>"));
             var tester = (WCNTester_LPMatlabBT)ResourceManager.GetAnInstrument("WCN", this);
             bool isQtiScpi;
             uint vsaMask, vsgMask;
@@ -56,6 +61,40 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Equal("67108863", Query("WLIST:COUN?"));   // zero frames: as many as the list takes
             Assert.Equal("RF1B,VSG12", Query("PORT:RES?"));    // the DUT's generator terminal 2
             Assert.Equal("ON", Query("POW:STAT?"));
+        }
+
+        [Fact]
+        public void TheEvmAcpMeasurementAnalysesTheIqCaptureTheTesterStores()
+        {
+            string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MatlabLeHsAcpEvm.exe");
+            var tester = Connect(LePhyTypeOptions.LE_HS_2M, "<InfoItem Name=\"Matlab_LEHS_Tx_ACPEVM_Exe\" Value=\"" + program + "\" />");
+            // what the tester's segment 1 captures (the bench writes it under CAPT:SEGM1): a -10 dBm tone 500 kHz above the
+            // channel, 4000 samples at 80 MHz (I,Q floats, I^2+Q^2 in mW)
+            byte[] capture = Enumerable.Range(0, 8000).Select(k => Math.Sqrt(0.1) * Math.Cos(2 * Math.PI * 500e3 * (k / 2) / 80e6 - Math.PI / 2 * (k % 2)))
+                .SelectMany(v => BitConverter.GetBytes((float)v)).ToArray();
+            ((IHWStream)ResourceManager.GetHWInterface("WCN")).Write(Encoding.ASCII.GetBytes("CAPT:SEGM1 #532000").Concat(capture).ToArray());
+            // the station's C:\Talvavan\WCN\Temp\: Mono (MONO_IOMAP) opens its files in C:/Talvavan/WCN/Temp in the working
+            // folder (File.Exists and File.Move take a name as written, so the results file is there under its whole name)
+            string workingFolder = Environment.CurrentDirectory;
+            Directory.CreateDirectory(Path.Combine(Bench.Folder, "C:", "Talvavan", "WCN", "Temp"));
+            Environment.CurrentDirectory = Bench.Folder;
+            string warning;
+            double[] acp;
+            double avg, peak, devm99, mainPower, wi, wo, wio, timing;
+            try
+            {
+                Assert.True(tester.BLEHS_MeasureEvmAcp(5, out warning, out acp, out avg, out peak, out devm99,
+                    out mainPower, out wi, out wo, out wio, out timing, LePhyTypeOptions.LE_HS_2M));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+            }
+
+            Assert.Equal(-10, mainPower, 3);
+            Assert.Equal(-10, acp[9], 3);        // the 1 MHz channel above
+            Assert.True(acp[8] < -100);          // none in the channel's own megahertz
+            Assert.Equal(500000, wi, 0);
         }
     }
 }
