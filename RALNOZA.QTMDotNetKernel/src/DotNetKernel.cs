@@ -228,7 +228,8 @@ namespace RALNOZA.QTMDotNetKernel
                 entry.IsOutput = arguments[i].IsOut;
                 entry.Type = arguments[i].ParameterType.IsByRef ? arguments[i].ParameterType.GetElementType() : arguments[i].ParameterType;
                 entry.ArgumentIndex = i;
-                entry.Attribute = Array.Find(argumentAttributes, a => a.ArgumentName == arguments[i].Name);
+                // names compare without case, as the test DLLs write them ("chanMask" for chanmask)
+                entry.Attribute = Array.Find(argumentAttributes, a => string.Equals(a.ArgumentName, arguments[i].Name, StringComparison.OrdinalIgnoreCase));
                 entries.Add(entry);
             }
             return entries;

@@ -101,6 +101,22 @@ namespace WlanDut.Tests
         }
 
         [Fact]
+        public void TheKernelGivesAnArgumentTheParameterNamedForItWhateverItsCase()
+        {
+            DotNetKernel kernel = new DotNetKernel();
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(typeof(WLANTestSuite).Assembly.Location, ref list, false, ref hide));
+            object info = null;
+            Assert.True(kernel.GetAllParamInfo("RALNOZA.CTE.WlanDutWrapper.WlanDutWrapper.ConnectVirtualDut", ref info));
+            object[,] table = (object[,])info;
+            int column = 0;
+            while ((string)table[0, column] != "wlanID")
+                column++;
+            Assert.Equal("5", table[3, column]);   // the default of the step's "wlanId"
+        }
+
+        [Fact]
         public void OtpMacMcnBoardDataVersionAndNoiseFloorStepsReachTheDutsNvmem()
         {
             DotNetKernel kernel = new DotNetKernel();

@@ -319,7 +319,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         /// </summary>
         [QTMTest]
         [QTMParameter(ArgumentName = "Failed Pairs", Description = "Failed GPIO Pairs, empty if all passed.")]
-        [QTMParameter("GPIO Pairs", "", "", "", "e.g. 1,2,6,10 for two GPIO pairs. When no input is given the following input will be used: 1,10,6,13,8,7,19,15,18,17")]
+        [QTMParameter("GPIO_Pairs", "", "", "", "e.g. 1,2,6,10 for two GPIO pairs. When no input is given the following input will be used: 1,10,6,13,8,7,19,15,18,17")]
         [QTMParameter(ArgumentName = "Passed", Description = "Test ALL_PASSED or FAILED", LowerLimit = "ALL_PASSED", UpperLimit = "ALL_PASSED")]
         public bool BB_GPIO_Test(string GPIO_Pairs, out string Passed, out string Failed_Pairs)
         {
