@@ -221,6 +221,7 @@ static int wlan_complete(void)
  * whose bytes ReadSegmentOTP reads as hex text and DumpOTPToFile writes to a file. */
 static unsigned char wlan_loc_mac[8][6], wlan_otp[256]; static wlan_param_t wlan_sticky[WLAN_MAXP]; static int wlan_nsticky;
 
+static int run_pritebex_more(dispatcher_t *d, const char *f), run_wlan_gen6_more(dispatcher_t *d, const char *c);
 static int run_wlan_legacy(dispatcher_t *d, const char *f)
 {
     if (strcmp(f, "WRITE_MAC_ADDRESS") == 0 || strcmp(f, "SET_OTP_MAC_ADDRESS") == 0)
@@ -252,7 +253,7 @@ static int run_wlan_legacy(dispatcher_t *d, const char *f)
         for (int k = 0; k < length; k++) { char text[4]; snprintf(text, sizeof text, "%02X", wlan_otp[offset + k]); out_str(d, text); }
         return 1;
     }
-    return -1;
+    return run_pritebex_more(d, f); /* driver, DUT, sleep, self-init cal, spectral scan, NV MAC (123) */
 }
 
 /* Runs a WLAN TLV or legacy chip function; -1 when the name is none of them. */
@@ -296,6 +297,7 @@ static int run_wlan_pages(dispatcher_t *d, const char *n)
     if (strcmp(n, "FTM_WLAN_GEN6_STOP") == 0) { if (!wlan_gen6_chip) return 0; wlan_gen6_chip = 0; return 1; }
     if (strncmp(n, "FTM_WLAN_GEN6_", 14) == 0 && wlan_gen6_chip) {
         const char *c = n + 14; int v2 = strstr(c, "_V2") != NULL, sel = v2 ? (int)in_int(d, 0) : 0;
+        { int more = run_wlan_gen6_more(d, c); if (more >= 0) return more; } /* Tx, TPC, Rx counts, versions */
         /* MAC addresses: one, or (V2, NV3) one per selector 0-3; the six bytes in order */
         if (strncmp(c, "SET_MAC_ADDR", 12) == 0 || strncmp(c, "GET_MAC_ADDR", 12) == 0) {
             if (sel < 0 || sel > 3) return 0;
@@ -306,6 +308,97 @@ static int run_wlan_pages(dispatcher_t *d, const char *n)
         if (strcmp(c, "ENABLE_CHAINS") == 0) return keep_setting(d, "FTM_WLAN_GEN6_ENABLE_CHAINS");
     }
     if (strcmp(n, "FTM_WLAN_Pritebex_GET_THERM") == 0) { const char *t = getenv("QMSL_STANDIN_WLAN_THERM"); out_int(d, t ? atoi(t) : 25); return 1; }
+    return -1;
+}
+
+/* ---- more of the QRCT WLAN pages (123): Gen6 Tx packets, waveform, TPC, Rx counts, versions; Pritebex
+ * driver, DUT, sleep, self-init cal, spectral scan, NV MAC ----
+ * Gen6 (in test mode): SET_TX_FRAME(_V2) sets the frame (packets, …, rate, preamble); TX_PKT_START_STOP(1)
+ * sends the frame's packets at once (picked: a burst takes no time) and stays on until (0). QUERY_TX_STATUS
+ * answers on/off, the power detector and the packets sent since the last query in the slot of the frame's
+ * preamble (OFDM legacy, SHORTB, LONGB, GREENFIELD, MIXED) and in the total. While the chip transmits
+ * (packets or the CW/waveform generator) the detector reads 16 counts a dBm of the closed-loop power with the
+ * TPC loop closed, else 8 counts a step of the waveform/packet gain (both picked). From a receive chain's enabling
+ * (or the last reset) the bench sends a packet a millisecond (picked): at or above -85 dBm all are good, from -95 dBm the PHY
+ * counts them and the MAC fails them all, below nothing is heard (picked). The firmware version is
+ * QMSL_STANDIN_WLAN_FW_VERSION (major.minor.maint.build, 1.0.0.0 when unset); driver 3.0.0.1 and API 1.2
+ * (picked). */
+static long now_ms(void);
+static struct { int tx_on, cw_on, closed, preamble, gain; int64_t frame_pkts, sent, rx_ms; double clpc_dbm; } g6 = { .rx_ms = -1 };
+static int run_wlan_gen6_more(dispatcher_t *d, const char *c)
+{
+    if (strcmp(c, "ENABLE_CHAINS") == 0) { int64_t ch = in_int(d, 0); g6.rx_ms = ch <= 2 || ch == 4 ? (g6.rx_ms >= 0 ? g6.rx_ms : now_ms()) : -1; return -1; }
+    if (strcmp(c, "RESET_RX_PACKET_STATISTICS") == 0) { if (g6.rx_ms >= 0) g6.rx_ms = now_ms(); return 1; }
+    if (strcmp(c, "GET_RX_PACKET_COUNTS") == 0) {
+        int64_t n = g6.rx_ms >= 0 && bench_dbm10() >= -950 ? now_ms() - g6.rx_ms : 0, good = bench_dbm10() >= -850;
+        out_int(d, n); out_int(d, good ? n : 0); out_int(d, good ? 0 : n); return 1; }
+    if (strcmp(c, "GET_BUILD_RELEASE_NUMBER") == 0) {
+        unsigned v[4] = { 1, 0, 0, 0 }; const char *fw = getenv("QMSL_STANDIN_WLAN_FW_VERSION");
+        if (fw) sscanf(fw, "%u.%u.%u.%u", &v[0], &v[1], &v[2], &v[3]);
+        for (int k = 0; k < 4; k++) out_int(d, v[k]);
+        out_int(d, 3); out_int(d, 0); out_int(d, 0); out_int(d, 1); out_int(d, 1); out_int(d, 2); return 1; }
+    if (strncmp(c, "SET_TX_FRAME", 12) == 0) { g6.frame_pkts = in_int(d, 0); g6.preamble = (int)(in_int(d, d->nin - 1) & 0xF); return 1; }
+    if (strcmp(c, "TX_PKT_START_STOP") == 0) { g6.tx_on = in_int(d, 0) != 0; if (g6.tx_on) g6.sent += g6.frame_pkts; return 1; }
+    if (strcmp(c, "QUERY_TX_ONOFF") == 0) { out_int(d, g6.tx_on); return 1; }
+    if (strcmp(c, "QUERY_TX_STATUS") == 0) {
+        static const int slot[5] = { 2, 5, 7, 3, 4 }; int64_t v[11] = { 0 };
+        v[0] = g6.tx_on;
+        if (g6.tx_on || g6.cw_on) v[1] = g6.closed ? (int64_t)(g6.clpc_dbm * 16) : (int64_t)g6.gain * 8;
+        if (g6.preamble < 5) v[slot[g6.preamble]] = g6.sent;
+        v[10] = g6.sent; g6.sent = 0;
+        for (int k = 0; k < 11; k++) out_int(d, v[k]);
+        return 1; }
+    if (strcmp(c, "GEN_CW") == 0 || strcmp(c, "START_WAVEFORM") == 0) { g6.cw_on = 1; return 1; }
+    if (strcmp(c, "STOP_WAVEFORM") == 0) { g6.cw_on = 0; return 1; }
+    /* (V2: the RF gain in the high 16 bits above the digital gain; the detector follows the RF gain) */
+    if (strncmp(c, "SET_TX_WAVEFORM_GAIN", 20) == 0) { g6.gain = (int)(strstr(c, "_V2") ? (in_int(d, 0) >> 16) & 0xFFFF : in_int(d, 0)); return 1; }
+    if (strcmp(c, "FORCE_PKT_TX_GAIN") == 0) { if (in_int(d, 0)) g6.gain = (int)in_int(d, 1); return 1; }
+    if (strncmp(c, "CLOSE_TPC_LOOP", 14) == 0) { g6.closed = in_int(d, 0) != 0; return 1; }
+    if (strcmp(c, "SET_CLOSED_LOOP_POWER") == 0) { g6.clpc_dbm = d->nin > 0 && d->in[0].kind == 1 ? d->in[0].d : (double)in_int(d, 0); return 1; }
+    if (strcmp(c, "SET_PWR_INDEX_SOURCE") == 0 || strcmp(c, "UPDATE_TPC_SPLIT_LUT") == 0) return keep_setting(d, c);
+    return -1;
+}
+
+/* Pritebex: Load_Driver (0 load, 1 unload, 2 auto; loaded until unloaded, picked); LoadDUT (device library,
+ * board data file, time-out, device id) needs the driver and the board data file; V3_SLEEP_WAKE (1 wake,
+ * 2 sleep, 3 deep sleep) needs the DUT. SELF_INIT_CAL (channel, chain mask) runs on an awake DUT and reads
+ * the thermistor into each calibrated chain's thermal cal; GET_SELF_INIT_CAL_RESULT answers the cal of that
+ * channel and mask only, per chain (0 for chains not calibrated): OLPC gain delta 2, thermal cal, CMAC OLPC
+ * 100, CMAC PSAT 120, OLPC PC DAC 40, PSAT PC DAC 60, PSAT parameter 7 (picked); SELF_INIT_COMMIT (3 OTP,
+ * 5 NV bin) needs a cal. GetSpectralScan (bandwidth MHz, noise floor dBm) answers a bin a MHz (picked)
+ * centred on the channel, as offsets in MHz: the bench level in the centre bin, the noise floor elsewhere.
+ * SET_NV_MAC_ADDRESS (count, then each address's six bytes last first) keeps up to 4 addresses. */
+static struct { int unloaded, dut, sleep, cal_chan, cal_mask, cal_therm; unsigned char nv_mac[4][6]; char device[260]; } ptx = { .cal_mask = -1 };
+static int run_pritebex_more(dispatcher_t *d, const char *f)
+{
+    if (strcmp(f, "Load_Driver") == 0) { if ((uint64_t)in_int(d, 0) > 2) return 0; ptx.unloaded = in_int(d, 0) == 1; if (ptx.unloaded) ptx.dut = 0; return 1; }
+    if (strcmp(f, "LoadDUT") == 0) {
+        FILE *board = fopen(in_str(d, 1), "rb"); if (ptx.unloaded || !board) { if (board) fclose(board); return 0; }
+        fclose(board); snprintf(ptx.device, sizeof ptx.device, "%s", in_str(d, 0)); ptx.dut = 1; ptx.sleep = 1; return 1; }
+    if (strcmp(f, "V3_SLEEP_WAKE") == 0) { if (!ptx.dut || in_int(d, 0) < 1 || in_int(d, 0) > 3) return 0; ptx.sleep = (int)in_int(d, 0); return 1; }
+    if (strcmp(f, "SELF_INIT_CAL") == 0) {
+        const char *t = getenv("QMSL_STANDIN_WLAN_THERM");
+        if (!ptx.dut || ptx.sleep != 1 || (in_int(d, 1) & 3) == 0) return 0;
+        ptx.cal_chan = (int)in_int(d, 0); ptx.cal_mask = (int)in_int(d, 1); ptx.cal_therm = t ? atoi(t) : 25; return 1; }
+    if (strcmp(f, "GET_SELF_INIT_CAL_RESULT") == 0) {
+        const int picked[7] = { 2, 0, 100, 120, 40, 60, 7 };
+        if (in_int(d, 0) != ptx.cal_chan || in_int(d, 1) != ptx.cal_mask) return 0;
+        for (int k = 0; k < 14; k++) out_int(d, ptx.cal_mask & (1 << (k & 1)) ? (k / 2 == 1 ? ptx.cal_therm : picked[k / 2]) : 0);
+        return 1; }
+    if (strcmp(f, "SELF_INIT_COMMIT") == 0) return ptx.cal_mask > 0 && (in_int(d, 0) == 3 || in_int(d, 0) == 5);
+    if (strcmp(f, "GetSpectralScan") == 0) {
+        int bw = (int)in_int(d, 0); double floor_dbm = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1);
+        char data[2048] = "", freq[2048] = "";
+        if (!ptx.dut || bw <= 0 || bw > 160) return 0;
+        for (int k = 0; k < bw; k++) {
+            int off = k - bw / 2;
+            snprintf(data + strlen(data), sizeof data - strlen(data), "%s%.1f", k ? "," : "", off == 0 ? bench_dbm10() / 10.0 : floor_dbm);
+            snprintf(freq + strlen(freq), sizeof freq - strlen(freq), "%s%d", k ? "," : "", off); }
+        out_int(d, bw); out_str(d, data); out_str(d, freq); return 1; }
+    if (strcmp(f, "SET_NV_MAC_ADDRESS") == 0) {
+        int n = (int)in_int(d, 0); if (n < 1 || n > 4 || d->nin != 1 + 6 * n) return 0;
+        for (int a = 0; a < n; a++) for (int k = 0; k < 6; k++) ptx.nv_mac[a][k] = (unsigned char)in_int(d, 1 + 6 * a + 5 - k);
+        return 1; }
     return -1;
 }
 
@@ -1173,6 +1266,34 @@ static int run_fm(dispatcher_t *d, const char *c)
     return -1;
 }
 
+/* The FM page's WCNSS audio capture and pin connectivity. The capture (file, duration in ms) records what
+   the receiver hears, as WAV, 16-bit stereo at 48 kHz (picked): the bench FM generator's 1 kHz tone at
+   full scale (picked) while the receiver is tuned to its carrier at -105 dBm or more (the weakest signal
+   threshold), else silence; a channel the mute mode mutes (1 left, 2 right, 3 both) is silent. It answers
+   the missed packets (none) and the total, one packet each 10 ms (picked). Pin connectivity answers, BT
+   then FM, the mask of the core's pins that read back, a pin only while its part is on (picked bits): FM
+   bit 0 the wired headset or bit 1 the PWB antenna input, as set, while the receiver is on, bit 2 the
+   transmitter's output while it is on; BT bit 0 while a Bluetooth test (EPTM Tx, Rx, TXC or LE) runs. */
+static int run_fm_more(dispatcher_t *d, const char *n)
+{
+    if (strcmp(n, "WCNSS_Audio_Capture_FM_RX") == 0) {
+        int64_t ms = in_int(d, 1), frames = ms * 48; FILE *f; uint32_t u32[10]; uint16_t u16[2];
+        int heard = fm_bench_khz() > 0 && fm_station == fm_bench_khz() && bench_dbm10() >= -1050;
+        if (!fm_rx_on || ms <= 0 || !in_str(d, 0)[0] || !(f = fopen(in_str(d, 0), "wb"))) return 0;
+        memcpy(u32, "RIFF", 4); u32[1] = (uint32_t)(36 + frames * 4); memcpy(&u32[2], "WAVEfmt ", 8); u32[4] = 16; u32[5] = 1 | 2 << 16;
+        u32[6] = 48000; u32[7] = 48000 * 4; u32[8] = 4 | 16 << 16; memcpy(&u32[9], "data", 4); fwrite(u32, 4, 10, f);
+        u32[0] = (uint32_t)(frames * 4); fwrite(u32, 4, 1, f);
+        for (int64_t k = 0; k < frames; k++) {
+            int16_t s = heard ? (int16_t)(32767 * sine(2 * 3.14159265358979 * 1000 * k / 48000.0)) : 0;
+            u16[0] = (uint16_t)(fm_mute & 1 ? 0 : s); u16[1] = (uint16_t)(fm_mute & 2 ? 0 : s); fwrite(u16, 2, 2, f); }
+        fclose(f); out_int(d, 0); out_int(d, ms / 10); return 1; }
+    if (strcmp(n, "FTM_FM_GET_PIN_CONNECTIVITY") == 0) {
+        out_int(d, bt_eptm_tx || bt_eptm_rx || bt_txc || bt_le_rx || bt_le_tx);
+        out_int(d, (fm_rx_on ? (setting_arg("FTM_FM_RX_SET_ANTENNA", 0, 0) ? 2 : 1) : 0) | (fm_tx_on ? 4 : 0));
+        return 1; }
+    return -1;
+}
+
 /* xPT DPD tables: 16 AM-AM then 16 AM-PM entries (16 bits each); the PA expands an entry k by k x k
    counts a dB of output above 0 dBm, the phase k x k / 4 (picked). */
 #define DPD_N 16
@@ -1181,6 +1302,7 @@ static int run_qrct_pages5(dispatcher_t *d, const char *n)
     int dbm10;
     if (strncmp(n, "FTM_CDMA2000_", 13) == 0) return run_cdma2000_ns(d, n + 13);
     if (strncmp(n, "FTM_MFLO_NS_", 12) == 0) return run_mediaflo_ns(d, n + 12);
+    { int fm = run_fm_more(d, n); if (fm >= 0) return fm; } /* the FM page's audio capture and pins */
     if (strncmp(n, "FTM_FM_", 7) == 0) return run_fm(d, n + 7);
     /* ADC channels (16 bits, picked): 0 the battery (0-5000 mV), 1 the thermistor, 2 the Tx power
        detector (64 counts a dB above -57 dBm, 0 with Tx off) */
@@ -1330,6 +1452,65 @@ static int run_ber(dispatcher_t *d, const char *n)
     return 0;
 }
 
+/* BER events (123: pageBEREventStatus, frameGSMBER's pageBEREventLog): each state change of a BER call
+   above queues, per technology, the events the event page lists for it with their codes: GSM session
+   started START_GSM_MODE, cell found SELECT_SPECIFIC_BCCH_CNF and START_IDLE_MODE, traffic channel
+   CHANNEL_ASSIGN and SACCH (its SACCH starts, picked), released CHANNEL_RELEASE and START_IDLE_MODE,
+   handover CHANNEL_ASSIGN, stopped STOP_GSM_MODE; EDGE the TBFs established and released; WCDMA and
+   TD-SCDMA START, ACQ and IDLE_MODE, CPHY_SETUP and PHYCHAN_ESTABLISHED (also on a handover), IDLE_MODE
+   when dropped, STOP; HSDPA start, stop, reconfiguration; a session started again stops and starts
+   (picked). The status request (event, time-out) answers 1 when the event is queued, 0 when not (picked:
+   no command reaches the phone while the page waits, so it answers at once); the clear empties the
+   queue and answers how many it held (picked). The GSM event log's status is its GSM and EGPRS events a
+   line each and the SE BER of the bits asked on the loopback type asked (GSM A, B, C on the traffic
+   channel, EGPRS on the SRB loopback; errors as the SE BER log's), picked text. */
+enum { EV_GSM, EV_EDGE, EV_WCDMA, EV_HSDPA, EV_TDS };
+static const char *ber_ev_tech[5] = { "FTM_GSM_BER_", "FTM_EGPRS_BER_", "FTM_WCDMA_BER_", "FTM_HSDPA_BLER_", "FTM_TDSCDMA_BER_" };
+static const char *ber_ev_name[5][7] = {
+    { "START_GSM_MODE", "SELECT_SPECIFIC_BCCH_CNF", "START_IDLE_MODE", "CHANNEL_ASSIGN", "CHANNEL_RELEASE", "STOP_GSM_MODE", "SACCH" },
+    { "BER_UL_TBF_ESTABLISHED", "BER_UL_TBF_RELEASED", "BER_DL_TBF_ESTABLISHED", "BER_DL_TBF_RELEASED" },
+    { "START_WCDMA", "STOP_WCDMA", "IDLE_MODE", "ACQ", "CPHY_SETUP", "PHYCHAN_ESTABLISHED" },
+    { "HS_CHANNEL_START", "HS_CHANNEL_STOP", "HS_CHANNEL_RECFG" },
+    { "START_TDSCDMA", "STOP_TDSCDMA", "IDLE_MODE", "ACQ", "CPHY_SETUP", "PHYCHAN_ESTABLISHED" } };
+static const int ber_ev_count[5] = { 7, 4, 6, 3, 6 };
+static unsigned char ber_ev[5][64]; static int ber_nev[5];
+static void ber_event(int q, int code) { if (ber_nev[q] < 64) ber_ev[q][ber_nev[q]++] = (unsigned char)code; }
+static int run_ber_events(dispatcher_t *d, const char *n)
+{
+    int q, k, r, was[3] = { ber_state[0], ber_state[1], ber_state[2] }, hs = ber_hsdpa, dl = egprs_dl, ul = egprs_ul;
+    for (q = 0; q < 5; q++) {
+        size_t len = strlen(ber_ev_tech[q]);
+        if (strncmp(n, ber_ev_tech[q], len) != 0 || strncmp(n + len, "EVENT_STATUS_", 13) != 0) continue;
+        if (strcmp(n + len + 13, "CLEAR_REQ") == 0) { out_int(d, ber_nev[q]); ber_nev[q] = 0; return 1; }
+        if (strcmp(n + len + 13, "REQ") != 0 || (uint64_t)in_int(d, 0) >= (uint64_t)ber_ev_count[q]) return 0;
+        out_int(d, memchr(ber_ev[q], (int)in_int(d, 0), ber_nev[q]) != NULL); return 1; }
+    if (strcmp(n, "GSM_And_EGPRS_BER_ClearStatus") == 0) { ber_nev[EV_GSM] = ber_nev[EV_EDGE] = 0; return 1; }
+    if (strcmp(n, "FTM_EGPRS_BER_ClearStatus") == 0) { ber_nev[EV_EDGE] = 0; return 1; }
+    if (strcmp(n, "GSM_And_EGPRS_BER_GetStatus") == 0) {
+        char text[8192]; int at = 0; int64_t lb = in_int(d, 0), bits = in_int(d, 1);
+        /* SE_BER_LOOPBACK_TYPE_Enum: GSM C 2, GSM A 5, GSM B 6; EGPRS SRB 5-6 3, 7-9 4, 4 12 */
+        int up = lb == 2 || lb == 5 || lb == 6 ? ber_state[0] == 3 : lb == 3 || lb == 4 || lb == 12 ? egprs_srb : 0;
+        for (q = EV_GSM; q <= EV_EDGE; q++)
+            for (k = 0; k < ber_nev[q]; k++) at += snprintf(text + at, sizeof text - at, "%s %s\n", q == EV_GSM ? "GSM" : "EGPRS", ber_ev_name[q][ber_ev[q][k]]);
+        if (up) snprintf(text + at, sizeof text - at, "SE BER: %lld bits, %lld errors\n", (long long)bits, (long long)(ber_heard() ? 0 : bits / 2));
+        else snprintf(text + at, sizeof text - at, "SE BER: no loopback\n");
+        out_str(d, text); return 1; }
+    if ((r = run_ber(d, n)) != 1) return r;
+    for (k = 0; k < 3; k++) {
+        int s = ber_state[k], w = was[k], g = k == 0; q = g ? EV_GSM : k == 1 ? EV_WCDMA : EV_TDS;
+        if (s == 3 && w == 3 && strstr(n, "_Handover")) { if (g) ber_event(q, 3); else { ber_event(q, 4); ber_event(q, 5); } }
+        if (s < w && s <= 1) ber_event(q, g ? 5 : 1);
+        if (s == 1 && s != w) ber_event(q, 0);
+        if (s == 2 && w == 1) { ber_event(q, g ? 1 : 3); ber_event(q, 2); }
+        if (s == 2 && w == 3) { if (g) ber_event(q, 4); ber_event(q, 2); }
+        if (s == 3 && w == 2) { if (g) { ber_event(q, 3); ber_event(q, 6); } else { ber_event(q, 4); ber_event(q, 5); } } }
+    if (ul != egprs_ul) ber_event(EV_EDGE, ul ? 1 : 0);
+    if (dl != egprs_dl) ber_event(EV_EDGE, dl ? 3 : 2);
+    if (hs != ber_hsdpa) ber_event(EV_HSDPA, hs ? 1 : 0);
+    if (strstr(n, "Reconfigure_HS")) ber_event(EV_HSDPA, 2);
+    return 1;
+}
+
 /* Runs the named QLIB function on the phone with the queued inputs; outputs are queued for GetParam. */
 static int send_sync(dispatcher_t *d);
 static int run(dispatcher_t *d, const char *name, int execute)
@@ -1470,7 +1651,7 @@ static int run(dispatcher_t *d, const char *name, int execute)
     { int page = run_qrct_pages3(d, n); if (page >= 0) return page; } /* QRCT pages, third set (123) */
     { int logs = run_logs(d, n); if (logs >= 0) return logs; } /* Tx status and sequencer (qmslcc_logs.c) */
     { int page = run_qrct_pages4(d, n); if (page >= 0) return page; } /* QRCT pages, fourth set (123) */
-    { int ber = run_ber(d, n); if (ber >= 0) return ber; } /* QRCT BER session pages (123) */
+    { int ber = run_ber_events(d, n); if (ber >= 0) return ber; } /* QRCT BER session pages and their events (123) */
 #undef API
     return 0;
 }

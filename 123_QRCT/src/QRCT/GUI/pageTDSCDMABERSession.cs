@@ -1571,6 +1571,13 @@ namespace QRCT.GUI
             handoverRMCDCH();
             dropAll();
             stopSession();
+            startHSDPASession();
+            reconfigChannel();
+            configPDSCH();
+            configSCCH();
+            configDSCH();
+            configDPCCH();
+            stopHSDPASession();
 
             pageSeBerCommon1.AddActions("");
             // The same handler serves the first load and the Restore Defaults button, so both give
