@@ -15,11 +15,17 @@
 // (the FETC the bench sets) in place of what waits to be read, and a reply takes the place of an unread
 // reading; PKH answers the highest since the last PKH; their zero (ZE) and calibration (CL, then EN; "AE ZE" and
 // "AE CL EN" on the 8541C) are done at once and set bit 1 (2) of the status byte *STB? answers (CS and *CLS clear it).
-// The hardcopy query BMP? answers a blank screen image (the stand-in draws none). Some models answer in forms of their own (see
+// The hardcopy query BMP? answers a blank screen image (the stand-in draws none). The instrument's memory, as the Visa32
+// stand-in keeps it for the analyzers' screen captures: MMEM:STOR:SCR '<file>' keeps that blank image as a file in the format of
+// its extension (PNG, GIF, BMP), MMEM:DATA? '<file>' answers it as a definite-length block (#<n><length><bytes>), MMEM:DEL
+// removes it, MMEM:CAT? "<dir>" lists that folder (used,free,"name,BIN,size",...). Some models answer in forms of their own (see
 // ReplyForm), told by the model field of the *IDN? answer the bench gives them.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
+using System.IO;
 using System.Text;
 
 namespace NationalInstruments.NI4882
@@ -35,6 +41,7 @@ namespace NationalInstruments.NI4882
             public bool Reading;
             public int Stb;
             public bool Calibrating;
+            public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         }
 
         [Flags]
@@ -226,6 +233,11 @@ namespace NationalInstruments.NI4882
                 Reply(Encoding.GetEncoding(28591).GetString(ScreenBmp()));
                 return;
             }
+            if ((key == "MMEM:STOR:SCR" && !query) || (key == "MMEM:DATA" && query) || (key == "MMEM:DEL" && !query) || (key == "MMEM:CAT" && query))
+            {
+                Memory(key, FileName(args));
+                return;
+            }
             // measurements (R&S CBT): INIT:<node> runs the measurement of that node, which completes at once (RDY), ABOR:<node>
             // ends it (OFF); FETC:<node>:STAT? tells the state, OFF before any INIT. READ:<node>? answers what the bench wrote
             // under READ, else under FETC (the result it measured).
@@ -393,6 +405,72 @@ namespace NationalInstruments.NI4882
             {
                 instrument.State["PKH"] = reading;
             }
+        }
+
+        /// <summary>
+        /// The instrument's memory (as the Visa32 stand-in keeps it): MMEM:STOR:SCR stores the screen, a blank (black) image of
+        /// the hardcopy's size, encoded in the format of the file's extension; MMEM:DATA? answers a file as a definite-length block
+        /// (byte for byte, Latin-1), MMEM:DEL removes it; a file not found queues -256, an extension of no image format -257.
+        /// MMEM:CAT? "C:\" answers bytes used, bytes free, then "name,BIN,size" for each file of that folder.
+        /// </summary>
+        private void Memory(string key, string name)
+        {
+            byte[] data;
+            if (key == "MMEM:CAT")
+            {
+                string dir = name.Length == 0 || ":\\/".IndexOf(name[name.Length - 1]) < 0 ? name + ":" : name;
+                long used = 0;
+                var text = new StringBuilder();
+                foreach (KeyValuePair<string, byte[]> file in instrument.Files)
+                {
+                    used += file.Value.Length;
+                    if (file.Key.StartsWith(dir, StringComparison.OrdinalIgnoreCase) && file.Key.IndexOf('\\', dir.Length) < 0)
+                    {
+                        text.Append(",\"" + file.Key.Substring(dir.Length) + ",BIN," + file.Value.Length + "\"");
+                    }
+                }
+                Reply(used + "," + (512000000 - used) + text);   // the free space: picked, as the Visa32 stand-in's
+            }
+            else if (key == "MMEM:STOR:SCR")
+            {
+                int dot = name.LastIndexOf('.');
+                string ext = dot < 0 ? "" : name.Substring(dot + 1).ToUpperInvariant();
+                ImageFormat format = ext == "PNG" ? ImageFormat.Png : ext == "GIF" ? ImageFormat.Gif : ext == "BMP" ? ImageFormat.Bmp : null;
+                if (format == null)
+                {
+                    instrument.Errors.Enqueue("-257,\"File name error\"");
+                    instrument.Esr |= 0x10;
+                    return;
+                }
+                using (var screen = new Bitmap(32, 24, PixelFormat.Format24bppRgb))   // black, the hardcopy's size (picked)
+                using (var stream = new MemoryStream())
+                {
+                    screen.Save(stream, format);
+                    instrument.Files[name] = stream.ToArray();
+                }
+            }
+            else if (!instrument.Files.TryGetValue(name, out data))
+            {
+                instrument.Errors.Enqueue("-256,\"File name not found\"");
+                instrument.Esr |= 0x10;
+            }
+            else if (key == "MMEM:DEL")
+            {
+                instrument.Files.Remove(name);
+            }
+            else
+            {
+                string length = data.Length.ToString(CultureInfo.InvariantCulture);
+                Reply("#" + length.Length + length + Encoding.GetEncoding(28591).GetString(data));
+            }
+        }
+
+        /// <summary>A file name as written, without its quotes ('C:\TEMP\TEMP.PNG', "C:\SCREEN.GIF").</summary>
+        private static string FileName(string args)
+        {
+            string name = args.TrimStart(' ', '"', '\'');
+            int end = name.IndexOfAny(new[] { '"', '\'', ',' });
+            return end < 0 ? name : name.Substring(0, end);
         }
 
         /// <summary>

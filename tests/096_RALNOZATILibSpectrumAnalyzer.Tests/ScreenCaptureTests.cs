@@ -23,12 +23,14 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             return (ISpectrumAnalyzer)ResourceManager.GetAnInstrument("SA", this);
         }
 
-        [Fact]
-        public void ExaReadsThePngScreenItStoredAndSavesItAsAGif()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ExaReadsThePngScreenItStoredAndSavesItAsAGif(bool gpib)
         {
-            string file = Path.Combine(Bench.Folder, "exa.gif");
+            string file = Path.Combine(Bench.Folder, "exa" + gpib + ".gif");
 
-            Create("EXAN9010A").SaveScreenToGifFile(file, false);
+            Create("EXAN9010A", gpib).SaveScreenToGifFile(file, false);
 
             using (Image image = Image.FromFile(file))
             {
