@@ -2,7 +2,8 @@
  * (the QMSL library and phone behind ELBERIA.QMSL_CommandCenter; the rest of the phone is qmslcc.c).
  * The phone notes the settings its packets carry as each command succeeds (mode, channel, Tx power
  * override, PA range, LTE waveform and network signalling value, GSM power level and frame matrix, Tx on
- * or off) and builds each packet from them and from the bench signal, QMSL_STANDIN_RX_DBM10. The
+ * or off) and builds each packet from them and from the bench signal, QMSL_STANDIN_RX_DBM10; the
+ * firmware generation of its TD-SCDMA Rx AGC log (0x1120) is QMSL_STANDIN_TDSCDMA_RX_AGC_LOG. The
  * sequencer keeps its queue (waits and timing markers), runs it on its own clock and sends a log packet
  * for each item it ran. Built with qmslcc.c into libqmslcc.so. */
 #include <stdint.h>
@@ -155,8 +156,11 @@ static void rx_path(unsigned char *p, int off, int chain)
    (the part it reports is off), -1 none of this file's. FTM log code 0x117C: 0x1111/0x1114 LTE Tx AGC
    (while Tx is on in LTE), 0x1112 LTE Rx AGC and 0x1115 CA LTE Rx AGC (in an LTE mode: the primary cell
    on both receive chains), 0x1121 TD-SCDMA Tx AGC, 0x1124 GSM Tx status (while Tx is on in
-   GSM: its active slots, up to 5); each GSM or TD-SCDMA packet is the next frame. (0x1120 is the
-   TD-SCDMA AGC packet of qmslcc.c's AGC layout.) Log code 0x11BC: ids
+   GSM: its active slots, up to 5); each GSM or TD-SCDMA packet is the next frame. 0x1120 is the
+   TD-SCDMA AGC packet: in qmslcc.c's AGC layout (the older firmware, the default), or with
+   QMSL_STANDIN_TDSCDMA_RX_AGC_LOG=2 in the newer firmware's Rx AGC layout (in a TD-SCDMA mode): version 2,
+   the next subframe, slot 0, antenna 0, the channel set, no frequency error or rotator, then the bench
+   level and its LNA state on chains 0 and 1 with no DVGA gain (values picked). Log code 0x11BC: ids
    2 and 3 the DC loop of chain 0 and 1 (while the receiver is in an FTM mode; the loop has settled, the
    stand-in's receiver has no DC offset), 17 the sequencer (one item run each packet, oldest first). */
 int log_layout(unsigned char *p, int log_code, int code)
@@ -183,6 +187,16 @@ int log_layout(unsigned char *p, int log_code, int code)
         if (!is_lte(mode_id)) return 0;
         put8(p, 14, 2); rx_path(p, 15, 0); rx_path(p, code == 0x1112 ? 20 : 24, 1);
         return 1;
+    case 0x1120:
+    {
+        static uint16_t sfn;
+        const char *gen = getenv("QMSL_STANDIN_TDSCDMA_RX_AGC_LOG");
+        if (!gen || atoi(gen) != 2) return -1;
+        if (!is_tds(mode_id)) return 0;
+        put8(p, 14, 2); put16(p, 15, sfn++ & 0xFFF); put32(p, 20, channel);
+        for (int c = 0; c < 2; c++) { put32(p, 32 + 17 * c, bench_dbm10()); put8(p, 36 + 17 * c, lna_state()); }
+        return 1;
+    }
     case 0x1121:
         if (!tx_on || !is_tds(tx_mode)) return 0;
         put8(p, 14, 1); put16(p, 15, (int)(frame_no++ & 0xFFF));
