@@ -10,6 +10,9 @@ using RALNOZA.QsprWebReportViewer;
 using DisplayAxis = RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure.Axis;
 using Xunit;
 
+// The forms and charts of both test classes one at a time: Mono's drawing library is not thread-safe.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class ReportChartsTests
 {
     // DMReportControl is internal and nothing in the first commit creates it: made as its host
