@@ -121,6 +121,7 @@ uint8_t qcc_add_bytes(dispatcher_t *d, const unsigned char *v, int len)
 uint8_t qcc_add_ptr(dispatcher_t *d, void *p) { return qcc_add_int(d, (int64_t)(intptr_t)p, sizeof p); }
 
 int64_t in_int(dispatcher_t *d, int k) { return k < d->nin ? (d->in[k].kind == 1 ? (int64_t)d->in[k].d : d->in[k].i) : 0; }
+static double in_dbl(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 1 ? d->in[k].d : (double)in_int(d, k); }
 const char *in_str(dispatcher_t *d, int k) { return k < d->nin && d->in[k].kind == 2 ? d->in[k].s : ""; }
 void out_int(dispatcher_t *d, int64_t v) { if (d->nout < MAXV) { d->out[d->nout].kind = 0; d->out[d->nout++].i = v; } }
 static void out_bytes(dispatcher_t *d, const unsigned char *v, int len) { if (d->nout < MAXV) { value_t *x = &d->out[d->nout++]; x->kind = 3; x->b = malloc(len); memcpy(x->b, v, len); x->blen = len; } }
@@ -284,6 +285,7 @@ static int run_wlan(dispatcher_t *d, const char *n)
  * chain's RSSI.
  * Pritebex_GET_THERM reads the chip's thermistor (QMSL_STANDIN_WLAN_THERM, 25 when unset). */
 static int wlan_gen6_chip; static unsigned char wlan_gen6_mac[4][6];
+static int wlan_therm(void) { const char *t = getenv("QMSL_STANDIN_WLAN_THERM"); return t ? atoi(t) : 25; }
 static int keep_setting(dispatcher_t *d, const char *name);
 
 static int run_wlan_pages(dispatcher_t *d, const char *n)
@@ -307,7 +309,7 @@ static int run_wlan_pages(dispatcher_t *d, const char *n)
         if (strcmp(c, "GET_RX_RSSI_VAL") == 0 || strcmp(c, "GET_UNICAST_MAC_PKT_RSSI") == 0) { out_int(d, bench_dbm10() / 10); out_int(d, bench_dbm10() / 10); return 1; }
         if (strcmp(c, "ENABLE_CHAINS") == 0) return keep_setting(d, "FTM_WLAN_GEN6_ENABLE_CHAINS");
     }
-    if (strcmp(n, "FTM_WLAN_Pritebex_GET_THERM") == 0) { const char *t = getenv("QMSL_STANDIN_WLAN_THERM"); out_int(d, t ? atoi(t) : 25); return 1; }
+    if (strcmp(n, "FTM_WLAN_Pritebex_GET_THERM") == 0) { out_int(d, wlan_therm()); return 1; }
     return -1;
 }
 
@@ -354,7 +356,7 @@ static int run_wlan_gen6_more(dispatcher_t *d, const char *c)
     if (strncmp(c, "SET_TX_WAVEFORM_GAIN", 20) == 0) { g6.gain = (int)(strstr(c, "_V2") ? (in_int(d, 0) >> 16) & 0xFFFF : in_int(d, 0)); return 1; }
     if (strcmp(c, "FORCE_PKT_TX_GAIN") == 0) { if (in_int(d, 0)) g6.gain = (int)in_int(d, 1); return 1; }
     if (strncmp(c, "CLOSE_TPC_LOOP", 14) == 0) { g6.closed = in_int(d, 0) != 0; return 1; }
-    if (strcmp(c, "SET_CLOSED_LOOP_POWER") == 0) { g6.clpc_dbm = d->nin > 0 && d->in[0].kind == 1 ? d->in[0].d : (double)in_int(d, 0); return 1; }
+    if (strcmp(c, "SET_CLOSED_LOOP_POWER") == 0) { g6.clpc_dbm = in_dbl(d, 0); return 1; }
     if (strcmp(c, "SET_PWR_INDEX_SOURCE") == 0 || strcmp(c, "UPDATE_TPC_SPLIT_LUT") == 0) return keep_setting(d, c);
     return -1;
 }
@@ -377,9 +379,8 @@ static int run_pritebex_more(dispatcher_t *d, const char *f)
         fclose(board); snprintf(ptx.device, sizeof ptx.device, "%s", in_str(d, 0)); ptx.dut = 1; ptx.sleep = 1; return 1; }
     if (strcmp(f, "V3_SLEEP_WAKE") == 0) { if (!ptx.dut || in_int(d, 0) < 1 || in_int(d, 0) > 3) return 0; ptx.sleep = (int)in_int(d, 0); return 1; }
     if (strcmp(f, "SELF_INIT_CAL") == 0) {
-        const char *t = getenv("QMSL_STANDIN_WLAN_THERM");
         if (!ptx.dut || ptx.sleep != 1 || (in_int(d, 1) & 3) == 0) return 0;
-        ptx.cal_chan = (int)in_int(d, 0); ptx.cal_mask = (int)in_int(d, 1); ptx.cal_therm = t ? atoi(t) : 25; return 1; }
+        ptx.cal_chan = (int)in_int(d, 0); ptx.cal_mask = (int)in_int(d, 1); ptx.cal_therm = wlan_therm(); return 1; }
     if (strcmp(f, "GET_SELF_INIT_CAL_RESULT") == 0) {
         const int picked[7] = { 2, 0, 100, 120, 40, 60, 7 };
         if (in_int(d, 0) != ptx.cal_chan || in_int(d, 1) != ptx.cal_mask) return 0;
@@ -387,7 +388,7 @@ static int run_pritebex_more(dispatcher_t *d, const char *f)
         return 1; }
     if (strcmp(f, "SELF_INIT_COMMIT") == 0) return ptx.cal_mask > 0 && (in_int(d, 0) == 3 || in_int(d, 0) == 5);
     if (strcmp(f, "GetSpectralScan") == 0) {
-        int bw = (int)in_int(d, 0); double floor_dbm = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1);
+        int bw = (int)in_int(d, 0); double floor_dbm = in_dbl(d, 1);
         char data[2048] = "", freq[2048] = "";
         if (!ptx.dut || bw <= 0 || bw > 160) return 0;
         for (int k = 0; k < bw; k++) {
@@ -526,8 +527,8 @@ static int run_rf_pages(dispatcher_t *d, const char *n)
        AGC expected at the bench level. Helper_ConvertDbmToAgc (mode, dBm) uses the receiver's AGC scale. */
     if (strcmp(n, "FTM_SET_LNA_OFFSET") == 0) { int i = (int)in_int(d, 0); if (i < 0 || i >= 8) return 0; lna_offset[i] = (int16_t)in_int(d, 1); return 1; }
     if (strcmp(n, "FTM_GET_LNA_OFFSET") == 0) { int i = (int)in_int(d, 0); if (i < 0 || i >= 8) return 0; out_int(d, lna_offset[i] + rx_agc() - in_int(d, 1)); return 1; }
-    if (strcmp(n, "Helper_ConvertDbmToAgc") == 0) { double dbm = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1); double agc = dbm * 10 + 632; out_int(d, (int64_t)(agc < 0 ? agc - 0.5 : agc + 0.5)); return 1; }
-    if (strcmp(n, "Helper_ConvertAgcToDbm") == 0) { double agc = d->nin > 1 && d->in[1].kind == 1 ? d->in[1].d : (double)in_int(d, 1); out_dbl(d, (agc - 632) / 10); return 1; }
+    if (strcmp(n, "Helper_ConvertDbmToAgc") == 0) { double dbm = in_dbl(d, 1); double agc = dbm * 10 + 632; out_int(d, (int64_t)(agc < 0 ? agc - 0.5 : agc + 0.5)); return 1; }
+    if (strcmp(n, "Helper_ConvertAgcToDbm") == 0) { double agc = in_dbl(d, 1); out_dbl(d, (agc - 632) / 10); return 1; }
     if (strcmp(n, "FTM_SET_PDM") == 0) { int id = (int)in_int(d, 0); if (id < 0 || id >= 8) return 0; pdm[id] = (int)in_int(d, 1); return 1; }
     if (strcmp(n, "FTM_SET_TX_POWER_DBM") == 0) { tx_power_on = (int)in_int(d, 0); tx_power_dbm = (int)in_int(d, 1); return 1; }
     /* the cdma2000 page's Rx level: chain 0 or 1 (both see the bench signal), AGC then level */
@@ -734,17 +735,21 @@ static const char *bench_env(const char *name, const char *dflt) { const char *v
    silence; a capture writes what it hears, 16-bit mono at 8 kHz (PCM enable: the rate, channels and
    width asked), as WAV when asked. */
 static int audio_path = -1, audio_vol, audio_dsp_lb, audio_pcm_lb, audio_ns, tone_on, tone_hi, tone_lo, audio_in = -1, audio_out = -1;
+/* The header of a PCM WAV file of frames samples a channel. */
+static void wav_header(FILE *f, int64_t frames, int rate, int chans, int width)
+{
+    int bytes = width / 8; uint32_t data = (uint32_t)(frames * chans * bytes), u32; uint16_t u16;
+    fwrite("RIFF", 1, 4, f); u32 = 36 + data; fwrite(&u32, 4, 1, f); fwrite("WAVEfmt ", 1, 8, f);
+    u32 = 16; fwrite(&u32, 4, 1, f); u16 = 1; fwrite(&u16, 2, 1, f); u16 = (uint16_t)chans; fwrite(&u16, 2, 1, f);
+    u32 = (uint32_t)rate; fwrite(&u32, 4, 1, f); u32 = (uint32_t)(rate * chans * bytes); fwrite(&u32, 4, 1, f);
+    u16 = (uint16_t)(chans * bytes); fwrite(&u16, 2, 1, f); u16 = (uint16_t)width; fwrite(&u16, 2, 1, f);
+    fwrite("data", 1, 4, f); fwrite(&data, 4, 1, f);
+}
 static int write_pcm(const char *path, int64_t frames, int rate, int chans, int width, int wav)
 {
     FILE *f; int bytes = width / 8; double amp = (audio_dsp_lb || audio_pcm_lb) && tone_on ? audio_vol / 255.0 : 0;
     if (frames <= 0 || !path[0] || rate <= 0 || chans <= 0 || (width != 8 && width != 16 && width != 24 && width != 32) || !(f = fopen(path, "wb"))) return 0;
-    if (wav) {
-        uint32_t data = (uint32_t)(frames * chans * bytes), u32; uint16_t u16;
-        fwrite("RIFF", 1, 4, f); u32 = 36 + data; fwrite(&u32, 4, 1, f); fwrite("WAVEfmt ", 1, 8, f);
-        u32 = 16; fwrite(&u32, 4, 1, f); u16 = 1; fwrite(&u16, 2, 1, f); u16 = (uint16_t)chans; fwrite(&u16, 2, 1, f);
-        u32 = (uint32_t)rate; fwrite(&u32, 4, 1, f); u32 = (uint32_t)(rate * chans * bytes); fwrite(&u32, 4, 1, f);
-        u16 = (uint16_t)(chans * bytes); fwrite(&u16, 2, 1, f); u16 = (uint16_t)width; fwrite(&u16, 2, 1, f);
-        fwrite("data", 1, 4, f); fwrite(&data, 4, 1, f); }
+    if (wav) wav_header(f, frames, rate, chans, width);
     for (int64_t k = 0; k < frames; k++) {
         double t = (double)k / rate, s = amp * (tone_lo ? 0.5 * (sine(2 * 3.14159265358979 * tone_hi * t) + sine(2 * 3.14159265358979 * tone_lo * t)) : sine(2 * 3.14159265358979 * tone_hi * t));
         int32_t v = (int32_t)(s * ((1u << (width - 1)) - 1));
@@ -1277,12 +1282,10 @@ static int run_fm(dispatcher_t *d, const char *c)
 static int run_fm_more(dispatcher_t *d, const char *n)
 {
     if (strcmp(n, "WCNSS_Audio_Capture_FM_RX") == 0) {
-        int64_t ms = in_int(d, 1), frames = ms * 48; FILE *f; uint32_t u32[10]; uint16_t u16[2];
+        int64_t ms = in_int(d, 1), frames = ms * 48; FILE *f; uint16_t u16[2];
         int heard = fm_bench_khz() > 0 && fm_station == fm_bench_khz() && bench_dbm10() >= -1050;
         if (!fm_rx_on || ms <= 0 || !in_str(d, 0)[0] || !(f = fopen(in_str(d, 0), "wb"))) return 0;
-        memcpy(u32, "RIFF", 4); u32[1] = (uint32_t)(36 + frames * 4); memcpy(&u32[2], "WAVEfmt ", 8); u32[4] = 16; u32[5] = 1 | 2 << 16;
-        u32[6] = 48000; u32[7] = 48000 * 4; u32[8] = 4 | 16 << 16; memcpy(&u32[9], "data", 4); fwrite(u32, 4, 10, f);
-        u32[0] = (uint32_t)(frames * 4); fwrite(u32, 4, 1, f);
+        wav_header(f, frames, 48000, 2, 16);
         for (int64_t k = 0; k < frames; k++) {
             int16_t s = heard ? (int16_t)(32767 * sine(2 * 3.14159265358979 * 1000 * k / 48000.0)) : 0;
             u16[0] = (uint16_t)(fm_mute & 1 ? 0 : s); u16[1] = (uint16_t)(fm_mute & 2 ? 0 : s); fwrite(u16, 2, 2, f); }
@@ -1396,6 +1399,8 @@ static int run_qrct_pages4(dispatcher_t *d, const char *n)
    HSDPA channel configuration) are kept. */
 static int ber_state[3], ber_hsdpa, egprs_dl, egprs_ul, egprs_srb, se_ber_log = -1; static int64_t se_ber_reports;
 static int ber_heard(void) { return bench_dbm10() >= -1040; }
+/* RxLev of a level (dBm x 10): dBm + 110, 0 to 63 */
+static int rx_lev(int lvl) { int r = lvl / 10 + 110; return r < 0 ? 0 : r > 63 ? 63 : r; }
 static int run_ber(dispatcher_t *d, const char *n)
 {
     static const char *tech[] = { "FTM_GSM_BER_", "FTM_WCDMA_BER_", "FTM_TDSCDMA_BER_" };
@@ -1427,7 +1432,7 @@ static int run_ber(dispatcher_t *d, const char *n)
         if (strcmp(c, "Configure_UL_TBF") == 0) { egprs_ul = 1; return keep_setting(d, n); }
         if (strcmp(c, "Establish_SRB_LOOPBACK") == 0) { if (!egprs_dl || !egprs_ul) return 0; egprs_srb = 1; return 1; }
         if (strcmp(c, "Release_All_TBF") == 0) { egprs_dl = egprs_ul = egprs_srb = 0; return 1; }
-        if (strcmp(c, "GetRxMetrics") == 0) { int rxlev = lvl / 10 + 110; out_int(d, rxlev < 0 ? 0 : rxlev > 63 ? 63 : rxlev); return 1; }
+        if (strcmp(c, "GetRxMetrics") == 0) { out_int(d, rx_lev(lvl)); return 1; }
         return 0; }
     for (t = 0; t < 3 && strncmp(n, tech[t], strlen(tech[t])) != 0; t++) { }
     if (t == 3) return -1;
@@ -1443,7 +1448,7 @@ static int run_ber(dispatcher_t *d, const char *n)
         if ((uint64_t)in_int(d, 0) > 1) return 0;
         out_int(d, rx_agc()); out_int(d, lvl); return 1; }
     if (strcmp(c, "RSCP") == 0) { for (int k = 0; k < 2; k++) { out_int(d, 3); out_int(d, -lvl / 10); } return 1; }
-    if (strcmp(c, "GetRxMetrics") == 0) { int rxlev = lvl / 10 + 110; out_int(d, rxlev < 0 ? 0 : rxlev > 63 ? 63 : rxlev); out_int(d, ber_heard() ? 0 : 7); return 1; }
+    if (strcmp(c, "GetRxMetrics") == 0) { out_int(d, rx_lev(lvl)); out_int(d, ber_heard() ? 0 : 7); return 1; }
     if (strcmp(c, "AssignTraffic") == 0 || strcmp(c, "SetupRMC_DCH") == 0) { ber_state[t] = 3; return keep_setting(d, n); }
     if (strcmp(c, "ReleaseTCH") == 0 || strcmp(c, "DropAll") == 0) { if (ber_state[t] < 3) return 0; ber_state[t] = 2; ber_hsdpa = 0; return 1; }
     if (ber_state[t] < 3) return 0;
