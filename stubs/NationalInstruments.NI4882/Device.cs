@@ -230,7 +230,7 @@ namespace NationalInstruments.NI4882
             }
             if (query && key == "BMP")
             {
-                Reply(Encoding.GetEncoding(28591).GetString(ScreenBmp()));
+                Reply(Encoding.GetEncoding(28591).GetString(Screen(ImageFormat.Bmp)));
                 return;
             }
             if ((key == "MMEM:STOR:SCR" && !query) || (key == "MMEM:DATA" && query) || (key == "MMEM:DEL" && !query) || (key == "MMEM:CAT" && query))
@@ -442,12 +442,7 @@ namespace NationalInstruments.NI4882
                     instrument.Esr |= 0x10;
                     return;
                 }
-                using (var screen = new Bitmap(32, 24, PixelFormat.Format24bppRgb))   // black, the hardcopy's size (picked)
-                using (var stream = new MemoryStream())
-                {
-                    screen.Save(stream, format);
-                    instrument.Files[name] = stream.ToArray();
-                }
+                instrument.Files[name] = Screen(format);
             }
             else if (!instrument.Files.TryGetValue(name, out data))
             {
@@ -474,21 +469,17 @@ namespace NationalInstruments.NI4882
         }
 
         /// <summary>
-        /// The screen: the stand-in draws none, so a hardcopy (BMP?) is a blank (black) image of 32 x 24 pixels
-        /// (picked), written by code as a BMP of 24 bits a pixel, uncompressed (as HCIMAG COL and HCCMPRS OFF ask).
+        /// The screen: the stand-in draws none, so a stored screen or a hardcopy (BMP?) is a blank (black)
+        /// image of 32 x 24 pixels (picked), 24 bits a pixel, in the format asked.
         /// </summary>
-        private static byte[] ScreenBmp()
+        private static byte[] Screen(ImageFormat format)
         {
-            const int width = 32, height = 24, row = (width * 3 + 3) & ~3;
-            var bmp = new byte[54 + row * height];
-            int[] fields = { 2, bmp.Length, 10, 54, 14, 40, 18, width, 22, height, 26, 1 | 24 << 16, 34, row * height, 38, 2835, 42, 2835 };
-            for (int f = 0; f < fields.Length; f += 2)
+            using (var screen = new Bitmap(32, 24, PixelFormat.Format24bppRgb))
+            using (var stream = new MemoryStream())
             {
-                BitConverter.GetBytes(fields[f + 1]).CopyTo(bmp, fields[f]);
+                screen.Save(stream, format);
+                return stream.ToArray();
             }
-            bmp[0] = (byte)'B';
-            bmp[1] = (byte)'M';
-            return bmp;
         }
 
         /// <summary>
