@@ -1150,11 +1150,12 @@ static long now_ms(void) { return (long)(since(0) * 1000); }
 /* The cdma2000 non-signaling call: 0 none, 1 pilot acquired, 2 sync, 3 forward traffic (FCH demodulated);
    the FCH is received without error at or above -104 dBm (the sensitivity, picked), a frame each 20 ms;
    a full-rate frame 384 symbols, halved each rate step below (picked). */
+static int bench_heard(void) { return bench_dbm10() >= -1040; }
 static int c2k_ns_on, c2k_state, c2k_band, c2k_chan, c2k_ser_rate; static long c2k_stat_ms;
 static int c2k_tune(int64_t band, int64_t chan) { double dl, ul; if (!band_freq(0, (int)band, chan, &dl, &ul)) return 0; c2k_band = (int)band; c2k_chan = (int)chan; return 1; }
 static int run_cdma2000_ns(dispatcher_t *d, const char *c)
 {
-    int heard = bench_dbm10() >= -1040;
+    int heard = bench_heard();
     if (strcmp(c, "NS_Start") == 0) { if ((uint64_t)in_int(d, 0) > 1) return 0; c2k_ns_on = 1; return 1; }
     if (strcmp(c, "NS_Stop") == 0) { c2k_ns_on = 0; return 1; }
     if (!c2k_ns_on) return 0;
@@ -1389,7 +1390,7 @@ static int run_qrct_pages4(dispatcher_t *d, const char *n)
 /* The QRCT BER session pages (123): non-signaling calls of GSM (EGPRS on its BCCH), WCDMA and TD-SCDMA,
    HSDPA on a WCDMA or TD-SCDMA channel, and the SE BER log of the call. A session started, the cell is
    found (GSM/EGPRS AssignBCCH, AcquirePilot) while the bench level is at or above -104 dBm (the
-   sensitivity, picked as the cdma2000 call's); then the traffic channel (AssignTraffic, SetupRMC_DCH)
+   sensitivity, the cdma2000 call's bench_heard); then the traffic channel (AssignTraffic, SetupRMC_DCH)
    and handovers on it; ReleaseTCH / DropAll go back to the cell, StopSession ends the call. Rx level: GSM
    the RSSI as the GSM RF page's (tenths of dB above -160 dBm) and dBm x 16, WCDMA/TD-SCDMA (chain 0 or 1)
    the AGC and dBm x 10; RxLev is dBm + 110 (0 to 63), RxQual 0 (7 when not heard, picked); RSCP and Ec/Io
@@ -1398,7 +1399,6 @@ static int run_qrct_pages4(dispatcher_t *d, const char *n)
    bench, half the bits in error when it does not (picked). Settings (loopbacks, TFCS, UL power, TPC,
    HSDPA channel configuration) are kept. */
 static int ber_state[3], ber_hsdpa, egprs_dl, egprs_ul, egprs_srb, se_ber_log = -1; static int64_t se_ber_reports;
-static int ber_heard(void) { return bench_dbm10() >= -1040; }
 /* RxLev of a level (dBm x 10): dBm + 110, 0 to 63 */
 static int rx_lev(int lvl) { int r = lvl / 10 + 110; return r < 0 ? 0 : r > 63 ? 63 : r; }
 static int run_ber(dispatcher_t *d, const char *n)
@@ -1416,7 +1416,7 @@ static int run_ber(dispatcher_t *d, const char *n)
         if (strcmp(c, "Stop_Log") == 0) { if (se_ber_log != 1) return 0; se_ber_log = 0; return 1; }
         if (strcmp(c, "Get_Stats") == 0) {
             if (se_ber_log < 0) return 0;
-            out_int(d, se_ber_reports); out_int(d, se_ber_reports * 1000); out_int(d, ber_heard() ? 0 : se_ber_reports * 500); return 1; }
+            out_int(d, se_ber_reports); out_int(d, se_ber_reports * 1000); out_int(d, bench_heard() ? 0 : se_ber_reports * 500); return 1; }
         return 0; }
     if (strncmp(n, "FTM_HSDPA_BER_", 14) == 0 || strncmp(n, "FTM_HSDPA_BLER_", 15) == 0) {
         c = strchr(n + 10, '_') + 1;
@@ -1426,7 +1426,7 @@ static int run_ber(dispatcher_t *d, const char *n)
         return 0; }
     if (strncmp(n, "FTM_EGPRS_BER_", 14) == 0) {
         c = n + 14;
-        if (strcmp(c, "AssignBCCH") == 0) { if (ber_state[0] < 1 || !ber_heard()) return 0; ber_state[0] = 2; return keep_setting(d, n); }
+        if (strcmp(c, "AssignBCCH") == 0) { if (ber_state[0] < 1 || !bench_heard()) return 0; ber_state[0] = 2; return keep_setting(d, n); }
         if (ber_state[0] < 2) return 0;
         if (strcmp(c, "Configure_DL_TBF") == 0) { egprs_dl = 1; return keep_setting(d, n); }
         if (strcmp(c, "Configure_UL_TBF") == 0) { egprs_ul = 1; return keep_setting(d, n); }
@@ -1441,14 +1441,14 @@ static int run_ber(dispatcher_t *d, const char *n)
     if (strcmp(c, "StartSession") == 0) { ber_state[t] = 1; return 1; }
     if (ber_state[t] < 1) return 0;
     if (strcmp(c, "StopSession") == 0) { ber_state[t] = 0; if (t) ber_hsdpa = 0; else egprs_dl = egprs_ul = egprs_srb = 0; return 1; }
-    if (strcmp(c, "AssignBCCH") == 0 || strcmp(c, "AcquirePilot") == 0) { if (!ber_heard()) return 0; ber_state[t] = 2; return keep_setting(d, n); }
+    if (strcmp(c, "AssignBCCH") == 0 || strcmp(c, "AcquirePilot") == 0) { if (!bench_heard()) return 0; ber_state[t] = 2; return keep_setting(d, n); }
     if (ber_state[t] < 2) return 0;
     if (strcmp(c, "RX_LEVEL_REQ") == 0) {
         if (t == 0) { int r = lvl + 1600; out_int(d, r > 0 ? r : 0); out_int(d, lvl * 16 / 10); return 1; }
         if ((uint64_t)in_int(d, 0) > 1) return 0;
         out_int(d, rx_agc()); out_int(d, lvl); return 1; }
     if (strcmp(c, "RSCP") == 0) { for (int k = 0; k < 2; k++) { out_int(d, 3); out_int(d, -lvl / 10); } return 1; }
-    if (strcmp(c, "GetRxMetrics") == 0) { out_int(d, rx_lev(lvl)); out_int(d, ber_heard() ? 0 : 7); return 1; }
+    if (strcmp(c, "GetRxMetrics") == 0) { out_int(d, rx_lev(lvl)); out_int(d, bench_heard() ? 0 : 7); return 1; }
     if (strcmp(c, "AssignTraffic") == 0 || strcmp(c, "SetupRMC_DCH") == 0) { ber_state[t] = 3; return keep_setting(d, n); }
     if (strcmp(c, "ReleaseTCH") == 0 || strcmp(c, "DropAll") == 0) { if (ber_state[t] < 3) return 0; ber_state[t] = 2; ber_hsdpa = 0; return 1; }
     if (ber_state[t] < 3) return 0;
@@ -1497,7 +1497,7 @@ static int run_ber_events(dispatcher_t *d, const char *n)
         int up = lb == 2 || lb == 5 || lb == 6 ? ber_state[0] == 3 : lb == 3 || lb == 4 || lb == 12 ? egprs_srb : 0;
         for (q = EV_GSM; q <= EV_EDGE; q++)
             for (k = 0; k < ber_nev[q]; k++) at += snprintf(text + at, sizeof text - at, "%s %s\n", q == EV_GSM ? "GSM" : "EGPRS", ber_ev_name[q][ber_ev[q][k]]);
-        if (up) snprintf(text + at, sizeof text - at, "SE BER: %lld bits, %lld errors\n", (long long)bits, (long long)(ber_heard() ? 0 : bits / 2));
+        if (up) snprintf(text + at, sizeof text - at, "SE BER: %lld bits, %lld errors\n", (long long)bits, (long long)(bench_heard() ? 0 : bits / 2));
         else snprintf(text + at, sizeof text - at, "SE BER: no loopback\n");
         out_str(d, text); return 1; }
     if ((r = run_ber(d, n)) != 1) return r;
