@@ -243,6 +243,7 @@ namespace Infragistics.Win.UltraWinDock
     public class UltraDockManager : Component, ISupportInitialize
     {
         private Control hostControl;
+        private bool initializing;
 
         public UltraDockManager() { DockAreas = new DockAreasCollection(this); ControlPanes = new ControlPanesCollection(this); }
         public UltraDockManager(IContainer container) : this() { container?.Add(this); }
@@ -277,10 +278,13 @@ namespace Infragistics.Win.UltraWinDock
 
         public DockableControlPane PaneFromControl(Control control) { return ControlPanes[control]; }
 
-        /// <summary>Shows the pane's control: in the designer's window if it has one, else in a window of the area's own docking area.</summary>
+        /// <summary>
+        /// Shows the pane's control: in the designer's window if it has one, else in a window of the area's own
+        /// docking area. Within BeginInit/EndInit the designer has not yet put the controls in its windows: EndInit places them.
+        /// </summary>
         internal void Place(DockAreaPane area, DockableControlPane pane)
         {
-            if (pane == null || pane.Control == null) return;
+            if (initializing || pane == null || pane.Control == null) return;
             if (pane.Text != null && pane.Page != null) pane.Page.Text = pane.Text;
             if (pane.Area != null)
             {
@@ -341,8 +345,8 @@ namespace Infragistics.Win.UltraWinDock
             }
         }
 
-        public void BeginInit() { }
-        public void EndInit() { HostControl = hostControl; }
+        public void BeginInit() { initializing = true; }
+        public void EndInit() { initializing = false; HostControl = hostControl; }
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public void EndUpdate(bool verifyStructure) { EndUpdate(); }
@@ -419,6 +423,7 @@ namespace Infragistics.Win.UltraWinDock
     /// <summary>The flyout host of unpinned panes; a flown-out pane is shown in its area instead.</summary>
     public class AutoHideControl : Panel
     {
+        public AutoHideControl() { Visible = false; }
         public UltraDockManager Owner { get; set; }
     }
 

@@ -129,6 +129,8 @@ namespace Infragistics.Win.UltraWinToolbars
             item.Text = props.Caption ?? Key;
             item.Enabled = props.Enabled;
             item.Visible = props.Visible;
+            // Mono's strip keeps a shown item where its overflow menu had it until it lays out again.
+            item.Owner?.PerformLayout();
             item.ToolTipText = props.ToolTipText;
             if (item is ToolStripMenuItem && props.Shortcut != Shortcut.None)
                 ((ToolStripMenuItem)item).ShortcutKeys = (Keys)props.Shortcut;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Infragistics.Win.UltraWinGrid;
@@ -210,6 +211,8 @@ namespace QTMApplication.Tests
                 UltraTreeNode root = TestTreeWindow.TTDView.TestTree.Nodes[0];
                 Assert.Equal("Bench", root.Text);
                 Assert.NotNull(Node(Node(root, "Tx"), "Power"));
+                // The panes show once, in the designer's docking area above the MDI area.
+                Assert.Single(qtm.Controls.OfType<Infragistics.Win.UltraWinDock.WindowDockingArea>());
             }, null, file, "/nosplashscreen", "/sn:1234", "/gv:Band=B1");
             Assert.Empty(dialogs);
         }
