@@ -20,16 +20,18 @@ namespace MFG_GoNoGoApp.UI
             TIME_CURRENTTEST = TXT_TEST_TIME,
             TIME_TOTALTEST = TXT_TOTAL_TEST_TIME,
             TIME_AVERAGETESTPASS = TXT_AVG_TEST_TIME,
-            TEST_MCN = TXT_MCN,
+            // The info rows take the texts in the order DisplayTestInfo fills them (as 112's form
+            // does): tester ID, PC, IP, tree, SN, MCN, error code, error string, operator, SFIS.
+            TEST_MCN = TXT_TESTER_ID,
             TEST_MACHINENAME = TXT_PC_NAME,
             TEST_IPADDRESS = TXT_IP_ADDRESS,
             TEST_STRING = TXT_TREE_ID,
             TEST_SERIALNO = TXT_SN,
-            TEST_SLIPID = TXT_SFIS,
+            TEST_SLIPID = TXT_MCN,
             TEST_ERRORCODE = TXT_ERROR_CODE,
             TEST_ERRORSTRING = TXT_ERROR_STRING,
             TEST_OPRESULT = TXT_OPERATOR_ID,
-            TEST_TESTERID = TXT_TESTER_ID,
+            TEST_TESTERID = TXT_SFIS,
         }
     }
 }

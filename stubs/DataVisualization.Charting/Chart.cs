@@ -241,11 +241,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private void DrawArea(Graphics g, Font font, ChartArea area, RectangleF rest)
         {
             bool secondary = Series.Any(s => s.YAxisType == AxisType.Secondary);
-            RectangleF plot = RectangleF.FromLTRB(rest.Left + 60, rest.Top + 10, rest.Right - (secondary ? 60 : 15), rest.Bottom - 45);
-            if (plot.Width <= 0 || plot.Height <= 0) return;
             double min, max, min2, max2;
             Range(area.AxisY, Series.Where(s => s.YAxisType == AxisType.Primary), out min, out max);
             Range(area.AxisY2, Series.Where(s => s.YAxisType == AxisType.Secondary), out min2, out max2);
+            // Room beside the plot for the widest value label and the upright axis title.
+            Func<double, double, float> margin = (lo, hi) => Math.Max(60, font.Height + 9 + Enumerable.Range(0, 6)
+                .Max(k => g.MeasureString((lo + k * (hi - lo) / 5).ToString("G4"), font).Width));
+            RectangleF plot = RectangleF.FromLTRB(rest.Left + margin(min, max), rest.Top + 10, rest.Right - (secondary ? margin(min2, max2) : 15), rest.Bottom - 45);
+            if (plot.Width <= 0 || plot.Height <= 0) return;
             Series longest = Series.OrderByDescending(s => s.Points.Count).FirstOrDefault();
             int count = longest == null ? 0 : longest.Points.Count;
             // Points stand at their index 1 to n on an X axis from 0 to n + 1.

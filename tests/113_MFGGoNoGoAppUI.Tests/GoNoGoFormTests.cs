@@ -28,7 +28,7 @@ namespace MFGGoNoGoAppUI.Tests
                 ListView info = Find<ListView>(form, "listViewTestInfo");
                 Assert.Equal("START", Find<Button>(form, "buttonStart").Text);
                 Assert.Equal(10, info.Items.Count);
-                Assert.Equal("Tester ID", info.Items[9].Text);
+                Assert.Equal("Tester ID", info.Items[0].Text);   // the row DisplayTestInfo fills with TESTERID
                 Assert.Equal("Standby", Find<Label>(form, "labelTestStatus").Text);
 
                 // Start waits for a tree file that exists.
