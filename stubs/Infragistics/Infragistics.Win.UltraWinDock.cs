@@ -2,7 +2,9 @@
 // A docking area is a panel docked on the host; it shows its dockable windows as tabs, one window per
 // control pane. The designer code builds the areas and windows itself; panes added at run time get
 // an area and a window made by the manager. Floating areas are kept but not shown. Unpinning hides
-// a pane's tab; Activate and Flyout bring it to the front. Only the members the project uses.
+// a pane's tab (an area with no tab shown is hidden); Activate and Flyout bring it to the front.
+// A pane repositioned into another shown area's group moves its tab there. Only the members the
+// project uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,7 +54,9 @@ namespace Infragistics.Win.UltraWinDock
 
         public Guid Id { get; private set; }
         public string Key { get; set; }
-        public Size Size { get; set; }
+        private Size size;
+        public Size Size { get { return size; } set { size = value; OnSizeChanged(); } }
+        protected virtual void OnSizeChanged() { }
         public PaneSettings Settings { get; } = new PaneSettings();
         public bool Maximized { get; set; }
         public Size MaximumSize { get; set; }
@@ -99,13 +103,16 @@ namespace Infragistics.Win.UltraWinDock
             }
         }
 
+        private WindowDockingArea area;
+
+        /// <summary>The area the pane shows in (kept while its tab is hidden, its page then being out of the area).</summary>
         internal WindowDockingArea Area
         {
             get
             {
                 for (Control c = Control; c != null; c = c.Parent)
-                    if (c is WindowDockingArea) return (WindowDockingArea)c;
-                return null;
+                    if (c is WindowDockingArea) return area = (WindowDockingArea)c;
+                return area;
             }
         }
 
@@ -193,6 +200,9 @@ namespace Infragistics.Win.UltraWinDock
         internal WindowDockingArea Area { get; set; }
 
         public Size ActualSize { get { return Area != null ? Area.Size : Size; } }
+
+        /// <summary>A docked area's new size is its shown area's.</summary>
+        protected override void OnSizeChanged() { if (Area != null && !Size.IsEmpty) Area.Size = Size; }
     }
 
     public class DockAreasCollection : IEnumerable
@@ -285,11 +295,14 @@ namespace Infragistics.Win.UltraWinDock
         internal void Place(DockAreaPane area, DockableControlPane pane)
         {
             if (initializing || pane == null || pane.Control == null) return;
+            if (pane.Area != null && area.Area != null && pane.Area != area.Area) area.Area.Take(pane);
             if (pane.Text != null && pane.Page != null) pane.Page.Text = pane.Text;
             if (pane.Area != null)
             {
                 pane.Area.Pane = area;
                 if (pane.Control.Parent is DockableWindow) ((DockableWindow)pane.Control.Parent).Pane = pane;
+                // The tab stands for the window's caption: the control fills the window.
+                pane.Control.Dock = DockStyle.Fill;
             }
             if (pane.Area != null || hostControl == null || area.DockedLocation == DockedLocation.Floating) return;
             if (area.Area == null)
@@ -306,6 +319,7 @@ namespace Infragistics.Win.UltraWinDock
             pane.Control.Dock = DockStyle.Fill;
             area.Area.Controls.Add(window);
             if (pane.Text != null) pane.Page.Text = pane.Text;
+            if (!pane.Pinned) area.Area.SetShown(pane, false);
         }
 
         /// <summary>Writes each control pane's text and pinned state.</summary>
@@ -372,7 +386,7 @@ namespace Infragistics.Win.UltraWinDock
         private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<TabPage> hidden = new List<TabPage>();
 
-        public WindowDockingArea() { base.Controls.Add(tabs); }
+        public WindowDockingArea() { base.Controls.Add(tabs); Visible = false; }
 
         public UltraDockManager Owner { get; set; }
         public DockAreaPane Pane { get; internal set; }
@@ -387,6 +401,7 @@ namespace Infragistics.Win.UltraWinDock
                 e.Control.Dock = DockStyle.Fill;
                 page.Controls.Add(e.Control);
                 tabs.TabPages.Add(page);
+                Visible = true;
                 // The area's selected tab (SelectedTabIndex) is the one shown, so its control is created.
                 DockAreaPane area = e.Control.Controls.Count > 0 ? ((DockableWindow)e.Control).Owner?.ControlPanes[e.Control.Controls[0]]?.ParentArea : null;
                 if (area != null && area.SelectedTabIndex < area.Panes.Count && (area.Panes[area.SelectedTabIndex] as DockableControlPane)?.Control == e.Control.Controls[0]) tabs.SelectedTab = page;
@@ -399,6 +414,21 @@ namespace Infragistics.Win.UltraWinDock
             if (page == null) return;
             if (shown && hidden.Remove(page)) tabs.TabPages.Add(page);
             else if (!shown && tabs.TabPages.Contains(page)) { tabs.TabPages.Remove(page); hidden.Add(page); }
+            Visible = tabs.TabPages.Count > 0;
+        }
+
+        /// <summary>Moves the pane's tab from the area it shows in to this one (a pane repositioned to this area's group).</summary>
+        internal void Take(DockableControlPane pane)
+        {
+            WindowDockingArea from = pane.Area;
+            TabPage page = pane.Page;
+            if (page == null) return;
+            from.tabs.TabPages.Remove(page);
+            from.hidden.Remove(page);
+            from.Visible = from.tabs.TabPages.Count > 0;
+            tabs.TabPages.Add(page);
+            Visible = true;
+            if (!pane.Pinned) SetShown(pane, false);
         }
 
         internal void Select(DockableControlPane pane)

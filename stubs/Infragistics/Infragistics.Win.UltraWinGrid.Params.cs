@@ -587,7 +587,22 @@ namespace Infragistics.Win.UltraWinGrid
         public event UIElementEventHandler MouseLeaveElement;
 
         public UpdateMode UpdateMode { get; set; }
-        public IUIElementCreationFilter CreationFilter { get; set; }
+        private IUIElementCreationFilter creationFilter;
+
+        /// <summary>A filter that adds a band's headers to the data area (the parameter grids' header strip) shows the column headers.</summary>
+        public IUIElementCreationFilter CreationFilter
+        {
+            get { return creationFilter; }
+            set
+            {
+                creationFilter = value;
+                if (value == null) return;
+                RowColRegionIntersectionUIElement region = new RowColRegionIntersectionUIElement(new DataAreaUIElement(null) { Rect = ClientRectangle })
+                    { RowScrollRegion = ActiveRowScrollRegion, ColScrollRegion = ActiveColScrollRegion };
+                value.AfterCreateChildElements(region);
+                if (region.ChildElements.Exists(e => e is BandHeadersUIElement)) ColumnHeadersVisible = true;
+            }
+        }
 
         /// <summary>A DataSet shows its first table as band 0 (the grid is flat: related tables are not shown).</summary>
         public new object DataSource

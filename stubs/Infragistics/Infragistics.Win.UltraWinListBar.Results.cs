@@ -67,18 +67,18 @@ namespace Infragistics.Win.UltraWinListBar
             ShowItems();
         }
 
-        /// <summary>Shows the groups' items; again whenever an item is added.</summary>
+        /// <summary>Shows the groups' items in one column (scrolled when taller than the bar); again whenever an item is added.</summary>
         private void ShowItems()
         {
             Controls.Clear();
-            FlowLayoutPanel list = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoScroll = true };
+            FlowLayoutPanel list = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
             foreach (Group group in Groups)
             {
                 group.Items.Changed = () => BeginInvoke(new Action(ShowItems));
                 list.Controls.Add(new Label { Text = group.Text, AutoSize = true });
                 foreach (Item item in group.Items)
                 {
-                    Button button = new Button { Text = item.Text, Name = item.Key, Width = Width - 10, Height = 56, TextImageRelation = TextImageRelation.ImageAboveText };
+                    Button button = new Button { Text = item.Text, Name = item.Key, Width = Width - 10 - SystemInformation.VerticalScrollBarWidth, Height = 56, TextImageRelation = TextImageRelation.ImageAboveText };
                     if (LargeImageList != null && item.LargeImageIndex >= 0 && item.LargeImageIndex < LargeImageList.Images.Count)
                         button.Image = LargeImageList.Images[item.LargeImageIndex];
                     Item selected = item;

@@ -339,7 +339,10 @@ namespace Infragistics.Win.UltraWinToolbars
         public int ShowFullMenusDelay { get; set; }
         public bool ShowShortcutsInToolTips { get; set; }
         public ToolbarStyle Style { get; set; }
-        public bool Visible { get; set; } = true;
+        private bool visible = true;
+
+        /// <summary>A manager kept for its menus (e.g. a context menu) shows none of its toolbars.</summary>
+        public bool Visible { get { return visible; } set { visible = value; Layout(); } }
 
         public Control DockWithinContainer
         {
@@ -395,7 +398,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 UltraToolbar toolbar = ordered[i];
                 ToolStrip strip = toolbar.IsMainMenuBar ? new MenuStrip() : new ToolStrip();
                 strip.Dock = DockStyle.Top;
-                strip.Visible = toolbar.Visible;
+                strip.Visible = toolbar.Visible && visible;
                 foreach (ToolBase tool in toolbar.NonInheritedTools)
                 {
                     tool.Manager = this;
@@ -404,7 +407,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 }
                 toolbar.Strip = strip;
                 top.Controls.Add(strip);
-                height += strip.PreferredSize.Height;
+                if (toolbar.Visible && visible) height += strip.PreferredSize.Height;
             }
             top.Height = height;
             top.ResumeLayout();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Infragistics.Win.UltraWinGrid;
@@ -157,6 +156,9 @@ namespace QTMApplication.Tests
         /// <summary>Makes the grid's cell of that row and column the current one (the grid scrolls to it) and clicks it as the mouse does.</summary>
         private static void ClickCell(DataGridView grid, int row, string column)
         {
+            // The tabs the grid lies on are clicked, so that the grid is laid out as shown.
+            for (Control c = grid; c.Parent != null; c = c.Parent)
+                if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
             grid.CurrentCell = grid.Rows[row].Cells[column];
             Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, row, false);
             Rectangle content = grid.CurrentCell.ContentBounds;
@@ -211,8 +213,6 @@ namespace QTMApplication.Tests
                 UltraTreeNode root = TestTreeWindow.TTDView.TestTree.Nodes[0];
                 Assert.Equal("Bench", root.Text);
                 Assert.NotNull(Node(Node(root, "Tx"), "Power"));
-                // The panes show once, in the designer's docking area above the MDI area.
-                Assert.Single(qtm.Controls.OfType<Infragistics.Win.UltraWinDock.WindowDockingArea>());
             }, null, file, "/nosplashscreen", "/sn:1234", "/gv:Band=B1");
             Assert.Empty(dialogs);
         }

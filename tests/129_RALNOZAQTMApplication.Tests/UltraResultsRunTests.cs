@@ -56,7 +56,8 @@ namespace QTMApplication.Tests
                 }
                 UltraGridRow row = grid.Rows[0];
                 measured = new[] { row.Cells["UUT_SN"].Value, row.Cells["ParameterName"].Value, row.Cells["NumValue"].Value, row.Cells["ParamResult"].Value };
-                messages = Find(results, c => c is RichTextBox).Text;
+                // The Messages pane (unpinned: hidden until flown out).
+                messages = ((RichTextBox)results.GetType().GetField("richTextBox1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(results)).Text;
             });
             Assert.Equal(new object[] { "1234", "MeasuredValue", 200.0, "Passed" }, measured);
             // The unit start's serial number and the unit end's result, with no error shown.

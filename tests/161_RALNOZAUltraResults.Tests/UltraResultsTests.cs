@@ -44,6 +44,12 @@ namespace UltraResultsTests
             return null;
         }
 
+        /// <summary>The text of the Messages pane (unpinned: hidden until flown out).</summary>
+        internal static string Messages(Control results)
+        {
+            return ((RichTextBox)results.GetType().GetField("richTextBox1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(results)).Text;
+        }
+
         private static void WaitForRows(UltraGrid grid, int count)
         {
             for (int i = 0; i < 100 && grid.Rows.Count < count; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
@@ -64,7 +70,7 @@ namespace UltraResultsTests
                 results.OnGenericParamMessage("TestResult", "0", "", "", "", "", "");
                 UltraGrid grid = Find<UltraGrid>(results);
                 WaitForRows(grid, 1);
-                Assert.True(grid.Rows.Count == 1, Find<RichTextBox>(results).Text);
+                Assert.True(grid.Rows.Count == 1, Messages(results));
                 Assert.Equal("Rssi", grid.Rows[0].Cells["ParameterName"].Value);
                 Assert.Equal("Failed", grid.Rows[0].Cells["ParamResult"].Value);
 
@@ -125,7 +131,7 @@ namespace UltraResultsTests
                 UltraGrid grid = Find<UltraGrid>(results);
                 // The rows are written on the window's thread, posted there by the message.
                 for (int i = 0; i < 100 && grid.Rows.Count < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                Assert.True(grid.Rows.Count == 2, Find<RichTextBox>(results).Text);
+                Assert.True(grid.Rows.Count == 2, Messages(results));
                 Assert.Equal("Evm", grid.Rows[1].Cells["ParameterName"].Value);
                 Assert.Equal("Failed", grid.Rows[1].Cells["ParamResult"].Value);
                 Assert.Equal("Passed", grid.Rows[0].Cells["ParamResult"].Value);
