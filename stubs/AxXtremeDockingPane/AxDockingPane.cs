@@ -1,6 +1,8 @@
 // Stand-in for the ActiveX host wrapper of the Codejock Xtreme DockingPane control
-// (AxXtremeDockingPane.AxDockingPane): panes are docked Windows Forms panels; a pane shows the
-// window whose handle its owner gives it in AttachPaneEvent, as the original does.
+// (AxXtremeDockingPane.AxDockingPane): a pane shows the window whose handle its owner gives it in
+// AttachPaneEvent, as the original does, in a group docked on its side of the page with the pane's
+// title above it; a pane made beside a neighbour docks beside it in its group, a pane attached to a
+// neighbour becomes a tab of its group.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -18,16 +20,28 @@ namespace AxXtremeDockingPane
 
     public class DockingPaneOptions
     {
+        private readonly AxDockingPane owner;
+        private bool hideClient;
+        internal DockingPaneOptions(AxDockingPane owner) { this.owner = owner; }
         public bool ShowCaptionMaximizeButton { get; set; }
         public bool HideGroupOnButtonClick { get; set; }
-        public bool HideClient { get; set; }
+        /// <summary>No client area: the first open group of panes takes the space the others leave.</summary>
+        public bool HideClient { get { return hideClient; } set { hideClient = value; owner.FillClient(); } }
     }
 
     public class AxDockingPane : Control, System.ComponentModel.ISupportInitialize
     {
         private readonly List<DockedPane> panes = new List<DockedPane>();
+        private readonly List<PaneFrame> frames = new List<PaneFrame>();
 
-        public AxDockingPane() { Options = new DockingPaneOptions(); }
+        public AxDockingPane() { Options = new DockingPaneOptions(this); }
+
+        // The manager itself takes no room and shows nothing (it stays a control that can hold the
+        // focus): only its panes are seen.
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, 0, 0, specified);
+        }
 
         public event _DDockingPaneEvents_AttachPaneEventHandler AttachPaneEvent;
         public DockingPaneOptions Options { get; private set; }
@@ -38,10 +52,13 @@ namespace AxXtremeDockingPane
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); }
 
-        /// <summary>Creates a pane docked on the side named (in the page that holds this control).</summary>
+        /// <summary>
+        /// Creates a pane docked on the side named: of the page that holds this control, or, given a
+        /// neighbour, of the neighbour inside the neighbour's group.
+        /// </summary>
         public Pane CreatePane(int id, int width, int height, DockingDirection direction, Pane neighbour)
         {
-            var pane = new DockedPane(this, id) { Width = width, Height = height, Direction = direction };
+            var pane = new DockedPane(this, id, neighbour as DockedPane) { Width = width, Height = height, Direction = direction };
             panes.Add(pane);
             pane.Show();
             return pane;
@@ -83,16 +100,149 @@ namespace AxXtremeDockingPane
                 AttachPaneEvent(this, new _DDockingPaneEvents_AttachPaneEvent(pane));
         }
 
+        internal PaneFrame NewFrame(DockedPane root)
+        {
+            var frame = new PaneFrame(root);
+            frames.Add(frame);
+            Parent.Controls.Add(frame);
+            FillClient();
+            return frame;
+        }
+
+        internal void FillClient()
+        {
+            if (!Options.HideClient)
+                return;
+            var fill = frames.Find(f => !f.Root.Closed);
+            if (fill != null && fill.Dock != DockStyle.Fill)
+            {
+                fill.Dock = DockStyle.Fill;
+                fill.BringToFront();
+            }
+        }
+
+        private static DockStyle Side(DockingDirection direction)
+        {
+            return direction == DockingDirection.DockLeftOf ? DockStyle.Left
+                : direction == DockingDirection.DockRightOf ? DockStyle.Right
+                : direction == DockingDirection.DockBottomOf ? DockStyle.Bottom : DockStyle.Top;
+        }
+
+        /// <summary>
+        /// A group of panes docked in the page: its first pane with its caption, the panes docked
+        /// beside it, and the panes attached to it as tabs. Like the original's pane windows it takes
+        /// no font or colours from the page.
+        /// </summary>
+        internal class PaneFrame : Panel
+        {
+            internal readonly DockedPane Root;
+            internal readonly List<DockedPane> Members = new List<DockedPane>();
+            internal TabControl Tabs;
+            private readonly Label caption = new Label { Dock = DockStyle.Top, Height = 18, BackColor = System.Drawing.SystemColors.ActiveCaption, ForeColor = System.Drawing.SystemColors.ActiveCaptionText };
+
+            internal PaneFrame(DockedPane root)
+            {
+                Root = root;
+                Font = Control.DefaultFont;
+                ForeColor = System.Drawing.SystemColors.ControlText;
+                BackColor = System.Drawing.SystemColors.Control;
+                Dock = root.Id == 1000 ? DockStyle.Fill : Side(root.Direction);
+                Members.Add(root);
+                root.Content.Dock = DockStyle.Fill;
+                Controls.Add(root.Content);
+                Controls.Add(caption);
+                Fit();
+            }
+
+            internal void Beside(DockedPane pane)
+            {
+                Members.Add(pane);
+                pane.Content.Dock = Side(pane.Direction);
+                Controls.Add(pane.Content);
+                Fit();
+            }
+
+            /// <summary>Moves the pane into the tabs of this group (the group's first pane the first tab).</summary>
+            internal void Tab(DockedPane pane)
+            {
+                if (Tabs == null)
+                {
+                    Tabs = new TabControl { Dock = DockStyle.Fill };
+                    Controls.Add(Tabs);
+                    Tabs.BringToFront();
+                    ToTab(Root);
+                }
+                if (!Members.Contains(pane))
+                    Members.Add(pane);
+                ToTab(pane);
+                Fit();
+            }
+
+            private void ToTab(DockedPane pane)
+            {
+                pane.Tab = new TabPage(pane.Title ?? "");
+                // at the pane's size, in a holder of its own (Mono puts a control that leaves a dock back where it was docked)
+                var holder = new Panel { Bounds = new System.Drawing.Rectangle(0, 0, pane.Width, pane.Height) };
+                pane.Content.Dock = DockStyle.Fill;
+                holder.Controls.Add(pane.Content);
+                pane.Tab.Controls.Add(holder);
+                Tabs.TabPages.Add(pane.Tab);
+            }
+
+            /// <summary>Sizes the group to hold its panes, and shows the first pane's title above it.</summary>
+            internal void Fit()
+            {
+                caption.Text = Root.Title;
+                caption.Visible = Tabs == null && (Root.Options & PaneOptions.PaneNoCaption) == 0;
+                int w = Root.Width, h = Root.Height;
+                foreach (var pane in Members)
+                {
+                    if (pane.Tab != null)
+                    {
+                        w = Math.Max(w, pane.Width + 8);
+                        h = Math.Max(h, pane.Height + 28);
+                    }
+                    else if (pane != Root && (pane.Content.Dock == DockStyle.Left || pane.Content.Dock == DockStyle.Right))
+                    {
+                        w += pane.Width;
+                        h = Math.Max(h, pane.Height);
+                    }
+                    else if (pane != Root)
+                    {
+                        h += pane.Height;
+                        w = Math.Max(w, pane.Width);
+                    }
+                }
+                Size = new System.Drawing.Size(w, h + (caption.Visible ? caption.Height : 0));
+                bool open = Members.Exists(p => !p.Closed);
+                if (Visible != open)
+                    Visible = open;
+            }
+        }
+
         internal class DockedPane : Pane
         {
             private readonly AxDockingPane owner;
-            private Control content;
+            private readonly DockedPane neighbour;
+            private PaneFrame frame;
+            private string title;
+            private PaneOptions options;
+            internal Control Content;
+            internal TabPage Tab;
 
-            public DockedPane(AxDockingPane owner, int id) { this.owner = owner; Id = id; }
+            public DockedPane(AxDockingPane owner, int id, DockedPane neighbour) { this.owner = owner; this.neighbour = neighbour; Id = id; }
 
             public int Id { get; private set; }
-            public string Title { get; set; }
-            public PaneOptions Options { get; set; }
+            public string Title
+            {
+                get { return title; }
+                set { title = value; if (Tab != null) Tab.Text = value ?? ""; if (frame != null) frame.Fit(); }
+            }
+            public PaneOptions Options
+            {
+                get { return options; }
+                set { options = value; if (frame != null) frame.Fit(); }
+            }
             public int Width { get; set; }
             public int Height { get; set; }
             public DockingDirection Direction { get; set; }
@@ -100,45 +250,67 @@ namespace AxXtremeDockingPane
 
             public bool Selected
             {
-                get { return content != null && content.Visible; }
-                set { if (value) Show(); }
+                get { return Content != null && Content.Visible && (Tab == null || Tab.Parent is TabControl && ((TabControl)Tab.Parent).SelectedTab == Tab); }
+                set
+                {
+                    if (!value) return;
+                    Show();
+                    if (Tab != null && Tab.Parent is TabControl) ((TabControl)Tab.Parent).SelectedTab = Tab;
+                }
             }
 
             public int Handle
             {
-                get { return content == null ? 0 : content.Handle.ToInt32(); }
+                get { return Content == null ? 0 : Content.Handle.ToInt32(); }
                 set { SetHandle(value); }
             }
 
-            /// <summary>Shows the window of the handle in the pane, docked on the pane's side of the page.</summary>
+            /// <summary>Shows the window of the handle in the pane: in a group of its own on its side of the page, or beside its neighbour.</summary>
             public void SetHandle(int hWnd)
             {
-                content = Control.FromHandle(new IntPtr(hWnd));
-                var host = owner.Parent;
-                if (content == null || host == null)
+                Content = Control.FromHandle(new IntPtr(hWnd));
+                if (Content == null || owner.Parent == null)
                     return;
-                content.Dock = Direction == DockingDirection.DockLeftOf ? DockStyle.Left
-                    : Direction == DockingDirection.DockRightOf ? DockStyle.Right
-                    : Direction == DockingDirection.DockBottomOf ? DockStyle.Bottom
-                    : Id == 1000 ? DockStyle.Fill : DockStyle.Top;
-                if (content.Parent != host)
-                    host.Controls.Add(content);
-                content.Visible = true;
+                Content.Visible = true;
+                if (neighbour != null && neighbour.frame != null)
+                {
+                    frame = neighbour.frame;
+                    frame.Beside(this);
+                }
+                else
+                    frame = owner.NewFrame(this);
             }
 
             internal void Show()
             {
                 Closed = false;
-                if (content == null)
+                if (Content == null)
                     owner.Attach(this);
                 else
-                    content.Visible = true;
+                    Content.Visible = true;
+                if (frame != null)
+                {
+                    frame.Fit();
+                    owner.FillClient();
+                }
             }
 
-            public void Hide() { if (content != null) content.Visible = false; }
-            public void Close() { Hide(); Closed = true; }
-            public void Select() { Show(); }
-            public void AttachTo(Pane neighbour) { }
+            public void Hide() { if (Content != null) Content.Visible = false; }
+            public void Close() { Hide(); Closed = true; if (frame != null) frame.Fit(); }
+            public void Select() { Selected = true; }
+            /// <summary>Joins the neighbour's group as a tab.</summary>
+            public void AttachTo(Pane neighbour)
+            {
+                var other = neighbour as DockedPane;
+                if (Content == null || other == null || other.frame == null)
+                    return;
+                if (frame != null && frame != other.frame)
+                    frame.Members.Remove(this);
+                if (frame != null)
+                    frame.Controls.Remove(Content);
+                frame = other.frame;
+                frame.Tab(this);
+            }
         }
     }
 }

@@ -57,6 +57,13 @@ namespace AxXtremeSuiteControls
             }
         }
 
+        /// <summary>The selected tab's page keeps filling the control when it is resized.</summary>
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (selected != null) Select(selected);
+        }
+
         public void BeginInit() { }
 
         public void EndInit() { }

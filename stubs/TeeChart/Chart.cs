@@ -222,6 +222,7 @@ namespace Steema.TeeChart
                 g.DrawRectangle(Pens.Gray, r);
                 DrawAxisLabels(g, f, Chart.Axes.Bottom);
                 DrawAxisLabels(g, f, Chart.Axes.Left);
+                foreach (Axis a in Chart.Axes.Custom) DrawAxisLabels(g, f, a);
                 foreach (Series s in Chart.Series) s.Draw(g);
                 foreach (Tool t in Chart.Tools) if (t.Active) t.Draw(g, f);
             }
@@ -237,10 +238,18 @@ namespace Steema.TeeChart
             {
                 string text = v.ToString(axis.Labels.Exponent ? axis.Labels.ValueFormat : "G4");
                 int p = axis.CalcPosValue(v);
-                if (axis.Horizontal) g.DrawString(text, f, Brushes.Black, p - 10, r.Bottom + 4);
-                else g.DrawString(text, f, Brushes.Black, 2, p - 6);
+                // the last label ends at the axis' end, within the control
+                if (axis.Horizontal) g.DrawString(text, f, Brushes.Black, v == max ? p - g.MeasureString(text, f).Width : p - 10, r.Bottom + 4);
+                else g.DrawString(text, f, Brushes.Black, 14, p - 6);
             }
             if (axis.Horizontal) g.DrawString(axis.Title.Caption, f, Brushes.Black, r.Left + r.Width / 2 - 20, r.Bottom + 20);
+            else // turned up beside its labels, along the part of the chart the axis spans
+            {
+                g.TranslateTransform(0, (axis.CalcPosValue(min) + axis.CalcPosValue(max)) / 2 + g.MeasureString(axis.Title.Caption, f).Width / 2);
+                g.RotateTransform(-90);
+                g.DrawString(axis.Title.Caption, f, Brushes.Black, 0, 0);
+                g.ResetTransform();
+            }
         }
     }
 

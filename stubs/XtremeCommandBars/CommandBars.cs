@@ -98,12 +98,16 @@ namespace AxXtremeCommandBars
 
         public void RecalcLayout() { PerformLayout(); }
 
+        // Whether the bars themselves are shown, while the page that holds them may still be hidden.
+        private bool shown = true;
+        protected override void SetVisibleCore(bool value) { shown = value; base.SetVisibleCore(value); }
+
         /// <summary>The client area the bars leave free in the parent.</summary>
         public void GetClientRect(out int left, out int top, out int right, out int bottom)
         {
             var area = Parent != null ? Parent.ClientRectangle : ClientRectangle;
             left = area.Left;
-            top = area.Top + (Visible ? Height : 0);
+            top = area.Top + (shown ? Height : 0);
             right = area.Right;
             bottom = area.Bottom;
         }
