@@ -87,18 +87,22 @@ namespace QC.QMSLPhone
 
         public int getLogMessageCount()
         {
-            return logMessages.Count;
+            lock (logMessages) return logMessages.Count;
         }
 
         /// <summary>
-        /// Takes the oldest queued log message of that log code; false when there is none.
+        /// Takes the oldest queued log message of that log code; false when there is none. The queue is
+        /// filled by the commands' thread and read by a receive thread: every use of it holds its lock.
         /// </summary>
         public bool getLogMessage(out DiagLogMessage logMessage, ushort logCode)
         {
-            logMessage = logMessages.FirstOrDefault(m => m.logCode == logCode);
-            if (logMessage == null) return false;
-            logMessages.Remove(logMessage);
-            return true;
+            lock (logMessages)
+            {
+                logMessage = logMessages.FirstOrDefault(m => m.logCode == logCode);
+                if (logMessage == null) return false;
+                logMessages.Remove(logMessage);
+                return true;
+            }
         }
 
         private void QueueLog(ushort logCode, byte[] payload)
@@ -111,13 +115,13 @@ namespace QC.QMSLPhone
             log.AddRange(BitConverter.GetBytes(logCode));
             log.AddRange(BitConverter.GetBytes(DateTime.Now.Ticks));
             log.AddRange(payload);
-            logMessages.Add(new DiagLogMessage { logCode = logCode, message = log.ToArray() });
+            lock (logMessages) logMessages.Add(new DiagLogMessage { logCode = logCode, message = log.ToArray() });
         }
 
         private void ResetLogging()
         {
             enabledLogCodes.Clear();
-            logMessages.Clear();
+            lock (logMessages) logMessages.Clear();
         }
     }
 }

@@ -706,7 +706,7 @@ namespace QC.QMSLPhone
 
         // Bluetooth FTM: the BD address, and HCI commands answered by a log packet
 
-        public void FTM_BT_HCI_Reset() { CheckConnected(); logMessages.RemoveAll(m => m.logCode == BtHciLogCode); }
+        public void FTM_BT_HCI_Reset() { CheckConnected(); lock (logMessages) logMessages.RemoveAll(m => m.logCode == BtHciLogCode); }
 
         public void FTM_BT_SET_LegacyLoggingMode(short mode) { CheckConnected(); }
 
@@ -714,7 +714,7 @@ namespace QC.QMSLPhone
 
         public byte[] FTM_BT_GET_BD_ADDR() { CheckConnected(); return bdAddress.ToArray(); }
 
-        public void flushLogQueue(int logCode) { logMessages.RemoveAll(m => m.logCode == logCode); }
+        public void flushLogQueue(int logCode) { lock (logMessages) logMessages.RemoveAll(m => m.logCode == logCode); }
 
         public void StartAsyncCapture(int a, int b) { }
 
