@@ -167,7 +167,8 @@ namespace AxXtremeDockingPane
             {
                 if (Tabs == null)
                 {
-                    Tabs = new TabControl { Dock = DockStyle.Fill };
+                    // the tab row at the font's height (Mono sizes it to the first tab's caption, none when it is empty)
+                    Tabs = new TabControl { Dock = DockStyle.Fill, ItemSize = new System.Drawing.Size(0, Font.Height + 5) };
                     Controls.Add(Tabs);
                     Tabs.BringToFront();
                     ToTab(Root);

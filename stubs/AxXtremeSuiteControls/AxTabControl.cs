@@ -14,11 +14,13 @@ namespace AxXtremeSuiteControls
         private const int StripHeight = 24;
         private readonly List<TabControlItem> items = new List<TabControlItem>();
         private TabControlItem selected;
-        private readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Top, Height = StripHeight };
+        // the tabs in rows as many as they take (a tab past the control's width was hidden in a one-row strip)
+        private readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Top, Height = StripHeight, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
 
         public AxTabControl()
         {
             Controls.Add(strip);
+            strip.SizeChanged += (s, e) => { if (selected != null) Select(selected); };
         }
 
         /// <summary>The control's saved ActiveX state (the designer's resource); not read.</summary>
@@ -52,7 +54,7 @@ namespace AxXtremeSuiteControls
                 if (other.Page != null) other.Page.Visible = other == item;
             if (item.Page != null)
             {
-                item.Page.SetBounds(0, StripHeight, ClientSize.Width, Math.Max(0, ClientSize.Height - StripHeight));
+                item.Page.SetBounds(0, strip.Height, ClientSize.Width, Math.Max(0, ClientSize.Height - strip.Height));
                 item.Page.BringToFront();
             }
         }
