@@ -115,10 +115,14 @@ namespace Infragistics.Win.UltraWinEditors
             for (int i = 0; i < Items.Count; i++)
             {
                 int index = i;
-                RadioButton button = new RadioButton { Text = Items[i].DisplayText ?? Convert.ToString(Items[i].DataValue), AutoSize = true, Checked = i == checkedIndex };
+                RadioButton button = new RadioButton { Text = Items[i].DisplayText ?? Convert.ToString(Items[i].DataValue), AutoSize = true, Checked = i == checkedIndex, Margin = Padding.Empty };
                 button.CheckedChanged += delegate { if (button.Checked) CheckedIndex = index; };
                 buttons.Add(button);
                 Controls.Add(button);
+                // An item is as high as its text (picked): the designers' sets give each item that room; Mono's auto size (18 px and a margin) hid the last items.
+                int width = button.PreferredSize.Width;
+                button.AutoSize = false;
+                button.Size = new Size(width, button.Font.Height + 1);
             }
         }
     }

@@ -712,9 +712,11 @@ namespace Infragistics.Win.UltraWinGrid
                 AfterCellActivate?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        // The cell draws no button of its own: a click anywhere in it is the button's (a click on the
+        // content only left an empty edit-button cell, such as a parameter's GV Set, without its dialog).
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
         {
-            base.OnCellContentClick(e);
+            base.OnCellClick(e);
             UltraGridCell cell = CellAt(e.ColumnIndex, e.RowIndex);
             if (cell == null || ClickCellButton == null)
                 return;

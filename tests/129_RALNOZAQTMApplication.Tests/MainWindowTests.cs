@@ -311,11 +311,12 @@ namespace QTMApplication.Tests
             {
                 Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
                 Click(qtm, "Loop Setup");
-                // The parameter grids' cell buttons: an array's Value opens the array editor, an output's Logging Condition the condition dialog.
+                // The parameter grids' cell buttons: an array's Value opens the array editor, an output's Logging Condition the condition dialog, an empty GV Set the global-variable picker.
                 Node(Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Selected = true;
                 Click(qtm, "Show Parameters");
                 ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridInput", true)[0], 1, TTDParamView.VALUE);
                 ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridOutput", true)[0], 0, TTDParamView.LOGGING_CONDITION);
+                ClickCell((UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridOutput", true)[0], 0, TTDParamView.GV_SET);
             }, dialog =>
             {
                 opened.Add(dialog.GetType().Name);
@@ -324,7 +325,7 @@ namespace QTMApplication.Tests
                     dialog.BeginInvoke((MethodInvoker)delegate { ((Button)dialog.Controls.Find("btnBreakCondition", true)[0]).PerformClick(); dialog.Close(); });
                 else dialog.Close();
             }, file, "/nosplashscreen");
-            Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog", "TTDArrayParamEdit", "PreConditionDialog" }, opened);
+            Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog", "TTDArrayParamEdit", "PreConditionDialog", "QTMGlobalVariablesDialog" }, opened);
         }
 
         /// <summary>Clicks the "..." button of the Properties pane's row of that property, as the mouse does.</summary>
