@@ -305,10 +305,14 @@ namespace AxXtremeDockingPane
                 var other = neighbour as DockedPane;
                 if (Content == null || other == null || other.frame == null)
                     return;
-                if (frame != null && frame != other.frame)
-                    frame.Members.Remove(this);
                 if (frame != null)
                     frame.Controls.Remove(Content);
+                if (frame != null && frame != other.frame)
+                {
+                    // the group it leaves sizes itself to the panes it keeps (hidden when none is left)
+                    frame.Members.Remove(this);
+                    frame.Fit();
+                }
                 frame = other.frame;
                 frame.Tab(this);
             }
