@@ -5,21 +5,26 @@ using System.Runtime.CompilerServices;
 namespace RALNOZA.CTE.WiGigTestSuite
 {
     /// <summary>
-    /// Sparrow RF chip routine. It sets the DUT up for a test (channel, Tx tone, sector and gain)
-    /// and removes the unused antennas from the results; the measurement steps below are not
-    /// available for the chip here: each is logged and fails.
+    /// Sparrow RF chip routine: the DUT's set-up for a test (channel, Tx tone, sector and gain, the
+    /// sectors of the production file, edge and distribution tables), the gain-index searches of
+    /// the tester's EVM and power, antenna connectivity and its limits, the removal of unused
+    /// antennas from the results. A step whose registers or values stand in no part is logged as
+    /// not available and fails.
     /// </summary>
     internal class RF_DUT_Testing_Sparrow : RF_DUT_TestingBase
     {
+        private WiGig_Chip_Command.Flow_Commands Flow_Commands = new WiGig_Chip_Command.Flow_Commands();
+        private string flowResponce;
+
+        /// <summary>
+        /// The log line names the step it is logged for (the console prefixes the running step's
+        /// name, which no keepNameFunction has set for this step).
+        /// </summary>
         protected bool NotAvailable([CallerMemberName] string step = "")
         {
+            GetRunTestName = step;
             QSPRConsole_writeLogAndErrorConsole(string.Format("{0} is not available for {1}", step, GetType().Name));
             return false;
-        }
-
-        private void StepNotAvailable([CallerMemberName] string step = "")
-        {
-            throw new NotSupportedException(string.Format("{0} is not available for {1}", step, GetType().Name));
         }
 
         /// <summary>
@@ -85,17 +90,174 @@ namespace RALNOZA.CTE.WiGigTestSuite
         }
 
         // Set-up steps of the Sparrow-only tests.
-        public void UpdatePropertiesBeforeTest(string[] dutProperties, string[] testerProperties, string[] frequencies) { StepNotAvailable(); }
 
-        public void SetSecotrFromDictinary(int channel, int sector, int gainIndex, DutWorkMode rfWorkMode) { StepNotAvailable(); }
+        /// <summary>
+        /// Keeps a test's conditions before the tester is set for it; "~" keeps a value as it is.
+        /// dutProperties: tone frequency [GHz], MCS, work mode (TX/RX), sector, sector gain index.
+        /// testerProperties: source on, source frequency [GHz], source power [dBm], modulation on,
+        /// play mode, MCS. frequencies: the sense centre frequency [GHz].
+        /// </summary>
+        public void UpdatePropertiesBeforeTest(string[] dutProperties, string[] testerProperties, string[] frequencies)
+        {
+            Func<string[], int, bool> given = (values, i) => i < values.Length && values[i] != "~";
+            if (given(dutProperties, 0)) DUT_Prop.ToneFreqGhz = double.Parse(dutProperties[0]);
+            if (given(dutProperties, 1)) DUT_Prop.MCS = uint.Parse(dutProperties[1]);
+            if (given(dutProperties, 2)) DUTProperties.rfWorkMode = dutProperties[2];
+            if (given(dutProperties, 3)) DUTProperties.rfSector = int.Parse(dutProperties[3]);
+            if (given(dutProperties, 4)) DUTProperties.rfGainSector = int.Parse(dutProperties[4]);
+            if (given(testerProperties, 0)) WiGigTesterProp.SourceOutputOn = bool.Parse(testerProperties[0]);
+            if (given(testerProperties, 1)) WiGigTesterProp.SourceFreq = double.Parse(testerProperties[1]);
+            if (given(testerProperties, 2)) WiGigTesterProp.SourcePower = double.Parse(testerProperties[2]);
+            if (given(testerProperties, 3)) WiGigTesterProp.SourceModulatiOn = bool.Parse(testerProperties[3]);
+            if (given(testerProperties, 4)) WiGigTesterProp.SourcePlayMode = uint.Parse(testerProperties[4]);
+            if (given(testerProperties, 5)) WiGigTesterProp.SourceModulationMCS = uint.Parse(testerProperties[5]);
+            if (given(frequencies, 0)) WiGigTesterProp.SenseCenterFreq = double.Parse(frequencies[0]);
+        }
 
-        public void UpdateEdgeAndDist(bool isTx, rangeTemperature range) { StepNotAvailable(); }
+        /// <summary>
+        /// Sets the sector's chains from the sector table of the RF production file
+        /// (RF_LoadProductionFile): its section is "channel_MODE_sector" (e.g. "2_TX_127"), a row a
+        /// chain with its edge, phase and distribution (x8, x16 follow); then turns the sector on
+        /// at the gain index.
+        /// </summary>
+        public void SetSecotrFromDictinary(int channel, int sector, int gainIndex, DutWorkMode rfWorkMode)
+        {
+            string section = string.Format("{0}_{1}_{2}|", channel, rfWorkMode, sector);
+            var chains = Dict.RF_SectorValues.Where(row => row.Key.StartsWith(section)).ToArray();
+            if (chains.Length == 0)
+                throw new Exception("No sector " + section.TrimEnd('|') + " in the RF sector table");
+            uint rfId = (uint)DUTProperties.rfId;
+            foreach (var chain in chains)
+                if (!Flow_Commands.RF_SectorChainSet(rfId, (uint)sector, rfWorkMode.ToString(), uint.Parse(chain.Key.Substring(section.Length)),
+                    (uint)chain.Value[0], (uint)chain.Value[1], (uint)chain.Value[2], (uint)gainIndex, out flowResponce))
+                    throw new Exception("RF_SectorChainSet failed: " + flowResponce);
+            DUTProperties.rfSector = sector;
+            DUTProperties.rfGainSector = gainIndex;
+            wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfWorkMode.ToString(), sector, gainIndex);
+        }
 
-        public void FindBestEVMPoutvsIndexSectorGain(SenseBandType band, ref double[,] gainIndexResults, ref double indexSectorGainMarker, double deltaEVM, double highEvmLimit, double lowEirpLimit) { StepNotAvailable(); }
+        /// <summary>
+        /// Loads the edge and distribution (d-type) tables of the Tj range into the RF (the
+        /// DUTProperties tables of that range become the current ones).
+        /// </summary>
+        public void UpdateEdgeAndDist(bool isTx, rangeTemperature range)
+        {
+            string suffix = range.ToString().Substring(range.ToString().IndexOf('_'));
+            string mode = isTx ? "Tx" : "Rx";
+            int[] edge = (int[])typeof(DutProperties).GetProperty("rf" + mode + "Edge_iref" + suffix).GetValue(DUTProperties);
+            int[] dist = (int[])typeof(DutProperties).GetProperty("rf" + mode + "Dist_iref" + suffix).GetValue(DUTProperties);
+            if (edge == null || dist == null)
+                throw new Exception(string.Format("No {0} edge/dist values for {1}", mode, range));
+            typeof(DutProperties).GetProperty("rf" + mode + "Edge_iref_Tj_current").SetValue(DUTProperties, edge);
+            typeof(DutProperties).GetProperty("rf" + mode + "Dist_iref_Tj_current").SetValue(DUTProperties, dist);
+            uint rfId = (uint)DUTProperties.rfId;
+            if (!Flow_Commands.RF_EtypeSet(rfId, mode.ToUpper(), (uint)(isTx ? DUTProperties.rfTxEdgeTable : DUTProperties.rfRxEdgeTable), edge.Select(v => (uint)v).ToArray(), out flowResponce)
+                || !Flow_Commands.RF_DtypeSet(rfId, mode.ToUpper(), (uint)(isTx ? DUTProperties.rfTxDistTable : DUTProperties.rfRxDistTable), dist.Select(v => (uint)v).ToArray(), out flowResponce))
+                throw new Exception("Edge/dist table not set: " + flowResponce);
+        }
 
-        public void FindPassGainAndEVM(SenseBandType band, ref double[,] gainIndexResults, double deltaEVM, double inputPowerTester, double ouputPowerTarget) { StepNotAvailable(); }
+        #region Searching the sector gain index: EVM, power (Tx) or gain (Rx) of the tester's packets
+        /// <summary>
+        /// From the sector gain index kept in DUTProperties, one step a measurement: the sector is
+        /// set at the index, the tester's packet EVM, power (Rx: the gain, power less inputPower)
+        /// and SNR fill a column of results (rows: index, EVM, power, SNR). It goes on while the
+        /// index stays between 1 and 15 and keepSearching(EVM, power) holds.
+        /// </summary>
+        private void searchGainIndex(string rfModeType, ref double[,] results, ref int index, bool upValue, double inputPower,
+                                     Func<double, double, bool> keepSearching)
+        {
+            double evm = 0, power = 0, snr = 0;
+            bool search = true;
+            try
+            {
+                do
+                {
+                    wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfModeType, DUTProperties.rfSector, DUTProperties.rfGainSector);
+                    Tester_Packet_Measurement(ref evm, ref power, ref snr);
+                    results[0, index] = DUTProperties.rfGainSector;
+                    results[1, index] = evm;
+                    results[2, index] = Math.Round(power - inputPower, 2);
+                    results[3, index] = snr;
+                    search = DUTProperties.rfGainSector > 1 && DUTProperties.rfGainSector < 15 && keepSearching(evm, results[2, index]);
+                    DUTProperties.rfGainSector += upValue ? 1 : -1;
+                    // Each reading fills one of the result columns; past them the search ends.
+                    index++;
+                } while (search && index <= results.GetUpperBound(1));
+            }
+            finally
+            {
+                DUTProperties.rfGainSector -= upValue ? 1 : -1;
+            }
+        }
 
-        public void FindBestPoutEVMvsIndexSectorGain(ref double[,] gainIndexResults, ref double indexSectorGainMarker, double deltaEVM, double lowEirpLimit, double highEvmLimit) { StepNotAvailable(); }
+        /// <summary>
+        /// Searches down from the start index, then (when the start was still within the delta of
+        /// the best) up from the index above it.
+        /// </summary>
+        private void searchDownThenUp(string rfModeType, ref double[,] results, double inputPower, Func<double, double, bool> keepSearching,
+                                      Func<bool> searchUp)
+        {
+            int index = 0;
+            int SectorGainStarter = DUTProperties.rfGainSector;
+            searchGainIndex(rfModeType, ref results, ref index, false, inputPower, keepSearching);
+            if (SectorGainStarter < 15 && searchUp())
+            {
+                DUTProperties.rfGainSector = SectorGainStarter + 1;
+                searchGainIndex(rfModeType, ref results, ref index, true, inputPower, keepSearching);
+            }
+        }
+
+        /// <summary>
+        /// The best (lowest) EVM: indexSectorGainMarker keeps it; the search goes on while a step's
+        /// EVM is within deltaEVM of it.
+        /// </summary>
+        public void FindBestEVMPoutvsIndexSectorGain(SenseBandType band, ref double[,] gainIndexResults, ref double indexSectorGainMarker, double deltaEVM, double highEvmLimit, double lowEirpLimit)
+        {
+            double evmBest = indexSectorGainMarker;
+            double[,] results = gainIndexResults;
+            searchDownThenUp(band == SenseBandType.RF ? "tx" : "rx", ref gainIndexResults, 0,
+                (evm, power) => { evmBest = Math.Min(evmBest, evm); return evmBest > evm - deltaEVM; },
+                () => evmBest > results[1, 0] - deltaEVM);
+            indexSectorGainMarker = evmBest;
+        }
+
+        /// <summary>
+        /// Rx: the search goes on while a step fails, its EVM at or above deltaEVM (the EVM to
+        /// pass) or its gain at or below ouputPowerTarget (the gain to pass); up from the start
+        /// only when the start passed the gain.
+        /// </summary>
+        public void FindPassGainAndEVM(SenseBandType band, ref double[,] gainIndexResults, double deltaEVM, double inputPowerTester, double ouputPowerTarget)
+        {
+            double[,] results = gainIndexResults;
+            searchDownThenUp(band == SenseBandType.RF ? "tx" : "rx", ref gainIndexResults, inputPowerTester,
+                (evm, gain) => evm >= deltaEVM || gain <= ouputPowerTarget,
+                () => ouputPowerTarget < results[2, 0]);
+        }
+
+        /// <summary>
+        /// Tx: the best (highest) packet power whose EVM passes highEvmLimit: indexSectorGainMarker
+        /// keeps it. Up from the start while the EVM stays within deltaEVM of the limit, then down
+        /// while the power stays above lowEirpLimit.
+        /// </summary>
+        public void FindBestPoutEVMvsIndexSectorGain(ref double[,] gainIndexResults, ref double indexSectorGainMarker, double deltaEVM, double lowEirpLimit, double highEvmLimit)
+        {
+            double poutBest = indexSectorGainMarker;
+            int index = 0;
+            int SectorGainStarter = DUTProperties.rfGainSector;
+            Func<double, double, bool> keep = (evm, power) =>
+            {
+                if (evm < highEvmLimit) poutBest = Math.Max(poutBest, power);
+                return evm < highEvmLimit + deltaEVM && power > lowEirpLimit;
+            };
+            searchGainIndex("tx", ref gainIndexResults, ref index, true, 0, keep);
+            if (SectorGainStarter > 1 && index <= gainIndexResults.GetUpperBound(1))
+            {
+                DUTProperties.rfGainSector = SectorGainStarter - 1;
+                searchGainIndex("tx", ref gainIndexResults, ref index, false, 0, keep);
+            }
+            indexSectorGainMarker = poutBest;
+        }
+        #endregion
 
         public override bool UpdateGlobalsVar()
         {
