@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using RALNOZA.QTMDotNetKernelInterface;
+using RALNOZA.TILib.WiGigTester;
 
 namespace RALNOZA.CTE.WiGigTestSuite
 {
@@ -259,68 +262,165 @@ namespace RALNOZA.CTE.WiGigTestSuite
         }
         #endregion
 
+        /// <summary>
+        /// Publishes the RF config of the production file (RF_LoadProductionFile) as global
+        /// variables, "ATS_" and the key with '_' for '|' (e.g. "ATS_3.3.3_EVM high limit [dB]",
+        /// which the Tx EVM steps read).
+        /// </summary>
         public override bool UpdateGlobalsVar()
         {
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            try
+            {
+                foreach (var elem in Dict.RF_Config)
+                    GlobalVariable.SetGlobalVariable("ATS_" + elem.Key.Replace('|', '_'), elem.Value[0].ToString());
+            }
+            catch (Exception exp)
+            {
+                QSPRConsole_writeLogAndErrorConsole(exp.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
+        /// <summary>
+        /// The wafer-level values of the RF OTP: the first ten (and the PTE magic number's check)
+        /// as the Sparrow-only step reads them, the others by their names in the RF OTP map.
+        /// </summary>
         public override bool Read_RF_WL_Parameters(out string PTE_Magic_number, out int VERSION_ID, out int Silicon_ID, out int Wafer_ID, out string Lot_ID, out int X_location, out int Y_location, out int FAB, out int Bump_house, out int Test_House, out int Test_Program_ID, out int OTP_Struct_Version_WL, out int _1p05v_Measurement_Code, out int _0p95vMeasurement, out int _1vMeasurement_Code, out int CPR, out int _30deg_Temperature_Sensor_Code, out int dig_thermal_ptrim, out int dig_bgap_res_tune, out int dig_abs_res_tune)
         {
-            PTE_Magic_number = default;
-            VERSION_ID = default;
-            Silicon_ID = default;
-            Wafer_ID = default;
-            Lot_ID = default;
-            X_location = default;
-            Y_location = default;
-            FAB = default;
-            Bump_house = default;
-            Test_House = default;
-            Test_Program_ID = default;
-            OTP_Struct_Version_WL = default;
-            _1p05v_Measurement_Code = default;
-            _0p95vMeasurement = default;
-            _1vMeasurement_Code = default;
-            CPR = default;
-            _30deg_Temperature_Sensor_Code = default;
-            dig_thermal_ptrim = default;
-            dig_bgap_res_tune = default;
-            dig_abs_res_tune = default;
-            return NotAvailable();
+            Test_Program_ID = OTP_Struct_Version_WL = _1p05v_Measurement_Code = _0p95vMeasurement = _1vMeasurement_Code = CPR = 999;
+            _30deg_Temperature_Sensor_Code = dig_thermal_ptrim = dig_bgap_res_tune = dig_abs_res_tune = 999;
+            if (!new RF_DUT_Testing_Sparrow_Only().Read_RF_WL_Parameters(out PTE_Magic_number, out VERSION_ID, out Silicon_ID, out Wafer_ID, out Lot_ID,
+                out X_location, out Y_location, out FAB, out Bump_house, out Test_House))
+                return false;
+            keepNameFunction();
+            string temp = "";
+            try
+            {
+                int rfid = DUTProperties.rfId;
+                get_value_from_RF_OTP(rfid, temp = "Test Program ID", ref Test_Program_ID);
+                get_value_from_RF_OTP(rfid, temp = "OTP Struct Version WL", ref OTP_Struct_Version_WL);
+                get_value_from_RF_OTP(rfid, temp = "1p05v Measurement Code", ref _1p05v_Measurement_Code);
+                get_value_from_RF_OTP(rfid, temp = "0p95vMeasurement", ref _0p95vMeasurement);
+                get_value_from_RF_OTP(rfid, temp = "1vMeasurement Code", ref _1vMeasurement_Code);
+                get_value_from_RF_OTP(rfid, temp = "CPR", ref CPR);
+                get_value_from_RF_OTP(rfid, temp = "30deg Temperature Sensor Code", ref _30deg_Temperature_Sensor_Code);
+                get_value_from_RF_OTP(rfid, temp = "dig thermal ptrim", ref dig_thermal_ptrim);
+                get_value_from_RF_OTP(rfid, temp = "dig bgap res tune", ref dig_bgap_res_tune);
+                get_value_from_RF_OTP(rfid, temp = "dig abs res tune", ref dig_abs_res_tune);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message + " key: " + temp);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            return true;
         }
 
+        /// <summary>
+        /// The baseband's ATS header (the same values), and the version of the WiGig device layer.
+        /// </summary>
         public override bool RF_ATS_Header_Parameters(out string ATS_Ver, out int OTP_Struct_Ver, out int ATS_Doc_Ver, out int ATS_PCF_Ver, out string elberiaVersion, out string qsprVersion, out string testDLLVersion, out string wigigDLLVersion, out string FlowsDLLVersion)
         {
-            ATS_Ver = default;
-            OTP_Struct_Ver = default;
-            ATS_Doc_Ver = default;
-            ATS_PCF_Ver = default;
-            elberiaVersion = default;
-            qsprVersion = default;
-            testDLLVersion = default;
-            wigigDLLVersion = default;
-            FlowsDLLVersion = default;
-            return NotAvailable();
+            int atsVer;
+            wigigDLLVersion = typeof(RALNOZA.QRCT.Technologies.WiGig.WiGigBusinessLogic).Assembly.GetName().Version.ToString();
+            bool done = new BB_DUT_Testing_Sparrow().BB_ATS_Header_Parameters(out atsVer, out OTP_Struct_Ver, out ATS_Doc_Ver, out ATS_PCF_Ver,
+                out elberiaVersion, out qsprVersion, out testDLLVersion, out FlowsDLLVersion);
+            ATS_Ver = atsVer.ToString();
+            return done;
         }
 
+        /// <summary>
+        /// The baseband's OTP burn on the RF module's OTP: PassTest 1 when every entry burnt (and
+        /// read back the same, with ValidateBurn).
+        /// </summary>
         public override bool Write_RF_OTP_Values(int rfID, YesNoOption BurnValues, YesNoOption ValidateBurn, YesNoOption ClearDictionary, out int PassTest)
         {
-            PassTest = default;
-            return NotAvailable();
+            DUTProperties.rfId = rfID;
+            bool passed = new BB_DUT_Testing_Sparrow().Write_BB_OTP_Values(Module.RF, BurnValues, ValidateBurn, ClearDictionary);
+            PassTest = passed ? 1 : 0;
+            return passed;
         }
 
+        /// <summary>
+        /// The RF sweeps its antennas from antennaStart to antennaStop (the boresight sector at the
+        /// gain index first, for the noise) while the tester measures the power of each.
+        /// </summary>
         public override bool Fast_Antennas_connectivity(double inputPower, double toneFreq, int antennaStart, int antennaStop, int antennaBoresight, int gainIndex, float[] antennasNotUses, DutWorkMode rfWorkMode, out double[] antennaPower, out double noiseLevel)
         {
-            antennaPower = default;
-            noiseLevel = default;
-            return NotAvailable();
+            keepNameFunction();
+            string dataToLog = "";
+            antennaPower = null;
+            noiseLevel = -999;
+            try
+            {
+                UpdatePropertiesBeforeTest(new string[] { toneFreq.ToString(), "~", rfWorkMode.ToString(), antennaBoresight.ToString(), gainIndex.ToString() },
+                    new string[] { "True", (rfWorkMode == DutWorkMode.TX ? DUTProperties.ifCenterFreqGhz : DUTProperties.rfCenterFreqGhz) + toneFreq + "", inputPower + "", "~", "~", "~" },
+                    new string[] { (rfWorkMode == DutWorkMode.TX ? DUTProperties.rfCenterFreqGhz : DUTProperties.ifCenterFreqGhz) + toneFreq + "" });
+                instrumnetHelper.WigigTester_AccrodingTest(WIGIGTestBox, GetRunTestName, true);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            if (!Measure_Fast_Antennas_Power(false, antennaStart, antennaStop, antennaBoresight, gainIndex, rfWorkMode, out antennaPower, out noiseLevel, ref dataToLog))
+                return false;
+            QSPRConsole_writeAntennaPower(dataToLog);
+            return RemoveAntennasResultFromArray(antennasNotUses, ref antennaPower);
         }
 
+        /// <summary>
+        /// One antenna: its sector (the antenna's number) at the gain index, the tester's marker
+        /// frequency and level; kept in the Tx or Rx antenna table.
+        /// </summary>
         public override bool Antennas_connectivity(double inputPower, double toneFreq, int numAntenna, int gainIndex, DutWorkMode rfWorkMode, out double antennaPower, out double measFreq)
         {
-            antennaPower = default;
-            measFreq = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            antennaPower = measFreq = -999;
+            // Idle has no antenna path to measure, so the step stops before touching hardware.
+            if (rfWorkMode == DutWorkMode.Idle)
+            {
+                QSPRConsole_writeLogAndErrorConsole("You need select only Tx/Rx not Idle!!!");
+                debugFunctions(DebugCode.ErrorFail);
+                return false;
+            }
+            try
+            {
+                DUTProperties.rfGainSector = gainIndex;
+                wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfWorkMode.ToString(), numAntenna, gainIndex);
+                if (WiGigTesterProp.SourceType != SenseSourceType.DUT)
+                {
+                    WIGIGTestBox.VsgSetFreqLevel(WiGigTesterProp.SourceFreq, inputPower);
+                }
+                WIGIGTestBox.manualSendCommand("QCOM:WIG:SENSe:POWer:REFerence:LEVel 1," + (10));
+                Thread.Sleep(275);
+                WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 1, WiGigFrequencyUnit.MHZ);
+
+                measFreq = WIGIGTestBox.GetMarkerFreq();
+                antennaPower = Math.Round(WIGIGTestBox.GetMarkerLevel(), 2);
+                // Column 0 keeps the antenna index and column 1 its power, later sorted by power
+                // when building a sector.
+                double[,] arrayAntenna = rfWorkMode == DutWorkMode.TX ? TxArrayAntenna : RxArrayAntenna;
+                arrayAntenna[numAntenna, 0] = numAntenna;
+                arrayAntenna[numAntenna, 1] = antennaPower;
+                arrayAntenna[numAntenna, 2] = Math.Round(antennaPower - inputPower, 2);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public override bool BuildBestSector(double inputPower, double toneFreq, int rfGainIndex, int sector, int numberOfChains, int edgeTbl, int dtypeTbl, float[] antennasNotUses, DutWorkMode rfWorkMode, out string RFmode, out string AntennaSector, out string EdgeVectors, out string PhaseVectors, out string DistVectors, out string x8Vectors, out string x16Vectors, out double StartPower, out double EndPower, out double RfTj)
@@ -338,19 +438,86 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// The sector of the production file's sector table (see SetSecotrFromDictinary) on the
+        /// channel, at the gain index.
+        /// </summary>
         public override bool BuildBestSectorFromPCF(int channel, int sector, int gainIndex, DutWorkMode rfWorkMode)
         {
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            try
+            {
+                DUTProperties.channel = channel;
+                DUTProperties.rfWorkMode = rfWorkMode.ToString();
+                wigigBusinessLogic.BB_SetChannel(channel);
+                SetSecotrFromDictinary(channel, sector, gainIndex, rfWorkMode);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
+        /// <summary>
+        /// The sector from the vectors given, a chain an entry of edgeChainsVector,
+        /// phaseChainsVector and distChains; then the sector on at the gain index.
+        /// </summary>
         public override bool BuildBestSectorWithVectors(int sector, int rfGainIndex, int[] edgeChainsVector, int[] phaseChainsVector, int[] distChains, int[] x8ChainsVector, int[] x16ChainsVector, DutWorkMode rfWorkMode)
         {
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            try
+            {
+                for (int chain = 0; chain < edgeChainsVector.Length; chain++)
+                    if (!Flow_Commands.RF_SectorChainSet((uint)DUTProperties.rfId, (uint)sector, rfWorkMode.ToString(), (uint)chain, (uint)edgeChainsVector[chain],
+                        (uint)phaseChainsVector[chain], (uint)distChains[chain], (uint)rfGainIndex, out flowResponce))
+                        throw new Exception("RF_SectorChainSet failed: " + flowResponce);
+                DUTProperties.rfSector = sector;
+                DUTProperties.rfGainSector = rfGainIndex;
+                wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfWorkMode.ToString(), sector, rfGainIndex);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
+        /// <summary>
+        /// The antenna's connectivity limits, from the antenna threshold table of the production
+        /// file (a row an antenna: Tx low, Tx high, Rx low, Rx high), into the global variables
+        /// Antenna_TH_LL and Antenna_TH_UL that the connectivity steps' limits name.
+        /// </summary>
         public override bool FixLimitsFromGlobalVar(uint No_Antenna, DutWorkMode rfWorkMode)
         {
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            try
+            {
+                // An antenna missing from the table throws and returns false.
+                float[] limits = Dict.RF_AntennaTH[No_Antenna.ToString()];
+                int column = rfWorkMode == DutWorkMode.TX ? 0 : 2;
+                testLimits.AntennaConnectivtyTH_LL = limits[column];
+                testLimits.AntennaConnectivtyTH_UL = limits[column + 1];
+                GlobalVariable.SetGlobalVariable("Antenna_TH_LL", limits[column].ToString());
+                GlobalVariable.SetGlobalVariable("Antenna_TH_UL", limits[column + 1].ToString());
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public override bool DUT_Sector_Classification_EVM_Pout(float[] channels, float[] inputPowerMeas, float[] dPoutInputPower, double dPoutTarget, double dPoutTargetError, uint mcs, int tssiAntennaIndex, int gainIndex, int offsetgainIndex, out string Special_Iteration, out double[] dPoutMeasure, out int[] atsTxLineupClassification, out double[] PinEVM, out double[] EVM, out double[] EIRP, out double[] LoLeakage, out double[] DC_Offset, out double[] TSSI_DG1, out double[] TSSI_DG2, out double[] TSSI_DG3, out double[] TSSI_DG4, out double[] TSSI_DG5, out double[] TSSI_DG6, out int[] TSSI_MCS12_range1, out int[] TSSI_MCS12_range2, out int[] TSSI_MCS12_range3, out int[] TSSI_Iref, out double[] Tj, out int[] Tj_Code)
@@ -389,19 +556,30 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// The antennas' Tx power from numLoopAntennaRun fast sweeps, averaged in linear units.
+        /// </summary>
         public override bool Tx_Measure_Antennas_Power_For_Sector(double inputPower, double toneFreq, int numLoopAntennaRun, int antennaStart, int antennaStop, int antennaBoresight, int gainIndex, float[] antennasNotUses, DutWorkMode rfWorkMode, out double[] antennaPower, out double noiseLevel)
         {
-            antennaPower = default;
-            noiseLevel = default;
-            return NotAvailable();
+            antennaPower = null;
+            noiseLevel = -999;
+            double[] linearSum = null;
+            for (int run = 0; run < numLoopAntennaRun; run++)
+            {
+                double[] power;
+                if (!Fast_Antennas_connectivity(inputPower, toneFreq, antennaStart, antennaStop, antennaBoresight, gainIndex, antennasNotUses, rfWorkMode, out power, out noiseLevel))
+                    return false;
+                linearSum = linearSum ?? new double[power.Length];
+                for (int i = 0; i < power.Length; i++)
+                    linearSum[i] += Math.Pow(10, power[i] / 10);
+            }
+            antennaPower = linearSum == null ? new double[0] : linearSum.Select(sum => Math.Round(10 * Math.Log10(sum / numLoopAntennaRun), 2)).ToArray();
+            return true;
         }
 
         public override bool Tx_Sector_EVM_Measurement(double inputPower, uint mcs, out double evm, out double EIRP_EVM_TxPower, out uint gainIndex)
         {
-            evm = default;
-            EIRP_EVM_TxPower = default;
-            gainIndex = default;
-            return NotAvailable();
+            return new RF_DUT_Testing_Sparrow_Only().Tx_Sector_EVM_Measurement(inputPower, mcs, (uint)DUTProperties.rfGainSector, out evm, out EIRP_EVM_TxPower, out gainIndex);
         }
 
         public override bool Tx_Sector_EIRP_High_Temperature(double inputPower, double toneFreq, int gainIndex, double inputPowerForPsat, double highTempExpectedPin, double Tj_Max, double EIRP_Degradation, double rappModel, out double Tj, out double Tx_Sector_EIRP_Room_Temperature, out double Tx_Sector_EIRP_High_Temperature, out double PoutvsPin)
@@ -433,20 +611,31 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// One antenna in Rx: its chain's power at the tester (IF) and gain over the input power.
+        /// </summary>
         public override bool Rx_Measure_antenna_Gain_Power(double inputPower, double toneFreq, int antennaTest, out double antennaChainGain, out double antennaChainPower, out double measFreq)
         {
-            antennaChainGain = default;
-            antennaChainPower = default;
-            measFreq = default;
-            return NotAvailable();
+            antennaChainGain = -999;
+            if (!Antennas_connectivity(inputPower, toneFreq, antennaTest, DUTProperties.rfGainSector, DutWorkMode.RX, out antennaChainPower, out measFreq))
+                return false;
+            antennaChainGain = RxArrayAntenna[antennaTest, 2];
+            return true;
         }
 
         public override bool Rx_Antennas_Connectivity_Gain_Power(double inputPower, double toneFreq, int firstAntenna, int lastAantenna, int gainSector, float[] antennasNotUses, out double[] antennaChainGain, out double[] antennaChainPower, out double[] measFreq)
         {
-            antennaChainGain = default;
-            antennaChainPower = default;
-            measFreq = default;
-            return NotAvailable();
+            int count = lastAantenna - firstAntenna + 1;
+            antennaChainGain = new double[count];
+            antennaChainPower = new double[count];
+            measFreq = new double[count];
+            for (int i = 0; i < count; i++)
+                if (!Antennas_connectivity(inputPower, toneFreq, firstAntenna + i, gainSector, DutWorkMode.RX, out antennaChainPower[i], out measFreq[i]))
+                    return false;
+                else
+                    antennaChainGain[i] = RxArrayAntenna[firstAntenna + i, 2];
+            return RemoveAntennasResultFromArray(antennasNotUses, ref antennaChainGain) && RemoveAntennasResultFromArray(antennasNotUses, ref antennaChainPower)
+                && RemoveAntennasResultFromArray(antennasNotUses, ref measFreq);
         }
 
         public override bool Rx_G0_Lineup_Search(float[] channels, int RxG0Lineup, int RxSector, out string Special_Iteration, out int[] RxG0NoiseLinup, out double[] Noise, out double[] Tj, out int[] Tj_Code)
@@ -478,18 +667,88 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// The Rx sector's gain index whose EVM and gain pass (the search of FindPassGainAndEVM,
+        /// the limits of the Rx G1 classification); none passing, the last measured.
+        /// </summary>
         public override bool Rx_Sector_EVM_Measurement(double inputPower, uint mcs, out double Rx_EVM, out double Rx_Gain, out uint gainIndex)
         {
-            Rx_EVM = default;
-            Rx_Gain = default;
-            gainIndex = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            Rx_EVM = Rx_Gain = 999; gainIndex = (uint)DUTProperties.rfGainSector;
+            try
+            {
+                UpdatePropertiesBeforeTest(new string[] { "~", mcs.ToString(), "RX", "~", "~" },
+                    new string[] { "True", DUTProperties.rfCenterFreqGhz + "", inputPower + "", "True", 0 + "", mcs + "" },
+                    new string[] { DUTProperties.ifCenterFreqGhz + "" });
+                instrumnetHelper.WigigTester_AccrodingTest(WIGIGTestBox, GetRunTestName, true);
+                DUTProperties.rfSector = DUTProperties.rfRxSector;
+                double[,] gainIndexRes = new double[4, 15];
+                FindPassGainAndEVM(SenseBandType.IF, ref gainIndexRes, testLimits.RxG1classification_EVM_UL, inputPower, testLimits.RxG1classification_Gain_Min);
+                string res = Environment.NewLine + "InputPower,IndexSectorGain,EVM,RxGain,SNR" + Environment.NewLine;
+                int jj = 0, pass = -1;
+                for (; jj <= gainIndexRes.GetUpperBound(1) && gainIndexRes[0, jj] != 0; jj++)
+                {
+                    res += string.Format("{0},{1},{2},{3},{4}{5}", inputPower, gainIndexRes[0, jj], gainIndexRes[1, jj], gainIndexRes[2, jj], gainIndexRes[3, jj], Environment.NewLine);
+                    if (pass < 0 && gainIndexRes[1, jj] < testLimits.RxG1classification_EVM_UL && gainIndexRes[2, jj] > testLimits.RxG1classification_Gain_Min)
+                        pass = jj;
+                }
+                // None passing, the last measured column; none measured throws and fails.
+                pass = pass < 0 ? jj - 1 : pass;
+                Rx_EVM = gainIndexRes[1, pass];
+                Rx_Gain = gainIndexRes[2, pass];
+                gainIndex = (uint)gainIndexRes[0, pass];
+                RALNOZA.TestResource.QTALogMgr.Log(res);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
+        /// <summary>
+        /// The Rx sector's output at each gain index, 1 to 15 then 0 (the tester's marker level).
+        /// </summary>
         public override bool Rx_Gain_Sector_Steps(double inputPower, double toneFreq, out double[] Rx_GainSectorStep)
         {
-            Rx_GainSectorStep = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            Rx_GainSectorStep = new double[16];
+            try
+            {
+                string debugTable = Environment.NewLine + "InputPower,IndexSectorGain,RxOutputPower,StepGain,Tj" + Environment.NewLine;
+                if (WiGigTesterProp.SourceType != SenseSourceType.DUT)
+                {
+                    WIGIGTestBox.VsgSetFreqLevel(DUTProperties.rfCenterFreqGhz + toneFreq, inputPower);
+                    WiGigTesterProp.SenseCenterFreq = DUTProperties.ifCenterFreqGhz + toneFreq;
+                    WIGIGTestBox.SetCenterFreq(WiGigTesterProp.SenseCenterFreq, WiGigFrequencyUnit.GHZ);
+                }
+                string Tj = wigigBusinessLogic.Measure_Temperature(DUTProperties.rfId)[3];
+                // Gains 1..15 are measured first and gain 0 last, so the step logged for index 0
+                // is taken against index 15.
+                foreach (int i in Enumerable.Range(1, 15).Concat(new[] { 0 }))
+                {
+                    wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, "RX", DUTProperties.rfSector, i);
+                    Thread.Sleep(300);
+                    WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
+                    Rx_GainSectorStep[i] = Math.Round(WIGIGTestBox.GetMarkerLevel(), 2);
+                    double before = i == 0 ? Rx_GainSectorStep[15] : i > 1 ? Rx_GainSectorStep[i - 1] : Rx_GainSectorStep[i];
+                    debugTable += string.Format("{0},{1},{2},{3},{4}{5}", inputPower, i, Rx_GainSectorStep[i], Math.Round(Rx_GainSectorStep[i] - before, 2), Tj, Environment.NewLine);
+                }
+                RALNOZA.TestResource.QTALogMgr.Log(debugTable);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public override bool RF_TSSI_Check_Loopback(uint rfID, uint antennaBitVectorTest, uint channel, uint toneFreqMhz, uint voutWithoutSignalTH, uint voutWithSignalTH, out uint antennaBitVectorFail, out string vectorVoutWithoutSignal, out string vectorVoutWithSignal)
@@ -554,9 +813,35 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// Writes the sector of one antenna: bits 0 and 1 of the edge table select e-types 1 and 2,
+        /// above 3 e-type 3, for the antenna's bit; the d-type table takes three bits a group of
+        /// four antennas.
+        /// </summary>
         public override bool updateWriteSectorOneAntenna(int edgeTbl, int dtypeTbl, int No_Antenna, string rfMode)
         {
-            return NotAvailable();
+            try
+            {
+                uint antennaBit = 1u << No_Antenna;
+                uint vec_etype1_val = (edgeTbl % 2 == 1) ? antennaBit : 0;
+                uint vec_etype2_val = (((edgeTbl & 2) >> 1) == 1) ? antennaBit : 0;
+                uint vec_etype3_val = (edgeTbl > 3) ? antennaBit : 0;
+                uint dType_sel = (uint)dtypeTbl << ((No_Antenna / 4) * 3);
+                string responseWMI;
+                string responseData_RF = string.Join(",", DUTProperties.rfId, DUTProperties.rfSector, rfMode.ToUpper() == "TX" ? 1 : 0, 0, 0,
+                    vec_etype1_val, vec_etype2_val, vec_etype3_val, dType_sel, DUTProperties.rfGainSector);
+                chipCommand.sendWMI_UTCommand("c", "hwd_rfc_write_sector", responseData_RF, out responseWMI);
+                if (responseWMI == "-inf")
+                {
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogError(ex);
+                return false;
+            }
+            return true;
         }
 
         public override bool writeSectorWithParameters(DutWorkMode rfWorkMode, double[,] arrayAntenna, int numberOfChains, int etypeNumIndex, int dtypeNumIndex, int swch_rf_if, out string AntennaSector, out int[] ArrayEdgeVectors, out int[] ArrayPhaseVectors, out int[] ArrayDistVectors, out int[] Arrayx8Vectors, out int[] Arrayx16Vectors)
@@ -570,11 +855,63 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// The fast antenna sweep: the boresight sector at the gain index sets the tester's trigger,
+        /// then the RF sweeps antennaStart to antennaStop ("hw_sysapi_antenna_integrity") while the
+        /// tester measures its intervals: three values an antenna from the eighth, the power the
+        /// third, the noise after them. Kept in the Tx or Rx antenna table.
+        /// </summary>
         public override bool Measure_Fast_Antennas_Power(bool forCalib, int antennaStart, int antennaStop, int antennaBoresight, int gainIndex, DutWorkMode rfWorkMode, out double[] antennaPower, out double noiseLevel, ref string DataToLog)
         {
-            antennaPower = default;
-            noiseLevel = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            antennaPower = Enumerable.Repeat(-999.0, antennaStop - antennaStart + 1).ToArray();
+            noiseLevel = -999;
+            if (rfWorkMode == DutWorkMode.Idle)
+            {
+                QSPRConsole_writeLogAndErrorConsole("You need select only Tx/Rx not Idle!!!");
+                debugFunctions(DebugCode.ErrorFail);
+                return false;
+            }
+            try
+            {
+                double measDwell = 80;    //  80 us dwell time
+                // Samples: one per antenna plus four more.
+                uint numberPoints = (uint)(antennaStop - antennaStart + 2 + 1 + 1);
+                wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfWorkMode.ToString(), antennaBoresight, gainIndex);
+                Thread.Sleep(200);
+                double measRatePeg;
+                WIGIGTestBox.Set_IntervalMeasureToGetTrigger(numberPoints, measDwell, out measRatePeg);
+                wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfWorkMode.ToString(), DUTProperties.rfSector, 0);
+                Thread.Sleep(200);
+                WIGIGTestBox.Set_IntervalMeasure(numberPoints, measDwell, measRatePeg);
+                string responseDUT;
+                // The tester must already be collecting when the DUT starts its sweep.
+                chipCommand.sendWMI_UTCommand("a", "hw_sysapi_antenna_integrity",
+                    string.Join(",", DUTProperties.rfId, measDwell + 1, gainIndex, antennaStart, antennaStop, antennaBoresight), out responseDUT);
+                Thread.Sleep(500);
+                double[] buff_power = WIGIGTestBox.Get_IntervalMeasure();
+                WIGIGTestBox.manualSendCommand("QCOM:WIGig:SENSe:CW:INT:MEAS:OFF " + WiGigTesterProp.SourcePort);
+                double[,] arrayAntenna = rfWorkMode == DutWorkMode.TX ? TxArrayAntenna : RxArrayAntenna;
+                DataToLog += string.Format("{0}{1}_Antenna_Power\r\nChannel:{2}\r\nAnt\tPower\r\n", forCalib ? "Calib_" : "", rfWorkMode, DUTProperties.channel);
+                int j = 8;
+                for (int i = antennaStart; i <= antennaStop; i++, j += 3)
+                {
+                    antennaPower[i - antennaStart] = Math.Round(buff_power[j + 2], 2);
+                    arrayAntenna[i, 0] = i;
+                    arrayAntenna[i, 1] = antennaPower[i - antennaStart];
+                    DataToLog += string.Format("{0}\t{1}\r\n", i, antennaPower[i - antennaStart]);
+                }
+                noiseLevel = Math.Round(buff_power[j + 2], 2);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public override bool Demo_Test()
