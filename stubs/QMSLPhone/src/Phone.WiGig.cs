@@ -325,6 +325,7 @@ namespace QC.QMSLPhone
                     wigigSectorMask = args[1].ToUpper() == "TX" ? 2u : args[1].ToUpper() == "RX" ? 1u : 0u;
                     wigigSector = short.Parse(args[2]);
                     wigigSectorGain = short.Parse(args[3]);
+                    WigigRfSet(args[1]);
                     return "0x1";
                 case "BB_SetWorkMode":
                     // Tx, Rx, LPBK (IF loopback: Tx into Rx), STBY or IDLE.

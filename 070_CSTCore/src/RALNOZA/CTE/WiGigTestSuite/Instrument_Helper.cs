@@ -476,10 +476,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
                         wigigTester.SetFreqSpan(span, RALNOZA.TILib.WiGigTester.WiGigFrequencyUnit.MHz);
                         wigigTester.SetHwTriggerStyle(hwTrigger);
                         // The 300 ms wait comes before auto range and the peak marker, after the
-                        // analyzer settings are applied.
+                        // analyzer settings are applied. The marker takes no offset (the tester
+                        // refuses any but the next peak).
                         Thread.Sleep(300);
                         wigigTester.SetAutoRange();
-                        wigigTester.SetMarker(RALNOZA.TILib.WiGigTester.WiGigAbsolutePosition.Peak, RALNOZA.TILib.WiGigTester.WiGigPositionOffset.Frequency, 10, RALNOZA.TILib.WiGigTester.WiGigFrequencyUnit.GHz);
+                        wigigTester.SetMarker(RALNOZA.TILib.WiGigTester.WiGigAbsolutePosition.Peak, RALNOZA.TILib.WiGigTester.WiGigPositionOffset.NONE, 10, RALNOZA.TILib.WiGigTester.WiGigFrequencyUnit.GHz);
                     }
                 }
                 catch (Exception e)

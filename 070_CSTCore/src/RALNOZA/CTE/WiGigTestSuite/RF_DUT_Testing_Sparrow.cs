@@ -402,7 +402,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 }
                 WIGIGTestBox.manualSendCommand("QCOM:WIG:SENSe:POWer:REFerence:LEVel 1," + (10));
                 Thread.Sleep(275);
-                WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 1, WiGigFrequencyUnit.MHZ);
+                WIGIGTestBox.SetMarker(WiGigAbsolutePosition.PEAK, WiGigPositionOffset.NONE, 1, WiGigFrequencyUnit.MHZ);
 
                 measFreq = WIGIGTestBox.GetMarkerFreq();
                 antennaPower = Math.Round(WIGIGTestBox.GetMarkerLevel(), 2);
@@ -734,7 +734,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 {
                     wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, "RX", DUTProperties.rfSector, i);
                     Thread.Sleep(300);
-                    WIGIGTestBox.SetMarker(WiGigAbsolutePosition.RangeMax, WiGigPositionOffset.LeftCorner, 10, WiGigFrequencyUnit.GHZ);
+                    WIGIGTestBox.SetMarker(WiGigAbsolutePosition.PEAK, WiGigPositionOffset.NONE, 10, WiGigFrequencyUnit.GHZ);
                     Rx_GainSectorStep[i] = Math.Round(WIGIGTestBox.GetMarkerLevel(), 2);
                     double before = i == 0 ? Rx_GainSectorStep[15] : i > 1 ? Rx_GainSectorStep[i - 1] : Rx_GainSectorStep[i];
                     debugTable += string.Format("{0},{1},{2},{3},{4}{5}", inputPower, i, Rx_GainSectorStep[i], Math.Round(Rx_GainSectorStep[i] - before, 2), Tj, Environment.NewLine);
