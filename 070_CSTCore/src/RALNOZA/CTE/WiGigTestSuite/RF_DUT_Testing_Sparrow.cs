@@ -18,6 +18,16 @@ namespace RALNOZA.CTE.WiGigTestSuite
     {
         private WiGig_Chip_Command.Flow_Commands Flow_Commands = new WiGig_Chip_Command.Flow_Commands();
         private string flowResponce;
+        private double sectorStartPower = -999;
+
+        /// <summary>The tester's peak level, auto-ranged, once the RF has settled.</summary>
+        private double markerPower()
+        {
+            Thread.Sleep(175);
+            WIGIGTestBox.SetAutoRange();
+            WIGIGTestBox.SetMarker(WiGigAbsolutePosition.PEAK, WiGigPositionOffset.NONE, 10, WiGigFrequencyUnit.GHZ);
+            return Math.Round(WIGIGTestBox.GetMarkerLevel(), 2);
+        }
 
         /// <summary>
         /// The log line names the step it is logged for (the console prefixes the running step's
@@ -423,19 +433,50 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return true;
         }
 
+        /// <summary>
+        /// The best sector from the antennas' power (the Tx or Rx antenna table the connectivity
+        /// steps fill, antennasNotUses left out): the strongest antenna alone gives StartPower,
+        /// the next strongest join it at their best phase (writeSectorWithParameters); EndPower
+        /// the sector's power, RfTj the RF temperature.
+        /// </summary>
         public override bool BuildBestSector(double inputPower, double toneFreq, int rfGainIndex, int sector, int numberOfChains, int edgeTbl, int dtypeTbl, float[] antennasNotUses, DutWorkMode rfWorkMode, out string RFmode, out string AntennaSector, out string EdgeVectors, out string PhaseVectors, out string DistVectors, out string x8Vectors, out string x16Vectors, out double StartPower, out double EndPower, out double RfTj)
         {
-            RFmode = default;
-            AntennaSector = default;
-            EdgeVectors = default;
-            PhaseVectors = default;
-            DistVectors = default;
-            x8Vectors = default;
-            x16Vectors = default;
-            StartPower = default;
-            EndPower = default;
-            RfTj = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            RFmode = rfWorkMode.ToString();
+            AntennaSector = EdgeVectors = PhaseVectors = DistVectors = x8Vectors = x16Vectors = "";
+            StartPower = EndPower = RfTj = -999;
+            try
+            {
+                bool isTx = rfWorkMode == DutWorkMode.TX;
+                UpdatePropertiesBeforeTest(new string[] { toneFreq.ToString(), "~", RFmode, sector.ToString(), rfGainIndex.ToString() },
+                    new string[] { "True", (isTx ? DUTProperties.ifCenterFreqGhz : DUTProperties.rfCenterFreqGhz) + toneFreq + "", inputPower + "", "~", "~", "~" },
+                    new string[] { (isTx ? DUTProperties.rfCenterFreqGhz : DUTProperties.ifCenterFreqGhz) + toneFreq + "" });
+                instrumnetHelper.WigigTester_AccrodingTest(WIGIGTestBox, GetRunTestName, true);
+                double[,] arrayAntenna = (double[,])(isTx ? TxArrayAntenna : RxArrayAntenna).Clone();
+                for (int i = 0; i < arrayAntenna.GetLength(0); i++)
+                    if (antennasNotUses.Contains(i))
+                        arrayAntenna[i, 0] = -999;
+                int[] edge, phase, dist, x8, x16;
+                if (!writeSectorWithParameters(rfWorkMode, arrayAntenna, numberOfChains, edgeTbl, dtypeTbl, 0, out AntennaSector, out edge, out phase, out dist, out x8, out x16))
+                    throw new Exception("The sector was not written");
+                StartPower = sectorStartPower;
+                EndPower = markerPower();
+                EdgeVectors = string.Join(",", edge);
+                PhaseVectors = string.Join(",", phase);
+                DistVectors = string.Join(",", dist);
+                x8Vectors = string.Join(",", x8);
+                x16Vectors = string.Join(",", x16);
+                RfTj = double.Parse(wigigBusinessLogic.Measure_Temperature(DUTProperties.rfId)[3]);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         /// <summary>
@@ -844,15 +885,69 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return true;
         }
 
+        /// <summary>
+        /// Writes the sector (DUTProperties' sector at its gain index) of the numberOfChains
+        /// strongest antennas of arrayAntenna (rows: antenna, power; antenna -999 left out): the
+        /// strongest alone, at the edge (etype) and distribution (dtype) tables given; each next
+        /// one at the phase (of four) that gives the most power at the tester. The vectors are
+        /// an entry an antenna (edge table, phase), a group of 4 antennas (dtype), of 8 and of 16
+        /// (1 where the sector has a chain); AntennaSector "antenna:phase" a chain. swch_rf_if is
+        /// not used.
+        /// </summary>
         public override bool writeSectorWithParameters(DutWorkMode rfWorkMode, double[,] arrayAntenna, int numberOfChains, int etypeNumIndex, int dtypeNumIndex, int swch_rf_if, out string AntennaSector, out int[] ArrayEdgeVectors, out int[] ArrayPhaseVectors, out int[] ArrayDistVectors, out int[] Arrayx8Vectors, out int[] Arrayx16Vectors)
         {
-            AntennaSector = default;
-            ArrayEdgeVectors = default;
-            ArrayPhaseVectors = default;
-            ArrayDistVectors = default;
-            Arrayx8Vectors = default;
-            Arrayx16Vectors = default;
-            return NotAvailable();
+            int antennas = arrayAntenna.GetLength(0);
+            ArrayEdgeVectors = new int[antennas];
+            ArrayPhaseVectors = new int[antennas];
+            ArrayDistVectors = new int[(antennas + 3) / 4];
+            Arrayx8Vectors = new int[(antennas + 7) / 8];
+            Arrayx16Vectors = new int[(antennas + 15) / 16];
+            AntennaSector = "";
+            try
+            {
+                int[] best = Enumerable.Range(0, antennas).Where(i => arrayAntenna[i, 0] != -999)
+                    .OrderByDescending(i => arrayAntenna[i, 1]).Take(numberOfChains).Select(i => (int)arrayAntenna[i, 0]).ToArray();
+                string mode = rfWorkMode.ToString();
+                uint rfId = (uint)DUTProperties.rfId, sector = (uint)DUTProperties.rfSector, gain = (uint)DUTProperties.rfGainSector;
+                for (int chain = 0; chain < best.Length; chain++)
+                {
+                    int ant = best[chain], bestPhase = 0;
+                    if (chain == 0)
+                    {
+                        if (!updateWriteSectorOneAntenna(etypeNumIndex, dtypeNumIndex, ant, mode))
+                            throw new Exception("hwd_rfc_write_sector failed");
+                        sectorStartPower = markerPower();
+                    }
+                    else
+                    {
+                        double bestPower = double.MinValue;
+                        for (int p = 0; p < 4; p++)
+                        {
+                            Flow_Commands.RF_SectorChainSet(rfId, sector, mode, (uint)ant, (uint)etypeNumIndex, (uint)p, (uint)dtypeNumIndex, gain, out flowResponce);
+                            double power = markerPower();
+                            if (power > bestPower)
+                            {
+                                bestPower = power;
+                                bestPhase = p;
+                            }
+                        }
+                        if (!Flow_Commands.RF_SectorChainSet(rfId, sector, mode, (uint)ant, (uint)etypeNumIndex, (uint)bestPhase, (uint)dtypeNumIndex, gain, out flowResponce))
+                            throw new Exception("RF_SectorChainSet failed: " + flowResponce);
+                    }
+                    ArrayEdgeVectors[ant] = etypeNumIndex;
+                    ArrayPhaseVectors[ant] = bestPhase;
+                    ArrayDistVectors[ant / 4] = dtypeNumIndex;
+                    Arrayx8Vectors[ant / 8] = 1;
+                    Arrayx16Vectors[ant / 16] = 1;
+                    AntennaSector += (chain == 0 ? "" : ",") + ant + ":" + bestPhase;
+                }
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                return false;
+            }
+            return true;
         }
 
         /// <summary>
@@ -919,9 +1014,38 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// For each antenna of arrayAntenna (its sector) at the gain index of arrayGainIndex and
+        /// the input power of inputPower (the same index), the current of the power supply's
+        /// channel: a line of LogFile ("Antenna,GainIndex,InputPower,Current[mA]").
+        /// </summary>
         public override bool TestAntennaVsCurrent(int psChannel, double[] inputPower, double toneFreq, int[] arrayAntenna, int[] arrayGainIndex, DutWorkMode rfWorkMode, string LogFile)
         {
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            try
+            {
+                var lines = new System.Collections.Generic.List<string> { "Antenna,GainIndex,InputPower,Current[mA]" };
+                for (int i = 0; i < arrayAntenna.Length; i++)
+                {
+                    wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, rfWorkMode.ToString(), arrayAntenna[i], arrayGainIndex[i]);
+                    if (WiGigTesterProp.SourceType != SenseSourceType.DUT)
+                        WIGIGTestBox.VsgSetFreqLevel(WiGigTesterProp.SourceFreq + toneFreq, inputPower[i]);
+                    double[] current, voltage, power;
+                    if (!CommonTesting.powerSupplyMeasurement(new[] { psChannel }, out current, out voltage, out power))
+                        throw new Exception("The power supply was not measured");
+                    lines.Add(string.Join(",", arrayAntenna[i], arrayGainIndex[i], inputPower[i], current[0]));
+                }
+                System.IO.File.WriteAllLines(LogFile, lines);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public override bool func1_Sparrow(string resourceId, out string result)
