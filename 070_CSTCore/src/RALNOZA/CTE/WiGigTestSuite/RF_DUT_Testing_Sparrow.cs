@@ -151,16 +151,19 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
         /// <summary>
         /// Loads the edge and distribution (d-type) tables of the Tj range into the RF (the
-        /// DUTProperties tables of that range become the current ones).
+        /// DUTProperties tables of that range become the current ones). With no tables for the
+        /// range the RF keeps the ones it has.
         /// </summary>
         public void UpdateEdgeAndDist(bool isTx, rangeTemperature range)
         {
-            string suffix = range.ToString().Substring(range.ToString().IndexOf('_'));
             string mode = isTx ? "Tx" : "Rx";
-            int[] edge = (int[])typeof(DutProperties).GetProperty("rf" + mode + "Edge_iref" + suffix).GetValue(DUTProperties);
-            int[] dist = (int[])typeof(DutProperties).GetProperty("rf" + mode + "Dist_iref" + suffix).GetValue(DUTProperties);
+            int[] edge = (int[])typeof(DutProperties).GetProperty("rf" + mode + "Edge_iref_" + range).GetValue(DUTProperties);
+            int[] dist = (int[])typeof(DutProperties).GetProperty("rf" + mode + "Dist_iref_" + range).GetValue(DUTProperties);
             if (edge == null || dist == null)
-                throw new Exception(string.Format("No {0} edge/dist values for {1}", mode, range));
+            {
+                QSPRConsole_writeLogConsole(string.Format("No {0} edge/dist values for {1}: the RF keeps its tables", mode, range));
+                return;
+            }
             typeof(DutProperties).GetProperty("rf" + mode + "Edge_iref_Tj_current").SetValue(DUTProperties, edge);
             typeof(DutProperties).GetProperty("rf" + mode + "Dist_iref_Tj_current").SetValue(DUTProperties, dist);
             uint rfId = (uint)DUTProperties.rfId;
@@ -383,7 +386,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
             if (!Measure_Fast_Antennas_Power(false, antennaStart, antennaStop, antennaBoresight, gainIndex, rfWorkMode, out antennaPower, out noiseLevel, ref dataToLog))
                 return false;
             QSPRConsole_writeAntennaPower(dataToLog);
-            return RemoveAntennasResultFromArray(antennasNotUses, ref antennaPower);
+            return RemoveAntennasResultFromArray(antennasNotUses.Select(a => a - antennaStart).ToArray(), ref antennaPower);
         }
 
         /// <summary>
@@ -623,13 +626,53 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return new RF_DUT_Testing_Sparrow_Only().Tx_Sector_EVM_Measurement(inputPower, mcs, (uint)DUTProperties.rfGainSector, out evm, out EIRP_EVM_TxPower, out gainIndex);
         }
 
+        /// <summary>
+        /// The sector's EIRP at high temperature, from the 11ad suite's Rapp model: the small-signal
+        /// gain at inputPower (PoutvsPin) pulled back to Tj_Max by the RF's temperature slope, the
+        /// saturation the room-temperature EIRP (at inputPowerForPsat) less EIRP_Degradation, read
+        /// at the input nearest highTempExpectedPin (a point a dB from inputPower to -10 dBm).
+        /// </summary>
         public override bool Tx_Sector_EIRP_High_Temperature(double inputPower, double toneFreq, int gainIndex, double inputPowerForPsat, double highTempExpectedPin, double Tj_Max, double EIRP_Degradation, double rappModel, out double Tj, out double Tx_Sector_EIRP_Room_Temperature, out double Tx_Sector_EIRP_High_Temperature, out double PoutvsPin)
         {
-            Tj = default;
-            Tx_Sector_EIRP_Room_Temperature = default;
-            Tx_Sector_EIRP_High_Temperature = default;
-            PoutvsPin = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            Tj = Tx_Sector_EIRP_Room_Temperature = Tx_Sector_EIRP_High_Temperature = PoutvsPin = -999;
+            try
+            {
+                UpdatePropertiesBeforeTest(new string[] { toneFreq.ToString(), "~", "TX", "~", gainIndex.ToString() },
+                    new string[] { "True", DUTProperties.ifCenterFreqGhz + toneFreq + "", inputPower + "", "~", "~", "~" },
+                    new string[] { DUTProperties.rfCenterFreqGhz + toneFreq + "" });
+                instrumnetHelper.WigigTester_AccrodingTest(WIGIGTestBox, GetRunTestName, true);
+                UpdateEdgeAndDist(true, rangeTemperature.Tj_above_70);
+                wigigBusinessLogic.RF_SetSectorGain(DUTProperties.rfId, "TX", DUTProperties.rfSector, gainIndex);
+                double measpowerBurstDbm = markerPower();
+                Tj = double.Parse(wigigBusinessLogic.Measure_Temperature(DUTProperties.rfId)[3]);
+                PoutvsPin = Math.Round(measpowerBurstDbm - inputPower, 2);
+                if (WiGigTesterProp.SourceType != SenseSourceType.DUT)
+                    WIGIGTestBox.VsgSetFreqLevel(WiGigTesterProp.SourceFreq, inputPowerForPsat);
+                Tx_Sector_EIRP_Room_Temperature = markerPower();
+
+                // Alpha is the measured small-signal gain, pulled back to Tj_Max with the slope.
+                double alphaDegCdBm = PoutvsPin - (Tj_Max - Tj) * DUTProperties.rfTemperatureSlope;
+                double eirp_high_temperature_limit_dBm = Tx_Sector_EIRP_Room_Temperature - EIRP_Degradation;
+                // One point per dB from inputPower up to -10 dBm (inputPower must stay below -10).
+                int sizeVector = (int)(-10 - inputPower) + 1;
+                double[] Pin = Enumerable.Range(0, sizeVector).Select(i => inputPower + (((double)-10 - inputPower) * ((double)i / (double)(sizeVector - 1)))).ToArray();
+                // Amplitude (voltage) scale, hence /20: Pout = Pin / (1 + (Pin/Psat)^(2p))^(1/(2p)).
+                double Psatlinear = Math.Pow(10, eirp_high_temperature_limit_dBm / 20);
+                double[] PoutdB = Pin.Select(pin => Math.Pow(10, pin / 20) * Math.Pow(10, alphaDegCdBm / 20))
+                    .Select(pinLinear => 20 * Math.Log10(pinLinear / Math.Pow(1 + Math.Pow(pinLinear / Psatlinear, 2 * rappModel), 1 / (2 * rappModel)))).ToArray();
+                double nearest = Pin.OrderBy(number => Math.Abs(number - highTempExpectedPin)).First();
+                Tx_Sector_EIRP_High_Temperature = Math.Round(PoutdB[Array.IndexOf(Pin, nearest)], 2);
+            }
+            catch (Exception ex)
+            {
+                QSPRConsole_writeLogAndErrorConsole(ex.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public override bool Rx_G1_Single_Chain_EVM_Measurement(float[] channels, double evmInputPower, uint mcs, int antennaIndex, int G1GainIndexStart, double nominalNoiseGain, double lineupRes, double gainDeltaTH, out string Special_Iteration, out int[] RxG1Classification, out double[] EVM, out double[] NoiseGain, out double[] Tj, out int[] Tj_Code)
@@ -675,8 +718,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
                     return false;
                 else
                     antennaChainGain[i] = RxArrayAntenna[firstAntenna + i, 2];
-            return RemoveAntennasResultFromArray(antennasNotUses, ref antennaChainGain) && RemoveAntennasResultFromArray(antennasNotUses, ref antennaChainPower)
-                && RemoveAntennasResultFromArray(antennasNotUses, ref measFreq);
+            float[] notUsed = antennasNotUses.Select(a => a - firstAntenna).ToArray();
+            return RemoveAntennasResultFromArray(notUsed, ref antennaChainGain) && RemoveAntennasResultFromArray(notUsed, ref antennaChainPower)
+                && RemoveAntennasResultFromArray(notUsed, ref measFreq);
         }
 
         public override bool Rx_G0_Lineup_Search(float[] channels, int RxG0Lineup, int RxSector, out string Special_Iteration, out int[] RxG0NoiseLinup, out double[] Noise, out double[] Tj, out int[] Tj_Code)
@@ -710,13 +754,15 @@ namespace RALNOZA.CTE.WiGigTestSuite
 
         /// <summary>
         /// The Rx sector's gain index whose EVM and gain pass (the search of FindPassGainAndEVM,
-        /// the limits of the Rx G1 classification); none passing, the last measured.
+        /// with the limits of the Sparrow-only Rx EVM step: EVM below -25 dB, gain above 55 dB);
+        /// none passing, the last measured.
         /// </summary>
         public override bool Rx_Sector_EVM_Measurement(double inputPower, uint mcs, out double Rx_EVM, out double Rx_Gain, out uint gainIndex)
         {
             keepNameFunction();
             debugFunctions(DebugCode.SetKeepFirstTime);
             Rx_EVM = Rx_Gain = 999; gainIndex = (uint)DUTProperties.rfGainSector;
+            double evmToPass = -25, gainToPass = 55;
             try
             {
                 UpdatePropertiesBeforeTest(new string[] { "~", mcs.ToString(), "RX", "~", "~" },
@@ -725,13 +771,13 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 instrumnetHelper.WigigTester_AccrodingTest(WIGIGTestBox, GetRunTestName, true);
                 DUTProperties.rfSector = DUTProperties.rfRxSector;
                 double[,] gainIndexRes = new double[4, 15];
-                FindPassGainAndEVM(SenseBandType.IF, ref gainIndexRes, testLimits.RxG1classification_EVM_UL, inputPower, testLimits.RxG1classification_Gain_Min);
+                FindPassGainAndEVM(SenseBandType.IF, ref gainIndexRes, evmToPass, inputPower, gainToPass);
                 string res = Environment.NewLine + "InputPower,IndexSectorGain,EVM,RxGain,SNR" + Environment.NewLine;
                 int jj = 0, pass = -1;
-                for (; jj <= gainIndexRes.GetUpperBound(1) && gainIndexRes[0, jj] != 0; jj++)
+                for (; jj <= gainIndexRes.GetUpperBound(1) && gainIndexRes[1, jj] != 0; jj++)
                 {
                     res += string.Format("{0},{1},{2},{3},{4}{5}", inputPower, gainIndexRes[0, jj], gainIndexRes[1, jj], gainIndexRes[2, jj], gainIndexRes[3, jj], Environment.NewLine);
-                    if (pass < 0 && gainIndexRes[1, jj] < testLimits.RxG1classification_EVM_UL && gainIndexRes[2, jj] > testLimits.RxG1classification_Gain_Min)
+                    if (pass < 0 && gainIndexRes[1, jj] < evmToPass && gainIndexRes[2, jj] > gainToPass)
                         pass = jj;
                 }
                 // None passing, the last measured column; none measured throws and fails.

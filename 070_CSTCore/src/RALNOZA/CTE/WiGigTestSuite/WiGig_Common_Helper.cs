@@ -1189,8 +1189,8 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 {
                     WIGIGTestBox.manualSendCommand("QCOM:WIGig:SENSe:AUTO 1");
                 }
-                WIGIGTestBox.manualSendCommand("QCOM:WIGig:SENSe:INITiate");
-                WIGIGTestBox.manualSendCommandPollForCompletion("QCOM:SYSTem:OPC?", 1000);
+                // The acquisition is polled for completion (OPC?), its reply read.
+                WIGIGTestBox.manualSendCommandPollForCompletion("QCOM:WIGig:SENSe:INITiate", 1000);
 
                 // A positive EVM reading triggers a new auto-range and acquisition. This repeats
                 // at most 10 times, with a back-off of tryCount² ms (1, 4, 9 ... 81 ms). After 10
