@@ -17,7 +17,7 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
     /// The WiGig and 11ad suites as the test manager runs them: the .NET kernel loads the suite DLL
     /// and runs its steps against the WiGig device of the phone stand-in.
     /// </summary>
-    public class WiGigSuiteTests
+    public partial class WiGigSuiteTests
     {
         private const string Common = "RALNOZA.CTE.WiGigTestSuite.WiGig_Common_11ad.";
         private const string BB = "RALNOZA.CTE.WiGigTestSuite.WiGig_BB_Common_11ad.";

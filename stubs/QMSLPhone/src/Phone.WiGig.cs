@@ -152,7 +152,7 @@ namespace QC.QMSLPhone
 
         /// <summary>
         /// Sends packets; with the IF loopback on and RX enabled they come back into the RX
-        /// counters (MCS above 12 fail their CRC).
+        /// counters (MCS above WigigMaxMcs fail their CRC).
         /// </summary>
         public void FTM_WIGIG_TransmitPackets(int count, double silenceUs, int mcs, int length)
         {
@@ -161,7 +161,7 @@ namespace QC.QMSLPhone
                 throw new QC.QMSL.QMSLException("Invalid packet count or length");
             WigigPacketsSent += (uint)count;
             if (wigigLoopback)
-                WigigReceive((uint)count, mcs > 12 ? 0 : (uint)count);
+                WigigReceive((uint)count, mcs > WigigMaxMcs ? 0 : (uint)count);
         }
 
         /// <summary>Counts packets heard, of which good ones pass their CRC, while RX is on.</summary>
@@ -254,6 +254,9 @@ namespace QC.QMSLPhone
 
         private string RunWigigUt(string name, string[] args)
         {
+            string reply;
+            if (RunWigigBasebandUt(name, args, out reply))
+                return reply;
             switch (name)
             {
                 case "MAC_ADDR_REQ": return WigigMacAddress();
@@ -282,6 +285,9 @@ namespace QC.QMSLPhone
 
         private string RunWigigFlow(string name, string[] args)
         {
+            string reply;
+            if (RunWigigBasebandFlow(name, args, out reply))
+                return reply;
             switch (name)
             {
                 case "Preset":

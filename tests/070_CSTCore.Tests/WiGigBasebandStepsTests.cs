@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Linq;
+using RALNOZA.QTMDotNetKernel;
+using Xunit;
+
+namespace RALNOZA.CTE.WiGigTestSuite.Tests
+{
+    /// <summary>The baseband steps written from their templates, run through the kernel on the phone stand-in's WiGig device.</summary>
+    public partial class WiGigSuiteTests
+    {
+        [Fact]
+        public void TalynBasebandStepsFollowTheChipsOtpLoopbackGpiosAndSupply()
+        {
+            ConnectDut();
+            LoadBasebandOtpMap(",,Silicon ID,0x500,,,,2,0", ",,Lot ID,0x510,,,,4,0", ",,FW version,0x10,,,,4,0");
+            var device = new RALNOZA.QRCT.Technologies.WiGig.WiGigBusinessLogic();
+            device.BB_WriteOTP(0x500, 2, "1234");
+            device.BB_WriteOTP(0x510, 4, "0x4c543037");
+            string calFile, config = Station(out calFile, Instrument("PSU", "AgilentE3646A", "088_ralnozatilibpowersupply.dll"));
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "UpdateTypeBB", out results, "dutType", "Talyn"));
+
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "Read_BB_WL_parameters", out results));
+            Assert.Equal(new[] { "1234", "LT07", "999" }, new[] { "Silicon_ID", "Lot_ID", "Wafer_ID" }.Select(n => Get(results, n)));
+
+            // The chip decodes up to MCS 13: the frames at 14 and 15 come back with a bad CRC.
+            phone.WigigMaxMcs = 13;
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "Talyn_IF_Loopback", out results));
+            phone.WigigMaxMcs = 12;
+            Assert.Equal("1,2,3,4,5,7,8,9,10,11,12,13,14,15", Get(results, "MCS"));
+            Assert.Equal("1000,1000,1000,1000,1000,1000,1000,1000,1000,1000,1000,1000,0,0", Get(results, "BER"));
+
+            // GPIOs 8 and 7 are not wired to each other on this board.
+            phone.WigigGpioWires = new List<int[]> { new[] { 1, 10 }, new[] { 6, 13 } };
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "BB_GPIO_Test", out results, "GPIO_Pairs", "1,10,6,13,8,7"));
+            Assert.Equal(new[] { "FAILED", "8-7" }, new[] { "Passed", "Failed_Pairs" }.Select(n => Get(results, n)));
+
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "InitializePowerSupply", out results, "testerConfigFileName", config, "powerSupplyResourceId", "PSU"));
+            Write("PSU", "MEAS:CURR 0.12");
+            Write("PSU", "MEAS:VOLT 3.3");
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "Current_Consumption_IdleMode", out results, "PowerSupplyCh", "1", "PowerSupplyChName", "VDD"));
+            Assert.Equal(new[] { "120", "3.3", "396" }, new[] { "IdleMode_Current_mA", "IdleMode_Volt", "IdleMode_Power_mW" }.Select(n => Get(results, n)));
+
+            // Talyn shares the chip parameters step.
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "BB_Test_Parameters", out results));
+            Assert.Equal("2016", Get(results, "FW"));
+        }
+    }
+}
