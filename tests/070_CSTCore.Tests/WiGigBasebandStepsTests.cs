@@ -41,6 +41,18 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Assert.Equal(DotNetKernel.iPassed, Run(BB + "Current_Consumption_IdleMode", out results, "PowerSupplyCh", "1", "PowerSupplyChName", "VDD"));
             Assert.Equal(new[] { "120", "3.3", "396" }, new[] { "IdleMode_Current_mA", "IdleMode_Volt", "IdleMode_Power_mW" }.Select(n => Get(results, n)));
 
+            // The tester reads the same packets on each xif the DUT transmits from.
+            Write("WIGIGTester", "QCOM:SYST:VERS WIGIG,2.0");
+            Assert.Equal(DotNetKernel.iPassed, Run(Common + "WiGigInitializeTester", out results, "testerConfigFileName", config, "stationCalFileName", calFile,
+                "WigigTesterResourceID", "WIGIGTester", "digitalMultiMeterResourceId", "", "powerSupplyResourceId", ""));
+            Write("WIGIGTester", "QCOM:WIG:CALC:EVM 0,3,-25.5");
+            Write("WIGIGTester", "QCOM:WIG:CALC:POW:AVER 0,3,-12.25");
+            Write("WIGIGTester", "QCOM:WIG:SENS:POW:SNR 0,3,21");
+            Write("PSU", "MEAS:CURR 0.5");
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "TX_Xif_Connectivity", out results, "StatePath", "", "CurrentConsumption", "Yes", "PowerSupplyCh", "1", "PowerSupplyChName", "VDD"));
+            Assert.Equal(new[] { "0,1,2,3,4,5,6,7", string.Join(",", Enumerable.Repeat("-12.25", 8)), "-12.25", "-25.5", "500", "1650" },
+                new[] { "Tested_xif_ports", "Tx_Psat_power", "Tx_Psat_min", "Tx_Psat_EVM_max", "Tx_Psat_Current_mA", "Tx_Psat_Power_mW" }.Select(n => Get(results, n)));
+
             // Talyn shares the chip parameters step.
             Assert.Equal(DotNetKernel.iPassed, Run(BB + "BB_Test_Parameters", out results));
             Assert.Equal("2016", Get(results, "FW"));

@@ -537,17 +537,54 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>
+        /// Loads the tester's state (when a path is given), then enters Tx at Psat on each xif,
+        /// 0 to 7, in turn, as TX_Power does, and measures the packets' power and EVM on the WiGig
+        /// tester; the min power and max EVM are those of all xifs. With CurrentConsumption the
+        /// supply is measured while all xifs transmit.
+        /// </summary>
         public virtual bool TX_Xif_Connectivity(string StatePath, YesNoOption CurrentConsumption, Int32[] PowerSupplyCh, String[] PowerSupplyChName, out uint[] Tested_xif_ports, out double[] Tx_Psat_power, out double[] Tx_Psat_EVM, out double Tx_Psat_min, out double Tx_Psat_EVM_max, out double Tx_Psat_Current_mA, out double Tx_Psat_Volt, out double Tx_Psat_Power_mW)
         {
-            Tested_xif_ports = default;
-            Tx_Psat_power = default;
-            Tx_Psat_EVM = default;
-            Tx_Psat_min = default;
-            Tx_Psat_EVM_max = default;
-            Tx_Psat_Current_mA = default;
-            Tx_Psat_Volt = default;
-            Tx_Psat_Power_mW = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            Tested_xif_ports = new uint[] { 0, 1, 2, 3, 4, 5, 6, 7 };
+            Tx_Psat_power = Enumerable.Repeat(-999.0, Tested_xif_ports.Length).ToArray();
+            Tx_Psat_EVM = Enumerable.Repeat(-999.0, Tested_xif_ports.Length).ToArray();
+            Tx_Psat_min = Tx_Psat_EVM_max = Tx_Psat_Current_mA = Tx_Psat_Volt = Tx_Psat_Power_mW = -999;
+            string response;
+            double evm = -999, power = -999, snr = -999;
+            try
+            {
+                if (!string.IsNullOrEmpty(StatePath) && !WigigTester_LoadState(StatePath))
+                    throw new Exception("Failed to load the tester state " + StatePath);
+                chipCommand.sendWMI_FlowCommand("Preset", DUT_Prop.Channel.ToString(), out response);
+                for (int i = 0; i < Tested_xif_ports.Length; i++)
+                {
+                    chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + Tested_xif_ports[i], out response);
+                    chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out response);
+                    Tester_Packet_Measurement(ref evm, ref power, ref snr);
+                    Tx_Psat_power[i] = power;
+                    Tx_Psat_EVM[i] = evm;
+                    chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,1,1000", out response);
+                }
+                Tx_Psat_min = Tx_Psat_power.Min();
+                Tx_Psat_EVM_max = Tx_Psat_EVM.Max();
+                if (CurrentConsumption == YesNoOption.Yes)
+                {
+                    chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1,0,1,2,3,4,5,6,7", out response);
+                    chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out response);
+                    MeasureSupply(PowerSupplyCh, PowerSupplyChName, out Tx_Psat_Current_mA, out Tx_Psat_Volt, out Tx_Psat_Power_mW);
+                    chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,1,1000", out response);
+                }
+            }
+            catch (Exception exp)
+            {
+                QSPRConsole_writeLogAndErrorConsole(exp.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public virtual bool TX_Xif_Connectivity_SA_BandPwr(string StatePath, out uint[] Tested_xif_ports, out double[] Tx_Psat_power, out double Tx_Psat_min)
@@ -849,18 +886,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
             keepNameFunction();
             debugFunctions(DebugCode.SetKeepFirstTime);
             IdleMode_Current_mA = IdleMode_Volt = IdleMode_Power_mW = -999;
-            double[] current, voltage, power;
             string response;
             try
             {
                 chipCommand.sendWMI_FlowCommand("Preset", DUT_Prop.Channel.ToString(), out response);
-                if (!new WiGig_Common_Testing().powerSupplyMeasurement(PowerSupplyCh, out current, out voltage, out power))
-                    throw new Exception("Power supply measurement failed");
-                for (int i = 0; i < PowerSupplyCh.Length; i++)
-                    QSPRConsole_writeLogConsole(string.Format("{0}: {1} mA, {2} V, {3} mW", PowerSupplyChName != null && i < PowerSupplyChName.Length ? PowerSupplyChName[i] : PowerSupplyCh[i].ToString(), current[i], voltage[i], power[i]));
-                IdleMode_Current_mA = Math.Round(current.Sum(), 3);
-                IdleMode_Volt = voltage[0];
-                IdleMode_Power_mW = Math.Round(power.Sum(), 3);
+                MeasureSupply(PowerSupplyCh, PowerSupplyChName, out IdleMode_Current_mA, out IdleMode_Volt, out IdleMode_Power_mW);
             }
             catch (Exception exp)
             {
@@ -870,6 +900,22 @@ namespace RALNOZA.CTE.WiGigTestSuite
             }
             debugFunctions(DebugCode.GetTestTime);
             return true;
+        }
+
+        /// <summary>
+        /// Measures the supply channels given and logs each by its name: the current and power
+        /// returned are their sums, the voltage the first channel's.
+        /// </summary>
+        private void MeasureSupply(Int32[] PowerSupplyCh, String[] PowerSupplyChName, out double Current_mA, out double Volt, out double Power_mW)
+        {
+            double[] current, voltage, power;
+            if (!new WiGig_Common_Testing().powerSupplyMeasurement(PowerSupplyCh, out current, out voltage, out power))
+                throw new Exception("Power supply measurement failed");
+            for (int i = 0; i < PowerSupplyCh.Length; i++)
+                QSPRConsole_writeLogConsole(string.Format("{0}: {1} mA, {2} V, {3} mW", PowerSupplyChName != null && i < PowerSupplyChName.Length ? PowerSupplyChName[i] : PowerSupplyCh[i].ToString(), current[i], voltage[i], power[i]));
+            Current_mA = Math.Round(current.Sum(), 3);
+            Volt = voltage[0];
+            Power_mW = Math.Round(power.Sum(), 3);
         }
     }
 
