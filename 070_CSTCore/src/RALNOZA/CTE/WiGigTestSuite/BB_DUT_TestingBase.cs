@@ -587,12 +587,44 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return true;
         }
 
+        /// <summary>
+        /// TX_Xif_Connectivity's Psat on each xif, measured as TX_Power measures it: the channel
+        /// power on the spectrum analyzer at the IF, plus the path loss of the Tx IF cal path there.
+        /// </summary>
         public virtual bool TX_Xif_Connectivity_SA_BandPwr(string StatePath, out uint[] Tested_xif_ports, out double[] Tx_Psat_power, out double Tx_Psat_min)
         {
-            Tested_xif_ports = default;
-            Tx_Psat_power = default;
-            Tx_Psat_min = default;
-            return NotAvailable();
+            keepNameFunction();
+            debugFunctions(DebugCode.SetKeepFirstTime);
+            Tested_xif_ports = new uint[] { 0, 1, 2, 3, 4, 5, 6, 7 };
+            Tx_Psat_power = Enumerable.Repeat(-999.0, Tested_xif_ports.Length).ToArray();
+            Tx_Psat_min = -999;
+            string response;
+            double channelPower;
+            try
+            {
+                if (!string.IsNullOrEmpty(StatePath) && !WigigTester_LoadState(StatePath))
+                    throw new Exception("Failed to load the tester state " + StatePath);
+                chipCommand.sendWMI_FlowCommand("Preset", DUT_Prop.Channel.ToString(), out response);
+                SA_AccrodingTest(spectrumAnalyzer, "TX_Power", DUT_Prop.IfFreqGhz);
+                double pathLoss = QTAStationCalMgr.GetPathLoss(QTAStationCalMgr.StationAuxCalDataFileName, DUT_Prop.IfFreqGhz * 1000);
+                for (int i = 0; i < Tested_xif_ports.Length; i++)
+                {
+                    chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + Tested_xif_ports[i], out response);
+                    chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out response);
+                    Get_SA_ChannelPower(spectrumAnalyzer, DUT_Prop.IfFreqGhz, SAFrequencyUnit.GHZ, 10, 500, out channelPower);
+                    Tx_Psat_power[i] = Math.Round(channelPower + pathLoss, 3);
+                    chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,1,1000", out response);
+                }
+                Tx_Psat_min = Tx_Psat_power.Min();
+            }
+            catch (Exception exp)
+            {
+                QSPRConsole_writeLogAndErrorConsole(exp.Message);
+                debugFunctions(DebugCode.CatchFail);
+                return false;
+            }
+            debugFunctions(DebugCode.GetTestTime);
+            return true;
         }
 
         public virtual bool TX_IF_calibrations(string StatePath, out double Pout_post_cal_Min, out double Pout_post_cal_Max, out double Pout_per_xif_Min, out double Pout_per_xif_Max, out UInt32[] TjCode, out double[] Tj, out double[] Pout_pre_cal, out double[] Pout_post_cal, out double[] EVM_post_cal, out double[] SNR_post_cal, out UInt32[] Cal_lineup_index, out UInt32[] tested_xif_ports, out double[] Pout_Ch1_per_xif, out double[] Pout_Ch2_per_xif, out double[] Pout_Ch3_per_xif, out double[] Pout_Ch4_per_xif, out double[] EVM_Ch1_per_xif, out double[] EVM_Ch2_per_xif, out double[] EVM_Ch3_per_xif, out double[] EVM_Ch4_per_xif, out double[] SNR_Ch1_per_xif, out double[] SNR_Ch2_per_xif, out double[] SNR_Ch3_per_xif, out double[] SNR_Ch4_per_xif)
