@@ -57,5 +57,20 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Assert.Equal(DotNetKernel.iPassed, Run(BB + "BB_Test_Parameters", out results));
             Assert.Equal("2016", Get(results, "FW"));
         }
+
+        [Fact]
+        public void AStepNotAvailableIsLoggedUnderItsOwnName()
+        {
+            var log = new List<string>();
+            RALNOZA.QTMDotNetKernelInterface.DotNetTextOutEventHandler keep = (window, text, level) => log.Add(text);
+            RALNOZA.QTMDotNetKernelInterface.DebugMessage.OnTextOut += keep;
+            ConnectDut();
+            object[,] results;
+            Run(BB + "UpdateTypeBB", out results, "dutType", "Talyn");
+            Run(BB + "RFIC_Connectivty", out results);
+            Assert.Equal(DotNetKernel.iFailed, Run(BB + "Temporary_SKU_Fix", out results));
+            RALNOZA.QTMDotNetKernelInterface.DebugMessage.OnTextOut -= keep;
+            Assert.Contains(log, line => line.EndsWith("|Temporary_SKU_Fix|Temporary_SKU_Fix is not available for BB_DUT_Testing_Talyn"));
+        }
     }
 }
