@@ -8,6 +8,20 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
     /// <summary>The baseband steps written from their templates, run through the kernel on the phone stand-in's WiGig device.</summary>
     public partial class WiGigSuiteTests
     {
+        private static string supplyStation, supplyCalFile;
+
+        /// <summary>
+        /// The station with the DUT's supply: one for all tests, as the suite keeps the first supply it is given.
+        /// </summary>
+        private static string SupplyStation(out string calFile)
+        {
+            if (supplyStation == null)
+                supplyStation = Station(out supplyCalFile, Instrument("PSU", "AgilentE3646A", "088_ralnozatilibpowersupply.dll"));
+            RALNOZA.TILib.ResourceManager.ResourceManager.ConfigFileName = supplyStation;
+            calFile = supplyCalFile;
+            return supplyStation;
+        }
+
         [Fact]
         public void TalynBasebandStepsFollowTheChipsOtpLoopbackGpiosAndSupply()
         {
@@ -16,7 +30,7 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             var device = new RALNOZA.QRCT.Technologies.WiGig.WiGigBusinessLogic();
             device.BB_WriteOTP(0x500, 2, "1234");
             device.BB_WriteOTP(0x510, 4, "0x4c543037");
-            string calFile, config = Station(out calFile, Instrument("PSU", "AgilentE3646A", "088_ralnozatilibpowersupply.dll"));
+            string calFile, config = SupplyStation(out calFile);
             object[,] results;
             Assert.Equal(DotNetKernel.iPassed, Run(BB + "UpdateTypeBB", out results, "dutType", "Talyn"));
 

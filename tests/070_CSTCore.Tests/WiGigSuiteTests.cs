@@ -308,7 +308,7 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
         [Fact]
         public void WiGigSuiteSetsTheDutSupplyAndMeasuresItsPower()
         {
-            string calFile, config = Station(out calFile, Instrument("PSU", "AgilentE3646A", "088_ralnozatilibpowersupply.dll"));
+            string calFile, config = SupplyStation(out calFile);
             object[,] results;
             Assert.Equal(DotNetKernel.iPassed, Run(Common + "InitializePowerSupply", out results, "testerConfigFileName", config, "powerSupplyResourceId", "PSU"));
             Assert.Equal(DotNetKernel.iPassed, Run(Common + "PowerSupply_SetValue", out results, "channels", "1", "voltageValues", "3.3", "currentValues", "500"));
