@@ -43,6 +43,11 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             phone.WigigMaxMcs = 12;
             Assert.Equal("1,2,3,4,5,7,8,9,10,11,12,13,14,15", Get(results, "MCS"));
             Assert.Equal("1000,1000,1000,1000,1000,1000,1000,1000,1000,1000,1000,1000,0,0", Get(results, "BER"));
+            // Sparrow's loopback runs the MCSs it decodes.
+            Run(BB + "UpdateTypeBB", out results, "dutType", "Sparrow");
+            Assert.Equal(DotNetKernel.iPassed, Run(BB + "Talyn_IF_Loopback", out results));
+            Assert.Equal(new[] { "1,2,3,4,6,7,8,10,11,12", string.Join(",", Enumerable.Repeat("1000", 10)) }, new[] { "MCS", "BER" }.Select(n => Get(results, n)));
+            Run(BB + "UpdateTypeBB", out results, "dutType", "Talyn");
 
             // GPIOs 8 and 7 are not wired to each other on this board.
             phone.WigigGpioWires = new List<int[]> { new[] { 1, 10 }, new[] { 6, 13 } };

@@ -710,16 +710,20 @@ namespace RALNOZA.CTE.WiGigTestSuite
             return NotAvailable();
         }
 
+        /// <summary>The MCSs the IF loopback tests, and the silence between its frames (us): Talyn's.</summary>
+        protected virtual uint[] LoopbackMcs { get { return new uint[] { 1, 2, 3, 4, 5, 7, 8, 9, 10, 11, 12, 13, 14, 15 }; } }
+        protected virtual uint LoopbackSilence { get { return 1000; } }
+
         /// <summary>
-        /// Presets the channel, then sends 1000 frames through the IF loopback at each MCS; BER
-        /// holds, per MCS in the order of MCS, the frames received with a good CRC (the fifth
-        /// field of the reply, in hex).
+        /// Presets the channel, then sends 1000 frames through the IF loopback at each MCS of the
+        /// chip; BER holds, per MCS in the order of MCS, the frames received with a good CRC (the
+        /// fifth field of the reply, in hex).
         /// </summary>
         public virtual bool Talyn_IF_Loopback(out UInt32[] BER, out UInt32[] MCS)
         {
             keepNameFunction();
             debugFunctions(DebugCode.SetKeepFirstTime);
-            MCS = new uint[] { 1, 2, 3, 4, 5, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
+            MCS = LoopbackMcs;
             BER = new uint[MCS.Length];
             string response;
             try
@@ -727,7 +731,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 chipCommand.sendWMI_FlowCommand("Preset", DUT_Prop.Channel.ToString(), out response);
                 for (int index = 0; index < MCS.Length; index++)
                 {
-                    chipCommand.sendWMI_FlowCommand("BB_IFLPBK", "1000, 1000," + MCS[index] + ", 1000," + DUT_Prop.XifDeviceID, out response);
+                    chipCommand.sendWMI_FlowCommand("BB_IFLPBK", "1000, " + LoopbackSilence + "," + MCS[index] + ", 1000," + DUT_Prop.XifDeviceID, out response);
                     BER[index] = uint.Parse(response.Split(',')[4].Replace("0x", string.Empty), System.Globalization.NumberStyles.HexNumber);
                 }
             }

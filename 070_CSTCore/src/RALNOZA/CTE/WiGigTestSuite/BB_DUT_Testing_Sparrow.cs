@@ -21,6 +21,10 @@ namespace RALNOZA.CTE.WiGigTestSuite
     /// </summary>
     internal class BB_DUT_Testing_Sparrow : BB_DUT_TestingBase
     {
+        /// <summary>The MCSs Sparrow decodes in the IF loopback (as the 11ad suite's IF_Loopback), 495 us apart.</summary>
+        protected override uint[] LoopbackMcs { get { return new uint[] { 1, 2, 3, 4, 6, 7, 8, 10, 11, 12 }; } }
+        protected override uint LoopbackSilence { get { return 495; } }
+
         /// <summary>
         /// Burns a MAC address typed in by the operator, then reads it back. The step passes only
         /// if the read-back matches the input, ignoring case. If OTP already holds a MAC, the step
