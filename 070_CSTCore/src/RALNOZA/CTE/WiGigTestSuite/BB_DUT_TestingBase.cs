@@ -15,9 +15,10 @@ namespace RALNOZA.CTE.WiGigTestSuite
     /// Base of the per-chip baseband test steps, common to the chips: the production files, the
     /// global variables, the tester state, the OTP burn, the DUT and wafer-level parameters, the
     /// ATS header and version, the MAC burn and RF connectivity check of the suite's common
-    /// helper, the IF loopback, the LO PPM calibration on the spectrum analyzer, the GPIO pairs
-    /// and the idle current. A step whose registers and values stand in no part is not available:
-    /// it is logged under its own name and fails.
+    /// helper, the Tx xif connectivity (on the WiGig tester or the spectrum analyzer), the IF
+    /// loopback, the LO PPM calibration on the analyzer, the GPIO pairs and the idle current. A
+    /// step whose registers and values stand in no part is not available: it is logged under its
+    /// own name and fails.
     /// </summary>
     internal abstract class BB_DUT_TestingBase : WiGig_Common_Helper
     {
