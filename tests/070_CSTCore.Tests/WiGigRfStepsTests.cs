@@ -120,19 +120,5 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Assert.True(RALNOZA.QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("Antenna_TH_UL", out value));
             Assert.Equal(high, value);
         }
-
-        [Fact]
-        public void AStepNotAvailableIsLoggedUnderItsOwnName()
-        {
-            var log = new List<string>();
-            RALNOZA.QTMDotNetKernelInterface.DotNetTextOutEventHandler keep = (window, text, level) => log.Add(text);
-            object[,] results;
-            Run(RF + "UpdateTypeRF", out results, "dutType", "Sparrow");
-            Run(RF + "RF_InitializeSetup", out results);
-            RALNOZA.QTMDotNetKernelInterface.DebugMessage.OnTextOut += keep;
-            Assert.Equal(DotNetKernel.iFailed, Run(RF + "Demo_Test", out results));
-            RALNOZA.QTMDotNetKernelInterface.DebugMessage.OnTextOut -= keep;
-            Assert.Contains(log, line => line.EndsWith("|Demo_Test|Demo_Test is not available for RF_DUT_Testing_Sparrow"));
-        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TestResource;
@@ -23,13 +22,6 @@ namespace RALNOZA.CTE.WiGigTestSuite
     internal abstract class BB_DUT_TestingBase : WiGig_Common_Helper
     {
         protected Chip_functions chipFunction = new Chip_functions();
-
-        protected bool NotAvailable([CallerMemberName] string step = "")
-        {
-            GetRunTestName = step;
-            QSPRConsole_writeLogAndErrorConsole(string.Format("{0} is not available for {1}", step, GetType().Name));
-            return false;
-        }
 
         /// <summary>
         /// Clears the BB tables and the pending OTP writes, then loads each file given, with the

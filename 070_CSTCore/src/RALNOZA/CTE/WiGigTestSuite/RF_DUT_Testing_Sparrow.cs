@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.WiGigTester;
@@ -33,13 +32,6 @@ namespace RALNOZA.CTE.WiGigTestSuite
         /// The log line names the step it is logged for (the console prefixes the running step's
         /// name, which no keepNameFunction has set for this step).
         /// </summary>
-        protected bool NotAvailable([CallerMemberName] string step = "")
-        {
-            GetRunTestName = step;
-            QSPRConsole_writeLogAndErrorConsole(string.Format("{0} is not available for {1}", step, GetType().Name));
-            return false;
-        }
-
         /// <summary>
         /// Keeps the test conditions in DUTProperties, presets the channel, and for Tx enters Tx
         /// on the RF with a tone at toneFreq GHz; then sets the RF sector and gain in that mode.

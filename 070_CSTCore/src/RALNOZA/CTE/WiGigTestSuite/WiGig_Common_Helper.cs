@@ -27,6 +27,14 @@ namespace RALNOZA.CTE.WiGigTestSuite
 {
     public class WiGig_Common_Helper
     {
+        /// <summary>A chip step whose registers and values stand in no part: logged under its own name, and it fails.</summary>
+        protected bool NotAvailable([System.Runtime.CompilerServices.CallerMemberName] string step = "")
+        {
+            GetRunTestName = step;
+            QSPRConsole_writeLogAndErrorConsole(string.Format("{0} is not available for {1}", step, GetType().Name));
+            return false;
+        }
+
         public class TestLimits
         {
             public double ATS_FW_OTP_Format_Version_ID;
