@@ -24,9 +24,9 @@ namespace TorteNiaDataFormat.Tests
             Directory.CreateDirectory(folder);
             source log = new source();
             log.AddConfiguration("SN42", "BENCH1", "0", new DateTime(2025, 3, 4, 10, 0, 0), new DateTime(2025, 3, 4, 10, 0, 30), "Failed", "WS1");
-            log.AddTest("TxPower", "PASS");
+            log.AddTest("TxPower", "Passed");
             log.AddParameterToCurrentTest("Power", "21.5", "", "24", "20", "dBm");
-            log.AddTest("Rx", "FAIL");
+            log.AddTest("Rx", "Failed");
             log.AddParameterToCurrentTest("Sens", "-80", "", "-90", "-100", "dBm");
             using (StreamWriter writer = new StreamWriter(Path.Combine(folder, "log_SN42.xml")))
                 new XmlSerializer(typeof(source)).Serialize(writer, log);
@@ -62,10 +62,10 @@ namespace TorteNiaDataFormat.Tests
                 "QSPRLoopConditonsFilePath", Path.Combine(folder, "loops.csv"), "SerialNumber", "SN42", "TestFlag", "P",
                 "TestBench", "BENCH1", "SlotNumber", "2", "ScenarioVersion", "V3", "TestSite", "LAB");
 
-            string report = File.ReadAllText(Path.Combine(folder, "P#SN42#BENCH1#20250304(100000)#2#V3.rpt"));
-            Assert.Contains("SN42", report);
-            Assert.Contains("TxPowerPower", report);
-            Assert.Contains("FAIL", report);
+            string[] report = File.ReadAllLines(Path.Combine(folder, "P#SN42#BENCH1#20250304(100000)#2#V3.rpt"));
+            Assert.Contains("Serial Number: SN42", report);
+            Assert.Contains(" OK ", Array.Find(report, line => line.StartsWith("0010 TxPowerPower ")));
+            Assert.Contains(" NOK ", Array.Find(report, line => line.StartsWith("0011 RxSens ")));
             Assert.Equal(new[] { "TxPowerPower,0010", "RxSens,0011" }, File.ReadAllLines(mapping));
         }
 
