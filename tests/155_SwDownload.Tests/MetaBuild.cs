@@ -25,8 +25,8 @@ namespace SwDownload.Tests
                 + "</builds_flat></contents>");
             Write("common/build/rawprogram0.xml", rawProgram);
             Write("common/build/patch0.xml", "<?xml version=\"1.0\"?><patches>"
-                + "<patch filename=\"DISK\" start_sector=\"34\" size_in_bytes=\"8\" what=\"Update last partition\" />"
-                + "<patch filename=\"DISK\" start_sector=\"1\" size_in_bytes=\"4\" what=\"CRC32 of header\" /></patches>");
+                + "<patch filename=\"gpt_main0.bin\" start_sector=\"34\" size_in_bytes=\"8\" what=\"Update last partition\" />"
+                + "<patch filename=\"gpt_main0.bin\" start_sector=\"1\" size_in_bytes=\"4\" what=\"CRC32 of header\" /></patches>");
             File.WriteAllBytes(Path.Combine(Root, "common/build/bin/boot.img".Replace('/', Path.DirectorySeparatorChar)), Bytes(bootSize, 1));
             Directory.CreateDirectory(Path.Combine(Root, "modem_proc", "M8960", "bin"));
             File.WriteAllBytes(Path.Combine(Root, "modem_proc", "M8960", "bin", "modem.mbn"), Bytes(modemSize, 2));

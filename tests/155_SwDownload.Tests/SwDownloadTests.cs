@@ -116,6 +116,38 @@ namespace SwDownload.Tests
         }
 
         [Fact]
+        public void APatchFileIsAppliedToThePartitionItsSectorIsIn()
+        {
+            using (MetaBuild build = new MetaBuild(""))
+            {
+                OpenFireHose(build);
+                GlobalVariable.SetGlobalVariable("BINARY_IMAGE_FOLDER_PATH", build.Root);
+                string bin = Path.Combine(build.Root, "common", "build", "bin"), patch = Path.Combine(bin, "patch0.xml");
+                File.WriteAllText(Path.Combine(bin, "rawprogram0.xml"), MetaBuild.EmmcRawProgram("boot", "boot.img"));
+                File.WriteAllText(patch, "<patches><patch SECTOR_SIZE_IN_BYTES=\"512\" byte_offset=\"8\" filename=\"DISK\" size_in_bytes=\"8\" start_sector=\"1\" value=\"NUM_DISK_SECTORS-34.\" />"
+                    + "<patch SECTOR_SIZE_IN_BYTES=\"512\" byte_offset=\"16\" filename=\"DISK\" size_in_bytes=\"4\" start_sector=\"1\" value=\"CRC32(0,4)\" /></patches>");
+
+                Passes("QPHONEMS_UploadEmmcImage_FireHose", "rawprogramfile", Path.Combine(bin, "rawprogram0.xml"), "patchfile", patch);
+
+                byte[] boot = Phone.PhoneInstance.Partitions["boot"];
+                Assert.Equal(Phone.PhoneInstance.DiskSectors - 34, BitConverter.ToInt64(boot, 512 + 8));
+                Assert.Equal(0xB63CFBCDu, BitConverter.ToUInt32(boot, 512 + 16));   // the CRC-32 of the image's first bytes, 1 2 3 4
+            }
+        }
+
+        [Fact]
+        public void DeviceStatusPassesOnlyInDownloadMode()
+        {
+            Dictionary<string, string> outputs;
+            Passes("ConnectToPhone_Simple");
+            Assert.Equal(DotNetKernel.iFailed, Run("CheckDeviceStatus", out outputs, "timeOutMilliSecs", "1000"));
+            Assert.Equal("Not in e Download Mode", outputs["iMode"]);
+
+            Passes("QPHONEMS_SwitchToEDL");
+            Assert.Equal("In e Download Mode", Passes("CheckDeviceStatus", "timeOutMilliSecs", "1000")["iMode"]);
+        }
+
+        [Fact]
         public void QcnBackedUpFromOnePhoneRestoresItsNvItems()
         {
             string qcn = Path.Combine(Path.GetTempPath(), "backup" + Guid.NewGuid().ToString("N") + ".qcn");

@@ -271,13 +271,7 @@ namespace QC.QMSLPhone
         /// <summary>An A-key checksum: the 6 low digits of a CRC of the A-key and the ESN/MEID.</summary>
         public void GenerateAKeyChecksum(string akey, string esnOrMeid, ref string checksum)
         {
-            uint crc = 0xFFFFFFFF;
-            foreach (byte b in System.Text.Encoding.ASCII.GetBytes(akey + esnOrMeid))
-            {
-                crc ^= b;
-                for (int i = 0; i < 8; i++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
-            }
-            checksum = ((~crc) % 1000000).ToString("D6");
+            checksum = (Crc32(System.Text.Encoding.ASCII.GetBytes(akey + esnOrMeid)) % 1000000).ToString("D6");
         }
 
         public void GenerateAKeyChecksum(string akey, string esnOrMeid, out string checksum, bool unused = false)

@@ -1,7 +1,8 @@
 // Stand-in for QC.QMSLPhone.Phone, the managed wrapper of the QMSL phone link library: software
 // download (diag/streaming download, Sahara, Firehose) and QCN backup/restore. The emulated device
 // keeps what the host sends: the mode it is in, the images written to each partition (by the
-// raw-program file's labels or by image name), the digests set, and the NV items of a QCN.
+// raw-program file's labels or by image name, at their sectors, patched as a patch file says), the
+// digests set, and the NV items of a QCN.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -98,6 +99,7 @@ namespace QC.QMSLPhone
         private bool qcnNvCallBacks;
         private string lastSwDownloadError = "";
         private readonly Dictionary<string, byte[]> partitions = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, long[]> partitionExtents = new Dictionary<string, long[]>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> digests = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly List<string> skippedFiles = new List<string>();
         private readonly List<KeyValuePair<string, byte[]>> qcnItems = new List<KeyValuePair<string, byte[]>>();
@@ -105,6 +107,9 @@ namespace QC.QMSLPhone
 
         /// <summary>The mode the device was left in by the last command.</summary>
         public DeviceMode Mode { get { return deviceMode; } }
+
+        /// <summary>The device's size in sectors, which a raw-program or patch file names NUM_DISK_SECTORS (an 8 GB eMMC).</summary>
+        public long DiskSectors = 15269888;
 
         /// <summary>What the device holds in each partition (or under each image name).</summary>
         public IDictionary<string, byte[]> Partitions { get { return partitions; } }
@@ -322,6 +327,8 @@ namespace QC.QMSLPhone
                     if (!actual.Equals(digest, StringComparison.OrdinalIgnoreCase)) DownloadFailure("Digest mismatch: " + fileName);
                 }
                 partitions[label] = data;
+                long sectorSize = (long?)entry.Attribute("SECTOR_SIZE_IN_BYTES") ?? 512, start = DiskNumber((string)entry.Attribute("start_sector")) * sectorSize;
+                partitionExtents[label] = new[] { start, start + Math.Max((long?)entry.Attribute("num_partition_sectors") * sectorSize ?? 0, data.Length) };
                 bytes += data.Length;
                 SwDownloadMessage("Programmed " + label + " with " + fileName);
             }
@@ -332,10 +339,77 @@ namespace QC.QMSLPhone
                 using (FileStream stream = File.OpenRead(patch))
                     foreach (XElement p in XDocument.Load(stream).Descendants("patch"))
                         if ((string)p.Attribute("filename") == "DISK")
-                            SwDownloadMessage("Patched sector " + (string)p.Attribute("start_sector") + ": " + (string)p.Attribute("what"));
+                            Patch(p);
             }
             imageSizeInMB = bytes / (1024f * 1024f);
             throughput = imageSizeInMB;
+        }
+
+        /// <summary>
+        /// Writes a patch's value (a number, NUM_DISK_SECTORS less a number, or CRC32(sector,bytes) of the disk as
+        /// it stands) little-endian into the partition written at its sector and byte offset.
+        /// </summary>
+        private void Patch(XElement p)
+        {
+            long sectorSize = (long?)p.Attribute("SECTOR_SIZE_IN_BYTES") ?? 512;
+            long at = DiskNumber((string)p.Attribute("start_sector")) * sectorSize + ((long?)p.Attribute("byte_offset") ?? 0);
+            string value = (string)p.Attribute("value");
+            int size = (int)p.Attribute("size_in_bytes"), index;
+            ulong number;
+            if (value.StartsWith("CRC32(", StringComparison.OrdinalIgnoreCase))
+            {
+                string[] range = value.Substring(6).TrimEnd(')', '.').Split(',');
+                long from = DiskNumber(range[0]) * sectorSize;
+                number = Crc32(Enumerable.Range(0, (int)DiskNumber(range[1])).Select(i => DiskByte(from + i)));
+            }
+            else number = (ulong)DiskNumber(value);
+            string label = PartitionAt(at, out index);
+            if (label == null) DownloadFailure("No partition written at sector " + at / sectorSize);
+            byte[] data = partitions[label];
+            if (data.Length < index + size) Array.Resize(ref data, index + size);
+            Array.Copy(BitConverter.GetBytes(number), 0, data, index, size);
+            partitions[label] = data;
+            SwDownloadMessage("Patched sector " + at / sectorSize + ": " + (string)p.Attribute("what"));
+        }
+
+        /// <summary>A sector number or value of a raw-program or patch file: "N", "N." or "NUM_DISK_SECTORS-N.".</summary>
+        private long DiskNumber(string text)
+        {
+            text = text.Trim().TrimEnd('.').Replace("NUM_DISK_SECTORS", DiskSectors.ToString());
+            int minus = text.IndexOf('-', 1);
+            return minus > 0 ? long.Parse(text.Substring(0, minus)) - long.Parse(text.Substring(minus + 1)) : long.Parse(text);
+        }
+
+        /// <summary>The partition written at a byte of the disk and the byte's index in it; null where none is.</summary>
+        private string PartitionAt(long at, out int index)
+        {
+            index = 0;
+            foreach (KeyValuePair<string, long[]> extent in partitionExtents)
+                if (partitions.ContainsKey(extent.Key) && at >= extent.Value[0] && at < extent.Value[1])
+                {
+                    index = (int)(at - extent.Value[0]);
+                    return extent.Key;
+                }
+            return null;
+        }
+
+        private byte DiskByte(long at)
+        {
+            int index;
+            string label = PartitionAt(at, out index);
+            return label != null && index < partitions[label].Length ? partitions[label][index] : (byte)0;
+        }
+
+        /// <summary>The CRC-32 (reflected, polynomial 0xEDB88320) of the bytes.</summary>
+        private static uint Crc32(IEnumerable<byte> data)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in data)
+            {
+                crc ^= b;
+                for (int i = 0; i < 8; i++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
+            }
+            return ~crc;
         }
 
         public void QPHONEMS_UploadEmmcImage_FireHose(string rawProgram, string patch, ref float imageSizeInMB, ref float throughput)
@@ -496,7 +570,7 @@ namespace QC.QMSLPhone
         public void CheckPhoneStatus(int timeout)
         {
             CheckConnected();
-            if (deviceMode != DeviceMode.Diag) throw new QC.QMSL.QMSLException("The phone is in " + deviceMode + " mode");
+            if (deviceMode == DeviceMode.Diag) throw new QC.QMSL.QMSLException("The phone is in normal (diag) mode, not in download mode");
         }
 
         public void StartLogging(string file) { logFile = file; File.AppendAllText(file, "QMSL log started\r\n"); }
