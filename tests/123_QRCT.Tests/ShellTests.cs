@@ -5,6 +5,8 @@ using System.Linq;
 using System.Reflection.Metadata;
 using System.Reflection.PortableExecutable;
 using RALNOZA.QRCT.ModuleLib.Constants;
+using RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection;
+using RALNOZA.QRCT.QMCCInterfaceLib.Targets;
 using RALNOZA.QRCT.UI.Controls;
 using RALNOZA.QRCT.UI.Windows;
 using Xunit;
@@ -42,13 +44,72 @@ namespace QRCT.Tests
             Assert.Equal("WLAN", found["ModuleWLAN"].Single());
         }
 
+        /// <summary>
+        /// The targets the target controller (124) adds from QMCCInterfaceLib are the toolbar's cases,
+        /// so choosing one shows its toolbar (MSM/MDM's connects the phone), and each module is
+        /// offered under the loaded targets its list names, those whose target it calls.
+        /// </summary>
+        [Fact]
+        public void EachModuleIsOfferedUnderTheLoadedTargetsItCalls()
+        {
+            // Each target's TargetType and APQ's fixed one, as the controller adds them (its
+            // constructor names WPF's MessageBox, which Mono lacks).
+            var loaded = new[] { new PhoneConnection().TargetType, ApplicationConstants.QRCTTargetType.APQ, new QDL().TargetType, new AccessPoint().TargetType, new UDTBluetooth().TargetType, new UDTWiGig().TargetType };
+            Assert.Equal(new[] { ApplicationConstants.QRCTTargetType.TargetType_MSM, ApplicationConstants.QRCTTargetType.TargetType_APQ, ApplicationConstants.QRCTTargetType.TargetType_QDL,
+                                 ApplicationConstants.QRCTTargetType.TargetType_AccessPoint, ApplicationConstants.QRCTTargetType.TargetType_Bluetooth, ApplicationConstants.QRCTTargetType.TargetType_WiGig }, loaded);
+
+            string exeFolder = Path.GetDirectoryName(typeof(QMSLLogFilterViewModel).Assembly.Location);
+            string modules = Path.GetFullPath(Path.Combine(exeFolder, "../../../../../123_QRCT/bin/Debug/net48/Modules"));
+            // ModuleController.InitializeTargetCategoryMapping: a module's targets that were loaded.
+            var offered = Directory.GetFiles(modules, "*.dll").ToDictionary(Path.GetFileNameWithoutExtension, dll => SupportedTargets(dll).Where(loaded.Contains).Distinct().ToArray());
+
+            Assert.Equal(new[] { loaded[2] }, offered["ModuleANT"]);
+            Assert.Equal(new[] { loaded[2], loaded[4] }, offered["ModuleBluetooth"]);
+            Assert.All(new[] { "ModuleCellular", "ModuleFPrint", "ModuleGNSS", "ModuleMMI", "ModuleTuner" }, name => Assert.Equal(new[] { loaded[0] }, offered[name]));
+            Assert.Equal(new[] { loaded[2] }, offered["ModuleFM"]);
+            Assert.Equal(new[] { loaded[0], loaded[3] }, offered["ModuleWLAN"]);
+            Assert.Equal(new[] { loaded[5] }, offered["ModuleWiGig"]);
+            Assert.Equal(new[] { loaded[2] }, offered["ModuleZigBee15p4"]);
+        }
+
+        /// <summary>
+        /// The targets a module's SupportedTargets getter puts in its list, read from its IL (Mono
+        /// cannot create a module: its GetQRCTControls returns WPF controls): the enum constants.
+        /// </summary>
+        private static List<ApplicationConstants.QRCTTargetType> SupportedTargets(string dll)
+        {
+            using (var pe = new PEReader(File.OpenRead(dll)))
+            {
+                MetadataReader md = pe.GetMetadataReader();
+                MethodDefinition getter = md.TypeDefinitions.Select(md.GetTypeDefinition).Where(type => IsModule(md, type))
+                                            .SelectMany(type => type.GetMethods()).Select(md.GetMethodDefinition).Single(method => md.GetString(method.Name).EndsWith("get_SupportedTargets"));
+                BlobReader il = pe.GetMethodBody(getter.RelativeVirtualAddress).GetILReader();
+                var targets = new List<ApplicationConstants.QRCTTargetType>();
+                while (il.RemainingBytes > 0)
+                {
+                    byte op = il.ReadByte();
+                    if (op >= 0x16 && op <= 0x1E) targets.Add((ApplicationConstants.QRCTTargetType)(op - 0x16)); // ldc.i4.0 … ldc.i4.8
+                    else if (op == 0x1F) targets.Add((ApplicationConstants.QRCTTargetType)il.ReadSByte());   // ldc.i4.s
+                    else if (op == 0x20) targets.Add((ApplicationConstants.QRCTTargetType)il.ReadInt32());   // ldc.i4
+                    else if (op == 0x28 || op == 0x6F || op == 0x73) il.ReadInt32();                         // call, callvirt, newobj
+                    else if (op == 0x2B) il.ReadSByte();                                                     // br.s
+                }
+                return targets;
+            }
+        }
+
+        private static bool IsModule(MetadataReader md, TypeDefinition type)
+        {
+            return type.GetInterfaceImplementations().Any(impl => InterfaceName(md, md.GetInterfaceImplementation(impl).Interface) == "RALNOZA.QRCT.ModuleLib.Interfaces.IModule");
+        }
+
         private static List<string> ModuleClasses(string dll)
         {
             using (var pe = new PEReader(File.OpenRead(dll)))
             {
                 MetadataReader md = pe.GetMetadataReader();
                 return md.TypeDefinitions.Select(md.GetTypeDefinition)
-                         .Where(type => type.GetInterfaceImplementations().Any(impl => InterfaceName(md, md.GetInterfaceImplementation(impl).Interface) == "RALNOZA.QRCT.ModuleLib.Interfaces.IModule"))
+                         .Where(type => IsModule(md, type))
                          .Select(type => md.GetString(type.Name)).ToList();
             }
         }

@@ -34,47 +34,26 @@ namespace RALNOZA.QRCT.ModuleLib.Constants
             { "English", "en-US" }
         };
 
+        /// <summary>
+        /// The targets the target controller loads, each under every name its callers give it: the
+        /// toolbar's case, the target's own TargetType and the modules' target lists, named after the
+        /// target each module calls. MSM_MDM and APQ are QMSL's target type numbers, which the toolbar
+        /// hands to QLIB_SetTargetType. Within a line the toolbar's name stands where the runtime's name
+        /// lookup (a binary search of the values) finds it, so the target list shows that name.
+        /// </summary>
         public enum QRCTTargetType
         {
-            MSM_MDM,
-            ACCESSPOINT,
-            ANDROID,
-            APQ,
-            AP_STATION_or_PCIe,
-            AnyTarget,
-            BLUETOOTH,
-            ELBERIA,
-            LE_TARGET,
-            LINUX,
-            MissionModeDevice,
-            MissionModeImage,
-            Mobile,
-            PHONESIM,
-            QCC_PHONE,
-            QDL,
-            QHSUSB_BULK,
-            QHSUSB_DLOAD,
-            QRD,
-            QSPR,
-            TargetType_APQ,
-            TargetType_AccessPoint,
-            TargetType_Automotive,
-            TargetType_Bluetooth,
+            MSM_MDM, Mobile = MSM_MDM, ELBERIA = MSM_MDM, Target_Bear = MSM_MDM, TargetType_MSM = MSM_MDM, Target_Dog = MSM_MDM, LE_TARGET = MSM_MDM, ANDROID = MSM_MDM, WINDOWSMOBILE = MSM_MDM,
+            TargetType_APQ, APQ = TargetType_APQ,
+            QDL, QCC_PHONE = QDL, AnyTarget = QDL, TargetType_QDL = QDL, QHSUSB_BULK = QDL, QHSUSB_DLOAD = QDL, QSPR = QDL, QRD = QDL,
+            TargetType_AccessPoint, ACCESSPOINT = TargetType_AccessPoint, WLAN = TargetType_AccessPoint, AP_STATION_or_PCIe = TargetType_AccessPoint, LINUX = TargetType_AccessPoint, WINDOWS = TargetType_AccessPoint,
+            BLUETOOTH, UartSensor = BLUETOOTH, XBLLoader = BLUETOOTH, MissionModeImage = BLUETOOTH, TargetType_Bluetooth = BLUETOOTH, MissionModeDevice = BLUETOOTH,
+            TargetType_WiGig, WIGIG = TargetType_WiGig, WIGIG_UDT = TargetType_WiGig,
             TargetType_GNSS,
-            TargetType_MSM,
-            TargetType_QDL,
-            TargetType_WiGig,
-            Target_Bear,
-            Target_Dog,
-            UDTWIGIG,
+            TargetType_Automotive,
             UDTWLAN,
-            UartSensor,
-            WIGIG,
-            WIGIG_UDT,
-            WINDOWS,
-            WINDOWSMOBILE,
-            WLAN,
-            XBLLoader
+            UDTWIGIG,
+            PHONESIM
         }
 
         public enum ControlType
