@@ -45,6 +45,23 @@ namespace QRCT.Tests
         }
 
         /// <summary>
+        /// RFConfigController (124) loads every DLL of "RFConfig" beside QRCT.exe and takes each type
+        /// that implements one of its engine interfaces: QSEQ's configuration and test-record engines
+        /// (126, 128) are there.
+        /// </summary>
+        [Fact]
+        public void StartFindsTheQseqEnginesInTheRFConfigFolder()
+        {
+            string exeFolder = Path.GetDirectoryName(typeof(QMSLLogFilterViewModel).Assembly.Location);
+            string rfConfig = Path.GetFullPath(Path.Combine(exeFolder, "../../../../../123_QRCT/bin/Debug/net48/RFConfig"));
+
+            var engines = Directory.GetFiles(rfConfig, "*.dll").SelectMany(dll => ClassesImplementing(dll, "RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig.IQSEQConfigEngine")
+                                                                        .Concat(ClassesImplementing(dll, "RALNOZA.QRCT.ModuleLib.Interfaces.RFConfig.IQSEQ_TestRecord_Engine")));
+
+            Assert.Equal(new[] { "QSEQTestRecordFactory", "QSEQViewFactory" }, engines.OrderBy(name => name, StringComparer.Ordinal));
+        }
+
+        /// <summary>
         /// The targets the target controller (124) adds from QMCCInterfaceLib are the toolbar's cases,
         /// so choosing one shows its toolbar (MSM/MDM's connects the phone), and each module is
         /// offered under the loaded targets its list names, those whose target it calls.
@@ -81,7 +98,7 @@ namespace QRCT.Tests
             using (var pe = new PEReader(File.OpenRead(dll)))
             {
                 MetadataReader md = pe.GetMetadataReader();
-                MethodDefinition getter = md.TypeDefinitions.Select(md.GetTypeDefinition).Where(type => IsModule(md, type))
+                MethodDefinition getter = md.TypeDefinitions.Select(md.GetTypeDefinition).Where(type => Implements(md, type, ModuleContract))
                                             .SelectMany(type => type.GetMethods()).Select(md.GetMethodDefinition).Single(method => md.GetString(method.Name).EndsWith("get_SupportedTargets"));
                 BlobReader il = pe.GetMethodBody(getter.RelativeVirtualAddress).GetILReader();
                 var targets = new List<ApplicationConstants.QRCTTargetType>();
@@ -98,18 +115,22 @@ namespace QRCT.Tests
             }
         }
 
-        private static bool IsModule(MetadataReader md, TypeDefinition type)
+        private static bool Implements(MetadataReader md, TypeDefinition type, string contract)
         {
-            return type.GetInterfaceImplementations().Any(impl => InterfaceName(md, md.GetInterfaceImplementation(impl).Interface) == "RALNOZA.QRCT.ModuleLib.Interfaces.IModule");
+            return type.GetInterfaceImplementations().Any(impl => InterfaceName(md, md.GetInterfaceImplementation(impl).Interface) == contract);
         }
 
-        private static List<string> ModuleClasses(string dll)
+        private const string ModuleContract = "RALNOZA.QRCT.ModuleLib.Interfaces.IModule";
+
+        private static List<string> ModuleClasses(string dll) { return ClassesImplementing(dll, ModuleContract); }
+
+        private static List<string> ClassesImplementing(string dll, string contract)
         {
             using (var pe = new PEReader(File.OpenRead(dll)))
             {
                 MetadataReader md = pe.GetMetadataReader();
                 return md.TypeDefinitions.Select(md.GetTypeDefinition)
-                         .Where(type => IsModule(md, type))
+                         .Where(type => Implements(md, type, contract))
                          .Select(type => md.GetString(type.Name)).ToList();
             }
         }
