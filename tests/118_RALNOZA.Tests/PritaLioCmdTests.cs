@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RALNOZA.PritaLio.Core;
 using RALNOZA.PritaLio.PritaLioInterface;
 using Tests.Shared;
@@ -35,6 +36,38 @@ namespace RALNOZA.PritaLio.Tests
             Assert.Contains("Starting report generation", run.Output);
             Assert.Contains("No query or result plugin selected to run report", run.Output);
             Assert.Contains("Exiting from PritaLio-Command Line Mode", run.Output);
+        }
+
+        static string ProgramFolder(string part)
+        {
+            return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../..", part, "bin/Debug/net48"));
+        }
+
+        /// <summary>Started from its folder without arguments, QMinecmd starts PritaLioUI.exe there (under Mono it stops at WPF).</summary>
+        [Fact]
+        public void WithoutArgumentsQMinecmdStartsPritaLioUIBesideIt()
+        {
+            string folder = ProgramFolder("118_RALNOZA");
+            var run = ProgramEntry.Start(Path.Combine(folder, "118_RALNOZA.exe"), folder, "");
+            Assert.DoesNotContain("Error launching PritaLio UI", run.Output);
+            Assert.Contains("PresentationFramework", run.Output);
+        }
+
+        /// <summary>
+        /// A command-line report loads the plug-ins of PritaLioPlugins beside the program's folder, as
+        /// PritaLioUI does beside its own: 008, 029 and 148 (under Mono reading them stops at their WPF types).
+        /// </summary>
+        [Fact]
+        public void CmdRunLoadsThePluginsBesideTheProgramsFolder()
+        {
+            string folder = ProgramFolder("118_RALNOZA");
+            var run = ProgramEntry.Start(Path.Combine(folder, "118_RALNOZA.exe"), folder, "", "-cmd", "-db", "TestResults");
+            Assert.Contains("MefPluginLoader.GetExportedValues", run.Output);
+            Assert.DoesNotContain("No query or result plugin selected", run.Output);
+
+            var plugins = new[] { "008_RALNOZAPritaLioPluginsResultPlug.dll", "029_RALNOZAPritaLio.dll", "148_RALNOZAPritaLio.dll" };
+            Assert.All(new[] { folder, ProgramFolder("120_RALNOZAPritaLio") },
+                       program => Assert.Equal(plugins, Directory.GetFiles(Path.Combine(program, "../PritaLioPlugins")).Select(Path.GetFileName).OrderBy(name => name)));
         }
 
         [Theory]
