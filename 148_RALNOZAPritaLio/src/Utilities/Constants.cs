@@ -76,7 +76,7 @@ namespace RALNOZA.PritaLio.Utilities
         /// DataMiner .net Possible locations where PritaLio Look's for the DataMiner.net
         /// </summary>
         public static readonly string[] DataMinerNetExecutablePathList= {
-                                                                             Path.Combine(ApplicationFolderPath,@"..\bin\Dataminer.exe")
+                                                                             Path.Combine(ApplicationFolderPath, "..", "bin", "Dataminer.exe")
                                                                          }; 
         /// <summary>
         /// Default Location for Power point Template
