@@ -11,8 +11,8 @@
    A number written with a unit is answered in the base unit (FREQ 2412MHz: FREQ? answers 2.412e+09; also Advantest's
    GZ, MZ, KZ).
    A message holds units joined by ';' (outside quotes), each run in turn; *OPC? and a subsystem's OPC? answer 1, as every
-   command is complete when the next one is read. The no-error reply is 0,"No error" (R&S, Anritsu), or the text of the
-   environment variable VISA32_NO_ERROR_REPLY when it is set (Keysight answers +0,"No error").
+   command is complete when the next one is read. The no-error reply is 0,"No error" (R&S, Anritsu), or +0,"No error"
+   for the models that answer so (see replyForm).
    A reply left unread when the next message comes is dropped and -410 queued (IEEE 488.2); VI_ATTR_ASRL_AVAIL_NUM
    answers the count of reply bytes waiting.
    A message ends at a line feed, or with the write while VI_ATTR_SEND_END_EN is on (the default); a definite-length
@@ -145,7 +145,7 @@ static void pushError(Instr *in, const char *err) {
 }
 /* Reply forms that differ by model, where the drivers parse them so; the model is the second field of the *IDN? answer
    the bench gives the instrument ("*IDN Weinschel,4205A,1234,1.0"). */
-enum { ECHO = 1, MARCONI = 2, CRLF = 4, END_ONLY = 8, BOOL_NUM = 16, ICS4899 = 32, WATLOW942 = 64 };
+enum { ECHO = 1, MARCONI = 2, CRLF = 4, END_ONLY = 8, BOOL_NUM = 16, ICS4899 = 32, WATLOW942 = 64, PLUS_NO_ERROR = 128, ROUTE = 256 };
 static int replyForm(Instr *in) {
     static const struct { const char *model; int form; } models[] = {
         { "QPX600", ECHO },                          /* TTi supplies: "V1?" answers "V1 12.000" */
@@ -153,6 +153,9 @@ static int replyForm(Instr *in) {
         { "4205", CRLF },                            /* Weinschel attenuators end a reply with CR LF */
         { "2910", END_ONLY | BOOL_NUM }, { "2920", END_ONLY | BOOL_NUM },   /* Keithley 29xx: END alone ends a reply */
         { "E8247C", BOOL_NUM }, { "E8257D", BOOL_NUM }, { "E8267D", BOOL_NUM },   /* booleans answered 1 or 0 */
+        { "11713", ROUTE | BOOL_NUM },               /* the 11713C's paths answered per channel (see route), TTL as 1 or 0 */
+        { "N9010A", PLUS_NO_ERROR }, { "N9020A", PLUS_NO_ERROR }, { "N9030A", PLUS_NO_ERROR }, { "N9040B", PLUS_NO_ERROR },
+        { "N4010A", PLUS_NO_ERROR }, { "N6705", PLUS_NO_ERROR },   /* Keysight X-series, N4010A, N6705: +0,"No error" */
         { "4899", ICS4899 }, { "942", WATLOW942 } };   /* a Watlow F4 behind an ICS 4899, a Watlow 942 (Synergy 488) */
     const char *idn = getState(in, "*IDN"), *m = idn ? strchr(idn, ',') : NULL;
     if (!m) return 0;
@@ -602,6 +605,26 @@ static void watlow942(Instr *in, int query, char *args) {
     reply(in, v);
 }
 
+/* An 11713C's paths: ROUT:CLOS (@<channel>,...) and ROUT:OPEN close and open each channel of the list, ROUT:CLOS:ALL and
+   ROUT:OPEN:ALL every channel; ROUT:CLOS? and ROUT:OPEN? (@<channel>,...) answer 1 or 0 for each, from what was written
+   (a channel never written is open: picked). */
+static void route(Instr *in, const char *key, int query, const char *args) {
+    int close = key[5] == 'C';
+    char list[512], text[1024] = "", k2[600];
+    const char *at = strstr(args, "(@"), *v;
+    if (!query && key[9]) { clearState(in, "ROUT:CLOS (@"); setState(in, "ROUT:CLOS:ALL", close ? "1" : "0"); return; }
+    if (key[9] || !at) { pushError(in, "-109,\"Missing parameter\""); return; }
+    snprintf(list, sizeof(list), "%.*s", (int)strcspn(at + 2, ")"), at + 2);
+    char *save = NULL;
+    for (char *ch = strtok_r(list, ", ", &save); ch; ch = strtok_r(NULL, ", ", &save)) {
+        snprintf(k2, sizeof(k2), "ROUT:CLOS (@%s)", ch);
+        if (!query) { setState(in, k2, close ? "1" : "0"); continue; }
+        int closed = ((v = getState(in, k2)) || (v = getState(in, "ROUT:CLOS:ALL"))) && *v == '1';
+        snprintf(text + strlen(text), sizeof(text) - strlen(text), "%s%d", *text ? "," : "", close ? closed : !closed);
+    }
+    if (query) reply(in, text);
+}
+
 static void executeUnit(Instr *in, char *line) {
     trim(line);
     if (!*line) return;
@@ -625,8 +648,7 @@ static void executeUnit(Instr *in, char *line) {
     if (query && strcmp(key, "*STB") == 0) { char v[8]; snprintf(v, sizeof(v), "%u", (in->errors[0] ? 4u : 0u) | in->stb); reply(in, v); return; }
     if (query && errorQuery(in, key)) {
         int all = key[kl - 1] == 'L';
-        const char *none = getenv("VISA32_NO_ERROR_REPLY");
-        if (!in->errors[0]) { reply(in, none && *none ? none : "0,\"No error\""); return; }
+        if (!in->errors[0]) { reply(in, replyForm(in) & PLUS_NO_ERROR ? "+0,\"No error\"" : "0,\"No error\""); return; }
         if (all) { for (char *c = in->errors; *c; c++) if (*c == ';') *c = ','; reply(in, in->errors); in->errors[0] = 0; return; }
         char *semi = strchr(in->errors, ';');
         if (semi) { *semi = 0; reply(in, in->errors); memmove(in->errors, semi + 1, strlen(semi + 1) + 1); }
@@ -702,6 +724,9 @@ static void executeUnit(Instr *in, char *line) {
     if (query && strncmp(key, "READ:", 5) == 0 && !getState(in, key)) memcpy(key, "FETC", 4);
     if (query && strncmp(key, "FETC:", 5) == 0 && kl > 10 && strcmp(key + kl - 5, ":STAT") == 0 && !getState(in, key)) { reply(in, "OFF"); return; }
     int form = replyForm(in);
+    if ((form & ROUTE) && (strncmp(key, "ROUT:CLOS", 9) == 0 || strncmp(key, "ROUT:OPEN", 9) == 0) && (!key[9] || strcmp(key + 9, ":ALL") == 0)) {
+        route(in, key, query, args); return;
+    }
     if ((form & ICS4899) && (strcmp(key, "W") == 0 || strcmp(key, "R") == 0)) { watlowF4(in, key[0] == 'W', args); return; }
     if ((form & WATLOW942) && (strcmp(key, "=") == 0 || (query && !*key))) { watlow942(in, query, args); return; }
     if (query) {

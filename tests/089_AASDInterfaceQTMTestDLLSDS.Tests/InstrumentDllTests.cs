@@ -108,6 +108,21 @@ namespace InstrumentTestDlls.Tests
         }
 
         [Fact]
+        public void AttenuatorSwitchDriverDllClosesAPathAndReadsItAndTheTtlStateBack()
+        {
+            Load("089_AASDInterfaceQTMTestDLLSDS.dll", "AASDInterfaceQTMTestDLL_SDS.AASDInterfaceQTMTestDLL_SDS",
+                Visa32("Agilent11713C", "080_ralnozatilibagilentattenuatorswi.dll"));
+            Passes("IAgilentAttenuatorSwitchDriverDevice_GenericWriteString", "stringToWrite", "*IDN Agilent Technologies,11713C,1234,1.0\n");
+            Passes("IAgilentAttenuatorSwitchDriver_SwitchClosePath", "channel", "102");
+            Passes("IAgilentAttenuatorSwitchDriver_SwitchSetTtlState", "bank", "B", "state", "True");
+
+            Assert.Equal("True", Passes("IAgilentAttenuatorSwitchDriver_SwitchIsPathClosed", "channel", "102")["outputValue"]);
+            Assert.Equal("False", Passes("IAgilentAttenuatorSwitchDriver_SwitchIsPathOpen", "channel", "102")["outputValue"]);
+            Assert.Equal("True", Passes("IAgilentAttenuatorSwitchDriver_SwitchIsPathOpen", "channel", "101")["outputValue"]);
+            Assert.Equal("True", Passes("IAgilentAttenuatorSwitchDriver_SwitchGetTtlState", "bank", "B")["outputValue"]);
+        }
+
+        [Fact]
         public void AttenuatorDllSetsAndReadsTheAttenuation()
         {
             Load("090_AttenuatorInterfaceQTMTestDLLSDS.dll", "AttenuatorInterfaceQTMTestDLL_SDS.AttenuatorInterfaceQTMTestDLL_SDS",

@@ -9,25 +9,16 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 {
     /// <summary>
     /// The Keysight X-series analyzers (EXA, MXA, PXA, UXA) as the ResourceManager creates them by
-    /// model, on a stand-in VISA instrument that answers its error queries as Keysight does (+0) and
-    /// starts in the swept SA mode; what an analyzer "measures" is put into its state beforehand.
+    /// model, on a stand-in VISA instrument given the model's *IDN (so it answers its error queries as
+    /// Keysight does, +0) and started in the swept SA mode; what an analyzer "measures" is put into its state beforehand.
     /// </summary>
-    public class XSeriesTests : IDisposable
+    public class XSeriesTests
     {
-        public XSeriesTests()
-        {
-            Environment.SetEnvironmentVariable("VISA32_NO_ERROR_REPLY", "+0,\"No error\"");
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("VISA32_NO_ERROR_REPLY", null);
-        }
-
         private T Create<T>(string model)
         {
             Bench.Load(Bench.Visa32Instrument("SA", model, "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
             var sa = (T)ResourceManager.GetAnInstrument("SA", this);
+            Write("*IDN Keysight Technologies," + model.Substring(3) + ",1234,1.0");
             Write("INST:SEL SA");
             return sa;
         }

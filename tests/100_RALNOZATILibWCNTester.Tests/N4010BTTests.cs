@@ -9,22 +9,12 @@ namespace RALNOZATILibWCNTester.Tests
 {
     /// <summary>
     /// The Agilent N4010A BT tester as the ResourceManager creates it by model, on a stand-in VISA
-    /// instrument that answers its error queries as Keysight does (+0) and whose analyzer hears its
-    /// own ARB source: the driver plays a burst written here and measures it.
+    /// instrument given its *IDN (so it answers its error queries as Keysight does, +0) and whose analyzer
+    /// hears its own ARB source: the driver plays a burst written here and measures it.
     /// </summary>
-    public class N4010BTTests : IDisposable
+    public class N4010BTTests
     {
         private const double Level = -10, Loss = 2;
-
-        public N4010BTTests()
-        {
-            Environment.SetEnvironmentVariable("VISA32_NO_ERROR_REPLY", "+0,\"No error\"");
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("VISA32_NO_ERROR_REPLY", null);
-        }
 
         /// <summary>
         /// A burst at 80 MS/s between 20 us of silence: the basic-rate part as 1 Msymbol/s FSK (1010...,
@@ -62,6 +52,7 @@ namespace RALNOZATILibWCNTester.Tests
             Bench.Load(Bench.Visa32Instrument("WCN", "AgilentN4010ABT", "100_ralnozatilibwcntester.dll", Bench.NewResource(),
                 "<OptionalConfigInfoList><InfoItem Name=\"" + option + "\" Value=\"" + waveform + "\" /></OptionalConfigInfoList>"));
             var tester = (WCNTester_AgilentN4010ABT)ResourceManager.GetAnInstrument("WCN", this);
+            ResourceManager.WriteString("WCN", "*IDN Agilent Technologies,N4010A,1234,1.0\n", this);
             tester.ConnectToTester();
             tester.VSGModulationSet(packet, true);
             tester.VSGSet(2402.015, Level);
@@ -113,6 +104,23 @@ namespace RALNOZATILibWCNTester.Tests
 
             var e = Assert.Throws<WCNCustomException>(() => tester.MeasureOutputPower(0, BTPacketType.BT_DH1));
             Assert.Contains("Data corrupt or stale", e.Message);
+        }
+
+        [Fact]
+        public void PassesItsErrorChecksOnOneBenchWithAnAnritsuMT8870A()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WcnTesterTests).TypeHandle);
+            Bench.Load(Bench.Visa32Instrument("WCN", "AgilentN4010ABT", "100_ralnozatilibwcntester.dll", Bench.NewResource())
+                + Bench.Visa32Instrument("MT", "AnritsuMT8870ABT", "100_ralnozatilibwcntester.dll", Bench.NewResource()));
+            var n4010 = (WCNTester_AgilentN4010ABT)ResourceManager.GetAnInstrument("WCN", this);
+            var mt8870 = (WCNTester_AnritsuMT8870ABT)ResourceManager.GetAnInstrument("MT", this);
+            ResourceManager.WriteString("WCN", "*IDN Agilent Technologies,N4010A,1234,1.0\n", this);
+            ResourceManager.WriteString("MT", "*IDN ANRITSU,MT8870A,1234,1.0\n", this);
+
+            mt8870.ConnectToTester();
+            n4010.SetBTVSA(2480, Level, Loss, -30, 0);
+
+            Assert.Equal("2480000000", Query("DIAG:HW:FEA:FREQ?"));
         }
     }
 }
