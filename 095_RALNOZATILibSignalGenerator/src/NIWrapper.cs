@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 
 namespace RALNOZA.TILib.SignalGenerator
@@ -20,13 +21,8 @@ namespace RALNOZA.TILib.SignalGenerator
         public static void LoadAssembly(string assemblyPath, string assemblyFile)
         {
 
-            // Adds a trailing backslash so that the folder and file name join correctly. A null
-            // path throws NullReferenceException.
-            if (!assemblyPath.EndsWith("\\"))
-                assemblyPath = assemblyPath + "\\";
-
             // LoadFile requires an absolute path. Each call replaces the previously held assembly.
-            assembly = Assembly.LoadFile(assemblyPath + assemblyFile);
+            assembly = Assembly.LoadFile(Path.Combine(assemblyPath, assemblyFile));
         }
 
     }

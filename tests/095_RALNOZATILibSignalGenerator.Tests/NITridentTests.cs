@@ -1,6 +1,7 @@
 using System;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.SignalGenerator;
+using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZATILib.Tests;
 using Xunit;
 
@@ -12,12 +13,12 @@ namespace RALNOZATILibSignalGenerator.Tests
     /// </summary>
     public class NITridentTests
     {
-        private ISignalGenerator Create()
+        private ISignalGenerator Create(string otherInstruments = "")
         {
             string options = "<OptionalConfigInfoList>"
                 + "<InfoItem Name=\"NIWrapperDLLPath\" Value=\"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\" />"
                 + "<InfoItem Name=\"NIWrapperDLLName\" Value=\"NationalInstruments.Interop.dll\" /></OptionalConfigInfoList>";
-            Bench.Load(Bench.FacadeInstrument("SG", "NITrident", "095_ralnozatilibsignalgenerator.dll", options));
+            Bench.Load(Bench.FacadeInstrument("SG", "NITrident", "095_ralnozatilibsignalgenerator.dll", options) + otherInstruments);
             return (ISignalGenerator)ResourceManager.GetAnInstrument("SG", this);
         }
 
@@ -33,6 +34,23 @@ namespace RALNOZATILibSignalGenerator.Tests
             var rfsg = new niRFSGWrapper("RIO0", false, false);
             Assert.Equal(2.412e9, rfsg.GetDouble(niRFSGPropertiesMirror.Frequency), 3);
             Assert.Equal(-40, rfsg.GetDouble(niRFSGPropertiesMirror.PowerLevel));
+        }
+
+        [Fact]
+        public void TheNI5665AnalyzerOfTheChassisSeesTheGeneratorsTone()
+        {
+            var sg = Create(Bench.FacadeInstrument("SA", "NI5665", "096_ralnozatilibspectrumanalyzer.dll", ""));
+            var sa = (ISpectrumAnalyzer_OneButtonMeasurement)ResourceManager.GetAnInstrument("SA", this);
+
+            sg.SetFrequency(5.5, SGFrequencyUnits.GHz);
+            sg.SetAmplitude(-30);
+            sg.EnableRFOutput(true);
+            sa.SetResBW(100, SAFrequencyUnit.KHZ);
+            sa.SetCenterFreq(5500, SAFrequencyUnit.MHZ);
+            sa.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NONE, 5500, SAFrequencyUnit.MHZ);
+            sa.StartSweep();
+
+            Assert.Equal(-30, sa.GetMarkerLevel());
         }
 
         [Theory]

@@ -17,9 +17,6 @@ namespace RALNOZATILibWCNTester.Tests
         {
             // The bench copies the 0nn_ driver assemblies only; this one is put beside them.
             File.Copy(typeof(WCNTester_CMW500WLAN).Assembly.Location, Path.Combine(Bench.Folder, "100_ralnozatilibwcntester.dll"), true);
-            // The power-meter testers' base classes: the manager names the driver "<folder>\<dll>", which
-            // Mono reads as a file in the folder's parent, so it looks for the driver's references there.
-            File.Copy(typeof(RALNOZA.TILib.PowerMeter.PM_HPE4418B).Assembly.Location, Path.Combine(Path.GetDirectoryName(Bench.Folder), "087_RALNOZATILibPowerMeter.dll"), true);
         }
 
         private IWCNTesterInterface_WLAN Create(string extra = "")

@@ -734,7 +734,7 @@ namespace RALNOZA.TILib.ResourceManager
                             {
                                 if (instrument.DriverDLL.Contains(@"\") == false)
                                 {
-                                    instrumentDriverDLL = instrumentDriverPath + @"\" + instrument.DriverDLL;
+                                    instrumentDriverDLL = Path.Combine(instrumentDriverPath, instrument.DriverDLL);
                                 }
                                 else
                                 {
