@@ -1,7 +1,8 @@
 // Stand-in for the Chart control of System.Windows.Forms.DataVisualization, whose Mono build throws
 // on BeginInit and lacks TitleCollection.Add(string): titles, a chart area with its X, primary and
 // secondary Y axes (titles, limits, grid), a docked legend, and line and point series of data
-// points with their markers and tooltips, drawn on a Windows Forms control.
+// points with their markers and tooltips, drawn on a Windows Forms control; and the statistics of its
+// data manipulator (the standard normal distribution).
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -132,6 +133,27 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
+    /// <summary>The chart's statistical formulas.</summary>
+    public class StatisticFormula
+    {
+        /// <summary>
+        /// The standard normal distribution's cumulative probability at zValue: erfc(-z/sqrt 2) / 2, erfc by its
+        /// Chebyshev fit (fractional error below 1.2e-7, Numerical Recipes' erfcc).
+        /// </summary>
+        public double NormalDistribution(double zValue)
+        {
+            double x = -zValue / Math.Sqrt(2), t = 1 / (1 + 0.5 * Math.Abs(x));
+            double erfc = t * Math.Exp(-x * x - 1.26551223 + t * (1.00002368 + t * (0.37409196 + t * (0.09678418 + t * (-0.18628806
+                + t * (0.27886807 + t * (-1.13520398 + t * (1.48851587 + t * (-0.82215223 + t * 0.17087277)))))))));
+            return (x >= 0 ? erfc : 2 - erfc) / 2;
+        }
+    }
+
+    public class DataManipulator
+    {
+        public StatisticFormula Statistics { get; } = new StatisticFormula();
+    }
+
     public class Chart : Control, ISupportInitialize
     {
         private static readonly Color[] Palette = { Color.Blue, Color.Red, Color.Green, Color.Orange, Color.Purple };
@@ -151,6 +173,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public List<ChartArea> ChartAreas { get; } = new List<ChartArea>();
         public List<Legend> Legends { get; } = new List<Legend>();
         public SeriesCollection Series { get; }
+        public DataManipulator DataManipulator { get; } = new DataManipulator();
 
         public void BeginInit() { }
 

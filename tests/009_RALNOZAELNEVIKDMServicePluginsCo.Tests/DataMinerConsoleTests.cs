@@ -237,6 +237,18 @@ namespace DataMinerConsole.Tests
             Assert.Contains("\"SeriesName\":\"Power 1\"", json);
             Assert.Contains("\"XValue\":\"20\",\"YValue\":\"22.5\"", json);
         }
+
+        [Fact]
+        public void JsonJobOverlaysEachHistogramBinsShareOfTheNormalDistribution()
+        {
+            Run(Data("unit1.xml"), Data("unit2.xml"), "-o", OutDir, "-outputPlugin", "JSONFormatter", "-nolog", "-f", Data("fd.xml"));
+
+            // mean 20.875, standard deviation 1.25: the first bin (19) holds all below it, P(z < -1.5); the next (19.4) the share up to it
+            string json = File.ReadAllText(OutDir + "0.json");
+            Assert.Contains("\"SeriesName\":\"Power_Dist\"", json);
+            Assert.Contains("\"XValue\":\"19\",\"YValue\":\"0.0668072", json);
+            Assert.Contains("\"XValue\":\"19.4\",\"YValue\":\"0.0521929", json);
+        }
         [Theory]
         [InlineData(0, 28575, false)]
         [InlineData(2, 20000, true)]
