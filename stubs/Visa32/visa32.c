@@ -153,7 +153,7 @@ static int replyForm(Instr *in) {
         { "4205", CRLF },                            /* Weinschel attenuators end a reply with CR LF */
         { "2910", END_ONLY | BOOL_NUM }, { "2920", END_ONLY | BOOL_NUM },   /* Keithley 29xx: END alone ends a reply */
         { "E8247C", BOOL_NUM }, { "E8257D", BOOL_NUM }, { "E8267D", BOOL_NUM },   /* booleans answered 1 or 0 */
-        { "11713", ROUTE | BOOL_NUM },               /* the 11713C's paths answered per channel (see route), TTL as 1 or 0 */
+        { "11713", ROUTE | BOOL_NUM },               /* 11713B/C: paths answered per channel (see route), TTL as 1 or 0 */
         { "N9010A", PLUS_NO_ERROR }, { "N9020A", PLUS_NO_ERROR }, { "N9030A", PLUS_NO_ERROR }, { "N9040B", PLUS_NO_ERROR },
         { "N4010A", PLUS_NO_ERROR }, { "N6705", PLUS_NO_ERROR },   /* Keysight X-series, N4010A, N6705: +0,"No error" */
         { "4899", ICS4899 }, { "942", WATLOW942 } };   /* a Watlow F4 behind an ICS 4899, a Watlow 942 (Synergy 488) */
@@ -605,7 +605,7 @@ static void watlow942(Instr *in, int query, char *args) {
     reply(in, v);
 }
 
-/* An 11713C's paths: ROUT:CLOS (@<channel>,...) and ROUT:OPEN close and open each channel of the list, ROUT:CLOS:ALL and
+/* An 11713B/C's paths: ROUT:CLOS (@<channel>,...) and ROUT:OPEN close and open each channel of the list, ROUT:CLOS:ALL and
    ROUT:OPEN:ALL every channel; ROUT:CLOS? and ROUT:OPEN? (@<channel>,...) answer 1 or 0 for each, from what was written
    (a channel never written is open: picked). */
 static void route(Instr *in, const char *key, int query, const char *args) {
