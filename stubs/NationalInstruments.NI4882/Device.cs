@@ -45,16 +45,18 @@ namespace NationalInstruments.NI4882
         }
 
         [Flags]
-        private enum Form { None = 0, Echo = 1, CrLf = 2, EndOnly = 4, BoolNumber = 8, Marconi = 16 }
+        private enum Form { None = 0, Echo = 1, CrLf = 2, EndOnly = 4, BoolNumber = 8, Marconi = 16, PlusNoError = 32 }
 
         // The reply forms of the Visa32 stand-in's replyForm, by model: TTi supplies echo the header
         // ("V1 12.000"), Weinschel attenuators end a reply with CR LF, Keithley 29xx generators with END
         // alone, the Keithley and E82x7 generators answer booleans 1 or 0, Marconi generators answer a
         // node with its settings (see Node) and keep a number written with a unit in the base unit
-        // (CFRQ:VALUE 100MHz: 100000000).
-        private static readonly string[] formModels = { "QPX600", "4205", "2910", "2920", "E8247C", "E8257D", "E8267D", "2025", "2031" };
+        // (CFRQ:VALUE 100MHz: 100000000); the Keysight X-series, N4010A and N6705 answer no error as +0.
+        private static readonly string[] formModels = { "QPX600", "4205", "2910", "2920", "E8247C", "E8257D", "E8267D", "2025", "2031",
+            "N9010A", "N9020A", "N9030A", "N9040B", "N4010A", "N6705" };
         private static readonly Form[] modelForms = { Form.Echo, Form.CrLf, Form.EndOnly | Form.BoolNumber, Form.EndOnly | Form.BoolNumber,
-            Form.BoolNumber, Form.BoolNumber, Form.BoolNumber, Form.Marconi, Form.Marconi };
+            Form.BoolNumber, Form.BoolNumber, Form.BoolNumber, Form.Marconi, Form.Marconi,
+            Form.PlusNoError, Form.PlusNoError, Form.PlusNoError, Form.PlusNoError, Form.PlusNoError, Form.PlusNoError };
 
         // The unit suffixes a number may carry and their scale to the base unit (Hz, s, V, A, dB), longest first.
         private static readonly string[] unitSuffixes = { "GHZ", "MHZ", "KHZ", "HZ", "GZ", "MZ", "KZ", "MS", "US", "NS", "S", "MV", "V", "MA", "A", "DBM", "DB" };
@@ -209,7 +211,7 @@ namespace NationalInstruments.NI4882
             {
                 if (instrument.Errors.Count == 0)
                 {
-                    Reply("0,\"No error\"");
+                    Reply(((ReplyForm() & Form.PlusNoError) != 0 ? "+" : "") + "0,\"No error\"");
                 }
                 else if (key.EndsWith("ALL"))
                 {

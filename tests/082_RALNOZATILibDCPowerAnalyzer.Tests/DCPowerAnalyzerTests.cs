@@ -20,6 +20,7 @@ namespace RALNOZATILibDCPowerAnalyzer.Tests
             Bench.Load(Bench.GpibInstrument("DCPA", "N6705", "082_ralnozatilibdcpoweranalyzer.dll"));
             ResourceManager.GetAnInstrument("DCPA", this);
             ResourceManager.WriteString("DCPA", "*RDT N6762A\n", this);
+            ResourceManager.WriteString("DCPA", "*IDN Agilent Technologies,N6705B,1234,1.0\n", this);   // answers no error as +0
             DebugMessage.OnTextOut += (window, text, level) => logged.Add(window + ": " + text);
             var steps = new WLAN_SCPI_N6705();
             Assert.True(steps.ConnectToDCPA(ResourceManager.ConfigFileName, "DCPA"), steps.ErrorMessage);
@@ -35,9 +36,10 @@ namespace RALNOZATILibDCPowerAnalyzer.Tests
         }
 
         [Fact]
-        public void AStepTheAnalyzerRejectsFailsAndLogsTheError()
+        public void AStepPassesOnTheAnalyzersNoErrorAndOneItRejectsFailsAndLogsTheError()
         {
             var steps = Connect();
+            Assert.True(steps.dlogTrace(1, true, false, false), steps.ErrorMessage);
             ResourceManager.WriteString("DCPA", "NOSUCH:HEADER?\n", this);   // the instrument queues -113
 
             Assert.False(steps.dlogTrace(1, true, false, false));
