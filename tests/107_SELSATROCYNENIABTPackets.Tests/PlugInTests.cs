@@ -10,17 +10,19 @@ namespace SELSATRO.CYNENIA.BT.Tests
     public class PlugInTests
     {
         [Fact]
-        public void Host_LoadsThePlugInAndBuildsItsApiAndWorker()
+        public void Host_LoadsThePlugInAndBuildsItsApiAndWorkerAndItsGooierWithItsTabs()
         {
             string previous = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Path.GetDirectoryName(typeof(BTBuilder).Assembly.Location);
             try
             {
                 CYNENIAHandler handler = new CYNENIAHandler(1);
-                handler.LoadAllLibrariesAndCreateTypes(false, true);
+                handler.LoadAllLibrariesAndCreateTypes(false, false);   // window mode: the technology's gooier too
                 Assert.Equal(new[] { "BT" }, handler.GetTechnologyNames());
                 Assert.IsType<BTAPI>(handler.GetAPIs().Single());
                 Assert.IsType<BTMainWorkerThread>(handler.GetBuilders().Single().WorkerThreads.Single());
+                handler.StartupGooiers();
+                Assert.Contains("SCO over HCI", handler.GetGooiers().Single().UserControls.Select(c => c.TabName));
             }
             finally
             {

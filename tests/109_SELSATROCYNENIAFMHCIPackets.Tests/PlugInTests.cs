@@ -10,16 +10,18 @@ namespace SELSATRO.CYNENIA.FMHCI.Tests
     public class PlugInTests
     {
         [Fact]
-        public void Host_LoadsThePlugInAndBuildsItsApi()
+        public void Host_LoadsThePlugInAndBuildsItsApiAndItsGooierWithItsTabs()
         {
             string previous = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Path.GetDirectoryName(typeof(SELSATRO.CYNENIA.FMHCI.FMHCIBuilder).Assembly.Location);
             try
             {
                 CYNENIAHandler handler = new CYNENIAHandler(1);
-                handler.LoadAllLibrariesAndCreateTypes(false, true);
+                handler.LoadAllLibrariesAndCreateTypes(false, false);   // window mode: the technology's gooier too
                 Assert.Equal(new[] { "FM HCI" }, handler.GetTechnologyNames());
                 Assert.IsType<SELSATRO.CYNENIA.FMHCI.FMHCIAPI>(handler.GetAPIs().Single());
+                handler.StartupGooiers();
+                Assert.Equal(new[] { "Packets", "Config" }, handler.GetGooiers().Single().UserControls.Select(c => c.TabName));
             }
             finally
             {

@@ -39,6 +39,14 @@ namespace SELSATRO.CYNENIA.NFC.Tests
         }
 
         [Fact]
+        public void Decode_ATypedResponseDecodesAsItsTypeAndAnUnknownOneAsGeneric()
+        {
+            // CORE_RESET_RSP: status OK, NCI 1.0, configuration kept
+            Assert.IsType<CoreResetRsp>(new NFCPacketList().BytesToPacket(new byte[] { 0x40, 0x00, 0x03, 0x00, 0x10, 0x01 }));
+            Assert.IsType<GenericResponse>(new NFCPacketList().BytesToPacket(new byte[] { 0x4F, 0x3E, 0x02, 0x00, 0x01 }));
+        }
+
+        [Fact]
         public void Encode_GenericCommand_TakesGidOidAndPayloadFromItsFields()
         {
             GenericCommand cmd = new GenericCommand();

@@ -37,20 +37,15 @@ namespace SELSATRO.CYNENIA.NFC.Tests
         }
 
         [Fact]
-        public void Screens_ThePacketAndConfigTabsOpen()
+        public void Screens_TheHostInWindowModeBuildsTheGooierWithItsTabs()
         {
-            // The gooier that holds these tabs ends at user32's GetActiveWindow under Mono; the tabs
-            // are built here the way NFCGooier builds them.
-            NFCConfigSettings settings = new NFCConfigSettings();
-            UserControlBase[] controls =
-            {
-                new PacketUserControl(new NFCPacketList().CommandPackets),
-                new NFCConfigUserControl(settings)
-            };
+            CYNENIAHandler handler = LoadFromTestDirectory(false);
+            handler.StartupGooiers();
+            GooierBase gooier = handler.GetGooiers().Single();
             using (Form form = new Form())
             {
                 TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-                foreach (UserControlBase control in controls)
+                foreach (UserControlBase control in gooier.UserControls)
                 {
                     TabPage page = new TabPage(control.TabName);
                     page.Controls.Add(control);
@@ -60,9 +55,9 @@ namespace SELSATRO.CYNENIA.NFC.Tests
                 form.Show();
                 Application.DoEvents();
 
-                TreeView tree = (TreeView)controls[0].Controls.Find("treeViewPacketList", true).Single();
+                TreeView tree = (TreeView)gooier.UserControls[0].Controls.Find("treeViewPacketList", true).Single();
                 Assert.Contains("NFCEE Management", tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Equal(new[] { "Packets", "Config" }, controls.Select(c => c.TabName).ToArray());
+                Assert.Equal(new[] { "Packets", "Config", "Peek/Poke", "ATE Translation" }, gooier.UserControls.Select(c => c.TabName).ToArray());
                 form.Close();
             }
         }

@@ -52,10 +52,6 @@ namespace SELSATRO.CYNENIA.NFC.Packets
 
             packets.Add(new RfNfceeActionNtf());
 
-            packets.Add(new GenericResponse());
-
-            packets.Add(new GenericNotification());
-
             // The Data and RawData packets are listed under receive packets.
             packets.Add(new Data());
 
@@ -101,6 +97,12 @@ namespace SELSATRO.CYNENIA.NFC.Packets
             packets.Add(new NfceeModeSetRsp());
 
             packets.Add(new SyntaxErrorResponse());
+
+            // The generic response and notification take any GID and OID: they come after the
+            // typed packets, so they take only what no typed packet does (decoding tries the list in order).
+            packets.Add(new GenericResponse());
+
+            packets.Add(new GenericNotification());
 
             // Add Send Packets
 

@@ -353,7 +353,7 @@ public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<Connect
         DEFAULT = 0, // general mode for react or not according to the connection state
         CONNECTION_OPENED = 1, // only react when connection is opened
         CONNECTION_CLOSED = 2, // only react when connection is closed
-        INITIALIZE = 3         // first setting of the controls, handled like CONNECTION_CLOSED
+        INITIALIZE = DEFAULT   // first setting of the controls (StartupComplete's DEFAULT), handled like CONNECTION_CLOSED
     }
 
 
