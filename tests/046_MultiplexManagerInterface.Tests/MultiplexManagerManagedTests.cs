@@ -73,6 +73,17 @@ namespace MultiplexManagerInterfaceTests
         }
 
         [Fact]
+        public void GlobalVariableIsReadIntoTheCallersBufferWithinItsSize()
+        {
+            mm.SetGlobalVariable(Ansi("MMI_READ"), Ansi("abc"));
+            sbyte* buffer = stackalloc sbyte[4];
+            mm.GetGlobalVariable(Ansi("MMI_READ"), buffer, 4);
+            Assert.Equal("abc", new string(buffer));
+            mm.GetGlobalVariable(Ansi("MMI_READ"), buffer, 3);   // no room for its NUL
+            Assert.Equal("", new string(buffer));
+        }
+
+        [Fact]
         public void LockAndUnlockTheDutsGroup()
         {
             Assert.True(mm.LockResource(TestTreeInputParameters, Ansi(file), 1, 5));

@@ -109,6 +109,29 @@ namespace RALNOZA.Tests
         }
 
         [Fact]
+        public void TheAthtestcmdTransportRunsTheToolItsIniNames()
+        {
+            // The tool's settings come from the ini beside the suite's DLL; the bridge here is a shell
+            // script that keeps the command line it was given.
+            string folder = NewFolder();
+            File.WriteAllText(System.IO.Path.Combine(folder, "shell"), "echo \"$@\" > args.txt\n");
+            string ini = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(TCmdControlAdbAthTCMD).Assembly.Location), "AR6003TCmdConfig.ini");
+            File.WriteAllText(ini, "[TCMDConfig]\ntcmdPrefix = /bin/sh\nadbPath=" + folder + "\ntcmdfullpath=mytcmd\ndevName=wlan7\n");
+            try
+            {
+                var cal = new CalibrationAndTest();
+                string selected, error;
+                Assert.True(cal.SetTransportLayerOptionForCal(CalibrationAndTest.TransportLayerOptions.ATHTESTCMD, out selected, out error), error);
+                Assert.True(cal.TurnDutTxOFF(out error), error);
+                Assert.Equal("mytcmd -i wlan7 --tx off", File.ReadAllText(System.IO.Path.Combine(folder, "args.txt")).Trim());
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
+
+        [Fact]
         public void InitDutPutsThePhoneInTestModeOverFtmByDefault()
         {
             var cal = new CalibrationAndTest();

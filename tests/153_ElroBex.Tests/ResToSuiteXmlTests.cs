@@ -44,6 +44,18 @@ namespace ElroBex.Tests
         }
 
         [Fact]
+        public void TheConvertedFilesParametersAndValuesAreReadBack()
+        {
+            File.WriteAllText(res, "[Keypad]\nTEST_NAME=keypad\nResult=Passed\n[Display]\nTEST_NAME=display\nPixels = 1024\nDead=3\n");
+            ResToSUITEXml converter = new ResToSUITEXml();
+            converter.Transform_MMIResIni_To_SuiteXML("UUT-42", res, xml);
+
+            Assert.Equal(new[] { "Pixels", "Dead" }, converter.GetParametersName("display"));
+            Assert.Equal("1024", converter.GetValue("Display", "Pixels"));
+            Assert.Equal("", converter.GetValue("Display", "Missing"));
+        }
+
+        [Fact]
         public void OnlyFailedFailsTheRun()
         {
             XElement collection = Transform("[A]\nTEST_NAME=a\nResult=Error\n");
