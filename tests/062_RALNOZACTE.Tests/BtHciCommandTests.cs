@@ -32,6 +32,23 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
         }
 
         [Fact]
+        public void ASerialSocSetUpBuildsItsFrameworkAndGoesToItsPort()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "062_RALNOZACTE.dll"), ref list, false, ref hide));
+            string config = Path.Combine(Path.GetTempPath(), "bt" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(config, "<root><BluetoothConfiguration><DUT><OptionalConfigInfoList><InfoItem Name=\"ConnectionType\" Value=\"SERIAL\"/>"
+                + "<InfoItem Name=\"Comport\" Value=\"COM8\"/><InfoItem Name=\"BaudRate\" Value=\"115200\"/></OptionalConfigInfoList></DUT></BluetoothConfiguration></root>");
+            Dictionary<string, string> results;
+
+            // The SoC logs a port it can't open and stays set up (its builders, APIs and gooiers).
+            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.CTE.BTDUT.BTDUT_SetupTests.InitializeDUT", out results, "DUTConfigFilename", config, "DUT_ID", "SOC1"));
+            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.CTE.BTDUT.BTDUT_SetupTests.DisconnectDUT", out results));
+            File.Delete(config);
+        }
+
+        [Fact]
         public void APokedWordIsReadBackByAPeek()
         {
             string list = "";

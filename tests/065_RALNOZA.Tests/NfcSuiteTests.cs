@@ -91,6 +91,18 @@ namespace RALNOZA.NFCTestSuite.Tests
         }
 
         [Fact]
+        public void ASerialEvkSetUpBuildsItsFrameworkAndGoesToItsPort()
+        {
+            Instantiate("NFCDUT_SoC", "<InfoItem Name=\"ConnectionType\" Value=\"SERIAL\"/><InfoItem Name=\"Comport\" Value=\"COM7\"/><InfoItem Name=\"BaudRate\" Value=\"115200\"/>"
+                + "<InfoItem Name=\"Slave1_Address_NCI\" Value=\"2\"/><InfoItem Name=\"Slave0_Address_TopLevel\" Value=\"1\"/>");
+            object[,] results;
+            int init = Run("DUT_InitFramework", out results);
+            Assert.True(init == DotNetKernel.iPassed, Get(results, "errorMessage"));
+            Assert.Equal(DotNetKernel.iFailed, Run("NFCDUT_Connect", out results));
+            Assert.Contains("portName = COM7", Get(results, "errorMessage"));
+        }
+
+        [Fact]
         public void ConnectsThePhoneAndReadsItsVersion()
         {
             Phone.PhoneInstance.SoftwareVersion = "NFC-SW-7";

@@ -59,6 +59,15 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
         }
 
         [Fact]
+        public void ASerialSocSetUpBuildsItsFrameworkAndGoesToItsPort()
+        {
+            object[,] results;
+            Assert.Equal(DotNetKernel.iFailed, Run("SetupTests.DUT_ConnectDutUsingDutType", out results, "TargetType", "QLIB_TARGET_TYPE_X86_STANDALONE",
+                "resourceID", "COMPORT=COM9,BAUDRATE=115200,HANDSHAKE=NONE", "DUT_ID", "SOC1"));
+            Assert.Contains("portName = COM9", Get(results, "errorMessage"));
+        }
+
+        [Fact]
         public void RxStatsOfTheBenchSignalPassTheBerLimit()
         {
             Phone.PhoneInstance.Wpan15p4SignalChannel = 15;
