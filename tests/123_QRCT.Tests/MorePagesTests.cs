@@ -324,6 +324,37 @@ namespace QRCT.Tests
         }
 
         [Fact]
+        public void FtmApPageConvertsAResultFileToSuiteXml()
+        {
+            // The page writes in its temp folder (c:\Talvavan\ELBERIA\QRCT\, in the current folder
+            // here) under the remote file's name: a folder of the test's own there.
+            string name = "123_" + Guid.NewGuid().ToString("N");
+            string folder = Path.GetFullPath(Path.Combine("c:", "Talvavan", "ELBERIA", "QRCT", name));
+            Directory.CreateDirectory(folder);
+            string local = Path.Combine(folder, "local.res");
+            File.WriteAllText(local, "[Camera]\nTEST_NAME=camera\nResult=Failed\nFocus = 12\n");
+            var page = new pageFTM_AP();
+            var dismiss = new Timer { Interval = 100 };   // the stylesheet the HTML needs is in no part: its message
+            dismiss.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open.GetType().Name.Contains("MessageBox")) { open.Close(); break; }
+            };
+            Shown(page, () =>
+            {
+                Field<TextBox>(page, "txtReadFileLocal").Text = local;
+                Field<TextBox>(page, "txtReadFileRemote").Text = name + "\\seq1.res";
+                dismiss.Start();
+                Field<Button>(page, "button1").PerformClick();
+                dismiss.Stop();
+            });
+            string xml = File.ReadAllText(Path.Combine(folder, "seq1.res.xml"));
+            Directory.Delete(folder, true);
+            Assert.Contains("<NodeName>CAMERA</NodeName>", xml);
+            Assert.Contains("<N>Focus</N>", xml);
+        }
+
+        [Fact]
         public void DvtScriptPageSendsTheCommandAndLogsWhatThePhoneRan()
         {
             var page = new pageDVTScript();
