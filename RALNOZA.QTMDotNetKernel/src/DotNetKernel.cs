@@ -13,10 +13,11 @@ namespace RALNOZA.QTMDotNetKernel
     public delegate void DotNetTestDoneEventHandler(string testName, int testResult, object parameters);
 
     /// <summary>
-    /// Runs the tests of .NET test DLLs. A test is a public bool method of a [QTMTestClass] class, or a
-    /// [QTMTest] method of a class without that attribute, named "ClassFullName.MethodName"; its
-    /// parameters are the [QTMParameter] properties whose TestList names the method and the method's own
-    /// arguments. Parameter arrays are object[12, n], one column a parameter: 0 name, 1 data type,
+    /// Runs the tests of .NET test DLLs. A test is a public (instance or static) method of a [QTMTestClass]
+    /// class, or a [QTMTest] method of a class without that attribute, named "ClassFullName.MethodName"; its
+    /// parameters are the [QTMParameter] properties whose TestList names the method, the method's own
+    /// arguments and the value it returns (other than its bool result, "ReturnValue"). Parameter arrays
+    /// are object[12, n], one column a parameter: 0 name, 1 data type,
     /// 2 number of elements, 3 value, 4 IO type, 5 upper limit, 6 lower limit, 7 unit, 8 description,
     /// 9 constraints, 10 display hint, 11 not used.
     /// </summary>
@@ -28,6 +29,7 @@ namespace RALNOZA.QTMDotNetKernel
         public const string INPUT = "Input";
         public const string OUTPUT = "Output";
         private const int PARAM_ROWS = 12;
+        private const string RETURN_VALUE = "ReturnValue";
 
         public event DotNetTestDoneEventHandler OnTestDone;
 
@@ -62,9 +64,9 @@ namespace RALNOZA.QTMDotNetKernel
                     if (!type.IsClass || type.IsAbstract)
                         continue;
                     bool testClass = Attribute.IsDefined(type, typeof(QTMTestClass));
-                    foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                    foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
                     {
-                        if (method.ReturnType != typeof(bool) || method.IsSpecialName)
+                        if (method.IsSpecialName)
                             continue;
                         QTMTest testAttribute = (QTMTest)Attribute.GetCustomAttribute(method, typeof(QTMTest));
                         if (testAttribute != null && !testAttribute.IsQTMTest)
@@ -232,6 +234,9 @@ namespace RALNOZA.QTMDotNetKernel
                 entry.Attribute = Array.Find(argumentAttributes, a => string.Equals(a.ArgumentName, arguments[i].Name, StringComparison.OrdinalIgnoreCase));
                 entries.Add(entry);
             }
+            // A value the test returns (its result is no bool) is its output "ReturnValue", as 132's TestWithReturnValueAsOutput names it.
+            if (method.ReturnType != typeof(bool) && method.ReturnType != typeof(void))
+                entries.Add(new ParamEntry { Name = RETURN_VALUE, Type = method.ReturnType, IsOutput = true, Attribute = Array.Find(argumentAttributes, a => a.ArgumentName == RETURN_VALUE) });
             return entries;
         }
 
@@ -288,15 +293,16 @@ namespace RALNOZA.QTMDotNetKernel
                         entry.Property.SetValue(testObject, value, null);
                 }
 
-                bool passed = (bool)method.Invoke(testObject, arguments);
-                result = passed ? iPassed : iFailed;
+                object returned = method.Invoke(testObject, arguments);
+                // A test that returns no bool passes when it ends without an exception.
+                result = method.ReturnType != typeof(bool) || (bool)returned ? iPassed : iFailed;
 
                 for (int i = 0; i < entries.Count; i++)
                 {
                     ParamEntry entry = entries[i];
                     if (!entry.IsOutput)
                         continue;
-                    object value = entry.ArgumentIndex >= 0 ? arguments[entry.ArgumentIndex]
+                    object value = entry.ArgumentIndex >= 0 ? arguments[entry.ArgumentIndex] : entry.Property == null ? returned
                         : (entry.Property.CanRead ? entry.Property.GetValue(testObject, null) : null);
                     SetValue(results, entry.Name, ValueToString(value));
                 }
@@ -321,7 +327,7 @@ namespace RALNOZA.QTMDotNetKernel
             if (!testObjects.TryGetValue(type, out testObject))
             {
                 ConstructorInfo withEnvironment = type.GetConstructor(new Type[] { typeof(QSPREnvironment) });
-                testObject = withEnvironment != null ? withEnvironment.Invoke(new object[] { environment }) : Activator.CreateInstance(type);
+                testObject = withEnvironment != null ? withEnvironment.Invoke(new object[] { environment }) : Activator.CreateInstance(type, true);
                 testObjects[type] = testObject;
             }
             return testObject;

@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using RALNOZA.QTMDotNetKernel;
-using RALNOZA.QTMToolKit.Network;
 using RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary;
 using Xunit;
 
@@ -60,6 +59,17 @@ namespace QTMToolKit.Tests
             Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.QTMTools.SetGlobalVariable", out results, "Name", "BAND", "Value", "B7"));
             Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.QTMTools.GetGlobalVariable", out results, "Name", "BAND"));
             Assert.Equal("B7", Output(results, "CurrentValue"));
+        }
+
+        /// <summary>The serial number steps (static methods of their class) on the run's serial numbers of two units.</summary>
+        [Fact]
+        public void ASerialNumberSetInOneStepIsReadInTheNext()
+        {
+            object[,] results;
+            Run("RALNOZA.QTMToolKit.Tools.QTMTools.SetGlobalVariable", out results, "Name", "SN", "Value", "A1%^&B2");
+            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.SerialNumber.SetCurrentSerialNumber", out results, "SerialNumber", "SN42"));
+            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.SerialNumber.GetCurrentSerialNumber", out results));
+            Assert.Equal("SN42", Output(results, "SerialNumber"));
         }
 
         [Theory]
@@ -134,14 +144,16 @@ namespace QTMToolKit.Tests
                     return received;
                 }
             });
-            SocketCommunicator socket = new SocketCommunicator();
+            // The steps return nothing but the read, which returns its bytes as the output "ReturnValue".
+            object[,] results;
+            const string Socket = "RALNOZA.QTMToolKit.Network.SocketCommunicator.";
+            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "CreateSocket", out results, "localPortNumber", "0", "remoteHostAddress", "127.0.0.1", "remotePortNumber", port.ToString()));
+            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "WriteBytesToCurrentSocket", out results, "csvString", "01,A0", "timeout", "5000"));
 
-            socket.CreateSocket(0, "127.0.0.1", port);
-            socket.WriteBytesToCurrentSocket("01,A0", 5000);
-
-            Assert.Equal("05,A6", socket.ReadFromCurrentSocket(2, 10000));
+            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "ReadFromCurrentSocket", out results, "numberOfBytesToBeRead", "2", "timeout", "10000"));
+            Assert.Equal("05,A6", Output(results, "ReturnValue"));
             Assert.Equal(new byte[] { 0x01, 0xA0 }, device.Result);
-            socket.CloseCurrentSocket();
+            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "CloseCurrentSocket", out results));
             listener.Stop();
         }
     }
