@@ -459,6 +459,9 @@ namespace RALNOZA.QTMApplication
                         if (File.Exists(qArguments.Filename))
                         {
                             TestTreeWindowCollection.OpenFile(qArguments.Filename);
+                            // /runtree: the tree runs as Run Tree runs it once the window is up (with /close, QTM then exits with its result).
+                            if (qArguments.RunTree)
+                                BeginInvoke((MethodInvoker)delegate { MenuMessage("Run Tree"); });
                         }
                         else
                         {                            

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using RALNOZA.QsprShared.Config;
 using RALNOZA.QTMDotNetKernelInterface;
+using RALNOZA.QTMSecurity;
 
 namespace RALNOZA.QTMApplication
 {
@@ -94,6 +95,9 @@ namespace RALNOZA.QTMApplication
             imageListMenu1 = imageListMenu;
             STestTreeWindowCollection = TestTreeWindowCollection;
             STestResultsCollection = TestResultsCollection;
+            // The tools follow the user's access level, from the level QTM starts with (Operator until a login).
+            QSecurity.UserAccessLevelChanged += new UserAccessLevelChangedEventHandler(QSecurity_UserAccessLevelChanged);
+            QSecurity_UserAccessLevelChanged(this, new UserAccessLevelChangedEventArgs(QSecurity.UserAccessLevel));
         }
 
         /// <summary>The parsed command line (StartApp.Main sets it before the window runs).</summary>

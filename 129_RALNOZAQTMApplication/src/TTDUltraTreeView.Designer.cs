@@ -49,6 +49,8 @@ namespace RALNOZA.QTMApplication
             this.imageListRegistryOffice2003Small = new ImageList(this.components);
             this.imageListOffice2003Big = new ImageList(this.components);
             this.imageListOffice2003Small = new ImageList(this.components);
+            // The tree's node images (BranchTreeDialog's list, its tree of the same tests): the pass and fail icons are 7 and 8.
+            this.imageListOffice2003Small.ImageStream = (ImageListStreamer)new System.ComponentModel.ComponentResourceManager(typeof(TTDUltraTreeView)).GetObject("imageListOffice2003Small.ImageStream");
             this.imageListAttribute = new ImageList(this.components);
             // The attribute marks drawn left of a node (stop on error, must run, branch, ...): the
             // first commit has no .resx with their images, so each of the 19 is a blank image.
@@ -96,6 +98,7 @@ namespace RALNOZA.QTMApplication
             this.ultraTreeTTDView.Dock = DockStyle.Fill;
             this.ultraTreeTTDView.AllowDrop = true;
             this.ultraTreeTTDView.HideSelection = false;
+            this.ultraTreeTTDView.ImageList = this.imageListOffice2003Small;
             this.ultraTreeTTDView.AfterCheck += new AfterNodeChangedEventHandler(this.ultraTreeTTDView_AfterCheck);
             this.ultraTreeTTDView.AfterCollapse += new AfterNodeChangedEventHandler(this.ultraTreeTTDView_AfterCollapse);
             this.ultraTreeTTDView.AfterExpand += new AfterNodeChangedEventHandler(this.ultraTreeTTDView_AfterExpand);

@@ -46,6 +46,15 @@ namespace QTMApplication.Tests
         /// </summary>
         internal static List<string> RunQtm(Action<QTM> steps, Action<Form> onDialog, params string[] args)
         {
+            return RunQtm(true, steps, onDialog, args);
+        }
+
+        /// <summary>The exit code Main returned in the last RunQtm.</summary>
+        internal static int ExitCode;
+
+        /// <summary>The same, with the login dialog closed as a successful login closes it, or cancelled.</summary>
+        internal static List<string> RunQtm(bool login, Action<QTM> steps, Action<Form> onDialog, params string[] args)
+        {
             Exception failure = null;
             bool done = false;
             var seen = new List<Form>();
@@ -57,8 +66,8 @@ namespace QTMApplication.Tests
                 {
                     if (open is LoginScreen)
                     {
-                        QSecurity.SetAccessLevel(AccessLevel.Engineer);
-                        open.DialogResult = DialogResult.OK;
+                        if (login) QSecurity.SetAccessLevel(AccessLevel.Engineer);
+                        open.DialogResult = login ? DialogResult.OK : DialogResult.Cancel;
                     }
                     else if (open is QTM)
                     {
@@ -68,6 +77,15 @@ namespace QTMApplication.Tests
                             // Shown follows the end of Load: the login, the tree named on the command line opened.
                             open.Shown += delegate
                             {
+                                // No steps: the window closes itself (/close); one still open after half a minute is closed.
+                                if (steps == null)
+                                {
+                                    done = true;
+                                    var close = new Timer { Interval = 30000 };
+                                    close.Tick += delegate { close.Dispose(); open.Close(); };
+                                    close.Start();
+                                    return;
+                                }
                                 open.BeginInvoke((MethodInvoker)delegate
                                 {
                                     done = true;
@@ -88,7 +106,7 @@ namespace QTMApplication.Tests
                 }
             };
             timer.Start();
-            ProgramEntry.Run(typeof(QTM.StartApp), "", args);
+            ExitCode = ProgramEntry.Run(typeof(QTM.StartApp), "", args).ExitCode;
             timer.Dispose();
             if (failure != null) throw new Exception(string.Join("\n", dialogs), failure);
             Assert.True(done, string.Join("\n", dialogs));
@@ -494,6 +512,18 @@ namespace QTMApplication.Tests
                 TTDParamView view = (TTDParamView)qtm.Controls.Find("PropertiesWindowCollection", true)[0].Controls.Find("ttdParamView", true)[0];
                 Assert.Equal("Level", ((UltraGrid)view.Controls.Find("ultraGridInput", true)[0]).Rows[0].Cells[TTDParamView.PARAMETER_NAME].Value);
                 Assert.True(view.ReadOnly);
+            }, null, WriteTree(), "/nosplashscreen");
+        }
+
+        /// <summary>A cancelled login leaves the level QTM starts with (Operator): from the window's first moment no operator reaches the editing tools.</summary>
+        [Fact]
+        public void ACancelledLoginOpensTheWindowAtOperatorLevel()
+        {
+            QSecurity.SetAccessLevel(AccessLevel.Operator);
+            RunQtm(false, qtm =>
+            {
+                foreach (string key in new[] { "Edit", "Options", "Tools", "New", "Save" })
+                    Assert.False(QTM.UltraToolbarsManager.Tools[key].SharedProps.Enabled, key);
             }, null, WriteTree(), "/nosplashscreen");
         }
 

@@ -33,8 +33,13 @@ namespace QTMApplication.Tests
             return new ParameterCls(name, type, value.Split(',').Length, value, io, upper, lower, "", "", "", 0, false);
         }
 
-        /// <summary>The tree file: folder Tx of the tests, the test DLLs in This PC's registry; the plug-ins copied to the plug-in folder.</summary>
         internal static string WriteTree(params BaseTest[] tests)
+        {
+            return WriteTree(null, QTMTestTypes.DotNetTest, tests);
+        }
+
+        /// <summary>The tree file: folder Tx of the tests, the test DLLs (and the container given) in This PC's registry; the plug-ins copied to the plug-in folder.</summary>
+        internal static string WriteTree(string container, QTMTestTypes containerType, params BaseTest[] tests)
         {
             string folder = MainWindowTests.Folder();
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -58,6 +63,8 @@ namespace QTMApplication.Tests
             QTMTarget thisPC = sc.theRegistry.Add("This PC", QTMTargetType.ThisPC);
             thisPC.AddTestContainer(Path.Combine(bin, "149_SampleDotNet.dll"), QTMTestTypes.DotNetTest);
             thisPC.AddTestContainer(Path.Combine(bin, "132_QTMCodingSample.dll"), QTMTestTypes.DotNetTest);
+            if (container != null)
+                thisPC.AddTestContainer(container, containerType);
             string fileName = Path.Combine(folder, "Run.xtt");
             using (StreamWriter writer = new StreamWriter(fileName))
                 new XmlSerializer(typeof(SerializeComponents)).Serialize(writer, sc);
@@ -73,22 +80,27 @@ namespace QTMApplication.Tests
                 MainWindowTests.Click(qtm, "Run Tree");
                 Application.DoEvents();
                 after(qtm);
-            }, dialog =>
-            {
-                if (dialog is GetSerialNo)
-                {
-                    dialog.Controls.Find("txtSerialNumber", true)[0].Text = "1234";
-                    ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
-                }
-                else dialog.Close();
-            }, file, "/nosplashscreen");
+            }, Answer, file, "/nosplashscreen");
             return string.Join("\n", dialogs);
         }
 
+        private static void Answer(Form dialog)
+        {
+            if (dialog is GetSerialNo)
+            {
+                dialog.Controls.Find("txtSerialNumber", true)[0].Text = "1234";
+                ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+            }
+            else dialog.Close();
+        }
 
+
+        /// <summary>The icon the node shows: its image index, with the tree's image list holding that image.</summary>
         private static int Image(UltraTreeNode folder, string text)
         {
-            return (int)MainWindowTests.Node(folder, text).Override.NodeAppearance.Image;
+            UltraTreeNode node = MainWindowTests.Node(folder, text);
+            Assert.True(node.TreeView.ImageList.Images.Count > node.ImageIndex);
+            return (int)node.Override.NodeAppearance.Image;
         }
 
         [Fact]
@@ -139,6 +151,60 @@ namespace QTMApplication.Tests
                 QTM.WConfig.DebugWindowUpdateOption = "Auto Update";
             });
             Assert.Contains("Current Test Name " + path, text);
+        }
+
+        /// <summary>A test whose result is based on its limits fails with an output outside them (TestA measures 200).</summary>
+        [Fact]
+        public void ATestBasedOnItsLimitsFailsOutsideThem()
+        {
+            BaseTest test = Test("SampleDotNet.Sample.TestA", Param("Voltage", DataType.Double, "10", IOType.Input), Param("Power", DataType.Double, "20", IOType.Input), Param("MeasuredValue", DataType.Double, "0", IOType.Output, "100", "0"));
+            test.Properties.TestResultBasedOnLimits = true;
+            string dialogs = Run(WriteTree(test), qtm =>
+                Assert.Equal(FailedImage, Image(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "TestA")));
+            Assert.Contains("GoNoGoResults: Results FAIL", dialogs);
+        }
+
+        /// <summary>A tree opened with /runtree runs once it is loaded; with /close QTM then exits with the tree's result (-2: failed).</summary>
+        [Fact]
+        public void ATreeOpenedWithRunTreeRunsAndCloseExitsWithItsResult()
+        {
+            string file = WriteTree(Test("SampleDotNet.Sample.IntegerArrayTest", Param("IntArray", DataType.Int, "1,2", IOType.Input)));
+            // The exit code a new process starts with (an earlier run of this process set it).
+            typeof(QTM).GetField("exitCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 1);
+            MainWindowTests.RunQtm(null, Answer, file, "/nosplashscreen", "/runtree", "/close");
+            Assert.Equal(-2, MainWindowTests.ExitCode);
+        }
+
+        /// <summary>A script test ends when its script ends: the script writes its input to a file after a second.</summary>
+        [Fact]
+        public void AScriptTestEndsWhenItsScriptEnds()
+        {
+            string script = Path.Combine(MainWindowTests.Folder(), "Slow.sh"), written = script + ".txt";
+            File.Delete(written);
+            File.WriteAllText(script, "#!/bin/sh\nsleep 1\necho ended > \"$1\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            ScriptTest test = new ScriptTest("Slow", "This PC");
+            test.Properties.RealName = "Slow.sh";
+            test.Properties.Parameters.Add(Param("File", DataType.String, written, IOType.Input));
+            Run(WriteTree(script, QTMTestTypes.ScriptTest, test), qtm =>
+            {
+                Assert.Equal(PassedImage, Image(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Slow"));
+                Assert.True(File.Exists(written));
+            });
+        }
+
+        /// <summary>A LabVIEW test calls its VI through the LabVIEW kernel (on its stand-in the VI gives back the values it is called with).</summary>
+        [Fact]
+        public void ALabVIEWTestRunsItsVI()
+        {
+            string vi = Path.Combine(MainWindowTests.Folder(), "Gain.vi");
+            File.WriteAllText(vi, "");
+            LabVIEWTest test = new LabVIEWTest("Gain", "This PC");
+            test.Properties.RealName = "Gain";
+            test.Properties.Parameters.Add(Param("Level", DataType.Double, "1.5", IOType.Input));
+            test.Properties.Parameters.Add(Param("Gain", DataType.Double, "3", IOType.Output, "10", "0"));
+            Run(WriteTree(vi, QTMTestTypes.LabVIEWTest, test), qtm =>
+                Assert.Equal(PassedImage, Image(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Gain")));
         }
 
         /// <summary>A failed test that skips its folder keeps the folder's later tests from running; without it they run.</summary>

@@ -366,12 +366,15 @@ namespace RALNOZA.QTMApplication
 
         /// <summary>
         /// Ends a run: takes the output values into the parameters, marks the test failed unless it
-        /// passed, and reports the result.
+        /// passed (within its outputs' limits where its result is based on them), and reports the result.
         /// </summary>
         protected void TestDone(TestResult result, object objResults)
         {
             if (objResults != null && Properties.Parameters != null)
                 Properties.Parameters.UpdateParameters(objResults, false);
+            // With TestResultBasedOnLimits a passed test fails where an output is outside its limits.
+            if (result == TestResult.Passed && Properties.TestResultBasedOnLimits && Properties.Parameters != null && !Properties.Parameters.OutputParametersInLimits)
+                result = TestResult.Failed;
             RuntimeAttributes.Failed = result != TestResult.Passed;
             // A failed test's own stop-on-error level goes into its run, where its folder takes it up.
             if (RuntimeAttributes.Failed && Properties.StopOnError > RuntimeAttributes.StopOnError)

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using RALNOZA.QTMInterface;
 using RALNOZA.QTMDotNetKernel;
 using RALNOZA.QTMScriptKernel;
+using RALNOZA.QTMLabViewKernel;
 using RALNOZA.GlobalVariableManager;
 
 namespace RALNOZA.QTMApplication
@@ -108,10 +109,15 @@ namespace RALNOZA.QTMApplication
             Properties.TargetName = targetName;
         }
 
+        /// <summary>The kernel starts the script on its own thread; the test ends when OnScriptDone reports the script's end.</summary>
         public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
         {
-            bool passed = scriptKernel.RunTest(containerName, ref objParameters, ref objProperties);
-            TestDone(passed ? TestResult.Passed : TestResult.Failed, objParameters);
+            KernelTestEnd end = new KernelTestEnd(Properties.Parameters);
+            ScriptDoneEventHandler done = end.Done;
+            scriptKernel.OnScriptDone += done;
+            try { end.Wait(scriptKernel.RunTest(containerName, ref end.Parameters, ref objProperties)); }
+            finally { scriptKernel.OnScriptDone -= done; }
+            TestDone(end.Result, end.Parameters);
         }
 
         public static bool Load(string scriptName, ref string listOfTests)
@@ -207,6 +213,8 @@ namespace RALNOZA.QTMApplication
     [Serializable]
     public class LabVIEWTest : BaseTest
     {
+        private static readonly LabViewKernel labViewKernel = new LabViewKernel();
+
         public LabVIEWTest()
         {
         }
@@ -217,8 +225,63 @@ namespace RALNOZA.QTMApplication
             Properties.TargetName = targetName;
         }
 
+        /// <summary>The kernel calls the VI on its own thread; the test ends when OnVIDone reports the call's end.</summary>
+        public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
+        {
+            KernelTestEnd end = new KernelTestEnd(Properties.Parameters);
+            LabVIEWTestProperties settings = Properties as LabVIEWTestProperties ?? new LabVIEWTestProperties();
+            object viProperties = new object[] { Properties.TestName, Properties.TargetName, settings.CloseVIAfterCall, settings.DisplayFrontPanel };
+            VIDoneEventHandler done = end.Done;
+            labViewKernel.OnVIDone += done;
+            try { end.Wait(labViewKernel.RunTest(containerName, ref end.Parameters, ref viProperties)); }
+            finally { labViewKernel.OnVIDone -= done; }
+            TestDone(end.Result, end.Parameters);
+        }
+
+        public static bool Load(string viName, ref string listOfTests)
+        {
+            return labViewKernel.LoadTestDLL(viName, ref listOfTests);
+        }
+
         public static void Options()
         {
+        }
+    }
+}
+
+namespace RALNOZA.QTMApplication
+{
+    /// <summary>
+    /// The end of a test that the script or LabVIEW kernel runs on its own thread: the parameters in
+    /// the kernels' layout (one row a parameter), then the result and output values the kernel's done
+    /// event reports (1 passed, 0 failed, else an exception).
+    /// </summary>
+    internal class KernelTestEnd
+    {
+        private readonly System.Threading.ManualResetEvent ended = new System.Threading.ManualResetEvent(false);
+        public object Parameters;
+        public TestResult Result;
+
+        public KernelTestEnd(ParameterCollection parameters)
+        {
+            Parameters = parameters.GetParameterObject();
+        }
+
+        public void Done(string testName, int result, object parameters)
+        {
+            Result = result == 1 ? TestResult.Passed : result == 0 ? TestResult.Failed : TestResult.Exception;
+            // An exception's end carries the exception, not the output values.
+            Parameters = Result == TestResult.Exception ? null : parameters;
+            ended.Set();
+        }
+
+        /// <summary>Waits for the end of the test the kernel started (nothing to wait for where it started none).</summary>
+        public void Wait(bool started)
+        {
+            if (started)
+                ended.WaitOne();
+            else
+                Result = TestResult.Exception;
         }
     }
 }

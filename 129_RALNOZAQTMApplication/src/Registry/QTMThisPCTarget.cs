@@ -6,7 +6,7 @@ namespace RALNOZA.QTMApplication.Registry
     /// <summary>
     /// The target of the tests that run on this PC: each test container is loaded, and each test
     /// run, by the kernel of its type (the .NET kernel for DotNetTest, the script kernel for
-    /// ScriptTest, ...), where QTMEmbeddedTarget sends them to a device.
+    /// ScriptTest, the LabVIEW kernel for LabVIEWTest, ...), where QTMEmbeddedTarget sends them to a device.
     /// </summary>
     [Serializable]
     public class QTMThisPCTarget : QTMTarget
@@ -49,6 +49,8 @@ namespace RALNOZA.QTMApplication.Registry
                 case QTMTestTypes.ScriptTest:
                     ScriptTest.Load(testContainer.Name, ref listOfTests);
                     return true;
+                case QTMTestTypes.LabVIEWTest:
+                    return LabVIEWTest.Load(testContainer.Name, ref listOfTests);
             }
             return true;
         }
