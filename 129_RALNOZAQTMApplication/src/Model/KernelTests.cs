@@ -247,10 +247,7 @@ namespace RALNOZA.QTMApplication
         {
         }
     }
-}
 
-namespace RALNOZA.QTMApplication
-{
     /// <summary>
     /// The end of a test that the script or LabVIEW kernel runs on its own thread: the parameters in
     /// the kernels' layout (one row a parameter), then the result and output values the kernel's done
