@@ -13,8 +13,8 @@ namespace RALNOZA.QTMDotNetKernel
     public delegate void DotNetTestDoneEventHandler(string testName, int testResult, object parameters);
 
     /// <summary>
-    /// Runs the tests of .NET test DLLs. A test is a public (instance or static) method of a [QTMTestClass]
-    /// class, or a [QTMTest] method of a class without that attribute, named "ClassFullName.MethodName"; its
+    /// Runs the tests of .NET test DLLs. A test is a public (instance or static) method that returns a value,
+    /// of a [QTMTestClass] class, or a [QTMTest] method of a class without that attribute, named "ClassFullName.MethodName"; its
     /// parameters are the [QTMParameter] properties whose TestList names the method, the method's own
     /// arguments and the value it returns (other than its bool result, "ReturnValue"). Parameter arrays
     /// are object[12, n], one column a parameter: 0 name, 1 data type,
@@ -66,7 +66,8 @@ namespace RALNOZA.QTMDotNetKernel
                     bool testClass = Attribute.IsDefined(type, typeof(QTMTestClass));
                     foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
                     {
-                        if (method.IsSpecialName)
+                        // No part says how a step that returns nothing gives its result: such methods are no tests.
+                        if (method.IsSpecialName || method.ReturnType == typeof(void))
                             continue;
                         QTMTest testAttribute = (QTMTest)Attribute.GetCustomAttribute(method, typeof(QTMTest));
                         if (testAttribute != null && !testAttribute.IsQTMTest)
@@ -235,7 +236,7 @@ namespace RALNOZA.QTMDotNetKernel
                 entries.Add(entry);
             }
             // A value the test returns (its result is no bool) is its output "ReturnValue", as 132's TestWithReturnValueAsOutput names it.
-            if (method.ReturnType != typeof(bool) && method.ReturnType != typeof(void))
+            if (method.ReturnType != typeof(bool))
                 entries.Add(new ParamEntry { Name = RETURN_VALUE, Type = method.ReturnType, IsOutput = true, Attribute = Array.Find(argumentAttributes, a => a.ArgumentName == RETURN_VALUE) });
             return entries;
         }
@@ -294,7 +295,7 @@ namespace RALNOZA.QTMDotNetKernel
                 }
 
                 object returned = method.Invoke(testObject, arguments);
-                // A test that returns no bool passes when it ends without an exception.
+                // A test that returns another value than a bool passes when it ends without an exception.
                 result = method.ReturnType != typeof(bool) || (bool)returned ? iPassed : iFailed;
 
                 for (int i = 0; i < entries.Count; i++)

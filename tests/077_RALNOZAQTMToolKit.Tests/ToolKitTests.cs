@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using RALNOZA.QTMDotNetKernel;
+using RALNOZA.QTMToolKit.Network;
 using RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary;
 using Xunit;
 
@@ -70,6 +71,15 @@ namespace QTMToolKit.Tests
             Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.SerialNumber.SetCurrentSerialNumber", out results, "SerialNumber", "SN42"));
             Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.SerialNumber.GetCurrentSerialNumber", out results));
             Assert.Equal("SN42", Output(results, "SerialNumber"));
+        }
+
+        /// <summary>A step that returns a string: the value it returns is its output "ReturnValue".</summary>
+        [Fact]
+        public void AStepsReturnedValueIsItsOutput()
+        {
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.StringManipulation.AddDateToString", out results, "String1", "LOG"));
+            Assert.StartsWith("LOG_" + DateTime.Now.Month + "_", Output(results, "ReturnValue"));
         }
 
         [Theory]
@@ -144,16 +154,14 @@ namespace QTMToolKit.Tests
                     return received;
                 }
             });
-            // The steps return nothing but the read, which returns its bytes as the output "ReturnValue".
-            object[,] results;
-            const string Socket = "RALNOZA.QTMToolKit.Network.SocketCommunicator.";
-            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "CreateSocket", out results, "localPortNumber", "0", "remoteHostAddress", "127.0.0.1", "remotePortNumber", port.ToString()));
-            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "WriteBytesToCurrentSocket", out results, "csvString", "01,A0", "timeout", "5000"));
+            SocketCommunicator socket = new SocketCommunicator();
 
-            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "ReadFromCurrentSocket", out results, "numberOfBytesToBeRead", "2", "timeout", "10000"));
-            Assert.Equal("05,A6", Output(results, "ReturnValue"));
+            socket.CreateSocket(0, "127.0.0.1", port);
+            socket.WriteBytesToCurrentSocket("01,A0", 5000);
+
+            Assert.Equal("05,A6", socket.ReadFromCurrentSocket(2, 10000));
             Assert.Equal(new byte[] { 0x01, 0xA0 }, device.Result);
-            Assert.Equal(DotNetKernel.iPassed, Run(Socket + "CloseCurrentSocket", out results));
+            socket.CloseCurrentSocket();
             listener.Stop();
         }
     }
