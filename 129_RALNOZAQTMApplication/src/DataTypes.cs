@@ -79,7 +79,6 @@ namespace RALNOZA.QTMApplication
         private static string currentNodeIndex = "";
         private static string currentNodePath = "";
         private static bool simulatorMode = false;
-        private static bool suppressMessagesMode = false;
         private static bool showFailedtests = false;
         private static bool automationMode = false;
         private static bool regexSupportEnabled = true;
@@ -365,11 +364,11 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         public static bool SuppressAllMessagesMode
         {
-            get { return suppressMessagesMode; }
+            get { return RALNOZA.QsprShared.Dialogs.AppMessageDialog.SuppressAllMessages; }
             set {
                     if (value == false)
                         TraceMessage.EndSuppressedMsgLogging();
-                    suppressMessagesMode = value;
+                    RALNOZA.QsprShared.Dialogs.AppMessageDialog.SuppressAllMessages = value;
                 }
         }
         public static bool AutomationMode

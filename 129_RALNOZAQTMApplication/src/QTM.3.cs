@@ -875,6 +875,10 @@ namespace RALNOZA.QTMApplication
                         break;
 
                     case TestMsgType.OnUnitStart:
+                    // The tree's end and its logging done reach the plug-ins (the automation plug-in's go/no-go) now, not at the next unit's start.
+                    case TestMsgType.OnSessionStop:
+                    case TestMsgType.OnLoggingPluginComplete:
+                    case TestMsgType.OnAllLoggingDone:
                         processMsgQueue = true;
                         refreshTestTree = true;
                         messageQueue.Add(newMsg);

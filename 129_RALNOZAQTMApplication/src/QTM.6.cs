@@ -466,6 +466,9 @@ namespace RALNOZA.QTMApplication
 
                     QTM form = new QTM(qArguments.HideWindow);
                     QTM.QArguments = qArguments;
+                    // Each /gv:NAME=VALUE is a global variable from the start (the automation plug-in reads its server's port so).
+                    foreach (KeyValuePair<string, string> gv in qArguments.GlobalVariables)
+                        GlobalVariableManager.QTMGlobalVariable.SetGlobalVariable(gv.Key, gv.Value);
 
                     SplashScreen.Message = "Loading Configurations ...";
                     SplashScreen.Message = "Loading Plugins ...";

@@ -535,6 +535,8 @@ namespace RALNOZA.QTMApplication
 
             TestMessage message = GenerateTestMessage(globalTestResult);
             msgDelegate(TestMsgType.OnSessionStop, message);
+            // The unit's messages have been handed to every result plug-in: its logging is done.
+            msgDelegate(TestMsgType.OnAllLoggingDone, message);
             TraceMessage.Write("RALNOZA.QTMApplication.Scheduler", "OnTreeDone message sent", TraceMessageType.Trace);
         }
 
@@ -1847,7 +1849,7 @@ namespace RALNOZA.QTMApplication
         }
 
         /// <summary>
-        /// Sends a TestResultPlugin_LogDone message
+        /// Sends a TestResultPlugin_LogDone message: that plug-in's logging is complete (its caption)
         /// </summary>
         /// <param name="trPlugin"></param>
         internal static void SendLogDoneMessage(TestResultPlugin trPlugin)
@@ -1856,7 +1858,7 @@ namespace RALNOZA.QTMApplication
             message.Message = trPlugin.Caption;
 
             if (msgDelegate != null)
-                msgDelegate(TestMsgType.OnAllLoggingDone, message);
+                msgDelegate(TestMsgType.OnLoggingPluginComplete, message);
         }
     }
 }

@@ -475,15 +475,18 @@ namespace RALNOZA.QTMApplication
             return true;
         }
 
-        /// <summary>The whole tree's (the root's) result: the Go/No-Go status.</summary>
+        /// <summary>
+        /// The whole tree's result, the Go/No-Go status: the unit's result (what its end reported), once
+        /// the root has run. The root's run flags are reset at the unit's end; its start time stays.
+        /// </summary>
         public bool GetTreeResult(out TestResult overallResult)
         {
             overallResult = TestResult.Exception;
-            if (!Root.RuntimeAttributes.TestRan)
+            if (Root.RuntimeAttributes.TestStartTime == DateTime.MinValue)
             {
                 return false;
             }
-            overallResult = ResultOf(Root);
+            overallResult = GlobalStatus.GlobalTestResult;
             return true;
         }
 

@@ -162,6 +162,9 @@ namespace RALNOZA.QTMApplication
             this.ttdTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
             // Publishes this instance's tree view to static callers.
             TTDView = this.ttdTreeView;
+            // The handle is made with the window, so a call from another thread (the automation
+            // plug-in's) is invoked on this one: Mono's InvokeRequired is false while no handle is made.
+            CreateHandle();
         }
 
         /// <summary>

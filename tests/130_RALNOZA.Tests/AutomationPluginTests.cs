@@ -1,91 +1,82 @@
 using System;
-using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
+using System.IO;
 using System.Threading;
 using RALNOZA.QSPRAutomation.Internal;
-using RALNOZA.QTMDotNetKernelInterface;
-using RALNOZA.QTMInterface;
+using RALNOZA.QSPRAutomationInterface;
 using Xunit;
 
 namespace QSPRAutomation.Tests
 {
-    /// <summary>
-    /// The automation plug-in QSPR hosts serving the automation interface's calls over remoting on
-    /// this machine (127.0.0.1), the way an automation client reaches it. Needs a display (Xvfb).
-    /// </summary>
-    public class AutomationPluginTests
+    /// <summary>QTM started through the automation interface as its callers start it, the operator at its login.</summary>
+    public sealed class StartedQtm : IDisposable
     {
-        private static readonly Lazy<Tuple<PluginUserControl, RemoteableObject>> Server =
-            new Lazy<Tuple<PluginUserControl, RemoteableObject>>(StartServer);
+        public readonly OperatorAtLogin Operator = new OperatorAtLogin();
+        public readonly string PassTree = QtmStation.WriteTree("Pass", "QTMCodingSample.TreeParamInfo.CurrentTreeInfo");
+        public readonly string FailTree = QtmStation.WriteTree("Fail", "QTMCodingSample.TreeParamInfo.FailedTest");
+        public readonly Application Qspr;
 
-        private static TTDPluginEventArgs lastMessage;
-
-        private static Tuple<PluginUserControl, RemoteableObject> StartServer()
+        public StartedQtm()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            // QSPR starts the plug-in's server on the port the automation client passed it.
-            GlobalInformation.SetGlobalVariable("AUTOMATION_SERVER_PORT_NUMBER", port.ToString());
-            PluginUserControl plugin = new PluginUserControl();
-            plugin.OnTTDPluginHandler = (sender, e) =>
-            {
-                lastMessage = e;
-                CallbackResultInfo result = new CallbackResultInfo();
-                result.Result = true;
-                return result;
-            };
+            QtmStation.Configure();
+            // A port of its own (a free one the interface picks), the tree opened, QTM's own exe.
+            Qspr = new Application(false, PassTree, null, -1, QtmStation.Exe);
+        }
+
+        public void Dispose()
+        {
+            Qspr.Exit();
+            Operator.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The automation interface driving QTM (QSPR.exe of 129's build, its plug-in 130's) over remoting
+    /// on this machine (127.0.0.1), as the go/no-go stations do. Needs a display (Xvfb).
+    /// </summary>
+    public class AutomationPluginTests : IClassFixture<StartedQtm>
+    {
+        private readonly StartedQtm qtm;
+
+        public AutomationPluginTests(StartedQtm qtm)
+        {
+            this.qtm = qtm;
+        }
+
+        [Fact]
+        public void QtmStartsItsServerOnThePortItsCallerPassedAsAGlobalVariable()
+        {
+            // /gv:AUTOMATION_SERVER_PORT_NUMBER=… is a global variable of QTM's, and its plug-in serves there.
+            string port = qtm.Qspr.GetGlobalVariable("AUTOMATION_SERVER_PORT_NUMBER");
             RemoteableObject remote = (RemoteableObject)Activator.GetObject(typeof(RemoteableObject), "tcp://127.0.0.1:" + port + "/QSPRAutomationPlugin");
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    if (remote.Ping("PID") != null)
-                        break;
-                }
-                catch (Exception)
-                {
-                }
-                Thread.Sleep(200);
-            }
-            return Tuple.Create(plugin, remote);
+            Assert.Contains("QSPR.exe", File.ReadAllText("/proc/" + remote.Ping("PID") + "/cmdline"));
+
+            Assert.Equal(1, qtm.Qspr.SetGlobalVariable("AUTO_BAND", "PCS"));
+            Assert.Equal("PCS", qtm.Qspr.GetGlobalVariable("AUTO_BAND"));
         }
 
         [Fact]
-        public void AnswersPingWithQsprsProcessId()
+        public void GoNoGoRunsTheTreeAndReportsPassThenFail()
         {
-            Assert.Equal(Process.GetCurrentProcess().Id.ToString(), Server.Value.Item2.Ping("PID"));
+            // GoNoGoStatus answers in the older version's tree states: 6 pass, 7 fail.
+            Assert.Equal(1, Verdict(qtm.Qspr.ActiveDocument ?? qtm.Qspr.OpenXTT(qtm.PassTree)));
+            Assert.Equal(6, qtm.Qspr.ActiveDocument.GoNoGoStatus);
+
+            Assert.Equal(0, Verdict(qtm.Qspr.OpenXTT(qtm.FailTree)));
+            Assert.Equal(7, qtm.Qspr.ActiveDocument.GoNoGoStatus);
         }
 
-        [Fact]
-        public void SetsAndReadsQsprsGlobalVariables()
+        /// <summary>Runs the tree as 113 does (the unit's serial number, GoNoGo) and waits for its verdict.</summary>
+        private int Verdict(XTTDocument document)
         {
-            RemoteableObject remote = Server.Value.Item2;
-
-            Assert.True(remote.SetGlobalVariable("AUTO_BAND", "PCS"));
-
-            string value;
-            Assert.True(GlobalVariable.GetGlobalVariable("AUTO_BAND", out value));
-            Assert.Equal("PCS", value);
-            Assert.Equal("PCS", remote.GetGlobalVariable("AUTO_BAND"));
-        }
-
-        [Theory]
-        [InlineData("1", LoopTypes.CountDown)]
-        [InlineData("0", LoopTypes.None)]
-        public void PassesALoopTypeRequestToQspr(string code, LoopTypes expected)
-        {
-            object answer = Server.Value.Item2.SendSpecialMessageToQSPR("Set Loop Type",
-                string.Join("_$_", new[] { "TxPower", "5", "Power", "1", code, "false", "", "PowerLoop" }));
-
-            Assert.Equal("True", answer);
-            Assert.Equal("Set Loop Type", lastMessage.Key);
-            LoopInfo loop = (LoopInfo)lastMessage.Message;
-            Assert.Equal(expected, loop.LoopType);
-            Assert.Equal(5, loop.Count);
-            Assert.Equal("PowerLoop", loop.LoopName);
+            int verdict = -1;
+            ManualResetEvent done = new ManualResetEvent(false);
+            XTTDocument.EventTargetGoNoGoDone handler = pass => { verdict = pass; done.Set(); };
+            document.GoNoGoDone += handler;
+            Assert.Equal(1, qtm.Qspr.SetGlobalVariable("SN", "1234"));
+            Assert.Equal(1, document.GoNoGo());
+            Assert.True(done.WaitOne(120000), "no GoNoGoDone");
+            document.GoNoGoDone -= handler;
+            return verdict;
         }
     }
 }

@@ -1212,7 +1212,8 @@ namespace RALNOZA.QSPRAutomationInterface
         {
             try
             {
-                if (msgData.msgType == TestMsgType.OnSessionStart)
+                // QTM's scheduler starts a unit with OnUnitStart (its plug-in passes the test count).
+                if (msgData.msgType == TestMsgType.OnUnitStart)
                 {
                     // Starts each unit at "no pass". If a run never sends a DONE with a pass
                     // result, GoNoGoDone reports 0.

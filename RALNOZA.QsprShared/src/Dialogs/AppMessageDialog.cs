@@ -49,6 +49,12 @@ namespace RALNOZA.QsprShared.Dialogs
     /// </summary>
     public static class AppMessageDialog
     {
+        /// <summary>
+        /// Messages are recorded but not shown, each answered with its default result (QSPR's
+        /// /mode:auto and /suppressMessages, the automation interface's suppress call).
+        /// </summary>
+        public static bool SuppressAllMessages { get; set; }
+
         public static DialogResult Show(string text, DialogResult defaultResult)
         {
             return Show(null, text, "", MessageBoxButtons.OK, MessageBoxIcon.None, defaultResult, MessageDialogType.General);
@@ -106,11 +112,14 @@ namespace RALNOZA.QsprShared.Dialogs
 
         /// <summary>
         /// Records the message, shows it and returns the user's answer. defaultResult is the answer
-        /// meant for a run where no one is there to answer; every call here shows the dialog.
+        /// for a run where no one is there to answer: while messages are suppressed it is returned
+        /// without showing the dialog.
         /// </summary>
         private static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options, DialogResult defaultResult, MessageDialogType type)
         {
             TraceMessage.Write("RALNOZA.QsprShared.Dialogs.AppMessageDialog", type + ": " + caption + ": " + text, TraceOf(type));
+            if (SuppressAllMessages)
+                return defaultResult;
             return owner != null
                 ? MessageBox.Show(owner, text, caption, buttons, icon, defaultButton, options)
                 : MessageBox.Show(text, caption, buttons, icon, defaultButton, options);
