@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MFG_GoNoGoApp.UI;
+using QSPRAutomation.Tests;
 using Xunit;
 
 namespace MFGGoNoGoAppUI.Tests
@@ -42,6 +44,59 @@ namespace MFGGoNoGoAppUI.Tests
                 Assert.Equal("开始", Find<Button>(form, "buttonStart").Text);
                 Assert.Equal("English", Find<Button>(form, "btnSwitchLang").Text);
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void StartRunsTheTreeInQtmAndShowsTheVerdicts()
+        {
+            string previous = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = QtmStation.Install();
+            string pass = QtmStation.WriteTree("Pass", "QTMCodingSample.TreeParamInfo.CurrentTreeInfo");
+            string fail = QtmStation.WriteTree("Fail", "QTMCodingSample.TreeParamInfo.FailedTest");
+            // The serial number asked at each Start, typed and confirmed.
+            Timer operatorAtStart = new Timer { Interval = 200 };
+            operatorAtStart.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open is RenroNix.UI.ManualEnter && open.Visible)
+                    {
+                        open.Controls.OfType<TextBox>().First().Text = "1234";
+                        open.AcceptButton.PerformClick();
+                        return;
+                    }
+            };
+            try
+            {
+                using (new OperatorAtLogin())
+                using (GoNoGoForm form = new GoNoGoForm())
+                {
+                    form.Show();
+                    operatorAtStart.Start();
+                    Label status = Find<Label>(form, "labelTestStatus");
+                    ListView counts = Find<ListView>(form, "listViewTestStatus");
+                    foreach (string tree in new[] { pass, fail })
+                    {
+                        // As Browse does: the tree's name shown and given to the form, which starts QTM or
+                        // opens the tree there (a new tree starts the counts anew).
+                        Find<TextBox>(form, "txtTreeFile").Text = tree;
+                        form.XmlTreeName = tree;
+                        Find<Button>(form, "buttonStart").PerformClick();
+                        bool passes = tree == pass;
+                        for (int i = 0; i < 600 && status.Text != (passes ? "Passed" : "Failed"); i++, System.Threading.Thread.Sleep(100))
+                            Application.DoEvents();
+                        Assert.Equal(passes ? "Passed" : "Failed", status.Text);
+                        Assert.Equal(passes ? "1" : "0", counts.Items[0].SubItems[1].Text);             // passed
+                        Assert.Equal(passes ? "0" : "1", counts.Items[1].SubItems[1].Text);             // failed
+                        Assert.Equal(passes ? "100.00%" : "00.00%", counts.Items[2].SubItems[1].Text);  // yield
+                    }
+                    form.Close();
+                }
+            }
+            finally
+            {
+                operatorAtStart.Stop();
+                Environment.CurrentDirectory = previous;
             }
         }
     }

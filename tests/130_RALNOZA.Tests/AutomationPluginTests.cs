@@ -17,7 +17,7 @@ namespace QSPRAutomation.Tests
 
         public StartedQtm()
         {
-            QtmStation.Configure();
+            QtmStation.Configure(QtmStation.Folder);
             // A port of its own (a free one the interface picks), the tree opened, QTM's own exe.
             Qspr = new Application(false, PassTree, null, -1, QtmStation.Exe);
         }

@@ -24,26 +24,32 @@ namespace QSPRAutomation.Tests
         }
 
         /// <summary>
-        /// Installs the build as the README says: Mono reports Program Files empty, so the callers'
-        /// Program Files\Talvavan\ELBERIA\bin\QSPR.exe is /Talvavan/ELBERIA/bin/QSPR.exe, a link to the
-        /// build's folder, and the plug-in folder ..\QSPRPlugins\ beside it a link to the build's.
+        /// Installs the build as the README says. Mono reports Program Files empty, so the callers
+        /// start Talvavan\ELBERIA\bin\QSPR.exe from the root: /Talvavan/ELBERIA/bin is a link to the
+        /// build's folder. Mono's process start passes that backslash path on unresolved, so QTM's
+        /// assemblies are found only when the caller runs in QTM's folder (the station's bin), and QTM
+        /// takes its own path as that folder's Talvavan/ELBERIA/bin/QSPR.exe: its plug-in folder
+        /// ..\QSPRPlugins\ from there is a link to the build's. Returns the folder to start the callers in.
         /// </summary>
-        public static void Install()
+        public static string Install()
         {
             Directory.CreateDirectory("/Talvavan/ELBERIA");
             Link(Folder, "/Talvavan/ELBERIA/bin");
-            Link(Path.Combine(Folder, "../QSPRPlugins"), "/Talvavan/ELBERIA/QSPRPlugins");
-            Configure();
+            string seenFrom = Path.Combine(Folder, "Talvavan", "ELBERIA", "bin");
+            Directory.CreateDirectory(seenFrom);
+            Link(Path.Combine(Folder, "../QSPRPlugins"), Path.Combine(Folder, "Talvavan", "ELBERIA", "QSPRPlugins"));
+            Configure(seenFrom);
+            return "/Talvavan/ELBERIA/bin";
         }
 
         /// <summary>
         /// The station's workspace configuration (Options' "allow operators to run unregistered
         /// trees", as its engineer sets it) in QTM's configuration folder, C:\Talvavan\QSPR\QSPRConfigurations\
-        /// taken from the program's folder (under Mono a folder C: beside the program).
+        /// taken from the program's folder (under Mono a folder C: there).
         /// </summary>
-        public static void Configure()
+        public static void Configure(string programFolder)
         {
-            string folder = Path.Combine(Folder, "C:", "Talvavan", "QSPR", "QSPRConfigurations");
+            string folder = Path.Combine(programFolder, "C:", "Talvavan", "QSPR", "QSPRConfigurations");
             Directory.CreateDirectory(folder);
             if (!File.Exists(Path.Combine(folder, "Workspace.config")))
                 File.WriteAllText(Path.Combine(folder, "Workspace.config"),
@@ -72,7 +78,7 @@ namespace QSPRAutomation.Tests
                     "</Properties><DotNetProperties>" + properties + "</DotNetProperties></DotNetTest>");
             }
             string file = Path.Combine(folder, name + ".xtt");
-            string root = "<TestName>" + name + "</TestName><RealName>ROOT</RealName><TargetName>This PC</TargetName><Parameters /><EnableDatabase>false</EnableDatabase><EditQGroups /><TreeType>GoNoGo</TreeType>";
+            string root = "<TestName>" + name + "</TestName><RealName>ROOT</RealName><TargetName>This PC</TargetName><Parameters /><EnableDatabase>false</EnableDatabase><EditQGroups /><TreeType>GoNoGo</TreeType><TreeStringID>-1</TreeStringID>";
             string tx = "<TestName>Tx</TestName><RealName>Folder</RealName><TargetName>This PC</TargetName><Parameters />";
             File.WriteAllText(file, "<SerializeComponents xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\">" +
                 "<theRootTest NodeType=\"Root\" Name=\"" + name + "\"><Properties xsi:type=\"RootTestProperties\">" + root + "</Properties><FolderProperties>" + root + "</FolderProperties>" +
