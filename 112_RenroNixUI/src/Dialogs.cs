@@ -1,8 +1,10 @@
 // Written for the build: the first commit holds neither these dialogs of the go/no-go forms
 // (EditConfig also serves MFG_GoNoGoApp.UI and MFG_GoNoGoPlugIn) nor the Resources.resx (the cycle picture Cycle_Large1.png is embedded beside this file).
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace RenroNix.UI
 {
@@ -51,17 +53,49 @@ namespace RenroNix.UI
     }
 
     /// <summary>
-    /// The loss editor of the station, opened on the tool link file.
+    /// The loss editor of the station, opened on the tool link file: the LossCfg entries that the
+    /// go/no-go form reads and writes (the children of each LossCfg under the root's first child)
+    /// in a plain grid. OK writes the edited values back to the file; Cancel leaves it as it was.
     /// </summary>
     public class LossConfig : Form
     {
+        private readonly XmlDocument doc = new XmlDocument();
+        private readonly List<XmlNode> entries = new List<XmlNode>();
+        private readonly DataGridView grid = new DataGridView();
+
         public LossConfig(string toolLinkFile)
         {
             Text = "Loss Config: " + toolLinkFile;
-            ClientSize = new Size(320, 60);
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(152, 24) };
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(233, 24) };
-            Controls.AddRange(new Control[] { ok, cancel });
+            ClientSize = new Size(560, 280);
+            grid.Name = "gridLoss";
+            grid.SetBounds(12, 12, 536, 220);
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.RowHeadersVisible = false;
+            grid.Columns.Add("Entry", "Entry");
+            grid.Columns.Add("Value", "Value");
+            grid.Columns[0].ReadOnly = true;
+            grid.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            doc.XmlResolver = null;
+            doc.Load(toolLinkFile);
+            foreach (XmlNode node in doc.DocumentElement.FirstChild.ChildNodes)
+                if (node.Name == "LossCfg")
+                    foreach (XmlNode entry in node.ChildNodes)
+                        if (entry is XmlElement)
+                        {
+                            entries.Add(entry);
+                            grid.Rows.Add(entry.Name, entry.InnerText);
+                        }
+            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(392, 244) };
+            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(473, 244) };
+            ok.Click += delegate
+            {
+                grid.EndEdit();
+                for (int i = 0; i < entries.Count; i++)
+                    entries[i].InnerText = Convert.ToString(grid.Rows[i].Cells[1].Value);
+                doc.Save(toolLinkFile);
+            };
+            Controls.AddRange(new Control[] { grid, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
         }

@@ -78,6 +78,24 @@ namespace RenroNixUI.Tests
             }
         }
 
+        [Fact]
+        public void TheLossEditorWritesTheEditedLossCfgEntriesOnOkOnly()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "renronix_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<Link><Front><LossCfg><Mode>GSM,1;WCDMA,0;CDMA,0</Mode><DataSet>G850,1,a,b,c,d,e,f;</DataSet></LossCfg></Front></Link>");
+            foreach (bool ok in new[] { false, true })
+                using (LossConfig editor = new LossConfig(file))
+                {
+                    editor.Show();
+                    DataGridView grid = Find<DataGridView>(editor, "gridLoss");
+                    Assert.Equal("DataSet", grid.Rows[1].Cells[0].Value);
+                    grid.Rows[1].Cells[1].Value = "G850,1,0.5,b,c,d,e,f;";
+                    ((Button)(ok ? editor.AcceptButton : editor.CancelButton)).PerformClick();
+                    Assert.Equal(ok, File.ReadAllText(file).Contains("<DataSet>G850,1,0.5,b,c,d,e,f;</DataSet>"));
+                    Assert.Contains("<Mode>GSM,1;WCDMA,0;CDMA,0</Mode>", File.ReadAllText(file));
+                }
+        }
+
         [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "link")]
         private static extern int HardLink(string existing, string newName);
 
