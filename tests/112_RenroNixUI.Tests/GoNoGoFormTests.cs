@@ -96,6 +96,60 @@ namespace RenroNixUI.Tests
                 }
         }
 
+        /// <summary>Start runs the station's tree in QTM (installed as the README says) and shows its verdict.</summary>
+        [Fact]
+        public void StartRunsTheStationTreeInQtmAndShowsTheVerdict()
+        {
+            string previous = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = QSPRAutomation.Tests.QtmStation.Install();
+            // The form's files under Program Files (empty under Mono): from the station's bin, under both spellings.
+            string tree = "Talvavan\\ELBERIA\\XTT\\SubSysStationCal\\ELBERIA_MFG_GoldUnitStationCal__C_W_G__x1.xtt";
+            string link = "Talvavan\\ELBERIA\\bin\\ELBERIA_MFG_GoldUnitStationCal_Link.xml";
+            foreach (string file in new[] { tree, link })
+            {
+                string mapped = file.Replace('\\', '/');
+                Directory.CreateDirectory(Path.GetDirectoryName(mapped));
+                File.Delete(file);
+                if (file == tree)
+                    File.Copy(QSPRAutomation.Tests.QtmStation.WriteTree("Station", "QTMCodingSample.TreeParamInfo.CurrentTreeInfo"), mapped, true);
+                else
+                    File.WriteAllText(mapped, "<Link><Front><LossCfg><DataSet>G850,1,a,b,c,d,e,f</DataSet></LossCfg></Front></Link>");
+                Assert.Equal(0, HardLink(mapped, file));
+            }
+            // The messages at the form's start (the calibration database, other QSPRs running) are closed.
+            Timer dismiss = new Timer { Interval = 200 };
+            dismiss.Tick += delegate
+            {
+                foreach (Form open in new List<Form>(OpenForms()))
+                    if (open.GetType().Name.Contains("MessageBox"))
+                        open.Close();
+            };
+            dismiss.Start();
+            try
+            {
+                using (new QSPRAutomation.Tests.OperatorAtLogin())
+                using (GoNoGoForm form = new GoNoGoForm())
+                {
+                    form.Show();
+                    Label status = Find<Label>(form, "labelTestStatus");
+                    Find<Button>(form, "buttonStart").PerformClick();
+                    for (int i = 0; i < 600 && status.Text != "成功"; i++, System.Threading.Thread.Sleep(100))
+                        Application.DoEvents();
+                    Assert.Equal("成功", status.Text);   // passed, in the form's Chinese
+                    ListView counts = Find<ListView>(form, "listViewTestStatus");
+                    Assert.Equal("1", counts.Items[0].SubItems[1].Text);
+                    Assert.Equal("0", counts.Items[1].SubItems[1].Text);
+                    Assert.Equal("100.00%", counts.Items[2].SubItems[1].Text);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                dismiss.Stop();
+                Environment.CurrentDirectory = previous;
+            }
+        }
+
         [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "link")]
         private static extern int HardLink(string existing, string newName);
 
