@@ -58,7 +58,7 @@ namespace QSPRAutomation.Tests
         public void GoNoGoRunsTheTreeAndReportsPassThenFail()
         {
             // GoNoGoStatus answers in the older version's tree states: 6 pass, 7 fail.
-            Assert.Equal(1, Verdict(qtm.Qspr.ActiveDocument ?? qtm.Qspr.OpenXTT(qtm.PassTree)));
+            Assert.Equal(1, Verdict(qtm.Qspr.OpenXTT(qtm.PassTree)));
             Assert.Equal(6, qtm.Qspr.ActiveDocument.GoNoGoStatus);
 
             Assert.Equal(0, Verdict(qtm.Qspr.OpenXTT(qtm.FailTree)));
