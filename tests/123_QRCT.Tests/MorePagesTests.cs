@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using QRCT.GUI;
@@ -327,12 +328,17 @@ namespace QRCT.Tests
         public void FtmApPageConvertsAResultFileToSuiteXml()
         {
             // The page writes in its temp folder (c:\Talvavan\ELBERIA\QRCT\, in the current folder
-            // here) under the remote file's name: a folder of the test's own there.
+            // here) under the remote file's name: a folder of the test's own there. Mono maps c:\ to
+            // a "c:" or a "C:" folder, whichever it finds first (other pages write to C:\): the folder
+            // stands under both.
             string name = "123_" + Guid.NewGuid().ToString("N");
-            string folder = Path.GetFullPath(Path.Combine("c:", "Talvavan", "ELBERIA", "QRCT", name));
-            Directory.CreateDirectory(folder);
-            string local = Path.Combine(folder, "local.res");
-            File.WriteAllText(local, "[Camera]\nTEST_NAME=camera\nResult=Failed\nFocus = 12\n");
+            string[] folders = new[] { "c:", "C:" }.Select(drive => Path.GetFullPath(Path.Combine(drive, "Talvavan", "ELBERIA", "QRCT", name))).ToArray();
+            string local = Path.Combine(folders[0], "local.res");
+            foreach (string each in folders)
+            {
+                Directory.CreateDirectory(each);
+                File.WriteAllText(Path.Combine(each, "local.res"), "[Camera]\nTEST_NAME=camera\nResult=Failed\nFocus = 12\n");
+            }
             var page = new pageFTM_AP();
             var dismiss = new Timer { Interval = 100 };   // the stylesheet the HTML needs is in no part: its message
             dismiss.Tick += delegate
@@ -348,8 +354,9 @@ namespace QRCT.Tests
                 Field<Button>(page, "button1").PerformClick();
                 dismiss.Stop();
             });
-            string xml = File.ReadAllText(Path.Combine(folder, "seq1.res.xml"));
-            Directory.Delete(folder, true);
+            string xml = File.ReadAllText(folders.Select(each => Path.Combine(each, "seq1.res.xml")).First(File.Exists));
+            foreach (string each in folders)
+                Directory.Delete(each, true);
             Assert.Contains("<NodeName>CAMERA</NodeName>", xml);
             Assert.Contains("<N>Focus</N>", xml);
         }
