@@ -127,7 +127,7 @@ static int find_key(ini_t *ini, int sec, const char *key)
 {
     char name[1024];
     const char *value;
-    for (int i = sec + 1; i < section_end(ini, sec); i++)
+    for (int i = sec + 1, end = section_end(ini, sec); i < end; i++)
         if (key_line(ini->lines[i], name, sizeof name, &value) && strcasecmp(name, key) == 0) return i;
     return -1;
 }
@@ -156,7 +156,7 @@ static char *profile_answer(const char *section, const char *key, const char *de
         for (int i = 0; i < ini.count; i++)
             if (section_line(ini.lines[i], name, sizeof name)) append(&out, len, name, strlen(name) + 1);
     } else if (key == NULL) {
-        for (int i = sec + 1; sec >= 0 && i < section_end(&ini, sec); i++)
+        for (int i = sec + 1, end = sec >= 0 ? section_end(&ini, sec) : 0; i < end; i++)
             if (key_line(ini.lines[i], name, sizeof name, &raw)) append(&out, len, name, strlen(name) + 1);
     } else {
         int k = sec >= 0 ? find_key(&ini, sec, key) : -1;
