@@ -439,18 +439,22 @@ namespace SELSATRO.Framework
             Boolean lockHeld;
             while (true)
             {
-                // With the default -1 timeout this waits without limit and the timeout branch
-                // never runs.
+                // With the default -1 timeout this waits without limit; with a timeout (10 ms on
+                // diag) the branch below runs on every lapse, so it reads the map under its lock.
                 handleIndex = WaitHandle.WaitAny(handles, timeout);
                 if (handleIndex == WaitHandle.WaitTimeout)
                 {
                     // Send a notification for every subId for
                     // which a protocol has been registered
-                    this.incomingDataReceiverMap
-                        .Where(p => p.Value != null)
-                        .Select(p => p.Key)
-                        .ToList()
-                        .ForEach(sub =>
+                    List<Int32> subIds;
+                    lock (incomingDataReceiverMap)
+                    {
+                        subIds = this.incomingDataReceiverMap
+                            .Where(p => p.Value != null)
+                            .Select(p => p.Key)
+                            .ToList();
+                    }
+                    subIds.ForEach(sub =>
                             connection.Send(new OutgoingPacketData(PacketDataType.Notification, BitConverter.GetBytes((UInt16)(sub))))
                         );
                 }

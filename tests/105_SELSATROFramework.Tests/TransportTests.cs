@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using QC.QMSLPhone;
 using SELSATRO.Framework;
 using Xunit;
@@ -92,6 +93,43 @@ namespace SELSATRO.Framework.Tests
             protocol.Send(new OutgoingPacketData(PacketDataType.Notification, (byte)1));
 
             Assert.Equal(new byte[] { 0x4B, 0x0B, 0x05, 0x00, 0x02, 0x00, 0xAA, 0xBB }, sent.Single().bytes);
+        }
+
+        private class DiagApi : APIBase
+        {
+            public DiagApi() : base(new TestPacketList(), new Logger("Test", "DUT1"), PacketReceiveMode.Asynchronous) { }
+            public void Join(string portName) { AddSharedDiagConnectionRoutes(portName, 5, new ushort[] { 6571 }); }
+            public void Leave(string portName) { RemoveSharedDiagConnectionRoutes(portName, 5, new ushort[] { 6571 }); }
+        }
+
+        [Fact]
+        public void SharedDiag_RepeatedJoinsAndLeaves_LeaveTheRoutersReceiveThreadAlive()
+        {
+            // An exception on the router's thread would end the process; its handler parks that
+            // thread so the test can report it instead.
+            Exception thrown = null;
+            UnhandledExceptionEventHandler onThreadDeath = (s, e) => { thrown = (Exception)e.ExceptionObject; Thread.Sleep(Timeout.Infinite); };
+            AppDomain.CurrentDomain.UnhandledException += onThreadDeath;
+            APIBase.OpenNewSharedDiagConnection("COM1", LibraryModeEnum.q2k, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM, Phone.DiagType.QLIB_DIAG_TYPE_STANDARD);
+            DiagApi api = new DiagApi();
+            api.Startup();
+            try
+            {
+                // The router wakes every 10 ms of a diag link to notify each route while these change them.
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                while (thrown == null && watch.ElapsedMilliseconds < 1000)
+                {
+                    api.Join("COM1");
+                    api.Leave("COM1");
+                }
+                Assert.Null(thrown);
+            }
+            finally
+            {
+                api.Shutdown();
+                APIBase.CloseSharedDiagConnection("COM1");
+                AppDomain.CurrentDomain.UnhandledException -= onThreadDeath;
+            }
         }
     }
 }

@@ -47,6 +47,18 @@ namespace SELSATRO.CYNENIA.NFC.Tests
         }
 
         [Fact]
+        public void Receive_AStatusOnlyReplyReachesAGenericResponseWaitAndOnlyStatus5IsASyntaxError()
+        {
+            // As the firmware patch waits for the reply to its GID 0x0F OID 0x01 command
+            ReceivePacketHandlerBase handler = new ReceivePacketHandlerBase(new NFCPacketList());
+            handler.SetReceiveQueueState(true);
+            handler.NotifyObserver(new IncomingPacketData(new byte[] { 0x4F, 0x01, 0x01, 0x00 }));
+            handler.NotifyObserver(new IncomingPacketData(new byte[] { 0x4F, 0x01, 0x01, 0x05 }));
+            Assert.Equal(new uint[] { 0 }, ((GenericResponse)handler.ReceiveOneType(typeof(GenericResponse), TimeSpan.FromMilliseconds(500))).UserFields.PayloadList);
+            Assert.IsType<SyntaxErrorResponse>(handler.Receive(TimeSpan.FromMilliseconds(500)));
+        }
+
+        [Fact]
         public void Encode_GenericCommand_TakesGidOidAndPayloadFromItsFields()
         {
             GenericCommand cmd = new GenericCommand();

@@ -193,6 +193,25 @@ namespace QTMApplication.Tests
             });
         }
 
+        /// <summary>A script's output line ".Level.42" sets its output parameter, which fails the test outside its limits 0..10.</summary>
+        [Fact]
+        public void AScriptTestsOutputOutsideItsLimitsFailsIt()
+        {
+            string script = Path.Combine(MainWindowTests.Folder(), "Level.sh");
+            File.WriteAllText(script, "#!/bin/sh\necho .Level.42\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            ScriptTest test = new ScriptTest("Level", "This PC");
+            test.Properties.RealName = "Level.sh";
+            test.Properties.TestResultBasedOnLimits = true;
+            test.Properties.Parameters.Add(Param("Level", DataType.Double, "5", IOType.Output, "10", "0"));
+            Run(WriteTree(script, QTMTestTypes.ScriptTest, test), qtm =>
+            {
+                UltraTreeNode node = MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Level");
+                Assert.Equal("42", ((BaseTest)node.Tag).Properties.Parameters.GetParamValue("Level"));
+                Assert.Equal(FailedImage, Image(node.Parent, "Level"));
+            });
+        }
+
         /// <summary>A LabVIEW test calls its VI through the LabVIEW kernel (on its stand-in the VI gives back the values it is called with).</summary>
         [Fact]
         public void ALabVIEWTestRunsItsVI()

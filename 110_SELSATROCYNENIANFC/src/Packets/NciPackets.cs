@@ -4511,6 +4511,7 @@ namespace SELSATRO.CYNENIA.NFC.Packets
             UserFields.Oid = bitBuilder.RemoveBitsAsUint(6);
             UserFields.PayloadLength = bitBuilder.RemoveBitsAsUint(8);
             UserFields.Status = bitBuilder.RemoveBitsAsUint(8);
+            if (UserFields.Status != (UInt32)StatusCodesEnum.STATUS_SYNTAX_ERROR) return false; // Other status replies are generic responses.
             if (bitBuilder.GetNumberOfBits() > 7) return false; // Too many bits in this packet.
             return true;
         }

@@ -113,6 +113,10 @@ namespace RALNOZA.QTMApplication
         public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
         {
             KernelTestEnd end = new KernelTestEnd(Properties.Parameters);
+            // The kernel's nine properties (name, target, redirect output, no window, shell execute, verb,
+            // working directory, window, exit after start): it parses the output values only from redirected output.
+            if (objProperties == null)
+                objProperties = new object[] { Properties.TestName, Properties.TargetName, true, true, false, "", "", "Script Log", false };
             ScriptDoneEventHandler done = end.Done;
             scriptKernel.OnScriptDone += done;
             try { end.Wait(scriptKernel.RunTest(containerName, ref end.Parameters, ref objProperties)); }
