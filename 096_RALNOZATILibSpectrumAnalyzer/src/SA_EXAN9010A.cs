@@ -1035,8 +1035,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     this.WriteString("TRAC:TYPE WRIT");
                     break;
                 case TraceTypeOption.AVER:
-                // Log shares the AVER trace type with AVERage, for use by the noise marker.
-                case TraceTypeOption.Log: //Noise marker
                     this.WriteString("TRAC:TYPE AVER");
                     break;
                 case TraceTypeOption.MAXH:
@@ -1622,15 +1620,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case SAPositionOffset.NEXT_PEAK:
                     this.WriteString(":CALC:MARK1:MAX:NEXT");
                     break;
-                // The minor-peak and next-peak choices send the same command in each direction.
-                case SAPositionOffset.LEFT_MINOR_PEAK:
-                    this.WriteString(":CALC:MARK1:MAX:LEFT");
-                    break;
                 case SAPositionOffset.NEXT_PEAK_LEFT:
                     this.WriteString(":CALC:MARK1:MAX:LEFT");
-                    break;
-                case SAPositionOffset.RIGHT_MINOR_PEAK:
-                    this.WriteString(":CALC:MARK1:MAX:RIGHT");
                     break;
                 case SAPositionOffset.NEXT_PEAK_RIGHT:
                     this.WriteString(":CALC:MARK1:MAX:RIGHT");

@@ -797,13 +797,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     case SAPositionOffset.NEXT_PEAK:
                         WriteString("MKPK NH");
                         break;
-                    // The N variants behave like the single-step ones. Only one next-peak search
-                    // is sent, because there is no count parameter.
-                    case SAPositionOffset.PeakLeftN:
                     case SAPositionOffset.NEXT_PEAK_LEFT:
                         WriteString("MKPK NL");
                         break;
-                    case SAPositionOffset.PeakRightN:
                     case SAPositionOffset.NEXT_PEAK_RIGHT:
                         WriteString("MKPK NR");
                         break;

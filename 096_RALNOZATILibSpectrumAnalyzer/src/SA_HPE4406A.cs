@@ -1059,12 +1059,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         case SAPositionOffset.NEXT_PEAK_RIGHT:
           this.WriteString(":CALC:SPEC:MARK1:MAX:RIGHT");
           break;
-        case SAPositionOffset.Next_Pk_Left:
-          this.WriteString(":CALC:SPEC:MARK1:MAX:LEFT");
-          break;
-        case SAPositionOffset.Next_Pk_Right:
-          this.WriteString(":CALC:SPEC:MARK1:MAX:RIGHT");
-          break;
         case SAPositionOffset.NONE:
           break;
         default:

@@ -317,15 +317,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         EnableNoiseMarker(false);
                         break;
 
-                    case SAAmplitudeUnit.Power_Linear_V_Noise:
-                        // For Power_Linear_V_Noise the noise marker is switched off, as for plain
-                        // volts, so GetAmplUNIT later reports Power_Linear_V.
-                        SetScaleType(SAAmplitudeScaleType.LINEAR);
-
-                        this.WriteString(":UNIT:POW V");
-                        EnableNoiseMarker(false);
-                        break;
-
                     case SAAmplitudeUnit.W:
                         SetScaleType(SAAmplitudeScaleType.LINEAR);
 
@@ -1440,23 +1431,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 }
 
                 // Offsets are applied after the absolute move, so next-peak and left/right
-                // searches start from that position. LeftEdge and Left send the same command, as
-                // do RightEdge and Right.
+                // searches start from that position.
                 switch (offSet)
                 {
                     case SAPositionOffset.NEXT_PEAK_RIGHT:
                         this.WriteString(":CALC:MARK1:MAX:NEXT");
                         break;
-                    case SAPositionOffset.LeftEdge:
-                        this.WriteString(":CALC:MARK1:MAX:LEFT");
-                        break;
                     case SAPositionOffset.LEFT:
                         this.WriteString(":CALC:MARK1:MAX:LEFT");
                         break;
                     case SAPositionOffset.RIGHT:
-                        this.WriteString(":CALC:MARK1:MAX:RIGHT");
-                        break;
-                    case SAPositionOffset.RightEdge:
                         this.WriteString(":CALC:MARK1:MAX:RIGHT");
                         break;
                     case SAPositionOffset.NONE:

@@ -899,13 +899,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case SAPositionOffset.LEFT:
                     WriteString("CALC:MARK:MAX:LEFT");
                     break;
-                case SAPositionOffset.Left_2nd_Peak:
-                    WriteString("CALC:MARK:MAX:LEFT");
-                    break;
                 case SAPositionOffset.RIGHT:
-                    WriteString("CALC:MARK:MAX:RIGH");
-                    break;
-                case SAPositionOffset.Right_2nd_Peak:
                     WriteString("CALC:MARK:MAX:RIGH");
                     break;
                 default:
@@ -1281,7 +1275,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             switch (traceType)
             {
-                case TraceTypeOption.NORMal:
                 case TraceTypeOption.WRIT:
                     WriteString("DISP:WIND:TRAC:MODE WRIT");
                     break;

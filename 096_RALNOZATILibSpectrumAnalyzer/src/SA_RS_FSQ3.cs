@@ -697,15 +697,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     this.WriteString("CALC:MARK:MAX:LEFT");
                     this.WriteString("*WAI");
                     break;
-                case SAPositionOffset.NextLeft:
-                    this.WriteString("CALC:MARK:MAX:LEFT");
-                    this.WriteString("*WAI");
-                    break;
                 case SAPositionOffset.NEXT_PEAK_RIGHT:
-                    this.WriteString("CALC:MARK:MAX:RIGH");
-                    this.WriteString("*WAI");
-                    break;
-                case SAPositionOffset.NextRight:
                     this.WriteString("CALC:MARK:MAX:RIGH");
                     this.WriteString("*WAI");
                     break;

@@ -225,13 +225,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         this.WriteString(":UNIT:POW V");
                         this.EnableNoiseMarker(false);
                         break;
-                    // V_NoiseMarker turns the noise marker off, so GetAmplUNIT reads this setting
-                    // back as plain V.
-                    case SAAmplitudeUnit.V_NoiseMarker:
-                        this.SetScaleType(SAAmplitudeScaleType.LINEAR);
-                        this.WriteString(":UNIT:POW V");
-                        this.EnableNoiseMarker(false);
-                        break;
                     case SAAmplitudeUnit.W:
                         this.SetScaleType(SAAmplitudeScaleType.LINEAR);
                         this.WriteString(":UNIT:POW W");

@@ -3,7 +3,8 @@
    the state its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it; a query
    with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write ("HEADER? a,b": what
    followed "a,b,"), and a channel list written last is the channel it sets ("VOLT 3.3,(@1)": "VOLT? (@1)" answers 3.3).
-   Headers compare in SCPI short form (SOURce = SOUR; default nodes dropped, see shortForm), an unknown query queues -113
+   Headers compare in SCPI short form (SOURce = SOUR; default nodes dropped, see shortForm), "HEADER ?" is "HEADER?",
+   an unknown query queues -113
    and answers nothing, so the read times out; SYST:ERR[:NEXT]?, ERR? and a subsystem's ERR? not written to (Marconi,
    LitePoint), SYST:ERR:ALL? and ERR:ALL? read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
    *ESR? answers the standard event status register and clears it: *OPC sets bit 0, each error queued sets its class's
@@ -635,6 +636,8 @@ static void executeUnit(Instr *in, char *line) {
     if (line[h]) { strncpy(args, line + h, sizeof(args) - 1); trim(args); }
     int query = h > 0 && hdr[h - 1] == '?';
     if (query) hdr[h - 1] = 0;
+    /* a query mark set apart from its header ("SWE:TIME ?", as the R&S FSQ3 driver asks) is that header's query */
+    if (!query && strcmp(args, "?") == 0) { query = 1; args[0] = 0; }
     shortForm(hdr, key);
 
     if (strcmp(key, "*CLS") == 0) { in->errors[0] = 0; in->esr = 0; in->stb = 0; return; }

@@ -16,9 +16,9 @@ namespace RALNOZA.Tests
     public class StationCalSweepTests
     {
         /// <summary>The bench (generator, meter), the path's definition and the manager set up for the RX0 path.</summary>
-        private QTAStationCalMgr SetUp(out string calFile)
+        private QTAStationCalMgr SetUp(out string calFile, string sgModel = "HPE4438C", string sgExtra = "")
         {
-            Bench.Load(Bench.Visa32Instrument("CalSG", "HPE4438C", "095_ralnozatilibsignalgenerator.dll", Bench.NewResource())
+            Bench.Load(Bench.Visa32Instrument("CalSG", sgModel, "095_ralnozatilibsignalgenerator.dll", Bench.NewResource(), sgExtra)
                 + Bench.Visa32Instrument("CalPM", "GIG8651A", "087_ralnozatilibpowermeter.dll", Bench.NewResource()));
             ResourceManager.WriteString("CalPM", "FETCH -13.5\n", this);   // what reaches the meter through the path
             string pathDef = System.IO.Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_pathdef.xml");
@@ -47,6 +47,20 @@ namespace RALNOZA.Tests
             Assert.Equal(new double[] { 800, 825, 850 }, written.XmlPath[0].DList.Data.ConvertAll(d => d.Frequency).ToArray());
             Assert.All(written.XmlPath[0].DList.Data, d => Assert.Equal(3.5, d.LossValue));
             Assert.Equal(3.5, QTAStationCalMgr.GetPathLoss(QTAStationCalPath.CBMain_RX0, 830), 2);
+        }
+
+        [Fact]
+        public void StationCalTestOnACallboxGeneratorTakesTheMainPathFromItsMainConnector()
+        {
+            string calFile;
+            QTAStationCalMgr mgr = SetUp(out calFile, "AnritsuMT8820", "<OptionalConfigInfoList><InfoItem Name=\"Standard\" Value=\"WCDMA\" /></OptionalConfigInfoList>");
+            ResourceManager.WriteString("CalSG", "STDSEL WCDMA\n", this);   // the call box is in WCDMA
+            Assert.True(mgr.Initialize(true));
+            Assert.True(mgr.StationCalTest());
+
+            ResourceManager.WriteString("CalSG", "RFOUT?\n", this);
+            Assert.Equal("MAIN", ResourceManager.ReadString("CalSG", 0, this).TrimEnd('\n'));
+            Assert.All(new CalData().loadCalData(calFile).XmlPath[0].DList.Data, d => Assert.Equal(3.5, d.LossValue));
         }
 
         [Fact]

@@ -106,6 +106,28 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Assert.Equal(DotNetKernel.iFailed, Run(RF + "Antennas_connectivity", out results, "numAntenna", "5", "rfWorkMode", "Idle"));
         }
 
+        [Fact]
+        public void Wlan11adRxGainStepReadsTheTestersPeakAtEachSectorGain()
+        {
+            ConnectDut();
+            string calFile, config = Station(out calFile);
+            InitializeTester(config, calFile);
+            object[,] results;
+            // The bench: the DUT's RX output reaches the tester's peak 40 dB below its sector gain.
+            phone.WigigRfBench = (mode, sector, gain) => Write("WIGIGTester", "QCOM:WIG:SENS:SPEC:MARK:Y 0,1," + (gain - 40));
+            try
+            {
+                Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.CTE.WLAN_11adTestSuite.RF_Testing.Rx_GainSectorStep", out results,
+                    "inputPower", "-50", "toneFreq", "0.1"));
+            }
+            finally
+            {
+                phone.WigigRfBench = null;
+            }
+            Assert.Equal(string.Join(",", Enumerable.Range(0, 16).Select(gain => gain - 40)), Get(results, "Rx_GainSectorStep"));
+            Assert.Equal("1", Query("WIGIGTester", "QCOM:WIG:SENS:SPEC:MARK:PEAK?"));   // the marker searched the peak of port 1
+        }
+
         [Theory]
         [InlineData("TX", "-20", "0")]
         [InlineData("RX", "-25", "5")]

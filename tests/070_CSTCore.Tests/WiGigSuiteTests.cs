@@ -254,12 +254,12 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             File.WriteAllText(config, "<?xml version=\"1.0\"?><root><InstrumentConfList DriverPathName=\"" + folder + "\" InterfacePathName=\""
                 + folder + "\"><Instruments>" + Instrument("WIGIGTester", "WiGig_EVNEZO_SCPI", "099_ralnozatilibwigigtester.dll")
                 + instruments + "</Instruments></InstrumentConfList></root>");
-            // The RF cable (3 dB) most steps name, and the "WIGIG" path (5 dB) of WigigSendRxPacketsTest.
+            // The RF cable (3 dB) most steps name (also at the LO and IF, 7-16 GHz), and the "WIGIG" path (5 dB) of WigigSendRxPacketsTest.
             var list = new RALNOZA.CalManager.PathList();
             foreach (string name in new[] { "WIGIG_RF", "WIGIG" })
             {
                 var path = new RALNOZA.CalManager.Path { NAME = name, ID = list.XmlPath.Count + 1 };
-                foreach (int mhz in new[] { 57000, 66000 })
+                foreach (int mhz in new[] { 7000, 16000, 57000, 66000 })
                     path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = mhz, LossValue = name == "WIGIG" ? 5.0 : 3.0 });
                 list.XmlPath.Add(path);
             }

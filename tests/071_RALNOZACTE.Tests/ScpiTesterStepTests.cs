@@ -39,6 +39,24 @@ namespace WlanDut.Tests
             Assert.Equal("1", Query(":OBVIRO:WLAN:SOUR:PMAS?"));
         }
 
+        [Fact]
+        public void InitializeWlanBlockerRoutesTheDutPortsDirectToTheTesterTerminals()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WlanTestSuiteTests).TypeHandle);
+            Bench.Load(Bench.Visa32Instrument("WCN", "CommonSCPIWLAN", "100_ralnozatilibwcntester.dll", Bench.NewResource(),
+                "<OptionalConfigInfoList><InfoItem Name=\"MIMO_CONFIG\" Value=\"2x2\" /><InfoItem Name=\"DUT1_PORT1_VSA_TERM\" Value=\"4\" /><InfoItem Name=\"DUT1_PORT2_VSA_TERM\" Value=\"5\" />"
+                + "<InfoItem Name=\"DUT1_PORT1_VSG_TERM\" Value=\"6\" /></OptionalConfigInfoList>"));
+            WLANTestSuite suite = new WLANTestSuite();
+            Assert.True(suite.InitializeWLANTester(ResourceManager.ConfigFileName, "WCN"), suite.ErrorMessage);
+            Assert.True(suite.GetStationCalFile(0, WlanTestSuiteTests.CalFile(), "WCN", "WCD", "WCD"), suite.ErrorMessage);
+
+            // No multiplex-manager file: the blocker set-up routes the ports of the tester's own configuration (RFPortRouting.Direct).
+            Assert.True(suite.InitializeWlanBlocker(2, WlanTestSuiteTests.CalFile(), "WCD"), suite.ErrorMessage);
+
+            Assert.Equal("3,4,5", Query(":OBVIRO:WLAN:SENS:ROUT:PMAS1?"));
+            Assert.Equal("1,6", Query(":OBVIRO:WLAN:SOUR:ROUT:PMAS1?"));
+        }
+
         /// <summary>The DUT on the phone stand-in, the SCPI tester on DUT 1's port 1 and the station's path WCD (3 dB).</summary>
         private WLANTestSuite SetUpStation()
         {

@@ -10,8 +10,8 @@ namespace RALNOZA.TILib.AgilentAttenuatorSwitchDriver
 		Y,
 		X2,
 		Y2,
-		AttenuatorLocation1,
-		AttenuatorLocation2
+		AttenuatorLocation1 = X,
+		AttenuatorLocation2 = Y
 	}
 
 	public enum AttenuatorType

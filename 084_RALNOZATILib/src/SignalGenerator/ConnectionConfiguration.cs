@@ -7,7 +7,7 @@ namespace RALNOZA.TILib.SignalGenerator
     {
         CICO = 1,
         CIAO = 2,
-        EXT1_RX1,
-        SG1_RX1
+        EXT1_RX1 = CIAO,
+        SG1_RX1 = CICO
     }
 }

@@ -19,13 +19,13 @@ namespace RALNOZA.TILib.SignalGenerator
         UGGaussian,
         UserFIR,
         APCO25,
-        FILE,
         IS2000_RC1_2x_24CH,
         IS2000_RC1_2x_8CH,
         IS801,
         IS901,
         IS95_2x,
         IS95_4x,
-        W_IMT_TX_OQPSK
+        W_IMT_TX_OQPSK,
+        FILE = UserFIR
     }
 }

@@ -3,12 +3,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     public enum SA_EXT_MIXER_BAND { K, A, Q, U, V, E, W, F, D, G, Y, J, USER }
     public enum SA_EXT_MIXER_INPUT_TYPE { Internal, External }
     public enum SA_EXT_MIXER_TYPE { PRESelected, UNPReselect,
- PROTECTED,
- UNPROTECTED }
+ PROTECTED = PRESelected,
+ UNPROTECTED = UNPReselect }
 
     public enum SA_GSM_BAND_TYPE { P_GSM, E_GSM, R_GSM, GSM_450, GSM_480, GSM_700, GSM_850, DCS_1800, PCS_1900 }
     public enum SA_GSM_DEVICE_TYPE { Mobile, BaseStation_Normal, BaseStation_Micro1, BaseStation_Micro2, BaseStation_Micro3, BaseStation_Pico,
- BTS_FemtoCELL };
+ BTS_FemtoCELL = BaseStation_Pico };
     /// <summary>
     /// External is 0, so an uninitialised value means an external trigger.
     /// </summary>
@@ -30,16 +30,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     /// collide with it.
     /// </summary>
     public enum TraceTypeOption { NONE, RMS, PEAK_HOLD, WRIT, AVER, MAXH, MINH, DEFAULT = 99,
- Fast_Average,
- Log,
- NORMal,
- MAX_HOLD
+ MAX_HOLD,
+ Fast_Average = AVER,
+ Log = AVER,
+ NORMal = WRIT
     }
 
     public enum TriggerSource { EXTERNAL1, EXTERNAL2, FRAME, IF, LINE, IMMEDIATE, RFBURST }
 
     public enum VideoTriggerMode { FREE, LINE, EXTERNAL, TV, VIDEO, EXT2, RFBURST,
- ExternalFront }
+ ExternalFront = TV }
 
     public enum WCDMAPredefConstellationType { QPSK, RMC122k };
 

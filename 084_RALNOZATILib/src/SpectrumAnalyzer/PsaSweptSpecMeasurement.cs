@@ -10,8 +10,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     public enum RBWType
     { Three_dB = 0, Six_dB = 1, BinWidth = 2, ENBW = 3,
  IDBC,
- RBW,
- FFT
+ FFT,
+ RBW = Six_dB
     }
 
 

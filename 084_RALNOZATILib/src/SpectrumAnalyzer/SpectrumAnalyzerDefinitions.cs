@@ -644,8 +644,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     public enum SAAmplitudeScaleType
     {
         LOGARITHMIC = 0 , LINEAR = 1,
-        dB,
-        mV
+        dB = LOGARITHMIC,
+        mV = LINEAR
     }
  
     // Amplitude type - 0:dBm, 1:dBm/Hz, 2:Linear, 3:dBmV, 4:dBmA, 5:V, 6:W, 7:A, 8:dBuV, 9:dBuA, 10:dBuVm, 11:dBuAm, 12:dBpT, 13:dBG, 14:dBpW
@@ -654,14 +654,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         DBM = 0, DBM_PER_HERTZ = 1, LINEAR = 2, DBMV = 3, DBMA = 4, V = 5, W = 6, A = 7, DBUV = 8, DBUA = 9,
         DBUVM = 10, DBUAM = 11, DBPT = 12, DBG = 13, DBPW = 14,
         DBMUV,
-        DBM_NoiseMarker,
-        Power_Linear_V_Noise,
-        Power_Log_DBM_Noise,
-        V_NoiseMarker,
-        dBmcA,
-        dBuA_MHz,
-        dBuV_MHz,
-        mV
+        DBM_NoiseMarker = DBM_PER_HERTZ,
+        Power_Linear_V_Noise = V,
+        Power_Log_DBM_Noise = DBM_PER_HERTZ,
+        V_NoiseMarker = V,
+        dBmcA = DBMA,
+        dBuA_MHz = DBUAM,
+        dBuV_MHz = DBUVM,
+        mV = LINEAR
     }
 
     // Center Frequency Unit - 0:Hz, 1:kHz, 2:MHz, 3:GHz
@@ -682,33 +682,33 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         USER_DEFINED_TRACE_BIN = 4,
         CURRENT_FREQUENCY = 5,
         AbsStartFreq,
-        Absolute,
-        DELTA,
         FrequencyChannelNumber,
         MANUAL,
         Max,
         PosSearch,
         Positive,
-        ON,
-        OFF,
-        Marker1,
-        Marker3,
-        AbsNone,
-        ABSOLUTE,
         CenterFrequency = CENTER_FREQ,
-        SUGGESTED_START_FREQ = PEAK
+        SUGGESTED_START_FREQ = PEAK,
+        Absolute = USER_DEFINED_FREQUENCY,
+        ABSOLUTE = USER_DEFINED_FREQUENCY,
+        DELTA = USER_DEFINED_FREQUENCY,
+        ON = USER_DEFINED_FREQUENCY,
+        OFF = USER_DEFINED_FREQUENCY,
+        Marker3 = USER_DEFINED_FREQUENCY,
+        Marker1 = PEAK,
+        AbsNone = CURRENT_FREQUENCY
     }
    
     // MODE - averaging type 0:VIDeo, 1:RMS, 2:LOG, 3:SCAL, 4:AUTO
     public enum SAAverageType
     {
         VIDeo = 0, RMS = 1, LOG = 2, SCAL = 3, AUTO = 4,
-        AVER,
         MAX,
         MIN,
         NORMAL,
-        ReferenceMarkerSignalLevel,
-        VOLT
+        AVER = VIDeo,
+        ReferenceMarkerSignalLevel = RMS,
+        VOLT = VIDeo
     }
 
     // Position Offset - 0:NONE, 1:NEXT_PEAK, 2:NEXT_PEAK_RIGHT, 3:NEXT_PEAK_LEFT, 4:RIGHT, 5:LEFT
@@ -719,30 +719,30 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         HalfSpan,
         HalfSpanLeft,
         HalfSpanRight,
-        LEFT_MINOR_PEAK,
-        LeftEdge,
-        Left_2nd_Peak,
         MINIMUM,
-        NextLeft,
-        NextRight,
-        Next_Pk_Left,
-        Next_Pk_Right,
         OneSpanLeft,
         OneSpanRight,
         PEAK,
-        PeakLeftN,
-        PeakRightN,
-        Pos,
-        RIGHT_MINOR_PEAK,
-        RightEdge,
-        Right_2nd_Peak,
-        AbsolutePositionReference,
-        OFF,
-        Normal,
-        Ref,
-        CENTER,
         None = NONE,
-        Zero = NONE
+        Zero = NONE,
+        LEFT_MINOR_PEAK = NEXT_PEAK_LEFT,
+        NextLeft = NEXT_PEAK_LEFT,
+        Next_Pk_Left = NEXT_PEAK_LEFT,
+        PeakLeftN = NEXT_PEAK_LEFT,
+        RIGHT_MINOR_PEAK = NEXT_PEAK_RIGHT,
+        NextRight = NEXT_PEAK_RIGHT,
+        Next_Pk_Right = NEXT_PEAK_RIGHT,
+        PeakRightN = NEXT_PEAK_RIGHT,
+        LeftEdge = LEFT,
+        Left_2nd_Peak = LEFT,
+        RightEdge = RIGHT,
+        Right_2nd_Peak = RIGHT,
+        Pos = NONE,
+        AbsolutePositionReference = NONE,
+        OFF = NONE,
+        Normal = NONE,
+        Ref = NONE,
+        CENTER = NONE
     }
     // Time Unit - 0:SEC, 1:MSEC, 2:USEC
     public enum SATimeUnit
@@ -807,8 +807,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         SDMB = 21,
         UWB = 22,
         C20001X,
-        SDMBSE,
-        UWBINDOOR
+        SDMBSE = SDMB,
+        UWBINDOOR = UWB
     }
 
     // Demodulation device

@@ -12,8 +12,8 @@ namespace RALNOZA.TILib.WCNTester
         MultipleUsers = 1,
         ExtRangeSingleUser = 2,
         Trigger = 3,
-        GEN6_PHY_TYPE_HE_ER_SU,
-        GEN6_PHY_TYPE_HE_SU,
-        VHT
+        GEN6_PHY_TYPE_HE_ER_SU = ExtRangeSingleUser,
+        GEN6_PHY_TYPE_HE_SU = SingleUser,
+        VHT = 6
     }
 }

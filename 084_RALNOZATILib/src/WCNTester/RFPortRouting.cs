@@ -14,8 +14,8 @@ namespace RALNOZA.TILib.WCNTester
         /// Use set external configuration input file instead.
         /// </summary>
         USE_EXTERNAL_ROUTING = 1,
-        Direct,
-        ExtLoss,
-        tilib_SpecifiedCalDevice
+        Direct = USE_CFG_FILE_OPTCONFIG,
+        ExtLoss = USE_EXTERNAL_ROUTING,
+        tilib_SpecifiedCalDevice = 4
     }
 }

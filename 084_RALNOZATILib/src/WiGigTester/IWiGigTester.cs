@@ -118,7 +118,7 @@ namespace RALNOZA.TILib.WiGigTester
         USER_DEFINED_FREQUENCY = 3,
         Peak = PEAK,
         CENTER = CENTER_FREQ,
-        RangeMax = 4,
+        RangeMax = PEAK,
         RightCorner = 5,
         SignalTrackNo = 6,
         Normal = 7
@@ -161,10 +161,10 @@ namespace RALNOZA.TILib.WiGigTester
     {
         NONE = 0,
         NEXT_PEAK = 1,
-        LeftCorner = 2,
-        Frequency = 3,
+        LeftCorner = NONE,
+        Frequency = NONE,
         NEGATIVE = 4,
-        Normal = 5
+        Normal = NONE
     }
     public enum WiGigSourcePlay
     {

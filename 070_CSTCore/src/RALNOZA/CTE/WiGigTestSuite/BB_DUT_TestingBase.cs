@@ -604,7 +604,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 {
                     chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 1, 1," + Tested_xif_ports[i], out response);
                     chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0xffff,20,1,10000", out response);
-                    Get_SA_ChannelPower(spectrumAnalyzer, DUT_Prop.IfFreqGhz, SAFrequencyUnit.GHZ, 10, 500, out channelPower);
+                    Get_SA_ChannelPower(spectrumAnalyzer, 1760, SAFrequencyUnit.MHZ, 10, 500, out channelPower);
                     Tx_Psat_power[i] = Math.Round(channelPower + pathLoss, 3);
                     chipCommand.sendWMI_FlowCommand("BB_SendPacket", "0x1,20,1,1000", out response);
                 }
