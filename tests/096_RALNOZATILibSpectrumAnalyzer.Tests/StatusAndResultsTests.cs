@@ -145,5 +145,42 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             Assert.Equal("TRACE2,-50.5,-20,-60", File.ReadAllText(file + ".txt"));
             Assert.DoesNotContain("TRACE.CSV", Query(@"MMEM:CAT? ""C:\"""));
         }
+
+        // The settings the test suites hand an analyzer under this version's names (the BT suite's trace
+        // display, the station calibration's average type), taken by drivers written against other names.
+        [Fact]
+        public void E44xxBBlanksTraceOneAsTheBtPowerDensityStepAsks()
+        {
+            var sa = Create<ISpectrumAnalyzer>("HPE4402B");
+
+            sa.SetDisplayType(DisplayOption.VIEW_A);
+            sa.SetDisplayType(DisplayOption.BLANK1);
+
+            Assert.Equal("BLAN", Query("TRAC1:MODE?"));
+        }
+
+        [Fact]
+        public void R3273WritesThenMaxHoldsTraceAAsTheBtStepsAsk()
+        {
+            var sa = Create<ISpectrumAnalyzer>("MirodexR3273");
+
+            sa.SetDisplayType(DisplayOption.WRITE_A);
+            sa.SetDisplayType(DisplayOption.MAX_HOLD_A);
+
+            // AW and AM (trace A write, max hold) take no argument: the stand-in answers each one's query empty once sent
+            Assert.Equal("", Query("AW?"));
+            Assert.Equal("", Query("AM?"));
+        }
+
+        [Fact]
+        public void E44xxBTakesTheStationCalibrationsRmsAverage()
+        {
+            var sa = Create<ISpectrumAnalyzer>("HPE4402B");
+
+            sa.SetAverageType(SAAverageType.RMS);
+
+            Assert.Equal("RMS", Query("AVER:TYPE?"));
+            Assert.Equal(SAAverageType.RMS, sa.GetAverageType());
+        }
     }
 }
