@@ -454,7 +454,7 @@ namespace RALNOZA.CTE
                     // Bit error rate in percent over all received bits. Each packet counts as
                     // payload plus 7 bytes. Example: an 8-byte payload gives 120 bits per packet,
                     // so 100 packets with 12 bit errors give 0.1%.
-                    double perHex = received > 0 ? 100.0 * bitErrors / (received * (packet.Length + 7) * 8) : 0.0;
+                    double perHex = received > 0 ? 100.0 * bitErrors / (received * (packet.Length + 7) * 8) : double.NaN;
                     DebugMessage.Write(LogWindowName, string.Format("{0,8}\t{1:F6}\t{2:F6}\t{3,8}\t{4,8}\t{5,8}\t{6,8}\t{7,8}", testPower - pathLoss, lostPacketRatePercentage, perHex, received, lost, badCRC, bitErrors, syncLoss));
                     // A NaN rate counts as a failure, so a level with no received packets never
                     // becomes the passed level.

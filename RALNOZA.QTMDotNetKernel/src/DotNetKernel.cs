@@ -160,7 +160,9 @@ namespace RALNOZA.QTMDotNetKernel
             List<ParamEntry> entries = GetParamEntries(method);
             object[,] info = new object[PARAM_ROWS, entries.Count];
             for (int i = 0; i < entries.Count; i++)
-                entries[i].Fill(info, i, entries[i].Attribute == null ? "" : entries[i].Attribute.DefaultValue);
+                // An argument no attribute describes takes its own C# default ("" where it has none).
+                entries[i].Fill(info, i, entries[i].Attribute != null ? entries[i].Attribute.DefaultValue
+                    : entries[i].ArgumentIndex >= 0 ? ValueToString(method.GetParameters()[entries[i].ArgumentIndex].DefaultValue) : "");
             objParams = info;
             return true;
         }
@@ -370,8 +372,9 @@ namespace RALNOZA.QTMDotNetKernel
                     array.SetValue(ConvertValue(items[i].Trim(), elementType), i);
                 return array;
             }
+            // The test DLLs write an enum value as Member or as Type.Member (ChainOrStream.Stream).
             if (type.IsEnum)
-                return Enum.Parse(type, text.Trim(), true);
+                return Enum.Parse(type, text.Trim().Substring(text.Trim().LastIndexOf('.') + 1), true);
             // QTM hands check boxes on as 1/0 and the test DLLs default them to Yes/No or On/Off.
             if (type == typeof(bool) && Array.IndexOf(new[] { "1", "YES", "ON" }, text.Trim().ToUpperInvariant()) >= 0)
                 return true;

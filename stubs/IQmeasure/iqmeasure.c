@@ -681,12 +681,13 @@ int LP_FM_LoadAudioCapture(const char *fileName)
     return OK;
 }
 
-/* Audio of one channel: its share of the tone (0 left only, 1 right only, else both). The SNR is
-   the carrier over the noise of the FM channel; AM distortion sets the THD, else the noise does. */
+/* Audio of one channel: its share of the tone (0 left only, 1 right only, else both; a mono signal,
+   stereo off, carries it on both). The SNR is the carrier over the noise of the FM channel; AM
+   distortion sets the THD, else the noise does. */
 static double audioResult(int right, int thd)
 {
     double cnr = fmCapture.powerDbm - (-174 + 10 * log10(FM_RF_BANDWIDTH_HZ) + NOISE_FIGURE_DB);
-    int hasTone = fmCapture.mod && fmCapture.toneAmpPct > 0 && fmCapture.toneChannel != (right ? 0 : 1);
+    int hasTone = fmCapture.mod && fmCapture.toneAmpPct > 0 && (!fmCapture.stereo || fmCapture.toneChannel != (right ? 0 : 1));
     if (!hasTone) return NA_NUMBER;
     if (!thd) return cnr;
     return fmCapture.am && fmCapture.amDepthPct > 0 ? 20 * log10(fmCapture.amDepthPct / 100.0) : -cnr;

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
 using QC.QMSLPhone;
 using RALNOZA.CalManager;
+using RALNOZA.QTMDotNetKernelInterface;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZATILib.Tests;
 using Xunit;
@@ -63,8 +66,8 @@ namespace RALNOZA.CTE.Tests
             Assert.True(suite.DisconnectPhone());
         }
 
-        [Fact]
-        public void SensitivityIsTheLowestLevelWithinTheBerLimit()
+        /// <summary>The sensitivity search from -80 to -81 dBm in 1 dB steps, on the generator's ARB.</summary>
+        private ANTFactoryTests SensitivitySearch()
         {
             ANTFactoryTests suite = SetUp("AgilentN5182A", "095_ralnozatilibsignalgenerator.dll", "SetResourceForISignalGenerator_arb");
             suite.RxPathName = "ANT_RX";
@@ -75,6 +78,13 @@ namespace RALNOZA.CTE.Tests
             suite.CoarsePowerStep = suite.FinePowerStep = 1;
             ResourceManager.WriteString("ANT_INSTR", "DIAG:INF:OPT 506\n", this);   // the generator's 6 GHz option
             ResourceManager.WriteString("ANT_INSTR", "MMEM:DATA \"NVWFM:ANT.WFM\",#18IIQQIIQQ\n", this);
+            return suite;
+        }
+
+        [Fact]
+        public void SensitivityIsTheLowestLevelWithinTheBerLimit()
+        {
+            ANTFactoryTests suite = SensitivitySearch();
             Phone.PhoneInstance.AntRxLevelDbm = -60;   // heard at every level searched
 
             double sensitivity, lost, crc, per, bitErrorRate;
@@ -88,6 +98,26 @@ namespace RALNOZA.CTE.Tests
             ResourceManager.WriteString("ANT_INSTR", "FREQ?\n", this);
             Assert.Equal("2466000000", ResourceManager.ReadString("ANT_INSTR", 0, this).TrimEnd('\n'));
             Phone.PhoneInstance.AntRxLevelDbm = double.NegativeInfinity;
+            Assert.True(suite.DisconnectPhone());
+        }
+
+        [Fact]
+        public void SensitivityPassesNoLevelWhereNoPacketArrived()
+        {
+            ANTFactoryTests suite = SensitivitySearch();   // the phone hears nothing
+            Phone.PhoneInstance.FTM_ANT_Reset_Test();
+            double sensitivity = 0, lost, crc, per, bitErrorRate = 0;
+            ushort received, packetsLost, badCrc, syncLosses;
+            uint bitErrors;
+            // A failed level sends the search back up; it runs until QTM stops it, here after the first level.
+            Task<bool> search = Task.Run(() => suite.Sensitivity(out sensitivity, out lost, out crc, out per, out bitErrorRate, out received, out packetsLost, out badCrc, out bitErrors, out syncLosses));
+            Assert.True(SpinWait.SpinUntil(() => Phone.PhoneInstance.AntTest == "RX", 10000));
+            GlobalVariable.SetGlobalVariable("QSPR_STOP", "True");
+            try { Assert.True(search.Result); }
+            finally { GlobalVariable.SetGlobalVariable("QSPR_STOP", "False"); }
+
+            Assert.Equal(double.NaN, sensitivity);
+            Assert.Equal(double.NaN, bitErrorRate);
             Assert.True(suite.DisconnectPhone());
         }
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
 using RALNOZA.CTE.WLANTestSuite;
@@ -104,16 +105,57 @@ namespace WlanDut.Tests
 
             // the step as QTM runs it, with its default rate (RATE_11A_54_MBPS, a name of the tester's rate)
             ResourceManager.WriteString("WCN", ":OBVIRO:WLAN:SENS:PAR 1,'RATE_11B_LONG_1_MBPS',1\n", this);
+            var results = WlanDutTests.RunStep(StationKernel(), Suite + "WlanTxVerifyPowerTest_NxN", "channel", "1", "powerLevel", "12.0", "chainMask", "CBM_1", "numAverages", "1");
+            Assert.Equal("12.5", results["txPowerAvg"]);
+            Assert.Equal("1,'RATE_11A_54_MBPS',1", Query(":OBVIRO:WLAN:SENS:PAR?"));
+        }
+
+        internal const string Suite = "RALNOZA.CTE.WLANTestSuite.WLANTestSuite.";
+
+        /// <summary>The kernel with the WLAN suite loaded, its tester and station cal set up by its own steps.</summary>
+        internal static DotNetKernel StationKernel()
+        {
             DotNetKernel kernel = new DotNetKernel();
             string list = "";
             bool hide = false;
             Assert.True(kernel.LoadTestDLL(typeof(WLANTestSuite).Assembly.Location, ref list, false, ref hide));
-            const string Suite = "RALNOZA.CTE.WLANTestSuite.WLANTestSuite.";
             WlanDutTests.RunStep(kernel, Suite + "InitializeWLANTester", "testerConfigFileName", ResourceManager.ConfigFileName, "WlanTesterResourceID", "WCN");
             WlanDutTests.RunStep(kernel, Suite + "GetStationCalFile", "stationCalFileName", WlanTestSuiteTests.CalFile(), "WlanTesterResourceID", "WCN");
-            var results = WlanDutTests.RunStep(kernel, Suite + "WlanTxVerifyPowerTest_NxN", "channel", "1", "powerLevel", "12.0", "chainMask", "CBM_1", "numAverages", "1");
-            Assert.Equal("12.5", results["txPowerAvg"]);
-            Assert.Equal("1,'RATE_11A_54_MBPS',1", Query(":OBVIRO:WLAN:SENS:PAR?"));
+            return kernel;
+        }
+
+        /// <summary>What the tester measures of the DUT's burst on port 1 (error 0, port mask 1, the value).</summary>
+        private void Measures(params string[] results)
+        {
+            foreach (string result in new[] { "QCOM:WLAN:CALC:EVM:CHA 0,1,-35.5", "QCOM:WLAN:CALC:POW:AVER 0,1,12.5", "QCOM:WLAN:CALC:RATE 0,1,54" }.Concat(results))
+                ResourceManager.WriteString("WCN", ":" + result + "\n", this);
+        }
+
+        [Fact]
+        public void EvmAndReceiveStepsRunAtTheDefaultsTheirDllWrites()
+        {
+            SetUpStation();
+            DotNetKernel kernel = StationKernel();
+            Measures("OBVIRO:WLAN:CALC:EAMP 0,1,0.1", "OBVIRO:WLAN:CALC:EPH 0,1,0.2", "OBVIRO:WLAN:CALC:ECL 0,1,0.3", "OBVIRO:WLAN:CALC:EFR 0,1,0.4", "OBVIRO:WLAN:CALC:LEAK 0,1,-40");
+            // chainStreamSelection's default is written ChainOrStream.Stream (the 1x1 tester measures chain 0 only)
+            Assert.Equal("-35.5", WlanDutTests.RunStep(kernel, Suite + "WlanTxEvmTest_NxN", "chainMask", "1")["evm"].Split(',')[0]);
+
+            Phone.PhoneInstance.WlanSignalMhz = 2442;   // the default channel 7
+            Phone.PhoneInstance.WlanSignalDbm = -60;
+            Phone.PhoneInstance.WlanSignalPackets = 2000;
+            // vsgOnePort has no attribute: it takes its C# default (false)
+            Assert.Equal("2000", WlanDutTests.RunStep(kernel, Suite + "WlanReceiveTest_NxN", "power", "-60", "rxChainMask", "1")["numPacketReceived"]);
+        }
+
+        [Fact]
+        public void EvmSweepWaitsForTheDutsDpdThenMeasuresEachPower()
+        {
+            SetUpStation();
+            DotNetKernel kernel = StationKernel();
+            Measures();
+            var results = WlanDutTests.RunStep(kernel, Suite + "WlanTxEvmSweepTest_NxN", "chainMask", "1", "stopPower", "11");
+            Assert.Equal("10", results["dutCommandedPower_Pass"]);
+            Assert.Equal("12.5", results["maxPowerOnSweepEvmCompliant"]);
         }
     }
 }

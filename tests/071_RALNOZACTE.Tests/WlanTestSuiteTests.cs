@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using RALNOZA.QTMDotNetKernel;
 using QC.QMSLPhone;
 using RALNOZA.CalManager;
 using RALNOZA.CTE.WLANTestSuite;
@@ -78,15 +77,7 @@ namespace WlanDut.Tests
             // what the tester measures of the DUT's 11b burst: reliability 0, average power 12.5 dBm; its power-vs-time trace
             ResourceManager.WriteString("WCN", "FETC:WLAN:MEAS:MEV:MOD:DSSS:AVER 0,11,LONG,-10.0,12.5,3.2,2.1,0,0,-35.0\n", this);
             ResourceManager.WriteString("WCN", "FETC:WLAN:MEAS:MEV:TRAC:PVT:AVER 0,3.5,15.75,12.5\n", this);
-            DotNetKernel kernel = new DotNetKernel();
-            string list = "";
-            bool hide = false;
-            Assert.True(kernel.LoadTestDLL(typeof(WLANTestSuite).Assembly.Location, ref list, false, ref hide));
-            const string Suite = "RALNOZA.CTE.WLANTestSuite.WLANTestSuite.";
-            WlanDutTests.RunStep(kernel, Suite + "InitializeWLANTester", "testerConfigFileName", ResourceManager.ConfigFileName, "WlanTesterResourceID", "WCN");
-            WlanDutTests.RunStep(kernel, Suite + "GetStationCalFile", "stationCalFileName", CalFile(), "WlanTesterResourceID", "WCN");
-
-            var results = WlanDutTests.RunStep(kernel, Suite + "WlanTxVerifyPowerTest_NxN", "rate", "DSSSCCK_11Mb", "channel", "1",
+            var results = WlanDutTests.RunStep(ScpiTesterStepTests.StationKernel(), ScpiTesterStepTests.Suite + "WlanTxVerifyPowerTest_NxN", "rate", "DSSSCCK_11Mb", "channel", "1",
                 "powerLevel", "12.0", "chainMask", "CBM_1", "numAverages", "2");
             Assert.Equal("12.5", results["txPowerAvg"]);
             Assert.Equal("0.5", results["txPowerAvgDelta"]);   // over the 12 dBm programmed

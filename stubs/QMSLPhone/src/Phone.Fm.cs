@@ -12,18 +12,18 @@ namespace QC.QMSLPhone
     public partial class Phone
     {
         public enum FM_Bands { FM_US_EU_BAND, FM_JAPAN_STANDARD_BAND, FM_JAPAN_WIDE_BAND, FM_USER_DEFINED_BAND }
-        public enum FM_Emphasis { FM_EMPHASIS_75US, FM_EMPHASIS_50US }
+        public enum FM_Emphasis { FM_EMPHASIS_75US, FM_EMPHASIS_50US, FM_DE_EMP75 = FM_EMPHASIS_75US }
         public enum FM_ChanSpacing { FM_CHSPACE_200_KHZ, FM_CHSPACE_100_KHZ, FM_CHSPACE_50_KHZ }
         public enum FM_RdsStd { FM_RDS_STD_RBDS, FM_RDS_STD_RDS, FM_RDS_STD_NONE }
-        public enum FM_RxMute { NOMUTE, LEFT, RIGHT, BOTH }
-        public enum FM_RxStereoMode { AUTO, FORCE_MONO }
-        public enum FM_RxRdsChangeFilter { DISABLED, ENABLED }
-        public enum FM_Hlsi { AUTO, LOW, HIGH }
-        public enum FM_SoftMute { DISABLED, ENABLED }
-        public enum FM_Antenna { WIRED_HEADSET, PWB }
-        public enum FM_TxAudioTone { OFF, TONE_1KHZ }
+        public enum FM_RxMute { NOMUTE, LEFT, RIGHT, BOTH, FM_RX_NOMUTE = NOMUTE }
+        public enum FM_RxStereoMode { AUTO, FORCE_MONO, FM_RX_AUTO_MONO_STEREO_MODE = AUTO }
+        public enum FM_RxRdsChangeFilter { DISABLED, ENABLED, FTM_FM_RX_RDS_CHANGE_FILTER_DISABLED = DISABLED }
+        public enum FM_Hlsi { AUTO, LOW, HIGH, FM_HLSI_AUTO = AUTO }
+        public enum FM_SoftMute { DISABLED, ENABLED, FM_RX_SOFTMUTE_DISABLED = DISABLED }
+        public enum FM_Antenna { WIRED_HEADSET, PWB, FM_ANTENNA_WIRED_HEADSET = WIRED_HEADSET }
+        public enum FM_TxAudioTone { OFF, TONE_1KHZ, FM_TX_AUDIO_TONE_1KHZ_0DBFS_LR = TONE_1KHZ }
         public enum FM_AudioOutput { FM_AUDIO_HEADSET, FM_AUDIO_SPEAKER }
-        public enum FM_AudioRoute { ANALOG, DIGITAL }
+        public enum FM_AudioRoute { ANALOG, DIGITAL, FM_API_AUDIO_OUT_ANALOG_DIGITAL_S }
 
         /// <summary>The carrier at the FM antenna (kHz, dBm) and its audio tone (Hz); 0 kHz for none.</summary>
         public uint FmSignalKHz = 0;

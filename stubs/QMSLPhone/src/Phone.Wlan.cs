@@ -351,7 +351,8 @@ namespace QC.QMSLPhone
             W_80_80_DUP_804_MHz,
             W_80_160_MHz,
             W_80_160_DUP_MHz,
-            W_80_80_160_MHz
+            W_80_80_160_MHz,
+            RateBW_CCK
         }
 
         public enum WLAN_UniversalDataRate
@@ -375,7 +376,8 @@ namespace QC.QMSLPhone
             MCS0,
             MCS7,
             MCS13,
-            MCS11
+            MCS11,
+            RATE_6Mbps = WLAN_RATE_OFDM_6MBPS
         }
 
         public enum WLAN_UniversalNSS
@@ -391,7 +393,8 @@ namespace QC.QMSLPhone
             WLAN_GUARD_INTERVAL_LONG,
             LEGACY_SGI,
             EHT_P16us_MU,
-            EHT_N16us_MU
+            EHT_N16us_MU,
+            LTF_Mode0_GI_800 = WLAN_GUARD_INTERVAL_LONG
         }
 
         public enum WLAN_Action
@@ -828,6 +831,9 @@ namespace QC.QMSLPhone
                 WlanAnswer("secErrPkt", secErrors);
                 WlanAnswer("rssi", rssiDbm);
             }
+            // The DPD calibration runs with no delay here: the PHY asked about reports it complete (1).
+            if (wlanTlvOpcode == (uint)WLAN_Gen6_TestMode.WLAN_GEN6_FTM_DPDCOMPLETE)
+                WlanAnswer("dpdComplete", 1);
             wlanTlvState["status"] = Encoding.ASCII.GetBytes("0");
             WlanCommands["TLV 0x" + wlanTlvOpcode.ToString("X")] = wlanTlvRequest.Values.Cast<object>().ToArray();
         }

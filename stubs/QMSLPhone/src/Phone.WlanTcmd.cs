@@ -365,7 +365,8 @@ namespace QC.QMSLPhone
             WLAN_TX_TEST_START_STOP = 120,
             WLAN_TX_TEST_SET_CONT = 121,
             WLAN_TX_TEST_LEAK = 122,
-            WLAN_TX_TEST_OFDM_MAXFREQERR = 123
+            WLAN_TX_TEST_OFDM_MAXFREQERR = 123,
+            ContTx99 = WLAN_TX_MODE_TX_99
         }
 
         public enum TCMD_TPC_TYPE
