@@ -865,6 +865,8 @@ namespace RALNOZA.QTMApplication
 
                     case TestMsgType.ExitTestSequence:
                     case TestMsgType.VisibleTreeChanged:
+                    // A container's tests, for the tree views' library (UpdateLoadedDLL).
+                    case TestMsgType.OnDLLLoaded:
                         //These messages are meant for other plugins then the TestResults (Timers,TestTrees). so build the msg queue but dont process it.
                         messageQueue.Add(newMsg);
                         refreshTestTree = true;

@@ -56,7 +56,8 @@ namespace RALNOZA.QTMApplication
         private delegate void UpdateUICallback(object provider);
         public delegate void HandleTestResultMsgDelegate(object stateInfo);
 
-        public static SupportedKernels Kernels = new SupportedKernels();
+        // The kernels this PC's target creates and runs (QTMThisPCTarget.LoadContainer); the COM kernels (CTS, SUITE) it does not load.
+        public static SupportedKernels Kernels = new SupportedKernels { DotNetKernel = true, ScriptKernel = true, LabViewKernel = true };
 
         private static int exitCode = 1;
         private static QTMArguments qArguments = new QTMArguments();

@@ -302,6 +302,9 @@ namespace RALNOZA.QTMApplication
 						
 						default: break;
 					}
+					// A test made from the library takes its parameters from it.
+					((BaseTest)NewNode.Tag).Properties.Parameters = QTM.theRegistry.GetParameters((BaseTest)NewNode.Tag);
+					ApplyParameterLogging((BaseTest)NewNode.Tag);
 				}
 
 

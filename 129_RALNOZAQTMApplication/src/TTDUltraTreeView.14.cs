@@ -319,6 +319,34 @@ namespace RALNOZA.QTMApplication
             }
         }
 
+        /// <summary>The library node selected (a right-click selects it first) sets its menu.</summary>
+        private void ultraTreeRegistry_AfterSelect(object sender, SelectEventArgs e)
+        {
+            UpdateRegistryNodeStatus(e.NewSelections.Count > 0 ? e.NewSelections[0] : null);
+        }
+
+        /// <summary>A container's edited name (Rename) reaches its target, under the key AddContainer looks it up by.</summary>
+        private void ultraTreeRegistry_AfterLabelEdit(object sender, NodeEventArgs e)
+        {
+            QTMTestContainer container = e.TreeNode.Tag as QTMTestContainer;
+            if (container == null || container.Name == e.TreeNode.Text)
+                return;
+            QTMTarget target = QTM.theRegistry.GetTarget(container.TargetName);
+            if (target.RenameContainer(container.Name, e.TreeNode.Text))
+            {
+                e.TreeNode.Key = target.Name + e.TreeNode.Text;
+                TreeChanged = true;
+                GlobalStatus.RegistrationStatus.RegistryChanged = true;
+            }
+        }
+
+        /// <summary>A library test dragged: the selected nodes, which ultraTreeTTDView_DragDrop adds to the tree.</summary>
+        private void ultraTreeRegistry_SelectionDragStart(object sender, EventArgs e)
+        {
+            if (ultraTreeRegistry.SelectedNodes.Count > 0 && ultraTreeRegistry.SelectedNodes[0].Tag is QTMTest)
+                ultraTreeRegistry.DoDragDrop(ultraTreeRegistry.SelectedNodes, DragDropEffects.Copy);
+        }
+
         private void UpdateToolBar(RegistrySelectedNode nodeStatus)
         {
             TraceMessage.Write(ToString(), "UpdateToolBarRegistry " + nodeStatus.ToString(), TraceMessageType.Trace);

@@ -175,6 +175,14 @@ namespace RALNOZA.QTMApplication
                     // example, a drag of A, B, C adds C, then B after the target, then A after the
                     // target, ending as A, B, C.
                     UltraTreeNode t = dd[dd.Count - 1 - i];
+                    // Dropped on a folder, the node goes into that folder (opened, at its top);
+                    // dropped on a test, after it in that test's folder.
+                    Position dropPosition = Position.NextSibling;
+                    if (DroppedNode != TTDUltraRootNode && DroppedNode.Tag is FolderTest)
+                    {
+                        DroppedNode.Expanded = true;
+                        dropPosition = Position.Last;
+                    }
                     oldParentNode = t.Parent;
                     // The key is cleared before cloning so the clone does not carry a key that the
                     // tree already holds for the original node.
@@ -265,7 +273,7 @@ namespace RALNOZA.QTMApplication
                                             oldParentNode.CheckedState = CheckState.Unchecked;
                                         }
                                     }
-                                    if (!AddNewNode(DroppedNode, mNode, Position.NextSibling, false))
+                                    if (!AddNewNode(DroppedNode, mNode, dropPosition, false))
                                     {
                                         AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.Error);
                                     }
@@ -295,7 +303,7 @@ namespace RALNOZA.QTMApplication
                                         oldParentNode.CheckedState = CheckState.Unchecked;
                                     }
                                 }
-                                if (!AddNewNode(DroppedNode, mNode, Position.NextSibling, false))
+                                if (!AddNewNode(DroppedNode, mNode, dropPosition, false))
                                 {
                                     AppMessageDialog.Show("ERROR: Cannot Add a new node.", "QSPR - Message Center", MessageBoxButtons.OK, MessageBoxIcon.Error, DialogResult.OK, MessageDialogType.Error);
                                 }

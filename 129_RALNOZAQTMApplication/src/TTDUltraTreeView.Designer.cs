@@ -120,6 +120,10 @@ namespace RALNOZA.QTMApplication
             this.ultraTreeRegistry.Name = "ultraTreeRegistry";
             this.ultraTreeRegistry.Dock = DockStyle.Fill;
             this.ultraTreeRegistry.HideSelection = false;
+            this.ultraTreeRegistry.Override.Sort = SortType.None;
+            this.ultraTreeRegistry.AfterSelect += new AfterNodeSelectEventHandler(this.ultraTreeRegistry_AfterSelect);
+            this.ultraTreeRegistry.AfterLabelEdit += new AfterNodeChangedEventHandler(this.ultraTreeRegistry_AfterLabelEdit);
+            this.ultraTreeRegistry.SelectionDragStart += new System.EventHandler(this.ultraTreeRegistry_SelectionDragStart);
             this.ultraTabPageControl1.Controls.Add(this.ultraTreeRegistry);
             this.propView.Dock = DockStyle.Fill;
             this.ultraTabPageControl2.Controls.Add(this.propView);

@@ -84,7 +84,8 @@ namespace RALNOZA.QTMDotNetKernel
                     }
                 }
 
-                listOfTests = string.Join(",", names.ToArray());
+                // Each name ends with a comma, as the list's readers (QTMTestContainer.CreateTestList) take it.
+                listOfTests = string.Concat(names.ConvertAll(name => name + ",").ToArray());
                 return true;
             }
             catch (Exception e)

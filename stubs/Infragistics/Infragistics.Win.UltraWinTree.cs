@@ -88,7 +88,11 @@ namespace Infragistics.Win.UltraWinTree
         public int ItemHeight { get; set; }
         public NodeStyle NodeStyle { get; set; }
         public SelectType SelectionType { get; set; }
-        public SortType Sort { get; set; }
+        private SortType sort;
+
+        /// <summary>The order of the nodes; a tree orders its nodes when its sort is set.</summary>
+        public SortType Sort { get { return sort; } set { sort = value; SortChanged?.Invoke(this, EventArgs.Empty); } }
+        internal event EventHandler SortChanged;
     }
 
     #endregion
@@ -237,10 +241,46 @@ namespace Infragistics.Win.UltraWinTree
         private readonly SelectedNodesCollection selectedNodes = new SelectedNodesCollection();
         private readonly ArrayList clipboard = new ArrayList();
 
+        private Override treeOverride;
+
         public UltraTree()
         {
             Override = new Override();
             HideSelection = false;
+        }
+
+        /// <summary>Raised when the mouse drags the selected nodes (the dragged node is selected first).</summary>
+        public event EventHandler SelectionDragStart;
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            if (!(e.Item is UltraTreeNode)) return;
+            Select((UltraTreeNode)e.Item);
+            SelectionDragStart?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>A right-click selects the node under the mouse before the context menu opens.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            UltraTreeNode node = e.Button == MouseButtons.Right ? GetNodeFromPoint(e.Location) : null;
+            if (node != null) Select(node);
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>Ascending or descending sorts the nodes by their text (and those added later); None and Default leave them in their order.</summary>
+        private void ApplySort()
+        {
+            SortType sort = treeOverride.Sort;
+            TreeViewNodeSorter = sort == SortType.Ascending || sort == SortType.Descending ? new TextOrder(sort == SortType.Descending) : null;
+            if (TreeViewNodeSorter != null) Sort();
+        }
+
+        private class TextOrder : IComparer
+        {
+            private readonly int sign;
+            public TextOrder(bool descending) { sign = descending ? -1 : 1; }
+            public int Compare(object x, object y) { return sign * string.Compare(((TreeNode)x).Text, ((TreeNode)y).Text, StringComparison.CurrentCultureIgnoreCase); }
         }
 
         public new event AfterNodeSelectEventHandler AfterSelect;
@@ -256,7 +296,14 @@ namespace Infragistics.Win.UltraWinTree
         protected override void OnAfterCheck(TreeViewEventArgs e) { base.OnAfterCheck(e); if (e.Node is UltraTreeNode) AfterCheck?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
         protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); if (e.Node is UltraTreeNode) AfterCollapse?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
         protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); if (e.Node is UltraTreeNode) AfterExpand?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
-        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e) { base.OnAfterLabelEdit(e); if (e.Node is UltraTreeNode) AfterLabelEdit?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node)); }
+        // The node holds its edited text when AfterLabelEdit is raised.
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            if (!(e.Node is UltraTreeNode)) return;
+            if (e.Label != null && !e.CancelEdit) e.Node.Text = e.Label;
+            AfterLabelEdit?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node));
+        }
 
         protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
         {
@@ -278,7 +325,11 @@ namespace Infragistics.Win.UltraWinTree
 
         public new TreeNodesCollection Nodes { get { return new TreeNodesCollection(base.Nodes); } }
         public SelectedNodesCollection SelectedNodes { get { return selectedNodes; } }
-        public Override Override { get; set; }
+        public Override Override
+        {
+            get { return treeOverride; }
+            set { treeOverride = value; value.SortChanged += delegate { ApplySort(); }; }
+        }
         public int AutoDragExpandDelay { get; set; }
         public int ImagePadding { get; set; }
         public Color ImageTransparentColor { get; set; }

@@ -84,7 +84,7 @@ namespace QTMApplication.Tests
             return string.Join("\n", dialogs);
         }
 
-        private static void Answer(Form dialog)
+        internal static void Answer(Form dialog)
         {
             if (dialog is GetSerialNo)
             {

@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Serialization;
+using Infragistics.Win.UltraWinTree;
 using RALNOZA.QTMApplication;
 using RALNOZA.QTMInterface;
 using Xunit;
@@ -81,6 +87,83 @@ namespace QTMApplication.Tests
                 next.nodePosition = NextNodePosition.NextSibling;
                 Assert.Equal("", view.GetNextNode(next));
             }
+        }
+
+        private static List<string> Leaves(UltraTreeNode node)
+        {
+            return node.Nodes.Count == 0 ? new List<string> { node.Text } : node.Nodes.Cast<UltraTreeNode>().SelectMany(Leaves).ToList();
+        }
+
+        /// <summary>Drops the library's selected nodes on the tree's node, as the tree view's DragDrop handler takes a drag from the library.</summary>
+        private static void Drop(UltraTree library, UltraTreeNode libraryTest, UltraTreeNode on)
+        {
+            libraryTest.Selected = true;
+            Point p = on.TreeView.PointToScreen(new Point(on.Bounds.X + 2, on.Bounds.Y + 2));
+            typeof(TTDUltraTreeView).GetMethod("ultraTreeTTDView_DragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(TestTreeWindow.TTDView, new object[] { on.TreeView, new DragEventArgs(new DataObject(library.SelectedNodes), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+        }
+
+        /// <summary>
+        /// A new tree built from the library: This PC's menu adds 149's and 132's DLLs through the file
+        /// chooser (149 twice: No to the replace keeps one), every test of each shows; TestA dropped on
+        /// the empty StartUp folder goes into it with its parameters, TestC dropped on TestA after it;
+        /// Run Tree runs them (TestA: Voltage 10 x Power 20) and Save writes them.
+        /// </summary>
+        [Fact]
+        public void LibraryTestsAddedAndDroppedIntoANewTreeRunAndAreSaved()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory, saved = Path.Combine(MainWindowTests.Folder(), "Dropped.xtt");
+            File.Delete(saved);
+            var files = new Queue<string>(new[] { "149_SampleDotNet.dll", "132_QTMCodingSample.dll", "149_SampleDotNet.dll" }.Select(f => Path.Combine(bin, f)).Concat(new[] { saved }));
+            string measured = null;
+            var dialogs = MainWindowTests.RunQtm(qtm =>
+            {
+                MainWindowTests.Click(qtm, "New");
+                UltraTree library = TestTreeWindow.TTDView.RegistryTree;
+                UltraTreeNode thisPC = library.Nodes[0].Nodes[0];
+                for (int i = 0; i < 3; i++)
+                {
+                    // A right-click selects the node; its menu holds Add Dot Net DLL.
+                    thisPC.Selected = false;
+                    thisPC.Selected = true;
+                    ContextMenuStrip menu = library.ContextMenuStrip;
+                    menu.Show(library, Point.Empty);
+                    ToolStripItem add = menu.Items.Cast<ToolStripItem>().First(item => item.Text == "Add Dot Net DLL" && item.Visible);
+                    menu.Close();
+                    add.PerformClick();
+                }
+                Assert.Equal(2, thisPC.Nodes.Count);
+                Assert.Contains("EnumTest", Leaves(thisPC.Nodes[0]));
+                Assert.Contains("ErrorExample", Leaves(thisPC.Nodes[1]));
+
+                RootTest root = (RootTest)TestTreeWindow.TTDView.TestTree.Nodes[0].Tag;
+                root.RootProperties.EnableDatabase = false;
+                UltraTreeNode startUp = TestTreeWindow.TTDView.TestTree.Nodes[0].Nodes[0];
+                UltraTreeNode sample = thisPC.Nodes[0].Nodes[0].Nodes[0];
+                Drop(library, MainWindowTests.Node(sample, "TestA"), startUp);
+                Drop(library, MainWindowTests.Node(sample, "TestC"), startUp.Nodes[0]);
+                Assert.Equal(new[] { "SampleDotNet.Sample.TestA", "SampleDotNet.Sample.TestC" }, startUp.Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
+
+                MainWindowTests.Click(qtm, "Run Tree");
+                Application.DoEvents();
+                measured = ((BaseTest)startUp.Nodes[0].Tag).Properties.Parameters.GetParamValue("MeasuredValue");
+                MainWindowTests.Click(qtm, "Save");
+            }, dialog =>
+            {
+                ComboBox fileName = MainWindowTests.Controls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileName != null && files.Count > 0)
+                {
+                    fileName.Text = files.Dequeue();
+                    MainWindowTests.Controls(dialog).OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+                }
+                else if (MainWindowTests.Text(dialog).Contains("replace") || MainWindowTests.Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No;
+                else RunTests.Answer(dialog);
+            }, "/nosplashscreen");
+            Assert.Equal("200", measured);
+            Assert.Contains("GoNoGoResults: Results PASS", string.Join("\n", dialogs));
+            FolderTest savedStartUp = (FolderTest)Open(saved).TestList[0];
+            Assert.Equal("10", ((BaseTest)savedStartUp.TestList[0]).Properties.Parameters.GetParamValue("Voltage"));
+            Assert.Equal(2, savedStartUp.TestList.Count);
         }
 
         /// <summary>The command line's rules: a repeated variable keeps its first value, a value holding '='

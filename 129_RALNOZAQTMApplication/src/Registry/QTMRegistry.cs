@@ -447,7 +447,7 @@ namespace RALNOZA.QTMApplication.Registry
 
                         // The static delegate must be set through QTMMessageDelegate before any
                         // container loads.
-                        messageDelegate(TestMsgType.ExplorerContainerLoadTest, testmsg);
+                        messageDelegate(TestMsgType.OnDLLLoaded, testmsg);
                         return true;
                     }
                 }

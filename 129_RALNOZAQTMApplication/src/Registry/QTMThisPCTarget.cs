@@ -55,6 +55,22 @@ namespace RALNOZA.QTMApplication.Registry
             return true;
         }
 
+        /// <summary>Asks for the files of the test type: the .NET DLLs, the scripts or the LabVIEW VIs.</summary>
+        public override bool GetContainerNames(QTMTestTypes testType, out string[] containerNames)
+        {
+            containerNames = null;
+            using (System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                dialog.Multiselect = true;
+                dialog.Filter = testType == QTMTestTypes.ScriptTest ? "Scripts (*.*)|*.*" :
+                    testType == QTMTestTypes.LabVIEWTest ? "LabVIEW VIs (*.vi)|*.vi" : "DLL files (*.dll)|*.dll";
+                if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return false;
+                containerNames = dialog.FileNames;
+                return true;
+            }
+        }
+
         public override void UnloadContainer(QTMTestTypes sender, string name)
         {
             switch (sender)
