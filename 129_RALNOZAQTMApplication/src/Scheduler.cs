@@ -1477,15 +1477,14 @@ namespace RALNOZA.QTMApplication
                     break;
             }
 
-            // The folder's configured stop-on-error value alone can end the loop, even when no
-            // error happened in this pass.
+            // The folder's own stop-on-error value ends the loop when the pass failed.
             switch (ParentFolder.Properties.StopOnError)
             {
                 case StopOnErrorTypes.SkipTheFolder:
                 case StopOnErrorTypes.SkipToNextLoopIteration:
                 case StopOnErrorTypes.SkipToFirstTestAfterTheLoop:
                 case StopOnErrorTypes.SkipToNextUnit:
-                    condMet = true;
+                    condMet |= ParentFolder.RuntimeAttributes.Failed;
                     break;
             }
                                 

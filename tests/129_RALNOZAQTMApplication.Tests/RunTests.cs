@@ -168,11 +168,126 @@ namespace QTMApplication.Tests
         [Fact]
         public void ATreeOpenedWithRunTreeRunsAndCloseExitsWithItsResult()
         {
-            string file = WriteTree(Test("SampleDotNet.Sample.IntegerArrayTest", Param("IntArray", DataType.Int, "1,2", IOType.Input)));
+            Assert.Equal(-2, RunTree(WriteTree(Test("SampleDotNet.Sample.IntegerArrayTest", Param("IntArray", DataType.Int, "1,2", IOType.Input)))));
+        }
+
+        /// <summary>Runs the tree with /runtree /close; returns QTM's exit code (1 passed, -2 failed).</summary>
+        private static int RunTree(string file)
+        {
             // The exit code a new process starts with (an earlier run of this process set it).
             typeof(QTM).GetField("exitCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 1);
             MainWindowTests.RunQtm(null, Answer, file, "/nosplashscreen", "/runtree", "/close");
-            Assert.Equal(-2, MainWindowTests.ExitCode);
+            return MainWindowTests.ExitCode;
+        }
+
+        /// <summary>The script of the run-rule trees: it writes its name to the log, then its Level output (limits 0..10: 42 fails).</summary>
+        private static string LogScript()
+        {
+            string script = Path.Combine(MainWindowTests.Folder(), "Log.sh");
+            File.WriteAllText(script, "#!/bin/sh\necho $2 >> \"$1\"\necho .Level.$3\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            return script;
+        }
+
+        private static ScriptTest Logged(string name, string log, int level)
+        {
+            ScriptTest test = new ScriptTest(name, "This PC");
+            test.Properties.RealName = "Log.sh";
+            test.Properties.TestResultBasedOnLimits = true;
+            test.Properties.Parameters.Add(Param("File", DataType.String, log, IOType.Input));
+            test.Properties.Parameters.Add(Param("Name", DataType.String, name, IOType.Input));
+            test.Properties.Parameters.Add(Param("Value", DataType.Int, level.ToString(), IOType.Input));
+            test.Properties.Parameters.Add(Param("Level", DataType.Double, "0", IOType.Output, "10", "0"));
+            return test;
+        }
+
+        private static string Log(string log)
+        {
+            return File.Exists(log) ? string.Join(",", File.ReadAllLines(log)) : "";
+        }
+
+        /// <summary>132's TestLimits: its input (own value 7, or the GV named) within MyOutProperty's limits 5..10.</summary>
+        private static BaseTest TestLimits(string gvGet = "")
+        {
+            ParameterCls input = Param("MyInProperty", DataType.Int, "7", IOType.Input);
+            input.GlobalVariableName = gvGet;
+            return Test("QTMCodingSample.TreeParamInfo.TestLimits", input, Param("MyOutProperty", DataType.Int, "0", IOType.Output, "10", "5"));
+        }
+
+        /// <summary>TestA's MeasuredValue (Voltage x 4) set into GV MV, which TestLimits' input gets: 12 fails its limits, 8 passes.</summary>
+        [Theory]
+        [InlineData("3", -2)]
+        [InlineData("2", 1)]
+        public void AnOutputsGVSetReachesALaterInputsGVGet(string voltage, int exitCode)
+        {
+            ParameterCls measured = Param("MeasuredValue", DataType.Double, "0", IOType.Output, "1000", "0");
+            measured.GlobalVariableNameOther = "MV";
+            Assert.Equal(exitCode, RunTree(WriteTree(Test("SampleDotNet.Sample.TestA", Param("Voltage", DataType.Double, voltage, IOType.Input), Param("Power", DataType.Double, "4", IOType.Input), measured), TestLimits("MV"))));
+        }
+
+        /// <summary>A test with retry count 2 runs again while it fails, three times at most, and stops at its first pass.</summary>
+        [Theory]
+        [InlineData(42, "T,T,T", -2)]
+        [InlineData(5, "T", 1)]
+        public void ARetryCountRunsAFailingTestAgainUntilItPasses(int level, string runs, int exitCode)
+        {
+            string log = Path.Combine(MainWindowTests.Folder(), "Retry.log");
+            File.Delete(log);
+            ScriptTest test = Logged("T", log, level);
+            test.Properties.RetryCount = 2;
+            Assert.Equal(exitCode, RunTree(WriteTree(LogScript(), QTMTestTypes.ScriptTest, test)));
+            Assert.Equal(runs, Log(log));
+        }
+
+        /// <summary>
+        /// Of the tests F, M and Z: F with a met pre-condition is skipped; F failing with a post-condition
+        /// on Failed of CompleteStop stops the tree; F failing with Branch On Error to Z skips M.
+        /// </summary>
+        [Theory]
+        [InlineData("pre", "M,Z")]
+        [InlineData("post", "F")]
+        [InlineData("branch", "F,Z")]
+        public void ATestsConditionsAndBranchDecideWhichTestsRun(string rule, string ran)
+        {
+            string log = Path.Combine(MainWindowTests.Folder(), "Rules.log");
+            File.Delete(log);
+            BaseTest first = Logged("F", log, rule == "pre" ? 5 : 42), middle = Logged("M", log, 5), last = Logged("Z", log, 5);
+            if (rule == "branch")
+                first.Properties.BranchOnErrorIndex = last.Index;
+            else
+            {
+                RALNOZA.QTMApplication.TestConditions.BaseCondition condition = rule == "pre" ? (RALNOZA.QTMApplication.TestConditions.BaseCondition)new RALNOZA.CompareTestTree.TestPreCondition { TestIndex = first.Index } : new RALNOZA.CompareTestTree.TestPostCondition();
+                condition.Name = "C";
+                condition.TestConditionType = RALNOZA.QTMApplication.TestConditions.ConditionType.TestResult;
+                condition.Result = rule == "pre" ? TestResult.Passed : TestResult.Failed;
+                var manager = new RALNOZA.QTMApplication.TestConditions.ConditionMgr("C") { Action = RALNOZA.CompareTestTree.PostConditionActions.CompleteStop };
+                manager.AddCondition(condition);
+                if (rule == "pre") first.Properties.PreCondition = manager; else first.Properties.PostCondition = manager;
+            }
+            RunTree(WriteTree(LogScript(), QTMTestTypes.ScriptTest, first, middle, last));
+            Assert.Equal(ran, Log(log));
+        }
+
+        /// <summary>A folder looping over TestLimits' input with its stop-on-error SkipTheFolder runs every pass when none fails, and stops at the first that fails.</summary>
+        [Theory]
+        [InlineData("6,7,8", "L,L,L")]
+        [InlineData("6,11,8", "L,L")]
+        public void ALoopingFolderStopsOnErrorOnlyWhenAPassFails(string values, string runs)
+        {
+            string log = Path.Combine(MainWindowTests.Folder(), "Loop.log");
+            File.Delete(log);
+            BaseTest limits = TestLimits();
+            FolderTest loop = new FolderTest("Loop");
+            loop.Properties.StopOnError = RALNOZA.CompareTestTree.StopOnErrorTypes.SkipTheFolder;
+            loop.TestList.Add(Logged("L", log, 5));
+            loop.TestList.Add(limits);
+            LoopCondition condition = new LoopCondition { LoopName = "In", TestName = limits.Properties.TestName, TestIndex = limits.Index, ParamName = "MyInProperty", LoopType = RALNOZA.QTMApplication.LoopTypes.LIST };
+            condition.OriginalValue = values;
+            loop.FolderProperties.Scenarios = new LoopScenarioValues();
+            int duplicate = -1;
+            loop.FolderProperties.Scenarios.AddLoopCondition(condition, ref duplicate);
+            RunTree(WriteTree(LogScript(), QTMTestTypes.ScriptTest, loop));
+            Assert.Equal(runs, Log(log));
         }
 
         /// <summary>A script test ends when its script ends: the script writes its input to a file after a second.</summary>

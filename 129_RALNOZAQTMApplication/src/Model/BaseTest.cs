@@ -315,20 +315,25 @@ namespace RALNOZA.QTMApplication
 
         /// <summary>
         /// Whether the test runs in its folder's pass, by the rules a folder keeps for itself: an
-        /// unchecked test only when run from its menu; once a failure stops the folder (StopOnError
-        /// set) only a tree must-run test, a folder must-run test of a failed folder, a paused tree or
-        /// a retried parent; a tool test only when run from its menu.
+        /// unchecked test only when run from its menu; while a branch on error is pending only its
+        /// target; once a failure or a post-condition stops the folder only a tree must-run test, a
+        /// folder must-run test of a failed folder, a paused tree or a retried parent; a tool test
+        /// only when run from its menu; a met pre-condition skips it.
         /// </summary>
         public virtual bool CanTestRun(TestRuntimeAttributes folderAttributes)
         {
+            if (GlobalStatus.BranchOnError && Index.Trim() != GlobalStatus.BranchOnTestIndex.Trim() && (OriginalIndex ?? "").Trim() != GlobalStatus.BranchOnTestIndex.Trim())
+                return false;
             if (Properties.CheckStateTest == CheckState.Unchecked)
                 return folderAttributes.RightClickTest;
-            if (folderAttributes.StopOnError > 0 && folderAttributes.PostConditionAction != PostConditionActions.RestartTestTreeWithoutMustRuns)
+            // A post-condition's action handed to the folder (other than a pause) stops it as a stop-on-error does.
+            bool postConditionStops = folderAttributes.PostConditionAction != PostConditionActions.None && folderAttributes.PostConditionAction != PostConditionActions.PauseTestTree;
+            if ((folderAttributes.StopOnError > 0 || postConditionStops) && folderAttributes.PostConditionAction != PostConditionActions.RestartTestTreeWithoutMustRuns)
                 return Properties.TreeMustRun || (Properties.FolderMustRun && folderAttributes.Failed)
                     || RuntimeAttributes.StopOnError == StopOnErrorTypes.PauseTestTree || Scheduler.ParentHasRetry(this);
-            if (Properties.ToolTest)
-                return RuntimeAttributes.RightClickTest;
-            return true;
+            if (Properties.ToolTest && !RuntimeAttributes.RightClickTest)
+                return false;
+            return Properties.PreCondition == null || !Properties.PreCondition.IsConditionMet(new ParameterCollection(), TestResult.Passed);
         }
 
         /// <summary>
@@ -372,6 +377,9 @@ namespace RALNOZA.QTMApplication
         {
             if (objResults != null && Properties.Parameters != null)
                 Properties.Parameters.UpdateParameters(objResults, false);
+            // The outputs' values go into their "GV Set" variables.
+            if (Properties.Parameters != null)
+                Properties.Parameters.UpdateToGlobalVariables();
             // With TestResultBasedOnLimits a passed test fails where an output is outside its limits.
             if (result == TestResult.Passed && Properties.TestResultBasedOnLimits && Properties.Parameters != null && !Properties.Parameters.OutputParametersInLimits)
                 result = TestResult.Failed;
@@ -379,6 +387,9 @@ namespace RALNOZA.QTMApplication
             // A failed test's own stop-on-error level goes into its run, where its folder takes it up.
             if (RuntimeAttributes.Failed && Properties.StopOnError > RuntimeAttributes.StopOnError)
                 RuntimeAttributes.StopOnError = Properties.StopOnError;
+            // A met post-condition hands its action to the run (its folder and a looping folder's scheduler take it up).
+            if (Properties.PostCondition != null && Properties.PostCondition.IsConditionMet(Properties.Parameters, result))
+                RuntimeAttributes.PostConditionAction = Properties.PostCondition.Action;
             // A failed test is listed for the results dialog and sets the run's result, unless the
             // run has already failed or the test's result is held for its step.
             Properties.TestResult = result == TestResult.Passed;

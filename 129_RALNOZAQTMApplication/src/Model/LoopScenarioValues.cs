@@ -196,7 +196,8 @@ namespace RALNOZA.QTMApplication
         }
 
         /// <summary>
-        /// The loop a retry count gives a test: a count loop of retryCount + 1 runs on the test.
+        /// The loop a retry count gives a test: a count loop of retryCount + 1 runs on the test,
+        /// ended by the test's first pass.
         /// </summary>
         public static LoopScenarioValues CreateRetyrLoop(string testName, string testIndex, int retryCount)
         {
@@ -206,8 +207,10 @@ namespace RALNOZA.QTMApplication
             condition.TestName = testName;
             condition.TestIndex = testIndex;
             condition.LoopType = LoopTypes.BYCOUNT;
-            condition.LoopValues = new ArrayList { (retryCount + 1).ToString() };
+            condition.OriginalValue = (retryCount + 1).ToString();
             scenario.loopConditions.Add(condition);
+            scenario.Condition = new TestConditions.ConditionMgr("Passed");
+            scenario.Condition.AddCondition(new Scenarios.ScenarioCondition("Passed", TestConditions.ConditionType.TestResult, TestResult.Passed, testIndex));
             scenario.ConditionCheckAsString = "True";
             scenario.DontRunConditionAsString = "";
             scenario.DescriptionsAsString = "";
