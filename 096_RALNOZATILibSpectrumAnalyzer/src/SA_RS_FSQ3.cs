@@ -663,13 +663,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             switch (absolutePosition)
             {
                 case SAAbsolutePosition.PEAK:
-                    this.WriteString("CALC:MARK:MIN:AUTO ON");
+                    this.WriteString("CALC:MARK:MAX:AUTO ON");
                     break;
                 case SAAbsolutePosition.CENTER_FREQ:
                     this.WriteString("CALC:MARK:FUNC:CENT");
                     break;
                 case SAAbsolutePosition.MIN:
-                    this.WriteString("CALC:MARK:MAX:AUTO ON");
+                    this.WriteString("CALC:MARK:MIN:AUTO ON");
                     break;
                 case SAAbsolutePosition.Absolute:
                     position = string.Format("CALC:MARK:X {0}{1}", frequency, unit);

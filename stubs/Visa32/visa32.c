@@ -3,7 +3,7 @@
    the state its SCPI writes set ("HEADER value") and answers queries ("HEADER?") from it; a query
    with an argument ("HEADER? a") answers what followed "a," in the last "HEADER a,..." write ("HEADER? a,b": what
    followed "a,b,"), and a channel list written last is the channel it sets ("VOLT 3.3,(@1)": "VOLT? (@1)" answers 3.3).
-   Headers compare in SCPI short form (SOURce = SOUR; default nodes dropped, see shortForm), "HEADER ?" is "HEADER?",
+   Headers compare in SCPI short form (SOURce = SOUR; default nodes dropped, BWID = BAND, see shortForm), "HEADER ?" is "HEADER?",
    an unknown query queues -113
    and answers nothing, so the read times out; SYST:ERR[:NEXT]?, ERR? and a subsystem's ERR? not written to (Marconi,
    LitePoint), SYST:ERR:ALL? and ERR:ALL? read the error queue, *CLS clears it, *STB? answers 4 while it holds errors.
@@ -107,8 +107,9 @@ static void setState(Instr *in, const char *key, const char *value) {
 }
 
 /* SCPI short form of each mnemonic: the first four letters, three when the fourth is a vowel; a
-   leading ':' (the root) is dropped, and so are the default nodes [SOURce:] at the root, [:LEVel][:IMMediate]
-   [:AMPLitude] after VOLT, CURR and POW, and [:CW|:FIXed] after FREQ (SOURce:VOLT:LEV:IMM:AMPL is VOLT). */
+   leading ':' (the root) is dropped, and so are the default nodes [SOURce:] and [SENSe:] at the root, [:LEVel][:IMMediate]
+   [:AMPLitude] after VOLT, CURR and POW, and [:CW|:FIXed] after FREQ (SOURce:VOLT:LEV:IMM:AMPL is VOLT); BWIDth is
+   BANDwidth, SCPI's other spelling of that node. */
 static void shortForm(const char *hdr, char *dst) {
     const char *p = hdr[0] == ':' ? hdr + 1 : hdr;
     char *start = dst, *node = dst, *level = NULL, *freq = NULL;
@@ -121,6 +122,7 @@ static void shortForm(const char *hdr, char *dst) {
         for (size_t k = 0; k < keep; k++) *dst++ = toupper((unsigned char)p[k]);
         for (const char *d = p + letters; d < q; d++) *dst++ = toupper((unsigned char)*d);
         *dst = 0;
+        if (strcmp(node, "BWID") == 0) memcpy(node, "BAND", 4);
         if ((level && (strcmp(node, "LEV") == 0 || strcmp(node, "IMM") == 0 || strcmp(node, "AMPL") == 0))
             || (freq && (strcmp(node, "CW") == 0 || strcmp(node, "FIX") == 0))) dst = node;
         else {
@@ -132,7 +134,7 @@ static void shortForm(const char *hdr, char *dst) {
     }
     if (dst > start && dst[-1] == ':') dst--;
     *dst = 0;
-    if (strncmp(start, "SOUR:", 5) == 0) memmove(start, start + 5, strlen(start + 5) + 1);
+    if (strncmp(start, "SOUR:", 5) == 0 || strncmp(start, "SENS:", 5) == 0) memmove(start, start + 5, strlen(start + 5) + 1);
 }
 
 static void pushError(Instr *in, const char *err) {
@@ -444,7 +446,7 @@ static int capture(Instr *in, Capture *c) {
     for (c->b0 = 0; c->p[c->b0] < peak / 100; c->b0++) {}
     for (c->b1 = c->n; c->p[c->b1 - 1] < peak / 100; c->b1--) {}
     c->dbOffset = number(in, "POW", 0) - 10 * log10(mean)
-        + (isOn(getState(in, "SENS:CORR:LOSS:STAT")) ? number(in, "SENS:CORR:LOSS:FIX", 0) : 0);
+        + (isOn(getState(in, "CORR:LOSS:STAT")) ? number(in, "CORR:LOSS:FIX", 0) : 0);
     return 1;
 }
 

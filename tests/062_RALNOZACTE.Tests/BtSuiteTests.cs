@@ -67,6 +67,19 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
             return results;
         }
 
+        /// <summary>A station cal file with one path of a flat loss over the BT band.</summary>
+        private static string StationCalFile(string pathName, double loss)
+        {
+            string calFile = Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_cal.xml");
+            var path = new RALNOZA.CalManager.Path { NAME = pathName, ID = 1 };
+            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 2400, LossValue = loss });
+            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 2500, LossValue = loss });
+            var list = new RALNOZA.CalManager.PathList();
+            list.XmlPath.Add(path);
+            new RALNOZA.CalManager.CalData { Type = RALNOZA.CalManager.CalData.CalDataType.QTACalData }.saveCalData(calFile, list);
+            return calFile;
+        }
+
         /// <summary>The phone connected over DIAG with its Bluetooth in test mode.</summary>
         private void ConnectInTestMode()
         {
@@ -143,14 +156,8 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
             const string Suite = "RALNOZA.CTE.BTTestSuite.BTTest_NonSignaling.";
             object[,] results;
             Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "InitializeBTTester_NonSignaling", out results, "ResourceID", "BT_TESTER"));
-            string calFile = Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_cal.xml");   // 2 dB from the DUT to the tester
-            var path = new RALNOZA.CalManager.Path { NAME = "BTPath", ID = 1 };
-            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 2400, LossValue = 2.0 });
-            path.DList.Data.Add(new RALNOZA.CalManager.Data { Frequency = 2500, LossValue = 2.0 });
-            var list = new RALNOZA.CalManager.PathList();
-            list.XmlPath.Add(path);
-            new RALNOZA.CalManager.CalData { Type = RALNOZA.CalManager.CalData.CalDataType.QTACalData }.saveCalData(calFile, list);
-            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CTE.BTTestSuite.BTTestSuiteCommon.SetStationCalibrationFile", out results, "CalibrationFilename", calFile));
+            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CTE.BTTestSuite.BTTestSuiteCommon.SetStationCalibrationFile", out results,
+                "CalibrationFilename", StationCalFile("BTPath", 2.0)));   // 2 dB from the DUT to the tester
             ConnectInTestMode();
             // what the tester measures of the DH1 burst: reliability 0 first, average power 4.25 dBm, initial carrier frequency offset 12345 Hz
             RALNOZA.TILib.ResourceManager.ResourceManager.WriteString("BT_TESTER", "FETC:BLU:MEAS:MEV:PVT:BRAT:AVER 0,1,4.25,6.5,3.0\n", this);
@@ -160,6 +167,54 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
             Assert.Equal("4.25", Value(results, "PACKET_AVG_POWER"));
             Assert.Equal("12.345", Value(results, "INIT_CARRIER_FREQ_TOLERANCE"));   // in kHz
             Assert.Equal("TX", Phone.PhoneInstance.BtTest);   // the DUT's burst the tester measured
+        }
+
+        /// <summary>
+        /// An analyzer of the model on the stand-in, holding its model, what it picks under auto (attenuation,
+        /// sweep time), the edges it derives from the 2400-2480 MHz the steps set and the trace of its sweep.
+        /// </summary>
+        private void AnalyzerBench(string model, string trace)
+        {
+            Bench.Load(Bench.Visa32Instrument("SPECAN", model, "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
+            foreach (string setting in new[] { "*IDN Keysight Technologies," + model.Substring(3) + ",1234,1.0", "INST:SEL SA", "POW:ATT 10",
+                "SWE:TIME 0.005", "FREQ:STAR 2400MHz", "FREQ:STOP 2480MHz", "TRAC:DATA TRACE1," + trace })
+                RALNOZA.TILib.ResourceManager.ResourceManager.WriteString("SPECAN", setting + "\n", this);
+        }
+
+        [Theory]
+        [InlineData("EXAN9010A", "-40.5,-62.25,-70")]
+        [InlineData("HPE4443A", "-38,-55.5,-71.75")]
+        public void OutOfBandEmissionsAreTheFrequenciesAndLevelsOfTheAnalyzersTrace(string model, string trace)
+        {
+            AnalyzerBench(model, trace);
+            const string Suite = "RALNOZA.CTE.BTTestSuite.BTTest_TxEmissions.";
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "InitializeSpectrumAnalyzer", out results, "InstrumentConfigFilename",
+                RALNOZA.TILib.ResourceManager.ResourceManager.ConfigFileName, "CalibrationFilename", StationCalFile("DUTSpecANAmplifiedPath", 3.0),
+                "SpecANResourceID", "SPECAN"));
+
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "OutOfBandEmissions", out results, "NumberOfPoints", "3", "StartFrequency", "2400", "StopFrequency", "2480"));
+            Assert.Equal("2400,2440,2480", Value(results, "Frequency"));
+            Assert.Equal(trace, Value(results, "PowerLevel"));
+        }
+
+        [Fact]
+        public void LeOutOfBandEmissionsAreTheAnalyzersTraceWhileThePhoneTransmits()
+        {
+            AnalyzerBench("HPE4402B", "-45.25,-61,-68.5");
+            const string Suite = "RALNOZA.CTE.BTTestSuite.BTTest_NonSignaling.";
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CTE.BTTestSuite.BTTestSuiteCommon.SetStationCalibrationFile", out results,
+                "CalibrationFilename", StationCalFile("DUTSpecANAmplifiedPath", 3.0)));
+            ConnectInTestMode();
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "InitializeSpectrumAnalyzer", out results, "SpecANResourceID", "SPECAN"));
+
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "Measure_LE_OutOfBandEmissions", out results, "NUMBEROFPOINTS", "3", "TX_CHANNEL", "19",
+                "STARTFREQUENCY", "2400", "STOPFREQUENCY", "2480"));
+            Assert.Equal("2400,2440,2480", Value(results, "FREQUENCY"));
+            Assert.Equal("-45.25,-61,-68.5", Value(results, "POWER_LEVELS"));
+            Assert.Equal("LE TX", Phone.PhoneInstance.BtTest);
+            Assert.Equal(2440, Phone.PhoneInstance.BtTestMHz);
         }
 
         [Fact]

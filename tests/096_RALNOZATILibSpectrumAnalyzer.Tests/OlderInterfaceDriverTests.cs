@@ -80,7 +80,6 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             ChannelPowerResults result = sa.MeasureChPwr();
 
             Assert.Equal("'SA'", Query("INST:SEL?"));
-            Assert.Equal("NONE", Query("MEAS:CHAN?"));
             Assert.Equal("CHP", Query("SENS:MEAS:CHAN?"));
             Assert.Equal("2412000000", Query("FREQ:CENT?"));
             Assert.True(sa.GetPreAmplifire());

@@ -14,9 +14,9 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
     /// </summary>
     public class SpectrumAnalyzerTests
     {
-        private ISpectrumAnalyzer Create()
+        private ISpectrumAnalyzer Create(string model = "RS_FSQ26")
         {
-            Bench.Load(Bench.Visa32Instrument("SA", "RS_FSQ26", "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
+            Bench.Load(Bench.Visa32Instrument("SA", model, "096_ralnozatilibspectrumanalyzer.dll", Bench.NewResource()));
             return (ISpectrumAnalyzer)ResourceManager.GetAnInstrument("SA", this);
         }
 
@@ -64,6 +64,19 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             Assert.Equal("ON", Query("CALC:MARK:MAX:AUTO?"));
             Assert.Equal(2412100000, sa.GetMarkerFreq());
             Assert.Equal(-31.5, sa.GetMarkerLevel());
+        }
+
+        [Fact]
+        public void Fsq3SearchesTheMaximumForThePeakAndTheMinimumForTheMinimum()
+        {
+            var sa = Create("RS_FSQ3");
+            sa.SetMarker(SAAbsolutePosition.PEAK, SAPositionOffset.NONE, 2412, SAFrequencyUnit.MHZ);   // as 067's analyzer cal finds the generator
+            Assert.Equal("ON", Query("CALC:MARK:MAX:AUTO?"));
+            Write("CALC:MARK:MAX:AUTO OFF");
+
+            sa.SetMarker(SAAbsolutePosition.MIN, SAPositionOffset.NONE, 0, SAFrequencyUnit.HZ);
+            Assert.Equal("ON", Query("CALC:MARK:MIN:AUTO?"));
+            Assert.Equal("OFF", Query("CALC:MARK:MAX:AUTO?"));
         }
 
         [Fact]

@@ -138,7 +138,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 //--Spectrum analyzer configuration--
                 SADevice.Reset();
-                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
+                SADevice.SetDisplayType(DisplayOption.NORM);
 
                 //Find the frequency center/span
                 double FREQUENCYcenter = (int)(STARTFREQUENCY + STOPFREQUENCY) / 2;
@@ -214,7 +214,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 #endregion Bandwidth settings
 
                 //Amplitude settings
-                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
+                SADevice.SetDisplayType(DisplayOption.NORM);
                 SADevice.SetRefLevel(REFERENCELEVELDB);
 
                 //Points and Preamp.
@@ -237,7 +237,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 SADevice.SetSingleSweep();
-                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
+                SADevice.SetDisplayType(DisplayOption.NORM);
                 // The display is set to NORM, then WRITE_B, then the requested type, so the
                 // requested DISPLAYTYPE is the one that remains.
                 SADevice.SetDisplayType(DisplayOption.WRITE_B);

@@ -362,7 +362,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 VideoTriggerMode VbwRbwMode = VideoTriggerMode.FREE;
                 double vbwResBWRatio = 0.0;
                 ResetSpecAn();
-                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
+                SADevice.SetDisplayType(DisplayOption.NORMAL);
                 // The sum is cast to int before the division by 2, so the centre is an integer
                 // division of the truncated sum. For 2402 and 2480 it gives 2441. For 2402.5 and
                 // 2480 the sum truncates to 4482 and the centre is 2241, not 2241.25.
@@ -427,7 +427,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
                 DebugMessage.Write(logWindowName, "Video BW to Res BW Ratio: " + SADevice.GetVbwRbwRatio(),
                         TraceLevel.Info);
-                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
+                SADevice.SetDisplayType(DisplayOption.NORMAL);
                 SADevice.SetRefLevel(ReferenceLeveldB);
                 SADevice.SetNumberPoints(NumberOfPoints);
                 SADevice.EnableIntPreamp(EnableInternalPreAmp);
@@ -446,7 +446,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     sweepTime = SweepTime_ms;
                 }
                 SADevice.SetSingleSweep();
-                SADevice.SetDisplayType(DisplayOption.NORMAL_A);
+                SADevice.SetDisplayType(DisplayOption.NORMAL);
                 // Blanking trace A before the noise marker and the display type are set means the
                 // requested display mode starts from an empty trace rather than from whatever the
                 // reset left on screen.

@@ -114,6 +114,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         BMax_MaxHold2 = MAX_HOLD_B,
         BMax_Min = MIN_HOLD_B,
         BMax_Write = WRITE_B,
+        NORMAL = WRITE_A,
+        NORM = WRITE_A,
     }
 
     public enum ADC_Range
