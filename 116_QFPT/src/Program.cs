@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace QFPT
@@ -14,6 +15,7 @@ namespace QFPT
         {
             new SplashScreen_External().ShowSplash();
             ComponentEditor editor = new ComponentEditor();
+            editor.SetELBERIAInstallPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Talvavan\\ELBERIA"));
             if (args.Length > 0)
             {
                 editor.SetCurrentComponentFile(args[0]);

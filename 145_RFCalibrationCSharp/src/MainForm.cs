@@ -678,6 +678,15 @@ namespace RFCalibration_CSharp
                 worker.RequestStop();
             }        }
 
+        private void buttonAbort2_Click(object sender, EventArgs e)
+        {
+            // Stops only the DUT2 worker.
+            if (worker2 != null)
+            {
+                worker2.RequestStop();
+            }
+        }
+
         private void splitContainer1_Panel1_Resize(object sender, EventArgs e)
         {
             //auto adjust control position when layouts is resized
@@ -1221,6 +1230,7 @@ namespace RFCalibration_CSharp
             this.buttonAbort2.TabIndex = 11;
             this.buttonAbort2.Text = "Abort";
             this.buttonAbort2.UseVisualStyleBackColor = true;
+            this.buttonAbort2.Click += new System.EventHandler(this.buttonAbort2_Click);
             // 
             // textXTT2
             // 

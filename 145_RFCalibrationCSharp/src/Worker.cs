@@ -36,16 +36,16 @@ namespace RFCalibration_CSharp
                     // one.
                     _shouldStop = false;
 
-                    // Execute multiple iterations as per set by User
-                    for (int j = 0; j < m_iterations; j++)
+                    // Execute multiple iterations as per set by User, until a stop is requested
+                    for (int j = 0; j < m_iterations && !_shouldStop; j++)
                     {
                         m_form.PrintMemoryUsage(m_DUT_Index, "Iteration " + j + " Started");
                         m_form.ClearLogTextBoxes();
                         // Repeat multiple tests as per set by User
                         for (int i = 0; i < m_TestObjects.Length; i++)
                         {
-                            // Only leaves the test loop. Later iterations still start and log
-                            // their start and stop, but run no tests.
+                            // Leaves the test loop; the iteration logs its stop and no later one
+                            // starts.
                             if (_shouldStop)
                                 break;
                             m_form.SetStatusText(m_DUT_Index, m_TestObjects[i].m_testName + "...");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using QFPT;
@@ -87,6 +88,49 @@ namespace QFPT.Tests
             saved.Load(file);
             Assert.Equal("RFCal2", ((XmlElement)saved.GetElementsByTagName("ELBERIAComponent")[0]).GetAttribute("Name"));
             Assert.Equal("CalDB_NET.xml", ((XmlElement)saved.GetElementsByTagName("NoOverwrittenFile")[0]).GetAttribute("Name"));
+        }
+
+        [Fact]
+        public void AddFilesOnAnOptionAddsTheChosenFilesAndSaveWritesThem()
+        {
+            string file = Path.Combine(run, "comp.xml");
+            File.WriteAllText(file, Component);
+            File.WriteAllText(Path.Combine(run, "New.dll"), "dll");
+            File.WriteAllText(Path.Combine(run, "New.txt"), "txt");
+            // The tool started as the build starts it; the file dialog is answered with both files.
+            Timer drive = new Timer { Interval = 300 }, dialog = new Timer { Interval = 300 };
+            dialog.Tick += delegate
+            {
+                Form open = OpenForms().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (open == null)
+                    return;
+                dialog.Stop();
+                open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text =
+                    "\"" + Path.Combine(run, "New.dll") + "\" \"" + Path.Combine(run, "New.txt") + "\"";
+                open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+            drive.Tick += delegate
+            {
+                ComponentEditor editor = OpenForms().OfType<ComponentEditor>().FirstOrDefault();
+                if (editor == null || !editor.Visible)
+                    return;
+                drive.Stop();
+                TreeView tree = Tree(editor, "FileTreeView");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                tree.ContextMenuStrip.Items["optionToolStripMenuItem"].PerformClick();
+                ((ToolStripMenuItem)editor.MainMenuStrip.Items[0]).DropDownItems["saveToolStripMenuItem"].PerformClick();
+                editor.Close();
+            };
+            drive.Start();
+            dialog.Start();
+            typeof(ComponentEditor).Assembly.EntryPoint.Invoke(null, new object[] { new[] { file } });
+
+            Assert.Empty(messages);
+            XmlDocument saved = new XmlDocument();
+            saved.Load(file);
+            XmlElement[] files = saved.GetElementsByTagName("FileAttribute").Cast<XmlElement>().ToArray();
+            Assert.Equal(new[] { "RFCal.dll", "New.dll", "New.txt" }, files.Select(f => f.GetAttribute("Name")));
+            Assert.Equal(run + Path.DirectorySeparatorChar, files[2].GetAttribute("Path"));
         }
 
         [Fact]

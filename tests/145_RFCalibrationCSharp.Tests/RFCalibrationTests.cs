@@ -36,7 +36,9 @@ namespace RFCalibration_CSharp.Tests
                 new XElement("lastXTT", Path.Combine(dir, "cal.xtt")),
                 new XElement("lastSelectedTests", "0,x,1,7"),
                 new XElement("RFCal_Sever_DLL_Path", Path.Combine(dir, "SubSysRFCalibration_Server.dll")),
-                new XElement("DUT1_Iteration", "2")).Save(SettingPath);
+                new XElement("DUT1_Iteration", "2"),
+                new XElement("lastXTT2", Path.Combine(dir, "cal.xtt")),
+                new XElement("DUT2_Iteration", "10000")).Save(SettingPath);
             form = new MainForm();
             form.Show();
             // Mono answers InvokeRequired with false for a control whose handle is not made yet (the
@@ -93,6 +95,25 @@ namespace RFCalibration_CSharp.Tests
             XElement saved = XElement.Load(SettingPath);
             Assert.Equal("1,2", (string)saved.Element("lastSelectedTests"));
             Assert.Equal("2", (string)saved.Element("DUT1_Iteration"));
+        }
+
+        [Fact]
+        public void DUT2sAbortStopsItsLongRunAndOffersExecuteAgain()
+        {
+            Button execute = Get<Button>("buttonExecute2");
+            TextBoxBase memory = Get<TextBoxBase>("testStatus2");
+            execute.PerformClick();
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (!memory.Text.Contains(":DUT 2:Iteration 1 Started:") && DateTime.Now < until)
+                Application.DoEvents();
+
+            Get<Button>("buttonAbort2").PerformClick();
+            until = DateTime.Now.AddSeconds(30);
+            while (!execute.Enabled && DateTime.Now < until)
+                Application.DoEvents();
+
+            Assert.True(execute.Enabled);
+            Assert.DoesNotContain(":DUT 2:Iteration 9999 ", memory.Text);
         }
 
         [Fact]
