@@ -655,6 +655,10 @@ namespace RALNOZA.QTMApplication
                     {
                         switch (e.Tool.Key)
                         {
+                            case "Save":
+                            case "SaveAs":
+                                MenuMessages(e.Tool.Key);
+                                break;
                             case "Collapse All Tests":
                                 CollapseExpandAllTests(true);
                                 break;

@@ -19,8 +19,7 @@ namespace RALNOZA.QTMApplication
             "Run Test", "Run Test Now", "Stop Test", "New Folder", "Loop Setup", "Cut", "Copy", "Paste",
             "Delete Test", "Rename Test", "Toggle BreakPoint", "Toggle Logging", "Text View...",
             "Show Parameters", "Show Static View of Parameters", "Collapse All Tests", "Expand All Tests",
-            "Clear All Comments", "Synchronize", "Import Test Tree", "Link Tree", "Unlink Tree",
-            "Re-link Tree", "Update Link(s)", "Linked Tree", "CustomLink", "Refresh", "Create Test Case",
+            "Clear All Comments", "Synchronize", "Import Test Tree", "Linked Tree", "Refresh", "Create Test Case",
             "Update Test Cases", "Revert Test Case", "Refresh Test Case", "Switch To Draft",
             "Manual Test Results", "DEBUG - Generate TestCase Data", "Save", "SaveAs"
         };
@@ -160,7 +159,10 @@ namespace RALNOZA.QTMApplication
             // tools, menus and the toolbar
             //
             this.ultraToolbarsManager1.DockWithinContainer = this;
+            // "Linked Tree" is the group of the link commands.
+            AddMenu("Linked Tree", new string[] { "Link Tree", "Unlink Tree", "Re-link Tree", "Update Link(s)" });
             AddMenu("Test Tree Menu", TestTreeTools);
+            ShowTestCaseMenuCommands(false);
             AddMenu("Target Menu", TargetTools);
             AddMenu("Container Menu", ContainerTools);
             AddMenu("Dll Menu", ContainerTools);
@@ -207,7 +209,7 @@ namespace RALNOZA.QTMApplication
                 {
                     this.ultraToolbarsManager1.Tools.Add(new ButtonTool(toolKey));
                 }
-                menu.Tools.Add(new ButtonTool(toolKey));
+                menu.Tools.Add(this.ultraToolbarsManager1.Tools[toolKey] is PopupMenuTool ? (ToolBase)new PopupMenuTool(toolKey) : new ButtonTool(toolKey));
             }
         }
     }

@@ -157,6 +157,8 @@ namespace Infragistics.Win.UltraWinTree
         public bool HasNodes { get { return base.Nodes.Count > 0; } }
         public bool Visible { get; set; } = true;
         public List<object> LeftImages { get { return leftImages; } }
+        /// <summary>The path of texts from the root; a node in no tree gives it from its parents.</summary>
+        public new string FullPath { get { return TreeView != null ? base.FullPath : Parent == null ? Text : Parent.FullPath + "\\" + Text; } }
 
         public UltraTreeNode RootNode
         {

@@ -198,7 +198,7 @@ namespace QTMApplication.Tests
                 return (SerializeComponents)new XmlSerializer(typeof(SerializeComponents)).Deserialize(stream);
         }
 
-        private static string WriteTree()
+        internal static string WriteTree()
         {
             string fileName = Path.Combine(Folder(), "Bench.xtt");
             RootTest root = new RootTest("Bench");

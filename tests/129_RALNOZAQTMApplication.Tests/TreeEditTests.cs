@@ -166,6 +166,84 @@ namespace QTMApplication.Tests
             Assert.Equal(2, savedStartUp.TestList.Count);
         }
 
+        /// <summary>Clicks the item of that text in the test tree's menu (its "Linked Tree" group included), as a right-click on the tree shows it.</summary>
+        internal static void TreeMenu(string text)
+        {
+            UltraTree tree = TestTreeWindow.TTDView.TestTree;
+            ContextMenuStrip menu = tree.ContextMenuStrip;
+            menu.Show(tree, Point.Empty);
+            var items = menu.Items.Cast<ToolStripItem>().ToList();
+            for (int i = 0; i < items.Count; i++)
+            {
+                var group = items[i] as ToolStripMenuItem;
+                if (group != null && group.HasDropDownItems) { group.ShowDropDown(); items.AddRange(group.DropDownItems.Cast<ToolStripItem>()); }
+            }
+            ToolStripItem item = items.First(it => it.Text == text && it.Available);
+            menu.Close();
+            // A right-click gives the tree the focus its menu's commands ask for (WM_SETFOCUS; Xvfb has no window manager to give it).
+            typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { Message.Create(tree.Handle, 0x7, IntPtr.Zero, IntPtr.Zero) });
+            item.PerformClick();
+        }
+
+        /// <summary>Types the text into the label edit box of the node being edited (the selected one) and ends the edit.</summary>
+        private static void TypeLabel(string text)
+        {
+            UltraTreeNode node = TestTreeWindow.TTDView.TestTree.SelectedNodes[0];
+            MainWindowTests.Controls(node.TreeView).OfType<TextBox>().First().Text = text;
+            node.EndEdit(false);
+        }
+
+        /// <summary>Rename Test and a new folder's name typed in the tree reach the test and the file the tree menu's Save writes; no test-case command shows without its plug-in.</summary>
+        [Fact]
+        public void ARenamedTestAndANamedFolderKeepTheirNamesWhenSaved()
+        {
+            string file = MainWindowTests.WriteTree();
+            MainWindowTests.RunQtm(qtm =>
+            {
+                UltraTreeNode tx = MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), power = MainWindowTests.Node(tx, "Power");
+                power.Selected = true;
+                TreeMenu("Rename Test");
+                TypeLabel("Output Power");
+                tx.Selected = true;
+                Assert.Throws<InvalidOperationException>(() => TreeMenu("Update Test Cases"));
+                TreeMenu("New Folder");
+                TypeLabel("Rx");
+                TreeMenu("Save");
+            }, dialog => { if (MainWindowTests.Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close(); }, file, "/nosplashscreen");
+            RootTest saved = Open(file);
+            Assert.Equal("Output Power", ((FolderTest)saved.TestList[0]).TestList.Cast<BaseTest>().First().Properties.TestName);
+            Assert.IsType<FolderTest>(saved.FindTestFromTestName("Rx", false));
+        }
+
+        /// <summary>Import Test Tree brings in the chosen tree's folder with its tests, which Save writes.</summary>
+        [Fact]
+        public void AnImportedTreeBringsItsTestsAndIsSaved()
+        {
+            string imported = Path.Combine(MainWindowTests.Folder(), "Imported.xtt");
+            File.Copy(RunTests.WriteTree(RunTests.Test("SampleDotNet.Sample.TestA"), RunTests.Test("SampleDotNet.Sample.TestC")), imported, true);
+            string file = MainWindowTests.WriteTree();
+            var files = new Queue<string>(new[] { imported });
+            MainWindowTests.RunQtm(qtm =>
+            {
+                MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
+                TreeMenu("Import Test Tree");
+                TreeMenu("Save");
+            }, dialog =>
+            {
+                ComboBox fileName = MainWindowTests.Controls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileName != null && files.Count > 0)
+                {
+                    fileName.Text = files.Dequeue();
+                    MainWindowTests.Controls(dialog).OfType<Button>().First(b => b.Text.Contains("Open")).PerformClick();
+                }
+                else if (MainWindowTests.Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No;
+                else dialog.Close();
+            }, file, "/nosplashscreen");
+            Assert.IsType<DotNetTest>(Open(file).FindTestFromTestName("TestA", false));
+            Assert.IsType<DotNetTest>(Open(file).FindTestFromTestName("TestC", false));
+        }
+
         /// <summary>The command line's rules: a repeated variable keeps its first value, a value holding '='
         /// is dropped, a bad location or time leaves the default, a help switch fails the parse.</summary>
         [Theory]

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using RALNOZA.QTMApplication.Registry;
 using RALNOZA.QTMInterface;
 
 namespace RALNOZA.QTMApplication
@@ -418,18 +419,34 @@ namespace RALNOZA.QTMApplication
             msgDelegate(msgType, msg);
         }
 
+        /// <summary>Takes the parameters the test's container gives now (its target's GetAllParamInfo), keeping the values and limits of those it had.</summary>
         public virtual bool SyncParameters(ArrayList failedList)
         {
-            return true;
+            QTMTestContainer container;
+            QTMTarget target = QTM.theRegistry.GetTarget(Properties.TargetName);
+            object objParams = null;
+            if (target != null && QTM.theRegistry.LoadContainer(Properties.RealName, Properties.TargetName, false)
+                && QTM.theRegistry.GetContainerForTest(Properties.RealName, target.Name, out container))
+                target.GetAllParamInfo(this, Properties.RealName, container.Name, ref objParams);
+            if (objParams == null)
+            {
+                failedList.Add(Properties.TestName);
+                return false;
+            }
+            ParameterCollection oldParams = Properties.Parameters;
+            Properties.Parameters = new ParameterCollection(objParams).SelectedParameters();
+            return oldParams == null || Properties.SyncParameters(oldParams);
         }
 
         public virtual bool ResetRetryCount()
         {
+            Properties.RetryCount = 0;
             return true;
         }
 
         public virtual bool ResetComment()
         {
+            Properties.Comment = "";
             return true;
         }
 
@@ -443,10 +460,12 @@ namespace RALNOZA.QTMApplication
 
         public virtual void RemoveRegistrationInformation()
         {
+            Properties.NodeRID = -1;
         }
 
         public virtual void RemoveLoopLinkTest(string strIndex)
         {
+            Properties.LoopLinks.Remove(strIndex);
         }
 
         public virtual void OnPropChanged(PropertyValueChangedEventArgs e)
