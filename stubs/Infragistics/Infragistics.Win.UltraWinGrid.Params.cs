@@ -604,6 +604,14 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
+        private System.Data.DataTable boundTable;
+
+        /// <summary>A column added to the bound table shows, as the grid it stands in for shows it (Mono's grid takes the columns only when bound).</summary>
+        private void OnBoundColumnsChanged(object sender, System.ComponentModel.CollectionChangeEventArgs e)
+        {
+            DataSource = DataSource;
+        }
+
         /// <summary>A DataSet shows its first table as band 0 (the grid is flat: related tables are not shown).</summary>
         public new object DataSource
         {
@@ -611,9 +619,14 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 System.Data.DataSet set = value as System.Data.DataSet;
+                if (boundTable != null) boundTable.Columns.CollectionChanged -= OnBoundColumnsChanged;
+                boundTable = set != null && set.Tables.Count > 0 ? set.Tables[0] : value as System.Data.DataTable;
+                if (boundTable != null) boundTable.Columns.CollectionChanged += OnBoundColumnsChanged;
                 base.DataSource = null;
-                DataMember = set != null && set.Tables.Count > 0 ? set.Tables[0].TableName : "";
+                DataMember = "";
                 base.DataSource = value;
+                // Mono's grid empties the member when a new source replaces a shown one: the member is set after it, which binds the table's columns.
+                DataMember = set != null && set.Tables.Count > 0 ? set.Tables[0].TableName : "";
             }
         }
 
@@ -678,6 +691,14 @@ namespace Infragistics.Win.UltraWinGrid
                 return;
             GridItemState.Of(row).Initialized = true;
             InitializeRow(this, new InitializeRowEventArgs(new UltraGridRow(row), false));
+        }
+
+        /// <summary>Return ends the cell's edit, as the grid it stands in for does.</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Return && IsCurrentCellInEditMode)
+                return EndEdit();
+            return base.ProcessDialogKey(keyData);
         }
 
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)

@@ -172,7 +172,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Runs the tree with /runtree /close; returns QTM's exit code (1 passed, -2 failed).</summary>
-        private static int RunTree(string file)
+        internal static int RunTree(string file)
         {
             // The exit code a new process starts with (an earlier run of this process set it).
             typeof(QTM).GetField("exitCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 1);
@@ -181,7 +181,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>The script of the run-rule trees: it writes its name to the log, then its Level output (limits 0..10: 42 fails).</summary>
-        private static string LogScript()
+        internal static string LogScript()
         {
             string script = Path.Combine(MainWindowTests.Folder(), "Log.sh");
             File.WriteAllText(script, "#!/bin/sh\necho $2 >> \"$1\"\necho .Level.$3\n");
@@ -189,7 +189,7 @@ namespace QTMApplication.Tests
             return script;
         }
 
-        private static ScriptTest Logged(string name, string log, int level)
+        internal static ScriptTest Logged(string name, string log, int level)
         {
             ScriptTest test = new ScriptTest(name, "This PC");
             test.Properties.RealName = "Log.sh";
@@ -201,13 +201,13 @@ namespace QTMApplication.Tests
             return test;
         }
 
-        private static string Log(string log)
+        internal static string Log(string log)
         {
             return File.Exists(log) ? string.Join(",", File.ReadAllLines(log)) : "";
         }
 
         /// <summary>132's TestLimits: its input (own value 7, or the GV named) within MyOutProperty's limits 5..10.</summary>
-        private static BaseTest TestLimits(string gvGet = "")
+        internal static BaseTest TestLimits(string gvGet = "")
         {
             ParameterCls input = Param("MyInProperty", DataType.Int, "7", IOType.Input);
             input.GlobalVariableName = gvGet;

@@ -1,0 +1,81 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTree;
+using RALNOZA.QTMApplication;
+using Xunit;
+
+namespace QTMApplication.Tests
+{
+    /// <summary>QTM's editors on its window at Engineer level: the parameter grid, Loop Setup, the Properties pane.</summary>
+    public class EditorTests
+    {
+        private static void KeepFolder(Form dialog)
+        {
+            // Mono names no Program Files folder, so every Save asks about it: keep the folder.
+            if (MainWindowTests.Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close();
+        }
+
+        /// <summary>After a run, the parameter grid shows each selected test's parameters, the second test's too, and again the first's;
+        /// a value typed into the second test's grid is taken on Return.</summary>
+        [Fact]
+        public void TheParameterGridShowsEachSelectedTestsParametersAndTakesAValueOnReturn()
+        {
+            string file = RunTests.WriteTree(RunTests.Test("SampleDotNet.Sample.TestA", RunTests.Param("Voltage", RALNOZA.QTMInterface.DataType.Double, "10", RALNOZA.QTMInterface.IOType.Input)), RunTests.TestLimits());
+            BaseTest limits = null;
+            MainWindowTests.RunQtm(qtm =>
+            {
+                MainWindowTests.Click(qtm, "Run Tree");
+                Application.DoEvents();
+                UltraTreeNode tx = MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                UltraGrid grid = (UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridInput", true)[0];
+                foreach (string test in new[] { "TestA", "TestLimits", "TestA", "TestLimits" })
+                {
+                    MainWindowTests.Node(tx, test).Selected = true;
+                    MainWindowTests.Click(qtm, "Show Parameters");
+                    Application.DoEvents();
+                    Assert.Equal(test == "TestA" ? "Voltage" : "MyInProperty", grid.Rows[0].Cells[TTDParamView.PARAMETER_NAME].Value);
+                }
+                limits = (BaseTest)MainWindowTests.Node(tx, "TestLimits").Tag;
+                grid.ActiveCell = grid.Rows[0].Cells[TTDParamView.VALUE];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "8";
+                grid.NotifyCurrentCellDirty(true);
+                typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid.EditingControl, new object[] { Keys.Return });
+                Assert.False(grid.IsCurrentCellInEditMode);
+            }, RunTests.Answer, file, "/nosplashscreen");
+            Assert.Equal("8", limits.Properties.Parameters.GetParamValue("MyInProperty"));
+        }
+
+        /// <summary>Loop Setup on folder Tx: a list loop over the logged test's Name, 7, 9 and 6, saved; the folder then runs three times with them.</summary>
+        [Fact]
+        public void AListLoopMadeInLoopSetupIsSavedAndRuns()
+        {
+            string log = Path.Combine(MainWindowTests.Folder(), "Loop.log");
+            File.Delete(log);
+            string file = RunTests.WriteTree(RunTests.LogScript(), RALNOZA.QTMInterface.QTMTestTypes.ScriptTest, RunTests.Logged("L", log, 5));
+            MainWindowTests.RunQtm(qtm =>
+            {
+                MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
+                MainWindowTests.Click(qtm, "Loop Setup");
+                MainWindowTests.Click(qtm, "Save");
+            }, dialog =>
+            {
+                if (!(dialog is LoopSetup)) { KeepFolder(dialog); return; }
+                dialog.BeginInvoke((MethodInvoker)delegate
+                {
+                    UltraTree tests = (UltraTree)dialog.Controls.Find("treeTest", true)[0], parameters = (UltraTree)dialog.Controls.Find("treeParam", true)[0];
+                    tests.Nodes.Cast<UltraTreeNode>().SelectMany(n => n.Nodes.Cast<UltraTreeNode>()).First(n => n.Text == "L").Selected = true;
+                    parameters.Nodes.Cast<UltraTreeNode>().First(n => n.Text.StartsWith("Name")).Selected = true;
+                    ((RadioButton)dialog.Controls.Find("radioList", true)[0]).Checked = true;
+                    dialog.Controls.Find("textList", true)[0].Text = "7,9,6";
+                    ((Button)dialog.Controls.Find("btnInputChange", true)[0]).PerformClick();
+                    ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                });
+            }, file, "/nosplashscreen");
+            RunTests.RunTree(file);
+            Assert.Equal("7,9,6", RunTests.Log(log));
+        }
+    }
+}
