@@ -77,5 +77,40 @@ namespace QTMApplication.Tests
             RunTests.RunTree(file);
             Assert.Equal("7,9,6", RunTests.Log(log));
         }
+    
+
+        /// <summary>Retry Count, Stop On Error and Test Result Based On Limits typed into the Properties pane and confirmed with Return are the test's and saved.</summary>
+        [Fact]
+        public void ValuesTypedIntoThePropertiesPaneAreKeptAndSaved()
+        {
+            string file = MainWindowTests.WriteTree();
+            TestProperties shown = null;
+            MainWindowTests.RunQtm(qtm =>
+            {
+                BaseTest power = (BaseTest)MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Tag;
+                MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Selected = true;
+                PropertyGrid grid = (PropertyGrid)TestTreeWindow.TTDView.Controls.Find("gridTTDProp", true)[0];
+                for (Control c = grid; c.Parent != null; c = c.Parent)
+                    if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+                Application.DoEvents();
+                foreach (string[] typed in new[] { new[] { "RetryCount", "2" }, new[] { "StopOnError", "SkipTheFolder" }, new[] { "TestResultBasedOnLimits", "True" } })
+                {
+                    GridItem root = grid.SelectedGridItem;
+                    while (root.Parent != null) root = root.Parent;
+                    grid.SelectedGridItem = MainWindowTests.Item(root, typed[0]);
+                    Application.DoEvents();
+                    Control box = MainWindowTests.Controls(grid).Find(c => c is TextBox && c.Parent.GetType().Name == "PropertyGridTextBox");
+                    box.Focus();
+                    box.Text = typed[1];
+                    typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { Keys.Return });
+                    Application.DoEvents();
+                }
+                shown = power.Properties;
+                MainWindowTests.Click(qtm, "Save");
+            }, KeepFolder, file, "/nosplashscreen");
+            Assert.Equal(2, shown.RetryCount);
+            TestProperties saved = ((FolderTest)MainWindowTests.Open(file).theRootTest.TestList[0]).FindTestFromTestName("Power", false).Properties;
+            Assert.Equal(new object[] { 2, RALNOZA.CompareTestTree.StopOnErrorTypes.SkipTheFolder, true }, new object[] { saved.RetryCount, saved.StopOnError, saved.TestResultBasedOnLimits });
+        }
     }
 }

@@ -192,7 +192,7 @@ namespace QTMApplication.Tests
             return null;
         }
 
-        private static SerializeComponents Open(string fileName)
+        internal static SerializeComponents Open(string fileName)
         {
             using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 return (SerializeComponents)new XmlSerializer(typeof(SerializeComponents)).Deserialize(stream);
@@ -360,7 +360,7 @@ namespace QTMApplication.Tests
             ((Button)box.GetType().GetField("dialog_button", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box)).PerformClick();
         }
 
-        private static GridItem Item(GridItem parent, string label)
+        internal static GridItem Item(GridItem parent, string label)
         {
             foreach (GridItem item in parent.GridItems)
             {

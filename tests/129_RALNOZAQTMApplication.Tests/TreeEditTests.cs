@@ -179,6 +179,7 @@ namespace QTMApplication.Tests
                 if (group != null && group.HasDropDownItems) { group.ShowDropDown(); items.AddRange(group.DropDownItems.Cast<ToolStripItem>()); }
             }
             ToolStripItem item = items.First(it => it.Text == text && it.Available);
+            foreach (var group in items.OfType<ToolStripMenuItem>().Where(g => g.HasDropDownItems)) group.HideDropDown();
             menu.Close();
             // A right-click gives the tree the focus its menu's commands ask for (WM_SETFOCUS; Xvfb has no window manager to give it).
             typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

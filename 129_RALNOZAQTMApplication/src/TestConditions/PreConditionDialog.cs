@@ -135,7 +135,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                 {
                     // Edits go to the clone so that the stored condition stays unchanged until it
                     // is saved.
-                    conditionToModify = conditionSelected.Clone() as TestPreCondition;
+                    conditionToModify = Clone(conditionSelected);
                 }
 
                 chkConditionActive.Checked = preConditionMgr.Enabled;
@@ -496,7 +496,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                 if (formulaBuilderUC1.SelectedCondition != null)
                 {
                     conditionSelected = formulaBuilderUC1.SelectedCondition as TestPreCondition;
-                    conditionToModify = conditionSelected.Clone() as TestPreCondition;
+                    conditionToModify = Clone(conditionSelected);
                     LoadCondition();
                 }
                 // A condition picked from the grid already exists, so its next save asks before
@@ -532,7 +532,7 @@ namespace RALNOZA.QTMApplication.TestConditions
             }
             testPreCondition.Name = "C" + i;
             conditionSelected = testPreCondition;
-            conditionToModify = testPreCondition.Clone() as TestPreCondition;
+            conditionToModify = Clone(testPreCondition);
 
             formulaBuilderUC1.AddCondition(testPreCondition);
             formulaBuilderUC1.HighlightedCondition = testPreCondition;
@@ -568,6 +568,17 @@ namespace RALNOZA.QTMApplication.TestConditions
         private void btnSaveCondition_Click(object sender, EventArgs e)
         {
             SaveCondition();
+        }
+
+        /// <summary>
+        /// A copy of the condition that keeps its type and test: BaseCondition.Clone gives a plain
+        /// BaseCondition, which is no TestPreCondition.
+        /// </summary>
+        private static TestPreCondition Clone(TestPreCondition condition)
+        {
+            TestPreCondition copy = (TestPreCondition)condition.Copy(new TestPreCondition());
+            copy.TestIndex = condition.TestIndex;
+            return copy;
         }
 
         /// <summary>
