@@ -112,5 +112,35 @@ namespace QTMApplication.Tests
             TestProperties saved = ((FolderTest)MainWindowTests.Open(file).theRootTest.TestList[0]).FindTestFromTestName("Power", false).Properties;
             Assert.Equal(new object[] { 2, RALNOZA.CompareTestTree.StopOnErrorTypes.SkipTheFolder, true }, new object[] { saved.RetryCount, saved.StopOnError, saved.TestResultBasedOnLimits });
         }
+    
+        /// <summary>A pre-condition made in its dialog (New Condition, its test, Save, Active, OK to the default expression) is the test's and saved.</summary>
+        [Fact]
+        public void APreConditionMadeInItsDialogIsSaved()
+        {
+            string file = MainWindowTests.WriteTree();
+            MainWindowTests.RunQtm(qtm =>
+            {
+                MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Selected = true;
+                MainWindowTests.EditProperty("PreConditionEnabled");
+                MainWindowTests.Click(qtm, "Save");
+            }, dialog =>
+            {
+                if (dialog is RALNOZA.QTMApplication.TestConditions.PreConditionDialog)
+                    dialog.BeginInvoke((MethodInvoker)delegate
+                    {
+                        foreach (string button in new[] { "btnNewCondition", "ultraTreeView", "btnSaveCondition", "chkConditionActive", "btnOK" })
+                        {
+                            Control control = dialog.Controls.Find(button, true)[0];
+                            if (control is UltraTree) MainWindowTests.Node(MainWindowTests.Node(((UltraTree)control).Nodes[0], "Tx"), "Power").Selected = true;
+                            else if (control is CheckBox) ((CheckBox)control).Checked = true; else ((Button)control).PerformClick();
+                        }
+                        if (dialog.Visible) dialog.Close();
+                    });
+                else if (MainWindowTests.Text(dialog).StartsWith("Default expression")) dialog.DialogResult = DialogResult.OK;
+                else KeepFolder(dialog);
+            }, file, "/nosplashscreen");
+            RALNOZA.QTMApplication.TestConditions.ConditionMgr saved = ((FolderTest)MainWindowTests.Open(file).theRootTest.TestList[0]).FindTestFromTestName("Power", false).Properties.PreCondition;
+            Assert.Equal(new object[] { true, "C1" }, new object[] { saved.Enabled, saved.Conditions.Single().Name });
+        }
     }
 }

@@ -347,7 +347,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Clicks the "..." button of the Properties pane's row of that property, as the mouse does.</summary>
-        private static void EditProperty(string property)
+        internal static void EditProperty(string property)
         {
             PropertyGrid grid = (PropertyGrid)TestTreeWindow.TTDView.Controls.Find("gridTTDProp", true)[0];
             // The tabs the grid lies on (the main window's Test Tree pane, the tree view's Properties tab) are clicked.
