@@ -489,6 +489,9 @@ namespace RALNOZA.QTMApplication
                 this.ultraToolbarsManager1.Tools["Re Connect"].SharedProps.Enabled = false;
                 this.ultraToolbarsManager1.Tools["Disconnect"].SharedProps.Enabled = false;
             }
+            // The device's CTS DLLs and scripts (tools This PC's menu shares and may have hidden).
+            this.ultraToolbarsManager1.Tools["Add CTS DLL"].SharedProps.Visible = true;
+            this.ultraToolbarsManager1.Tools["Add Script"].SharedProps.Visible = true;
             this.ultraToolbarsManager1.SetContextMenuUltra(
                 ultraTreeRegistry, "Remote Target");
         }

@@ -37,7 +37,7 @@ namespace RALNOZA.QTMApplication
 
         private static readonly string[] RemoteTargetTools =
         {
-            "Connect", "Disconnect", "Re Connect", "Delete Target", "Options..."
+            "Add CTS DLL", "Add Script", "Connect", "Disconnect", "Re Connect", "Delete Target", "Options..."
         };
 
         private void InitializeComponent()

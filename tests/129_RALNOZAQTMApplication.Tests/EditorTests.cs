@@ -38,14 +38,20 @@ namespace QTMApplication.Tests
                     Assert.Equal(test == "TestA" ? "Voltage" : "MyInProperty", grid.Rows[0].Cells[TTDParamView.PARAMETER_NAME].Value);
                 }
                 limits = (BaseTest)MainWindowTests.Node(tx, "TestLimits").Tag;
-                grid.ActiveCell = grid.Rows[0].Cells[TTDParamView.VALUE];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "8";
-                grid.NotifyCurrentCellDirty(true);
-                typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid.EditingControl, new object[] { Keys.Return });
+                Type(grid, 0, "8");
                 Assert.False(grid.IsCurrentCellInEditMode);
             }, RunTests.Answer, file, "/nosplashscreen");
             Assert.Equal("8", limits.Properties.Parameters.GetParamValue("MyInProperty"));
+        }
+
+        /// <summary>Types the value into the Value cell of the grid's row and ends the edit with Return.</summary>
+        internal static void Type(UltraGrid grid, int row, string value)
+        {
+            grid.ActiveCell = grid.Rows[row].Cells[TTDParamView.VALUE];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = value;
+            grid.NotifyCurrentCellDirty(true);
+            typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid.EditingControl, new object[] { Keys.Return });
         }
 
         /// <summary>Loop Setup on folder Tx: a list loop over the logged test's Name, 7, 9 and 6, saved; the folder then runs three times with them.</summary>

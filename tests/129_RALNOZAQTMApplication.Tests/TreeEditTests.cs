@@ -95,7 +95,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Drops the library's selected nodes on the tree's node, as the tree view's DragDrop handler takes a drag from the library.</summary>
-        private static void Drop(UltraTree library, UltraTreeNode libraryTest, UltraTreeNode on)
+        internal static void Drop(UltraTree library, UltraTreeNode libraryTest, UltraTreeNode on)
         {
             libraryTest.Selected = true;
             Point p = on.TreeView.PointToScreen(new Point(on.Bounds.X + 2, on.Bounds.Y + 2));

@@ -374,7 +374,7 @@ namespace RALNOZA.QTMApplication
         /// Ends a run: takes the output values into the parameters, marks the test failed unless it
         /// passed (within its outputs' limits where its result is based on them), and reports the result.
         /// </summary>
-        protected void TestDone(TestResult result, object objResults)
+        protected internal void TestDone(TestResult result, object objResults)
         {
             if (objResults != null && Properties.Parameters != null)
                 Properties.Parameters.UpdateParameters(objResults, false);

@@ -113,15 +113,22 @@ namespace RALNOZA.QTMApplication
         public override void RunQTMTest(string testName, string containerName, ref object objParameters, ref object objProperties)
         {
             KernelTestEnd end = new KernelTestEnd(Properties.Parameters);
-            // The kernel's nine properties (name, target, redirect output, no window, shell execute, verb,
-            // working directory, window, exit after start): it parses the output values only from redirected output.
             if (objProperties == null)
-                objProperties = new object[] { Properties.TestName, Properties.TargetName, true, true, false, "", "", "Script Log", false };
+                objProperties = RunProperties(Properties);
             ScriptDoneEventHandler done = end.Done;
             scriptKernel.OnScriptDone += done;
             try { end.Wait(scriptKernel.RunTest(containerName, ref end.Parameters, ref objProperties)); }
             finally { scriptKernel.OnScriptDone -= done; }
             TestDone(end.Result, end.Parameters);
+        }
+
+        /// <summary>
+        /// The script kernel's nine properties (name, target, redirect output, no window, shell execute, verb,
+        /// working directory, window, exit after start): it parses the output values only from redirected output.
+        /// </summary>
+        internal static object[] RunProperties(TestProperties properties)
+        {
+            return new object[] { properties.TestName, properties.TargetName, true, true, false, "", "", "Script Log", false };
         }
 
         public static bool Load(string scriptName, ref string listOfTests)
@@ -310,25 +317,26 @@ namespace RALNOZA.CompareTestTree
         {
         }
 
-        /// <summary>Ends the running CTS test named testName with the client's result and output values.</summary>
+        /// <summary>Ends the running test named testName (a CTS test or a script on the target) with the client's result and output values.</summary>
         public static void OnTestDone(string testName, int testResult, object outParams)
         {
             foreach (BaseTest test in new ArrayList(BaseTest.ListOfTestsRunning.Values))
             {
-                CTSTest ctsTest = test as CTSTest;
-                if (ctsTest != null && (ctsTest.ToString() == testName || ctsTest.Properties.RealName == testName))
+                if ((test is CTSTest || test is ScriptTest) && (test.ToString() == testName || test.Properties.RealName == testName))
                 {
-                    ctsTest.TestDone(testResult == iPassed ? RALNOZA.QTMInterface.TestResult.Passed
-                        : testResult == iFailed ? RALNOZA.QTMInterface.TestResult.Failed : RALNOZA.QTMInterface.TestResult.Exception, outParams);
+                    RALNOZA.QTMInterface.TestResult result = testResult == iPassed ? RALNOZA.QTMInterface.TestResult.Passed
+                        : testResult == iFailed ? RALNOZA.QTMInterface.TestResult.Failed : RALNOZA.QTMInterface.TestResult.Exception;
+                    // The client reports from its own thread: the test ends on the window's, as the tests of This PC's kernels do.
+                    RALNOZA.QTMApplication.QTM.Window.BeginInvoke((System.Windows.Forms.MethodInvoker)delegate { test.TestDone(result, outParams); });
                     return;
                 }
             }
         }
 
-        /// <summary>Text a test on the target writes to a window: traced under the window's name.</summary>
+        /// <summary>Text a test on the target writes to a window: it goes to the debug window of that name.</summary>
         public static void OnTextOut(string windowName, string text)
         {
-            TraceMessage.Write(windowName, text, TraceMessageType.Trace);
+            RALNOZA.QTMDotNetKernelInterface.DebugMessage.Write(windowName, text);
         }
 
         public static void Options()

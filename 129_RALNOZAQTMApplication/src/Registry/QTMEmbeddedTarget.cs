@@ -178,7 +178,14 @@ namespace RALNOZA.QTMApplication.Registry
         public override void RunTest(BaseTest sender, string containerName, ref object objParams, ref object objProperties)
         {
             string result = "";
-            IClient.RunTest(sender.ToString(), containerName, sender.Properties.RealName, ref objParams, ref objProperties, ref result);
+            // The client reads the test's type by name, its parameters one row each (the layout of
+            // GetParameterObject) and its details: a CTS test's description and target, a script's
+            // nine run properties.
+            string testType = "RALNOZA.QTMApplication." + sender.GetType().Name;
+            objParams = (sender.Properties.Parameters ?? new ParameterCollection()).GetParameterObject();
+            if (objProperties == null)
+                objProperties = sender is ScriptTest ? ScriptTest.RunProperties(sender.Properties) : new object[] { sender.Properties.Description ?? "", Name };
+            IClient.RunTest(testType, containerName, sender.Properties.RealName, ref objParams, ref objProperties, ref result);
 
             // On a timeout the method keeps reconnecting, reloading the earlier libraries and
             // rerunning the test until the test runs or the user cancels. If the target is still
@@ -200,7 +207,7 @@ namespace RALNOZA.QTMApplication.Registry
                         System.Threading.Thread.Sleep(500);
                         LoadAllPreviousDLLs();
                         result = "";
-                        IClient.RunTest(sender.ToString(), containerName, sender.Properties.RealName, ref objParams, ref objProperties, ref result);
+                        IClient.RunTest(testType, containerName, sender.Properties.RealName, ref objParams, ref objProperties, ref result);
                     }
                     // If Connect() fails, result still holds TIMEOUT_ERROR from the last attempt,
                     // so the loop falls through to ask the user whether to retry.

@@ -420,7 +420,8 @@ namespace RALNOZA.QTMApplication.Registry
 				DllLoadedDetails msgDetails = new DllLoadedDetails();
                 // When newContainer is true the path check is skipped and msgDetails keeps its
                 // default, not-updated values.
-                if (newContainer || UpdateDllPath(testContainer, out msgDetails))
+                // An embedded target's container is on the device: its target loads it.
+                if (newContainer || targetParent is QTMEmbeddedTarget || UpdateDllPath(testContainer, out msgDetails))
                 {
                     bool bRet = targetParent.LoadContainer(testContainer, ref testList);
                     if (bRet)
