@@ -743,7 +743,11 @@ namespace Infragistics.Win.UltraWinGrid
                 return;
             ColumnStyle style = cell.Style != ColumnStyle.Default ? cell.Style : cell.Column.Style;
             if (cell.GridCell is DataGridViewButtonCell || style == ColumnStyle.Button || style == ColumnStyle.EditButton)
+            {
+                // The click's edit ends first, so the value the button's editor sets is not overwritten by the edit's text.
+                EndEdit();
                 ClickCellButton(this, new CellEventArgs(cell));
+            }
         }
 
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)

@@ -172,7 +172,7 @@ namespace QTMApplication.Tests
         }
 
         /// <summary>Makes the grid's cell of that row and column the current one (the grid scrolls to it) and clicks it as the mouse does.</summary>
-        private static void ClickCell(DataGridView grid, int row, string column)
+        internal static void ClickCell(DataGridView grid, int row, string column)
         {
             // The tabs the grid lies on are clicked, so that the grid is laid out as shown.
             for (Control c = grid; c.Parent != null; c = c.Parent)
