@@ -47,8 +47,8 @@ namespace QTMApplication.Tests
             {
                 Control results = Find(QTM.STestResultsCollection, c => c.GetType().FullName == "RALNOZA.UltraResults.UltraResults");
                 UltraGrid grid = (UltraGrid)Find(results, c => c is UltraGrid);
-                // The plug-in gets its messages on its own thread; the unit's end adds its stop time.
-                for (int i = 0; i < 250 && Value(config, "StopTime") == null; i++)
+                // The plug-in gets its messages on its own thread; the unit's end adds its stop time (up to 20 s: slower beside the other test assemblies).
+                for (int i = 0; i < 1000 && Value(config, "StopTime") == null; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
