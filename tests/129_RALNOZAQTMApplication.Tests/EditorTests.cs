@@ -109,15 +109,9 @@ namespace QTMApplication.Tests
             {
                 BaseTest power = (BaseTest)MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Tag;
                 MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "Power").Selected = true;
-                PropertyGrid grid = (PropertyGrid)TestTreeWindow.TTDView.Controls.Find("gridTTDProp", true)[0];
-                for (Control c = grid; c.Parent != null; c = c.Parent)
-                    if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
-                Application.DoEvents();
                 foreach (string[] typed in new[] { new[] { "RetryCount", "2" }, new[] { "StopOnError", "SkipTheFolder" }, new[] { "TestResultBasedOnLimits", "True" } })
                 {
-                    GridItem root = grid.SelectedGridItem;
-                    while (root.Parent != null) root = root.Parent;
-                    grid.SelectedGridItem = MainWindowTests.Item(root, typed[0]);
+                    PropertyGrid grid = MainWindowTests.SelectProperty(typed[0]);
                     Application.DoEvents();
                     Control box = MainWindowTests.Controls(grid).Find(c => c is TextBox && c.Parent.GetType().Name == "PropertyGridTextBox");
                     box.Focus();

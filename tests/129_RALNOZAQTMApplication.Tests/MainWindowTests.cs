@@ -346,8 +346,8 @@ namespace QTMApplication.Tests
             Assert.Equal(new[] { "LoopSetup", "ScenarioConditionDialog", "TTDArrayParamEdit", "PreConditionDialog", "QTMGlobalVariablesDialog" }, opened);
         }
 
-        /// <summary>Clicks the "..." button of the Properties pane's row of that property, as the mouse does.</summary>
-        internal static void EditProperty(string property)
+        /// <summary>Selects the Properties pane's row of that property; returns the pane's grid.</summary>
+        internal static PropertyGrid SelectProperty(string property)
         {
             PropertyGrid grid = (PropertyGrid)TestTreeWindow.TTDView.Controls.Find("gridTTDProp", true)[0];
             // The tabs the grid lies on (the main window's Test Tree pane, the tree view's Properties tab) are clicked.
@@ -356,11 +356,17 @@ namespace QTMApplication.Tests
             GridItem root = grid.SelectedGridItem;
             while (root.Parent != null) root = root.Parent;
             grid.SelectedGridItem = Item(root, property);
-            Control box = Controls(grid).Find(c => c.GetType().Name == "PropertyGridTextBox");
+            return grid;
+        }
+
+        /// <summary>Clicks the "..." button of the Properties pane's row of that property, as the mouse does.</summary>
+        internal static void EditProperty(string property)
+        {
+            Control box = Controls(SelectProperty(property)).Find(c => c.GetType().Name == "PropertyGridTextBox");
             ((Button)box.GetType().GetField("dialog_button", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box)).PerformClick();
         }
 
-        internal static GridItem Item(GridItem parent, string label)
+        private static GridItem Item(GridItem parent, string label)
         {
             foreach (GridItem item in parent.GridItems)
             {
