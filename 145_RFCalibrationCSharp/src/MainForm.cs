@@ -326,8 +326,10 @@ namespace RFCalibration_CSharp
             {
                 // Iterate through all tests
                 listTestList.Items.Clear();
-                // List row iTest holds XTT test iTest, so a ListBox index is also the XTT test
-                // index. buttonExecute_Click relies on this when it sets m_index.
+                // The server's test table is emptied with the list, so its ids start again at 0:
+                // list row iTest holds XTT test iTest, and a ListBox index is also the server's
+                // test id. buttonExecute_Click relies on this when it sets m_index.
+                rfCalServer.ClearTests();
                 for (int iTest = 0; iTest < xttParser.GetNumOfTests(); iTest++)
                 {
                     string testRealName = xttParser.GetRealName(iTest);

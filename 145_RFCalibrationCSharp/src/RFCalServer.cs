@@ -253,6 +253,18 @@ namespace RFCalibration_CSharp
         }
 
         /// <summary>
+        /// Empties the test table before another XTT's tests are added, so their ids start at 0
+        /// again. The COM server's interface has no such call: there the table is kept.
+        /// </summary>
+        public void ClearTests()
+        {
+            if (m_mode == RFCalServerMode.DLL)
+            {
+                stm_clear_test_db(m_iSTM, ref m_assemblyInfo);
+            }
+        }
+
+        /// <summary>
         /// The returned id is the key that AddParameter and ExecuteTestId expect. It stays 0 if
         /// m_mode matches neither case.
         /// </summary>

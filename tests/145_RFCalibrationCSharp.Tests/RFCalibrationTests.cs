@@ -116,11 +116,10 @@ namespace RFCalibration_CSharp.Tests
             Assert.DoesNotContain(":DUT 2:Iteration 9999 ", memory.Text);
         }
 
-        [Fact]
-        public void AnXttThatDoesNotParseLeavesTheListEmpty()
+        // Clicks an XTT Browse button and picks the file in Mono's file dialog; gives the title of a
+        // box shown after it, or null.
+        private string Browse(string button, string path)
         {
-            string bad = Path.Combine(dir, "bad.xtt");
-            File.WriteAllText(bad, "not a test tree");
             string message = null;
             var timer = new Timer { Interval = 500 };
             timer.Tick += (s, e) =>
@@ -130,7 +129,7 @@ namespace RFCalibration_CSharp.Tests
                     return;
                 if (open.GetType().Name == "DialogForm")
                 {
-                    open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = bad;
+                    open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
                     open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
                     return;
                 }
@@ -139,12 +138,44 @@ namespace RFCalibration_CSharp.Tests
                 open.Close();
             };
             timer.Start();
+            Get<Button>(button).PerformClick();
+            timer.Stop();
+            return message;
+        }
 
-            Get<Button>("buttonLoadXTT").PerformClick();
+        [Fact]
+        public void AnXttThatDoesNotParseLeavesTheListEmpty()
+        {
+            string bad = Path.Combine(dir, "bad.xtt");
+            File.WriteAllText(bad, "not a test tree");
 
-            Assert.Equal(form.Text, message);
+            Assert.Equal(form.Text, Browse("buttonLoadXTT", bad));
             Assert.Equal(bad, Get<TextBox>("textXTT").Text);
             Assert.Empty(Get<ListBox>("listTestList").Items);
+        }
+
+        [Fact]
+        public void ExecuteRunsTheTestOfTheXttBrowsedLast()
+        {
+            string therm = Path.Combine(dir, "therm.xtt");
+            File.WriteAllText(therm, "<XTT><Test Name='Therm Cal' RealName='RFCal_Therm'>" +
+                "<Parameter Name='Temp' RealName='TEMP' FirstFieldName='Value' FirstFieldValue='25' UserData='1'/></Test></XTT>");
+            string cal = Path.Combine(dir, "cal.xtt");
+            foreach (string dut in new[] { "", "2" })
+                foreach (string xtt in new[] { therm, cal })
+                {
+                    Assert.Null(Browse("buttonLoadXTT" + dut, xtt));
+                    Get<ListBox>("listTestList" + dut).SetSelected(0, true);
+                    Get<NumericUpDown>("numberOfIterations" + dut).Value = 1;
+                    Button execute = Get<Button>("buttonExecute" + dut);
+                    execute.PerformClick();
+                    DateTime until = DateTime.Now.AddSeconds(30);
+                    while (!execute.Enabled && DateTime.Now < until)
+                        Application.DoEvents();
+
+                    string expected = xtt == therm ? "Therm Cal Temp=TEMP Value=25 mode=1" : "Tx Cal Band=BAND Value=B1 mode=3";
+                    Assert.Equal(expected + " log=" + xtt + "\r\n", Get<TextBox>("textLog").Text);
+                }
         }
     }
 }
