@@ -88,8 +88,8 @@ namespace RALNOZA.QTMInterface
         Maintenance,
         Unknown,
         // The QTM application's own messages (scheduler, tree view, status bar, result queue).
-        BeforeWaitBeforeStart, BlockingCR, CheckIgnoringIntermediateResults, Complete,
-        EndIgnoringIntermediateResults, Error, ErrorNoReboot, ExitTestSequence,
+        BeforeWaitBeforeStart, BlockingCR, Complete,
+        Error, ErrorNoReboot, ExitTestSequence,
         ExplorerContainerLoadTest, Fail, Handler, HoldTestProcessComplete, HoldTestProcessFail,
         HoldTestProcessPass, LoopSame, MSG_CreateSubscript, MSG_ExpandTreeNodes,
         MSG_FolderTestComplete, MSG_NoParamView, MSG_OpenFolders, MSG_RefreshTTD,
@@ -98,10 +98,15 @@ namespace RALNOZA.QTMInterface
         MSG_TestPasted, MSG_TestQueueEnded, MSG_TestQueueEndedWithDebuggingSelected,
         MSG_UpDateLeftIcons, MSG_UpDateNodeTag, NoMessageTypeRelatedToResult, PauseSchedulerStart,
         Prompt, ResultMessage, RetryMessageReset, RunningTestDone, SendException, SetLoopTestResult,
-        SetupTestDone, StartIgnoringIntermediateResults, StartPass2Msg, Stdout, StdoutStdout,
-        StepEnd, StepStart, StopIgnoringIntermediateResults, SubmitTestData, TM_PROPERTY_UPDATE,
+        SetupTestDone, StartPass2Msg, Stdout, StdoutStdout,
+        StepEnd, StepStart, SubmitTestData, TM_PROPERTY_UPDATE,
         TM_STATUS_UPDATE, TestMessage, TestPanel_Summary, TestUpdate, TimeoutOccurred,
         VisibleTreeChanged,
+        // The scheduler's names for the hold of intermediate results that QTM's message handler
+        // keeps: a loop's start holds results, each pass's start drops those held of the pass before,
+        // its end releases them, and a loop inside a retried folder hands the hold back to the retry.
+        StartIgnoringIntermediateResults = OnTestMsgHold, EndIgnoringIntermediateResults = OnTestMsgClear,
+        StopIgnoringIntermediateResults = HoldTestProcessPass, CheckIgnoringIntermediateResults = RetryMessageReset,
     }
 
     /// <summary>

@@ -1070,8 +1070,7 @@ namespace RALNOZA.QTMApplication
             catch (Exception ex) { TraceMessage.Write(this.ToString(), "ResetComment " + this.Properties.TestName + " " + ex.Message, TraceMessageType.Exception); return false; }
          }
 
-         // This calls ResetRetryCount, not a comment reset, on the folder itself.
-         base.ResetRetryCount();
+         base.ResetComment();
          return true;
       }
 

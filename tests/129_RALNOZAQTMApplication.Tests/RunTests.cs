@@ -66,6 +66,8 @@ namespace QTMApplication.Tests
             if (container != null)
                 thisPC.AddTestContainer(container, containerType);
             string fileName = Path.Combine(folder, "Run.xtt");
+            // A loop's values are written as the loaded tree's parameters show them: the tree view's root is this tree's.
+            TTDUltraTreeView.TTDUltraRootNode = new UltraTreeNode { Tag = root };
             using (StreamWriter writer = new StreamWriter(fileName))
                 new XmlSerializer(typeof(SerializeComponents)).Serialize(writer, sc);
             return fileName;
@@ -225,17 +227,25 @@ namespace QTMApplication.Tests
             Assert.Equal(exitCode, RunTree(WriteTree(Test("SampleDotNet.Sample.TestA", Param("Voltage", DataType.Double, voltage, IOType.Input), Param("Power", DataType.Double, "4", IOType.Input), measured), TestLimits("MV"))));
         }
 
-        /// <summary>A test with retry count 2 runs again while it fails, three times at most, and stops at its first pass.</summary>
+        /// <summary>
+        /// A test with retry count 2 runs at most twice in all and stops at its first pass; the unit's
+        /// result is that of its last run (the script fails its first runs, as many as given).
+        /// </summary>
         [Theory]
-        [InlineData(42, "T,T,T", -2)]
-        [InlineData(5, "T", 1)]
-        public void ARetryCountRunsAFailingTestAgainUntilItPasses(int level, string runs, int exitCode)
+        [InlineData(0, "T", 1)]
+        [InlineData(1, "T,T", 1)]
+        [InlineData(2, "T,T", -2)]
+        public void ARetryCountRunsAFailingTestAgainUntilItPasses(int failures, string runs, int exitCode)
         {
             string log = Path.Combine(MainWindowTests.Folder(), "Retry.log");
             File.Delete(log);
-            ScriptTest test = Logged("T", log, level);
+            string script = Path.Combine(MainWindowTests.Folder(), "Flaky.sh");
+            File.WriteAllText(script, "#!/bin/sh\necho $2 >> \"$1\"\n[ $(wc -l < \"$1\") -gt $3 ] && echo .Level.5 || echo .Level.42\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            ScriptTest test = Logged("T", log, failures);
+            test.Properties.RealName = "Flaky.sh";
             test.Properties.RetryCount = 2;
-            Assert.Equal(exitCode, RunTree(WriteTree(LogScript(), QTMTestTypes.ScriptTest, test)));
+            Assert.Equal(exitCode, RunTree(WriteTree(script, QTMTestTypes.ScriptTest, test)));
             Assert.Equal(runs, Log(log));
         }
 
@@ -268,6 +278,21 @@ namespace QTMApplication.Tests
             Assert.Equal(ran, Log(log));
         }
 
+        /// <summary>Folder Loop of the tests, looping over the input of the last (TestLimits) with the values given.</summary>
+        private static FolderTest Loop(string values, bool ignoreIntermediateResults, params BaseTest[] tests)
+        {
+            BaseTest limits = tests[tests.Length - 1];
+            FolderTest loop = new FolderTest("Loop");
+            loop.TestList.AddRange(tests);
+            LoopCondition condition = new LoopCondition { LoopName = "In", TestName = limits.Properties.TestName, TestIndex = limits.Index, ParamName = "MyInProperty", LoopType = RALNOZA.QTMApplication.LoopTypes.LIST };
+            condition.OriginalValue = values;
+            condition.IgnoreIntermediateResults = ignoreIntermediateResults;
+            loop.FolderProperties.Scenarios = new LoopScenarioValues();
+            int duplicate = -1;
+            loop.FolderProperties.Scenarios.AddLoopCondition(condition, ref duplicate);
+            return loop;
+        }
+
         /// <summary>A folder looping over TestLimits' input with its stop-on-error SkipTheFolder runs every pass when none fails, and stops at the first that fails.</summary>
         [Theory]
         [InlineData("6,7,8", "L,L,L")]
@@ -276,18 +301,20 @@ namespace QTMApplication.Tests
         {
             string log = Path.Combine(MainWindowTests.Folder(), "Loop.log");
             File.Delete(log);
-            BaseTest limits = TestLimits();
-            FolderTest loop = new FolderTest("Loop");
+            FolderTest loop = Loop(values, false, Logged("L", log, 5), TestLimits());
             loop.Properties.StopOnError = RALNOZA.CompareTestTree.StopOnErrorTypes.SkipTheFolder;
-            loop.TestList.Add(Logged("L", log, 5));
-            loop.TestList.Add(limits);
-            LoopCondition condition = new LoopCondition { LoopName = "In", TestName = limits.Properties.TestName, TestIndex = limits.Index, ParamName = "MyInProperty", LoopType = RALNOZA.QTMApplication.LoopTypes.LIST };
-            condition.OriginalValue = values;
-            loop.FolderProperties.Scenarios = new LoopScenarioValues();
-            int duplicate = -1;
-            loop.FolderProperties.Scenarios.AddLoopCondition(condition, ref duplicate);
             RunTree(WriteTree(LogScript(), QTMTestTypes.ScriptTest, loop));
             Assert.Equal(runs, Log(log));
+        }
+
+        /// <summary>A loop over TestLimits' input (limits 5..10) that ignores its intermediate results has the result of its last pass; without the box any failed pass fails the unit.</summary>
+        [Theory]
+        [InlineData("12,7", true, 1)]
+        [InlineData("7,12", true, -2)]
+        [InlineData("12,7", false, -2)]
+        public void ALoopIgnoringIntermediateResultsHasTheResultOfItsLastPass(string values, bool ignore, int exitCode)
+        {
+            Assert.Equal(exitCode, RunTree(WriteTree(Loop(values, ignore, TestLimits()))));
         }
 
         /// <summary>A script test ends when its script ends: the script writes its input to a file after a second.</summary>

@@ -195,6 +195,12 @@ namespace QTMApplication.Tests
             node.EndEdit(false);
         }
 
+        /// <summary>Answers the tree menu's dialogs: No to saving under Program Files, the others closed (a confirmation goes on).</summary>
+        private static void AnswerSave(Form dialog)
+        {
+            if (MainWindowTests.Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close();
+        }
+
         /// <summary>Rename Test and a new folder's name typed in the tree reach the test and the file the tree menu's Save writes; no test-case command shows without its plug-in.</summary>
         [Fact]
         public void ARenamedTestAndANamedFolderKeepTheirNamesWhenSaved()
@@ -211,10 +217,28 @@ namespace QTMApplication.Tests
                 TreeMenu("New Folder");
                 TypeLabel("Rx");
                 TreeMenu("Save");
-            }, dialog => { if (MainWindowTests.Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close(); }, file, "/nosplashscreen");
+            }, AnswerSave, file, "/nosplashscreen");
             RootTest saved = Open(file);
             Assert.Equal("Output Power", ((FolderTest)saved.TestList[0]).TestList.Cast<BaseTest>().First().Properties.TestName);
             Assert.IsType<FolderTest>(saved.FindTestFromTestName("Rx", false));
+        }
+
+        /// <summary>Clear All Comments on a folder clears its comment and keeps its retry count; Save writes them.</summary>
+        [Fact]
+        public void ClearAllCommentsOnAFolderClearsItsCommentAndKeepsItsRetryCount()
+        {
+            string file = MainWindowTests.WriteTree();
+            MainWindowTests.RunQtm(qtm =>
+            {
+                UltraTreeNode tx = MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                ((BaseTest)tx.Tag).Properties.Comment = "Tx's comment";
+                ((BaseTest)tx.Tag).Properties.RetryCount = 2;
+                tx.Selected = true;
+                TreeMenu("Clear All Comments");
+                TreeMenu("Save");
+            }, AnswerSave, file, "/nosplashscreen");
+            BaseTest saved = (BaseTest)Open(file).TestList[0];
+            Assert.Equal(new object[] { "", 2 }, new object[] { saved.Properties.Comment ?? "", saved.Properties.RetryCount });
         }
 
         /// <summary>Import Test Tree brings in the chosen tree's folder with its tests, which Save writes.</summary>

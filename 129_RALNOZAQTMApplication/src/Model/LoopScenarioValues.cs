@@ -196,8 +196,8 @@ namespace RALNOZA.QTMApplication
         }
 
         /// <summary>
-        /// The loop a retry count gives a test: a count loop of retryCount + 1 runs on the test,
-        /// ended by the test's first pass.
+        /// The loop a retry count gives a test: a count loop of retryCount runs in all on the test,
+        /// ended by the test's first pass; the results of its tries before the last are ignored.
         /// </summary>
         public static LoopScenarioValues CreateRetyrLoop(string testName, string testIndex, int retryCount)
         {
@@ -207,7 +207,8 @@ namespace RALNOZA.QTMApplication
             condition.TestName = testName;
             condition.TestIndex = testIndex;
             condition.LoopType = LoopTypes.BYCOUNT;
-            condition.OriginalValue = (retryCount + 1).ToString();
+            condition.OriginalValue = retryCount.ToString();
+            condition.IgnoreIntermediateResults = true;
             scenario.loopConditions.Add(condition);
             scenario.Condition = new TestConditions.ConditionMgr("Passed");
             scenario.Condition.AddCondition(new Scenarios.ScenarioCondition("Passed", TestConditions.ConditionType.TestResult, TestResult.Passed, testIndex));
