@@ -182,13 +182,19 @@ namespace QTMApplication.Tests
             return MainWindowTests.ExitCode;
         }
 
+        /// <summary>A shell script of that name and body in the test folder, made executable; returns its path.</summary>
+        internal static string Script(string name, string body)
+        {
+            string script = Path.Combine(MainWindowTests.Folder(), name);
+            File.WriteAllText(script, "#!/bin/sh\n" + body);
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            return script;
+        }
+
         /// <summary>The script of the run-rule trees: it writes its name to the log, then its Level output (limits 0..10: 42 fails).</summary>
         internal static string LogScript()
         {
-            string script = Path.Combine(MainWindowTests.Folder(), "Log.sh");
-            File.WriteAllText(script, "#!/bin/sh\necho $2 >> \"$1\"\necho .Level.$3\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-            return script;
+            return Script("Log.sh", "echo $2 >> \"$1\"\necho .Level.$3\n");
         }
 
         internal static ScriptTest Logged(string name, string log, int level)
@@ -239,9 +245,7 @@ namespace QTMApplication.Tests
         {
             string log = Path.Combine(MainWindowTests.Folder(), "Retry.log");
             File.Delete(log);
-            string script = Path.Combine(MainWindowTests.Folder(), "Flaky.sh");
-            File.WriteAllText(script, "#!/bin/sh\necho $2 >> \"$1\"\n[ $(wc -l < \"$1\") -gt $3 ] && echo .Level.5 || echo .Level.42\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            string script = Script("Flaky.sh", "echo $2 >> \"$1\"\n[ $(wc -l < \"$1\") -gt $3 ] && echo .Level.5 || echo .Level.42\n");
             ScriptTest test = Logged("T", log, failures);
             test.Properties.RealName = "Flaky.sh";
             test.Properties.RetryCount = 2;
@@ -321,10 +325,8 @@ namespace QTMApplication.Tests
         [Fact]
         public void AScriptTestEndsWhenItsScriptEnds()
         {
-            string script = Path.Combine(MainWindowTests.Folder(), "Slow.sh"), written = script + ".txt";
+            string script = Script("Slow.sh", "sleep 1\necho ended > \"$1\"\n"), written = script + ".txt";
             File.Delete(written);
-            File.WriteAllText(script, "#!/bin/sh\nsleep 1\necho ended > \"$1\"\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
             ScriptTest test = new ScriptTest("Slow", "This PC");
             test.Properties.RealName = "Slow.sh";
             test.Properties.Parameters.Add(Param("File", DataType.String, written, IOType.Input));
@@ -339,9 +341,7 @@ namespace QTMApplication.Tests
         [Fact]
         public void AScriptTestsOutputOutsideItsLimitsFailsIt()
         {
-            string script = Path.Combine(MainWindowTests.Folder(), "Level.sh");
-            File.WriteAllText(script, "#!/bin/sh\necho .Level.42\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            string script = Script("Level.sh", "echo .Level.42\n");
             ScriptTest test = new ScriptTest("Level", "This PC");
             test.Properties.RealName = "Level.sh";
             test.Properties.TestResultBasedOnLimits = true;

@@ -65,6 +65,14 @@ namespace RFCalibration_CSharp.Tests
             Directory.Delete(dir, true);
         }
 
+        // Handles the window's events until done, 30 s at the most.
+        private static void WaitFor(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < until)
+                Application.DoEvents();
+        }
+
         private T Get<T>(string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -79,9 +87,7 @@ namespace RFCalibration_CSharp.Tests
 
             Get<Button>("buttonExecute").PerformClick();
             var chart = (System.Windows.Forms.DataVisualization.Charting.Chart)form.Controls.Find("memoryChart", true)[0];
-            DateTime until = DateTime.Now.AddSeconds(30);
-            while ((!Get<Button>("buttonExecute").Enabled || chart.Series["PrivateMemory"].Points.Count < 2) && DateTime.Now < until)
-                Application.DoEvents();
+            WaitFor(() => Get<Button>("buttonExecute").Enabled && chart.Series["PrivateMemory"].Points.Count >= 2);
 
             string status = Get<TextBox>("textStatus").Text;
             Assert.Contains("DUT1:Tx Cal...\r\nDUT1:Status 0\r\nDUT1:Rx Cal...\r\nDUT1:Status 0", status);
@@ -103,14 +109,10 @@ namespace RFCalibration_CSharp.Tests
             Button execute = Get<Button>("buttonExecute2");
             TextBoxBase memory = Get<TextBoxBase>("testStatus2");
             execute.PerformClick();
-            DateTime until = DateTime.Now.AddSeconds(30);
-            while (!memory.Text.Contains(":DUT 2:Iteration 1 Started:") && DateTime.Now < until)
-                Application.DoEvents();
+            WaitFor(() => memory.Text.Contains(":DUT 2:Iteration 1 Started:"));
 
             Get<Button>("buttonAbort2").PerformClick();
-            until = DateTime.Now.AddSeconds(30);
-            while (!execute.Enabled && DateTime.Now < until)
-                Application.DoEvents();
+            WaitFor(() => execute.Enabled);
 
             Assert.True(execute.Enabled);
             Assert.DoesNotContain(":DUT 2:Iteration 9999 ", memory.Text);
@@ -169,9 +171,7 @@ namespace RFCalibration_CSharp.Tests
                     Get<NumericUpDown>("numberOfIterations" + dut).Value = 1;
                     Button execute = Get<Button>("buttonExecute" + dut);
                     execute.PerformClick();
-                    DateTime until = DateTime.Now.AddSeconds(30);
-                    while (!execute.Enabled && DateTime.Now < until)
-                        Application.DoEvents();
+                    WaitFor(() => execute.Enabled);
 
                     string expected = xtt == therm ? "Therm Cal Temp=TEMP Value=25 mode=1" : "Tx Cal Band=BAND Value=B1 mode=3";
                     Assert.Equal(expected + " log=" + xtt + "\r\n", Get<TextBox>("textLog").Text);
