@@ -131,6 +131,9 @@ namespace RALNOZA.QTMApplication
 		public event RALNOZA.QTMTargetHelper.ScriptDoneEventHandler OnScriptDone;
 		
 		string receivedData = "";
+		// What a run's reply held after its acknowledgement: the test's first messages, when the
+		// device sent them before the acknowledgement was read. MonitorTestResult takes them first.
+		string receivedAfterAck = "";
 
 		string ScriptWindowName = "Script Log";
 
@@ -832,6 +835,8 @@ namespace RALNOZA.QTMApplication
 							// arrives later and is read on a pool thread, so RunTest returns
 							// before the test finishes and completion is reported only through the
 							// events.
+							int ackEnd = rcvdString.IndexOf( "</Root>" );
+							receivedAfterAck = ackEnd < 0 ? "" : rcvdString.Substring( ackEnd + "</Root>".Length );
 							ThreadPool.QueueUserWorkItem( new WaitCallback(this.MonitorTestResult), null );
 						}
 						else
@@ -868,7 +873,8 @@ namespace RALNOZA.QTMApplication
 				bool abort = false;
 				while( !abort )
 				{
-					string commandString = this.ReceiveData();
+					string commandString = receivedAfterAck.Trim() != "" ? receivedAfterAck : this.ReceiveData();
+					receivedAfterAck = "";
 	
 					Trace.WriteLine( commandString );
 					Trace.Flush();
