@@ -64,22 +64,24 @@ namespace QTMApplication.Tests
 
                     ((RootTest)TestTreeWindow.TTDView.TestTree.Nodes[0].Tag).RootProperties.EnableDatabase = false;
                     UltraTreeNode startUp = TestTreeWindow.TTDView.TestTree.Nodes[0].Nodes[0];
-                    TreeEditTests.Drop(library, measure, startUp);
+                    // The script first: each test's start, which reaches the debug windows with its result,
+                    // clears them, so the device's text is read from the window of the tree's last test.
+                    TreeEditTests.Drop(library, device.Nodes[1].Nodes[0], startUp);
                     TreeEditTests.Drop(library, measure, startUp.Nodes[0]);
-                    TreeEditTests.Drop(library, device.Nodes[1].Nodes[0], startUp.Nodes[1]);
+                    TreeEditTests.Drop(library, measure, startUp.Nodes[1]);
                     BaseTest[] tests = startUp.Nodes.Cast<UltraTreeNode>().Select(n => (BaseTest)n.Tag).ToArray();
-                    Assert.Equal("5", tests[0].Properties.Parameters.GetParameter("Power").UpperLimit);
+                    Assert.Equal("5", tests[1].Properties.Parameters.GetParameter("Power").UpperLimit);
                     UltraGrid grid = (UltraGrid)TestTreeWindow.TTDView.Controls.Find("ultraGridInput", true)[0];
-                    for (int i = 0; i < 2; i++)
+                    for (int i = 1; i < 3; i++)
                     {
                         startUp.Nodes[i].Selected = true;
                         MainWindowTests.Click(qtm, "Show Parameters");
                         Application.DoEvents();
-                        EditorTests.Type(grid, 0, i == 0 ? "1" : "10");
+                        EditorTests.Type(grid, 0, i == 1 ? "1" : "10");
                     }
-                    tests[2].Properties.Parameters.Add(RunTests.Param("A", DataType.Int, "2", IOType.Input));
-                    tests[2].Properties.Parameters.Add(RunTests.Param("B", DataType.Int, "3", IOType.Input));
-                    tests[2].Properties.Parameters.Add(RunTests.Param("Sum", DataType.Int, "0", IOType.Output));
+                    tests[0].Properties.Parameters.Add(RunTests.Param("A", DataType.Int, "2", IOType.Input));
+                    tests[0].Properties.Parameters.Add(RunTests.Param("B", DataType.Int, "3", IOType.Input));
+                    tests[0].Properties.Parameters.Add(RunTests.Param("Sum", DataType.Int, "0", IOType.Output));
 
                     foreach (string step in new[] { "Run Tree", "Disconnect", "Connect", "Re Connect", "Run Tree" })
                     {
@@ -121,7 +123,7 @@ namespace QTMApplication.Tests
                     }
                     else RunTests.Answer(dialog);
                 }, "/nosplashscreen");
-                Assert.Equal(new[] { "True:4,False:13,True:5", "True", "False", "True", "True", "True:4,False:13,True:5", "True" }, results);
+                Assert.Equal(new[] { "True:5,True:4,False:13", "True", "False", "True", "True", "True:5,True:4,False:13", "True" }, results);
                 Assert.Contains("Dead target not available", string.Join("\n", dialogs));
                 Assert.Contains("measured 13", debugText);
             }
