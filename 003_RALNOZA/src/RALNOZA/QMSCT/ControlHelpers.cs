@@ -164,6 +164,7 @@ namespace Talvavan.GUI.Controls
             this.Invalidate();
             // Keeps the newest log line visible after every text change.
             WindowsMessaging.ScrollToBottom(this);
+            base.OnTextChanged(e);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -220,6 +221,7 @@ namespace Talvavan.GUI.Controls
             // Drawing one finished bitmap to the screen avoids flicker between text and banner.
             e.Graphics.DrawImageUnscaled(bmp, 0, 0);
             g.Dispose();
+            bmp.Dispose();
         }
 
         private void DrawBanner(ref Graphics g)
