@@ -27,6 +27,8 @@ namespace Talvavan.GUI.Controls
         private bool _BannerRunning;
         private bool _ZoomSelect = true;
         private bool _FlashingSelect = true;
+        private bool _ProgressBarEnabled;
+        private bool _StatusBarEnabled;
 
  
         Queue<string> textOutputQueue = new Queue<string>();
@@ -42,6 +44,8 @@ namespace Talvavan.GUI.Controls
         public TestPanel()
         {
             InitializeComponent();
+            _ProgressBarEnabled = progressBar.Visible;
+            _StatusBarEnabled = lblStatus.Visible;
             this.UpdateLanguage();
             UpdateStatus(PanelStatus.ConnectAUnit);
             progressBarManager = new ProgressBarManager(progressBar, 25);
@@ -500,9 +504,10 @@ namespace Talvavan.GUI.Controls
             set
             {
                 progressBar.Visible = value;
+                _ProgressBarEnabled = value;
                 // The bottom panel and its splitter stay visible while either the progress bar or
                 // the status label is shown.
-                this.panelBottom.Visible = (EnableStatusBar || value);
+                this.panelBottom.Visible = (_StatusBarEnabled || value);
                 this.splitterBottomV.Visible = panelBottom.Visible;
             }
         }
@@ -530,7 +535,8 @@ namespace Talvavan.GUI.Controls
             set
             {
                 lblStatus.Visible = value;
-                this.panelBottom.Visible = (EnableProgressBar || value);
+                _StatusBarEnabled = value;
+                this.panelBottom.Visible = (_ProgressBarEnabled || value);
                 this.splitterBottomV.Visible = panelBottom.Visible;
             }
         }
