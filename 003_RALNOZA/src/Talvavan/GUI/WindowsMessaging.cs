@@ -72,14 +72,14 @@ namespace Talvavan.GUI
 
         public static void ScrollToBottom(Control scrollControl)
         {
-            // WM_SCROLL is paired with an SB_ scroll code in wParam and a zero lParam. SB_BOTTOM
+            // WM_VSCROLL is paired with an SB_ scroll code in wParam and a zero lParam. SB_BOTTOM
             // is 7 and SB_TOP is 6.
-            PostMessageToControl(scrollControl, Messages.WM_SCROLL, new IntPtr(Params.SB_BOTTOM), new IntPtr(0));
+            PostMessageToControl(scrollControl, Messages.WM_VSCROLL, new IntPtr(Params.SB_BOTTOM), new IntPtr(0));
         }
 
         public static void ScrollToTop(Control scrollControl)
         {
-            PostMessageToControl(scrollControl, Messages.WM_SCROLL, new IntPtr(Params.SB_TOP), new IntPtr(0));
+            PostMessageToControl(scrollControl, Messages.WM_VSCROLL, new IntPtr(Params.SB_TOP), new IntPtr(0));
         }
 
 
