@@ -273,8 +273,8 @@ namespace CustomInstaller
             // Only the two automation DLLs are unregistered here. The other COM servers are not
             // unregistered on uninstall.
             QSPR3_Uninstall(dst);
-            // Deletes each line of ELBERIA_FileList.txt as a path exactly as written, not prefixed
-            // with dst, unlike RemoveELBERIAFiles.
+            // Deletes each line of ELBERIA_FileList.txt as a path prefixed with dst, like
+            // RemoveELBERIAFiles.
             DeleteAllELBERIAFiles(dst);
         }
 
@@ -299,7 +299,7 @@ namespace CustomInstaller
             #region updated code (from removeTransformDLL.EXE)
 
             string[] upTo4_8_99 = { "{E0A460CA-D41E-4B49-8BB8-2B30211BEF08}", "AC064A0EE14D94B4B88BB20312B1FE80" }; //FOR ALL VERSIONS UP TO 4.8.99
-            string[] v4_11_50 = { "{21CD211F-8235-4C01-B49F-F55F99ADCDDF}", "F0C94CF75F0A3504FBEC2C93B6A799D4" }; //FOR 4.11.50 v2
+            string[] v4_11_50 = { "{21CD211F-8235-4C01-B49F-F55F99ADCDDF}", "F112DC12532810C44BF95FF599DADCFD" }; //FOR 4.11.50 v2
             string[] v4_90 = { "{7FC49C0F-A0F5-4053-BFCE-C2396B7A994D}", "F0C94CF75F0A3504FBEC2C93B6A799D4" }; //FOR 4.90
             string[] v4_8_31 = { "{DFB0F246-6986-4958-8352-D1B1D5A48F03}", "642F0BFD6896859438251D1B5D4AF830" }; //FOR ALL 4.8.31s
             string[] v4_8_32 = { "{2B8AB5F7-FBF2-4184-8430-39706A0646B4}", "7F5BA8B22FBF481448039307A660644B" }; //FOR 4.8.32
@@ -427,7 +427,7 @@ namespace CustomInstaller
         {
             //QSPR Test Tree
             RegistryKey equipmentTree = Microsoft.Win32.Registry.ClassesRoot;
-            equipmentTree.DeleteSubKeyTree(".xtt");
+            equipmentTree.DeleteSubKeyTree(".xtt", false);
             equipmentTree.Close();
 
             RegistryKey rkeyXTT = equipmentTree.CreateSubKey(".xtt");
@@ -435,7 +435,7 @@ namespace CustomInstaller
             rkeyXTT.SetValue("", "QSPR XTT Test Tree");
             equipmentTree.Close();
 
-            equipmentTree.DeleteSubKeyTree("QSPR Test Tree");
+            equipmentTree.DeleteSubKeyTree("QSPR Test Tree", false);
             equipmentTree.Close();
 
             RegistryKey rkeyQSPR = equipmentTree.CreateSubKey("QSPR XTT Test Tree");
@@ -2085,7 +2085,7 @@ namespace CustomInstaller
                 {
                     try
                     {
-                        File.Delete(line);
+                        File.Delete(dst + line);
                     }
                     catch
                     {
