@@ -761,9 +761,17 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
                                 }
 
                                 ArrayList items = new ArrayList();
-                                // Unlike the top-level checked list, these items are bound as they
-                                // come, without wrapping them in CheckBoxes.
-                                items.AddRange(((QRCTCheckedListBox)subControl).Items);
+                                // As in the top-level checked list, each item is wrapped in a
+                                // CheckBox.
+                                foreach (CFtmCheckedListItem listitem in ((QRCTCheckedListBox)subControl).Items)
+                                {
+                                    CheckBox l_cb = new CheckBox();
+                                    l_cb.IsChecked = listitem.itemChecked;
+                                    l_cb.Content = listitem.itemName;
+                                    l_cb.Tag = listitem.itemValue;
+
+                                    items.Add(l_cb);
+                                }
                                 combo.ItemsSource = items;
 
                                 //update control hashtable
