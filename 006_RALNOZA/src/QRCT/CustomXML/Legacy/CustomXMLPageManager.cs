@@ -54,9 +54,9 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
         {
             QRCTCustomAPIPage pageStruct;
             // Technology comes from the parent folder name, e.g. "C:\\Pages\\LTE\\a.xml" gives
-            // "LTE". Only backslashes split the path, and a bare file name with no separator
-            // throws an index error.
-            string[] pathArray = apiFileName.Split('\\');
+            // "LTE". The full path is split on either slash, so a bare file name takes its
+            // folder from the current directory.
+            string[] pathArray = Path.GetFullPath(apiFileName).Split('\\', '/');
             panel.technology = pathArray[pathArray.Length - 2];
             XmlSerializer deserializer = new XmlSerializer(typeof(QRCTCustomAPIPage));
             if (File.Exists(apiFileName))
