@@ -7,7 +7,7 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
     {
         /// <summary>
         /// Sizes the canvas to its largest child, so a parent scroll viewer can scroll it. With no
-        /// children, Max throws on the empty sequence.
+        /// children, the size is zero.
         /// </summary>
         protected override System.Windows.Size MeasureOverride(System.Windows.Size constraint)
         {
@@ -17,7 +17,7 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
 
             // Width and height come from possibly different children, e.g. child A 300x50 and
             // child B 100x400 give 300x400.
-            return new System.Windows.Size(childrenWidths.Max(), childrenHeights.Max());
+            return new System.Windows.Size(childrenWidths.DefaultIfEmpty(0).Max(), childrenHeights.DefaultIfEmpty(0).Max());
         }
     }
 }
