@@ -118,9 +118,29 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
                 else if (myType == typeof(System.Windows.Controls.ListBox))
                 {//Set Value of Checked Items of CheckedListBox
                     System.Windows.Controls.ListBox cList = (System.Windows.Controls.ListBox)this.myCtrl;
+                    // When every item is a CheckBox with a UInt64 Tag and the value is a number,
+                    // the items whose Tag bits are in the value are checked and the rest unchecked.
+                    bool allTagged = cList.Items.Count > 0;
+                    foreach (object item in cList.Items)
+                    {
+                        CheckBox tagged = item as CheckBox;
+                        if (tagged == null || !(tagged.Tag is UInt64))
+                        {
+                            allTagged = false;
+                        }
+                    }
+                    UInt64 mask;
+                    if (allTagged && UInt64.TryParse(value.ToString(), out mask))
+                    {
+                        foreach (CheckBox cb in cList.Items)
+                        {
+                            cb.IsChecked = (mask & (UInt64)cb.Tag) != 0;
+                        }
+                        return;
+                    }
                     cList.Items.Clear();
-                    // A ListBox gets one plain string item per comma-separated part. These are not
-                    // CheckBoxes, so a later read of the value fails and returns 0.
+                    // Otherwise a ListBox gets one plain string item per comma-separated part. These
+                    // are not CheckBoxes, so a later read of the value fails and returns 0.
                     string[] strings = value.ToString().Split(',');
                     for (int i = 0;i < strings.Length; i++)
                     {
