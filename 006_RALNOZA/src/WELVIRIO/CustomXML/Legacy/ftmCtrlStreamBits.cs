@@ -44,10 +44,10 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
             set
             {
                 // Takes the field by shifting it to the top of the byte, then down to bit 0. For
-                // example, 0xB4 with offset 2 and length 3: 0xB4 << 3 = 0x5A0, then >> 5 = 0x2D.
-                // This is more than 3 bits because the int does not drop the upper bits.
+                // example, 0xB4 with offset 2 and length 3: 0xB4 << 3 = 0x5A0, masked to 0xA0, then >> 5 = 0x05.
+                // The mask drops the bits that move above bit 7 of the int.
                 int tempData = (int)value & 0xff;
-                tempData <<= (8 - myOffsetInByte - myLength);
+                tempData = (tempData << (8 - myOffsetInByte - myLength)) & 0xff;
                 tempData >>= (8 - myLength);
                 this.myData = (byte)tempData;
             }
