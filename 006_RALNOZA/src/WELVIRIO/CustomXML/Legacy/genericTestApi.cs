@@ -170,8 +170,8 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
         {
      		ComboBox cbo = (ComboBox)sender;
 			// An empty SelectedValue string, such as the first dummy entry, runs nothing. A null
-			// SelectedValue throws here.
-			if (cbo.SelectedValue.ToString().Length != 0)
+			// SelectedValue also runs nothing.
+			if (cbo.SelectedValue != null && cbo.SelectedValue.ToString().Length != 0)
             {
                 ArrayList actions = (ArrayList)cbo.Tag;
 					executeActions(actions);
@@ -225,10 +225,10 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
                     // length test below. If input generation fails, CallAPI is skipped and ret is
                     // set to 0, which sends the action down the failure path.
                     bResult = anAct.generateInputParam();
-                    // InputProperty[1] is read for every action, so every action needs at least
+                    // InputProperty[1] is read only for QLIB_SendSync, which needs at least
                     // two input properties. With fewer, the index throws and the catch block logs
                     // it as a failure.
-                    var strLength = anAct.InputProperty[1].ToString();
+                    var strLength = anAct.apiTestName == "QLIB_SendSync" ? anAct.InputProperty[1].ToString() : string.Empty;
                     var strByteSize = anAct.getInputByteSize().ToString();
 
                     // For QLIB_SendSync, the declared packet length must equal the number of input
