@@ -1158,7 +1158,7 @@ namespace MelvaTo
                     rowAdjustment, startColumnAdjustment, endColumnAdjustment));
 
                 // Add header that say Population
-                ExcelCell CountHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 7);
+                ExcelCell CountHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 8);
                 ExcelManager.SetCellValue(CountHeaderCell, "Number of Units");
 
                 ExcelRange CountValuesRange = new ExcelRange();
@@ -1174,7 +1174,7 @@ namespace MelvaTo
                     rowAdjustment, startColumnAdjustment, endColumnAdjustment));
 
                 // Add header that say Mean_LSL
-                ExcelCell MeanLSLHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 8);
+                ExcelCell MeanLSLHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 9);
                 ExcelManager.SetCellValue(MeanLSLHeaderCell, "Mean LSL");
 
                 ExcelRange MeanLSLValuesRange = new ExcelRange();
@@ -1191,7 +1191,7 @@ namespace MelvaTo
                     rowAdjustment, startColumnAdjustment, endColumnAdjustment));
 
                 // Add header that say Mean_ULS
-                ExcelCell MeanULSHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 9);
+                ExcelCell MeanULSHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 10);
                 ExcelManager.SetCellValue(MeanULSHeaderCell, "UL Mean");
 
                 ExcelRange MeanULSValuesRange = new ExcelRange();
@@ -1205,7 +1205,7 @@ namespace MelvaTo
                     rowAdjustment, endColumnAdjustment, startColumnAdjustment));
 
                 // Add header that say CPK
-                ExcelCell CPLHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 10);
+                ExcelCell CPLHeaderCell = new ExcelCell(usedRange.StartCell.RowIndex, usedRange.EndCell.ColumnIndex + 11);
                 ExcelManager.SetCellValue(CPLHeaderCell, "CPK");
 
                 ExcelRange CPLValuesRange = new ExcelRange();
@@ -2281,7 +2281,7 @@ namespace MelvaTo
                             Excel.ChartObject myChart = xlCharts.Add(150, 20, 640, 480);
                             Excel.Chart chartPage = myChart.Chart;
 
-                            chartPage.SetSourceData(oRangeYield, "xlRows");
+                            chartPage.SetSourceData(oRangeYield, Excel.XlRowCol.xlRows);
                             myChart.Chart.ChartType = Excel.XlChartType.xlColumnClustered;
 
                             Excel.Series seriesYield = (Excel.Series)chartPage.SeriesCollection(1);
