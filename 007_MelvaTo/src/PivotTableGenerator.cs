@@ -124,7 +124,7 @@ namespace MelvaTo
                 string rowSortFieldsSeperator = ",";
 
                 StringBuilder rowKeyExpressionStringBuilder = new StringBuilder();
-                string rowKeyColumnSeperator = " + ";
+                string rowKeyColumnSeperator = " + '\t' + ";
 
                 foreach (string groupingField in rowGroupingFields)
                 {
@@ -134,10 +134,10 @@ namespace MelvaTo
                     rowSortFieldsStringBuilder.Append(rowSortFieldsSeperator);
 
                     // ISNULL keeps one null field from making the whole concatenated key null.
-                    // A=null, B="x" gives the key "x".
-                    rowKeyExpressionStringBuilder.Append("ISNULL([");
+                    // A=null, B="x" gives an empty first part followed by "x".
+                    rowKeyExpressionStringBuilder.Append("ISNULL(CONVERT([");
                     rowKeyExpressionStringBuilder.Append(groupingField);
-                    rowKeyExpressionStringBuilder.Append("],'')");
+                    rowKeyExpressionStringBuilder.Append("], 'System.String'),'')");
                     rowKeyExpressionStringBuilder.Append(rowKeyColumnSeperator);
                 }
 
@@ -194,10 +194,11 @@ namespace MelvaTo
                 columnDistinctDataTable = columnDistinctDataTable.DefaultView.ToTable();
 
                 string columnKeyExpression = columnSortFieldsStringBuilder.ToString();
-                // With fields Year and Site, the key expression becomes "Year + '_' + Site". For
+                // With fields Year and Site, the key expression becomes
+                // "ISNULL(Year, '') + '_' + ISNULL(Site, '')". For
                 // 2020 and "N" it yields "2020_N", which matches the pivot column name built
                 // below.
-                columnKeyExpression = columnKeyExpression.Replace(",", " + '_' + ");
+                columnKeyExpression = "ISNULL(" + columnKeyExpression.Replace(",", ", '') + '_' + ISNULL(") + ", '')";
 
                 columnKeyColumn = new DataColumn("CorrelatorColumnKeyColumn", typeof(string));
                 columnKeyColumn.Expression = columnKeyExpression;
