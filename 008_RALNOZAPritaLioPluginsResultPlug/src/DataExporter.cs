@@ -75,9 +75,9 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                 inputString = inputString.Replace("\"", "\"\""); //expensive operation
             }
 
-            // Only Environment.NewLine is checked, so a lone "\n" or "\r" inside a value is
-            // written without quoting.
-            if (inputString.Contains(",") || inputString.Contains(Environment.NewLine) || inputString.Contains("\""))
+            // Any "\n" or "\r" inside a value, alone or as a pair, causes it to be
+            // written with quoting.
+            if (inputString.Contains(",") || inputString.Contains("\n") || inputString.Contains("\r") || inputString.Contains("\""))
             {
                 // if string contains comma or new line or double quote then format the string with double quotes - CSV defination
                 inputString = "\"" + inputString + "\"";
