@@ -393,10 +393,19 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
             PritaLioGlobalInformation.CloseProgessWindow();
             // A cancelled format skips both display and export. GC still runs to release the
             // partially built tables.
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 this.ShowDataInGrid();
                 this.ExportData();
+            }
+            else if (e.Error != null)
+            {
+                this.WriteStatus("Error formatting data: " + e.Error.Message);
+                this.WriteLog("Error formatting data: " + e.Error.Message, LogType.Debug);
+
+                //close pritalio
+                if (Constants.PritaLioMode == PritaLioModes.ExecutableMode)
+                    CommonFunctions.ClosePritaLioInCommandLineMode();
             }
 
             //calling Garbage Collecter in case of large dataset for reclaiming memory
@@ -443,7 +452,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
         private void csvExporter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             PritaLioGlobalInformation.CloseProgessWindow();
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 // The file is only opened in standalone mode. Executable mode only logs the path.
                 if (!string.IsNullOrEmpty(this.csvTempFilePath) && PritaLioInterface.Constants.PritaLioMode == PritaLioModes.StandAloneUI)
@@ -464,6 +473,11 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
 
                 this.WriteStatus("Data exported to csv");
             }
+            else if (e.Error != null)
+            {
+                this.WriteStatus("Error exporting data to csv: " + e.Error.Message);
+                this.WriteLog("Error exporting data to csv: " + e.Error.Message, LogType.Debug);
+            }
 
             //calling Garbage Collecter in case of large dataset for reclaiming memory
             GC.Collect();
@@ -473,7 +487,8 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
             {
                 CommonFunctions.ClosePritaLioInCommandLineMode();
 
-                this.WriteStatus("Csv file generated at: " + this.csvTempFilePath);
+                if (!e.Cancelled && e.Error == null)
+                    this.WriteStatus("Csv file generated at: " + this.csvTempFilePath);
             }
         }
 
