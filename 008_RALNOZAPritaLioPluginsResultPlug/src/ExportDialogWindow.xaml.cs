@@ -84,6 +84,8 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
         {
             // Closes the progress window opened in StartExport.
             PritaLioGlobalInformation.CloseProgessWindow();
+            if (e.Error != null)
+                MessageBox.Show("Export failed: " + e.Error.Message);
         }
 
         /// <summary>
