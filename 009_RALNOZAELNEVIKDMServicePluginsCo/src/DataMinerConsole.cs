@@ -136,7 +136,8 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
 
             // Parsing must come after the generator exists, because it writes straight into
             // ReportSettingsInfo. Parsing of -l also loads the limit descriptor at this point.
-            ParseCommandLineArgs(args.ToList<string>());
+            if (!ParseCommandLineArgs(args.ToList<string>()))
+                return;
 
             // The loggers are attached after parsing, so the generator itself does no logging
             // while the arguments are read.
@@ -367,9 +368,9 @@ USAGE:
             bool retVal = false;
             try
             {
-                // A bare file name such as "report.xlsx" has an empty directory name.
-                // Directory.Exists("") is false and creating "" throws, so the result is false.
-                if (Directory.Exists(Path.GetDirectoryName(filePath)))
+                // A bare file name such as "report.xlsx" has an empty directory name, which
+                // stands for the current directory.
+                if (Path.GetDirectoryName(filePath) == string.Empty || Directory.Exists(Path.GetDirectoryName(filePath)))
                 {
                     retVal = true;
 
@@ -849,6 +850,12 @@ USAGE:
             {
                 groupingColl.FileSystemItemsGroupList.Add(new FileSystemItemsGroup());
                 groupingColl.FileSystemItemsGroupList[0].FileSystemItemsList = listSystemItem;
+            }
+            else if (groupingColl.FileSystemItemsGroupList != null && string.IsNullOrEmpty(groupName))
+            {
+                FileSystemItemsGroup unnamedGroup = groupingColl.FileSystemItemsGroupList.Find(gpItem => string.IsNullOrEmpty(gpItem.GroupName));
+                if (unnamedGroup != null)
+                    unnamedGroup.FileSystemItemsList.AddRange(listSystemItem);
             }
             else if (!string.IsNullOrEmpty(groupName))
             {
