@@ -13,6 +13,7 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
     public class TextLogger:ILogger
     {
         public string CurrentLogFileName { get; set; }       
+        private readonly Semaphore writeSemaphore = new Semaphore(1, 1);
         public TextLogger()
         {
             // The file name carries the time to milliseconds on a 12-hour clock with an AM/PM
@@ -40,7 +41,7 @@ namespace RALNOZA.ELNEVIK.DM.ServicePlugins.CommandLineService
             builder.Append(" Message - " + logType + ":"
                                                         + message);
 
-            Semaphore semaphore = new Semaphore(1, 1);
+            Semaphore semaphore = this.writeSemaphore;
 
             // Any failure while opening or writing is swallowed, so logging never throws to
             // callers and that entry is lost.
