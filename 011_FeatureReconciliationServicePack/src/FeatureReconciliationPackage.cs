@@ -257,8 +257,8 @@ namespace FeatureReconciliationServicePackage
             Array.Reverse(headerSizeBigEndian);
             fs.Write(headerSizeBigEndian, 0, HEADER_SIZE_BYTE_SIZE);
 
-            DateTime epochTime = new DateTime(1970, 1, 1);
-            long int_time = (dt.Ticks - epochTime.Ticks) / TimeSpan.TicksPerMillisecond / 1000;
+            DateTime epochTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            long int_time = (dt.ToUniversalTime().Ticks - epochTime.Ticks) / TimeSpan.TicksPerMillisecond / 1000;
             
             byte[] dtb = BitConverter.GetBytes(int_time);
             Array.Reverse(dtb);
