@@ -71,7 +71,7 @@ namespace XtremeDockingPane
             {
                 // count is read once. Every match breaks right after RemoveAt, so the stale count
                 // is never used past a removal.
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_PanePopupMenuDelegate != null && sink.m_PanePopupMenuDelegate.Equals(handler) == true)
@@ -120,7 +120,7 @@ namespace XtremeDockingPane
         {
             lock(this)
             {
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_RClickDelegate != null && sink.m_RClickDelegate.Equals(handler) == true)
@@ -165,7 +165,7 @@ namespace XtremeDockingPane
         {
             lock(this)
             {
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_ResizeClientDelegate != null && sink.m_ResizeClientDelegate.Equals(handler) == true)
@@ -211,7 +211,7 @@ namespace XtremeDockingPane
         {
             lock(this)
             {
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_ActionDelegate != null && sink.m_ActionDelegate.Equals(handler) == true)
@@ -256,7 +256,7 @@ namespace XtremeDockingPane
         {
             lock(this)
             {
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_ResizeDelegate != null && sink.m_ResizeDelegate.Equals(handler) == true)
@@ -301,7 +301,7 @@ namespace XtremeDockingPane
         {
             lock(this)
             {
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_GetClientBordersWidthDelegate != null && sink.m_GetClientBordersWidthDelegate.Equals(handler) == true)
@@ -346,7 +346,7 @@ namespace XtremeDockingPane
         {
             lock(this)
             {
-                for (int count = m_aEventSinkHelpers.Count, index = 0; index < count; index++)
+                for (int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0; index < count; index++)
                 {
                     _DDockingPaneEvents_SinkHelper sink = (_DDockingPaneEvents_SinkHelper)m_aEventSinkHelpers[index];
                     if (sink.m_AttachPaneDelegate != null && sink.m_AttachPaneDelegate.Equals(handler) == true)
