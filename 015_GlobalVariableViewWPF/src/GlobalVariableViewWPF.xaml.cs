@@ -74,6 +74,8 @@ namespace GlobalVariableViewWPF
 		{
 			try
 			{
+				this.RekeyVariables();
+
 				// need to persist the QSPR_STOP and QSPR_ABORT settings
 				bool stopDefined = false;
 				// The flags are read before the store is cleared, since Clear drops them. A
@@ -219,6 +221,18 @@ namespace GlobalVariableViewWPF
 			}
 			catch (Exception)
 			{
+			}
+		}
+
+		private void RekeyVariables()
+		{
+			this.GlobalVariables.Clear();
+			foreach (GVRow gvRow in this.GlobalVariableList)
+			{
+				if (gvRow.GVName != null)
+				{
+					this.GlobalVariables[gvRow.GVName.Trim()] = gvRow;
+				}
 			}
 		}
 
