@@ -27,6 +27,10 @@ namespace RALNOZA.PritaLio.PritaLioInterface
                 // Without this call, the abort is raised again at the end of the catch block.
                 Thread.ResetAbort(); //Prevents ThreadAbortException propagation
             }
+            finally
+            {
+                this.backgroundWorkerThread = null;
+            }
         }
         #endregion protected/ private functions
 
@@ -36,13 +40,14 @@ namespace RALNOZA.PritaLio.PritaLioInterface
         
         public void AbortWorker()
         {
-            if (this.backgroundWorkerThread != null)
+            Thread worker = this.backgroundWorkerThread;
+            if (worker != null)
             {
                 // Nothing happens unless the worker is running and WorkerSupportsCancellation is
                 // true.
                 if (this.IsBusy && this.WorkerSupportsCancellation)
                 {
-                    this.backgroundWorkerThread.Abort();
+                    worker.Abort();
                     this.backgroundWorkerThread = null;
                     this.Dispose();
                 }
@@ -53,11 +58,12 @@ namespace RALNOZA.PritaLio.PritaLioInterface
         /// </summary>
         public void WaitForWorkerToFinish()
         {
-            if (this.backgroundWorkerThread != null)
+            Thread worker = this.backgroundWorkerThread;
+            if (worker != null)
             {
-                // Blocks until DoWork returns. After a run ends, the field still holds the
-                // finished thread, so Join returns at once.
-                this.backgroundWorkerThread.Join();
+                // Blocks until DoWork returns. After a run ends, the field is cleared,
+                // so this call returns at once.
+                worker.Join();
             }
         }
     }
