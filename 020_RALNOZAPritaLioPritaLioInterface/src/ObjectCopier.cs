@@ -87,8 +87,13 @@ namespace RALNOZA.PritaLio.PritaLioInterface
                     if (property.CanWrite)
                         property.SetValue(objTarget, property.GetValue(objObject, null), null);
                 }
-                else
-                    property.SetValue(objTarget, CopyUsingReflection(property.GetValue(objObject, null)), null);
+                else if (property.CanWrite)
+                {
+                    object value = property.GetValue(objObject, null);
+                    if (value != null && !(value is string))
+                        value = CopyUsingReflection(value);
+                    property.SetValue(objTarget, value, null);
+                }
             }
             return objTarget;
         }
