@@ -181,7 +181,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
 
             // Invoke waits for the hide to happen, unlike the BeginInvoke calls above. A show
             // queued before this call is handled first.
-            Constants.MainWindowDispatcher.Invoke(new Action(GlobalProgressWindow.HideWindow));
+            Constants.MainWindowDispatcher.Invoke(new Action(() => GlobalProgressWindow.HideWindow()));
         }
 
         static int pritaLioTempFolderCleanupDays = 5;
