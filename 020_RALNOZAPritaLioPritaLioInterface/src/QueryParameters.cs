@@ -101,7 +101,13 @@ namespace RALNOZA.PritaLio.PritaLioInterface
                 SerialNumberSelection = this.SerialNumberSelection,
                 QMT_FilterEnabled = this.QMT_FilterEnabled,
                 DisableLoopConditionsFilter = this.DisableLoopConditionsFilter,
-                DisableRunTitleConditionsFilter = this.DisableRunTitleConditionsFilter
+                DisableRunTitleConditionsFilter = this.DisableRunTitleConditionsFilter,
+                ParamResultSelection = this.ParamResultSelection,
+                WarnEstimatedRecords = this.WarnEstimatedRecords,
+                SamplingPercentOrUnit = this.SamplingPercentOrUnit,
+                isSamplingPercent = this.isSamplingPercent,
+                LastSessionDataRID = this.LastSessionDataRID,
+                SessionDataRIDs = this.SessionDataRIDs
             };
 
             return retValue;
