@@ -926,9 +926,9 @@ namespace RALNOZA.ZaldaLin.Libraries.ExcelLibrary
             public const int TABS = 1;
             public const int COMMAS = 2;
             public const int SPACES = 3;
-            public const int SEMICOLONS = 3;
-            public const int NOTHING = 3;
-            public const int CUSTOM = 3;
+            public const int SEMICOLONS = 4;
+            public const int NOTHING = 5;
+            public const int CUSTOM = 6;
         }
 
         public static class GlobalConstants
