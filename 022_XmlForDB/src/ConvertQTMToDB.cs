@@ -104,7 +104,7 @@ namespace XmlForDB
 
         private StringBuilder RemoveIllegalCharacters(StringBuilder sb)
         {
-            return new StringBuilder (Regex.Replace(sb.ToString(),@"&#x\d+[A-F]?|[BCE];","",RegexOptions.IgnoreCase));            
+            return new StringBuilder (Regex.Replace(sb.ToString(),@"&#x(?:[0-8BCEF]|1[0-9A-F]);","",RegexOptions.IgnoreCase));            
         }
 
         #region New Schema Methods
@@ -839,6 +839,10 @@ namespace XmlForDB
                 else
                 {
                     xmlFile.ConfigInfo.RunTitle = "ParamResult__ParamResult_ _" + xmlFile.ConfigInfo.RunTitle;
+                }
+                if (xmlFile.ConfigInfo.Information == null)
+                {
+                    xmlFile.ConfigInfo.Information = new ROOTConfigInfo[0];
                 }
                 ROOTConfigInfo[] info = new ROOTConfigInfo[xmlFile.ConfigInfo.Information.Length + 1];
                 ROOTConfigInfo tmpInfo = new ROOTConfigInfo();
@@ -1886,6 +1890,7 @@ namespace XmlForDB
 				catch
 				{
 					IsNewSchema = false;
+					return;
 				}
 
 				if (databasePropertiesDs != null && databasePropertiesDs.Tables.Count > 0)
