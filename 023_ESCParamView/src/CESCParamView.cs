@@ -487,6 +487,21 @@ namespace ESCParamView
                 {
 
                 }
+                catch (InvalidOperationException)
+                {
+
+                }
+                catch (IOException)
+                {
+
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                }
             }
         }
 
@@ -523,6 +538,10 @@ namespace ESCParamView
 
         private void btn_Update_Param_Click(object sender, EventArgs e)
         {
+            if (tree_params.SelectedNode == null)
+            {
+                return;
+            }
             string node = tree_params.SelectedNode.Name;
             System.Windows.Forms.TreeNode curNode = tree_params.SelectedNode;
             int i = curNode.Text.IndexOf(":");
