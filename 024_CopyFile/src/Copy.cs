@@ -7,8 +7,8 @@ namespace CopyFile
     {
         static void Main(string[] args)
         {
-            // Missing arguments throw here and are caught below, so the program exits without
-            // output.
+            // Missing arguments throw here and are caught below, where the error is reported
+            // and a failure exit code is set.
             try
             {
                 bool fileExist = System.IO.File.Exists(args[0]);
@@ -22,7 +22,8 @@ namespace CopyFile
             catch (Exception ex)
             {
                 string msg = ex.Message;
-                
+                Console.Error.WriteLine(msg);
+                Environment.ExitCode = 1;
             }
         }
     }
