@@ -79,6 +79,8 @@ namespace RALNOZA.DataminerController
             // Only one message is processed per pass while holding the mutex. The recursive call
             // after release drains the rest, so a long backlog gives deep recursion.
             _mutMessageQueue.WaitOne();
+            try
+            {
             if (qsprMessageQueue.Count > 0)
             {
                 Object tempObj = null;
@@ -102,7 +104,11 @@ namespace RALNOZA.DataminerController
                     }
                 }
             }
-            _mutMessageQueue.ReleaseMutex();
+            }
+            finally
+            {
+                _mutMessageQueue.ReleaseMutex();
+            }
             if (qsprMessageQueue.Count > 0)
             {
                 DequeueQsprMessage();
