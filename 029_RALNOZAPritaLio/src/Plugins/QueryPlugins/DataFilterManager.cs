@@ -90,9 +90,9 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
         //Is getting executed once the off thread worker has finished parsing files for filterfields
         void populateFiltersWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The worker always sets a three-part tuple, so lst is null only if DoWork threw, in
-            // which case reading e.Result rethrows that error here.
-            var lst = e.Result as Tuple<List<string>, List<string>, bool>;
+            // The worker always sets a three-part tuple; if DoWork threw, an empty tuple stands in
+            // so that only the General titles are listed.
+            var lst = e.Error == null ? e.Result as Tuple<List<string>, List<string>, bool> : new Tuple<List<string>, List<string>, bool>(null, null, false);
 
             //populate the FiltersList with all field names so they can be used for filtering
             FiltersList.Clear();
@@ -361,7 +361,7 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
         void populateFilterValuesWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             //get the list of filtervalues passed from the thread
-            var filterValName = e.Result as SortedSet<string>;
+            var filterValName = e.Error == null ? e.Result as SortedSet<string> : null;
 
             //ensure that the worker returned a result
             if (filterValName != null)
@@ -486,7 +486,7 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
             base.Changed(changedFieldName);
 
             //notify all elements dependant on the AllFilterValuesSelected property that its value has changed
-            if (changedFieldName == "IsValueSelected")
+            if (changedFieldName == "IsSelected")
                 OnPropertyChanged("AllFilterValuesSelected");
 
             base.Changed(changedFieldName);
