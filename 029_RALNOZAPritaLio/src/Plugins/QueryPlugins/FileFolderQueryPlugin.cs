@@ -81,7 +81,7 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
         {
             // Only these two property names change whether a query is possible, so other filter
             // edits send no message to PritaLio.
-            if (propertyName == "FilterCollection" || propertyName == "IsValueSelected")
+            if (propertyName == "FilterCollection" || propertyName == "IsSelected")
             {
                 // messaging pritalio about the change as selection will be enabled/disabled
                 this.MessageToPritaLio(new PritaLioMessage() { MessageType = PritaLioMessageType.SelectionChanged });
@@ -605,6 +605,7 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
                                         break;
                                     }
                                     grpFiles.Add(cmdLineArgsList[j]);
+                                    i = j;
                                 }
                                 argsLoaded = AddGroupFiles(grpName, grpFiles, addToDirectory);
                             }
