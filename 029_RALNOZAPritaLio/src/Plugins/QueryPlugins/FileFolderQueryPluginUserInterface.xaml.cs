@@ -52,7 +52,7 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
 
         #region ctors
         public FileFolderQueryPluginUserInterface()
-            : this(null, null)
+            : this(new FileSystemItemsGroupingCollection(), new DataFilterManager())
         {
         }
 
