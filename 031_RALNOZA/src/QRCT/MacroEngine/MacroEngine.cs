@@ -240,7 +240,7 @@ namespace RALNOZA.QRCT.MacroEngine
 
                 for (int i = 0; i < currentMappedElement.Children.Count; i++)
                 {
-                    FrameworkElement frameworkElement = GetFrameworkElementForElementLocators(currentElementLocator, elementLocators, currentMappedElement.Children[i], i);
+                    FrameworkElement frameworkElement = GetFrameworkElementForElementLocators(currentElementLocator, new List<ElementLocator>(elementLocators), currentMappedElement.Children[i], i);
                     if (frameworkElement != null)
                     {
                         return frameworkElement;
@@ -859,7 +859,7 @@ namespace RALNOZA.QRCT.MacroEngine
             else if (inputElement is TabControl)
             {
                 TabControl tabInputElement = inputElement as TabControl;
-                // Every TabItem is focused in turn, even past the selected one. Focus fires the
+                // Only the matching TabItem is focused. Focus fires the
                 // one-shot GotFocus handler added by the tab SelectionChanged handler.
                 for (int i = 0; i < tabInputElement.Items.Count; i++)
                 {
@@ -868,7 +868,7 @@ namespace RALNOZA.QRCT.MacroEngine
                     {
                         tabInputElement.SelectedIndex = i;
                     }
-                    if (tabItem != null)
+                    if (tabItem != null && tabItem.Name == value)
                     {
                         tabItem.Focus();
                     }
@@ -968,6 +968,10 @@ namespace RALNOZA.QRCT.MacroEngine
             else if (frameworkElement is TabControl)
             {
                 ((TabControl)frameworkElement).SelectionChanged -= MacroModuleTabControl_SelectionChanged;
+            }
+            else if (frameworkElement is RadioButton)
+            {
+                ((RadioButton)frameworkElement).Checked -= MacroRadioButton_Checked;
             }
         }
 
