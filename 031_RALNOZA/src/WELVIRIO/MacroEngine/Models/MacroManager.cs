@@ -11,7 +11,7 @@ namespace RALNOZA.QRCT.MacroEngine.Models
 
             // FileMode.Open throws if the file is missing, and a malformed file makes Deserialize
             // throw, so nothing is returned then.
-            using (Stream stream = File.Open(macroPath, FileMode.Open))
+            using (Stream stream = File.Open(macroPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 XmlSerializer serializer = new XmlSerializer(typeof (Macro));
                 macro = (Macro)serializer.Deserialize(stream);
