@@ -216,8 +216,8 @@ namespace RALNOZA.MCI
                     String MpsRes_Ip = ReadResp();
                     CheckForError();
                     // The instrument answers with the address in its own form, so the configured
-                    // IP is converted to comma form before the substring match; a configured IP
-                    // that is a prefix of the reported one also matches.
+                    // IP is converted to comma form before the match; digits on either side of
+                    // the match make it fail.
                     if (CheckMpsIpRes(MpsRes_Ip, GetMpsBankIPAdder()))
                     {
                         //Check MPS Port
@@ -326,7 +326,7 @@ namespace RALNOZA.MCI
             SendCmd(GetCmd("SYSERRALL?"));
             String strRet = ReadResp();
             //Check return string
-            if (strRet.Contains("No error") == false)
+            if ((SimulationMode == false) && (strRet.Contains("No error") == false))
             {
                 throw new Exception("MN8116A reported the following errors: \n" + strRet);
             }
@@ -409,9 +409,18 @@ namespace RALNOZA.MCI
         private bool CheckMpsIpRes(string resIp, string configIp)
         {
             bool status = false;
-            if (resIp.Contains(configIp))
+            int idx = resIp.IndexOf(configIp);
+            while (idx >= 0 && configIp.Length > 0)
             {
-                status = true;
+                int end = idx + configIp.Length;
+                bool startOk = (idx == 0) || !char.IsDigit(resIp[idx - 1]);
+                bool endOk = (end >= resIp.Length) || !char.IsDigit(resIp[end]);
+                if (startOk && endOk)
+                {
+                    status = true;
+                    break;
+                }
+                idx = resIp.IndexOf(configIp, idx + 1);
             }
             return status;
         }
