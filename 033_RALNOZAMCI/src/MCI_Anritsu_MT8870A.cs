@@ -106,10 +106,10 @@ namespace RALNOZA.MCI
                 if (args.Length == Enum.GetValues(typeof(MT8870_ROUTING_INFO)).Length)
                 {
                     // Determine the comm string
-                    BusConfiguration = getBusConfiguration(args[(int)MT8870_ROUTING_INFO.MODULE]);
+                    string busConfig = getBusConfiguration(args[(int)MT8870_ROUTING_INFO.MODULE]);
                     // If a group has several entries, each one overwrites the same global
                     // variables, so only the last entry's values remain.
-                    MCI_EnvManager.GetInstance().SetGlobalVariable("MCI_EQUIPMENT_DEVICE_BUS_CONFIG", BusConfiguration);
+                    MCI_EnvManager.GetInstance().SetGlobalVariable("MCI_EQUIPMENT_DEVICE_BUS_CONFIG", busConfig);
 
                     //param[1] is input port number
                     //param[2] is output port number
