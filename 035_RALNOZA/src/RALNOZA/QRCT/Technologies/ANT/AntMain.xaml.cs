@@ -109,7 +109,7 @@ namespace RALNOZA.QRCT.Technologies.ANT
             {
                 antTransmitTestOptions.PowerLevel = pwrlevel;
             }
-            if (double.TryParse(tbTxPacketRate.Text, NumberStyles.Integer, NumberFormatInfo.CurrentInfo, out pktRate))
+            if (double.TryParse(tbTxPacketRate.Text, NumberStyles.Float, NumberFormatInfo.CurrentInfo, out pktRate))
             {
                 antTransmitTestOptions.PktRate = pktRate;
             }
@@ -248,7 +248,7 @@ namespace RALNOZA.QRCT.Technologies.ANT
             int PacketRate;
             short Playload0, Playload1, Playload2, Playload3, Playload4, Playload5, Playload6, Playload7;
 
-            if (int.TryParse(tbRxFrequencyOffset.Text, NumberStyles.HexNumber, NumberFormatInfo.CurrentInfo, out freqOffset))
+            if (int.TryParse(tbRxFrequencyOffset.Text, NumberStyles.Integer, NumberFormatInfo.CurrentInfo, out freqOffset))
             {
                 receiverTestOptions.FrequencyOffset = freqOffset;
             }
