@@ -70,8 +70,7 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
 
         private void buttonCSRPause_Click(object sender, RoutedEventArgs e)
         {
-            // Sends the same command as Warm Reset, since it reads the Warm Reset button's tag.
-            CallAPI(buttonCSRWarmReset.Tag.ToString(), null, null, null, null, false, false, false);
+            CallAPI("QLIB_FTM_BT_CSR8811_Pause", null, null, null, null, false, false, false);
         }
 
 
