@@ -140,9 +140,11 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
 
         private void buttonGetRSSIFilter_Click(object sender, RoutedEventArgs e)
         {
-            // Int32.Parse throws on empty, non-numeric or out-of-range text, so the command is
+            // Int32.TryParse rejects empty, non-numeric or out-of-range text, so the command is
             // never sent unless the channel box holds a whole number.
-            Int32 balance = Int32.Parse(tbBTChannel.Text);
+            Int32 balance;
+            if (!Int32.TryParse(tbBTChannel.Text, out balance))
+                return;
             BTGetRSSIFilterOutput output = new BTGetRSSIFilterOutput();
 
             getrssifilter.Channel = balance;
