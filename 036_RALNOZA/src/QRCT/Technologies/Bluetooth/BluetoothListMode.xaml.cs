@@ -78,8 +78,10 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
         private void buttonListModeStartTX_Click(object sender, RoutedEventArgs e)
         {
             // Every Convert call here throws on empty, non-numeric or out-of-range text
-            // (FormatException or OverflowException), and nothing catches it, so the API call is
-            // never reached. A null SelectedValue throws NullReferenceException.
+            // (FormatException or OverflowException); that is reported below and the API call is
+            // not reached. A null SelectedValue throws NullReferenceException.
+            try
+            {
             listmodeTX.TxTestMode = Convert.ToByte(cbTXModeOption.SelectedValue.ToString());
             listmodeTX.TxChannel = Convert.ToByte(tbChannelNum.Text.ToString());
             listmodeTX.deviceAddressStr = tbBDAddr.Text.ToString();
@@ -88,6 +90,12 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
             listmodeTX.NumberofPacketsForEachMode = Convert.ToUInt16(tbPacketNum.Text.ToString());
             // Convert.ToByte of a bool? gives 1 for true and 0 for false or null.
             listmodeTX.NullPacketsEnable = Convert.ToByte(cbEnableNullPacket.IsChecked);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show("Invalid input: " + ex.Message);
+                return;
+            }
 
             // Fields are sent in their Order-attribute sequence, so the argument list follows the
             // layout of Bluetooth_ListMode_TX.
