@@ -709,6 +709,10 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
                         DiscoveredDeviceInfo.IsDisconnected = true;
                         DiscoveredDeviceInfo.IsMarkforDisconnect = false;
 
+                        // This runs on a background thread, so the ObservableCollection bound
+                        // to the ListView is searched and changed only on the UI dispatcher.
+                        DeviceAddress.Dispatcher.Invoke(new Action(() =>
+                        {
                         int btDeviceInfoIndex = -1;
                         // When a device is seen again, the existing entry is kept and only its
                         // disconnect mark is cleared, so no duplicates are added.
@@ -724,14 +728,10 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
                         }
                         if (btDeviceInfoIndex == -1)
                         {
-                            // This runs on a background thread, so the ObservableCollection bound
-                            // to the ListView is changed only on the UI dispatcher.
-                            DeviceAddress.Dispatcher.BeginInvoke(new Action(() =>
-                            {
                                 /// BD ADDRESS add 
                                 btDeviceInfo.Add(DiscoveredDeviceInfo);
-                            }));
                         }
+                        }));
 
                         if (bIsInquiryAutoScroll)
                         {
@@ -766,8 +766,8 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
 
             }
 
-            // This count is read from the worker thread, and any adds still queued on the
-            // dispatcher are not counted yet.
+            // This count is read from the worker thread, after every add has run on the
+            // dispatcher.
             if (btDeviceInfo.Count == 0)
             {
                 System.Windows.MessageBox.Show("No Device Found ");
@@ -902,16 +902,16 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
             selectedItem = DeviceAddress.Items.GetItemAt(DeviceAddress.SelectedIndex);
             BluetoothDeviceInfo deviceInfo = selectedItem as BluetoothDeviceInfo;
             BDAddressforConnect BDAddress = new BDAddressforConnect();
-            // The stored address string is the reverse of the payload bytes. Taking bytes 5 down
-            // to 0 of the little-endian long undoes that reversal, so BDAddr0 gets the first
+            // The stored address string is the reverse of the payload bytes. Taking bytes 0 up
+            // to 5 of the little-endian long undoes that reversal, so BDAddr0 gets the first
             // payload byte again.
             byte[] data = BitConverter.GetBytes(long.Parse(deviceInfo.BdAddress, System.Globalization.NumberStyles.HexNumber));
-            BDAddress.BDAddr0 = data[5];
-            BDAddress.BDAddr1 = data[4];
-            BDAddress.BDAddr2 = data[3];
-            BDAddress.BDAddr3 = data[2];
-            BDAddress.BDAddr4 = data[1];
-            BDAddress.BDAddr5 = data[0];
+            BDAddress.BDAddr0 = data[0];
+            BDAddress.BDAddr1 = data[1];
+            BDAddress.BDAddr2 = data[2];
+            BDAddress.BDAddr3 = data[3];
+            BDAddress.BDAddr4 = data[4];
+            BDAddress.BDAddr5 = data[5];
             // The connect call runs off the UI thread; the list entry and its colour are updated
             // back on the dispatcher.
             System.Threading.Thread workerThread = new System.Threading.Thread(() =>
