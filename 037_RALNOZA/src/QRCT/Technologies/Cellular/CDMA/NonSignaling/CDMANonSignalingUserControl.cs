@@ -377,7 +377,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
             this.FSCHConfigurationIn = new FSCHConfigurationIn();
 
             this.AssignRschCodingType = new QComboBoxViewModel();
-            this.AssignRschCodingType.SetComboBoxDataContext<CDMA2000_RSCH_RATE>();
+            this.AssignRschCodingType.SetComboBoxDataContext<CDMA2000_SCH_CODING_TYPE>();
             this.cmbAssignRschCodingType.DataContext = this.AssignRschCodingType;
             this.AssignRschRadioConfig = new QComboBoxViewModel();
             this.AssignRschRadioConfig.SetComboBoxDataContext<CDMA2000_Rsch_RC_ENUM>();
@@ -1576,8 +1576,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 if (!string.IsNullOrEmpty(p.GetValue("2"))) { this.RFCHConfigurationIn.FrameOffset = Convert.ToByte(p.GetValue("2")); }
                 if (!string.IsNullOrEmpty(p.GetValue("3"))) { this.AssignRfchFchRate.ValueSelected = p.GetValue("3"); }
                 if (!string.IsNullOrEmpty(p.GetValue("4"))) { this.RFCHConfigurationIn.EnableRPC = Convert.ToByte(p.GetValue("4")); }
-                if (!string.IsNullOrEmpty(p.GetValue("5"))) { this.RFCHConfigurationIn.NumPream = Convert.ToByte(p.GetValue("5")); }
-                if (!string.IsNullOrEmpty(p.GetValue("6"))) { this.RFCHConfigurationIn.TxPattern = Convert.ToByte(p.GetValue("6")); }
+                if (!string.IsNullOrEmpty(p.GetValue("5"))) { this.RFCHConfigurationIn.NumPream = Convert.ToUInt16(p.GetValue("5")); }
+                if (!string.IsNullOrEmpty(p.GetValue("6"))) { this.RFCHConfigurationIn.TxPattern = Convert.ToUInt32(p.GetValue("6")); }
             }
 
             p = pc.GetPanel("ReversePowerIn");
@@ -1655,7 +1655,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.CDMA.NonSignaling
                 if (!string.IsNullOrEmpty(p.GetValue("6"))) { this.RDCCHConfigurationIn.SCHLtuSize = Convert.ToUInt16(p.GetValue("6")); }
                 if (!string.IsNullOrEmpty(p.GetValue("7"))) { this.AssignRdcchSchRate.ValueSelected = p.GetValue("7"); }
                 if (!string.IsNullOrEmpty(p.GetValue("8"))) { this.RDCCHConfigurationIn.NumPream = Convert.ToUInt16(p.GetValue("8")); }
-                if (!string.IsNullOrEmpty(p.GetValue("9"))) { this.RDCCHConfigurationIn.TxPattern = Convert.ToUInt16(p.GetValue("9")); }
+                if (!string.IsNullOrEmpty(p.GetValue("9"))) { this.RDCCHConfigurationIn.TxPattern = Convert.ToUInt32(p.GetValue("9")); }
             }
 
             p = pc.GetPanel("S11MagIn");
