@@ -929,16 +929,16 @@ namespace RALNOZA.QRCT.Technologies.Cellular
             PHONE_MODE_LTE_B255           = 82,
 
             // tdscdma
-            [System.ComponentModel.Description("LTE BC34")]
+            [System.ComponentModel.Description("TD-SCDMA B34")]
             PHONE_MODE_TDSCDMA_B34 = 90,
             /// <summary>
-            /// The labels in this group read LTE BC34, BC39 and BC40, even though the members are
-            /// TD-SCDMA modes with their own values 90 to 92. Reading the label back does not
-            /// identify the technology.
+            /// The labels in this group read TD-SCDMA B34, B39 and B40, matching the members,
+            /// which are TD-SCDMA modes with their own values 90 to 92. Reading the label back
+            /// identifies the technology.
             /// </summary>
-            [System.ComponentModel.Description("LTE BC39")]
+            [System.ComponentModel.Description("TD-SCDMA B39")]
             PHONE_MODE_TDSCDMA_B39 = 91,
-            [System.ComponentModel.Description("LTE BC40")]
+            [System.ComponentModel.Description("TD-SCDMA B40")]
             PHONE_MODE_TDSCDMA_B40 = 92,
         }
 
