@@ -732,9 +732,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
         #region private methods
 
         /// <summary>
-        /// Collects RadioButtons from the logical tree. It descends only into children that are
-        /// themselves RadioButtons, so buttons inside a panel or other container under parent are
-        /// not reached.
+        /// Collects RadioButtons from the logical tree. It descends into every child that is a
+        /// DependencyObject, so buttons inside a panel or other container under parent are
+        /// reached.
         /// </summary>
         private static void GetChildRadioButtons(List<RadioButton> radioButtons, object parentObj)
         {
@@ -747,6 +747,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
                 if (child is RadioButton)
                 {
                     radioButtons.Add(child as RadioButton);
+                }
+                if (child is DependencyObject)
+                {
                     GetChildRadioButtons(radioButtons, child);
                 }
             }
