@@ -45,6 +45,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
         public TRMQuery()
         {
             InitializeComponent();
+            TRMQueryIn = new TRMQueryIn();
+            TRMQueryOut = new TRMQueryOut();
             // Builds one carrier column before the handlers are attached, so the combo boxes'
             // SelectedIndex="0" never triggers a rebuild during construction.
             RepopulateDataSelection(1, 1);
@@ -87,9 +89,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.QueryTRM
                 // Asks the target for the channel range into TRMQueryOut, whose Min and Max drive
                 // the Low, Mid and High values below.
                 byte operationStatus = TargetFactory.Target.MSMMDMTarget.CallAPI("QMCC_Band_Helper_CalculateULChannel", ref errCode, ref execStatus, CommandObjectParser.GetSortedListFromCommandObject(TRMQueryIn), TRMQueryIn, CommandObjectParser.GetSortedListFromCommandObject(TRMQueryOut), TRMQueryOut, true, true, false);
-                // Always writes to the control at row 7, column 2, whichever carrier or Tx/Rx
-                // combo raised the event.
-                TextBox txtChannelAPITarget = (TextBox)ControlFactory.GetControlFromGrid(grdDataSelection, 7, 2);
+                // Writes to the channel TextBox linked to the combo that raised the event.
+                TextBox txtChannelAPITarget = txtChannel;
                 switch (channelType)
                 {
                     case ("Low"):
