@@ -403,13 +403,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                                             // name the enum does not define, for example after the
                                             // technology has changed, and the load then ends with
                                             // false. For any technology without a branch here,
-                                            // such as HDR, the band combo box is left unselected.
+                                            // the band combo box is left unselected.
                                             if (Technology == Constants.Technology.LTE)
                                             {
                                                 Constants.LTEBands tempLTEBand = (Constants.LTEBands)Enum.Parse(typeof(Constants.LTEBands), value);
                                                 SetComboBoxValue(cb, Constants.GetLTEBandOrder(tempLTEBand));
                                             }
-                                            if (Technology == Constants.Technology.CDMA)
+                                            if (Technology == Constants.Technology.CDMA || Technology == Constants.Technology.HDR)
                                             {
                                                 Constants.CDMABands tempCDMABand = (Constants.CDMABands)Enum.Parse(typeof(Constants.CDMABands), value);
                                                 SetComboBoxValue(cb, Constants.GetCDMABandOrder(tempCDMABand));
