@@ -67,13 +67,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
             else // rx properties
             {
                 string technologyBand = RadioConfigPropertiesPerCarrier[column].RxBand + "";
-                if (!string.IsNullOrEmpty(technologyBand) && !string.IsNullOrEmpty(RadioConfigPropertiesPerCarrier[column].RxChannel))
+                uint rxChannel;
+                if (!string.IsNullOrEmpty(technologyBand) && uint.TryParse(RadioConfigPropertiesPerCarrier[column].RxChannel, out rxChannel))
                 {
                     // The Rx channel is first mapped to its uplink channel, then converted with
                     // the flag set to false. Only the downlink half of that result is kept.
-                    // Convert.ToUInt32 throws on non-numeric text, and nothing in this method
-                    // catches it.
-                    channelHelper.ConvertChannelToFrequency(Technology, technologyBand, channelHelper.CalculateULChannel(technologyBand, Convert.ToUInt32(RadioConfigPropertiesPerCarrier[column].RxChannel), (byte)(Technology)), freqOut, false);
+                    // Non-numeric channel text resets the frequency to 0 instead.
+                    channelHelper.ConvertChannelToFrequency(Technology, technologyBand, channelHelper.CalculateULChannel(technologyBand, rxChannel, (byte)(Technology)), freqOut, false);
                     FreqOutPerCarrier[column].DlFreq = freqOut.DlFreq * 1000;
                 }
                 else
@@ -446,8 +446,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
         #endregion
 
         /// <summary>
-        /// Accepts a dragged string holding PathInfo2 XML. Text that does not deserialize throws
-        /// out of this handler, since it is not caught here.
+        /// Accepts a dragged string holding PathInfo2 XML. Text that does not deserialize is
+        /// ignored.
         /// </summary>
         private void RADIO_CONFIGURE_Drop(object sender, DragEventArgs e)
         {
@@ -461,7 +461,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                 writer.Write(dropData);
                 writer.Flush();
                 stream.Position = 0;
-                SignalPaths = (PathInfo2)deserializer.Deserialize(stream);
+                try
+                {
+                    SignalPaths = (PathInfo2)deserializer.Deserialize(stream);
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
                 // This conditional code prompts user to delete existing path in a multiple path configuration else it proceeds to add path flow.
                 if (grdRadioConfigProperties.ColumnDefinitions.Count > 1)
                 {
