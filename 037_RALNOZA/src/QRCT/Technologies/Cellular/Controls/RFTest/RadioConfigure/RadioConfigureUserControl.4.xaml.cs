@@ -604,10 +604,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         { RadioConfigPropertiesPerCarrier[iconter].Rx1LaneID = TRMViewModel[iconter].RRAPropertiesPerCarrier[2].RFMContextProperties[0].LaneID.ToString(); }
                         else { RadioConfigPropertiesPerCarrier[iconter].Rx1LaneID = String.Empty; }
 
-                        // This test checks the context count of entry 1 (Rx0), while the reads
-                        // inside use context 1 of entry 2. Entry 2 must therefore hold a second
-                        // context whenever entry 1 does.
-                        if (TRMViewModel[iconter].RRAPropertiesPerCarrier[1].RFMContextProperties.Count > 1)
+                        // This test checks the context count of entry 2, whose context 1 is read
+                        // inside.
+                        if (TRMViewModel[iconter].RRAPropertiesPerCarrier[2].RFMContextProperties.Count > 1)
                         {
                             // Expands the Rx1 context-1 rows before they are filled.
                             radio_Configure_Rx1RFMContext_Expand_Click(null, null);
@@ -809,9 +808,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         { RadioConfigPropertiesPerCarrier[iconter].Rx2LaneID = TRMViewModel[iconter].RRAPropertiesPerCarrier[3].RFMContextProperties[0].LaneID; }
                         else { RadioConfigPropertiesPerCarrier[iconter].Rx2LaneID = String.Empty; }
 
-                        // As for Rx1, this test uses the context count of entry 1, while context 1
-                        // of entry 3 is read inside.
-                        if (TRMViewModel[iconter].RRAPropertiesPerCarrier[1].RFMContextProperties.Count > 1)
+                        // As for Rx1, this test uses the context count of entry 3, whose context 1
+                        // is read inside.
+                        if (TRMViewModel[iconter].RRAPropertiesPerCarrier[3].RFMContextProperties.Count > 1)
                         {
                             // Expands the Rx2 context-1 rows before they are filled.
                             radio_Configure_Rx2RFMContext_Expand_Click(null, null);
@@ -1006,10 +1005,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                         { RadioConfigPropertiesPerCarrier[iconter].Rx3LaneID = TRMViewModel[iconter].RRAPropertiesPerCarrier[4].RFMContextProperties[0].LaneID; }
                         else { RadioConfigPropertiesPerCarrier[iconter].Rx3LaneID = String.Empty; }
 
-                        // The context-1 rows for Rx3 are gated on entry 1's context count and read
+                        // The context-1 rows for Rx3 are gated on entry 4's context count and read
                         // context 1 of entry 4. Unlike the other receive paths, no context
                         // expander is called here.
-                        if (TRMViewModel[iconter].RRAPropertiesPerCarrier[1].RFMContextProperties.Count > 1)
+                        if (TRMViewModel[iconter].RRAPropertiesPerCarrier[4].RFMContextProperties.Count > 1)
                         {
                             // The local names here mention Rx0, but the rows they point to are the
                             // Rx3 context-1 rows.
