@@ -326,12 +326,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.SendSync
                         for (int i = 0; i < commandArray.Length; i++)
                         {
                             String[] commandHexString = commandArray[i].Split(colon, StringSplitOptions.RemoveEmptyEntries);
-                            // Records with fewer than three parts are not put in the dictionary
-                            // but their name is still listed; picking one throws
-                            // KeyNotFoundException in the selection handler.
+                            // Records with fewer than three parts are neither put in the dictionary
+                            // nor listed in the combo box.
                             if (commandHexString.Length >= 3)
+                            {
                                 commands[commandHexString[0]] = commandHexString[1] + ":" + commandHexString[2]; // combination of checked/unchecked:hex string
-                            commandNames.Add(commandHexString[0]);
+                                commandNames.Add(commandHexString[0]);
+                            }
                         }
 
                         // ItemsSource is set to null first so the combo box refreshes even when
