@@ -113,7 +113,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
         private void TextBlock_Drop(object sender, DragEventArgs e)
         {
             // Accepts an XML PathInfo2 dropped as text and puts its Tx RFM device into a single
-            // fresh column. Text that does not deserialize throws from the handler.
+            // fresh column. Text that does not deserialize is ignored.
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
                 String dataString = (String)e.Data.GetData(DataFormats.StringFormat);
@@ -123,7 +123,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                 writer.Write(dataString);
                 writer.Flush();
                 stream.Position = 0;
-                PathInfo2 pathinfo = (PathInfo2)serializer.Deserialize(stream);
+                PathInfo2 pathinfo;
+                try
+                {
+                    pathinfo = (PathInfo2)serializer.Deserialize(stream);
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
 
                 // If columns exist, the user chooses between clearing them all or cancelling the
                 // drop. Answering No leaves the grid untouched.
@@ -298,6 +306,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
             TextBox textBox1;
             TextBox textBox2;
             string device;
+            if (TxControlPropertiesPerCarrier.Count < 2)
+                return;
             uiElement = ControlFactory.GetControlFromGrid(grdTxControlProperties, 3, 1);
             textBox1 = (TextBox)uiElement;
             device = textBox1.Text;
@@ -384,10 +394,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                     // Continuous Mode has no model property, so it is saved under key "16" from
                     // the grid's row 12 combo box. LoadPanelState maps key 16 back to grid row 12.
                     panCol.Panel[i].Add_UIData("16", ((ComboBox)ControlFactory.GetControlFromGrid(grdTxControlProperties, 12, i + 1)).SelectedValue.ToString());
-                    // Key "14" is restored into ContiguousSlotNum. The value written is
-                    // numContiguousSlots from the last carrier processed above, and it is written
-                    // to every panel.
-                    panCol.Panel[i].Add_UIData("14", numContiguousSlots.ToString());
+                    // Key "14" is restored into ContiguousSlotNum. The value written is this
+                    // carrier's slot count, computed as above.
+                    panCol.Panel[i].Add_UIData("14", (Technology.Equals(Constants.Technology.TD_SCDMA) ? Convert.ToInt16(TxControlPropertiesPerCarrier[i].ContiguousSlotNum) : (short)1).ToString());
                 }
             }
 
@@ -419,8 +428,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                     // Add one column for each loadedPanel
                     AddTxControlProperties();
 
-                    for (int row = 0; row <= NUM_TX_CONTROL_PROPERTIES; row++)
+                    // Key 16 is applied first, so keys 12 and 13 are applied after it.
+                    for (int index = 0; index <= NUM_TX_CONTROL_PROPERTIES; index++)
                     {
+                        int row = (index == 0) ? NUM_TX_CONTROL_PROPERTIES : index - 1;
                         UIElement uiElement;
                         uiElement = ControlFactory.GetControlFromGrid(grdTxControlProperties, row + 1, column + 1);
 
@@ -856,6 +867,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                 // Set up common input properties
                 this.TxControlIn.Subscription = Convert.ToUInt32(Subscription);
                 this.TxControlIn.Technology = Convert.ToUInt32(Technology);
+                MultiSlotPropertiesPerCarrier.Clear();
 
                 for (int i = 0; i < TxControlPropertiesPerCarrier.Count; i++)
                 {
@@ -914,8 +926,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                         }
                         else if (Technology.Equals(Constants.Technology.GSM))
                         {
-                            // MultiSlotPropertiesPerCarrier is never cleared, so every send
-                            // appends more entries. Only index i is filled in here.
+                            // MultiSlotPropertiesPerCarrier is cleared before each send, so
+                            // entry i belongs to carrier i.
                             MultiSlotPropertiesPerCarrier.Add(new MultiSlotProperties());
                             // Under GSM, only the first entry carries carrier and RFM device.
                             // Later entries leave them null, so they are left out of the command.
@@ -953,13 +965,19 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxControl
                     this.TxControlIn.Properties = RFTestUtilities.PrepareRfTestCommandByteArray<TxControlProperties>(TxControlPropertySets, this.TxControlPropertiesPerCarrier, ref numProperties);
                     this.TxControlIn.NumProperties = Convert.ToUInt32(numProperties);
 
-                    // Puts the cleared values back into the first carrier's fields after the bytes
-                    // are built. The values used are the ones captured in the last loop pass.
+                    // Puts the cleared values back into each carrier's fields after the bytes
+                    // are built, taken from that carrier's first slot.
                     if (Technology.Equals(Constants.Technology.TD_SCDMA))
                     {
-                        TxControlPropertiesPerCarrier[0].TxAction.ValueSelected = txAction;
-                        TxControlPropertiesPerCarrier[0].TxPower = txPower;
-                        TxControlPropertiesPerCarrier[0].TxModulation.ValueSelected = TxModulation;
+                        foreach (TxControlProperties carrier in TxControlPropertiesPerCarrier)
+                        {
+                            if (carrier.MultiSlotProperties.Count > 0)
+                            {
+                                carrier.TxAction.ValueSelected = carrier.MultiSlotProperties[0].TxAction.ValueSelected;
+                                carrier.TxPower = carrier.MultiSlotProperties[0].TxPower;
+                                carrier.TxModulation.ValueSelected = carrier.MultiSlotProperties[0].TxModulation.ValueSelected;
+                            }
+                        }
                     }
                 }
 
