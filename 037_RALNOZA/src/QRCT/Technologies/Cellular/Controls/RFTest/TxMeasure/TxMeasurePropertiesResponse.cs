@@ -2034,33 +2034,33 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
 
 
 
-            _orfsModulation800KHzPos = "---";
-            _orfsModulation800KHzNeg = "---";
-            _orfsModulation1000KHzPos = "---";
-            _orfsModulation1000KHzNeg = "---";
-            _orfsModulation1200KHzPos = "---";
-            _orfsModulation1200KHzNeg = "---";
-            _orfsModulation1400KHzPos = "---";
-            _orfsModulation1400KHzNeg = "---";
-            _orfsModulation1600KHzPos = "---";
-            _orfsModulation1600KHzNeg = "---";
+            ORFSModulation800KHZPos = "---";
+            ORFSModulation800KHZNeg = "---";
+            ORFSModulation1000KHZPos = "---";
+            ORFSModulation1000KHZNeg = "---";
+            ORFSModulation1200KHZPos = "---";
+            ORFSModulation1200KHZNeg = "---";
+            ORFSModulation1400KHZPos = "---";
+            ORFSModulation1400KHZNeg = "---";
+            ORFSModulation1600KHZPos = "---";
+            ORFSModulation1600KHZNeg = "---";
 
-            _orfsModulation800KHzPosdbm = "---";
-            _orfsModulation800KHzNegdbm = "---";
-            _orfsModulation1000KHzPosdbm = "---";
-            _orfsModulation1000KHzNegdbm = "---";
-            _orfsModulation1200KHzPosdbm = "---";
-            _orfsModulation1200KHzNegdbm = "---";
-            _orfsModulation1400KHzPosdbm = "---";
-            _orfsModulation1400KHzNegdbm = "---";
-            _orfsModulation1600KHzPosdbm = "---";
-            _orfsModulation1600KHzNegdbm = "---";
+            ORFSModulation800KHZPOSdbm = "---";
+            ORFSModulation800KHZNegdbm = "---";
+            ORFSModulation1000KHZPosdbm = "---";
+            ORFSModulation1000KHZNegdbm = "---";
+            ORFSModulation1200KHZPosdbm = "---";
+            ORFSModulation1200KHZNegdbm = "---";
+            ORFSModulation1400KHZPosdbm = "---";
+            ORFSModulation1400KHZNegdbm = "---";
+            ORFSModulation1600KHZPosdbm = "---";
+            ORFSModulation1600KHZNegdbm = "---";
 
-            _semPassFailFlag = "---";
-            _semNumOffsets = "---";
-            _semFreqOffset = "---";
-            _semWorstCasePower = "---";
-            _obw = "---";
+            SEMPassFailFlag = "---";
+            SEMNumOffsets = "---";
+            SEMFreqOffset = "---";
+            SEMWorstCasePower = "---";
+            OBW = "---";
         }
 
         /// <summary>
