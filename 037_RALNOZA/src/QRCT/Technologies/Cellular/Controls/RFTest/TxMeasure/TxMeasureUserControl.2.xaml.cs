@@ -128,12 +128,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 }
                 else
                 {
-                    // An empty value only unchecks the box here. ActionMeasurePower is not
-                    // written, so it keeps its earlier value. The same holds in each checkbox
-                    // region below.
+                    // An empty value unchecks the box and stores false in ActionMeasurePower.
+                    // The same holds in each checkbox region below.
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.Power, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasurePower = false;
                 }
                 #endregion
                 #region EVM
@@ -159,6 +159,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.EVM, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureEVM = false;
                 }
                 #endregion
                 #region ACLR
@@ -186,6 +187,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.ACLR, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureACLR = false;
                 }
                 #endregion
                 #region TxMeasure
@@ -212,6 +214,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.TxTotal, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureTxTotal = false;
                 }
                 #endregion
                 #region VSWR
@@ -238,6 +241,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.VSWR, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureVSWR = false;
                 }
                 #endregion
                 #region Report Debug Data
@@ -264,6 +268,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.DebugData, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionReportDebugData = false;
                 }
                 #endregion
                 #region Spectrum FLatness
@@ -289,6 +294,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.Spectrumflatness, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureSpectrumFlatness = false;
                 }
                 #endregion
                 #region Phase Error
@@ -314,6 +320,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.PhaseError, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasurePhaseError = false;
                 }
                 #endregion
 
@@ -341,6 +348,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.ORFSModulation, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureORFSModulation = false;
                 }
                 #endregion
 
@@ -368,6 +376,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.ORFSSwitching, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasureORFSSwitching = false;
                 }
                 #endregion
                 #region PVT
@@ -393,6 +402,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     control = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, (int)TxMeasureProperties.Row.PVT, i + 1);
                     var ctrl = (System.Windows.Controls.CheckBox)control;
                     ctrl.IsChecked = false;
+                    TxMeasurePropertiesPerCarrier[i].ActionMeasurePVT = false;
                 }
                 #endregion
             }
