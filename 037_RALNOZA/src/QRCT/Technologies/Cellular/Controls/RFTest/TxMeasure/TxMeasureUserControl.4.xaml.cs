@@ -42,6 +42,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 // Clears the debug-data radio buttons left from the previous measurement before
                 // this output repopulates the grid.
                 RFTestUtilities.ClearRadioButtonGroup("TxMeasureDebugData", grdTxMeasureProperties);
+                // iqSetRecord maps each IQ set to the debug record it came from.
+                Dictionary<IQSet, int> iqSetRecord = new Dictionary<IQSet, int>();
                 // Properties is a flat list of alternating type and value entries, so
                 // NumProperties counts entries, not pairs. A count mismatch or an empty list skips
                 // parsing entirely and leaves earlier results in place.
@@ -741,23 +743,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                                                 {
                                                     k = 4;
                                                 }
-                                                // The Tx set at index i is filled right after it is
-                                                // added. This assumes every earlier debug record
-                                                // also had Tx samples, so that index i exists.
+                                                // The Tx set just added is filled right away.
                                                 TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].TxIqSetPerCarrier.Add(new IQSet());
+                                                iqSetRecord[TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].TxIqSetPerCarrier.Last()] = i;
                                                 // Offsets index into the whole TotalDebugData[0]
                                                 // buffer, not into the blob sliced above. For
                                                 // example, offset 512 with 1000 samples in format
                                                 // "1" copies bytes 512..4511.
-                                                TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].TxIqSetPerCarrier[i].IQRaw = TxMeasureOut.TotalDebugData[0].ToList().GetRange(Convert.ToInt32(DebugInfo1Properties[i].TxSampleOffset), Convert.ToInt32(DebugInfoProperties[i].NumOfTxSample) * k).ToArray();
+                                                TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].TxIqSetPerCarrier.Last().IQRaw = TxMeasureOut.TotalDebugData[0].ToList().GetRange(Convert.ToInt32(DebugInfo1Properties[i].TxSampleOffset), Convert.ToInt32(DebugInfoProperties[i].NumOfTxSample) * k).ToArray();
 
                                             }
 
-                                            // An Rx set is added for every debug record so that
-                                            // RxIqSetPerCarrier[i] always exists. Its IQRaw stays
+                                            // An Rx set is added for every debug record, in record
+                                            // order. Its IQRaw stays
                                             // null when there are no Rx samples, and line 717
                                             // tests for that.
                                             TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].RxIqSetPerCarrier.Add(new IQSet());
+                                            iqSetRecord[TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].RxIqSetPerCarrier.Last()] = i;
                                             int nextIndex = Convert.ToInt32(DebugInfo1Properties[i].RxSampleOffset) + Convert.ToInt32(DebugInfoProperties[i].NumOfRxSample) * k;
 
                                             // k still holds the Tx value until RxFormat is
@@ -776,7 +778,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                                                 // Copies NumOfRxSample * k bytes starting at
                                                 // RxSampleOffset from the full debug buffer.
                                                 // GetRange throws if that span passes the end.
-                                                TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].RxIqSetPerCarrier[i].IQRaw = TxMeasureOut.TotalDebugData[0].ToList().GetRange(Convert.ToInt32(DebugInfo1Properties[i].RxSampleOffset), Convert.ToInt32(DebugInfoProperties[i].NumOfRxSample) * k).ToArray();
+                                                TxMeasurePropertiesResponsePerCarrier[measCarrierIndex].RxIqSetPerCarrier.Last().IQRaw = TxMeasureOut.TotalDebugData[0].ToList().GetRange(Convert.ToInt32(DebugInfo1Properties[i].RxSampleOffset), Convert.ToInt32(DebugInfoProperties[i].NumOfRxSample) * k).ToArray();
                                             }
                                         }
                                     }
@@ -791,8 +793,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                     for (int i = 0; i < TxMeasurePropertiesResponsePerCarrier.Count(); i++)
                     {
 
-                        // DebugInfoProperties and DebugInfo2Properties are indexed here by carrier
-                        // index i, so carrier i uses the i-th decoded debug record.
+                        // DebugInfoProperties and DebugInfo2Properties are indexed here by the
+                        // debug record each IQ set came from.
                         if (TxMeasurePropertiesResponsePerCarrier[i].DebugInfo != null &&
                             TxMeasurePropertiesResponsePerCarrier[i].DebugInfo.Count > 0)
                         {
@@ -801,16 +803,18 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                             for (int j = 0; j < TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier.Count(); j++)
                             {
                                 // Fill in all the IQ data properties...
-                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].MaxSampleSize = Convert.ToInt32(DebugInfoProperties[i].NumOfTxSample);
+                                int r;
+                                if (!iqSetRecord.TryGetValue(TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j], out r)) r = i;
+                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].MaxSampleSize = Convert.ToInt32(DebugInfoProperties[r].NumOfTxSample);
                                 // MaxSampleSize and NumberOfSamples are both set to the reported
                                 // sample count, so the whole captured block counts as valid
                                 // samples.
-                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].NumberOfSamples = Convert.ToInt32(DebugInfoProperties[i].NumOfTxSample);
-                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].SampleDataFormat = Convert.ToInt32(DebugInfoProperties[i].TxFormat);
+                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].NumberOfSamples = Convert.ToInt32(DebugInfoProperties[r].NumOfTxSample);
+                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].SampleDataFormat = Convert.ToInt32(DebugInfoProperties[r].TxFormat);
                                 // The sample rate comes from the DebugInfo2 record, so a missing
                                 // DebugInfo2 entry for this index throws, and the catch block ends
                                 // parsing.
-                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].SamplingFrequency = Convert.ToDouble(DebugInfo2Properties[i].TxSampleRate);
+                                TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j].SamplingFrequency = Convert.ToDouble(DebugInfo2Properties[r].TxSampleRate);
 
                                 // Analyze the IQ samples for the current iteration...
                                 RFTestUtilities.AnalyzeIqSamples(TxMeasurePropertiesResponsePerCarrier[i].TxIqSetPerCarrier[j]);
@@ -820,12 +824,14 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                                 {
 
                                     // Fill in all the IQ data properties...
-                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].MaxSampleSize = Convert.ToInt32(DebugInfoProperties[i].NumOfRxSample);
+                                    int rr;
+                                    if (!iqSetRecord.TryGetValue(TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j], out rr)) rr = i;
+                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].MaxSampleSize = Convert.ToInt32(DebugInfoProperties[rr].NumOfRxSample);
                                     // Mirrors the Tx metadata using the Rx count, format and
                                     // sample rate.
-                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].NumberOfSamples = Convert.ToInt32(DebugInfoProperties[i].NumOfRxSample);
-                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].SampleDataFormat = Convert.ToInt32(DebugInfoProperties[i].RxFormat);
-                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].SamplingFrequency = Convert.ToDouble(DebugInfo2Properties[i].RxSampleRate);
+                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].NumberOfSamples = Convert.ToInt32(DebugInfoProperties[rr].NumOfRxSample);
+                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].SampleDataFormat = Convert.ToInt32(DebugInfoProperties[rr].RxFormat);
+                                    TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j].SamplingFrequency = Convert.ToDouble(DebugInfo2Properties[rr].RxSampleRate);
 
                                     // Analyze the IQ samples for the current iteration...
                                     RFTestUtilities.AnalyzeIqSamples(TxMeasurePropertiesResponsePerCarrier[i].RxIqSetPerCarrier[j]);
