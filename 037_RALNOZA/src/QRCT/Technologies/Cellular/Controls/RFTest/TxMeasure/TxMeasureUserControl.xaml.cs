@@ -398,8 +398,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
         }
 
         /// <summary>
-        /// Rebinds the eight ORFS switching rows in column 1 of grdTxMeasureProperties to either
-        /// the dBc properties or their "dbm" variants.
+        /// Rebinds the eight ORFS switching rows in each carrier's column of grdTxMeasureProperties
+        /// to either the dBc properties or their "dbm" variants.
         /// </summary>
         private void ConvertOrfsSwitchUnits(string selectedUnit)
         {
@@ -412,7 +412,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
 
                 // The cell is cast with "as", so a missing or non-TextBlock cell gives null and
                 // SetBinding then throws; the caller's catch turns that into a failure message.
-                TextBlock MaskCol1 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol1 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 // Reattach respective previously reset bindings.
                 Binding bind00 = new Binding();
                 // Only the exact text "dBc" selects the dBc properties; any other text falls
@@ -422,26 +422,25 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 else
                     bind00 = new Binding("ORFSSwitching400KHzPosdbm");
 
-                // The binding source is the whole per-carrier response list, not one carrier's
-                // entry.
-                bind00.Source = TxMeasurePropertiesResponsePerCarrier;
+                // The binding source is this carrier's entry of the per-carrier response list.
+                bind00.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
                 MaskCol1.SetBinding(TextBlock.TextProperty, bind00);
 
                 // Rows follow a fixed order: 400 kHz positive, 400 kHz negative, 600 kHz positive
                 // and negative, 1200 kHz positive and negative, then 1800 kHz positive and
                 // negative.
                 currentRow++;
-                TextBlock MaskCol2 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol2 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind01 = new Binding();
                 if (selectedUnit == "dBc")
                     bind01 = new Binding("ORFSSwitching400KHzNeg");
                 else
                     bind01 = new Binding("ORFSSwitching400KHzNegdbm");
-                bind01.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind01.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
                 MaskCol2.SetBinding(TextBlock.TextProperty, bind01);
 
                 currentRow++;
-                TextBlock MaskCol4 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol4 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind03 = new Binding();
 
                 if (selectedUnit == "dBc")
@@ -449,12 +448,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 else
                     bind03 = new Binding("ORFSSwitching600KHzPosdbm");
 
-                bind03.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind03.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
 
                 MaskCol4.SetBinding(TextBlock.TextProperty, bind03);
 
                 currentRow++;
-                TextBlock MaskCol5 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol5 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind04 = new Binding();
 
                 if (selectedUnit == "dBc")
@@ -462,12 +461,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 else
                     bind04 = new Binding("ORFSSwitching600KHzNegdbm");
 
-                bind04.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind04.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
 
                 MaskCol5.SetBinding(TextBlock.TextProperty, bind04);
 
                 currentRow++;
-                TextBlock MaskCol7 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol7 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind06 = new Binding();
 
                 if (selectedUnit == "dBc")
@@ -475,33 +474,33 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 else
                     bind06 = new Binding("ORFSSwitching1200KHzPosdbm");
 
-                bind06.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind06.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
                 MaskCol7.SetBinding(TextBlock.TextProperty, bind06);
 
                 currentRow++;
-                TextBlock MaskCol8 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol8 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind07 = new Binding();
 
                 if (selectedUnit == "dBc")
                     bind07 = new Binding("ORFSSwitching1200KHzNeg");
                 else
                     bind07 = new Binding("ORFSSwitching1200KHzNegdbm");
-                bind07.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind07.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
                 MaskCol8.SetBinding(TextBlock.TextProperty, bind07);
 
                 currentRow++;
-                TextBlock MaskCol10 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol10 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind09 = new Binding();
 
                 if (selectedUnit == "dBc")
                     bind09 = new Binding("ORFSSwitching1800KHzPos");
                 else
                     bind09 = new Binding("ORFSSwitching1800KHzPosdbm");
-                bind09.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind09.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
                 MaskCol10.SetBinding(TextBlock.TextProperty, bind09);
 
                 currentRow++;
-                TextBlock MaskCol11 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
+                TextBlock MaskCol11 = RALNOZA.QRCT.ModuleLib.Controls.ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
                 Binding bind10 = new Binding();
 
                 if (selectedUnit == "dBc")
@@ -509,7 +508,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
                 else
                     bind10 = new Binding("ORFSSwitching1800KHzNegdbm");
 
-                bind10.Source = TxMeasurePropertiesResponsePerCarrier;
+                bind10.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
 
                 MaskCol11.SetBinding(TextBlock.TextProperty, bind10);
             }
