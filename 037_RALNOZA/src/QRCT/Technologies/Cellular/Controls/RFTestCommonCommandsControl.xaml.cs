@@ -369,6 +369,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
 
                     this.QueryIRATConfigureUserControl.Visibility = Visibility.Visible;
 
+                    this.UnifiedENHThermUserControl.Visibility = Visibility.Visible;
+
                     this.UnifiedENHThermV3UserControl.Visibility = Visibility.Visible;
 
                     this.TRMAntTechConfigUserControl.Visibility = Visibility.Visible;
