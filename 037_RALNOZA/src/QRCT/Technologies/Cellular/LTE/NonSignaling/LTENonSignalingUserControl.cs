@@ -386,7 +386,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 this.LteUlcaNsMultiSccV2PropertiesPerCarrier.RemoveAt(this.grdUlcaProperties.ColumnDefinitions.Count - 1);
 
             //Remove V1 ULCA property if necessary
-            if (this.LteUlcaNsMultiSccPropertiesPerCarrier.Count == (this.grdUlcaProperties.ColumnDefinitions.Count - 1) && this.LteUlcaNsMultiSccPropertiesPerCarrier.Count > 0)
+            if (this.LteUlcaNsMultiSccPropertiesPerCarrier.Count == this.grdUlcaProperties.ColumnDefinitions.Count && this.LteUlcaNsMultiSccPropertiesPerCarrier.Count > 0)
                 this.LteUlcaNsMultiSccPropertiesPerCarrier.RemoveAt(this.grdUlcaProperties.ColumnDefinitions.Count - 1);
 
             //Toggle add/remove button
