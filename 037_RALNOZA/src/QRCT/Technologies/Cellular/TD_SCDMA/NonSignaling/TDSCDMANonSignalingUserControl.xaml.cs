@@ -295,10 +295,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
             this.TDSCDMAHandoverIn = new HandoverIn();
             this.TDSCDMAHandoverIn.Init();
             this.HandoverRmcType = new QComboBoxViewModel();
-            this.HandoverRmcType.SetComboBoxDataContext<Constants.FtmWcdmaBerRmcType>();
+            this.HandoverRmcType.SetComboBoxDataContext<Constants.FtmTdscdmaBerRmcType>();
             this.cmbHandoverRmcType.DataContext = this.HandoverRmcType;
             this.HandoverUlTpcStepSize = new QComboBoxViewModel();
-            this.HandoverUlTpcStepSize.SetComboBoxDataContext<Constants.FtmWcdmaBerStepSize>();
+            this.HandoverUlTpcStepSize.SetComboBoxDataContext<Constants.FtmTdscdmaBerPcaStepSize>();
             this.cmbHandoverUlTpcStepSize.DataContext = this.HandoverUlTpcStepSize;
             this.txbHandoverDlSlot.DataContext = this.TDSCDMAHandoverIn;
             this.txbHandoverUlSlot.DataContext = this.TDSCDMAHandoverIn;
@@ -476,9 +476,20 @@ namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
 
         private void SavePanel_Click(object sender, RoutedEventArgs e)
         {
-            PanelCollection pc = SavePanelState();
-            // The file name is built from Technology, giving "TD-SCDMA_FTM_NS_Panel_State.xml".
-            PanelCollection.SavePanelCollectionToFile(Technology + "_FTM_NS_Panel_State.xml", pc);
+            try
+            {
+                PanelCollection pc = SavePanelState();
+                // The file name is built from Technology, giving "TD-SCDMA_FTM_NS_Panel_State.xml".
+                PanelCollection.SavePanelCollectionToFile(Technology + "_FTM_NS_Panel_State.xml", pc);
+            }
+            catch (FormatException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: Save Panel: " + err.Message);
+            }
+            catch (OverflowException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: Save Panel: " + err.Message);
+            }
         }
 
         private void LoadPanel_Click(object sender, RoutedEventArgs e)
