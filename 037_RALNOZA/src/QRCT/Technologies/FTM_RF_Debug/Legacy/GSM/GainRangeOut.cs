@@ -37,7 +37,7 @@ namespace RALNOZA.QRCT.Technologies.FTM_RF_Debug.Legacy.GSM
             }
         }
 
-        [RALNOZA.QRCT.Technologies.Modem_Shared.Order(1)]
+        [RALNOZA.QRCT.Technologies.Modem_Shared.Order(2)]
         public ulong Rssi1
         {
             get => rssi1;
