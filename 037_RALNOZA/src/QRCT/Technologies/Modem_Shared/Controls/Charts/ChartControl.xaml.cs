@@ -9,12 +9,23 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.Controls.Charts
     public partial class ChartControl : UserControl
     {
         /// <summary>
-        /// Bindings and styles call SetValue directly and skip the CLR setter below, so only direct
-        /// assignment rebuilds the chart.
+        /// Bindings and styles call SetValue directly and skip the CLR setter below, so the chart is
+        /// rebuilt in the property changed callback.
         /// </summary>
         public static readonly DependencyProperty ChartDataProperty =
             DependencyProperty.Register("ChartData", typeof(ChartData), typeof(ChartControl),
-                                        new UIPropertyMetadata(null));
+                                        new UIPropertyMetadata(null, OnChartDataChanged));
+
+        private static void OnChartDataChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var control = (ChartControl)d;
+            var value = e.NewValue as ChartData;
+            if (value != null)
+            {
+                // Setting null keeps the previous chart in the host.
+                control.wfhChartHost.Child = ChartFactory.GetChart(value, forceAxis: control._forceAxisXCenter);
+            }
+        }
         public ChartData ChartData
         {
             get
@@ -24,11 +35,6 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.Controls.Charts
             set
             {
                 SetValue(ChartDataProperty, value);
-                if (value != null)
-                {
-                    // Setting null keeps the previous chart in the host.
-                    wfhChartHost.Child = ChartFactory.GetChart(value, forceAxis: _forceAxisXCenter);
-                }
             }
         }
 
