@@ -84,14 +84,14 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.Controls.Charts
                     }
                 }
                 // When adding data to chart the chart can auto modify xAxis, workaround is to fix the X axis
-                if (forceAxis)
+                if (forceAxis && minY <= maxY)
                 {
                     // Determine biggest axis
                     int centerAxis = 0;
                     // Centres the X axis on zero and rounds the largest magnitude up to its
                     // leading digit. For X from -35 to 120: biggest 120, power 100, finalRef 200,
                     // range -200..200, interval 100.
-                    int biggestAxis = Math.Max(Math.Abs(minY), Math.Abs(maxY));
+                    int biggestAxis = Math.Max(1, Math.Max(Math.Abs(minY), Math.Abs(maxY)));
                     int fitLargestAxis = (int)Math.Log10(biggestAxis);
                     double referencee = Math.Pow(10, fitLargestAxis);
                     int finalRef = (int)(Math.Ceiling(biggestAxis / referencee) * referencee);
