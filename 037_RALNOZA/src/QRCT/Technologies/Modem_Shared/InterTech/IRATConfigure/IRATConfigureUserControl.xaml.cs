@@ -581,7 +581,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void rra_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (this.technology.ToUpper() == "LTE" || this.technology.ToUpper() == "NR5G")
+            if (this.technology != null && (this.technology.ToUpper() == "LTE" || this.technology.ToUpper() == "NR5G"))
             {
                 this.btnCAComboQuery_Click(sender, e);
             }
@@ -730,8 +730,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
                 IRATConfigIn.Properties = RFTestUtilities.PrepareRfTestCommandByteArray<IRATConfigProperties>(this.IRATConfigPropertySets, IRATConfigPropertiesPerCarrier, ref pair_count);
                 IRATConfigIn.NumProperties = Convert.ToUInt32(pair_count);
                 // The grid rows must be copied into each carrier's beamPairData before the append
-                // loop below. When the table is empty, only carrier 0's beamPairData is cleared,
-                // so other carriers keep any data they had before.
+                // loop below. When the table is empty, every carrier's beamPairData is cleared.
                 TransferBeamPairDataToCarrier();
 
                 //Update the beampair data per carrier
@@ -1009,9 +1008,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
 
             SetTechologySpecificBandEnum(IRATConfigPropertiesPerCarrier[col].Band, (Constants.IRAT.Technology)Enum.Parse(typeof(Constants.IRAT.Technology), this.technology));
 
-            // cmbBand and cmbBandwidth point to the controls built for the most recently added
-            // carrier. Their DataContext and enabled state are changed no matter which carrier's
-            // technology changed.
+            // cmbBand and cmbBandwidth are pointed at the controls of the carrier whose
+            // technology changed before their DataContext and enabled state are set.
+            cmbBand = ControlFactory.GetControlFromGrid(grdIRATProperties, (int)XamlTargetRow.BAND, col + 1) as ComboBox;
+            cmbBandwidth = ControlFactory.GetControlFromGrid(grdIRATProperties, (int)XamlTargetRow.BANDWIDTH, col + 1) as ComboBox;
             cmbBand.DataContext = IRATConfigPropertiesPerCarrier[col].Band;
            
             if (IRATConfigPropertiesPerCarrier[col].Bandwidth != null)
@@ -1134,15 +1134,16 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
 
             if (p != null)
             {
-                // Up to 10 panels are read, but IRATConfigPropertiesPerCarrier[i] must already
-                // exist for each one found. Saved state with more carriers than are currently
-                // shown will index past the end of the list.
+                // Up to 10 panels are read. A carrier is added for each panel found beyond the
+                // carriers currently shown, and reading stops when no more can be added.
                 for (int i = 0; i < 10; ++i)
                 {
                     p = pc.GetPanel(PANEL_NAME + i.ToString());
 
                     if (p != null)
                     {
+                        if (IRATConfigPropertiesPerCarrier.Count == i) AddProperties();
+                        if (IRATConfigPropertiesPerCarrier.Count <= i) break;
                         IList<System.Reflection.PropertyInfo> sortList = CommandObjectParser.GetSortedListFromCommandObject(IRATConfigPropertiesPerCarrier[i]);
 
                         for (int j = 0; j < sortList.Count; ++j)
@@ -1427,7 +1428,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
             }
             else
             {
-                IRATConfigPropertiesPerCarrier[0].beamPairData = null;
+                foreach (IRATConfigProperties carrier in IRATConfigPropertiesPerCarrier) carrier.beamPairData = null;
             }
         }
 
@@ -1585,7 +1586,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.IRATConfigure
             {
                 // A path request is only possible for an LTE or NR5G source. The request sends the
                 // message name first and then the index as a second notification.
-                switch ((Constants.IRAT.Technology)(int.Parse(IRATConfigPropertiesPerCarrier[0].SrcTech.ValueSelected)))
+                int srcTech;
+                if (!int.TryParse(IRATConfigPropertiesPerCarrier[0].SrcTech.ValueSelected, out srcTech)) srcTech = -1;
+                switch ((Constants.IRAT.Technology)srcTech)
                 {
                     case Constants.IRAT.Technology.LTE:
                         RALNOZA.QRCT.ModuleLib.Interfaces.Notification.SendNotification(this, "IRAT_LtePathRequest");
