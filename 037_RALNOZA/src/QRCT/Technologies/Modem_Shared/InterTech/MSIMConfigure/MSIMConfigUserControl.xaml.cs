@@ -252,7 +252,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.MSIMConfigure
                 InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", @"Failed: " + btnMSimConfig.Tag + @"()");
                 // Source can be null on some exceptions. The raw message is logged only for errors
                 // raised from QMSL_CommandCenter.
-                if (ex.Source.Equals(@"QMSL_CommandCenter"))
+                if (string.Equals(ex.Source, @"QMSL_CommandCenter"))
                 {
                     InitiateMessageSend(ControlArea.Log, @"ADD_QRCT_MESSAGE", ex.Message);
                 }
