@@ -233,6 +233,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
                 // Keeps column 0, the label column, and drops every client column; with only that
                 // column the count passed is zero.
                 ControlFactory.RemoveColumnsInGrid(grdACAProperties, 1, grdACAProperties.ColumnDefinitions.Count - 1);
+                ACAPropertiesPerCarrier.Clear();
                 
             }
             catch (Exception)
@@ -311,10 +312,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryACA
                                 carrierIndex++; //0
                                 AddACAProperties();
                                 // The new column's object is at carrierIndex because
-                                // RemoveACAProperties runs first and InitializeACA starts an empty
-                                // list, but the list itself is never cleared, so after more than
-                                // one query older objects sit at these indexes instead of the new
-                                // column's.
+                                // RemoveACAProperties runs first and clears the list along with
+                                // the client columns.
                                 ACAPropertiesPerCarrier[carrierIndex].Init();
                                 ((TextBlock)ControlFactory.GetControlFromGrid(grdACAProperties, 1, carrierIndex + 1)).Text = propertyNumber.ToString();
                                 break;
