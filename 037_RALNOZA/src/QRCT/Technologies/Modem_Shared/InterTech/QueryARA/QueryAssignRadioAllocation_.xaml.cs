@@ -94,9 +94,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                 {
                     newPanel.Add_UIData(listProperties[j].PropType.ToString(), listProperties[j].PropValue.ToString());
                 }
-                // Key "9" holds the technology combo's selected index, read from grid column 1 for
-                // every saved panel.
-                newPanel.Add_UIData("9", ((ControlFactory.GetControlFromGrid(grdARAProperties, 3, 1) as ComboBox).SelectedIndex).ToString());
+                // Key "9" holds the technology combo's selected index, read from grid column i + 1
+                // for each saved panel.
+                newPanel.Add_UIData("9", ((ControlFactory.GetControlFromGrid(grdARAProperties, 3, i + 1) as ComboBox).SelectedIndex).ToString());
                 newPc.Add_Panel(newPanel);
             }
             return newPc;
@@ -261,12 +261,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                 if (SelectedTech.Equals(Constants.Technology.LTE))
                 {
                     /*SHOW PLLID*/
-                    grdARAProperties.RowDefinitions[6].SharedSizeGroup = "ARA";
+                    grdARAProperties.RowDefinitions[10].SharedSizeGroup = "ARA";
                 }
                 else
                 {
                     /*HIDE PLLID*/
-                    grdARAProperties.RowDefinitions[6].SharedSizeGroup = "HideARA";
+                    grdARAProperties.RowDefinitions[10].SharedSizeGroup = "HideARA";
                 }
             }
             catch (Exception)
