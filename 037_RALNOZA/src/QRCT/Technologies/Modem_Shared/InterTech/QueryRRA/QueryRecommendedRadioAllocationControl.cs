@@ -425,7 +425,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
             else
             {
                 SetComboBoxValueCB cbfunc = new SetComboBoxValueCB(QueryRecommendedRadioAllocationControl.SetComboBoxValue);
-                System.Windows.Threading.Dispatcher formDispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+                System.Windows.Threading.Dispatcher formDispatcher = cb.Dispatcher;
                 formDispatcher.BeginInvoke(cbfunc, cb, value);
             }
         }
@@ -957,6 +957,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
                                 if (isNewProperty)
                                 {
                                     RRAPropertiesPerCarrier[currentCarrier].RFMContextProperties.Add(new RFMContext());
+                                }
+                                else
+                                {
+                                    RRAPropertiesPerCarrier[currentCarrier].RFMContextProperties.RemoveRange(1, RRAPropertiesPerCarrier[currentCarrier].RFMContextProperties.Count - 1);
                                 }
                                 isNewProperty = true;
                                 // Later fields in the block (signal path, antenna, PLL and so on)
