@@ -108,8 +108,8 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                         IList<PropertyInfo> props = GetSortedListFromCommandObject(TxInfoPropertiesPerCarrier[0]);
                         foreach (PropertyInfo property in props)
                         {
-                            // An empty saved value leaves the default in place, so a Boolean is
-                            // only ever set to true here, whatever text was saved.
+                            // An empty saved value leaves the default in place, and a Boolean is
+                            // set from the text that was saved.
                             if (pnl.GetValue(pindex.ToString()).Length > 0)
                             {
                                 if (property.PropertyType.Name == "String")
@@ -118,7 +118,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                                 }
                                 else if (property.PropertyType.Name == "Boolean")
                                 {
-                                    property.SetValue(TxInfoPropertiesPerCarrier[CarrierIndex], true);
+                                    bool savedBool;
+                                    string savedText = pnl.GetValue(pindex.ToString());
+                                    property.SetValue(TxInfoPropertiesPerCarrier[CarrierIndex], bool.TryParse(savedText, out savedBool) ? savedBool : savedText != "0");
                                 }
                                 else if (property.PropertyType.Name == "QComboBoxViewModel")
                                 {
