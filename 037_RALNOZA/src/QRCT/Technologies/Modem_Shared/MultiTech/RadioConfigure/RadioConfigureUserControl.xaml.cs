@@ -1442,10 +1442,14 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                     this.RadioConfigIn.Technology = Convert.ToUInt32((int)Constants.Enums.Technology.SUB6);
                     this.RadioConfigIn.Version = 1;
                     // Throws RFTestInputException when no enabled carrier has any value. The catch
-                    // below logs it, and the Rx and technology restore after this line is skipped.
+                    // below logs it; the Rx and technology restore still runs first.
+                    try
+                    {
                     this.RadioConfigIn.Properties = PrepareRfTestCommandByteArray(RadioConfigPropertySets, RadioConfigPropertiesPerCarrier, ref numProps);
                     this.RadioConfigIn.NumProps = Convert.ToUInt32(numProps);
-
+                    }
+                    finally
+                    {
                     // Puts back the values that were moved or nulled above, so the UI shows what
                     // the user entered.
                     for (int i = 0; i < copyRadioConfigProperties.Count(); i++)
@@ -1464,6 +1468,7 @@ HorizontalAlignment.Center), grdRadioConfigProperties, rowIndex, columnIndex);
                         RadioConfigPropertiesPerCarrier[i].Rx3Channel = copyRadioConfigProperties[i].Rx3Channel;
                         RadioConfigPropertiesPerCarrier[i].Technology = copyRadioConfigProperties[i].Technology;
                         RadioConfigPropertiesPerCarrier[i].SubTech = copyRadioConfigProperties[i].SubTech;
+                    }
                     }
                 }
 
