@@ -41,6 +41,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
         /// its start.
         /// </summary>
         private const int LOG_TIMER_INTERVAL = 500;
+        private readonly object logTimerLock = new object();
+        private bool logTimerArmed = false;
         public Delegate MessageSendDelegate { set { this.messageSendDelegate = value; } }
 
         private void ber_Event_Log_Enable_Checked(object sender, RoutedEventArgs e)
@@ -49,15 +51,23 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
             // ignoring them then keeps the timer from starting on its own.
             if (!this.IsLoaded) return;
             // Arms a single tick with no period; the callback schedules the next one.
-            LogTimer.Change(LOG_TIMER_INTERVAL, -1);
+            lock (logTimerLock)
+            {
+                logTimerArmed = true;
+                LogTimer.Change(LOG_TIMER_INTERVAL, -1);
+            }
         }
 
         private void ber_Event_Log_Enable_Unchecked(object sender, RoutedEventArgs e)
         {
             if (!this.IsLoaded) return;
-            // Infinite due time stops polling, but a callback already running still re-arms the
+            // Infinite due time stops polling, and a callback already running does not re-arm the
             // timer when it finishes.
-            LogTimer.Change(-1, -1);
+            lock (logTimerLock)
+            {
+                logTimerArmed = false;
+                LogTimer.Change(-1, -1);
+            }
         }
        
         private void ber_Event_Log_Clear_Status_Click(object sender, RoutedEventArgs e)
@@ -127,7 +137,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
             SetUpLog();
             // Re-arms even after a failed poll; setting EnableLogging to 0 does not stop the timer
             // unless the checkbox is unchecked.
-            LogTimer.Change(LOG_TIMER_INTERVAL, -1);
+            lock (logTimerLock)
+            {
+                if (logTimerArmed)
+                {
+                    LogTimer.Change(LOG_TIMER_INTERVAL, -1);
+                }
+            }
         }
 
         private void SetUpLog()
