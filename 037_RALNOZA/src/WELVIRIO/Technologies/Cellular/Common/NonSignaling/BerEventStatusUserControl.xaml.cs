@@ -177,8 +177,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                                                                     ref sendData, ref rsp,
                                                                     CommandObjectParser.GetSortedListFromCommandObject(this.BerEventWaitIn),
                                                                     this.BerEventWaitIn,
-                                                                    CommandObjectParser.GetSortedListFromCommandObject(this.BerEventResetOut),
-                                                                    this.BerEventResetOut, false, false, false);
+                                                                    CommandObjectParser.GetSortedListFromCommandObject(this.BerEventWaitOut),
+                                                                    this.BerEventWaitOut, false, false, false);
 
                 //send & receive messages added to message list box
                 InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendData);
