@@ -340,10 +340,11 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                 vm.TxChannelSource = td.txchannelSource;
                 vm.ULCount = td.ulCount;
 
-                // The list is first filled with placeholders up to the RRA count, so the fixed
-                // index assignments below have a slot to write into. A slot that no RRA block maps
-                // to stays a placeholder.
-                while (vm.RRAPropertiesPerCarrier.Count != td.rra.Count())
+                // The list is first filled with placeholders up to the RRA count, and up to the
+                // highest fixed slot a chain index maps to, so the fixed index assignments below
+                // have a slot to write into. A slot that no RRA block maps to stays a placeholder.
+                int slotCount = Math.Max(td.rra.Count(), td.rra.Select(r => r.chainIndex == "0" && r.rxTxIndicator == "1" ? 2 : r.chainIndex == "1" ? 3 : r.chainIndex == "2" ? 4 : r.chainIndex == "3" ? 5 : 0).DefaultIfEmpty(0).Max());
+                while (vm.RRAPropertiesPerCarrier.Count < slotCount)
                     vm.RRAPropertiesPerCarrier.Add(new Modem_Shared.InterTech.QueryRRA.RRAProperties());
 
                 foreach (Modem_Shared.ENDC.RRABlock rbd in td.rra)
@@ -371,9 +372,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
 
 
                     // Slot layout: chain 0 goes to slot 1 when RxTxIndicator is "1" and to slot 0
-                    // otherwise, and chains 1, 2 and 3 go to slots 2, 3 and 4. Index 4 needs at
-                    // least five RRA entries, or the assignment throws. An unknown chain index is
-                    // dropped, and a duplicate chain overwrites the earlier one.
+                    // otherwise, and chains 1, 2 and 3 go to slots 2, 3 and 4. An unknown chain
+                    // index is dropped, and a duplicate chain overwrites the earlier one.
                     switch (prop.ChainIndex.ValueSelected)
                     {
                         case "0":
@@ -426,8 +426,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                 lastMessage = "";
                 // Int32.Parse throws on a selector that is not a number. The same applies to the
                 // path fields parsed below when they are empty, for example after a clear.
-                int msg = Int32.Parse(sMessage);
                 Modem_Shared.Packages.PathXferData p = null;
+                try
+                {
+                int msg = Int32.Parse(sMessage);
 
                 // Selector 0 returns carrier 0's transmit chain 0, and selectors 2 to 5 return
                 // receive chains 0 to 3. Selector 1 and any other value fall to default and send a
@@ -473,6 +475,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     default:
                         p = null;
                         break;
+                }
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentNullException)
+                {
+                    // A selector or path field that cannot be read is answered with a null payload.
+                    p = null;
                 }
 
                 // The response is sent as two notifications, the marker string first and then the
