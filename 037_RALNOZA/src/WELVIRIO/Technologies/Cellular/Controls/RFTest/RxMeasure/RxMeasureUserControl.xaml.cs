@@ -585,7 +585,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
 
                     if (p.GetValue(16.ToString()).Length > 0)
                     {
-                        ctrl = ControlFactory.GetControlFromGrid(grdRxMeasureProperties, OVERRIDE_LNA_GAIN_STATE_ROW, i + 1);
+                        ctrl = ControlFactory.GetControlFromGrid(grdRxMeasureProperties, 20, i + 1);
                         TextBox tb = (TextBox)ctrl;
                         tb.Text = p.GetValue(16.ToString());
                         RxMeasurePropertiesPerCarrier[i].OverrideLNAGainState = tb.Text;
@@ -1579,12 +1579,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                 (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 3, carrierIndex + 1) as TextBox).HorizontalAlignment = HorizontalAlignment.Left;
                                 (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 4, carrierIndex + 1) as TextBox).Width = 75;
                                 (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 4, carrierIndex + 1) as TextBox).HorizontalAlignment = HorizontalAlignment.Left;
-                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 15, carrierIndex + 1) as TextBox).Width = 75;
-                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 15, carrierIndex + 1) as TextBox).HorizontalAlignment = HorizontalAlignment.Left;
-                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 16, carrierIndex + 1) as TextBox).Width = 75;
-                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 16, carrierIndex + 1) as TextBox).HorizontalAlignment = HorizontalAlignment.Left;
-                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 17, carrierIndex + 1) as TextBox).Width = 75;
-                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 17, carrierIndex + 1) as TextBox).HorizontalAlignment = HorizontalAlignment.Left;
+                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 15, carrierIndex + 1) as TextBlock).Width = 75;
+                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 15, carrierIndex + 1) as TextBlock).HorizontalAlignment = HorizontalAlignment.Left;
+                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 16, carrierIndex + 1) as Grid).HorizontalAlignment = HorizontalAlignment.Left;
+                                (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 17, carrierIndex + 1) as Grid).HorizontalAlignment = HorizontalAlignment.Left;
                                 // Each spur level is appended as a new cell. The current last cell
                                 // gets the value and a fresh blank cell is added after it, so the
                                 // last cell is always an empty placeholder.
@@ -1752,7 +1750,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
 
                     // After parsing, each carrier's IQ sets are given their sample count, format
                     // and rate. When debug info is present, these come from the debug entries at
-                    // the carrier's position. Otherwise they come from the displayed fields, which
+                    // each set's capture index. Otherwise they come from the displayed fields, which
                     // are stripped of thousands separators before conversion.
                     for (int rxMeasIndex = 0; rxMeasIndex < RxMeasurePropertiesPerCarrier.Count(); rxMeasIndex++)
                     {
@@ -1762,13 +1760,12 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                             {
                                 if (RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].IQRaw != null)
                                 {
-                                    // The debug lists are indexed by carrier position here, but by
-                                    // capture order above. The two only agree when each carrier
-                                    // has one debug entry.
-                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].MaxSampleSize = Convert.ToInt32(DebugInfoProperties[rxMeasIndex].NumOfRxSample.Replace(",", ""));
-                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].NumberOfSamples = Convert.ToInt32(DebugInfoProperties[rxMeasIndex].NumOfRxSample.Replace(",", ""));
-                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].SampleDataFormat = Convert.ToInt32(DebugInfoProperties[rxMeasIndex].RxFormat.Replace(",", ""));
-                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].SamplingFrequency = Convert.ToDouble(DebugInfo2Properties[rxMeasIndex].RxSampleRate.Replace(",", ""));
+                                    // The debug lists are indexed by capture order here, as above,
+                                    // so slot r pairs with debug entry r.
+                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].MaxSampleSize = Convert.ToInt32(DebugInfoProperties[r].NumOfRxSample.Replace(",", ""));
+                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].NumberOfSamples = Convert.ToInt32(DebugInfoProperties[r].NumOfRxSample.Replace(",", ""));
+                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].SampleDataFormat = Convert.ToInt32(DebugInfoProperties[r].RxFormat.Replace(",", ""));
+                                    RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r].SamplingFrequency = Convert.ToDouble(DebugInfo2Properties[r].RxSampleRate.Replace(",", ""));
 
                                     RFTestUtilities.AnalyzeIqSamples(RxMeasurePropertiesPerCarrier[rxMeasIndex].RxIqSetPerCarrier[r]);
                                 }
@@ -2088,9 +2085,9 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RxMeasure
                                 break;
                             case Constants.RxMeasureResponseFieldsWithUnit.SpurLevel:
                                 {
-                                    // Spur levels are read only from the first carrier's grid. The
+                                    // Spur levels are read from this carrier's own grid. The
                                     // final placeholder cell is excluded by the Count-1 bound.
-                                    Grid spurLevelcolDef = (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 17, 1) as Grid);
+                                    Grid spurLevelcolDef = (ControlFactory.GetControlFromGrid(this.grdRxMeasureProperties, 17, RxMeasurePropertiesPerCarrier.IndexOf(rxMeasureProperties) + 1) as Grid);
                                     for (int i = 0; i < spurLevelcolDef.ColumnDefinitions.Count - 1; i++)
                                     {
                                         double spurLevel = Convert.ToDouble((ControlFactory.GetControlFromGrid(spurLevelcolDef, 0, i) as TextBlock).Text);
