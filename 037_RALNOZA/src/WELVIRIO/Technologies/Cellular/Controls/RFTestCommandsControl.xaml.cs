@@ -352,9 +352,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                     // Technology and Subscription as a side effect of switching workflow.
                     cboSubTypes.SelectedIndex = 0;
                 }
-                // Both "show" and "hide" PLL rows call ToggleExpand, so the rows only end up
-                // correct if visibility truly flips with each workflow switch; moving between HE,
-                // HI.1.0 and HI.2.0 toggles it each time.
+                // Both "show" and "hide" PLL rows call ToggleExpand only when the tracked state
+                // differs, so repeated calls leave the rows in the requested state.
                 HidePLLIdRows();
                 HideSEMOBWRows();
                 radioConfigureUserCtl.ClearNonATWorkflowProperties();
@@ -421,16 +420,26 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
             }
         }
 
+        private bool isPLLIdRowsShown = true;
+
         private void ShowPLLIdRows()
         {
-            // ToggleExpand flips the current state and does not set it, so calls have to alternate
-            // to stay in step.
-            radioConfigureUserCtl.ToggleExpand();
+            // ToggleExpand flips the current state and does not set it, so it is called only when
+            // the tracked state differs from the one wanted.
+            if (!isPLLIdRowsShown)
+            {
+                radioConfigureUserCtl.ToggleExpand();
+                isPLLIdRowsShown = true;
+            }
         }
 
         private void HidePLLIdRows()
         {
-            radioConfigureUserCtl.ToggleExpand();
+            if (isPLLIdRowsShown)
+            {
+                radioConfigureUserCtl.ToggleExpand();
+                isPLLIdRowsShown = false;
+            }
         }
 
         private void ShowSEMOBWRows()
@@ -477,11 +486,13 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                     Subscription = 2;
                 }
                 // With isSubValueUpdated true, these four only update their fields; the IQ capture
-                // and path-info controls are not told about the new subscription.
+                // and path-info controls are set up again with the new subscription.
                 InitializeRadioConfigureUserControl();
                 InitializeRxMeasureUserControl();
                 InitializeTxControlUserControl();
                 InitializeTxMeasureUserControl();
+                InitializeRFPathInfoUserControl();
+                InitializeIQCaptureUserControl();
             }
             // The flag is reset at the end so that a later ApplyTechnologySpecificSettings does
             // the full set-up again.
@@ -499,8 +510,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
             Directory.CreateDirectory("C:\\Talvavan\\ELBERIA\\WELVIRIO\\Logs");
             //Default hide
             HidePLLIdRows();
-            // The Loaded event puts both row groups in their hidden state; if the workflow combo
-            // box already fired its handler before this, the PLL toggle here flips the rows back.
+            // The Loaded event puts both row groups in their hidden state.
             HideSEMOBWRows();
 
             // This repeats the subscription and initial check made in the constructor, so the hint
