@@ -102,19 +102,29 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
         private void SavePanel_Click(object sender, RoutedEventArgs e)
         {
-            PanelCollection acqSig = SaveAcqDLSigPanelState();
-            PanelCollection dataPath = SaveStartDataPathPanelState();
-            PanelCollection wf = SaveConfigULWfPanelState();
-            PanelCollection level = SaveConfigULLevelPanelState();
+            try
+            {
+                PanelCollection acqSig = SaveAcqDLSigPanelState();
+                PanelCollection dataPath = SaveStartDataPathPanelState();
+                PanelCollection wf = SaveConfigULWfPanelState();
+                PanelCollection level = SaveConfigULLevelPanelState();
             
-            PanelCollection pc = new PanelCollection();
-            // The four collections are merged with PanelCollection's + operator. Each section
-            // keeps its own name prefix, so their panels stay distinguishable in the merged file.
-            pc = acqSig + dataPath + wf + level;
+                PanelCollection pc = new PanelCollection();
+                // The four collections are merged with PanelCollection's + operator. Each section
+                // keeps its own name prefix, so their panels stay distinguishable in the merged file.
+                pc = acqSig + dataPath + wf + level;
 
-            // Technology is "LTE", so the file is named LTE_NBIoT_NS_Panel_State.xml.
-            PanelCollection.SavePanelCollectionToFile(this.Technology + "_NBIoT_NS_Panel_State.xml", pc);
-
+                // Technology is "LTE", so the file is named LTE_NBIoT_NS_Panel_State.xml.
+                PanelCollection.SavePanelCollectionToFile(this.Technology + "_NBIoT_NS_Panel_State.xml", pc);
+            }
+            catch (FormatException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: Save Panel: " + err.Message);
+            }
+            catch (OverflowException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: Save Panel: " + err.Message);
+            }
         }
 
         private void enable_LTE_NB_NS_Click(object sender, RoutedEventArgs e)
@@ -433,7 +443,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
             // The text is read straight from the TextBox rather than from the bound model. A
             // TextBox binding updates its source on lost focus by default, so a value still being
             // typed would otherwise be missed. Empty text saves as 0. Non-numeric text, or a value
-            // outside 0 to 65535, throws, and nothing in the save path catches it.
+            // outside 0 to 65535, throws; SavePanel_Click logs it and writes no file.
             this.AcquireDLSignalIn.DlChannel = (this.txbAcqDlSigChan.Text.Length > 0) ? Convert.ToUInt16(this.txbAcqDlSigChan.Text) : (ushort)0;
 
             List<AcquireDLSignalIn> structList = new List<AcquireDLSignalIn>()
@@ -476,7 +486,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
             // Same pattern as the acquire panel: each field is taken from its TextBox text and
             // empty text becomes 0. For the byte fields, a value outside 0 to 255 throws
-            // OverflowException out of SavePanel_Click.
+            // OverflowException, which SavePanel_Click logs.
             this.StartNBDataPathIn.CRNTI = (this.txbCRNTI.Text.Length > 0) ? Convert.ToUInt16(this.txbCRNTI.Text) : (ushort)0;
             this.StartNBDataPathIn.NWSigValue = (this.txbNwSigValue.Text.Length > 0) ? Convert.ToByte(this.txbNwSigValue.Text) : (byte)0;
             this.StartNBDataPathIn.UeMaxTxPowerLimit = (this.txbUeMaxTxPowerLimit.Text.Length > 0) ? Convert.ToByte(this.txbUeMaxTxPowerLimit.Text) : (byte)0;
@@ -787,7 +797,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     break;
 
                 case 5: // Band 6
-                    this.AcquireDLSignalIn.DlChannel = 2525;
+                    this.AcquireDLSignalIn.DlChannel = 2700;
                     break;
 
                 case 6: // Band 7
@@ -815,7 +825,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                     break;
 
                 case 13: // Band 14
-                    this.AcquireDLSignalIn.DlChannel = 5230;
+                    this.AcquireDLSignalIn.DlChannel = 5330;
                     break;
 
                 case 16: // Band 17
