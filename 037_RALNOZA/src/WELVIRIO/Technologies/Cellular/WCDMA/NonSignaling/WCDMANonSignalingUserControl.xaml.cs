@@ -403,9 +403,20 @@ namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
 
         private void SavePanel_Click(object sender, RoutedEventArgs e)
         {
-            PanelCollection pc = SavePanelState();
-            // The file name is built from Technology, e.g. "WCDMA_FTM_NS_Panel_State.xml".
-            PanelCollection.SavePanelCollectionToFile((Technology + "_FTM_NS_Panel_State.xml"), pc);
+            try
+            {
+                PanelCollection pc = SavePanelState();
+                // The file name is built from Technology, e.g. "WCDMA_FTM_NS_Panel_State.xml".
+                PanelCollection.SavePanelCollectionToFile((Technology + "_FTM_NS_Panel_State.xml"), pc);
+            }
+            catch (FormatException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: Save Panel: " + err.Message));
+            }
+            catch (OverflowException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: Save Panel: " + err.Message));
+            }
         }
 
         private void LoadPanel_Click(object sender, RoutedEventArgs e)
