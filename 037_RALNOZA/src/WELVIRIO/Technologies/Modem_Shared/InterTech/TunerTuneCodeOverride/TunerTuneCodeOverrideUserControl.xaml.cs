@@ -280,7 +280,6 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.TunerTuneCodeOverride
                                 }
 
                             }
-                            j++;
                         }
 
                         if (null != rfCommonModePanelState.GetValue("6"))
