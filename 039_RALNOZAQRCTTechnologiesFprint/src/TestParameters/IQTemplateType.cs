@@ -47,9 +47,11 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
         }
         public override bool isValid()
         {
-            // UInt16.Parse throws an exception on text that is not a number or is out of range,
-            // instead of returning false. The check for >= 0 is always true for an unsigned value.
-            UInt16 valueInt = ToUshort();
+            // Text that is not a number or is out of range is not valid.
+            // The check for >= 0 is always true for an unsigned value.
+            UInt16 valueInt;
+            if (!UInt16.TryParse(Value, out valueInt))
+                return false;
             return valueInt >= 0 && valueInt <= 2;
         }
 
