@@ -32,13 +32,13 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
         }
 
         /// <summary>
-        /// Only checks that the text parses as a number. A negative value or one over 65.535 V
-        /// passes here, but ToUshort throws an exception on it.
+        /// Checks that the text parses as a number from 0 to 65.535 V, the range that
+        /// ToUshort can convert.
         /// </summary>
         public override bool isValid()
         {
             double value;
-            return double.TryParse(Value, out value);
+            return double.TryParse(Value, out value) && value >= 0 && value <= 65.535;
         }
     }
 }
