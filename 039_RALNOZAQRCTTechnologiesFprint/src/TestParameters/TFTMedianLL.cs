@@ -31,13 +31,12 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
         }
 
         /// <summary>
-        /// Only checks that the text parses as a number. The range is checked later, when ToUshort
-        /// converts it.
+        /// Checks that the text parses as a number within the range that ToUshort can convert.
         /// </summary>
         public override bool isValid()
         {
             double value;
-            return double.TryParse(Value, out value);
+            return double.TryParse(Value, out value) && value >= 0 && value <= UInt16.MaxValue / 1000.0;
         }
 
     }
