@@ -30,13 +30,12 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
             }
         }
         /// <summary>
-        /// Only checks that the text parses as a number. Values outside 0 to 65.535 V fail later,
-        /// in ToUshort.
+        /// Checks that the text parses as a number within 0 to 65.535 V, the range ToUshort accepts.
         /// </summary>
         public override bool isValid()
         {
             double value;
-            return double.TryParse(Value, out value);
+            return double.TryParse(Value, out value) && value >= 0 && value <= 65.535;
         }
 
     }
