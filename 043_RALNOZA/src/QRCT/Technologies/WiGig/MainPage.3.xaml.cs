@@ -379,7 +379,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             {
                 rtns = BizLogic.BB_GetRxStatistics();
                 PrintMessages(rtns, printMessageType.Flow);
-                rtns = rtns.Where(w => w != rtns[0]).ToArray();
+                rtns = rtns.Skip(1).ToArray();
 
                 BbPage.BbPage1.BbRx.PER = "";
                 BbPage.BbPage1.BbRx.HER = "";
@@ -435,7 +435,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 }
                 rtns = BizLogic.BB_GetRxFullStatistics(BbPage.BbPage1.BbRx.RxStatisticNumPackets.ToString());
                 PrintMessages(rtns, printMessageType.Flow);
-                rtns = rtns.Where(w => w != rtns[0]).ToArray();
+                rtns = rtns.Skip(1).ToArray();
 
                 // The rates arrive in DER, HER, PER order at indexes 1 to 3, the reverse of the
                 // order they are assigned here. The counters follow from index 4.
