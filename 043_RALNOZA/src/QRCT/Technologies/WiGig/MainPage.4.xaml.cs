@@ -418,8 +418,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
 
                 if (rtnString != null) { PrintMessages(rtnString); }
 
-                // Dc_I is passed for both DC arguments.
-                rtnString = BizLogic.BB_TxCalib_DC(SocDeviceType, this.BbPage.BbPage1.Calibration.Dc_I.ToString(), this.BbPage.BbPage1.Calibration.Dc_I.ToString());
+                // Dc_I and Dc_Q are passed as the two DC arguments.
+                rtnString = BizLogic.BB_TxCalib_DC(SocDeviceType, this.BbPage.BbPage1.Calibration.Dc_I.ToString(), this.BbPage.BbPage1.Calibration.Dc_Q.ToString());
 
 
                 if (rtnString != null) { PrintMessages(rtnString); }
