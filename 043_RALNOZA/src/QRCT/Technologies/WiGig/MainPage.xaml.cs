@@ -113,9 +113,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 this.BbPage.BbPage1.LoPowerCalibration.GcBiasChangeEvent -= LoCalChangeEventHandler;
                 this.BbPage.BbPage1.LoPowerCalibration.LoGcChangeEvent -= LoCalChangeEventHandler;
 
-                // The enable branch attaches this handler through BbPage1 while this removes it
-                // from BbPage, so disabling does not detach the one added above.
-                this.BbPage.RxLoGcNumericUpDownChangeEvent -= RxLoGcNumericUpDownChangeEventHandler;
+                // The enable branch attaches this handler through BbPage1, and this removes it
+                // from the same target.
+                this.BbPage.BbPage1.RxLoGcNumericUpDownChangeEvent -= RxLoGcNumericUpDownChangeEventHandler;
 
                 this.BbPage.BbRxVga.AmpUserValueInputChangeEvent -= RxVgaValueChangeEventHandler;
                 this.BbPage.BbRxVga.AmpUserPWDNChangeEvent -= RxVgaForceValueChangeEventHandler;
