@@ -266,9 +266,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (e.Key == System.Windows.Input.Key.Return)
             {           
                 this.SectorNumber = SectorNumUpDown.IntValue;
-                // Raises the event here only if no ValueChanged fired since the last KeyUp. This
-                // call does not check for a null handler, so with no subscriber it throws.
-                if (!valueSectorChange)
+                // Raises the event here only if no ValueChanged fired since the last KeyUp and a
+                // handler is subscribed.
+                if (!valueSectorChange && this.SectorNumChanged != null)
                 {
                     this.SectorNumChanged(this, new EventArgs());
                 }
@@ -297,8 +297,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (e.Key == System.Windows.Input.Key.Return)
             {
                 this.SectorGain = SectorGainNumUpDown.IntValue;
-                // This call does not check for a null handler, so with no subscriber it throws.
-                if (!valueSectorChange)
+                // The event is raised only when a handler is subscribed.
+                if (!valueSectorChange && this.SectorGainChanged != null)
                 {
                     this.SectorGainChanged(this, new EventArgs());
                 }
@@ -324,10 +324,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (e.Key == System.Windows.Input.Key.Return)
             {
                 this.RTypeOffset = RtypeOffset.IntValue;
-                if (!valueRoffsetChange)
+                if (!valueRoffsetChange && this.RTypeChanged != null)
                 {
-                    // This call does not check for a null handler, so with no subscriber it
-                    // throws.
+                    // The event is raised only when a handler is subscribed.
                     this.RTypeChanged(this, new EventArgs());
                 }
             }
@@ -392,10 +391,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (e.Key == System.Windows.Input.Key.Return)
             {
                 this.ETypeCommon = EtypeCommon.IntValue;
-                if (!valueBaseChange)
+                if (!valueBaseChange && this.EtypeCommonChanged != null)
                 {
-                    // This call does not check for a null handler, so with no subscriber it
-                    // throws.
+                    // The event is raised only when a handler is subscribed.
                     this.EtypeCommonChanged(this, new EventArgs());
                 }
             }
@@ -419,10 +417,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (e.Key == System.Windows.Input.Key.Return)
             {
                 this.DTypeCommon = DtypeCommon.IntValue;
-                if (!valueBaseChange)
+                if (!valueBaseChange && this.DtypeCommonChanged != null)
                 {
-                    // This call does not check for a null handler, so with no subscriber it
-                    // throws.
+                    // The event is raised only when a handler is subscribed.
                     this.DtypeCommonChanged(this, new EventArgs());
                 }
             }
@@ -446,10 +443,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (e.Key == System.Windows.Input.Key.Return)
             { 
                 this.RTypeCommon = RtypeCommon.IntValue;
-                if (!valueBaseChange)
+                if (!valueBaseChange && this.RtypeCommonChanged != null)
                 {
-                    // This call does not check for a null handler, so with no subscriber it
-                    // throws.
+                    // The event is raised only when a handler is subscribed.
                     this.RtypeCommonChanged(this, new EventArgs());
                 }
             }
