@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using System.Windows.Threading;
 using RALNOZA.QRCT.ModuleLib;
 using RALNOZA.QRCT.ModuleLib.Constants;
 
@@ -20,6 +21,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         private string _brdText;
         private string _flowVer;
         private string _userMsg;
+        private DispatcherTimer _waitTimer;
 
         public event EventHandler StatusRefreshClick;
         public event EventHandler StatusResetClick;
@@ -192,8 +194,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         }
 
         /// <summary>
-        /// With wait true, the message is shown first, then the calling thread is blocked for one
-        /// second, and only after that does the text turn red. With wait false, the message is
+        /// With wait true, the message is shown first, and one second later the text turns red
+        /// without blocking the calling thread. With wait false, the message is
         /// cleared and the colour is set to green, so the next message starts green unless it goes
         /// through this method again.
         /// </summary>
@@ -202,14 +204,25 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             if (wait == true)
             {
                 UserMsg = "Please wait in\r\n process...";
-                // The pause uses Thread.Sleep, which blocks whichever thread calls this method for
-                // the full second.
-                System.Threading.Thread.Sleep(1000);
-                mainStatusBar_UserMsg.Foreground = Brushes.Red;
+                // The one-second pause runs on a dispatcher timer, so the UI stays responsive.
+                if (_waitTimer == null)
+                {
+                    _waitTimer = new DispatcherTimer();
+                    _waitTimer.Interval = TimeSpan.FromSeconds(1);
+                    _waitTimer.Tick += (s, args) =>
+                    {
+                        _waitTimer.Stop();
+                        mainStatusBar_UserMsg.Foreground = Brushes.Red;
+                    };
+                }
+                _waitTimer.Stop();
+                _waitTimer.Start();
 
             }
             else
             {
+                if (_waitTimer != null)
+                    _waitTimer.Stop();
                 UserMsg = "";
                 mainStatusBar_UserMsg.Foreground = Brushes.Green;
             }
