@@ -136,7 +136,14 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             // to the UtCommand API. Empty boxes give " |".
             string cmd = string.Format(" {0}|{1}", tbWMIcommand.Text, tbWMIparam.Text);
             string[] values;
-            RunWMIUTcommand(cmd, out values);
+            try
+            {
+                RunWMIUTcommand(cmd, out values);
+            }
+            catch (Exception)
+            {
+                return;
+            }
             string result = string.Empty;
             foreach (string value in values)
             {
@@ -154,7 +161,14 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             string[] values;
             // The return value is ignored, so a reply whose status is not "0x1" is still shown as
             // is.
-            RunFLOWScommand(cmd, out values);
+            try
+            {
+                RunFLOWScommand(cmd, out values);
+            }
+            catch (Exception)
+            {
+                return;
+            }
             string result = string.Empty;
             foreach (string value in values)
             {
