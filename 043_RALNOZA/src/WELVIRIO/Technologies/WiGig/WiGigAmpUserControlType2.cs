@@ -107,14 +107,18 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         }
 
         /// <summary>
-        /// Enter commits the typed text. Convert.ToInt32 throws on empty or non-numeric text or on
-        /// a value outside the int range.
+        /// Enter commits the typed text. Empty or non-numeric text, or a value outside the int
+        /// range, is ignored.
         /// </summary>
         private void ampNumericUpDown_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Enter)
             {
-                ampNumericUpDown.IntValue = Convert.ToInt32(ampNumericUpDown.WiGigNumericTextBox.Text);
+                int parsedValue;
+                if (int.TryParse(ampNumericUpDown.WiGigNumericTextBox.Text, out parsedValue))
+                {
+                    ampNumericUpDown.IntValue = parsedValue;
+                }
             }
         }
 
