@@ -253,15 +253,16 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             }
             else
             {
-                if (this.IfMuxGcValue.Text != "")
+                double typed;
+                if (this.IfMuxGcValue.Text != "" && Double.TryParse(this.IfMuxGcValue.Text, out typed))
                 {
                     // While typing, out-of-range text is replaced at once. For example, with max
                     // 63, typing "70" shows "63".
-                    if (this.maxValueGC < Double.Parse(this.IfMuxGcValue.Text))
+                    if (this.maxValueGC < typed)
                     {
                         this.IfMuxGcValue.Text = this.maxValueGC.ToString();
                     }
-                    else if (this.minValueGC > Double.Parse(this.IfMuxGcValue.Text))
+                    else if (this.minValueGC > typed)
                     {
                         this.IfMuxGcValue.Text = this.minValueGC.ToString();
                     }
@@ -297,7 +298,11 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             {
                 // Return is handled on both KeyDown and KeyUp, so the typed text is written into
                 // IntValue on each.
-                this.LoGcNumericUpDown.IntValue = System.Convert.ToInt32(this.LoGcNumericUpDown.WiGigNumericTextBox.Text);
+                int loVal;
+                if (int.TryParse(this.LoGcNumericUpDown.WiGigNumericTextBox.Text, out loVal))
+                {
+                    this.LoGcNumericUpDown.IntValue = loVal;
+                }
             }
         }
 
@@ -305,7 +310,11 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         {
             if (e.Key == System.Windows.Input.Key.Return)
             {
-                this.LoGcNumericUpDown.IntValue = System.Convert.ToInt32(this.LoGcNumericUpDown.WiGigNumericTextBox.Text);
+                int loVal;
+                if (int.TryParse(this.LoGcNumericUpDown.WiGigNumericTextBox.Text, out loVal))
+                {
+                    this.LoGcNumericUpDown.IntValue = loVal;
+                }
             }
         }
 
