@@ -112,7 +112,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 this.ActiveStgNumber = "1";
                 this.ActiveStgValue = this.IfComStg1.NumericInput.Text;
                 this.ActiveStgPWDN = (this.IfComStg1.CheckBox.IsChecked == true) ? "0" : "1";
-                this.IfCommonStgChangeEvent(this, new EventArgs());
+                this.IfCommonStgPwdnEvent(this, new EventArgs());
             }
         }
 
@@ -123,7 +123,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 this.ActiveStgNumber = "2";
                 this.ActiveStgValue = this.IfComStg2.NumericInput.Text;
                 this.ActiveStgPWDN = (this.IfComStg2.CheckBox.IsChecked == true) ? "0" : "1";
-                this.IfCommonStgChangeEvent(this, new EventArgs());
+                this.IfCommonStgPwdnEvent(this, new EventArgs());
             }
         }
 
@@ -134,7 +134,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 this.ActiveStgNumber = "3";
                 this.ActiveStgValue = this.IfComStg3.NumericInput.Text;
                 this.ActiveStgPWDN = (this.IfComStg3.CheckBox.IsChecked == true) ? "0" : "1";
-                this.IfCommonStgChangeEvent(this, new EventArgs());
+                this.IfCommonStgPwdnEvent(this, new EventArgs());
             }
         }
 
@@ -164,15 +164,16 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             }
             else
             {
-                if (this.IfComGcValue.Text != "")
+                double gcVal;
+                if (Double.TryParse(this.IfComGcValue.Text, out gcVal))
                 {
                     // Out-of-range text is replaced as soon as it is typed. For example, with min
                     // 5 and max 31, "40" shows "31".
-                    if (this.maxValueGC < Double.Parse(this.IfComGcValue.Text))
+                    if (this.maxValueGC < gcVal)
                     {
                         this.IfComGcValue.Text = this.maxValueGC.ToString();
                     }
-                    else if (this.minValueGC > Double.Parse(this.IfComGcValue.Text))
+                    else if (this.minValueGC > gcVal)
                     {
                         this.IfComGcValue.Text = this.minValueGC.ToString();
                     }
