@@ -143,13 +143,17 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         }
 
         /// <summary>
-        /// Enter commits the typed text. Convert.ToInt32 throws on empty or non-numeric text.
+        /// Enter commits the typed text. Empty or non-numeric text is ignored.
         /// </summary>
         private void GcBiasNumericUpDown_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Enter)
             {
-                GcBiasNumericUpDown.IntValue = Convert.ToInt32(GcBiasNumericUpDown.WiGigNumericTextBox.Text);
+                int gcBiasValue;
+                if (int.TryParse(GcBiasNumericUpDown.WiGigNumericTextBox.Text, out gcBiasValue))
+                {
+                    GcBiasNumericUpDown.IntValue = gcBiasValue;
+                }
             }
         }
 
@@ -157,7 +161,11 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         {
             if (e.Key == Key.Enter)
             {
-                LoGcNumericUpDown.IntValue = Convert.ToInt32(LoGcNumericUpDown.WiGigNumericTextBox.Text);
+                int loGcValue;
+                if (int.TryParse(LoGcNumericUpDown.WiGigNumericTextBox.Text, out loGcValue))
+                {
+                    LoGcNumericUpDown.IntValue = loGcValue;
+                }
             }
         }
 
