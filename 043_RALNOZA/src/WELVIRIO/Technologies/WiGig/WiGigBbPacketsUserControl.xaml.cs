@@ -73,8 +73,11 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                     if (value.Substring(1).Contains("-"))
                         value = "-1";
 
-                    // Int32.Parse throws on letters or on numbers outside the int range; only
+                    // Letters or numbers outside the int range fall back to the stored value; only
                     // in-range integers reach the clamp.
+                    int parsedPackets;
+                    if (!Int32.TryParse(value, out parsedPackets))
+                        value = _numPacketsInput ?? minNumPackets.ToString();
                     if (Int32.Parse(value) > maxNumPackets)
                         value = maxNumPackets.ToString();
                     else if (Int32.Parse(value) < minNumPackets)
@@ -102,6 +105,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 // All minus signs are dropped, so silence can never be negative, e.g. "-5" becomes
                 // "5".
                 RemoveSomeChar(ref value);
+                double parsedSilence;
+                if (value != "" && !Double.TryParse(value, out parsedSilence))
+                    value = _silenceInput ?? "";
                 // Empty text is stored as is, so SilenceInput can be an empty string.
                 if (value != "")
                 {
@@ -128,6 +134,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             set
             {
                 RemoveSomeChar(ref value);
+                int parsedLength;
+                if (value != "" && !Int32.TryParse(value, out parsedLength))
+                    value = _lengthInput ?? "";
                 if (value != "")
                 {
                     if (Int32.Parse(value) > maxLength)
