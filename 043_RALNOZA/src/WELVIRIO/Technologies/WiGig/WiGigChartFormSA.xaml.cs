@@ -4,6 +4,7 @@ using RALNOZA.QRCT.ModuleLib.Targets;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -34,8 +35,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
 
         /// <summary>
         /// The first 12 lines are skipped as a header, so line 13 fills index 0. Each later row
-        /// needs at least two comma-separated numbers, and Double.Parse reads them with the current
-        /// culture's decimal separator.
+        /// needs at least two comma-separated numbers, and Double.Parse reads them with the invariant
+        /// culture, so the decimal separator is a dot.
         /// </summary>
         private void openRecordFile(string nameFile)
         {
@@ -46,9 +47,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                 if (countLoop > 12)
                 {
                     richiamaValori = lines.Split(',');
-                    recordIm[countLoop - 13] = Double.Parse(richiamaValori[0]);
-                    recordRe[countLoop - 13] = Double.Parse(richiamaValori[1]);
-                    recordImRe[countLoop - 13] = new Complex(Double.Parse(richiamaValori[0]), Double.Parse(richiamaValori[1]));
+                    recordIm[countLoop - 13] = Double.Parse(richiamaValori[0], CultureInfo.InvariantCulture);
+                    recordRe[countLoop - 13] = Double.Parse(richiamaValori[1], CultureInfo.InvariantCulture);
+                    recordImRe[countLoop - 13] = new Complex(Double.Parse(richiamaValori[0], CultureInfo.InvariantCulture), Double.Parse(richiamaValori[1], CultureInfo.InvariantCulture));
                 }
                 countLoop++;
             }
