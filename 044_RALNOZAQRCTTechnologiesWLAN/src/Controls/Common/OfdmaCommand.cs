@@ -1001,8 +1001,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
             i = 0;                                      // index for AllocIndx/AllocRus
             k = 0;                                      // index for MCS,FEC,...
             // User settings are laid out back to back across all segments, with k running over
-            // every user of every segment. With eMax = 8 and up to 10 users per segment, k can
-            // reach 80, while each per-user array holds 74.
+            // every user of every segment. With eMax = 8 and up to 10 users per segment, packing
+            // stops once k reaches 74, the size of each per-user array.
             for (i = 0; i < eMax; i++)
             {
                 ofdmaHolder.AllocIndx[i] = (byte)ruHolder[phyId].ruInfo[i].userIndex;
@@ -1010,7 +1010,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
 
                 // AllocRUs[i] was cast to a byte from userEntries, so a segment count above 255
                 // wraps before it is used as this loop's bound.
-                for (int ui = 0; ui < ofdmaHolder.AllocRUs[i]; ui++)
+                for (int ui = 0; ui < ofdmaHolder.AllocRUs[i] && k < Toneplan.SizeOf_MAXCOUNT; ui++)
                 {
                     // A stored rate of 999 is sent as 255. Any other rate is cast straight to a
                     // byte.
