@@ -17,7 +17,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
     #region PropertySet
 
     /// <summary>
-    /// PropType fills bytes 0 to 3 and PropValue begins at offset 4. Any added field needs its own
+    /// PropType fills bytes 0 to 3 and PropValue begins at offset 8. Any added field needs its own
     /// explicit offset.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Pack = 1)]
@@ -25,7 +25,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
     {
         [FieldOffset(0)]
         public uint PropType;
-        [FieldOffset(4)]
+        [FieldOffset(8)]
         public string PropValue;
     }
     #endregion PropertySet
