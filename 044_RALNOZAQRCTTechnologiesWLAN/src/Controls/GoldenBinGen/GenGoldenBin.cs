@@ -259,6 +259,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             maxOLPCCalPoints = maxGlutPts;
             maxCLPCCalPoints = maxPlutPts;
             maxPHYNUM = MaxPhyNum;
+            OLPC = new OLPCstruct[maxPHYNUM];
+            OLPCSWPA = new OLPCstruct[maxPHYNUM];
+            CLPC = new CLPCstruct[maxPHYNUM];
             maxChainsPerPhy = MAXChainsPerPhy;
 
             maxCALChannels = new int[maxPHYNUM];
@@ -1688,9 +1691,10 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             int iFreqNum = -1;
             int iChain = 0;
             uint calFreqPier = 0;
+            int numFreqPiers = (OLPC[iPhy].channNums > 0) ? OLPC[iPhy].channNums : CLPC[iPhy].channNums;
             if (iBinFilesTested < 0)
             {
-                for (iFreqNum = 0; iFreqNum < OLPC[iPhy].channNums; iFreqNum++)
+                for (iFreqNum = 0; iFreqNum < numFreqPiers; iFreqNum++)
                 {
                     calFreqPier = goldenTable[iPhy].GLUTTables[iFreqNum][iChain].chann;
                     if (calFreqPier == 0 || calFreqPier == 255)
@@ -1702,7 +1706,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
             }
             else
             {
-                for (iFreqNum = 0; iFreqNum < OLPC[iPhy].channNums; iFreqNum++)
+                for (iFreqNum = 0; iFreqNum < numFreqPiers; iFreqNum++)
                 {
                     calFreqPier = rawData[iPhy, iBinFilesTested].GLUTTables[iFreqNum][iChain].chann;
                     if (calFreqPier == 0 || calFreqPier == 255)
@@ -2676,7 +2680,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
         /// <summary>
         /// For each chain and channel, averages the resampled power at every reference PDADC point.
         /// The average drops zero powers and, once the values are sorted, a trimmed number from
-        /// each end. That number is 3 for 10 or more units, 1 for 6 to 9 units, and 0 otherwise;
+        /// each end. That number is 3 for 10 or more units, 1 for 6 to 9 units, and 0 otherwise
+        /// or when trimming would leave no value, and a point with no nonzero power gets 0;
         /// for example, 12 units average the middle 6. Negative averages are stored as an unsigned
         /// byte by adding 256, so -2 becomes 254. A point is flagged when its standard deviation is
         /// at least 3.5 or its peak-to-peak spread is at least 10.
@@ -2768,7 +2773,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                 }
                                 msg += "--sorted power after outlier:";
                                 avgPwr = 0;
-                                for (t = outliner; t < numNo0 - outliner; t++)
+                                int trim = (numNo0 > outliner * 2) ? outliner : 0;
+                                for (t = trim; t < numNo0 - trim; t++)
                                 {
                                     avgPwr += pwrT8No0[t];
                                     msg += pwrT8No0[t] + ", ";
@@ -2777,7 +2783,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                 // The divisor counts only the kept nonzero values minus both
                                 // trimmed ends. For example, 10 nonzero values with a trim of 3
                                 // give 4.
-                                goldenTable[iPhy].PLUTTables[iChann][iChain].pwrT8[iCalPoint] = (int)Math.Round(avgPwr / (numNo0 - outliner * 2));
+                                goldenTable[iPhy].PLUTTables[iChann][iChain].pwrT8[iCalPoint] = (numNo0 > 0) ? (int)Math.Round(avgPwr / (numNo0 - trim * 2)) : 0;
                                 msg += "--stdDev:" + stdDev.ToString("N2") + "_p2p:" + p2p.ToString("N2")
                                     + "_pwrU8:" + goldenTable[iPhy].PLUTTables[iChann][iChain].pwrT8[iCalPoint];
                                 if (goldenTable[iPhy].PLUTTables[iChann][iChain].pwrT8[iCalPoint] < 0)
@@ -3580,7 +3586,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                         numTables = rawData[iPhy, 0].numTables;
                         maxChains = maxCHAINs[iPhy];
-                        maxOLPCCalPoints = GenGoldenBin.maxOLPCCalPoints;
+                        maxOLPCCalPoints = (TPCtype == "CLPC") ? maxCLPCCalPoints : GenGoldenBin.maxOLPCCalPoints;
                     }
                     else
                     {
