@@ -213,7 +213,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
         /// <summary>
         /// Validates an XML file against an XSD and returns true only on a clean read. Schema
-        /// violations reach this method as XmlException while the reader advances, because no
+        /// violations reach this method as XmlSchemaException while the reader advances, because no
         /// ValidationEventHandler is attached. A missing schema file logs an error and returns
         /// false without opening nvDefFile.
         /// </summary>
@@ -237,6 +237,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                 try
                 {
                     while (rdr.Read()) ;
+                }
+                catch (XmlSchemaException)
+                {
+                    rdr.Close();
+                    return bStatus = false;
                 }
                 catch (XmlException)
                 {
@@ -612,12 +617,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                             genGoldenBin.ProcessSCPC();
                             }
 
-                            // RxNF, RSSI, IBFCal, XtalCal and the final write are nested under
-                            // RxNFE, so ProcessRxNFE has to succeed before a golden bin is
-                            // produced.
-                            if (chkRxNFE.IsChecked == true)
+                            // RxNF, RSSI, IBFCal, XtalCal and the final write follow RxNFE, so
+                            // when RxNFE is ticked ProcessRxNFE has to succeed before a golden bin
+                            // is produced.
                             {
-                                if (genGoldenBin.ProcessRxNFE() == false)
+                                if (chkRxNFE.IsChecked == true && genGoldenBin.ProcessRxNFE() == false)
                                 {
                                     InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", btnGoldenBinGen.Tag.ToString() + "Error: ProcessRxNFE failed\r\n");
                                 }
@@ -877,6 +881,10 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
             // Rename the file
             File.Move(nvFileName + ".binBeforeChecksum", strBDFFileName + ".binBeforeChecksum");
+            if (File.Exists(strBDFFileName + ".xml"))
+            {
+                File.Delete(strBDFFileName + ".xml");
+            }
             File.Move(nvFileName + ".xml", strBDFFileName + ".xml");
             
             // Process the checksum
@@ -2974,11 +2982,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         subName = genGoldenBin.CLPC[1].nvSubName.Replace("calPierData", "");
                     }
                     NVFieldFullName = "calPdadcTargets[0],preCalData";
+                    string[] nvValuesPhy = nvValues;
                     if (genGoldenBin.CLPC[i].nvSubName.Contains("SBS"))
                     {
                         subName = "5G1";
                         string[] nvFieldTypeSBS, nvFieldNameSBS;
-                        if (!GetNVItemAllInfos("SBS_Config", out nvFieldTypeSBS, out nvFieldNameSBS, out nvValues, isTPCNV))
+                        if (!GetNVItemAllInfos("SBS_Config", out nvFieldTypeSBS, out nvFieldNameSBS, out nvValuesPhy, isTPCNV))
                         {
                             InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Error(s) in NV definition couldn't find SBS_Config");
                             return false;
@@ -2992,7 +3001,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                         idx = GetNVFieldValueIdx(nvFieldType, nvFieldName, NVFieldFullName, isTPCNV);
                     }
 
-                    GetTheFieldValues(nvValues, idx, itemsToGet, out theFieldValue);
+                    GetTheFieldValues(nvValuesPhy, idx, itemsToGet, out theFieldValue);
                     genGoldenBin.Set_PDADC(i, theFieldValue);
                 }
             }
@@ -3057,7 +3066,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                         else
                                         {
                                             // Get the data type size for unchanged part
-                                            string[] childDataType1 = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.AccessPoint.GetCustomTypeArray(childDataFromIdx1[i], isTPCNV);
+                                            string[] childDataType1 = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.AccessPoint.GetCustomTypeArray(childDataFromIdx1[j], isTPCNV);
                                             ChildDataValueIndexUpdate(childDataType1, ref num, isTPCNV);
                                         }
                                     }
@@ -3291,9 +3300,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
 
                 // perform one's comp - bitwise NOT
                 wCheckSum = (ushort)~wCheckSum;
-                // OpenWrite does not truncate. An existing longer .bin keeps its trailing bytes
-                // past the new data.
-                using (System.IO.FileStream fs = File.OpenWrite(fileName + ".bin"))
+                // File.Create truncates an existing .bin, so no trailing bytes remain past the
+                // new data.
+                using (System.IO.FileStream fs = File.Create(fileName + ".bin"))
                 {
 
                     for (k = 0; k < wWordData.Count; k++)
