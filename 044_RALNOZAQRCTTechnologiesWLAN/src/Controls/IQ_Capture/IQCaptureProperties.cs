@@ -149,14 +149,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
         }
 
         /// <summary>
-        /// Writes the fields directly, so no PropertyChanged is raised and bound views keep the old
-        /// readings. A later assignment of "---" through RFGAIN or BBGAIN also stays silent, since
+        /// Resets the readings through the properties, so PropertyChanged is raised and bound views
+        /// show the cleared values. A later assignment of "---" through RFGAIN or BBGAIN stays silent, since
         /// the value already matches.
         /// </summary>
         public void ClearMeasVal()
         {
-            this.rfgain = "---";
-            this.bbgain = "---";
+            this.RFGAIN = "---";
+            this.BBGAIN = "---";
         }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
