@@ -89,8 +89,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
             if (regKeyWlan != null)
             {
                 regKeyWlan.SetValue(WlanRegKeyChipSelect, chipId);
-                regKeyWlan.SetValue(WlanRegKeyRFCALSource, rfCalSource);
-                regKeyWlan.SetValue(WlanRegKeyInstance, instance);
+                if (rfCalSource != null)
+                    regKeyWlan.SetValue(WlanRegKeyRFCALSource, rfCalSource);
+                else
+                    regKeyWlan.DeleteValue(WlanRegKeyRFCALSource, false);
+                if (instance != null)
+                    regKeyWlan.SetValue(WlanRegKeyInstance, instance);
+                else
+                    regKeyWlan.DeleteValue(WlanRegKeyInstance, false);
                 regKeyWlan.Close();
             }
  
