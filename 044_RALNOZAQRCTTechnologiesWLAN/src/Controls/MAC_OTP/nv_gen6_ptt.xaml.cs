@@ -127,14 +127,18 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             byte[] bySetMacBuf = new byte[6];
             string strSetMacMessage = string.Empty;
 
-            // Convert.ToByte parses decimal text in 0 to 255 and throws on empty text, non-numbers
+            // byte.TryParse parses decimal text in 0 to 255 and rejects empty text, non-numbers
             // or values above 255, before anything is sent to the device.
-            bySetMacBuf[0] = Convert.ToByte(txtMAC0.Text);
-            bySetMacBuf[1] = Convert.ToByte(txtMAC1.Text);
-            bySetMacBuf[2] = Convert.ToByte(txtMAC2.Text);
-            bySetMacBuf[3] = Convert.ToByte(txtMAC3.Text);
-            bySetMacBuf[4] = Convert.ToByte(txtMAC4.Text);
-            bySetMacBuf[5] = Convert.ToByte(txtMAC5.Text);
+            if (!byte.TryParse(txtMAC0.Text, out bySetMacBuf[0]) ||
+                !byte.TryParse(txtMAC1.Text, out bySetMacBuf[1]) ||
+                !byte.TryParse(txtMAC2.Text, out bySetMacBuf[2]) ||
+                !byte.TryParse(txtMAC3.Text, out bySetMacBuf[3]) ||
+                !byte.TryParse(txtMAC4.Text, out bySetMacBuf[4]) ||
+                !byte.TryParse(txtMAC5.Text, out bySetMacBuf[5]))
+            {
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Each MAC field must be a decimal number from 0 to 255.");
+                return;
+            }
 
 
             TargetFactory.Target.AccessPoint.GEN6_SET_MAC_ADDR_V2(nv3MACselect, bySetMacBuf, ref strSetMacMessage);
@@ -255,7 +259,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
 
 
         /// <summary>
-        /// Hides Offline but keeps its checked state, which bnNVConvert_Click still reads; NV2 only
+        /// Hides Offline but keeps its checked state for when NV3 is selected again; NV2 only
         /// gets Push or Pull labels here.
         /// </summary>
         private void rdBtnNV2_Checked(object sender, RoutedEventArgs e)
@@ -324,8 +328,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
         }
 
         /// <summary>
-        /// The action depends only on the Offline checkbox and the direction, never on the NV2/NV3
-        /// choice itself.
+        /// The action depends on the Offline checkbox, which counts only while NV2 is not selected,
+        /// and on the direction.
         /// </summary>
         private void bnNVConvert_Click(object sender, RoutedEventArgs e)
         {
@@ -335,7 +339,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.MAC_OTP
             System.Windows.Input.Mouse.SetCursor(System.Windows.Input.Cursors.Wait);
 
             string result = string.Empty;
-            if (chkBtnNV3Offline.IsChecked == true)
+            if (rdBtnNV2.IsChecked != true && chkBtnNV3Offline.IsChecked == true)
             {
                 if (rBtnXML2Bin.IsChecked == true)
                 {
