@@ -86,11 +86,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 {
                     // The data rate carries a bandwidth offset. For example, 1205 gives rate mask
                     // 5 and bandwidth 0, 1105 gives 5 and 50, and 1005 gives 5 and 51. Exactly
-                    // 1200 is not above 1200, so it becomes 100 with bandwidth 50. Values below
+                    // 1200 gives rate mask 0 and bandwidth 0. Values below
                     // 1000 pass through unchanged with bandwidth 0.
                     int rate_mask = Convert.ToInt32((RxPropertiesPerPHY[j].DataRate).ToString());
 
-                    if (rate_mask > 1200)
+                    if (rate_mask >= 1200)
                     {
                         rate_mask -= 1200;
                         bandwidth[j] = Convert.ToString(0);
