@@ -95,6 +95,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     // fifth; the receive chain is not passed.
                     TargetFactory.Target.AccessPoint.RxPritebex_V3(rxmode, anti, chan, 0, rxant);
                 }
+                isSuccess = 1;
 
                 // The selection is saved only when the target call returns without throwing. An
                 // exception skips the save, so the stored choices stay those of the last call that
