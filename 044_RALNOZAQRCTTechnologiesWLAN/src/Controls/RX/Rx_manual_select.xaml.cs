@@ -118,12 +118,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 }
                 string duration = "0";
                 int rate = Convert.ToInt32(cmbDataRate.SelectedValue);
-                // The selected data-rate value folds a bandwidth code into its hundreds: above
-                // 1200 gives bandwidth 0, 1100–1200 gives 50, and 1000–1099 gives 51, with the
+                // The selected data-rate value folds a bandwidth code into its hundreds: 1200
+                // and above gives bandwidth 0, 1100–1199 gives 50, and 1000–1099 gives 51, with the
                 // offset removed. For example, 1105 becomes rate 5 with bandwidth "50". Values
                 // under 1000 pass through with bandwidth 0. The order of the tests matters,
-                // because 1200 itself falls into the 1100 branch.
-                if (rate > 1200)
+                // because 1200 and above also satisfy the lower bounds.
+                if (rate >= 1200)
                 {
                     rate = rate - 1200;
                     duration = "0";
@@ -331,22 +331,27 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             else
             {
                 // Restores the full channel and HT-mode lists. New combo boxes are created and
-                // added at grid rows 2, 3 and 4. The replacements get none of the SelectionChanged
-                // handlers that the constructor attached to the earlier boxes.
+                // added at grid rows 2, 3 and 4 in place of the earlier ones. The new HT-mode box
+                // gets the SelectionChanged handler that the constructor attached to the earlier one.
                 this.RxControlProperties.Channel.SetComboBoxDataContext<int, int>(Constants.channelNumbers);
+                grdRxControlProperties.Children.Remove(cmbChannel);
                 cmbChannel = ControlFactory.GetQComboBox(this.RxControlProperties.Channel);
                 ControlFactory.AddControlInGrid(cmbChannel, grdRxControlProperties, 2, 1);
                 cmbChannel.SelectedIndex = 0;
 
                 this.RxControlProperties.Channel2.SetComboBoxDataContext<int, int>(Constants.channelNumbers);
+                grdRxControlProperties.Children.Remove(cmbChannel2);
                 cmbChannel2 = ControlFactory.GetQComboBox(this.RxControlProperties.Channel2);
                 ControlFactory.AddControlInGrid(cmbChannel2, grdRxControlProperties, 3, 1);
                 cmbChannel2.SelectedIndex = 0;
 
                 this.RxControlProperties.HTMode.SetComboBoxDataContext<Constants.HTMode>();
+                cmbHTMode.SelectionChanged -= cbHTMode_SelectedIndexChanged;
+                grdRxControlProperties.Children.Remove(cmbHTMode);
                 cmbHTMode = ControlFactory.GetQComboBox(this.RxControlProperties.HTMode);
                 ControlFactory.AddControlInGrid(cmbHTMode, grdRxControlProperties, 4, 1);
                 cmbHTMode.SelectedIndex = 0;
+                cmbHTMode.SelectionChanged += cbHTMode_SelectedIndexChanged;
             }
             // The selected domain is saved on every change, including the unrestricted one, so it
             // is reselected at the next start.
