@@ -173,9 +173,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                     {
                         // Bits per second equal bytes * 8 / (ms * 0.001). For example, 125000
                         // bytes over 1000 ms gives 1000000. The product bytes_receive * 8 is done
-                        // in int before it becomes double, so it can overflow above about 268
-                        // million bytes.
-                        throughput = (int)(bytes_receive * 8 / (0.001 * time));
+                        // in double, so it does not wrap for large byte counts.
+                        throughput = (int)((double)bytes_receive * 8 / (0.001 * time));
                     }
                     RxTput.Text = Convert.ToString(throughput);
 
@@ -327,11 +326,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                             txb2GoodPackets.Text     = WlanCommand.GetTLV2RspParam("goodPackets", ref strRsp[2]);
                             txb2CrcError.Text        = WlanCommand.GetTLV2RspParam("crcErrPkt", ref strRsp[3]);
                             txb2SecError.Text        = WlanCommand.GetTLV2RspParam("secErrPkt", ref strRsp[4]);
-                            // The second PHY's EVM is written into the same RxEVM boxes as the
-                            // first PHY, so the first PHY's EVM values are replaced.
-                            RxEVM0.Text              = WlanCommand.GetTLV2RspParam("evm0", ref strRsp[5]);
-                            RxEVM1.Text              = WlanCommand.GetTLV2RspParam("evm1", ref strRsp[6]);
-                            RxEVM2.Text              = WlanCommand.GetTLV2RspParam("evm2", ref strRsp[7]);
+                            // The second PHY's EVM is written into the second column's EVM cell,
+                            // so the first PHY's EVM values are kept.
+                            txbEVM2.Text             = WlanCommand.GetTLV2RspParam("evm0", ref strRsp[5]);
+                            WlanCommand.GetTLV2RspParam("evm1", ref strRsp[6]);
+                            WlanCommand.GetTLV2RspParam("evm2", ref strRsp[7]);
                             EndTime.Text             = WlanCommand.GetTLV2RspParam("endTime", ref strRsp[8]);
                             StartTime.Text           = WlanCommand.GetTLV2RspParam("startTime", ref strRsp[9]);
                             byteCount.Text           = WlanCommand.GetTLV2RspParam("byteCount", ref strRsp[10]);
