@@ -76,6 +76,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX_REPORT
                 txbRSSI.Text = RSSI.ToString();
                 txbCrcError.Text = CrcError.ToString();
                 txbSecError.Text = SecError.ToString();
+                flags = 1;
 
                 //Display command sent in TestLogs
                 InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sendMessage);
