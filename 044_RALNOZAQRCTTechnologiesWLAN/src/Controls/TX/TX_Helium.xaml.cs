@@ -137,15 +137,15 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 for (int phyId = 0; phyId < 2; phyId++)
                 {
                     #region ConfigParameters
-                    // The data-rate value also carries the bandwidth. Above 1200, 1200 is taken
-                    // off and bandwidth is "0". From 1100 to 1200, 1100 is taken off and bandwidth
+                    // The data-rate value also carries the bandwidth. From 1200, 1200 is taken
+                    // off and bandwidth is "0". From 1100 to 1199, 1100 is taken off and bandwidth
                     // is "50". From 1000 to 1099, 1000 is taken off and bandwidth is "51". Below
                     // 1000 the rate is sent as is, with bandwidth "0". For example, 1105 becomes
                     // rate 5 with bandwidth "50", 1003 becomes rate 3 with "51", and exactly 1200
-                    // falls in the 1100 band and becomes 100 with "50".
+                    // becomes rate 0 with "0".
                     int rate = (Convert.ToInt32(TxPropertiesPerPHY[phyId].DataRate.ToString()));
 
-                    if (rate > 1200)
+                    if (rate >= 1200)
                     {
                         rate = rate - 1200;
                         Bandwidth[phyId] = "0";
@@ -237,13 +237,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                                  TxPropertiesPerPHY[phyId].TxPowerControl.ToString() == "6")
                         {
                             WlanCommand.AddTLV2Param("tpcm", "4", ref sCommand[sCommandIndex++]);
-                            // These three values come from the text boxes built most recently by
-                            // AddTxControlProperties, not from TxPropertiesPerPHY[phyId]. The
-                            // fields are reassigned each time a column is added, so both PHYs read
-                            // the same column's boxes.
-                            WlanCommand.AddTLV2Param("gainIdx", txbGain_Index.Text, ref sCommand[sCommandIndex++]);
-                            WlanCommand.AddTLV2Param("dacGain", txbDAC_Gain.Text, ref sCommand[sCommandIndex++]);
-                            WlanCommand.AddTLV2Param("paConfig", txbPA_CFG.Text, ref sCommand[sCommandIndex++]);
+                            // These three values come from TxPropertiesPerPHY[phyId], which is
+                            // bound to that PHY's own column of text boxes.
+                            WlanCommand.AddTLV2Param("gainIdx", TxPropertiesPerPHY[phyId].GainIndex, ref sCommand[sCommandIndex++]);
+                            WlanCommand.AddTLV2Param("dacGain", TxPropertiesPerPHY[phyId].DACGain, ref sCommand[sCommandIndex++]);
+                            WlanCommand.AddTLV2Param("paConfig", TxPropertiesPerPHY[phyId].PACFG, ref sCommand[sCommandIndex++]);
                         }
 
                         if (phyId == 0)
@@ -274,8 +272,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                         WlanCommand.AddTLV2Param("txPattern", TxPropertiesPerPHY[phyId].TxPattern.ToString(), ref sCommand[sCommandIndex++]);
 
                         // The four check states are stored as the strings "True"/"False", and only
-                        // the exact text "True" sets a bit. cfgflag is declared outside the loop,
-                        // so bits set for PHY 0 are still set when PHY 1's flags are sent.
+                        // the exact text "True" sets a bit. cfgflag is reset to its base value
+                        // for each PHY, so bits set for PHY 0 do not carry into PHY 1's flags.
+                        cfgflag = 0x00000018;
                         if (TxPropertiesPerPHY[phyId].DPDMode == "True")
                         {
                             cfgflag |= FECMask;
