@@ -342,8 +342,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             this.cboChannel.IsEnabled = true;
             cboChannelBonding.IsEnabled = true;
             this.gbTxSettings.IsEnabled = true;
-            // Requires cboChainSelect to have a selected CFtmDataPair; the cast throws if nothing
-            // is selected.
+            // Sends nothing when no chain item or the "NOT SET" item is selected.
             this.enableChains();
             TxPktGenOnOff("0");
         }
@@ -378,8 +377,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             String resultsPayLoad = String.Empty;
             // The chain byte comes from the item's value: 6 for "Transmit Enabled" and -1 for "NOT
             // SET". Convert.ToByte throws on -1, which is why the change handler skips "NOT SET".
+            CFtmDataPair chainItem = cboChainSelect.SelectedItem as CFtmDataPair;
+            if ((chainItem == null) || (chainItem.displayMember == "NOT SET"))
+                return;
             byte chains =
-                        System.Convert.ToByte(((CFtmDataPair)cboChainSelect.SelectedItem).valueMember);
+                        System.Convert.ToByte(chainItem.valueMember);
             TargetFactory.Target.AccessPoint.ENABLE_CHAINS(chains, ref resultsPayLoad);
             this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
 
@@ -1268,14 +1270,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 
         /// <summary>
         /// Reads the frame settings, clamps what the user typed and sends one frame configuration.
-        /// Number of frames and payload size are converted before the clamps, so the values sent
-        /// are the raw parses and non-numeric text throws here.
+        /// Number of frames and payload size are read after the clamps, so the values sent are
+        /// the clamped ones.
         /// </summary>
         private void setTxFrame()
         {
             String resultsPayLoad = String.Empty;
-            uint numFrames = Convert.ToUInt32(txtNoOfFrames.Text);
-            UInt16 pldSize = Convert.ToUInt16(txtPayloadSize.Text);
+            uint numFrames = 0;
+            UInt16 pldSize = 0;
             UInt16 pldType = Convert.ToUInt16(((CFtmDataPair)cboPayloadType.SelectedItem).valueMember);
             UInt16 techMode = 165;
             // check for bad input   GUI 
@@ -1305,7 +1307,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 switch (modStr)
                 {
                     // Payload size is limited to 1..4091 bytes, or to 1..756 for 11ac. Only the
-                    // text box changes here; pldSize was read earlier.
+                    // text box changes here; pldSize is read after the clamp.
                     case "11b":
                         if (Convert.ToUInt32(txtPayloadSize.Text) > 4091)
                         {
@@ -1335,14 +1337,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             }
             catch (System.Exception)
             {
-                if ((String)cboTxMode.SelectedItem == "11ac")
+                if (((CFtmDataPair)cboTxMode.SelectedItem).displayMember == "11ac")
                     txtPayloadSize.Text = "756";
                 else
                     txtPayloadSize.Text = "1000";
             }
+            numFrames = Convert.ToUInt32(txtNoOfFrames.Text);
+            pldSize = Convert.ToUInt16(txtPayloadSize.Text);
             try
             {
-                // Spacing is limited to 10..209715, and unparsable text becomes 200. Unlike the
+                // Spacing is limited to 10..209715, and unparsable text becomes 200. Like the
                 // other fields, it is read after the clamp, so the sent value is always in range.
                 if (Convert.ToUInt32(txtSpacing.Text) > 209715)
                 {
@@ -1540,16 +1544,16 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 
         /// <summary>
         /// Before starting in SCPC or CLPC mode on 3620/3660/3680, the frame and power-index source
-        /// are configured first. The test compares the item's ToString, which has the form "CLPC -
-        /// 3", against the bare mode name.
+        /// are configured first. The test compares the item's display name against the bare mode
+        /// name.
         /// </summary>
         private void bnTxStart_Click(object sender, System.EventArgs e)
         {
             #region configure
             if ((WlanID == strWcn3660) || (WlanID == strWcn3680) || (WlanID == strWcn3620))
             {
-                if ((cboTxPowerControlMode.SelectedItem.ToString() == "CLPC") ||
-                    (cboTxPowerControlMode.SelectedItem.ToString() == "SCPC"))
+                if ((((CFtmDataPair)cboTxPowerControlMode.SelectedItem).displayMember == "CLPC") ||
+                    (((CFtmDataPair)cboTxPowerControlMode.SelectedItem).displayMember == "SCPC"))
                 {
                     configureTxFrame(true);
                     if (rbTxPwrFixed.IsChecked == true)
