@@ -854,11 +854,12 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                     int temp = (Convert.ToInt32(txtTxRTemp1.Text)) & 0x000000FF;
                     txtTxRTemp1.Text = Convert.ToString(temp);
 
-                    // Takes the second byte of the value shown in the second thermal row. For
-                    // example, 0x1234 gives (0x1234 >> 8) & 0xFF = 0x12, shown as 18. In the
-                    // legacy branch both rows were filled from the same thermCal field, so they
-                    // display two bytes of one value.
-                    temp = (Convert.ToInt32(txtTxRTemp2.Text) >> 8) & 0x000000FF;
+                    // In the legacy branch, takes the second byte of the value shown in the second
+                    // thermal row. For example, 0x1234 gives (0x1234 >> 8) & 0xFF = 0x12, shown as
+                    // 18. There both rows were filled from the same thermCal field, so they
+                    // display two bytes of one value. The TLV2 branches read thermCal1 on its own,
+                    // so only its low byte is kept.
+                    temp = (Convert.ToInt32(txtTxRTemp2.Text) >> (chipset != "WCN39XX" && chipset != "IPQ807X" && chipset != "QC6390" && chipset != "QC6490" ? 8 : 0)) & 0x000000FF;
                     txtTxRTemp2.Text = Convert.ToString(temp);
 
                 }
