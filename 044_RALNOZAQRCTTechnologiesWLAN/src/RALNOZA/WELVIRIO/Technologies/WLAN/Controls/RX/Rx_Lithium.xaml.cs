@@ -91,14 +91,14 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 
                 // The flag value is bits 4 and 5 set, which is 48.
                 UInt32 flags = (1 << 5) | (1 << 4);
-                int data_Rate = Convert.ToInt32(cmbDataRate.SelectedValue);
+                int data_Rate = Convert.ToInt32(RxPropertiesPerPHY[0].DataRate.ToString());
 
-                // Data rate values carry a bandwidth offset. Above 1200 the offset is removed and
+                // Data rate values carry a bandwidth offset. From 1200 the offset is removed and
                 // the signal bandwidth stays "0". From 1100 it selects 160 MHz ("50") and from
                 // 1000 it selects 80+80 MHz ("51"). For example, 1105 sends rate bit index 5 with
                 // bandwidth "50", and 1250 sends 50 with "0". The checks must stay in descending
                 // order, because 1100 and above also satisfy ">= 1000".
-                if (data_Rate > 1200)
+                if (data_Rate >= 1200)
                 {
                     data_Rate = data_Rate - 1200;
                     signalBW = "0";
@@ -498,7 +498,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             }
 
             // GET RID OF EXCESS
-            if (grdRxControlProperties.ColumnDefinitions.Count > 2)
+            if (WlanCommand.phyRfMode != "DBS" && grdRxControlProperties.ColumnDefinitions.Count > 2)
             {
                 RemoveRxControlProperties();
             }
