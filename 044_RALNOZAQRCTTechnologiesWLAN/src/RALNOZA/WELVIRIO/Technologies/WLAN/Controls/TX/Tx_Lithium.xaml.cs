@@ -136,7 +136,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 byte[] tx_bssid = new byte[7] { 0xc0, 0xc0, 0xc0, 0xc0, 0, 0, 0 };
 
                 uint LDPC_CODING = 0x00000002;
-                uint PREAMBLE = 0x00000018;
+                const uint PREAMBLE_BASE = 0x00000018;
+                uint PREAMBLE = PREAMBLE_BASE;
                 UInt32 STBC = 0x00000001;
                 UInt32 DPD = 0x00000004;
                 UInt32 HEAVY_CLIP = 0x00000080;
@@ -154,9 +155,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     // Splits the combined data-rate selection into a bandwidth bitmap value and a
                     // rate index. For example, 1107 becomes rate 7 with bitmap "50", 1003 becomes
                     // rate 3 with "51", and 1205 becomes rate 5 with "0". Values below 1000 pass
-                    // through unchanged with "0". Exactly 1200 falls into the second branch and
-                    // gives rate 100 with "50".
-                    if (Rate > 1200)
+                    // through unchanged with "0". Exactly 1200 gives rate 0 with "0".
+                    if (Rate >= 1200)
                     {
                         Rate = (Rate - 1200);
                         rateBitMapValue[PhyItem] = "0";
@@ -362,9 +362,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     WlanCommand.AddTLV2Param("txPattern", TxPropertiesPerPHY[PhyItem].TxPattern.ToString().ToString(), ref (data[data_index++]));
 
 
-                    // The flags start from the preamble bits each time, but PREAMBLE is not reset
-                    // between slots, so bits set for the first PHY carry into the second.
+                    // The flags start from the preamble bits for each slot.
                     // HEAVY_CLIP and ACK share the bit 0x80.
+                    PREAMBLE = PREAMBLE_BASE;
                     if (TxPropertiesPerPHY[PhyItem].DPDMode == "True")// bool
                         PREAMBLE = PREAMBLE | DPD;
 
