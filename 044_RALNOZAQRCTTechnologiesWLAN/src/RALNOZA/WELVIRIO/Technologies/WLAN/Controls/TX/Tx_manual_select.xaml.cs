@@ -946,26 +946,32 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             {
                 #region regDomain default channel bonding settings
                 // Rows 2, 3, 4 and 6 of column 1 are the cells AddTxControlProperties first used
-                // for these controls.
+                // for these controls; the new combos take the place of the earlier ones.
                 txControlProperties.Channel.SetComboBoxDataContext<int, int>(Constants.channelNumbers);
+                grdTxControlProperties.Children.Remove(cmbChannel);
                 cmbChannel = ControlFactory.GetQComboBox(txControlProperties.Channel);
                 ControlFactory.AddControlInGrid(cmbChannel, grdTxControlProperties, 2, 1);
                 cmbChannel.SelectedIndex = 0;
 
                 txControlProperties.Channel2.SetComboBoxDataContext<int, int>(Constants.channelNumbers);
+                grdTxControlProperties.Children.Remove(cmbChannel2);
                 cmbChannel2 = ControlFactory.GetQComboBox(txControlProperties.Channel2);
                 ControlFactory.AddControlInGrid(cmbChannel2, grdTxControlProperties, 3, 1);
                 cmbChannel2.SelectedIndex = 0;
 
                 txControlProperties.TxPowerControl.SetComboBoxDataContext<Constants.TxPowerMode>();
+                grdTxControlProperties.Children.Remove(cmbTPCM);
                 cmbTPCM = ControlFactory.GetQComboBox(txControlProperties.TxPowerControl);
                 ControlFactory.AddControlInGrid(cmbTPCM, grdTxControlProperties, 4, 1);
                 cmbTPCM.SelectedIndex = 0;
 
                 txControlProperties.HTMode.SetComboBoxDataContext<Constants.HTMode>();
+                cmbHTMode.SelectionChanged -= new SelectionChangedEventHandler(cbHTMode_SelectedIndexChanged);
+                grdTxControlProperties.Children.Remove(cmbHTMode);
                 cmbHTMode = ControlFactory.GetQComboBox(txControlProperties.HTMode);
                 ControlFactory.AddControlInGrid(cmbHTMode, grdTxControlProperties, 6, 1);
                 cmbHTMode.SelectedIndex = 0;
+                cmbHTMode.SelectionChanged += new SelectionChangedEventHandler(cbHTMode_SelectedIndexChanged);
 
                 #endregion
             }
@@ -1162,11 +1168,10 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 int rate_index;
 
                 rate_index = Convert.ToInt32(cmbDataRate.SelectedValue);
-                // A rate value above 1200 is brought back into range with bandwidth "0"; from 1100
-                // to 1200 it gets "50"; from 1000 to 1099 it gets "51". For example, 1105 becomes
-                // rate index 5 with bandwidth "50". Exactly 1200 takes the 1100 branch, giving
-                // index 100.
-                if (rate_index > 1200)
+                // A rate value from 1200 is brought back into range with bandwidth "0"; from 1100
+                // to 1199 it gets "50"; from 1000 to 1099 it gets "51". For example, 1105 becomes
+                // rate index 5 with bandwidth "50", and exactly 1200 gives index 0 with "0".
+                if (rate_index >= 1200)
                 {
                     rate_index = rate_index - 1200;
                     bwStr = "0";
