@@ -382,8 +382,8 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
         }
 
         /// <summary>
-        /// Refreshes the values of columns already present without changing the layout. A source
-        /// value with more parts than there are editor rows would index past the last row.
+        /// Refreshes the values of columns already present without changing the columns. Rows are
+        /// added when a source value has more parts, and rows past a shorter value are cleared.
         /// </summary>
         private void RefreshEditorDataGridData()
         {
@@ -399,13 +399,14 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
 
             editorDataTable.RowChanged -= EditorDataTable_RowChanged;
 
+            RefreshIndexes();
+
             foreach (string item in existingColumns)
             {
                 var ele = row[_sourceDataTable.Columns.IndexOf(item)].ToString().Split(',');
-                var i = 0;
-                foreach (var v in ele)
+                for (var i = 0; i < EditorDataTable.Rows.Count; i++)
                 {
-                    EditorDataTable.Rows[i++][item] = v;
+                    EditorDataTable.Rows[i][item] = i < ele.Length ? (object)ele[i] : DBNull.Value;
                 }
             }
 
