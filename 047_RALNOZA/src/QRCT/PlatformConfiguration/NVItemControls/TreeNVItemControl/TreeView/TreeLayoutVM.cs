@@ -100,6 +100,10 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Tr
 			_treeLayoutCommands.OnShowDataMember += TreeLayoutCommands_OnShowDataMember;
 			_treeLayoutCommands.OnRefreshIndexTree += TreeLayoutCommands_OnRefreshIndexTree;
 
+			// The earlier selection belongs to the replaced trees
+			selectedNvItemMemberVM = null;
+			selectedTree = null;
+
 			// Initialize Index Tree
 			IndexTree = new NvItemMemberTreeVM(_treeNvItem, _treeNvItem.IndexNvMember, _treeLayoutCommands);
 
@@ -128,6 +132,12 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Tr
 			set
 			{
 				indexTree = value;
+				searchToolBarControl = null;
+				filterToolBarControl = null;
+				if (SecondaryToolBarControlVM is SearchVM)
+					SecondaryToolBarControlVM = SearchToolBarControl;
+				else if (SecondaryToolBarControlVM is FilterVM)
+					SecondaryToolBarControlVM = FilterToolBarControl;
 				OnPropertyChanged("IndexTree");
 			}
 		}
@@ -175,7 +185,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Tr
 
 		/// <summary>
 		/// Created on first use and bound to the IndexTree of that moment. If the index tree is
-		/// rebuilt later, the cached bar still refers to the earlier tree.
+		/// rebuilt later, the cached bar is recreated for the new tree.
 		/// </summary>
 		SearchVM SearchToolBarControl
 		{
