@@ -82,8 +82,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
 
         /// <summary>
         /// Unlike the base class, this keeps an existing engine and only reapplies the filter. When
-        /// building a new one it has no legacy case, so a legacy file gets a non-legacy TCP engine
-        /// here if DataEngine was not read first.
+        /// building a new one it picks the mode as DataEngine does.
         /// </summary>
         public override void ReloadDataEngine()
         {
@@ -103,7 +102,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
                     string.Empty,
                     isTCP: true,
                     isQPST: false,
-                    isLegacy: false);
+                    isLegacy: isLegacy);
                 }
             }
                 
