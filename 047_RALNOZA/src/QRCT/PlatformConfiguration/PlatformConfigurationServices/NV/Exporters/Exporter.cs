@@ -138,7 +138,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV.Ex
         }
     }
 
-    public class ExportToMobile : Exporter
+    public class ExportToMobile : ExporterWithoutFilter
     {
         public ExportToMobile(NVFile nvFile)
             : base(nvFile)
