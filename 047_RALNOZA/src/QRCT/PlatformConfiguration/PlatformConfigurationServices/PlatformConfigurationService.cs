@@ -291,11 +291,13 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices
         }
 
         /// <summary>
-        /// Unlike the other openers, this does not call PromptToSave first. Any unsaved changes in
-        /// the current file are dropped without asking when it is replaced.
+        /// Like the other openers, this calls PromptToSave first, so the user is asked about any
+        /// unsaved changes in the current file before it is replaced.
         /// </summary>
         public void OpenSelectedNVFromMobile(List<Object> selectedNvs)
         {
+            PromptToSave();
+
             try
             {
                 CloseCurrentOpenedFile();
