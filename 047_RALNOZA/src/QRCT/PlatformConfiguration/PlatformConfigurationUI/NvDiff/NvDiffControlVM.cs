@@ -486,6 +486,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvDiff
             {
                 // Any failure is swallowed here; the completion handler then decides success only
                 // from whether Output is empty.
+                Output = string.Empty;
                 worker.CancelAsync();
             }
         }
@@ -495,9 +496,8 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvDiff
             IsProgressVisible = false;
             IsSelectionEnabled = true;
 
-            // A non-empty Output counts as success and is opened with the shell as a file URL. If
-            // Output still holds the user's chosen location after a failure, this branch runs as
-            // well.
+            // A non-empty Output counts as success and is opened with the shell as a file URL. A
+            // failure in DoWork empties Output, so it takes the else branch.
             if (!string.IsNullOrEmpty(Output))
             {
                 Process.Start(@"file://" + Output);
