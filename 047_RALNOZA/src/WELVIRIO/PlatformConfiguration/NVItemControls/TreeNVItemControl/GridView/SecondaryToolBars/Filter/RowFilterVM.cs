@@ -275,8 +275,9 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
 
                     if (tempList.Count == 0)
                     {
-                        // When no enum name contains the text, the method returns and whatever
-                        // filter is already set stays.
+                        // When no enum name contains the text, no row can match, so the view
+                        // is emptied and the method returns.
+                        _gridData.DefaultView.RowFilter = "1 = 0";
                         return;
                     }
 
