@@ -14,19 +14,22 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.TxMeasure
         };
 
         /// <summary>
-        /// Rebinds the ORFS modulation rows in column 1 of grdTxMeasureProperties to the dBc
-        /// properties or their "dbm" variants, as ConvertOrfsSwitchUnits does for switching.
+        /// Rebinds the ORFS modulation rows in each carrier's column of grdTxMeasureProperties to
+        /// the dBc properties or their "dbm" variants, as ConvertOrfsSwitchUnits does for switching.
         /// </summary>
         private void ConvertOrfsModulationUnits(string selectedUnit)
         {
-            int currentRow = (int)TxMeasureProperties.Row.ORFSModulation;
-            foreach (string offset in OrfsModulationOffsets)
+            for (int currentCarrierIndex = 0; currentCarrierIndex < TxMeasurePropertiesResponsePerCarrier.Count; currentCarrierIndex++)
             {
-                currentRow++;
-                TextBlock cell = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, 1) as TextBlock;
-                Binding binding = new Binding("ORFSModulation" + offset + (selectedUnit == "dBc" ? string.Empty : "dbm"));
-                binding.Source = TxMeasurePropertiesResponsePerCarrier;
-                cell.SetBinding(TextBlock.TextProperty, binding);
+                int currentRow = (int)TxMeasureProperties.Row.ORFSModulation;
+                foreach (string offset in OrfsModulationOffsets)
+                {
+                    currentRow++;
+                    TextBlock cell = ControlFactory.GetControlFromGrid(grdTxMeasureProperties, currentRow, currentCarrierIndex + 1) as TextBlock;
+                    Binding binding = new Binding("ORFSModulation" + offset + (selectedUnit == "dBc" ? string.Empty : "dbm"));
+                    binding.Source = TxMeasurePropertiesResponsePerCarrier[currentCarrierIndex];
+                    cell.SetBinding(TextBlock.TextProperty, binding);
+                }
             }
         }
     }
