@@ -229,8 +229,19 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
         {
             // The file name is built from Technology, so this panel always saves to
             // "GSM_FTM_NS_Panel_State.xml".
-            RALNOZA.QRCT.ModuleLib.Interfaces.PanelCollection pc = SavePanelState();
-            RALNOZA.QRCT.ModuleLib.Interfaces.PanelCollection.SavePanelCollectionToFile(Technology + "_FTM_NS_Panel_State.xml", pc);
+            try
+            {
+                RALNOZA.QRCT.ModuleLib.Interfaces.PanelCollection pc = SavePanelState();
+                RALNOZA.QRCT.ModuleLib.Interfaces.PanelCollection.SavePanelCollectionToFile(Technology + "_FTM_NS_Panel_State.xml", pc);
+            }
+            catch (FormatException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: Save Panel: " + err.Message);
+            }
+            catch (OverflowException err)
+            {
+                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: Save Panel: " + err.Message);
+            }
         }
 
         /// <summary>
