@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace RALNOZA.QRCT.Technologies.WiGig
@@ -417,9 +418,9 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                     // The first column goes to the imaginary array and the second to the real
                     // array, and the Complex constructor gets them in that same order. Keep all
                     // three stores in step if the column order changes.
-                    recordIm[sampleIndex] = double.Parse(columns[0]);
-                    recordRe[sampleIndex] = double.Parse(columns[1]);
-                    recordImRe[sampleIndex] = new WiGigRecordingSignal.Complex(double.Parse(columns[0]), double.Parse(columns[1]));
+                    recordIm[sampleIndex] = double.Parse(columns[0], CultureInfo.InvariantCulture);
+                    recordRe[sampleIndex] = double.Parse(columns[1], CultureInfo.InvariantCulture);
+                    recordImRe[sampleIndex] = new WiGigRecordingSignal.Complex(double.Parse(columns[0], CultureInfo.InvariantCulture), double.Parse(columns[1], CultureInfo.InvariantCulture));
                 }
                 lineNumber++;
             }
