@@ -89,11 +89,12 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
                         info.SetValue(returnObj, info.GetValue(objObject, null), null);
                     }
                 }
-                else
+                else if (info.CanWrite)
                 {//else copy the reference
-                    // Reference-type properties are copied recursively, with no CanWrite check and
-                    // no cycle detection, so a read-only or self-referencing property will throw.
-                    info.SetValue(returnObj, CopyUsingReflection(info.GetValue(objObject, null)), null);
+                    // Reference-type properties are copied recursively (strings as they are), with
+                    // no cycle detection, so a self-referencing property will throw.
+                    object value = info.GetValue(objObject, null);
+                    info.SetValue(returnObj, value is string ? value : CopyUsingReflection(value), null);
                 }
             }
             return returnObj;

@@ -94,12 +94,14 @@ namespace RALNOZA.PritaLio.Utilities
                         p.SetValue(objCopiedData, p.GetValue(objObject, null), null);
                     }
                 }
-                else
+                else if (p.CanWrite)
                 {
-                    // Reference properties recurse without any null or cycle check and without
-                    // checking CanWrite, so a null value, a string or a read-only property makes
-                    // this call throw.
-                    p.SetValue(objCopiedData, CopyUsingReflection(p.GetValue(objObject, null)), null);
+                    // Reference properties recurse without any cycle check; null values and
+                    // strings are set as they are.
+                    object value = p.GetValue(objObject, null);
+                    if (value != null && !(value is string))
+                        value = CopyUsingReflection(value);
+                    p.SetValue(objCopiedData, value, null);
                 }
             }
             return objCopiedData;
