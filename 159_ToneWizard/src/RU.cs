@@ -427,7 +427,7 @@ namespace ToneWizard
 
             // jj runs across all segments, so users are packed back to back. With two segments of
             // 9 and 1 users, segment 0 fills slots 0..8 and segment 1 fills slot 9. Slots past the
-            // last user keep the defaults set above.
+            // last user keep the defaults set above; packing stops once jj reaches 74.
             int ii = 0, jj = 0;
             for (int i = 0; i < bwSeq; i++)
             {
@@ -436,7 +436,7 @@ namespace ToneWizard
                 ofdmaHolder.AllocIndx[i] = (byte)ruHolder[phyId].ruInfo[i].userIndex;
                 ofdmaHolder.AllocRUs[i] = (byte)ruHolder[phyId].ruInfo[i].userEntries; /* RU entries */
 
-                for (int k = 0; k < ofdmaHolder.AllocRUs[i]; k++)
+                for (int k = 0; k < ofdmaHolder.AllocRUs[i] && jj < Toneplan.SizeOf_MAXCOUNT; k++)
                 {
                     // Index 14 marks an unset MCS and is sent as 255; 0..13 pass through.
                     ofdmaHolder.MCS[jj] = (byte)(ruHolder[phyId].ruInfo[i].dataRates[k] == (uint)Constants.MCS999 ? 255 : ruHolder[phyId].ruInfo[i].dataRates[k]);

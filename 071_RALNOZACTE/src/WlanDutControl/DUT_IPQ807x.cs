@@ -1625,13 +1625,13 @@ namespace RALNOZA.CTE.WlanDutControl
             ofdmaHolder.bandWidth = (byte)(WlanTestSharedInfo.ruHolder[phyId].bandwidth + 1);
 
             // aggregateRuCount runs across all slots, so the per-user arrays are packed one after
-            // another. It must not go past SizeOf_MAXCOUNT.
+            // another. Packing stops once it reaches SizeOf_MAXCOUNT.
             int singleCorruCount = 0, aggregateRuCount = 0;
             for (; singleCorruCount < ruCount; singleCorruCount++)
             {
                 ofdmaHolder.AllocIndx[singleCorruCount] = (byte)WlanTestSharedInfo.ruHolder[phyId].ruInfo[singleCorruCount].userIndex;
                 ofdmaHolder.AllocRUs[singleCorruCount] = (byte)WlanTestSharedInfo.ruHolder[phyId].ruInfo[singleCorruCount].userEntries;
-                for (int userInRuCount = 0; userInRuCount < ofdmaHolder.AllocRUs[singleCorruCount]; userInRuCount++)
+                for (int userInRuCount = 0; userInRuCount < ofdmaHolder.AllocRUs[singleCorruCount] && aggregateRuCount < Toneplan.SizeOf_MAXCOUNT; userInRuCount++)
                 {
                     // A configured rate of 999 is sent as 255.
                     ofdmaHolder.MCS[aggregateRuCount] = (byte)((WlanTestSharedInfo.ruHolder[phyId].ruInfo[singleCorruCount].dataRates[userInRuCount] == 999) ? 255 : (WlanTestSharedInfo.ruHolder[phyId].ruInfo[singleCorruCount].dataRates[userInRuCount]));
