@@ -636,7 +636,7 @@ namespace RALNOZA.TorteNia.DataFormat
             }
             // Second we have to enclose the string within " (double chars). 
             // Enclosing string is necessary only if it contain comma or double quote or carriage return
-            if (inputString.Contains(",") || inputString.Contains(Environment.NewLine) || inputString.Contains("\""))
+            if (inputString.Contains(",") || inputString.Contains("\n") || inputString.Contains("\r") || inputString.Contains("\""))
             {
                 // Only values containing a comma, newline or quote are quoted. Other values are
                 // written as they are.

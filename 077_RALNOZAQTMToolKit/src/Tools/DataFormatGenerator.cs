@@ -518,9 +518,8 @@ namespace RALNOZA.QTMToolKit.Tools
             }
 
 
-            // Only Environment.NewLine ("\r\n" on Windows) is detected, so a lone "\n" leaves the
-            // field unquoted.
-            if (inputString.Contains(",") || inputString.Contains(Environment.NewLine) || inputString.Contains("\""))
+            // Any "\n" or "\r", alone or as a pair, leaves the field quoted.
+            if (inputString.Contains(",") || inputString.Contains("\n") || inputString.Contains("\r") || inputString.Contains("\""))
             {
                 //enclose text in "
                 inputString = "\"" + inputString + "\"";
