@@ -165,7 +165,7 @@ namespace QRCT.GUI
             ArrayList actions;
             cbo = (ComboBox)sender;
             // SelectedValue comes from the items' valueMember, as bound by ComboDataBind.
-            if (cbo.SelectedValue.ToString().Length == 0)
+            if (cbo.SelectedValue == null || cbo.SelectedValue.ToString().Length == 0)
                 return; // ignore the first null element
             actions = (ArrayList)cbo.Tag;
             this.executeActions(actions);
