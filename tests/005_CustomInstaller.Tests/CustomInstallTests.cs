@@ -66,6 +66,20 @@ namespace CustomInstaller.Tests
         }
 
         [Fact]
+        public void UninstallDeletesTheListedFilesFromTheInstallFolder()
+        {
+            File.WriteAllText(dst + "old.dll", "x");
+            File.WriteAllText(dst + "Databases/ELBERIA_FileList.txt", "old.dll\n");
+            var installer = new CustomInstall { Context = new InstallContext(null, new[] { "dst=" + dst }) };
+            var state = new Hashtable();
+            installer.Install(state);
+
+            installer.Uninstall(state);
+
+            Assert.False(File.Exists(dst + "old.dll"));
+        }
+
+        [Fact]
         public void AbsentCWGeneratorWritesNoLiveLine()
         {
             Install("dst=" + dst, "cw=0");
