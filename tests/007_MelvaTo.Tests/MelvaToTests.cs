@@ -71,11 +71,32 @@ namespace MelvaTo.Tests
                 IXLWorksheet sheet = workbook.Worksheet("LongWide");
                 Assert.Equal("TestName", sheet.Cell(1, 1).GetString());
                 Assert.Equal("Min", sheet.Cell(1, 6).GetString());
-                Assert.Equal("CPK", sheet.Cell(1, 15).GetString());
-                Assert.Equal("DataIdentifier", sheet.Cell(1, 16).GetString());
-                Assert.Equal("TxPower,Power", sheet.Cell(2, 16).GetString());
+                Assert.Equal("Median", sheet.Cell(1, 12).GetString());
+                Assert.Equal("Number of Units", sheet.Cell(1, 13).GetString());
+                Assert.Equal("CPK", sheet.Cell(1, 16).GetString());
+                Assert.Equal("DataIdentifier", sheet.Cell(1, 17).GetString());
+                Assert.Equal("TxPower,Power", sheet.Cell(2, 17).GetString());
                 Assert.True(sheet.Cell(2, 6).HasFormula);
             }
+        }
+
+        [Fact]
+        public void PivotPutsEachValueInItsCellWithNumericRowFieldsAndAnEmptyColumnField()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Band", typeof(int));
+            table.Columns.Add("Chan", typeof(int));
+            table.Columns.Add("UUT_SN");
+            table.Columns.Add("Temp");
+            table.Columns.Add("Value");
+            table.Rows.Add(1, 2, "SN1", null, "x");
+            table.Rows.Add(2, 1, "SN1", null, "y");
+            PivotTableGenerator pivot = new PivotTableGenerator { RowGroupingFields = new List<string> { "Band", "Chan" }, ColumnGroupingFields = new List<string> { "UUT_SN", "Temp" }, ValueField = "Value" };
+
+            pivot.Pivot(table);
+
+            Assert.Equal(new object[] { 1, 2, "x" }, pivot.PivotedDataTable.Rows[0].ItemArray);
+            Assert.Equal(new object[] { 2, 1, "y" }, pivot.PivotedDataTable.Rows[1].ItemArray);
         }
 
         [Fact]
