@@ -103,5 +103,18 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.Tests
             Assert.Equal("", File.ReadAllText(Path.Combine(dir, "empty.xls")));
             Assert.Equal(new[] { "Name,Note", "\"a\"\"b\",\"x,y\"" }, File.ReadAllLines(Path.Combine(dir, "one.csv")));
         }
+
+        [Fact]
+        public void CsvQuotesAValueWithALoneLineBreak()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "grid-" + Guid.NewGuid().ToString("N"), "out.csv");
+            var table = new DataTable();
+            table.Columns.Add("Note");
+            table.Rows.Add("a\rb");
+
+            new DataExporter().ExportToCsv(csv, table);
+
+            Assert.Contains("\"a\rb\"", File.ReadAllText(csv));
+        }
     }
 }
