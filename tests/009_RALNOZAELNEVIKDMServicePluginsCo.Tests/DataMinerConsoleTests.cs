@@ -109,6 +109,14 @@ namespace DataMinerConsole.Tests
             Assert.Equal(",20,21,20,22.5,20,-1.5", delta[5]);
         }
 
+        [Fact]
+        public void SourcesOnBothSidesOfAnOptionAreAllReported()
+        {
+            Run(Data("unit1.xml"), "-nolog", Data("unit2.xml"), "-o", OutDir, "-outputPlugin", "CSVFormatter", "-f", Data("fd.xml"));
+
+            Assert.Equal(",10,20.5,10,19.5", ReadCsv("Tx_0_0_0.csv")[4]);
+        }
+
         [Theory]
         [InlineData("Channel", 2, ",10,20.5,10,19.5")]
         [InlineData("Channel:=20", 1, ",20,21,20,22.5")]
