@@ -63,6 +63,17 @@ namespace FRS_Test_Driver.Tests
         }
 
         [Fact]
+        public void TheHeaderDateIsInUnixSecondsWhateverTheTimeZone()
+        {
+            MakeFD("fd1.json", "fmac_a.bin");
+
+            ProgramEntry.StartWith(new System.Collections.Generic.Dictionary<string, string> { { "TZ", "Asia/Kolkata" } }, exe, folder, "\n", folder, "acme");
+
+            byte[] header = File.ReadAllBytes(Directory.GetFiles(Path.Combine(folder, "output")).Single()).Skip(10).Take(8).Reverse().ToArray();
+            Assert.InRange(BitConverter.ToInt64(header, 0), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 300, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+        }
+
+        [Fact]
         public void ShortFDStopsThePackageAndLeavesNoOutput()
         {
             MakeFD("fd1.json", "fmac_a.bin");
