@@ -40,6 +40,20 @@ namespace XmlForDB.Tests
         }
 
         [Fact]
+        public void AControlCharacterIsDroppedFromTheSessionDataButTheTextIsKept()
+        {
+            // A value that XML cannot hold makes the session data go through the cleanup path.
+            Config config = new Config { UUT_SN = "SN\u0001", Comments = "Done; Pass" };
+            ConvertQTMToDB convertor = new ConvertQTMToDB("result.xml");
+
+            string xml = typeof(ConvertQTMToDB).GetMethod("SerializeObject", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(convertor, new object[] { config }).ToString();
+
+            Assert.Contains(">SN<", xml);
+            Assert.Contains(">Done; Pass<", xml);
+        }
+
+        [Fact]
         public void TheResultsPageIsRenderedWithItsHeaderFromTheLog()
         {
             string folder = NewFolder();
