@@ -81,5 +81,23 @@ namespace ESCParamView.Tests
             Assert.Equal("CalV4", saved.DocumentElement.Name);
             Assert.Equal("GSM", saved.SelectSingleNode("/CalV4/Node_Name[@name='LTE_B3_Dev0_0']/RF_Mode").InnerText);
         }
+
+        [Fact]
+        public void AMissingFileOrNoSelectedParameterLeavesTheTreeEmpty()
+        {
+            using (Form host = new Form())
+            {
+                CESCParamView view = new CESCParamView();
+                host.Controls.Add(view);
+                host.Show();
+                Find<TextBox>(view, "txt_bx_params_file").Text = Path.Combine(Path.GetTempPath(), "esc_" + Guid.NewGuid().ToString("N") + ".xml");
+                Find<Button>(view, "btn_display_params").PerformClick();
+                Find<TextBox>(view, "txt_bx_new_value").Text = "GSM";
+                Find<Button>(view, "btn_Update_Param").PerformClick();
+
+                Assert.Empty(Find<TreeView>(view, "tree_params").Nodes);
+                host.Close();
+            }
+        }
     }
 }
