@@ -47,6 +47,21 @@ namespace CopyFile.Tests
         }
 
         [Fact]
+        public void AFailedCopyEndsWithAnErrorCode()
+        {
+            string source = Path.Combine(folder, "a.txt");
+            string target = Path.Combine(folder, "b.txt");
+            File.WriteAllText(source, "new");
+            File.WriteAllText(target, "old");
+            string exe = Path.Combine(Path.GetDirectoryName(typeof(CopyFileTests).Assembly.Location), "024_CopyFile.exe");
+
+            var run = ProgramEntry.Start(exe, folder, null, source, target);
+
+            Assert.Equal(1, run.ExitCode);
+            Assert.NotEqual("", run.Output);
+        }
+
+        [Fact]
         public void MissingSourceOrArgumentsCopyNothingQuietly()
         {
             string target = Path.Combine(folder, "b.txt");
