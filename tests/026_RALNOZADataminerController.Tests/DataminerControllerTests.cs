@@ -33,11 +33,11 @@ namespace DataminerController.Tests
             Assert.Equal(",10,20.5,10,19.5", File.ReadAllLines(Path.Combine(outDir, "Tx_0_0_0.csv"))[4]);
         }
 
-        private static MsgData TestStop(string value)
+        private static MsgData TestStop(string value, string name = "Power")
         {
             var power = new ParamValue
             {
-                ParamName = "Power", IOType = IOType.Output, Unit = "dBm",
+                ParamName = name, IOType = IOType.Output, Unit = "dBm",
                 Value = new ArrayList { value }, LL = new ArrayList { "18" }, UL = new ArrayList { "23" }, EnabledDataLogging = new ArrayList { true }
             };
             return new MsgData { msgType = TestMsgType.OnTestStop, ParamResult = new ArrayList { power } };
@@ -61,6 +61,18 @@ namespace DataminerController.Tests
             Assert.Equal(new[] { "10", "20.5", "20", "21" }, new[] { scatter.DataTbl.GetValue(3, 1), scatter.DataTbl.GetValue(3, 2), scatter.DataTbl.GetValue(4, 1), scatter.DataTbl.GetValue(4, 2) });
             Assert.Empty(builder.GetDataminerInputData().TestInfoDict);
         }
+        [Fact]
+        public void AMessageThatFailsDoesNotBlockTheNextOnes()
+        {
+            var builder = new QsprOutputToDataminerInputDataBuilder();
+            builder.PopulateDMDataFromQSPRMessage(new MsgData { msgType = TestMsgType.OnTestStart, ErrorCode = "TxPower" });
+            Assert.Throws<ArgumentException>(() => builder.PopulateDMDataFromQSPRMessage(TestStop("20.5", "RUN_ID")));
+
+            var next = System.Threading.Tasks.Task.Run(() => builder.PopulateDMDataFromQSPRMessage(new MsgData { msgType = TestMsgType.OnTestStart, ErrorCode = "RxPower" }));
+
+            Assert.True(next.Wait(5000));
+        }
+
         [Fact]
         public void GenericMessagesStartANewRunWhenAnOutputRepeats()
         {
