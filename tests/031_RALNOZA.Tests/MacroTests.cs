@@ -31,6 +31,18 @@ namespace MacroEngine.Tests
         }
 
         [Fact]
+        public void MacroOpenInAnotherProgramStillLoads()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "macro-" + System.Guid.NewGuid().ToString("N") + ".xml");
+            MacroManager.SaveMacro(new Macro("Tx sweep", null, "tx-sweep"), path);
+
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal("tx-sweep", MacroManager.LoadMacro(path).UniqueName);
+            }
+        }
+
+        [Fact]
         public void MissingMacroFileThrows()
         {
             Assert.Throws<FileNotFoundException>(() => MacroManager.LoadMacro(Path.Combine(Path.GetTempPath(), "no-such-macro.xml")));
