@@ -114,6 +114,30 @@ namespace RALNOZAMCI.Tests
         }
 
         [Fact]
+        public void Mn8116aSetsTheAddressAgainWhenTheMpsHoldsALongerOne()
+        {
+            Tell("SYST:LANG SCPI");
+            Tell("SYST:MPSW 1,OFF");
+            MCI_Anritsu_MN8116A mci = new MCI_Anritsu_MN8116A { BusConfiguration = resource + ";127.0.0.5;1", RoutingConfiguration = "1,2,3,4,0" };
+            mci.EnablePath(1, "");
+
+            Tell("SYST:MPSW:COMM:NET:TARG:IPVF:STAT:IPAD 1,127,0,0,50");
+            mci.EnablePath(1, "");
+
+            Assert.Equal("127,0,0,5", Ask("SYST:MPSW:COMM:NET:TARG:IPVF:STAT:IPAD? 1"));
+        }
+
+        [Fact]
+        public void Mn8116aInSimulationCompletesThePathWithoutTheInstrument()
+        {
+            MCI_Anritsu_MN8116A mci = new MCI_Anritsu_MN8116A { BusConfiguration = resource + ";127.0.0.5;1", RoutingConfiguration = "1,2,3,4,0", SimulationMode = true };
+
+            mci.EnablePath(1, "");
+
+            Assert.Throws<Exception>(() => Ask("SYST:MPSW? 1"));
+        }
+
+        [Fact]
         public void Mn8116aReportsAnInstrumentThatDoesNotAnswer()
         {
             MCI_Anritsu_MN8116A mci = new MCI_Anritsu_MN8116A { BusConfiguration = resource + ";127.0.0.5;1", RoutingConfiguration = "1,2,3,4,0" };
@@ -139,6 +163,17 @@ namespace RALNOZAMCI.Tests
 
             Assert.Equal(expected, Gv("MCI_EQUIPMENT_DEVICE_BUS_CONFIG"));
             Assert.Equal("RF_PORT_IDS=PORT3,PORT4", Gv("MCI_EQUIPMENT_DEVICE_RF_PORT_CONFIG_DUT2"));
+        }
+
+        [Fact]
+        public void Mt8870aPublishesAPlainAddressOnEveryPath()
+        {
+            MCI_Anritsu_MT8870A mci = new MCI_Anritsu_MT8870A { BusConfiguration = "TCPIP0::127.0.0.80::inst0::INSTR", RoutingConfiguration = "81,1,2;82,3,4" };
+
+            mci.EnablePath(1, "");
+            mci.EnablePath(2, "");
+
+            Assert.Equal("CONNECT=TCPIP0::127.0.0.82::inst0::INSTR", Gv("MCI_EQUIPMENT_DEVICE_BUS_CONFIG"));
         }
 
         [Fact]
