@@ -171,5 +171,17 @@ namespace Cellular.Tests
             Assert.Equal(dl, (double)Kit.Get(freq, "DlFreq"), 6);
             Assert.Equal(ul, (double)Kit.Get(freq, "UlFreq"), 6);
         }
+
+        [Fact]
+        public void ClearingTxMeasureResultsTellsTheScreenOfTheClearedOrfsModulationAndObw()
+        {
+            // A carrier's earlier results, as the Tx measure grid shows them, before the next reply clears them.
+            var result = In("Controls.RFTest.TxMeasure.TxMeasurePropertiesResponse", "ORFSModulation800KHZPos", "-61", "OBW", "4480");
+            var changed = new System.Collections.Generic.List<string>();
+            ((System.ComponentModel.INotifyPropertyChanged)result).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            result.GetType().GetMethod("ClearMeasVal").Invoke(result, null);
+            Assert.Contains("ORFSModulation800KHZPos", changed);
+            Assert.Contains("OBW", changed);
+        }
     }
 }
