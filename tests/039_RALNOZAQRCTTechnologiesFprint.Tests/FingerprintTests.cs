@@ -68,9 +68,22 @@ namespace Fingerprint.Tests
         }
 
         [Theory]
+        [InlineData("TFTStart", "70")]
+        [InlineData("TFTEnd", "-1")]
+        [InlineData("TFTStep", "70")]
+        [InlineData("TFTMedianLL", "-1")]
+        [InlineData("TFTMedianUL", "70")]
+        public void MillivoltParametersRefuseVoltsOutsideTheSixteenBitRange(string name, string volts)
+        {
+            object parameter = Kit.Options(Module, Ns + "TestParameters." + name, "Value", volts);
+            Assert.False((bool)parameter.GetType().GetMethod("isValid").Invoke(parameter, null));
+        }
+
+        [Theory]
         [InlineData("0", true)]
         [InlineData("2", true)]
         [InlineData("3", false)]
+        [InlineData("x", false)]
         public void ImageQualityTemplateTypeTakesOnlyTheThreeTemplates(string value, bool valid)
         {
             object template = Kit.Options(Module, Ns + "TestParameters.IQTemplateType", "Value", value);
