@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -94,6 +95,30 @@ namespace WLAN.Tests
             Assert.Equal(0, accessPoint.Get_MAC_Pritebex(8, out mac));
             Assert.Equal(1, accessPoint.Read_OTP_Pritebex(3, 3, out otp));
             Assert.Equal(new[] { "09", "08", "FF", null, null, null, null, null }, otp);
+        }
+
+        [Fact]
+        public void ClpcOnlyPhyKeepsTheChannelsOfItsUnitFiles()
+        {
+            // Golden bin generation: a PHY whose NV has CLPC channels but no OLPC ones; each unit
+            // file's calFreqPier list is stored and counted for the PLUT, SCPC and XML passes.
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            File.WriteAllText(Path.Combine(dir, "unit1.bin"), "");
+            var gen = Activator.CreateInstance(Module.GetType("RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen.GenGoldenBin", true), 10, 10, 1, 1);
+            var clpc = (Array)gen.GetType().GetField("CLPC").GetValue(gen);
+            var phy0 = clpc.GetValue(0);
+            phy0.GetType().GetField("channNums").SetValue(phy0, 2);
+            clpc.SetValue(phy0, 0);
+            Func<string, object[], object> call = (name, args) => gen.GetType().GetMethod(name).Invoke(gen, args);
+
+            call("MsgLogSet", new object[] { true, Path.Combine(dir, "golden.log"), false });
+            Assert.Equal(1, call("GetBinFileList", new object[] { dir, "bin" }));
+            Assert.Equal(true, call("SetCalFreqPier", new object[] { 0, 0, 36u, 0 }));
+            Assert.Equal(true, call("SetCalFreqPier", new object[] { 0, 1, 40u, 0 }));
+            Assert.Equal(2, call("GetNumOfFreqPier", new object[] { 0, 0 }));
+            Assert.Equal(true, call("FreqPierCheck", new object[] { 40u, 0 }));
+            call("MsgLogOff", new object[0]);
+            Directory.Delete(dir, true);
         }
 
         [Theory]
