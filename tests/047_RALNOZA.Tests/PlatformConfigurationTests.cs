@@ -258,6 +258,23 @@ namespace PlatformConfiguration.Tests
         }
 
         [Fact]
+        public void CsvEditorFollowsACellEditedInTheGridWhileOpen()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Band");
+            table.Columns.Add("Channels");
+            table.Rows.Add("B1", "100,200,300");
+            var editor = new MultiColumnCsvEditorVM(null, table, 0, table.Rows[0]);
+            editor.ColumnSelectorView.EditableColumns.Single().IsChecked = true;
+
+            table.Rows[0]["Channels"] = "1,2,3,4";
+            Assert.Equal(new[] { "1", "2", "3", "4" }, editor.EditorDataTable.Rows.Cast<DataRow>().Select(_row => _row["Channels"].ToString()));
+            table.Rows[0]["Channels"] = "5";
+            editor.EditorDataTable.Rows[0]["Channels"] = "6";
+            Assert.Equal("6", table.Rows[0]["Channels"]);
+        }
+
+        [Fact]
         public void RenameMovesTheFileAndRefusesDuplicateOrBlankNames()
         {
             PFCNode root = OpenDemo();
