@@ -352,8 +352,8 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
                     // Technology and Subscription as a side effect of switching workflow.
                     cboSubTypes.SelectedIndex = 0;
                 }
-                // Both "show" and "hide" PLL rows call ToggleExpand only when the tracked state
-                // differs, so repeated calls leave the rows in the requested state.
+                // Both "show" and "hide" PLL rows call ToggleExpand, which collapses every Tx and
+                // Rx section of the radio configuration, so each workflow switch starts collapsed.
                 HidePLLIdRows();
                 HideSEMOBWRows();
                 radioConfigureUserCtl.ClearNonATWorkflowProperties();
@@ -420,26 +420,15 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls
             }
         }
 
-        private bool isPLLIdRowsShown = true;
-
         private void ShowPLLIdRows()
         {
-            // ToggleExpand flips the current state and does not set it, so it is called only when
-            // the tracked state differs from the one wanted.
-            if (!isPLLIdRowsShown)
-            {
-                radioConfigureUserCtl.ToggleExpand();
-                isPLLIdRowsShown = true;
-            }
+            // ToggleExpand does not flip: it collapses every section, whatever was shown before.
+            radioConfigureUserCtl.ToggleExpand();
         }
 
         private void HidePLLIdRows()
         {
-            if (isPLLIdRowsShown)
-            {
-                radioConfigureUserCtl.ToggleExpand();
-                isPLLIdRowsShown = false;
-            }
+            radioConfigureUserCtl.ToggleExpand();
         }
 
         private void ShowSEMOBWRows()
