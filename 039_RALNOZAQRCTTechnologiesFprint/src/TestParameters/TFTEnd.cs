@@ -30,15 +30,5 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
                 return "TEST_TFT_END";
             }
         }
-
-        /// <summary>
-        /// Checks that the text parses as a number from 0 to 65.535 V, the range that
-        /// ToUshort can convert.
-        /// </summary>
-        public override bool isValid()
-        {
-            double value;
-            return double.TryParse(Value, out value) && value >= 0 && value <= 65.535;
-        }
     }
 }

@@ -29,16 +29,6 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
                 return 4;
             }
         }
-
-        /// <summary>
-        /// Checks that the text parses as a number within the range that ToUshort can convert.
-        /// </summary>
-        public override bool isValid()
-        {
-            double value;
-            return double.TryParse(Value, out value) && value >= 0 && value <= UInt16.MaxValue / 1000.0;
-        }
-
     }
 
 }

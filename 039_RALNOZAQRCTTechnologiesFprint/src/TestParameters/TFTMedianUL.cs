@@ -29,16 +29,6 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
                 return 5;
             }
         }
-
-        /// <summary>
-        /// Checks that the text parses as a number within 0 to 65.535 V.
-        /// </summary>
-        public override bool isValid()
-        {
-            double value;
-            return double.TryParse(Value, out value) && value >= 0 && value <= 65.535;
-        }
-
     }
 
 

@@ -29,14 +29,5 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
                 return 3;
             }
         }
-        /// <summary>
-        /// Checks that the text parses as a number within 0 to 65.535 V, the range ToUshort accepts.
-        /// </summary>
-        public override bool isValid()
-        {
-            double value;
-            return double.TryParse(Value, out value) && value >= 0 && value <= 65.535;
-        }
-
     }
 }

@@ -27,5 +27,15 @@ namespace RALNOZA.QRCT.Technologies.Fprint.TestParameters
             // 0 to 65535. So "70" volts, which is 70000 millivolts, throws.
             return Convert.ToUInt16(double.Parse(Value) * 1000.0);
         }
+
+        /// <summary>
+        /// Checks that the text parses as a number from 0 to 65.535 V, the range that ToUshort
+        /// can convert.
+        /// </summary>
+        public override bool isValid()
+        {
+            double value;
+            return double.TryParse(Value, out value) && value >= 0 && value <= 65.535;
+        }
     }
 }
