@@ -234,11 +234,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.GSM.NonSignaling
                 RALNOZA.QRCT.ModuleLib.Interfaces.PanelCollection pc = SavePanelState();
                 RALNOZA.QRCT.ModuleLib.Interfaces.PanelCollection.SavePanelCollectionToFile(Technology + "_FTM_NS_Panel_State.xml", pc);
             }
-            catch (FormatException err)
-            {
-                this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: Save Panel: " + err.Message);
-            }
-            catch (OverflowException err)
+            catch (Exception err) when (err is FormatException || err is OverflowException)
             {
                 this.InitiateMessageSend(ControlArea.Log, Constants.InternalActions.AddMessage, "Failed: Save Panel: " + err.Message);
             }

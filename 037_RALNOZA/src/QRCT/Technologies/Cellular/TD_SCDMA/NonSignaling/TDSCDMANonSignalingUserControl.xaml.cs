@@ -482,11 +482,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.TD_SCDMA.NonSignaling
                 // The file name is built from Technology, giving "TD-SCDMA_FTM_NS_Panel_State.xml".
                 PanelCollection.SavePanelCollectionToFile(Technology + "_FTM_NS_Panel_State.xml", pc);
             }
-            catch (FormatException err)
-            {
-                this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: Save Panel: " + err.Message);
-            }
-            catch (OverflowException err)
+            catch (Exception err) when (err is FormatException || err is OverflowException)
             {
                 this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: Save Panel: " + err.Message);
             }

@@ -117,11 +117,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // Technology is "LTE", so the file is named LTE_NBIoT_NS_Panel_State.xml.
                 PanelCollection.SavePanelCollectionToFile(this.Technology + "_NBIoT_NS_Panel_State.xml", pc);
             }
-            catch (FormatException err)
-            {
-                this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: Save Panel: " + err.Message);
-            }
-            catch (OverflowException err)
+            catch (Exception err) when (err is FormatException || err is OverflowException)
             {
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "Failed: Save Panel: " + err.Message);
             }

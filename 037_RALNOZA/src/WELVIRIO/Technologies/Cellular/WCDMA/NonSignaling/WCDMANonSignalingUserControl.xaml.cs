@@ -409,11 +409,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
                 // The file name is built from Technology, e.g. "WCDMA_FTM_NS_Panel_State.xml".
                 PanelCollection.SavePanelCollectionToFile((Technology + "_FTM_NS_Panel_State.xml"), pc);
             }
-            catch (FormatException err)
-            {
-                this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: Save Panel: " + err.Message));
-            }
-            catch (OverflowException err)
+            catch (Exception err) when (err is FormatException || err is OverflowException)
             {
                 this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, ("Failed: Save Panel: " + err.Message));
             }
