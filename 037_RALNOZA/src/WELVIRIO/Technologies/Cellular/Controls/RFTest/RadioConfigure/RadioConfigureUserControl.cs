@@ -340,11 +340,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                 vm.TxChannelSource = td.txchannelSource;
                 vm.ULCount = td.ulCount;
 
-                // The list is first filled with placeholders up to the RRA count, and up to the
-                // highest fixed slot a chain index maps to, so the fixed index assignments below
-                // have a slot to write into. A slot that no RRA block maps to stays a placeholder.
-                int slotCount = Math.Max(td.rra.Count(), td.rra.Select(r => r.chainIndex == "0" && r.rxTxIndicator == "1" ? 2 : r.chainIndex == "1" ? 3 : r.chainIndex == "2" ? 4 : r.chainIndex == "3" ? 5 : 0).DefaultIfEmpty(0).Max());
-                while (vm.RRAPropertiesPerCarrier.Count < slotCount)
+                // The list is first filled with placeholders up to the RRA count, and below up to
+                // the fixed slot each chain index maps to, so the fixed index assignments have a
+                // slot to write into. A slot that no RRA block maps to stays a placeholder.
+                while (vm.RRAPropertiesPerCarrier.Count != td.rra.Count())
                     vm.RRAPropertiesPerCarrier.Add(new Modem_Shared.InterTech.QueryRRA.RRAProperties());
 
                 foreach (Modem_Shared.ENDC.RRABlock rbd in td.rra)
@@ -374,26 +373,33 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.RadioConfigure
                     // Slot layout: chain 0 goes to slot 1 when RxTxIndicator is "1" and to slot 0
                     // otherwise, and chains 1, 2 and 3 go to slots 2, 3 and 4. An unknown chain
                     // index is dropped, and a duplicate chain overwrites the earlier one.
+                    int slot = -1;
                     switch (prop.ChainIndex.ValueSelected)
                     {
                         case "0":
                             if (prop.RxTxIndicator.ValueSelected == "1")
-                                vm.RRAPropertiesPerCarrier[1] = prop;
+                                slot = 1;
                             else
-                                vm.RRAPropertiesPerCarrier[0] = prop;
+                                slot = 0;
                             break;
 
                         case "1":
-                            vm.RRAPropertiesPerCarrier[2] = prop;
+                            slot = 2;
                             break;
 
                         case "2":
-                            vm.RRAPropertiesPerCarrier[3] = prop;
+                            slot = 3;
                             break;
 
                         case "3":
-                            vm.RRAPropertiesPerCarrier[4] = prop;
+                            slot = 4;
                             break;
+                    }
+                    if (slot >= 0)
+                    {
+                        while (vm.RRAPropertiesPerCarrier.Count <= slot)
+                            vm.RRAPropertiesPerCarrier.Add(new Modem_Shared.InterTech.QueryRRA.RRAProperties());
+                        vm.RRAPropertiesPerCarrier[slot] = prop;
                     }
                 }
 
