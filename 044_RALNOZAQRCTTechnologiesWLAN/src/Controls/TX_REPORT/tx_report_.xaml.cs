@@ -632,7 +632,8 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                 // Any chipset not named here gets the legacy TLV command, which has no phyId and
                 // no second column. The two branches below use TLV2 and read named response
                 // fields.
-                if (chipset != "WCN39XX" && chipset != "IPQ807X" && chipset != "QC6390" && chipset != "QC6490")
+                bool legacyTlv = chipset != "WCN39XX" && chipset != "IPQ807X" && chipset != "QC6390" && chipset != "QC6490";
+                if (legacyTlv)
                 {
                     WlanCommand.AddTLVCreate((byte)WLAN_Technology_Commands.SET_TX_STOP, ref CmdSent[CmdSentIndex++]);
 
@@ -859,7 +860,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX_REPORT
                     // 18. There both rows were filled from the same thermCal field, so they
                     // display two bytes of one value. The TLV2 branches read thermCal1 on its own,
                     // so only its low byte is kept.
-                    temp = (Convert.ToInt32(txtTxRTemp2.Text) >> (chipset != "WCN39XX" && chipset != "IPQ807X" && chipset != "QC6390" && chipset != "QC6490" ? 8 : 0)) & 0x000000FF;
+                    temp = (Convert.ToInt32(txtTxRTemp2.Text) >> (legacyTlv ? 8 : 0)) & 0x000000FF;
                     txtTxRTemp2.Text = Convert.ToString(temp);
 
                 }
