@@ -420,7 +420,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                     // three stores in step if the column order changes.
                     recordIm[sampleIndex] = double.Parse(columns[0], CultureInfo.InvariantCulture);
                     recordRe[sampleIndex] = double.Parse(columns[1], CultureInfo.InvariantCulture);
-                    recordImRe[sampleIndex] = new WiGigRecordingSignal.Complex(double.Parse(columns[0], CultureInfo.InvariantCulture), double.Parse(columns[1], CultureInfo.InvariantCulture));
+                    recordImRe[sampleIndex] = new WiGigRecordingSignal.Complex(recordIm[sampleIndex], recordRe[sampleIndex]);
                 }
                 lineNumber++;
             }

@@ -49,7 +49,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
                     richiamaValori = lines.Split(',');
                     recordIm[countLoop - 13] = Double.Parse(richiamaValori[0], CultureInfo.InvariantCulture);
                     recordRe[countLoop - 13] = Double.Parse(richiamaValori[1], CultureInfo.InvariantCulture);
-                    recordImRe[countLoop - 13] = new Complex(Double.Parse(richiamaValori[0], CultureInfo.InvariantCulture), Double.Parse(richiamaValori[1], CultureInfo.InvariantCulture));
+                    recordImRe[countLoop - 13] = new Complex(recordIm[countLoop - 13], recordRe[countLoop - 13]);
                 }
                 countLoop++;
             }
