@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using RALNOZA.VISA;
 
 namespace RALNOZA.MCI
@@ -409,18 +410,9 @@ namespace RALNOZA.MCI
         private bool CheckMpsIpRes(string resIp, string configIp)
         {
             bool status = false;
-            int idx = resIp.IndexOf(configIp);
-            while (idx >= 0 && configIp.Length > 0)
+            if (configIp.Length > 0 && Regex.IsMatch(resIp, @"(?<!\d)" + Regex.Escape(configIp) + @"(?!\d)"))
             {
-                int end = idx + configIp.Length;
-                bool startOk = (idx == 0) || !char.IsDigit(resIp[idx - 1]);
-                bool endOk = (end >= resIp.Length) || !char.IsDigit(resIp[end]);
-                if (startOk && endOk)
-                {
-                    status = true;
-                    break;
-                }
-                idx = resIp.IndexOf(configIp, idx + 1);
+                status = true;
             }
             return status;
         }
