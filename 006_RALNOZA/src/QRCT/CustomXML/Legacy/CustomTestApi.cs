@@ -370,19 +370,7 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
                             Controls.Add(comboLabel);
                         }
 
-                        ArrayList items = new ArrayList();
-                        foreach (CFtmCheckedListItem listitem in ((QRCTCheckedListBox)ctControl).Items)
-                        {
-                            CheckBox l_cb = new CheckBox();
-                            l_cb.IsChecked = listitem.itemChecked;
-                            l_cb.Content = listitem.itemName;
-                            // Tag holds the item's value, separate from the displayed name in
-                            // Content.
-                            l_cb.Tag = listitem.itemValue;
-
-                            items.Add(l_cb);
-                        }
-                        combo.ItemsSource = items;
+                        combo.ItemsSource = GetCheckBoxItems((QRCTCheckedListBox)ctControl);
 
                         //update control hashtable
                         this.ctrlTable.Add(combo.Name, combo);
@@ -760,19 +748,9 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
                                     cst_canvas.Children.Add(comboLabel);
                                 }
 
-                                ArrayList items = new ArrayList();
                                 // As in the top-level checked list, each item is wrapped in a
                                 // CheckBox.
-                                foreach (CFtmCheckedListItem listitem in ((QRCTCheckedListBox)subControl).Items)
-                                {
-                                    CheckBox l_cb = new CheckBox();
-                                    l_cb.IsChecked = listitem.itemChecked;
-                                    l_cb.Content = listitem.itemName;
-                                    l_cb.Tag = listitem.itemValue;
-
-                                    items.Add(l_cb);
-                                }
-                                combo.ItemsSource = items;
+                                combo.ItemsSource = GetCheckBoxItems((QRCTCheckedListBox)subControl);
 
                                 //update control hashtable
                                 this.ctrlTable.Add(combo.Name, combo);
@@ -1159,6 +1137,26 @@ namespace RALNOZA.QRCT.CustomXML.Legacy
             string validName = Regex.Replace(name, @"[^\w_]", "_");
 
             return validName;
+        }
+
+        /// <summary>
+        /// Wraps each item of a checked list in a CheckBox for the combo box that shows the list.
+        /// </summary>
+        private static ArrayList GetCheckBoxItems(QRCTCheckedListBox checkedList)
+        {
+            ArrayList items = new ArrayList();
+            foreach (CFtmCheckedListItem listitem in checkedList.Items)
+            {
+                CheckBox l_cb = new CheckBox();
+                l_cb.IsChecked = listitem.itemChecked;
+                l_cb.Content = listitem.itemName;
+                // Tag holds the item's value, separate from the displayed name in
+                // Content.
+                l_cb.Tag = listitem.itemValue;
+
+                items.Add(l_cb);
+            }
+            return items;
         }
 
         //-------------------------------------------------------------------------------------
