@@ -828,6 +828,8 @@ namespace RALNOZA.CalManager
 		// Runs the calibration on the calibration thread.
 		private void doCalType()
 		{
+			string calDoneMsg;
+			string sigGenOffMsg = null;
 			try
 			{
 				//If SG fails, still enter finally block to turn off SG RF output
@@ -844,18 +846,12 @@ namespace RALNOZA.CalManager
 					throw new SystemException("Invalid Cal Type in Path Definition File, Supported are \"PM\" OR \"SA\"");
 				}
 
-				if(this.CalDone != null)
-				{
-					CalDone("Calibration Done");
-				}
+				calDoneMsg = "Calibration Done";
 				
 			}
 			catch(Exception eCal)
 			{
-				if(this.CalDone != null)
-				{
-					this.CalDone("Error: " + eCal.Message);
-				}
+				calDoneMsg = "Error: " + eCal.Message;
 			}
 			finally
 			{
@@ -870,10 +866,19 @@ namespace RALNOZA.CalManager
 			}
 			catch(Exception eSigGenInit)
 			{
-					if(this.CalDone != null)
-					{
-						this.CalDone("Error: " + eSigGenInit.Message);
-					}
+					sigGenOffMsg = "Error: " + eSigGenInit.Message;
+				}
+			}
+
+			// CalDone is raised only once this thread is done with the instruments: a caller
+			// waiting for it (StationCalTest) goes on to use the same instruments, and a command
+			// sent here after CalDone would interleave with the caller's own queries.
+			if(this.CalDone != null)
+			{
+				this.CalDone(calDoneMsg);
+				if(sigGenOffMsg != null)
+				{
+					this.CalDone(sigGenOffMsg);
 				}
 			}
 		}
