@@ -93,7 +93,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemCon
                 
                 valueRows[GetValidColumnName(member.Name)] = member;
 
-                // Subscribes so that a rejected model change can be rolled back on the model side.
+                // Subscribes so that a rejected model change can be rolled back in the model and the row.
                 member.OnValueChanged += new System.EventHandler<NVMemberValueChangedEventArgs>(Member_OnValueChanged);
             }
            
@@ -108,11 +108,12 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemCon
         {
            
             // A non-empty validation error means the new value was refused. The member is set back
-            // to its old value, and the error is logged.
+            // and the row's column to its old value, and the error is logged.
             if(e.ValidationError != string.Empty)
             {
                 PlatformConfigurationLogger.Instance.LogMessage(e.ValidationError);
                 e.Memeber.ValueString = e.OldValue;
+                this[GetValidColumnName(e.Memeber.Name)] = e.Memeber.ValueString;
               
             }
         }
