@@ -100,9 +100,9 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.VariantTypeNVItemCon
                 {
                     DataTable dataTable = GridData;
                     int i = SelectedRowIndex;
-                    int j = SelectedCellInfo.Column.DisplayIndex;
-                    // The row is found through the cell's own DataRow, and the column through its
-                    // display position. Writing here raises the table's ColumnChanged event, which
+                    int j = dataTable.Columns.IndexOf(cell.Column.Header.ToString());
+                    // The row is found through the cell's own DataRow, and the column through the
+                    // edited cell's header name. Writing here raises the table's ColumnChanged event, which
                     // sends the new text to the model member.
                     dataTable.Rows[dataTable.Rows.IndexOf(cell.DataRow)][j] = strResult;
                 }
