@@ -1347,7 +1347,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl
             set
             {
                 secondaryToolBar = value;
-                OnPropertyChanged("SecondaryToolbar");
+                OnPropertyChanged("SecondaryToolBar");
             }
         }
         public Visibility VersionControlToolBarItemVisibility
@@ -2067,11 +2067,10 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl
                         break;
                     case 3:
                         {
-                            // The byte-stream path takes its NV file only from a selected NV file
-                            // node, not from an NV item node.
-                            var nvFileNodeVM = this.PlatformConfigurationTree.SelectedNodeVM as NVFileNodeVM;
+                            // The byte-stream path takes its NV file from a selected NV file
+                            // node or from the file that owns a selected NV item node.
                             string fileName = dialog.FileName;
-                            var selectedNVItemsExporter = new ExportSelectedNVItemsToFileByteStream(nvFileNodeVM.BoundedNode as NVFile);
+                            var selectedNVItemsExporter = new ExportSelectedNVItemsToFileByteStream(GetNvFile());
                             UI.SetBusy();
                             selectedNVItemsExporter.Export(fileName);
                         }
@@ -2124,9 +2123,8 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl
                         break;
                     case 3:
                         {
-                            var nvFileNodeVM = this.PlatformConfigurationTree.SelectedNodeVM as NVFileNodeVM;
                             string fileName = dialog.FileName;
-                            var exporter = new ExportToFileByteStream(nvFileNodeVM.BoundedNode as NVFile);
+                            var exporter = new ExportToFileByteStream(GetNvFile());
                             UI.SetBusy();
                             exporter.Export(fileName);
                         }
