@@ -359,15 +359,18 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationData
                     item.FilePath = resourcesAllocationFile.RelativeOrAbsolutePath;
                     return item;
                 }
-                // RegularFile and DefaultNode match no branch here, so they are saved with a null
-                // Type. On reload they come back as DefaultNode, and a RegularFile does not
-                // round-trip.
-                if (node is PFCNode)
+                // A RegularFile is saved as "File" and keeps its children. DefaultNode matches no
+                // branch here, so it is saved with a null Type and comes back as DefaultNode.
+                if (node is RegularFile)
+                {
+                    item.Type = "File";
+                }
+                else if (node is PFCNode)
                 {
                     item.Type = "Root";
                 }
             }
-            // This is reached only for Folder, PFCNode and unmatched node types. Their subtrees
+            // This is reached only for Folder, RegularFile, PFCNode and unmatched node types. Their subtrees
             // are written recursively in child order.
             AddChildItems(node, item);
             return item;
