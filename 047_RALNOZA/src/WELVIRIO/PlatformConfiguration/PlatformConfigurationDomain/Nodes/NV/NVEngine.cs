@@ -26,6 +26,8 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
 
         bool isLoaded;
 
+        bool fileLoadFailed;
+
         bool isMobile;
         bool isLegacy;
         bool isMobileQpst;
@@ -99,6 +101,11 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
             if(!isLoaded)
             {
                 Load();
+            }
+            if (fileLoadFailed)
+            {
+                PlatformConfigurationLogger.Instance.LogErrorMessage(String.Format("Could not save NV File:{0}", Path.GetFileName(filePath)));
+                return false;
             }
 
             try
@@ -888,7 +895,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
         /// <summary>
         /// isLoaded is set even when loading fails. This stops every later call from retrying and
         /// re-logging, but it means operations then run against whatever partial state the engine
-        /// holds.
+        /// holds; only Save refuses after the file failed to load, so the file is not overwritten.
         /// </summary>
         private void Load()
         {
@@ -905,6 +912,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
                 catch (Exception ex)
                 {
                     PlatformConfigurationLogger.Instance.LogErrorMessage(String.Format("Could not read NV File items \n {0}", ex.Message));
+                    this.fileLoadFailed = true;
                     this.isLoaded = true;
                 }
             }
