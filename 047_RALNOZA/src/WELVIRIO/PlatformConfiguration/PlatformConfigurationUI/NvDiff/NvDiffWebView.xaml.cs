@@ -24,7 +24,11 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI.NvDiff
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            diffBrowser.Source = new Uri(txtUrl.Text);
+            Uri uri;
+            if (Uri.TryCreate(txtUrl.Text, UriKind.Absolute, out uri))
+            {
+                diffBrowser.Source = uri;
+            }
         }
     }
 }
