@@ -31,9 +31,9 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationUI
             // SizeToContent is width-only, so the height is recalculated on every layout pass. The
             // handler is never detached and stays on the control after the dialog closes.
             control.LayoutUpdated += delegate(System.Object sender, EventArgs e){
-                if (sender != null)
+                if (control != null)
                 {
-                    UserControl ctrl = (UserControl) sender;                    
+                    UserControl ctrl = control;                    
                     QWindow qWindow = null;
                     // Walks up the visual tree to the nearest hosting QWindow. It finds nothing
                     // until the control is actually shown in a window.
