@@ -63,8 +63,8 @@ namespace ProductConfigurationController
 
         /// <summary>
         /// Builds a new EngineType rather than sharing the source engine, so edits to the copy's
-        /// engine leave the backup untouched. CustomConfigurationString is not copied and is not
-        /// part of Compare either.
+        /// engine leave the backup untouched. CustomConfigurationString is copied and is part of
+        /// Compare as well.
         /// </summary>
         private ConfigurationType Copy(ConfigurationType ct)
         {
@@ -76,6 +76,7 @@ namespace ProductConfigurationController
             act.StationConfigName = ct.StationConfigName;
             act.Technology = ct.Technology;
             act.TechnologySpecificGV = Copy(ct.TechnologySpecificGV);
+            act.CustomConfigurationString = ct.CustomConfigurationString;
 
             //Engine Core
             act.Engine.EngineName = ct.Engine.EngineName;
@@ -94,7 +95,7 @@ namespace ProductConfigurationController
             
             List<ConfigurationType> list = new List<ConfigurationType>();
 
-            foreach (ConfigurationType ct in pt.Configuration)
+            foreach (ConfigurationType ct in pt.Configuration ?? new ConfigurationType[0])
             {
                  list.Add(Copy(ct));
             }
@@ -112,7 +113,7 @@ namespace ProductConfigurationController
             ProductSetup aps = new ProductSetup();
             List<ProductType> list = new List<ProductType>();
             
-            foreach (ProductType pt in ps.Product)
+            foreach (ProductType pt in ps.Product ?? new ProductType[0])
             {
                 list.Add(Copy(pt));
             }
@@ -131,13 +132,14 @@ namespace ProductConfigurationController
         }
         /// <summary>
         /// Any difference in the listed fields or in the technology values makes the configurations
-        /// unequal; CustomConfigurationString is not compared.
+        /// unequal; CustomConfigurationString is compared too.
         /// </summary>
         private bool Compare(ConfigurationType ct, ConfigurationType ctcmp)
         {
             if (ctcmp.Name != ct.Name ||
                 ctcmp.StationConfigName != ct.StationConfigName ||
                 ctcmp.Technology != ct.Technology ||
+                ctcmp.CustomConfigurationString != ct.CustomConfigurationString ||
                 ctcmp.Engine.EngineName != ct.Engine.EngineName ||
                 ctcmp.Engine.TestPlanFilePath != ct.Engine.TestPlanFilePath ||
                 ctcmp.Engine.TestTimeoutSeconds != ct.Engine.TestTimeoutSeconds ||
@@ -160,14 +162,18 @@ namespace ProductConfigurationController
 
         private bool Compare(ProductType pt, ProductType ptcmp)
         {
+            // A product read without configurations has none until it is selected; it equals its
+            // copy, which holds an empty list.
+            ConfigurationType[] configurations = pt.Configuration ?? new ConfigurationType[0];
+            ConfigurationType[] configurationsCmp = ptcmp.Configuration ?? new ConfigurationType[0];
             if (ptcmp.ProductName != pt.ProductName ||
-                ptcmp.Configuration.Count() != pt.Configuration.Count())
+                configurationsCmp.Count() != configurations.Count())
             {
                 return false;
             }
-            for (int i = 0; i < ptcmp.Configuration.Count(); ++i)
+            for (int i = 0; i < configurationsCmp.Count(); ++i)
             {
-                if (!Compare(ptcmp.Configuration[i], pt.Configuration[i]))
+                if (!Compare(configurationsCmp[i], configurations[i]))
                 {
                     return false;
                 }
@@ -317,10 +323,10 @@ namespace ProductConfigurationController
                 productSetup.Product = list.ToArray();
 
                 // SetFileName must be called first; with no directory part GetDirectoryName
-                // returns an empty string or null and the directory check cannot be used.
+                // returns an empty string or null and no directory is created.
                 string srcPath = Path.GetDirectoryName(this.Filename);
 
-                if (!Directory.Exists(srcPath))
+                if (!string.IsNullOrEmpty(srcPath) && !Directory.Exists(srcPath))
                 {
                     Directory.CreateDirectory(srcPath);
                 }
@@ -491,12 +497,15 @@ namespace ProductConfigurationController
 
         private void VerifyTestTimeout()
         {
-            // A timeout below 1 second or an offset below 0 triggers the warning; only the timeout
-            // is reset to its default of 500 seconds.
+            // A timeout below 1 second or an offset below 0 triggers the warning; each invalid
+            // value is reset to its default.
             if (this.TestTimeoutSeconds < 1 || this.TestTimeoutSecondsOffset < 0)
             {
                 Warning(CommonResource.BoxMsgInvalidTimeout);
-                this.TestTimeoutSeconds = ProductConfigDefaultValues.TEST_TREE_TIMEOUT;
+                if (this.TestTimeoutSecondsOffset < 0)
+                    this.TestTimeoutSecondsOffset = ProductConfigDefaultValues.TEST_TREE_TIMEOUT_OFFSET;
+                if (this.TestTimeoutSeconds < 1)
+                    this.TestTimeoutSeconds = ProductConfigDefaultValues.TEST_TREE_TIMEOUT;
             }
         }
 
