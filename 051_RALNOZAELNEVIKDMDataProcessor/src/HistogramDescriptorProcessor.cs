@@ -533,11 +533,12 @@ namespace RALNOZA.ELNEVIK.DM.DataProcessor
                 }
             }
 
+            // Bin edges are rounded to six digits below the step (two decimals at least), so small
+            // steps still give distinct edges while sums such as 0.7 + 0.2 stay on the decimal grid.
+            int edgeDigits = Math.Min(15, Math.Max(2, 6 - (int)Math.Floor(Math.Log10(step))));
             for (int i = 0; i < histBinCount; i++)
             {
-                // Bin edges are rounded to two decimals, so with a step below 0.005 neighbouring
-                // edges can round to the same value and the bins between them receive no counts.
-                histogramBinsList.Add(Math.Round(minDataVal+(step * i),2));
+                histogramBinsList.Add(Math.Round(minDataVal+(step * i), edgeDigits));
             }
             return histogramBinsList;
         }
