@@ -79,11 +79,10 @@ namespace RALNOZA.ELNEVIK.DM.DataProcessor
                             // parallel; each call fills a title only while it is still empty.
                             chartData = ProcessResultDataSet(fdMultiDimensionChartDescriptor.MultiDimensionResultSet[0], chartGroupedItems[index].TestItems, chartGroupedItems[index].GrpName, ref xAxisTitle, ref yAxisTitle, ref zAxisTitle);
                             chartData.Name = fdMultiDimensionChartDescriptor.Name + " : " + chartGroupedItems[index].GrpName;
-                            // Each chart takes the titles from the descriptor as they stood on
-                            // entry, not the ones just derived in ProcessResultDataSet.
-                            chartData.XAxisTitle = fdMultiDimensionChartDescriptor.xName;
-                            chartData.YAxisTitle = fdMultiDimensionChartDescriptor.yName;
-                            chartData.ZAxisTitle = fdMultiDimensionChartDescriptor.zName;
+                            // Each chart takes the titles as derived in ProcessResultDataSet.
+                            chartData.XAxisTitle = xAxisTitle;
+                            chartData.YAxisTitle = yAxisTitle;
+                            chartData.ZAxisTitle = zAxisTitle;
                             multiDimDataArray[index] = chartData;
                         });
                         List<string> combinedGrpNames = new List<string>();
