@@ -167,9 +167,9 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
         /// <summary>
         /// Every result whose testID is not in Constants.AllTestsString is copied once per group,
         /// with "_" and the group name appended to its testID. For example, test "T1" with groups
-        /// "A" and "B" gives "T1_A" and "T1_B". Results that apply to all tests are then removed.
-        /// The originals of the copied rows stay in Result next to their copies. An empty group
-        /// list only removes the all-tests results.
+        /// "A" and "B" gives "T1_A" and "T1_B". The originals of the copied rows are then removed,
+        /// while results that apply to all tests stay in Result. An empty group list only removes
+        /// the results that do not apply to all tests.
         /// </summary>
         internal override void ApplyFileGrouping(IEnumerable<string> groupNames)
         {
@@ -188,7 +188,7 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             }
 
             //remove all for applying to all tests concept
-            Result.RemoveAll(res => Constants.AllTestsString.Contains(res.testID));
+            Result.RemoveAll(res => !Constants.AllTestsString.Contains(res.testID));
 
             allResToAdd.ForEach(resultSet => Result.Add(resultSet));
         }
@@ -200,6 +200,9 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             //select everything exempt those which have applied to all tests
             foreach (ResultDataSet resRow in Result.Where(res => { return !Constants.AllTestsString.Contains(res.testID); }))
             {
+                // A result without any group suffix is kept as it is.
+                if (!groupNames.Any(group => resRow.testID.EndsWith("_" + group)))
+                    resToRemove.Add(resRow);
                 foreach (string group in groupNames)
                 {
 
@@ -221,8 +224,8 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
                 }
             }
 
-            // This removes every result not tied to all tests, including ungrouped ones. Only the
-            // stripped rows collected above are added back, and the all-tests rows stay in place.
+            // This removes every result not tied to all tests. The stripped rows and the ungrouped
+            // ones collected above are added back, and the all-tests rows stay in place.
             Result.RemoveAll(res => !Constants.AllTestsString.Contains(res.testID));
 
             resToRemove.ForEach(resultSet => Result.Add(resultSet));
