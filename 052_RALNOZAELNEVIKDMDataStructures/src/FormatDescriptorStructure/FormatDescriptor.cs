@@ -87,11 +87,15 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
         public DiscriminatorElement(DiscriminatorElement element)
             : base(element)
         {
-            // Fresh collections replace the ones created by the field initializers; these have no
-            // CollectionChanged handlers, so later additions to a copy are neither marked nor
+            // Fresh collections replace the ones created by the field initializers; their
+            // CollectionChanged handlers are wired here so additions to a copy are marked and
             // linked.
             this.discriminator1 = new ObservableCollection<Discriminator>();
             this.filter = new ObservableCollection<Discriminator>();
+            this.discriminator1.CollectionChanged += new NotifyCollectionChangedEventHandler(this.EstablishParentChildRelationOnCollectionChanged);
+            this.discriminator1.CollectionChanged += new NotifyCollectionChangedEventHandler(this.Discriminator1_CollectionChanged);
+            this.filter.CollectionChanged += new NotifyCollectionChangedEventHandler(this.EstablishParentChildRelationOnCollectionChanged);
+            this.filter.CollectionChanged += new NotifyCollectionChangedEventHandler(this.Filter_CollectionChanged);
 
             // Each child is deep-copied through the Discriminator copy constructor so the copy
             // shares no nodes with the source.
@@ -335,14 +339,17 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
 
                 // Ensure a new grouping does not destroy previous discriminator groupings
                 var disCollection = new ObservableCollection<Discriminator>();
+                disCollection.CollectionChanged += new NotifyCollectionChangedEventHandler(this.EstablishParentChildRelationOnCollectionChanged);
+                disCollection.CollectionChanged += new NotifyCollectionChangedEventHandler(this.Discriminator1_CollectionChanged);
                 disCollection.Add(discClone);
-                // Assigned through the setter, which raises change notification; the new
-                // collection has no constructor handlers, so discClone is not marked as non-filter
-                // here.
+                // Assigned through the setter, which raises change notification.
                 Discriminator1 = disCollection;
 
                 // Existing filters now live under the leaf, so the top level keeps no filters.
-                Filter = new ObservableCollection<Discriminator>();
+                var filterCollection = new ObservableCollection<Discriminator>();
+                filterCollection.CollectionChanged += new NotifyCollectionChangedEventHandler(this.EstablishParentChildRelationOnCollectionChanged);
+                filterCollection.CollectionChanged += new NotifyCollectionChangedEventHandler(this.Filter_CollectionChanged);
+                Filter = filterCollection;
             }
         }
     }
