@@ -40,9 +40,9 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
         public void Clear()
         {
             this.formatDescriptors.Clear();
-            // After Clear the list is null, so FormatDescriptors returns null and a later Clear
-            // throws until a new list is assigned.
-            this.formatDescriptors = null;
+            // After Clear the list is empty, so FormatDescriptors returns an empty list and a later
+            // Clear succeeds.
+            this.formatDescriptors = new List<FormatDescriptor>();
         }
     }
 }
