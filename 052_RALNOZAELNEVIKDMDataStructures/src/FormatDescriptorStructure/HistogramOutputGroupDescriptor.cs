@@ -126,10 +126,12 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             foreach (var result in this.Result.Where(
                 (res) => !Constants.AllTestsString.Contains(res.testID)))
             {
+                bool matched = false;
                 foreach (var grpName in groupNames)
                 {
                     if (result.testID.EndsWith("_" + grpName))
                     {
+                        matched = true;
                         // Replace removes every occurrence of "_group", not only the suffix.
                         testID = result.testID.Replace("_" + grpName, "");
                         if (!uniqueSeries.Contains(testID + result.resID))
@@ -140,6 +142,10 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
                             groupedResultSetColl.Add(result);
                         }
                     }
+                }
+                if (!matched)
+                {
+                    groupedResultSetColl.Add(result);
                 }
             }
             Extns.RemoveAll(this.Result, (res) =>
