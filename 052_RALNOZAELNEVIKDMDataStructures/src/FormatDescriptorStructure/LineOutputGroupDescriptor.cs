@@ -171,6 +171,10 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
                 foreach (var result in bin.Result.Where(
                     (res) => !Constants.AllTestsString.Contains(res.testID)))
                 {
+                    if (!groupNames.Any((name) => result.testID.EndsWith("_" + name)))
+                    {
+                        groupedResultSetColl.Add(result);
+                    }
                     foreach (var grpName in groupNames)
                     {
                         if (result.testID.EndsWith("_" + grpName))
