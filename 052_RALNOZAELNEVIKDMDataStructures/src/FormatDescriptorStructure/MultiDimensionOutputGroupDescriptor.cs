@@ -44,7 +44,23 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
                     return;
                 }
 
+                if (this.multiDimensions != null)
+                {
+                    this.multiDimensions.CollectionChanged -=
+                        this.EstablishParentChildRelationOnCollectionChanged;
+                    this.multiDimensions.CollectionChanged -=
+                        MultiDimensionResults_CollectionChanged;
+                }
+
                 this.multiDimensions = value;
+                if (this.multiDimensions != null)
+                {
+                    this.multiDimensions.CollectionChanged +=
+                        this.EstablishParentChildRelationOnCollectionChanged;
+                    this.multiDimensions.CollectionChanged +=
+                        MultiDimensionResults_CollectionChanged;
+                }
+
                 this.OnPropertyChanged("MultiDimensionResultSet");
             }
         }
@@ -227,10 +243,12 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             foreach (var result in this.MultiDimensionResultSet.Where(
                 (res) => !Constants.AllTestsString.Contains(res.testID)))
             {
+                bool hasGroupSuffix = false;
                 foreach (var grpName in groupNames)
                 {
                     if (result.testID.EndsWith("_" + grpName))
                     {
+                        hasGroupSuffix = true;
                         // Replace removes every occurrence of "_group", not only the trailing one.
                         testID = result.testID.Replace("_" + grpName, "");
                         if (!uniqueSeries.Contains(testID + result.resID))
@@ -240,6 +258,10 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
                             groupedResultSetColl.Add(result);
                         }
                     }
+                }
+                if (!hasGroupSuffix)
+                {
+                    groupedResultSetColl.Add(result);
                 }
             }
             this.MultiDimensionResultSet.RemoveAll((res) =>
