@@ -74,10 +74,19 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             {
                 if (xAxis == value) return;
 
-                // Replacing the collection leaves the handlers from the constructor on the old
-                // instance, so changes inside the new collection no longer raise "XAxis" or relink
-                // parents.
+                // Replacing the collection moves the handlers from the old instance to the new one,
+                // so changes inside the new collection still raise "XAxis" and relink parents.
+                if (xAxis != null)
+                {
+                    xAxis.CollectionChanged -= EstablishParentChildRelationOnCollectionChanged;
+                    xAxis.CollectionChanged -= XAxis_CollectionChanged;
+                }
                 xAxis = value;
+                if (xAxis != null)
+                {
+                    xAxis.CollectionChanged += EstablishParentChildRelationOnCollectionChanged;
+                    xAxis.CollectionChanged += XAxis_CollectionChanged;
+                }
                 OnPropertyChanged("XAxis");
             }
         }
@@ -96,7 +105,17 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             {
                 if (yAxis == value) return;
 
+                if (yAxis != null)
+                {
+                    yAxis.CollectionChanged -= EstablishParentChildRelationOnCollectionChanged;
+                    yAxis.CollectionChanged -= YAxis_CollectionChanged;
+                }
                 yAxis = value;
+                if (yAxis != null)
+                {
+                    yAxis.CollectionChanged += EstablishParentChildRelationOnCollectionChanged;
+                    yAxis.CollectionChanged += YAxis_CollectionChanged;
+                }
                 OnPropertyChanged("YAxis");
             }
         }
@@ -108,7 +127,7 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
         /// </summary>
         public OuputGraphDisplayProperties()
         {
-            // Handlers are attached only to the collections that exist at construction. The XML
+            // Handlers are attached here to the collections that exist at construction. The XML
             // deserializer fills these same instances, so items it loads still pass through both
             // handlers.
             XAxis.CollectionChanged += EstablishParentChildRelationOnCollectionChanged;
