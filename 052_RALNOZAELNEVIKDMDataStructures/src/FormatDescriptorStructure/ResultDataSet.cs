@@ -31,9 +31,10 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
         public ResultDataSet(ResultDataSet resultSet)
             : base(resultSet)
         {
-            // The copy leaves BaseIndicator unset, so a copied result comes back with a null
-            // "base" attribute whatever the source held.
+            // The copy carries BaseIndicator over, so a copied result keeps the source's
+            // "base" attribute.
             groupName = resultSet.groupName;
+            _baseIndicator = resultSet._baseIndicator;
             _axisIndex = resultSet._axisIndex;
             _format = resultSet._format;
             isSelected = resultSet.isSelected;
