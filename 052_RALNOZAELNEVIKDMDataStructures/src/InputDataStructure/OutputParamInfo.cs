@@ -152,9 +152,11 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.InputDataStructure
                             {
                                 Double.TryParse(uniqueLimits[i].Item3, out maximumLim);
                             }
-                            // Each index overwrites the failed flag, so only the last index in the
-                            // list decides the result. An earlier index that failed is lost.
+                            // The first index that fails decides the result; later indexes are
+                            // not checked.
                             VerifyLimitViolation(minimumLim, maximumLim, this.Val);
+                            if (paramLimitViolated)
+                                break;
 
                         }
                     }
