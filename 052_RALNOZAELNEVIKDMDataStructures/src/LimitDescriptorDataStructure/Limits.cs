@@ -28,16 +28,22 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.LimitDescriptorDataStructure
             highLimit = new ObservableCollection<Limit>();
             lowLimit = new ObservableCollection<Limit>();
 
-            // The source lists must not be null, or this throws. The entries are deep-copied so
+            // A null source list yields an empty list. The entries are deep-copied so
             // that duplicates can be edited on their own.
-            foreach (var h in limitSet.HighLimit)
+            if (limitSet.HighLimit != null)
             {
-                highLimit.Add(new Limit(h));
+                foreach (var h in limitSet.HighLimit)
+                {
+                    highLimit.Add(new Limit(h));
+                }
             }
             
-            foreach (var l in limitSet.LowLimit)
+            if (limitSet.LowLimit != null)
             {
-                lowLimit.Add(new Limit(l));
+                foreach (var l in limitSet.LowLimit)
+                {
+                    lowLimit.Add(new Limit(l));
+                }
             }
         }
 

@@ -23,7 +23,7 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.LimitDescriptorDataStructure
         {
             _resID = resultSet._resID;
             _testID = resultSet._testID;
-            // Throws if the source Limits, or its high or low list, is null.
+            // Throws if the source Limits is null.
             limits = new Limits(resultSet.Limits);
         }
 
