@@ -69,8 +69,8 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
             if (columnDict.ContainsKey(columnName))
                 throw new System.Exception("Column with name" + columnName + " already present");
 
-            // The new index is the column count, which after DeleteColumn can repeat an index that
-            // is already in use.
+            // The new index is the column count; indexes stay contiguous because DeleteColumn
+            // shifts the later columns down.
             colIndex = columnDict.Count;
             columnDict.Add(columnName, colIndex);
 
@@ -244,10 +244,19 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
         /// <param name="colKey">name of the column to delete</param>
         public void DeleteColumn(string colKey)
         {
-            // Only the name is removed; the row cells remain, so rows keep more cells than
-            // ColumnCount.
+            // The name and the row cells are removed, and later column indexes shift down by one.
             if (columnDict != null && columnDict.ContainsKey(colKey))
+            {
+                var colIndex = columnDict[colKey];
                 columnDict.Remove(colKey);
+                foreach (var row in internalTbl)
+                    row.RemoveAt(colIndex);
+                foreach (var key in columnDict.Keys.ToList())
+                {
+                    if (columnDict[key] > colIndex)
+                        columnDict[key] = columnDict[key] - 1;
+                }
+            }
             else
                 throw new System.Exception("Invalid row index entered");
         }
