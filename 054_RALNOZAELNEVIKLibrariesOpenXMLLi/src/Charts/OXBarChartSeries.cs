@@ -29,7 +29,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                 int tempNum = colorVal.ToArgb();
                 // ToArgb gives AARRGGBB, so hex digits 2 to 7 are RRGGBB; for opaque purple,
                 // FF800080 gives "800080". The default fill is used when no marker fill is set.
-                fillColor = tempNum.ToString("X").Substring(2, 6);
+                fillColor = tempNum.ToString("X8").Substring(2, 6);
             }
 
             if (series.DataSeries != null)
@@ -38,7 +38,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                 // borderHex empty and no outline is emitted.
                 if (series.DataSeries.BorderSolidColor.ToString() != "Color [Empty]")
                 {
-                    borderHex = series.DataSeries.BorderSolidColor.ToArgb().ToString("X").Substring(2, 6);
+                    borderHex = series.DataSeries.BorderSolidColor.ToArgb().ToString("X8").Substring(2, 6);
                 }
             }
 
