@@ -65,7 +65,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
             // Primary category axis is id 1, and the secondary is 11, crossing the value axis with
             // id 22 and marked deleted so it is hidden.
             string axisId = "1";
-            string crossAx = "1";
+            string crossAx = "2";
             string delete = "0";
 
             if (isSecondary)
