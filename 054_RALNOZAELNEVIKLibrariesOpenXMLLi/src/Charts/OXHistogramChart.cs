@@ -49,11 +49,11 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
 
 
         /// <summary>
-        /// The title passed in is not used; the new chart takes this instance's ChartTitle.
+        /// The new chart takes the title passed in.
         /// </summary>
         public OxHistogramChart CreateHistogramChart(OXHistogramChartStyles cType, string chartTitle, OXChartPosition position, OXCategoryAxis chartXAxis, OXValueAxis primaryYAxis, OXValueAxis secondaryYAxis, List<OXLineChartSeries> lineChartSeriesList, List<OXBarChartSeries> barChartSeriesList, OXLegend legend)
         {
-            return new OxHistogramChart(ChartTitle)
+            return new OxHistogramChart(chartTitle)
             {
                 HistogramChartStyle = cType,
                 LineChartPosition = position,
