@@ -84,10 +84,9 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                         {
                             ow.WriteStartElement(new A.SolidFill());
                             attributes = new List<OpenXmlAttribute>();
-                            // ToArgb hex for an opaque colour is 8 digits, e.g. FFFF0000, and
-                            // Substring(2, 6) strips the alpha to give FF0000. Colours with a low
-                            // alpha give fewer digits, and Substring would then throw.
-                            attributes.Add(new OpenXmlAttribute("val", null, chartSeries.DataSeries.BorderSolidColor.ToArgb().ToString("X").Substring(2, 6)));
+                            // ToArgb hex is padded to 8 digits, e.g. FFFF0000, and Substring(2, 6)
+                            // strips the alpha to give FF0000, also for colours with a low alpha.
+                            attributes.Add(new OpenXmlAttribute("val", null, chartSeries.DataSeries.BorderSolidColor.ToArgb().ToString("X8").Substring(2, 6)));
                             ow.WriteStartElement(new A.RgbColorModelHex(), attributes);
                             ow.WriteEndElement();
                             ow.WriteEndElement();
@@ -99,8 +98,9 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                     ow.WriteEndElement();
                 }
                 // Closes the outline and then the shape properties. Any other border style leaves
-                // no outline open, so this call would close spPr early.
-                ow.WriteEndElement();
+                // no outline open, so only the shape properties are closed.
+                if (chartSeries.DataSeries.BorderStyle == OXChartBorderColorType.NoLine || chartSeries.DataSeries.BorderStyle == OXChartBorderColorType.Solid)
+                    ow.WriteEndElement();
 
                 ow.WriteEndElement();
             }
