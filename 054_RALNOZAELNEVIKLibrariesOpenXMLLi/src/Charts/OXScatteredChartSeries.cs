@@ -92,9 +92,9 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                     ow.WriteStartElement(new Draw.SolidFill());
                     attributeList = new List<OpenXmlAttribute>();
                     // ToArgb as hex gives AARRGGBB, and Substring(2, 6) drops the alpha to leave
-                    // RRGGBB; for example red gives FFFF0000 and then FF0000. Hex shorter than
-                    // eight digits, as when alpha is zero, makes this throw or shift.
-                    attributeList.Add(new OpenXmlAttribute("val", null, scatteredChartSeriesObject.DataSeries.BorderSolidColor.ToArgb().ToString("X").Substring(2, 6)));
+                    // RRGGBB; for example red gives FFFF0000 and then FF0000. The hex is padded to
+                    // eight digits, so a zero alpha still leaves RRGGBB.
+                    attributeList.Add(new OpenXmlAttribute("val", null, scatteredChartSeriesObject.DataSeries.BorderSolidColor.ToArgb().ToString("X8").Substring(2, 6)));
                     ow.WriteStartElement(new Draw.RgbColorModelHex(), attributeList);
                     ow.WriteEndElement();
                     ow.WriteEndElement();
@@ -107,9 +107,10 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                 }
 
 
-                // This closes the outline and the next line closes the shape properties, so both
-                // end only in the Default and Solid branches.
-                ow.WriteEndElement();           
+                // This closes the outline, which only the NoLine and Solid branches open, and the
+                // next line closes the shape properties.
+                if (scatteredChartSeriesObject.DataSeries.BorderStyle == DisplayStyle.OXChartBorderColorType.NoLine || scatteredChartSeriesObject.DataSeries.BorderStyle == DisplayStyle.OXChartBorderColorType.Solid)
+                    ow.WriteEndElement();           
 
                 ow.WriteEndElement();
 
