@@ -117,6 +117,9 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
         /// </summary>
         public void OpenExcelBook()
         {
+            byte[] existingFile = File.ReadAllBytes(this.ExcelFilePath);
+            memoryStream.Write(existingFile, 0, existingFile.Length);
+            memoryStream.Position = 0;
             excelDoc = SpreadsheetDocument.Open(memoryStream, true);
         }
 
@@ -387,10 +390,10 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
 
             if (cValue != null)
             {
-                // A leading "=" stores the text as a formula instead of a value.
+                // A leading "=" stores the rest of the text as a formula instead of a value.
                 if (cValue.StartsWith("="))
                 {
-                    oxwSheetData.WriteElement(new CellFormula(cValue));
+                    oxwSheetData.WriteElement(new CellFormula(cValue.Substring(1)));
                 }
                 else
                 {
@@ -594,7 +597,6 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                     else
                     {
                         LeftBorder leftBorder = new LeftBorder() { Style = BorderStyleValues.None };
-                        stylesheet.Stylesheet.Borders.Append(leftBorder);
                         border.Append(leftBorder);
                     }
                 }
@@ -927,6 +929,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
             }
 
 
+            int startColPosition = colPosition;
             //Column headers
             for (int i = 0; i < datatable.Columns.Count; i++)
             {
@@ -940,13 +943,14 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                         displayProps = cellDisplayProperties[ConvertAlpha(colPosition) + rowPosition.ToString()];
 
                         WriteToCell(worksheetName, datatable.Columns[i].ColumnName, row, colPosition++, displayProps, isNewRow);
+                        isNewRow = false;
                     }
                 }
                 else
                 {
                     WriteToCell(worksheetName, datatable.Columns[i].ColumnName, row, colPosition++, columnDisplayProperties, isNewRow);
+                    isNewRow = false;
                 }
-                isNewRow = false;
             }
             rowPosition++;
 
@@ -955,9 +959,8 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
             //Write data
             for (int i = 0; i < datatable.Rows.Count; i++)
             {
-                // Data columns always restart at column 1, whatever colPosition was passed for the
-                // headers.
-                colPosition = 1;
+                // Data columns restart at the same column the headers started from.
+                colPosition = startColPosition;
 
                 if (rowDisplayProperties != null && rowDisplayProperties.Count > 0)
                 {
@@ -1028,6 +1031,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                 }
             }
 
+            int startColPosition = colPosition;
             if (writeColumnHeaders)
             {
                 //Column headers
@@ -1045,7 +1049,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
             //Write data
             for (int i = 0; i < datatable.RowCount; i++)
             {
-                colPosition = 1;
+                colPosition = startColPosition;
 
                 if (rowDisplayProperties != null && rowDisplayProperties.Count > 0)
                 {
@@ -1222,6 +1226,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                             cell.DisplayProps = new OXDisplayStyleProperties();
                             cell.DisplayProps = displayProperties;
                         }
+                        GenerateStyleIndex(displayProperties, cell);
                     }
                     else
                     {
@@ -1263,7 +1268,8 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
 
                 for (int i = 0; i < cellValList.Count; i++)
                 {
-                    cell = row.Cells.Find(c => c.CellRef == ConvertAlpha(colPosition) + (rowPosition + i));
+                    OXRow colRow = activeSheet.RowsInSheet.Find(rID => rID.RowID == rowPosition + i);
+                    cell = (colRow != null && colRow.Cells != null) ? colRow.Cells.Find(c => c.CellRef == ConvertAlpha(colPosition) + (rowPosition + i)) : null;
                     if (cell != null)
                     {
                         cell.CellVal = cellValList[i];
@@ -1276,6 +1282,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                             cell.DisplayProps = new OXDisplayStyleProperties();
                             cell.DisplayProps = displayProperties;
                         }
+                        GenerateStyleIndex(displayProperties, cell);
                     }
                     else
                     {
@@ -1407,6 +1414,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                         // The index is cleared and rebuilt so the cell points at the format for
                         // its new style combination.
                         cell.CellStyleIndex = "";
+                        cell.DisplayProps = displayprops;
                         GenerateStyleIndex(displayprops, cell);
                     }
                 }
