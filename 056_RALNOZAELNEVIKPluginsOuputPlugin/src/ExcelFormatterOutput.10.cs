@@ -158,13 +158,13 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             _colPos = colPos;
                             if ((count + 1) % chartWidth == 0)
                             {
-                                if (!suppressStatsChart && (statsChartRowCount.Count) > 0)
+                                if (!suppressStatsChart && (statsChartRowCount.Count > 0 || statsLineChart > 0))
                                 {
                                     // Before wrapping, the next row starts below whichever is
                                     // lower: the deepest stats column seen or this chart's own
                                     // stats. Example: rowHeight 10, rowPos 1, two stats charts
                                     // gives max(…, 1 + 2*11 = 23), then 34.
-                                    rowPos = (statsChartRowCount.Max() > (_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1))) ? statsChartRowCount.Max() : ((_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1)));
+                                    rowPos = (statsChartRowCount.DefaultIfEmpty(0).Max() > (_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1))) ? statsChartRowCount.DefaultIfEmpty(0).Max() : ((_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1)));
                                     rowPos = rowPos + rowHeight + 1;
                                 }
                                 else
