@@ -51,6 +51,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             List<OXChartSeries> OXAverageSeriesList = new List<OXChartSeries>();
             List<OXChartSeries> OXMinMaxSeriesList = new List<OXChartSeries>();
             List<OXLineChart> OXStatsLineChartList = new List<OXLineChart>();
+            List<LinearSeriesGroup> statsGroupList = new List<LinearSeriesGroup>();
             List<OXChartSeries> lstCustomLimitSeries = new List<OXChartSeries>();
             int serNum = 0;
             int markerSelIndex = 0;
@@ -510,9 +511,8 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 startGraphRowPos = rowPosition;
                 if (lstLineChartSeries.Count > 0)
                 {
-                    // One stats chart per group that has any plotted stats series. Groups without
-                    // one leave no entry, which breaks the index pairing with ld.SeriesGroupList
-                    // used later.
+                    // One stats chart per group that has any plotted stats series; statsGroupList
+                    // records the group of each chart, in order.
                     OXLineChart testLimitValLineChart = new OXLineChart(ld.Name + ":" + sg.SeriesName + ":Stats") { ChartTitle = ld.Name + ":" + sg.SeriesName + ":Stats" };
                     for (int cr = 0; cr < lstLineChartSeries.Count; cr++)
                     {
@@ -523,6 +523,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         testLimitValLineChart.SecondaryYAxis = new OXValueAxis();
 
                     OXStatsLineChartList.Add(testLimitValLineChart);
+                    statsGroupList.Add(sg);
                 }
 
             }
@@ -636,7 +637,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             // secondary is reassigned only when the combo chart has a secondary
                             // axis. Otherwise it stays a new Axis. FirstOrDefault may return null
                             // when no axis of that type is configured.
-                            if (!(combinedChart.SecondaryYAxis is null))
+                            if (!(combinedChart.SecondaryYAxis is null) && !(dispProp.YAxis is null))
                             {
                                 secondary = dispProp.YAxis.FirstOrDefault(dsp => dsp.AxisType == "Secondary");
                             }
@@ -668,9 +669,9 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                             OXStatsLineChartList[ac].ChartXAxis = CommmonXAxisForCharts;
                             OXStatsLineChartList[ac].ChartXAxis.PrimaryXAxisTitle = xAxisTitle;
-                            // ac indexes both lists, which assumes every group produced a stats
+                            // ac indexes both lists; statsGroupList holds the group of each stats
                             // chart, as noted where the stats chart is built.
-                            OXStatsLineChartList[ac].PrimaryYAxis = new OXValueAxis { PrimaryYAxisTitle = ld.SeriesGroupList[ac].ParameterName };
+                            OXStatsLineChartList[ac].PrimaryYAxis = new OXValueAxis { PrimaryYAxisTitle = statsGroupList[ac].ParameterName };
                             //Scale primary y axis as done for combinedchart's secondary axis
                             //If secondary y axis for combined stats chart is available, use it to scale the primary y axis
                             if (!(OXStatsLineChartList[ac].SecondaryYAxis is null))
@@ -678,11 +679,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 // A stats chart of a secondary group is drawn on its primary axis
                                 // but is scaled with the secondary axis settings, and then its
                                 // secondary axis is dropped.
-                                SetYAxisScaling(OXStatsLineChartList[ac].PrimaryYAxis, secondary, ld.SeriesGroupList[ac].AutoStatsMaxYAxis, ld.SeriesGroupList[ac].AutoStatsMinYAxis, 0);
+                                SetYAxisScaling(OXStatsLineChartList[ac].PrimaryYAxis, secondary, statsGroupList[ac].AutoStatsMaxYAxis, statsGroupList[ac].AutoStatsMinYAxis, 0);
                                 OXStatsLineChartList[ac].SecondaryYAxis = null;
                             }
                             else
-                                SetYAxisScaling(OXStatsLineChartList[ac].PrimaryYAxis, prim, ld.SeriesGroupList[ac].AutoStatsMaxYAxis, ld.SeriesGroupList[ac].AutoStatsMinYAxis, 0);
+                                SetYAxisScaling(OXStatsLineChartList[ac].PrimaryYAxis, prim, statsGroupList[ac].AutoStatsMaxYAxis, statsGroupList[ac].AutoStatsMinYAxis, 0);
                             OXStatsLineChartList[ac].ChartLegend.LegendStyle = new OXDisplayStyleProperties();
                             OXStatsLineChartList[ac].ChartLegend.LegendStyle.OXObjectFont = new OXFont { FontSize = 9 };
 
