@@ -104,7 +104,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                 }
                                 else
                                 {
-                                    posHeaderCellDispPropDict.Add(ConvertAlpha(colPos + i) + (rowPosition + 2), new OXDisplayStyleProperties()
+                                    posHeaderCellDispPropDict.Add(ConvertAlpha(colPos + i) + (rowPosition + wd.HeaderRowStopIndex), new OXDisplayStyleProperties()
                                     {
                                         RowHeight = @"22.75",
                                         OXObjectFont = new OXFont()
