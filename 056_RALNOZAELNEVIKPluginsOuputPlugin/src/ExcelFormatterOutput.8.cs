@@ -44,6 +44,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             List<OXLineChartSeries> chartLmtAttributes = new List<OXLineChartSeries>();
             List<OXLineChartSeries> chartAvgAttributes = new List<OXLineChartSeries>();
             List<OXLineChart> statsLineChartList = new List<OXLineChart>();
+            List<LinearSeriesGroup> statsGroupList = new List<LinearSeriesGroup>();
             List<OXLineChartSeries> customLimitAttributeList = new List<OXLineChartSeries>();
             int elneVikSeries = 0;
             int ctsSeriesTicker = 0;
@@ -551,6 +552,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                     }
                     statsLineChartList.Add(statsLineChart);
+                    statsGroupList.Add(lsg);
                 }
 
 
@@ -753,23 +755,23 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 // Assign the chart graph to the same X axis
                 statsLineChartList[i1].ChartXAxis = xAxis;
                 statsLineChartList[i1].ChartXAxis.PrimaryXAxisTitle = xAxisTitle;
-                // The chart index is used as the index into SeriesGroupList. This assumes one
-                // statistics chart for each group, in order.
+                // The chart index is used as the index into statsGroupList, which holds the
+                // group of each statistics chart, in order.
                 statsLineChartList[i1].PrimaryYAxis = new OXValueAxis()
                 {
-                    PrimaryYAxisTitle = ld.SeriesGroupList[i1].ParameterName
+                    PrimaryYAxisTitle = statsGroupList[i1].ParameterName
                 };
                 // A group on the secondary axis is drawn on the primary axis of its own chart but
                 // scaled with the secondary axis settings. The secondary axis is then removed so
                 // that the chart has only one value axis.
                 if (statsLineChartList[i1].SecondaryYAxis != null)
                 {
-                    SetYAxisScaling(statsLineChartList[i1].PrimaryYAxis, SecondaryYAxis, ld.SeriesGroupList[i1].AutoStatsMaxYAxis, ld.SeriesGroupList[i1].AutoStatsMinYAxis, 0);
+                    SetYAxisScaling(statsLineChartList[i1].PrimaryYAxis, SecondaryYAxis, statsGroupList[i1].AutoStatsMaxYAxis, statsGroupList[i1].AutoStatsMinYAxis, 0);
                     statsLineChartList[i1].SecondaryYAxis = null;
                 }
                 else
                 {
-                    SetYAxisScaling(statsLineChartList[i1].PrimaryYAxis, primaryYAxis, ld.SeriesGroupList[i1].AutoStatsMaxYAxis, ld.SeriesGroupList[i1].AutoStatsMinYAxis, 0);
+                    SetYAxisScaling(statsLineChartList[i1].PrimaryYAxis, primaryYAxis, statsGroupList[i1].AutoStatsMaxYAxis, statsGroupList[i1].AutoStatsMinYAxis, 0);
                 }
 
                 statsLineChartList[i1].ChartLegend.LegendStyle = new OXDisplayStyleProperties();
