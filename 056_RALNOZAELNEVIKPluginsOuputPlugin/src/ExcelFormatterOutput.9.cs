@@ -100,10 +100,10 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                             yAxisObj.ValAxisMajorUnit = (dispProps.step);
                         }
                     }
-                    // When max is not above min, both bounds are dropped together, never just one,
-                    // so the axis falls back to automatic scaling. An unset bound parses as 0. For
-                    // example, a lone min of 5 is compared with max 0, and both are cleared.
-                    if (yAxisObj.IsMinApply || yAxisObj.IsMaxApply)
+                    // When both bounds are set and max is not above min, both are dropped together,
+                    // never just one, so the axis falls back to automatic scaling. A lone bound is
+                    // kept as it is.
+                    if (yAxisObj.IsMinApply && yAxisObj.IsMaxApply)
                     {
                         // limit min/max checks
                         double.TryParse(yAxisObj.MinAxisValue, out minVal);
@@ -181,13 +181,13 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         xAxisObj.ValAxisMajorUnit = (dispProps.step);
                     }
                 }
-                if (xAxisObj.IsMinApply || xAxisObj.IsMaxApply)
+                if (xAxisObj.IsMinApply && xAxisObj.IsMaxApply)
                 {
                     // limit min/max checks
                     double.TryParse(xAxisObj.MinAxisValue, out minVal);
                     double.TryParse(xAxisObj.MaxAxisValue, out maxVal);
-                    // As on the y axis, max not above min clears both bounds. An empty bound
-                    // counts as 0.
+                    // As on the y axis, when both bounds are set, max not above min clears both
+                    // bounds.
                     if ((maxVal < minVal) || (maxVal == minVal))
                     {
                         xAxisObj.IsMaxApply = false;
@@ -209,14 +209,6 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
         /// <returns></returns>
         private string FixSheetName(string worksheetName, int sheetCount)
         {
-            // An empty name skips the cleanup below. Each one gets a distinct suffix from the
-            // shared counter, so two empty names do not collide.
-            if (worksheetName == "")
-            {
-                worksheetName = "EmptyName" + badworksheetNameCounter++;
-                return worksheetName;
-            }
-
             worksheetName = worksheetName.Replace(":", "");
             worksheetName = worksheetName.Replace(@"\", "");
             worksheetName = worksheetName.Replace("/", "");
@@ -224,6 +216,13 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             worksheetName = worksheetName.Replace("*", "");
             worksheetName = worksheetName.Replace(@"[", "");
             worksheetName = worksheetName.Replace(@"]", "");
+            // A name left empty after the cleanup gets a distinct suffix from the shared counter,
+            // so two empty names do not collide.
+            if (worksheetName == "")
+            {
+                worksheetName = "EmptyName" + badworksheetNameCounter++;
+                return worksheetName;
+            }
             // Names longer than 31 characters are cut to their first 30. A 40-character name ends
             // up with 30.
             if (worksheetName.Length > 31)
