@@ -356,11 +356,11 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                 {
                     for (int curOutputData = 0; curOutputData < descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList.Count; curOutputData++)
                     {
-                        // The second pass switches on GetChartType, so any linear, histogram or
-                        // scattered data with a non-"Default" series goes to the combo-chart
-                        // writer instead. A ScatteredData or HistogramData classified as combo
-                        // data is cast to LinearData in that branch.
-                        switch(GetChartType(descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData]))
+                        // The second pass switches on GetChartType for linear data, so linear
+                        // data with a non-"Default" series goes to the combo-chart writer
+                        // instead. Histogram and scattered data keep their own writers, since
+                        // the combo-chart writer takes only LinearData.
+                        switch(descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData] is LinearData ? GetChartType(descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData]) : descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData].GetType().Name)
                         {
                             case "LinearData":
                                 var linearPlotData = (LinearData)descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData];
