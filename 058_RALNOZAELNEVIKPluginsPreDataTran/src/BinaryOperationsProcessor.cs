@@ -156,11 +156,11 @@ namespace RALNOZA.ELNEVIK.Plugins.PreDataTransformPlugins
                                     // Results present only in the first group's run are skipped.
                                     if (secondGroupRunInfo[0].TestItems[index].ContainsParam(firstGroupRunInfo[0].TestItems[index].ParamsDict.ElementAt(second).Key))
                                     {
-                                        // The result is always first minus second. The operator
-                                        // stored by ValidateExpression is never applied here.
-                                        // Example: 5.2 in the first group and 3.0 in the second
+                                        // The result is first combined with second using the operator
+                                        // stored by ValidateExpression.
+                                        // Example: with "-", 5.2 in the first group and 3.0 in the second
                                         // gives 2.2.
-                                        double deltaValue = firstGroupRunInfo[0].TestItems[index].ParamsDict.ElementAt(second).Value.Val - secondGroupRunInfo[0].TestItems[index].ParamsDict[firstGroupRunInfo[0].TestItems[index].ParamsDict.ElementAt(second).Key].Val;
+                                        double deltaValue = ApplyOperator(firstGroupRunInfo[0].TestItems[index].ParamsDict.ElementAt(second).Value.Val, secondGroupRunInfo[0].TestItems[index].ParamsDict[firstGroupRunInfo[0].TestItems[index].ParamsDict.ElementAt(second).Key].Val);
                                         OutputParamInfo outputDeltaParamInfo = new OutputParamInfo { Val = deltaValue, ParamUnit = firstGroupRunInfo[0].TestItems[index].ParamsDict.ElementAt(second).Value.ParamUnit };
                                         // An existing "_Delta" key is left in place, so running
                                         // the plugin again does not overwrite an earlier result or
@@ -189,6 +189,18 @@ namespace RALNOZA.ELNEVIK.Plugins.PreDataTransformPlugins
                 return null;
             }
             return inputData;
+        }
+
+        private double ApplyOperator(double left, double right)
+        {
+            switch (setOperator)
+            {
+                case "+": return left + right;
+                case "*": return left * right;
+                case "/": return left / right;
+                case "%": return left % right;
+                default: return left - right;
+            }
         }
 
         /// <summary>
