@@ -66,7 +66,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     OnWriteLog("Opening file : " + OutputPath, LogType.Status);
                     // Process.Start on a path opens it with the shell's associated application. A
                     // folder opens in Explorer.
-                    Process.Start(OutputPath);
+                    Process.Start(Path.GetDirectoryName(OutputPath));
                 }
             }
             catch (Exception ex)
@@ -807,12 +807,12 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         // Display settings are found by prefix. The first "Item1 Item2" string
                         // that the series name starts with is used, so entries with a shorter name
                         // that is a prefix of a longer one win if they come first in the list.
-                        seriesNameInDisplayPropertiesList = scatterChart.ResultDisplayList.Select(tp => tp.Item1 + " " + tp.Item2).ToList()
+                        seriesNameInDisplayPropertiesList = scatterChart.ResultDisplayList == null ? null : scatterChart.ResultDisplayList.Select(tp => tp.Item1 + " " + tp.Item2).ToList()
                             .Find(it1 => seriesName.StartsWith(it1));
                         
                         // First() throws InvalidOperationException when no display entry matched,
                         // so every data series needs an entry in ResultDisplayList.
-                        seriesDisplayProperties = scatterChart.ResultDisplayList.Where(sc1 => (sc1.Item1 + " " + sc1.Item2) == seriesNameInDisplayPropertiesList)
+                        seriesDisplayProperties = scatterChart.ResultDisplayList == null ? null : scatterChart.ResultDisplayList.Where(sc1 => (sc1.Item1 + " " + sc1.Item2) == seriesNameInDisplayPropertiesList)
                             .Select(sc2 => sc2.Item3).First();
 
                         FormatScatterSeries(scattterSeries, seriesDisplayProperties, xAxisCount, totalSeriesInChart, yAxisCount, reportSettings.CycleColors);
