@@ -953,10 +953,11 @@ namespace RALNOZA.ELNEVIK.Plugins.InputPlugins
                                 
                                 if (string.IsNullOrEmpty(groupName) == false)
                                 {
-                                    // The group name is added only to the dictionary key and run
-                                    // name, so the same test from different file groups stays
+                                    // The group name is added to the dictionary key, run name and
+                                    // name list entry, so the same test from different file groups stays
                                     // separate. Example: "Gain" in group "A" becomes "Gain_A".
                                     currentTestName += "_" + groupName;
+                                    currentTestNameList[currentTestNameList.Count - 1] = currentTestName;
                                 }
 
                                 if (testNameToTestInfoDict.ContainsKey(currentTestName) == false)
@@ -1536,8 +1537,8 @@ namespace RALNOZA.ELNEVIK.Plugins.InputPlugins
                 {
                     // The list already holds this name by the time a DataSet is read, so the count
                     // is at least 1 and the else branch is only reached if the name changed after
-                    // being added. The group suffix added to currentTestName makes Contains fail
-                    // whenever a group name is set, so every run then gets instance 1.
+                    // being added. The list entry carries the same group suffix as currentTestName,
+                    // so repeats are counted when a group name is set.
                     currentRunInfo.UnitTestInstance = currentTestNameList.Count(cnt => cnt == currentTestName);
                 }
                 else
