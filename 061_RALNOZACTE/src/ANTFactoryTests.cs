@@ -388,6 +388,7 @@ namespace RALNOZA.CTE
         public bool Sensitivity(out double sensitivity, out double lostPacketRate, out double crcErrorRate, out double packetErrorRate, out double bitErrorRate, out ushort packetsReceived, out ushort packetsLost, out ushort packetsWithBadCRC, out uint totalBitErrors, out ushort syncLosses)
         {
             bool retVal = false;
+            double initialCoarsePowerStep = CoarsePowerStep;
             // The outputs stay NaN or zero when no level passes, and the method still returns
             // true.
             sensitivity = lostPacketRate = crcErrorRate = packetErrorRate = bitErrorRate = double.NaN;
@@ -503,8 +504,8 @@ namespace RALNOZA.CTE
                             stepHasChanged = true;
                             searchStep = FinePowerStep;
                             // With equal steps, CoarsePowerStep is made NaN so the phase test
-                            // above sees the fine phase from now on. The property keeps this NaN
-                            // after the test returns.
+                            // above sees the fine phase from now on. The property is restored
+                            // before the test returns.
                             CoarsePowerStep = FinePowerStep == CoarsePowerStep ? double.NaN : CoarsePowerStep;
                         }
                         else if (!hasPassed)
@@ -540,6 +541,7 @@ namespace RALNOZA.CTE
             {
                 DebugMessage.Write(ErrorWindowName, e.Source + ": " + e.Message);
             }
+            CoarsePowerStep = initialCoarsePowerStep;
             return retVal;
         }
         #endregion
