@@ -974,7 +974,7 @@ namespace RALNOZA.CTE.BTDUT
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Connection_Handle", DisplayHint = DisplayHints.NORMAL,
         IOType = ParameterIOType.Input, UnitOfMeasure = "NA", Description = "Connection Handle for the ACL connection being used to create an SCO connection.Range: 0x0000-0x0EFF (0x0F00 - 0x0FFF Reserved for future use)")]
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
-        IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "0080", UnitOfMeasure = "NA", Description = "0x0020 = HV1, 0x0040 = HV2, 0x0080 = HV3")]
+        IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "128", UnitOfMeasure = "NA", Description = "0x0020 = HV1, 0x0040 = HV2, 0x0080 = HV3")]
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", Description = "error message from test")]
         public bool AddScoConnection(out String errorMessage, int Connection_Handle, int Packet_Type)
