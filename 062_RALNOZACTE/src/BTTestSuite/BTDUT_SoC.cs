@@ -291,7 +291,10 @@ namespace RALNOZA.CTE.BTTestSuite
         private void CompleteStartUp()
         {
             StartBuilder();
-            OpenConnection();
+            if (!OpenConnection())
+            {
+                throw new BTException("Failed to open connection to the device");
+            }
             startupBuilderDone = true;
         }
 
@@ -2158,8 +2161,10 @@ namespace RALNOZA.CTE.BTTestSuite
                     ret = false;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogException(e);
+                ret = false;
                 if (logMessageObserver.GetErrorCount() != 0)
                 {
                     DebugMessage.Write("JALLANOR", "Got error log message when running the script");
@@ -2187,8 +2192,10 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 combinedScripter.RunScriptAsync(filename, workingDirectory);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogException(e);
+                ret = false;
                 if (logMessageObserver.GetErrorCount() != 0)
                 {
                     DebugMessage.Write("JALLANOR", "Got error log message when running the script");
