@@ -237,16 +237,21 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     // This cleanup runs on every exit, including the early single-level return and
                     // a thrown exception. It turns the generator off, clears the DUT burst count
-                    // and resets the DUT, so the next test starts from a known state. Because it
-                    // writes errorMessage, a cleanup failure replaces any message set by the catch
-                    // block.
-                    TesterVsgEnable(out errorMessage, false, 0);
+                    // and resets the DUT, so the next test starts from a known state. A cleanup
+                    // message is passed on only when no earlier message was set.
+                    string cleanupError;
+                    TesterVsgEnable(out cleanupError, false, 0);
+                    if (string.IsNullOrEmpty(errorMessage))
+                        errorMessage = cleanupError;
                     BTTestSuiteCommon.dutInterface.RXBurstConfig(0);
                     BTTestSuiteCommon.dutInterface.HCIReset();
                 }
                 catch (Exception error)
                 {
-                    SetAndPrintExceptionError(out errorMessage, error, "Measure_RxSensitivity()");
+                    string cleanupError;
+                    SetAndPrintExceptionError(out cleanupError, error, "Measure_RxSensitivity()");
+                    if (string.IsNullOrEmpty(errorMessage))
+                        errorMessage = cleanupError;
                 }
             }
         }
