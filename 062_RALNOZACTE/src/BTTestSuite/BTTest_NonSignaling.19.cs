@@ -233,9 +233,14 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 try
                 {
-                    // The VSG is always switched off. Cleanup errors overwrite errorMessage, but
-                    // they do not change the return value.
-                    TesterVsgEnable(out errorMessage, false, 0);
+                    // The VSG is always switched off. Its cleanup message fills errorMessage only when
+                    // no earlier error is set, and cleanup does not change the return value.
+                    string vsgErrorMessage;
+                    TesterVsgEnable(out vsgErrorMessage, false, 0);
+                    if (String.IsNullOrEmpty(errorMessage))
+                    {
+                        errorMessage = vsgErrorMessage;
+                    }
                     if (!DISABLE_HCI_RESET_AFTER_TEST)
                     {
                         // Burst config goes back to 0 before the reset, so the DUT leaves this
