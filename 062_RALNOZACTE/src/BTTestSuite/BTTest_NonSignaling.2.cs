@@ -192,7 +192,7 @@ namespace RALNOZA.CTE.BTTestSuite
             errorMessage = "";
             FTrimValue = -999;
 
-            // A count of zero or less is raised to 1. BinarySearch divides its sum by this count.
+            // A count of zero or less is raised to 1. BinarySearch takes this many readings.
             if (NumberOfAverages <= 0)
             {
                 NumberOfAverages = 1;
@@ -316,23 +316,29 @@ namespace RALNOZA.CTE.BTTestSuite
                 dutInterface.CSR8811_ConfigXtalFTrim((ushort)newFTrim);
 
                 avgFreqStart = 0;
+                int validCount = 0;
                 for (int iteration = 0; iteration < numberOfAverages; iteration++)
                 {
                     double fs;
                     //average the frequency error from a few measurements
                     BTTestBox_NonSignaling.MeasurePowerAndInitialCarrierFrequencyTolerance(txChannel, BTPacketType.BT_Longest, out initialFs, out fs);                                        
                    
-                    // A -999 reading is left out of the sum, but the divisor below is still the
-                    // full count. Failed readings therefore pull the average toward zero.
+                    // A -999 reading is left out of the sum and out of the divisor below.
                     if (fs != -999)
                     {
                         // Converts the measured value by dividing by 1000 and rounding to 3
                         // decimals. This gives the kHz unit shown in the log header.
                         avgFreqStart = avgFreqStart + Math.Round(fs / 1000, 3);
+                        validCount++;
                     }
                 }
 
-                avgFreqStart = avgFreqStart / numberOfAverages;
+                if (validCount == 0)
+                {
+                    throw new BTException(string.Format("No valid frequency measurement at FTrim {0}", newFTrim));
+                }
+
+                avgFreqStart = avgFreqStart / validCount;
 
                 if (Math.Abs(avgFreqStart) < smallestFreqError)
                 {
@@ -370,8 +376,8 @@ namespace RALNOZA.CTE.BTTestSuite
             CapValueDecimal = 0;
             CapValueHex = "-999";
 
-            // A count of zero or less is raised to 1. BinarySearchQCA4020x divides its sum by this
-            // count.
+            // A count of zero or less is raised to 1. BinarySearchQCA4020x takes this many
+            // readings.
             if (NumberOfAverages <= 0)
             {
                 NumberOfAverages = 1;
@@ -447,6 +453,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 dutInterface.Set_ConfigXtalFTrim(newFTrim);
 
                 avgFreqStart = 0;
+                int validCount = 0;
                 for (int iteration = 0; iteration < numberOfAverages; iteration++)
                 {
                     double powerMeas = 0, fe_kHz = 0, delta_fe_kHz = 0, initXcorr = 0;
@@ -454,18 +461,23 @@ namespace RALNOZA.CTE.BTTestSuite
                     //average the frequency error from a few measurements
                     BTTestBox_NonSignaling.LE_MeasureDeltaF2CarrierFrequencyAndDrift(txChannel, out fe_kHz, out deltaFe_kHz, out initXcorr, out powerMeas, out delta_fe_kHz, phyType: LePhyTypeOptions.LE_1M_PHY);
 
-                    // The value is initialized to -999 and skipped if it is still -999. The
-                    // divisor stays numberOfAverages, so skipped readings pull the average toward
-                    // zero.
+                    // The value is initialized to -999 and skipped if it is still -999, both in the
+                    // sum and in the divisor below.
                     if (deltaFe_kHz != -999)
                     {
                         // This reading is already in kHz, so unlike the CSR search there is no
                         // division by 1000.
                         avgFreqStart = avgFreqStart + Math.Round(deltaFe_kHz, 3);
+                        validCount++;
                     }
                 }
 
-                avgFreqStart = avgFreqStart / numberOfAverages;
+                if (validCount == 0)
+                {
+                    throw new BTException(string.Format("No valid frequency measurement at cap value {0}", newFTrim));
+                }
+
+                avgFreqStart = avgFreqStart / validCount;
 
                 if (Math.Abs(avgFreqStart) < smallestFreqError)
                 {
