@@ -305,7 +305,10 @@ namespace RALNOZA.CTE.BTTestSuite
                     // The VSG is switched off before the DUT burst is cleared with a count of 0
                     // and the DUT is reset. This way every exit path leaves the tester and the DUT
                     // idle.
-                    TesterVsgEnable(out errorMessage, false,0);
+                    string vsgErrorMessage;
+                    TesterVsgEnable(out vsgErrorMessage, false,0);
+                    if (string.IsNullOrEmpty(errorMessage))
+                        errorMessage = vsgErrorMessage;
                     dutInterface.RXBurstConfig(0);
                     dutInterface.HCIReset();
                 }
