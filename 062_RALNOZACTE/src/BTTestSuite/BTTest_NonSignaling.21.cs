@@ -254,8 +254,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 if ((passTestFlag == true) && (failTestFlag == true))
                 {
                     // A pass and a fail have both been seen, so goodPower and failedPower now
-                    // bracket the sensitivity point and the search is done. This exit, unlike the
-                    // early returns, reaches the code that turns off the generators and the
+                    // bracket the sensitivity point and the search is done. This exit, like the
+                    // early exits, reaches the code that turns off the generators and the
                     // tester.
                     break;
                 }
@@ -266,12 +266,13 @@ namespace RALNOZA.CTE.BTTestSuite
                     // This will send an early exit trigger, to tell us our power level has gone out of bounds.
                     berLoopEarlyExit = true;
                     QTALogMgr.Log(string.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", stopPower));
-                    // The early returns skip the shutdown code below, so the generators and tester
-                    // stay on; the last argument marks this as an early exit with the level above
-                    // stopPower.
-                    return new BER_SearchResults(sensitivityParams.goodPower, sensitivityParams.failedPower,
+                    // The early exits still reach the shutdown code below, so the generators and
+                    // tester are turned off; the last argument marks this as an early exit with
+                    // the level above stopPower.
+                    sensitivityParams = new BER_SearchResults(sensitivityParams.goodPower, sensitivityParams.failedPower,
                         sensitivityParams.measuredBER, sensitivityParams.failedBER,
                         sensitivityParams.measuredFER, sensitivityParams.failedFER, true);//earlyExit = true
+                    break;
                     //Here we earlyExit because we hit the end of our power range before we found a good point.
                 }
                 //Determine if we are at our search limit, meaning we hit our start power range for the search, and never
@@ -285,10 +286,11 @@ namespace RALNOZA.CTE.BTTestSuite
                     berLoopEarlyExit = true;
                     QTALogMgr.Error(string.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", start_power_hciSetpower));
                     // The level fell below the lower bound without any failure. The result carries
-                    // false in the early-exit slot, unlike the stopPower return.
-                    return new BER_SearchResults(sensitivityParams.goodPower, sensitivityParams.failedPower,
+                    // false in the early-exit slot, unlike the stopPower exit.
+                    sensitivityParams = new BER_SearchResults(sensitivityParams.goodPower, sensitivityParams.failedPower,
                         sensitivityParams.measuredBER, sensitivityParams.failedBER,
                         sensitivityParams.measuredFER, sensitivityParams.failedFER, false);
+                    break;
                     //Here we earlyExit because we hit the beginning of our power range before we found a good point.
                 }
             } while (currentPowerLevel >= start_power_hciSetpower); //Go until we are outside of our power level bounds
