@@ -185,9 +185,9 @@ namespace RALNOZA.CTE.BTTestSuite
                 if (RFChainEnabled)
                     dutInterface.BT_SET_RF_CHAIN((byte)TxChain, (byte)RxChain);
 
-                // A pseudo-random payload is used for the combined Delta F2 max and carrier drift
+                // An alternating-bit payload is used for the combined Delta F2 max and carrier drift
                 // measurement.
-                dutInterface.StartTXBurst(TX_CHANNEL, PACKET_TYPE, BlueTooth_TransmittPatternPayload.PSEUDO_RANDOM, TX_POWER_LEVEL, btAddressArray, false);
+                dutInterface.StartTXBurst(TX_CHANNEL, PACKET_TYPE, BlueTooth_TransmittPatternPayload.ALTERNATING_BIT, TX_POWER_LEVEL, btAddressArray, false);
 
                 //Measure the CARRIER_FREQUENCY_DRIFT and CARRIER_FREQUENCY_DRIFT_RATE
                 BTTestBox_NonSignaling.MeasureGFSKDeltaF2AndCarrierDrift(TX_CHANNEL, (RALNOZA.TILib.WCNTester.BTPacketType)PACKET_TYPE, out DELTA_F2_MAX, out CARRIER_FREQUENCY_DRIFT, out CARRIER_FREQUENCY_DRIFT_RATE);
