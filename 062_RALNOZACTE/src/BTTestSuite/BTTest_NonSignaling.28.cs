@@ -80,9 +80,12 @@ namespace RALNOZA.CTE.BTTestSuite
                 byte[] rfChainId;
 
                 // Each output array holds one entry per Data element, all the same length, with
-                // index i of every array describing the same row. An unreadable file gives five
-                // empty arrays rather than an exception.
-                ParseCalfile(POUT_CAL_FILE, out channel, out technology, out powerLevel, out offsetValue, out rfChainId);
+                // index i of every array describing the same row. A file whose XML does not match
+                // the expected layout fails the test, and nothing is sent to the device.
+                if (!ParseCalfile(POUT_CAL_FILE, out channel, out technology, out powerLevel, out offsetValue, out rfChainId))
+                {
+                    throw new BTException("Pout calibration file does not match the expected layout");
+                }
 
                 //   Send command
                 dutInterface.BT_SET_TECH_PL_MAPPING_CORRECTION_With_RFChain((byte)FLAGS, rfChainId, technology, powerLevel, offsetValue);
@@ -120,7 +123,7 @@ namespace RALNOZA.CTE.BTTestSuite
         /// device command. The channel is read into its own array but is not passed on by the
         /// caller.
         /// </summary>
-        static void ParseCalfile(string pOutCalibrationFilename, out uint[] channel, out byte[] technology, out byte[] powerLevel, out float[] offsetValue, out byte[] rfChainId)
+        static bool ParseCalfile(string pOutCalibrationFilename, out uint[] channel, out byte[] technology, out byte[] powerLevel, out float[] offsetValue, out byte[] rfChainId)
         {
             BT currentCalFile = new BT();
 
@@ -128,8 +131,7 @@ namespace RALNOZA.CTE.BTTestSuite
             StreamReader Reader = new StreamReader(pOutCalibrationFilename);
 
              // An InvalidOperationException from XmlSerializer means the XML does not match the BT
-             // layout. It is caught below and turned into empty arrays, so the device command then
-             // gets no entries and the test still reports success.
+             // layout. It is caught below and turned into empty arrays and a false return.
              try
             {
 
@@ -189,7 +191,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     offsetValue[i] = currentCalFile.PoutCalibration.Data[i].Offset;
                     rfChainId[i] = currentCalFile.PoutCalibration.Data[i].RFCHAIN;
                 }
-
+                return true;
             }
             catch (System.InvalidOperationException)
             {
@@ -201,6 +203,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 offsetValue = new float[calSize];
                 channel = new uint[calSize];
                 rfChainId = new byte[calSize];
+                return false;
             }
              finally
             {
