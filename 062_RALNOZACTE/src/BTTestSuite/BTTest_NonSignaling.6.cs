@@ -346,11 +346,11 @@ TP/RCV-LE/CA/BV-37-C [PER Report Integrity, LE Coded (S=8), Stable Modulation In
 				if (isQTISCPIDirty)
 				{
                     // The DUT is loaded with the burst count, but the PER is computed against the
-                    // packets actually sent. Only one multiplier applies, and PER integrity takes
+                    // packets actually sent. Only one multiplier applies, and dirty mode takes
                     // precedence when both are on.
                     expectedNumofPackets = (ushort)(numofPackets * 20);
                 }
-				if (isQTISCPIPER)
+				else if (isQTISCPIPER)
 				{
 					expectedNumofPackets = (ushort)(numofPackets * 2);
 				}
