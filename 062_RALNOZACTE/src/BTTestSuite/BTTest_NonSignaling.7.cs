@@ -454,10 +454,10 @@ namespace RALNOZA.CTE.BTTestSuite
                     // counted. A ushort cast wraps if the product exceeds 65535.
                     actualNumOfPackets = (ushort)(numofPackets * 20);
                 }
-                if (isQTISCPIPER)
+                else if (isQTISCPIPER)
                 {
-                    // Checked after the dirty branch, so when both modes are on the count is
-                    // numofPackets * 2, not * 20.
+                    // Dirty mode takes precedence when both modes are on, as the tester then
+                    // plays the dirty waveform.
                     actualNumOfPackets = (ushort)(numofPackets * 2);
                 }
 

@@ -222,7 +222,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     dutInterface.BT_LE_Test_End(out handle);
 
                     // very start and stop power cannot be same, will get into an infinite loop of producing good power and bad power levels
-                    if (SEARCH_POWER_START == SEARCH_POWER_STOP)
+                    // Later stages may start at the stop power that an earlier stage passed at.
+                    if (stage == 0 && SEARCH_POWER_START == SEARCH_POWER_STOP)
                     {
                         throw new BTException("Start and Stop search power cannot be same for this test");
                     }
@@ -471,10 +472,9 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     countedPackets = (ushort)(numofPackets * 20);
                 }
-                
-                // This assignment comes after the dirty one, so when both modes are on, only the
-                // x2 factor applies. For example, 19 gives 38 counted, not 380.
-                if (isQTISCPIPER)
+                // Only one multiplier applies, and dirty mode takes precedence when both are on,
+                // as the tester then plays the dirty waveform. For example, 19 gives 380 counted.
+                else if (isQTISCPIPER)
                 {
                     countedPackets = (ushort)(numofPackets * 2);
                 }
