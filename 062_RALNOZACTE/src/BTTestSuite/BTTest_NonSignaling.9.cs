@@ -212,8 +212,9 @@ namespace RALNOZA.CTE.BTTestSuite
                     // starts.
                     dutInterface.BT_LE_Test_End(out msg2Byte1);
 
-                    // Equal start and stop power makes no search range, so this test rejects it.
-                    if (SEARCH_POWER_START == SEARCH_POWER_STOP)
+                    // Equal start and stop power given to the test makes no search range, so this
+                    // test rejects it. Later stages may start at the stop power.
+                    if (i == 0 && SEARCH_POWER_START == SEARCH_POWER_STOP)
                         throw new BTException("Start and Stop search power cannot be same for this test");
                     else if (rxTestType == BTTestSuiteCommon.RxTestType.Sensitivity)
                     {
