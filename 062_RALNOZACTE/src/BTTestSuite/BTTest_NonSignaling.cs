@@ -218,23 +218,24 @@ namespace RALNOZA.CTE.BTTestSuite
                 Stopwatch sw = Stopwatch.StartNew();
                 string responseChunk = "";
                 // Chunks are read until one contains the terminator or the timeout passes. The
-                // terminator is the two characters backslash and n, not a newline. Only the final
-                // chunk is kept in response.
+                // terminator is the text \n that the interfaces hand over for a line end. Every
+                // chunk is appended to response.
                 while (sw.ElapsedMilliseconds <= responseTimeoutMsec)
                 {
                     responseChunk = ((RALNOZA.TILib.Instrument.StreamInstrument)BTTestBox_NonSignaling).ReadString();
+                    response = response + responseChunk;
                     if (responseChunk.Contains(trailingToken))
                     {
                         sw.Stop();
-                        response = response + responseChunk;
                         // Get out of the inner while loop here - a valid response has been received
                         return true;
                     }
                 }
                 sw.Stop();
-                // A timeout is only logged. The method still returns true with an empty response,
-                // so callers must check the response.
+                // A timeout is logged and the method returns false with an error message.
                 TestResource.QTALogMgr.Log("[SCPI] Failed ReceiveQuery() timeout " + sw.ElapsedMilliseconds + " milliseconds");
+                errorMessage = "ScpiQueryInstrument() timeout " + sw.ElapsedMilliseconds + " milliseconds";
+                return false;
             }
             catch (Exception ex)
             {
