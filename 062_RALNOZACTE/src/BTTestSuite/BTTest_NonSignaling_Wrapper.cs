@@ -62,11 +62,11 @@ namespace RALNOZA.CTE.BTTestSuite
 
             BTRxStatsChannel rxStats = new BTRxStatsChannel();
 
-            // The limit values are read by the names BERPercent, PERPercent and LPRPercent. These
-            // names differ from the output parameter names declared above.
-            double max_BER_limit = QTMInfo.ParamUL("BERPercent");
-            double max_PER_limit = QTMInfo.ParamUL("PERPercent");
-            double max_LPR_limit = QTMInfo.ParamUL("LPRPercent");
+            // The limit values are read from the upper limits of the output parameters declared
+            // above.
+            double max_BER_limit = QTMInfo.ParamUL("BIT_ERROR_RATE");
+            double max_PER_limit = QTMInfo.ParamUL("PACKET_ERROR_RATE");
+            double max_LPR_limit = QTMInfo.ParamUL("LOST_PACKET_RATE");
 
             string testResult;
 
@@ -312,7 +312,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         // The fine search starts again from the last passing coarse power and runs
                         // to the same stop. It only runs if that power has not already reached the
                         // stop value. It measures at the finer step with more packets.
-                        if (coarsesearch_data.goodPower < SEARCH_POWER_STOP) 
+                        if ((SEARCH_POWER_START > SEARCH_POWER_STOP) ? (coarsesearch_data.goodPower > SEARCH_POWER_STOP) : (coarsesearch_data.goodPower < SEARCH_POWER_STOP)) 
                         {
                             BER_SearchResults finesearch_data = NS_BER_loop(PACKET_TYPE, ModSGFrequency, CWSGFrequency, RX_LEVEL, coarsesearch_data.goodPower, SEARCH_POWER_STOP, 
                                 NUMBER_OF_PACKETS, POWER_RESOLUTION, RX_CHANNEL, max_BER_limit, max_PER_limit, max_LPR_limit, RFChainEnabled, TxChain , RxChain, out LOST_PACKET_RATE);
@@ -412,6 +412,10 @@ namespace RALNOZA.CTE.BTTestSuite
                     // The LE test box is switched off here as well as the non-signaling box. That
                     // covers both VSG paths, whichever one drove the DUT.
                     BTTestSuiteCommon.BTTestBox_LE.VSGEnableRF(false, NUMBER_OF_PACKETS);
+                    if (BTTestSuiteCommon.BTTestBox_NonSignaling != null)
+                    {
+                        BTTestSuiteCommon.BTTestBox_NonSignaling.VSGEnableRF(false, 0);
+                    }
                 }
                 catch (Exception e)
                 {
