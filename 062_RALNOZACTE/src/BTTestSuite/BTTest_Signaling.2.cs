@@ -226,10 +226,8 @@ namespace RALNOZA.CTE.BTTestSuite
             BIT_ERROR_RATE = Berresult.measuredBER;
             PACKET_ERROR_RATE = Berresult.measuredFER;
             RX_LEVEL = Math.Round(Berresult.goodPower, 3);
-            // result here is the GFSKSensitivityResults created before the search and never filled
-            // by BER_loop, so the lost packet rate reported after a search comes from that fresh
-            // object, not from any search measurement.
-            LOST_PACKET_RATE = result.LPR;
+            // The lost packet rate is the one BER_loop measured at the level the search found.
+            LOST_PACKET_RATE = berLoopGoodLPR;
             return true;
           }
           else if (berLoopEarlyExit)
@@ -237,9 +235,9 @@ namespace RALNOZA.CTE.BTTestSuite
             BIT_ERROR_RATE = Berresult.measuredBER;
             PACKET_ERROR_RATE = Berresult.measuredFER;
             RX_LEVEL = Math.Round(Berresult.goodPower, 3);
-            // Same source as the passing branch: the lost packet rate is read from the unfilled
-            // result object, not from Berresult.
-            LOST_PACKET_RATE = result.LPR;
+            // Same source as the passing branch: the lost packet rate BER_loop measured at the
+            // good level.
+            LOST_PACKET_RATE = berLoopGoodLPR;
             berLoopEarlyExit = false;
             return false;
           }

@@ -132,10 +132,8 @@ namespace RALNOZA.CTE.BTTestSuite
 						BIT_ERROR_RATE = results.measuredBER;
 						PACKET_ERROR_RATE = results.measuredFER;
 						RX_LEVEL = Math.Round(results.goodPower, 3);
-						// LOST_PACKET_RATE comes from prelimSearchResults, which this branch never
-						// fills from a measurement, so it keeps the default struct value rather
-						// than the lost packet rate of the BER loop.
-						LOST_PACKET_RATE = prelimSearchResults.LPR;
+						// The lost packet rate is the one BER_loop measured at the good level.
+						LOST_PACKET_RATE = berLoopGoodLPR;
 						return true;
 					}
 					else if (berLoopEarlyExit == true) //in this case, we stop the loop and don't look for successively lower good power levels anymore
@@ -143,9 +141,9 @@ namespace RALNOZA.CTE.BTTestSuite
 						BIT_ERROR_RATE = results.measuredBER;
 						PACKET_ERROR_RATE = results.measuredFER;
 						RX_LEVEL = Math.Round(results.goodPower, 3);
-						// As on the pass path, the lost packet rate here is the default-valued
-						// preliminary result, not a value from the search.
-						LOST_PACKET_RATE = prelimSearchResults.LPR;
+						// As on the pass path, the lost packet rate is the one BER_loop measured at
+						// the good level.
+						LOST_PACKET_RATE = berLoopGoodLPR;
 						// The early-exit flag is shared state of the suite, so it is cleared here
 						// before returning; left set, the next call would take this branch even
 						// when its own loop did not exit early.

@@ -164,6 +164,11 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Helper Methods
         /// <summary>
+        /// The lost packet rate measured at the good power of the last BER_loop search.
+        /// </summary>
+        private double berLoopGoodLPR = 0;
+
+        /// <summary>
         /// Steps the tester power for rxTestType until a pass and a fail point are both seen, or a
         /// limit is crossed. The start power is measured first.
         /// </summary>
@@ -173,6 +178,7 @@ namespace RALNOZA.CTE.BTTestSuite
             // The flag is cleared on entry so that it reflects only this search. Every exit other
             // than a found pass/fail pair sets it.
             berLoopEarlyExit = false;
+            berLoopGoodLPR = 0;
 
             BER_SearchResults results = new BER_SearchResults();
             results.pass = false;
@@ -226,6 +232,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     results.goodPower = power;
                     results.measuredBER = gresults.OverallBER;
                     results.measuredFER = gresults.OverallFER;
+                    berLoopGoodLPR = gresults.LPR;
                     results.pass = true;
 
                     // If a fail point hasen't been found yet, keep looping upwards in power
