@@ -314,9 +314,9 @@ namespace RALNOZA.CTE.BTTestSuite
                                 }
                             }
 
-                            // Each run here measures at SEARCH_POWER_MIN and re-arms the
+                            // Each run here measures at RX_LEVEL and re-arms the
                             // generators, because they are switched off at the end of every run.
-                            BTTestBox_Signaling.MeasureGFSK_BER_FER(SEARCH_POWER_MIN, NUMBER_OF_PACKETS, out gfsk_res);
+                            BTTestBox_Signaling.MeasureGFSK_BER_FER(RX_LEVEL, NUMBER_OF_PACKETS, out gfsk_res);
 
                             if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance ||
                                 signalingrxTestType == SignalingRxTestType.IntermodulationPerformance)
