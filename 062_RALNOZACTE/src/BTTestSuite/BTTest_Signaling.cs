@@ -234,11 +234,9 @@ namespace RALNOZA.CTE.BTTestSuite
         public bool BREDR_Waterfall(int RX_CHANNEL, int TX_CHANNEL, bool DIRTY_TX, BTPacketType PACKET_TYPE, RFSwitchBox_BTDVT.BTPathType SWITCHBOX_PATH, bool HOPPING, double DEFAULT_TX_POWER, double SEARCH_POWER_START, double SEARCH_POWER_STOP, double POWER_RESOLUTION, int NUMBER_OF_PACKETS, out double[] BIT_ERROR_RATE, out double[] PACKET_ERROR_RATE, out double[] POWER_LEVELS, out double[] RX_PACKETS, out double[] LOST_PACKET_RATE, out double[] HEC, out double[] CRC, out string errorMessage)
         {
             errorMessage = "";
-            // The array size comes from the magnitudes of the start and stop powers, truncated to
-            // whole dBm, divided by the step. For example, start -70, stop -90 and step 2 give
-            // (70-90)/2 = -10, so 11 slots. This assumes both powers have the same sign, and a
-            // fractional start or stop is dropped before the division.
-            double n = (Math.Abs((int)SEARCH_POWER_START) - Math.Abs((int)SEARCH_POWER_STOP)) / POWER_RESOLUTION;
+            // The array size comes from the span between the start and stop powers divided by the
+            // step. For example, start -70, stop -90 and step 2 give (-70+90)/2 = 10, so 11 slots.
+            double n = (SEARCH_POWER_START - SEARCH_POWER_STOP) / POWER_RESOLUTION;
             // The cast truncates, so a span that is not a whole multiple of the step loses its
             // last partial step. Plus one counts both end points, so equal start and stop give
             // exactly one slot for the single-level measurement.
