@@ -71,10 +71,10 @@ namespace RALNOZA.CTE.BTTestSuite
             DUTInterfaceDLL = configFile.BTConfig.BTDUT.DUTInterfaceDLL;
             DUTClassName = configFile.BTConfig.BTDUT.DUTFullClassName;
 
-            // Throws NullReferenceException if the XML has no DUT element or no
-            // OptionalConfigInfoList element. An empty list leaves DUTOptionalItems null, not
+            // Throws NullReferenceException if the XML has no DUT element. A missing or empty
+            // OptionalConfigInfoList leaves DUTOptionalItems null, not
             // empty, so callers must check for null.
-            if (configFile.BTConfig.BTDUT.OptionalConfigList.Items.Length > 0)
+            if (configFile.BTConfig.BTDUT.OptionalConfigList != null && configFile.BTConfig.BTDUT.OptionalConfigList.Items.Length > 0)
             {
                 // Names are compared ignoring case. Two items whose names differ only by case make
                 // Add throw ArgumentException, and that error goes up through the constructor.
