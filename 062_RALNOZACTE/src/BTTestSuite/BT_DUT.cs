@@ -581,7 +581,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
                         }
 
-                        return ConnectToSerialConnection(out errorMessage, connectionType, connectioncomPort, connectionTCPPort, connectionSleepMode, connectionIPAddress, connectionHandshake, phoneargetType, diagTypeOptions);
+                        return ConnectToSerialConnection(out errorMessage, connectionType, connectioncomPort, connectionTCPPort, connectionSleepMode + ",baudrate=" + connectionBaudRate, connectionIPAddress, connectionHandshake, phoneargetType, diagTypeOptions);
                     }
                     else if (connectionType.ToUpper() == "DIAG")
                     {
@@ -649,8 +649,8 @@ namespace RALNOZA.CTE.BTTestSuite
                         connectionUSBInfo = GetValueFromDUTConfigFile(optionalItems, "USBConnectionInfo");
                         if (string.IsNullOrEmpty(connectionUSBInfo))
                         {
-                            connectionUSBInfo = "\\.\\ATH0";
-                            DebugMessage.Write("Debug", "Failed to find USBConnectionInfo information in the config file, setting it to \\.\\ATH0");
+                            connectionUSBInfo = "\\\\.\\ATH0";
+                            DebugMessage.Write("Debug", "Failed to find USBConnectionInfo information in the config file, setting it to \\\\.\\ATH0");
                         }
 
                         // USB reuses the IP address and TCP port read above, defaults included.
@@ -2505,6 +2505,15 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 resourceID = "ipaddress=" + connectionIPAddress + ",port=" + connectionTCPPort + ",iotype=serial,connectiondetails=" + connectioncomPort + ",sleepmode=" + connectionSleepMode + ",baudrate=" + connectionBaudRate;
                 #endregion
+
+                if (dutInterface != null)
+                {
+                    try
+                    {
+                        dutInterface.Disconnect();
+                    }
+                    catch (Exception) { }
+                }
 
                 if (!ConnectDutUsingDutType(PhoneTargetType.QLIB_TARGET_TYPE_X86_STANDALONE, DiagType.QLIB_DIAG_TYPE_STANDARD, resourceID, false, out errorMessage))
                 {
