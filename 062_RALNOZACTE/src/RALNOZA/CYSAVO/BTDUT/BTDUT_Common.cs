@@ -86,14 +86,10 @@ namespace RALNOZA.CTE.BTDUT
                 // The connect result is returned as is. A failed Connect() still registers and
                 // activates the device, so a later test can reach an unconnected interface.
                 connectionSuccess = dutInterface.Connect();
-                // When DUT_ID is already registered, the new connection is neither stored nor
-                // activated, yet dutInterface still points to it on this instance. The dictionary
-                // keeps the earlier device under that ID.
-                if (!dutResourceList.ContainsKey(DUT_ID))
-                {
-                    dutResourceList.Add(DUT_ID, dutInterface);
-                    ActivateBTDUT(DUT_ID, out errorMessage);
-                }
+                // When DUT_ID is already registered, the new connection replaces the earlier
+                // device under that ID and becomes active.
+                dutResourceList[DUT_ID] = dutInterface;
+                ActivateBTDUT(DUT_ID, out errorMessage);
                 return connectionSuccess;
             }
             else throw new BTException("Failed to initialize BT config file");
@@ -106,10 +102,11 @@ namespace RALNOZA.CTE.BTDUT
             // No null check is made. Calling this before InitializeDUT throws, and DisconnectDUT
             // reports that as false.
             dutInterface.Disconnect();
-            // Removes by the static activeDUT_ID, not by the current instance's DUT_ID. The entry
-            // that was removed is the one most recently activated from any instance, and that may
-            // not be the device just disconnected.
-            dutResourceList.Remove(BTDUT_Common.activeDUT_ID);
+            // Removes the entry that maps to the device just disconnected on this instance.
+            foreach (string key in dutResourceList.Where(p => p.Value == dutInterface).Select(p => p.Key).ToList())
+            {
+                dutResourceList.Remove(key);
+            }
         }
 
         protected void HCICommand_RESET_INT(out string errorMessage)
@@ -248,6 +245,7 @@ namespace RALNOZA.CTE.BTDUT
             try
             {
                 //set the delay
+                CheckForNullDUTInterface();
                 dutInterface.SetDelayAfterHCIReset(delay_ms);
                 return  true;
             }
@@ -273,8 +271,8 @@ namespace RALNOZA.CTE.BTDUT
             errorMessage = "";
 
             // The null check runs before the try, so a missing interface is reported with a fixed
-            // message rather than the exception text. The interface is not re-synced to the active
-            // ID.
+            // message rather than the exception text. The interface is re-synced to the active ID
+            // inside the try.
             if (dutInterface == null)
             {
                 BT_Log_Control.SetAndPrintError(out errorMessage, "dutInterface is null.  Please run InitializeDUT()");
@@ -283,6 +281,7 @@ namespace RALNOZA.CTE.BTDUT
 
             try
             {
+                CheckForNullDUTInterface();
                 dutInterface.LoadNVMFile(NVMFilename, skipResponseChecks);
             }
             catch (Exception ex)
@@ -306,8 +305,8 @@ namespace RALNOZA.CTE.BTDUT
         {
             errorMessage = "";
 
-            // Same rule as LoadNVMFile: this acts on whatever this instance last activated, not
-            // necessarily the shared active ID.
+            // Same rule as LoadNVMFile: the interface is re-synced to the active ID inside the
+            // try.
             if (dutInterface == null)
             {
                 BT_Log_Control.SetAndPrintError(out errorMessage, "dutInterface is null.  Please run InitializeDUT()");
@@ -316,6 +315,7 @@ namespace RALNOZA.CTE.BTDUT
 
             try
             {
+                CheckForNullDUTInterface();
                 dutInterface.PatchFirmware(FirmwarePatchFilename,skipResponseChecks);
             }
             catch (Exception ex)
