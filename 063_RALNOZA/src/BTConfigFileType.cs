@@ -127,8 +127,8 @@ public class OptionalConfigInfoList
     private System.Collections.ArrayList items;
 
     /// <summary>
-    /// Items starts null here, so reading Items before any assignment throws a
-    /// NullReferenceException on items.Count.
+    /// Items starts null here, so reading Items before any assignment returns an
+    /// empty array.
     /// </summary>
     public OptionalConfigInfoList()
     {
@@ -146,6 +146,8 @@ public class OptionalConfigInfoList
         {
             // The getter returns a new array each time, so changing it never alters the stored
             // list.
+            if (items == null)
+                return new OptionalConfigInfo[0];
             OptionalConfigInfo[] array = new OptionalConfigInfo[items.Count];
             items.CopyTo(array);
             return array;
@@ -153,7 +155,7 @@ public class OptionalConfigInfoList
         set
         {
             // Assigning null clears the list back to its unset state, after which the getter
-            // throws again.
+            // returns an empty array again.
             items = null;
             if (value == null)
                 return;
