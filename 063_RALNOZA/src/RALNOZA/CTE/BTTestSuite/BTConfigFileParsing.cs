@@ -89,7 +89,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
             // An empty item list leaves DUTOptionalItems null rather than empty, so readers must
             // check for null.
-            if (configFile.BTConfig.BTDUT.OptionalConfigList.Items.Length > 0)
+            if (configFile.BTConfig.BTDUT.OptionalConfigList != null &&
+                configFile.BTConfig.BTDUT.OptionalConfigList.Items.Length > 0)
             {
                 DUTOptionalItems = new Dictionary<string, string>();
 
