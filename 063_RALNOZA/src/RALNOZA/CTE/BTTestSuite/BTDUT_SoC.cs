@@ -178,13 +178,17 @@ namespace RALNOZA.CTE.BTTestSuite
 
         /// <summary>
         /// StartBuilder does nothing while startupBuilderDone is true, so CompleteShutdown must run
-        /// first for a restart to build a new API. startupBuilderDone is set here even if
-        /// OpenConnection returned false.
+        /// first for a restart to build a new API. If OpenConnection returns false, a BTException
+        /// is thrown, and startupBuilderDone stays as StartBuilder left it, so the next start-up
+        /// tears the builder down first.
         /// </summary>
         private void CompleteStartUp()
         {
             StartBuilder();
-            OpenConnection();
+            if (!OpenConnection())
+            {
+                throw new BTException("Failed to open the connection to the DUT");
+            }
             startupBuilderDone = true;
         }
 
