@@ -2349,10 +2349,6 @@ namespace RALNOZA.CTE.BTTestSuite
                     if (FineNumberOfPackets < 10000)
                     {
                         dutInterface.BT_LE_RX_Command(RxChannel);
-                        // Packets are sent and counted before the interferers are switched on, so
-                        // this point's count is taken with the generators still off.
-                        BTTestBox_LE.VSGEnableRF(true, FineNumberOfPackets);
-                        BTTestBox_LE.VSGSentDone();
 
                         if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance || signalingrxTestType == SignalingRxTestType.IntermodulationPerformance)
                         {
@@ -2375,6 +2371,8 @@ namespace RALNOZA.CTE.BTTestSuite
                             SGModDevice.EnableRFOutput(true);
 
                         }
+                        BTTestBox_LE.VSGEnableRF(true, FineNumberOfPackets);
+                        BTTestBox_LE.VSGSentDone();
                         Int16 NumOfReceivedPackets = -999;
                         dutInterface.BT_LE_Test_End(out NumOfReceivedPackets);
                         // Unlike GetPER, zero received packets here gives exactly 100%, not 999.
@@ -2534,8 +2532,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     CoarseNumberOfPackets = FineNumberOfPackets;
                 }
 
-                // LE reuses BER_SearchResults. measuredFER is always 0 from LE_BER_loop, so
-                // PERPercent reports 0 on a pass.
+                // LE reuses BER_SearchResults. measuredFER carries the measured PER from
+                // LE_BER_loop, so PERPercent reports it on a pass.
                 BER_SearchResults iResult = LE_BER_loop(InterferenceLevel1accuracy_GT_MARGIN, InterferenceLevel1accuracy_LE_MARGIN, TesterPowerdBm, StartPowerdBm, StopPowerdBm, CoarseNumberOfPackets, CoarseStepSize, RxChannel, perPercentLimit, WaveformKey);
                 if (FineStepSize != CoarseStepSize && iResult.pass && iResult.goodPower < StopPowerdBm)
                 {
@@ -2748,10 +2746,9 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     good = true;
                     iResult.goodPower = current_dBm;
-                    // Measured BER/FER are stored as 0, not as the PER, so callers get 0% whatever
-                    // the actual rate.
+                    // Measured BER is stored as 0. Measured FER holds the PER of this point.
                     iResult.measuredBER = 0;
-                    iResult.measuredFER = 0;
+                    iResult.measuredFER = PER;
                     iResult.pass = true;
                     if (!failed)
                     {
