@@ -399,7 +399,7 @@ namespace RALNOZA.CTE.BTTestSuite
                             }
 
                             // Measure GFSK BER FER
-                            BTTestBox_Signaling.MeasureGFSK_BER_FER(StartPowerdBm, FineNumberOfPackets, out rres);
+                            BTTestBox_Signaling.MeasureGFSK_BER_FER(TesterPowerdBm, FineNumberOfPackets, out rres);
 
                             // Turn off received signal
                             if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance || signalingrxTestType == SignalingRxTestType.IntermodulationPerformance)
