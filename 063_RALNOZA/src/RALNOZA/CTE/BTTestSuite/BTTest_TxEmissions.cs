@@ -53,9 +53,9 @@ namespace RALNOZA.CTE.BTTestSuite
                 ResetSpecAn();
 
                 SADevice.SetDisplayType(DisplayOption.WRITE_A);
-                // The integer cast applies to the sum before dividing, so the centre is truncated.
-                // For example, 2402.5 and 2480 MHz give 4882 / 2 = 2441, not 2441.25.
-                double centerFrequency = (int)(StartFrequency + StopFrequency) / 2;
+                // The centre is the exact midpoint of the start and stop frequencies.
+                // For example, 2402.5 and 2480 MHz give 2441.25.
+                double centerFrequency = (StartFrequency + StopFrequency) / 2;
                 double FreqSpan = StopFrequency - StartFrequency;
                 SADevice.SetCenterFreq(centerFrequency, FrequencyUnits);
                 SADevice.SetFreqSpan(FreqSpan, FrequencyUnits);
