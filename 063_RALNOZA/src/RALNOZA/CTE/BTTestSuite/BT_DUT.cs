@@ -1200,9 +1200,9 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     for(int i=0 ; i< bdAddress.Length; i++)
                     {
-                        // "X" formatting does not pad, so byte 0x05 prints as "5", not "05". The
-                        // bytes {0x00,0x05,0x9C,0xBD,0x35,0x0A} print as "0:5:9C:BD:35:A".
-                        BDAddress += bdAddress[i].ToString("X");
+                        // "X2" formatting pads to two digits, so byte 0x05 prints as "05". The
+                        // bytes {0x00,0x05,0x9C,0xBD,0x35,0x0A} print as "00:05:9C:BD:35:0A".
+                        BDAddress += bdAddress[i].ToString("X2");
                         if (i != (bdAddress.Length-1)) 
                             BDAddress += ":";
                     }
