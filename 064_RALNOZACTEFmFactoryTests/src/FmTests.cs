@@ -1329,14 +1329,14 @@ namespace RALNOZA.CTE.FmFactoryTests
                     phone = Phone.PhoneInstance;
                 }
 
-                // Both branches auto-detect with 0xFFFF; comPort is not used.
+                // 0xFFFF auto-detects the port; otherwise comPort is used.
                 if (autoDetect)
                 {
                     phone.ConnectToServer(0xFFFF, targetType);
                 }
                 else
                 {
-                    phone.ConnectToServer(0xFFFF, targetType);
+                    phone.ConnectToServer(comPort, targetType);
                 }
 
                 QTALogMgr.Log("Connected to Phone.");
