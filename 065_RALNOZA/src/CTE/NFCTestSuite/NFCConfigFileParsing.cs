@@ -80,9 +80,9 @@ namespace RALNOZA.CTE.NFCTestSuite
             // NullReferenceException.
             DUTInterfaceDLL = configFile.NFCConfig.NFCDUT.DUTInterfaceDLL;
             DUTClassName = configFile.NFCConfig.NFCDUT.DUTFullClassName;
-            // A missing OptionalConfigInfoList element makes this throw, while an empty one leaves
+            // A missing OptionalConfigInfoList element is treated as having no items, while an empty one leaves
             // the items as a zero-length array.
-            if(configFile.NFCConfig.NFCDUT.OptionalConfigList.Items.Length>0)
+            if(configFile.NFCConfig.NFCDUT.OptionalConfigList != null && configFile.NFCConfig.NFCDUT.OptionalConfigList.Items.Length>0)
             {
                 DUTOptionalItems = new Dictionary<string, string>();
                 foreach (OptionalConfigInfo optionalItem in configFile.NFCConfig.NFCDUT.OptionalConfigList.Items)
