@@ -689,7 +689,7 @@ namespace RALNOZA.CTE.NFCTestSuite
             NFCTestSuiteCommon.logger.LogMessage(@"--------------------------------------------" + Environment.NewLine);
 
             // interpolate to calculate estimated cap code
-            int EstCapCode = (int)(DetueningMargin / CapCodeResolution);
+            int EstCapCode = Convert.ToInt32(MinCapCode, 16) + (int)(DetueningMargin / CapCodeResolution);
             EstCapCode = Math.Min(EstCapCode, Convert.ToInt32(MaxCapCode, 16));
             EstCapCode = Math.Max(EstCapCode, Convert.ToInt32(MinCapCode, 16));
             TuneCapNVM(PayloadFormat, EstCapCode.ToString("X2"));
