@@ -368,15 +368,15 @@ namespace RALNOZA.CTE.NFCTestSuite
 
         public void RunTopLevelScript(string filename, string workingDirectory, TopLevelI2C_API_ENUM TopLevelI2C_API)
         {
-            // The script's port is opened using the FM address, port and baud settings even in the
-            // NFC case.
+            // The script's port is opened using the address, port and baud settings of the
+            // selected link.
             switch (TopLevelI2C_API)
             {
                 case TopLevelI2C_API_ENUM.TopLevelI2C_API_FM:
                     OpenFMSerialConnection(fmslaveAddressString, fmcomportString, Convert.ToInt32(fmbaudRateString));
                     break;
                 case TopLevelI2C_API_ENUM.TopLevelI2C_API_NFC:
-                    OpenNFCSerialConnection(fmslaveAddressString, fmcomportString, Convert.ToInt32(fmbaudRateString));
+                    OpenNFCSerialConnection(slaveAddressString, comportString, Convert.ToInt32(baudRateString));
                     break;
                 case TopLevelI2C_API_ENUM.None_ScriptOpensPort:
                     //do nothing
@@ -1029,10 +1029,10 @@ namespace RALNOZA.CTE.NFCTestSuite
             logger.LogMessage("--------------------------------------------" + Environment.NewLine);
 
             // Initial estimate divides the minimum code's distance above target by the per-code
-            // step, giving a count of steps rather than an absolute code; the result is then
-            // clamped into [MinCapCode, MaxCapCode]. Example: min 14.2, target 13.56, resolution
-            // 0.04 gives offset 0.64 and 0.64/0.04 = 16 (0x10) before clamping.
-            currentCapCode = (int)(freqOffset / capCodeResolution);
+            // step, giving a count of steps that is added to the minimum code; the result is then
+            // clamped into [MinCapCode, MaxCapCode]. Example: min code 0x00 at 14.2, target 13.56,
+            // resolution 0.04 gives offset 0.64 and 0x00 + 0.64/0.04 = 16 (0x10) before clamping.
+            currentCapCode = minCapCodeValue + (int)(freqOffset / capCodeResolution);
             currentCapCode = Math.Min(currentCapCode, maxCapCodeValue);
             currentCapCode = Math.Max(currentCapCode, minCapCodeValue);
             TuneCapNVM(PayloadFormat, currentCapCode.ToString("X2"));
