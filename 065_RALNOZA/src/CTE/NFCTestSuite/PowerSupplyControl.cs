@@ -83,8 +83,9 @@ namespace RALNOZA.CTE.NFCTestSuite
         /// </summary>
         public void EnableOutput(bool on)
         {
-            // Unlike the other operations this does not select a channel first, so it acts on
-            // whichever channel was selected last.
+            // Like the other operations this selects the channel first, so it acts on this
+            // channel.
+            SetChannel();
             ps.EnableOutput(on);
             if (on)
             {
