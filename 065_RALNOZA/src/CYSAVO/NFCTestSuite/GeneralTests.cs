@@ -384,8 +384,8 @@ namespace RALNOZA.CYSAVO.NFCTestSuite
 
                 //replace the value with Value in the file
 
-                //RegEx to search for the parameter followed by a equal to sign
-                regularExpression = "\\b" + Parameter + "=";
+                //RegEx to search for the parameter at the start of a line followed by a equal to sign
+                regularExpression = "(?m)^[ \\t]*" + Parameter + "=";
                 Regex r = new Regex(regularExpression);
                 MatchCollection Matches = r.Matches(Text);
 
