@@ -207,12 +207,9 @@ namespace QC.CYSAVO.adbUtility
                         {
                             process.BeginOutputReadLine();
 
-                            // When stderr is not checked it is never read, so processStdErr stays
-                            // empty for this device.
-                            if (checkStdErrStream)
-                            {
-                                process.BeginErrorReadLine();
-                            }
+                            // Stderr is read for every device, so its pipe never fills, but it is
+                            // only searched when checkStdErrStream is set.
+                            process.BeginErrorReadLine();
 
                             // mark asyncreads as on
                             AreAsyncReadsOn = true;
@@ -265,10 +262,17 @@ namespace QC.CYSAVO.adbUtility
                             }
 
                             // With only the fail check on, found never becomes true, so the loop
-                            // runs until timeout or process exit. A fail string throws out of the
-                            // loop at once.
+                            // runs until timeout or until the process has exited and its output has
+                            // ended. A fail string throws out of the loop at once.
+                            // Set once the process has exited: the parameterless wait also waits
+                            // for the redirected streams to reach end of file.
+                            System.Threading.Tasks.Task outputEnded = null;
                             while (!waitStringFound)
                             {
+                                // taken before the check, so once it is set the check has seen all
+                                // of the output
+                                bool outputDone = outputEnded != null && outputEnded.IsCompleted;
+
                                 // check for waitString and failStrings on adbOuput and adbError
                                 CheckForWaitAndFailString(processStdOut, waitString, failStrings, ref waitStringFound);
 
@@ -279,10 +283,15 @@ namespace QC.CYSAVO.adbUtility
 
                                 LogMessage("Elapsed time: " + (sw.ElapsedMilliseconds) + "ms");                            
 
-                                // check for timeout
-                                if (sw.Elapsed.TotalSeconds > timeOutSeconds || process.HasExited)
+                                // check for timeout, or for the end of the output of an exited process
+                                if (sw.Elapsed.TotalSeconds > timeOutSeconds || outputDone)
                                 {
                                     break;
+                                }
+
+                                if (outputEnded == null && process.HasExited)
+                                {
+                                    outputEnded = System.Threading.Tasks.Task.Run(() => process.WaitForExit());
                                 }
 
                                 // Checked each pass so an operator stop ends the poll within one
@@ -290,7 +299,10 @@ namespace QC.CYSAVO.adbUtility
                                 CheckQTMStopOrAbort();
 
                                 // take a breather and then check again for condition
-                                System.Threading.Thread.Sleep(delayForWaitStringSpawnProcess);
+                                if (outputEnded != null)
+                                    outputEnded.Wait(delayForWaitStringSpawnProcess);
+                                else
+                                    System.Threading.Thread.Sleep(delayForWaitStringSpawnProcess);
                             }
 
                             // check if the waitstring has been found
@@ -330,6 +342,11 @@ namespace QC.CYSAVO.adbUtility
                                 throw new adbUtilException("Time out: the process never exited within timeout period for device " + B_deviceId);
                             }
 
+                            // the process has exited - wait, for what is left of the timeout, for the
+                            // redirected streams to reach end of file (a server the command started
+                            // can keep them open)
+                            System.Threading.Tasks.Task.Run(() => process.WaitForExit()).Wait(Math.Max(0, (int)((waitForProcessToExitTimeout * 1000) - sw.ElapsedMilliseconds)));
+
                             // wait for some delay - this is needed to capture all delegates raised by the process
                             System.Threading.Thread.Sleep(delayForWaitForProcessExit);
                         }
@@ -363,11 +380,7 @@ namespace QC.CYSAVO.adbUtility
                             if (AreAsyncReadsOn && !turnOnAsyncReads)
                             {
                                 process.CancelOutputRead();
-
-                                if (checkStdErrStream)
-                                {
-                                    process.CancelErrorRead();
-                                }
+                                process.CancelErrorRead();
                             }
                         }
                         catch (Exception e)
