@@ -295,7 +295,7 @@ namespace RALNOZA.CTE.ProcessUtility
                 {
                     ProcInfo tempProcInfo = new ProcInfo();
                     tempProcInfo.runningProc = backgroundProcess;
-                    tempProcInfo.runningProcStartedAsyncReads = false;
+                    tempProcInfo.runningProcStartedAsyncReads = turnOnAsyncReads;
                     String key = System.IO.Path.GetFileName(fileName);
                     if (!procList.ContainsKey(key))
                     {
@@ -309,12 +309,9 @@ namespace RALNOZA.CTE.ProcessUtility
 
                 //4. start executing asynchronously the output read - either on finish or kill
                 backgroundProcess.BeginOutputReadLine();
-                // Stderr is redirected for every process, but it is only read when checkStdErr is
-                // set.
-                if (checkStdErr)
-                {
-                    backgroundProcess.BeginErrorReadLine();
-                }
+                // Stderr is redirected and read for every process, but it is only searched when
+                // checkStdErr is set.
+                backgroundProcess.BeginErrorReadLine();
                 // Lets the finally block cancel the reads only when they were really started,
                 // since CancelOutputRead on a process without async reads throws.
                 backgrounProcInitOnceReadsStarted = true; // added so that we can cancel async reads if we initialize output then exit if exception occurs
@@ -327,8 +324,14 @@ namespace RALNOZA.CTE.ProcessUtility
                     // An empty failString splits into a single empty entry, which
                     // CheckForWaitAndFailString treats as "no fail strings".
                     String[] failStrings = failString.Split(',');
+                    // Set once the process has exited: the parameterless wait also waits for the
+                    // redirected output to end.
+                    System.Threading.Tasks.Task outputEnded = null;
                     while (!waitStrFound)
                     {
+                        // Taken before the check below, so once it is set the check has seen all
+                        // of the output.
+                        bool outputDone = outputEnded != null && outputEnded.IsCompleted;
                         //The following will check current strings already buffered in stdOut
                         CheckForWaitAndFailString(processStdOut, waitString, failStrings, ref waitStrFound);
                         if (checkStdErr)
@@ -336,16 +339,22 @@ namespace RALNOZA.CTE.ProcessUtility
                             CheckForWaitAndFailString(processStdErr, waitString, failStrings, ref waitStrFound);
                         }
                         LogMessage("Elapsed time: " + sw.ElapsedMilliseconds + "ms");
-                        // The loop also ends when the process exits, since no more output will
-                        // come; the last check before the break already saw any final buffered
-                        // lines.
-                        if (sw.Elapsed.TotalSeconds > timeOutSeconds || backgroundProcess.HasExited)
+                        // The loop also ends when the process has exited and its output has
+                        // ended, since no more output will come.
+                        if (sw.Elapsed.TotalSeconds > timeOutSeconds || outputDone)
                         {
                             break;
                         }
+                        if (outputEnded == null && backgroundProcess.HasExited)
+                        {
+                            outputEnded = System.Threading.Tasks.Task.Run(() => backgroundProcess.WaitForExit());
+                        }
                         //look for a stop requested by the qtm
                         CheckQTMStopOrAbort();
-                        System.Threading.Thread.Sleep(delayForWaitStringSpawnProcess);
+                        if (outputEnded != null)
+                            outputEnded.Wait(delayForWaitStringSpawnProcess);
+                        else
+                            System.Threading.Thread.Sleep(delayForWaitStringSpawnProcess);
                     }
                 }
                 if (waitForString && !waitStrFound)
@@ -369,6 +378,9 @@ namespace RALNOZA.CTE.ProcessUtility
                     {
                         throw new ProcessUtilException("Timed out the process never exited within timeout period");
                     }
+                    // The process has exited: wait, for what is left of the timeout, for the
+                    // redirected output to end.
+                    System.Threading.Tasks.Task.Run(() => backgroundProcess.WaitForExit()).Wait(Math.Max(0, (int)(timeOutSeconds * 1000 - sw.ElapsedMilliseconds)));
                     //If the process exited, we need to make sure that we have got the complete response. We will add delay for this as feadback was that even if the process is exited, the output may be still pending to be received.
                     System.Threading.Thread.Sleep(delayForWaitForProcessExit);
                 }
@@ -397,10 +409,7 @@ namespace RALNOZA.CTE.ProcessUtility
                     if ((backgrounProcInitOnceReadsStarted) && (!turnOnAsyncReads))
                     {
                         backgroundProcess.CancelOutputRead();
-                        if (checkStdErr)
-                        {
-                            backgroundProcess.CancelErrorRead();
-                        }
+                        backgroundProcess.CancelErrorRead();
                     }
                 }
                 catch (Exception ex)
