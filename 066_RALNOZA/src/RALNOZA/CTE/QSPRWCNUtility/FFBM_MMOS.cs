@@ -83,8 +83,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                 COMPort = comport;
                 try
                 {
-                    ConnectPhone(COMPort, out errorMessage);
-                    return true;
+                    return ConnectPhone(COMPort, out errorMessage);
                 }
                 catch (Exception ex)
                 {
@@ -325,7 +324,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                     {
                         phone.FTM_AP_Utility(ref err, (byte)FTMOptions, 0);
                     }
-                    return true;
+                    return err == 0;
                 }
                 catch (Exception ex)
                 {
