@@ -67,8 +67,9 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                 }
 
                 phone.SetTargetType(Phone.TargetType.QLIB_TARGET_TYPE_APQ);
-                // actualPhones is passed back in as the capacity for this query, so it is limited
-                // to however many the first query found.
+                // actualPhones is passed back in as the capacity for this query, so it is set to
+                // the room left in maxPhones after the first query.
+                actualPhones = (UInt16)(maxPhones.Length - Phone_count);
                 phone.GetAvailablePhonesPortList(ref actualPhones, ref foundPhones, 0, phonesPortList);
 
                 phoneId += actualPhones;
@@ -101,13 +102,12 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                     phone.DisconnectServer();
                     if (rspBuff[0] == 0x13)
                     {
-                        throw new Exception("failed to send command failed, response(0x13)");
+                        continue;
                     }
 
-                    // Bytes 13 and 12 are joined high then low in lowercase hex without padding.
-                    // For 0x01 and 0x64 this gives "0x164". Since the table keys are uppercase,
-                    // IDs containing a letter never match.
-                    string CHIPID = ("0x") + (rspBuff[13].ToString("x") + rspBuff[12].ToString("x"));
+                    // Bytes 13 and 12 are joined high then low in uppercase hex, the low byte padded
+                    // to two digits. For 0x01 and 0x64 this gives "0x164", matching the table keys.
+                    string CHIPID = ("0x") + (rspBuff[13].ToString("X") + rspBuff[12].ToString("X2"));
                     string Chip_Name = ""; // This variable will get populated if key " CHIPID" is present in Dictionary
                     // When the ID is unknown, Chip_Name is set to null, so it never equals a
                     // non-null Phone_ID.
