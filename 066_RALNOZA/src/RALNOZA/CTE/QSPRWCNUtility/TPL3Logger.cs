@@ -110,14 +110,18 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                 case TestMsgType.EndTest:
                     // Closes an open debug-window test section. Clearing testName lets the next
                     // TestResult start a new one.
-                    if (!string.IsNullOrEmpty(testName))
+                    lock (this)
                     {
-                        // Tell other threads to stop test if it is running
-                        testName = string.Empty;
-                        if (tplTest)
+                        if (!string.IsNullOrEmpty(testName))
                         {
-                            DebugMessage.TPLStopTest(TPL3Logger.DebugWindowName);
-                            tplTest = false;
+                            // Tell other threads to stop test if it is running
+                            testName = string.Empty;
+                            newTest = false;
+                            if (tplTest)
+                            {
+                                DebugMessage.TPLStopTest(TPL3Logger.DebugWindowName);
+                                tplTest = false;
+                            }
                         }
                     }
                     break;
@@ -135,8 +139,8 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                         // caused red text in WCN to persist into next test.
                         if (!string.IsNullOrEmpty(testName))
                         {
-                            newTest = true;
                             tplTest = false;
+                            newTest = true;
                         }
                     }
                     break;
@@ -274,6 +278,7 @@ namespace RALNOZA.CTE.QSPRWCNUtility
                     case 0:
                         {
                             // Stop writing event
+                            if (messagesAvailable.WaitOne(0)) goto case 1;
                             return;
                         }
                     case 1:
