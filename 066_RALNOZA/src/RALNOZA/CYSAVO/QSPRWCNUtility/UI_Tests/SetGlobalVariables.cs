@@ -102,7 +102,7 @@ namespace RALNOZA.CYSAVO.QSPRWCNUtility.UI_Tests
                 {
                     strCollector.Append(listOfTextBoxs[textBoxItr].Text);
                     textBoxItr += numberOfInstancesPerTechnology;
-                    if (i <= numberOfInstancesPerTechnology - 1)
+                    if (i < numberOfDUTs - 1)
                     {
                         strCollector.Append(separaterValue);    
                     }
