@@ -453,10 +453,9 @@ namespace RALNOZA.CalManager
 				for(int i=0; i<pathDefFile.DefPathList.XmlPath.Count;i++)
 				{
 
-					// This compares against the pathName field, not the parameter of the same name
-					// that differs only in case; the same holds in the other definition lookups
-					// below.
-					if(pathDefFile.DefPathList.XmlPath[i].NAME == pathName)
+					// This compares against the PathName parameter, not the field of the same name
+					// that differs only in case.
+					if(pathDefFile.DefPathList.XmlPath[i].NAME == PathName)
 					{
 						pathNotFound = true;
 						auxPathName = pathDefFile.DefPathList.XmlPath[i].AuxPathLossPath;								
@@ -464,7 +463,7 @@ namespace RALNOZA.CalManager
 				}
 				if(!pathNotFound)
 				{				
-					throw new SystemException("Fail to find path:"+pathName);
+					throw new SystemException("Fail to find path:"+PathName);
 				}
 				return auxPathName;
 			}
@@ -533,7 +532,7 @@ namespace RALNOZA.CalManager
 				for(int i=0; i<pathDefFile.DefPathList.XmlPath.Count;i++)
 				{
 
-					if(pathDefFile.DefPathList.XmlPath[i].NAME == pathName)
+					if(pathDefFile.DefPathList.XmlPath[i].NAME == PathName)
 					{
 						foundFlag = true;
 						// A missing per-path instrument ID falls back to the global one.
@@ -548,7 +547,7 @@ namespace RALNOZA.CalManager
 					}
 				}
 				if(!foundFlag)
-					throw new Exception("Fail to find path :"+pathName);
+					throw new Exception("Fail to find path :"+PathName);
 				return calSignalGeneratorID;
 			}
 			catch(Exception eGetSigGenID)
@@ -567,14 +566,14 @@ namespace RALNOZA.CalManager
 			for(int i=0; i<pathDefFile.DefPathList.XmlPath.Count;i++)
 			{
 
-				if(pathDefFile.DefPathList.XmlPath[i].NAME == pathName)
+				if(pathDefFile.DefPathList.XmlPath[i].NAME == PathName)
 				{
 					foundFlag = true;					
 					calSigGenLevel = pathDefFile.DefPathList.XmlPath[i].InitSigGenLevel;
 				}
 			}			
 			if(!foundFlag)
-				throw new Exception("Fail to find path :"+pathName);							
+				throw new Exception("Fail to find path :"+PathName);							
 			return calSigGenLevel;
 		}
 
@@ -588,7 +587,7 @@ namespace RALNOZA.CalManager
 				bool foundFlag = false;
 				for(int i=0; i<pathDefFile.DefPathList.XmlPath.Count;i++)
 				{
-					if(pathDefFile.DefPathList.XmlPath[i].NAME == pathName)
+					if(pathDefFile.DefPathList.XmlPath[i].NAME == PathName)
 					{
 						foundFlag = true;
 						if(pathDefFile.DefPathList.XmlPath[i].PMResourceID == null)
@@ -602,7 +601,7 @@ namespace RALNOZA.CalManager
 					}
 				}
 				if(!foundFlag)
-					throw new Exception("Fail to find path :"+pathName);
+					throw new Exception("Fail to find path :"+PathName);
 				return calPwrMeterID;
 			}
 			catch(Exception eGetPwrMeterID)
@@ -698,7 +697,7 @@ namespace RALNOZA.CalManager
 			bool foundFlag = false;
 			for(int i=0; i<pathDefFile.DefPathList.XmlPath.Count;i++)
 			{
-				if(pathDefFile.DefPathList.XmlPath[i].NAME == pathName)
+				if(pathDefFile.DefPathList.XmlPath[i].NAME == PathName)
 				{
 					foundFlag = true;
                     if (pathDefFile.DefPathList.XmlPath[i].SAResourceID == null)
@@ -712,7 +711,7 @@ namespace RALNOZA.CalManager
 				}
 			}
 			if(!foundFlag)
-				throw new Exception("Fail to find path :"+pathName);
+				throw new Exception("Fail to find path :"+PathName);
 			return calSpecAnID;
 		}
 
@@ -724,14 +723,14 @@ namespace RALNOZA.CalManager
 			bool foundPath = false;
 			for(int i=0; i<pathDefFile.DefPathList.XmlPath.Count;i++)
 			{
-				if(pathDefFile.DefPathList.XmlPath[i].NAME == pathName)
+				if(pathDefFile.DefPathList.XmlPath[i].NAME == PathName)
 				{
 					foundPath = true;					
 					materType = pathDefFile.DefPathList.XmlPath[i].CalInstrumentType;
 				}
 			}			
 			if(!foundPath)
-				throw new Exception("Fail to find path :"+pathName);							
+				throw new Exception("Fail to find path :"+PathName);							
 			return materType;
 		}
 		#endregion 
@@ -923,7 +922,7 @@ namespace RALNOZA.CalManager
 
                 // Same sweep rules as the measured calibration, but every point gets the single
                 // assigned value instead of a measurement.
-                for (double Frequency = startFreq; Frequency < endFreq; Frequency = Frequency + stepSize)
+                for (double Frequency = startFreq; Frequency < endFreq && !(Frequency > stopFreq && sList.ContainsKey(Math.Round(stopFreq, 2))); Frequency = Frequency + stepSize)
                 {
 					//Abort Calibration
 					if (AbortMessage == true)
@@ -1062,7 +1061,7 @@ namespace RALNOZA.CalManager
 				// steps. Example: 800 to 850 step 20 measures 800, 820, 840, 850.
 				double endFreq = stopFreq + stepSize;
 
-                for (double Frequency = startFreq; Frequency < endFreq; Frequency = Frequency + stepSize)
+                for (double Frequency = startFreq; Frequency < endFreq && !(Frequency > stopFreq && sList.ContainsKey(Math.Round(stopFreq, 2))); Frequency = Frequency + stepSize)
                 {
 					double measurePower = 0;
 										
@@ -1391,7 +1390,7 @@ namespace RALNOZA.CalManager
 
 				double endFreq = stopFreq + stepSize;
 
-                for (double Frequency = startFreq; Frequency < endFreq; Frequency = Frequency + stepSize)
+                for (double Frequency = startFreq; Frequency < endFreq && !(Frequency > stopFreq && sList.ContainsKey(Math.Round(stopFreq, 2))); Frequency = Frequency + stepSize)
                 {
 					double measurePower = 0;
 					
