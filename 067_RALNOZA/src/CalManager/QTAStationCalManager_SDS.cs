@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace RALNOZA.CalManager
 {
@@ -306,7 +307,7 @@ namespace RALNOZA.CalManager
                         p.ID =  Convert.ToInt32(calPath.number);
                         p.TesterID = calPath.testerId;
                         p.UseCalCable = calPath.useCalCable == "true" ? true : false;
-                        p.AdditionalLoss = Convert.ToDouble(calPath.additionalLoss);
+                        p.AdditionalLoss = Convert.ToDouble(calPath.additionalLoss, CultureInfo.InvariantCulture);
                         p.CalCablePathName = calPath.calCablePathName;
                         p.CalDate = calPath.date;
 
@@ -317,9 +318,9 @@ namespace RALNOZA.CalManager
                         foreach (CalibrationDataCalConfigCalPathCalPoint calPoint in calPath.CalPoint)
                         {
                             Data d = new Data();
-                            d.Frequency = Convert.ToDouble(calPoint.freq);
-                            d.LossValue = Convert.ToDouble(calPoint.loss);
-                            d.DeltaValue = Convert.ToDouble(calPoint.delta);
+                            d.Frequency = Convert.ToDouble(calPoint.freq, CultureInfo.InvariantCulture);
+                            d.LossValue = Convert.ToDouble(calPoint.loss, CultureInfo.InvariantCulture);
+                            d.DeltaValue = Convert.ToDouble(calPoint.delta, CultureInfo.InvariantCulture);
                             p.DList.Data.Add(d);
                         }
 
@@ -360,7 +361,7 @@ namespace RALNOZA.CalManager
                 calConfig.CalPath[pathCount].useCalCable = (curPath.UseCalCable) ? "true" : "false";
                 calConfig.CalPath[pathCount].date = curPath.CalDate;
                 calConfig.CalPath[pathCount].dayLimit = "999";
-                calConfig.CalPath[pathCount].additionalLoss = curPath.AdditionalLoss.ToString();
+                calConfig.CalPath[pathCount].additionalLoss = curPath.AdditionalLoss.ToString(CultureInfo.InvariantCulture);
                 calConfig.CalPath[pathCount].calCablePathName = curPath.CalCablePathName;
                 calConfig.CalPath[pathCount].testerId = curPath.TesterID;
 
@@ -372,9 +373,9 @@ namespace RALNOZA.CalManager
                 foreach (Data curCalPoint in curPath.DList.Data)
                 {
                     calConfig.CalPath[pathCount].CalPoint[pointCount] = new CalibrationDataCalConfigCalPathCalPoint();
-                    calConfig.CalPath[pathCount].CalPoint[pointCount].freq = curCalPoint.Frequency.ToString();
-                    calConfig.CalPath[pathCount].CalPoint[pointCount].loss = curCalPoint.LossValue.ToString();
-                    calConfig.CalPath[pathCount].CalPoint[pointCount].delta = curCalPoint.DeltaValue.ToString();
+                    calConfig.CalPath[pathCount].CalPoint[pointCount].freq = curCalPoint.Frequency.ToString(CultureInfo.InvariantCulture);
+                    calConfig.CalPath[pathCount].CalPoint[pointCount].loss = curCalPoint.LossValue.ToString(CultureInfo.InvariantCulture);
+                    calConfig.CalPath[pathCount].CalPoint[pointCount].delta = curCalPoint.DeltaValue.ToString(CultureInfo.InvariantCulture);
                     pointCount++;
                 }
 
