@@ -28,7 +28,7 @@ namespace RALNOZA.TestResource
         private static QCCalManager.CalManager calManager;   // cal manager instance
         /// <summary>
         /// This flag decides whether GetPathLoss adds the auxiliary file's loss. Only the
-        /// AuxCalDataFileName setter sets it, and only when the file exists at the time of
+        /// AuxCalDataFileName setter sets it, to whether the file exists at the time of
         /// assignment.
         /// </summary>
         private static bool auxDataExist = false;
@@ -87,11 +87,10 @@ namespace RALNOZA.TestResource
                 else
                     QTALogMgr.Log("No valid auxiliary CalDataFileName assigned.");
 
-                // This replaces the shared manager for every instance. Settings made on the
-                // previous manager, such as those from Initialize, are not carried over to the new
-                // one.
-                calManager = null;
-                calManager = new RALNOZA.CalManager.CalManager();
+                // The shared manager is created only when none exists yet, so settings made on
+                // it, such as those from Initialize, and its event handlers are kept.
+                if (calManager == null)
+                    calManager = new RALNOZA.CalManager.CalManager();
                 if (calManager == null)
                     throw new System.IO.InvalidDataException("Fail to create CalManager.");
                 // The file must exist by this point, because the check above throws first and the
@@ -1365,13 +1364,11 @@ namespace RALNOZA.TestResource
         public string AuxCalDataFileName
         {
             get { return StationAuxCalDataFileName; }
-            // Setting a name that does not exist leaves the flag as it was, so earlier auxiliary
-            // data can stay in effect.
+            // Setting a name that does not exist clears the flag, so no auxiliary data is used.
             set
             {
                 StationAuxCalDataFileName = value;
-                if (System.IO.File.Exists(value))
-                    auxDataExist = true;
+                auxDataExist = System.IO.File.Exists(value);
             }
         }
 
