@@ -269,11 +269,7 @@ namespace RALNOZA.CYSAVO.RFSwitchStationAutoConfig
             {
                 string error;
 
-                if (swInterface.SetResourceForIRFSwitchDevice(out error, swIdent))
-                {
-                    swInterface.IRFSwitch_ConnectToSwitch(out error);
-                }
-                else
+                if (!swInterface.SetResourceForIRFSwitchDevice(out error, swIdent))
                 {
                     throw new Exception(error);
                 }
@@ -463,9 +459,9 @@ namespace RALNOZA.CYSAVO.RFSwitchStationAutoConfig
             {
 
                 RALNOZA.StationAutoConfig.StationAutoConfig PathConfigLib = new RALNOZA.StationAutoConfig.StationAutoConfig();
-                // chainIndex is passed through unchanged apart from the cast to int. Unlike
-                // ConnectDutChainsPaths, there is no translation from a bit position.
-                PathConfigLib.ConnectSingleDutChainPath(dut, (int)chainIndex, termType);
+                // chainIndex is 1-based, so it is cast to int and lowered by one to the zero-based
+                // chain index. Unlike ConnectDutChainsPaths, there is no translation from a bit position.
+                PathConfigLib.ConnectSingleDutChainPath(dut, (int)chainIndex - 1, termType);
             }
             catch (Exception e)
             {
