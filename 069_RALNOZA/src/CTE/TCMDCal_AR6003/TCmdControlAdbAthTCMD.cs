@@ -438,9 +438,9 @@ using System.Runtime.InteropServices;
             }
             else
             {
-                // The double is formatted with the current culture, so a comma decimal separator
-                // would reach the tool.
-                args = String.Format(" shell {0} -i {1} --tx {2} --txfreq {3} --txrate {4} --txpwr {5} --mode {6} --aifsn {7}", tcmdFullpath, devName, txModeStr, freq, (int)rateIdx, pcdacOrPwr, modeStr, aifsn);
+                // The double is formatted with the invariant culture, so the tool always sees a
+                // period decimal separator.
+                args = String.Format(System.Globalization.CultureInfo.InvariantCulture, " shell {0} -i {1} --tx {2} --txfreq {3} --txrate {4} --txpwr {5} --mode {6} --aifsn {7}", tcmdFullpath, devName, txModeStr, freq, (int)rateIdx, pcdacOrPwr, modeStr, aifsn);
             }
 
             return proc.SpawnProcess(tcmdPrefix, adbPath, args, false, string.Empty, string.Empty, timeout, true, true, out stdout, out stderr, out stdinput);
