@@ -256,8 +256,14 @@ namespace RALNOZA.CYSAVO.TCMDCal_AR6003
                 }
 
                 tcmdCtrl.ContinueTX(freq, tpcType, rateIdx, txMode, pwr);
-                measuredPower = GetTxPowerFromTestEquip(freq, rateIdx);
-                tcmdCtrl.ContinueTXOff();
+                try
+                {
+                    measuredPower = GetTxPowerFromTestEquip(freq, rateIdx);
+                }
+                finally
+                {
+                    tcmdCtrl.ContinueTXOff();
+                }
 
                 measuredPower = Math.Round(measuredPower, 3);
                 // Accuracy is computed only when tpcType is 0. Otherwise it stays -999.99.
