@@ -98,8 +98,8 @@ namespace CSTCore.CommonEnums
         NONE,
         MSCHAP,
         MSCHAPV2,
-        GTC = 2,
-        PAP
+        GTC = 4,
+        PAP = 3
     }
 
     public enum WLANEnterpriseSecurityAcceptedProtocols
