@@ -153,11 +153,18 @@ namespace CSTCore.Connections
                         if (i == retry_count - 1)
                             throw;
                         Thread.Sleep(10000);
+                        request = (HttpWebRequest)WebRequest.Create(url);
+                        request.Method = "GET";
+                        if (this.useBasicAuthentication)
+                        {
+                            request.Credentials = new NetworkCredential(basicAuthenticationUsername, basicAuthenticationPassword);
+                        }
                     }
                 }
 
                 // Send Request to server and get response
-                response = (HttpWebResponse)request.GetResponse();
+                if (response == null)
+                    response = (HttpWebResponse)request.GetResponse();
 
                 // Get the response stream
                 Stream receiveStream = response.GetResponseStream();
