@@ -177,11 +177,15 @@ namespace CSTCore.Connections
 
             Logger.EnqueueSpecialLogText("Connected to Serial Port - " + comPortNo, logIdentifier);
 
+            // Reset here so a receive thread started by a later Connect runs after an earlier
+            // Close.
+            keepReceiving = true;
             receiveThread = new Thread(ReceiveThread);
             receiveThread.IsBackground = true;
             receiveThread.Start();
 
-            // The initial wait uses the expectedPrompt field, not the parameter of this method.
+            // The initial wait uses the expectedPrompt parameter of this method.
+            this.expectedPrompt = expectedPrompt;
             Receive(initialDataReceiveTimeoutMs);
 
             return new ConnectionOutput { DataReceived = response, CommandSent = "", Prompt = prompt };
@@ -189,9 +193,6 @@ namespace CSTCore.Connections
 
         private void ReceiveThread()
         {
-            // Reset here so a receive thread started by a later Connect runs after an earlier
-            // Close.
-            keepReceiving = true;
             string msg = "";
 
             while (keepReceiving)
@@ -402,7 +403,7 @@ namespace CSTCore.Connections
         /// </summary>
         public void Close()
         {
-            if (!IsConnected)
+            if (serialObj == null)
             {
                 return;
             }
@@ -491,7 +492,7 @@ namespace CSTCore.Connections
                 // With skipCommandInResponse, only the first line containing the sent command is
                 // dropped as its echo. commandSent is then replaced by that echoed line, so the
                 // returned CommandSent shows what the device printed.
-                if (isCommandEcho && linesReceived[i].Contains(commandSent) && skipCommandInResponse)
+                if (isCommandEcho && !string.IsNullOrEmpty(commandSent) && linesReceived[i].Contains(commandSent) && skipCommandInResponse)
                 {
                     commandSent = linesReceived[i];
                     isCommandEcho = false;
