@@ -65,9 +65,18 @@ namespace CSTCore.Connections
                             }
                             UInt32 dataTotalLen = BitConverter.ToUInt32(rBuffer, 0);
 
-                            //receive the data content: dataout, size: dataout.length
-                            bytes = stream.Read(dataout, 0, dataout.Length); //1024
-                            rstMsg.AppendFormat("{0}", Encoding.ASCII.GetString(dataout, 0, bytes));
+                            //receive the data content: dataout, size: dataTotalLen, in chunks of dataout.length
+                            rLen = 0;
+                            while (rLen < dataTotalLen)
+                            {
+                                bytes = stream.Read(dataout, 0, (int)Math.Min((long)dataout.Length, (long)dataTotalLen - rLen)); //1024
+                                if (bytes <= 0)
+                                {
+                                    break;
+                                }
+                                rLen += bytes;
+                                rstMsg.AppendFormat("{0}", Encoding.ASCII.GetString(dataout, 0, bytes));
+                            }
                         } while (stream.DataAvailable);
                     }
                 }
