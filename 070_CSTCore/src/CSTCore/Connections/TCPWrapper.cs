@@ -259,6 +259,11 @@ namespace CSTCore.Connections
 
         public void Destroy()
         {
+            if (currentOpenTcpSocketsDict.ContainsKey(tcpPortInfo) &&
+                currentOpenTcpSocketsDict[tcpPortInfo].TCPClientObj != tcpPortObject.TCPClientObj)
+            {
+                return;
+            }
             this.CloseTCPSocketIfOpen();
         }
 
