@@ -347,8 +347,8 @@ Port :                   {1}
 
             if (receiveState == ReceiveState.NORMAL)
             {
-                // 255 is IAC. Every IAC is treated as a three-byte command, so a doubled IAC (a
-                // literal 0xFF) or a two-byte command such as GA eats the following data byte.
+                // 255 is IAC. It starts a command, and the byte after it decides how long that
+                // command is (a doubled IAC is a literal 0xFF data byte).
                 if (b == 255)
                 {
                     receiveState = ReceiveState.COMMAND_VERB;
@@ -358,14 +358,41 @@ Port :                   {1}
             }
             else if (receiveState == ReceiveState.COMMAND_VERB)
             {
-                lastCommandVerb = b;
-                receiveState = ReceiveState.COMMAND_VALUE;
+                if (b == 255)
+                {
+                    normalReceiveDataList.Add(b);
+                    receiveState = ReceiveState.NORMAL;
+                }
+                else if (b == (byte)TelnetProtocol.WILL || b == (byte)TelnetProtocol.WONT || b == (byte)TelnetProtocol.DO || b == (byte)TelnetProtocol.DONT)
+                {
+                    lastCommandVerb = b;
+                    receiveState = ReceiveState.COMMAND_VALUE;
+                }
+                else if (b == 250)
+                {
+                    receiveState = ReceiveState.SUBNEGOTIATION;
+                }
+                else
+                {
+                    receiveState = ReceiveState.NORMAL;
+                }
             }
             else if (receiveState == ReceiveState.COMMAND_VALUE)
             {
                 lastCommandValue = b;
                 HandleCommand(lastCommandVerb, lastCommandValue);
                 receiveState = ReceiveState.NORMAL;
+            }
+            else if (receiveState == ReceiveState.SUBNEGOTIATION)
+            {
+                if (b == 255)
+                {
+                    receiveState = ReceiveState.SUBNEGOTIATION_IAC;
+                }
+            }
+            else if (receiveState == ReceiveState.SUBNEGOTIATION_IAC)
+            {
+                receiveState = (b == 240) ? ReceiveState.NORMAL : ReceiveState.SUBNEGOTIATION;
             }
         }
 
@@ -557,7 +584,9 @@ Port :                   {1}
         {
             NORMAL = 0,
             COMMAND_VERB,
-            COMMAND_VALUE
+            COMMAND_VALUE,
+            SUBNEGOTIATION,
+            SUBNEGOTIATION_IAC
         }
     }
 }
