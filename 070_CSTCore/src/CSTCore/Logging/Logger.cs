@@ -94,9 +94,11 @@ namespace CSTCore.Logging
 
             lock (logMessageQueue)
             {
-                // Every message's TestCaseLogFilePath is overwritten here, whatever the caller
-                // set.
-                logMessage.TestCaseLogFilePath = "C:\\Temp\\CSTLog.txt";
+                // A message whose caller set no TestCaseLogFilePath gets the default path here.
+                if (string.IsNullOrEmpty(logMessage.TestCaseLogFilePath))
+                {
+                    logMessage.TestCaseLogFilePath = "C:\\Temp\\CSTLog.txt";
+                }
                 logMessageQueue.Enqueue(logMessage);
                 // The event is set inside the lock, so it cannot interleave with the reset in
                 // NotificationThread.
@@ -273,6 +275,7 @@ namespace CSTCore.Logging
             while (true)
             {
                 Thread.Sleep(10);
+                int reportedCount = -1;
                 lock (logMessageQueue)
                 {
                     if (logMessageQueue.Count <= maxMessageCountAllowed)
@@ -284,8 +287,12 @@ namespace CSTCore.Logging
                     if (sw.GetElapsedTime().TotalMilliseconds > 250)
                     {
                         sw.Reset();
-                        EnqueueVerboseText(logMessageQueue.Count + " messages in the queue");
+                        reportedCount = logMessageQueue.Count;
                     }
+                }
+                if (reportedCount >= 0)
+                {
+                    EnqueueVerboseText(reportedCount + " messages in the queue");
                 }
             }
 
