@@ -52,8 +52,8 @@ namespace CSTCore.Logging
         public void Shutdown()
         {
             enabled = false;
-            // Waits until the timer has flushed the buffer. This loops forever if the append keeps
-            // failing, because the buffer is kept for a retry.
+            // Waits until the timer has flushed the buffer. Once disabled, a failed append drops the
+            // buffer instead of keeping it for a retry, so this wait ends.
             while (queuedText.Length > 0) 
             {
                 Thread.Sleep(100);
@@ -66,9 +66,9 @@ namespace CSTCore.Logging
             {
                 if (queuedText.Length > 0)
                 {
-                    if (FileUtils.AppendAllTextWithRetry(filename, queuedText.ToString()))
+                    if (FileUtils.AppendAllTextWithRetry(filename, queuedText.ToString()) || !enabled)
                     {
-                        // Cleared only on success, so a failed write is retried on the next tick.
+                        // Cleared on success, or after shutdown; otherwise a failed write is retried on the next tick.
                         queuedText.Clear();
                     }
                 }
