@@ -1102,8 +1102,8 @@ namespace CSTCore.Utils
             // Opens a shell with nothing after "shell", so it stays open for the commands sent
             // next.
             streamingCommand.StartInteractiveProcess( adbExecutable, string.Format( "-s {0} shell {1}", deviceId, "" ), "", 100 );
-            // The folder is fixed. The remotePath argument is never used by this method.
-            streamingCommand.SendInteractiveCommand( "cd data/Temp/Bluetooth/", 200 );
+            // Changes to the folder given by remotePath.
+            streamingCommand.SendInteractiveCommand( string.Format( "cd {0}", remotePath ), 200 );
 
             // The whole folder gets 10 s to print all its hashes. Output after that is not
             // captured.
@@ -1135,9 +1135,9 @@ namespace CSTCore.Utils
         /// </returns>
         public void SetFileGroup( string filename, string group )
         {
-            // Format is "chown user.group". The group argument goes in the first slot, and
-            // GetFileUser's value goes second.
-            RunShellCommand( string.Format( "chown {0}.{1} {2}", group, GetFileUser( filename ), filename ) );
+            // Format is "chown user.group". GetFileUser's value goes in the first slot, and the
+            // group argument goes second.
+            RunShellCommand( string.Format( "chown {0}.{1} {2}", GetFileUser( filename ), group, filename ) );
         }
 
         /// <summary>
@@ -1173,9 +1173,9 @@ namespace CSTCore.Utils
         /// </returns>
         public void SetFileUser( string filename, string user )
         {
-            // GetFileGroup's value goes in the first slot of "chown a.b", and user goes in the
+            // user goes in the first slot of "chown a.b", and GetFileGroup's value goes in the
             // second.
-            RunShellCommand( string.Format( "chown {0}.{1} {2}", GetFileGroup( filename ), user, filename ) );
+            RunShellCommand( string.Format( "chown {0}.{1} {2}", user, GetFileGroup( filename ), filename ) );
         }
 
         /// <summary>
