@@ -127,7 +127,7 @@ namespace CSTCore.Utils
         {
             byte[] aBytes = (BitConverter.GetBytes(value));
             StringBuilder str = new StringBuilder();
-            for (int i = 0; i < (aBytes.Length / 2); i++)
+            for (int i = 0; i < aBytes.Length; i++)
             {
                 str.Append(" ");
                 str.Append("0x" + aBytes[i].ToString("X2"));
