@@ -32,6 +32,7 @@ namespace CSTCore.Utils
                     try
                     {
                         Directory.Delete(path, recursive);
+                        lastEx = null;
 
                     }
                     catch (Exception ex)
