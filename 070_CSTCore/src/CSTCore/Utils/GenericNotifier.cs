@@ -51,10 +51,10 @@ namespace CSTCore.Utils
         {
             lock (observers)
             {
-                // Observers are called while the lock is held. The lock is re-entrant, but an
-                // observer that registers or unregisters on this notifier from its callback
-                // changes the list during the foreach, which raises InvalidOperationException.
-                foreach (var observer in observers)
+                // Observers are called while the lock is held. The lock is re-entrant, and the
+                // foreach walks a copy of the list, so an observer may register or unregister
+                // on this notifier from its callback.
+                foreach (var observer in observers.ToArray())
                 {
                     observer.NotifyObserver(arg.DeepCopy());
                 }
@@ -113,7 +113,7 @@ namespace CSTCore.Utils
         {
             lock (observers)
             {
-                foreach (var observer in observers)
+                foreach (var observer in observers.ToArray())
                 {
                     observer.NotifyObserver(arg);
                 }
