@@ -159,9 +159,9 @@ namespace CSTCore.Utils
             {
 
                 // After the checks above, timeSec is either positive or 0 or below with a positive
-                // byte count. Any non-zero time chooses -t, and the byte count is used only when
-                // timeSec is exactly 0.
-                if (timeSec != 0)
+                // byte count. Any positive time chooses -t, and the byte count is used when
+                // timeSec is 0 or below.
+                if (timeSec > 0)
                 {
                     if (lengthOfBufferToReadOrWrite > 0)
                     {
@@ -221,7 +221,7 @@ namespace CSTCore.Utils
             }
             else if (wlanTrafficType == WLANTrafficType.UDP)
             {
-                if (timeSec != 0)
+                if (timeSec > 0)
                 {
                     if (lengthOfBufferToReadOrWrite > 0)
                     {
