@@ -62,11 +62,13 @@ namespace CSTCore.Utils
             // command text.
             PingShellArgument.Check(ipAddress);
             PingShellArgument.Check(iface);
-            // With IPv6, the interface is appended after '%' as a scope id. A null iface gives the
-            // bare text "ipaddr%".
+            // With IPv6, the interface is appended after '%' as a scope id. A null iface leaves the
+            // address without a scope id.
             if (ipAddrVersion == CommonEnums.IPAddressVersion.IPv6)
             {
-                cmd = string.Format("ping6 -c {0} -s {1} {2}%{3}", count, pingSize, ipAddress, iface);
+                cmd = string.IsNullOrEmpty(iface)
+                    ? string.Format("ping6 -c {0} -s {1} {2}", count, pingSize, ipAddress)
+                    : string.Format("ping6 -c {0} -s {1} {2}%{3}", count, pingSize, ipAddress, iface);
             }
 
 
@@ -220,7 +222,7 @@ namespace CSTCore.Utils
             this.parseOutputPacketsTransmitted++;
             // The "." in the address part matches any character, not only a literal dot. Group 3
             // is the time comparator and group 4 is the time in ms.
-            string pattern = @"[0-9]+[\s]+bytes[\s]+from[\s]+([0-9]+.[0-9]+.[0-9]+.[0-9]+):[\s]+.*seq=([0-9]+)[\s]ttl=[0-9]+[\s]+time([><=])([0-9.]+)[\s]ms";
+            string pattern = @"[0-9]+[\s]+bytes[\s]+from[\s]+([0-9]+.[0-9]+.[0-9]+.[0-9]+|[0-9a-fA-F:%]+):[\s]+.*seq=([0-9]+)[\s]ttl=[0-9]+[\s]+time([><=])([0-9.]+)[\s]ms";
 
             Match regMatch = Regex.Match(line, pattern);
             if (!regMatch.Success)
@@ -303,9 +305,8 @@ namespace CSTCore.Utils
         {
             PingShellArgument.Check(ipAddress);
             string extraArg = string.Format("-c {0} -s {1} {2}", count, pingSize, ipAddress);
-            // The timeout is fixed at 60 s whatever the count, so a long run can end before ping
-            // finishes.
-            string output = this.linuxShellWrapper.RunShellCommand("ping " + extraArg, 60000, false);
+            // The timeout is at least 60 s and grows with count, so a long run can finish.
+            string output = this.linuxShellWrapper.RunShellCommand("ping " + extraArg, Math.Max(60000, count * blockingPingTimeoutPerPingMs), false);
 
             return output;
         }
@@ -572,7 +573,7 @@ namespace CSTCore.Utils
 
             this.parseOutputPacketsTransmitted++;
             //Windows8.1 ping output has removed spaces from before ':'
-            pattern = @"Reply[\s]+from[\s]+([0-9]+.[0-9]+.[0-9]+.[0-9]+):[\s]+bytes=[0-9]+[\s]+time([><=])([0-9]+).*TTL=[0-9.]+";
+            pattern = @"Reply[\s]+from[\s]+([0-9]+.[0-9]+.[0-9]+.[0-9]+|[0-9a-fA-F:%]+):[\s]+(?:bytes=[0-9]+[\s]+)?time([><=])([0-9]+)(?:.*TTL=[0-9.]+)?";
 
             Match regMatch = Regex.Match(line, pattern);
             if (!regMatch.Success)
