@@ -87,30 +87,33 @@ namespace CSTCore.Utils
         /// </summary>
         public void SetupWaitForPattern(string tag, List<string> waitPatternList, bool reset = true, bool collectStatsOnly = false, bool patternsAreWanted = true)
         {
-            this.AddTagIfNeeded(tag);
-
-            if (reset)
+            lock (this.syncRoot)
             {
-                this.tagToProcessOutputObserverInfoMap[tag].Clear();
-            }
+                this.AddTagIfNeeded(tag);
 
-            foreach (string waitPattern in waitPatternList)
-            {
-                //Note: not resetting the count here
-                if (!this.tagToProcessOutputObserverInfoMap[tag].ContainsKey(waitPattern))
+                if (reset)
                 {
-                    this.tagToProcessOutputObserverInfoMap[tag].Add(
-                        waitPattern, 
-                        new ProcessOutputObserverInfo(
-                            waitPattern,
-                            collectStatsOnly,
-                            count: 0,
-                            wanted: patternsAreWanted));
+                    this.tagToProcessOutputObserverInfoMap[tag].Clear();
                 }
+
+                foreach (string waitPattern in waitPatternList)
+                {
+                    //Note: not resetting the count here
+                    if (!this.tagToProcessOutputObserverInfoMap[tag].ContainsKey(waitPattern))
+                    {
+                        this.tagToProcessOutputObserverInfoMap[tag].Add(
+                            waitPattern, 
+                            new ProcessOutputObserverInfo(
+                                waitPattern,
+                                collectStatsOnly,
+                                count: 0,
+                                wanted: patternsAreWanted));
+                    }
+                }
+                this.tagToGotAnyPatternMap[tag].Reset();
+                this.tagToGotAllPatternsMap[tag].Reset();
+                this.tagToGotAnyUnwantedPatternMap[tag].Reset();
             }
-            this.tagToGotAnyPatternMap[tag].Reset();
-            this.tagToGotAllPatternsMap[tag].Reset();
-            this.tagToGotAnyUnwantedPatternMap[tag].Reset();
         }
 
         public bool WaitForAnyPattern(int timeoutMs)
@@ -166,6 +169,7 @@ namespace CSTCore.Utils
             this.AddTagIfNeeded(tag);
             Dictionary<string, ProcessOutputObserverInfo> returnMap =
                 new Dictionary<string, ProcessOutputObserverInfo>();
+            lock (this.syncRoot)
             foreach (string patternString in this.tagToProcessOutputObserverInfoMap[tag].Keys)
             {
                 returnMap.Add(patternString, this.tagToProcessOutputObserverInfoMap[tag][patternString]);
@@ -181,6 +185,7 @@ namespace CSTCore.Utils
         public void ResetStats(string tag)
         {
             this.AddTagIfNeeded(tag);
+            lock (this.syncRoot)
             foreach (string patternString in this.tagToProcessOutputObserverInfoMap[tag].Keys)
             {
                 this.tagToProcessOutputObserverInfoMap[tag][patternString].Reset();
@@ -227,6 +232,7 @@ namespace CSTCore.Utils
             // are three WaitHandle state machines with are state variables that
             // indicate that patterns have been matched.
 
+            lock (this.syncRoot)
             foreach (string tag in this.tagToProcessOutputObserverInfoMap.Keys)
             {
                 // A tag with no patterns never signals "all patterns", even though none are
@@ -278,23 +284,26 @@ namespace CSTCore.Utils
         {
             // Every public entry point calls this first, so the four maps always hold the same
             // tags and lookups by tag cannot fail.
-            if (!this.tagToProcessOutputObserverInfoMap.ContainsKey(tag))
+            lock (this.syncRoot)
             {
-                this.tagToProcessOutputObserverInfoMap.Add(
-                    tag,
-                    new Dictionary<string, ProcessOutputObserverInfo>());
-            }
-            if (!this.tagToGotAnyPatternMap.ContainsKey(tag))
-            {
-                this.tagToGotAnyPatternMap.Add(tag, new AutoResetEvent(false));
-            }
-            if (!this.tagToGotAllPatternsMap.ContainsKey(tag))
-            {
-                this.tagToGotAllPatternsMap.Add(tag, new AutoResetEvent(false));
-            }
-            if (!this.tagToGotAnyUnwantedPatternMap.ContainsKey(tag))
-            {
-                this.tagToGotAnyUnwantedPatternMap.Add(tag, new AutoResetEvent(false));
+                if (!this.tagToProcessOutputObserverInfoMap.ContainsKey(tag))
+                {
+                    this.tagToProcessOutputObserverInfoMap.Add(
+                        tag,
+                        new Dictionary<string, ProcessOutputObserverInfo>());
+                }
+                if (!this.tagToGotAnyPatternMap.ContainsKey(tag))
+                {
+                    this.tagToGotAnyPatternMap.Add(tag, new AutoResetEvent(false));
+                }
+                if (!this.tagToGotAllPatternsMap.ContainsKey(tag))
+                {
+                    this.tagToGotAllPatternsMap.Add(tag, new AutoResetEvent(false));
+                }
+                if (!this.tagToGotAnyUnwantedPatternMap.ContainsKey(tag))
+                {
+                    this.tagToGotAnyUnwantedPatternMap.Add(tag, new AutoResetEvent(false));
+                }
             }
         }
 
@@ -302,5 +311,6 @@ namespace CSTCore.Utils
         private Dictionary<string, AutoResetEvent> tagToGotAnyPatternMap = new Dictionary<string, AutoResetEvent>();
         private Dictionary<string, AutoResetEvent> tagToGotAllPatternsMap = new Dictionary<string, AutoResetEvent>();
         private Dictionary<string, AutoResetEvent> tagToGotAnyUnwantedPatternMap = new Dictionary<string, AutoResetEvent>();
+        private readonly object syncRoot = new object();
     }
 }
