@@ -152,8 +152,11 @@ namespace CSTCore.Utils
             interactiveCommandEndPatternOccurrence = 0;
 
             // Clear output buffers
-            sbOutput = new StringBuilder();
-            sbError = new StringBuilder();
+            ClearCurrentOutput();
+
+            // Clear end signals left by an earlier command whose wait timed out
+            outputWaitHandle.Reset();
+            errorWaitHandle.Reset();
 
             // Send the command
             interactiveProcessStream.WriteLine(command);
