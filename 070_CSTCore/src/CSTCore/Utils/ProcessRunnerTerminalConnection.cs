@@ -271,6 +271,8 @@ namespace CSTCore.Utils
                 sbOutput = new StringBuilder();
             }
 
+            outputWaitHandle.Reset();
+
             this.connection.SendString(command + "\r\n");
 
             CheckOutput(outputWaitTimeMs);
