@@ -274,7 +274,7 @@ namespace CSTCore.Utils
             }
             string newSearchString = searchStringPart1 + searchStringPart2;
             int changeInLength = searchString.Length - newSearchString.Length;
-            offset = offset - changeInLength;
+            offset = Math.Max(0, offset - changeInLength);
 
             return newSearchString;
         }
