@@ -480,13 +480,13 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 {
                     string mnemonic = string.Format("RFC_RGF.<{0}>.RX_ETYPE_TBL_.<{1}>.CFG_VEC.edge_iref{2}", device_id, rxEdgeTbl, i + 1);
                     string mnemonic_pwdn = string.Format("RFC_RGF.<{0}>.RX_ETYPE_TBL_.<{1}>.CFG_VEC.edge_iref{2}_pwdn", device_id, rxEdgeTbl, i + 1);
-                    chipCommand.regUint32MnemonicWrite("WDelegete-0", mnemonic, rxEdgeValue[i], true);
-                    chipCommand.regUint32MnemonicWrite("WDelegete-0", mnemonic_pwdn, rxEdgeValue[i] > 0 ? (uint)0 : (uint)1, true);
+                    chipCommand.regUint32MnemonicWrite(interfaceName, mnemonic, rxEdgeValue[i], true);
+                    chipCommand.regUint32MnemonicWrite(interfaceName, mnemonic_pwdn, rxEdgeValue[i] > 0 ? (uint)0 : (uint)1, true);
                 }
                 string mnemonic_switch = string.Format("RFC_RGF.<{0}>.RX_ETYPE_TBL_.<{1}>.CFG_VEC.edge_swch", device_id, rxEdgeTbl);
                 // The switch is turned on when either iref value is nonzero and off only when both
                 // are 0.
-                chipCommand.regUint32MnemonicWrite("WDelegete-0", mnemonic_switch, (rxEdgeValue[0]|rxEdgeValue[1]) > 0 ? (uint)1 : (uint)0, true);
+                chipCommand.regUint32MnemonicWrite(interfaceName, mnemonic_switch, (rxEdgeValue[0]|rxEdgeValue[1]) > 0 ? (uint)1 : (uint)0, true);
             }
             catch (Exception Exc)
             {
@@ -505,12 +505,12 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                 {
                     string mnemonic = string.Format("RFC_RGF.<{0}>.RX_DTYPE_TBL_.<{1}>.CFG_VEC.x4_iref{2}", device_id, rxDtypeTbl, i + 1);
                     string mnemonic_pwdn = string.Format("RFC_RGF.<{0}>.RX_DTYPE_TBL_.<{1}>.CFG_VEC.x4_iref{2}_pwdn", device_id, rxDtypeTbl, i + 1);
-                    chipCommand.regUint32MnemonicWrite("WDelegete-0", mnemonic, rxDtypeValue[i], true);
-                    chipCommand.regUint32MnemonicWrite("WDelegete-0", mnemonic_pwdn, rxDtypeValue[i] > 0 ? (uint)0 : (uint)1, true);
+                    chipCommand.regUint32MnemonicWrite(interfaceName, mnemonic, rxDtypeValue[i], true);
+                    chipCommand.regUint32MnemonicWrite(interfaceName, mnemonic_pwdn, rxDtypeValue[i] > 0 ? (uint)0 : (uint)1, true);
                 }
                 string mnemonic_switch = string.Format("RFC_RGF.<{0}>.RX_DTYPE_TBL_.<{1}>.CFG_VEC.x4_swch", device_id, rxDtypeTbl);
                 // The switch is on if either x4 iref value is nonzero.
-                chipCommand.regUint32MnemonicWrite("WDelegete-0", mnemonic_switch, (rxDtypeValue[0] | rxDtypeValue[1]) > 0 ? (uint)1 : (uint)0, true);
+                chipCommand.regUint32MnemonicWrite(interfaceName, mnemonic_switch, (rxDtypeValue[0] | rxDtypeValue[1]) > 0 ? (uint)1 : (uint)0, true);
             }
             catch (Exception Exc)
             {
