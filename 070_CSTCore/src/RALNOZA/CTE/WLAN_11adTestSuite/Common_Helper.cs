@@ -958,7 +958,6 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             readATSver = responses[1];
                             responses = readATSver.Split('-');
                             readATSver = responses[0];
-                            _result = true;
                             Int32 tt = int.Parse(readATSver.Replace("0x", string.Empty), NumberStyles.HexNumber);
                             if (tt != System.Convert.ToInt32(atsVersion))
                                 return false;
@@ -987,7 +986,6 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             readATSver = responses[1];
                             responses = readATSver.Split('-');
                             readATSver = responses[0];
-                            _result = true;
                             Int32 ww = int.Parse(readATSver.Replace("0x", string.Empty), NumberStyles.HexNumber);
                             // Only the first byte read back is compared with the full decimal
                             // value, so this can match only when that value fits in one byte.
@@ -1014,7 +1012,6 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             readATSver = responses[1];
                             responses = readATSver.Split('-');
                             readATSver = responses[0];
-                            _result = true;
                             Int32 bb = int.Parse(readATSver.Replace("0x", string.Empty), NumberStyles.HexNumber);
                             if (bb != System.Convert.ToInt32(productVersion))
                                 return false;
@@ -1039,7 +1036,6 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             readATSver = responses[1];
                             responses = readATSver.Split('-');
                             readATSver = responses[0];
-                            _result = true;
                             Int32 aa = int.Parse(readATSver.Replace("0x", string.Empty), NumberStyles.HexNumber);
                             if (aa != System.Convert.ToInt32(testDLLVersion))
                                 return false;
@@ -1064,7 +1060,6 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                             readATSver = responses[1];
                             responses = readATSver.Split('-');
                             readATSver = responses[0];
-                            _result = true;
                             Int32 cc = int.Parse(readATSver.Replace("0x", string.Empty), NumberStyles.HexNumber);
                             if (cc != System.Convert.ToInt32(FlowsDLLVersion))
                                 return false;
@@ -1473,7 +1468,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
                     chipCommand.Set_Driver_Mode("WBE_MODE");
                     // The driver is switched to WBE mode first so the firmware variable can be
                     // read after the flash update.
-                    chipCommand.regUint32MnemonicRead("WDelegete-0", "FW.g_bb_temperature_delta", out tempTemp, true);
+                    chipCommand.regUint32MnemonicRead(intefaceName, "FW.g_bb_temperature_delta", out tempTemp, true);
                     // The firmware delta is rebuilt from the two flash values: (ambient code −
                     // chip code) / 100, shifted left 13 bits. For example, 2537 − 2400 = 137, 137
                     // / 100 = 1, and 1 << 13 = 8192. The subtraction is unsigned, and the division
@@ -1631,7 +1626,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
 
                     //Read BB temperature form driver
                     chipCommand.sendWMI_FlowCommand("preset", "2", out ress);
-                    chipCommand.regUint32MnemonicRead("WDelegete-0", "FW.g_bb_temperature_delta", out tempTemp, true);
+                    chipCommand.regUint32MnemonicRead(intefaceName, "FW.g_bb_temperature_delta", out tempTemp, true);
                     // The expected delta is derived the same way as in the wiburn variant, e.g.
                     // (2537 − 2400) / 100 << 13 = 8192. Only the low 16 bits are compared.
                     reg = ((Convert.ToUInt32(rd_BBCode_Flash) - Convert.ToUInt32(rd_BB_temp_Flash)) / 100) << 13;
