@@ -199,14 +199,14 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
 				getWIGIGTestBox();
                 QTALogMgr.Debug("powerLevel: " + powerLevel);
                 WIGIGTestBox.TxSetVSACaptureTime(captureTimeMSec);
-                // Receives the frequency and the requested power as separate arguments; the path
-                // loss looked up above is not passed in.
-                WIGIGTestBox.TxMeasureEvm(mcs, power, powerLevel, vsaTriggerLevel, numAverages, chEstimationMethod,
+                // Receives the frequency and the expected level as separate arguments; the expected
+                // level is the requested power less the path loss looked up above.
+                WIGIGTestBox.TxMeasureEvm(mcs, power, (powerLevel - pathLoss), vsaTriggerLevel, numAverages, chEstimationMethod,
 					out evm, out maxEvm, out minEvm, out evmDataRate, out avgTxPower);
 
 				// round power to 2 digits
 				evm         = Math.Round(evm, 2); // instrument displays in 2 digits
-				avgTxPower  = Math.Round(avgTxPower, 2); // instrument displays in 2 digits
+				avgTxPower  = Math.Round(avgTxPower + pathLoss, 2); // instrument displays in 2 digits
 
 				// round power to 2 digits
 				maxEvm      = Math.Round(maxEvm, 2); // instrument displays in 2 digits
