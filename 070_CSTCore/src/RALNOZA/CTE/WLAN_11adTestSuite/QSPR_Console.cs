@@ -53,7 +53,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         /// Write QSPR Error Console
         /// </summary>
         /// <param name="msg">Message need to dhow in Error Console</param>
-        private string nameErrorConsole = "ErrorTest";
+        private string nameErrorConsole = "Error";
 
         public bool writeErrorConsole(string msg)
         {
