@@ -644,6 +644,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
         Thread.Sleep(SIP_Testing.waitSA);
         double pathLoss = QTAStationCalMgr.GetPathLoss(this.calTxIFpath, this.LO_Freq * 1000.0);
+        uint savedXifDeviceID = this.DUT_Prop.XifDeviceID;
         // Each of the 8 XIFs in turn gets its own switch path and a sweep of the 16 LO gc mux
         // settings. The setting closest to the middle target, targetLOpower[1], is kept.
         for (this.DUT_Prop.XifDeviceID = 0U; this.DUT_Prop.XifDeviceID <= 7U; ++this.DUT_Prop.XifDeviceID)
@@ -658,6 +659,10 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
           for (gcMux = 0U; gcMux <= 15U; ++gcMux)
           {
             this.chipCommand.sendWMI_UTCommand("c", "hwd_lo_gc_mux_config", xifGroup.ToString() + ",1," + gcMux.ToString(), out responseValues);
+            Common_Helper.spectrumAnalyzer.StartSweep();
+            Thread.Sleep(SIP_Testing.waitSA);
+            Common_Helper.spectrumAnalyzer.SetMarker(SAAbsolutePosition.Absolute, SAPositionOffset.AbsolutePositionReference, 0.0, SAFrequencyUnit.HZ);
+            Common_Helper.spectrumAnalyzer.WaitCommandComplete(-1);
             loPower = Math.Round(Common_Helper.spectrumAnalyzer.GetMarkerLevel() + pathLoss, 3);
             this.chipCommand.sendWMI_FlowCommand("Measure_Temperature", "1", out valData);
             string[] strArray = valData.Split(',');
@@ -677,6 +682,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
           }
           SIP_Testing.QSPRConsole.writeDevmonConsole("Best LO power for xif[" + this.DUT_Prop.XifDeviceID.ToString() + "] and LO gc mux [" + LO_idx_burn[this.DUT_Prop.XifDeviceID].ToString() + "]=" + LO_idx_power[this.DUT_Prop.XifDeviceID].ToString(), "1");
         }
+        this.DUT_Prop.XifDeviceID = savedXifDeviceID;
         uint gcOtpAddress = 958;
         uint tempOtpAddress = 998;
         // The OTP addresses depend on the channel. Gc entries are 8 bytes apart and temperature
@@ -1127,7 +1133,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         this.DUT_Prop.XifDiversity = openXIF.Length > 1 ? string.Join<uint>(",", (IEnumerable<uint>) openXIF) : this.DUT_Prop.XifDiversity;
         string tone1Mhz = (this.Tone_Freq * 1000.0).ToString();
         string tone2Mhz = ((this.Tone_Freq + toneSpacing) * 1000.0).ToString();
-        this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 12," + this.DUT_Prop.XifDiversity, out this.responseDUT);
+        this.chipCommand.sendWMI_FlowCommand("BB_EnterTx", "1, 0, 0, 0, 12," + this.DUT_Prop.XifDiversity, out this.responseDUT);
         this.chipCommand.sendWMI_FlowCommand("BB_Send2Tones", "1," + tone1Mhz + "," + tone2Mhz, out this.responseDUT);
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.IF_Freq + this.Tone_Freq + toneSpacing);
         this.miscCommand.delaySA(Common_Helper.spectrumAnalyzer);
