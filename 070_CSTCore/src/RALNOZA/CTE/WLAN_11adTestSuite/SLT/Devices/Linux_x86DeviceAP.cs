@@ -39,7 +39,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
             ExecuteCommand(string.Format("ifconfig {0} {1} netmask 255.255.255.0", interfaceName, ipAddress_11ad));
 
             //Start hostapd
-            ExecuteCommand(string.Format("{0} -dd {1} > {2} &", HOSTAPD, hostapdFilePath, hostapdLogFile));
+            ExecuteCommand(string.Format("{0} -B -dd -f {2} {1}", HOSTAPD, hostapdFilePath, hostapdLogFile));
 
             SetRadioState(true);
 
