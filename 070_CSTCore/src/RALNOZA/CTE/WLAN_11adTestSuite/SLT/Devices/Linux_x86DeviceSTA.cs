@@ -249,7 +249,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
             // stop the new instance from opening its control interface.
             ExecuteCommand("rm /var/run/wpa_supplicant/" + this.interfaceName);            
             
-            string p4 = string.Format(" -i {0} -c {1} Dnl80211", interfaceName, supplicantConfigFile);
+            string p4 = string.Format(" -i {0} -c {1} -Dnl80211", interfaceName, supplicantConfigFile);
             p4 += " -ddd -t";
 
             ExecuteCommand(this.WPA_SUPPLICANT + p4 + " > " + supplicantLogFile + " &");
