@@ -302,8 +302,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
         public void KillAllIperfProcesses()
         {
             // Uses the separate kill session, because the main shell may be held by a running
-            // iperf.
-            IperfWrapperLinuxShellWrapper tempIperfWrapper = new IperfWrapperLinuxShellWrapper(linuxShellKillWrapper);
+            // iperf; a serial connection has no kill session, so the main one is used.
+            IperfWrapperLinuxShellWrapper tempIperfWrapper = new IperfWrapperLinuxShellWrapper(linuxShellKillWrapper ?? linuxShellWrapper);
             tempIperfWrapper.KillAllIperfProcesses();
             // Gives the killed processes time to exit before the next iperf start.
             System.Threading.Thread.Sleep(500);
@@ -364,9 +364,12 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
             string irqNumberRes = ExecuteCommand(getInterruptNumberCommand, 3000);
 
             // Mask 2 pins the interrupt to CPU1.
-            string affinityConfigCommand = String.Format("echo 2 > /proc/irq/{0}/smp_affinity",irqNumberRes);
+            foreach (string irqNumber in irqNumberRes.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string affinityConfigCommand = String.Format("echo 2 > /proc/irq/{0}/smp_affinity", irqNumber.Trim());
 
-            ExecuteCommand(affinityConfigCommand, 3000);
+                ExecuteCommand(affinityConfigCommand, 3000);
+            }
         }
 
         public void SetRxAlign2()
