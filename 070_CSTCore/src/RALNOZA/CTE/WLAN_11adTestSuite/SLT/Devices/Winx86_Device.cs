@@ -348,6 +348,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
                 // created under the configured profileName.
                 if (apLst[0].profileName == "")
                     needToCreateProfile = true;
+                else
+                    profileName = apLst[0].profileName;
                 netInfo = apLst[0];
             }
             else
