@@ -193,6 +193,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 if (module.ToUpper() == "RF")
                 {
                     cmd_s = "hwf_rf_xpm_program_block";
+                    cmd_r = "hwf_rf_xpm_read_block";
                 }
                 else if (module.ToUpper() == "BB")
                 {
@@ -206,7 +207,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 }
 
                 //Check that the ATS section of the OTP is still empty
-                if (checkATSver && BurnValues == WiGig_Common_Helper.YesNoOption.Yes)
+                if (checkATSver && key_atsVer != "" && BurnValues == WiGig_Common_Helper.YesNoOption.Yes)
                 {
                     string key_valueAtsVer = string.Format("{0},{1}", WiGig_Common_Helper.Dict.BB_OTP_Map[key_atsVer][0], WiGig_Common_Helper.Dict.BB_OTP_Map[key_atsVer][1]);
                     if (!WiGig_Common_Helper.chipCommand.sendWMI_UTCommand("9", cmd_r, key_valueAtsVer, out results_v))
