@@ -641,9 +641,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
         {
             try
             {
-                // The interface name here differs in spelling from the "WDelegate-0" used by the
+                // The interface name here is the same "WDelegate-0" used by the
                 // rest of the class.
-                string intefaceName = "WDelegete-0";
+                string intefaceName = "WDelegate-0";
                 for (var i = 0; i < 2; i++)
                 {
                     string regEdgeStr = string.Format("RFC_RGF.<{0}>.RX_ETYPE_TBL_.<{1}>.CFG_VEC.edge_iref{2}", device_id, rxEdgeTbl, i + 1);
@@ -679,7 +679,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         {
             try
             {
-                string intefaceName = "WDelegete-0";
+                string intefaceName = "WDelegate-0";
                 for (var i = 0; i < 2; i++)
                 {
                     string regDtypeStr = string.Format("RFC_RGF.<{0}>.RX_DTYPE_TBL_.<{1}>.CFG_VEC.x4_iref{2}", device_id, rxDtypeTbl, i + 1);
