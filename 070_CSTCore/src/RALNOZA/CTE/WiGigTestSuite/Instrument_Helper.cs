@@ -54,7 +54,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 {
                     // The ports are configured before any table is loaded, so the sense/source
                     // types are in place when the tables are attached.
-                    Box11ad_SourceSense_Configuration(typeSource, typeSense);
+                    if (!Box11ad_SourceSense_Configuration(typeSource, typeSense)) return false;
                     keepNameFunction();
                     List<double> listIF = new List<double>(); List<double> listRF = new List<double>();
 
@@ -277,7 +277,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
             string calString = "";
                 try
                 {
-                    Box11ad_SourceSense_Configuration(typeSource, typeSense);
+                    if (!Box11ad_SourceSense_Configuration(typeSource, typeSense)) return false;
 
                     // FreqMeas is in MHz while the VSG takes GHz, e.g. 7290 becomes 7.29. The
                     // analyzer centre below is set in MHz directly.
