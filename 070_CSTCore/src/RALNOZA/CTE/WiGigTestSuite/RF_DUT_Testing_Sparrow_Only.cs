@@ -167,9 +167,9 @@ namespace RALNOZA.CTE.WiGigTestSuite {
                 
                 for (int tryCount = 0; tryCount < numLoopAntennaRun; tryCount++) {
                     int ii = 0;
-                    // The loop bound is antennaStop - antennaStart + 1, not antennaStop. With the
+                    // The loop runs from antennaStart to antennaStop inclusive. With the
                     // defaults 0..31 this covers 32 antennas.
-                    for (int j = antennaStart; j < antennaStop - antennaStart + 1; j++) {
+                    for (int j = antennaStart; j <= antennaStop; j++) {
                         wigigBusinessLogic.RF_SetSectorGain(WiGig_Common_Helper.DUTProperties.rfId, WiGig_Common_Helper.DUTProperties.rfWorkMode.ToString(), j, WiGig_Common_Helper.DUTProperties.rfGainSector);
                         // Gives the new sector-gain setting time to take effect before the tester
                         // auto-ranges and measures.
@@ -188,7 +188,7 @@ namespace RALNOZA.CTE.WiGigTestSuite {
                         // Powers are averaged in linear units, not in dB. For example, -10 and -20
                         // dBm become 0.1 + 0.01 mW, and after the division below that is about
                         // -12.6 dBm.
-                        avrgLinearPout[ii] += Math.Pow(10, (double)antennaChainPower[ii] / 10);
+                        avrgLinearPout[j] += Math.Pow(10, (double)antennaChainPower[ii] / 10);
                         ii++;
                     }
                 }
@@ -199,7 +199,9 @@ namespace RALNOZA.CTE.WiGigTestSuite {
                     // has a sum of 0, and Log10(0) gives -Infinity there.
                     WiGig_Common_Helper.RxArrayAntenna[ii, 1] = Math.Round(10 * Math.Log10(avrgLinearPout[ii] / numLoopAntennaRun), 2);
                     WiGig_Common_Helper.RxArrayAntenna[ii, 2] = Math.Round((double)WiGig_Common_Helper.RxArrayAntenna[ii, 2] / numLoopAntennaRun, 2);
-                    antennaChainPower[ii] = (double)WiGig_Common_Helper.RxArrayAntenna[ii, 1];
+                    if (ii >= antennaStart && ii <= antennaStop) {
+                        antennaChainPower[ii - antennaStart] = (double)WiGig_Common_Helper.RxArrayAntenna[ii, 1];
+                    }
                 }
                 // Removes the entries of antennas listed in antennasNotUses from the result arrays
                 // and the shared table, so their readings do not reach the limits.
