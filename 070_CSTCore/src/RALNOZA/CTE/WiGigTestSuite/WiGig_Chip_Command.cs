@@ -358,17 +358,19 @@ namespace RALNOZA.CTE.WiGigTestSuite
             try
             {
                 string responseData;
-                this.sendWMI_UTCommand("b", "hwm_analog_tx", "1,0", out responseData);
+                if (!this.sendWMI_UTCommand("b", "hwm_analog_tx", "1,0", out responseData))
+                    return false;
                 // A negative frequency is sent as its magnitude. A positive one, or zero, is sent
                 // as 2^32 minus the value, the 32-bit two's-complement pattern of its negation.
                 // Example: 1000 becomes 4294966296. Zero gives 2^32, which does not fit in a uint
                 // and throws OverflowException.
                 uint freqAtmp = freqA < 0 ? (uint)(-freqA) : Convert.ToUInt32(Math.Pow(2, 32) - freqA);
                 uint freqBtmp = freqB < 0 ? (uint)(-freqB) : Convert.ToUInt32(Math.Pow(2, 32) - freqB);
-                this.sendWMI_UTCommand("c", "hwd_phy_tx_singen_config", freqAtmp + "," + freqBtmp + "," + typeTone, out responseData);
+                if (!this.sendWMI_UTCommand("c", "hwd_phy_tx_singen_config", freqAtmp + "," + freqBtmp + "," + typeTone, out responseData))
+                    return false;
                 this.sendWMI_UTCommand("c", "hwd_phy_tx_singen_transmit", "1", out responseData);
                 // Only the transmit command's reply is parsed. Failures of the two earlier UT
-                // commands return false without an exception, so their outcome is discarded here.
+                // commands return false without an exception, so their return values are checked above.
                 result = int.Parse(responseData.Replace("0x", String.Empty), NumberStyles.HexNumber);
             }
             catch(Exception ex)
