@@ -105,12 +105,11 @@ namespace RALNOZA.CTE.WiGigTestSuite
             DisplayHint = DisplayHints.FILE)]
         [QTMParameter(@"stationCalFileName", @"C:\Talvavan\WCN\ProdTests\StationCal\WLAN_11ad\SparrowR\PLT\SparrowR_PLT_CalDataFile_11ad.xml", " ", " ", "", "Wigig SparrowR PLTQTAStationCalMgrQTAStationCalMgr Station calibratoin file",
             DisplayHint = DisplayHints.FILE)]
-        [QTMParameter(@"powerMeterResouceId", @"PowerMeter1", " ", " ", "", "Power Meter ResourceID")]
+        [QTMParameter(@"powerMeterResourceId", @"PowerMeter1", " ", " ", "", "Power Meter ResourceID")]
         public bool InitializePowerMeter(string testerConfigFileName, string stationCalFileName, string powerMeterResourceId, string pathNameCalTxIf)
         {
-            // The attribute is named powerMeterResouceId, but the parameter is named
-            // powerMeterResourceId. Because the names do not match, the attribute's default and
-            // description may not bind to this argument.
+            // The attribute and the parameter are both named powerMeterResourceId, so the
+            // attribute's default and description bind to this argument.
             return commonTestingHelper.InitializePowerMeter(testerConfigFileName, stationCalFileName, powerMeterResourceId,pathNameCalTxIf);
         }
 
@@ -170,7 +169,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         /// <param name="input">dictionary that we get from QMSLparser</param>
         /// <returns></returns>
         [QTMTest]
-        [QTMParameter(@"Dictionary", "dict", " ", " ", "", "dictionary")]
+        [QTMParameter(@"input", "dict", " ", " ", "", "dictionary")]
         public bool Print_Dict_csv(string input)
         {
             // Per the doc comment, input is the dictionary obtained from the QMSL parser, and the
