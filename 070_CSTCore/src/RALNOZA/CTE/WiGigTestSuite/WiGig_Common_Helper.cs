@@ -2053,12 +2053,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
                         
                         chunkOfWords = String.Join(",", all_words, currentRunTotalKeysIndex, numOfRegs);
 
-                        // When a block would reach past MaxAddres, numOfRegs is reduced to the
-                        // remaining distance, counted in address units rather than words.
-                        if (currentWriteStartAddress + (numOfRegs * 8) > MaxAddres)
-                        {
-                            numOfRegs = MaxAddres - currentWriteStartAddress;
-                        }
+                        // The block ends at its last non-empty word, so an entry that reaches past
+                        // MaxAddres (wider than four words, such as the six-byte MAC) stays whole and
+                        // numOfRegs counts the words in the block.
                         // Add throws if this start address is already present. That happens when
                         // the method runs again without Optimize_OTP_Write being cleared, and the
                         // catch then returns false.
@@ -2323,7 +2320,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         }
 
         string nameDevmonConsole = "Devmon";
-        string nameErrorConsole = "ErrorTest";
+        string nameErrorConsole = "Error";
         string nameLogConsole = "Log";
         string nameDebugOnlyConsole = "ForDebugOnly";
         string nameCalibrationConsole = "CalibrationLog";
