@@ -51,7 +51,10 @@ namespace RALNOZA.CTE.WiGigTestSuite
                     resourceId = resourcesId[indexId];
                 }
 
-                ConnectDutUsingDutType(type, wlanDut, resourceId, useQPST, userDefinedTransportDll);
+                if (!ConnectDutUsingDutType(type, wlanDut, resourceId, useQPST, userDefinedTransportDll))
+                {
+                    return false;
+                }
             }
             catch (Exception e)
             {
@@ -336,12 +339,13 @@ namespace RALNOZA.CTE.WiGigTestSuite
             keepNameFunction();
             //Debug Function
             debugFunctions(DebugCode.SetKeepFirstTime);
-            // All five tables are cleared before any file is read. If a path is empty, that table
+            // All seven tables are cleared before any file is read. If a path is empty, that table
             // stays empty and is not carried over from the previous DUT.
             Dict.OTP_Write.Clear();
             Dict.Optimize_OTP_Write.Clear();
-            // RF_AntennaTH and RF_AntennaTHstr are not cleared here, even though they are loaded
-            // below.
+            // RF_AntennaTH and RF_AntennaTHstr are cleared here, as they are loaded below.
+            Dict.RF_AntennaTH.Clear();
+            Dict.RF_AntennaTHstr.Clear();
             Dict.RF_Config.Clear();
             Dict.RF_SectorValues.Clear();
             Dict.RF_OTP_Map.Clear();
