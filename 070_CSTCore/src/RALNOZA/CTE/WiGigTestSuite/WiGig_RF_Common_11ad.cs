@@ -622,7 +622,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
         [QTMParameter(ArgumentName = "RxSector", Description = "The sector from testing create sector", DefaultValue = "127", UnitOfMeasure = "")]
         [QTMTest()]
         [QTMParameter(ArgumentName = "RxG0NoiseLinup", Description = "Find the Rx G0 to target noise", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "")]
-        [QTMParameter(ArgumentName = "Noise", Description = "Find the noise", LowerLimit = "0", UpperLimit = "-30", UnitOfMeasure = "dBm")]
+        [QTMParameter(ArgumentName = "Noise", Description = "Find the noise", LowerLimit = "-30", UpperLimit = "0", UnitOfMeasure = "dBm")]
         [QTMParameter(ArgumentName = "Tj", Description = "The RFIC temperature", LowerLimit = "0", UpperLimit = "120", UnitOfMeasure = "c")]
         [QTMParameter(ArgumentName = "Tj_Code", Description = "The RFIC temperature convert to code", LowerLimit = "", UpperLimit = "", UnitOfMeasure = "")]
         public bool Rx_G0_Lineup_Search(float[] channels, int RxG0Lineup, int RxSector,
