@@ -100,7 +100,7 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
                             "echo performance > /sys/devices/system/cpu/cpu7/cpufreq/scaling_governor"};
 
         /// <summary>
-        /// Lines starting with "###" are shell comments once joined, so those settings are skipped.
+        /// Lines starting with "###" are left out when the script is joined, so those settings are skipped.
         /// </summary>
         private string[] performanceScript8996 =
         new string[]{
@@ -333,7 +333,7 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 
              // Unknown errors are ignored because some lines target paths that may not exist on a
              // given build.
-             ExecuteCommand(string.Join(";", myScript).ToString(), 60000, true);
+             ExecuteCommand(string.Join(";", myScript.Where(line => !line.StartsWith("###"))).ToString(), 60000, true);
         }
 
         public void SetIperfConfiguration(IPerfConfig iperfConfig)
