@@ -185,10 +185,10 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
 
         private bool CheckHostapd()
         {
-            // grep's own command line also contains "hostapd", so this can report true even when
-            // no hostapd is running.
+            // grep's own command line also contains "hostapd", so lines from grep are skipped.
             string ps = ExecuteCommand(string.Format("ps | grep hostapd"));
-            return ps.ToLower().Contains(HOSTAPD);            
+            return TextParsing.SplitStringIntoLines(ps, StringSplitOptions.RemoveEmptyEntries)
+                .Any(line => line.ToLower().Contains(HOSTAPD) && !line.ToLower().Contains("grep"));
         }
     }
 }
