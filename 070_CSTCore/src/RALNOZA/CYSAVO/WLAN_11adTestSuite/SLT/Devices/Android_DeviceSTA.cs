@@ -168,7 +168,7 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
                 {
                     if (iw_scan_string[i].Contains("SSID:"))
                     {
-                        retVal.networkNames.Add(iw_scan_string[i + 1]);
+                        retVal.networkNames.Add(iw_scan_string[i + 1].Trim());
                     }
                 }
 
