@@ -86,9 +86,8 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
                         currItem.defaultValue = dutSpecificAttr.DefaultValue;
                         currItem.assemblyInfo = fieldInfo.FieldType.Assembly.ToString();
 
-                        // CompareTo throws when FriendlyName was never set and is null; an empty
-                        // name falls back to the field name.
-                        if (dutSpecificAttr.FriendlyName.CompareTo("") == 0)
+                        // A null or empty name falls back to the field name.
+                        if (string.IsNullOrEmpty(dutSpecificAttr.FriendlyName))
                             currItem.friendlyName = fieldInfo.Name;
                         else
                             currItem.friendlyName = dutSpecificAttr.FriendlyName;
@@ -170,9 +169,9 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite.SLT.Devices
                 }
                 else
                 {
-                    // Convert.ChangeType uses the current culture, so a value accepted by the
-                    // converter above can still fail here for types it handles differently.
-                    fieldInfo.SetValue(this, Convert.ChangeType(value, fieldInfo.FieldType));
+                    // Convert.ChangeType uses the invariant culture, matching the converter check
+                    // above, though it can still fail here for types it handles differently.
+                    fieldInfo.SetValue(this, Convert.ChangeType(value, fieldInfo.FieldType, System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
             else
