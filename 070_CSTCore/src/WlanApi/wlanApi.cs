@@ -334,9 +334,9 @@ namespace WlanApi
             IntPtr unmanagedGuidPtr = Marshal.AllocHGlobal(GUID_SIZE);
             Marshal.Copy(guid.ToByteArray(), 0, unmanagedGuidPtr, GUID_SIZE);
 
-            // The buffer size must match the declared Size of WLAN_CONNECTION_PARAMETERS, or
+            // The buffer size must match the marshalled size of WLAN_CONNECTION_PARAMETERS, or
             // StructureToPtr writes past the allocation.
-            IntPtr paramsPtr = Marshal.AllocHGlobal(24);
+            IntPtr paramsPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(wlanApi.WLAN_CONNECTION_PARAMETERS)));
             Marshal.StructureToPtr(connectionParams, paramsPtr, false);
 
 
@@ -863,10 +863,10 @@ namespace WlanApi
         public const UInt32 WLAN_CONNECTION_EAPOL_PASSTHROUGH = 0x00000008;
 
         /// <summary>
-        /// Size = 24 is the same number Connect uses when it allocates the buffer for
-        /// StructureToPtr. The two must stay in step.
+        /// Connect sizes the buffer for StructureToPtr from the marshalled size of this struct,
+        /// which follows the native layout for the process bitness.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 24)]
+        [StructLayout(LayoutKind.Sequential)]
         public struct WLAN_CONNECTION_PARAMETERS
         {
             public UInt32 wlanConnectionMode;
