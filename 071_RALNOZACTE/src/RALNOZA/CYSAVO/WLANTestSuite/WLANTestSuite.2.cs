@@ -502,8 +502,8 @@ Description = "File name of the blocker's waveform to be loaded into the ARB pla
             AntennaSetting antenna=AntennaSetting.ANTENNA0,
             bool vsgOnePort = false)
         {
-            // This flag sends the shared WlanBlockerTest down its NxN measurement branch. Nothing
-            // in this method sets it back.
+            // This flag sends the shared WlanBlockerTest down its NxN measurement branch. It is
+            // set back when this method returns.
             isNxN = true;
             PER = blockerRejection = -999;
             blockerPerPower = 999;
@@ -524,6 +524,10 @@ Description = "File name of the blocker's waveform to be loaded into the ARB pla
             {
                 LogError("WlanBlockerTest_NxN() failed: " + ex.Message);
                 return false;
+            }
+            finally
+            {
+                isNxN = false;
             }
         }
 
