@@ -812,7 +812,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                var blokerTables = rxCalPathName;
 
                rxCalPathName = rxBlockerCalPathName.Split(',');
-               // Only the first comma-separated blocker path name is kept for the table load.
+               // Only the first comma-separated blocker path name is kept as the RX path name; the
+               // table load below takes the blocker table list.
                rxCalPathName = new string[] { rxCalPathName[0] };
                // The loader reads from this file, so it must point to the blocker cal file before
                // the load.
@@ -837,6 +838,10 @@ namespace RALNOZA.CTE.WLANTestSuite
                {
                    LogError("InitializeWlanBlocker() failed: " +
                             "Test requires SCPI communications to run.\n");
+                   RALNOZA.TestResource.QTAStationCalMgr.StationCalDataFileName = saveStationCalDataFileName;
+                   rxCalPathName = new string[rxCalPathNameLength];
+                   Array.Copy(saveRxCalPathName, RxCalPathName, rxCalPathNameLength);
+                   WlanTestSharedInfo.RxCalPathName = RxCalPathName;
                    return false;
                }
 
@@ -918,7 +923,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                {
                    // A load failure is swallowed, so the flag stays false and the step still
                    // returns true.
-                   _blockerCalTableLoaded = SetPathLossCorrectionTables(false, blockerDutIndex, RxCalPathName);
+                   _blockerCalTableLoaded = SetPathLossCorrectionTables(false, blockerDutIndex, blokerTables);
                }
                catch
                {
