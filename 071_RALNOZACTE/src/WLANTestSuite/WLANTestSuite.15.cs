@@ -91,7 +91,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // measured and keep zeros in the spur arrays, and they keep zeros in
                 // combinedSpurPeakPower as well, because the combining loop stops at the same
                 // bound.
-                maxChainToSearchForPeakSpur = 2; //for 160MHz, we only detect peak spur on 2 chains, since the rest are repetition
+                maxChainToSearchForPeakSpur = Math.Min(2, nTxChains); //for 160MHz, we only detect peak spur on 2 chains, since the rest are repetition
             }
             //measure spur power on each chain across all chains. measured spur power is also include path-loss, so these stored in array have path loss added.
             for (int currChain = 0; currChain < maxChainToSearchForPeakSpur; currChain++)
@@ -622,7 +622,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // Example: -20 - (0 + 3.01) = -23.01 dBm.
                 combinedSpurPeakLimit = Math.Round(spurPeakLimit - totalTxPowerAndAntennaGain, 2);
 
-                double referenceLevel = QTAStationCalMgr.GetPathLoss(spurPath[0], channel);
+                double referenceLevel = QTAStationCalMgr.GetPathLoss(spurPath[0], chanId2FreqMhz((int)channel));
 
                 if (AutoAttenuationEnable)
                 {
