@@ -257,10 +257,10 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // the chain count. Zero or any positive value is used as given.
                 if (arrayGain < 0)
                 {
-                    // This uses DEFAULT_spur_sweepTime as the multiplier on log10 of the chain
+                    // This uses 10 as the multiplier on log10 of the chain
                     // count. With a chain count of 0, Math.Log10 returns negative infinity, and so
                     // does the combined gain.
-                    combinedOutputPower = antennaGain + DEFAULT_spur_sweepTime * Math.Log10(numOfTxChains);
+                    combinedOutputPower = antennaGain + 10 * Math.Log10(numOfTxChains);
 
                 }
                 else
