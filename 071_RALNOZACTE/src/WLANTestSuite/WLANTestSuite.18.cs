@@ -354,14 +354,14 @@ out double[] combinedSpurPkPowerOnEverySegment      // contains all segments
                     // A zero here marks "no second segment". The FCC branch of
                     // FindCompliantPowerForSegment only combines the two halves when this value is
                     // positive.
-                    measuredDutOutputPower2[i] = 0; // This value should not change in this condition.
                     int chainIndex = findEnabledChainIndexFromMask(chainMask, i);
+                    measuredDutOutputPower2[chainIndex] = 0; // This value should not change in this condition.
 
                     // Route RF to the VSA
                     Connect_SA(ref switchResourceName, ref switchAutoConfigResourceName, 0, chainIndex, termType);
 
                     // Rx channels: e.g. 1, 40, 68. Center freq in MHz
-                    pathLossDB[i] = QTAStationCalMgr.GetPathLoss(spurPath[chainIndex], (double)channelCF);
+                    pathLossDB[chainIndex] = QTAStationCalMgr.GetPathLoss(spurPath[chainIndex], (double)channelCF);
 
                     // The window is symmetric about the centre. Example: an 80 MHz rate at 5210
                     // MHz spans 5170 to 5250.
@@ -369,13 +369,13 @@ out double[] combinedSpurPkPowerOnEverySegment      // contains all segments
                         channelCF - (double)(dutBw / 2),                        // meausred bandwidth: start
                         channelCF + (double)(dutBw / 2),                        // meausred bandwidth: stop
                         spurSearchPowerArray[pivotIndex],
-                        pathLossDB[i],
+                        pathLossDB[chainIndex],
                         SA_operationSettings,
-                        out measuredDutOutputPower[i]);
+                        out measuredDutOutputPower[chainIndex]);
 
                     // Path loss is added back so the reading reflects power at the DUT rather than
                     // at the analyzer.
-                    measuredDutOutputPower[i] = Math.Round((measuredDutOutputPower[i] + pathLossDB[i]), 2);
+                    measuredDutOutputPower[chainIndex] = Math.Round((measuredDutOutputPower[chainIndex] + pathLossDB[chainIndex]), 2);
                 }
             }
             else
@@ -397,7 +397,7 @@ out double[] combinedSpurPkPowerOnEverySegment      // contains all segments
                         QTALogMgr.Log("channelCF2:" + channelCF2 + "    channel2:" + channel2);
                         // An early return here leaves the remaining entries of both output arrays
                         // at 0.
-                        if (channel2 < 5000)
+                        if (channelCF2 < 5000)
                         {
                             QTALogMgr.Error("channel2:" + channel2 + " error for VHT160 rate");
                             return;        // impossible since dutBw>=160 means VHT160.
@@ -618,14 +618,15 @@ out double[] combinedSpurPkPowerOnEverySegment      // contains all segments
             // gain, using a ±2 dB margin. Clearly below passes without a fine measurement, at or
             // above the upper edge fails, and anything in between runs the fine per-frequency
             // measurement. Example: limit -30, antennaGain 2, arrayGain 3: below -37 passes, -33
-            // or more fails, and -37 to -33 is measured finely.
-            if (coarseSumSpurPeakPower < (combinedSpurPeakLimit - antennaGain - arrayGain - coarseCombinedSpurPeakPowerMargin))
+            // or more fails, and -37 to -33 is measured finely. In relative mode the limit comes
+            // from the channel power measured at this pivot, so each chain is checked below.
+            if (bAbsoluteLimit && coarseSumSpurPeakPower < (combinedSpurPeakLimit - antennaGain - arrayGain - coarseCombinedSpurPeakPowerMargin))
             {
                 QTALogMgr.Log("coarseCombinedSpurPeakPower=" + coarseSumSpurPeakPower +
                     " <  combinedSpurPeakLimit(" + combinedSpurPeakLimit + ") - antennaGain(" + antennaGain + ") - arrayGain(" + arrayGain +
                     ") - margin(" + coarseCombinedSpurPeakPowerMargin + ")=" + (combinedSpurPeakLimit - antennaGain - arrayGain - coarseCombinedSpurPeakPowerMargin));
             }
-            else if (coarseSumSpurPeakPower >= (combinedSpurPeakLimit - antennaGain - arrayGain + coarseCombinedSpurPeakPowerMargin))
+            else if (bAbsoluteLimit && coarseSumSpurPeakPower >= (combinedSpurPeakLimit - antennaGain - arrayGain + coarseCombinedSpurPeakPowerMargin))
             {
                 QTALogMgr.Log("coarseCombinedSpurPeakPower=" + coarseSumSpurPeakPower +
                     " >=  combinedSpurPeakLimit(" + combinedSpurPeakLimit + ") - antennaGain(" + antennaGain + ") - arrayGain(" + arrayGain +
