@@ -159,9 +159,9 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                     uint dpdState = 0;
                     // Poll the DPD state in increments of PER_VSG_TIMEOUT_SEC, up to
-                    // dutTxSettlingDelayMs. A state of 1 or 2 ends polling early. With a delay of
-                    // 0 the loop never runs, dpdState stays 0 and the sweep returns 0.
-                    for (uint i = 0; i < dutTxSettlingDelayMs; i += PER_VSG_TIMEOUT_SEC)
+                    // dutTxSettlingDelayMs. A state of 1 or 2 ends polling early. The state is
+                    // polled at least once, even with a delay of 0.
+                    for (uint i = 0; i == 0 || i < dutTxSettlingDelayMs; i += PER_VSG_TIMEOUT_SEC)
                     {
                         WlanTestSharedInfo.Dut.dpdComplete(out dpdState);
                         if (dpdState == 1 || dpdState == 2)
