@@ -289,14 +289,14 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                 // The bound was crossed before any failure, so the result is flagged not passing
                 // and both powers report the last passing level.
-                if (currentPower < flipLimit)
+                if (failHit == false && (currentPower < flipLimit || currentPower > searchLimit))
                 {
                     TestResource.QTALogMgr.Error("Hit the stop Power with no PER test failures. Stop limit: " + string.Format("{0:0.00}", flipLimit));
                     return (new PER_SearchResults(passPower, passPower, resultsPass.PacketErrorRatio, resultsPass.PacketErrorRatio, resultsPass.NumberOfXmitPkts, resultsPass.NumberOfBadPkts, false, resultsPass.rssi));
                 }
-                // Passing power was never reached within the upper bound; both powers report the
+                // Passing power was never reached within the bounds; both powers report the
                 // last failing level.
-                if (currentPower > searchLimit)
+                if (currentPower < flipLimit || currentPower > searchLimit)
                 {
                     TestResource.QTALogMgr.Error("Hit the " + "upper" + " Power limit with no PER test passes. Upper limit: " + string.Format("{0:0.00}", searchLimit));
                     return (new PER_SearchResults(failPower, failPower, resultsFail.PacketErrorRatio, resultsFail.PacketErrorRatio, resultsFail.NumberOfXmitPkts, resultsFail.NumberOfBadPkts, false, resultsPass.rssi));
