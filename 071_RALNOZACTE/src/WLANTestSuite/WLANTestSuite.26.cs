@@ -447,7 +447,6 @@ namespace RALNOZA.CTE.WLANTestSuite
             errorMessage = "";
 
             WlanTestSharedInfo.AdjFreq = WlanTestSharedInfo.GetAdjQuarterRateFreq(cbState);
-            ((IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformClearFlags();
             try
             {
                 // compensate start and stop power for 80+80
@@ -475,6 +474,10 @@ namespace RALNOZA.CTE.WLANTestSuite
                         QTALogMgr.Error("WlanPerTest_NxN2() failed: MIMO function is not support by this test instrument/library.\n");
                         return false;
                     }
+                }
+                if (wlanTestboxSCPI != null)
+                {
+                    wlanTestboxSCPI.RxGenerateWaveformClearFlags();
                 }
 
                 if (caps.macAddressOverrideSupported)
