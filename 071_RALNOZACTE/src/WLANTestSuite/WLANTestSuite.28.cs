@@ -95,7 +95,8 @@ namespace RALNOZA.CTE.WLANTestSuite
             // the bonding state.
             WlanTestSharedInfo.AdjFreq = WlanTestSharedInfo.GetAdjQuarterRateFreq(cbState);
             // Clear waveform flags. so the waveform will always be regenerated
-            ((IWCNTesterInterface_SCPI)this.WLANTestBox).RxGenerateWaveformClearFlags();
+            if (this.WLANTestBox is IWCNTesterInterface_SCPI)
+                ((IWCNTesterInterface_SCPI)this.WLANTestBox).RxGenerateWaveformClearFlags();
             try
             {
                 //Adjust for 80+80Mhz compensation
@@ -105,9 +106,10 @@ namespace RALNOZA.CTE.WLANTestSuite
                 stopPower = Compensate80p80VsgPower2(stopPower, rateBw);
 
                 // Rejects a step whose sign moves power away from stopPower; the loop below would
-                // otherwise never reach its break. A stepSize of 0 passes this check. It then ends
-                // after one step only when startPower already reaches stopPower.
-                if ((startPower < stopPower) && (stepSize < 0) || (startPower > stopPower) && (stepSize > 0))
+                // otherwise never reach its break. A stepSize of 0 passes this check only when
+                // startPower equals stopPower, and the sweep then ends after one step.
+                if ((startPower < stopPower) && (stepSize < 0) || (startPower > stopPower) && (stepSize > 0)
+                    || (startPower != stopPower) && (stepSize == 0))
                 {
                     throw new WLANCustomException(string.Format("Check startPower ({0}), stopPower({1}) and stepSize ({2}) parameters. \n StepSize will result in a loop that will run forever",
                             startPower, stopPower, stepSize));
@@ -488,7 +490,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                 {
                     // rxMacAddress is indexed by beamformee (i), while dutIpAddress is offset by
                     // one for the beamformer; both arrays must be long enough.
-                    ActivateDut(dutIpAddress[1 + i]);
+                    if (!ActivateDut(dutIpAddress[1 + i]))
+                        throw new WLANCustomException("Could not activate resource : " + dutIpAddress[1 + i]);
                     WlanTestSharedInfo.Dut.SetUpRate((uint)rxRate);
                     WlanTestSharedInfo.Dut.SetUpRxFilterMode(rxFilterMode, rxMacAddress[i]);
                     // Receive counters are reset before the transmitter starts, so the counts read
@@ -498,7 +501,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                 }
                 
                 // setting up tx
-                ActivateDut(dutIpAddress[0]);
+                if (!ActivateDut(dutIpAddress[0]))
+                    throw new WLANCustomException("Could not activate resource : " + dutIpAddress[0]);
                 WlanTestSharedInfo.Dut.SetUpTxDetailBF(channel, channel2, 
                                                 channelBonding, txRate, pwrMode, txMode, txChainMask, 
                                                 powerLevel, gain, digitalGain, PAcfg, payLoadSize,
@@ -510,7 +514,8 @@ namespace RALNOZA.CTE.WLANTestSuite
                 System.Threading.Thread.Sleep(500);
                 for (int i = 0; i < nBf; i++)
                 {
-                    ActivateDut(dutIpAddress[1 + i]);
+                    if (!ActivateDut(dutIpAddress[1 + i]))
+                        throw new WLANCustomException("Could not activate resource : " + dutIpAddress[1 + i]);
                     double rssiD;
                     uint Signaldetected, FcsCorrect;
                     WlanTestSharedInfo.Dut.GetRxReportBF((int)rxChainMask, out Signaldetected, out FcsCorrect, out rssiD);
