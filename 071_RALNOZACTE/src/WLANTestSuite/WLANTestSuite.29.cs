@@ -354,7 +354,11 @@ namespace RALNOZA.CTE.WLANTestSuite
             WlanTestSharedInfo.AdjFreq = WlanTestSharedInfo.GetAdjQuarterRateFreq(cbState);
 
             //Clear all waveform flags
-            ((IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformClearFlags();
+            IWCNTesterInterface_SCPI clearFlagsTester = WLANTestBox as IWCNTesterInterface_SCPI;
+            if (clearFlagsTester != null)
+            {
+                clearFlagsTester.RxGenerateWaveformClearFlags();
+            }
 
             try
             {
