@@ -213,17 +213,15 @@ namespace RALNOZA.CTE.WLANTestSuite
                     UInt32 one = 1;
 
                     {
-                        int k = 0;
                         for (int i = 0; i < numPortsMax; i++)
                         {
                             if (((dutPortMask >> i) & 1) != 0)
                             {
-                                // k advances only on selected ports, so the standards array is
-                                // read in selected-port order, while i keeps the physical bit
-                                // position for the mask. Example: mask 0b1010 reads
-                                // wlanStandardScpi[0] for port 1 and wlanStandardScpi[1] for port
+                                // The standards array is indexed by physical port bit, the same
+                                // i that sets the mask bit. Example: mask 0b1010 reads
+                                // wlanStandardScpi[1] for port 1 and wlanStandardScpi[3] for port
                                 // 3.
-                                if (wlanStandardScpi[k++].ToString().Contains("OFDMA"))
+                                if (wlanStandardScpi[i].ToString().Contains("OFDMA"))
                                 {
                                     dutFullTxPortMaskActive |= (one << i);
                                 }
