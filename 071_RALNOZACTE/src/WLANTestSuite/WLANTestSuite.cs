@@ -849,7 +849,7 @@ namespace RALNOZA.CTE.WLANTestSuite
             int curentActiveChain = findEnabledChainIndexFromMask(chainMask,j);
 			
 			// fetch pathloss from stationcal
-            double ChainLoss = QTAStationCalMgr.GetPathLoss(spurPath[curentActiveChain], channel);
+            double ChainLoss = QTAStationCalMgr.GetPathLoss(spurPath[curentActiveChain], channelFreq);
 
             MeasureSpur(channelFreq, channelFreq - testBwHz / 2, channelFreq + testBwHz / 2, out measuredDutPeakPower[j], out _qsprUnUsedPortIndicator, SAAbsolutePosition.SUGGESTED_START_FREQ, SAPositionOffset.None, 0.0);
 			measuredDutPeakPower[j]=Math.Round(measuredDutPeakPower[j] + ChainLoss, 2);
