@@ -622,6 +622,15 @@ namespace RALNOZA.CTE.WLANTestSuite
                     }
                 }
 
+                //uses the frequency from OutputPower and adds the adjacent ADC filter attenuation to measured pathloss
+                //needed to caclulate the path loss as before
+                for (int chainIndex = 0; chainIndex < freqMhz.Length; chainIndex++)
+                {
+                    // This runs once before the sweep loop, so the adjacent offset is added a
+                    // single time.
+                    freqMhz[chainIndex] += WlanTestSharedInfo.AdjFreq;
+                }
+
                 double power = startPower;
 
 
@@ -629,7 +638,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 evmSweepTestRecord evmTestRecord = new evmSweepTestRecord();
 
                 //use loop runs from smallest to largest power setting and store results in the measured average chain power result loop
-                for (; ((stepSize > 0) && (power < stopPower)) || ((stepSize < 0) && (power >= stopPower)); power += stepSize)
+                for (; ((stepSize > 0) && (power <= stopPower)) || ((stepSize < 0) && (power >= stopPower)); power += stepSize)
                 {
                     WlanTestSharedInfo.Dut.SetTxPower(power);
 
@@ -681,15 +690,6 @@ namespace RALNOZA.CTE.WLANTestSuite
 
                     //For ASYM test, use Chain averaged EVM. Error handling will set chain average evm to NonContributing Chain evm.
                     bool averageChain = chainStreamSelection == ChainOrStream.Chain;
-
-                    //uses the frequency from OutputPower and adds the adjacent ADC filter attenuation to measured pathloss
-                    //needed to caclulate the path loss as before
-                    for (int chainIndex = 0; chainIndex < freqMhz.Length; chainIndex++)
-                    {
-                        // This runs inside the sweep loop, so the adjacent offset is added again
-                        // at every step.
-                        freqMhz[chainIndex] += WlanTestSharedInfo.AdjFreq;
-                    }
 
                     //*NOT iteration,* measurements that are averages
                     for (int j = 0; j < NUM_EVM_AVG; j++)
