@@ -80,21 +80,24 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
 
             foreach (PropertyInfo info in propInfo)
             {
-                // Only writable value-type properties are copied; read-only ones keep the value
+                // Only writable, non-indexed properties are copied; read-only ones keep the value
                 // the constructor gave them.
                 if (info.PropertyType.IsValueType)
                 {//if property is of value copy the value itself
-                    if (info.CanWrite)
+                    if (info.CanWrite && info.GetIndexParameters().Length == 0)
                     {
                         info.SetValue(returnObj, info.GetValue(objObject, null), null);
                     }
                 }
-                else if (info.CanWrite)
+                else if (info.CanWrite && info.GetIndexParameters().Length == 0)
                 {//else copy the reference
-                    // Reference-type properties are copied recursively (strings as they are), with
-                    // no cycle detection, so a self-referencing property will throw.
+                    // Reference-type properties are copied recursively (strings as they are); a
+                    // property pointing back at the source points at the copy.
                     object value = info.GetValue(objObject, null);
-                    info.SetValue(returnObj, value is string ? value : CopyUsingReflection(value), null);
+                    if (ReferenceEquals(value, objObject))
+                        info.SetValue(returnObj, returnObj, null);
+                    else
+                        info.SetValue(returnObj, value is string ? value : CopyUsingReflection(value), null);
                 }
             }
             return returnObj;
@@ -103,6 +106,9 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
         #endregion Public Methods
 
         #region Private Methods
+
+        [ThreadStatic]
+        private static bool resolving;
 
         /// <summary>
         /// Assembly resolver is used to find the assemlby if not found
@@ -113,6 +119,11 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
         /// <returns>current assembly</returns>
         private static System.Reflection.Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
+            // Assembly.Load below raises this event again for a name it cannot find; the flag
+            // stops that nested call instead of recursing until the stack overflows.
+            if (resolving)
+                return null;
+            resolving = true;
             try
             {
                 System.Reflection.Assembly objExecutingAssemblies;
@@ -132,6 +143,10 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
             catch
             {
                 return System.Reflection.Assembly.GetExecutingAssembly();
+            }
+            finally
+            {
+                resolving = false;
             }
         }
 
