@@ -46,8 +46,16 @@ namespace RALNOZA.PritaLio.PritaLioInterface
             else return null;
         }
 
+        [ThreadStatic]
+        private static bool resolving;
+
         static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
+            // Assembly.Load below raises this event again for a name it cannot find; the flag
+            // stops that nested call instead of recursing until the stack overflows.
+            if (resolving)
+                return null;
+            resolving = true;
             try
             {
                 Assembly tempAssembly = Assembly.Load(args.Name);
@@ -59,6 +67,10 @@ namespace RALNOZA.PritaLio.PritaLioInterface
             catch
             {
                 return Assembly.GetExecutingAssembly();
+            }
+            finally
+            {
+                resolving = false;
             }
         }
 
@@ -84,13 +96,16 @@ namespace RALNOZA.PritaLio.PritaLioInterface
             {
                 if (property.PropertyType.IsValueType)
                 {
-                    if (property.CanWrite)
+                    if (property.CanWrite && property.GetIndexParameters().Length == 0)
                         property.SetValue(objTarget, property.GetValue(objObject, null), null);
                 }
-                else if (property.CanWrite)
+                else if (property.CanWrite && property.GetIndexParameters().Length == 0)
                 {
+                    // A property pointing back at the source points at the copy.
                     object value = property.GetValue(objObject, null);
-                    if (value != null && !(value is string))
+                    if (ReferenceEquals(value, objObject))
+                        value = objTarget;
+                    else if (value != null && !(value is string))
                         value = CopyUsingReflection(value);
                     property.SetValue(objTarget, value, null);
                 }

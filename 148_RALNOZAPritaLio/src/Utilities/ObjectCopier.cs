@@ -86,20 +86,22 @@ namespace RALNOZA.PritaLio.Utilities
             foreach (PropertyInfo p in pi)
             {
                 // Value types are copied by assignment; read-only value-type properties keep their
-                // default value.
+                // default value, and indexers are not copied.
                 if (p.PropertyType.IsValueType)
                 {
-                    if (p.CanWrite)
+                    if (p.CanWrite && p.GetIndexParameters().Length == 0)
                     {
                         p.SetValue(objCopiedData, p.GetValue(objObject, null), null);
                     }
                 }
-                else if (p.CanWrite)
+                else if (p.CanWrite && p.GetIndexParameters().Length == 0)
                 {
-                    // Reference properties recurse without any cycle check; null values and
-                    // strings are set as they are.
+                    // Reference properties recurse; a property pointing back at the source points
+                    // at the copy, and null values and strings are set as they are.
                     object value = p.GetValue(objObject, null);
-                    if (value != null && !(value is string))
+                    if (ReferenceEquals(value, objObject))
+                        value = objCopiedData;
+                    else if (value != null && !(value is string))
                         value = CopyUsingReflection(value);
                     p.SetValue(objCopiedData, value, null);
                 }
@@ -107,8 +109,16 @@ namespace RALNOZA.PritaLio.Utilities
             return objCopiedData;
         }
 
+        [ThreadStatic]
+        private static bool resolving;
+
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
+            // Assembly.Load below raises this event again for a name it cannot find; the flag
+            // stops that nested call instead of recursing until the stack overflows.
+            if (resolving)
+                return null;
+            resolving = true;
             try
             {
                 // If Load throws, this assembly is returned instead, and deserialization can then
@@ -122,6 +132,10 @@ namespace RALNOZA.PritaLio.Utilities
             catch
             {
                 return System.Reflection.Assembly.GetExecutingAssembly();
+            }
+            finally
+            {
+                resolving = false;
             }
         }
     }
