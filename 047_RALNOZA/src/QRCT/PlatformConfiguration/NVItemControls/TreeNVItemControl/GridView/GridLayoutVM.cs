@@ -732,10 +732,9 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
                 string csvResultString = csvEditorDialog.CSVResultString;
                 DataTable dataGrid = GridData;
                 // An empty or blank result from the dialog, as when it is cancelled, leaves the
-                // cell unchanged. The target column comes from SelectedCellInfo's DisplayIndex,
-                // not from cell.Column.
+                // cell unchanged. The target column is found through the edited cell's header name.
                 if (!string.IsNullOrWhiteSpace(csvResultString))
-                    dataGrid.Rows[dataGrid.Rows.IndexOf(cell.DataRow)][SelectedCellInfo.Column.DisplayIndex] = csvResultString;
+                    dataGrid.Rows[dataGrid.Rows.IndexOf(cell.DataRow)][dataGrid.Columns.IndexOf(cell.Column.Header.ToString())] = csvResultString;
             }
         }
 
