@@ -92,6 +92,9 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             List<ScatteredChartSeries> keptSeries = new List<ScatteredChartSeries>();
             foreach (var ser in Series.Where(s => !Constants.AllTestsString.Contains(s.testID)))
             {
+                // A series without any group suffix is kept as it is.
+                if (!groupNames.Any(grpName => ser.testID.EndsWith("_" + grpName)))
+                    keptSeries.Add(ser);
                 foreach (var grpName in groupNames)
                 {
                     if (ser.testID.EndsWith("_" + grpName))
