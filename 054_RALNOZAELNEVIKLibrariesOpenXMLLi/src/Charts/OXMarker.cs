@@ -136,12 +136,11 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                         {
                             ow.WriteStartElement(new SolidFill());
                             attlist = new List<OpenXmlAttribute>();
-                            // ToArgb().ToString("X") gives AARRGGBB, and Substring(2, 6) drops the
+                            // ToArgb().ToString("X8") gives AARRGGBB, and Substring(2, 6) drops the
                             // alpha byte. For example, opaque red 0xFFFF0000 gives "FFFF0000",
-                            // which becomes "FF0000". A colour whose alpha is below 0x10 gives
-                            // fewer than 8 hex digits, so the wrong digits are taken or the call
-                            // throws.
-                            attlist.Add(new OpenXmlAttribute("val", null, internalMarker.MarkerFill.FillColor.ToArgb().ToString("X").Substring(2, 6)));
+                            // which becomes "FF0000". The hex is padded to eight digits, so a
+                            // colour whose alpha is below 0x10 still leaves RRGGBB.
+                            attlist.Add(new OpenXmlAttribute("val", null, internalMarker.MarkerFill.FillColor.ToArgb().ToString("X8").Substring(2, 6)));
                             ow.WriteStartElement(new RgbColorModelHex(), attlist);
                             ow.WriteEndElement();
                             ow.WriteEndElement();
@@ -157,7 +156,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                         {
                             ow.WriteStartElement(new SolidFill());
                             attlist = new List<OpenXmlAttribute>();
-                            attlist.Add(new OpenXmlAttribute("val", null, internalMarker.MarkerLine.BorderSolidColor.ToArgb().ToString("X").Substring(2, 6)));
+                            attlist.Add(new OpenXmlAttribute("val", null, internalMarker.MarkerLine.BorderSolidColor.ToArgb().ToString("X8").Substring(2, 6)));
                             ow.WriteStartElement(new RgbColorModelHex(), attlist);
                             ow.WriteEndElement();
                             ow.WriteEndElement();
