@@ -259,7 +259,7 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
         {
             ConnectInTestMode();
             Pass("BTDUT_FTM_BT_SET_BD_ADDR", "BDAddress", "00,02,5B,0A,1C,33");
-            Assert.Equal("0:2:5B:A:1C:33", Value(Pass("BTDUT_FTM_BT_GET_BD_ADDR"), "BDAddress"));
+            Assert.Equal("00:02:5B:0A:1C:33", Value(Pass("BTDUT_FTM_BT_GET_BD_ADDR"), "BDAddress"));
             Pass("BTDUT_SET_TECH_PL_MAPPING_CORRECTION", "TechnologyType", "1", "PowerLevel", "5", "OffsetValue", "-1.5");
             Assert.StartsWith("1,5,241,", Value(Pass("BTDUT_GET_TECH_PL_MAPPING_CORRECTION"), "OffsetArray"));   // -15 tenths of a dB
             Pass("BTDUT_Set_ConfigXtalFTrim", "capValue", "17");

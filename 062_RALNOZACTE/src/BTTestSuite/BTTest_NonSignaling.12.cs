@@ -141,7 +141,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 SADevice.SetDisplayType(DisplayOption.NORM);
 
                 //Find the frequency center/span
-                double FREQUENCYcenter = (int)(STARTFREQUENCY + STOPFREQUENCY) / 2;
+                double FREQUENCYcenter = (STARTFREQUENCY + STOPFREQUENCY) / 2;
                 // Span is stop minus start, so a stop below the start gives a negative span passed
                 // straight to the analyser.
                 double FREQUENCYspan = STOPFREQUENCY - STARTFREQUENCY;

@@ -103,7 +103,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 SADevice.SetDisplayType(TILib.SpectrumAnalyzer.DisplayOption.WRITE_A);
 
                 // Start frequency defines center frequency of spectrum analyzer
-                double dCenterFreq = (int)(STARTFREQUENCY + STOPFREQUENCY) / 2;
+                double dCenterFreq = (STARTFREQUENCY + STOPFREQUENCY) / 2;
                 // Center and span describe the same window as start and stop. Example: 2402 to
                 // 2480 MHz gives center 2441 and span 78. Because the sum is cast to int before
                 // halving, an odd integer sum loses half a unit of center.

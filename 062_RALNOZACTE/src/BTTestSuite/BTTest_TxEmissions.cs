@@ -363,10 +363,9 @@ namespace RALNOZA.CTE.BTTestSuite
                 double vbwResBWRatio = 0.0;
                 ResetSpecAn();
                 SADevice.SetDisplayType(DisplayOption.NORMAL);
-                // The sum is cast to int before the division by 2, so the centre is an integer
-                // division of the truncated sum. For 2402 and 2480 it gives 2441. For 2402.5 and
-                // 2480 the sum truncates to 4482 and the centre is 2241, not 2241.25.
-                double CenterFrequency = (int)(StopFrequency + StartFrequency) / 2;
+                // The centre is the exact midpoint of the start and stop frequencies.
+                // For example, 2402.5 and 2480 MHz give 2441.25.
+                double CenterFrequency = (StopFrequency + StartFrequency) / 2;
                 // The span together with the centre must cover start to stop. Because the centre
                 // is truncated, the displayed range can shift by up to one unit from the requested
                 // edges.

@@ -2026,9 +2026,9 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 for (int i = 0; i < data.Length; i++)
                 {
-                    // "X" does not pad with zeros. For example, byte 0x05 prints as "5", so {
-                    // 0x00, 0x05, ... } reads "0:5:...".
-                    BDAddress = BDAddress + data[i].ToString("X");
+                    // "X2" pads to two digits. For example, byte 0x05 prints as "05", so {
+                    // 0x00, 0x05, ... } reads "00:05:...".
+                    BDAddress = BDAddress + data[i].ToString("X2");
                     if (i != data.Length - 1)
                     {
                         BDAddress = BDAddress + ":";
