@@ -159,7 +159,7 @@ namespace CSTCore.Utils
             if (wlanTrafficType == WLANTrafficType.TCP)
             {
 
-                if (timeSec != 0)
+                if (timeSec > 0)
                 {
                     if (lengthOfBufferToReadOrWrite > 0)
                     {
@@ -222,7 +222,7 @@ namespace CSTCore.Utils
             }
             else if (wlanTrafficType == WLANTrafficType.UDP)
             {
-                if (timeSec != 0)
+                if (timeSec > 0)
                 {
                     if (lengthOfBufferToReadOrWrite > 0)
                     {

@@ -618,7 +618,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
             {
                 // The tester's source and sense ports are configured before any correction table
                 // is attached to them.
-                Box11ad_SourceSense_Configuration(typeSource, typeSense);
+                if (!Box11ad_SourceSense_Configuration(typeSource, typeSense)) return false;
                 
                 keepNameFunction();
                 string PathName = "";

@@ -80,7 +80,7 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
                {
                    if (scanResults[i].Contains("SSID:"))
                    {
-                      returnAvailableNetworks.networkNames.Add(scanResults[i+1]);
+                      returnAvailableNetworks.networkNames.Add(scanResults[i+1].Trim());
                    }
 
                }
