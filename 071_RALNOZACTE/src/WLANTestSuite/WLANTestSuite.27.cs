@@ -297,19 +297,18 @@ namespace RALNOZA.CTE.WLANTestSuite
                                     goodResults.NumberOfXmitPkts, goodResults.NumberOfBadPkts, true, goodResults.rssi);
             }
 
-            // This is reached only if no fail was seen, or a fail was seen with no pass yet. It is
-            // reported as not passed with the last good power on both sides. If no pass occurred,
-            // the goodPower is still -999.99.
-            if (powerLevel < stopLimit)
+            // A search that passed up to a bound with no fail is reported as not passed, with the
+            // last good power on both sides.
+            if (!foundBadPower && (powerLevel < stopLimit || powerLevel > upperLimit))
             {
                 RALNOZA.TestResource.QTALogMgr.Error(string.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", stopLimit));
                 return new WLANTestSuite.PER_SearchResults(goodPower, goodPower, goodResults.PacketErrorRatio, goodResults.PacketErrorRatio,
                                     goodResults.NumberOfXmitPkts, goodResults.NumberOfBadPkts, false, goodResults.rssi);
             }
         }
-        while (powerLevel <= upperLimit); 
+        while (powerLevel >= stopLimit && powerLevel <= upperLimit); 
 
-        // Power rose past the upper limit without a pass. The returned RSSI comes from
+        // Power left the bounds without a pass. The returned RSSI comes from
         // goodResults, which here is still the empty result.
         RALNOZA.TestResource.QTALogMgr.Error(string.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", upperLimit));
         return new WLANTestSuite.PER_SearchResults(badPower, badPower, badResults.PacketErrorRatio, badResults.PacketErrorRatio,
@@ -413,7 +412,8 @@ namespace RALNOZA.CTE.WLANTestSuite
             WlanTestSharedInfo.AdjFreq = WlanTestSharedInfo.GetAdjQuarterRateFreq(cbState);
 
             //Clear the flags before starting the tone test for freq adjustment on WLAN Tester
-            ((RALNOZA.TILib.WCNTester.IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformClearFlags();
+            if (WLANTestBox is RALNOZA.TILib.WCNTester.IWCNTesterInterface_SCPI)
+                ((RALNOZA.TILib.WCNTester.IWCNTesterInterface_SCPI)WLANTestBox).RxGenerateWaveformClearFlags();
 
             try
             {

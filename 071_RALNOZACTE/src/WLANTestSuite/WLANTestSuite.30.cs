@@ -147,22 +147,22 @@ namespace RALNOZA.CTE.WLANTestSuite
                 }
 
                 //if we have reached the stop power without both a pass and a fail, that is an error
-                if (localPower < start_power_limit)
+                if (!testFail && (localPower < start_power_limit || localPower > stop_power_limit))
                 {
-                    // This is reached when every level down to start_power_limit passed. goodPower
-                    // is then reported as both the good and bad power, with pass false.
+                    // This is reached when every level up to a bound passed. goodPower is then
+                    // reported as both the good and bad power, with pass false.
                     QTALogMgr.Error(string.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", start_power_limit));
                     return new PER_SearchResults(goodPower, goodPower, goodResults.PacketErrorRatio, goodResults.PacketErrorRatio, goodResults.NumberOfXmitPkts, goodResults.NumberOfBadPkts, false, goodResults.rssi);
                 }
 
             }
-                while (localPower <= stop_power_limit);
+                while (localPower >= start_power_limit && localPower <= stop_power_limit);
 
                 //If we never both passed and failed, that is an error
                 if (!testPass || !testFail)
                 {
                     QTALogMgr.Error(string.Format("Hit the {0} Power limit with no PER test passes. Upper limit: {1:0.00}", "upper", stop_power_limit));
-                    // This is reached when the loop left through the upper limit without a pass.
+                    // This is reached when the loop left through a bound without a pass.
                     // goodResults still holds the empty record from getEmptyResultsPER, so its
                     // rssi is the value reported here.
                     return new PER_SearchResults(badPower, badPower, (badResults).PacketErrorRatio, (badResults).PacketErrorRatio, (badResults).NumberOfXmitPkts, (badResults).NumberOfBadPkts, false, goodResults.rssi);
@@ -259,16 +259,16 @@ namespace RALNOZA.CTE.WLANTestSuite
                 }
 
                 //if we have reached the stop power without both a pass and a fail, that is an error
-                if (localPower < start_power_limit)
+                if (!testFail && (localPower < start_power_limit || localPower > stop_power_limit))
                 {
                     QTALogMgr.Error(string.Format("Hit the stop Power with no PER test failures. Stop limit: {0:0.00}", start_power_limit));
-                    // Every level passed down to the limit, so there is no failing boundary.
+                    // Every level passed up to a bound, so there is no failing boundary.
                     // pass=false, and goodPower fills both power slots.
                     return new PER_SearchResults(goodPower, goodPower, goodResults.PacketErrorRatio, goodResults.PacketErrorRatio, goodResults.NumberOfXmitPkts, goodResults.NumberOfBadPkts, false, goodResults.rssi);
                 }
 
             }
-            while (localPower <= stop_power_limit);
+            while (localPower >= start_power_limit && localPower <= stop_power_limit);
 
             //If we passed and failed then we pass and hooray
             if (testPass && testFail)
