@@ -132,11 +132,18 @@ namespace CSTCore.Connections
                             throw;
                         }
                         System.Threading.Thread.Sleep(10000);
+                        request = (HttpWebRequest)WebRequest.Create(url);
+                        request.Method = "GET";
+                        if (useBasicAuthentication)
+                        {
+                            request.Credentials = new NetworkCredential(basicAuthenticationUsername, basicAuthenticationPassword);
+                        }
                     }
                 }
-                // The request is sent once more after the loop whatever the loop did, and an error
-                // here is not retried.
-                response = (HttpWebResponse) request.GetResponse();
+                // Each retry sends a new request. Without a response from the loop the request is
+                // sent once more here, and an error here is not retried.
+                if (response == null)
+                    response = (HttpWebResponse) request.GetResponse();
                 var responseStream1 = response.GetResponseStream();
                 responseStream = new StreamReader(responseStream1);
                 var responseString = responseStream.ReadToEnd();
