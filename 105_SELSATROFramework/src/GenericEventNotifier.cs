@@ -60,7 +60,7 @@ namespace SELSATRO.Framework {
             // thread waits until every observer has returned. If an observer throws, the observers
             // after it are not called and the exception reaches the caller.
             lock (observers) {
-                foreach (IObserver<T> observer in observers)
+                foreach (IObserver<T> observer in observers.ToArray())
                     observer.NotifyObserver(arg.DeepCopy());
             }
             
@@ -126,7 +126,7 @@ namespace SELSATRO.Framework {
             // A struct argument is passed by value, so each observer already gets its own copy and
             // no DeepCopy is needed.
             lock (observers) {
-                foreach (IObserver<T> observer in observers)
+                foreach (IObserver<T> observer in observers.ToArray())
                     observer.NotifyObserver(arg);
             }
             
