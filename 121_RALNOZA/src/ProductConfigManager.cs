@@ -361,9 +361,8 @@ public class ProductConfigManager
 
         //Returns the directory path in the string form
         string dirPath = Path.GetDirectoryName(filename);
-        // A bare file name yields an empty directory path, and creating that directory would
-        // throw.
-        if (!Directory.Exists(dirPath))
+        // A bare file name yields an empty directory path, which is the current folder.
+        if (!string.IsNullOrEmpty(dirPath) && !Directory.Exists(dirPath))
         { 
             Directory.CreateDirectory(dirPath);
         }
