@@ -219,9 +219,9 @@ namespace DataMinerConsole.Tests
                 Func<string, string> formula = reference => tx.Worksheet.Descendants<Cell>().Last(cell => cell.CellReference == reference).CellFormula.Text;
                 // Mean in B21, StdDev in B22; bins from row 27 to row 39 (the last one "More")
                 Assert.Equal("20.875", CellText(tx, "B21"));
-                Assert.Equal("=NORMDIST(A27,B21,B22,TRUE)", formula("C27"));
-                Assert.Equal("=NORMDIST(A28,B21,B22,TRUE)-NORMDIST(A27,B21,B22,TRUE)", formula("C28"));
-                Assert.Equal("=1-NORMDIST(A38,B21,B22,TRUE)", formula("C39"));
+                Assert.Equal("NORMDIST(A27,B21,B22,TRUE)", formula("C27"));
+                Assert.Equal("NORMDIST(A28,B21,B22,TRUE)-NORMDIST(A27,B21,B22,TRUE)", formula("C28"));
+                Assert.Equal("1-NORMDIST(A38,B21,B22,TRUE)", formula("C39"));
             }
         }
 
