@@ -130,6 +130,21 @@ namespace PlatformConfiguration.Tests
         }
 
         [Fact]
+        public void RegularFileKeepsItsTypeWhenThePlatformIsSaved()
+        {
+            File.WriteAllText(Path_("demo.pfc"), File.ReadAllText(Path_("demo.pfc"))
+                .Replace("<Item Name=\"NV\" Type=\"Folder\">", "<Item Name=\"readme.txt\" Type=\"File\" />\n    <Item Name=\"NV\" Type=\"Folder\">"));
+            PFCNode root = OpenDemo();
+            Assert.IsType<RegularFile>(root.Children[0]);
+
+            aggregate.CurrentPlatform.IsModified = true;
+            service.SavePlatform();
+            root = OpenDemo();
+            Assert.IsType<RegularFile>(root.Children[0]);
+            Assert.Contains("<Item Name=\"readme.txt\" Type=\"File\"", File.ReadAllText(Path_("demo.pfc")));
+        }
+
+        [Fact]
         public void NvFileLoadsEditsAndSavesThroughTheNvEngine()
         {
             NVFile nvFile = NvFile(OpenDemo());
@@ -145,6 +160,21 @@ namespace PlatformConfiguration.Tests
             Assert.False(nvFile.IsFileModified);
             Assert.Contains("<Member name=\"mode\" type=\"uint8\">2</Member>", File.ReadAllText(Path_("base.xml")));
             Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void NvFileThatFailsToLoadIsNotOverwrittenBySave()
+        {
+            // The second item's ID is written in hex, which the NV engine does not read.
+            string source = "<NvSource>\n  <NvItem id=\"453\" name=\"NV_FTM_MODE_I\">\n    <Member name=\"mode\" type=\"uint8\">1</Member>\n  </NvItem>\n"
+                + "  <NvItem id=\"0x1AD9\" name=\"NV_LTE_BC_CONFIG_I\">\n    <Member name=\"lte_bc_config\" type=\"uint64\">1</Member>\n  </NvItem>\n</NvSource>";
+            File.WriteAllText(Path_("base.xml"), source);
+            NVFile nvFile = NvFile(OpenDemo());
+            Load(nvFile);
+            Assert.Empty(Items(nvFile));
+
+            Assert.False(new NVFileService().Save(nvFile));
+            Assert.Equal(source, File.ReadAllText(Path_("base.xml")));
         }
 
         [Fact]
