@@ -63,5 +63,40 @@ namespace OpenXMLLibrary.Tests
                 Assert.Equal(expectedVertical, format.Alignment.Vertical.Value);
             }
         }
+
+        [Fact]
+        public void LeftBorderWithoutColourIsSavedAsNoBorder()
+        {
+            var style = new OXDisplayStyleProperties
+            {
+                OXCellBorder = new OXCellBorder { LeftBorder = new OXCellLeftBorder { BorderStyle = OXCellBorderStyles.Thin } }
+            };
+            var book = new ExcelWorkBook(path, "Data");
+            book.WriteToCell("Data", "no colour", 1, 1, style, true);
+            book.SaveExcelWorkBook();
+
+            using (SpreadsheetDocument document = SpreadsheetDocument.Open(path, false))
+            {
+                var cell = document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>().Single();
+                var stylesheet = document.WorkbookPart.WorkbookStylesPart.Stylesheet;
+                var format = stylesheet.CellFormats.Elements<CellFormat>().ElementAt((int)cell.StyleIndex.Value);
+                Assert.Equal(BorderStyleValues.None, stylesheet.Borders.Elements<Border>().ElementAt((int)format.BorderId.Value).LeftBorder.Style.Value);
+            }
+        }
+
+        [Fact]
+        public void TextStartingWithEqualsIsStoredAsAFormulaWithoutTheSign()
+        {
+            var book = new ExcelWorkBook(path, "Data");
+            book.WriteToCell("Data", "2", 1, 1, null, true);
+            book.WriteToCell("Data", "=A1*3", 2, 1, null, true);
+            book.SaveExcelWorkBook();
+
+            using (SpreadsheetDocument document = SpreadsheetDocument.Open(path, false))
+            {
+                var cell = document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>().Single(c => c.CellReference == "A2");
+                Assert.Equal("A1*3", cell.CellFormula.Text);
+            }
+        }
     }
 }
