@@ -42,8 +42,10 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
                 + "<InfoItem Name=\"Comport\" Value=\"COM8\"/><InfoItem Name=\"BaudRate\" Value=\"115200\"/></OptionalConfigInfoList></DUT></BluetoothConfiguration></root>");
             Dictionary<string, string> results;
 
-            // The SoC logs a port it can't open and stays set up (its builders, APIs and gooiers).
-            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.CTE.BTDUT.BTDUT_SetupTests.InitializeDUT", out results, "DUTConfigFilename", config, "DUT_ID", "SOC1"));
+            // The SoC builds its framework (its builders, APIs and gooiers), logs the port it can't
+            // open and fails the set-up rather than going on with no link; disconnect releases it.
+            Assert.Equal(DotNetKernel.iFailed, Run("RALNOZA.CTE.BTDUT.BTDUT_SetupTests.InitializeDUT", out results, "DUTConfigFilename", config, "DUT_ID", "SOC1"));
+            Assert.Contains("Failed to open connection", results["errorMessage"]);
             Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.CTE.BTDUT.BTDUT_SetupTests.DisconnectDUT", out results));
             File.Delete(config);
         }

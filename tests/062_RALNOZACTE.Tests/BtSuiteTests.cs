@@ -265,5 +265,17 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
             Pass("BTDUT_Set_ConfigXtalFTrim", "capValue", "17");
             Assert.Equal(17, Phone.PhoneInstance.BtXtalTrim);
         }
+
+        [Fact]
+        public void APoutCalFileOfAnotherLayoutFailsTheWriteToThePhone()
+        {
+            ConnectInTestMode();
+            string calFile = Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N") + "_pout.xml");
+            File.WriteAllText(calFile, "<root><Data Tech=\"BR\" PL=\"5\" Offset=\"-1.5\"/></root>");   // not the Pout cal layout
+            object[,] results;
+
+            Assert.NotEqual(DotNetKernel.iPassed, RunQualified("RALNOZA.CTE.BTTestSuite.BTTest_NonSignaling.Write_BT_Pout_Cal_to_DUT_From_Xml", out results,
+                "POUT_CAL_FILE", calFile));
+        }
     }
 }
