@@ -56,6 +56,15 @@ namespace RALNOZA.CTE.FmFactoryTests.Tests
         }
 
         [Fact]
+        public void ConnectPhoneWithoutAutoDetectTakesTheGivenPort()
+        {
+            FmTests suite = new FmTests();
+            Assert.False(suite.ConnectPhone(false, 7, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM));   // no phone on COM7
+            Assert.True(suite.ConnectPhone(false, 1, Phone.TargetType.QLIB_TARGET_TYPE_MSM_MDM));
+            Assert.Equal(1u, Phone.PhoneInstance.GetPhoneComPort());
+        }
+
+        [Fact]
         public void StepsFailWithoutAConnectedPhone()
         {
             FmTests suite = ConnectedSuite();
