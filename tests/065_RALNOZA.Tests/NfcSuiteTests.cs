@@ -127,16 +127,18 @@ namespace RALNOZA.NFCTestSuite.Tests
                 "iRfOscLL", "27000", "iRfOscUL", "28000"));
         }
     
-        [Fact]
-        public void EditsAParameterOfTheNciConfigFile()
+        [Theory]
+        [InlineData("")]
+        [InlineData("#NFC_DEBUG_ENABLED=0\n")]   // a commented-out copy before the active line stays as it is
+        public void EditsAParameterOfTheNciConfigFile(string before)
         {
             string file = Path.Combine(Path.GetTempPath(), "nci" + Guid.NewGuid().ToString("N") + ".conf");
-            File.WriteAllText(file, "NFC_DEBUG_ENABLED=0\nHOST_LISTEN_ENABLE=1\n");
+            File.WriteAllText(file, before + "NFC_DEBUG_ENABLED=0\nHOST_LISTEN_ENABLE=1\n");
             object[,] results;
 
             Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CYSAVO.NFCTestSuite.GeneralTests.EditFile", out results,
                 "FullFilePath", file, "Parameter", "NFC_DEBUG_ENABLED", "Value", "1"));
-            Assert.Equal("NFC_DEBUG_ENABLED=1\nHOST_LISTEN_ENABLE=1\n", File.ReadAllText(file));
+            Assert.Equal(before + "NFC_DEBUG_ENABLED=1\nHOST_LISTEN_ENABLE=1\n", File.ReadAllText(file));
         }
 
         [Fact]
@@ -180,8 +182,10 @@ namespace RALNOZA.NFCTestSuite.Tests
             Assert.Equal("-3", Get(results, "offset_decimal"));
         }
 
-        [Fact]
-        public void FindResonanceSearchesTheCapCodeWhoseSweptResonanceMeetsTheTarget()
+        [Theory]
+        [InlineData("00")]
+        [InlineData("08")]   // the estimate starts from the minimum code
+        public void FindResonanceSearchesTheCapCodeWhoseSweptResonanceMeetsTheTarget(string minCapCode)
         {
             Bench.Load(Bench.Visa32Instrument("NFCTester", "LPIQNFC", "086_ralnozatilibnfctester.dll", Bench.NewResource()));
             ConnectPhone();
@@ -198,7 +202,7 @@ namespace RALNOZA.NFCTestSuite.Tests
             object[,] results;
             Assert.Equal(DotNetKernel.iPassed, RunQualified("RALNOZA.CYSAVO.NFCTestSuite.InstrumentTests.InitializeNFCTester", out results,
                 "testerConfigFileName", ResourceManager.ConfigFileName));
-            int result = Run("NFCDUT_FindResonance", out results, "TargetTuneFreq", "13.56", "Tolerance", "0.02", "MinCapCode", "00", "MaxCapCode", "1F");
+            int result = Run("NFCDUT_FindResonance", out results, "TargetTuneFreq", "13.56", "Tolerance", "0.02", "MinCapCode", minCapCode, "MaxCapCode", "1F");
             Phone.PhoneInstance.NfcAntennaTuned -= sweep;
             Assert.Equal(DotNetKernel.iPassed, result);
             Assert.Equal("13", Get(results, "CapCode"));       // 0x12 (13.60 MHz) estimated, then one step up
