@@ -54,16 +54,28 @@ namespace RALNOZA.QSPRWCNUtility.Tests
         }
 
         [Fact]
-        public void GetComportBasedOnPhoneIdFindsThePortWhosePhoneHasThatChip()
+        public void ConnectFailsWhenNoPhoneAnswersOnThePort()
+        {
+            string list = "";
+            bool hide = false;
+            Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "066_RALNOZA.dll"), ref list, false, ref hide));
+
+            Assert.Equal(DotNetKernel.iFailed, Run("Connect", "comport", "9"));   // the phone is on COM1
+        }
+
+        [Theory]
+        [InlineData(0x164u, "SM8250")]
+        [InlineData(0x12Cu, "MSM8909W")]   // an ID with a hex letter
+        public void GetComportBasedOnPhoneIdFindsThePortWhosePhoneHasThatChip(uint chipId, string chipName)
         {
             string list = "";
             bool hide = false;
             Assert.True(kernel.LoadTestDLL(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "066_RALNOZA.dll"), ref list, false, ref hide));
             const string Step = "RALNOZA.CTE.QSPRWCNUtility.PhoneUtility.GetComportBasedOnPhoneID";
-            Phone.PhoneInstance.SocChipId = 0x164;   // SM8250
+            Phone.PhoneInstance.SocChipId = chipId;
 
             Assert.Equal(DotNetKernel.iFailed, RunQualified(Step, "Phone_ID", "SDX55M"));
-            Assert.Equal(DotNetKernel.iPassed, RunQualified(Step, "Phone_ID", "SM8250"));
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Step, "Phone_ID", chipName));
             object results = null;
             Assert.True(kernel.GetResultsParamInfo(ref results));
             Assert.Contains("COM1", ((object[,])results).Cast<object>());   // Comport

@@ -42,7 +42,7 @@ namespace RALNOZA.QSPRWCNUtility.Tests
 
                 string value;
                 GlobalVariable.GetGlobalVariable("SSID", out value);
-                Assert.Equal("netA%^&netB%^&", value);
+                Assert.Equal("netA%^&netB", value);
                 GlobalVariable.GetGlobalVariable("CHANNEL_2", out value);
                 Assert.Equal("11", value);
                 form.Close();
@@ -134,6 +134,50 @@ namespace RALNOZA.QSPRWCNUtility.Tests
                 Assert.Equal(new[] { "AAA1", "CCC3" }, ids);
                 Assert.False(util.adbGetDeviceId(true, 2, 0, "", out count, out ids, out error));   // three online, not two
                 Assert.True(util.adbWaitForDeviceState(string.Join(",", ids), 5, out error), error);
+            });
+        }
+
+        [Fact]
+        public void InputToProcessReachesAProcessLeftRunningWithItsReadsOn()
+        {
+            // A shell that answers the line it is given, started in the background with async reads left on.
+            string shell = Path.Combine(NewFolder(), "echoshell");
+            File.WriteAllText(shell, "#!/bin/sh\nread line\necho \"got $line\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + shell).WaitForExit();
+            RALNOZA.CTE.ProcessUtility.ProcessUtil util = new RALNOZA.CTE.ProcessUtility.ProcessUtil();
+            Assert.True(util.SetGlobalSettingsForProcessUtility(100, 0, 100, true));
+            string output, stdErr, error;
+            Assert.True(util.SpawnProcess(shell, null, "", false, "", "", 5, false, false, out output, out stdErr, out error), error);
+
+            Assert.True(util.InputToProcess("ping", "echoshell"));
+            Assert.True(util.checkStdOut("got ping", "ERROR", 5));
+        }
+
+        [Fact]
+        public void AServerLeftRunningWithTheOutputOpenDoesNotHoldAStepPastItsTimeout()
+        {
+            // The command prints, starts a server that inherits its output (as adb starts its own), and exits.
+            const string Script = "#!/bin/sh\necho started\nsleep 20 &\nexit 0\n";
+            string command = Path.Combine(NewFolder(), "starter");
+            File.WriteAllText(command, Script);
+            System.Diagnostics.Process.Start("chmod", "+x " + command).WaitForExit();
+            RALNOZA.CTE.ProcessUtility.ProcessUtil util = new RALNOZA.CTE.ProcessUtility.ProcessUtil();
+            Assert.True(util.SetGlobalSettingsForProcessUtility(100, 0, 100, false));
+            string output, stdErr, error;
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.True(util.SpawnProcess(command, null, "", true, "started", "", 3, false, true, out output, out stdErr, out error), error);
+            Assert.False(util.SpawnProcess(command, null, "", true, "never", "", 3, false, false, out output, out stdErr, out error));
+            Assert.True(watch.Elapsed.TotalSeconds < 10, watch.Elapsed.ToString());
+
+            WithAdb(Script, () =>
+            {
+                adbUtil adb = new adbUtil();
+                Assert.True(adb.SetGlobalSettingsForadbUtility(100, 0, 100, false, false));
+                watch.Restart();
+                Assert.True(adb.SendadbCommand("", "start-server", false, false, "", "", 3, true, true, 3, false, 10,
+                    out output, out stdErr, out error), error);
+                Assert.Contains("started", output);
+                Assert.True(watch.Elapsed.TotalSeconds < 7, watch.Elapsed.ToString());
             });
         }
     }
