@@ -50,6 +50,45 @@ namespace RALNOZA.Tests
         }
 
         [Fact]
+        public void StationCalTestWithAFractionalStepMeasuresTheStopFrequencyOnce()
+        {
+            string calFile;
+            QTAStationCalMgr mgr = SetUp(out calFile);
+            mgr.SSSFREQ = "2400;2401;0.1";   // the summed steps land just below 2401
+            Assert.True(mgr.Initialize(true));
+            Assert.True(mgr.StationCalTest());
+
+            double[] written = new CalData().loadCalData(calFile).XmlPath[0].DList.Data.ConvertAll(d => d.Frequency).ToArray();
+            Assert.Equal(11, written.Length);
+            Assert.Equal(2401, written[10], 2);
+        }
+
+        [Fact]
+        public void AStepAfterTheCalFileIsSetAgainStillEndsWithItsResult()
+        {
+            string calFile;
+            QTAStationCalMgr mgr = SetUp(out calFile);
+            // A file in the working folder: a second calibration archives the old file into an
+            // Archive folder beside it, which the manager finds by splitting the name at backslashes.
+            mgr.CalDataFileName = System.IO.Path.GetFileName(calFile);
+            Assert.True(mgr.Initialize(true));
+            Assert.True(mgr.StationCalTest());   // writes the cal file
+            Assert.True(mgr.SetStationCalDataFileName());
+
+            System.Threading.Tasks.Task<bool> step = System.Threading.Tasks.Task.Run(() => mgr.StationCalTest());
+            bool ended = step.Wait(30000);
+            if (!ended)
+            {
+                // the operator aborts a step that never ends
+                RALNOZA.QTMDotNetKernelInterface.GlobalVariable.SetGlobalVariable("QSPR_ABORT", "True");
+                step.Wait();
+                RALNOZA.QTMDotNetKernelInterface.GlobalVariable.SetGlobalVariable("QSPR_ABORT", "False");
+            }
+            Assert.True(ended);
+            Assert.True(step.Result);
+        }
+
+        [Fact]
         public void StationCalTestOnACallboxGeneratorTakesTheMainPathFromItsMainConnector()
         {
             string calFile;
