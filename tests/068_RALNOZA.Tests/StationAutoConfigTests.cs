@@ -103,6 +103,19 @@ namespace RALNOZA.StationAutoConfig.Tests
         }
 
         [Fact]
+        public void ConnectDutChainPerIndexTakesTheChainCountedFromOne()
+        {
+            LoadStation(PathElement("VSA", 1, 0, 3, 2));   // the switch matrix
+            string station = Write("station.xml", "<?xml version=\"1.0\"?><StationConfig>"
+                + PathElement("VSA", 0, 0, 3, 2) + PathElement("VSA", 0, 1, 5, 2) + "</StationConfig>");
+            var matrix = (RFSW_RenvaTiaUsb8SpdtA18)ResourceManager.GetAnInstrument("SW8", this);
+            RunStep(true, "GetStationPathConfig", "stationConfigPathAndFileName", station);
+
+            RunStep(true, "ConnectDutChainPerIndex", "dut", "0", "chainIndex", "1", "termType", "VSA");
+            Assert.Equal(new[] { 2, 1 }, new[] { 3, 5 }.Select(matrix.GetSwitchPosition));   // the first chain's path
+        }
+
+        [Fact]
         public void TheSuiteStepsConnectTheChainsOfTheMaskAndTheDvtSwitches()
         {
             string paths = PathElement("VSA", 0, 0, 2, 2) + PathElement("VSA", 0, 1, 4, 2) + PathElement("VSG", 0, 0, 6, 2) + PathElement("VSG", 0, 1, 7, 2);
