@@ -301,8 +301,10 @@ namespace RALNOZA.CTE.WiGigTestSuite.Tests
             Write("WIGIGTester", "QCOM:WIG:CALC:POW:AVER 0,3,9.874,10.2,9.5");
             Write("WIGIGTester", "QCOM:WIG:CALC:RATE 0,3,4620");
             Assert.Equal(DotNetKernel.iPassed, Run(NonSignaling + "WigigMeasureTxEvmTest", out results, "channel", "2", "powerLevel", "10", "mcs", "12"));
-            Assert.Equal(new[] { "-30.46", "-29.5", "-31.25", "9.87", "-0.13", "4620" }, new[] { "evm", "maxEvm", "minEvm", "avgTxPower", "avgTxPowerDelta", "evmDataRate" }.Select(n => Get(results, n)));
+            // The DUT's power is the tester's reading plus the 3 dB cable loss; the tester expects the requested level less that loss.
+            Assert.Equal(new[] { "-30.46", "-29.5", "-31.25", "12.87", "2.87", "4620" }, new[] { "evm", "maxEvm", "minEvm", "avgTxPower", "avgTxPowerDelta", "evmDataRate" }.Select(n => Get(results, n)));
             Assert.Equal("60480000000", Query("WIGIGTester", "QCOM:WIG:SENS:FREQ:CENT? 1"));
+            Assert.Equal("7", Query("WIGIGTester", "QCOM:WIG:SENS:POW:REF:LEV? 1"));
         }
 
         [Fact]
