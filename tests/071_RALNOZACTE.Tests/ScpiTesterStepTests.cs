@@ -1,6 +1,8 @@
 using System.Linq;
 using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
+using RALNOZA.QTMDotNetKernelInterface;
+using RALNOZA.QTMInterface;
 using RALNOZA.CTE.WLANTestSuite;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WCNTester;
@@ -154,8 +156,45 @@ namespace WlanDut.Tests
             DotNetKernel kernel = StationKernel();
             Measures();
             var results = WlanDutTests.RunStep(kernel, Suite + "WlanTxEvmSweepTest_NxN", "chainMask", "1", "stopPower", "11");
-            Assert.Equal("10", results["dutCommandedPower_Pass"]);
+            Assert.Equal("11", results["dutCommandedPower_Pass"]);   // an upward sweep measures its stop power too
             Assert.Equal("12.5", results["maxPowerOnSweepEvmCompliant"]);
+        }
+
+        [Fact]
+        public void MaskSweepAtItsDefaultSettlingDelayWaitsForTheDutsDpdThenMeasuresEachPower()
+        {
+            SetUpStation();
+            DotNetKernel kernel = StationKernel();
+            // port 1's mask margins (4 values, no violation: 2 in-band values are dropped) and their end points, and its power
+            Measures("OBVIRO:WLAN:CALC:SMAS:MARG 0,1,4,0,-30e6,10,-10e6,12,10e6,12,30e6,10", "OBVIRO:WLAN:CALC:SMAS:MARG:FREQ:ENDP 0,1,-30e6,30e6",
+                "QCOM:WLAN:CALC:POW:AVER:MIN 0,1,12.25", "QCOM:WLAN:CALC:POW:AVER:MAX 0,1,12.75");
+            var results = WlanDutTests.RunStep(kernel, Suite + "WlanTxMaskSweepTest_NxN", "chainMask", "CBM_1", "stopPower", "16");
+            Assert.Equal("16", results["commandedTxPower"]);
+        }
+
+        [Fact]
+        public void PerSearchUpwardThatPassesUpToItsStopPowerReportsTheLastPassingPower()
+        {
+            SetUpStation();
+            DotNetKernel kernel = StationKernel();
+            Phone.PhoneInstance.WlanSignalMhz = 2442;   // the default channel 7
+            Phone.PhoneInstance.WlanSignalDbm = -60;
+            Phone.PhoneInstance.WlanSignalPackets = 100;   // every packet received: each step passes
+            // the PER limit the search reads from the plan (QTM sets the step's details)
+            GlobalVariable.SetGlobalVariableObject("CurrentTestDetails", new MsgData
+            {
+                ParamResult = new System.Collections.ArrayList { new ParamValue { ParamName = "PER", UL = new System.Collections.ArrayList { "10" } } }
+            });
+            try
+            {
+                var results = WlanDutTests.RunStep(kernel, Suite + "WlanPerTest_NxN", "startPower", "-70", "stopPower", "-66",
+                    "coursePktCount", "100", "finePktCount", "100", "rxChainMask", "1");
+                Assert.Equal("-66", results["PerPower"]);
+            }
+            finally
+            {
+                GlobalVariable.SetGlobalVariableObject("CurrentTestDetails", null);
+            }
         }
     }
 }
