@@ -164,7 +164,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                                     // lower: the deepest stats column seen or this chart's own
                                     // stats. Example: rowHeight 10, rowPos 1, two stats charts
                                     // gives max(…, 1 + 2*11 = 23), then 34.
-                                    rowPos = (statsChartRowCount.DefaultIfEmpty(0).Max() > (_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1))) ? statsChartRowCount.DefaultIfEmpty(0).Max() : ((_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1)));
+                                    rowPos = Math.Max(statsChartRowCount.DefaultIfEmpty(0).Max(), (_rowPos - (rowHeight + 1)) + (statsLineChart * (rowHeight + 1)));
                                     rowPos = rowPos + rowHeight + 1;
                                 }
                                 else

@@ -360,7 +360,8 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                         // data with a non-"Default" series goes to the combo-chart writer
                         // instead. Histogram and scattered data keep their own writers, since
                         // the combo-chart writer takes only LinearData.
-                        switch(descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData] is LinearData ? GetChartType(descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData]) : descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData].GetType().Name)
+                        OutputData outputData = descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData];
+                        switch(outputData is LinearData ? GetChartType(outputData) : outputData.GetType().Name)
                         {
                             case "LinearData":
                                 var linearPlotData = (LinearData)descriptorData.OutputGroupSetList[worksheetCount].OutputGroupList[curOutputGrp].OutputDataList[curOutputData];
