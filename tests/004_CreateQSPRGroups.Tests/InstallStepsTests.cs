@@ -18,6 +18,14 @@ namespace CreateQSPRGroups.Tests
         private const string ClientKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Client";
         private readonly Type program = ProgramEntry.ProgramType("004_CreateQSPRGroups", "CreateQSPRGroups.Program");
 
+        // Mono's registry is a folder of files that other test assemblies write at the same time,
+        // and a read during such a write finds no key; this assembly, and the programs it starts,
+        // keep their own folder.
+        static InstallStepsTests()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N")));
+        }
+
         [Fact]
         public void InstallRunsThroughAllStepsWhenTheFrameworkIsThere()
         {

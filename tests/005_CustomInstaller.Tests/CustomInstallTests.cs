@@ -16,6 +16,14 @@ namespace CustomInstaller.Tests
     {
         private readonly string dst = Path.Combine(Path.GetTempPath(), "install-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
 
+        // Mono's registry is a folder of files that other test assemblies write at the same time,
+        // and a read during such a write finds no key; this assembly, and the programs it starts,
+        // keep their own folder.
+        static CustomInstallTests()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N")));
+        }
+
         public CustomInstallTests()
         {
             Directory.CreateDirectory(dst + "Databases");
