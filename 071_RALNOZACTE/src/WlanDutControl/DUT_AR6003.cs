@@ -81,7 +81,7 @@ namespace RALNOZA.CTE.WlanDutControl
                             phone.FTM_WLAN_Pritebex_V4_CONT_TRANSMIT((Phone.WLAN_TX_Mode.WLAN_TX_NORMAL), frequency + 10, (Phone.WLAN_DataRate)rate, powerLevel, (Phone.WLAN_Antenna.WLAN_ANTENNA_0), (Phone.WLAN_EnANI.WLAN_ANI_ENABLE), (Phone.WLAN_ScramblerState.WLAN_SCRAMBLER_ENABLE), AIFSN, (uint)payloadSize, (Phone.WLAN_TxPattern.WLAN_TX_RANDOM), short11b_nGuard, 0, (Phone.TCMD_WLAN_MODE.TCMD_WLAN_MODE_40MHZ_HIGH), Phone.TCMD_TPC_TYPE.TCMD_TPC_TX_PWR);
                             break;
                         case Phone.WLAN_Gen6_ChannelBondingState.WLAN_40_LOW:
-                            phone.FTM_WLAN_Pritebex_V4_CONT_TRANSMIT((Phone.WLAN_TX_Mode.WLAN_TX_NORMAL), frequency + 10, (Phone.WLAN_DataRate)rate, powerLevel, (Phone.WLAN_Antenna.WLAN_ANTENNA_0), (Phone.WLAN_EnANI.WLAN_ANI_ENABLE), (Phone.WLAN_ScramblerState.WLAN_SCRAMBLER_ENABLE), AIFSN, (uint)payloadSize, (Phone.WLAN_TxPattern.WLAN_TX_RANDOM), short11b_nGuard, 0, (Phone.TCMD_WLAN_MODE.TCMD_WLAN_MODE_40MHZ_LOW), Phone.TCMD_TPC_TYPE.TCMD_TPC_TX_PWR);
+                            phone.FTM_WLAN_Pritebex_V4_CONT_TRANSMIT((Phone.WLAN_TX_Mode.WLAN_TX_NORMAL), frequency - 10, (Phone.WLAN_DataRate)rate, powerLevel, (Phone.WLAN_Antenna.WLAN_ANTENNA_0), (Phone.WLAN_EnANI.WLAN_ANI_ENABLE), (Phone.WLAN_ScramblerState.WLAN_SCRAMBLER_ENABLE), AIFSN, (uint)payloadSize, (Phone.WLAN_TxPattern.WLAN_TX_RANDOM), short11b_nGuard, 0, (Phone.TCMD_WLAN_MODE.TCMD_WLAN_MODE_40MHZ_LOW), Phone.TCMD_TPC_TYPE.TCMD_TPC_TX_PWR);
                             break;
                         case Phone.WLAN_Gen6_ChannelBondingState.WLAN_80_LOW_HIGH:
                         case Phone.WLAN_Gen6_ChannelBondingState.WLAN_80_HIGH_LOW:
