@@ -503,7 +503,7 @@ namespace RALNOZA.CTE.WlanDutControl
             phone.FTM_WLAN_TLV_Complete();
             string rsp = tlvGetRspParam("goodPackets");
             // A value starting with "-" is skipped rather than passed to ToUInt32, which would
-            // throw on a negative. dacGain has no such check, so a negative dacGain still throws.
+            // throw on a negative.
             if ((rsp.Length > 0) && (!rsp.Trim().StartsWith("-")))
             {
                 TxRGdPkt = Convert.ToUInt32(rsp);
@@ -529,7 +529,7 @@ namespace RALNOZA.CTE.WlanDutControl
                 TxRGainIdx = Convert.ToUInt32(rsp);
             }
             rsp = tlvGetRspParam("dacGain");
-            if (rsp.Length > 0)
+            if ((rsp.Length > 0) && (!rsp.Trim().StartsWith("-")))
             {
                 TxRDacGain = Convert.ToUInt32(rsp);
             }
