@@ -131,10 +131,13 @@ namespace RALNOZA.CTE.WlanDutControl
 
             // The settings are saved before anything is sent, so StopDutTx, ResumeDutTx and
             // SetTxPower can replay them. channel2, HC_Enable and scramblerDisable are not passed
-            // here, so a replay reads their values as they already stand in txSettings.
+            // here, so they are stored in txSettings right after.
             SaveTxSettings(channel, cbState, rate, pwrMode, txMode, txChainMask, powerLevel, gain, digitalGain, PASetting
                            , payLoadSize, short11b_nGuard, ldpcRate, bSTBCmode, aggregation, dpdMode, ifs, dutyCycle, nPattern
                            , pattern, broadcastMode, nPacket, iAIFSN);
+            txSettings.channel2 = channel2;
+            txSettings.HC_Enable = HC_Enable;
+            txSettings.scramblerDisable = scramblerDisable;
 
             // turn off TX first
             TurnOffTX(channel, txChainMask);
@@ -626,9 +629,8 @@ namespace RALNOZA.CTE.WlanDutControl
                 TxRGainIdx = System.Convert.ToUInt32(resParam);
             }
             resParam = tlvGetRspParam("dacGain");
-            // Unlike the other fields, dacGain has no minus-sign check, so a negative reply makes
-            // ToUInt32 throw.
-            if (0 < resParam.Length)
+            // Like the other fields, a negative dacGain reply is skipped and the output stays 0.
+            if (0 < resParam.Length && !resParam.Trim().StartsWith("-"))
             {
                 TxRDacGain = System.Convert.ToUInt32(resParam);
             }
@@ -972,8 +974,8 @@ namespace RALNOZA.CTE.WlanDutControl
 
             tlvParam = tlvGetRspParam("measPower");
             power[index] = System.Convert.ToDouble(tlvParam);
-            tlvParam = tlvGetRspParam("paConfig");
-            // gain[0] is filled from the paConfig response field, not from a gain field.
+            tlvParam = tlvGetRspParam("gainIdx");
+            // gain[0] is filled from the gainIdx response field.
             gain[index] = System.Convert.ToUInt32(tlvParam);
             tlvParam = tlvGetRspParam("dacGain");
             dacGain[index] = System.Convert.ToInt32(tlvParam);
@@ -1220,8 +1222,7 @@ namespace RALNOZA.CTE.WlanDutControl
             UInt32 tmpRegAddr = 0;
             UInt32 tmpRegValue = 0;
 
-            // Parsed as hex, as in otpStreamAddItem. Unlike that method, no NVMEM_mem is added, so
-            // iNVOption is not sent here.
+            // Parsed as hex, as in otpStreamAddItem. iNVOption is sent as NVMEM_mem.
             tmpRegValue = Convert.ToUInt32(regValue, 16);
             tmpRegAddr = Convert.ToUInt32(regAddr, 16);
 
@@ -1231,6 +1232,8 @@ namespace RALNOZA.CTE.WlanDutControl
             tlvAddRspParam("NVMEM_value", nvmemAction);
             nvmemAction = System.Convert.ToString((UInt16)numBytes);
             tlvAddRspParam("NVMEM_size", nvmemAction);
+            nvmemAction = System.Convert.ToString(iNVOption);                     // memory select
+            tlvAddRspParam("NVMEM_mem", nvmemAction);
 
             phone.FTM_WLAN_TLV_Complete();
         }
@@ -1245,13 +1248,15 @@ namespace RALNOZA.CTE.WlanDutControl
 
             UInt32 tmpRegAddr = 0;
 
-            // Parsed as hex. iNVOption is not sent here either.
+            // Parsed as hex. iNVOption is sent as NVMEM_mem.
             tmpRegAddr = Convert.ToUInt32(regAddr, 16);
 
             nvmemAction = System.Convert.ToString(tmpRegAddr);
             tlvAddRspParam("NVMEM_address", nvmemAction);
             nvmemAction = System.Convert.ToString((UInt16)numBytes);
             tlvAddRspParam("NVMEM_size", nvmemAction);
+            nvmemAction = System.Convert.ToString(iNVOption);                     // memory select
+            tlvAddRspParam("NVMEM_mem", nvmemAction);
 
             phone.FTM_WLAN_TLV_Complete();
         }
