@@ -705,7 +705,7 @@ namespace RALNOZA.CTE.WlanDutControl
             txRspVal = Convert.ToString(4);
             tlvAddRspParam("NVMEM_actions", txRspVal);
             // Priority ID
-            txRspVal = Convert.ToString(iStreamID);
+            txRspVal = Convert.ToString((uint)iStreamID);
             tlvAddRspParam("NVMEM_streamID", txRspVal);
             uint uiMemValue = 0;
             uint memAddr = 0;
