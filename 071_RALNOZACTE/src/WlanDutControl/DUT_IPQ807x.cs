@@ -681,6 +681,10 @@ namespace RALNOZA.CTE.WlanDutControl
             phone.FTM_WLAN_TLV2_Complete();
             
             str = tlv2GetRspParam("status");
+            if (str.Length > 0)
+            {
+                status = Convert.ToUInt32(str);
+            }
         }
 
         public override void ResetRxPacketCounts2(UInt32 channel, UInt32 channel2, Phone.WLAN_Gen6_ChannelBondingState cbState, UInt32 phy165Mode, int rxChain, int noisefloor)
@@ -692,10 +696,9 @@ namespace RALNOZA.CTE.WlanDutControl
             uint freqMhz = (channel >= 2000) ? channel : (uint)getChanFreqMhz(channel);
             uint freq2Mhz = (channel2 >= 2000) ? channel2 : (uint)getChanFreqMhz(channel2);
 
-            // RxChain and freqMHz are kept for getRxSpectrum. freqMHz stores the value as passed,
-            // even when that value is a channel number.
+            // RxChain and freqMHz are kept for getRxSpectrum. freqMHz stores the frequency in MHz.
             this.RxChain = rxChain;
-            this.freqMHz = channel;
+            this.freqMHz = freqMhz;
 
             phone.FTM_WLAN_TLV2_Create((byte)Phone.WLAN_Test_ID.WLANTest_RX_Cmd);
 
@@ -1394,15 +1397,15 @@ namespace RALNOZA.CTE.WlanDutControl
             phone.FTM_WLAN_TLV2_AddParam(TlvName, byteAry);
 
             TlvName = System.Text.Encoding.ASCII.GetBytes("correctionRfLutQ");
-            Buffer.BlockCopy(correctionRfLutI, 0, byteAry, 0, 120);
+            Buffer.BlockCopy(correctionRfLutQ, 0, byteAry, 0, 120);
             phone.FTM_WLAN_TLV2_AddParam(TlvName, byteAry);
 
             TlvName = System.Text.Encoding.ASCII.GetBytes("correctionBbLutI");
-            Buffer.BlockCopy(correctionRfLutI, 0, byteAry, 0, 120);
+            Buffer.BlockCopy(correctionBbLutI, 0, byteAry, 0, 120);
             phone.FTM_WLAN_TLV2_AddParam(TlvName, byteAry);
 
             TlvName = System.Text.Encoding.ASCII.GetBytes("correctionBbLutQ");
-            Buffer.BlockCopy(correctionRfLutI, 0, byteAry, 0, 120);
+            Buffer.BlockCopy(correctionBbLutQ, 0, byteAry, 0, 120);
             phone.FTM_WLAN_TLV2_AddParam(TlvName, byteAry);
 
             phone.FTM_WLAN_TLV2_Complete();
@@ -1957,19 +1960,20 @@ namespace RALNOZA.CTE.WlanDutControl
 
             str = Convert.ToString(refISS);
             tlv2AddRspParam("refISS", str);
+            phone.FTM_WLAN_TLV2_Complete();
             
             phone.FTM_WLAN_Pritebex_Rx_FW_CAL2(asyncSGCB, asyncRxGainCalDoneCB, phyId, chainToCalibrate, band, (uint)PromiscuousMode, rx_mac_addr, bssid);
 
-            tlvAddRspParam("status", str);
-            tlvAddRspParam("rxNFCalPowerDBr", str);
+            str = tlv2GetRspParam("status");
+            str = tlv2GetRspParam("rxNFCalPowerDBr");
             rxNFCalPowerDBr = Convert.ToUInt16(str);
-            tlvAddRspParam("rxNFCalPowerDBm", str);
+            str = tlv2GetRspParam("rxNFCalPowerDBm");
             rxNFCalPowerDBm = Convert.ToUInt16(str);
-            tlvAddRspParam("rxTempMeas", str);
+            str = tlv2GetRspParam("rxTempMeas");
             rxTempMeas = Convert.ToInt16(str);
-            tlvAddRspParam("rxNFThermCalSlope", str);
+            str = tlv2GetRspParam("rxNFThermCalSlope");
             rxNFThermCalSlope = Convert.ToUInt16(str);
-            tlvAddRspParam("minCcaThreshold", str);
+            str = tlv2GetRspParam("minCcaThreshold");
             minCcaThreshold = Convert.ToUInt16(str);
         }
 
@@ -3019,8 +3023,8 @@ namespace RALNOZA.CTE.WlanDutControl
 
                         I_chain0 = I_CH0; I_chain1 = I_CH1; I_chain2 = I_CH2; I_chain3 = I_CH3;
                         Q_chain0 = Q_CH0; Q_chain1 = Q_CH1; Q_chain2 = Q_CH2; Q_chain3 = Q_CH3;
-                        // NoOfSamples is set to off_capt here, not to tot_capt.
-                        NoOfSamples = off_capt;
+                        // NoOfSamples is set to tot_capt here, the length of each chain array.
+                        NoOfSamples = tot_capt;
                         break;
                     }
                 case 8:
@@ -3912,7 +3916,7 @@ namespace RALNOZA.CTE.WlanDutControl
             }
             else
             {
-                for (i = 0; i < freq.Length; i++)
+                for (i = 0; i < freq.Length && i < 8; i++)
                 {
                     for (j = 0; j <8; j++)
                     {
