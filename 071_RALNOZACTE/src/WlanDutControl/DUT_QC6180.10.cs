@@ -166,8 +166,8 @@ namespace RALNOZA.CTE.WlanDutControl
             int i = 0;
             int hwCalTime = 0;
 
-            // Any failure, including a non-zero status, is logged and swallowed; callers see it
-            // only as a return value of 0.
+            // Any failure, including a non-zero status, is logged and then passed on to the
+            // caller.
             try
             {
                 int nSegment = 3;
@@ -248,7 +248,7 @@ namespace RALNOZA.CTE.WlanDutControl
                     throw new WLANCustomException("SetUpListMode--LMCHANNELLIST rspStatus:" + rspStatus);
                 }
                 // HWcalTime is parsed as a 16-bit signed value, so a reply above 32767 throws and
-                // the method returns 0.
+                // the error reaches the caller.
                 rspStatus = tlv2GetRspParam("HWcalTime");
                 hwCalTime = Convert.ToInt16(rspStatus);
                 logMessage("SetUpListMode--LMCHANNELLIST Done! HWcalTime:" + rspStatus);
@@ -257,6 +257,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 logMessage(ex.Message);
                 QTALogMgr.Error(ex.Message);
+                throw;
             }
             return hwCalTime;
         }
@@ -295,6 +296,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 logMessage(ex.Message);
                 QTALogMgr.Error(ex.Message);
+                throw;
             }
         }
 
@@ -344,6 +346,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 logMessage(ex.Message);
                 QTALogMgr.Error(ex.Message);
+                throw;
             }
         }
 
