@@ -623,9 +623,8 @@ namespace RALNOZA.CTE.WlanDutControl
                 parameter = Convert.ToString(4);
                 base.tlvAddRspParam("tpcm", parameter);
                 base.tlvAddRspParam("gainIdx", gainIndex.ToString());
-                // dacGain goes through the TLV2 helper, while the neighbouring parameters use
-                // TLV1.
-                this.tlv2AddRspParam("dacGain", dacGain.ToString());
+                // dacGain goes through the TLV1 helper, like the neighbouring parameters.
+                base.tlvAddRspParam("dacGain", dacGain.ToString());
                 base.tlvAddRspParam("paConfig", paCfg.ToString());
                 phoneInstance.FTM_WLAN_TLV_Complete();
                 phoneInstance.FTM_WLAN_Pritebex_xtal_CAL(asyncCB, numAverages);
