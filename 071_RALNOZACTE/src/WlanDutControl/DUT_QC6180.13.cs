@@ -557,6 +557,7 @@ namespace RALNOZA.CTE.WlanDutControl
             phne.FTM_WLAN_TLV2_Complete();
 
             tmpStr = tlv2GetRspParam("status");
+            status = Convert.ToUInt32(tmpStr);
         }
 
         public void RegRead(uint regAddr, out uint regValue)
@@ -857,12 +858,12 @@ namespace RALNOZA.CTE.WlanDutControl
             int numBytes;
 
             numBytes = phyDbgBuf[3] & 0xff;
-            numBytes <<= 24;
-            numBytes = phyDbgBuf[2] & 0xff;
-            numBytes <<= 16;
-            numBytes = phyDbgBuf[1] & 0xff;
             numBytes <<= 8;
-            numBytes = phyDbgBuf[0] & 0xff;
+            numBytes |= phyDbgBuf[2] & 0xff;
+            numBytes <<= 8;
+            numBytes |= phyDbgBuf[1] & 0xff;
+            numBytes <<= 8;
+            numBytes |= phyDbgBuf[0] & 0xff;
      
             // Step 2 - Save to file. (DIFFERENT LAYOUT from the phone's print out)
             try
