@@ -619,6 +619,10 @@ namespace RALNOZA.CTE.WlanDutControl
                     Q_chain3 = Q_CH3;
                     NoOfSamples = latencyCH2AddrOffset;
                     break;
+
+                case 8:
+                    RALNOZA.TestResource.QTALogMgr.Error("8-chain ADC capture data cannot be unpacked");
+                    return false;
             }
             return true;
         }
