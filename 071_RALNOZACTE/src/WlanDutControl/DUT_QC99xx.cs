@@ -88,6 +88,7 @@ namespace RALNOZA.CTE.WlanDutControl
             Phone calObj = Phone.PhoneInstance;
 
             SaveTxSettings(channel, channel2, cbState, rate, pwrMode, txMode, txChainMask, powerLevel, gain, digitalGain, PASetting, payLoadSize, short11b_nGuard, ldpcRate, bSTBCmode, aggregation, dpdMode, HC_Enable, ifs, dutyCycle, nPattern, pattern, broadcastMode, nPacket, iAIFSN);
+            txSettings.scramblerDisable = scramblerDisable;
 
             // TurnOffTX creates and completes its own request. It must finish before the request
             // below is created, or its parameters would land in the new request.
@@ -407,7 +408,10 @@ namespace RALNOZA.CTE.WlanDutControl
             if (pwrMode == TxPowerMode.TxPowerAuto)
             {
                 uint tgtPwr;
-                GetTgtPwr(channel, (uint)rate, 0, PhyID.A, out tgtPwr);
+                uint tgtFreq = channel;
+                if (channel < 2000)
+                    tgtFreq = (uint)getChanFreqMhz(channel);
+                GetTgtPwr(tgtFreq, (uint)rate, 0, PhyID.A, out tgtPwr);
                 // The target is reported in half-dB steps; for example, 34 becomes 17.0.
                 txPower = tgtPwr / 2.0;
             }
