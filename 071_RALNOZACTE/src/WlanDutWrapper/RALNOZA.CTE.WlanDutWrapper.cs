@@ -756,9 +756,9 @@ namespace RALNOZA.CTE.WlanDutWrapper
                 rfTableRegVal = (rfIndexRead >> 16) & 0xFF;
                 rfIndex = (rfIndexRead & 0xFF);
 
-                // The "& 0x3F" is applied to the whole sum, so the address read always falls in
-                // 0x00..0x3F and does not land inside the 0x11200 table.
-                rfAddr = (0x11200 + 4 * (rfIndex >> 1)) & 0x3F;
+                // The "& 0x3F" is applied to the word index only, so the address read always
+                // lands inside the 0x11200 table.
+                rfAddr = 0x11200 + 4 * ((rfIndex >> 1) & 0x3F);
                 dutReg.RegRead(rfAddr, out rfIndexRead);
 
                 // Each 32-bit word holds two 16-bit entries. An odd rfIndex selects the upper half
