@@ -268,6 +268,13 @@ namespace RALNOZA.CTE.WlanDutWrapper
         // exit all threads 
         gMtTerminated = true;
         mt.msgWindowEvent.Set();
+        for (uint i = 0; i < maxNode; i++)
+        {
+            if (mt.nodeList[i].msgSendEvent != null)
+                mt.nodeList[i].msgSendEvent.Set();
+            if (mt.nodeList[i].msgRecvEvent != null)
+                mt.nodeList[i].msgRecvEvent.Set();
+        }
 
         // let other threads end first
         Thread.Sleep(1000);
@@ -771,6 +778,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
                     }
             } catch (FileNotFoundException e) {
                 Console.WriteLine(e.Message);
+                QTALogMgr.Error("WLANIBFCalIntoBDF() failed: " + e.Message);
+                return false;
             }
 
             return true;
