@@ -215,28 +215,28 @@ namespace RALNOZA.CTE.WlanDutWrapper
 
 
         [QTMParameter(
-            ArgumentName = "opreResultMagTx",
+            ArgumentName = "opreResultMagRx",
             DefaultValue = "0",
             NumberOfElements = 32,
-            Description = "opreResultMagTx",
+            Description = "opreResultMagRx",
             LowerLimit = "",
             UpperLimit = "",
             IOType = ParameterIOType.Output)]
 
         [QTMParameter(
-            ArgumentName = "opreResultMagTx",
+            ArgumentName = "opreResultPhaseTx",
             DefaultValue = "0",
             NumberOfElements = 32,
-            Description = "opreResultMagTx",
+            Description = "opreResultPhaseTx",
             LowerLimit = "",
             UpperLimit = "",
             IOType = ParameterIOType.Output)]
 
         [QTMParameter(
-            ArgumentName = "opreResultMagTx",
+            ArgumentName = "opreResultPhaseRx",
             DefaultValue = "0",
             NumberOfElements = 32,
-            Description = "opreResultMagTx",
+            Description = "opreResultPhaseRx",
             LowerLimit = "",
             UpperLimit = "",
             IOType = ParameterIOType.Output)]
