@@ -152,10 +152,8 @@ namespace RALNOZA.CTE.WlanDutWrapper
                     offset = 0;
                     for (i = 0; i < IBFCalChainNum; i++)
                     {
-                        // This is previous minus current, not current minus previous. Because
-                        // preCal is overwritten with the wrapped result, each later row in the
-                        // group is differenced against the previous output, not against the raw
-                        // previous reading.
+                        // This is previous minus current, not current minus previous. Each later
+                        // row in the group is differenced against the raw previous reading.
                         offset = preCal.phaseDelta[i] - curCal.phaseDelta[i];
                         // Truncates toward zero for both signs, then adds 360 if the result is
                         // negative, giving a range of 0 to below 360. For example, -370 gives u =
@@ -174,9 +172,9 @@ namespace RALNOZA.CTE.WlanDutWrapper
                             offset = offset + 360;
                         }
                         txt = txt + "," + Math.Round( offset, 2).ToString();
-                        // Keeps the wrapped value as the base for the next row's difference in the
-                        // same group.
-                        preCal.phaseDelta[i] = offset;
+                        // Keeps the current reading as the base for the next row's difference in
+                        // the same group.
+                        preCal.phaseDelta[i] = curCal.phaseDelta[i];
                     }
                     WrFile.WriteLine(txt);
                     preCal.phyId = curCal.phyId;
