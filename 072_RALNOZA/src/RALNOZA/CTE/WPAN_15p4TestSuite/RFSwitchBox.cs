@@ -130,7 +130,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 			{
                 // The reset comes first so the resulting path depends only on the baseline plus
                 // the lines below, not on whichever path was set before.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 // Switch_1 is the only switch that differs from the baseline on this path.
                 IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_1, (int)IRFSwitch.SwitchPos.Position_2);
 
