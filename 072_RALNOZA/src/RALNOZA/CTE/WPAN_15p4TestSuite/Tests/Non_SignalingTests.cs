@@ -940,8 +940,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite.Tests
                 try
                 {
                     // With a count of 0, RF is left on after the method returns. With any other
-                    // count it is switched off, even when the caller chose not to wait.
-                    if ((WPANTestBox != null) && (NumberOfPackets != 0))
+                    // count it is switched off only when the caller chose to wait.
+                    if ((WPANTestBox != null) && (NumberOfPackets != 0) && WaituntilVSGSent)
                     {
                         WPANTestBox.VSGEnableRF(false, 0);
                     }
