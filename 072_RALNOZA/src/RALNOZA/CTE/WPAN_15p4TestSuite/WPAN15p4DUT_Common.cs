@@ -68,11 +68,10 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 // to connect is still registered and activated.
                 bool result = dutInterface.Connect();
 
-                // A DUT_ID that is already registered keeps its old entry and is not activated,
-                // even though the static dutInterface now holds the new object.
-                if (!dutResourceList.ContainsKey(DUT_ID))
+                // A DUT_ID that is already registered has its entry replaced by the new object,
+                // which is then activated.
                 {
-                    dutResourceList.Add(DUT_ID, dutInterface);
+                    dutResourceList[DUT_ID] = dutInterface;
                     ActivateWPAN15p4DUT(DUT_ID, out errorMessage);
                 }
                 return result;
@@ -118,9 +117,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
             dutInterface.SetDUTDetails(dd);
             bool result = dutInterface.Connect();
 
-            if (!dutResourceList.ContainsKey(DUT_ID))
             {
-                dutResourceList.Add(DUT_ID, dutInterface);
+                dutResourceList[DUT_ID] = dutInterface;
                 ActivateWPAN15p4DUT(DUT_ID, out errorMessage);
             }
             return result;                
