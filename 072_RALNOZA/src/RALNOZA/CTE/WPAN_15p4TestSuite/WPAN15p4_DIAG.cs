@@ -202,9 +202,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
                 throw new PhoneException("Phone is not connected");
             }
 
-            // The mode is always CONT_MOD_DATA and the value 20 is always sent in this argument
-            // position; payloadLength and flags are not passed on.
-            phone.FTM_WPAN15p4_VS_DUT_RX_TEST(Phone.WPAN_15p4_FlagOptions.WPAN_15p4_FLAG_DISCARD_RSP, (Phone.WPAN_15p4_TxRxMode)Phone.WPAN_15p4_TxRxMode.CONT_MOD_DATA, (byte)rxChannel, (ushort)20, (Phone.WPAN_15p4_PacketType)packetType);
+            // The mode is always CONT_MOD_DATA; flags are not passed on.
+            phone.FTM_WPAN15p4_VS_DUT_RX_TEST(Phone.WPAN_15p4_FlagOptions.WPAN_15p4_FLAG_DISCARD_RSP, (Phone.WPAN_15p4_TxRxMode)Phone.WPAN_15p4_TxRxMode.CONT_MOD_DATA, (byte)rxChannel, (ushort)payloadLength, (Phone.WPAN_15p4_PacketType)packetType);
 
             RxStats rxStatistics = new RxStats();
             // The statistics read right after starting the test are not returned to the caller;
