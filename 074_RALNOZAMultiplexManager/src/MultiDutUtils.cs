@@ -103,13 +103,13 @@ namespace RALNOZA.MultiplexManager
                         index++;
                         dr["INDEX"] = index.ToString();
                         dr["DUT_INDEX"] = (i + 1).ToString();
-                        // Ports are matched by substring, so "WCDMA" also sets CDMA and "TDSCDMA"
-                        // also sets CDMA and WCDMA. A WWAN_ANT entry marks every technology.
+                        // Ports are matched by substring, except that CDMA is not matched inside
+                        // "WCDMA" or "TDSCDMA". A WWAN_ANT entry marks every technology.
                         if (r.Ports.Contains("WWAN_ANT") == false)
                         {
                             dr["GSM"] = r.Ports.Contains("GSM") == true ? "1" : "0";
 
-                            dr["CDMA"] = r.Ports.Contains("CDMA") == true ? "1" : "0";
+                            dr["CDMA"] = Regex.IsMatch(r.Ports, "(?<!W|TDS)CDMA") == true ? "1" : "0";
 
                             dr["WCDMA"] = r.Ports.Contains("WCDMA") == true ? "1" : "0";
 
@@ -146,9 +146,9 @@ namespace RALNOZA.MultiplexManager
                 }
 
                 //write csv 
-                CreateACSVFile(dt, "C:\\talvavan\\mm.csv", true);
-                // The result of writing the file is not checked, so this returns true even when
-                // the CSV write failed.
+                if (!CreateACSVFile(dt, "C:\\talvavan\\mm.csv", true))
+                    return false;
+                // Returns true only when the CSV write succeeded.
                 return true;
             }
             catch (Exception ex)
