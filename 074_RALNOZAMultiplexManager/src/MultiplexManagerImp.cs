@@ -439,6 +439,14 @@ namespace RALNOZA.MultiplexManager
                                               String Multiplex_Manager_Config_File,
                                               int dut)
         {
+            try
+            {
+            if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
+            {
+                Multiplex_Manager_Config_File = CfgFilenameFromGV;
+                dut = DutIndexFromGV;
+            }
+
             DutCfg dutCfg = AllDutInfo.GetDutInfo(Multiplex_Manager_Config_File, dut);
 
             MuxCfg muxCfg = dutCfg.MultiplexerCfgList[0];
@@ -460,9 +468,9 @@ namespace RALNOZA.MultiplexManager
             string sCalPathConfigName_Analyzer = "";
             string sCalPathConfigName_Generator = "";
 
-            // Pads to dut entries so that ListOfCurrentPort[dut - 1] exists below; dut must be at
-            // least 1.
-            for (int i = 0; i < dut; i++)
+            // Pads to Path entries so that ListOfCurrentPort[Path - 1], the routing segment of this
+            // DUT's multiplexer path, exists below; Path must be at least 1.
+            for (int i = 0; i < muxCfg.Path; i++)
             {
                 ListOfCurrentPort.Add("");
             }
@@ -503,7 +511,7 @@ namespace RALNOZA.MultiplexManager
                 {
                     // An antenna with no routing entry still leaves a bare comma in this DUT's
                     // ports and in both cal path lists.
-                    ListOfCurrentPort[dut - 1] = ListOfCurrentPort[dut - 1] + ",";
+                    ListOfCurrentPort[muxCfg.Path - 1] = ListOfCurrentPort[muxCfg.Path - 1] + ",";
                     sCalAnalyzerPathNumber = sCalAnalyzerPathNumber + ",";
                     sCalGeneratorPathNumber = sCalGeneratorPathNumber + ",";
                 }
@@ -511,7 +519,7 @@ namespace RALNOZA.MultiplexManager
 
 
             string newAntenna = ";";
-            string[] arr = new string[] { ListOfCurrentPort[dut - 1] };
+            string[] arr = new string[] { ListOfCurrentPort[muxCfg.Path - 1] };
             string antennaList = String.Join(newAntenna, arr);
 
             EnvManager.GetInstance().DebugMessageWrite("Debug", "MM_Ports_For_AntNumbers " + antennaList);
@@ -529,6 +537,12 @@ namespace RALNOZA.MultiplexManager
                 return false;
 
             return true;
+            }
+            catch (Exception ex)
+            {
+                EnvManager.GetInstance().DebugMessageWrite("Error", ex.Message);
+                return false;
+            }
         }
 
         //******************************************************
@@ -556,6 +570,12 @@ namespace RALNOZA.MultiplexManager
 
             try
             {
+                if (Input_Parameter_Source == InputParameterSource.QSPR_GLOBAL_VARIABLES)
+                {
+                    Multiplex_Manager_Config_File = CfgFilenameFromGV;
+                    DUT_Number = DutIndexFromGV;
+                }
+
                 DutCfg dutCfg = AllDutInfo.GetDutInfo(Multiplex_Manager_Config_File, DUT_Number);
 
                 for (int muxCfg_i = 0; muxCfg_i < dutCfg.MultiplexerCfgList.Count; muxCfg_i++)
@@ -649,12 +669,12 @@ namespace RALNOZA.MultiplexManager
                                 }
                             }
 
-                            for (int i = 0; i < ListOfCurrentRxPort.Count; i++)
+                            for (int i = 0; i < Math.Max(ListOfCurrentTxPort.Count, ListOfCurrentRxPort.Count); i++)
                             {
-                                // The loop bound is the Rx count, so the Tx side needs at least as
-                                // many segments. Each segment ends with ';'. Example: Tx ["A1,A2"]
+                                // The loop covers the longer side; a side with fewer segments
+                                // contributes an empty part. Each segment ends with ';'. Example: Tx ["A1,A2"]
                                 // and Rx ["G1"] give "A1,A2:G1;".
-                                sRouting_config_combined = sRouting_config_combined + ListOfCurrentTxPort[i] + ":" + ListOfCurrentRxPort[i] + ";";
+                                sRouting_config_combined = sRouting_config_combined + (i < ListOfCurrentTxPort.Count ? ListOfCurrentTxPort[i] : "") + ":" + (i < ListOfCurrentRxPort.Count ? ListOfCurrentRxPort[i] : "") + ";";
                             }
 
                             EnvManager.GetInstance().DebugMessageWrite("Debug", "Cal DB: Tx Cal Path Numbers " + sCalAnalyzerPathNumber);
@@ -668,11 +688,11 @@ namespace RALNOZA.MultiplexManager
 
                             EnvManager.GetInstance().DebugMessageWrite("Debug", "Cal DB: Tx Cal Config Name used by Connectivity " + sCalPathConfigName_Analyzer);
                             EnvManager.GetInstance().SetGlobalVariable("MCI_TX_CAL_CONFIG_NAME", sCalPathConfigName_Analyzer);
-                            EnvManager.GetInstance().SetGlobalVariable("MCI_TX_CAL_CONFIG_NAME_DUT" + DUT_Number, sCalAnalyzerPathNumber);
+                            EnvManager.GetInstance().SetGlobalVariable("MCI_TX_CAL_CONFIG_NAME_DUT" + DUT_Number, sCalPathConfigName_Analyzer);
 
                             EnvManager.GetInstance().DebugMessageWrite("Debug", "Cal DB: Rx Cal Config Name used by Connectivity " + sCalPathConfigName_Generator);
                             EnvManager.GetInstance().SetGlobalVariable("MCI_RX_CAL_CONFIG_NAME", sCalPathConfigName_Generator);
-                            EnvManager.GetInstance().SetGlobalVariable("MCI_RX_CAL_CONFIG_NAME_DUT" + DUT_Number, sCalAnalyzerPathNumber);
+                            EnvManager.GetInstance().SetGlobalVariable("MCI_RX_CAL_CONFIG_NAME_DUT" + DUT_Number, sCalPathConfigName_Generator);
                             EnvManager.GetInstance().SetGlobalVariable("MULTIPLEX_MANAGER_CONFIG_FILE", Multiplex_Manager_Config_File);
 
                             Mux_Ctrl_Interface.RoutingConfiguration = sRouting_config_combined;
@@ -684,9 +704,10 @@ namespace RALNOZA.MultiplexManager
                         }
                         catch (Exception ex)
                         {
-                            // Errors here are logged but do not stop the loop; ret keeps whatever
-                            // earlier multiplexers left.
+                            // Errors here are logged and passed to the outer catch, which returns
+                            // false and skips the remaining multiplexers.
                             EnvManager.GetInstance().DebugMessageWrite("Debug", "MM: " + ex.Message);
+                            throw;
                         }
                         finally
                         {
@@ -978,11 +999,10 @@ namespace RALNOZA.MultiplexManager
 
                                     }
                                 }
-                                // This break leaves the multiplexer loop, so multiplexers listed
-                                // after the first one that finds a route are not switched. The
-                                // finally block still releases the mutex.
+                                // This continue moves on to the next multiplexer once this one has
+                                // found a route. The finally block still releases the mutex.
                                 if (found == true)
-                                    break;
+                                    continue;
                             }
 
                             if (!found)
@@ -1279,6 +1299,7 @@ namespace RALNOZA.MultiplexManager
                         if (TimeOut)
                         {
                             EnvManager.GetInstance().DebugMessageWrite("Error", "Timeout while waiting to aquire the lock for DUT: " + DUT_Number + ". Increase the XTT_TIMEOUT to account for XTT execution time and the number of DUTs being used.");
+                            RemoveFromQueue(DutConfig, DUT_Number);
                             ret = false;
                             break;
                         }
