@@ -76,7 +76,7 @@ namespace RALNOZA.GPIB
                 switch (rf_mode)
                 {
                     case rf_mode_type.GSM850:
-                        _gpib.WriteString("CALL:CELL:BAND:SEL PGSM");
+                        _gpib.WriteString("CALL:CELL:BAND:SEL GSM850");
                         break;
                     case rf_mode_type.GSM900:
                         _gpib.WriteString("CALL:CELL:BAND:SEL EGSM");
@@ -186,9 +186,9 @@ namespace RALNOZA.GPIB
                 case rf_mode_type.GSM850:
                     start_channel = 128;
                     end_channel = 251;
-                    // This band uses the same 890 MHz formula as GSM900; channel 128 gives 890 +
-                    // 25.6 = 915.6 MHz.
-                    mt8820_freq = 890 + 0.2 * channel;
+                    // Channel 128 is 824.2 MHz and each step adds 0.2 MHz; channel 251 gives
+                    // 848.8 MHz.
+                    mt8820_freq = 824.2 + 0.2 * (channel - 128);
                     spanStr = "250KHZ";
                     rbwStr = "1KHZ";
                     break;
@@ -211,8 +211,7 @@ namespace RALNOZA.GPIB
                     else
                     {
                         DebugMessage.Write("Error", "Valid channel is " + start_channel + " - " + end_channel + " or " + gsm900_special_start_channel + " - " + gsm900_special_end_channel + " Please enter a valid channel.\n");
-                        // Returns here because channels 975 to 1023 would fail the 0 to 124 range
-                        // check below.
+                        // Returns here so the message lists both valid GSM900 ranges.
                         return false;
                     }
                     spanStr = "250KHZ";
@@ -260,7 +259,8 @@ namespace RALNOZA.GPIB
 
             // Generic range check; it runs after the frequency is worked out, so nothing is sent
             // to the instrument for a bad channel.
-            if ((channel < start_channel) || (channel > end_channel))
+            if (((channel < start_channel) || (channel > end_channel))
+                && !((gsm900_special_end_channel > 0) && (channel >= gsm900_special_start_channel) && (channel <= gsm900_special_end_channel)))
             {
                 DebugMessage.Write("Error", "Valid channel is " + start_channel + " - " + end_channel + " Please enter a valid channel.\n");
                 return false;
