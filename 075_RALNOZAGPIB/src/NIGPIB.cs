@@ -17,6 +17,8 @@ namespace RALNOZA.GPIB
     private byte scndAddress;
     private TimeSpan ioTimeout;
     private int nDefaultBufferSize;
+    private bool ioTimeoutSet = false;
+    private bool bufferSizeSet = false;
     private string gpibFilenameLoaded = "";
 
     public int BoardID
@@ -61,6 +63,7 @@ namespace RALNOZA.GPIB
       set
       {
         ioTimeout = value;
+        ioTimeoutSet = true;
         if (IsOpen())
         {
           PropertyInfo pInfo = gpibType.GetProperty("IOTimeout");
@@ -85,6 +88,7 @@ namespace RALNOZA.GPIB
        set
        {
          nDefaultBufferSize = value;
+         bufferSizeSet = true;
          if (IsOpen())
          {
            PropertyInfo pInfo = gpibType.GetProperty("DefaultBufferSize");
@@ -416,8 +420,8 @@ namespace RALNOZA.GPIB
             throw ex;
         }
         str = InsertCommonEscapeSequences(str);
-        // Strips the escaped newline added above so that double.Parse sees only the number.
-        double result = double.Parse(str.Replace("\\n", ""));
+        // Strips the escaped newline and carriage return added above so that double.Parse sees only the number.
+        double result = double.Parse(str.Replace("\\n", "").Replace("\\r", ""), System.Globalization.CultureInfo.InvariantCulture);
         return result;
     }
 
@@ -560,6 +564,8 @@ namespace RALNOZA.GPIB
       {
         throw new Exception("Open GPIB device(" + boardID + "," + PrimAddress + "," + ScndAddress + ") failed.");
       }
+      if (ioTimeoutSet) IOTimeout = ioTimeout;
+      if (bufferSizeSet) DefaultBufferSize = nDefaultBufferSize;
     }
 
     public void Close()
