@@ -313,9 +313,15 @@ namespace RALNOZA.TorteNia.DataFormat
                 // if process execution is not completed and try to write new test code file
                 // then wait for 5 sec and re-wirte mapping
                 Thread.Sleep(5000);
-                // On any write failure this waits 5 s and retries recursively, with no limit,
-                // until the write succeeds.
-                WriteTestCodeMapping(testCodeMapping, TestMappingFilePath);
+                // On any write failure this waits 5 s and retries once. A second failure is
+                // passed on to the caller.
+                using (StreamWriter writer = new StreamWriter(TestMappingFilePath, false))
+                {
+                    foreach (KeyValuePair<string, int> pair in testCodeMapping)
+                    {
+                        writer.WriteLine(pair.Key + csvSeperator + pair.Value.ToString("X4"));
+                    }
+                }
             }
         }
         /// <summary>
