@@ -76,18 +76,27 @@ namespace RALNOZA.QTMToolKit.Network
             {
                 throw new Exception("No local IP address found");
             }
-            // The first address the resolver returns is bound. It may be an IPv6 address, and then
-            // the remote address must be of the same family.
-            IPEndPoint localEndPt = new IPEndPoint(localIPAddresses[0], localPortNumber);
+            IPAddress remoteIpAddress = IPAddress.Parse(remoteHostAddress);
+            // The first local address of the same family as the remote address is bound. If there
+            // is none, the first address the resolver returns is bound.
+            IPAddress localIPAddress = localIPAddresses.FirstOrDefault(a => a.AddressFamily == remoteIpAddress.AddressFamily) ?? localIPAddresses[0];
+            IPEndPoint localEndPt = new IPEndPoint(localIPAddress, localPortNumber);
             
             // Create a TcpClient at at the local port
             currentTcpClient = new TcpClient(localEndPt);
             
             // Connect the TcpClient to the specified remote ip address and port number
-            IPAddress remoteIpAddress = IPAddress.Parse(remoteHostAddress);
-            // If Connect throws, the new client is already current, but it is not in the
+            // If Connect throws, the new client is closed but already current, and it is not in the
             // dictionary and currentSocketKey still names the previous socket.
-            currentTcpClient.Connect(remoteIpAddress, remotePortNumber);
+            try
+            {
+                currentTcpClient.Connect(remoteIpAddress, remotePortNumber);
+            }
+            catch
+            {
+                currentTcpClient.Close();
+                throw;
+            }
             
             // Get the communication stream
             currentStream = currentTcpClient.GetStream();
