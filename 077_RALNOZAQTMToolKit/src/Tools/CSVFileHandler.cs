@@ -479,9 +479,9 @@ namespace RALNOZA.QTMToolKit.Tools
                 string quotes = "'\"";
                 while (match.Success)
                 {
-                    // Empty matches are skipped, so empty fields vanish and later columns shift
-                    // left. For example, "a,,c" gives two values, a and c.
-                    if (match.Value != string.Empty)
+                    // Only matches that start a field (at the row start or right after a comma)
+                    // are kept, so empty fields stay. For example, "a,,c" gives a, "" and c.
+                    if (match.Index == 0 || rowData[match.Index - 1] == ',')
                     {
                         // Add the matching value to an Arraylist
                         items.Add(match.Value.Trim(quotes.ToCharArray()));
