@@ -533,9 +533,10 @@ namespace RALNOZA.QTMApplication
 					// Translate data bytes to a ASCII string.
 					recvdData += System.Text.Encoding.ASCII.GetString(data, 0, bytes);
 					
-					// Reading continues while bytes are already buffered, so a message split
-					// across packets that arrive later can come back as separate pieces.
-					if( stream.DataAvailable )
+					// Reading continues while bytes are already buffered, or while a Root
+					// message has started but its closing tag has not yet arrived.
+					if( stream.DataAvailable ||
+						( recvdData.TrimStart().StartsWith( "<Root" ) && !recvdData.TrimEnd().EndsWith( "</Root>" ) ) )
 					{
 						dataAvailable = true;
 					}
