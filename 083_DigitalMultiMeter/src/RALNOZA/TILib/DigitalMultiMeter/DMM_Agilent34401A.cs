@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
 
@@ -268,7 +269,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (aCCurrentRangeAuto)
 				return GetReading("CONF:CURR:AC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:CURR:AC", aCCurrentRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:CURR:AC", aCCurrentRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		public double GetACVoltageVolts()
@@ -276,7 +277,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (aCVoltageRangeAuto)
 				return GetReading("CONF:VOLT:AC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:VOLT:AC", aCVoltageRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:VOLT:AC", aCVoltageRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		public double GetDCCurrentAmps()
@@ -284,7 +285,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (dCCurrentRangeAuto)
 				return GetReading("CONF:CURR:DC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:CURR:DC", dCCurrentRangeManual.ToString(), 
+				return GetReading("CONF:CURR:DC", dCCurrentRangeManual.ToString(CultureInfo.InvariantCulture), 
 					"DEF", false);
 		}
 
@@ -293,7 +294,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (dCVoltageRangeAuto)
 				return GetReading("CONF:VOLT:DC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:VOLT:DC", dCVoltageRangeManual.ToString(), 
+				return GetReading("CONF:VOLT:DC", dCVoltageRangeManual.ToString(CultureInfo.InvariantCulture), 
 					"DEF", false);
 		}
 
@@ -302,7 +303,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (resistanceRangeAuto)
 				return GetReading("CONF:RES", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:RES", resistanceRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:RES", resistanceRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		/// <summary>
@@ -364,7 +365,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (fresistanceRangeAuto)
 				return GetReading("CONF:FRES", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:FRES", fresistanceRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:FRES", fresistanceRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		protected double GetReading(string configurationString, string rangeString, string resolutionString, 
