@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
 
@@ -273,7 +274,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (aCCurrentRangeAuto)
 				return GetReading("CONF:CURR:AC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:CURR:AC", aCCurrentRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:CURR:AC", aCCurrentRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		/// <summary>
@@ -285,7 +286,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (aCVoltageRangeAuto)
 				return GetReading("CONF:VOLT:AC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:VOLT:AC", aCVoltageRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:VOLT:AC", aCVoltageRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		/// <summary>
@@ -297,7 +298,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (dCCurrentRangeAuto)
 				return GetReading("CONF:CURR:DC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:CURR:DC", dCCurrentRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:CURR:DC", dCCurrentRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		/// <summary>
@@ -309,7 +310,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (dCVoltageRangeAuto)
 				return GetReading("CONF:VOLT:DC", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:VOLT:DC", dCVoltageRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:VOLT:DC", dCVoltageRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		/// <summary>
@@ -321,7 +322,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (resistanceRangeAuto)
 				return GetReading("CONF:RES", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:RES", resistanceRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:RES", resistanceRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 
 		/// <summary>
@@ -398,7 +399,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
 			if (fresistanceRangeAuto)
 				return GetReading("CONF:FRES", "DEF", "DEF", true);
 			else
-				return GetReading("CONF:FRES", fresistanceRangeManual.ToString(), "DEF", false);
+				return GetReading("CONF:FRES", fresistanceRangeManual.ToString(CultureInfo.InvariantCulture), "DEF", false);
 		}
 		/// <summary>
 		/// Return a reading specified by the configuration string, the range string
