@@ -2,6 +2,7 @@
 
 using System;
 using System.ComponentModel.Design;
+using System.Globalization;
 using Microsoft.Win32;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.GenericInterface;
@@ -221,8 +222,8 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             else
             {
                 // The leading space builds "SENS:CURR:AC:RANG 1.5". In auto mode the suffix
-                // becomes ":RANG:AUTO ON". ToString() is culture-dependent.
-                return GetReading("CURR:AC", " " + aCCurrentRangeManual.ToString(), "MAX", false);
+                // becomes ":RANG:AUTO ON". The value is formatted with the invariant culture.
+                return GetReading("CURR:AC", " " + aCCurrentRangeManual.ToString(CultureInfo.InvariantCulture), "MAX", false);
             }
         }
         /// <summary>
@@ -237,7 +238,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             }
             else
             {
-                return GetReading("VOLT:AC", " " + aCVoltageRangeManual.ToString(), "MAX", false);
+                return GetReading("VOLT:AC", " " + aCVoltageRangeManual.ToString(CultureInfo.InvariantCulture), "MAX", false);
             }
         }
 
@@ -253,7 +254,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             }
             else
             {
-                return GetReading("CURR:DC", " " + dCCurrentRangeManual.ToString(), "MAX", false);
+                return GetReading("CURR:DC", " " + dCCurrentRangeManual.ToString(CultureInfo.InvariantCulture), "MAX", false);
             }
         }
         /// <summary>
@@ -268,7 +269,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             }
             else
             {
-                return GetReading("VOLT:DC", " " + dCVoltageRangeManual.ToString(), "MAX", false);
+                return GetReading("VOLT:DC", " " + dCVoltageRangeManual.ToString(CultureInfo.InvariantCulture), "MAX", false);
             }
         }
         /// <summary>
@@ -283,7 +284,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             }
             else
             {
-                return GetReading("RES", " " + resistanceRangeManual.ToString(), "MAX", false);
+                return GetReading("RES", " " + resistanceRangeManual.ToString(CultureInfo.InvariantCulture), "MAX", false);
             }
         }
         /// <summary>
@@ -333,7 +334,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             }
             else
             {
-                return GetReading("FRES", " " + fresistanceRangeManual.ToString(), "MAX", false);
+                return GetReading("FRES", " " + fresistanceRangeManual.ToString(CultureInfo.InvariantCulture), "MAX", false);
             }
         }
         
