@@ -40,7 +40,7 @@ namespace RALNOZA.TILib.WLANTester
         _MCS4 = 39000000,
         _MCS5 = 52000000,
         _MCS6 = 58500000,
-        _MCS7 = 72200000,
+        _MCS7 = 65000000,
     }
 
     public enum WLANPayload
