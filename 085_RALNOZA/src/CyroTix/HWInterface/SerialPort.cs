@@ -67,6 +67,10 @@ namespace RALNOZA.CyroTix.HWInterface
         /// instance that has the same port number selected.
         /// </summary>
         private static System.IO.Ports.SerialPort[] serialPortArray;
+        /// <summary>
+        /// How many live instances have each port number selected, indexed like serialPortArray.
+        /// </summary>
+        private static int[] portUserCounts = new int[NumberOfPorts];
         private int baudRate;
         /// <summary>
         /// This is only set by the PortNumber setter, so GetUnderlyingPort returns null until a
@@ -133,6 +137,8 @@ namespace RALNOZA.CyroTix.HWInterface
                     if (value != portNumber)
                     {
                         Close(portNumber);
+                        System.Threading.Interlocked.Decrement(ref portUserCounts[portNumber - 1]);
+                        System.Threading.Interlocked.Increment(ref portUserCounts[value - 1]);
                     }
 
                     portNumber = value;
@@ -364,6 +370,7 @@ namespace RALNOZA.CyroTix.HWInterface
         /// </summary>
         public SerialPort()
         {
+            System.Threading.Interlocked.Increment(ref portUserCounts[this.portNumber - 1]);
             Log.Add(new Message(MessageType.HW_INTERFACE_VERBOSE_USER_MESSAGE, "SerialPort()", "Entry"));
 
             // The shared array is built only once, by the first instance constructed. Later
@@ -396,9 +403,12 @@ namespace RALNOZA.CyroTix.HWInterface
         ~SerialPort()
         {
             Log.Add(new Message(MessageType.HW_INTERFACE_VERBOSE_USER_MESSAGE, "~SerialPort()", "Entry"));
-            // Close acts on the shared slot for this instance's port number. Finalizing one
-            // instance therefore closes that port for any other instance still using it.
-            this.Close();
+            // Close acts on the shared slot for this instance's port number, so it is only
+            // called when no other live instance still has that port number selected.
+            if (System.Threading.Interlocked.Decrement(ref portUserCounts[portNumber - 1]) == 0)
+            {
+                this.Close();
+            }
             Log.Add(new Message(MessageType.HW_INTERFACE_VERBOSE_USER_MESSAGE, "~SerialPort()", "Exit"));
         }
         #region IHWStream Methods /////////////////////////////////////////
