@@ -484,10 +484,9 @@ namespace RALNOZA.TILib.ResourceManager
                                     {
                                         if (interfaceDLL.Contains(@"\") == false)
                                         {
-                                            // A bare interface DLL name is joined to the driver
-                                            // path, not the interface path, once an interface path
-                                            // exists.
-                                            interfaceDLL = instrumentDriverPath + @"\" + interfaceDLL;
+                                            // A bare interface DLL name is joined to the interface
+                                            // path once an interface path exists.
+                                            interfaceDLL = instrumentInterfacePath + @"\" + interfaceDLL;
                                         }
                                     }
 
