@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using RALNOZA.TILib.Instrument;
@@ -124,10 +125,10 @@ namespace RALNOZA.TILib.NFCTester
             tempResponse = Receive();
 
             WriteString("NFCC1");
-            WriteString(String.Format("FSW:LEV {0}", FSLevel));
-            WriteString(String.Format("FSW:STAR {0}", FreqStart * 1e6));
-            WriteString(String.Format("FSW:STEP {0}", FreqStep * 1e6));
-            WriteString(String.Format("FSW:STOP {0}", FreqStop * 1e6));
+            WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:LEV {0}", FSLevel));
+            WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:STAR {0}", FreqStart * 1e6));
+            WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:STEP {0}", FreqStep * 1e6));
+            WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:STOP {0}", FreqStop * 1e6));
             WriteString("PORT:RES MON, OFF");
             WriteString("PORT:RES TR, ANAL, CWG");
            
