@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using RALNOZA.TILib.Instrument;
 using System.Threading;
@@ -150,12 +151,12 @@ namespace RALNOZA.TILib.PowerMeter
                 {
                     // LTE sets the uplink frequency with ULFREQ. Every other standard uses TXFREQ.
                     // freq is in MHz, so 1950 is sent as "ULFREQ 1950MHZ".
-                    command = string.Format("ULFREQ {0}MHZ", freq);
+                    command = string.Format(CultureInfo.InvariantCulture, "ULFREQ {0}MHZ", freq);
                     this.WriteString(command);
                 }
                 else
                 {
-                    command = string.Format("TXFREQ {0}MHZ", freq);
+                    command = string.Format(CultureInfo.InvariantCulture, "TXFREQ {0}MHZ", freq);
                     this.WriteString(command);
                 }
             }
@@ -667,7 +668,7 @@ namespace RALNOZA.TILib.PowerMeter
             }
 
             // Sent with one decimal place. For example, 13 is sent as "ILVL 13.0".
-            base.WriteString(string.Format("ILVL {0:0.0}", inputLvl));
+            base.WriteString(string.Format(CultureInfo.InvariantCulture, "ILVL {0:0.0}", inputLvl));
 
         }
     }
