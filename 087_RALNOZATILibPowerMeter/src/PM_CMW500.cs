@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 
 namespace RALNOZA.TILib.PowerMeter
@@ -72,7 +73,7 @@ namespace RALNOZA.TILib.PowerMeter
             try
             {
                 // freq is in MHz and is sent in Hz. For example, 1950 is sent as "1950000000.0".
-                string command = string.Format("CONFigure:GPRF:MEAS:RFSettings:FREQuency {0:0.0}", freq * 1.0E6);
+                string command = string.Format(CultureInfo.InvariantCulture, "CONFigure:GPRF:MEAS:RFSettings:FREQuency {0:0.0}", freq * 1.0E6);
                 this.WriteString(command);
             }
             catch (Exception e)
@@ -219,7 +220,7 @@ namespace RALNOZA.TILib.PowerMeter
                     // "0,-12.34". The code is parsed but not checked, and a reply with no comma
                     // throws here.
                     int errorCode = System.Convert.ToInt32(parse[0]);
-                    powerLev = System.Convert.ToDouble(parse[1]);
+                    powerLev = System.Convert.ToDouble(parse[1], CultureInfo.InvariantCulture);
 
                     //Round received level to nearest whole number and then it matches the input level on the UI
                     newInputLev = Math.Ceiling(powerLev);
@@ -340,7 +341,7 @@ namespace RALNOZA.TILib.PowerMeter
         public void SetInputLevel(double inputLvl)
         {
             // Sent with two decimal places. For example, 13 is sent as "13.00".
-            string command = string.Format("CONFigure:GPRF:MEAS:RFSettings:ENPower {0:0.00}", inputLvl);
+            string command = string.Format(CultureInfo.InvariantCulture, "CONFigure:GPRF:MEAS:RFSettings:ENPower {0:0.00}", inputLvl);
             this.WriteString(command);
         }
     }
