@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Globalization;
 using System.Windows.Forms;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.CustomException;
@@ -310,7 +311,7 @@ namespace RALNOZA.TILib.PowerMeter
                     throw new ArgumentOutOfRangeException("Frequency ", frequencyMHz, " The acceptable range for frequency is 0 ~ 18000 MHz");
                 }
 
-                string command = string.Format("FR {0} MZ", frequencyMHz);
+                string command = string.Format(CultureInfo.InvariantCulture, "FR {0} MZ", frequencyMHz);
                 this.WriteString(command);
 
                 byte value;
@@ -355,7 +356,7 @@ namespace RALNOZA.TILib.PowerMeter
                     }
 
                     //OS Sets the offset and then turn on the offset
-                    string command = string.Format("OS {0} EN", offset);
+                    string command = string.Format(CultureInfo.InvariantCulture, "OS {0} EN", offset);
                     this.WriteString(command);
                     if (this.IsError(out value))
                     {
