@@ -294,7 +294,7 @@ namespace RALNOZA.TILib.PowerMeter
 					if (IsError(out errMsg))
 						throw new CustomException.InstrumentException(String.Format("Error ({0}) while trying to enable offset mode.", errMsg));
 
-					string scpiCmd = String.Format("SENS:CORR:OFFS {0}", offset);
+					string scpiCmd = String.Format(System.Globalization.CultureInfo.InvariantCulture, "SENS:CORR:OFFS {0}", offset);
                     WriteString(scpiCmd);
 
 					if (IsError(out errMsg))
@@ -413,7 +413,13 @@ namespace RALNOZA.TILib.PowerMeter
 						EnableManualAverageMode(averageCount);
 				}
 				else
+				{
+					string savedMode = averageMode;
+					int savedCount = averageCount;
 					EnableManualAverageMode(1);
+					averageMode = savedMode;
+					averageCount = savedCount;
+				}
 			}
 			catch(Exception e)
 			{
