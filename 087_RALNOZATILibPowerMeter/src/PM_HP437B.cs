@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using RALNOZA.TILib.Instrument;
 
@@ -103,7 +104,7 @@ namespace RALNOZA.TILib.PowerMeter
 					}
 					if ((statusByteValue & 8) == 8)
 						throw new CustomException.InstrumentException("STB Error: Measurement or Cal Zero Error ");
-					else if (StatusByteRegister == 0)
+					else
 					{
 						DateTime CurrentTime = System.DateTime.Now;
 						if ((CurrentTime - StartTime).TotalMilliseconds > ZeroTimeOut)
@@ -165,12 +166,10 @@ namespace RALNOZA.TILib.PowerMeter
 					else if (StatusByteRegister == 0)
 					{
 						DateTime CurrentTime = System.DateTime.Now;
-						// StartTime minus CurrentTime here is zero or negative, so the elapsed
-						// time is never over the limit; the loop leaves through the break below as
-						// soon as the status byte reads 0.
-						if ((StartTime-CurrentTime).TotalMilliseconds > CalibrationTimeOut)
+						// While the status byte reads 0, polling continues until the elapsed
+						// time passes the limit.
+						if ((CurrentTime-StartTime).TotalMilliseconds > CalibrationTimeOut)
 							throw new TimeoutException("Calibration exceeded the time limit of 25 seconds");
-						break;
 					}
 				}
 			}
@@ -255,9 +254,9 @@ namespace RALNOZA.TILib.PowerMeter
 					throw new System.ArgumentOutOfRangeException("frequencyMHz ", frequencyMHz, 
 											"The acceptable range for frequency is 0.1 MHz ~ 999999.9 MHz");
 				
-				// Sent in MHz, for example 2400 gives "FR 2400 MZ"; the number follows the current
+				// Sent in MHz, for example 2400 gives "FR 2400 MZ"; the number uses the invariant
 				// culture's format.
-				string scpiCmd = string.Format("FR {0} MZ", frequencyMHz);
+				string scpiCmd = string.Format(CultureInfo.InvariantCulture, "FR {0} MZ", frequencyMHz);
 				WriteString(scpiCmd);
 
 				if (IsError(out esrValue))
@@ -294,7 +293,7 @@ namespace RALNOZA.TILib.PowerMeter
 						throw new CustomException.InstrumentException(String.Format("Error in ESR(0x{0:x}) query while trying to enable offset mode", esrValue));
 				
 					// OFS enters offset for relative value
-					WriteString("OS "+ offset +" EN");		
+					WriteString("OS "+ offset.ToString(CultureInfo.InvariantCulture) +" EN");		
 
 					if(IsError(out esrValue))
 						throw new CustomException.InstrumentException(String.Format("Error in ESR(0x{0:x}) query while trying to set offset value",esrValue));
@@ -403,7 +402,13 @@ namespace RALNOZA.TILib.PowerMeter
 						EnableManualAverageMode(averageCount);
 				}
 				else
+				{
+					string savedMode = averageMode;
+					int savedCount = averageCount;
 					EnableManualAverageMode(1);
+					averageMode = savedMode;
+					averageCount = savedCount;
+				}
 			}
 			catch(Exception e)
 			{
