@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -107,9 +108,9 @@ namespace RALNOZA.TILib.PowerMeter
                     throw new System.ArgumentOutOfRangeException("Frequency ", frequencyMHz,
 						" The acceptable range for frequency is 0 ~ 999000 MHz");
 
-				// Sent in MHz with an explicit MHZ suffix, using the current culture to format the
+				// Sent in MHz with an explicit MHZ suffix, using the invariant culture to format the
 				// number.
-				string scpiCmd = string.Format("SENS1:FREQ {0} MHZ", frequencyMHz);
+				string scpiCmd = string.Format(CultureInfo.InvariantCulture, "SENS1:FREQ {0} MHZ", frequencyMHz);
 				WriteString(scpiCmd);
 			}
 			catch (Exception e)
@@ -122,7 +123,7 @@ namespace RALNOZA.TILib.PowerMeter
 		public void SetOffset(bool onOff, double offset)
 		{
 			// The gain value is sent even when turning offset off; the state is sent after it.
-			WriteString("CALC:GAIN " + offset.ToString());
+			WriteString("CALC:GAIN " + offset.ToString(CultureInfo.InvariantCulture));
 			string errMsg;
 			if (IsError(out errMsg))
 			{
