@@ -2,6 +2,7 @@ using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.CustomException;
 using System.Windows.Forms;
 using System;
+using System.Globalization;
 using System.Threading;
 
 namespace RALNOZA.TILib.PowerMeter
@@ -112,10 +113,10 @@ namespace RALNOZA.TILib.PowerMeter
 						" The acceptable range for frequency is 0 ~ 999000 MHz");
 				}
 
-				// The value is formatted with the current culture, so a comma decimal separator
-				// would reach the meter, e.g. "SENS1:FREQ 2402,5 MHZ".
+				// The value is formatted with the invariant culture, so the meter always receives
+				// a point decimal separator, e.g. "SENS1:FREQ 2402.5 MHZ".
 				string cmd =
-					string.Format(
+					string.Format(CultureInfo.InvariantCulture,
 						"SENS1:FREQ {0} MHZ", frequencyMHz);
 
 				WriteString(cmd);
@@ -133,7 +134,7 @@ namespace RALNOZA.TILib.PowerMeter
 		/// </summary>
 		public void SetOffset(bool onOff, double offset)
 		{
-            WriteString("CALC:GAIN " + offset.ToString());
+            WriteString("CALC:GAIN " + offset.ToString(CultureInfo.InvariantCulture));
             string errMsg;
 
             if (IsError(out errMsg))
