@@ -124,8 +124,7 @@ namespace RALNOZA.TILib.PowerMeter
 		}
 
 		/// <summary>
-		/// Polls up to 256 times with no delay. Returns false if "1" never arrives, and callers
-		/// ignore the result.
+		/// Polls up to 256 times with no delay. Returns false if "1" never arrives.
 		/// </summary>
 		public bool QueryComplete()
 		{
@@ -156,6 +155,7 @@ namespace RALNOZA.TILib.PowerMeter
 		{
 			try
 			{
+				string firstError = null;
 				for (int i = 0; i < 256; i++)
 				{
 					WriteString(":QCOM:SYSTem:ERRor?");
@@ -164,8 +164,14 @@ namespace RALNOZA.TILib.PowerMeter
 					// Takes the text before the first comma as the error code. A reply without a
 					// comma makes Substring throw, because IndexOf returns -1.
 					if (error.Substring(0, error.IndexOf(',')).Trim() == "0")
+					{
+						if (firstError != null)
+							throw new Exception("Tester error: " + firstError);
 						return true;
+					}
 
+					if (firstError == null)
+						firstError = error;
 				}
 			}
 			catch (Exception ex)
@@ -264,7 +270,7 @@ namespace RALNOZA.TILib.PowerMeter
                 pmOffset = offset;
             }
 		    // The value is only sent; this method does no error query.
-		    WriteString(":QCOM:WLAN:SENS:CW:POW:REF 1," + pmOffset.ToString());
+		    WriteString(":QCOM:WLAN:SENS:CW:POW:REF 1," + pmOffset.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		public void EnablePeakHold(bool onOff)
@@ -374,7 +380,7 @@ namespace RALNOZA.TILib.PowerMeter
         /// </summary>
         public double MeasurePowerSensorB()
         {
-            WriteString(":QCOM:WLAN:SENS:CW:POW:REF 1," + pmOffset.ToString());
+            WriteString(":QCOM:WLAN:SENS:CW:POW:REF 1," + pmOffset.ToString(System.Globalization.CultureInfo.InvariantCulture));
             WriteString(":QCOM:WLAN:SENS:AVER:COUN 1," + avgCount.ToString());
             // this next command is blocking configures and returns
             WriteString(":QCOM:WLAN:SENS:CW:INIT");
@@ -383,7 +389,8 @@ namespace RALNOZA.TILib.PowerMeter
             WriteString(":QCOM:WLAN:CW:FETC");
             // QueryComplete polls until the tester reports done; this is what makes the fetch wait
             // for the measurement.
-            QueryComplete();
+            if (!QueryComplete())
+                throw new Exception("Measurement did not complete.");
             QueryErrors();
 
             WriteString(":QCOM:WLAN:CALC:CW:POW:AVER?");
