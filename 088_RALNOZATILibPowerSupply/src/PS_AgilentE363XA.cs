@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.GenericInterface;
 
@@ -84,7 +85,7 @@ namespace RALNOZA.TILib.PowerSupply
                 // set voltage, if enabled
                 if (Channel == 1) {
                     if (channel1Enabled) {
-                        SendCommand("VOLTAGE " + volts.ToString());
+                        SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     savedChannel1Voltage = volts;
                 }
@@ -92,13 +93,13 @@ namespace RALNOZA.TILib.PowerSupply
                 // so at most one command is sent.
                 if (Channel == 2) {
                     if (channel2Enabled) {
-                        SendCommand("VOLTAGE " + volts.ToString());
+                        SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     savedChannel2Voltage = volts;
                 }
                 if (Channel == 3) {
                     if (channel3Enabled) {
-                        SendCommand("VOLTAGE " + volts.ToString());
+                        SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     savedChannel3Voltage = volts;
                 }
@@ -173,7 +174,7 @@ namespace RALNOZA.TILib.PowerSupply
                 // select current power supply output channel on hardware
                 SelectCurrentChannel();
                 // set current 
-                SendCommand("CURRENT " + amps.ToString());
+                SendCommand("CURRENT " + amps.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
