@@ -41,9 +41,9 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                // double.ToString uses the current culture, so a comma decimal separator, as in
-                // "VOLTAGE 5,5", will make the device reject the command.
-                SendCommand("VOLTAGE " + volts.ToString());
+                // The invariant culture keeps a period decimal separator; a comma, as in
+                // "VOLTAGE 5,5", would make the device reject the command.
+                SendCommand("VOLTAGE " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -94,7 +94,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand("CURRENT " + amps.ToString());
+                SendCommand("CURRENT " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
