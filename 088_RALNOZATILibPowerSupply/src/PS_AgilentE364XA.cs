@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.CustomException;
 
 namespace RALNOZA.TILib.PowerSupply 
@@ -165,7 +166,7 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     if (channel1Enabled)
                     {
-                        this.SendCommand("VOLTAGE " + volts.ToString());
+                        this.SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     // The saved value is updated even when the channel is enabled, so a later
                     // disable and enable restores the voltage set most recently.
@@ -175,7 +176,7 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     if (channel2Enabled)
                     {
-                        this.SendCommand("VOLTAGE " + volts.ToString());
+                        this.SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     savedChannel2Voltage = volts;
                 }
@@ -243,7 +244,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 this.SelectCurrentChannel();
-                this.SendCommand("CURRENT " + amps.ToString());
+                this.SendCommand("CURRENT " + amps.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {
@@ -514,9 +515,10 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                // Turns on every output, including the other channel, before its flag is
-                // considered.
-                EnableAllOutput(true);
+                // When enabling, turns on every output, including the other channel, before its
+                // flag is considered.
+                if (true == onOff)
+                    EnableAllOutput(true);
 
                 // Goes through the validating setter, so an out-of-range channel throws here
                 // before any voltage is touched.
