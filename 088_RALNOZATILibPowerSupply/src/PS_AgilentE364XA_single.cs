@@ -52,7 +52,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand("VOLTAGE " + volts.ToString());
+                SendCommand("VOLTAGE " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {
