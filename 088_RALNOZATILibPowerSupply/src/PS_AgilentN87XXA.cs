@@ -1,4 +1,5 @@
 using System ;
+using System.Globalization;
 
 namespace RALNOZA.TILib.PowerSupply
 {
@@ -112,7 +113,7 @@ namespace RALNOZA.TILib.PowerSupply
                     // instead of putting the new voltage on a switched-off output.
                     if (channel1Enabled)
                     {
-                        SendCommand("VOLTAGE " + volts);
+                        SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     // This is saved even when nothing is sent, so the most recent request wins
                     // when the channel is enabled again.
@@ -124,7 +125,7 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     if (channel2Enabled)
                     {
-                        SendCommand("VOLTAGE " + volts);
+                        SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                     }
                     savedChannel2Voltage = volts;
                 }
@@ -189,7 +190,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 SelectCurrentChannel();
-                SendCommand("CURRENT " + amps);
+                SendCommand("CURRENT " + amps.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -255,7 +256,7 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     // When enabling, the level is written before the state is turned on, so
                     // protection never becomes active against an old threshold.
-                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts);
+                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                     SendCommand("VOLTAGE:PROTECTION:STATE ON");
                 }
                 else
@@ -263,7 +264,7 @@ namespace RALNOZA.TILib.PowerSupply
                     // When disabling, protection is switched off first, so changing the level
                     // cannot trip an output that is still protected.
                     SendCommand("VOLTAGE:PROTECTION:STATE OFF");
-                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts);
+                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                 }
             }
             catch (Exception ex)
