@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using RALNOZA.TILib.CustomException;
 
@@ -86,7 +87,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                this.SendCommand("VOLTAGE " + volts.ToString());
+                this.SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {
@@ -146,7 +147,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                this.SendCommand("CURRENT " + amps.ToString());
+                this.SendCommand("CURRENT " + amps.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {
@@ -203,11 +204,11 @@ namespace RALNOZA.TILib.PowerSupply
                 // Both branches send only the level, so enabled has no effect here.
                 if (true == enabled)
                 {
-                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                 }
                 else
                 {
-                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                 }
             }
             catch (Exception e)
