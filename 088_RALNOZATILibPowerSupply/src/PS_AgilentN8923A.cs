@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
@@ -48,9 +49,9 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 try
                 {
-                    // double.ToString() uses the current culture, so on a machine whose decimal
-                    // separator is a comma, 1.5 is sent as "1,5".
-                    SendCommand("VOLTAGE " + volts.ToString());
+                    // The value is formatted with the invariant culture, so 1.5 is sent as "1.5"
+                    // whatever the machine's decimal separator.
+                    SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
                 }
                 catch (Exception err)
                 {
@@ -98,7 +99,7 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 try
                 {
-                    SendCommand("CURRENT " + amps.ToString());
+                    SendCommand("CURRENT " + amps.ToString(CultureInfo.InvariantCulture));
                 }
                 catch (Exception err)
                 {
@@ -149,10 +150,10 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     if (enabled)
                     {
-                        SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                        SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                     }
                     else
-                    { SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString()); }
+                    { SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture)); }
                 }
                 catch (Exception err)
                 {
@@ -206,13 +207,13 @@ namespace RALNOZA.TILib.PowerSupply
                     // changes the value read back by GetCurrent.
                     if (enabled)
                     {
-                        SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString());
+                        SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
                         SendCommand("CURRENT:PROTECTION:STATE ON");
                     }
                     else
                     {
                         SendCommand("CURRENT:PROTECTION:STATE OFF");
-                        SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString());
+                        SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
                     }
                 }
                 catch (Exception err)
