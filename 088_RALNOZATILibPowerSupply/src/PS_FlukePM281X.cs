@@ -79,7 +79,7 @@ namespace RALNOZA.TILib.PowerSupply
                 //select the insturment
                 SetActiveChannel();
 
-                SendCommand(":VOLT:LEV " + volts);
+                SendCommand(":VOLT:LEV " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -145,7 +145,7 @@ namespace RALNOZA.TILib.PowerSupply
                 //select the insturment
                 SetActiveChannel();
 
-                SendCommand(":CURR:LEV " + amps);
+                SendCommand(":CURR:LEV " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -212,7 +212,7 @@ namespace RALNOZA.TILib.PowerSupply
                 //select the insturment
                 SetActiveChannel();
 
-                SendCommand(":VOLT:PROT " + thresholdVolts);
+                SendCommand(":VOLT:PROT " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -283,7 +283,7 @@ namespace RALNOZA.TILib.PowerSupply
 
                 // The threshold is sent as the current level, so it replaces the channel's current
                 // setpoint.
-                SendCommand(":CURR:LEV " + thresholdAmps);
+                SendCommand(":CURR:LEV " + thresholdAmps.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 if (enabled)
                 {
                     SendCommand(":CURR:PROT:STAT 1");
