@@ -78,7 +78,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand(":VOLT:LEV " + volts);
+                SendCommand(":VOLT:LEV " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
