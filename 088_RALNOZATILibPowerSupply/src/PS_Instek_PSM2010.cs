@@ -262,7 +262,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                WriteString(":CURRENT " + amps);
+                WriteString(":CURRENT " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -317,7 +317,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                WriteString(":VOLTAGE:LEVEL " + volts);
+                WriteString(":VOLTAGE:LEVEL " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
