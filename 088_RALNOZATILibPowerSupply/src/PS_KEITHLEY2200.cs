@@ -83,9 +83,9 @@ namespace RALNOZA.TILib.PowerSupply
                 // Checked before anything is sent, so an out-of-range value never reaches the
                 // instrument; for example 25 V on a 20 V model throws here.
                 if (volts < 0 || volts > this.MaxVoltageLimit) throw new ArgumentOutOfRangeException("Volts ", volts, " Valid range of voltages is 0 ~ " + this.MaxVoltageLimit.ToString());
-                // Formatted with the current culture, so a comma decimal separator would produce
-                // "VOLT 1,5".
-                string command = String.Format("VOLT {0}", volts);
+                // Formatted with the invariant culture, so the decimal separator is always a point,
+                // as in "VOLT 1.5".
+                string command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "VOLT {0}", volts);
                 base.WriteString(command);
                 byte esr;
                 if (IsError(out esr))
@@ -140,12 +140,12 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 if (amps < 0 || amps > this.MaxCurrentLimit) throw new ArgumentOutOfRangeException("Amps ", amps, " Valid range of currents is 0 ~ " + this.MaxCurrentLimit.ToString());
-                // Convert.ToString uses the current culture and can give long forms such as
+                // Convert.ToString uses the invariant culture and can give long forms such as
                 // "0.123456789012"; the cut below keeps the first 10 characters, "0.12345678".
-                string Axis = System.Convert.ToString(amps);
-                // Truncation is not rounding; in exponent form, such as "1E-05", the string is
-                // short enough to pass through unchanged.
-                if (Axis.Length > 10)
+                string Axis = System.Convert.ToString(amps, System.Globalization.CultureInfo.InvariantCulture);
+                // Truncation is not rounding; a string in exponent form, such as "1E-05", is never
+                // cut, so its exponent is kept.
+                if (Axis.Length > 10 && Axis.IndexOf('E') < 0)
                     Axis = Axis.Substring(0, 10);
                 string command = String.Format("CURR {0}", Axis);
                 base.WriteString(command);
@@ -224,7 +224,7 @@ namespace RALNOZA.TILib.PowerSupply
                 // The threshold shares the setpoint ceiling, so on a 32 V model 33 V is rejected
                 // before anything is sent.
                 if (thresholdVolts < 0 || thresholdVolts > this.MaxVoltageLimit) throw new ArgumentOutOfRangeException("Volts ", thresholdVolts, " Valid range of threshold voltages is 0 ~ " + this.MaxVoltageLimit.ToString());
-                string command = String.Format("VOLT:PROT {0}", thresholdVolts);
+                string command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "VOLT:PROT {0}", thresholdVolts);
                 base.WriteString(command);
                 if (onOff)
                     base.WriteString("VOLT:PROT:STAT 1");
