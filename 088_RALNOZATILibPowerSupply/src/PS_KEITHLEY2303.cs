@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.CustomException;
 
@@ -66,7 +67,7 @@ namespace RALNOZA.TILib.PowerSupply
                 // The message gives the fixed range 0 ~ 15, which stays correct only while
                 // MaxVoltageLimit is 15.
                 if (volts < 0 || volts > this.MaxVoltageLimit) throw new ArgumentOutOfRangeException("Volts ", volts, " Valid range of voltages is 0 ~ 15");
-                string command = String.Format(":SOUR:VOLT:LEV:IMM {0}", volts);
+                string command = String.Format(CultureInfo.InvariantCulture, ":SOUR:VOLT:LEV:IMM {0}", volts);
                 base.WriteString(command);
                 byte esr;
                 if (IsError(out esr))
@@ -117,7 +118,7 @@ namespace RALNOZA.TILib.PowerSupply
                 // The same 10-character truncation as in the 2200 driver, so 0.123456789012
                 // becomes "0.12345678".
                 string Axis = System.Convert.ToString(amps);
-                if (Axis.Length > 10)
+                if (Axis.Length > 10 && Axis.IndexOf('E') < 0)
                     Axis = Axis.Substring(0, 10);
                 string command = String.Format(":CURR:LIM:VAL {0}", Axis);
                 base.WriteString(command);
