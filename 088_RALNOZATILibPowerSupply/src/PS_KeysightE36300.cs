@@ -49,9 +49,9 @@ namespace RALNOZA.TILib.PowerSupply
 		{ //Using currentChannel
 			try
 			{
-				// double.ToString uses the current culture. A comma decimal separator would
-				// therefore merge with the comma that separates the channel list.
-				SendCommand("VOLTAGE " + volts.ToString() + "," + SelectCurrentChannel());
+				// The value is formatted with the invariant culture so its decimal separator
+				// cannot merge with the comma that separates the channel list.
+				SendCommand("VOLTAGE " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + SelectCurrentChannel());
 			}
 			catch(Exception e)
 			{
@@ -98,7 +98,7 @@ namespace RALNOZA.TILib.PowerSupply
 		{ //Using currentChannel
 			try
 			{
-				SendCommand("CURRENT " + amps.ToString() + "," + SelectCurrentChannel());
+				SendCommand("CURRENT " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + SelectCurrentChannel());
 			}
 			catch(Exception e)
 			{
