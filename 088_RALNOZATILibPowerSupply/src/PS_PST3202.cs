@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 
 
@@ -142,7 +143,7 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 // The command text is built before the range check, but it is only written once
                 // the value passes the check.
-                string writeCommand = string.Format(":CHAN{0}:VOLT {1}", Channel, volts);
+                string writeCommand = string.Format(CultureInfo.InvariantCulture, ":CHAN{0}:VOLT {1}", Channel, volts);
                 // Both ends are inclusive: 0 V and exactly the channel ceiling are accepted. For
                 // channel 3, 7.0 passes and 7.01 throws.
                 if ((volts < 0) || (volts > VoltageLimits[Channel - 1]))
@@ -222,7 +223,7 @@ namespace RALNOZA.TILib.PowerSupply
                     // The message text says "voltage" even though this check is for current.
                     throw new ArgumentOutOfRangeException("Amps ", amps, string.Format(" The voltage limit for channel {0} is {1}", Channel, range));
                 }
-                var writeCommand = string.Format(":CHAN{0}:CURR {1}", Channel, amps);
+                var writeCommand = string.Format(CultureInfo.InvariantCulture, ":CHAN{0}:CURR {1}", Channel, amps);
                 WriteString(writeCommand);
             }
             catch (Exception exception)
