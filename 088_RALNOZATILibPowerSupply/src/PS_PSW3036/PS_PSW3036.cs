@@ -1,6 +1,7 @@
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.Instrument;
 using System;
+using System.Globalization;
 
 namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
 {
@@ -50,9 +51,9 @@ namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
         {
             try
             {
-                // volts.ToString() follows the current culture, so a locale that uses a comma as
-                // the decimal separator would send "1,5" instead of "1.5".
-                this.SendCommand("SOUR:VOLT:LEV:IMM:AMPL " + volts.ToString());
+                // volts is formatted with the invariant culture, so a locale that uses a comma as
+                // the decimal separator still sends "1.5" rather than "1,5".
+                this.SendCommand("SOUR:VOLT:LEV:IMM:AMPL " + volts.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception exception)
             {
@@ -98,7 +99,7 @@ namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
         {
             try
             {
-                this.SendCommand("SOUR:CURR:LEV:IMM:AMPL " + amps.ToString());
+                this.SendCommand("SOUR:CURR:LEV:IMM:AMPL " + amps.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception exception)
             {
@@ -144,7 +145,7 @@ namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
             {
                 // Both writes skip the ESR check, so a rejected threshold or state goes unnoticed
                 // here. The threshold is sent before the enable state.
-                this.SendCommand("SOUR:VOLT:PROT:LEV " + thresholdVolts, false);
+                this.SendCommand("SOUR:VOLT:PROT:LEV " + thresholdVolts.ToString(CultureInfo.InvariantCulture), false);
                 this.SendCommand("SOUR:VOLT:PROT:STAT " + (enabled ? "ON" : "OFF"), false);
             }
             catch (Exception exception)
@@ -176,8 +177,9 @@ namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
             {
                 // This uses the same trip query as IsOverCurrentTripped, so both methods report
                 // the same flag. Any nonzero reply means tripped.
-                this.SendCommand("OUTPut:PROTection:TRIPped?");
+                this.SendCommand("OUTPut:PROTection:TRIPped?", false);
                 tripped = this.ReadInteger() != 0;
+                this.CheckESR();
             }
             catch (Exception exception)
             {
@@ -190,7 +192,7 @@ namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
         {
             try
             {
-                this.SendCommand("SOUR:CURR:PROT:LEV " + thresholdAmps, false);
+                this.SendCommand("SOUR:CURR:PROT:LEV " + thresholdAmps.ToString(CultureInfo.InvariantCulture), false);
                 this.SendCommand("SOUR:CURR:PROT:STAT " + (enabled ? "ON" : "OFF"), false);
             }
             catch (Exception exception)
@@ -220,8 +222,9 @@ namespace RALNOZA.TILib.PowerSupply.PS_PSW3036
             bool tripped;
             try
             {
-                this.SendCommand("OUTPut:PROTection:TRIPped?");
+                this.SendCommand("OUTPut:PROTection:TRIPped?", false);
                 tripped = this.ReadInteger() != 0;
+                this.CheckESR();
             }
             catch (Exception exception)
             {
