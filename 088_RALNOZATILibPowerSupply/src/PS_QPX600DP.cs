@@ -1,5 +1,6 @@
 using RALNOZA.TILib.Instrument;
 using System;
+using System.Globalization;
 using RALNOZA.TILib.CustomException;
 
 
@@ -82,7 +83,7 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     if (channel1Enabled)
                     {
-                        var command = "V1" + " " + volts.ToString();
+                        var command = "V1" + " " + volts.ToString(CultureInfo.InvariantCulture);
                         SendCommand(command, false);
                     }
                     // The setpoint is stored even when the channel flag is false and no command
@@ -94,7 +95,7 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     if (channel2Enabled)
                     {
-                        SendCommand("V2" + " " + volts.ToString(), false);
+                        SendCommand("V2" + " " + volts.ToString(CultureInfo.InvariantCulture), false);
                     }
                     savedChannel2Voltage = volts;
                 }
@@ -121,8 +122,10 @@ namespace RALNOZA.TILib.PowerSupply
                 double volts = ReadDoubleFromReturnString(1);
                 return volts;
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                exception.Source = "PS_QPX600DP: GetVoltage " + exception.Source;
+                throw exception;
             }
             return 0;
         }
@@ -136,7 +139,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 // There is no separate measure query: this returns the setpoint from GetVoltage.
-                // Because GetVoltage swallows its errors, this catch never sees them.
+                // Errors from GetVoltage are rethrown and reach this catch.
                 double volts = GetVoltage();
                 return volts;
             }
@@ -491,7 +494,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 Channel = channel;
-                // This calls GetVoltage, so a failure returns 0 instead of throwing, just as
+                // This calls GetVoltage, so a failure throws, just as
                 // MeasureVoltage(bool) does.
                 return GetVoltage();
             }
