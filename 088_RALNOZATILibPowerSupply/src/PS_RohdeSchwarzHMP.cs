@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace RALNOZA.TILib.PowerSupply
 {
@@ -61,7 +62,7 @@ namespace RALNOZA.TILib.PowerSupply
 		{
 			try
 			{
-				SendCommand("VOLTAGE " + volts.ToString());
+				SendCommand("VOLTAGE " + volts.ToString(CultureInfo.InvariantCulture));
 			}
 			catch(Exception e)
 			{
@@ -110,7 +111,7 @@ namespace RALNOZA.TILib.PowerSupply
 		{
 			try
 			{
-				SendCommand("CURRENT " + amps.ToString());
+				SendCommand("CURRENT " + amps.ToString(CultureInfo.InvariantCulture));
 			}
 			catch(Exception e)
 			{
