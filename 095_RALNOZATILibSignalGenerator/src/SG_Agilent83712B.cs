@@ -142,7 +142,7 @@ namespace RALNOZA.TILib.SignalGenerator
 			{
 				// The enum name is the unit text, e.g. 2.4 with GHz gives "SOUR:FREQ 2.4GHz";
 				// freqUnit is not checked against the FrequencyUnit rule.
-				String Command = String.Format("SOUR:FREQ {0}{1}", freq, freqUnit);
+				String Command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "SOUR:FREQ {0}{1}", freq, freqUnit);
 				WriteString(Command);
 			}
 			catch (Exception ex)
