@@ -62,9 +62,9 @@ namespace RALNOZA.TILib.SignalGenerator
 		{
 			try
 			{
-				// Sends, for example, "POW:AMPL -20 dBm"; the number uses the current culture's
+				// Sends, for example, "POW:AMPL -20 dBm"; the number uses the invariant culture's
 				// format.
-				String Command = String.Format("POW:AMPL {0} {1}", level, AmplitudeUnits);
+				String Command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW:AMPL {0} {1}", level, AmplitudeUnits);
 				WriteString(Command);
 			}
 			catch (Exception ex)
