@@ -205,9 +205,9 @@ namespace RALNOZA.TILib.SignalGenerator
                                                         "Accpetable frequency units are HZ/KHZ/MHZ/GHZ");
                 } // End swith
 
-                // string.Format uses the current culture, so a locale with a decimal comma would
-                // write "1,5" here.
-                string setString = string.Format(":FREQuency:FIXed {0}{1}", frequency, freqUnit);
+                // The invariant culture is used so the value always has a decimal point, never a
+                // comma.
+                string setString = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQuency:FIXed {0}{1}", frequency, freqUnit);
                 WriteString(setString);
 
             }
