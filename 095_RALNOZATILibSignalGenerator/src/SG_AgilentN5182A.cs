@@ -4,6 +4,7 @@ namespace RALNOZA.TILib.SignalGenerator
     using System.Threading;
     using RALNOZA.TILib.CustomException;
     using System.Text;
+    using System.Globalization;
     using RALNOZA.TILib.Instrument;
 
     /// <summary>
@@ -119,9 +120,9 @@ namespace RALNOZA.TILib.SignalGenerator
                     throw new ArgumentOutOfRangeException("Frequency", msg, string.Format("Frequency range is {0}kHz to {1}GHz", minFreqHz /1e3, maxFreqHz / 1e9));
                 }
 
-                // The number is formatted with the current culture, so a culture that uses a comma
-                // decimal separator would send, for example, "2,5GHz".
-                WriteString(string.Format(":FREQ:FIX {0}{1}", freq, freqUnit));
+                // The number is formatted with the invariant culture, so the decimal separator
+                // is always a point, for example "2.5GHz".
+                WriteString(string.Format(CultureInfo.InvariantCulture, ":FREQ:FIX {0}{1}", freq, freqUnit));
             }
             catch (Exception ex)
             {
@@ -149,8 +150,8 @@ namespace RALNOZA.TILib.SignalGenerator
 
         /// <summary>
         /// The unit comes from the AmplitudeUnits property, not from a parameter, so it must be set
-        /// before calling this. The ".00" format rounds to two decimals, so 0.004 V is sent as
-        /// ".00V".
+        /// before calling this. The ".00" format rounds dBm and dBuV values to two decimals; volts
+        /// are sent unrounded.
         /// </summary>
         public void SetAmplitude(double level)
         {
@@ -165,7 +166,7 @@ namespace RALNOZA.TILib.SignalGenerator
                         WriteString(string.Format(":POW {0:.00}DBUV", level));
                         break;
                     case SGAmplitudeUnits.V:
-                        WriteString(string.Format(":POW {0:.00}V", level));
+                        WriteString(string.Format(CultureInfo.InvariantCulture, ":POW {0}V", level));
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Amplitude Unit", amplitudeUnits,
@@ -335,7 +336,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 //check if an modulation format is available
                 if (checkModulationOption(out optionList))
                 {
-                    WriteString(":MOD:OUTP:STAT?");
+                    WriteString(":OUTP:MOD:STAT?");
                     // When the option is missing, no query is sent and false is returned.
                     enabled = Convert.ToBoolean(ReadInteger());
                     CheckESR();
