@@ -1,6 +1,7 @@
 namespace RALNOZA.TILib.SignalGenerator
 {
     using System;
+    using System.Globalization;
     using RALNOZA.TILib.CustomException;
     using RALNOZA.TILib.Instrument;
 
@@ -81,7 +82,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                base.WriteString(string.Format("FREQ {0} {1}\n", freq, freqUnit));
+                base.WriteString(string.Format(CultureInfo.InvariantCulture, "FREQ {0} {1}\n", freq, freqUnit));
                 checkForErrors();
             }
             catch (Exception ex)
@@ -100,7 +101,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 base.WriteString("FREQ?\n");
                 value = base.ReadString().Replace("\\n", "").Trim();
                 checkForErrors();
-                doubValue = Convert.ToDouble(value);
+                doubValue = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                 switch (freqUnit)
                 {
                     case SGFrequencyUnits.Hz:
@@ -184,8 +185,8 @@ namespace RALNOZA.TILib.SignalGenerator
                 base.WriteString("OUTP?\n");
                 value = base.ReadString().Replace("\\n", "").Trim();
                 checkForErrors();
-                // Any reply containing "ON" counts as enabled.
-                if (value.Contains("ON"))
+                // A reply of "1" or any reply containing "ON" counts as enabled.
+                if (value.Contains("ON") || value == "1")
                     return true;
                 else
                     return false;
