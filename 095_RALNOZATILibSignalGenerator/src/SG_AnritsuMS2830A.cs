@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.CustomException;
 
@@ -230,7 +231,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 // Sent without a unit, so the instrument's current level unit applies.
-                string levelString = string.Format("POW {0}", level); 
+                string levelString = string.Format(CultureInfo.InvariantCulture, "POW {0}", level); 
                 WriteString(levelString);
             }
             catch (Exception ex)
@@ -251,19 +252,19 @@ namespace RALNOZA.TILib.SignalGenerator
                switch (freqUnit)
                 {
                 case (SGFrequencyUnits.Hz):
-                    commmandFreq = string.Format("FREQ {0}HZ", freq);
+                    commmandFreq = string.Format(CultureInfo.InvariantCulture, "FREQ {0}HZ", freq);
                         break;
 
                 case (SGFrequencyUnits.KHz):
-                    commmandFreq = string.Format("FREQ {0}KHZ", freq);
+                    commmandFreq = string.Format(CultureInfo.InvariantCulture, "FREQ {0}KHZ", freq);
                         break;
 
                 case (SGFrequencyUnits.MHz):
-                    commmandFreq = string.Format("FREQ {0}MHZ", freq);
+                    commmandFreq = string.Format(CultureInfo.InvariantCulture, "FREQ {0}MHZ", freq);
                         break;
 
                 case (SGFrequencyUnits.GHz):
-                    commmandFreq = string.Format("FREQ {0}GHZ", freq);
+                    commmandFreq = string.Format(CultureInfo.InvariantCulture, "FREQ {0}GHZ", freq);
                         break;
 
                 default:
@@ -424,8 +425,8 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     command = string.Format("LDFILE \"{0}\",\"{1}\"", fileNameParsed[0], fileNameParsed[1]);
                     WriteString(command);
-                    // Queried immediately after LDFILE with no polling, so a load still in
-                    // progress makes this throw.
+                    base.CheckForOPC();
+                    // Queried after LDFILE has reported operation complete.
                     command = string.Format("LDFILE? \"{0}\",\"{1}\"", fileNameParsed[0], fileNameParsed[1]);
                     WriteString(command);
                     value = ReadString();
