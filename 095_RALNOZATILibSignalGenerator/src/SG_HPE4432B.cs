@@ -235,8 +235,8 @@ namespace RALNOZA.TILib.SignalGenerator
 				}
 
 				// The value is sent in the caller's unit using the enum name as the suffix, for
-				// example "2400MHZ". The value uses current-culture formatting.
-				command = string.Format( ":FREQuency:FIXed {0}{1}", frequency, freqUnit );
+				// example "2400MHZ". The value uses invariant-culture formatting.
+				command = string.Format( System.Globalization.CultureInfo.InvariantCulture, ":FREQuency:FIXed {0}{1}", frequency, freqUnit );
 				WriteString( command );
 			}
 			catch( System.Exception e )
