@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 
 namespace RALNOZA.TILib.SignalGenerator
@@ -54,7 +55,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 }
                 // The format "{0:.00}" leaves no leading zero for values under 1. For example,
                 // 2.4e9 is sent as "2400000000.00".
-                this.WriteString(String.Format(":SOURCE:FREQUENCY:CW {0:.00}", freq));
+                this.WriteString(String.Format(CultureInfo.InvariantCulture, ":SOURCE:FREQUENCY:CW {0:.00}", freq));
             }
             catch (Exception ex)
             {
@@ -72,7 +73,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 this.WriteString(":SOUR:FREQ?");
-                double frequency = Convert.ToDouble(this.ReadString());
+                double frequency = Convert.ToDouble(this.ReadString(), CultureInfo.InvariantCulture);
                 return ConvertFreq(frequency, SGFrequencyUnits.Hz, freqUnit);
             }
             catch (Exception ex)
@@ -186,10 +187,10 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 // "*OPC" makes the instrument set the operation-complete bit in the event status
-                // register once the next command has finished; WaitForCommandComplete polls for
+                // register once the preceding commands have finished; WaitForCommandComplete polls for
                 // that bit.
-                this.WriteString("*OPC");
                 this.WriteString(onOff ? ":OUTP:MOD ON;" : ":OUTP:MOD OFF;");
+                this.WriteString("*OPC");
                 WaitForCommandComplete(15000);
             }
             catch (Exception ex)
