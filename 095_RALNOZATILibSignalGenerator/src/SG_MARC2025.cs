@@ -95,9 +95,9 @@ namespace RALNOZA.TILib.SignalGenerator{
                 //Instrument ESR reg dectection.
                 byte esr = 0xFF;
                 esr = base.GetESR();
-                // Mask 0x42 tests ESR bits 6 and 1 only. For example, an ESR of 0x20 has neither
-                // bit set and goes on to the error-queue check, while 0x22 throws here.
-                if ((esr & 0x42) != 0)  //0x42 bits 6 and 1 for command and execution errors.
+                // Mask 0x30 tests ESR bits 5 and 4 only. For example, an ESR of 0x20 or 0x10
+                // throws here, while 0x02 goes on to the error-queue check.
+                if ((esr & 0x30) != 0)  //0x30 bits 5 and 4 for command and execution errors.
                     throw new Exception(String.Format("GPIB error: ESR(0x{0:x}).", esr));
 
                 //Instrument self detected errors.
@@ -358,7 +358,7 @@ namespace RALNOZA.TILib.SignalGenerator{
                 checkForErrors();
 
                 //If the units set in the driver are the same as the units set in the instrument.
-                if (unit == AmplitudeUnits.ToString())
+                if (String.Equals(unit, AmplitudeUnits.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
                     return dblRFLevel;
                 }
