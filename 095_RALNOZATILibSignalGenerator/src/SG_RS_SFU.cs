@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.CustomException;
@@ -172,8 +173,8 @@ namespace RALNOZA.TILib.SignalGenerator
                 }
 
                 // The enum name is sent as the unit suffix, for example "FREQ 2400 MHz"; the
-                // number uses the current culture's formatting.
-                string cmd = string.Format("FREQ {0} {1}", freq, freqUnit);
+                // number uses invariant-culture formatting.
+                string cmd = string.Format(CultureInfo.InvariantCulture, "FREQ {0} {1}", freq, freqUnit);
                 base.WriteString(cmd);
                 this.checkForErrors();
             }
@@ -197,8 +198,8 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 base.WriteString("FREQ?");
                 // The reply is taken as Hz and scaled down; for example, 2.4e9 with MHz returns
-                // 2400. Parsing uses the current culture.
-                double freq = Convert.ToDouble(ReadCleanString());
+                // 2400. Parsing uses the invariant culture.
+                double freq = Convert.ToDouble(ReadCleanString(), CultureInfo.InvariantCulture);
                 switch (freqUnit)
                 {
                     case SGFrequencyUnits.Hz:
@@ -234,7 +235,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                base.WriteString("POW " + level.ToString());
+                base.WriteString("POW " + level.ToString(CultureInfo.InvariantCulture));
                 this.checkForErrors();
             }
             catch (Exception ex)
@@ -255,7 +256,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 base.WriteString("POW?");
-                double amplitude = Convert.ToDouble(this.ReadCleanString());
+                double amplitude = Convert.ToDouble(this.ReadCleanString(), CultureInfo.InvariantCulture);
                 this.checkForErrors();
                 return amplitude;
             }
