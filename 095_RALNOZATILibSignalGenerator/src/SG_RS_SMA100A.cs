@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.LibraryManager;
 using System.Windows.Forms;
@@ -108,9 +109,9 @@ namespace RALNOZA.TILib.SignalGenerator
                     throw new ArgumentOutOfRangeException("Freq is out of range.");
                 }
 
-                // The number is formatted with the current culture, so a comma decimal separator
-                // would reach the instrument as-is.
-                string cmd = string.Format("SOUR:FREQ {0}MHZ\n", freq);
+                // The number is formatted with the invariant culture, so the decimal separator
+                // is always a dot.
+                string cmd = string.Format(CultureInfo.InvariantCulture, "SOUR:FREQ {0}MHZ\n", freq);
                 WriteString(cmd);
             }
             catch (Exception ex)
@@ -127,7 +128,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 this.WriteString("SOUR:FREQ?");
                 // The instrument replies in Hz. Each case below scales from Hz to the requested
                 // unit.
-                double freq = Convert.ToDouble(ReadStringTrimmed());
+                double freq = Convert.ToDouble(ReadStringTrimmed(), CultureInfo.InvariantCulture);
                 
                 switch (freqUnit)
                 {
@@ -168,7 +169,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // Reading AmplitudeUnits costs a query round trip and an error check before the
                 // level is sent. The level is interpreted in whatever unit the instrument
                 // currently reports.
-                string cmd = string.Format("SOUR:POW {0}{1}\n", level, AmplitudeUnits);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "SOUR:POW {0}{1}\n", level, AmplitudeUnits);
                 WriteString(cmd);
             }
             catch (Exception ex)
@@ -316,9 +317,9 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // Rate is sent in kHz and depth in percent, each with an explicit unit suffix.
                 // Both commands are sent before a single error check.
-                string cmd = string.Format("SOUR:AM:INT:FREQ {0}KHZ", rateKhz);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "SOUR:AM:INT:FREQ {0}KHZ", rateKhz);
                 WriteString(cmd);
-                cmd = string.Format("SOUR:AM {0}PCT", depthPCT);
+                cmd = string.Format(CultureInfo.InvariantCulture, "SOUR:AM {0}PCT", depthPCT);
                 WriteString(cmd);
                 CheckError();
 
