@@ -62,7 +62,7 @@ namespace RALNOZA.TILib.SignalGenerator
 
         /// <summary>
         /// Every command calls this after writing. Any error detection added here applies to all of
-        /// them, including the ARB load, whose own write exceptions are discarded.
+        /// them, including the ARB load.
         /// </summary>
         protected void checkForErrors()
         {
@@ -775,7 +775,10 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                String cmd = String.Format("STER:AUD:MODE {0}", option);
+                String cmd = String.Format("STER:AUD:MODE {0}",
+                    option == STEReoModeOption.LeftMinusRight ? "REL" :
+                    option == STEReoModeOption.RightMinusLeft ? "REML" :
+                    option == STEReoModeOption.LeftPlusRight ? "RNEL" : option.ToString());
                 WriteString(cmd);
                 checkForErrors();
             }
@@ -1955,11 +1958,10 @@ namespace RALNOZA.TILib.SignalGenerator
             cmd.AddRange(Hdr);
             cmd.AddRange(data);
             byte[] cmdOut = cmd.ToArray();
-            // Exceptions thrown by the write are swallowed. A failed transfer therefore does not
-            // surface from this method and only shows up through checkForErrors or later
-            // instrument behaviour.
+            // Exceptions thrown by the write are passed on to the caller, so a failed transfer
+            // surfaces from this method.
             try { Write(cmdOut); }
-            catch (Exception) { }
+            catch (Exception ex) { ex.Source += ": LoadWaveformToMemory"; throw ex; }
             checkForErrors();
         }
         
