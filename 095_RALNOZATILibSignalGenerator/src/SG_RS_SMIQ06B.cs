@@ -738,9 +738,8 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                // This uses the RAD:DMOD:ARB command tree rather than the SOUR:DM tree used by the
-                // other DMOD commands.
-                string cmdStr = string.Format(":RAD:DMOD:ARB:TRIG:EXT:SLOP {0}", slope.ToString());
+                // This uses the same SOUR:DM command tree as the other DMOD commands.
+                string cmdStr = string.Format(":SOUR:DM:TRIG:SLOP {0}", slope.ToString());
                 WriteString(cmdStr);
                 CheckError();
             }
