@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 
 namespace RALNOZA.TILib.SignalGenerator
@@ -103,10 +104,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 if (freq < MinFreqRange / 1000000 || freq > MaxFreqRange / 1000000)
                     throw new ArgumentOutOfRangeException("Freq is out of range.");
 
-                // double.ToString uses the current culture, so a comma decimal separator would
-                // reach the instrument as written.
+                // The number is formatted with the invariant culture, so the instrument always
+                // receives a dot decimal separator.
                 cmd = "SOUR:FREQ " +
-                    freq.ToString() +
+                    freq.ToString(CultureInfo.InvariantCulture) +
                     "MHZ\n";
 
                 // CheckError is not called here, so an instrument error from this command stays
@@ -132,7 +133,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 WriteString("SOUR:FREQ?");
-                freq = Convert.ToDouble(ReadStringTrimmed());
+                freq = Convert.ToDouble(ReadStringTrimmed(), CultureInfo.InvariantCulture);
 
                 switch (freqUnit)
                 {
