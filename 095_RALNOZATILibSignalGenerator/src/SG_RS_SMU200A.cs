@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 
 namespace RALNOZA.TILib.SignalGenerator
@@ -97,9 +98,9 @@ namespace RALNOZA.TILib.SignalGenerator
                 if (freq < MinFreqRange / 1000000 || freq > MaxFreqRange / 1000000)
                     throw new ArgumentOutOfRangeException("Freq is out of range.");
 
-                // The number is formatted with the current culture.
+                // The number is formatted with the invariant culture.
                 cmd = "SOUR:FREQ " +
-                    freq.ToString() +
+                    freq.ToString(CultureInfo.InvariantCulture) +
                     "MHZ\n";
 
                 // No CheckError here, so errors from this command surface on the next CheckError
@@ -125,8 +126,8 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 WriteString("SOUR:FREQ?");
-                // Parsing uses the current culture.
-                freq = Convert.ToDouble(ReadStringTrimmed());
+                // Parsing uses the invariant culture.
+                freq = Convert.ToDouble(ReadStringTrimmed(), CultureInfo.InvariantCulture);
 
                 switch (freqUnit)
                 {
@@ -165,7 +166,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // The unit comes from a fresh AmplitudeUnits query and is appended to the level,
                 // for example "SOUR:POW -10DBM".
-                string cmd = string.Format("SOUR:POW {0}{1}\n", level, AmplitudeUnits);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "SOUR:POW {0}{1}\n", level, AmplitudeUnits);
                 WriteString(cmd);
             }
 
