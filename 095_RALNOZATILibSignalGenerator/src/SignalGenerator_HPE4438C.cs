@@ -210,9 +210,8 @@ namespace RALNOZA.TILib.SignalGenerator
                 string rsp = ReadString();
                 CheckError();
 
-                // Any response containing "ON" counts as enabled. A numeric reply such as "1"
-                // would read as false.
-                if (rsp.Contains("ON"))
+                // Any response containing "ON", or the numeric reply "1", counts as enabled.
+                if (rsp.Contains("ON") || rsp.Replace("\\n", "").Trim() == "1")
                     return true;
                 else
                     return false;
@@ -256,9 +255,8 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                // "*OPC" is sent before the modulation command so that WaitForCommandComplete can
+                // "*OPC" is sent after the modulation command so that WaitForCommandComplete can
                 // detect when the instrument finishes. Removing it would make every call time out.
-                WriteString("*OPC");
                 if (onOff)
                 {
                     WriteString(":OUTP:MOD ON;");
@@ -267,6 +265,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     WriteString(":OUTP:MOD OFF;");
                 }
+                WriteString("*OPC");
                 WaitForCommandComplete(15000);
                 CheckError();
             }
@@ -591,10 +590,27 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                // The value is always sent in MHz. freqUnit is ignored, so the caller must pass
-                // MHz.
-                string command = string.Format("SOURCE:RADIO:ARB:CLOCK:SRATE {0:0.000} MHz",
-                    sampleRate);
+                // The value is sent with the unit suffix given by freqUnit.
+                string unit;
+                switch (freqUnit)
+                {
+                    case SGFrequencyUnits.Hz:
+                        unit = "Hz";
+                        break;
+                    case SGFrequencyUnits.KHz:
+                        unit = "kHz";
+                        break;
+                    case SGFrequencyUnits.MHz:
+                        unit = "MHz";
+                        break;
+                    case SGFrequencyUnits.GHz:
+                        unit = "GHz";
+                        break;
+                    default:
+                        throw new Exception("SetSampleRate Failed: unknown freq units");
+                }
+                string command = string.Format("SOURCE:RADIO:ARB:CLOCK:SRATE {0:0.000} {1}",
+                    sampleRate, unit);
                 WriteString(command);
 
                 CheckError();
@@ -982,10 +998,10 @@ namespace RALNOZA.TILib.SignalGenerator
             {
 
                 // "*OPC" arms the operation-complete bit polled by WaitForCommandComplete below.
-                WriteString("*OPC");
                 string cmd = string.Format(":RAD:DMOD:ARB:STAT {0}",
                                            onOff ? "ON" : "OFF");
                 WriteString(cmd);
+                WriteString("*OPC");
                 WaitForCommandComplete(15000);
             }
             catch (Exception ex)
@@ -1060,9 +1076,9 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                WriteString("*OPC");
                 string cmd = string.Format(":RAD:DMOD:ARB:SET:STOR \"{0}\"", fileName);
                 WriteString(cmd);
+                WriteString("*OPC");
                 WaitForCommandComplete(15000);
             }
             catch (Exception ex)
@@ -1113,7 +1129,6 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                WriteString("*OPC");
                 string cmd;
                 // A user FIR filter is selected by a quoted file name. Built-in filters use the
                 // enum name verbatim, so the enum names must equal the instrument keywords.
@@ -1127,6 +1142,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     cmd = String.Format(":RAD:DMOD:ARB:FILT {0}", filter.ToString());
                 }
                 WriteString(cmd);
+                WriteString("*OPC");
                 WaitForCommandComplete(15000);
             }
             catch (Exception ex)
@@ -1140,14 +1156,14 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                // "*OPC" is written before the range check, so an out-of-range alpha still leaves
-                // OPC armed on the instrument.
-                WriteString("*OPC");
+                // "*OPC" is written after the command, so the operation-complete bit is set
+                // only once the command has finished.
                 if (alpha < 0 || alpha > 1.0)
                     throw new ArgumentOutOfRangeException("Valid alpha range [0.000, 1.000]");
 
                 string cmd = String.Format(":RAD:DMOD:ARB:FILT:ALPH {0}", alpha);
                 WriteString(cmd);
+                WriteString("*OPC");
 
                 WaitForCommandComplete(15000);
             }
@@ -1162,11 +1178,10 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                WriteString("*OPC");
-
                 string cmd = string.Format(":RAD:DMOD:ARB:SET {0}", type.ToString());
 
                 WriteString(cmd);
+                WriteString("*OPC");
                 WaitForCommandComplete(15000);
             }
             catch (Exception ex)
@@ -1318,7 +1333,6 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                WriteString("*OPC");
                 // The range is in Msps. 1e-6 Msps is 1 sps, and 50 is 50 Msps.
                 if (rateMsps < 1e-6 || rateMsps > 50)
                     throw new ArgumentOutOfRangeException(
@@ -1326,6 +1340,7 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 string cmd = string.Format(":RAD:DMOD:ARB:SRAT {0}Msps", rateMsps);
                 WriteString(cmd);
+                WriteString("*OPC");
                 WaitForCommandComplete(15000);
             }
             catch (Exception ex)
@@ -1390,7 +1405,7 @@ namespace RALNOZA.TILib.SignalGenerator
 
         /// <summary>
         /// Polls the Event Status Register until bit 0 (operation complete) is set. The callers
-        /// send "*OPC" before their command so that this bit gets set when the command finishes.
+        /// send "*OPC" after their command so that this bit gets set when the command finishes.
         /// </summary>
         private void WaitForCommandComplete(int timeOutMs)
         {
