@@ -507,11 +507,10 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int rtnValue = 0;
 
-            // X2o is a new empty instance of the driver's complex-number array type, and the
-            // caller's Data array is never passed. Samples the driver writes into X2o are not
-            // copied back to Data. Only Waveform_Info carries results out of this method.
-            Type X2 = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object X2o = Activator.CreateInstance(X2);
+            // X2o is an array of the driver's complex-number type, sized like the caller's Data.
+            // Samples the driver writes into it are copied back to Data after the call.
+            Type X2 = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber");
+            object X2o = Array.CreateInstance(X2, Data.Length);
 
 
             Waveform_Info = new niRFSA_wfmInfoMirror();
@@ -523,6 +522,7 @@ namespace RALNOZA.TILib.SignalGenerator
             object[] myArgArray ={ Channel_List, Record_Number, Number_of_Samples, Timeout, X2o, wio};
 
             rtnValue = (int) wrapperType.InvokeMember("FetchIQSingleRecordComplexF64", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
+            CopyToMirror((Array) myArgArray[4], Data);
 
 
             Waveform_Info.absoluteInitialX = (double) wi.GetField("absoluteInitialX").GetValue(myArgArray[5]);
@@ -543,10 +543,10 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int rtnValue = 0;
 
-            // As in FetchIQSingleRecordComplexF64, the driver receives X2o rather than Data, so
-            // Data is not filled here.
-            Type X2 = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object X2o = Activator.CreateInstance(X2);
+            // As in FetchIQSingleRecordComplexF64, the driver receives X2o rather than Data, and
+            // the samples are copied back to Data after the call.
+            Type X2 = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber");
+            object X2o = Array.CreateInstance(X2, Data.Length);
 
             Waveform_Info = new niRFSA_wfmInfoMirror();
 
@@ -556,6 +556,7 @@ namespace RALNOZA.TILib.SignalGenerator
             object[] myArgArray ={ Channel_List, Timeout, X2o, Data_Array_Size, wio };
 
             rtnValue = (int) wrapperType.InvokeMember("ReadIQSingleRecordComplexF64", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
+            CopyToMirror((Array) myArgArray[2], Data);
 
             // This method has one argument fewer, so the waveform info comes back in slot 4
             // instead of slot 5.
@@ -578,14 +579,15 @@ namespace RALNOZA.TILib.SignalGenerator
             int rtnValue = 0;
 
             // The driver receives a fresh niRFSA_wfmInfo array rather than the caller's
-            // Waveform_Info array, and nothing is copied back afterwards. Only the return code and
-            // the short[] Data, which is passed as is, reach the caller.
-            Type waveform= assembly.GetType("NationalInstruments.ModularInstruments.Interop.niRFSA_wfmInfo[]");
-            object waveform_o = Activator.CreateInstance(waveform);
+            // Waveform_Info array, and its contents are copied back afterwards. The short[] Data
+            // is passed as is.
+            Type waveform= assembly.GetType("NationalInstruments.ModularInstruments.Interop.niRFSA_wfmInfo");
+            object waveform_o = Array.CreateInstance(waveform, Waveform_Info.Length);
 
             object[] myArgArray ={ Channel_List, Starting_Record, Number_of_Records, Number_of_Samples, Timeout, Data, waveform_o};
 
             rtnValue = (int) wrapperType.InvokeMember("FetchIQMultiRecordComplexI16", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
+            CopyToMirror((Array) myArgArray[6], Waveform_Info);
             return rtnValue;
         }
 
@@ -594,17 +596,35 @@ namespace RALNOZA.TILib.SignalGenerator
             int rtnValue = 0;
 
             // Neither Data nor Waveform_Info is passed to the driver. Both are replaced by fresh
-            // instances of the driver's own array types, so only the return code comes back.
-            Type X2 = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object X2o = Activator.CreateInstance(X2);
+            // arrays of the driver's own types, whose contents are copied back after the call.
+            Type X2 = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber");
+            object X2o = Array.CreateInstance(X2, Data.Length);
 
-            Type waveform= assembly.GetType("NationalInstruments.ModularInstruments.Interop.niRFSA_wfmInfo[]");
-            object waveform_o = Activator.CreateInstance(waveform);
+            Type waveform= assembly.GetType("NationalInstruments.ModularInstruments.Interop.niRFSA_wfmInfo");
+            object waveform_o = Array.CreateInstance(waveform, Waveform_Info.Length);
 
             object[] myArgArray ={ Channel_List, Starting_Record, Number_of_Records, Number_of_Samples, Timeout, X2o, waveform_o};
 
             rtnValue = (int) wrapperType.InvokeMember("FetchIQMultiRecordComplexF64", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
+            CopyToMirror((Array) myArgArray[5], Data);
+            CopyToMirror((Array) myArgArray[6], Waveform_Info);
             return rtnValue;
+        }
+
+        /// <summary>
+        /// Copies each element of a driver array into the mirror array, field by field by name.
+        /// </summary>
+        private static void CopyToMirror(Array source, Array target)
+        {
+            Type targetElement = target.GetType().GetElementType();
+            for (int i = 0; i < target.Length && i < source.Length; i++)
+            {
+                object src = source.GetValue(i);
+                object item = target.GetValue(i) ?? Activator.CreateInstance(targetElement);
+                foreach (System.Reflection.FieldInfo f in src.GetType().GetFields())
+                    targetElement.GetField(f.Name).SetValue(item, f.GetValue(src));
+                target.SetValue(item, i);
+            }
         }
 
         public  int Abort()
