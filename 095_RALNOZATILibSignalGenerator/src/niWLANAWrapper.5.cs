@@ -448,14 +448,13 @@ namespace RALNOZA.TILib.SignalGenerator
 
         /// <summary>
         /// The toolkit array type is found by its full name in the loaded assembly. If the name is
-        /// not found, GetType returns null and Activator.CreateInstance throws
-        /// ArgumentNullException.
+        /// not found, GetType returns null and building the toolkit array throws.
         /// </summary>
         public int AnalyzeIQComplexF64(double t0, double dt, niComplexNumberMirror[] data, int numberofSamples, int reset, out int averagingDone)
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object obj2 = Activator.CreateInstance(type);
+            object obj2 = this.ToToolkitComplexArray(type, data);
             averagingDone = 0;
             object[] objArray;
             // The slot positions in this array set which index is read back below: averagingDone
@@ -469,11 +468,32 @@ namespace RALNOZA.TILib.SignalGenerator
             return num;
         }
 
+        private object ToToolkitComplexArray(Type arrayType, niComplexNumberMirror[] source)
+        {
+            Type elementType = arrayType.GetElementType();
+            Array result = Array.CreateInstance(elementType, source.Length);
+            FieldInfo[] fields = typeof(niComplexNumberMirror).GetFields(BindingFlags.Public | BindingFlags.Instance);
+            for (int i = 0; i < source.Length; i++)
+            {
+                object element = Activator.CreateInstance(elementType);
+                foreach (FieldInfo field in fields)
+                {
+                    FieldInfo target = elementType.GetField(field.Name, BindingFlags.Public | BindingFlags.Instance);
+                    if (target != null)
+                    {
+                        target.SetValue(element, field.GetValue(source[i]));
+                    }
+                }
+                result.SetValue(element, i);
+            }
+            return result;
+        }
+
         public int AnalyzeMIMOIQComplexF64(double[] t0, double[] dt, niComplexNumberMirror[] waveforms, int numberofRxChains, int numberofSamplesInEachWfm, int reset, out int averagingDone)
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object obj2 = Activator.CreateInstance(type);
+            object obj2 = this.ToToolkitComplexArray(type, waveforms);
             averagingDone = 0;
             object[] objArray;
             // The MIMO variant has one more argument than the single-chain form, so averagingDone
