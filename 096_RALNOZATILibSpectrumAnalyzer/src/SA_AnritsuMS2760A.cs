@@ -377,8 +377,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
          }
 
         /// <summary>
-        /// NORM, MIN and MAX replies all map to SAAverageType.MAX. Only a reply containing AVER
-        /// maps to AVER. Any other reply throws.
+        /// NORM maps to SAAverageType.NORMAL, MIN to MIN and MAX to MAX. Only a reply containing
+        /// AVER maps to AVER. Any other reply throws.
         /// </summary>
         public SAAverageType GetAverageType()
         {
@@ -386,7 +386,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // and NOT the currently applied AVERAGING status as a result of enabling the 
             // averaging using method EnableAveraging(bool enableDisable)
             // Input<-- none
-            // Return<-- SAAverageType. AVER if the instrument reports averaging, MAX otherwise
+            // Return<-- SAAverageType. the average type reported by the instrument
             // Throws exception if the instrument returns error when querying the AVERAGE Type
             
             try
@@ -395,8 +395,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 string errStr = ReadString();
                 // Order matters: NORM, MIN and MAX are checked before AVER, so a reply is
                 // classified by the first of these substrings it contains.
-                if (errStr.ToUpper().Contains("NORM")) return SAAverageType.MAX;
-                if (errStr.ToUpper().Contains("MIN")) return SAAverageType.MAX;
+                if (errStr.ToUpper().Contains("NORM")) return SAAverageType.NORMAL;
+                if (errStr.ToUpper().Contains("MIN")) return SAAverageType.MIN;
                 if (errStr.ToUpper().Contains("MAX")) return SAAverageType.MAX;
                 if (errStr.ToUpper().Contains("AVER")) return SAAverageType.AVER;
                 throw new InstrumentException("GetAverageType returned an unexpected value: " + errStr);
@@ -575,7 +575,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // Input<-- none
             // Return<-- double.  the reference level in dBm.
             // Throws exception if the instrument returns error when returning the Reference Level
-            WriteString(":CALC:MARK1:Y?\n");
+            WriteString("DISP:WIND:TRAC:Y:SCAL:RLEV?\n");
            return ReadDouble();// Refer to Anritsu MS276x Programming Manual pg 598.  0 dBm/50 ohm is the reference level, unless an offset has been set.
 
         }
@@ -824,8 +824,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         }
 
         /// <summary>
-        /// Only SAAmplitudeUnit.DBMUV passes this check, and it is sent as the enum name, giving
-        /// ":UNIT:POWer DBMUV". Every other unit throws.
+        /// SAAmplitudeUnit.DBM is sent as DBM and SAAmplitudeUnit.DBMUV as DBUV, giving for example
+        /// ":UNIT:POWer DBUV". Every other unit throws.
         /// </summary>
         public void SetAmplUNIT(SAAmplitudeUnit type)
         {
@@ -835,9 +835,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             //      DBUV: Amplitude unit will be dBuV
             // Return<--none
             // Throws exception if failed to configure the Amplitude Unit in the instrument
-            if (type == SAAmplitudeUnit.DBMUV)
+            if (type == SAAmplitudeUnit.DBM || type == SAAmplitudeUnit.DBMUV)
             {
-                WriteString(":UNIT:POWer " + type + "\n");
+                WriteString(":UNIT:POWer " + (type == SAAmplitudeUnit.DBM ? "DBM" : "DBUV") + "\n");
                 CheckForError();
             }
             else
@@ -1903,10 +1903,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 if (socketToAnritsu.Available != 0)
                 {
-                    socketToAnritsu.Receive(buffer);
-                    foreach (byte ch in buffer)
+                    int received = socketToAnritsu.Receive(buffer);
+                    for (int i = 0; i < received; i++)
                     {
-                        charReceived = (char)ch;
+                        charReceived = (char)buffer[i];
                         if (charReceived == newLine)
                         {
                             receivedNewLine = true;
@@ -2000,13 +2000,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 			{
 				if (socketToAnritsu.Available != 0)
 				{
-                    // The buffer is reused and is not cleared between receives. The zero-byte stop
-                    // below therefore only ends the chunk correctly when the new data overwrote
-                    // every earlier byte or was followed by a zero.
-                    socketToAnritsu.Receive(buffer);
-					foreach (byte ch in buffer)
+                    // The buffer is reused between receives, so only the bytes returned by this
+                    // receive are read.
+                    int received = socketToAnritsu.Receive(buffer);
+					for (int i = 0; i < received; i++)
 					{
-						char charReceived = (char)ch;
+						char charReceived = (char)buffer[i];
 						if (charReceived == 0x00)
 						{
 							// Found the end of the string
