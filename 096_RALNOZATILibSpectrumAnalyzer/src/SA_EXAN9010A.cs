@@ -76,9 +76,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         }
         private void SetSAMode()
         {
-            // After the first successful call the flag stays true, and nothing in this class sets
-            // it back to false. Later calls skip the mode query even if another method has changed
-            // the instrument's mode since.
+            // After the first successful call the flag stays true until SetIntoWCDMAMode clears
+            // it. Until then, later calls skip the mode query.
             if (isSAMode)
                 return;
             this.WriteString("INST:SEL?");
@@ -102,6 +101,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string ret = this.ReadString();
             if (!ret.ToUpper().Contains("WCDMA"))
                 throw new InstrumentException("WCDMA option is not available");
+            isSAMode = false;
             this.WriteString("INST:SEL?");
             ret = this.ReadString();
             if (!ret.ToUpper().Contains("WCDMA"))
@@ -746,10 +746,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         public bool IsAverageOn()
         {
-            this.WriteString("CHP:AVER?");
+            this.WriteString(":AVER?");
             string st = this.ReadString();
-            // This reads the channel-power averaging state, not the swept averaging set by
-            // EnableAveraging.
+            // This reads the swept averaging state set by EnableAveraging.
             if (st.ToUpper().Contains("ON") || st.Contains("1"))
                 return true;
             else
@@ -813,15 +812,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 Int32 numBytes = Convert.ToInt32(this.ReadString(numBytesLength));
                 byte[] content = this.Read(numBytes);
 
-                // The extension is the four characters starting at the first '.' anywhere in the
-                // path, compared case-insensitively. A name with no dot gives IndexOf = -1, so
-                // Substring throws, and the exception is re-thrown with this method's Source
-                // prefix.
-                if (filename.Substring(filename.IndexOf("."), 4).ToUpper() == ".PNG")
+                // The extension is taken from the file name part of the path and compared
+                // case-insensitively. A name with no extension gives the unsupported extension
+                // exception, re-thrown with this method's Source prefix.
+                if (Path.GetExtension(filename).ToUpper() == ".PNG")
                 {
                     File.WriteAllBytes(filename, content);
                 }
-                else if (filename.Substring(filename.IndexOf("."), 4).ToUpper() == ".GIF")
+                else if (Path.GetExtension(filename).ToUpper() == ".GIF")
                 {
                     // For GIF and JPG, the PNG bytes are decoded with System.Drawing and encoded
                     // again in the requested format. Only PNG is written byte for byte.
@@ -829,7 +827,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     Image pngImage = Image.FromStream(ms);
                     pngImage.Save(filename, System.Drawing.Imaging.ImageFormat.Gif);
                 }
-                else if (filename.Substring(filename.IndexOf("."), 4).ToUpper() == ".JPG")
+                else if (Path.GetExtension(filename).ToUpper() == ".JPG")
                 {
                     System.IO.MemoryStream ms = new System.IO.MemoryStream(content);
                     Image pngImage = Image.FromStream(ms);
