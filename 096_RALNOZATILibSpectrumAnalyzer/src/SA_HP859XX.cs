@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using system=System;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.SpectrumAnalyzer;
@@ -45,14 +46,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// <summary>
         /// The enum member name of freqUnit is appended directly after the number, so each
         /// SAFrequencyUnit name must be a suffix the instrument accepts. The number is formatted
-        /// with the current culture.
+        /// with the invariant culture.
         /// </summary>
         public void SetCenterFreq(double frequency, SAFrequencyUnit freqUnit)
         {
             try
             {
                 // This command ends with a trailing space, and the other frequency setters do not.
-                string cmd = string.Format("CF {0}{1} ", frequency, freqUnit);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "CF {0}{1} ", frequency, freqUnit);
                 WriteString(cmd);
             }
             catch (Exception e)
@@ -308,7 +309,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format("RL {0}DM", value);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "RL {0}DM", value);
                 WriteString(cmd);
             }
             catch (Exception e)
@@ -779,7 +780,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         WriteString("MKPK HI");
                         break;
                     case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
-                        cmd = string.Format("MKN {0}{1}", frequency, freqUnit);
+                        cmd = string.Format(CultureInfo.InvariantCulture, "MKN {0}{1}", frequency, freqUnit);
                         WriteString(cmd);
                         break;
                     case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
