@@ -900,7 +900,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 obResults.occupiedBandwidth = Convert.ToDouble(results[0]) / 1000000;
                 obResults.absoluteCarrierPower = Convert.ToDouble(results[1]);
                 obResults.span=Convert.ToDouble(results[2])/1000000;
-                obResults.spectrumTracePoints=Convert.ToInt32(results[3])/1000000;
+                obResults.spectrumTracePoints=Convert.ToInt32(results[3]);
                 obResults.resBW = Convert.ToDouble(results[4])/1000;
             }
             catch (Exception ex)
@@ -1734,15 +1734,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 }
                 // Only this check works in hertz; the switch has no case for Hz, so a value
                 // already in Hz passes through unscaled. For example, 10 kHz becomes 1e4 Hz here.
-                // The checks below compare the values in the caller's unit.
+                // The decade checks below compare the values in the caller's unit.
                 if (startOffset_lessModi < 3)
                     throw new ArgumentOutOfRangeException("Start offset must be greater than 3Hz.");
                 // The stop offset must be at least ten times the start offset. For example, start
                 // 1 requires stop >= 10 in the same unit.
                 if (startOffset > stopOffset / 10)
                     throw new ArgumentOutOfRangeException("Start offset must be 1 decade less than Stop offset.");
-                // The stop offset is compared with MaxFreqRange without unit conversion.
-                if (stopOffset > (startOffset * 1E9) || stopOffset > MaxFreqRange)
+                // The stop offset is converted to hertz before it is compared with MaxFreqRange,
+                // which is in MHz.
+                if (stopOffset > (startOffset * 1E9) || stopOffset * (startOffset_lessModi / startOffset) > MaxFreqRange * 1E6)
                     throw new ArgumentOutOfRangeException("Max stop offset is nine decades greater tahn start offset.");
 
                 WriteString(string.Format(":LPL:FREQ:OFFS:STAR {0}{1}", startOffset, freqUnit));
