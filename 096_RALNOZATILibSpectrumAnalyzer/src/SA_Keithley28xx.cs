@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.LibraryManager.Attributes;
 
@@ -128,34 +129,33 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             // The number and the unit name are joined with no separator, for example 2.4 with a
             // GHz unit gives ":FREQUENCY:CENTER 2.4GHZ" if the enum name is GHZ. The number is
-            // formatted with the current culture, so a comma decimal separator would reach the
-            // instrument as-is.
-            WriteString(":FREQUENCY:CENTER " + Frequency + freqUnit.ToString());
+            // formatted with the invariant culture, so a dot decimal separator is always sent.
+            WriteString(":FREQUENCY:CENTER " + Frequency.ToString(CultureInfo.InvariantCulture) + freqUnit.ToString());
         }
 
         public void SetFreqSpan(double Frequency, SAFrequencyUnit freqUnit)
         {
-            WriteString(":FREQUENCY:SPAN " + Frequency + freqUnit.ToString());
+            WriteString(":FREQUENCY:SPAN " + Frequency.ToString(CultureInfo.InvariantCulture) + freqUnit.ToString());
         }
 
         public void SetStartFreq(double Frequency, SAFrequencyUnit freqUnit)
         {
-            WriteString(":FREQUENCY:START " + Frequency + freqUnit.ToString());
+            WriteString(":FREQUENCY:START " + Frequency.ToString(CultureInfo.InvariantCulture) + freqUnit.ToString());
         }
 
         public void SetStopFreq(double Frequency, SAFrequencyUnit freqUnit)
         {
-            WriteString(":FREQUENCY:STOP " + Frequency + freqUnit.ToString());
+            WriteString(":FREQUENCY:STOP " + Frequency.ToString(CultureInfo.InvariantCulture) + freqUnit.ToString());
         }
 
         public double GetCenterFreq()
         {
             WriteString(":FREQUENCY:CENTER?");
-            // Parsing uses the current culture, so the decimal separator must match the
-            // instrument's reply format.
+            // Parsing uses the invariant culture, so the reply is read with a dot decimal
+            // separator.
             string z = ReadString();
             z = z.Remove(z.Length - 2);
-            return Convert.ToDouble(z);
+            return Convert.ToDouble(z, CultureInfo.InvariantCulture);
         }
 
         public double GetFreqSpan() 
@@ -163,7 +163,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString(":FREQUENCY:SPAN?");
             string z = ReadString();
             z = z.Remove(z.Length - 2);
-            return Convert.ToDouble(z);
+            return Convert.ToDouble(z, CultureInfo.InvariantCulture);
         }
 
         public double GetStartFreq()
@@ -171,7 +171,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString(":FREQUENCY:START?");
             string z = ReadString();
             z = z.Remove(z.Length - 2);
-            return Convert.ToDouble(z);
+            return Convert.ToDouble(z, CultureInfo.InvariantCulture);
         }
 
         public double GetStopFreq()
@@ -179,7 +179,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString(":FREQUENCY:STOP?");
             string z = ReadString();
             z = z.Remove(z.Length - 2);
-            return Convert.ToDouble(z);
+            return Convert.ToDouble(z, CultureInfo.InvariantCulture);
         }
 
         public void SetNumberPoints(int NumPts)
