@@ -1145,9 +1145,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         }
                         break;
                     case SAAbsolutePosition.AbsStartFreq:
-                        // Positions the marker at the value GetCenterFreq returns, which is in
+                        // Positions the marker at the value GetStartFreq returns, which is in
                         // MHz, hence the MZ unit.
-                        SendCommand("MK " + GetCenterFreq().ToString() + "MZ");
+                        SendCommand("MK " + GetStartFreq().ToString() + "MZ");
                         break;
                     case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                         SendCommand("MK " + frequency.ToString() + SAFrequencyUnitToString(unit));
