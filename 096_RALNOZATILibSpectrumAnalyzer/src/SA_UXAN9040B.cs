@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Threading;
 using RALNOZA.TILib.SpectrumAnalyzer;
 using RALNOZA.TILib.LibraryManager;
@@ -132,28 +133,28 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 MicrowavePreselBypass(PreSelBypassPath.BYPASS);
             }
             
-            // The caller's value is concatenated with the current culture's number formatting and
+            // The caller's value is concatenated with invariant number formatting and
             // sent with its own unit suffix.
             switch (freqUnit)
             {
                 case SAFrequencyUnit.HZ:
                     {
-                        WriteString(SCPI_COMMAND + Frequency + " Hz");
+                        WriteString(SCPI_COMMAND + Frequency.ToString(CultureInfo.InvariantCulture) + " Hz");
                         break;
                     }
                 case SAFrequencyUnit.KHZ:
                     {
-                        WriteString(SCPI_COMMAND + Frequency + " KHz");
+                        WriteString(SCPI_COMMAND + Frequency.ToString(CultureInfo.InvariantCulture) + " KHz");
                         break;
                     }
                 case SAFrequencyUnit.MHZ:
                     {
-                        WriteString(SCPI_COMMAND + Frequency + " MHz");
+                        WriteString(SCPI_COMMAND + Frequency.ToString(CultureInfo.InvariantCulture) + " MHz");
                         break;
                     }
                 case SAFrequencyUnit.GHZ:
                     {
-                        WriteString(SCPI_COMMAND + Frequency + " GHz");
+                        WriteString(SCPI_COMMAND + Frequency.ToString(CultureInfo.InvariantCulture) + " GHz");
                         break;
                     }
                 default:
@@ -472,10 +473,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 // throws and the exception is rethrown with the method prefix.
                 string[] number = scpiStr.Split(',');
 
-                // Parsed with the current culture. Field 0 is channel power and field 1 is power
+                // Parsed with the invariant culture. Field 0 is channel power and field 1 is power
                 // spectral density.
-                cppResults.channelPower = Convert.ToDouble(number[0]);
-                cppResults.powerSpectralDensity = Convert.ToDouble(number[1]);
+                cppResults.channelPower = Convert.ToDouble(number[0], CultureInfo.InvariantCulture);
+                cppResults.powerSpectralDensity = Convert.ToDouble(number[1], CultureInfo.InvariantCulture);
 
                 return cppResults;
             }
