@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib;
 using RALNOZA.TILib.Instrument;
 
@@ -31,7 +32,7 @@ namespace RALNOZA.TILib.TemperatureController
             string rcv = "";
 
             //Make a string that represents the command and input parameter list
-            str = string.Format("TEMP,S{0} H{1} L{2}", Temp, tH, tL);
+            str = string.Format(CultureInfo.InvariantCulture, "TEMP,S{0} H{1} L{2}", Temp, tH, tL);
 
             //Send the command 
             base.WriteString(str);
@@ -86,7 +87,7 @@ namespace RALNOZA.TILib.TemperatureController
             ParseResult(strRecv, ref rcvParams);
 
             //Return the set point - it's in the second position
-            temp = Double.Parse(rcvParams[1]);
+            temp = Double.Parse(rcvParams[1], CultureInfo.InvariantCulture);
             return temp;
         }
 
@@ -104,7 +105,7 @@ namespace RALNOZA.TILib.TemperatureController
             ParseResult(strRecv, ref rcvParams);
 
             //Return the chamber temp - it's in the first position
-            temp = Double.Parse(rcvParams[0]);
+            temp = Double.Parse(rcvParams[0], CultureInfo.InvariantCulture);
             return temp;
         }
 
