@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using RALNOZA.TILib;
 using RALNOZA.TILib.Instrument;
 
@@ -25,9 +26,9 @@ namespace RALNOZA.TILib.TemperatureController
 
         public void SetTargetTemp(double Temp)
         {
-            // The set point is sent as the default ToString text of the double, so the current
-            // culture's decimal separator is used.
-            base.WriteString("= SP1 " + Temp);
+            // The set point is sent as invariant-culture text of the double, so a period
+            // is always used as the decimal separator.
+            base.WriteString("= SP1 " + Temp.ToString(CultureInfo.InvariantCulture));
         }
 
         public double GetTargetTemp()
