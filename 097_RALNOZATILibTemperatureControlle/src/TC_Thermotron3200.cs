@@ -2,6 +2,7 @@ using System;
 using RALNOZA.TILib;
 using RALNOZA.TILib.Instrument;
 using System.Threading;
+using System.Globalization;
 
 namespace RALNOZA.TILib.TemperatureController
 {
@@ -53,7 +54,7 @@ namespace RALNOZA.TILib.TemperatureController
                 userTemp = Temp;
 
                 //Set the target temp for loop 1, can use other loops
-                str = string.Format("setp{0},{1}", 1, Temp);
+                str = string.Format(CultureInfo.InvariantCulture, "setp{0},{1}", 1, Temp);
                 base.WriteString(str);
             }
             else
@@ -89,8 +90,11 @@ namespace RALNOZA.TILib.TemperatureController
             str = str.Replace("\\r", "").Replace("\\n","");
             try
             {
-                // TryParse does not throw. A reply that fails to parse leaves temp at 0, not -999.
-                Double.TryParse(str, out temp);
+                // TryParse does not throw. A reply that fails to parse returns -999.
+                if (!Double.TryParse(str, out temp))
+                {
+                    return -999;
+                }
             }
             catch (Exception)
             {
