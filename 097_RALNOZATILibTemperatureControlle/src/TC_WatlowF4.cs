@@ -154,15 +154,15 @@ namespace RALNOZA.TILib.TemperatureController
             {
                 scalingFactor = 10;
             }
-            // Negative values are stored as 16-bit two's complement. Note that the offset is added
-            // before scaling: -5.0 becomes 65531, and times 10 that is 655310, which does not fit
-            // in a ushort.
+            // Negative values are stored as 16-bit two's complement. The value is scaled first and
+            // the offset is added after, so -5.0 in tenths becomes -50 and then 65486.
+            toDevice = Math.Round(toDevice * scalingFactor, 0);
             if (toDevice < 0)
             {
                 toDevice = (double)ushort.MaxValue + toDevice + 1;  //Convert - value to a positive ushort
             }
 
-            return (ushort)Math.Round(toDevice * scalingFactor, 0);
+            return (ushort)toDevice;
         }
 
         private double ConvertUnits(double input, TempUnits from, TempUnits to)
