@@ -30,22 +30,22 @@ namespace RALNOZA.TILib.TemperatureController
 
         public double GetCurrentTemp()
         {
-            return RegisterReadDouble((ushort)F4TRegisterMap.CurrentChamberTemp);
+            return FromDeviceUnits(RegisterReadDouble((ushort)F4TRegisterMap.CurrentChamberTemp));
         }
 
         public double GetMaxTemp()
         {
-            return 200;
+            return FromDeviceUnits(200);
         }
 
         public double GetMinTemp()
         {
-            return -100;
+            return FromDeviceUnits(-100);
         }
 
         public double GetTargetTemp()
         {
-            return RegisterReadDouble((ushort)F4TRegisterMap.SetPoint1Value);
+            return FromDeviceUnits(RegisterReadDouble((ushort)F4TRegisterMap.SetPoint1Value));
         }
 
         public TempUnits GetUnits()
@@ -55,13 +55,13 @@ namespace RALNOZA.TILib.TemperatureController
 
         public void SetTargetTemp(double Temp)
         {
-            RegisterWrite((ushort)F4TRegisterMap.SetPoint1Value, PrepareOutput(Temp));
+            RegisterWrite((ushort)F4TRegisterMap.SetPoint1Value, PrepareOutput(ToDeviceUnits(Temp)));
         }
 
         public void SetUnits(TempUnits units)
         {
-            // This only records the value; the device is not changed. GetUnits returns this value,
-            // which is Celsius by default.
+            // This only records the value; the device stays in Celsius and readings and setpoints
+            // are converted to and from this unit. GetUnits returns this value, which is Celsius by default.
             deviceUnits = units;
         }
         #endregion
@@ -69,6 +69,20 @@ namespace RALNOZA.TILib.TemperatureController
 
   
         #region Utility Methods
+
+        private double FromDeviceUnits(double celsius)
+        {
+            if (deviceUnits == TempUnits.Fahrenheit) return celsius * 9.0 / 5.0 + 32.0;
+            if (deviceUnits == TempUnits.Kelvin) return celsius + 273.15;
+            return celsius;
+        }
+
+        private double ToDeviceUnits(double value)
+        {
+            if (deviceUnits == TempUnits.Fahrenheit) return (value - 32.0) * 5.0 / 9.0;
+            if (deviceUnits == TempUnits.Kelvin) return value - 273.15;
+            return value;
+        }
 
         /// <summary>
         /// The raw 32-bit pattern is reinterpreted as an IEEE float, with no scaling.
