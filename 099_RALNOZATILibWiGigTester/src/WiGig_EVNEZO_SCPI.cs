@@ -129,8 +129,8 @@ namespace RALNOZA.TILib.WiGigTester
             {
                 // Pairs are appended as "freq, loss" in array order. For example, {60e9, 61e9}
                 // with {1.5, 2} give "..., 60000000000, 1.5, 61000000000, 2". Number formatting
-                // follows the current culture.
-                s = s + ", " + frequencyHz[i] + ", " + pathLossDb[i]; // add single frequency and single correction pair
+                // uses the invariant culture.
+                s = s + ", " + frequencyHz[i].ToString(CultureInfo.InvariantCulture) + ", " + pathLossDb[i].ToString(CultureInfo.InvariantCulture); // add single frequency and single correction pair
             }
             SendCommand(s);
         }
@@ -708,7 +708,10 @@ namespace RALNOZA.TILib.WiGigTester
             }
             // Every float is copied in BitConverter's byte order, which is the order of the
             // running machine, right after the ASCII header.
-            File.WriteAllBytes("c:\\temp\\SetIQTraceCmd.bin", bytes);
+            if (_scpiTraceEnabled == true)
+            {
+                File.WriteAllBytes("c:\\temp\\SetIQTraceCmd.bin", bytes);
+            }
            
             Write(bytes);
         }
@@ -1913,7 +1916,7 @@ namespace RALNOZA.TILib.WiGigTester
             {
                 //Turn off continuous sweep and start a single sweep
                 SendCommand(":INIT:CONT OFF");
-                SendCommand(":INIT:IMM;*OPC?");
+                SendReceiveQuery(":INIT:IMM;*OPC?", 6000);
             }
             catch (Exception err)
             {
