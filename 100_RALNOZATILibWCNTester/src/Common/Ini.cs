@@ -142,9 +142,9 @@ namespace RALNOZA.TILib.WCNTester.Common
         static private string GetNameFromNameValue(string line, int NameOrValue)
         {
             char[] temp = { '=' };
-            // Splitting on every '=' means index 1 holds only the text between the first and
-            // second '='. For "a=b=c", the value is "b".
-            string[] subStrings = line.Split(temp);
+            // Splitting at the first '=' only means index 1 holds the rest of the line. For
+            // "a=b=c", the value is "b=c".
+            string[] subStrings = line.Split(temp, 2);
             // Trailing tabs come off first, then spaces on both sides. For example, "gain = 3\t"
             // gives "3". A tab that is followed by spaces stays.
             subStrings[NameOrValue] = subStrings[NameOrValue].TrimEnd('\t');
@@ -179,7 +179,8 @@ namespace RALNOZA.TILib.WCNTester.Common
                         // '#' lines fall through to the other checks.
                         if (line.StartsWith("#")) continue;
                         // A header must start with '['. A line that has '=' and no leading '[' is
-                        // a pair. Every other line, blank ones included, is ignored.
+                        // a pair once a header has been seen. Every other line, blank ones
+                        // included, is ignored.
                         if (line.StartsWith("[") &&
                            line.Contains("[") && line.Contains("]"))
                         {
@@ -194,7 +195,7 @@ namespace RALNOZA.TILib.WCNTester.Common
                             newSection.sectionName = GetStringFromBracket(line);
 
                         }
-                        else if (!line.StartsWith("[") &&
+                        else if (newSection != null && !line.StartsWith("[") &&
                                 line.Contains("="))
                         {
                             //we have name/value pair
