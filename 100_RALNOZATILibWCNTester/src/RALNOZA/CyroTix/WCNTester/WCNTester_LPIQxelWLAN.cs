@@ -680,7 +680,7 @@ namespace RALNOZA.CyroTix.WCNTester
                             // The analyser's average power excludes the path loss, so the chain's
                             // loss is added to refer it to the DUT.
                             power += pathLossDB[vsaNum - 1];
-                            avgTxPower[0] = power;
+                            avgTxPower[vsaNum - 1] = power;
                        
                             // The x and y vectors share their length, and only the x length is
                             // used to size both copies.
@@ -925,9 +925,9 @@ namespace RALNOZA.CyroTix.WCNTester
                         }
 
                         status = SetAnalysisParameterInteger(analysisString, "vsaNum", vsaNum, false);
-                        // The whole chain mask value, not vsaNum, is passed as the chain index, so
-                        // the same preferred signal order is used for every chain.
-                        if ( status == 0 && AnalyzeCaptureWaveform((int) chainMask) == true )
+                        // vsaNum is passed as the chain index, so each chain is analysed on its
+                        // own VSA.
+                        if ( status == 0 && AnalyzeCaptureWaveform(vsaNum) == true )
                         {
                             loLeakage[vsaNum - 1] = GetScalarMeasurement("dcLeakageDbc", vsaNum - 1);
 
@@ -1135,10 +1135,10 @@ namespace RALNOZA.CyroTix.WCNTester
                 // so that unused VSGs still get a defined level.
                 double[] sigLevels = { signalLeveldBm[0], signalLeveldBm[0], signalLeveldBm[0], signalLeveldBm[0] };
                 VSAVSGPortConfig();
-                // if signalLeveldBm contains fewer elements than test boxes, replicate [0] into all unused VSGs
-                if (signalLeveldBm.Length < numTestBoxes)
+                // copy the given levels; if signalLeveldBm contains fewer elements than test boxes, replicate [0] into all unused VSGs
+                if (signalLeveldBm.Length > 0)
                 {
-                    for (int i = 0; i < signalLeveldBm.Length; i++)
+                    for (int i = 0; i < signalLeveldBm.Length && i < sigLevels.Length; i++)
                     {
                         sigLevels[i] = signalLeveldBm[i];
                     }
