@@ -371,7 +371,7 @@ namespace RALNOZA.TILib.WCNTester
                 case BitRateEnum.dd1: value = 1; break;
                 // These values come straight from the instrument's enum names. -999 marks a mixed
                 // rate and 999 marks an unknown one.
-                case BitRateEnum.dd11: value = 22; break;
+                case BitRateEnum.dd11: value = 11; break;
                 case BitRateEnum.dd2: value = 2; break;
                 case BitRateEnum.dd33: value = 33; break;
                 case BitRateEnum.dd5d5: value = 5.5; break;
