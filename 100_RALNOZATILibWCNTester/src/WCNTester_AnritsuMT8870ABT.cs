@@ -403,7 +403,10 @@ namespace RALNOZA.TILib.WCNTester
                         // -5.2 read + 10 dB = 4.8 dBm.
                         string ResultStr = measurements[(int)DeltaF1F2.DeltaF2Average];
                         double ResultValue = -999.0;
-                        double.TryParse(ResultStr, out ResultValue);
+                        if (!double.TryParse(ResultStr, out ResultValue))
+                        {
+                            throw new WCNCustomException("Can't parse the power value.");
+                        }
                         return ResultValue + externalAttenuationDB;
                     }
                     else
@@ -611,9 +614,13 @@ namespace RALNOZA.TILib.WCNTester
 
                 //98.xx.xxx
                 //Error on wave file load possible,  and highly possible,  check returned value
-                while (bGFSKload != "7" && bGFSKload != "0")
+                while (bGFSKload == null || bGFSKload == "7")
                 {
                     bGFSKload = SendReceiveQuery("SOUR:GPRF:GEN:ARB:FILE:LOAD? \"" + bGFSKwaveFile + "\"");
+                }
+                if (bGFSKload != "0")
+                {
+                    throw new WCNCustomException("waveform file not loaded successfully,error code: " + bGFSKload);
                 }
 
                 //Makesure continuous wavefile load correctly
