@@ -1277,8 +1277,7 @@ namespace RALNOZA.TILib.WCNTester
       double[] wifiMaskCrosssections_N_HTAC_MCS0_TO_MCS9_LOWERFREQ_PowerDB = { 0, 0, -20, -28, -40 };
 
       double[] wifiMaskCrosssections_N_HT20_FreqMHz = { 0, 9, 11, 20, 30 };
-      // The N HT40 cases below still use the 20 MHz frequency table. Only the AC HT40 cases use
-      // this one.
+      // Both the N HT40 and AC HT40 cases below use this one.
       double[] wifiMaskCrosssections_N_HT40_FreqMHz = { 0, 19, 21, 40, 60 };
       double[] wifiMaskCrosssections_N_HT80_FreqMHz = { 0, 39, 41, 80, 120 };
       int i;
@@ -1332,12 +1331,12 @@ namespace RALNOZA.TILib.WCNTester
           {
             if (freqMhz < 2485)
             {
-              mask = new WIFI_MASK(wifiMaskCrosssections_N_HT20_FreqMHz[i],
+              mask = new WIFI_MASK(wifiMaskCrosssections_N_HT40_FreqMHz[i],
                                      wifiMaskCrosssections_N_HT20_MCS0_TO_MCS7_LOWERFREQ_PowerDB[i]);
             }
             else
             {
-              mask = new WIFI_MASK(wifiMaskCrosssections_N_HT20_FreqMHz[i],
+              mask = new WIFI_MASK(wifiMaskCrosssections_N_HT40_FreqMHz[i],
                                      wifiMaskCrosssections_N_HT20_MCS0_TO_MCS7_HIGHERFREQ_PowerDB[i]);
             }
             wifi_mask.Add(mask);
