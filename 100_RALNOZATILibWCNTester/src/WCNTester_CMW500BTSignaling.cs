@@ -486,13 +486,13 @@ public class WCNTester_CMW500BTSignaling : RALNOZA.TILib.Instrument.IEEE488Instr
                             case BTPacketType.BT_2_DH1:
                             case BTPacketType.BT_2_DH3:
                             case BTPacketType.BT_2_DH5:
-                                if (state2Array[2].Contains("DOWN") && (state2Array[3].Contains("MIN") || state2Array[1].Contains("NNM")))
+                                if (state2Array[2].Contains("DOWN") && (state2Array[3].Contains("MIN") || state2Array[3].Contains("NNM")))
                                 {
                                     state = false;
                                 }
                                 break;
                             default:
-                                if (state2Array[4].Contains("DOWN") && (state2Array[5].Contains("MIN") || state2Array[1].Contains("NNM")))
+                                if (state2Array[4].Contains("DOWN") && (state2Array[5].Contains("MIN") || state2Array[5].Contains("NNM")))
                                 {
                                     state = false;
                                 }
