@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.Instrument;
@@ -70,11 +71,11 @@ namespace RALNOZA.TILib.WCNTester
       {
       // The instrument takes frequency in Hz. For example, 2412 MHz becomes 2412000000.
       double fHz = frequencyMHz *1000000; //comparted in Hz
-      string cmd = "SOUR:GPRF:GEN:RFS:FREQ " + fHz;
+      string cmd = "SOUR:GPRF:GEN:RFS:FREQ " + fHz.ToString(CultureInfo.InvariantCulture);
       WriteString(cmd);
       CheckForError();
 
-      cmd = "SOUR:GPRF:GEN:RFS:LEV " + signalLeveldBm; // this is user level not rf level
+      cmd = "SOUR:GPRF:GEN:RFS:LEV " + signalLeveldBm.ToString(CultureInfo.InvariantCulture); // this is user level not rf level
       WriteString(cmd);
       CheckForError();
       }
