@@ -1823,9 +1823,9 @@ namespace RALNOZA.TILib.WCNTester
                             if (power_actual > margin_pos[i1 - 1])
                             {
                                 margin_pos[i1 - 1] = power_actual;
-                                // freqBuf is an offset in Hz from the carrier, so dividing by 1e6
-                                // and adding chanFreq gives the absolute frequency in MHz.
-                                freq_margin_pos[i1 - 1] = (freqBuf[i] / 1e6) + chanFreq;
+                                // freqBuf is an offset in MHz from the carrier, so adding
+                                // chanFreq gives the absolute frequency in MHz.
+                                freq_margin_pos[i1 - 1] = freqBuf[i] + chanFreq;
                             }
                         }
                         else
@@ -1833,7 +1833,7 @@ namespace RALNOZA.TILib.WCNTester
                             if (power_actual > margin_neg[i1 - 1])
                             {
                                 margin_neg[i1 - 1] = power_actual;
-                                freq_margin_neg[i1 - 1] = (freqBuf[i] / 1e6) + chanFreq;
+                                freq_margin_neg[i1 - 1] = freqBuf[i] + chanFreq;
                             }
                         }
 
@@ -2357,20 +2357,19 @@ namespace RALNOZA.TILib.WCNTester
                 }
 
                 double tempFreq = 80.0;
-                // No WLAN_MODE handled here contains HT40 or HT80, so the span is always 80 MHz.
-                if (wlanMode.ToString().Contains("HT40"))
+                // 40 MHz and 80 MHz modes use a wider span; all others use 80 MHz.
+                if (wlanMode.ToString().Contains("40MHz"))
                 {
                     tempFreq = 160.0;
                 }
-                if (wlanMode.ToString().Contains("HT80"))
+                if (wlanMode.ToString().Contains("_80MHz"))
                 {
                     tempFreq = 320.0;
                 }
 
                 // The span is centred on the carrier. For an 80 MHz span with 401 fields, the
-                // points run from -40 MHz in 0.2 MHz steps. The offsets stay in MHz while
-                // VerifyPowerMask divides by 1e6, so the reported margin frequencies equal the
-                // channel frequency.
+                // points run from -40 MHz in 0.2 MHz steps. The offsets stay in MHz, and
+                // VerifyPowerMask adds them to the channel frequency.
                 double startFreq = tempFreq / 2.0 * -1;
                 double deltaFreq = tempFreq / (maskResultSplit.Length - 1);
 
