@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Text;
 
 using RALNOZA.TILib.Instrument;
@@ -179,12 +180,12 @@ namespace RALNOZA.TILib.WCNTester
             {
                 s = new StringBuilder();
                 s.Append(":SOURce:GPRF:GEN:RFSettings:FREQuency ");
-                // double.ToString() follows the current culture, so the decimal separator in the
-                // sent value depends on the machine's regional settings.
-                s.Append(channelFreqHz[0].ToString());
+                // The values are formatted with the invariant culture, so the decimal separator
+                // does not depend on the machine's regional settings.
+                s.Append(channelFreqHz[0].ToString(CultureInfo.InvariantCulture));
                 s.Append(_scpiConcatenationToken);
                 s.Append(":SOURce:GPRF:GEN:RFSettings:LEVel ");
-                s.Append(signalLeveldBm[0].ToString());
+                s.Append(signalLeveldBm[0].ToString(CultureInfo.InvariantCulture));
                 SendCommand(s);
                 return;
             }
@@ -369,10 +370,9 @@ namespace RALNOZA.TILib.WCNTester
 
             if (_scpi2Cmw)
             {
-                // This overload builds the analyzer route (MEAS, RX) and not the generator route
-                // (GEN, TX). Its output is identical to SetVsaPortMask on this form, and the
-                // exception text also names SetVsaPortMask.
-                s.Append(":ROUTe:GPRF:MEAS:SCENario:SALone ");
+                // This overload builds the generator route (GEN, TX), the same as the other
+                // SetVsgPortMask overload on this form. The exception text names SetVsaPortMask.
+                s.Append(":ROUTe:GPRF:GEN:SCENario:SALone ");
                 if (_scpiDutIndex.Length < 1)
                 {
                     _scpiDutIndex = "1";
@@ -420,35 +420,35 @@ namespace RALNOZA.TILib.WCNTester
                         throw (new WCNCustomException("SetVsaPortMask failed: on _scpiDutIndex = 0"));
 
                     case 1:
-                        s.Append((_cmw100) ? "R11,RX11" : "RF1C,RX1");
+                        s.Append((_cmw100) ? "R118,TX11" : "RF1C,TX1");
                         break;
 
                     case 2:
-                        s.Append((_cmw100) ? "R12,RX11" : "RF2C,RX2");
+                        s.Append((_cmw100) ? "R118,TX21" : "RF2C,TX2");
                         break;
 
                     case 3:
-                        s.Append((_cmw100) ? "R13,RX11" : "RF3C,RX3");
+                        s.Append((_cmw100) ? "R118,TX31" : "RF3C,TX3");
                         break;
 
                     case 4:
-                        s.Append((_cmw100) ? "R14,RX11" : "RF4C,RX4");
+                        s.Append((_cmw100) ? "R118,TX11" : "RF4C,TX4");
                         break;
 
                     case 5:
-                        s.Append((_cmw100) ? "R15,RX11" : "RF1C,RX1");
+                        s.Append((_cmw100) ? "R118,TX11" : "RF1C,TX1");
                         break;
 
                     case 6:
-                        s.Append((_cmw100) ? "R16,RX11" : "RF2C,RX2");
+                        s.Append((_cmw100) ? "R118,TX11" : "RF2C,TX2");
                         break;
 
                     case 7:
-                        s.Append((_cmw100) ? "R17,RX11" : "RF3C,RX3");
+                        s.Append((_cmw100) ? "R118,TX11" : "RF3C,TX3");
                         break;
 
                     case 8:
-                        s.Append((_cmw100) ? "R18,RX11" : "RF4C,RX4");
+                        s.Append((_cmw100) ? "R118,TX11" : "RF4C,TX4");
                         break;
                 }
                 s.Append(_scpiConcatenationToken);
