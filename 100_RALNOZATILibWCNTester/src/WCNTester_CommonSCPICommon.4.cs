@@ -1139,7 +1139,7 @@ namespace RALNOZA.TILib.WCNTester
                uint mask = bitMask;
                int num = index + 1;
                index = num;
-               if (mask >> num != 0)
+               if (num < 32 && mask >> num != 0)
                {
                   continue;
                }
@@ -1157,7 +1157,7 @@ namespace RALNOZA.TILib.WCNTester
                uint mask = bitMask;
                int num = index + 1;
                index = num;
-               if (mask >> num != 0)
+               if (num < 32 && mask >> num != 0)
                {
                   continue;
                }
