@@ -341,7 +341,7 @@ namespace RALNOZA.TILib.WCNTester
             totalPortCount = 0;
             // The total is the position of the highest set bit plus one, so gaps below it are
             // counted as ports. Example: 0b1010 gives total 4 and active 2.
-            while ((portMask >> totalPortCount) != 0)
+            while (totalPortCount < 32 && (portMask >> totalPortCount) != 0)
             {
                 activePortCount += (portMask >> totalPortCount) & (uint)1;
                 totalPortCount++;
@@ -361,7 +361,7 @@ namespace RALNOZA.TILib.WCNTester
             // active count afterwards.
             activePortIndexes = new int[32];//hard-coded 32 value
             int activePortCount = 0;
-            for (uint test = 0; (portMask >> (int)test) != 0; test++)
+            for (uint test = 0; test < 32 && (portMask >> (int)test) != 0; test++)
             {
                 if (((portMask >> (int)test) & (uint)1) != 0)
                 {
@@ -380,7 +380,7 @@ namespace RALNOZA.TILib.WCNTester
         protected int MaskTotalCount(uint portMask)
         {
             int totalPortCount = 0;
-            while ((portMask >> totalPortCount) != 0)
+            while (totalPortCount < 32 && (portMask >> totalPortCount) != 0)
                 totalPortCount++;
             return totalPortCount;
         }
@@ -393,7 +393,7 @@ namespace RALNOZA.TILib.WCNTester
         protected uint MaskBitsAllOn(uint portMask)
         {
             int totalPortCount = 0;
-            while ((portMask >> totalPortCount) != 0)
+            while (totalPortCount < 32 && (portMask >> totalPortCount) != 0)
                 totalPortCount++;
             // For 32 ports, 1U<<32 would wrap to 1U (shift counts are taken mod 32), so the
             // all-ones mask is returned directly. Example: 0b1010 gives 0b1111.
@@ -483,6 +483,8 @@ namespace RALNOZA.TILib.WCNTester
                                     valueString = rangeString.Substring(indexRangeSeparator + 1);
                                     if (double.TryParse(valueString, _numberStyleFloat, _formatProvider, out valueFloat))
                                         valueIntBy = (int)valueFloat;
+                                    if (valueIntBy == 0)
+                                        throw new WCNCustomException("ParseTextIndexes() failed: the range step cannot be zero");
                                 }
 
                                 // Equal start and end go to the descending branch, which adds the
