@@ -447,9 +447,9 @@ namespace RALNOZA.TILib.WCNTester
                 timeoutMsec = Math.Min(Math.Max(timeoutMsec, 1), 900000);
                 streamInterface.IOTimeout = new TimeSpan(0, 0, 0, 0, (int)timeoutMsec);
                 String queryResult = SendReceiveQuery(resultsQuery, timeoutMsec);                
-                // double.Parse here uses the current culture, unlike the _formatProvider used
-                // elsewhere in this class.
-                results            = Array.ConvertAll(queryResult.Split(resultsSeparatorCharacter), double.Parse);
+                // double.Parse here uses _numberStyleFloat and _formatProvider, as elsewhere in
+                // this class.
+                results            = Array.ConvertAll(queryResult.Split(resultsSeparatorCharacter), s => double.Parse(s, _numberStyleFloat, _formatProvider));
                streamInterface.IOTimeout = _ioTimeoutDefault;
 
                 if (results != null && results.Length != 0)
