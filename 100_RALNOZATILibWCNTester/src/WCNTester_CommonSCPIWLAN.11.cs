@@ -362,7 +362,7 @@ namespace RALNOZA.TILib.WCNTester
                     // Fetch EVM based on end point selection 
                     GetEvmStreamPower(_scpiForm ? $":QCOM:WLAN:CALCulate{wlanType[1]}:EVM{_scpiDutIndex}:STReam?" : $":QCOM:WLAN:CALC{wlanType[0]}:EVM{_scpiDutIndex}:STR?", out evmDb, out avgTxPowerDbm);
                     // Multi port capture requested   
-                    evmRateMbps = QueryResultWlanActiveMask(_scpiForm ? $":QCOM:WLAN{wlanType[1]}:CALCulate:RATE{_scpiDutIndex}?" : $":QCOM:WLAN{wlanType[0]}:CALC:RATE{_scpiDutIndex}?");
+                    evmRateMbps = QueryResultWlanActiveMask(_scpiForm ? $":QCOM:WLAN:CALCulate{wlanType[1]}:RATE{_scpiDutIndex}?" : $":QCOM:WLAN:CALC{wlanType[0]}:RATE{_scpiDutIndex}?");
 
                 }
             }
