@@ -390,7 +390,7 @@ namespace RALNOZA.TILib.WCNTester
                                 // indices 4 and 5 are removed and 8 remain; for an odd count of 9,
                                 // start = 4 and only index 4 is removed.
                                 idxSmaInbandStart = (int)(numValsSMAS / 2.0 - 0.5);
-                                numRemoved = (numValsSMAS % 2 == 0) ? 2 : 1;
+                                numRemoved = (numValsSMAS == 0) ? 0 : (numValsSMAS % 2 == 0) ? 2 : 1;
                                 idxSmaInbandStop = idxSmaInbandStart + numRemoved - 1;
                             }
                             else
