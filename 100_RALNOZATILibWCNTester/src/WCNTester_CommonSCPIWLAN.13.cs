@@ -53,9 +53,8 @@ namespace RALNOZA.TILib.WCNTester
                         // A value pair is consumed only for subcarriers whose bit is set in
                         // corrMask. Cleared bits take no field from the response, so the remaining
                         // pairs stay aligned. Because the shift is by i, only the first 32
-                        // carriers can ever be flagged: C# masks a uint shift count to five bits,
-                        // so i = 32 tests bit 0 again.
-                        if (((corrMask >> i) & 0x1) != 0x0)
+                        // carriers can ever be flagged; later carriers take the error markers.
+                        if (i < 32 && ((corrMask >> i) & 0x1) != 0x0)
                         {
                             // Each pair is read here as dB first, then subcarrier number. The
                             // sample response in the comment above lists subcarrier numbers before
@@ -188,7 +187,8 @@ namespace RALNOZA.TILib.WCNTester
                             // the comment above labels them 13 and 14. The min array is never
                             // filled on this path.
                             avgTxPowerDbm[0] = Convert.ToDouble(powerresult[12]);
-                            avgTxPowerMaxDbm[0] = Convert.ToDouble(powerresult[13]);
+                            if (powerresult.Length > 13)
+                                avgTxPowerMaxDbm[0] = Convert.ToDouble(powerresult[13]);
                         }
                     }
                 }
@@ -261,7 +261,8 @@ namespace RALNOZA.TILib.WCNTester
                                 if (((dutPortMask >> i) & 0x1) == 1)
                                 {
                                     avgTxPowerDbm[i] = Convert.ToDouble(powerresult[12]);
-                                    avgTxPowerMaxDbm[i] = Convert.ToDouble(powerresult[13]);
+                                    if (powerresult.Length > 13)
+                                        avgTxPowerMaxDbm[i] = Convert.ToDouble(powerresult[13]);
                                 }
                             }
 
@@ -390,7 +391,8 @@ namespace RALNOZA.TILib.WCNTester
                             if (Convert.ToInt32(powerresult[0]) == 0 || Convert.ToInt32(powerresult[0]) == 3)
                             {
                                 pkTxPowerDbm[0] = Convert.ToDouble(powerresult[12]);
-                                pkTxPowerMaxDbm[0] = Convert.ToDouble(powerresult[13]);
+                                if (powerresult.Length > 13)
+                                    pkTxPowerMaxDbm[0] = Convert.ToDouble(powerresult[13]);
                             }
                         }
                     }
@@ -461,7 +463,8 @@ namespace RALNOZA.TILib.WCNTester
                                 if (((dutPortMask >> i) & 0x1) == 1)
                                 {
                                     pkTxPowerDbm[i] = Convert.ToDouble(powerresult[12]);
-                                    pkTxPowerMaxDbm[i] = Convert.ToDouble(powerresult[13]);
+                                    if (powerresult.Length > 13)
+                                        pkTxPowerMaxDbm[i] = Convert.ToDouble(powerresult[13]);
                                 }
                             }
                        }
