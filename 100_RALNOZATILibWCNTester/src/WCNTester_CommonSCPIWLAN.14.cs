@@ -86,9 +86,9 @@ namespace RALNOZA.TILib.WCNTester
                 sbCommand.Append(":QCOM:WLAN:SOURce:FREQuency:CENTer:PMASk");
                 sbCommand.Append(_scpiDutIndex);
                 sbCommand.Append(" ");
-                // The long form scales channelFreqHz by 1,000,000 before sending, so 2412 goes out
-                // as 2,412,000,000. The short form sends the value unchanged.
-                AppendBitMaskParameters(sbCommand, dutPortMask, (channelFreqHz * 1000000));
+                // channelFreqHz is already in Hz, so both forms send it unchanged, e.g.
+                // 2,412,000,000.
+                AppendBitMaskParameters(sbCommand, dutPortMask, channelFreqHz);
                 sbCommand.Append(_scpiConcatenationToken);
                 sbCommand.Append(":QCOM:WLAN:SOURce:POWer:LEVel:PMASk");
                 sbCommand.Append(_scpiDutIndex);
