@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace RALNOZA.TILib.WCNTester
 {
@@ -213,6 +214,10 @@ namespace RALNOZA.TILib.WCNTester
             {
                 base.FillArrayElements(maskTotalCount, ref channelPeDisambiguity, null);
             }
+            else
+            {
+                channelPeDisambiguity = new bool[maskTotalCount]; // defaults to all off
+            }
             base.FillArrayElements(maskTotalCount, ref channelFreqHz, null);
             base.FillArrayElements(maskTotalCount, ref channelPowerLevelDbm, null);
             base.FillArrayElements(maskTotalCount, ref vsaTriggerLevelOffsetDbr, null);
@@ -402,22 +407,22 @@ namespace RALNOZA.TILib.WCNTester
 
                 // set parameter (non-probe-able): RF frequency (e.g. 5.2 5.8 GHz):
                 commands.Append(":CONFigure:WLAN:MEAS1:RFSettings:FREQuency ");
-                // The frequency is written with the default ToString, so its text follows the
-                // current culture's number format.
-                commands.Append(channelFreqHz[0].ToString());
+                // The frequency is written with the invariant culture, so its text does not
+                // depend on the current culture's number format.
+                commands.Append(channelFreqHz[0].ToString(CultureInfo.InvariantCulture));
                 commands.Append(WCNTester_CommonSCPICommon._scpiConcatenationToken);
 
                 // set parameter (non-probe-able): Port RF level (do NOT exceed the setting by more than 3 dB above hw max rated level, avoid compression at max rated input level):
                 commands.Append(":CONFigure:WLAN:MEAS1:RFSettings:ENPower ");
                 // This is the reference level computed in the loop, channel power plus headspace,
                 // for the first port only.
-                commands.Append(hwRfPowerLevelDbm[0].ToString());
+                commands.Append(hwRfPowerLevelDbm[0].ToString(CultureInfo.InvariantCulture));
                 commands.Append(WCNTester_CommonSCPICommon._scpiConcatenationToken);
 
                 // set parameter (non-probe-able): Measurement overall power trigger level (this is the signal sensing level, allow trigger on signal higher than expected power (+7dB) down to lowest level that detects successfully):
                 commands.Append(":TRIGger:WLAN:MEAS1:MEValuation:THReshold ");
                 // This is the capped trigger level computed in the loop, for the first port only.
-                commands.Append(hwRfTriggerLevelDbm[0].ToString());
+                commands.Append(hwRfTriggerLevelDbm[0].ToString(CultureInfo.InvariantCulture));
                 commands.Append(WCNTester_CommonSCPICommon._scpiConcatenationToken);
 
                 // turn ON desired measurements for the burst type (e.g. SHORt, LONG, for non-HT, HT has 3 and VHT has 4, you can select 1-8 depending on non-HT or 11n otherwise the CMW will generate an error if you've selected more than 2 for non-HT).
@@ -558,7 +563,7 @@ namespace RALNOZA.TILib.WCNTester
                     base.AppendMaskCountParameters(commands, ruPortMask, ruPowerBoostFactor.Length, ruPowerBoostFactor);
                     commands.Append(WCNTester_CommonSCPICommon._scpiConcatenationToken);
                     // The payload length is sent only when the caller gave at least one entry.
-                    if (ruPayloadLen.Length > 0)
+                    if (ruPayloadLen != null && ruPayloadLen.Length > 0)
                     {
                         // 11ax or 11be SMI ports will use non-default values for the v2021.6.0 partial feature set (UL OFDMA disabled, SMI frame extension disabled):
                         commands.Append(":OBVIRO:WLAN:SENS:RUN:PLL"); commands.Append(_scpiPmas); commands.Append(" ");
