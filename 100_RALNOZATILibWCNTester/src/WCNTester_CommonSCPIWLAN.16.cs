@@ -372,8 +372,8 @@ namespace RALNOZA.TILib.WCNTester
             else
             {
                 commands.Append(":OBVIRO:WLAN:SENSe:PARameters:PMASk");
-                // The long-form PARameters command is suffixed with _scpiDutIndex, while the PBONd
-                // command in this branch uses _scpiPmas.
+                // The long-form PARameters command is suffixed with _scpiDutIndex, as is the PBONd
+                // command in this branch.
                 commands.Append(_scpiDutIndex);
                 commands.Append(" ");
                 AppendBitMaskWaveformParameters(commands, dutPortMask, rate);
@@ -383,7 +383,7 @@ namespace RALNOZA.TILib.WCNTester
                 if (maskPortBounding != 0)
                 {
                     commands.Append(":OBVIRO:WLAN:SENSe:PBONd:PMASk");
-                    commands.Append(_scpiPmas);
+                    commands.Append(_scpiDutIndex);
                     commands.Append(" ");
                     AppendActiveMaskParameters(commands, maskPortBounding, portBondingMask);
                     commands.Append(_scpiConcatenationToken);
