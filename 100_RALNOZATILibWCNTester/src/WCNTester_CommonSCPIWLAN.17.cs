@@ -62,6 +62,12 @@ namespace RALNOZA.TILib.WCNTester
             // configure smask
             commandProgramMessage.Append(commandTxConfigureSmask);
             commandProgramMessage.Append(_scpiConcatenationToken);
+            // configure smask table
+            commandProgramMessage.Append(commandTxConfigureSmaskTable);
+            commandProgramMessage.Append(_scpiConcatenationToken);
+            // smask class
+            commandProgramMessage.Append(commandTxSmaskClass);
+            commandProgramMessage.Append(_scpiConcatenationToken);
             // parameters
             commandProgramMessage.Append(commandTxParameters);
             commandProgramMessage.Append(_scpiConcatenationToken);
