@@ -543,7 +543,7 @@ namespace RALNOZA.TILib.WCNTester
                             txCommand.Append(" ");
                             AppendMaskCountParameters(txCommand, ruPortMask, ruModulationCodingScheme.Length, ruModulationCodingScheme);
                             txCommand.Append(_scpiConcatenationToken);
-                            txCommand.Append(":QCOM:WLAN:SOURce:RUNit:NSS");
+                            txCommand.Append(":QCOM:WLAN:SOURce:RUNit:NSS:PMASk");
                             txCommand.Append(_scpiDutIndex);
                             txCommand.Append(" ");
                             AppendMaskCountParameters(txCommand, ruPortMask, ruSpatialStreamCount.Length, ruSpatialStreamCount);
