@@ -445,7 +445,10 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string ResultStr = fmeasurements[(int)DeltaF1F2.DeltaF2Average];
                         double ResultValue = -999.0;
-                        double.TryParse(ResultStr, out ResultValue);
+                        if (!double.TryParse(ResultStr, out ResultValue))
+                        {
+                            throw new WCNCustomException("Can't parse the power value.");
+                        }
                         return ResultValue + externalAttenuationDB;
                     }
                     else
@@ -908,7 +911,10 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        double.TryParse( PowerStr, out PowerdBm);
+                        if (!double.TryParse(PowerStr, out PowerdBm))
+                        {
+                            throw new WCNCustomException("Can't parse the power value.");
+                        }
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -948,7 +954,10 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower1[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        double.TryParse(PowerStr, out PowerdBm);
+                        if (!double.TryParse(PowerStr, out PowerdBm))
+                        {
+                            throw new WCNCustomException("Can't parse the power value.");
+                        }
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -1059,7 +1068,10 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        double.TryParse(PowerStr, out PowerdBm);
+                        if (!double.TryParse(PowerStr, out PowerdBm))
+                        {
+                            throw new WCNCustomException("Can't parse the power value.");
+                        }
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -1098,7 +1110,10 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower1[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        double.TryParse(PowerStr, out PowerdBm);
+                        if (!double.TryParse(PowerStr, out PowerdBm))
+                        {
+                            throw new WCNCustomException("Can't parse the power value.");
+                        }
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -1546,7 +1561,10 @@ namespace RALNOZA.TILib.WCNTester
             {
                 string ResultStr = measValues[(int)DeltaF1F2.DeltaF2Average];
                 double ResultValue = -999.0;
-                double.TryParse(ResultStr, out ResultValue);
+                if (!double.TryParse(ResultStr, out ResultValue))
+                {
+                    throw new WCNCustomException("Can't parse the power value.");
+                }
                 return ResultValue + externalAttenuationDB;
             }
             else

@@ -213,10 +213,9 @@ namespace RALNOZA.TILib.WCNTester
                         rtmq = SendReceiveQuery("FETCh:WLAN:MEAS:MEValuation:MODulation:AVER?", 5000).Split(',');
 
                         //Now issue the commands to fill the arrays.
-                        if (rtmq.Length >= 13 && (Convert.ToInt32(rtmq[0]) == 0 || Convert.ToInt32(rtmq[0]) == 3))  // 0 indicates successful execution
+                        if (rtmq.Length >= 24 && (Convert.ToInt32(rtmq[0]) == 0 || Convert.ToInt32(rtmq[0]) == 3))  // 0 indicates successful execution
                         {
-                            // The indices read here go up to 23, beyond the 13 fields checked
-                            // above.
+                            // The indices read here go up to 23, so 24 fields are checked above.
                             carrierFreqErrorPpm[0] = Convert.ToDouble(rtmq[18]) / (chFreq / 1e6); //Returned in Hz. converted to PPM
                             symbolClockErrorPpm[0] = Convert.ToDouble(rtmq[19]);
                             ampImbDb[0] = Convert.ToDouble(rtmq[22]);

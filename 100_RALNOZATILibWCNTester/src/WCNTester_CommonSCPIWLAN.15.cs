@@ -595,9 +595,9 @@ namespace RALNOZA.TILib.WCNTester
                 commands.Append(WCNTester_CommonSCPICommon._scpiConcatenationToken);
                 if (portMaskOfdma80p80 != 0x0)
                 {
-                    // This bonding command takes the _scpiPmas suffix, while the other commands in
-                    // this dialect take the DUT index suffix.
-                    commands.Append(":OBVIRO:WLAN:SENSe:PBONd:PMASk"); commands.Append(_scpiPmas); commands.Append(" ");
+                    // This bonding command takes the DUT index suffix, as the other commands in
+                    // this dialect do.
+                    commands.Append(":OBVIRO:WLAN:SENSe:PBONd:PMASk"); commands.Append(_scpiDutIndex); commands.Append(" ");
                     base.AppendActiveMaskParameters(commands, portMaskOfdma80p80, channelPairPortBonding);
                     commands.Append(WCNTester_CommonSCPICommon._scpiConcatenationToken);
                 }
