@@ -5,6 +5,7 @@ using System.Text;
 using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WCNTester;
+using RALNOZA.TILib.WCNTester.Common;
 using RALNOZATILib.Tests;
 using Xunit;
 
@@ -95,6 +96,27 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Equal(-10, acp[9], 3);        // the 1 MHz channel above
             Assert.True(acp[8] < -100);          // none in the channel's own megahertz
             Assert.Equal(500000, wi, 0);
+        }
+
+        [Fact]
+        public void TheResultsFileReaderSkipsPairsBeforeTheFirstSectionAndKeepsAValueWithAnEqualsSign()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "version=2\n[QHS_RESULTS]\nRMS_DEVM = 3.5\nfilter = alpha=0.5\n");
+            string devm, filter;
+            try
+            {
+                INI_FileManager.IniFilePath = file;
+                Assert.True(INI_FileManager.ReadValue("QHS_RESULTS", "RMS_DEVM", out devm));
+                Assert.True(INI_FileManager.ReadValue("QHS_RESULTS", "filter", out filter));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+
+            Assert.Equal("3.5", devm);
+            Assert.Equal("alpha=0.5", filter);
         }
     }
 }

@@ -92,6 +92,24 @@ namespace RALNOZATILibWCNTester.Tests
                 new[] { 5.21e9 }, new[] { -5.0 }, new[] { -10.0 }, new[] { 1 }, out avg, out avgMin, out avgMax, out peak, out peakMin, out peakMax)).Message);
         }
 
+        [Fact]
+        public void CommonScpiWlanInTheCmwFormReadsTheAveragePowerFromAThirteenFieldReply()
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN", "<OptionalConfigInfoList><InfoItem Name=\"SCPIConfig\" Value=\"CMW\" />"
+                + "<InfoItem Name=\"DUT1_PORT1_VSA_TERM\" Value=\"2\" /><InfoItem Name=\"DUT1_PORT1_VSG_TERM\" Value=\"3\" /></OptionalConfigInfoList>");
+            tester.ConnectToTester(true);
+            uint vsaMask, vsgMask;
+            tester.RouteTerminalsXml(out vsaMask, out vsgMask);
+
+            // the reply ends at the average power: no maximum is reported
+            ResourceManager.WriteString("WCN", "FETC:WLAN:MEAS:MEV:MOD:AVER 0,0,0,0,0,0,0,0,0,0,0,0,-7.5\n", this);
+            double[] avg, avgMin, avgMax, peak, peakMin, peakMax;
+            tester.TxMeasurePower(1, new[] { WLAN_RATE.RATE_11AC_HT80_MCS9 }, null, new[] { 5.21e9 }, new[] { -5.0 }, new[] { -10.0 }, new[] { 1 },
+                out avg, out avgMin, out avgMax, out peak, out peakMin, out peakMax);
+
+            Assert.Equal(new[] { -7.5, -999 }, new[] { avg[0], avgMax[0] });
+        }
+
         [Theory]
         [InlineData(WLAN_RATE.RATE_11B_LONG_11_MBPS, 1u, 1)]
         [InlineData(WLAN_RATE.RATE_11N_HT20_MCS15, 3u, 2)]     // 11n: eight MCS a stream
