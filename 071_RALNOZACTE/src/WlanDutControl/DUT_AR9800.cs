@@ -224,7 +224,7 @@ namespace RALNOZA.CTE.WlanDutControl
                 TxRGainIdx = Convert.ToUInt32(txRspVal);
             }
             txRspVal = tlvGetRspParam("dacGain");
-            if (txRspVal.Length != 0)
+            if (txRspVal.Length != 0 && !txRspVal.Trim().StartsWith("-"))
             {
                 TxRDacGain = Convert.ToUInt32(txRspVal);
             }

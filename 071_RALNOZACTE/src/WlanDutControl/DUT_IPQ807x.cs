@@ -161,8 +161,8 @@ namespace RALNOZA.CTE.WlanDutControl
 
         /// <summary>
         /// Keeps the last transmit setup so that StopDutTx, ResumeDutTx and SetTxPower can replay
-        /// it. HC_Enable and scramblerDisable are not stored here, so a replay sends whatever
-        /// txSettings2 already holds for them.
+        /// it. HC_Enable and scramblerDisable are not passed here, so setUpTxDetailCommon2 stores
+        /// them right after.
         /// </summary>
         private void SaveTxSettings2(UInt32 wifiStandard,
                                    UInt32 phyId,
@@ -244,6 +244,8 @@ namespace RALNOZA.CTE.WlanDutControl
                             digitalGain, PASetting, payLoadSize, short11b_nGuard, ldpcRate,
                             bSTBCmode, aggregation, dpdMode, ifs, dutyCycle, nPattern, pattern, broadcastMode, nPacket,
                             iAIFSN, ackRequest, guardInterval);
+            txSettings2.HC_Enable = HC_Enable;
+            txSettings2.scramblerDisable = scramblerDisable;
 
             //Trun off Tx first to fix Tx DAC issue
             this.TurnOffTX2(phyId, channel, txChainMask);

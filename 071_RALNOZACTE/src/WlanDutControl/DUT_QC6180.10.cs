@@ -352,8 +352,8 @@ namespace RALNOZA.CTE.WlanDutControl
 
         /// <summary>
         /// Keeps the last transmit request so StopDutTx, ResumeDutTx and SetTxPower can replay it;
-        /// HC_Enable and scramblerDisable are not stored here, so replays use whatever txSettings
-        /// already holds for them.
+        /// HC_Enable and scramblerDisable are not passed here, so setUpTxDetailCommon stores them
+        /// right after.
         /// </summary>
         void SaveTxSettings(uint channel, uint channel2, Phone.WLAN_Gen6_ChannelBondingState cbState, Phone.WLAN_DataRate rate,
                                   TxPowerMode pwrMode, Phone.WLAN_TX_Mode txMode, Phone.WLAN_CHAIN_MASK txChainMask,
@@ -398,6 +398,8 @@ namespace RALNOZA.CTE.WlanDutControl
             SaveTxSettings(channel, channel2, cbState, rate, pwrMode, txMode, txChainMask,
                             powerLevel, gain, digitalGain, PASetting, payLoadSize, short11b_nGuard, ldpcRate, bSTBCmode, aggregation,
                             dpdMode, ifs, dutyCycle, nPattern, pattern, broadcastMode, nPacket, iAIFSN);
+            txSettings.HC_Enable = HC_Enable;
+            txSettings.scramblerDisable = scramblerDisable;
 
             // Transmission is stopped on the new channel and chain mask before the new packet
             // settings are built.
@@ -559,7 +561,10 @@ namespace RALNOZA.CTE.WlanDutControl
             if (pwrMode == TxPowerMode.TxPowerAuto)
             {
                 uint txPowerRb;
-                GetTgtPwr(channel, (uint)rate, 0, PHYID, out txPowerRb);
+                uint tgtFreq = channel;
+                if (channel < 2000)
+                    tgtFreq = (uint)getChanFreqMhz(channel);
+                GetTgtPwr(tgtFreq, (uint)rate, 0, PHYID, out txPowerRb);
                 txPower = txPowerRb / 2.0;
             }
         }

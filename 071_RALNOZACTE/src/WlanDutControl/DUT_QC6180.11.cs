@@ -668,7 +668,7 @@ namespace RALNOZA.CTE.WlanDutControl
                 TxRGainIdx = System.Convert.ToUInt32(str);
             }
             str = tlv2GetRspParam("dacGain");
-            if (str.Length > 0) 
+            if (str.Length > 0 && !str.Trim().StartsWith("-"))
             {
                 TxRDacGain = System.Convert.ToUInt32(str);
             }
@@ -760,7 +760,7 @@ namespace RALNOZA.CTE.WlanDutControl
                 TxRGainIdx = System.Convert.ToUInt32(str);
             }
             str = tlv2GetRspParam("dacGain");
-            if (str.Length > 0) 
+            if (str.Length > 0 && !str.Trim().StartsWith("-"))
             {
                 TxRDacGain = System.Convert.ToUInt32(str);
             }

@@ -46,7 +46,7 @@ namespace RALNOZA.CTE.WlanDutControl
             }
 
             this.RxChain = rxChain;
-            this.freqMHz = channel;
+            this.freqMHz = ChannelFreq;
 
             // Function to reset RX counters
             phone.FTM_WLAN_TLV2_Create((byte)WLAN_FTM.WLAN_ATH_START_RX);
@@ -617,7 +617,7 @@ namespace RALNOZA.CTE.WlanDutControl
                     Q_chain1 = Q_CH1;
                     Q_chain2 = Q_CH2;
                     Q_chain3 = Q_CH3;
-                    NoOfSamples = latencyCH2AddrOffset;
+                    NoOfSamples = latency;
                     break;
 
                 case 8:
