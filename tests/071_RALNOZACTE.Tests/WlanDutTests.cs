@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using QC.QMSLPhone;
 using RALNOZA.QTMDotNetKernel;
 using RALNOZA.CTE.WlanDutControl;
@@ -171,6 +173,76 @@ namespace WlanDut.Tests
             Assert.Equal(40, psatPcdac);
             Assert.True(calibration.WlanSelfCalibrationToBinFile("selfcal.bin"));
             Assert.True(calibration.WlanSelfCalibrationCommit(1));
+        }
+
+        /// <summary>A setting as the phone's WLAN firmware holds it after the last command.</summary>
+        private string Firmware(string key)
+        {
+            byte[] buffer = new byte[64];
+            int length = phone.FTM_WLAN_TLV2_GetRspParam(Encoding.ASCII.GetBytes(key), buffer);
+            return Encoding.ASCII.GetString(buffer, 0, length);
+        }
+
+        [Fact]
+        public void ClosedLoop40MhzLowTransmitsTenMhzBelowThePrimary()
+        {
+            ConnectDut(6003);
+            ((DUT_AR6003)WlanTestSharedInfo.Dut).SetUpTx(6, Phone.WLAN_Gen6_ChannelBondingState.WLAN_40_LOW, Phone.WLAN_DataRate.OFDM_6Mb, false, false,
+                TxPowerControlMode.CLPC, 15.0, 0, 0, DPDSetting.Disabled, 1000, 0);
+            Assert.Equal(2427u, phone.WlanCommands["Tx"][1]);   // channel 6 is 2437 MHz
+        }
+
+        private static void ForcedGainTx(DUT_AR93xx dut, int dacGain, bool scramblerDisable)
+        {
+            dut.setUpTxDetail(36, 0, Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN12_BW_CFG_MODE_HT_20, Phone.WLAN_DataRate.OFDM_6Mb, TxPowerMode.ForcedGain,
+                Phone.WLAN_TX_Mode.WLAN_TX_NORMAL, Phone.WLAN_CHAIN_MASK.WLAN_CHAIN_0, 10.0, 20, dacGain, 1, 1000, false, false, false, 1, DPDSetting.Disabled,
+                HCSetting.Disabled, 0, 99, TxDataPattern.PN9_PATTERN, null, false, 0, 0, scramblerDisable);
+        }
+
+        [Fact]
+        public void PowerChangeReplaysTheWholeTransmitSetup()
+        {
+            ConnectDut(9300);
+            DUT_AR93xx dut = (DUT_AR93xx)WlanTestSharedInfo.Dut;
+            ForcedGainTx(dut, 0, true);
+            dut.SetTxPower(12.0);
+            Assert.Equal("1", Firmware("scramblerOff"));
+        }
+
+        [Fact]
+        public void TxReportWithANegativeDacGainStillReports()
+        {
+            ConnectDut(9300);
+            ForcedGainTx((DUT_AR93xx)WlanTestSharedInfo.Dut, -2, false);
+            uint goodPackets, thermal, throughput, gainIdx, dacGain, paCfg, pdadc;
+            double rssi;
+            WlanTestSharedInfo.Dut.GetTxReport(0, out goodPackets, out thermal, out throughput, out rssi, out gainIdx, out dacGain, out paCfg, out pdadc);
+            Assert.Equal(20u, gainIdx);
+            Assert.Equal(0u, dacGain);   // a negative DAC gain does not fit the unsigned output
+        }
+
+        [Fact]
+        public void PhaseDeltaOfEachRowIsTakenFromThePreviousReading()
+        {
+            string input = Path.Combine(RALNOZATILib.Tests.Bench.Folder, "pd.csv"), output = Path.Combine(RALNOZATILib.Tests.Bench.Folder, "pd_max.csv");
+            File.WriteAllLines(input, new[] {
+                "phyId,channel,x,gainIdx,pd0,pd1,pd2,pd3,a,b,c,d,e,f",
+                "0,36,0,10,0,10,0,0,0,0,0,0,0,0",
+                "0,36,0,11,0,20,0,0,0,0,0,0,0,0",
+                "0,36,0,12,0,50,0,0,0,0,0,0,0,0" });
+            Assert.True(new WlanDutWrapper().WlanIBFPhaseDeltaMax(input, output));
+            string[] rows = File.ReadAllLines(output);
+            Assert.Equal("0,36,11,0,350,0,0", rows[1]);   // 10 - 20, wrapped
+            Assert.Equal("0,36,12,0,330,0,0", rows[2]);   // 20 - 50, wrapped
+        }
+
+        [Fact]
+        public void IbfCalIntoAMissingBoardFileFails()
+        {
+            WlanDutWrapper wrapper = ConnectDut(8074);
+            string folder = RALNOZATILib.Tests.Bench.Folder + Path.DirectorySeparatorChar;
+            File.WriteAllText(folder + "ibf.csv", "phyId,channel,gainIdx,pd0\n");
+            Assert.False(wrapper.WLANIBFCalIntoBDFFile(PhyID.A, folder, "ibf.csv", "missing_bdwlan.bin"));
         }
     }
 }
