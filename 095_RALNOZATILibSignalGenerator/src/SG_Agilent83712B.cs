@@ -125,8 +125,8 @@ namespace RALNOZA.TILib.SignalGenerator
 			try
 			{
 				// Number and unit are joined with no space, e.g. level -10 in dBm gives "POW:LEV
-				// -10dBm"; the number is formatted with the current culture.
-				String Command = String.Format("POW:LEV {0}{1}", level, AmplitudeUnits);
+				// -10dBm"; the number is formatted with the invariant culture.
+				String Command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW:LEV {0}{1}", level, AmplitudeUnits);
 				WriteString(Command);
 			}
 			catch (Exception ex)

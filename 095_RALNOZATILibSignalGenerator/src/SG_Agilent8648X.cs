@@ -43,7 +43,7 @@ namespace RALNOZA.TILib.SignalGenerator
 			{
 				// Unlike the 83712B driver, a space separates number and unit, e.g. "FREQ:CW 100
 				// MHz".
-				String Command = String.Format("FREQ:CW {0} {1}", freq, freqUnit);
+				String Command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:CW {0} {1}", freq, freqUnit);
 				WriteString(Command);
 			}
 			catch (Exception ex)

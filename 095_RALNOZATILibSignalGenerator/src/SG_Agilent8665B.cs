@@ -41,7 +41,7 @@ namespace RALNOZA.TILib.SignalGenerator
 		{
 			try
 			{
-				String Command = String.Format("FREQ:CW {0} {1}", freq, freqUnit);
+				String Command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:CW {0} {1}", freq, freqUnit);
 				WriteString(Command);
 			}
 			catch (Exception ex)
@@ -62,7 +62,7 @@ namespace RALNOZA.TILib.SignalGenerator
 			{
 				// This model takes a bare "AMPL" command, e.g. "AMPL -30 dBm", unlike the POW
 				// forms in the other drivers.
-				String Command = String.Format("AMPL {0} {1}", level, AmplitudeUnits);
+				String Command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "AMPL {0} {1}", level, AmplitudeUnits);
 				WriteString(Command);
 			}
 			catch (Exception ex)

@@ -147,13 +147,13 @@ namespace RALNOZA.TILib.SignalGenerator
                         if (level < -136.0 || level > 20.0)
                             throw new ArgumentOutOfRangeException("Level", level,
                                                                   "Range of Amplitude level is -136 ~ 20 dBm");
-                        WriteString(string.Format(":POW:LEV:IMM:AMPL {0:.00}DBM", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW:LEV:IMM:AMPL {0:.00}DBM", level));
                         break;
                     case SGAmplitudeUnits.DBUV:
                         if (level < -29.0 || level > 127.0)
                             throw new ArgumentOutOfRangeException("Level", level,
                                                                   "Range of Amplitude level is -29 ~ 127 dBuV");
-                       WriteString(String.Format(":POW:LEV:IMM:AMPL {0:.00}DBUV", level));
+                       WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW:LEV:IMM:AMPL {0:.00}DBUV", level));
                         break;
                     default:
                         throw new Exception("Unsupported amplitude units");

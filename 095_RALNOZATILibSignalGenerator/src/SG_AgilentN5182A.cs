@@ -160,10 +160,10 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (amplitudeUnits)
                 {
                     case SGAmplitudeUnits.DBM:
-                        WriteString(string.Format(":POW {0:.00}DBM", level));
+                        WriteString(string.Format(CultureInfo.InvariantCulture, ":POW {0:.00}DBM", level));
                         break;
                     case SGAmplitudeUnits.DBUV:
-                        WriteString(string.Format(":POW {0:.00}DBUV", level));
+                        WriteString(string.Format(CultureInfo.InvariantCulture, ":POW {0:.00}DBUV", level));
                         break;
                     case SGAmplitudeUnits.V:
                         WriteString(string.Format(CultureInfo.InvariantCulture, ":POW {0}V", level));

@@ -128,7 +128,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                base.WriteString(string.Format("POW {0} dBm\n", level));
+                base.WriteString(string.Format(CultureInfo.InvariantCulture, "POW {0} dBm\n", level));
                 checkForErrors();
 
             }
@@ -147,7 +147,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 base.WriteString("POW?\n");
                 value = base.ReadString().Replace("\\n", "").Trim();
                 checkForErrors();
-                return Convert.ToDouble(value);
+                return Convert.ToDouble(value, CultureInfo.InvariantCulture);
              }
             catch (Exception ex)
             {

@@ -97,9 +97,9 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 // The enum name is appended directly after the number, e.g. 100 and MHz give "FREQ
-                // 100MHz". The number is formatted with the current culture, so a comma decimal
-                // separator would reach the instrument unchanged.
-                WriteString(string.Format("FREQ {0}{1}", freq, freqUnit));
+                // 100MHz". The number is formatted with the invariant culture, so the decimal
+                // separator is always a point.
+                WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ {0}{1}", freq, freqUnit));
                 checkForErrors();
 
             }
@@ -120,7 +120,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 string freqString = ReadString().Replace("\\n", "").Trim();
                 checkForErrors();
 
-                double freq = Convert.ToDouble(freqString);
+                double freq = Convert.ToDouble(freqString, System.Globalization.CultureInfo.InvariantCulture);
                 switch (freqUnit)
                 {
                     case SGFrequencyUnits.Hz:
@@ -148,7 +148,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // The level is sent without a unit, so it is read in whatever unit OLU last
                 // selected.
-                WriteString(string.Format("OLVL {0}", level));
+                WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, "OLVL {0}", level));
                 checkForErrors();
             }
             catch (Exception ex)
@@ -165,7 +165,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 WriteString("OLVL?");
                 string amp = ReadString().Replace("\\n", "").Trim();
                 checkForErrors();
-                return Convert.ToDouble(amp);
+                return Convert.ToDouble(amp, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {

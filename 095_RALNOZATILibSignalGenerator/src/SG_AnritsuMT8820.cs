@@ -74,7 +74,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     throw new ArgumentOutOfRangeException("Freq is out of range.");
                 }
 
-                string cmd = string.Format("RXFREQ {0}MHZ", freq);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "RXFREQ {0}MHZ", freq);
                 WriteString(cmd);
             }
             catch (Exception ex)
@@ -127,7 +127,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 {
                     throw new ArgumentOutOfRangeException("Valid range [-140,-10]");
                 }
-                string cmd = string.Format("OLVL {0}", level);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "OLVL {0}", level);
                 WriteString(cmd);
             }
             catch (Exception ex)

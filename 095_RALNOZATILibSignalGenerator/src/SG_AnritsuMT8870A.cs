@@ -109,7 +109,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             ConnectToTester();
 
-            string op = "SOUR:GPRF:GEN:RFS:LEV " + level;
+            string op = "SOUR:GPRF:GEN:RFS:LEV " + level.ToString(System.Globalization.CultureInfo.InvariantCulture);
             WriteString(op);
             CheckForError(op);
         }
@@ -121,12 +121,12 @@ namespace RALNOZA.TILib.SignalGenerator
             string op = null;
             switch (freqUnit)
             {
-                case SGFrequencyUnits.Hz: op = "SOUR:GPRF:GEN:RFS:FREQ " + freq; break;
+                case SGFrequencyUnits.Hz: op = "SOUR:GPRF:GEN:RFS:FREQ " + freq.ToString(System.Globalization.CultureInfo.InvariantCulture); break;
                 // Always sent in Hz. For example, 2.4 GHz becomes 2400000000 and 100 kHz becomes
                 // 100000.
-                case SGFrequencyUnits.KHz: op = "SOUR:GPRF:GEN:RFS:FREQ " + freq * 1e3; break;
-                case SGFrequencyUnits.MHz: op = "SOUR:GPRF:GEN:RFS:FREQ " + freq * 1e6; break;
-                case SGFrequencyUnits.GHz: op = "SOUR:GPRF:GEN:RFS:FREQ " + freq * 1e9; break;
+                case SGFrequencyUnits.KHz: op = "SOUR:GPRF:GEN:RFS:FREQ " + (freq * 1e3).ToString(System.Globalization.CultureInfo.InvariantCulture); break;
+                case SGFrequencyUnits.MHz: op = "SOUR:GPRF:GEN:RFS:FREQ " + (freq * 1e6).ToString(System.Globalization.CultureInfo.InvariantCulture); break;
+                case SGFrequencyUnits.GHz: op = "SOUR:GPRF:GEN:RFS:FREQ " + (freq * 1e9).ToString(System.Globalization.CultureInfo.InvariantCulture); break;
             }
 
             WriteString(op);

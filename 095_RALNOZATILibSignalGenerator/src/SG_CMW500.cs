@@ -111,9 +111,9 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                // The level is formatted with the current culture and sent with no unit or range
+                // The level is formatted with the invariant culture and sent with no unit or range
                 // check. The instrument's own limits apply.
-                string cmd = string.Format("SOUR:GPRF:GEN:RFS:LEV {0}", level);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SOUR:GPRF:GEN:RFS:LEV {0}", level);
 
                 WriteString(cmd);
             }
@@ -139,16 +139,16 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (freqUnit)
                 {
                     case SGFrequencyUnits.Hz:
-                        cmd = string.Format("FREQ {0}HZ", freq);
+                        cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ {0}HZ", freq);
                         break;
                     case SGFrequencyUnits.KHz:
-                        cmd = string.Format("FREQ {0}KHZ", freq);
+                        cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ {0}KHZ", freq);
                         break;
                     case SGFrequencyUnits.MHz:
-                        cmd = string.Format("FREQ {0}MHZ", freq);
+                        cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ {0}MHZ", freq);
                         break;
                     case SGFrequencyUnits.GHz:
-                        cmd = string.Format("FREQ {0}GHZ", freq);
+                        cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ {0}GHZ", freq);
                         break;
                     // Any other unit throws before anything is written, so the instrument is left
                     // unchanged.

@@ -178,14 +178,14 @@ namespace RALNOZA.TILib.SignalGenerator
 					
 						// The format "{0:.00}" rounds to two decimals and drops a leading zero, so
 						// -0.5 is sent as "-.50DBM".
-						WriteString( string.Format(":POW:LEV:IMM:AMPL {0:.00}DBM", level ) );
+						WriteString( string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW:LEV:IMM:AMPL {0:.00}DBM", level ) );
 						break;
 					
 					case SGAmplitudeUnits.DBUV:
 						if ( level < -29 || level > 127 )
 							throw new System.ArgumentOutOfRangeException("Level",level, "Range of Amplitude level is -29 ~ 127 dBuV");
 					
-						WriteString( string.Format(":POW:LEV:IMM:AMPL {0:.00}DBUV", level ) );
+						WriteString( string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW:LEV:IMM:AMPL {0:.00}DBUV", level ) );
 						break;
 					
 					default:

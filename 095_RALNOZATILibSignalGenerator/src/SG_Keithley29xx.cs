@@ -97,7 +97,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     throw new ArgumentOutOfRangeException("Level", level,
                         "Range of Amplitude level is " + MinAmpRangeDBM.ToString() + " to " + MaxAmpRangeDBM.ToString() + " dBm");
                 }
-                this.WriteString(String.Format(":POWer {0:.00}", level));
+                this.WriteString(String.Format(CultureInfo.InvariantCulture, ":POWer {0:.00}", level));
             }
             catch (Exception ex)
             {

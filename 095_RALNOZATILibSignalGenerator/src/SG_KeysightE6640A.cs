@@ -149,7 +149,7 @@ namespace RALNOZA.TILib.SignalGenerator
             switch (this.amplitudeUnits)
             {
                 case SGAmplitudeUnits.DBM:
-                    this.WriteString(string.Format(":SOUR:POW {0:F2} DBM", level));
+                    this.WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SOUR:POW {0:F2} DBM", level));
                     break;
                 case SGAmplitudeUnits.DBUV:
                 case SGAmplitudeUnits.dbμVP:
@@ -159,7 +159,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 case SGAmplitudeUnits.W:
                     throw new ArgumentOutOfRangeException("Amplitude Unit", amplitudeUnits, "Unsupported amplitude units");
                 default:
-                    this.WriteString(string.Format(":SOUR:POW {0:F2} DBM", level));
+                    this.WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SOUR:POW {0:F2} DBM", level));
                     break;
             }
             this.checkForErrors();
@@ -208,7 +208,7 @@ namespace RALNOZA.TILib.SignalGenerator
             // The value is sent in the caller's unit, using the enum name as the unit suffix, so
             // it is never converted. Once the range check passes, 2400 with MHz is sent as
             // ":SOUR:FREQ 2400 MHz".
-            myCommand = String.Format(":SOUR:FREQ {0} {1}", freq, freqUnit);
+            myCommand = String.Format(System.Globalization.CultureInfo.InvariantCulture, ":SOUR:FREQ {0} {1}", freq, freqUnit);
             this.WriteString(myCommand);
             this.checkForErrors();
         }

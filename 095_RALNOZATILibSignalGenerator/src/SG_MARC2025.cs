@@ -220,7 +220,7 @@ namespace RALNOZA.TILib.SignalGenerator{
                 base.WriteString("CFRQ:MODE FIXED");
                 // The unit enum name is written directly after the number, for example 100 with
                 // MHz gives "CFRQ:VALUE 100MHz". Renaming an enum member changes the command text.
-                String command = String.Format("CFRQ:VALUE {0}{1}", frequency, freqUnit);
+                String command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "CFRQ:VALUE {0}{1}", frequency, freqUnit);
                 base.WriteString(command);
                 checkForErrors();
             }
@@ -249,7 +249,7 @@ namespace RALNOZA.TILib.SignalGenerator{
                 // Hz; only the first ';'-separated field is read.
                 parsedResponse[0] = parsedResponse[0].Replace(":CFRQ:VALUE ", "");
 
-                double dblFreqUnits = Convert.ToDouble(parsedResponse[0]);
+                double dblFreqUnits = Convert.ToDouble(parsedResponse[0], System.Globalization.CultureInfo.InvariantCulture);
 
                 // The instrument error check runs before the unit conversion, so a queued error is
                 // raised even after a successful read.
@@ -325,7 +325,7 @@ namespace RALNOZA.TILib.SignalGenerator{
                 // The level is sent in the unit cached in the driver, not the unit set on the
                 // instrument. The enum name is appended as is, for example -10 with dBm gives
                 // "RFLV:VALUE -10dBm".
-                String command = String.Format("RFLV:VALUE {0}{1}", level, AmplitudeUnits.ToString());
+                String command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "RFLV:VALUE {0}{1}", level, AmplitudeUnits.ToString());
                 base.WriteString(command);
                 checkForErrors();
             }
@@ -353,7 +353,7 @@ namespace RALNOZA.TILib.SignalGenerator{
                 // ';'-separated fields or indexing throws.
                 string unit = parsedResponse[0].Replace(":RFLV:UNITS ", "");
                 string value = parsedResponse[2].Replace("VALUE ", "");
-                double dblRFLevel = Convert.ToDouble(value);
+                double dblRFLevel = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
 
                 checkForErrors();
 

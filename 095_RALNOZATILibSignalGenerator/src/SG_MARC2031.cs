@@ -79,9 +79,10 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 esrValue = base.GetESR();
-                // Mask 0x42 tests ESR bits 1 and 6; any other set bit is not treated as an error.
-                // The out value stays 255 only if reading the ESR throws.
-                if ((esrValue & 0x42) != 0)
+                // Mask 0x30 tests ESR bits 5 and 4 (command and execution errors); any other set
+                // bit is not treated as an error. The out value stays 255 only if reading the ESR
+                // throws.
+                if ((esrValue & 0x30) != 0)
                 {
                     return true;
                 }
@@ -185,9 +186,9 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 string wrtBuff;
                 // The unit enum name is appended directly after the number, for example 100 with
-                // MHz becomes "CFRQ:VALUE 100MHz". The number uses the current culture, so a comma
-                // decimal separator would reach the instrument unchanged.
-                wrtBuff = string.Format("CFRQ:VALUE {0}{1}", frequency, freqUnit);
+                // MHz becomes "CFRQ:VALUE 100MHz". The number uses the invariant culture, so the
+                // decimal separator is always a point.
+                wrtBuff = string.Format(System.Globalization.CultureInfo.InvariantCulture, "CFRQ:VALUE {0}{1}", frequency, freqUnit);
                 this.WriteString(wrtBuff);
 
             }
@@ -212,7 +213,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // with other fields after ';'. Only the first field is used.
                 Data2[0] = Data2[0].Replace(":CFRQ:VALUE ", "").ToString();
 
-                sgFrequency = Convert.ToDouble(Data2[0]);
+                sgFrequency = Convert.ToDouble(Data2[0], System.Globalization.CultureInfo.InvariantCulture);
 
                 switch (freqUnit)
                 {
@@ -276,7 +277,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // Sends the level as a bare number with no unit, so the instrument applies
                 // whatever unit it currently holds; the AmplitudeUnit property is not sent.
-                this.WriteString("RFLV " + level.ToString());
+                this.WriteString("RFLV " + level.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -411,7 +412,7 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 // The ESR is checked only after the command is sent, so an error from an earlier
                 // command also surfaces here.
-                if (this.IsError(out esrres)) // if ESR bit 1 or 6 is set, error is reported.
+                if (this.IsError(out esrres)) // if ESR bit 5 or 4 is set, error is reported.
                 {
                     throw new InstrumentException(string.Format(
                         "Error in ESR(0x{0:x}) query while trying to enable output.", esrres));

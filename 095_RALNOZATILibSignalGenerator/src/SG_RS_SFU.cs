@@ -35,9 +35,9 @@ namespace RALNOZA.TILib.SignalGenerator
                 //Query ESR
                 esr = base.GetESR();
 
-                // Tests ESR bits 1 and 6 only; for example, ESR 0x40 throws, while 0x01 or 0x20
-                // passes this check.
-                if ((esr & 0x42) != 0)
+                // Tests ESR bits 5 and 4 (command and execution errors); for example, ESR 0x20
+                // throws, while 0x01 passes this check.
+                if ((esr & 0x30) != 0)
                 {
                     throw new InstrumentException(string.Format("GPIB error: ESR(0x{0:x}).", esr));
                 }
@@ -294,8 +294,9 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 base.WriteString("OUTP?");
-                // Only an exact "ON" reply counts as enabled; every other reply yields false.
-                bool enabled = (this.ReadCleanString() == "ON");
+                // A reply of "ON" or the numeric "1" counts as enabled; every other reply yields false.
+                string reply = this.ReadCleanString();
+                bool enabled = (reply == "ON" || reply == "1");
                 this.checkForErrors();
                 return enabled;
             }
@@ -377,7 +378,8 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 base.WriteString("MOD?");
-                bool enabled = (this.ReadCleanString() == "ON");
+                string reply = this.ReadCleanString();
+                bool enabled = (reply == "ON" || reply == "1");
                 this.checkForErrors();
                 return enabled;
             }

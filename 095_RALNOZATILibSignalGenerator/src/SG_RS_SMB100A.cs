@@ -158,10 +158,9 @@ namespace RALNOZA.TILib.SignalGenerator
                     default:
                         throw new ArgumentOutOfRangeException("Frequency Unit", freqUnit, "Accpetable frequency units are HZ/KHZ/MHZ/GHZ");
                 }
-                // freq is formatted with the current culture, and the unit comes from the enum
-                // name, such as "KHz". A culture that uses a comma as decimal separator would send
-                // "1,5" instead of "1.5".
-                string command = String.Format("FREQ {0} {1}", freq, freqUnit.ToString());
+                // freq is formatted with the invariant culture, and the unit comes from the enum
+                // name, such as "KHz", so "1.5" is sent whatever the host's decimal separator.
+                string command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ {0} {1}", freq, freqUnit.ToString());
                 WriteString(command);
                 checkForErrors();
             }
@@ -217,19 +216,19 @@ namespace RALNOZA.TILib.SignalGenerator
                         // Logarithmic units are sent with two decimals, and the linear voltage
                         // units with six so that small microvolt values keep their precision. For
                         // example, 0.5 uV is sent as "0.500000".
-                        WriteString(String.Format("POW {0:F2} DBM", level));
+                        WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW {0:F2} DBM", level));
                         break;
                     case SGAmplitudeUnits.DBUV:
-                        WriteString(String.Format("POW {0:F2} DBUV", level));
+                        WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW {0:F2} DBUV", level));
                         break;                                    
                     case SGAmplitudeUnits.UV:
-                        WriteString(String.Format("POW {0:F6} UV", level));
+                        WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW {0:F6} UV", level));
                         break;                           
                     case SGAmplitudeUnits.MV:                
-                        WriteString(String.Format("POW {0:F6} MV", level));
+                        WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW {0:F6} MV", level));
                         break;
                     case SGAmplitudeUnits.V:
-                        WriteString(String.Format("POW {0:F6} V", level));
+                        WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW {0:F6} V", level));
                         break;
 					case SGAmplitudeUnits.Volts:
 					case SGAmplitudeUnits.VoltsEMF:
@@ -237,7 +236,7 @@ namespace RALNOZA.TILib.SignalGenerator
 					default:
 					    // Any other unit sends the bare number with no suffix, which leaves the
 					    // instrument to apply whatever unit it currently uses.
-					    WriteString(String.Format("POW {0}", level));
+					    WriteString(String.Format(System.Globalization.CultureInfo.InvariantCulture, "POW {0}", level));
 						break;
                 }
                 checkForErrors();

@@ -100,7 +100,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 if ((freq < MinFreqRange / 1.0e6) || (freq > MaxFreqRange / 1.0e6))
                     throw new ArgumentOutOfRangeException("Freq is out of range.");
 
-                string cmdStr = string.Format("SOUR:FREQ {0}MHZ\n", freq);
+                string cmdStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SOUR:FREQ {0}MHZ\n", freq);
                 WriteString(cmdStr);
             }
 
@@ -121,7 +121,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 WriteString("SOUR:FREQ?");
                 // The reply is parsed as Hz, then scaled down to the requested unit.
-                double f = Convert.ToDouble(ReadStringTrimmed());
+                double f = Convert.ToDouble(ReadStringTrimmed(), System.Globalization.CultureInfo.InvariantCulture);
 
                 switch (freqUnit)
                 {
@@ -165,7 +165,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // Reading AmplitudeUnits here costs an extra query round-trip, and the level is
                 // sent in whatever units the instrument currently reports.
-                string cmdStr = string.Format("SOUR:POW {0}{1}\n", level, AmplitudeUnits);
+                string cmdStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SOUR:POW {0}{1}\n", level, AmplitudeUnits);
                 WriteString(cmdStr);
             }
 

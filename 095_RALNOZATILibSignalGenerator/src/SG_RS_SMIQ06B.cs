@@ -90,7 +90,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 if ((freq < MinFreqRange / 1.0e6) || (freq > MaxFreqRange / 1.0e6))
                     throw new ArgumentOutOfRangeException("Freq is out of range.");
 
-                string cmdStr = string.Format("SOUR:FREQ {0}MHZ\n", freq);
+                string cmdStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SOUR:FREQ {0}MHZ\n", freq);
                 WriteString(cmdStr);
                 CheckError();
             }
@@ -111,7 +111,7 @@ namespace RALNOZA.TILib.SignalGenerator
             try
             {
                 WriteString("SOUR:FREQ?");
-                double f = Convert.ToDouble(ReadStringTrimmed());
+                double f = Convert.ToDouble(ReadStringTrimmed(), System.Globalization.CultureInfo.InvariantCulture);
 
                 switch (freqUnit)
                 {
@@ -155,7 +155,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // The units suffix comes from a live query of the instrument, not from a cached
                 // value.
-                string cmdStr = string.Format("SOUR:POW {0}{1}\n", level, AmplitudeUnits);
+                string cmdStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SOUR:POW {0}{1}\n", level, AmplitudeUnits);
                 WriteString(cmdStr);
                 CheckError();
             }

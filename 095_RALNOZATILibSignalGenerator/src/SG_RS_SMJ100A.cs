@@ -172,7 +172,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             try
             {
-                string cmd = string.Format("SOUR:POW {0}{1}\n", level, AmplitudeUnits);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "SOUR:POW {0}{1}\n", level, AmplitudeUnits);
                 WriteString(cmd);
             }
 

@@ -50,7 +50,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // "#.###########" drops trailing zeros and allows up to 11 decimals. The unit
                 // suffix is appended with no space. For example, 1.5 with MHz gives "...CW
                 // 1.5MHz". A value of 0 formats as an empty number.
-                string command = string.Format(":SOURCE:FREQUENCY:CW {0:#.###########}", freq);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SOURCE:FREQUENCY:CW {0:#.###########}", freq);
                 switch (freqUnit)
                 {
                     case SGFrequencyUnits.Hz:
@@ -139,14 +139,14 @@ namespace RALNOZA.TILib.SignalGenerator
                             throw new ArgumentOutOfRangeException("Level", level, "Range of Amplitude level is -136 ~ 20 dBm");
                         }
                         // "{0:.00}" drops the leading zero. For example, -0.5 formats as "-.50".
-                        WriteString(string.Format(":POWer {0:.00} DBM", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POWer {0:.00} DBM", level));
                         break;
                     case SGAmplitudeUnits.DBUV:
                         if ((level < -29) || (level > 127))
                         {
                             throw new ArgumentOutOfRangeException("Level", level, "Range of Amplitude level is -29 ~ 127 dBuV");
                         }
-                        WriteString(string.Format(":POWer {0:0.000} DBUV", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POWer {0:0.000} DBUV", level));
                         break;
                     default:
                         throw new Exception("SetAmplitude Failed: Unsupported amplitude units ");

@@ -49,7 +49,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 // The caller's number and unit name are sent as given, not the Hz value. For
                 // example, 1.5 in GHZ sends ":FREQ:FIX 1.5GHZ", so unit names must stay valid
                 // instrument suffixes.
-                WriteString(string.Format(":FREQ:FIX {0}{1}",freq, freqUnit));
+                WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:FIX {0}{1}",freq, freqUnit));
                 CheckESR();
             }
             catch (Exception excpt)
@@ -113,13 +113,13 @@ namespace RALNOZA.TILib.SignalGenerator
                     case SGAmplitudeUnits.DBM:
                         // The format ".00" rounds to two decimals and drops a zero integer part.
                         // For example, 0.5 is sent as ".50" and -3.456 as "-3.46".
-                        WriteString(string.Format(":POW {0:.00}DBM",level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0:.00}DBM",level));
                         break;
                     case SGAmplitudeUnits.DBUV:
-                        WriteString(string.Format(":POW {0:.00}DBUV",level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0:.00}DBUV",level));
                         break;
                     case SGAmplitudeUnits.V:
-                        WriteString(string.Format(":POW {0:.00}V",level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0}V",level));
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Amplitude Unit", amplitudeUnits,"Unsupported amplitude units");
@@ -511,7 +511,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     throw new ArgumentOutOfRangeException("Frequency", strVal, string.Format("Frequency range is {0}kHz to {1}GHz", minFreqHz / 1E3, maxFreqHz / 1E9));
                 }
 
-                WriteString(string.Format(":FREQ:FIX {0}{1}", freq, freqUnit));
+                WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:FIX {0}{1}", freq, freqUnit));
                 CheckESR();
             }
             catch (Exception excpt)
@@ -566,13 +566,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (amplitudeUnits)
                 {
                     case SGAmplitudeUnits.DBM:
-                        WriteString(string.Format(":POW {0:.00}DBM", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0:.00}DBM", level));
                         break;
                     case SGAmplitudeUnits.DBUV:
-                        WriteString(string.Format(":POW {0:.00}DBUV", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0:.00}DBUV", level));
                         break;
                     case SGAmplitudeUnits.V:
-                        WriteString(string.Format(":POW {0:.00}V", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0}V", level));
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Amplitude Unit", amplitudeUnits, "Unsupported amplitude units");
@@ -951,7 +951,7 @@ namespace RALNOZA.TILib.SignalGenerator
             {
                 // The level is sent as a bare number with no unit suffix, and the AmplitudeUnits
                 // setting plays no part here.
-                string myCmd = string.Format(":SOUR:POW:LEV:IMM:AMPL {0}", level);
+                string myCmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SOUR:POW:LEV:IMM:AMPL {0}", level);
                 WriteString(myCmd);
             }
             catch (Exception exception)
@@ -994,7 +994,7 @@ namespace RALNOZA.TILib.SignalGenerator
                 }
                 // Unlike the other drivers, the converted Hz value is sent without a unit suffix.
                 // For example, 2.45 GHZ is sent as ":SOUR:FREQ 2450000000".
-                string myCmd = string.Format(":SOUR:FREQ {0}", freqHz);
+                string myCmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SOUR:FREQ {0}", freqHz);
                 WriteString(myCmd);
             }
             catch (Exception exception)
@@ -1090,7 +1090,7 @@ namespace RALNOZA.TILib.SignalGenerator
                     throw new ArgumentOutOfRangeException("Frequency", strVal, string.Format("Frequency range is {0}kHz to {1}GHz", minFreqHz / 1E3, maxfreqHz / 1E9));
                 }
 
-                WriteString(string.Format(":FREQ:FIX {0}{1}", freq, freqUnit));
+                WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:FIX {0}{1}", freq, freqUnit));
                 CheckESR();
             }
             catch (Exception excpt)
@@ -1128,13 +1128,13 @@ namespace RALNOZA.TILib.SignalGenerator
                 switch (amplitudeUnits)
                 {
                     case SGAmplitudeUnits.DBM:
-                        WriteString(string.Format(":POW {0:.00}DBM", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0:.00}DBM", level));
                         break;
                     case SGAmplitudeUnits.DBUV:
-                        WriteString(string.Format(":POW {0:.00}DBUV", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0:.00}DBUV", level));
                         break;
                     case SGAmplitudeUnits.V:
-                        WriteString(string.Format(":POW {0:.00}V", level));
+                        WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, ":POW {0}V", level));
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Amplitude Unit", amplitudeUnits, "Unsupported amplitude units");
