@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.SignalGenerator;
@@ -50,6 +52,45 @@ namespace RALNOZATILibSignalGenerator.Tests
             Assert.Equal("ON", Query(":OUTP:STAT?"));
             Write(":FREQ:FIX 915000000");
             Assert.Equal(915, sg.GetFrequency(SGFrequencyUnits.MHz));
+        }
+
+        [Fact]
+        public void SendsAFractionalFrequencyWithADecimalPointOnAHostThatWritesADecimalComma()
+        {
+            var sg = Create("AgilentN5182A", "503,UNT");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                sg.SetFrequency(2.4125, SGFrequencyUnits.GHz);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal("2412500000", Query(":FREQ:FIX?"));
+        }
+
+        [Fact]
+        public void SetsAMillivoltLevelInVolts()
+        {
+            var sg = Create("AgilentN5182A", "503,UNT");
+            sg.AmplitudeUnits = SGAmplitudeUnits.V;
+
+            sg.SetAmplitude(0.004);
+
+            Assert.Equal("0.004", Query(":POW?"));
+        }
+
+        [Fact]
+        public void SMB100ASetsAStereoDifferenceModeAndReadsItBack()
+        {
+            var sg = (ISignalGenerator_FM)Create("RS_SMB100A", "");
+
+            sg.FM_SetSTEReoMode(STEReoModeOption.LeftMinusRight);
+
+            Assert.Equal(STEReoModeOption.LeftMinusRight, sg.FM_GetSTEReoMode());
         }
 
         [Fact]
@@ -118,6 +159,19 @@ namespace RALNOZATILibSignalGenerator.Tests
             Assert.True(sg.IsRFOutputEnabled());
             sg.EnableRFOutput(false);
             Assert.False(sg.IsRFOutputEnabled());
+        }
+
+        // The E4438C, the MG3695C and the SFU answer their output state as 1 or 0; the stand-in answers what was written.
+        [Theory]
+        [InlineData("HPE4438C", ":OUTP:STAT 1")]
+        [InlineData("AnritsuMG3695C", "OUTP 1")]
+        [InlineData("RS_SFU", "OUTP 1")]
+        public void ReadsTheOutputStateTheInstrumentAnswersAsANumber(string model, string state)
+        {
+            var sg = Create(model, "");
+            Write(state);
+
+            Assert.True(sg.IsRFOutputEnabled());
         }
 
         [Fact]

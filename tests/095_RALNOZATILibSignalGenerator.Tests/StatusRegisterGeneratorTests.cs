@@ -36,6 +36,18 @@ namespace RALNOZATILibSignalGenerator.Tests
             Assert.True(sg.IsRFOutputEnabled());
         }
 
+        [Fact]
+        public void HPE4438CSetsTheArbSampleRateInTheUnitGiven()
+        {
+            Bench.Load(Bench.Visa32Instrument("SG", "HPE4438C", "095_ralnozatilibsignalgenerator.dll", Bench.NewResource()));
+            var sg = (ISignalGenerator_arb)ResourceManager.GetAnInstrument("SG", this);
+
+            sg.SetSampleRate(10e6, SGFrequencyUnits.Hz);
+
+            Write(":SOUR:RAD:ARB:CLOC:SRAT?");
+            Assert.Equal("10000000", ResourceManager.ReadString("SG", 0, this).TrimEnd('\n'));
+        }
+
         [Theory]
         [InlineData("AgilentN5182A", "TONE.WFM", null)]
         [InlineData("HPE4438C", "TONE.WFM", null)]
