@@ -310,7 +310,7 @@ namespace RALNOZA.TILib.PowerSupply
                 // protection is armed at the new threshold rather than the old one.
                 if (true == enabled)
                 {
-                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                     this.SendCommand("VOLTAGE:PROTECTION:STATE ON");
                 }
                 else
@@ -318,7 +318,7 @@ namespace RALNOZA.TILib.PowerSupply
                     // When disabling, protection is turned off first, so writing a lower level
                     // cannot trip the output on the way.
                     this.SendCommand("VOLTAGE:PROTECTION:STATE OFF");
-                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    this.SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
                 }
             }
             catch (Exception e)

@@ -101,7 +101,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand("CURRENT " + amps.ToString());
+                SendCommand("CURRENT " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {
@@ -154,13 +154,13 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 if (enabled)
                 {
-                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     SendCommand("VOLTAGE:PROTECTION:STATE ON");
                 }
                 else
                 {
                     SendCommand("VOLTAGE:PROTECTION:STATE OFF");
-                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
             catch (Exception e)

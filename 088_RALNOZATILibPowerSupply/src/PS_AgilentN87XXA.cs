@@ -494,8 +494,9 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                //turn output on to ensure access to seubsystems etc
-                EnableAllOutput(true);
+                //when enabling, turn output on to ensure access to seubsystems etc
+                if (onOff)
+                    EnableAllOutput(true);
                 //save voltage so it can be restore when switching on
                 Channel = channel;
                 this.SelectCurrentChannel();

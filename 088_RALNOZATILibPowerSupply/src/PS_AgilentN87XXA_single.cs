@@ -264,13 +264,13 @@ namespace RALNOZA.TILib.PowerSupply
                 // protection is armed, and protection is disarmed before the amplitude is changed.
                 if (true == enabled)
                 {
-                    this.SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString());
+                    this.SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
                     this.SendCommand("CURRENT:PROTECTION:STATE ON");
                 }
                 else
                 {
                     this.SendCommand("CURRENT:PROTECTION:STATE OFF");
-                    this.SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString());
+                    this.SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
                 }
             }
             catch (Exception e)

@@ -61,12 +61,12 @@ namespace RALNOZA.TILib.PowerSupply
                     // While a channel is disabled, the request is only remembered, not sent. The
                     // output stays at 0 V, and the stored value is restored when the channel is
                     // re-enabled.
-                    if (channel1Enabled) { SendCommand("VOLTAGE " + volts.ToString()); }
+                    if (channel1Enabled) { SendCommand("VOLTAGE " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
                     savedChannel1Voltage = volts;
                 }
                 if (Channel == 2)
                 {
-                    if (channel2Enabled) { SendCommand("VOLTAGE " + volts.ToString()); }
+                    if (channel2Enabled) { SendCommand("VOLTAGE " + volts.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
                     savedChannel2Voltage = volts;
                 }
             }
@@ -116,7 +116,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 SelectCurrentChannel();
-                SendCommand("CURRENT " + amps.ToString());
+                SendCommand("CURRENT " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception err)
             {
@@ -168,13 +168,13 @@ namespace RALNOZA.TILib.PowerSupply
                 {
                     // Level before state when enabling, and state off before level when disabling.
                     // The channel is never protected under a mismatched threshold and state pair.
-                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     SendCommand("VOLTAGE:PROTECTION:STATE ON");
                 }
                 else
                 {
                     SendCommand("VOLTAGE:PROTECTION:STATE OFF");
-                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+                    SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
             catch (Exception err)
@@ -354,9 +354,9 @@ namespace RALNOZA.TILib.PowerSupply
         }
 
         /// <summary>
-        /// Per-channel on/off is emulated because the output command switches all outputs. All
-        /// outputs are turned on first. Then the channel's live setpoint is saved (if it is
-        /// currently enabled) and either restored, or replaced by 0 V while keeping the saved
+        /// Per-channel on/off is emulated because the output command switches all outputs. When
+        /// enabling, all outputs are turned on first. Then the channel's live setpoint is saved (if
+        /// it is currently enabled) and either restored, or replaced by 0 V while keeping the saved
         /// value. For example, a channel at 5 V turned off reads 0 V; turned back on, it returns to
         /// 5 V.
         /// </summary>
@@ -364,9 +364,9 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                // Turning off one channel still turns on the other outputs first, so a previously
-                // all-off supply becomes live on the remaining channel.
-                EnableAllOutput(true);
+                // Only enabling turns on the outputs first, so turning off one channel leaves a
+                // previously all-off supply off.
+                if (onOff) { EnableAllOutput(true); }
                 Channel = channel;
                 SelectCurrentChannel();
                 if (Channel == 1)

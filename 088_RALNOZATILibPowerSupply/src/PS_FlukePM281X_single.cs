@@ -135,7 +135,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand(":CURR:LEV " + amps);
+                SendCommand(":CURR:LEV " + amps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -194,7 +194,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 // Only the level is sent; the enabled flag is not used on this model.
-                SendCommand(":VOLT:PROT " + thresholdVolts);
+                SendCommand(":VOLT:PROT " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -258,7 +258,7 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 // The over-current threshold is written as the current level, so calling this
                 // method also changes the current setpoint that SetCurrent set.
-                SendCommand(":CURR:LEV " + thresholdAmps);
+                SendCommand(":CURR:LEV " + thresholdAmps.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 if (enabled)
                 {
                     SendCommand(":CURR:PROT:STAT 1");

@@ -281,7 +281,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 //Protection always enabled
-                WriteString(":CURRent:PROTection " + thresholdAmps);
+                WriteString(":CURRent:PROTection " + thresholdAmps.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {
@@ -300,7 +300,7 @@ namespace RALNOZA.TILib.PowerSupply
             try
             {
                 //Protection always enabled
-                WriteString(":VOLTage:PROTection " + thresholdVolts);
+                WriteString(":VOLTage:PROTection " + thresholdVolts.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {

@@ -117,7 +117,7 @@ namespace RALNOZA.TILib.PowerSupply
                 base.WriteString(":CURR:LIM:TYPE LIM");
                 // The same 10-character truncation as in the 2200 driver, so 0.123456789012
                 // becomes "0.12345678".
-                string Axis = System.Convert.ToString(amps);
+                string Axis = System.Convert.ToString(amps, CultureInfo.InvariantCulture);
                 if (Axis.Length > 10 && Axis.IndexOf('E') < 0)
                     Axis = Axis.Substring(0, 10);
                 string command = String.Format(":CURR:LIM:VAL {0}", Axis);
@@ -269,12 +269,12 @@ namespace RALNOZA.TILib.PowerSupply
                 // or less. For example, 4 A at 9 V is accepted, while 4 A at 12 V throws.
                 if (current <= 3)
                 {
-                    string command = String.Format("SENS:CURR:RANG {0}", current);
+                    string command = String.Format(CultureInfo.InvariantCulture, "SENS:CURR:RANG {0}", current);
                     base.WriteString(command);
                 }
                 else if ( (current > 3) && voltage <= 9)
                 {
-                    string command = String.Format("SENS:CURR:RANG {0}", current);
+                    string command = String.Format(CultureInfo.InvariantCulture, "SENS:CURR:RANG {0}", current);
                     base.WriteString(command);
                 }
                 else

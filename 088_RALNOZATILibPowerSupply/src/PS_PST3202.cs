@@ -284,7 +284,7 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 // Only the threshold is sent. The onOff argument is not used, so protection is
                 // never switched on or off from here.
-                var writeCommand = string.Format(":CHAN{0}:PROT:VOLT {1}", Channel, thresholdVolts);
+                var writeCommand = string.Format(CultureInfo.InvariantCulture, ":CHAN{0}:PROT:VOLT {1}", Channel, thresholdVolts);
                 WriteString(writeCommand);
             }
             catch (Exception exception)

@@ -159,7 +159,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand("I" + Channel + " " + amps.ToString(), false);
+                SendCommand("I" + Channel + " " + amps.ToString(CultureInfo.InvariantCulture), false);
             }
             catch (Exception exception)
             {
@@ -219,7 +219,7 @@ namespace RALNOZA.TILib.PowerSupply
             {
                 // enabled is ignored, so only the threshold is written. SendCommand with one
                 // argument passes false, so the ESR is not checked.
-                SendCommand("OVP" + Channel + " " + thresholdVolts.ToString());
+                SendCommand("OVP" + Channel + " " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception exception)
             {
@@ -276,7 +276,7 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                SendCommand("OCP" + Channel + " " + thresholdAmps.ToString());
+                SendCommand("OCP" + Channel + " " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception exception)
             {
@@ -345,7 +345,7 @@ namespace RALNOZA.TILib.PowerSupply
 
                 // The current argument is sent as the over-current protection setting, not as a
                 // range choice. It is sent even when the voltage step was skipped.
-                SendCommand("OCP" + Channel + " " + current.ToString());
+                SendCommand("OCP" + Channel + " " + current.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception exp)
             {
@@ -769,7 +769,7 @@ namespace RALNOZA.TILib.PowerSupply
             double volts = 0.0;
             // The Replace calls strip a literal backslash-n and backslash-r, matching the text
             // SendCommand appends. If parsing fails, TryParse leaves 0.0 and no error is raised.
-            double.TryParse(strings[responseResultIndex].Replace("\\n", "").Replace("\\r", ""), out volts);
+            double.TryParse(strings[responseResultIndex].Replace("\\n", "").Replace("\\r", ""), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out volts);
             return volts;
         }
 

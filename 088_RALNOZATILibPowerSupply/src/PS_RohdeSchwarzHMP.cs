@@ -163,9 +163,9 @@ namespace RALNOZA.TILib.PowerSupply
 			try
 			{
 				if(enabled)
-					SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+					SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
 				else
-					SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString());
+					SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
 			}
 			catch(Exception e)
 			{
@@ -227,13 +227,13 @@ namespace RALNOZA.TILib.PowerSupply
 			{
 				if(enabled)
 				{
-					SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString());
+					SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
 					SendCommand("CURRENT:PROTECTION:STATE ON");
 				}
 				else
 				{
 					SendCommand("CURRENT:PROTECTION:STATE OFF");
-					SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString());
+					SendCommand("CURRENT:LEVEL:IMMEDIATE:AMPLITUDE " + thresholdAmps.ToString(CultureInfo.InvariantCulture));
 				}
 			}
 			catch(Exception e)
