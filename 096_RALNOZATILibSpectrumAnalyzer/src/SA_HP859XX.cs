@@ -69,7 +69,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format("SP {0}{1}", frequency, freqUnit);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "SP {0}{1}", frequency, freqUnit);
                 WriteString(cmd);
             }
             catch (Exception e)
@@ -83,7 +83,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format("FA {0}{1}", frequency, freqUnit);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "FA {0}{1}", frequency, freqUnit);
                 WriteString(cmd);
             }
             catch (Exception e)
@@ -97,7 +97,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format("FB {0}{1}", frequency, freqUnit);
+                string cmd = string.Format(CultureInfo.InvariantCulture, "FB {0}{1}", frequency, freqUnit);
                 WriteString(cmd);
             }
             catch (Exception e)

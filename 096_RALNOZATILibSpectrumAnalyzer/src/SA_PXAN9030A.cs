@@ -867,13 +867,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     throw new ArgumentOutOfRangeException("Start offset must be greater than 3Hz.");
                 }
                 // The decade rules compare startOffset and stopOffset in the caller's unit. For
-                // example, a start of 10 allows a stop from 100 up to 10^10, but the stop is also
-                // capped by MaxFreqRange, which is 50000 in that same unit.
+                // example, a start of 10 allows a stop from 100 up to 10^10. The stop is also
+                // capped by MaxFreqRange, which is in MHz, so it is compared in hertz.
                 if (startOffset > (stopOffset / 10))
                 {
                     throw new ArgumentOutOfRangeException("Start offset must be 1 decade less than Stop offset.");
                 }
-                if (stopOffset > (startOffset * 1000000000) || stopOffset > MaxFreqRange)
+                if (stopOffset > (startOffset * 1000000000) || stopOffset * (tempStart / startOffset) > MaxFreqRange * 1E6)
                 {
                     throw new ArgumentOutOfRangeException("Max stop offset is nine decades greater tahn start offset.");
                 }

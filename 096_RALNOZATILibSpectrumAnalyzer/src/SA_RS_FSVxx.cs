@@ -3077,9 +3077,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 obResults.occupiedBandwidth = Convert.ToDouble(results[0]) / 1e6;
                 obResults.absoluteCarrierPower = Convert.ToDouble(results[1]);
                 obResults.span = Convert.ToDouble(results[2]) / 1e6;
-                // This is integer division by 1000000, so any point count below one million
-                // becomes 0.
-                obResults.spectrumTracePoints = Convert.ToInt32(results[3]) / 1000000;
+                obResults.spectrumTracePoints = Convert.ToInt32(results[3]);
                 obResults.resBW = Convert.ToDouble(results[4]) / 1000;
             }
             catch (Exception ex)

@@ -91,7 +91,7 @@ namespace RALNOZA.TILib.TemperatureController
             try
             {
                 // TryParse does not throw. A reply that fails to parse returns -999.
-                if (!Double.TryParse(str, out temp))
+                if (!Double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     return -999;
                 }
