@@ -39,6 +39,21 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
         }
 
         [Fact]
+        public void ExaSavesItsScreenIntoAFolderWhoseNameHasADot()
+        {
+            string folder = Path.Combine(Bench.Folder, "shots.v2");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "exa.png");
+
+            Create("EXAN9010A").SaveScreenToGifFile(file, false);
+
+            using (Image image = Image.FromFile(file))
+            {
+                Assert.Equal(ImageFormat.Png, image.RawFormat);
+            }
+        }
+
+        [Fact]
         public void E44xxBFindsTheScreenItStoredInTheCatalogReadsItAndDeletesIt()
         {
             ISpectrumAnalyzer sa = Create("HPE4402B");

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.SpectrumAnalyzer;
@@ -105,6 +107,31 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
         }
 
         [Fact]
+        public void ExaReadsBackTheSweptAveragingItTurnedOn()
+        {
+            var sa = Create<SA_EXAN9010A>("EXAN9010A");
+            Write("CHP:AVER OFF");
+
+            sa.EnableAveraging(true);
+
+            Assert.True(sa.IsAverageOn());
+        }
+
+        [Fact]
+        public void ExaGoesBackToSaModeForTheReferenceLevelAfterWcdma()
+        {
+            var sa = Create<SA_EXAN9010A>("EXAN9010A");
+            Write("INST:CAT \"SA\",\"WCDMA\"");
+            sa.SetRefLevel(-10);
+            sa.SetIntoWCDMAMode();
+
+            sa.SetRefLevel(-20);
+
+            Assert.Equal("SA", Query("INST:SEL?"));
+            Assert.Equal("-20", Query("DISP:WIND:TRAC:Y:RLEV?"));
+        }
+
+        [Fact]
         public void ExaReportsTheInstrumentsErrorAndClearsTheQueue()
         {
             var sa = Create<SA_EXAN9010A>("EXAN9010A");
@@ -189,6 +216,25 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 
             Assert.Equal((mhz * 1e6).ToString(System.Globalization.CultureInfo.InvariantCulture), Query("FREQ:CENT?"));
             Assert.Equal(preselector, Query("POW:MW:PRES?"));
+        }
+
+        [Fact]
+        public void UxaSendsAFractionalCentreFrequencyWithAPointUnderACommaCulture()
+        {
+            var sa = Create<SA_UXAN9040B>("UXAN9040B");
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                sa.SetCenterFreq(2412.5, SAFrequencyUnit.MHZ);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal("2412500000", Query("FREQ:CENT?"));
         }
     }
 }
