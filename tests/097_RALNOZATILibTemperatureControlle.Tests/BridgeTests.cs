@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.TemperatureController;
 using Xunit;
@@ -80,6 +82,25 @@ namespace RALNOZATILib.Tests
             Assert.Equal(23.4, tc.GetAuxiliaryTemp());
             Assert.Equal(TempUnits.Celsius, tc.GetUnits());
             Assert.Throws<Exception>(() => tc.SetUnits(TempUnits.Fahrenheit));
+        }
+
+        [Fact]
+        public void Synergy488WritesAFractionalTargetWithAPointUnderACommaCulture()
+        {
+            var tc = Create("TC_Synergy488toWatlow942", "WATLOW,942,1234,1.0");
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                tc.SetTargetTemp(85.5);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal("85.5", Query("? SP1"));
         }
     }
 }

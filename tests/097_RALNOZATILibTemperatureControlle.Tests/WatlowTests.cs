@@ -89,5 +89,21 @@ namespace RALNOZATILib.Tests
                 Assert.Equal(85.5f, watlow.SetPoint);
             }
         }
+
+        [Fact]
+        public void F4TReadsAndSetsInTheUnitsChosen()
+        {
+            int port = StreamBench.NewPortNumber();
+            using (var watlow = new WatlowF4T("COM" + port) { Chamber = 100 })
+            {
+                var tc = Create("WatlowF4T", port);
+                tc.SetUnits(TempUnits.Fahrenheit);
+
+                tc.SetTargetTemp(50);
+
+                Assert.Equal(10f, watlow.SetPoint);
+                Assert.Equal(212, tc.GetCurrentTemp(), 4);
+            }
+        }
     }
 }
