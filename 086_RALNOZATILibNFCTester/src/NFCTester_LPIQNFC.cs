@@ -332,10 +332,10 @@ namespace RALNOZA.TILib.NFCTester
                 // Unlike CalibrateTester, the sweep frequencies here go out without the 1e6
                 // scaling. Callers must pass them in the unit the instrument expects, not in MHz.
                 case NFC_TEST_TYPE_ENUM.FREQ_SWEEP_TEST:
-                    WriteString(String.Format("FSW:LEV {0}", FSLevel));
-                    WriteString(String.Format("FSW:STAR {0}", FreqStart));
-                    WriteString(String.Format("FSW:STEP {0}", FreqStep));
-                    WriteString(String.Format("FSW:STOP {0}", FreqStop));
+                    WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:LEV {0}", FSLevel));
+                    WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:STAR {0}", FreqStart));
+                    WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:STEP {0}", FreqStep));
+                    WriteString(String.Format(CultureInfo.InvariantCulture, "FSW:STOP {0}", FreqStop));
                     WriteString("FSW:TIME:AUTO ON");
                     break;
 
@@ -351,7 +351,7 @@ namespace RALNOZA.TILib.NFCTester
                 case NFC_TEST_TYPE_ENUM.TARGET_TEST:
                     // In target mode FSLevel is used as the protocol field level, not as a sweep
                     // level.
-                    WriteString(String.Format("PROT:LEV {0}", FSLevel));
+                    WriteString(String.Format(CultureInfo.InvariantCulture, "PROT:LEV {0}", FSLevel));
 
                     switch (ModDepth)
                     {
@@ -401,7 +401,7 @@ namespace RALNOZA.TILib.NFCTester
             }
 
             // The capture time is applied for every test type, including the resonance sweep.
-            WriteString(String.Format("CAPT:TIME {0}", CaptureLength));
+            WriteString(String.Format(CultureInfo.InvariantCulture, "CAPT:TIME {0}", CaptureLength));
             WriteString("SYST:ERR:ALL?");
             tempResponse = Receive();
             tempSplit = tempResponse.Split(',');
@@ -463,12 +463,12 @@ namespace RALNOZA.TILib.NFCTester
 
             // double.TryParse writes 0 into the out value when it fails, so an unparsable field
             // returns 0, not -999.
-            if (double.TryParse(tempSplit[1], out Q_Peak))
+            if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Q_Peak))
             {
                 Q_Peak = Math.Round(Q_Peak, 2);
             }
 
-            if (double.TryParse(tempSplit[2], out Q_Geom))
+            if (double.TryParse(tempSplit[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Q_Geom))
             {
                 Q_Geom = Math.Round(Q_Geom, 2);
             }
@@ -483,13 +483,13 @@ namespace RALNOZA.TILib.NFCTester
                 throw new WCNCustomException(string.Format("PerformResonanceSweep() Failed! FETC:FSW:Q:FREQ? error: {0}", tempSplit[1]));
             }
 
-            if (double.TryParse(tempSplit[1], out Freq_Peak))
+            if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Freq_Peak))
             {
                 Freq_Peak = Freq_Peak / 1e6;
                 Freq_Peak = Math.Round(Freq_Peak, 2);
             }
 
-            if (double.TryParse(tempSplit[2], out Freq_Geom))
+            if (double.TryParse(tempSplit[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Freq_Geom))
             {
                 Freq_Geom = Freq_Geom / 1e6;
                 Freq_Geom = Math.Round(Freq_Geom, 2);
@@ -502,7 +502,7 @@ namespace RALNOZA.TILib.NFCTester
             tempSplit = tempResponse.Split(',');
             int.TryParse(tempSplit[0], out tempErrorCode);
 
-            if (double.TryParse(tempSplit[1], out BW_3dB))
+            if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out BW_3dB))
             {
                 BW_3dB = Math.Round(BW_3dB / 1000, 2);
             }
@@ -624,47 +624,47 @@ namespace RALNOZA.TILib.NFCTester
                 else
                 {
 
-                    if (double.TryParse(tempSplit[1], out Modulation_Index))
+                    if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Modulation_Index))
                     {
                         Modulation_Index = Math.Round(Modulation_Index, 2);
                     }
 
-                    if (double.TryParse(tempSplit[2], out Modulation_Depth))
+                    if (double.TryParse(tempSplit[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Modulation_Depth))
                     {
                         Modulation_Depth = Math.Round(Modulation_Depth, 2);
                     }
 
-                    if (double.TryParse(tempSplit[3], out Carrier_Frequency_Offset))
+                    if (double.TryParse(tempSplit[3], NumberStyles.Float, CultureInfo.InvariantCulture, out Carrier_Frequency_Offset))
                     {
                         Carrier_Frequency_Offset = Math.Round(Carrier_Frequency_Offset, 2);
                     }
 
-                    if (double.TryParse(tempSplit[4], out Rise_Time))
+                    if (double.TryParse(tempSplit[4], NumberStyles.Float, CultureInfo.InvariantCulture, out Rise_Time))
                     {
                         Rise_Time = Math.Round(Rise_Time * 1e6, 2);
                     }
 
-                    if (double.TryParse(tempSplit[5], out Fall_Time))
+                    if (double.TryParse(tempSplit[5], NumberStyles.Float, CultureInfo.InvariantCulture, out Fall_Time))
                     {
                         Fall_Time = Math.Round(Fall_Time * 1e6, 2);
                     }
 
-                    if (double.TryParse(tempSplit[6], out Rise_Overshoot))
+                    if (double.TryParse(tempSplit[6], NumberStyles.Float, CultureInfo.InvariantCulture, out Rise_Overshoot))
                     {
                         Rise_Overshoot = Math.Round(Rise_Overshoot, 2);
                     }
 
-                    if (double.TryParse(tempSplit[7], out Rise_Undershoot))
+                    if (double.TryParse(tempSplit[7], NumberStyles.Float, CultureInfo.InvariantCulture, out Rise_Undershoot))
                     {
                         Rise_Undershoot = Math.Round(Rise_Undershoot, 2);
                     }
 
-                    if (double.TryParse(tempSplit[8], out Fall_Overshoot))
+                    if (double.TryParse(tempSplit[8], NumberStyles.Float, CultureInfo.InvariantCulture, out Fall_Overshoot))
                     {
                         Fall_Overshoot = Math.Round(Fall_Overshoot, 2);
                     }
 
-                    if (double.TryParse(tempSplit[9], out Fall_Undershoot))
+                    if (double.TryParse(tempSplit[9], NumberStyles.Float, CultureInfo.InvariantCulture, out Fall_Undershoot))
                     {
                         Fall_Undershoot = Math.Round(Fall_Undershoot, 2);
                     }
@@ -684,17 +684,17 @@ namespace RALNOZA.TILib.NFCTester
                 else
                 {
 
-                    if (double.TryParse(tempSplit[1], out Modulation_Index))
+                    if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Modulation_Index))
                     {
                         Modulation_Index = Math.Round(Modulation_Index, 2);
                     }
 
-                    if (double.TryParse(tempSplit[2], out Modulation_Depth))
+                    if (double.TryParse(tempSplit[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Modulation_Depth))
                     {
                         Modulation_Depth = Math.Round(Modulation_Depth, 2);
                     }
 
-                    if (double.TryParse(tempSplit[3], out Carrier_Frequency_Offset))
+                    if (double.TryParse(tempSplit[3], NumberStyles.Float, CultureInfo.InvariantCulture, out Carrier_Frequency_Offset))
                     {
                         Carrier_Frequency_Offset = Math.Round(Carrier_Frequency_Offset, 2);
                     }
@@ -710,27 +710,27 @@ namespace RALNOZA.TILib.NFCTester
                     throw new WCNCustomException(string.Format("InitiatorTest() Failed! FETC:TPAR? error: {0}", tempSplit[1]));
                 }
 
-                if (double.TryParse(tempSplit[1], out t1))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out t1))
                 {
                     t1 = Math.Round(t1 * 1e6, 2);
                 }
 
-                if (double.TryParse(tempSplit[2], out t2))
+                if (double.TryParse(tempSplit[2], NumberStyles.Float, CultureInfo.InvariantCulture, out t2))
                 {
                     t2 = Math.Round(t2 * 1e6, 2);
                 }
 
-                if (double.TryParse(tempSplit[3], out t3))
+                if (double.TryParse(tempSplit[3], NumberStyles.Float, CultureInfo.InvariantCulture, out t3))
                 {
                     t3 = Math.Round(t3 * 1e6, 2);
                 }
 
-                if (double.TryParse(tempSplit[4], out t4))
+                if (double.TryParse(tempSplit[4], NumberStyles.Float, CultureInfo.InvariantCulture, out t4))
                 {
                     t4 = Math.Round(t4 * 1e6, 2);
                 }
 
-                if (double.TryParse(tempSplit[5], out t5))
+                if (double.TryParse(tempSplit[5], NumberStyles.Float, CultureInfo.InvariantCulture, out t5))
                 {
                     t5 = Math.Round(t5 * 1e6, 2);
                 }
@@ -748,7 +748,7 @@ namespace RALNOZA.TILib.NFCTester
             }
             else
             {
-                if (double.TryParse(tempSplit[1], out Meas_Data_Rate))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Meas_Data_Rate))
                 {
                     Meas_Data_Rate = Math.Round(Meas_Data_Rate / 1000, 2);
                 }
@@ -803,7 +803,7 @@ namespace RALNOZA.TILib.NFCTester
             }
             else
             {
-                if (double.TryParse(tempSplit[1], out Field_Strength))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Field_Strength))
                 {
                     // Field strength is scaled by 1e3, so a reading of 0.0015 becomes 1.5.
                     Field_Strength = Math.Round(Field_Strength * 1e3, 2);
@@ -1062,12 +1062,12 @@ namespace RALNOZA.TILib.NFCTester
                 throw new WCNCustomException(string.Format("TargetTest() Failed! FETC:TXQ? error: {0}", tempSplit[1]));
             }
 
-            if (double.TryParse(tempSplit[1], out Modulation_Index))
+            if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Modulation_Index))
             {
                 Modulation_Index = Math.Round(Modulation_Index, 2);
             }
 
-            if (double.TryParse(tempSplit[2], out Modulation_Depth))
+            if (double.TryParse(tempSplit[2], NumberStyles.Float, CultureInfo.InvariantCulture, out Modulation_Depth))
             {
                 Modulation_Depth = Math.Round(Modulation_Depth, 2);
             }
@@ -1097,7 +1097,7 @@ namespace RALNOZA.TILib.NFCTester
             }
             else
             {
-                if (double.TryParse(tempSplit[1], out Meas_Data_Rate))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Meas_Data_Rate))
                 {
                     Meas_Data_Rate = Math.Round(Meas_Data_Rate / 1000, 2);
                 }
@@ -1144,7 +1144,7 @@ namespace RALNOZA.TILib.NFCTester
             }
             else
             {
-                if (double.TryParse(tempSplit[1], out Load_Modulation))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Load_Modulation))
                 {
                     Load_Modulation = Math.Round(Load_Modulation * 1e3, 2);
                 }
@@ -1162,7 +1162,7 @@ namespace RALNOZA.TILib.NFCTester
             }
             else
             {
-                if (double.TryParse(tempSplit[1], out Voltage_Peak_To_Peak))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Voltage_Peak_To_Peak))
                 {
                     Voltage_Peak_To_Peak = Math.Round(Voltage_Peak_To_Peak * 1e3, 2);
                 }
@@ -1180,7 +1180,7 @@ namespace RALNOZA.TILib.NFCTester
             }
             else
             {
-                if (double.TryParse(tempSplit[1], out Subcarrier_Frequency))
+                if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Subcarrier_Frequency))
                 {
                     Subcarrier_Frequency = Math.Round(Subcarrier_Frequency / 1e3, 2);
                 }
@@ -1191,7 +1191,7 @@ namespace RALNOZA.TILib.NFCTester
             // The frame delay reply has no status check, and a failed parse returns 0, not -999.
             tempSplit = tempResponse.Split(',');
 
-            if (double.TryParse(tempSplit[1], out Frame_Delay_Time))
+            if (double.TryParse(tempSplit[1], NumberStyles.Float, CultureInfo.InvariantCulture, out Frame_Delay_Time))
             {
                 Frame_Delay_Time = Math.Round(Frame_Delay_Time * 1e6, 2);
             }

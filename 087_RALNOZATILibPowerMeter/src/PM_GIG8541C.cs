@@ -504,9 +504,13 @@ namespace RALNOZA.TILib.PowerMeter
                 }
                 else
                 {
-                    // Disabling sends a manual count of 1. This also sets averageMode to "MANUAL",
-                    // so a later EnableAveraging(true) restores a count of 1.
+                    // Disabling sends a manual count of 1; the mode and count chosen before are
+                    // kept, so a later EnableAveraging(true) restores them.
+                    string savedMode = averageMode;
+                    int savedCount = averageCount;
                     this.EnableManualAverageMode(1);
+                    averageMode = savedMode;
+                    averageCount = savedCount;
                 }
             }
             catch (Exception e)

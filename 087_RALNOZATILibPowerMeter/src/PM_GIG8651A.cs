@@ -251,9 +251,9 @@ namespace RALNOZA.TILib.PowerMeter
                 // becomes 2400000000.
                 frequencyMHz = frequencyMHz * 1000000;
 	
-				// Uses the current culture to format the number, so the text sent depends on the
-				// machine's decimal settings.
-				string scpiCmd = string.Format("SENS:CORR:FREQ {0}", frequencyMHz);
+				// Uses the invariant culture to format the number, so the text sent does not depend
+				// on the machine's decimal settings.
+				string scpiCmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SENS:CORR:FREQ {0}", frequencyMHz);
                 WriteString(scpiCmd);
 
 				string errMsg;

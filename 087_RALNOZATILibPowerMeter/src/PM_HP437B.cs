@@ -163,11 +163,11 @@ namespace RALNOZA.TILib.PowerMeter
 						Loop = 0;
 						break;
 					}
-					else if (StatusByteRegister == 0)
+					else
 					{
 						DateTime CurrentTime = System.DateTime.Now;
-						// While the status byte reads 0, polling continues until the elapsed
-						// time passes the limit.
+						// While the status byte shows neither done nor error, polling
+						// continues until the elapsed time passes the limit.
 						if ((CurrentTime-StartTime).TotalMilliseconds > CalibrationTimeOut)
 							throw new TimeoutException("Calibration exceeded the time limit of 25 seconds");
 					}

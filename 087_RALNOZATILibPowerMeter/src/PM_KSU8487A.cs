@@ -102,7 +102,7 @@ namespace RALNOZA.TILib.PowerMeter
 					throw new System.ArgumentOutOfRangeException("Frequency ", frequencyMHz,
 						" The acceptable range for frequency is 0 ~ 999000 MHz");
 
-				string scpiCmd = string.Format("SENS:FREQ {0} MHZ\n", frequencyMHz);
+				string scpiCmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SENS:FREQ {0} MHZ\n", frequencyMHz);
 				WriteString(scpiCmd);
 			}
 			catch (Exception e)

@@ -92,8 +92,8 @@ namespace RALNOZA.TILib.PowerMeter
 			}
 
             // The sensor takes Hz, so MHz is scaled: 2402 MHz becomes "SENS:FREQ 2402000000".
-            // ToString uses the current culture.
-            WriteString("SENS:FREQ " + (freqMHz * 1.0E6).ToString());
+            // ToString uses the invariant culture.
+            WriteString("SENS:FREQ " + (freqMHz * 1.0E6).ToString(System.Globalization.CultureInfo.InvariantCulture));
             CheckForErrors();
 		}
 
@@ -103,7 +103,7 @@ namespace RALNOZA.TILib.PowerMeter
             if (!onOff)
                 offset = 0.0;
             
-            WriteString("SENS:CORR:OFFS " + offset.ToString());
+            WriteString("SENS:CORR:OFFS " + offset.ToString(System.Globalization.CultureInfo.InvariantCulture));
             CheckForErrors();
 		}
 
@@ -171,7 +171,7 @@ namespace RALNOZA.TILib.PowerMeter
                 string[] times = pmVal.Split(',');
                 double pwr;
                 // Convert the first string to a double
-                if (Double.TryParse(times[0], out pwr))
+                if (Double.TryParse(times[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out pwr))
                 {
                     // The first field is taken as watts and converted to dBm: 1 mW gives 30 +
                     // 10*log10(0.001) = 0 dBm. Abs and 1e-32 keep Log10 finite for zero or

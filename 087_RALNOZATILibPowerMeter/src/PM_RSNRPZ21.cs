@@ -99,9 +99,9 @@ namespace RALNOZA.TILib.PowerMeter
 			}
 
             // The value is in Hz: 2402 MHz is sent as 2402000000 to both sensors. ToString uses
-            // the current culture.
-            WriteString("SENS1:FREQ " + (freqMHz * 1.0E6).ToString());
-            WriteString("SENS2:FREQ " + (freqMHz * 1.0E6).ToString());
+            // the invariant culture.
+            WriteString("SENS1:FREQ " + (freqMHz * 1.0E6).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            WriteString("SENS2:FREQ " + (freqMHz * 1.0E6).ToString(System.Globalization.CultureInfo.InvariantCulture));
             CheckForErrors();
 		}
 
@@ -120,9 +120,9 @@ namespace RALNOZA.TILib.PowerMeter
             else
             {
                 WriteString("SENS1:CORR:OFFS:STAT ON");
-                WriteString("SENS1:CORR:OFFS " + offset.ToString());
+                WriteString("SENS1:CORR:OFFS " + offset.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 WriteString("SENS2:CORR:OFFS:STAT ON");
-                WriteString("SENS2:CORR:OFFS " + offset.ToString());
+                WriteString("SENS2:CORR:OFFS " + offset.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             CheckForErrors();
 		}

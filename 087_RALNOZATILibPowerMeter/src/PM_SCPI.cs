@@ -249,7 +249,7 @@ namespace RALNOZA.TILib.PowerMeter
 
             sbCmd = new StringBuilder();
             sbCmd.Append(":QCOM:SENSe:FREQuency:CENTer ");
-            sbCmd.Append(powerMeterFrequency);
+            sbCmd.Append(powerMeterFrequency.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             WriteString(sbCmd.ToString());
 			QueryErrors();
@@ -360,7 +360,7 @@ namespace RALNOZA.TILib.PowerMeter
 			if (errorCode == 0)
 			{
 				string measurePower = readBackArray[1];
-				powerMeasured = Double.Parse(measurePower, System.Globalization.NumberStyles.Any);
+				powerMeasured = Double.Parse(measurePower, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
 
 				DeletePAthLossCorrectionTable(correctionTableName);
 
@@ -399,7 +399,7 @@ namespace RALNOZA.TILib.PowerMeter
             // Only a three-field reply is used; any other reply returns 0 rather than throwing.
             if (readBackArray.Length == 3)
             {
-                powerMeasured = Convert.ToDouble(readBackArray[2]);
+                powerMeasured = Convert.ToDouble(readBackArray[2], System.Globalization.CultureInfo.InvariantCulture);
             }
             return powerMeasured;
         }
@@ -464,9 +464,9 @@ namespace RALNOZA.TILib.PowerMeter
       			for (int i = 0; i < numberOfFrequencyData; ++i)
       			{
       				sb.Append(",");
-      				sb.Append(frequencyHz[i]);
+      				sb.Append(frequencyHz[i].ToString(System.Globalization.CultureInfo.InvariantCulture));
       				sb.Append(",");
-      				sb.Append(pathLossDb[i]);
+      				sb.Append(pathLossDb[i].ToString(System.Globalization.CultureInfo.InvariantCulture));
       			}
 
                 WriteString(sb.ToString());
@@ -525,7 +525,7 @@ namespace RALNOZA.TILib.PowerMeter
                 measureDuration = TimeSpan.FromMilliseconds(this.measurementDurationInMilliseconds);
       		}
 
-            StringBuilder sb = new StringBuilder(":QCOM:SENSe:DWELl " + measureDuration.TotalMilliseconds);
+            StringBuilder sb = new StringBuilder(":QCOM:SENSe:DWELl " + measureDuration.TotalMilliseconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
       		WriteString(sb.ToString());
       		QueryErrors();
@@ -556,7 +556,7 @@ namespace RALNOZA.TILib.PowerMeter
                 triggerLevelDouble = this.triggerLevel;
       		}
 
-      		StringBuilder sb = new StringBuilder(":QCOM:SENSe:TRIGger:LEVel  " + triggerLevelDouble);
+      		StringBuilder sb = new StringBuilder(":QCOM:SENSe:TRIGger:LEVel  " + triggerLevelDouble.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
       		WriteString(sb.ToString());
       		QueryErrors();

@@ -1214,7 +1214,7 @@ namespace RALNOZA.TILib.ResourceManager
                 // breaks, because the @ prefix keeps the backslash; real CR or LF characters are
                 // left for Convert to handle.
                 tempResult = tempResult.Replace(@"\n", "").Replace(@"\r", "");
-                result = Convert.ToDouble(tempResult);
+                result = Convert.ToDouble(tempResult, System.Globalization.CultureInfo.InvariantCulture);
 
                 return result;
             }

@@ -419,7 +419,7 @@ namespace RALNOZA.TILib.DigitalMultiMeter
             // enum name as the junction type.
             if (useTempSetting.referenceJunction == ReferenceJunction.Fixed)
             {
-                WriteString("TEMP:TRAN:TC:RJUN " + useTempSetting.referenceJunctionFixed);
+                WriteString("TEMP:TRAN:TC:RJUN " + useTempSetting.referenceJunctionFixed.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
@@ -773,9 +773,9 @@ namespace RALNOZA.TILib.DigitalMultiMeter
                 }
                 else
                 {
-                    // ToString() uses the current culture. Under a culture with a decimal comma,
-                    // 0.1 becomes "0,1" and breaks the argument list.
-                    range = useRangeSetting.range.ToString ();
+                    // The invariant culture keeps 0.1 as "0.1" under any culture, so a decimal
+                    // comma never breaks the argument list.
+                    range = useRangeSetting.range.ToString (System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 // Example: channel 102 with a manual 10 V range sends "CONF:VOLT:DC
