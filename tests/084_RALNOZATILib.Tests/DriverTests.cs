@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using RALNOZA.TILib.AgilentAttenuatorSwitchDriver;
 using RALNOZA.TILib.Attenuator;
 using RALNOZA.TILib.CustomException;
@@ -44,6 +46,21 @@ namespace RALNOZATILib.Tests
             return ResourceManager.ReadString("INSTR", 0, this).TrimEnd('\n');
         }
 
+        /// <summary>Runs the steps on a machine whose culture writes a decimal comma.</summary>
+        private static void UnderACommaCulture(Action steps)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void MultimeterConfiguresAndReadsTheVoltage()
         {
@@ -57,6 +74,18 @@ namespace RALNOZATILib.Tests
             dmm.SetDCVoltageRangeManual(10);
             dmm.GetDCVoltageVolts();
             Assert.Equal("10,DEF", Query("CONF:VOLT:DC?"));
+        }
+
+        [Fact]
+        public void MultimeterSendsAFractionalRangeWithADecimalPointUnderACommaCulture()
+        {
+            var dmm = Create<IDigitalMultiMeter>("Agilent34401A", "083_digitalmultimeter.dll");
+            Write("*ESR 0");
+            Write("READ +1.25E-02");
+            dmm.SetDCVoltageRangeManual(0.1);
+
+            UnderACommaCulture(() => Assert.Equal(0.0125, dmm.GetDCVoltageVolts()));
+            Assert.Equal("0.1,DEF", Query("CONF:VOLT:DC?"));
         }
 
         [Theory]
@@ -120,6 +149,47 @@ namespace RALNOZATILib.Tests
             Assert.Equal(-12.5, pm.MeasurePower());
             Assert.Equal("2412000000", Query("SENS1:FREQ?"));
             Assert.Equal("DBM", Query("UNIT1:POW?"));
+        }
+
+        [Fact]
+        public void PowerMetersSendAndReadDecimalPointsUnderACommaCulture()
+        {
+            var ksn = Create<IPowerMeter>("KSN1913A", "087_ralnozatilibpowermeter.dll");
+            UnderACommaCulture(() => { ksn.SetFrequency(2412.5); ksn.SetOffset(true, 1.5); });
+            Assert.Equal("2412500000", Query("SENS1:FREQ?"));
+            Assert.Equal("1.5", Query("CALC:GAIN?"));
+
+            var cmw = Create<IPowerMeter>("CMW500", "087_ralnozatilibpowermeter.dll");
+            Write("CONFigure:GPRF:MEAS:RFSettings:ENPower -12");
+            Write("FETCh:GPRF:MEAS:POWer:AVERage 0,-12.34");
+            UnderACommaCulture(() => Assert.Equal(-12.34, cmw.MeasurePower()));
+        }
+
+        [Theory]
+        [InlineData("GIG8651A", "SENS:AVER:COUN?", "64")]
+        [InlineData("GIG8541C", "FM?", "6 EN")]
+        public void PowerMeterTurnsAveragingBackOnWithTheCountChosenBefore(string model, string query, string count)
+        {
+            var pm = Create<IPowerMeter>(model, "087_ralnozatilibpowermeter.dll");
+
+            pm.EnableManualAverageMode(64);
+            pm.EnableAveraging(false);
+            pm.EnableAveraging(true);
+
+            Assert.Equal(count, Query(query));
+        }
+
+        [Fact]
+        public void ScpiPowerMeterReportsAnErrorTheTesterQueued()
+        {
+            var pm = Create<IPowerMeter>("SCPI", "087_ralnozatilibpowermeter.dll");
+            Write(":QCOM:SYST:VERS 1.0");
+            pm.SetFrequency(2412);
+            Assert.Equal("2412000000", Query(":QCOM:SENS:FREQ:CENT?"));
+
+            Write("NOSUCH:HEADER?");   // the tester queues a command error
+            var e = Assert.Throws<Exception>(() => pm.SetFrequency(2437));
+            Assert.Contains("-113", e.Message);
         }
 
         [Theory]
@@ -197,6 +267,26 @@ namespace RALNOZATILib.Tests
             Write("OPT NFC_BASE,NFC_ADV");
             nfc.ConnectToTester();
             Assert.Equal("LitePoint,IQNFC,1234,1.0", nfc.GetTesterVersion());
+        }
+
+        [Fact]
+        public void NfcTesterSweepsAndReadsTheResonanceWithDecimalPointsUnderACommaCulture()
+        {
+            var nfc = Create<INFCTester_FactoryTester>("LPIQNFC", "086_ralnozatilibnfctester.dll");
+            Write("FETC:FSW:Q 0,25.314,24.126");   // what the sweep measured
+            Write("FETC:FSW:Q:FREQ 0,13561234,13574321");
+            Write("FETC:FSW:BW 0,562346");
+            double freqPeak = 0, freqGeom = 0, qPeak = 0, qGeom = 0, bandwidth = 0;
+
+            UnderACommaCulture(() =>
+            {
+                nfc.CalibrateTester(-12.5, 10, 20, 0.01, "Cal1");
+                nfc.PerformResonanceSweep(out freqPeak, out freqGeom, out qPeak, out qGeom, out bandwidth);
+            });
+
+            Assert.Equal("-12.5", Query("FSW:LEV?"));
+            Assert.Equal("10000", Query("FSW:STEP?"));
+            Assert.Equal(new[] { 25.31, 24.13, 562.35 }, new[] { qPeak, qGeom, bandwidth });
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using RALNOZA.TILib.CustomException;
 using RALNOZA.TILib.DigitalMultiMeter;
 using RALNOZA.TILib.HWInterface;
@@ -51,6 +52,17 @@ namespace RALNOZATILib.Tests
             Assert.Equal(22, bus.PrimAddress);
             Assert.Equal(1, bus.BoardID);
             Assert.Null(ResourceManager.GetHWInterface("OFF"));
+        }
+
+        [Fact]
+        public void ABareInterfaceDllNameIsTakenFromTheInterfaceFolder()
+        {
+            string drivers = Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(drivers);
+            Bench.Load(Bench.Visa32Instrument("DMM", "Agilent34401A", "083_digitalmultimeter.dll", Bench.NewResource()),
+                " DriverPathName=\"" + drivers + "\"");
+
+            Assert.IsType<Visa32>(ResourceManager.GetHWInterface("DMM"));
         }
 
         [Theory]
