@@ -119,7 +119,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 string str = ReadString();
                 str = str.Replace("\\r", "");
                 str = str.Replace("\\n", "");
-                ret = Convert.ToDouble(str);
+                ret = Convert.ToDouble(str, System.Globalization.CultureInfo.InvariantCulture);
                 return ret;
 
             }
@@ -933,7 +933,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 // The original Frequency and unit are sent, not Frequency_Hz. Frequency_Hz is used
                 // only for the step-size comparison below.
-                WriteString("FREQ:CENT " + Frequency + freqUnit + "\n");
+                WriteString("FREQ:CENT " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + freqUnit + "\n");
                 WriteString("*OPC?\n");
                 ReadString();
                 // Synthesizer/Wideband Measurement time for the Anritsu 2760A:
@@ -1044,7 +1044,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             try
             {
-                WriteString(":SENSe:FREQuency:SPAN " + Frequency + freqUnit + "\n");
+                WriteString(":SENSe:FREQuency:SPAN " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + freqUnit + "\n");
                 CheckForError();
             }
             catch (Exception e)
@@ -1157,12 +1157,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 break;
 
                 case SAAbsolutePosition.DELTA:
-                    command = string.Format("CALC:MARK:X {0} {1}" + "\n", frequency, unit);
+                    command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "CALC:MARK:X {0} {1}" + "\n", frequency, unit);
                     WriteString(command);
                 break;
 
                 case SAAbsolutePosition.MANUAL:
-                    command = string.Format("CALC:MARK:X {0} {1}" + "\n", frequency, unit);
+                    command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "CALC:MARK:X {0} {1}" + "\n", frequency, unit);
                     WriteString(command);        
                 break;
             }
@@ -1398,7 +1398,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         // Throws exception if failed to configure the Instrument for the given RB
         try
         {
-            WriteString("DISP:WIND:TRAC:Y:SCAL:RLEV " + value + "\n");
+            WriteString("DISP:WIND:TRAC:Y:SCAL:RLEV " + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\n");
             CheckForError();
         }
         catch (Exception e)
@@ -1425,7 +1425,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         // Throws exception if failed to configure the Instrument for the given RBW Value
         try
         {
-            WriteString(":BAND:RES " + rbw + freqUnit + "\n");
+            WriteString(":BAND:RES " + rbw.ToString(System.Globalization.CultureInfo.InvariantCulture) + freqUnit + "\n");
             CheckForError();
         }
         catch (Exception e)
@@ -1489,7 +1489,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         // frequency value
         try
         {
-            WriteString(":FREQ:STAR " + Frequency + freqUnit + "\n");
+            WriteString(":FREQ:STAR " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + freqUnit + "\n");
             CheckForError();
         }
         catch (Exception e)
@@ -1509,7 +1509,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         // frequency value
         try
         {
-            WriteString(":FREQ:STOP " + Frequency + freqUnit + "\n");
+            WriteString(":FREQ:STOP " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + freqUnit + "\n");
             CheckForError();
         }
         catch (Exception e)
@@ -1601,7 +1601,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         // Throws exception if failed to execute the command
         try
         {
-            WriteString(":BWIDth:VIDeo " + videoBW + unit + "\n");
+            WriteString(":BWIDth:VIDeo " + videoBW.ToString(System.Globalization.CultureInfo.InvariantCulture) + unit + "\n");
             CheckForError();
         }
         catch (Exception e)

@@ -959,16 +959,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             switch (freqUnit)
             {
                 case SAFrequencyUnit.HZ:
-                    this.WriteString(command + Frequency + " Hz");
+                    this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Hz");
                     break;
                 case SAFrequencyUnit.KHZ:
-                    this.WriteString(command + Frequency + " KHz");
+                    this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " KHz");
                     break;
                 case SAFrequencyUnit.MHZ:
-                    this.WriteString(command + Frequency + " MHz");
+                    this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " MHz");
                     break;
                 case SAFrequencyUnit.GHZ:
-                    this.WriteString(command + Frequency + " GHz");
+                    this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " GHz");
                     break;
                 default:
                     throw new System.ArgumentException("Unit not supported");
@@ -1252,7 +1252,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public void SetFreqSpan(double Frequency, SAFrequencyUnit freqUnit)
         {
             // The unit is the enum name printed as is, for example "MHz", with no space before it.
-            string command = string.Format(":FREQ:SPAN {0}{1}", Frequency, freqUnit);
+            string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:SPAN {0}{1}", Frequency, freqUnit);
             this.WriteString(command);
         }
 
@@ -1412,7 +1412,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             // in another measurement mode.
             this.SetSAMode();
             this.WriteString("*CLS");
-            string command = string.Format(":DISP:WIND:TRAC:Y:RLEV {0}", value);
+            string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":DISP:WIND:TRAC:Y:RLEV {0}", value);
             this.WriteString(command);
             this.CheckForError();
         }
@@ -1431,7 +1431,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             this.SetSAMode();
             this.WriteString("*CLS");
             // The unit enum name is sent after a space, for example "100 kHz".
-            string command = string.Format(":BAND:RES {0} {1}", rbw, freqUnit);
+            string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":BAND:RES {0} {1}", rbw, freqUnit);
             this.WriteString(command);
             this.CheckForError();
 
@@ -1457,7 +1457,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public void SetStartFreq(double Frequency, SAFrequencyUnit freqUnit)
         {
             this.WriteString("*CLS");
-            string command = string.Format(":FREQ:STAR {0} {1}", Frequency, freqUnit);
+            string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STAR {0} {1}", Frequency, freqUnit);
             this.WriteString(command);
             this.CheckForError();
         }
@@ -1465,7 +1465,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public void SetStopFreq(double Frequency, SAFrequencyUnit freqUnit)
         {
             this.WriteString("*CLS");
-            string command = string.Format(":FREQ:STOP {0} {1}", Frequency, freqUnit);
+            string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STOP {0} {1}", Frequency, freqUnit);
             this.WriteString(command);
             this.CheckForError();
         }
@@ -1508,7 +1508,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             this.SetSAMode();
             this.WriteString("*CLS");
-            string command = String.Format("BAND:VID {0} {1}", videoBW, unit);
+            string command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "BAND:VID {0} {1}", videoBW, unit);
             this.WriteString(command);
             this.CheckForError();
         }
@@ -1593,13 +1593,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     break;
                 case SAAbsolutePosition.CENTER_FREQ:
                     // GetCenterFreq returns MHz, so the value is sent with an MHZ suffix.
-                    this.WriteString(":CALC:MARK1:X " + GetCenterFreq() + " MHZ");
+                    this.WriteString(":CALC:MARK1:X " + GetCenterFreq().ToString(System.Globalization.CultureInfo.InvariantCulture) + " MHZ");
                     break;
                 case SAAbsolutePosition.PEAK:
                     this.WriteString(":CALC:MARK1:MAX");
                     break;
                 case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
-                    command = string.Format(":CALC:MARK1:X {0}{1}", frequency, unit);
+                    command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":CALC:MARK1:X {0}{1}", frequency, unit);
                     this.WriteString(command);
                     break;
                 case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:

@@ -469,7 +469,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     SetResBWAuto();
                 else
                 {
-                    string cmd = string.Format("RB {0}{1}", bandwidth, unit);
+                    string cmd = string.Format(CultureInfo.InvariantCulture, "RB {0}{1}", bandwidth, unit);
                     WriteString(cmd);
                 }
             }
@@ -508,7 +508,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     SetVidBWAuto();
                 else
                 {
-                    string cmd = string.Format("VB {0}{1}", bandwidth, unit);
+                    string cmd = string.Format(CultureInfo.InvariantCulture, "VB {0}{1}", bandwidth, unit);
                     WriteString(cmd);
                 }
             }

@@ -891,7 +891,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     {
       // The frequency unit enum is appended by name, for example "1000MHZ" if that is the member
       // name.
-      string cmd = string.Format(":FREQ:CENT {0}{1}", Frequency, freqUnit);
+      string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:CENT {0}{1}", Frequency, freqUnit);
       this.WriteString(cmd);
     }
 
@@ -987,7 +987,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
     public void SetFreqSpan(double Frequency, SAFrequencyUnit freqUnit)
     {
-      string cmd = string.Format(":SPEC:FREQ:SPAN {0}{1}", Frequency, freqUnit);
+      string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SPEC:FREQ:SPAN {0}{1}", Frequency, freqUnit);
       this.WriteString(cmd);
     }
     
@@ -1035,7 +1035,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
           // The unit enum is written by its name directly after the number, so the enum names must
           // be valid unit suffixes.
-          cmd = string.Format(":CALC:SPEC:MARK1:X {0}{1}", frequency, unit);
+          cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":CALC:SPEC:MARK1:X {0}{1}", frequency, unit);
           this.WriteString(cmd);
           break;
         case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:
@@ -1101,12 +1101,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
     public void SetRefLevel(double value)
     {
-      string cmd = ":DISP:SPEC:WIND:TRAC:Y:RLEV " + value;
+      string cmd = ":DISP:SPEC:WIND:TRAC:Y:RLEV " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
       // In WCDMA or GSM mode the reference level is set through the input range command instead of
       // the spectrum display. Both checks query the instrument and reset the device to MS.
       if((this.IsInWCDMAMode())||IsInGSMMode())
       {
-        cmd = ":POW:RANG " + value;
+        cmd = ":POW:RANG " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
       }
       this.WriteString(cmd);
     }
@@ -1124,7 +1124,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         SetResBWAuto();
         return;
       }      
-      string cmd = string.Format(":SPEC:BAND {0}{1}", rbw, freqUnit);
+      string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":SPEC:BAND {0}{1}", rbw, freqUnit);
       this.WriteString(cmd);
     }
     

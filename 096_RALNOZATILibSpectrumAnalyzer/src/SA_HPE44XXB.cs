@@ -64,9 +64,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             try
             {
                 // The enum name is appended as the unit suffix with no space, so 100 with MHz
-                // gives ":FREQ:CENT 100MHz". string.Format uses the current culture, so the
-                // decimal separator follows the machine's culture settings.
-                string cmd = string.Format(":FREQ:CENT {0}{1}", frequency, freqUnit);
+                // gives ":FREQ:CENT 100MHz". string.Format uses the invariant culture, so the
+                // decimal separator is always a point.
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:CENT {0}{1}", frequency, freqUnit);
                 this.WriteString(cmd);
 
             }
@@ -90,7 +90,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format(":FREQ:SPAN {0}{1}", frequency, freqUnit);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:SPAN {0}{1}", frequency, freqUnit);
                 this.WriteString(cmd);
             }
             catch (Exception ex)
@@ -109,7 +109,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format(":FREQ:STAR {0}{1}", frequency, freqUnit);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STAR {0}{1}", frequency, freqUnit);
                 this.WriteString(cmd);
             }
             catch (Exception ex)
@@ -128,7 +128,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format(":FREQ:STOP {0}{1}", frequency, freqUnit);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STOP {0}{1}", frequency, freqUnit);
                 this.WriteString(cmd);
             }
             catch (Exception ex)
@@ -461,7 +461,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string cmd = string.Format(":DISP:WIND:TRAC:Y:RLEV {0}", value);
+                string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":DISP:WIND:TRAC:Y:RLEV {0}", value);
                 this.WriteString(cmd);
             }
             catch (Exception ex)
@@ -735,7 +735,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 }
                 else
                 {
-                    string cmd = string.Format(":BAND {0}{1}", bandwidth, unit);
+                    string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":BAND {0}{1}", bandwidth, unit);
                     this.WriteString(cmd);
                 }
             }
@@ -781,7 +781,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 }
                 else
                 {
-                    string cmd = string.Format(":BAND:VID {0}{1}", bandwidth, unit);
+                    string cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":BAND:VID {0}{1}", bandwidth, unit);
                     this.WriteString(cmd);
                 }
             }
@@ -1418,7 +1418,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         this.WriteString(":CALC:MARK1:MAX");
                         break;
                     case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
-                        cmd = string.Format(":CALC:MARK1:X {0}{1}", frequency, freqUnit);
+                        cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":CALC:MARK1:X {0}{1}", frequency, freqUnit);
                         this.WriteString(cmd);
                         break;
                     case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:

@@ -216,7 +216,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             // Unlike the frequency setters, no unit is appended. The instrument applies its own
             // default unit to the value.
-            WriteString(":RLEV " + value);
+            WriteString(":RLEV " + value.ToString(CultureInfo.InvariantCulture));
 
         }
 
@@ -233,7 +233,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString(":RLEV?");
             string z = ReadString();
             z = z.Remove(z.Length - 2);
-            return Convert.ToDouble(z);
+            return Convert.ToDouble(z, CultureInfo.InvariantCulture);
         }
 
         public double GetRefLevelOffset()

@@ -502,18 +502,18 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             switch (freqUnit)
             {
                 case SAFrequencyUnit.HZ:
-                    // The frequency value goes through default double formatting under the current
-                    // culture, so the number text depends on the machine locale.
-                    WriteString (cmdstr + Frequency + "HZ");
+                    // The frequency value is formatted with the invariant culture, so the number
+                    // text does not depend on the machine locale.
+                    WriteString (cmdstr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "HZ");
                     break;
                 case SAFrequencyUnit.KHZ:
-                    WriteString (cmdstr + Frequency + "KHZ");
+                    WriteString (cmdstr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "KHZ");
                     break;
                 case SAFrequencyUnit.MHZ:
-                    WriteString (cmdstr + Frequency + "MHZ");
+                    WriteString (cmdstr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "MHZ");
                     break;
                 case SAFrequencyUnit.GHZ:
-                    WriteString(cmdstr + Frequency + "GHZ");
+                    WriteString(cmdstr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "GHZ");
                     break;
                 default:
                     throw new ArgumentException("Unit not supported");                   
@@ -596,7 +596,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 // The unit argument is ignored and the value is sent unchecked; a span the set
                 // rejects is not detected here, since no instrument error is read back.
-                string cmdstr = string.Format("SPMSPAN {0}",Frequency);
+                string cmdstr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SPMSPAN {0}",Frequency);
                 WriteString(cmdstr);
             }
             catch (Exception ex)
@@ -640,7 +640,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             WriteString("SCRSEL SPMON");
             // The unit is written using the enum name, for example MHz, right after the number
             // with no space between them.
-            String str = String.Format("TFREQ {0}{1}",frequency,unit);
+            String str = String.Format(System.Globalization.CultureInfo.InvariantCulture, "TFREQ {0}{1}",frequency,unit);
             WriteString (str);//command to assign the marker frequency
             WriteString("ZMKR_SPM ON");
             WriteString("SWP"); //Start the sweep
@@ -654,7 +654,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         public void SetRefLevel(double value)
         {
-            WriteString("ILVL " + value);
+            WriteString("ILVL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public void SetResBW(double rbw, SAFrequencyUnit freqUnit)
@@ -684,7 +684,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 if (rbwcheck)
                 {
                     // Formats the kHz enum name straight onto the value, for example SPMRBW 30KHz.
-                    string cmdstr = string.Format("SPMRBW {0}{1}", value, SAFrequencyUnit.KHZ);
+                    string cmdstr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "SPMRBW {0}{1}", value, SAFrequencyUnit.KHZ);
                     WriteString(cmdstr);
                 }
                 else

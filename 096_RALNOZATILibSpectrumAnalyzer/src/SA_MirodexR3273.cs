@@ -211,7 +211,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("CF "+Frequency.ToString()+ SAFrequencyUnitToString(freqUnit));
+                SendCommand("CF "+Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture)+ SAFrequencyUnitToString(freqUnit));
             }
             catch (Exception err)
             {
@@ -224,7 +224,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("SP " + Frequency.ToString() + SAFrequencyUnitToString(freqUnit));
+                SendCommand("SP " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + SAFrequencyUnitToString(freqUnit));
             }
             catch (Exception err)
             {
@@ -237,7 +237,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("FA "+Frequency.ToString()+SAFrequencyUnitToString(freqUnit));
+                SendCommand("FA "+Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture)+SAFrequencyUnitToString(freqUnit));
             }
             catch (Exception err)
             {
@@ -250,7 +250,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("FB " + Frequency.ToString() + SAFrequencyUnitToString(freqUnit));
+                SendCommand("FB " + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + SAFrequencyUnitToString(freqUnit));
             }
             catch (Exception err)
             {
@@ -513,7 +513,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("RL "+value.ToString());
+                SendCommand("RL "+value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception err)
             {
@@ -680,7 +680,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("RB "+rbw.ToString()+SAFrequencyUnitToString(freqUnit));
+                SendCommand("RB "+rbw.ToString(System.Globalization.CultureInfo.InvariantCulture)+SAFrequencyUnitToString(freqUnit));
             }
             catch (Exception err)
             {
@@ -722,7 +722,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                SendCommand("VB "+videoBW.ToString()+SAFrequencyUnitToString(unit));
+                SendCommand("VB "+videoBW.ToString(System.Globalization.CultureInfo.InvariantCulture)+SAFrequencyUnitToString(unit));
             }
             catch (Exception err)
             {
@@ -1147,10 +1147,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     case SAAbsolutePosition.AbsStartFreq:
                         // Positions the marker at the value GetStartFreq returns, which is in
                         // MHz, hence the MZ unit.
-                        SendCommand("MK " + GetStartFreq().ToString() + "MZ");
+                        SendCommand("MK " + GetStartFreq().ToString(System.Globalization.CultureInfo.InvariantCulture) + "MZ");
                         break;
                     case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
-                        SendCommand("MK " + frequency.ToString() + SAFrequencyUnitToString(unit));
+                        SendCommand("MK " + frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + SAFrequencyUnitToString(unit));
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Absolute Position", absolutePosition, "Unsupported absolute position");

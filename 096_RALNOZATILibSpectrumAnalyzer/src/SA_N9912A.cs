@@ -628,16 +628,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             switch (freqUnit)
             {
                 case SAFrequencyUnit.HZ:
-                    WriteString(rawStr + Frequency + " Hz;*OPC?");
+                    WriteString(rawStr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Hz;*OPC?");
                     break;
                 case SAFrequencyUnit.KHZ:
-                    WriteString(rawStr + Frequency + " KHz;*OPC?");
+                    WriteString(rawStr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " KHz;*OPC?");
                     break;
                 case SAFrequencyUnit.MHZ:
-                    WriteString(rawStr + Frequency + " MHz;*OPC?");
+                    WriteString(rawStr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " MHz;*OPC?");
                     break;
                 case SAFrequencyUnit.GHZ:
-                    WriteString(rawStr + Frequency + " GHz;*OPC?");
+                    WriteString(rawStr + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + " GHz;*OPC?");
                     break;
                 default:
                     throw new ArgumentException("Unit not supported");
@@ -911,7 +911,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             // freqUnit is written by its enum name right after the number with no space, for
             // example "10MHz".
-            string rawStr = string.Format(":FREQ:SPAN {0}{1}", Frequency, freqUnit);
+            string rawStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:SPAN {0}{1}", Frequency, freqUnit);
             WriteString(rawStr);
         }
 
@@ -1045,7 +1045,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             SetSAMode();
             WriteString("*CLS;*OPC?");
             ReadString();
-            string rawStr = string.Format(":DISP:WIND:TRAC:Y:RLEV {0};*OPC?", value);
+            string rawStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":DISP:WIND:TRAC:Y:RLEV {0};*OPC?", value);
             WriteString(rawStr);
             ReadString();
             CheckForError();
@@ -1064,7 +1064,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             SetSAMode();
             WriteString("*CLS");
-            string rawStr = string.Format(":BAND:RES {0} {1}", rbw, freqUnit);
+            string rawStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":BAND:RES {0} {1}", rbw, freqUnit);
             WriteString(rawStr);
             CheckForError();
         }
@@ -1091,7 +1091,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public void SetStartFreq(double Frequency, SAFrequencyUnit freqUnit)
         {
             WriteString("*CLS");
-            string rawStr = string.Format(":FREQ:STAR {0} {1}", Frequency, freqUnit);
+            string rawStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STAR {0} {1}", Frequency, freqUnit);
             WriteString(rawStr);
             CheckForError();        
         }
@@ -1099,7 +1099,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public void SetStopFreq(double Frequency, SAFrequencyUnit freqUnit)
         {
             WriteString("*CLS");
-            string rawStr = string.Format(":FREQ:STOP {0} {1}", Frequency, freqUnit);
+            string rawStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STOP {0} {1}", Frequency, freqUnit);
             WriteString(rawStr);
             CheckForError();
         }
@@ -1136,7 +1136,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             SetSAMode();
             WriteString("*CLS");
-            string rawStr = string.Format("BAND:VID {0} {1}", videoBW, unit);
+            string rawStr = string.Format(System.Globalization.CultureInfo.InvariantCulture, "BAND:VID {0} {1}", videoBW, unit);
             WriteString(rawStr);
             CheckForError();
         }
@@ -1219,10 +1219,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 case SAAbsolutePosition.CENTER_FREQ:
                     // GetCenterFreq returns MHz, so the MHZ suffix keeps the value in the same
                     // unit.
-                    WriteString(":CALC:MARK1:X " + GetCenterFreq() + " MHZ");
+                    WriteString(":CALC:MARK1:X " + GetCenterFreq().ToString(System.Globalization.CultureInfo.InvariantCulture) + " MHZ");
                     break;
                 case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
-                    _cmd = string.Format(":CALC:MARK1:X {0}{1}", frequency, unit);
+                    _cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":CALC:MARK1:X {0}{1}", frequency, unit);
                     WriteString(_cmd);
                     break;
                 case SAAbsolutePosition.USER_DEFINED_TRACE_BIN:

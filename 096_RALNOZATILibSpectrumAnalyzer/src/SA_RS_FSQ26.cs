@@ -752,16 +752,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 switch (freqUnit)
                 {
                     case SAFrequencyUnit.HZ:
-                        WriteString(command + Frequency + "Hz");
+                        WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "Hz");
                         break;
                     case SAFrequencyUnit.KHZ:
-                        WriteString(command + Frequency + "KHz");
+                        WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "KHz");
                         break;
                     case SAFrequencyUnit.MHZ:
-                        WriteString(command + Frequency + "MHz");
+                        WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "MHz");
                         break;
                     case SAFrequencyUnit.GHZ:
-                        WriteString(command + Frequency + "GHz");
+                        WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "GHz");
                         break;
                     default:
                         throw new ArgumentException("Unit not supported");
@@ -814,7 +814,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             try
             {
                 // The enum name is appended directly, for example "FREQ:SPAN 10MHz".
-                command = String.Format("FREQ:SPAN {0}{1}", Frequency, freqUnit);
+                command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:SPAN {0}{1}", Frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception e)
@@ -875,7 +875,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     WriteString("CALC:MARK:MAX:AUTO ON");
                     break;
                 case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
-                    command = string.Format("CALC:MARK:X {0}{1}", frequency, unit);
+                    command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "CALC:MARK:X {0}{1}", frequency, unit);
                     WriteString(command);
                     break;
                 case SAAbsolutePosition.FrequencyChannelNumber:
@@ -962,7 +962,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                WriteString("DISP:TRAC:Y:RLEV " + value);
+                WriteString("DISP:TRAC:Y:RLEV " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception e)
             {
@@ -996,7 +996,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 }
                 else
                 {
-                    command = String.Format("BAND:RES {0} {1}", rbw, freqUnit);
+                    command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "BAND:RES {0} {1}", rbw, freqUnit);
                     WriteString(command);
                 }
             }
@@ -1041,7 +1041,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string command;
             try
             {
-                command = String.Format("FREQ:STAR {0}{1}", Frequency, freqUnit);
+                command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:STAR {0}{1}", Frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception e)
@@ -1056,7 +1056,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string command;
             try
             {
-                command = String.Format("FREQ:STOP {0}{1}", Frequency, freqUnit);
+                command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:STOP {0}{1}", Frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception e)
@@ -1128,7 +1128,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string command;
             try
             {
-                command = String.Format("BAND:VID {0}{1}", videoBW, unit);
+                command = String.Format(System.Globalization.CultureInfo.InvariantCulture, "BAND:VID {0}{1}", videoBW, unit);
                 WriteString(command);
 
             }

@@ -559,16 +559,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 switch (freqUnit)
                 {
                     case SAFrequencyUnit.HZ:
-                        this.WriteString(command + Frequency + "Hz");
+                        this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "Hz");
                         break;
                     case SAFrequencyUnit.KHZ:
-                        this.WriteString(command + Frequency + "KHz");
+                        this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "KHz");
                         break;
                     case SAFrequencyUnit.MHZ:
-                        this.WriteString(command + Frequency + "MHz");
+                        this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "MHz");
                         break;
                     case SAFrequencyUnit.GHZ:
-                        this.WriteString(command + Frequency + "GHz");
+                        this.WriteString(command + Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture) + "GHz");
                         break;
                     default:
                         throw new ArgumentException("Unit not supported");
@@ -613,7 +613,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 // Formatting an enum writes its member name, so the suffix is the SAFrequencyUnit
                 // name, e.g. 20 with MHz sends "FREQ:SPAN 20MHz". The start, stop, RBW, VBW and
                 // marker setters rely on the same naming.
-                string command = string.Format("FREQ:SPAN {0}{1}", Frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:SPAN {0}{1}", Frequency, freqUnit);
                 this.WriteString(command);
             }
             catch (Exception ex) { ex.Source = Header + "SetFreqSpan " + ex.Source; throw ex; }
@@ -672,7 +672,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     this.WriteString("CALC:MARK:MIN:AUTO ON");
                     break;
                 case SAAbsolutePosition.Absolute:
-                    position = string.Format("CALC:MARK:X {0}{1}", frequency, unit);
+                    position = string.Format(System.Globalization.CultureInfo.InvariantCulture, "CALC:MARK:X {0}{1}", frequency, unit);
                     this.WriteString(position);
                     break;
                 case SAAbsolutePosition.MANUAL:
@@ -751,7 +751,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             const string Command = "DISP:TRAC:Y:RLEV ";
             try
             {
-                this.WriteString(Command + value);
+                this.WriteString(Command + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (Exception ex) { ex.Source = Header + "SetRefLevel " + ex.Source; throw ex; }
         }
@@ -774,7 +774,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 if (rbw == 0) SetResBWAuto();
                 else
                 {
-                    string command = string.Format("BAND {0}{1}", rbw, freqUnit);
+                    string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "BAND {0}{1}", rbw, freqUnit);
                     this.WriteString(command);
                 }
             }
@@ -811,7 +811,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format("FREQ:STAR {0}{1}", Frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:STAR {0}{1}", Frequency, freqUnit);
                 this.WriteString(command);
             }
             catch (Exception ex) { ex.Source = Header + "SetStartFreq " + ex.Source; throw ex; }
@@ -821,7 +821,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format("FREQ:STOP {0}{1}", Frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "FREQ:STOP {0}{1}", Frequency, freqUnit);
                 this.WriteString(command);
             }
             catch (Exception ex)
@@ -877,7 +877,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format("BAND:VID {0}{1}", videoBW, unit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, "BAND:VID {0}{1}", videoBW, unit);
                 this.WriteString(command);
             }
             catch (Exception ex) { ex.Source = Header + "SetVidBW " + ex.Source; throw ex; }

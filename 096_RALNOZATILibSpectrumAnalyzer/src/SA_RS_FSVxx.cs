@@ -22,9 +22,9 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                // The value goes out with the current culture's number format and the enum name as
+                // The value goes out with the invariant culture's number format and the enum name as
                 // the unit suffix, so an enum name such as MHz becomes ":FREQ:CENT 900MHz".
-                string command = string.Format(":FREQ:CENT {0}{1}", frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:CENT {0}{1}", frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -40,7 +40,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format(":FREQ:SPAN {0}{1}", frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:SPAN {0}{1}", frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -54,7 +54,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format(":FREQ:STAR {0}{1}", frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STAR {0}{1}", frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -67,7 +67,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format(":FREQ:STOP {0}{1}", frequency, freqUnit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":FREQ:STOP {0}{1}", frequency, freqUnit);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -347,7 +347,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         {
             try
             {
-                string command = string.Format(":DISP:WIND:TRAC:Y:RLEV {0}", value);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":DISP:WIND:TRAC:Y:RLEV {0}", value);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -577,7 +577,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     return;
                 }
 
-                string command = string.Format(":BAND {0}{1}", bandwidth, unit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":BAND {0}{1}", bandwidth, unit);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -614,7 +614,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     return;
                 }
 
-                string command = string.Format(":BAND:VID {0}{1}", bandwidth, unit);
+                string command = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":BAND:VID {0}{1}", bandwidth, unit);
                 WriteString(command);
             }
             catch (Exception ex)
@@ -1128,7 +1128,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
                     case SAAbsolutePosition.USER_DEFINED_FREQUENCY:
                         {
-                            com = string.Format(":CALC:MARK1:X {0}{1}", frequency, freqUnit);
+                            com = string.Format(System.Globalization.CultureInfo.InvariantCulture, ":CALC:MARK1:X {0}{1}", frequency, freqUnit);
                             this.WriteString(com);
                             break;
                         }

@@ -464,7 +464,7 @@ namespace RALNOZA.TILib.WiGigTester
             {
                 if (((portMask >> 0) & 1) != 0)
                 {
-                    commands.Append(_scpiDataSeparatorToken).Append(value);
+                    commands.Append(_scpiDataSeparatorToken).Append(value.ToString(CultureInfo.InvariantCulture));
                 }
                 portMask >>= 1;
             }
@@ -617,10 +617,10 @@ namespace RALNOZA.TILib.WiGigTester
         {
             string Cmd1, Cmd2;
             // GHz is converted to Hz. For example, 60.48 GHz becomes 60480000000.
-            Cmd1 = ":QCOM:WIGig:SOURce:FREQuency:CENTer " + _activeDutPortMask + "," + (frequencyGHz * 1e9).ToString() + _scpiConcatenationToken;
+            Cmd1 = ":QCOM:WIGig:SOURce:FREQuency:CENTer " + _activeDutPortMask + "," + (frequencyGHz * 1e9).ToString(CultureInfo.InvariantCulture) + _scpiConcatenationToken;
             SendCommand(Cmd1);
 
-            Cmd2 = ":QCOM:WIGig:SOURce:POWer:LEVel " + _activeDutPortMask + "," + signalLevelDbm.ToString() + _scpiConcatenationToken;
+            Cmd2 = ":QCOM:WIGig:SOURce:POWer:LEVel " + _activeDutPortMask + "," + signalLevelDbm.ToString(CultureInfo.InvariantCulture) + _scpiConcatenationToken;
             SendCommand(Cmd2);
             // The error queue is checked after the level command. The frequency command's errors
             // are also still in the queue at that point.
@@ -1232,7 +1232,7 @@ namespace RALNOZA.TILib.WiGigTester
 
             SendCommand("QCOM:WIG:SENSe:PARameters 1,'WIFI_11AD_MCS" + mcs + "'");
             SendCommand("QCOM:WIG:SENSe:FREQuency:CENTer 1," + freqHz);
-            SendCommand("QCOM:WIG:SENSe:POWer:REFerence:LEVel 1," + powerLevelDbm);
+            SendCommand("QCOM:WIG:SENSe:POWer:REFerence:LEVel 1," + powerLevelDbm.ToString(CultureInfo.InvariantCulture));
             SendCommand("QCOM:WIG:SENSe:TRIGger:LEVel 1," + vsaTriggerLevelOffsetDbr);
             SendCommand("QCOM:WIG:SENSe:AVERage:COUNt 1," + vsaAverages);
 
@@ -1366,7 +1366,7 @@ namespace RALNOZA.TILib.WiGigTester
             SendCommand(command);
             command = string.Format("QCOM:WIG:SENSe:FREQuency:CENTer {0},{1}", SensePort, freqHz);
             SendCommand(command);
-            string cmd = string.Format("QCOM:WIG:SENSe:POWer:REFerence:LEVel {0},{1}", SensePort, powerLevelDbm);
+            string cmd = string.Format(CultureInfo.InvariantCulture, "QCOM:WIG:SENSe:POWer:REFerence:LEVel {0},{1}", SensePort, powerLevelDbm);
             SendCommand(cmd);
             command = string.Format("QCOM:WIG:SENSe:TRIGger:LEVel {0},{1}", SensePort, vsaTriggerLevelOffsetDbr);
             SendCommand(command);
@@ -1375,7 +1375,7 @@ namespace RALNOZA.TILib.WiGigTester
             double value = 1.76;
             string unit = "Ghz";
             // The analyzer span is fixed at 1.76 GHz for this setup.
-            command = string.Format("QCOM:WIGig:SENSe:SPECtrum:SPAN {0},{1}{2}", SensePort, value, unit);
+            command = string.Format(CultureInfo.InvariantCulture, "QCOM:WIGig:SENSe:SPECtrum:SPAN {0},{1}{2}", SensePort, value, unit);
             SendCommand(command);
 
             // Set the units to microseconds for dwell
@@ -1646,7 +1646,7 @@ namespace RALNOZA.TILib.WiGigTester
                 string response = SendReceiveQuery(cmd, 6000);
                 string[] CenterFreq = response.Split(',');
 
-                return Convert.ToDouble(CenterFreq[2]);
+                return Convert.ToDouble(CenterFreq[2], CultureInfo.InvariantCulture);
             }
             catch (Exception err)
             {
@@ -1666,7 +1666,7 @@ namespace RALNOZA.TILib.WiGigTester
                 string response = SendReceiveQuery(cmd, 6000);
                 string[] Span = response.Split(',');
 
-                return Convert.ToDouble(Span[2]);
+                return Convert.ToDouble(Span[2], CultureInfo.InvariantCulture);
             }
             catch (Exception err)
             {
@@ -1686,7 +1686,7 @@ namespace RALNOZA.TILib.WiGigTester
                 string response = SendReceiveQuery(cmd, 6000);
                 string[] frequency = response.Split(',');
 
-                return Convert.ToDouble(frequency[2]);
+                return Convert.ToDouble(frequency[2], CultureInfo.InvariantCulture);
             }
             catch (Exception err)
             {
@@ -1726,7 +1726,7 @@ namespace RALNOZA.TILib.WiGigTester
                 string response = SendReceiveQuery(cmd, 6000);
                 string[] rbw = response.Split(',');
 
-                return Convert.ToDouble(rbw[2]);
+                return Convert.ToDouble(rbw[2], CultureInfo.InvariantCulture);
             }
             catch (Exception err)
             {
@@ -1758,7 +1758,7 @@ namespace RALNOZA.TILib.WiGigTester
         {
             try
             {
-                string command = string.Format("QCOM:WIGig:SENSe:CW:POWer:REFerence:LEVel {0},{1}", _activeDutPortMask, refLevel);
+                string command = string.Format(CultureInfo.InvariantCulture, "QCOM:WIGig:SENSe:CW:POWer:REFerence:LEVel {0},{1}", _activeDutPortMask, refLevel);
 
                 // Example: QCOM:WIGig:SENSe:CW:POWer:REFerence:LEVel 1,-30<LF>
                 SendCommand(command);
@@ -1794,7 +1794,7 @@ namespace RALNOZA.TILib.WiGigTester
         {
             try
             {
-                string command = string.Format("QCOM:WIG:SENSe:FREQuency:CENTer {0},{1}{2}", _activeDutPortMask, Frequency, freqUnit);
+                string command = string.Format(CultureInfo.InvariantCulture, "QCOM:WIG:SENSe:FREQuency:CENTer {0},{1}{2}", _activeDutPortMask, Frequency, freqUnit);
                 SendCommand(command);
             }
             catch (Exception err)
@@ -1812,7 +1812,7 @@ namespace RALNOZA.TILib.WiGigTester
         {
             try
             {
-                string command = string.Format("QCOM:WIGig:SENSe:SPECtrum:SPAN {0},{1}{2}", _activeDutPortMask, Frequency, freqUnit);
+                string command = string.Format(CultureInfo.InvariantCulture, "QCOM:WIGig:SENSe:SPECtrum:SPAN {0},{1}{2}", _activeDutPortMask, Frequency, freqUnit);
                 SendCommand(command);
             }
             catch (Exception err)
@@ -1843,7 +1843,7 @@ namespace RALNOZA.TILib.WiGigTester
                         break;
                     case WiGigAbsolutePosition.USER_DEFINED_FREQUENCY:
                         {
-                            string command = string.Format("QCOM:WIGig:SENSe:SPECtrum:MARKer:FREQuency {0},{1}{2}", _activeDutPortMask, frequency, unit);
+                            string command = string.Format(CultureInfo.InvariantCulture, "QCOM:WIGig:SENSe:SPECtrum:MARKer:FREQuency {0},{1}{2}", _activeDutPortMask, frequency, unit);
                             SendCommand(command);
                         }
                         break;
@@ -1881,7 +1881,7 @@ namespace RALNOZA.TILib.WiGigTester
         {
             try
             {
-                string command = string.Format("QCOM:WIGig:SENSe:SPECtrum:RBW {0},{1}{2}", _activeDutPortMask, rbw, freqUnit);
+                string command = string.Format(CultureInfo.InvariantCulture, "QCOM:WIGig:SENSe:SPECtrum:RBW {0},{1}{2}", _activeDutPortMask, rbw, freqUnit);
                 SendCommand(command);
             }
             catch (Exception err)
