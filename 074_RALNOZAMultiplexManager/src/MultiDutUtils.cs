@@ -427,10 +427,11 @@ namespace RALNOZA.MultiplexManager
             List<string> fields = new List<string>();
             char[] quoteChars = "'\"".ToCharArray();
 
-            /* Keep the non empty matches and strip the quotation marks around them */
+            /* Keep the matches that start a field (at the row start or right after a comma), so
+               empty fields stay, and strip the quotation marks around them */
             while (fieldMatch.Success)
             {
-                if (fieldMatch.Value != string.Empty)
+                if (fieldMatch.Index == 0 || rowData[fieldMatch.Index - 1] == ',')
                 {
                     // Trim strips all leading and trailing quote characters, including quotes that
                     // belong to the value.

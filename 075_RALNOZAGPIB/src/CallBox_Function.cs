@@ -108,7 +108,7 @@ namespace RALNOZA.GPIB
                     _gpib.WriteString("CALC:SMON:MARK:PEAK:MAX");
                     _gpib.WriteString("CALC:SMON:MARKER1:AMPL?");
                     receiveData = _gpib.ReadString(true);
-                    power = Convert.ToDouble(receiveData);
+                    power = Convert.ToDouble(receiveData, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 else
@@ -140,7 +140,7 @@ namespace RALNOZA.GPIB
                     strarr = receiveData.Split(',');
                     for (i = 0; i < strarr.Length; i++)
                     {
-                        amplitude[i] = Convert.ToDouble(strarr[i]);
+                        amplitude[i] = Convert.ToDouble(strarr[i], System.Globalization.CultureInfo.InvariantCulture);
                     }
                     for (i = 0; i < strarr.Length; i++)
                     {
@@ -306,7 +306,7 @@ namespace RALNOZA.GPIB
                 for (i = 0; i < arr.Length; i++)
                 {
                     // Trace values are scaled by 0.01, so a reading of -2350 becomes -23.5 dB.
-                    amplitude[i] = (double)(double.Parse(arr[i]) * 0.01);
+                    amplitude[i] = (double)(double.Parse(arr[i], System.Globalization.CultureInfo.InvariantCulture) * 0.01);
                 }
                 for (i = 0; i < arr.Length; i++)
                 {

@@ -161,7 +161,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 // The order of the calls below does not matter for the final state. Only the
                 // positions left at the end define the route.
@@ -201,7 +202,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_1, (int)IRFSwitch.SwitchPos.Position_2);
                 IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_4, (int)IRFSwitch.SwitchPos.Position_1);
@@ -236,7 +238,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 
                 // Direct and Amplified differ only in Switch_2 and Switch_3: Direct uses
                 // Position_2 and Position_1, Amplified uses Position_1 and Position_2.
@@ -272,7 +275,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
 
                 IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_1, (int)IRFSwitch.SwitchPos.Position_1);
@@ -308,7 +312,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 
                 // Switch_2 and Switch_3 are flipped relative to the direct path. Switch_7 at
                 // Position_2 makes this the signaling variant.
@@ -344,7 +349,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_1, (int)IRFSwitch.SwitchPos.Position_1);
                 IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_2, (int)IRFSwitch.SwitchPos.Position_1);
@@ -380,7 +386,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 
 			 	// Switch_5 at Position_2 sends the DUT to the analyzer side rather than to a
 			 	// tester. Switch_6 and Switch_8 then choose the direct or amplified leg.
@@ -417,7 +424,8 @@ namespace RALNOZA.CTE.WPAN_15p4TestSuite
 
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 
 			 	IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_1, (int)IRFSwitch.SwitchPos.Position_1);
 			 	IRFSwitchBox.SetSwitchPosition((int)IRFSwitch.SwitchN.Switch_2, (int)IRFSwitch.SwitchPos.Position_2);
