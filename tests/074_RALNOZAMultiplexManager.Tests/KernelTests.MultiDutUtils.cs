@@ -28,5 +28,23 @@ namespace RALNOZAMultiplexManager.Tests
             RALNOZA.QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable("BANDS", out value);
             Assert.Equal("GSM", value);
         }
+
+        [Theory]
+        [InlineData("PORTS=\"C0_WCDMA_TX0\" BANDS=\"B5\" CALDB_TX_PATH_ID=\"3\" CALDB_RX_PATH_ID=\"4\"", "CDMA", "0")]   // a WCDMA route is no CDMA route
+        [InlineData("PORTS=\"C0_GSM_TX0\" BANDS=\"B8\"", "BANDS", "B8")]   // a route without cal path IDs keeps its columns
+        public void ACsvRowCarriesTheRoutesOwnValues(string route, string name, string expected)
+        {
+            Directory.CreateDirectory("C:/talvavan");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("PORTS=\"C0_GSM_TX0\" BANDS=\"GSM\" CALDB_TX_PATH_ID=\"3\" CALDB_RX_PATH_ID=\"4\"", route));
+            RALNOZA.QTMDotNetKernelInterface.GlobalVariable.SetGlobalVariable("MULTIPLEX_MANAGER_CONFIG_FILE", file);
+
+            Run("RALNOZA.MultiplexManager.MultiDutUtils.CreateCSVFile");
+            Run("RALNOZA.MultiplexManager.MultiDutUtils.ReadCSVFile", "skipHeader", "True");
+            Run("RALNOZA.MultiplexManager.MultiDutUtils.GetNextRowData", "gotoNextRow", "True");
+
+            string value;
+            RALNOZA.QTMDotNetKernelInterface.GlobalVariable.GetGlobalVariable(name, out value);
+            Assert.Equal(expected, value);
+        }
     }
 }

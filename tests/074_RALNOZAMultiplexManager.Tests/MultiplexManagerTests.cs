@@ -110,6 +110,40 @@ namespace RALNOZAMultiplexManager.Tests
             Assert.Equal("11,31:12,32", MultiplexManagerStatic.GetGlobalVariable("MM_Paths_For_AntNumbers"));
         }
 
+        [Theory]
+        [InlineData(2, "3,11")]   // DUT 2 on path 2: the second segment of each route
+        [InlineData(3, "1,9")]    // DUT 3 on path 1
+        public void SetPortsPathsGlobalVariablePublishesThePortsOfTheDutsPath(int dut, string ports)
+        {
+            WriteConfig("MCI_EVNEZO_SCPI.dll", "<DUT ID=\"2\"><MULTIPLEXER_IDS>1</MULTIPLEXER_IDS><MULTIPLEXER_PATHS>2</MULTIPLEXER_PATHS></DUT>" +
+                "<DUT ID=\"3\"><MULTIPLEXER_IDS>1</MULTIPLEXER_IDS><MULTIPLEXER_PATHS>1</MULTIPLEXER_PATHS></DUT>");
+
+            Assert.True(mm.SetPorsPathsGlobalVariable(Params, file, dut));
+
+            Assert.Equal(ports, MultiplexManagerStatic.GetGlobalVariable("MM_Ports_For_AntNumbers"));
+        }
+
+        [Fact]
+        public void SwitchPathSwitchesEveryMultiplexerOfTheDut()
+        {
+            string second = "TCPIP0::127.0.0.1::" + Guid.NewGuid().ToString("N") + "::INSTR";
+            string mux = "<DRIVER_DLL>MCI_EVNEZO_SCPI.dll</DRIVER_DLL><BUS_CONFIG>{0}</BUS_CONFIG><ROUTING_CONFIG PORTS=\"C0_GSM_TX0\">{1}</ROUTING_CONFIG>";
+            File.WriteAllText(file, "<root><MULTI_DUT_CONFIG><MULTIPLEXERS>" +
+                "<MULTIPLEXER ID=\"1\">" + string.Format(mux, resource, "1:2;3:4") + "</MULTIPLEXER>" +
+                "<MULTIPLEXER ID=\"2\">" + string.Format(mux, second, "5:6;7:8") + "</MULTIPLEXER>" +
+                "</MULTIPLEXERS><GROUPS><GROUP ID=\"1\">" +
+                "<DUT ID=\"1\"><MULTIPLEXER_IDS>1,2</MULTIPLEXER_IDS><MULTIPLEXER_PATHS>1,2</MULTIPLEXER_PATHS></DUT>" +
+                "</GROUP></GROUPS></MULTI_DUT_CONFIG></root>");
+
+            Assert.True(mm.SwitchPath(Params, file, 1, "C0_GSM_TX0", ""));
+
+            Assert.Equal("(@1) (@2)", Closed());
+            Visa32 visa = new Visa32 { Resource = second };
+            visa.WriteString("QCOM:SENS:ROUT:PORT:CLOS?");
+            Assert.Equal("(@7)\n", visa.ReadString());
+            visa.Close();
+        }
+
         [Fact]
         public void GetDutAndGroupIDsListsTheConfiguration()
         {
@@ -130,6 +164,27 @@ namespace RALNOZAMultiplexManager.Tests
             string duts, groups;
             Assert.False(mm.GetDutAndGroupIDs(Params, file, out duts, out groups));
             Assert.False(mm.SwitchPath(Params, file, 1, "C0_LTE_TX0", ""));
+        }
+
+        [Fact]
+        public void ADutThatTimedOutWaitingLeavesTheQueue()
+        {
+            WriteConfig("MCI_EVNEZO_SCPI.dll", "<DUT ID=\"2\"><MULTIPLEXER_IDS>1</MULTIPLEXER_IDS><MULTIPLEXER_PATHS>2</MULTIPLEXER_PATHS></DUT>" +
+                "<DUT ID=\"3\"><MULTIPLEXER_IDS>1</MULTIPLEXER_IDS><MULTIPLEXER_PATHS>1</MULTIPLEXER_PATHS></DUT>");
+            try
+            {
+                Assert.True(mm.LockResource(Params, file, 1, 5));
+                Assert.False(mm.LockResource(Params, file, 2, 1));
+                Assert.True(mm.UnlockResource(Params, file, 1));
+
+                // DUT 2 gave up waiting, so it is not handed the lock: DUT 3 takes it at once.
+                Assert.True(mm.LockResource(Params, file, 3, 1));
+            }
+            finally
+            {
+                mm.UnlockResource(Params, file, 3);
+                mm.UnlockResource(Params, file, 2);
+            }
         }
 
         [Fact]

@@ -44,6 +44,66 @@ namespace RALNOZAGPIB.Tests
         }
 
         [Fact]
+        public void Gsm850SelectsThe850Band()
+        {
+            Assert.True(callBox.CallBox_Init(Address, 0));
+
+            double power;
+            callBox.AG8960_FetchPower(CallBox_Function.rf_mode_type.GSM850, 128, out power);
+
+            Assert.Equal("GSM850", Query("CALL:CELL:BAND:SEL?"));
+        }
+
+        /// <summary>Reads under a locale whose decimal mark is the comma, as a German station's is.</summary>
+        private static double OnACommaDecimalLocale(Func<double> read)
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                return read();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ADotDecimalReplyReadsTheSameOnACommaDecimalLocale()
+        {
+            bench.WriteString("CALC:SMON:MARKER1:AMPL -20.5");
+            bench.WriteString("CALC:SMON:MARKER1:AMPL?");
+
+            Assert.Equal(-20.5, OnACommaDecimalLocale(() => bench.ReadNumeric()));
+        }
+
+        [Fact]
+        public void ThePeakPowerReadsTheSameOnACommaDecimalLocale()
+        {
+            bench.WriteString("CALC:SMON:MARKER1:AMPL -20.5");
+            Assert.True(callBox.CallBox_Init(Address, 0));
+
+            Assert.Equal(-20.5, OnACommaDecimalLocale(() =>
+            {
+                double power;
+                callBox.AG8960_FetchPower(CallBox_Function.rf_mode_type.DCS1800, 512, out power);
+                return power;
+            }));
+        }
+
+        [Fact]
+        public void ATimeoutSetWhileClosedIsAppliedWhenTheDeviceOpens()
+        {
+            var device = new NIGPIB(0, Address);
+            device.IOTimeout = TimeSpan.FromSeconds(3);
+
+            device.WriteString("*RST");
+
+            Assert.Equal(TimeSpan.FromSeconds(3), device.IOTimeout);
+        }
+
+        [Fact]
         public void SumsTheWlanTraceInLinearPowerAtTheChannelFrequency()
         {
             bench.WriteString("FETC:SMON:TRAC +0,-3,-3");

@@ -40,6 +40,8 @@ namespace RALNOZAGPIB.Tests
         [Theory]
         [InlineData(CallBox_Function.rf_mode_type.WLAN, 6, true, "2437MHz", 1.5657299295930394)]
         [InlineData(CallBox_Function.rf_mode_type.GSM900, 10, true, "892MHz", 0.4697217644229096)]
+        [InlineData(CallBox_Function.rf_mode_type.GSM850, 128, true, "824.2MHz", 0.4697217644229096)]
+        [InlineData(CallBox_Function.rf_mode_type.GSM900, 1023, true, "889.8MHz", 0.4697217644229096)]
         [InlineData(CallBox_Function.rf_mode_type.DCS1800, 886, false, null, 0)]
         public void SumsTheSweptTraceAtTheChannelFrequency(CallBox_Function.rf_mode_type mode, int channel, bool taken, string freq, double gain)
         {

@@ -106,6 +106,17 @@ namespace QTMToolKit.Tests
         }
 
         [Fact]
+        public void AnEmptyCellKeepsTheCellsAfterItInTheirColumns()
+        {
+            string csv = Path.Combine(folder, "limits.csv");
+            File.WriteAllLines(csv, new[] { "Band,Low,High", "B7,,22" });
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, Run("RALNOZA.QTMToolKit.Tools.CSVFileHandler.GetCellValueFromKey", out results,
+                "CSVFileName", csv, "csvKeyColumnName", "Band", "csvKeyValue", "B7", "csvValueColumnName", "High"));
+            Assert.Equal("22", Output(results, "cellValue"));
+        }
+
+        [Fact]
         public void AnEnvironmentVariableSetInOneStepIsReadInTheNext()
         {
             object[,] results;

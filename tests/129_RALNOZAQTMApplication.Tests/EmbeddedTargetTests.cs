@@ -133,6 +133,43 @@ namespace QTMApplication.Tests
             }
         }
 
+        /// <summary>The device's answer to Add CTS DLL comes in two packets a moment apart: the client reads it whole.</summary>
+        [Fact]
+        public void AReplySplitAcrossPacketsIsReadWhole()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            var device = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var connection = listener.AcceptTcpClient())
+                {
+                    var stream = connection.GetStream();
+                    stream.Read(new byte[EmbeddedClient.MAX_MSG_SIZE], 0, EmbeddedClient.MAX_MSG_SIZE);
+                    foreach (string packet in new[] { "<Root><Msg>1</Msg><Test>Mea", "sure</Test></Root>" })
+                    {
+                        stream.Write(System.Text.Encoding.ASCII.GetBytes(packet), 0, packet.Length);
+                        System.Threading.Thread.Sleep(300);
+                    }
+                }
+            });
+            var client = new EmbeddedClient { Configuration = new System.Collections.ArrayList { "IpAddress#127.0.0.1", "PortNumber#" + port, "Timeout#30" } };
+            try
+            {
+                Assert.True(client.Connect());
+                string tests = "", result = "";
+                client.LoadTestDLL("radio.dll", ref tests, ref result);
+
+                Assert.Equal("<Root><Msg>1</Msg><Test>Measure</Test></Root>", tests);
+                device.Wait();
+            }
+            finally
+            {
+                client.Disconnect();
+                listener.Stop();
+            }
+        }
+
         /// <summary>Clicks the item of that text in the library's menu of the node, as a right-click on it shows the menu.</summary>
         private static void LibraryMenu(UltraTreeNode node, string text)
         {
