@@ -155,10 +155,10 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
 
-                // Starts from the defaults, so this route differs from reset only in switch 1. Its
-                // true or false result is not checked, and errorMessage is reassigned by this
-                // call.
-                ResetPaths(out errorMessage);
+                // Starts from the defaults, so this route differs from reset only in switch 1. A failed
+                // reset fails the route.
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 2);
 
                 return true;
@@ -197,7 +197,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
                 // Resets first so that switches this route does not set (2, 3, 6 and 8) are in
                 // their default positions.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition(1, 2);
                 IRFSwitchBox.SetSwitchPosition(4, 1);
@@ -241,7 +242,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
 
-                ResetPaths(out errorMessage);  
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition(1, 2);
                 IRFSwitchBox.SetSwitchPosition(4, 1);
@@ -280,7 +282,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
 
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 // Direct and amplified tester routes differ only in switches 2 and 3: 2=2/3=1 here
                 // and 2=1/3=2 for amplified.
@@ -324,7 +327,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
 
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);
@@ -367,7 +371,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
           
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 1);
@@ -408,7 +413,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
 
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 1);
@@ -451,7 +457,8 @@ namespace RALNOZA.CTE.BTTestSuite
                     return false;
                 }
 
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);
@@ -496,7 +503,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
 
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);

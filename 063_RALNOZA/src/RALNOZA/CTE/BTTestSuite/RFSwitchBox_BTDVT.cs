@@ -147,10 +147,9 @@ namespace RALNOZA.CTE.BTTestSuite
             errorMessage = "";
             try
             {
-                // The return value of ResetPaths is ignored, and its errorMessage is overwritten
-                // by any later failure. If the reset fails, the switch calls below still run on
-                // the same switch object.
-                ResetPaths(out errorMessage);
+                // A failed reset fails the route before any switch below is set.
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 // Switch 1 at position 2 is the only difference from the reset state for this
                 // path.
                 IRFSwitchBox.SetSwitchPosition(1, 2);
@@ -183,7 +182,8 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 // The attenuated signaling and non-signaling paths differ only in switch 7, which
                 // is 2 here and 1 in the _NS variant.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 2);
                 IRFSwitchBox.SetSwitchPosition(4, 1);
                 IRFSwitchBox.SetSwitchPosition(5, 1);
@@ -220,7 +220,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 // This path is the same as SetPath_BT_DUT_Attenuated except that switch 7 is 1.
                 // Switch 7 already defaults to 1 after reset, so setting it here only restates the
                 // default.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 2);
                 IRFSwitchBox.SetSwitchPosition(4, 1);
                 IRFSwitchBox.SetSwitchPosition(5, 1);
@@ -256,7 +257,8 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 // Switches 1 and 2 are set here to their reset values. They are repeated so that
                 // the whole path is listed in one place.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);
                 // On the direct path, switches 3 and 4 both move away from their reset positions.
@@ -294,7 +296,8 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 // This is the same route as SetPath_BT_DUT_Direct except that switch 7 is 1,
                 // matching the signaling/non-signaling split used by the attenuated pair.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);
                 IRFSwitchBox.SetSwitchPosition(3, 1);
@@ -332,7 +335,8 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 // The amplified path differs from the direct path in switches 2 and 3, which are 2
                 // to 1 and 1 to 2 respectively.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 1);
                 IRFSwitchBox.SetSwitchPosition(3, 2);
@@ -368,7 +372,8 @@ namespace RALNOZA.CTE.BTTestSuite
             errorMessage = "";
             try
             {
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 1);
                 IRFSwitchBox.SetSwitchPosition(3, 2);
@@ -410,7 +415,8 @@ namespace RALNOZA.CTE.BTTestSuite
                 // The analyser paths share switches 1 to 5 with the direct BT path except for
                 // switch 5, which stays at 2 here. Switches 6 and 8 then select the analyser
                 // branch.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);
                 IRFSwitchBox.SetSwitchPosition(3, 1);
@@ -448,7 +454,8 @@ namespace RALNOZA.CTE.BTTestSuite
             {
                 // This is the same as the direct analyser path except that switches 6 and 8 are
                 // swapped, with 6 at 2 and 8 at 1.
-                ResetPaths(out errorMessage);
+                if (!ResetPaths(out errorMessage))
+                    return false;
                 IRFSwitchBox.SetSwitchPosition(1, 1);
                 IRFSwitchBox.SetSwitchPosition(2, 2);
                 IRFSwitchBox.SetSwitchPosition(3, 1);
