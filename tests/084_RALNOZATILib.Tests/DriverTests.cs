@@ -47,7 +47,7 @@ namespace RALNOZATILib.Tests
         }
 
         /// <summary>Runs the steps on a machine whose culture writes a decimal comma.</summary>
-        private static void UnderACommaCulture(Action steps)
+        internal static void UnderACommaCulture(Action steps)
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");

@@ -1,5 +1,3 @@
-using System.Globalization;
-using System.Threading;
 using RALNOZA.TILib.PowerSupply;
 using RALNOZA.TILib.ResourceManager;
 using Xunit;
@@ -53,17 +51,11 @@ namespace RALNOZATILib.Tests
             var multi = supply as IMultiChannelPS;
             if (single == null) multi.EnableOutput(1, true);
 
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
+            DriverTests.UnderACommaCulture(() =>
             {
                 if (single != null) { single.SetVoltage(1.5); single.SetCurrent(0.25); }
                 else { multi.SetVoltage(1, 1.5); multi.SetCurrent(1, 0.25); }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
 
             Assert.Equal(1.5, single != null ? single.GetVoltage() : multi.GetVoltage(1));
             Assert.Equal(0.25, single != null ? single.GetCurrent() : multi.GetCurrent(1));

@@ -1,5 +1,3 @@
-using System.Globalization;
-using System.Threading;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WiGigTester;
 using Xunit;
@@ -48,16 +46,8 @@ namespace RALNOZATILib.Tests
         {
             var wigig = Create();
 
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                wigig.CreatePathLossCorrectionTable("60G", new[] { 60.48e9, 62.64e9 }, new[] { 1.5, 2.25 });
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            DriverTests.UnderACommaCulture(() =>
+                wigig.CreatePathLossCorrectionTable("60G", new[] { 60.48e9, 62.64e9 }, new[] { 1.5, 2.25 }));
 
             Assert.Equal("60480000000, 1.5, 62640000000, 2.25", Query("QCOM:WIGIG:MMEM:ADD:CORR? '60G'"));
         }
