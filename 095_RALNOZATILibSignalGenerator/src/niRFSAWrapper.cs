@@ -522,7 +522,7 @@ namespace RALNOZA.TILib.SignalGenerator
             object[] myArgArray ={ Channel_List, Record_Number, Number_of_Samples, Timeout, X2o, wio};
 
             rtnValue = (int) wrapperType.InvokeMember("FetchIQSingleRecordComplexF64", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
-            CopyToMirror((Array) myArgArray[4], Data);
+            MirrorCopy.CopyFields((Array) myArgArray[4], Data);
 
 
             Waveform_Info.absoluteInitialX = (double) wi.GetField("absoluteInitialX").GetValue(myArgArray[5]);
@@ -556,7 +556,7 @@ namespace RALNOZA.TILib.SignalGenerator
             object[] myArgArray ={ Channel_List, Timeout, X2o, Data_Array_Size, wio };
 
             rtnValue = (int) wrapperType.InvokeMember("ReadIQSingleRecordComplexF64", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
-            CopyToMirror((Array) myArgArray[2], Data);
+            MirrorCopy.CopyFields((Array) myArgArray[2], Data);
 
             // This method has one argument fewer, so the waveform info comes back in slot 4
             // instead of slot 5.
@@ -587,7 +587,7 @@ namespace RALNOZA.TILib.SignalGenerator
             object[] myArgArray ={ Channel_List, Starting_Record, Number_of_Records, Number_of_Samples, Timeout, Data, waveform_o};
 
             rtnValue = (int) wrapperType.InvokeMember("FetchIQMultiRecordComplexI16", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
-            CopyToMirror((Array) myArgArray[6], Waveform_Info);
+            MirrorCopy.CopyFields((Array) myArgArray[6], Waveform_Info);
             return rtnValue;
         }
 
@@ -606,25 +606,9 @@ namespace RALNOZA.TILib.SignalGenerator
             object[] myArgArray ={ Channel_List, Starting_Record, Number_of_Records, Number_of_Samples, Timeout, X2o, waveform_o};
 
             rtnValue = (int) wrapperType.InvokeMember("FetchIQMultiRecordComplexF64", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, myArgArray);
-            CopyToMirror((Array) myArgArray[5], Data);
-            CopyToMirror((Array) myArgArray[6], Waveform_Info);
+            MirrorCopy.CopyFields((Array) myArgArray[5], Data);
+            MirrorCopy.CopyFields((Array) myArgArray[6], Waveform_Info);
             return rtnValue;
-        }
-
-        /// <summary>
-        /// Copies each element of a driver array into the mirror array, field by field by name.
-        /// </summary>
-        private static void CopyToMirror(Array source, Array target)
-        {
-            Type targetElement = target.GetType().GetElementType();
-            for (int i = 0; i < target.Length && i < source.Length; i++)
-            {
-                object src = source.GetValue(i);
-                object item = target.GetValue(i) ?? Activator.CreateInstance(targetElement);
-                foreach (System.Reflection.FieldInfo f in src.GetType().GetFields())
-                    targetElement.GetField(f.Name).SetValue(item, f.GetValue(src));
-                target.SetValue(item, i);
-            }
         }
 
         public  int Abort()

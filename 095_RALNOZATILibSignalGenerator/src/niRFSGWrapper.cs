@@ -531,7 +531,7 @@ namespace RALNOZA.TILib.SignalGenerator
 		{
 		    int returnValue = 0;
 		                Type _mirroredStructType = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-		    object _argument = ToDriverArray(_mirroredStructType.GetElementType(), data);
+		    object _argument = MirrorCopy.ToDriverArray(_mirroredStructType.GetElementType(), data);
 		    object[] allValues = {name, numberOfSamples, _argument, moreDataPending};
 		    returnValue = (int)wrapperType.InvokeMember("WriteArbWaveformComplexF64", BindingFlags.InvokeMethod, null, wrapperObject, allValues);
 		    return returnValue;
@@ -543,7 +543,7 @@ namespace RALNOZA.TILib.SignalGenerator
 		{
 		    int returnValue = 0;
 		                Type _mirroredStructType = assembly.GetType("NationalInstruments.ModularInstruments.Interop.RfsgNIComplexI16[]");
-		    object _argument = ToDriverArray(_mirroredStructType.GetElementType(), data);
+		    object _argument = MirrorCopy.ToDriverArray(_mirroredStructType.GetElementType(), data);
 		    object[] allValues = {name, numberOfSamples, _argument};
 		    returnValue = (int)wrapperType.InvokeMember("WriteArbWaveformComplexI16", BindingFlags.InvokeMethod, null, wrapperObject, allValues);
 		    return returnValue;
@@ -551,42 +551,6 @@ namespace RALNOZA.TILib.SignalGenerator
 		
 		
 		         
-		    /// <summary>
-		    /// Copies each mirror element into a new driver element, matching public fields and
-		    /// properties by name.
-		    /// </summary>
-		    private static Array ToDriverArray(Type elementType, Array data)
-		    {
-		        if (data == null)
-		            return null;
-		        Array converted = Array.CreateInstance(elementType, data.Length);
-		        for (int index = 0; index < data.Length; index++)
-		        {
-		            object source = data.GetValue(index);
-		            object target = Activator.CreateInstance(elementType);
-		            foreach (FieldInfo field in source.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-		                SetMember(elementType, target, field.Name, field.GetValue(source));
-		            foreach (PropertyInfo property in source.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
-		                if (property.CanRead && property.GetIndexParameters().Length == 0)
-		                    SetMember(elementType, target, property.Name, property.GetValue(source, null));
-		            converted.SetValue(target, index);
-		        }
-		        return converted;
-		    }
-
-		    private static void SetMember(Type type, object target, string name, object value)
-		    {
-		        FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public);
-		        if (field != null)
-		        {
-		            field.SetValue(target, value);
-		            return;
-		        }
-		        PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
-		        if (property != null && property.CanWrite)
-		            property.SetValue(target, value, null);
-		    }
-
 		    /// <summary>
 		    /// Passes disposal to the driver session; this class has no other state to release.
 		    /// </summary>

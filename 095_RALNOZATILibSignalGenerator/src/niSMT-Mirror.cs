@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace RALNOZA.TILib.SignalGenerator
 {
@@ -227,5 +228,45 @@ namespace RALNOZA.TILib.SignalGenerator
         public UInt16 window;
         public Int32 windowSize;
         public Int32 FFTSize;
+    }
+
+    /// <summary>
+    /// Copies between the mirror structs and the driver's own types, which are loaded at run
+    /// time, public field by public field, matched by name; a field the other type lacks is
+    /// skipped.
+    /// </summary>
+    internal static class MirrorCopy
+    {
+        /// <summary>
+        /// A new array of the driver's element type that holds the source elements.
+        /// </summary>
+        public static Array ToDriverArray(Type elementType, Array source)
+        {
+            if (source == null)
+                return null;
+            Array target = Array.CreateInstance(elementType, source.Length);
+            CopyFields(source, target);
+            return target;
+        }
+
+        /// <summary>
+        /// Copies each element of the source into the same slot of the target.
+        /// </summary>
+        public static void CopyFields(Array source, Array target)
+        {
+            Type targetElement = target.GetType().GetElementType();
+            for (int i = 0; i < target.Length && i < source.Length; i++)
+            {
+                object src = source.GetValue(i);
+                object item = target.GetValue(i) ?? Activator.CreateInstance(targetElement);
+                foreach (FieldInfo field in src.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    FieldInfo targetField = targetElement.GetField(field.Name, BindingFlags.Public | BindingFlags.Instance);
+                    if (targetField != null)
+                        targetField.SetValue(item, field.GetValue(src));
+                }
+                target.SetValue(item, i);
+            }
+        }
     }
 }

@@ -454,7 +454,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object obj2 = this.ToToolkitComplexArray(type, data);
+            object obj2 = MirrorCopy.ToDriverArray(type.GetElementType(), data);
             averagingDone = 0;
             object[] objArray;
             // The slot positions in this array set which index is read back below: averagingDone
@@ -468,32 +468,11 @@ namespace RALNOZA.TILib.SignalGenerator
             return num;
         }
 
-        private object ToToolkitComplexArray(Type arrayType, niComplexNumberMirror[] source)
-        {
-            Type elementType = arrayType.GetElementType();
-            Array result = Array.CreateInstance(elementType, source.Length);
-            FieldInfo[] fields = typeof(niComplexNumberMirror).GetFields(BindingFlags.Public | BindingFlags.Instance);
-            for (int i = 0; i < source.Length; i++)
-            {
-                object element = Activator.CreateInstance(elementType);
-                foreach (FieldInfo field in fields)
-                {
-                    FieldInfo target = elementType.GetField(field.Name, BindingFlags.Public | BindingFlags.Instance);
-                    if (target != null)
-                    {
-                        target.SetValue(element, field.GetValue(source[i]));
-                    }
-                }
-                result.SetValue(element, i);
-            }
-            return result;
-        }
-
         public int AnalyzeMIMOIQComplexF64(double[] t0, double[] dt, niComplexNumberMirror[] waveforms, int numberofRxChains, int numberofSamplesInEachWfm, int reset, out int averagingDone)
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object obj2 = this.ToToolkitComplexArray(type, waveforms);
+            object obj2 = MirrorCopy.ToDriverArray(type.GetElementType(), waveforms);
             averagingDone = 0;
             object[] objArray;
             // The MIMO variant has one more argument than the single-chain form, so averagingDone

@@ -1235,39 +1235,6 @@ namespace RALNOZA.TILib.SignalGenerator
 			return ;
         }
 
-		private static Array ToInteropArray(Type arrayType, niComplexNumberMirror[] source)
-		{
-			Type elementType = arrayType.GetElementType();
-			Array target = Array.CreateInstance(elementType, source.Length);
-			for (int i = 0; i < source.Length; i++)
-			{
-				object item = System.Activator.CreateInstance(elementType);
-				foreach (FieldInfo field in typeof(niComplexNumberMirror).GetFields(BindingFlags.Public | BindingFlags.Instance))
-				{
-					FieldInfo targetField = elementType.GetField(field.Name, BindingFlags.Public | BindingFlags.Instance);
-					if (targetField != null) targetField.SetValue(item, field.GetValue(source[i]));
-				}
-				target.SetValue(item, i);
-			}
-			return target;
-		}
-
-		private static void CopyFromInteropArray(Array source, niComplexNumberMirror[] target)
-		{
-			for (int i = 0; i < target.Length && i < source.Length; i++)
-			{
-				object item = source.GetValue(i);
-				object mirror = target[i];
-				if (mirror == null) mirror = System.Activator.CreateInstance(typeof(niComplexNumberMirror));
-				foreach (FieldInfo field in typeof(niComplexNumberMirror).GetFields(BindingFlags.Public | BindingFlags.Instance))
-				{
-					FieldInfo sourceField = item.GetType().GetField(field.Name, BindingFlags.Public | BindingFlags.Instance);
-					if (sourceField != null) field.SetValue(mirror, sourceField.GetValue(item));
-				}
-				target[i] = (niComplexNumberMirror)mirror;
-			}
-		}
-
 		public Int32 CreateMIMOWaveformsComplexF64(Int32 reset, double[] t0, double[] dt, niComplexNumberMirror[] waveforms, Int32 numberOfTxChains, Int32 individualWaveformSize, out Int32 actualNumSamplesinEachWfm, out Int32 done)
 		{
             Int32 retVal = (int)0;
@@ -1281,7 +1248,7 @@ namespace RALNOZA.TILib.SignalGenerator
 			// actualNumSamplesinEachWfm and done if the argument list changes.
 			object[] args=new object[] { reset, t0, dt, niComplexNumber_genArray, numberOfTxChains, individualWaveformSize, actualNumSamplesinEachWfm, done};
 			retVal = (Int32)wrapperType.InvokeMember("CreateMIMOWaveformsComplexF64", BindingFlags.InvokeMethod , null, wrapperObject , args);
-			CopyFromInteropArray((Array)args[3], waveforms);
+			MirrorCopy.CopyFields((Array)args[3], waveforms);
 			actualNumSamplesinEachWfm = (Int32)args[6];
 			done = (Int32)args[7];
 			return retVal;
@@ -1302,7 +1269,7 @@ namespace RALNOZA.TILib.SignalGenerator
 			retVal = (Int32)wrapperType.InvokeMember("CreateWaveformComplexF64", BindingFlags.InvokeMethod , null, wrapperObject , args);
 			t0 = (double)args[1];
 			dt = (double)args[2];
-			CopyFromInteropArray((Array)args[3], waveform);
+			MirrorCopy.CopyFields((Array)args[3], waveform);
 			actualNumWaveformSamples = (Int32)args[5];
 			done = (Int32)args[6];
 			return retVal;
@@ -1315,7 +1282,7 @@ namespace RALNOZA.TILib.SignalGenerator
 			System.Object niComplexNumber_genArray = Array.CreateInstance(niComplexNumber_genArrayType.GetElementType(), mappingMatrix.Length);
 			object[] args=new object[] { channelString, niComplexNumber_genArray, numMappingMatrixRows, numMappingMatrixColumns};
 			retVal = (Int32)wrapperType.InvokeMember("GetMappingMatrix", BindingFlags.InvokeMethod , null, wrapperObject , args);
-			CopyFromInteropArray((Array)args[1], mappingMatrix);
+			MirrorCopy.CopyFields((Array)args[1], mappingMatrix);
 			return retVal;
 		}
 
@@ -1457,7 +1424,7 @@ namespace RALNOZA.TILib.SignalGenerator
 		{
             Int32 retVal = (int)0;
 			Type niComplexNumber_genArrayType = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-			System.Object niComplexNumber_genArray = ToInteropArray(niComplexNumber_genArrayType, mappingMatrix);
+			System.Object niComplexNumber_genArray = MirrorCopy.ToDriverArray(niComplexNumber_genArrayType.GetElementType(), mappingMatrix);
 			object[] args=new object[] { channelString, niComplexNumber_genArray, numMappingMatrixRows, numMappingMatrixColumns};
 			retVal = (Int32)wrapperType.InvokeMember("SetMappingMatrix", BindingFlags.InvokeMethod , null, wrapperObject , args);
 			return retVal;
