@@ -49,6 +49,19 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         private int ThreeChannelACPResultLength = 7;
 
+        /// <summary>
+        /// Reads a power field of a measurement reply; a field that is no number throws.
+        /// </summary>
+        private static double ParsePower(string powerField)
+        {
+            double power;
+            if (!double.TryParse(powerField, out power))
+            {
+                throw new WCNCustomException("Can't parse the power value.");
+            }
+            return power;
+        }
+
         public void SetExternalRoutingConfigFile(string configurationFilePath) { }
 
         public void SetDutIndex(int dutindex) { }
@@ -403,10 +416,7 @@ namespace RALNOZA.TILib.WCNTester
                         // -5.2 read + 10 dB = 4.8 dBm.
                         string ResultStr = measurements[(int)DeltaF1F2.DeltaF2Average];
                         double ResultValue = -999.0;
-                        if (!double.TryParse(ResultStr, out ResultValue))
-                        {
-                            throw new WCNCustomException("Can't parse the power value.");
-                        }
+                        ResultValue = ParsePower(ResultStr);
                         return ResultValue + externalAttenuationDB;
                     }
                     else
@@ -445,10 +455,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string ResultStr = fmeasurements[(int)DeltaF1F2.DeltaF2Average];
                         double ResultValue = -999.0;
-                        if (!double.TryParse(ResultStr, out ResultValue))
-                        {
-                            throw new WCNCustomException("Can't parse the power value.");
-                        }
+                        ResultValue = ParsePower(ResultStr);
                         return ResultValue + externalAttenuationDB;
                     }
                     else
@@ -911,10 +918,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        if (!double.TryParse(PowerStr, out PowerdBm))
-                        {
-                            throw new WCNCustomException("Can't parse the power value.");
-                        }
+                        PowerdBm = ParsePower(PowerStr);
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -954,10 +958,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower1[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        if (!double.TryParse(PowerStr, out PowerdBm))
-                        {
-                            throw new WCNCustomException("Can't parse the power value.");
-                        }
+                        PowerdBm = ParsePower(PowerStr);
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -1068,10 +1069,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        if (!double.TryParse(PowerStr, out PowerdBm))
-                        {
-                            throw new WCNCustomException("Can't parse the power value.");
-                        }
+                        PowerdBm = ParsePower(PowerStr);
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -1110,10 +1108,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         string PowerStr = measpower1[(int)DeltaF1F2.DeltaF2Average];
                         PowerdBm = -999.0;
-                        if (!double.TryParse(PowerStr, out PowerdBm))
-                        {
-                            throw new WCNCustomException("Can't parse the power value.");
-                        }
+                        PowerdBm = ParsePower(PowerStr);
                         PowerdBm = PowerdBm + externalAttenuationDB;
                     }
                     else
@@ -1561,10 +1556,7 @@ namespace RALNOZA.TILib.WCNTester
             {
                 string ResultStr = measValues[(int)DeltaF1F2.DeltaF2Average];
                 double ResultValue = -999.0;
-                if (!double.TryParse(ResultStr, out ResultValue))
-                {
-                    throw new WCNCustomException("Can't parse the power value.");
-                }
+                ResultValue = ParsePower(ResultStr);
                 return ResultValue + externalAttenuationDB;
             }
             else
