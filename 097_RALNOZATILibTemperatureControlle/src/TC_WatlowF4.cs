@@ -165,7 +165,7 @@ namespace RALNOZA.TILib.TemperatureController
             return (ushort)toDevice;
         }
 
-        private double ConvertUnits(double input, TempUnits from, TempUnits to)
+        internal static double ConvertUnits(double input, TempUnits from, TempUnits to)
         {
             double output;
 

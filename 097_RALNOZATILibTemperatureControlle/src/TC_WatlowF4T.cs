@@ -30,22 +30,22 @@ namespace RALNOZA.TILib.TemperatureController
 
         public double GetCurrentTemp()
         {
-            return FromDeviceUnits(RegisterReadDouble((ushort)F4TRegisterMap.CurrentChamberTemp));
+            return TC_WatlowF4.ConvertUnits(RegisterReadDouble((ushort)F4TRegisterMap.CurrentChamberTemp), TempUnits.Celsius, deviceUnits);
         }
 
         public double GetMaxTemp()
         {
-            return FromDeviceUnits(200);
+            return TC_WatlowF4.ConvertUnits(200, TempUnits.Celsius, deviceUnits);
         }
 
         public double GetMinTemp()
         {
-            return FromDeviceUnits(-100);
+            return TC_WatlowF4.ConvertUnits(-100, TempUnits.Celsius, deviceUnits);
         }
 
         public double GetTargetTemp()
         {
-            return FromDeviceUnits(RegisterReadDouble((ushort)F4TRegisterMap.SetPoint1Value));
+            return TC_WatlowF4.ConvertUnits(RegisterReadDouble((ushort)F4TRegisterMap.SetPoint1Value), TempUnits.Celsius, deviceUnits);
         }
 
         public TempUnits GetUnits()
@@ -55,7 +55,7 @@ namespace RALNOZA.TILib.TemperatureController
 
         public void SetTargetTemp(double Temp)
         {
-            RegisterWrite((ushort)F4TRegisterMap.SetPoint1Value, PrepareOutput(ToDeviceUnits(Temp)));
+            RegisterWrite((ushort)F4TRegisterMap.SetPoint1Value, PrepareOutput(TC_WatlowF4.ConvertUnits(Temp, deviceUnits, TempUnits.Celsius)));
         }
 
         public void SetUnits(TempUnits units)
@@ -69,20 +69,6 @@ namespace RALNOZA.TILib.TemperatureController
 
   
         #region Utility Methods
-
-        private double FromDeviceUnits(double celsius)
-        {
-            if (deviceUnits == TempUnits.Fahrenheit) return celsius * 9.0 / 5.0 + 32.0;
-            if (deviceUnits == TempUnits.Kelvin) return celsius + 273.15;
-            return celsius;
-        }
-
-        private double ToDeviceUnits(double value)
-        {
-            if (deviceUnits == TempUnits.Fahrenheit) return (value - 32.0) * 5.0 / 9.0;
-            if (deviceUnits == TempUnits.Kelvin) return value - 273.15;
-            return value;
-        }
 
         /// <summary>
         /// The raw 32-bit pattern is reinterpreted as an IEEE float, with no scaling.
