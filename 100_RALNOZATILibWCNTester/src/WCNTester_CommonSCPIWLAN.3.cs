@@ -107,6 +107,7 @@ namespace RALNOZA.TILib.WCNTester
                 FillArrayElements(maskCount, ref channelPpduType);
                 FillArrayElements(maskCount, ref channelForwardErrorCorrection);
                 FillArrayElements(maskCount, ref channelDualCarrierModulation);
+                FillArrayElements(maskCount, ref channelPeDisambiguity);
                 FillArrayElements(maskCount, ref channelFreqHz);
                 FillArrayElements(maskCount, ref channelPowerLevelDbm);
 
@@ -656,7 +657,7 @@ namespace RALNOZA.TILib.WCNTester
                             AppendMaskCountParameters(command, ruPortMask, ruModulationCodingScheme.Length, ruModulationCodingScheme);
 
                             command.Append(_scpiConcatenationToken);
-                            command.Append(":OBVIRO:WLAN:SOURce:RUNit:NSS");
+                            command.Append(":OBVIRO:WLAN:SOURce:RUNit:NSS:PMASk");
                             command.Append(_scpiDutIndex);
                             command.Append(" ");
                             AppendMaskCountParameters(command, ruPortMask, ruSpatialStreamCount.Length, ruSpatialStreamCount);
