@@ -71,10 +71,8 @@ namespace RALNOZA.TILib.WCNTester
 				for (x = 0, y = 0, z = 0; x < maskMax; x++)
 					if ((dutPortMask >> x & 1) != 0)
 					{
-						// rate is indexed by y here, which counts only the active bits, but by x
-						// in the 80+80 test just below. The two agree only when the active bits
-						// are contiguous from bit 0.
-						CheckMaskVsStreamCountError(dutPortMask, rate[y++]);
+						// rate is indexed by bit position x here, as in the 80+80 test just below.
+						CheckMaskVsStreamCountError(dutPortMask, rate[x]);
 						// a 80P80 rate must specify bonding and therefore the bonded pair has to be specified in the port mask
 						if (rate[x].ToString().Contains("80P80"))
 						{
