@@ -47,6 +47,7 @@ namespace RALNOZA.TILib.WCNTester
 			base.FillArrayElements(numOfPorts, ref channelBandwidthMhz, null);
 			base.FillArrayElements(numOfPorts, ref channelPortBonding, null);
 			base.FillArrayElements(numOfPorts, ref channelModulationCodingScheme, null);
+			base.FillArrayElements(numOfPorts, ref channelStreamCount, null);
 			base.FillArrayElements(numOfPorts, ref vsgPowerBackoff, null);
 			base.FillArrayElements(numOfPorts, ref vsgTriggerDelay, 0);
 			base.FillArrayElements(numOfPorts, ref idleTimeTrimEnable, null);
