@@ -194,7 +194,8 @@ namespace RALNOZA.TILib.WCNTester
             if (markerSet) { scpiCommand.Append(")"); }
             else { throw new WCNCustomException("Failed InitiateVsaDutIndexList(): NO DUT Index"); }
 
-            BlockReturnUntilOperationCompleted(scpiCommand, 5000, 250, ":ZIGBee");
+            if (!BlockReturnUntilOperationCompleted(scpiCommand, 5000, 250, ":ZIGBee"))
+            { throw new WCNCustomException("Failed InitiateVsaDutIndexList(): timeout"); }
         }
 
         /// <summary>
