@@ -202,11 +202,17 @@ namespace RALNOZA.TILib.WCNTester
                 // Scalar measurement EVM capture == MIMO GOES each stream
                 if (indexMIMO == 1)
                 {
-                    // Temporary trigger type for this capture only. It is restored on the next
-                    // line so later modulated captures keep their own setting.
+                    // Temporary trigger type for this capture only. It is restored after the
+                    // capture so later modulated captures keep their own setting.
                     vsaTriggerType = 1;
-                    captureVSAData(chFreqMHz, powerLevelDBm, pathLossDB, 0, vsaTriggerLevelDB, ht40Mode);
-                    vsaTriggerType = tempTriggerType;
+                    try
+                    {
+                        captureVSAData(chFreqMHz, powerLevelDBm, pathLossDB, 0, vsaTriggerLevelDB, ht40Mode);
+                    }
+                    finally
+                    {
+                        vsaTriggerType = tempTriggerType;
+                    }
 
                     double T_interval;
                     T_interval = 3.2;
@@ -2484,8 +2490,14 @@ namespace RALNOZA.TILib.WCNTester
 
                 // Scalar measurement (CW) EVM capture
                 vsaTriggerType = 1;
-                captureVSAData(chFreqMHz + freqShiftMhz, powerLevelDBm, pathLossDB[0], 0, vsaTriggerLevelDB, ht40Mode);
-                vsaTriggerType = tempTriggerType;
+                try
+                {
+                    captureVSAData(chFreqMHz + freqShiftMhz, powerLevelDBm, pathLossDB[0], 0, vsaTriggerLevelDB, ht40Mode);
+                }
+                finally
+                {
+                    vsaTriggerType = tempTriggerType;
+                }
 
                 AddDriverLog("LP_AnalyzeCWFreq", string.Format("Pre-call, chFreqMHz={0}", chFreqMHz));
                 err0 = LP_AnalyzeCWFreq();
