@@ -167,7 +167,7 @@ namespace RALNOZA.TILib.WCNTester
 
                 if (saveSignalFile)
                 {
-                    captureFileName = VSASignalFileCaptureLocationFolderName + @"\" + DateTime.Now.TimeOfDay.ToString() + ".sig";
+                    captureFileName = VSASignalFileCaptureLocationFolderName + @"\" + DateTime.Now.ToString("HH-mm-ss.fffffff") + ".sig";
                     AddDriverLog("LP_SaveVsaSignalFile", "Pre-call,captureFileName: " + captureFileName);
                     int ret1 = LP_SaveVsaSignalFile(captureFileName);
                     if (ret1 != 0)
