@@ -1614,9 +1614,9 @@ namespace RALNOZA.TILib.WCNTester
 
             //Get DEVM99 measurement
             DEVM99 = double.Parse(devmDataSegments[1]);
-            // The 99 % DEVM reply is scaled by 1/10, unlike the 1/100 used for average and peak
-            // DEVM; 35 becomes 3.5.
-            DEVM99 = DEVM99 / 10;
+            // The 99 % DEVM reply is scaled by 1/100, as for average and peak DEVM; 35 becomes
+            // 0.35.
+            DEVM99 = DEVM99 / 100;
             #endregion
         }
 
