@@ -299,6 +299,12 @@ namespace RALNOZA.TILib.WCNTester
                  Thread.Sleep(500);
              }
 
+             // Give the Matlab process the remaining time to finish writing the output
+             if (System.IO.File.Exists(outputTxt))
+             {
+                 proc.WaitForExit((int)Math.Max(0, timeoutMatlabOutputSec * 1000 - sw.ElapsedMilliseconds));
+             }
+
              // Attempt to kill the Matlab process ofter the output is generated or after timeout
              try
              {
@@ -333,35 +339,35 @@ namespace RALNOZA.TILib.WCNTester
 
              // Read avgDEVM
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "RMS_DEVM", out valueString);
-             double.TryParse(valueString, out avgDEVM);
+             if (!double.TryParse(valueString, out avgDEVM)) avgDEVM = -999;
 
              // Read peakDEVM
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "Peak_DEVM", out valueString);
-             double.TryParse(valueString, out peakDEVM);
+             if (!double.TryParse(valueString, out peakDEVM)) peakDEVM = -999;
 
              // Read 99percentDEVM
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "99%_DEVM", out valueString);
-             double.TryParse(valueString, out DEVM99);
+             if (!double.TryParse(valueString, out DEVM99)) DEVM99 = -999;
 
              // Read omega_i
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "Initial_frequency_error_wi_Hz", out valueString);
-             double.TryParse(valueString, out omega_i);
+             if (!double.TryParse(valueString, out omega_i)) omega_i = -999;
 
              // Read omega_o
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "Block_frequency_error_w0_Hz", out valueString);
-             double.TryParse(valueString, out omega_o);
+             if (!double.TryParse(valueString, out omega_o)) omega_o = -999;
 
              // Read omega_i_o
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "Total_frequency_error_sum_wi_w0_Hz", out valueString);
-             double.TryParse(valueString, out omega_i_o);
+             if (!double.TryParse(valueString, out omega_i_o)) omega_i_o = -999;
 
              // Read maxSymbolTiming
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "Symbol_timing_error_ppm", out valueString);
-             double.TryParse(valueString, out maxSymbolTimingError);
+             if (!double.TryParse(valueString, out maxSymbolTimingError)) maxSymbolTimingError = -999;
 
              // Read Main Chan power
              INI_FileManager.ReadValue(QHS_RESULTS_HEADER, "3MHz_main_channel_power_dBm", out valueString);
-             double.TryParse(valueString, out mainChPower);
+             if (!double.TryParse(valueString, out mainChPower)) mainChPower = -999;
 
              // Read all carrier power
              acpResult = new double[NUM_ACP_FREQUENCIES];
@@ -417,6 +423,7 @@ namespace RALNOZA.TILib.WCNTester
 
             if (rfEnable)
             {
+                bool continuous = (numOfFramesZeroForContinuous == 0);
                 if (numOfFramesZeroForContinuous == 0)
                     numOfFramesZeroForContinuous = 67108863;
 
@@ -437,7 +444,8 @@ namespace RALNOZA.TILib.WCNTester
                 SendCommand(cmd);
                 CheckForError(cmd.ToString());
 
-                VSGSentDone();
+                if (!continuous)
+                    VSGSentDone();
 
             }
             else
