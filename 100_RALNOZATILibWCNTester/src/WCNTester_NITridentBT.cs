@@ -179,8 +179,8 @@ namespace RALNOZA.TILib.WCNTester
         /// </summary>
         public double MeasureOutputPower(double txChannel, BTPacketType packetType)
         {
-            // Unlike the combined power method, no path loss is added here.
-            return BTAfrm.MeasureOutputPower((int)txChannel, packetType);
+            // Like the combined power method, the stored path loss is added here.
+            return BTAfrm.MeasureOutputPower((int)txChannel, packetType) + pathLoss;  //add path loss
         }
 
         /// <summary>

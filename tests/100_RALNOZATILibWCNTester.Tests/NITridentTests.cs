@@ -95,7 +95,7 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Equal(-37, power, 3);                     // the analyzer's reading plus the 3 dB path loss
             Assert.Equal(10, offset, 6);                     // kHz
             Assert.Equal(0.01, average, 6);                  // 1 %, the generator's own EVM, as a fraction
-            Assert.Equal(-40, tester.MeasureOutputPower(39, BTPacketType.BT_2_DH5), 3);   // no path loss here
+            Assert.Equal(-37, tester.MeasureOutputPower(39, BTPacketType.BT_2_DH5), 3);   // with the path loss too
             Assert.Throws<InvalidOperationException>(() => tester.MeasureDeltaF1Average(20, BTPacketType.BT_2_DH5));
         }
 
