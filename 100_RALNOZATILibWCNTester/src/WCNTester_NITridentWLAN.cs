@@ -236,7 +236,7 @@ namespace RALNOZA.TILib.WCNTester
 				// A request is granted only while the blocker and general VSG masks share no
 				// chains. The new mask replaces the stored one for the current mode, not ORs into
 				// it.
-				if ((blockerActiveChainMask & generalVsgActiveChainMask) == 0)
+				if (((blockerMode ? generalVsgActiveChainMask : blockerActiveChainMask) & chainMask) == 0)
 				{
 					if (blockerMode) {
 						blockerActiveChainMask = chainMask;
