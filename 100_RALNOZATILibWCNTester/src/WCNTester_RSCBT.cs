@@ -1843,13 +1843,13 @@ namespace RALNOZA.TILib.WCNTester
                 measResult = measResult.Replace("\\n", "");
                 string[] resultStringArray = measResult.Split(new char[] { ',' });
 
-                // A parse failure here returns with passFail false instead of throwing. The
-                // outputs keep -999 for the fields not yet parsed, and the abort in finally still
-                // runs.
+                // A BER parse failure throws. A later parse failure here returns with passFail
+                // false instead of throwing. The outputs keep -999 for the fields not yet parsed,
+                // and the abort in finally still runs.
                 if (!double.TryParse(resultStringArray[0], out rxGFSKResults.OverallBER))
                 {
                     rxGFSKResults.passFail = false;
-                    return;
+                    throw new WCNCustomException("Failed to parse result string of BER from the test box");
                 }
                 if (!double.TryParse(resultStringArray[1], out rxGFSKResults.OverallFER))
                 {
@@ -3545,10 +3545,9 @@ namespace RALNOZA.TILib.WCNTester
                 edrBERResult.OverallBER = edrResult.OverallBER;
                 edrBERResult.PacketsSent = edrResult.pktsSent;
                 edrBERResult.PacektsReceived = edrResult.pktsReceived;
-                // This is a packet count derived from the ratio, so its units follow OverallFER.
-                // For example, 0.02 * 1000 received gives 20. A FER reported in percent would
-                // scale it by 100.
-                edrBERResult.PktsInError = edrResult.OverallFER * edrResult.pktsReceived;
+                // This is a packet count derived from the ratio. OverallFER is in percent, so it
+                // is divided by 100. For example, 2 percent of 1000 received gives 20.
+                edrBERResult.PktsInError = edrResult.OverallFER / 100.0 * edrResult.pktsReceived;
 
                 // CBT EDR does not return CRC HEC FER test independentely. Thus, overall is the same for all
                 edrBERResult.OverallCRCFER = edrResult.OverallFER;
@@ -3574,7 +3573,7 @@ namespace RALNOZA.TILib.WCNTester
                         edrBERResult.OverallBER = edrResult.OverallBER;
                         edrBERResult.PacketsSent = edrResult.pktsSent;
                         edrBERResult.PacektsReceived = edrResult.pktsReceived;
-                        edrBERResult.PktsInError = edrResult.OverallFER * edrResult.pktsReceived;
+                        edrBERResult.PktsInError = edrResult.OverallFER / 100.0 * edrResult.pktsReceived;
 
                         // CBT EDR does not return CRC HEC FER test independentely. Thus, overall is the same for all
                         edrBERResult.OverallCRCFER = edrResult.OverallFER;
@@ -3590,7 +3589,7 @@ namespace RALNOZA.TILib.WCNTester
                         edrBERResult.OverallBER = edrResult.OverallBER;
                         edrBERResult.PacketsSent = edrResult.pktsSent;
                         edrBERResult.PacektsReceived = edrResult.pktsReceived;
-                        edrBERResult.PktsInError = edrResult.OverallFER * edrResult.pktsReceived;
+                        edrBERResult.PktsInError = edrResult.OverallFER / 100.0 * edrResult.pktsReceived;
 
                         // CBT EDR does not return CRC HEC FER test independentely. Thus, overall is the same for all
                         edrBERResult.OverallCRCFER = edrResult.OverallFER;
@@ -3607,7 +3606,7 @@ namespace RALNOZA.TILib.WCNTester
                     edrBERResult.OverallBER = edrResult.OverallBER;
                     edrBERResult.PacketsSent = edrResult.pktsSent;
                     edrBERResult.PacektsReceived = edrResult.pktsReceived;
-                    edrBERResult.PktsInError = edrResult.OverallFER * edrResult.pktsReceived;
+                    edrBERResult.PktsInError = edrResult.OverallFER / 100.0 * edrResult.pktsReceived;
 
                     // CBT EDR does not return CRC HEC FER test independentely. Thus, overall is the same for all
                     edrBERResult.OverallCRCFER = edrResult.OverallFER;
