@@ -321,11 +321,11 @@ using System.Reflection;
 
             // The cast must match the boxed return type of the library's GetDouble, or an
             // InvalidCastException is thrown at run time.
-            retVal = (double)wrapperType.InvokeMember("GetDouble", System.Reflection.BindingFlags.InvokeMethod,
+            retVal = (int)wrapperType.InvokeMember("GetDouble", System.Reflection.BindingFlags.InvokeMethod,
                                                 null, wrapperObject, functionParams);
 
             // The attribute value is returned through slot 3; the method's own return value is the
-            // library's status, cast here as a double.
+            // library's status, returned here as a double.
             attributeValue = (double)functionParams[3];
 
             return retVal;
