@@ -1028,6 +1028,8 @@ namespace RALNOZA.TILib.WCNTester
             for(int i=0; i < data.Length; i++)
                 {
                 var instanceOfType=Activator.CreateInstance(numberMirror);
+                numberMirror.GetField("Real").SetValue(instanceOfType, data[i].Real);
+                numberMirror.GetField("Imaginary").SetValue(instanceOfType, data[i].Imaginary);
                 enumArray.SetValue(instanceOfType, i);
                 }
 
