@@ -443,9 +443,6 @@ namespace RALNOZA.VISA
                 data += "\n";
                 Byte[] dataToWrite = Encoding.ASCII.GetBytes(ReplaceCommonEscapeSequences(data));
 
-                // Every WriteString resets the session timeout to 10 s. This overwrites any
-                // IOTimeout value the caller set, for this write and for later reads.
-                IOTimeout = new TimeSpan(0, 0, 0, 0, 10000);
                 DebugWrite("viWrite (Length" + (uint)dataToWrite.Length + ")Session" + instrumentSession);
 
                 int result = viWrite(instrumentSession,

@@ -57,14 +57,14 @@ namespace RALNOZAVISA.Tests
         }
 
         [Fact]
-        public void TimeoutSetBeforeOpenIsAppliedAndWriteStringResetsIt()
+        public void TimeoutSetBeforeOpenIsAppliedAndWriteStringKeepsIt()
         {
             visa.IOTimeout = TimeSpan.FromMilliseconds(2500);
             visa.Open();
             Assert.Equal(2500, visa.IOTimeout.TotalMilliseconds);
 
             visa.WriteString("*CLS");
-            Assert.Equal(10000, visa.IOTimeout.TotalMilliseconds);
+            Assert.Equal(2500, visa.IOTimeout.TotalMilliseconds);
         }
 
         [Fact]
