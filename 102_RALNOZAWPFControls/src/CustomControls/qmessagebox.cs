@@ -105,13 +105,13 @@ namespace RALNOZA.WPF.Controls.CustomControls
             switch (image)
             {
                 case QMessageBoxImage.Asterisk:
-                    return ToImageSource(SystemIcon.Error);
-                case QMessageBoxImage.Exclamation:
                     return ToImageSource(SystemIcon.Information);
-                case QMessageBoxImage.Hand:
-                    return ToImageSource(SystemIcon.Question);
-                case QMessageBoxImage.Stop:
+                case QMessageBoxImage.Exclamation:
                     return ToImageSource(SystemIcon.Warning);
+                case QMessageBoxImage.Hand:
+                    return ToImageSource(SystemIcon.Error);
+                case QMessageBoxImage.Stop:
+                    return ToImageSource(SystemIcon.Error);
                 case QMessageBoxImage.Error:
                     return ToImageSource(SystemIcon.Error);
                 case QMessageBoxImage.Information:
