@@ -5,6 +5,7 @@ using EVNEZO.CustomControls.BeamPlot.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -129,11 +130,11 @@ namespace EVNEZO.CustomControls.BeamPlot.FileIO
                             }
                             else
                             {
-                                string magHor = fields[magHorIndex];
-                                string magVer = fields[magVerIndex];
-                                string phi = fields[phiIndex];
-                                string theta = fields[thetaIndex];
-                                string key = keyIndex == -1 ? String.Empty : fields[keyIndex];
+                                string magHor = magHorIndex < fields.Length ? fields[magHorIndex] : null;
+                                string magVer = magVerIndex < fields.Length ? fields[magVerIndex] : null;
+                                string phi = phiIndex < fields.Length ? fields[phiIndex] : null;
+                                string theta = thetaIndex < fields.Length ? fields[thetaIndex] : null;
+                                string key = keyIndex == -1 || keyIndex >= fields.Length ? String.Empty : fields[keyIndex];
 
                                 // A row is dropped when any of the four measurement fields is
                                 // blank. A blank key is allowed.
@@ -214,19 +215,19 @@ namespace EVNEZO.CustomControls.BeamPlot.FileIO
                 foreach (DataRow row in table.Rows)
                 {
                     // A row whose fields fail numeric conversion is skipped silently, so a bad row
-                    // does not abort the whole group. Conversion uses the current culture's
+                    // does not abort the whole group. Conversion uses the invariant culture's
                     // decimal separator.
                     try
                     {
-                        double magH = Convert.ToDouble(row["h_mag"]);
-                        double magV = Convert.ToDouble(row["v_mag"]);
+                        double magH = Convert.ToDouble(row["h_mag"], CultureInfo.InvariantCulture);
+                        double magV = Convert.ToDouble(row["v_mag"], CultureInfo.InvariantCulture);
                         // Horizontal and vertical readings in dBm are summed as power in
                         // milliwatts, then converted back. For example, -3 dBm plus -3 dBm gives
                         // 0.501 + 0.501 = 1.002 mW, which is about 0.01 dBm.
                         double mag = MWtoDBM(DBMtoMW(magH) + DBMtoMW(magV));
 
-                        double phi = Convert.ToDouble(row["phi"]);
-                        double theta = Convert.ToDouble(row["theta"]);
+                        double phi = Convert.ToDouble(row["phi"], CultureInfo.InvariantCulture);
+                        double theta = Convert.ToDouble(row["theta"], CultureInfo.InvariantCulture);
 
                         // The factory takes theta before phi, which is the reverse of the order
                         // the fields are read.
