@@ -48,7 +48,7 @@ namespace EVNEZO.CustomControls.BeamPlot.Model
             Min = extremes.Item1;
             Max = extremes.Item2;
             normalizedPoints = NormalizeData(points, (float)Min, (float)Max);
-            // Aggregate throws on an empty list, so at least one sample must lie strictly inside
+            // Aggregate throws on an empty list, so at least one sample must lie within
             // the range.
             Peak = normalizedPoints.Aggregate((a, b) => a.Magnitude > b.Magnitude ? a : b);
             // Runs after the peak is found because the filter compares every sample against the
@@ -85,9 +85,9 @@ namespace EVNEZO.CustomControls.BeamPlot.Model
         private List<ISphericalCords> NormalizeData(List<ISphericalCords> data, float min, float max) {
             List<ISphericalCords> newData = new List<ISphericalCords>();
             foreach(ISphericalCords cords in data) {
-                // The bounds are exclusive, so a sample equal to Min or Max is dropped, including
+                // The bounds are inclusive, so a sample equal to Min or Max is kept, including
                 // the lowest sample when Min equals its floor.
-                if(cords.Magnitude < max && cords.Magnitude > min) {
+                if(cords.Magnitude <= max && cords.Magnitude >= min) {
 
                     var mag = RangeUtility.Map(cords.Magnitude, min, max, 0, 1);
                     newData.Add(sphericalCordsFactory.GetSphericalCords(cords.Theta, cords.Phi, mag));
