@@ -101,9 +101,8 @@ namespace EVNEZO.CustomControls.BeamPlot.Model
             // more than once.
             OpenGL.glDrawElements((data.BeamData.DrawPrerequisites.PlotType == Enum.DrawMode.PointCloud) ? OpenGL.GL_POINTS : OpenGL.GL_TRIANGLES,
                 triangles.Length, OpenGL.GL_UNSIGNED_INT, IntPtr.Zero);
-            OpenGL.glBindVertexArray(v_buffer);
-            OpenGL.glBindVertexArray(c_buffer);
-            OpenGL.glBindVertexArray(i_buffer);
+            OpenGL.glBindBuffer(OpenGL.GL_ARRAY_BUFFER, 0);
+            OpenGL.glBindBuffer(OpenGL.GL_ELEMENT_ARRAY_BUFFER, 0);
             OpenGL.glDeleteBuffers(3, new uint[] { v_buffer, c_buffer, i_buffer });
         }
     }
