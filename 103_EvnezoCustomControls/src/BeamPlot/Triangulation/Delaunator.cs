@@ -285,6 +285,10 @@ namespace EVNEZO.CustomControls.BeamPlot.Triangulation
             int al = a0 + (a + 1) % 3;
             int ar = a0 + (a + 2) % 3;
             int bl = b0 + (b + 2) % 3;
+            if (b == -1)
+            {
+                return ar;
+            }
 
             int p0 = triangles[ar];
             int pr = triangles[a];
