@@ -54,10 +54,18 @@ namespace EVNEZO.CustomControls.BeamPlot.Utility
         /// <param name="itemsArray">Items arrya</param>
         public static void CopyToPtr<T>(IntPtr newDataPtr, int dataSize, T[] itemsArray)
         {
-            int[] array1 = new int[itemsArray.Length];
-            Buffer.BlockCopy(itemsArray, 0, array1, 0, dataSize);
+            byte[] array1 = new byte[dataSize];
+            GCHandle handle = GCHandle.Alloc(itemsArray, GCHandleType.Pinned);
+            try
+            {
+                Marshal.Copy(handle.AddrOfPinnedObject(), array1, 0, dataSize);
+            }
+            finally
+            {
+                handle.Free();
+            }
             //Copy to the data to pointer
-            Marshal.Copy(array1, 0, newDataPtr, itemsArray.Length);
+            Marshal.Copy(array1, 0, newDataPtr, dataSize);
         }
     }
 }
