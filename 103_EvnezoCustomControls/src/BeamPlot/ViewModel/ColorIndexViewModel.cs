@@ -210,7 +210,7 @@ namespace EVNEZO.CustomControls.BeamPlot.ViewModel
             // Writing Text below raises TextChanged again, and this check stops that echo.
             if (previousValue.Equals(textbox.Text))
                 return;
-            if(regex.IsMatch(textbox.Text))
+            if(regex.IsMatch(textbox.Text) || IsCurrentRangeText(textbox.Text))
             {
                 previousValue = textbox.Text;
                 return;
@@ -269,6 +269,12 @@ namespace EVNEZO.CustomControls.BeamPlot.ViewModel
             previousMin = d;
             OnSourceUpdated(new Tuple<double?, double?>(d, Max));
         }
+        private bool IsCurrentRangeText(string text)
+        {
+            double d;
+            return double.TryParse(text, out d) && (d.Equals(Min) || d.Equals(Max));
+        }
+
         private string GetTextBoxValue(RoutedEventArgs e)
         {
             // Null when the source is not a TextBox. TryParse then fails and the edit is restored.
