@@ -663,6 +663,7 @@ namespace Evnezo.CustomControls.WindowDock
                     if (tabItem != selectedTabItem)
                     {
                         tabItem.Visibility = System.Windows.Visibility.Visible;
+                        tabItem.Measure(availableSize);
                         if (totalWidth + tabItem.DesiredSize.Width <= availableSize.Width)
                         {
                             tabItem.Visibility = System.Windows.Visibility.Visible;
