@@ -271,12 +271,12 @@ namespace EVNEZO.CustomControls.Q3DControl
         }
 
         /// <summary>
-        /// The value from GetAspectRatio is thrown away, so the projection uses the stored
-        /// aspectRatio field.
+        /// The value from GetAspectRatio is stored in the aspectRatio field, which the projection
+        /// then uses.
         /// </summary>
         protected virtual void SetProjection()
         {
-            this.GetAspectRatio();
+            this.aspectRatio = this.GetAspectRatio();
 
             OpenGL.glMatrixMode(OpenGL.GL_PROJECTION);
             OpenGL.glLoadIdentity();
