@@ -72,6 +72,11 @@ namespace EVNEZO.CustomControls.QChart.Model.Concrete
         {
             foreach (QChartCollection item in this.chartInfra.ItemsSource)
             {
+                if (item.IsPointsCaliberated || !item.Points.Any())
+                {
+                    continue;
+                }
+
                 // A step of 1 is used when an axis has fewer than two distinct values.
                 double xmaxdiff = 1;
                 double ymaxdiff = 1;
@@ -100,8 +105,8 @@ namespace EVNEZO.CustomControls.QChart.Model.Concrete
                     ymaxdiff = ypoints[1] - ypoints[0];
                 }
 
-                // Max throws on an empty collection, and this loop also covers collections whose
-                // points are empty.
+                // Max throws on an empty collection, so collections whose points are empty are
+                // skipped above.
                 QChartPointData invisiblePoint = new QChartPointData((double)allPoints.Max(a => a.X) + xmaxdiff, (double)allPoints.Max(a => a.Y) + ymaxdiff, this.chartInfra.MaxHeat + 1);
                 allPoints.Add(invisiblePoint);
 
@@ -150,8 +155,8 @@ namespace EVNEZO.CustomControls.QChart.Model.Concrete
                 {
                     foreach (QChartCollection item in this.chartInfra.ItemsSource)
                     {
-                        // One uncalibrated collection with points triggers CaliberatePoints for
-                        // every collection, including those already done.
+                        // One uncalibrated collection with points triggers CaliberatePoints, which
+                        // skips collections already done.
                         if (item.Points.Any() && !item.IsPointsCaliberated)
                         {
                             this.CaliberatePoints();
