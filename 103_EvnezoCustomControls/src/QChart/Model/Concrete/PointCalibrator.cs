@@ -25,8 +25,8 @@ namespace EVNEZO.CustomControls.QChart.Model.Concrete
 
                 // Height
                 double top = (yMin - yoffset) * yscalingfactor;
-                // A point below yMin + yoffset gives a negative height.
-                double height = (pointCoordinates.Y - yMin - yoffset) * yscalingfactor;
+                // A point below yMin gives a negative height.
+                double height = (pointCoordinates.Y - yMin) * yscalingfactor;
 
                 pointitems.Add(new RectangleCollection(left, top, height, 0, brush));
             }
