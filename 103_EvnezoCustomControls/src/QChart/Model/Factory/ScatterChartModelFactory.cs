@@ -30,6 +30,11 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         private static ScatterChartModel scatterChartModel;
 
         /// <summary>
+        /// The communicator the scatter chart model was built with
+        /// </summary>
+        private static QCommunicatorBase scatterChartCommunicator;
+
+        /// <summary>
         /// Prevents a default instance of the <see cref="ScatterChartModelFactory"/> class from being created.
         /// </summary>
         private ScatterChartModelFactory()
@@ -66,15 +71,16 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         {
             lock (scatterChartModelObj)
             {
-                // The scatter model is a process-wide singleton, and only the first caller's
-                // communicator is used to build it.
-                if (scatterChartModel == null)
+                // The scatter model is reused while callers pass the same communicator;
+                // a different communicator gets a model built with that communicator.
+                if (scatterChartModel == null || !ReferenceEquals(scatterChartCommunicator, communicator))
                 {
                     scatterChartModel = new ScatterChartModel(communicator);
+                    scatterChartCommunicator = communicator;
                 }
-            }
 
-            return scatterChartModel;
+                return scatterChartModel;
+            }
         }
     }
 }
