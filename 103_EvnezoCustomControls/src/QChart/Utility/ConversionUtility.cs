@@ -85,7 +85,10 @@ namespace EVNEZO.CustomControls.QChart.Utility
                     if (!percentageDataIndex.ContainsKey(count))
                         percentageDataIndex[count] = HuetoColor(hue);
 
-                    count += step;
+                    var next = count + step;
+                    if (next == count)
+                        break;
+                    count = next;
                 }
 
                 LegendIndexBrushMap = percentageDataIndex;
