@@ -32,7 +32,7 @@ namespace CustomControls.Tests
 
             Assert.Equal(new object[] { 150 }, first.Received);
             Assert.Equal(new object[] { 150 }, second.Received);
-            Assert.Throws<KeyNotFoundException>(() => communicator.Broadcast("Pan", null));
+            communicator.Broadcast("Pan", null);
             Assert.Throws<System.ArgumentNullException>(() => communicator.Subscribe("Zoom", null));
         }
     }

@@ -31,7 +31,7 @@ namespace EVNEZO.CustomControls.QCommunicator
         }
 
         /// <summary>
-        /// Throws on a null message or one never subscribed. Dead references are pruned on each
+        /// Throws on a null message; returns an empty list for one never subscribed. Dead references are pruned on each
         /// lookup, and the entry is removed once none are left.
         /// </summary>
         public override List<Action<object>> GetLiveActions(object message)
@@ -44,13 +44,13 @@ namespace EVNEZO.CustomControls.QCommunicator
                     List<QWeakReference> storedActions = messageActionKeypairs[message];
                     actions = GetLiveActions(storedActions);
                     // Runs after pruning, so a message whose subscribers have all been collected
-                    // is removed; a later broadcast of that message then throws
-                    // KeyNotFoundException.
+                    // is removed; a later broadcast of that message then gets an
+                    // empty list.
                     UnSubscribeMessageActionKeypair(storedActions, message);
                 }
                 else
                 {
-                    throw new KeyNotFoundException("Required message is not found");
+                    actions = new List<Action<object>>();
                 }
             }
             else
