@@ -212,8 +212,8 @@ namespace Evnezo.CustomControls.QDataGrid
             if (this.SelectedCells.Count == 1)
             {
                 DataGridCellInfo dataGridCellInfo = this.SelectedCells[0];
-                int indexOffset = this.Items.IndexOf(dataGridCellInfo.Item);
-                int columnIndex = dataGridCellInfo.Column.DisplayIndex;
+                int indexOffset = GetNonDeletedIndex(dataGridCellInfo.Item);
+                int columnIndex = this.Columns.IndexOf(dataGridCellInfo.Column);
                 // Blank lines are dropped, so a trailing newline adds no empty row.
                 List<string> clipboardRows = new List<string>(clipboardValue.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
 
@@ -243,8 +243,8 @@ namespace Evnezo.CustomControls.QDataGrid
             else if (this.SelectedCells.Count > 1)
             {
                 DataGridCellInfo dataGridCellInfo = this.SelectedCells[0];
-                int indexOffset = this.Items.IndexOf(dataGridCellInfo.Item);
-                int columnIndex = dataGridCellInfo.Column.DisplayIndex;
+                int indexOffset = GetNonDeletedIndex(dataGridCellInfo.Item);
+                int columnIndex = this.Columns.IndexOf(dataGridCellInfo.Column);
                 List<string> clipboardRows = new List<string>(clipboardValue.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
 
                 int rowIndexOffset = indexOffset;
@@ -284,8 +284,8 @@ namespace Evnezo.CustomControls.QDataGrid
 
             foreach (DataGridCellInfo dataGridCellInfo in this.SelectedCells.Except(dataGridCellInfosToIgnore))
             {
-                int indexOffset = this.Items.IndexOf(dataGridCellInfo.Item);
-                int columnIndex = dataGridCellInfo.Column.DisplayIndex;
+                int indexOffset = GetNonDeletedIndex(dataGridCellInfo.Item);
+                int columnIndex = this.Columns.IndexOf(dataGridCellInfo.Column);
                 SetCellContents(indexOffset, columnIndex, value);
             }
         }
@@ -298,9 +298,9 @@ namespace Evnezo.CustomControls.QDataGrid
         {
             // Writing exactly one row past the end appends a new row, so a paste can grow the
             // table one row at a time. This check reads _dataTable before the null check below.
-            if (rowIndex == _dataTable.Rows.Count)
+            if (rowIndex == _dataTable.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Deleted))
             {
-                _dataTable.Rows.InsertAt(_dataTable.NewRow(), rowIndex);
+                _dataTable.Rows.Add(_dataTable.NewRow());
             }
 
             if (_dataTable != null && (rowIndex < 0 || rowIndex >= _dataTable.Rows.Count) ||
@@ -310,7 +310,7 @@ namespace Evnezo.CustomControls.QDataGrid
             }
 
             DataRow dataRow = GetNonDeletedRow(rowIndex);
-            if (dataRow[columnIndex] as string == value)
+            if (dataRow == null || dataRow[columnIndex] as string == value)
                 return false;
 
             // Blank or whitespace input stores the type's default (0 for an int, null for a
@@ -383,6 +383,17 @@ namespace Evnezo.CustomControls.QDataGrid
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Returns the index of the item's row among rows that are not deleted, in table order.
+        /// </summary>
+        private int GetNonDeletedIndex(object item)
+        {
+            DataRowView rowView = item as DataRowView;
+            if (rowView == null)
+                return this.Items.IndexOf(item);
+            return _dataTable.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToList().IndexOf(rowView.Row);
         }
 
         private void ClickColumnHeader(object sender)
