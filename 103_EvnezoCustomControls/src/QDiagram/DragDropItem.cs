@@ -36,9 +36,9 @@ namespace Evnezo.CustomControls.QDiagram
         {
             base.OnMouseMove(e);
 
-            // Each mouse move with the left button held starts a drag; DoDragDrop blocks until the
-            // drop ends.
-            if (e.LeftButton == MouseButtonState.Pressed)
+            // Each mouse move with the left button held starts a drag when a node is set; DoDragDrop
+            // blocks until the drop ends.
+            if (e.LeftButton == MouseButtonState.Pressed && this._graphNode != null)
             {
                 DataObject dataObject = new DataObject();  
                 dataObject.SetData("Object", this._graphNode);
