@@ -47,7 +47,9 @@ namespace Evnezo.CustomControls.QDiagram
             // Clone node
             GraphNode clonedNode = CloneElement(node) as GraphNode;
             clonedNode.IsHitTestVisible = false;
-            Content = clonedNode.Content;
+            object clonedContent = clonedNode.Content;
+            clonedNode.Content = null;
+            Content = clonedContent;
             Height = node.Height;
             Width = node.Width;
 
