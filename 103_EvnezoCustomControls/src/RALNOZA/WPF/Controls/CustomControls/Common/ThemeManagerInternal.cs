@@ -95,9 +95,11 @@ namespace RALNOZA.WPF.Controls.CustomControls.Common
         #region Properties
 
         /// <summary>
-        /// Starts as Dark, the enum default, so asking for Dark before any change is a no-op.
+        /// Starts as Dark, the enum default; the first request for any theme is always applied.
         /// </summary>
         internal ThemeName CurrentThemeInternal { get; private set; }
+
+        private bool _themeApplied;
 
         #endregion Properties
 
@@ -106,7 +108,7 @@ namespace RALNOZA.WPF.Controls.CustomControls.Common
         internal void ApplyThemeInternal(ThemeName theme)
         {
             // Asking for the current theme again does nothing and raises no event.
-            if (theme == CurrentThemeInternal) return;
+            if (_themeApplied && theme == CurrentThemeInternal) return;
 
             var oldTheme = CurrentThemeInternal;
 
@@ -116,6 +118,7 @@ namespace RALNOZA.WPF.Controls.CustomControls.Common
 
             // Update theme only after all the setters have been called
             CurrentThemeInternal = theme;
+            _themeApplied = true;
 
             // Fire the message to subscribers
             CurrentThemeChangedInternal?.Invoke(this, new ThemeInternalEventArgs(oldTheme, CurrentThemeInternal));
