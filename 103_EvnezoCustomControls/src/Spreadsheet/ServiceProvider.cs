@@ -31,7 +31,7 @@ namespace Evnezo.CustomControls.Spreadsheet
 
                     // With IsDefaultColumnName set, the columns of an assigned table are renamed
                     // A, B, C and so on.
-                    if (this.IsDefaultColumnName)
+                    if (this.IsDefaultColumnName && value != null)
                     {
                         this.RefreshCurrentDataTableColumnName();
                     }
