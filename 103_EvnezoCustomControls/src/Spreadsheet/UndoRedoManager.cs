@@ -36,10 +36,13 @@ namespace Evnezo.CustomControls.Spreadsheet
             // Undo on an empty stack does nothing.
             if (this.undocommands.Count > 0)
             {
-                // The undone command is not pushed onto the redo stack and CanUndoRedoChanged is
-                // not raised.
+                // The undone command is pushed onto the redo stack and CanUndoRedoChanged is
+                // raised.
                 IUndoRedoCommand command = this.undocommands.Pop();
                 command.UndoExecute();
+                this.redocommands.Push(command);
+
+                this.CanUndoRedoChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -48,10 +51,11 @@ namespace Evnezo.CustomControls.Spreadsheet
             if (this.redocommands.Count > 0)
             {
                 IUndoRedoCommand command = this.redocommands.Pop();
-                // Execute calls StoreCommand itself, so the command is pushed again on the next
-                // line.
+                // Execute calls StoreCommand itself, so the command is pushed on the next
+                // line only when it is not already on top of the undo stack.
                 command.Execute();
-                this.undocommands.Push(command);
+                if (this.undocommands.Count == 0 || !ReferenceEquals(this.undocommands.Peek(), command))
+                    this.undocommands.Push(command);
 
                 this.CanUndoRedoChanged?.Invoke(this, EventArgs.Empty);
             }
