@@ -410,8 +410,8 @@ namespace Evnezo.CustomControls.WindowDock
             Point ptMousePos = Mouse.GetPosition(this);
             Point ptScreenPos = this.PointToScreen(ptMousePos);
 
-            Canvas.SetLeft(floatingWindow, ptScreenPos.X - 60);
-            Canvas.SetTop(floatingWindow, ptScreenPos.Y - 10);
+            floatingWindow.Left = ptScreenPos.X - 60;
+            floatingWindow.Top = ptScreenPos.Y - 10;
 
             DocumentContainer.AddFloatingWindow(floatingWindow);
 
@@ -452,7 +452,7 @@ namespace Evnezo.CustomControls.WindowDock
         private void GuideDiamond_MouseUp(object sender, MouseButtonEventArgs e)
         {
             _isDockPaneDragging = false;
-            ReleaseMouseCapture();
+            Mouse.Capture(null);
             screenPointOndragStart = default(Point);
         }
 
