@@ -47,7 +47,7 @@ namespace Evnezo.CustomControls.WindowDock
             // DockedTabs see a new instance. The initial list is sorted here, while items added
             // later are appended unsorted and rely on the combo box sort.
             DockedTabs = new ObservableCollection<DockedTabItem>(ItemsSource.OfType<TabPage>().Select(a => new DockedTabItem(a.Header.ToString(), a)).OrderBy(a => a.DisplayMember));
-            ((ObservableCollection<object>)(object)ItemsSource).CollectionChanged += TabControlEx_CollectionChanged;
+            ((System.Collections.Specialized.INotifyCollectionChanged)ItemsSource).CollectionChanged += TabControlEx_CollectionChanged;
             if (GetTemplateChild("PART_DocumentsComboBox") is ComboBox comboBox)
             {
                 // Sorting through the view keeps the drop-down alphabetical even though DockedTabs
