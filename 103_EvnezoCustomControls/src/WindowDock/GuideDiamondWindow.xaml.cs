@@ -128,7 +128,7 @@ namespace Evnezo.CustomControls.WindowDock
 
             // When the manager is not visible the diamond is collapsed, so only the transparent
             // cover is shown and no drop targets are offered.
-            if (!this.DockingManager.IsVisible)
+            if (this.DockingManager == null || !this.DockingManager.IsVisible)
             {
                 this.PART_Docking_Position_Illustrator.Visibility = Visibility.Collapsed;
             }
