@@ -34,11 +34,12 @@ namespace Evnezo.CustomControls.WindowDock
                 var image = stackPanel.Children.OfType<Image>().FirstOrDefault();
                 var textblock = stackPanel.Children.OfType<TextBlock>().FirstOrDefault();
 
-                // Image and text are detached from the panel, so the source panel is altered by
-                // the conversion. The path icon stays in its panel.
+                // Image, text and path icon are detached from the panel, so the source panel is altered by
+                // the conversion.
                 stackPanel.Children.Remove(image);
                 stackPanel.Children.Remove(textblock);
                 var path = stackPanel.Children.OfType<System.Windows.Controls.UserControl>().FirstOrDefault();
+                stackPanel.Children.Remove(path);
 
                 return new TabHeader
                 {
