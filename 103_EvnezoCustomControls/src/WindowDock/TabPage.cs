@@ -12,9 +12,11 @@ namespace Evnezo.CustomControls.WindowDock
     public class TabPage
     {
         private readonly TabHeader _tabHeader;
+        private readonly object _originalHeader;
 
         public TabPage(DockPane pane, ICommand closeCommand, ICommand selectTab, ContextMenu menu)
         {
+            _originalHeader = pane.Header;
             _tabHeader = HeaderHelper.GetPaneHeaderAsTabHeader(pane.Header);
             // The pane's tooltip is used only when the header carried none.
             if (_tabHeader != null && _tabHeader.ToolTip == null)
@@ -37,7 +39,7 @@ namespace Evnezo.CustomControls.WindowDock
 
         public TabHeader HeaderSource => _tabHeader;
         public ImageSource Icon => _tabHeader?.Icon;
-        public object Header => _tabHeader?.HeaderLabel;
+        public object Header => _tabHeader != null ? _tabHeader.HeaderLabel : _originalHeader;
         public UserControl IconAsPath => _tabHeader?.IconAsPath;
         public object Content { get; }
         public DockPane DockPane { get; }
@@ -48,7 +50,7 @@ namespace Evnezo.CustomControls.WindowDock
 
         public void ResumeDockPane()
         {
-            this.DockPane.Header = _tabHeader;
+            this.DockPane.Header = _tabHeader ?? _originalHeader;
             this.DockPane.Content = this.Content;
         }
     }
