@@ -470,9 +470,9 @@ namespace SELSATRO.Framework
 
         public virtual void SendAsync(PacketBase packet)
         {
-            // The handler's result is read the other way round from Send: here a false result
-            // stops the send, and a true result lets the packet go out as bytes as well.
-            if (this.sendPacketToHandlerMap.ContainsKey(packet.GetType()) && !this.sendPacketToHandlerMap[packet.GetType()](packet))
+            // As in Send, a custom handler returning true means it fully handled the packet, so
+            // nothing is serialized, flagged or notified here.
+            if (this.sendPacketToHandlerMap.ContainsKey(packet.GetType()) && this.sendPacketToHandlerMap[packet.GetType()](packet))
                 return;
 
             SendAsync(packet.ToByteArray());
