@@ -28,6 +28,7 @@ namespace SELSATRO.Framework
         private ManualResetEvent receiveDone = new ManualResetEvent(false);
         private ManualResetEvent connectDone = new ManualResetEvent(false);
         private ManualResetEvent sendDone = new ManualResetEvent(false);
+        private SocketException connectError = null;
 
         // This Event and delegate are used to notify the process that is using this class to log receiving bytes
         public delegate void LogHandler(byte[] message);
@@ -52,10 +53,18 @@ namespace SELSATRO.Framework
         /// </summary>
         private void ConnectCallback(IAsyncResult ar)
         {
-            // On a failed connect EndConnect throws here, on the callback thread, and connectDone
-            // is not set.
+            // On a failed connect EndConnect throws here, on the callback thread; the error is
+            // kept for StartClient to throw, so that connectDone is still set.
             client = (Socket)ar.AsyncState;
-            client.EndConnect(ar);
+            connectError = null;
+            try
+            {
+                client.EndConnect(ar);
+            }
+            catch (SocketException e)
+            {
+                connectError = e;
+            }
 
             connectDone.Set();
         }
@@ -79,7 +88,15 @@ namespace SELSATRO.Framework
                 if (client.Connected)
                 {
                     // Read data from the client socket. 
-                    int bytesRead = client.EndReceive(ar);
+                    int bytesRead;
+                    try
+                    {
+                        bytesRead = client.EndReceive(ar);
+                    }
+                    catch (SocketException)
+                    {
+                        return;
+                    }
 
                     // Zero bytes means the peer closed; no further receive is posted, so receiving
                     // stops until the next StartClient.
@@ -119,11 +136,17 @@ namespace SELSATRO.Framework
             Socket client = (Socket)ar.AsyncState;
             if (client != null)
             {
-                if (client.Connected)
+                try
                 {
                     int bytesSent = client.EndSend(ar);
-                    sendDone.Set();
                 }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                sendDone.Set();
             }
         }
 
@@ -167,9 +190,13 @@ namespace SELSATRO.Framework
             if (tmpClient != null)
             {
                 // Start the async connect, and hand it our endpoint to connect to 
+                // (a failed connect leaves connectDone set, so it is cleared first)
+                connectDone.Reset();
                 tmpClient.BeginConnect(remoteEP, new AsyncCallback(ConnectCallback), tmpClient);
                 // Blocks the caller, with no timeout, until ConnectCallback sets connectDone.
                 connectDone.WaitOne();
+                if (connectError != null)
+                    throw connectError;
 
                 // Setup the server to receive all incoming bytes (all devices, not just DM)
                 EnableReceive();
@@ -192,6 +219,7 @@ namespace SELSATRO.Framework
         public void Send(byte[] data)
         {
             // Call the core, shared, send method
+            sendDone.Reset();
             Send(client, data);
 
             // Block (we don't want to let them re-send over the old send we just started)
