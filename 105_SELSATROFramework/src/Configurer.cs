@@ -254,6 +254,7 @@ using System.Xml.Serialization;
             }
 
             // Try to Serialize and store, in case something cannot be serialized
+            bool saved = false;
             try
             {
                 // The XML is first serialized to memory, so a serialization failure never touches
@@ -273,6 +274,7 @@ using System.Xml.Serialization;
                     // Get the string contents out, write them out to disk
                     string contents = System.Text.Encoding.UTF8.GetString(ms.ToArray());
                     this.WriteAllText(filename, contents);
+                    saved = true;
                     return contents;
                 }
             }
@@ -282,12 +284,15 @@ using System.Xml.Serialization;
             finally
             {
                 // Clear all changed Config flags to indicate that config has been stored on the disk
-                foreach (Configuration c in configurationListWrapper.configurationList)
+                if (saved)
                 {
-                    // The flags are cleared even when writing failed, so a failed save is not
-                    // retried until another value changes.
-                    c.ConfigChanged = false;
-                }           
+                    foreach (Configuration c in configurationListWrapper.configurationList)
+                    {
+                        // The flags are cleared only after a successful write, so a failed save
+                        // is retried on the next call.
+                        c.ConfigChanged = false;
+                    }
+                }
             }
 
             return "";
