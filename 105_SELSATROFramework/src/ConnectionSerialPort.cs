@@ -181,6 +181,8 @@ namespace SELSATRO.Framework
 				// Observers hear that the link closed before the exception reaches the caller.
 				if ( exception.Message.Contains( portIsClosedExceptionMessage ) )
 				{
+					portIsOpen = false;
+					portWasOpen = true;
 					ConnectionStateChangeInfo connectionStationChangeInfo = new ConnectionStateChangeInfo();
 					connectionStationChangeInfo.openStateChanged = true;
 					connectionStationChangeInfo.openState = false;
@@ -200,17 +202,21 @@ namespace SELSATRO.Framework
 		/// </summary>
 		private void serialPort_DataReceived( object sender, SerialDataReceivedEventArgs e )
 		{
-			if ( !portIsOpen ) return;
+			SerialPort port = serialPort;
+			if ( !portIsOpen || port == null ) return;
 
-			int bytesToRead = serialPort.BytesToRead;
+			int bytesToRead;
+			try { bytesToRead = port.BytesToRead; }
+			catch ( InvalidOperationException ) { return; }
 			// The byte- and Unicode-related encodings don't work for raw data, even when encoding = UTF8.
 			// Reading each byte as a char also doesn't work. So here we go. 
 			// Make sure serialPort.Encoding stays to some ASCII-compatible encoding; that makes this code OK.
 			byte[] bytes = new byte[bytesToRead];
 
 			// An IOException drops this chunk; the next DataReceived reads whatever is left.
-			try { serialPort.Read( bytes, 0, bytesToRead ); }
+			try { port.Read( bytes, 0, bytesToRead ); }
 			catch ( System.IO.IOException ) { return; }
+			catch ( InvalidOperationException ) { return; }
 
 			IncomingPacketData packetData = new IncomingPacketData( bytes );
 			receiveDataNotifier.NotifyObservers( packetData );
