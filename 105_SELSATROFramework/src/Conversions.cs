@@ -367,11 +367,14 @@ namespace SELSATRO.Framework {
     // Converts &amp;, &quot;, &apos;, &lt;, &gt into their single character
     // representation
     public static string XmlEscapedStringToString(string s) {
-      // "&amp;" is replaced first, so "&amp;lt;" decodes to "&lt;" in this pass order rather than
+      // "&amp;" is replaced last, so "&amp;lt;" decodes to "&lt;" rather than
       // all the way to "<".
       foreach (string key in xmlEscapeToStringMap.Keys) {          
-        s = s.Replace(key, xmlEscapeToStringMap[key]);
+        if (key != "&amp;") {
+          s = s.Replace(key, xmlEscapeToStringMap[key]);
+        }
       }
+      s = s.Replace("&amp;", xmlEscapeToStringMap["&amp;"]);
       return s;
     }
 
