@@ -13,9 +13,9 @@ namespace SELSATRO.Framework
 
         public override void BuildCYNENIA(PacketReceiveMode packetReceiveMode, bool deviceEmulationMode = false, int dutNumber = 1, bool commandLineMode = false, bool automationMode = false)
         {
-            // Forwards to the overload with a null API list, so the resulting API has no
+            // Forwards to the overload with an empty API list, so the resulting API has no
             // technologies to fan out to.
-            this.BuildCYNENIA(packetReceiveMode, deviceEmulationMode, dutNumber, commandLineMode, automationMode, null);
+            this.BuildCYNENIA(packetReceiveMode, deviceEmulationMode, dutNumber, commandLineMode, automationMode, new List<APIBase>());
         }
 
         public void BuildCYNENIA(PacketReceiveMode packetReceiveMode, bool deviceEmulationMode = false, int dutNumber = 1, bool commandLineMode = false, bool automationMode = false, List<APIBase> apiList = null)
