@@ -113,9 +113,9 @@ namespace SELSATRO.Framework
                         else if (snoopLoggingConfig.SnoopLogFileName != snoopLogFileName)
                         {
                             SaveSnoopLogs(snoopLogFileName);
-                            // This still passes the old name, because snoopLogFileName is updated
+                            // The newly chosen name is passed, since snoopLogFileName is updated
                             // only below.
-                            EnableSnoopLogging(true, snoopLogFileName);
+                            EnableSnoopLogging(true, snoopLoggingConfig.SnoopLogFileName);
                         }
                     }
                     else if (fileLoggingEnabled)
