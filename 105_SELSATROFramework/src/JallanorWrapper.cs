@@ -37,6 +37,7 @@ namespace SELSATRO.Framework
 		private static System.Threading.Thread runCodeThread = null;
 		private static IntPtr interpreterPointer = IntPtr.Zero;
 		private static Dictionary<string, JallanorCommandDelegate> commandNameToDelegateMap = new Dictionary<string, JallanorCommandDelegate>();
+		private static String[] registeredCommandNames = new String[0];   //names as registered, indexed by each command's clientData
 		/// <summary>
 		/// Held in a static field so the garbage collector never collects the delegate while native
 		/// code still refers to it.
@@ -65,7 +66,7 @@ namespace SELSATRO.Framework
 			}
 			lock(lockObject)
 			{ 
-				if (interpreterPointer != IntPtr.Zero)
+				if (interpreterPointer != IntPtr.Zero || (runCodeThread != null && runCodeThread.IsAlive && runCodeThread != System.Threading.Thread.CurrentThread))
 				{
 					throw new Exception("Already running Jallanor code/script");
 				}
@@ -207,10 +208,13 @@ namespace SELSATRO.Framework
 				}
 
 				//Get our callbacks registered
-				foreach (String commandName in commandNameToDelegateMap.Keys)
+				String[] commandNames = new String[commandNameToDelegateMap.Count];
+				commandNameToDelegateMap.Keys.CopyTo(commandNames, 0);
+				registeredCommandNames = commandNames;
+				for (int commandIndex = 0; commandIndex < commandNames.Length; commandIndex++)
 				{
 					IntPtr pCommandHandler = Marshal.GetFunctionPointerForDelegate(commandHandler);
-					JallanorAPI.Jallanor_CreateCommand(interpreterPointer, commandName, pCommandHandler, IntPtr.Zero, IntPtr.Zero);
+					JallanorAPI.Jallanor_CreateCommand(interpreterPointer, commandNames[commandIndex], pCommandHandler, new IntPtr(commandIndex), IntPtr.Zero);
 				}
 
 				//Run our post-init script
@@ -338,11 +342,18 @@ namespace SELSATRO.Framework
 		//Note: The Jallanor library uses the Cdecl calling convention, so the callback delegate is declared with it
 		private static JallanorResult CommandHandler(IntPtr clientData, IntPtr interpreterPointer, int argc, IntPtr argvPtr)
 		{
-			// argv[0] is the command name as Jallanor invoked it and selects the registered delegate.
+			// argv[0] is the command name as Jallanor invoked it; clientData selects the registered delegate.
 			String[] argv = IntPtrToStringArray(argc, argvPtr);
 			// Runs on the eval thread without the lock, and an exception thrown here would pass
 			// into native code, so delegates should catch their own.
-			return commandNameToDelegateMap[argv[0]](argv);
+			String[] names = registeredCommandNames;
+			long commandIndex = clientData.ToInt64();
+			JallanorCommandDelegate commandProc;
+			if (commandIndex < 0 || commandIndex >= names.Length || !commandNameToDelegateMap.TryGetValue(names[commandIndex], out commandProc))
+			{
+				return JallanorResult.ERROR;
+			}
+			return commandProc(argv);
 		}
 
 		//Call this when you have the lock, as Jallanor_SetResult works with the current call context
