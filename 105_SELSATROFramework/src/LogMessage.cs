@@ -28,7 +28,8 @@ namespace SELSATRO.Framework {
             }
             logMessageCopy.TechnologyName = TechnologyName;
             logMessageCopy.DutName = DutName;
-            logMessageCopy.ConciseLines = ConciseLines;
+            logMessageCopy.ConciseLines = ReferenceEquals(ConciseLines, Lines) ? logMessageCopy.Lines
+                    : (ConciseLines == null ? null : new List<string>(ConciseLines));
             return logMessageCopy;
         }
         
