@@ -7,8 +7,8 @@ namespace SELSATRO.Framework
     public class NVMFileReader
     {
         /// <summary>
-        /// All of these fields hold per-read state; a second ReadTags on the same instance keeps
-        /// currentLine from the previous file.
+        /// All of these fields hold per-read state; ReadTags resets currentLine at the start of
+        /// each read.
         /// </summary>
         private string filename;
         private List<string> lines;
@@ -21,6 +21,7 @@ namespace SELSATRO.Framework
             List<NVMTag> tags = new List<NVMTag>();
 
             this.filename = filename;
+            currentLine = 0;
 
             ReadLinesFromFile();
 
