@@ -948,10 +948,25 @@ namespace SELSATRO.Framework
             // list.
             if (diagPortNames != null)
             {
-                comboBoxDiagPortNames.Items.Clear();
-                foreach (string LibraryMode in diagPortNames)
+                try
                 {
-                    comboBoxDiagPortNames.Items.Add(LibraryMode);
+                    // The combo box is updated on the UI thread.
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
+                        if (this.IsDisposed)
+                        {
+                            return;
+                        }
+                        comboBoxDiagPortNames.Items.Clear();
+                        foreach (string LibraryMode in diagPortNames)
+                        {
+                            comboBoxDiagPortNames.Items.Add(LibraryMode);
+                        }
+                    });
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form has closed, so there is no list to update.
                 }
             }
         }
