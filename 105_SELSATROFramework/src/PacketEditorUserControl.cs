@@ -145,7 +145,7 @@ namespace SELSATRO.Framework
 
             Type enumType = parameterInfo.EnumType;
             string newEnumValue = Convert.ToString(comboBox.SelectedItem);
-            newEnumValue = newEnumValue.Replace('_', ' ');
+            newEnumValue = newEnumValue.Replace(' ', '_');
             if (string.IsNullOrWhiteSpace(newEnumValue)) { return; }
 
             // A name that does not parse leaves the packet unchanged.
@@ -273,15 +273,30 @@ namespace SELSATRO.Framework
             // Runs after Cancel too, so the text box is refreshed either way.
             this.packet.Info.UpdateFieldInfoFromPacket();
 
-            TextBox tBox = this.GetTextbox(name);
+            TextBox tBox = this.textBoxList.FirstOrDefault(x => x.Name == name && ((ParameterInfo)x.Tag).Index == parameterInfo.Index);
             if (tBox != null)
             {
-                PacketFieldInfo fieldInfo = this.GetPacketFieldInfo(name);
+                PacketFieldInfo fieldInfo = this.GetPacketFieldInfo(name, parameterInfo.Index);
                 if (fieldInfo != null)
                 {
                     // Assigning Text raises textBox_TextChanged, which writes this value back
                     // through SetField.
-                    tBox.Text = fieldInfo.Value;
+                    if (this.parameterNameToAdditionalInfoMap.ContainsKey(name))
+                    {
+                        tBox.Text = this.parameterNameToAdditionalInfoMap[name].ConvertHexToValue(fieldInfo.Value);
+                    }
+                    else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger)
+                    {
+                        tBox.Text = this.ConvertHexStringToUnsignedDecimal(fieldInfo.Value, fieldInfo.Length);
+                    }
+                    else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
+                    {
+                        tBox.Text = this.ConvertHexStringToSignedDecimal(fieldInfo.Value, fieldInfo.Length);
+                    }
+                    else
+                    {
+                        tBox.Text = fieldInfo.Value;
+                    }
                 }
             }
         }
@@ -461,6 +476,7 @@ namespace SELSATRO.Framework
                 if (enumCollectionType != null)
                 {
                     editButton = CreateEditButton(cleanParameterName, parentObj, enumCollectionType);
+                    ((ParameterInfo)editButton.Tag).Index = index;
                 }
             }
 
@@ -539,11 +555,11 @@ namespace SELSATRO.Framework
                 {
                     label.Text += string.Format(" ({0})", this.parameterNameToAdditionalInfoMap[cleanParameterName].Units);
                 }
-                else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger)
+                else if (fieldInfo != null && fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger)
                 {
                     label.Text += " (unsigned decimal)";
                 }
-                else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
+                else if (fieldInfo != null && fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
                 {
                     label.Text += " (signed decimal)";
                 }
@@ -569,8 +585,8 @@ namespace SELSATRO.Framework
 
             PacketFieldInfo fieldInfo = this.GetPacketFieldInfo(cleanParameterName, index);
             // Decimal entry modes always get a text box, even for a short enum.
-            if (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger
-                || fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
+            if (fieldInfo != null && (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger
+                || fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger))
             {
                 return null;
             }
@@ -727,9 +743,8 @@ namespace SELSATRO.Framework
         private PacketFieldInfo GetPacketFieldInfo(string cleanedParameterName, int index = -1)
         {
             string originalParameterName = GetOriginalName(cleanedParameterName, index);
-            // Matches by substring, not equality, and the first field whose name contains the
-            // original name wins.
-            PacketFieldInfo fieldInfo = this.packet.Info.FieldInfoList.FirstOrDefault(x => x.ParameterName.Contains(originalParameterName));
+            // Matches the original name exactly; an unmapped name finds no field.
+            PacketFieldInfo fieldInfo = this.packet.Info.FieldInfoList.FirstOrDefault(x => x.ParameterName == originalParameterName);
             return fieldInfo;
         }
 
@@ -817,12 +832,13 @@ namespace SELSATRO.Framework
 
         private string ConvertHexStringToSignedDecimal(string hexString, int length)
         {
-            // Every shorter string is padded with F to 16 hex digits before parsing as Int64, so
-            // "FF" becomes sixteen F's and reads as -1. A string longer than 16 characters makes
-            // the pad count negative and throws.
-            hexString = new string('F', 16 - hexString.Length) + hexString;
-
+            // The top bit of the field length is the sign bit and is extended to 64 bits, so
+            // "FF" with length 8 reads as -1. A string longer than 16 characters throws.
             long val = Convert.ToInt64(hexString, 16);
+            if (length > 0 && length < 64 && ((val >> (length - 1)) & 1) == 1)
+            {
+                val |= -1L << length;
+            }
 
             string retVal = val.ToString();
             return retVal;
