@@ -261,41 +261,48 @@ namespace SELSATRO.Framework
 			}
 			else if ( dataEntryMode == DataEntryMode.DecimalSignedInteger )
 			{
-				int i = Convert.ToInt32( textBox.Text );
-
-				if ( i < 0 )
+				try
 				{
-					// Convert to two's compliment
-					if ( Math.Abs( i ) < Math.Pow( 2, 8 ) )
+					int i = Convert.ToInt32( textBox.Text );
+
+					if ( i < 0 )
 					{
-						// 8-bit
-						string twosCompStr = i.ToString( "X" );
-						// A negative Int32 prints as eight hex digits, so -5 gives "FFFFFFFB" and
-						// the last two digits give "FB".
-						hexValueString = twosCompStr.Substring( twosCompStr.Length - 2 );
+						// Convert to two's compliment
+						if ( Math.Abs( i ) <= Math.Pow( 2, 7 ) )
+						{
+							// 8-bit
+							string twosCompStr = i.ToString( "X" );
+							// A negative Int32 prints as eight hex digits, so -5 gives "FFFFFFFB" and
+							// the last two digits give "FB".
+							hexValueString = twosCompStr.Substring( twosCompStr.Length - 2 );
+						}
+						else if ( Math.Abs( i ) <= Math.Pow( 2, 15 ) )
+						{
+							// 16-bit
+							string twosCompStr = i.ToString( "X" );
+							hexValueString = twosCompStr.Substring( twosCompStr.Length - 4 );
+						}
+						else if ( Math.Abs( i ) <= Math.Pow( 2, 23 ) )
+						{
+							// 24-bit
+							string twosCompStr = i.ToString( "X" );
+							hexValueString = twosCompStr.Substring( twosCompStr.Length - 6 );
+						}
+						else if ( Math.Abs( i ) < Math.Pow( 2, 32 ) )
+						{
+							// 32-bit
+							string twosCompStr = i.ToString( "X" );
+							hexValueString = twosCompStr.Substring( twosCompStr.Length - 8 );
+						}
 					}
-					else if ( Math.Abs( i ) < Math.Pow( 2, 16 ) )
+					else
 					{
-						// 16-bit
-						string twosCompStr = i.ToString( "X" );
-						hexValueString = twosCompStr.Substring( twosCompStr.Length - 4 );
-					}
-					else if ( Math.Abs( i ) < Math.Pow( 2, 24 ) )
-					{
-						// 24-bit
-						string twosCompStr = i.ToString( "X" );
-						hexValueString = twosCompStr.Substring( twosCompStr.Length - 6 );
-					}
-					else if ( Math.Abs( i ) < Math.Pow( 2, 32 ) )
-					{
-						// 32-bit
-						string twosCompStr = i.ToString( "X" );
-						hexValueString = twosCompStr.Substring( twosCompStr.Length - 8 );
+						hexValueString = i.ToString( "X" );
 					}
 				}
-				else
+				catch ( Exception ex )
 				{
-					hexValueString = i.ToString( "X" );
+					MessageBox.Show( ex.Message );
 				}
 			}
 			else if ( dataEntryMode == DataEntryMode.NullPaddedString )
@@ -346,6 +353,23 @@ namespace SELSATRO.Framework
 				try
 				{
 					textBox.Text = Convert.ToInt32( hexValueString, 16 ).ToString();
+				}
+				catch ( Exception )
+				{
+					textBox.Text = "0";
+				}
+			}
+			else if ( dataEntryMode == DataEntryMode.DecimalSignedInteger )
+			{
+				try
+				{
+					long value = Convert.ToInt64( hexValueString, 16 );
+					int bits = hexValueString.Length * 4;
+					if ( bits < 64 && value >= ( 1L << ( bits - 1 ) ) )
+					{
+						value -= ( 1L << bits );
+					}
+					textBox.Text = value.ToString();
 				}
 				catch ( Exception )
 				{
