@@ -136,15 +136,25 @@ namespace SELSATRO.Framework
                             payloadLength = CalculatePayloadLength();
                         }
                         receiveState = ReceiveState.GETTING_PAYLOAD;
+                        if (payloadLength == 0)
+                            CompletePacket();
                     }
                 }
                 else if (receiveState == ReceiveState.GETTING_PAYLOAD)
                 {
                     currentPacketReceived.Add(packetData.bytes[i]);
-                    // A payload length of zero is never met here, since at least one payload byte
-                    // is added before this check, so such a packet would wait for one extra byte.
+                    // A payload length of zero is handled when the header completes, since at
+                    // least one payload byte is added before this check.
                     if (currentPacketReceived.Count == gotHeaderLength + payloadLength)
                     {
+                        CompletePacket();
+                    }
+                }
+            }
+        }
+
+        private void CompletePacket()
+        {
                         receiveDataNotifierPostProcessing.NotifyObservers(new IncomingPacketData(currentPacketReceived.ToArray(), false));
                         if (packetDataType == DiagPacketDataType.ASYNC_LOG)
                         {
@@ -161,9 +171,6 @@ namespace SELSATRO.Framework
                         // State resets only here; a truncated packet keeps the parser waiting and
                         // merges with the next data.
                         receiveState = ReceiveState.NEW_PACKET;
-                    }
-                }
-            }
         }
 
         protected virtual int CalculatePayloadLength()
