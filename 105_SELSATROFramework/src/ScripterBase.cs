@@ -91,18 +91,23 @@ namespace SELSATRO.Framework {
         return;
       }
 
-      try {
-        JallanorWrapper.RunScript(filename, workingDirectory);
-      } catch (Exception e) {
-        RemoveCommands();
-        // Rethrow
-        throw e;
-      }
-
-
       lock (lockObject) {
           scriptRunningFromThisScripter = true;
           scriptRunningFromAnyScripter = true;
+      }
+
+      try {
+        JallanorWrapper.RunScript(filename, workingDirectory);
+      } catch (Exception e) {
+        // Another scripter's script may still be running
+        bool anyRunning = JallanorWrapper.IsRunning();
+        lock (lockObject) {
+          scriptRunningFromThisScripter = false;
+          scriptRunningFromAnyScripter = anyRunning;
+        }
+        RemoveCommands();
+        // Rethrow
+        throw e;
       }
     }
 
@@ -119,18 +124,23 @@ namespace SELSATRO.Framework {
       this.StartupReceiver();
       scriptStartedNotifier.NotifyObservers(new ScriptStartedInfo(filename));
 
-      try {
-        JallanorWrapper.RunScript(filename, workingDirectory);
-      } catch (Exception e) {
-        RemoveCommands();
-        // Rethrow
-        throw e;
-      }
-
-
       lock (lockObject) {
           scriptRunningFromThisScripter = true;
           scriptRunningFromAnyScripter = true;          
+      }
+
+      try {
+        JallanorWrapper.RunScript(filename, workingDirectory);
+      } catch (Exception e) {
+        // Another scripter's script may still be running
+        bool anyRunning = JallanorWrapper.IsRunning();
+        lock (lockObject) {
+          scriptRunningFromThisScripter = false;
+          scriptRunningFromAnyScripter = anyRunning;
+        }
+        RemoveCommands();
+        // Rethrow
+        throw e;
       }
 
       scriptFinishedEvent.WaitOne();
@@ -162,20 +172,24 @@ namespace SELSATRO.Framework {
 
       scriptStartedNotifier.NotifyObservers(new ScriptStartedInfo(filename));
 
-      try {
-        JallanorWrapper.RunScript(filename, workingDirectory);
-      } catch (Exception e) {
-        RemoveCommands();
-        // Rethrow
-        throw e;
-      }
-
-
       lock (lockObject) {
         scriptRunningFromThisScripter = true;
         scriptRunningFromAnyScripter = true;
       }
 
+      try {
+        JallanorWrapper.RunScript(filename, workingDirectory);
+      } catch (Exception e) {
+        // Another scripter's script may still be running
+        bool anyRunning = JallanorWrapper.IsRunning();
+        lock (lockObject) {
+          scriptRunningFromThisScripter = false;
+          scriptRunningFromAnyScripter = anyRunning;
+        }
+        RemoveCommands();
+        // Rethrow
+        throw e;
+      }
 
       if (!scriptFinishedEvent.WaitOne(timeoutMs)) {
         JallanorWrapper.StopCodeOrScript();
