@@ -191,9 +191,9 @@ namespace SELSATRO.Framework
                 //Read just the first line. Its a comment
                 lineGrabber.Append(file.ReadLine());
 
-                // The line read when the stream reaches its end is never examined, so a setting on
-                // the last line of the file is ignored.
-                while (!file.EndOfStream)
+                // The loop also runs while a read line is still pending, so the last line of the
+                // file is examined too.
+                while (lineGrabber.Length > 0 || !file.EndOfStream)
                 {
                     if (!lineGrabber.ToString().StartsWith(";"))
                     {
