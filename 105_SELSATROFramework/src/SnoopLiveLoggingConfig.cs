@@ -86,12 +86,18 @@ namespace SELSATRO.Framework
     }
 
     /// <summary>
-    /// Only the two live-import paths are pushed into the text boxes here.
+    /// The caller's paths, log file name and logging flags are pushed into the controls here.
     /// </summary>
     private void BTSnoopLiveLoggingConfig_Load(object sender, EventArgs e)
     {
       txtLiveImportDll.Text = liveImportDllFile;
       txtLiveImportIni.Text = liveImportIniFile;
+      if (!string.IsNullOrEmpty(snoopLogFileName))
+      {
+        snoopFileNameTextBox.Text = snoopLogFileName;
+      }
+      logToFileCheckBox.Checked = fileLoggingEnabled;
+      liveLoggingCheckBox.Checked = liveLoggingEnabled;
     }
 
     private void snoopLogFileNameButton_Click(object sender, EventArgs e)
