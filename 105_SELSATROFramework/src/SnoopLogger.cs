@@ -140,7 +140,7 @@ namespace SELSATRO.Framework {
             }
             finally {
                 // clean up temp file
-                if (File.Exists(this.tempSnoopLogFileName)) {
+                if (File.Exists(this.tempSnoopLogFileName) && File.Exists(filename)) {
                     File.Delete(this.tempSnoopLogFileName);
                 }
             }
@@ -192,7 +192,6 @@ namespace SELSATRO.Framework {
             }
             catch (Exception e) {
                 this.logger.Enqueue(new LogMessage(LogMessageType.Error, this.tempSnoopLogFileName + ": SnoopLogger.SnoopLogWriterThread: Exception:" + e.ToString()));
-                throw new Exception("Error writing BT Snoop logs: ", e);
             }
             finally {
                 if (bw != null)
