@@ -27,7 +27,7 @@ namespace SELSATRO.CYNENIA.ZigBee
         ZigBeePacketDataType currentPacketTypeReceived;
         List<byte> currentPacketReceived = new List<byte>();
         int gotPacketProtocolIdentifier = 9;
-        int gotFullPacketLength = 2;
+        int gotFullPacketLength = 8;
         int payloadLength;
         int gotFullTABIHEADER = 4;
         int tabiConfirmationID = 4;
@@ -407,8 +407,8 @@ namespace SELSATRO.CYNENIA.ZigBee
 
 
         /// <summary>
-        /// Command packets leave gotFullPacketLength as it was, 2 at start, or 8 if an event was
-        /// parsed before.
+        /// Command packets leave gotFullPacketLength as it was, which is 8 at start and after
+        /// any event.
         /// </summary>
         private void UpdatePacketParsingInfoAndReceiveState()
         {
