@@ -96,7 +96,7 @@ namespace SELSATRO.CYNENIA.ZigBee
         }
 
         /// <summary>
-        /// Only route 0x10 is removed here; the 0x20 route added with it stays registered.
+        /// Removes both routes 0x10 and 0x20 added when joining.
         /// </summary>
         public override void RemoveFromSharedSerialConnection(string portName)
         {
@@ -108,6 +108,7 @@ namespace SELSATRO.CYNENIA.ZigBee
 
             // Remove routes
             sharedConnectionManager.RemoveRoute(portName, (byte)0x10);
+            sharedConnectionManager.RemoveRoute(portName, (byte)0x20);
 
             logger.NotifyObserver(new LogMessage(LogMessageType.Info, String.Format("Removed 15.4 from shared connection (portName = {0})", portName)));
             sharedConnectionPortName = "";
@@ -242,7 +243,7 @@ namespace SELSATRO.CYNENIA.ZigBee
         }
 
 		/// <summary>
-		/// Maps only Command and the two event types; ResponseAsCommand and the TABI20 types go out
+		/// Maps the packet type onto the wire packet type as Send does; types not listed go out
 		/// as Raw here.
 		/// </summary>
 		public override void SendAsync(PacketBase packet)
@@ -255,6 +256,18 @@ namespace SELSATRO.CYNENIA.ZigBee
 			else if (packet.Type == PacketType.Event || packet.Type == PacketType.AsynchronousEvent)
 			{
 				p.ZigBeePacketType = ZigBeePacketDataType.Event;
+			}
+			else if (packet.Type == PacketType.ResponseAsCommand)
+			{
+				p.ZigBeePacketType = ZigBeePacketDataType.ResponseAsCommand;
+			}
+			else if (packet.Type == PacketType.TABI20Command)
+			{
+				p.ZigBeePacketType = ZigBeePacketDataType.Tabi20Command;
+			}
+			else if (packet.Type == PacketType.TABI20Event)
+			{
+				p.ZigBeePacketType = ZigBeePacketDataType.Tabi20Event;
 			}
 			else
 			{
