@@ -148,11 +148,28 @@ namespace SELSATRO.CYNENIA.ZigBee
         }
 
         /// <summary>
-        /// TryParse sets its output to 0 when the text is empty or not valid hex, so a bad entry
-        /// replaces the earlier value with 0. HexNumber also rejects a "0x" prefix.
+        /// TryParse sets its output to 0 when the text is empty or not valid hex, so every field
+        /// is checked before any value is copied back. HexNumber also rejects a "0x" prefix.
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
+            int intCheck;
+            long longCheck;
+            if (!int.TryParse(channelIDTextBox.Text, NumberStyles.HexNumber, null, out intCheck)
+                || !long.TryParse(dstAddressTextBox.Text, NumberStyles.HexNumber, null, out longCheck)
+                || !int.TryParse(dstPanIDTextBox.Text, NumberStyles.HexNumber, null, out intCheck)
+                || !int.TryParse(msduLengthTextBox.Text, NumberStyles.HexNumber, null, out intCheck)
+                || !int.TryParse(msduHandleTextBox.Text, NumberStyles.HexNumber, null, out intCheck)
+                || !long.TryParse(localAddressTextBox.Text, NumberStyles.HexNumber, null, out longCheck)
+                || !int.TryParse(localPanIDTextBox.Text, NumberStyles.HexNumber, null, out intCheck)
+                || !int.TryParse(dataPatternTextBox.Text, NumberStyles.HexNumber, null, out intCheck)
+                || !int.TryParse(numPacketsTextBox.Text, NumberStyles.Integer, null, out intCheck))
+            {
+                MessageBox.Show("One or more values are not valid numbers.");
+                DialogResult = DialogResult.None;
+                return;
+            }
+
             /* Connection options */
             int.TryParse(channelIDTextBox.Text, NumberStyles.HexNumber, null, out channelID);
             // The cast needs the enum values to run 0, 1, 2... in order, because Enum.GetValues
