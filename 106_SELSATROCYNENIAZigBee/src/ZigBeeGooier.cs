@@ -452,7 +452,11 @@ namespace SELSATRO.CYNENIA.ZigBee
                 ListViewItem itemMlmeAssociateConfirmation = new ListViewItem();
                 // Address and mode are taken from the last request built by AssociateHandler, not
                 // from the confirmation. If no association request has been sent yet,
-                // associateRequest is null here.
+                // the confirmation is ignored.
+                if (this.associateRequest == null)
+                {
+                    return;
+                }
                 DutaddressmodeEnum remoteAddressMode = this.associateRequest.UserFields.GetCoordaddrmodeAsDutaddressmodeEnum();
                 ulong remoteAddress = this.associateRequest.UserFields.Coordaddress;
 
@@ -571,9 +575,6 @@ namespace SELSATRO.CYNENIA.ZigBee
 
                     ListViewItem itemMlmeCommStatusAddress = new ListViewItem();
 
-                    //check and reset the dut list view.
-                    this.UpdateZigBeeDeviceListView(null);
-
                     // If the destination is not in the stored list, the mode reported in the
                     // packet is used, and the PAN ID and channel are whatever the lookup left in
                     // its out values.
@@ -617,9 +618,6 @@ namespace SELSATRO.CYNENIA.ZigBee
 
                 ListViewItem itemMlmeDisassociateIndication = new ListViewItem();
                 
-                // Clears the remote rows before showing the disassociated device, as the
-                // comm-status branch does.
-                this.UpdateZigBeeDeviceListView(null);
                 if (!this.zigBeeRemoteDeviceInfoList.CheckAndGetZigBeeRemoteDeviceInfoByAddress(remoteAddress, out remoteAddressModeEnum, out remoteAddressActual, out remotePanId, out channelID))
                 {
                     // A device not found in the list is treated as 64-bit, matching how the
@@ -826,7 +824,7 @@ namespace SELSATRO.CYNENIA.ZigBee
                                                                                    4800,
                                                                                    9600,
                                                                                    19200,
-                                                                                   34800,
+                                                                                   38400,
                                                                                    57600,
                                                                                    115200,
                                                                                    3000000
@@ -1430,6 +1428,9 @@ namespace SELSATRO.CYNENIA.ZigBee
                 if (listViewItem != null)
                 {
                     // Update the device is already existed in the list otherwise just insert to the list view.
+                    bool matched = false;
+                    var result = zigBeeDeviceListView.BeginInvoke((MethodInvoker)delegate
+                    {
                     for (int i = 1; i < zigBeeDeviceListView.Items.Count; i++)
                     {
                         ListViewItem item = zigBeeDeviceListView.Items[i];
@@ -1481,10 +1482,18 @@ namespace SELSATRO.CYNENIA.ZigBee
                             item.ImageIndex = listViewItem.ImageIndex;
                             // At most one row is updated per call. The new item is inserted only
                             // when no existing row matched.
+                            matched = true;
                             return;
                         }
                     }
-                    InsertItemToListView(listViewItem);
+                    });
+
+                    // Wait for all threads to complete.
+                    zigBeeDeviceListView.EndInvoke(result);
+                    if (!matched)
+                    {
+                        InsertItemToListView(listViewItem);
+                    }
                 }
                 else
                 {
