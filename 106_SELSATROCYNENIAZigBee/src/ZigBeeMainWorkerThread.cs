@@ -109,6 +109,7 @@ namespace SELSATRO.CYNENIA.ZigBee
                     // Set to true before the loop starts so that a stop requested before this
                     // start does not cancel the new transfer.
                     bStart = true;
+                    bSendLastPacket = true;
                     // Blocks this thread until the transfer ends, so no other queued request is
                     // handled while data is being sent.
                     StartDataTransferHandler();
@@ -196,6 +197,7 @@ namespace SELSATRO.CYNENIA.ZigBee
             this.packetLength = packetLength;
             this.dataPattern = dataPattern;
             this.sequentialDataPatternEnable = sequentialDataPatternEnable;
+            this.checkReceiveDataIntegrityEnable = checkReceiveDataIntegrityEnable;
             this.continuousDataEnabled = continuousDataEnabled;
             bStart = false;
             bSendLastPacket = false;
@@ -510,6 +512,7 @@ namespace SELSATRO.CYNENIA.ZigBee
             this.packetLength = packetLength;
             this.dataPattern = dataPattern;
             this.sequentialDataPatternEnable = sequentialDataPatternEnable;
+            this.checkReceiveDataIntegrityEnable = checkReceiveDataIntegrityEnable;
             this.numPacketsToSend = numPacketsToSend;
             this.continuousDataEnabled = continuousDataEnabled;
             this.ackTx = ackTx;
