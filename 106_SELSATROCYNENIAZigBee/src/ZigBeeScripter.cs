@@ -62,7 +62,7 @@ namespace SELSATRO.CYNENIA.ZigBee
       try
       {
         // Only three or four args open the port; any other count, or a fourth arg other than NONE
-        // or HW (case-insensitive), opens nothing yet still returns JALLANOR_OK.
+        // or HW (case-insensitive), opens nothing and returns JALLANOR_ERROR.
         if (args.Length == 3)
         {
           // Args = Com port number in string form, baud rate
@@ -79,6 +79,16 @@ namespace SELSATRO.CYNENIA.ZigBee
           {
             zigBeeAPI.OpenConnection(args[1], Int32.Parse(args[2]), Handshake.RequestToSend);
           }
+          else
+          {
+            JallanorWrapper.SetResult(string.Format("Unknown handshake type {0}. Use NONE or HW.", args[3]));
+            return JallanorResult.JALLANOR_ERROR;
+          }
+        }
+        else
+        {
+          JallanorWrapper.SetResult(string.Format("Wrong # of arguments.  Usage: {0} ?ComPort? ?BaudRate? ?Handshake?", args[0]));
+          return JallanorResult.JALLANOR_ERROR;
         }
       }
       catch (Exception ex)
