@@ -30,19 +30,17 @@ namespace SELSATRO.CYNENIA.BT.Packets {
                 /// <summary>
                 /// Maps the raw field byte to a named power level. The byte is read as a
                 /// two's-complement signed value: 0x80 through 0xFF are negative and 0x00 through
-                /// 0x7D are zero or positive. For example, 0xF6 is 246 unsigned, and 246 − 256 =
+                /// 0x7E are zero or positive. For example, 0xF6 is 246 unsigned, and 246 − 256 =
                 /// −10, so it returns minus_10_dbm. 0x80 is 128 − 256 = −128, the lowest level.
-                /// 0x7D is 125, the highest. So the table covers −128 through +125 dBm in steps of
-                /// 1 dB, with 254 named levels.
+                /// 0x7E is 126, the highest. So the table covers −128 through +126 dBm in steps of
+                /// 1 dB, with 255 named levels.
                 /// </summary>
                 public static CurrentTransmitPowerLevelEnum ValueToCurrentTransmitPowerLevel(uint value) {
-                    // 0x7E is tested first and is not a power level. As a signed byte it would
-                    // read as +126 dBm, but here it means the controller could not report a
+                    // 0x7F is tested first and is not a power level. As a signed byte it would
+                    // read as +127 dBm, but here it means the controller could not report a
                     // current level. It returns the "unavailable" member, so it stays distinct
-                    // from both the valid range and the invalid fallback. This check sits just
-                    // above the positive range, which stops at 0x7D, so +126 dBm can never be
-                    // named by this method.
-                    if (value == 0x7E) return CurrentTransmitPowerLevelEnum.Current_transmit_power_level_is_unavailable;
+                    // from both the valid range and the invalid fallback.
+                    if (value == 0x7F) return CurrentTransmitPowerLevelEnum.Current_transmit_power_level_is_unavailable;
                     else if (value == 0x80) return CurrentTransmitPowerLevelEnum.minus_128_dbm;
                     else if (value == 0x81) return CurrentTransmitPowerLevelEnum.minus_127_dbm;
                     else if (value == 0x82) return CurrentTransmitPowerLevelEnum.minus_126_dbm;
@@ -297,6 +295,7 @@ namespace SELSATRO.CYNENIA.BT.Packets {
                     else if (value == 0x7B) return CurrentTransmitPowerLevelEnum.plus_123_dbm;
                     else if (value == 0x7C) return CurrentTransmitPowerLevelEnum.plus_124_dbm;
                     else if (value == 0x7D) return CurrentTransmitPowerLevelEnum.plus_125_dbm;
+                    else if (value == 0x7E) return CurrentTransmitPowerLevelEnum.plus_126_dbm;
                     else return CurrentTransmitPowerLevelEnum.InvalidCurrentTransmitPowerLevelValue;
                 }
             }
