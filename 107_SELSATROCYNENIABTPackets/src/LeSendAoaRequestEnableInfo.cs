@@ -38,7 +38,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
             fieldInfoList.Clear();
             // The row order set here is the index order that UpdatePacketFromFieldInfo counts
             // through, so both must change together.
-            fieldInfoList.Add(new PacketFieldInfo("Connection_Handle", "Connection_Handle to be used to identify a connection. Range 0x0000-0x0EFF (0x0F00 - 0x0FFF Reserved for future use)", 16, FormatValue(tPacket.UserFields.ConnectionHandle, 16), "", "0EFF", "", true, true));
+            fieldInfoList.Add(new PacketFieldInfo("Connection_Handle", "Connection_Handle to be used to identify a connection. Range 0x0000-0x0EFF (0x0F00 - 0x0FFF Reserved for future use)", 16, FormatValue(tPacket.UserFields.ConnectionHandle, 16), "", "", "0EFF", true, true));
             fieldInfoList.Add(new PacketFieldInfo("Enable", LeSendAoaRequestEnable.UserFieldsWrapper.EnableInfo.EnableToDescription(), 8, FormatValue(tPacket.UserFields.Enable, 8), LeSendAoaRequestEnable.UserFieldsWrapper.EnableInfo.EnableToString(LeSendAoaRequestEnable.UserFieldsWrapper.EnableInfo.ValueToEnable(tPacket.UserFields.Enable))));
         }
 
