@@ -63,14 +63,14 @@ namespace SELSATRO.CYNENIA.BT.Packets
                                                   true,
                                                   true
                                                   ));
-            // The Sync_Timeout range is hexadecimal 000A to 0400, which is 10 to 1024.
+            // The Sync_Timeout range is hexadecimal 000A to 4000, which is 10 to 16384.
             fieldInfoList.Add(new PacketFieldInfo("Sync_Timeout",
                                                   "Synchronization timeout for the periodic advertising",
                                                   16,
                                                   FormatValue(p.UserFields.SyncTimeout, 16),
                                                   "",
                                                   "000A",
-                                                  "0400",
+                                                  "4000",
                                                   true,
                                                   true
                                                   ));
