@@ -87,25 +87,26 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 "The PHY involved.\r\n\r\n" + LeTransmitPowerReportingEvent.UserFieldsWrapper.PhyInfo.PhyToDescription(),
                 8,
                 this.FormatValue(typedPacket.UserFields.Phy, 8), LeTransmitPowerReportingEvent.UserFieldsWrapper.PhyInfo.PhyToString(LeTransmitPowerReportingEvent.UserFieldsWrapper.PhyInfo.ValueToPhy(typedPacket.UserFields.Phy)), "", "", true, false, false, DataEntryMode.Default));
-            // The limits passed here are 00 and 7F in hex, taken as written. The value is shown as
-            // raw 8-bit hex beside its decoded text.
+            // The limits passed here are 00 and FF in hex, the full 8-bit width, since negative
+            // values are stored as two's complement. The value is shown as raw 8-bit hex beside
+            // its decoded text.
             this.fieldInfoList.Add(new PacketFieldInfo(
                 "Transmit Power Level",
                 "Transmit power level. Range: -127 to 20. Units: dBm\r\n\r\n" + LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelInfo.TransmitPowerLevelToDescription(),
                 8,
-                this.FormatValue(typedPacket.UserFields.TransmitPowerLevel, 8), LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelInfo.TransmitPowerLevelToString(LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelInfo.ValueToTransmitPowerLevel(typedPacket.UserFields.TransmitPowerLevel)), "00", "7F", true, false, false, DataEntryMode.Default));
+                this.FormatValue(typedPacket.UserFields.TransmitPowerLevel, 8), LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelInfo.TransmitPowerLevelToString(LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelInfo.ValueToTransmitPowerLevel(typedPacket.UserFields.TransmitPowerLevel)), "00", "FF", true, false, false, DataEntryMode.Default));
             this.fieldInfoList.Add(new PacketFieldInfo(
                 "Transmit Power Level Flag",
                 "The transmit power level that is being reported has reached its minimum and/or maximum level.\r\n\r\n" + LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelFlagInfo.TransmitPowerLevelFlagToDescription(),
                 8,
                 this.FormatValue(typedPacket.UserFields.TransmitPowerLevelFlag, 8), LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelFlagInfo.TransmitPowerLevelFlagToString(LeTransmitPowerReportingEvent.UserFieldsWrapper.TransmitPowerLevelFlagInfo.ValueToTransmitPowerLevelFlag(typedPacket.UserFields.TransmitPowerLevelFlag)), "", "", true, false, false, DataEntryMode.Default));
-            // Delta takes the same 00 to 7F hex limits as Transmit Power Level, and its decoded
+            // Delta takes the same 00 to FF hex limits as Transmit Power Level, and its decoded
             // text comes from DeltaInfo.
             this.fieldInfoList.Add(new PacketFieldInfo(
                 "Delta",
                 "Change in transmit power level (positive indicates increased power, negative indicates decreased power, zero indicates unchanged). Units: dBm\r\n\r\n" + LeTransmitPowerReportingEvent.UserFieldsWrapper.DeltaInfo.DeltaToDescription(),
                 8,
-                this.FormatValue(typedPacket.UserFields.Delta, 8), LeTransmitPowerReportingEvent.UserFieldsWrapper.DeltaInfo.DeltaToString(LeTransmitPowerReportingEvent.UserFieldsWrapper.DeltaInfo.ValueToDelta(typedPacket.UserFields.Delta)), "00", "7F", true, false, false, DataEntryMode.Default));
+                this.FormatValue(typedPacket.UserFields.Delta, 8), LeTransmitPowerReportingEvent.UserFieldsWrapper.DeltaInfo.DeltaToString(LeTransmitPowerReportingEvent.UserFieldsWrapper.DeltaInfo.ValueToDelta(typedPacket.UserFields.Delta)), "00", "FF", true, false, false, DataEntryMode.Default));
         }
 
         /// <summary>
