@@ -699,7 +699,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
 					}
 					else if (enumItem == UserFieldsWrapper.DeltaEnum.plus_36_dBm)
 					{
-						return _Opcode;
+						return 36;
 					}
 					else if (enumItem == UserFieldsWrapper.DeltaEnum.plus_37_dBm)
 					{
