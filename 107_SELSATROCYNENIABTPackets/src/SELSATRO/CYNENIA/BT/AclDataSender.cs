@@ -233,7 +233,7 @@ namespace SELSATRO.CYNENIA.BT
 
                 try
                 {
-                    binReader = new BinaryReader(File.Open(DataFileName, FileMode.Open));
+                    binReader = new BinaryReader(File.Open(DataFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 }
                 catch (Exception e)
                 {
