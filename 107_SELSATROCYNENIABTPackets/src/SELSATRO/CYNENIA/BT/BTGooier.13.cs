@@ -162,6 +162,10 @@ namespace SELSATRO.CYNENIA.BT
                 defaultLERemoteDeviceInfo.connectionHandler = remoteDeviceInfo.connectionHandler;
                 defaultLERemoteDeviceInfo.MasterSlave = remoteDeviceInfo.MasterSlave;
             }
+            else
+            {
+                defaultLERemoteDeviceInfo.bdAddress = bdAddress;
+            }
 
             BTLERemoteDeviceInfoList.UpdateLERemoteDeviceList(defaultLERemoteDeviceInfo);
         }
