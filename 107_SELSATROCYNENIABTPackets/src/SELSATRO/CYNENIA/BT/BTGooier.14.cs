@@ -231,8 +231,7 @@ public partial class BTGooier : GooierBase, SELSATRO.Framework.IObserver<Connect
         // Connection Configuration
         //
         DM1enable = configuration.GetBool("Connection_DM1Enable", true);
-        // Both the DM3 and the DM5 keys are read into DM5enable, so the DM5 value is the one kept.
-        DM5enable = configuration.GetBool("Connection_DM3Enable", true);
+        DM3enable = configuration.GetBool("Connection_DM3Enable", true);
         DM5enable = configuration.GetBool("Connection_DM5Enable", true);
         DH1enable = configuration.GetBool("Connection_DH1Enable", true);
         DH3enable = configuration.GetBool("Connection_DH3Enable", true);
