@@ -522,7 +522,7 @@ namespace SELSATRO.CYNENIA.BT
 
             // txPacketQueue is also created before SendPacketsThread starts, for the same reason
             // as the remote device queue above.
-            txPacketQueue = new Queue<PacketBase>();
+            txPacketQueue = new ConcurrentQueue<PacketBase>();
 
             SendPacketsThread = new Thread(SendPackets);
             SendPacketsThread.Name = "BtGooier-SendPackets";

@@ -77,7 +77,7 @@ namespace SELSATRO.CYNENIA.BT
                         sendPacketEvent.Reset();
                         continue;
                     }
-                    PacketBase txPacket = txPacketQueue.Dequeue();
+                    txPacketQueue.TryDequeue(out PacketBase txPacket);
                     // Send runs on this worker thread, so a slow send delays every later packet in
                     // the queue but never blocks the UI thread.
                     btAPI.Send(txPacket);

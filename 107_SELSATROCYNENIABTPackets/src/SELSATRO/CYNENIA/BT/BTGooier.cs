@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
@@ -430,7 +431,7 @@ namespace SELSATRO.CYNENIA.BT
         /// not block while writing to the controller and the packets go out in the order they were
         /// queued.
         /// </summary>
-        private Queue<PacketBase> txPacketQueue;
+        private ConcurrentQueue<PacketBase> txPacketQueue;
         private Thread SendPacketsThread;
 
         private BTScripter btScripter;
