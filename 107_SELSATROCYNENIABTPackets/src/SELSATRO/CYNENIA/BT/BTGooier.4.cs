@@ -27,7 +27,7 @@ namespace SELSATRO.CYNENIA.BT
             // Show / hide the connection initial settings.
             openConnectionMultipleTypesForm.SerialShowSlaveAddress = false;
             // These are the rates offered in the serial part of the dialog.
-            openConnectionMultipleTypesForm.SerialDisplayedDataRateList = new List<int>() { 300, 1200, 2400, 4800, 9600, 19200, 34800, 57600, 115200, 3000000, 3200000, 4000000 };
+            openConnectionMultipleTypesForm.SerialDisplayedDataRateList = new List<int>() { 300, 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200, 3000000, 3200000, 4000000 };
 
             openConnectionMultipleTypesForm.UIEnableInitAt115k = true;
 
@@ -142,9 +142,14 @@ namespace SELSATRO.CYNENIA.BT
             else if (openConnectionMultipleTypesForm.SelectedConnectionType == OpenConnectionMultipleTypesForm.ConnectionType.TCP)
             {
                 string tcpSelectedIPAddress = openConnectionMultipleTypesForm.TCPSelectedIPAddress;
-                // int.Parse throws on a non-numeric port. This happens outside the try block, so
-                // the error is not shown in the "Error opening BT TCP connection" box.
-                int tcpSelectedPortNumber = int.Parse(openConnectionMultipleTypesForm.TCPSelectedPortNumber);
+                // A non-numeric port is reported in the "Error opening BT TCP connection" box.
+                int tcpSelectedPortNumber;
+                if (!int.TryParse(openConnectionMultipleTypesForm.TCPSelectedPortNumber, out tcpSelectedPortNumber))
+                {
+                    logger.Enqueue(new LogMessage(LogMessageType.ERROR, "Invalid TCP port number"));
+                    MessageBoxes.ShowErrorBox("Error opening BT TCP connection");
+                    return;
+                }
 
                 string connectionNameTCP = tcpSelectedIPAddress + ":" + tcpSelectedPortNumber.ToString();
 
@@ -247,7 +252,7 @@ namespace SELSATRO.CYNENIA.BT
 
                 // A shared serial connection is closed through APIBase, and so are diag links. Any
                 // other link is closed through btAPI.
-                if (sharedConnectionEnabled)
+                if (sharedConnectionEnabled && openConnectionMultipleTypesForm.SelectedConnectionType == OpenConnectionMultipleTypesForm.ConnectionType.SERIAL)
                 {
                     APIBase.CloseSharedSerialConnection(diagPortName);
                 }
