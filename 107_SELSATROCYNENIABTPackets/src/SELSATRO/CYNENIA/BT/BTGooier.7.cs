@@ -49,7 +49,7 @@ namespace SELSATRO.CYNENIA.BT
             localHostULPOption.PhyTypeCodedMSEnable = cisPhyTypeCodedMSEnable;
             localHostULPOption.PhyType1MSMEnable = cisPhyType1MSMEnable;
             localHostULPOption.PhyType2MSMEnable = cisPhyType2MSMEnable;
-            localHostULPOption.PhyTypeCodedMSEnable = cisPhyTypeCodedSMEnable;
+            localHostULPOption.PhyTypeCodedSMEnable = cisPhyTypeCodedSMEnable;
             localHostULPOption.BurstNumMS = cisBurstNumMS;
             localHostULPOption.BurstNumSM = cisBurstNumSM;
             localHostULPOption.IcoAutoAccept = cisAutoAccept;
@@ -98,7 +98,7 @@ namespace SELSATRO.CYNENIA.BT
                 cisPhyTypeCodedMSEnable = localHostULPOption.PhyTypeCodedMSEnable;
                 cisPhyType1MSMEnable = localHostULPOption.PhyType1MSMEnable;
                 cisPhyType2MSMEnable = localHostULPOption.PhyType2MSMEnable;
-                cisPhyTypeCodedSMEnable = localHostULPOption.PhyTypeCodedMSEnable;
+                cisPhyTypeCodedSMEnable = localHostULPOption.PhyTypeCodedSMEnable;
                 cisBurstNumMS = localHostULPOption.BurstNumMS;
                 cisBurstNumSM = localHostULPOption.BurstNumSM;
                 cisAutoAccept = localHostULPOption.IcoAutoAccept;
