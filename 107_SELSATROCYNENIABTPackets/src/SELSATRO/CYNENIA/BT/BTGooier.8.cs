@@ -472,7 +472,7 @@ namespace SELSATRO.CYNENIA.BT
             else if (btDeviceListView.Items.Count > this.LocalLEDeviceIndex + 1)
             {
                 //Remove Old Devices
-                for (int index = LocalLEDeviceIndex + 1; index < btDeviceListView.Items.Count; index++)
+                for (int index = btDeviceListView.Items.Count - 1; index > LocalLEDeviceIndex; index--)
                 {
                     this.RemoveItemAtIndexFromListView(this.LocalLEDeviceIndex + 1);
                 }
@@ -728,7 +728,7 @@ namespace SELSATRO.CYNENIA.BT
 
                 //Verify that there are no more SCO, eSCO, Sniff, or Hold, Park items
                 tempListViewItem = btDeviceListView.Items[storedindex + 1];
-                if ((string)tempListViewItem.Tag != "SCO" || (string)tempListViewItem.Tag != "ESCO")
+                if ((string)tempListViewItem.Tag != "SCO" && (string)tempListViewItem.Tag != "ESCO")
                 {
                     //insert the item in the list after the device
                     InsertItemToListView(storedindex + 1, listViewItem);
