@@ -66,10 +66,9 @@ namespace SELSATRO.CYNENIA.BT
             public uint state;
             public uint stateMask;
             /// <summary>
-            /// Marshalled as an inline buffer of 80 characters, which is its own layout rather than
-            /// a pointer to a string.
+            /// Marshalled as a pointer to a string, matching the native text pointer field.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+            [MarshalAs(UnmanagedType.LPTStr)]
             public string lpszText;
             public int cchTextMax;
             public int iImage;
