@@ -1495,12 +1495,15 @@ namespace SELSATRO.CYNENIA.BT
         }
 
         /// <summary>
-        /// The shared helper runs without taking the low-energy list lock, unlike the other
+        /// The shared helper runs under the low-energy list lock, like the other
         /// low-energy methods.
         /// </summary>
         public void UpdateLERemoteDeviceConnectionStatus(String bdAddress, bool connected)
         {
-            UpdateRemoteDeviceConnectionStatus(bdAddress, connected, leRemoteDeviceInfo);
+            lock (leRemoteDeviceInfo)
+            {
+                UpdateRemoteDeviceConnectionStatus(bdAddress, connected, leRemoteDeviceInfo);
+            }
         }
 
         /// <summary>
@@ -1509,12 +1512,18 @@ namespace SELSATRO.CYNENIA.BT
         /// </summary>
         public void PinLEDevice(String bdAddress, bool isDevicePinned)
         {
-            PinDevice(bdAddress, isDevicePinned, leRemoteDeviceInfo);
+            lock (leRemoteDeviceInfo)
+            {
+                PinDevice(bdAddress, isDevicePinned, leRemoteDeviceInfo);
+            }
         }
 
         public void ClearLERemoteDeviceList(bool keepPinnedDevices = true)
         {
-            ClearRemoteDeviceList(keepPinnedDevices, leRemoteDeviceInfo);
+            lock (leRemoteDeviceInfo)
+            {
+                ClearRemoteDeviceList(keepPinnedDevices, leRemoteDeviceInfo);
+            }
         }
 
         /// <summary>
