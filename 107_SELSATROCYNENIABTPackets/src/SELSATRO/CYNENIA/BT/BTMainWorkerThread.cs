@@ -2438,16 +2438,28 @@ namespace SELSATRO.CYNENIA.BT
         }
 
         /// <summary>
-        /// The LE test starters have no try block. An exception from Send leaves the worker loop
-        /// and ends the thread.
+        /// The LE test starters send through here. An exception from Send is logged, so the
+        /// worker loop goes on with later commands.
         /// </summary>
+        private void SendLeTestCommand(PacketBase packet)
+        {
+            try
+            {
+                btAPI.Send(packet);
+            }
+            catch (Exception ex)
+            {
+                logger.Enqueue(new LogMessage(LogMessageType.ERROR, "Error " + packet.GetType().Name + ": " + ex));
+            }
+        }
+
         private void StartLeTransmitterTest()
         {
             LeTransmitterTest LeTransmitterTestPacket = new LeTransmitterTest();
             LeTransmitterTestPacket.UserFields.TxFrequency = this.leProdTest_LeTx_Channel;
             LeTransmitterTestPacket.UserFields.LengthOfTestData = this.leProdTest_LeTx_TestDataLength;
             LeTransmitterTestPacket.UserFields.PacketPayload = this.leProdTest_LeTx_PacketPayload;
-            btAPI.Send(LeTransmitterTestPacket);
+            SendLeTestCommand(LeTransmitterTestPacket);
         }
 
         private void StartLeEnhancedTransmitterTest()
@@ -2457,14 +2469,14 @@ namespace SELSATRO.CYNENIA.BT
             LeEnhancedTransmitterTestPacket.UserFields.LengthOfTestData = this.leProdTest_LeEnhancedTx_TestDataLength;
             LeEnhancedTransmitterTestPacket.UserFields.PacketPayload = this.leProdTest_LeEnhancedTx_PacketPayload;
             LeEnhancedTransmitterTestPacket.UserFields.Phy = this.leProdTest_LeEnhancedTx_Phy;
-            btAPI.Send(LeEnhancedTransmitterTestPacket);
+            SendLeTestCommand(LeEnhancedTransmitterTestPacket);
         }
 
         private void StartLeReceiverTest()
         {
             LeReceiverTest LeReceiverTestPacket = new LeReceiverTest();
             LeReceiverTestPacket.UserFields.RxFrequency = this.leProdTest_LeRx_Channel;
-            btAPI.Send(LeReceiverTestPacket);
+            SendLeTestCommand(LeReceiverTestPacket);
         }
 
         private void StartLeEnhancedReceiverTest()
@@ -2473,13 +2485,13 @@ namespace SELSATRO.CYNENIA.BT
             LeEnhancedReceiverTestPacket.UserFields.RxChannel = this.leProdTest_LeEnhancedRx_RxChannel;
             LeEnhancedReceiverTestPacket.UserFields.Phy = this.leProdTest_LeEnhancedRx_Phy;
             LeEnhancedReceiverTestPacket.UserFields.ModulationIndex = this.leProdTest_LeEnhancedRx_ModulationIndex;
-            btAPI.Send(LeEnhancedReceiverTestPacket);
+            SendLeTestCommand(LeEnhancedReceiverTestPacket);
         }
 
         private void StartLeTestEnd()
         {
             LeTestEnd LeTestEndPacket = new LeTestEnd();
-            btAPI.Send(LeTestEndPacket);
+            SendLeTestCommand(LeTestEndPacket);
         }
 
         private void StartProdTestLeTxContinuous()
@@ -2490,7 +2502,7 @@ namespace SELSATRO.CYNENIA.BT
             LeTxContinuousPacket.UserFields.TransmitType = this.leProdTest_ContinuousTxTest_TransmitType;
             LeTxContinuousPacket.UserFields.PatternLength = this.leProdTest_ContinuousTxTest_PatternLength;
             LeTxContinuousPacket.UserFields.BitPattern = this.leProdTest_ContinuousTxTest_BitPattern;
-            btAPI.Send(LeTxContinuousPacket);
+            SendLeTestCommand(LeTxContinuousPacket);
         }
 
         private void SetDecodePacketHandler(bool decodePacket, bool packetResponse, bool conciseLog)
