@@ -34,9 +34,9 @@ namespace SELSATRO.CYNENIA.BT
             }
             catch (KeyNotFoundException)
             {
-                // Opcodes with no entry are accepted as GenericCommand only when bits 1 to 3 are
-                // all set, e.g. 0xFC0E; 0xFC0C throws.
-                if ((opCode & 0x000E) == 0x000E)
+                // Opcodes with no entry are accepted as GenericCommand only when bits 10 to 15 are
+                // all set (vendor group), e.g. 0xFC0C; 0x0C0E throws.
+                if ((opCode & 0xFC00) == 0xFC00)
                 {
                     list = new List<Type>() { typeof(Packets.GenericCommand), };
                 }
