@@ -155,7 +155,7 @@ namespace SELSATRO.CYNENIA.BT
             Point clientPoint = btScriptDataGridView.PointToClient(new Point(e.X, e.Y));
             rowIndexOfItemUnderMouseToDrop = btScriptDataGridView.HitTest(clientPoint.X, clientPoint.Y).RowIndex;
 
-            if (e.Effect == DragDropEffects.Move)
+            if (e.Effect == DragDropEffects.Move && rowIndexOfItemUnderMouseToDrop != -1)
             {
                 DataGridViewRow rowToMove = e.Data.GetData(typeof(DataGridViewRow)) as DataGridViewRow;
                 // The row is removed before the insert at the drop index.
