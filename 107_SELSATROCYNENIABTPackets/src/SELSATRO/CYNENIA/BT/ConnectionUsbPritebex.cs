@@ -316,7 +316,7 @@ namespace SELSATRO.CYNENIA.BT
             // cleared explicitly after each completion.
             IntPtr eventHandle = CreateEvent(IntPtr.Zero, true, // Manual reset required by DeviceIOControl
                                                false, // Init to non-signaled
-                                               eventName);
+                                               null);
 
             if (!IsHandleValid(eventHandle))
             {
@@ -339,7 +339,7 @@ namespace SELSATRO.CYNENIA.BT
         public override void Close()
         {
             // Kill event data reading thread
-            if (!keepRunning)
+            if (!keepRunning && !IsHandleValid(deviceHandle))
                 return;
 
             // Clearing this first lets both read loops leave within one 10 ms wait, so the Joins
@@ -349,12 +349,14 @@ namespace SELSATRO.CYNENIA.BT
             // Wait until event reading threads have stopped.
             if (readEventDataThreadStarted)
             {
-                readEventDataThread.Join();
+                if (Thread.CurrentThread != readEventDataThread)
+                    readEventDataThread.Join();
                 readEventDataThreadStarted = false;
             }
             if (enableAcl && readAclDataThreadStarted)
             {
-                readAclDataThread.Join();
+                if (Thread.CurrentThread != readAclDataThread)
+                    readAclDataThread.Join();
                 readAclDataThreadStarted = false;
             }
 
@@ -365,6 +367,7 @@ namespace SELSATRO.CYNENIA.BT
                 {
                     throw new Exception(String.Format("Event Data Read CloseHandle failed for USB device path {0} with error '{1}'", deviceInfoPath, GetLastErrorMessage()));
                 }
+                osEventDataRead.EventHandle = IntPtr.Zero;
             }
             if (osAclDataRead.EventHandle != IntPtr.Zero)
             {
@@ -372,6 +375,7 @@ namespace SELSATRO.CYNENIA.BT
                 {
                     throw new Exception(String.Format("Acl Data Read CloseHandle failed for USB device path {0} with error '{1}'", deviceInfoPath, GetLastErrorMessage()));
                 }
+                osAclDataRead.EventHandle = IntPtr.Zero;
             }
             if (osCommandDataWrite.EventHandle != IntPtr.Zero)
             {
@@ -379,6 +383,7 @@ namespace SELSATRO.CYNENIA.BT
                 {
                     throw new Exception(String.Format("Command Data Write CloseHandle failed for USB device path {0} with error '{1}'", deviceInfoPath, GetLastErrorMessage()));
                 }
+                osCommandDataWrite.EventHandle = IntPtr.Zero;
             }
             if (osAclDataWrite.EventHandle != IntPtr.Zero)
             {
@@ -386,6 +391,7 @@ namespace SELSATRO.CYNENIA.BT
                 {
                     throw new Exception(String.Format("Acl Data Write CloseHandle failed for USB device path {0} with error '{1}'", deviceInfoPath, GetLastErrorMessage()));
                 }
+                osAclDataWrite.EventHandle = IntPtr.Zero;
             }
 
             // Cancel all previous IO as some of it could still be stuck.
@@ -613,6 +619,10 @@ namespace SELSATRO.CYNENIA.BT
                 receiveDataNotifier.NotifyObservers(new IncomingPacketData(PacketDataType.ERROR, "Got error '" + message + "' in SetupEventAsyncRead()"));
             }
 
+            // Offsets are cleared before the request is issued; the structure is reused for every
+            // read on this pipe.
+            InitializeOffsets(ref osEventDataRead);
+
             fixed (NativeOverlapped* osPtr = &osEventDataRead)
             {
                 success = DeviceIoControl(deviceHandle, IOCTL_CSRBC01_BLOCK_HCI_EVENT,   //dwIoControlCode
@@ -630,11 +640,6 @@ namespace SELSATRO.CYNENIA.BT
                     // IOCTL pending is true error
                     if (code == 997) // The filter driver or bus driver or serial driver has completed the IOCTL request and the IOCTL request is in pending state.
                     {
-                        // Offsets are cleared after the request is pending and before the wait;
-                        // the structure is reused for every read on this pipe.
-                        InitializeOffsets(ref osEventDataRead);
-
-
                         // Wait until operation has finished
                         if (!GetOverlappedResult(deviceHandle, osPtr, bytesReadPtr, true))
                         {
@@ -777,6 +782,10 @@ namespace SELSATRO.CYNENIA.BT
                 receiveDataNotifier.NotifyObservers(new IncomingPacketData(PacketDataType.ERROR, String.Format("Acl Data Read ResetEvent failed for USB device path {0} with error '{1}'", deviceInfoPath, message)));
             }
 
+            // The same overlapped structure is reused for each read on this pipe, so its offsets
+            // are cleared each time before it is armed.
+            InitializeOffsets(ref osAclDataRead);
+
             fixed (NativeOverlapped* osPtr = &osAclDataRead)
             {
                 success = DeviceIoControl(deviceHandle, IOCTL_CSRBC01_BLOCK_HCI_DATA,   //dwIoControlCode
@@ -794,11 +803,6 @@ namespace SELSATRO.CYNENIA.BT
                     // IOCTL pending is true error
                     if (code == 997) // The filter driver or bus driver or serial driver has completed the IOCTL request and the IOCTL request is in pending state.
                     {
-                        // The same overlapped structure is reused for each read on this pipe, so
-                        // its offsets are cleared each time it is armed.
-                        InitializeOffsets(ref osAclDataRead);
-
-
                         // Wait until operation has finished
                         if (!GetOverlappedResult(deviceHandle, osPtr, bytesReadPtr, true))
                         {
