@@ -746,8 +746,8 @@ namespace SELSATRO.CYNENIA.BT
             if (sender == null)
             {
                 //TX or RX Data transfer ended while writer thread
-                startTxButton.Enabled = true;
-                stopTxButton.Enabled = false;
+                UpdateView(startTxButton, true);
+                UpdateView(stopTxButton, false);
                 transmitACLDataRateTimer.Enabled = false;
                 return;
             }
