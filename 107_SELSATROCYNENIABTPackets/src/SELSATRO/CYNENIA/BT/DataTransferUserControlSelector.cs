@@ -44,7 +44,10 @@ namespace SELSATRO.CYNENIA.BT
             // A repeated create for the same handle keeps the existing control and its settings.
             if (!this.linkAnDataTransferUserControls.ContainsKey(connectionHandler))
             {
-                this.linkAnDataTransferUserControls[connectionHandler] = new DataTransferUserControl(this.btMainWorkerThread, this.logger);
+                lock (this.linkAnDataTransferUserControls)
+                {
+                    this.linkAnDataTransferUserControls[connectionHandler] = new DataTransferUserControl(this.btMainWorkerThread, this.logger);
+                }
                 this.linkAnDataTransferUserControls[connectionHandler].ConnectionHandler = connectionHandler;
                 this.linkAnDataTransferUserControls[connectionHandler].IsBTConnection = isBtConnection;
 
@@ -66,7 +69,10 @@ namespace SELSATRO.CYNENIA.BT
                 // map.
                 this.linkAnDataTransferUserControls[connectionHandler].StopTxTransferGUIUpdates();
                 this.Controls.Remove(this.linkAnDataTransferUserControls[connectionHandler]);
-                this.linkAnDataTransferUserControls.Remove(connectionHandler);
+                lock (this.linkAnDataTransferUserControls)
+                {
+                    this.linkAnDataTransferUserControls.Remove(connectionHandler);
+                }
             }
         }
 
@@ -106,7 +112,13 @@ namespace SELSATRO.CYNENIA.BT
         /// </summary>
         public void NotifyObserver(PacketBase packetBase)
         {
-            foreach (DataTransferUserControl dataTransferUserControl in this.linkAnDataTransferUserControls.Values)
+            List<DataTransferUserControl> dataTransferUserControls;
+            lock (this.linkAnDataTransferUserControls)
+            {
+                dataTransferUserControls = new List<DataTransferUserControl>(this.linkAnDataTransferUserControls.Values);
+            }
+
+            foreach (DataTransferUserControl dataTransferUserControl in dataTransferUserControls)
             {
                 dataTransferUserControl.NotifyObserver(packetBase);
             }
