@@ -574,8 +574,12 @@ namespace SELSATRO.CYNENIA.BT
             {
                 voiceSetting = Convert.ToInt32(voiceSettingsTextBox.Text, 16);
             }
-            catch (FormatException)
+            catch (Exception ex)
             {
+                if (!(ex is FormatException || ex is ArgumentOutOfRangeException || ex is OverflowException))
+                {
+                    throw;
+                }
                 MessageBox.Show("Invalid Voice Setting (Hex).\nUsing default values.");
                 // The fallback 024C is the initial VoiceSetting, matching the initial voice flags,
                 // not the 0060 that Reset writes.
