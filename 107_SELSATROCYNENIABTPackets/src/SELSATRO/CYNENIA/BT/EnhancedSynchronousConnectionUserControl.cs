@@ -315,11 +315,11 @@ namespace SELSATRO.CYNENIA.BT
                 outputDataPath = (int)Enum.Parse(typeof(dataPath), (string)outputDataPathComboBox.SelectedItem);
 
                 // Depends on enhancedVoiceSettings having been created in the Load handler.
-                txRxCodingFormat = enhancedVoiceSettings.TxRxCodingFormat;
-                pcmSamplePayload = enhancedVoiceSettings.PcmSamplePayload;
-                ioCodedDataSize = enhancedVoiceSettings.IOCodedDataSize;
-                ioPcmDataFormat = enhancedVoiceSettings.IOPcmDataFormat;
-                ioCodingFormat = enhancedVoiceSettings.IOCodingFormat;
+                enhancedVoiceSettings.TxRxCodingFormat = txRxCodingFormat;
+                enhancedVoiceSettings.PcmSamplePayload = pcmSamplePayload;
+                enhancedVoiceSettings.IOCodedDataSize = ioCodedDataSize;
+                enhancedVoiceSettings.IOPcmDataFormat = ioPcmDataFormat;
+                enhancedVoiceSettings.IOCodingFormat = ioCodingFormat;
             }
         }
 
@@ -362,13 +362,13 @@ namespace SELSATRO.CYNENIA.BT
         {
             transmitTextBox.Text = TransmitBandwidth.ToString();
             receiveTextBox.Text = ReceiveBandwidth.ToString();
-            maxLatencyTextBox.Text = MaxLatency.ToString();
 
             // Setting Checked raises CheckedChanged only when the value changes. If it does
-            // change, the matching handler converts the latency text that was just loaded. With
-            // the designer defaults (ms already checked), no conversion runs.
+            // change, the matching handler converts the existing text, which the stored latency
+            // then replaces. With the designer defaults (ms already checked), no conversion runs.
             slotRadioButton.Checked = SlotMaxLatency;
             msRadioButton.Checked = MsMaxLatency;
+            maxLatencyTextBox.Text = MaxLatency.ToString();
 
             noRetransRadioButton.Checked = NoRestrans;
             optimizePowerRadioButton.Checked = OptimizePower;
@@ -455,8 +455,8 @@ namespace SELSATRO.CYNENIA.BT
             esco2EV5CheckBox.Checked = ESCO_2EV5ENABLE;
             esco3EV5CheckBox.Checked = ESCO_3EV5ENABLE;
 
-            inputDataPath = ESCO_DATAPATH;
-            outputDataPath = ESCO_DATAPATH;
+            inputDataPathComboBox.SelectedItem = ((dataPath)ESCO_DATAPATH).ToString();
+            outputDataPathComboBox.SelectedItem = ((dataPath)ESCO_DATAPATH).ToString();
 
             // The voice values are reset only in the fields. The dialog receives them on the next
             // Edit click.
