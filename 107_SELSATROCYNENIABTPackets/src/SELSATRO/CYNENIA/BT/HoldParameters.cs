@@ -108,22 +108,42 @@ namespace SELSATRO.CYNENIA.BT
 
             if (valueInSecRadioButton.Checked)
             {
+                Double seconds;
+                if (!Double.TryParse(maxInt, out seconds) || !Double.TryParse(minInt, out seconds))
+                {
+                    RejectInput();
+                    return;
+                }
                 maxInt = ConvertSecondValueToSlot(maxInt);
                 minInt = ConvertSecondValueToSlot(minInt);
             }
 
             // The clamp comes after conversion, so input in seconds is limited the same way as
             // input in slots.
-            Int32.TryParse(maxInt, NumberStyles.HexNumber, null, out maxInterval);
+            if (!Int32.TryParse(maxInt, NumberStyles.HexNumber, null, out maxInterval))
+            {
+                RejectInput();
+                return;
+            }
             if (maxInterval > 0xFFFE)
             {
                 maxInterval = 0xFFFE;
             }
-            Int32.TryParse(minInt, NumberStyles.HexNumber, null, out minInterval);
+            if (!Int32.TryParse(minInt, NumberStyles.HexNumber, null, out minInterval))
+            {
+                RejectInput();
+                return;
+            }
             if (minInterval > 0xFF00)
             {
                 minInterval = 0xFF00;
             }
+        }
+
+        private void RejectInput()
+        {
+            MessageBox.Show("Enter valid interval values.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DialogResult = DialogResult.None;
         }
 
         #endregion
