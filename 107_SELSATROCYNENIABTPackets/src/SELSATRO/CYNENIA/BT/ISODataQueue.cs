@@ -92,10 +92,13 @@ namespace SELSATRO.CYNENIA.BT
                 {
                     // For example, with max 8, current 6 and 5 completed packets, the sum 11 is
                     // clamped back to 8.
-                    currentAvailable += (int)e.UserFields.HcNumOfCompletedPackets;
-                    // Reset our current value to the maximum if we overflow
-                    if (currentAvailable > maxAvailable)
-                        currentAvailable = maxAvailable;
+                    lock (isoDataQueue)
+                    {
+                        currentAvailable += (int)e.UserFields.HcNumOfCompletedPackets;
+                        // Reset our current value to the maximum if we overflow
+                        if (currentAvailable > maxAvailable)
+                            currentAvailable = maxAvailable;
+                    }
                 }
             }
         }
@@ -164,8 +167,8 @@ namespace SELSATRO.CYNENIA.BT
                 Thread.Sleep(100);
             }
             running = false;
-            // The join happens only if the thread is reported as Running at this moment.
-            if (isoDataThread.ThreadState == ThreadState.Running)
+            // The join happens only if the thread is still alive at this moment.
+            if (isoDataThread.IsAlive)
                 isoDataThread.Join();             
         }
 
