@@ -561,8 +561,8 @@ namespace SELSATRO.CYNENIA.BT
             int iSoDataLength = 0;
 
             // The SDU length carried by a first fragment or a complete SDU covers the whole SDU.
-            // Continuation fragments add only their own payload length, so each SDU is counted
-            // once.
+            // Continuation fragments use only their own payload length. The byte counters are
+            // advanced only at the start of an SDU, so each SDU is counted once.
             if ((IsoData.UserFields.GetPbFlagAsPbFlagEnum() == IsoData.UserFieldsWrapper.PbFlagEnum.FIRST_FRAGMENT) ||
                 (IsoData.UserFields.GetPbFlagAsPbFlagEnum() == IsoData.UserFieldsWrapper.PbFlagEnum.COMPLETE_SDU))
             {
@@ -573,10 +573,14 @@ namespace SELSATRO.CYNENIA.BT
                 iSoDataLength = (int)IsoData.IsoDataLoadLength;
             }
 
-            isoDataBytes += iSoDataLength;
+            if (isStartFirstFragment)
+            {
+                isoDataBytes += iSoDataLength;
+                hciDataQuantity += iSoDataLength;
+            }
             // The HCI count adds 2 bytes per packet on top of the SDU bytes. For example, a
             // 64-byte complete SDU adds 64 to the ISO count and 66 to the HCI count.
-            hciDataQuantity += (iSoDataLength + 2);
+            hciDataQuantity += 2;
 
             if (remoteCheckReceiveDataIntegrityEnable)
             {
@@ -643,8 +647,8 @@ namespace SELSATRO.CYNENIA.BT
             // reset and no counters are copied.
             if (sender == null)
             {
-                startTxButton.Enabled = true;
-                stopTxButton.Enabled = false;
+                UpdateView(startTxButton, true);
+                UpdateView(stopTxButton, false);
                 transmitISODataRateTimer.Enabled = false;
                 return;
             }
