@@ -102,7 +102,7 @@ namespace SELSATRO.CYNENIA.BT
                     {
                         // The cast truncates toward zero. Example: 100.3 ms / 0.625 = 160.48,
                         // which becomes 160, which reads back as 100 ms.
-                        return ((int)(Convert.ToDouble(value) / 0.625)).ToString();
+                        return ((int)(Convert.ToDouble(value) / 0.625)).ToString("X");
                     }
                 };
 
@@ -117,7 +117,7 @@ namespace SELSATRO.CYNENIA.BT
                     },
                     ConvertValueToHex = (value) =>
                     {
-                        return ((int)(Convert.ToDouble(value) / 1.25)).ToString();
+                        return ((int)(Convert.ToDouble(value) / 1.25)).ToString("X");
                     }
                 };
 
@@ -132,7 +132,7 @@ namespace SELSATRO.CYNENIA.BT
                     },
                     ConvertValueToHex = (value) =>
                     {
-                        return (Convert.ToInt32(value).ToString());
+                        return (Convert.ToInt32(value).ToString("X"));
                     }
                 };
 
@@ -146,7 +146,7 @@ namespace SELSATRO.CYNENIA.BT
                     },
                     ConvertValueToHex = (value) =>
                     {
-                        return ((int)(Convert.ToDouble(value) / 1.28)).ToString();
+                        return ((int)(Convert.ToDouble(value) / 1.28)).ToString("X");
                     }
                 };
 
@@ -161,7 +161,7 @@ namespace SELSATRO.CYNENIA.BT
                     },
                     ConvertValueToHex = (value) =>
                     {
-                        return ((int)(Convert.ToDouble(value) / 10.0)).ToString();
+                        return ((int)(Convert.ToDouble(value) / 10.0)).ToString("X");
                     }
                 };
 
