@@ -934,7 +934,7 @@ namespace SELSATRO.CYNENIA.BT
         {
             if (this.RXReady)
             {
-                this.infoListView.Items.Clear();
+                this.infoListView.Invoke(new MethodInvoker(this.infoListView.Items.Clear));
                 this.btMainWorkerThread.GetRxStats();
             }
         }
