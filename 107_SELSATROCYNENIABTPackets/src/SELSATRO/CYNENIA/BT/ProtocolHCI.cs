@@ -567,19 +567,18 @@ namespace SELSATRO.CYNENIA.BT
                     if (currentPacketTypeReceived == BTPacketDataType.AclDataPacket && aclDataPacketObserver != null)
                     {
                         currentAclDataReceived._UserFields.DataList.Add(packetData.bytes[i]);
+                        incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                         gotPayload = currentAclDataReceived._UserFields.DataList.Count == payloadLength;
                     }
                     else if (currentPacketTypeReceived == BTPacketDataType.SynchronousDataPacket && scoDataPacketObserver != null)
                     {
                         currentScoDataReceived._UserFields.DataList.Add(packetData.bytes[i]);
+                        incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                         gotPayload = currentScoDataReceived._UserFields.DataList.Count == payloadLength;
                     }
                     else
                     {
                         currentPacketReceived.Add(packetData.bytes[i]);
-                        // Only this branch records payload bytes into
-                        // incomingDataToSendAfterPostProcessing. On this path, typed ACL and SCO
-                        // payloads are not added to it.
                         incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                         gotPayload = currentPacketReceived.Count == (gotFullHeaderLength + payloadLength);
                     }
