@@ -362,7 +362,7 @@ namespace SELSATRO.CYNENIA.BT
         {
             if (linkKeyHexRadioButton.Checked)
             {
-                linkKeyTextBox.Text = string.Join("",linkKeyTextBox.Text.Select(Convert.ToByte).Select(b=>b.ToString("X2")));
+                linkKeyTextBox.Text = string.Join("",linkKeyTextBox.Text.Select(c => c <= 255 ? Convert.ToByte(c) : (byte)' ').Select(b=>b.ToString("X2")));
             }
         }
 
@@ -385,7 +385,7 @@ namespace SELSATRO.CYNENIA.BT
         {
             if (pinCodeHexRadioButton.Checked)
             {
-                pinCodeTextBox.Text = string.Join("", pinCodeTextBox.Text.Select(Convert.ToByte).Select(b => b.ToString("X2")));
+                pinCodeTextBox.Text = string.Join("", pinCodeTextBox.Text.Select(c => c <= 255 ? Convert.ToByte(c) : (byte)' ').Select(b => b.ToString("X2")));
             }
         }
 
