@@ -179,8 +179,9 @@ namespace SELSATRO.CYNENIA.BT
 
         public void StartScoOverHciTx(uint frequency, uint amplitude, uint sampleSize, uint sampleRate, uint durationSec)
         {
-            // The old list is cleared first so the send loop logs "Queue is empty" rather than
-            // sending stale packets while the new data is being generated.
+            // Transmission is halted and the old list cleared first so the send loop does not
+            // send stale packets while the new data is being generated.
+            startTx = false;
             scoTxPacketList = null;
             this.frequency = frequency;
             this.amplitude = amplitude;
@@ -198,10 +199,13 @@ namespace SELSATRO.CYNENIA.BT
             
             scoTxPacketIndex = 0;
 
-            sendScoThread = new Thread(SendScoThread);
-            sendScoThread.Name = "SCODataQueue-SendSco";
-            sendScoThread.IsBackground = true;
-            sendScoThread.Start();
+            if (sendScoThread == null)
+            {
+                sendScoThread = new Thread(SendScoThread);
+                sendScoThread.Name = "SCODataQueue-SendSco";
+                sendScoThread.IsBackground = true;
+                sendScoThread.Start();
+            }
         }
 
 
@@ -394,16 +398,17 @@ namespace SELSATRO.CYNENIA.BT
 
                 if (events[index] == saveScoToFileEvent)
                 {
-                    // The count is checked outside the lock, and then a single packet is dequeued
+                    // The count is checked inside the locks, and then a single packet is dequeued
                     // per pass.
-                    if (scoReceivedQueue.Count != 0)
+                    lock (bw)
                     {
                         lock (scoReceivedQueue)
                         {
+                            if (scoReceivedQueue.Count == 0)
+                                continue;
                             tempBranenoPacketSCO = scoReceivedQueue.Dequeue();
                         }
 
-                        lock (bw)
                         {
                             // Get data minding the endianness
                             try
@@ -496,7 +501,10 @@ namespace SELSATRO.CYNENIA.BT
                     sendSco = true;
                 }
 
-                scoReceivedQueue.Enqueue((SynchronousData)packet);
+                lock (scoReceivedQueue)
+                {
+                    scoReceivedQueue.Enqueue((SynchronousData)packet);
+                }
             }
         }
 
