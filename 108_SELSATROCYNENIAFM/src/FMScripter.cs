@@ -696,9 +696,17 @@ namespace SELSATRO.CYNENIA.FM
             int timeout = int.MaxValue;
             if (args.Length == 2)
             {
-                // This conversion is not wrapped in a try block, so a bad value throws out of the
-                // handler instead of returning a Jallanor error.
-                int seconds = Conversions.PrefixedStringToInt(args[1]);
+                // A value that does not convert is reported as a Jallanor error.
+                int seconds;
+                try
+                {
+                    seconds = Conversions.PrefixedStringToInt(args[1]);
+                }
+                catch (Exception)
+                {
+                    JallanorWrapper.SetResult(string.Format("Error converting timeout {0} to an int", args[1]), JallanorFreeProcSpecialValue.JALLANOR_VOLATILE);
+                    return JallanorResult.JALLANOR_ERROR;
+                }
                 // A positive number of seconds is converted to milliseconds, so 5 becomes 5000.
                 // Zero or a negative value becomes -1.
                 timeout = (seconds > 0) ? (seconds * 1000) : -1;
