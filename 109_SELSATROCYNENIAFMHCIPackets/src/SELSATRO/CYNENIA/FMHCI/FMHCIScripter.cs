@@ -330,10 +330,10 @@ namespace SELSATRO.CYNENIA.FMHCI
                         dataIndex = i - 3;
                     }
 
-                    // In a trailing group shorter than four, a mirrored index past the end falls
-                    // back to the value's own index. For length 6 the list becomes v3 v2 v1 v0 v4
+                    // In a trailing group shorter than four, every value falls back to its own
+                    // index. For length 6 the list becomes v3 v2 v1 v0 v4
                     // v5, so the last partial group keeps its order.
-                    if (dataIndex > (length - 1))
+                    if ((i - (i % 4) + 3) > (length - 1))
                     {
                         dataIndex = i;
                     }
