@@ -688,12 +688,10 @@ namespace SELSATRO.CYNENIA.NFC
                 {
                     // Prepare the RawData packet for transmission (sending) as the firmware patch
                     byte[] data = null;
-                    // A full-sized chunk fills the packet to exactly dataPacketSize and has first
-                    // byte 0x11. A shorter chunk can only be the final one and gets first byte
-                    // 0x01, with a packet sized to fit it. A patch whose length is an exact
-                    // multiple of patchPacketSize ends with a full chunk, so every packet sent
-                    // uses 0x11.
-                    if (patchChunk.Length == patchPacketSize)
+                    // A full-sized chunk that is not the last fills the packet to exactly
+                    // dataPacketSize and has first byte 0x11. The final chunk gets first byte
+                    // 0x01, with a packet sized to fit it, even when it is full-sized.
+                    if (patchChunk.Length == patchPacketSize && chunkIndex < patchChunks.Count - 1)
                     {
                         data = new byte[dataPacketSize];
                         data[0] = (byte)0x11;
