@@ -67,8 +67,16 @@ namespace SELSATRO.CYNENIA.NFC
             // would follow the first.
             this.textBoxATEFilePreview.Clear();
 
-            // The text box must hold a readable path, or ReadAllLines throws.
-            sourceFileLines = File.ReadAllLines(this.textBoxPacketBytesXMLFile.Text);
+            // The text box must hold a readable path; otherwise the error is shown in a message box.
+            try
+            {
+                sourceFileLines = File.ReadAllLines(this.textBoxPacketBytesXMLFile.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBoxes.ShowNormalBox("Error reading packet bytes file: " + ex.Message);
+                return;
+            }
 
             PacketInfo packetInfo = new PacketInfo();
             // Stays 0 until a SlaveAddressHex line is seen. A later SlaveAddressHex line applies
@@ -200,7 +208,7 @@ namespace SELSATRO.CYNENIA.NFC
                 byte[] slaveAddressPlusrReadRegisterStringHex = Conversions.StringToByteArray(slaveAddressByte.ToString("X2") + readRegisterStringHex);
                 byte[] asciiSlaveAndReadRegisterStringHex = Conversions.HexAsciiByteArrayToByteArray(slaveAddressPlusrReadRegisterStringHex);
                 string hexAsciiOfReadRegisterState = Conversions.ByteArrayToHexString(asciiSlaveAndReadRegisterStringHex);
-                string byteStringReadRegisterStringHex = Conversions.ByteArrayToSpacedHexString(asciiSlaveAndReadRegisterStringHex);
+                string byteStringReadRegisterStringHex = Conversions.ByteArrayToSpacedHexString(slaveAddressPlusrReadRegisterStringHex);
 
                 // Setting bit 0 marks the second address as a read. For example 0x50 becomes 0x51.
                 byte slaveAddressPlusReadByte = unchecked((byte)(slaveAddressByte | 0x1));
@@ -208,7 +216,7 @@ namespace SELSATRO.CYNENIA.NFC
                 byte[] slaveAddressPlusReadByteLength = Conversions.StringToByteArray(slaveAddressPlusReadByte.ToString("X2") + readLengthStringHex);
                 byte[] asciiSlaveAndReadByteLength = Conversions.HexAsciiByteArrayToByteArray(slaveAddressPlusReadByteLength);
                 string hexAsciiOfReadLengthByte = Conversions.ByteArrayToHexString(asciiSlaveAndReadByteLength);
-                string byteStringReadByteLength = Conversions.ByteArrayToSpacedHexString(asciiSlaveAndReadByteLength);
+                string byteStringReadByteLength = Conversions.ByteArrayToSpacedHexString(slaveAddressPlusReadByteLength);
 
                 // This uses the character length of Data, so "0A04" gives 4 + 10 = 14, printed as
                 // 0E.
