@@ -130,6 +130,11 @@ namespace SELSATRO.CYNENIA.NFC
             }
         }
 
+        private void textBoxTopLevelScript_TextChanged(object sender, EventArgs e)
+        {
+            nfcConfigSettings.NFCTopLevelScript = textBoxTopLevelScript.Text;
+        }
+
         private void buttonChooseDefaultNfcNvmFile_Click(object sender, EventArgs e)
         {
             //Have the user choose an NVM file
@@ -321,6 +326,7 @@ namespace SELSATRO.CYNENIA.NFC
             this.textBoxTopLevelScript.Name = "textBoxTopLevelScript";
             this.textBoxTopLevelScript.Size = new System.Drawing.Size(222, 20);
             this.textBoxTopLevelScript.TabIndex = 1;
+            this.textBoxTopLevelScript.TextChanged += new System.EventHandler(this.textBoxTopLevelScript_TextChanged);
             // 
             // buttonChooseTopLevelScript
             // 
