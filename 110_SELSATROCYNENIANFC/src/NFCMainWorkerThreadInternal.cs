@@ -22,6 +22,7 @@ namespace SELSATRO.CYNENIA.NFC
 
         uint address;
         uint value;
+        uint peekAddress;
 
         ManualResetEvent writeNvmEvent = new ManualResetEvent(false);
         ManualResetEvent pokeValueEvent = new ManualResetEvent(false);
@@ -52,7 +53,7 @@ namespace SELSATRO.CYNENIA.NFC
         }
         public void PeekValue(uint address)
         {
-            this.address = address;
+            this.peekAddress = address;
             peekValueEvent.Set();
         }
 
@@ -91,7 +92,7 @@ namespace SELSATRO.CYNENIA.NFC
             }
             else if (manualResetEvent == peekValueEvent)
             {
-                PeekValueHandler(address);
+                PeekValueHandler(peekAddress);
                 peekValueEvent.Reset();
             }
         }
