@@ -68,11 +68,13 @@ namespace SELSATRO.CYNENIA.NFC
             {
                 // The state must change before the command goes out, or the length reply could be
                 // handled as a full packet.
-                receiveState = ReceiveState.GETTING_PAYLOAD_LENGTH;
-                // If a read is already in flight, no second length query is sent, but the state is
-                // still forced back to length mode.
+                // If a read is already in flight, no second length query is sent and the state is
+                // left as it is.
                 if (!waitingForResponse)
+                {
+                    receiveState = ReceiveState.GETTING_PAYLOAD_LENGTH;
                     Send(messageToSend);
+                }
                 waitingForResponse = true;
             }
             if (receivedReadResponsePacketEvent.WaitOne(readResponseTimeoutMs))
@@ -212,9 +214,11 @@ namespace SELSATRO.CYNENIA.NFC
                         OutgoingPacketData messageToSend = new OutgoingPacketData(PacketDataType.PACKET_DATA_TYPE_COMMAND, new Byte[] { 0x02, 0x03 });
                         lock (waitingForResponseLockObject)
                         {
-                            receiveState = ReceiveState.GETTING_PAYLOAD_LENGTH;
                             if (!waitingForResponse)
+                            {
+                                receiveState = ReceiveState.GETTING_PAYLOAD_LENGTH;
                                 Send(messageToSend);
+                            }
                             waitingForResponse = true;
                         }
                     }
