@@ -222,21 +222,24 @@ namespace MireTor
                         // external entities or other files.
                         settings.DtdProcessing = DtdProcessing.Prohibit;
                         settings.XmlResolver = null;
+                        LogCfg.Root loaded;
                         using (XmlReader reader = XmlReader.Create(fs, settings))
                         {
-                            ori = (LogCfg.Root)xmlFormat.Deserialize(reader);
+                            loaded = (LogCfg.Root)xmlFormat.Deserialize(reader);
                         }
                         fs.Close();
                         // dcLogType is rebuilt in file order. A repeated flag name makes Add
                         // throw, and the catch turns that into a false result.
-                        if (ori != null)
+                        if (loaded != null)
                         {
-                            dcLogType.Clear();
-                            foreach (LogCfg.LogFlag i in ori.LogSettings.LogFlags)
+                            Dictionary<string, string> flags = new Dictionary<string, string>();
+                            foreach (LogCfg.LogFlag i in loaded.LogSettings.LogFlags)
                             {
-                                dcLogType.Add(i.name, i.value);
+                                flags.Add(i.name, i.value);
                             }
+                            dcLogType = flags;
                         }
+                        ori = loaded;
                     }
                     ret = true;
                 }
