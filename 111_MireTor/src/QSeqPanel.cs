@@ -100,12 +100,13 @@ namespace MireTor
         #endregion 
         #region Public Method
         /// <summary>
-        /// TargetFile is changed and TargetFileChanged is raised before loading. If the load then
-        /// fails, subscribers already hold the new path, and false is returned.
+        /// TargetFile is changed before loading and TargetFileChanged is raised after loading. If
+        /// the load fails, the previous path is restored and false is returned.
         /// </summary>
         public bool OpenFile()
         {
             bool ifOpen = false;
+            string previousFile = this.TargetFile;
             try
             {
                 OpenFileDialog OpenDlg = new OpenFileDialog();
@@ -114,10 +115,10 @@ namespace MireTor
                 if (OpenDlg.ShowDialog() == DialogResult.OK)
                 {
                     this.TargetFile = OpenDlg.FileName;
-                    
-                    OnFileChange(this.TargetFile);
 
                     LoadTargetFile();
+
+                    OnFileChange(this.TargetFile);
 
                     BindingUI();
 
@@ -128,6 +129,7 @@ namespace MireTor
             }
             catch (Exception ex)
             {
+                this.TargetFile = previousFile;
                 MessageBox.Show(ex.Message);
                 return false;
             }
@@ -215,6 +217,7 @@ namespace MireTor
                     // DeviceGroup property name exactly, or that column stays empty.
                     dgDeviceGroups.AutoGenerateColumns = false;
                     dgDeviceGroups.DataSource = bsDeviceGroup;
+                    dgDeviceGroups.Columns.Clear();
                     //Add Column to dgDeviceGroups
                     dgDeviceGroups.Columns.Add("ID", "ID");
                     dgDeviceGroups.Columns["ID"].DataPropertyName = "ID";
@@ -240,6 +243,7 @@ namespace MireTor
                     dgDevices.AutoGenerateColumns = false;
                     dgDevices.DataSource = bsDevices;
                     //add column to dg
+                    dgDevices.Columns.Clear();
                     dgDevices.Columns.Add("ID", "ID");
                     dgDevices.Columns["ID"].DataPropertyName = "ID";
                     dgDevices.Columns.Add("NOTINUSE", "NotInUse");
@@ -352,7 +356,7 @@ namespace MireTor
         }
         /// <summary>
         /// A missing file is created empty, together with its directory, before serializing. Any
-        /// exception is caught and discarded, so the method returns normally either way.
+        /// exception is caught and shown in a message box, so the method returns normally either way.
         /// </summary>
         public  void SaveResult()
         {
@@ -382,8 +386,10 @@ namespace MireTor
                 }
                 SerialToFile(current_file);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
@@ -433,8 +439,10 @@ namespace MireTor
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         /// <summary>
         /// StreamWriter overwrites the whole file. Grid and text-box edits reach disk only because
@@ -477,15 +485,21 @@ namespace MireTor
                         DLLs newRow = (DLLs)bsDll.Current;
                         newRow.DLL = newEdit.Tag.ToString();
                         manualAction = false;
-                        bsRoot.Clear();
-                        bsRoot.Add(this.ori);
-                        // currentDG, currentRS and currentDV must still be valid row indexes after
-                        // the rebind, or Rows[...] throws.
-                        dgDeviceGroups.CurrentCell = dgDeviceGroups.Rows[currentDG].Cells[0];
-                        dgResources.CurrentCell = dgResources.Rows[currentRS].Cells[0];
-                        dgDevices.CurrentCell = dgDevices.Rows[currentDV].Cells[0];
-                        ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
-                        manualAction = true;
+                        try
+                        {
+                            bsRoot.Clear();
+                            bsRoot.Add(this.ori);
+                            // currentDG, currentRS and currentDV must still be valid row indexes after
+                            // the rebind, or Rows[...] throws.
+                            dgDeviceGroups.CurrentCell = dgDeviceGroups.Rows[currentDG].Cells[0];
+                            dgResources.CurrentCell = dgResources.Rows[currentRS].Cells[0];
+                            dgDevices.CurrentCell = dgDevices.Rows[currentDV].Cells[0];
+                            ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
+                        }
+                        finally
+                        {
+                            manualAction = true;
+                        }
                     }
                     else
                     {
@@ -523,11 +537,17 @@ namespace MireTor
                         // that was just added.
                         currentDG = e.RowIndex;
                         manualAction = false;
-                        bsRoot.Clear();
-                        bsRoot.Add(this.ori);
-                        ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
-                        dgDlls.CurrentCell = dgDlls.Rows[currentDLL].Cells[0];
-                        manualAction = true;
+                        try
+                        {
+                            bsRoot.Clear();
+                            bsRoot.Add(this.ori);
+                            ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
+                            dgDlls.CurrentCell = dgDlls.Rows[currentDLL].Cells[0];
+                        }
+                        finally
+                        {
+                            manualAction = true;
+                        }
                     }
                     else
                     {
@@ -564,13 +584,19 @@ namespace MireTor
                         newRow.config = newTag["config"];
                         ((QSEQ.DeviceGroup)bsDeviceGroup.Current).Resources.Resource[e.RowIndex] = newRow;
                         manualAction = false;
-                        bsRoot.Clear();
-                        bsRoot.Add(this.ori);
-                        dgDeviceGroups.CurrentCell = dgDeviceGroups.Rows[currentDG].Cells[0];
-                        dgDlls.CurrentCell = dgDlls.Rows[currentDLL].Cells[0];
-                        dgDevices.CurrentCell = dgDevices.Rows[currentDV].Cells[0];
-                        ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
-                        manualAction = true;
+                        try
+                        {
+                            bsRoot.Clear();
+                            bsRoot.Add(this.ori);
+                            dgDeviceGroups.CurrentCell = dgDeviceGroups.Rows[currentDG].Cells[0];
+                            dgDlls.CurrentCell = dgDlls.Rows[currentDLL].Cells[0];
+                            dgDevices.CurrentCell = dgDevices.Rows[currentDV].Cells[0];
+                            ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
+                        }
+                        finally
+                        {
+                            manualAction = true;
+                        }
                     }
                     else
                     {
@@ -609,13 +635,19 @@ namespace MireTor
                         newRow.ConfigString = newTag["ConfigString"];
                         ((QSEQ.DeviceGroup)bsDeviceGroup.Current).Device[e.RowIndex] = newRow;
                         manualAction = false;
-                        bsRoot.Clear();
-                        bsRoot.Add(this.ori);
-                        dgDeviceGroups.CurrentCell = dgDeviceGroups.Rows[currentDG].Cells[0];
-                        dgDlls.CurrentCell = dgDlls.Rows[currentDLL].Cells[0];
-                        dgResources.CurrentCell = dgResources.Rows[currentRS].Cells[0];
-                        ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
-                        manualAction = true;
+                        try
+                        {
+                            bsRoot.Clear();
+                            bsRoot.Add(this.ori);
+                            dgDeviceGroups.CurrentCell = dgDeviceGroups.Rows[currentDG].Cells[0];
+                            dgDlls.CurrentCell = dgDlls.Rows[currentDLL].Cells[0];
+                            dgResources.CurrentCell = dgResources.Rows[currentRS].Cells[0];
+                            ((DataGridView)sender).CurrentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[0];
+                        }
+                        finally
+                        {
+                            manualAction = true;
+                        }
                     }
                     else
                     {
