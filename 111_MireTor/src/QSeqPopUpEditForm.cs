@@ -220,7 +220,7 @@ namespace MireTor
                                         #region
 
                                         // Connect String     = CONNECT=CMW500::127.0.0.1|RF_PORT_IDS=MAIN
-                                        this.tbVisaString.Text = sourceStr[0].Replace("CONNECT=", "");
+                                        this.tbVisaString.Text = tmpStrs[0].Replace("CONNECT=", "");
                                         this.tbPortId.Text = tmpStrs[1].Replace("RF_PORT_IDS=", "");
                                         // Checking this raises cbOtherVisaString_CheckedChanged,
                                         // which enables the raw string box and disables the GPIB
@@ -561,7 +561,7 @@ namespace MireTor
                             // With no ports, the raw text is written as typed, with no CONNECT=
                             // prefix. The loader takes a string without '|' whole into this box.
                             tmp = isConnectInstr ?
-                                "CONNECT=" + this.tbVisaString.Text +
+                                (this.tbVisaString.Text.StartsWith("CONNECT=") ? "" : "CONNECT=") + this.tbVisaString.Text +
                                  "|RF_PORT_IDS=" + tmp : this.tbVisaString.Text;
                         }
                         else
@@ -569,7 +569,7 @@ namespace MireTor
                             //DEVICE_CONNECT_STRING_FMT = CONNECT=GPIB<INST_GPIB_BOARD_NO>::<INST_GPIB_ADDR_PAD>::<INST_GPIB_ADDR_SAD>::INSTR
                             tmp = isConnectInstr ?
                                 "CONNECT=GPIB" + this.cbBid.Text + "::" + this.cbPad.Text + "::" + this.cbSad.Text + "::INSTR|RF_PORT_IDS=" + tmp :
-                                "CONNECT=GPIB" + this.cbBid.Text + "::" + this.cbPad.Text + "::" + this.cbSad.Text;
+                                "CONNECT=GPIB" + this.cbBid.Text + "::" + this.cbPad.Text + "::" + this.cbSad.Text + "::INSTR";
                         }
                     }
                     else
