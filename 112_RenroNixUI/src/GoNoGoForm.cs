@@ -1009,7 +1009,10 @@ namespace RenroNix.UI
         {
             InitTestInfo();
             LaunchQPSR(cb_MinQPSR.Checked);
-            DisplayTestInfo();
+            if (qsprApplication != null)
+            {
+                DisplayTestInfo();
+            }
 
             // initial param
             InitTestStatus();
@@ -2019,7 +2022,7 @@ namespace RenroNix.UI
                     control.Enabled = bl;
                 }
             }
-            btnEditConfig.Enabled = bl;
+            btnEditConfig.Enabled = bl && rbMakeSample.Checked;
         }
 
         #endregion
