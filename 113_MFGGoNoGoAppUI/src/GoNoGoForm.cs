@@ -816,7 +816,10 @@ namespace MFG_GoNoGoApp.UI
 
             LaunchQPSR(cb_MinQPSR.Checked);
 			
-			DisplayTestInfo();
+			if (this.qsprApplication != null)
+			{
+				DisplayTestInfo();
+			}
 
 			InitTestStatus();
 			InitTestTime();
@@ -1100,6 +1103,7 @@ namespace MFG_GoNoGoApp.UI
             {
                 this.InitTestStatus();
                 this.InitTestTime();
+                this.passedCount = 0;
                 this.failedUnknownCount = 0;
                 this.totalTestTime = TimeSpan.Zero;
                 this.totalPassedTestTime = TimeSpan.Zero;
