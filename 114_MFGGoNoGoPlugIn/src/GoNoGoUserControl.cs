@@ -382,13 +382,15 @@ namespace MFG_GoNoGoPlugIn
             }
             else
             {
-                // Ticking or unticking Retest resets the failed count and the time totals at the
-                // start of the next unit. passedCount and averageTestTime are not cleared here.
+                // Ticking or unticking Retest resets the passed and failed counts, the average and
+                // the time totals at the start of the next unit.
                 if (this.retestFlagChanged)
                 {
                     InitTestStatus();
                     InitTestTime();
+                    passedCount = 0;
                     failedUnknownCount = 0;
+                    averageTestTime = TimeSpan.Zero;
                     totalTestTime = TimeSpan.Zero;
                     totalPassedTestTime = TimeSpan.Zero;
                     this.retestFlagChanged = false;
