@@ -616,7 +616,7 @@ namespace MFG_Utils
             // strings. Any band at ordinal 6 or above indexes past the table. That exception is
             // caught and returns false.
             String[,] strBand = new String[2, 6] 
-            {{"PGSM" ,"EGSM","DCS","PCS","" ,""},
+            {{"GSM850" ,"EGSM","DCS","PCS","" ,""},
              {"PCS1900" ,"DCS1800","DCS1800","PCS1900","" ,""}
              };
 
