@@ -161,10 +161,10 @@ namespace MFG_Utils
                         int j = 0;
                         // Adjacent elements are packed into one byte, with the later element as
                         // the high nibble: elements 0x3 and 0x1 give 0x13. With an odd count, the
-                        // last element is never packed because k stops before Length - 1.
-                        for (int k = 0; k < byteArray.Length - 1; k += 2)
+                        // last element is packed alone as the low nibble.
+                        for (int k = 0; k < byteArray.Length; k += 2)
                         {
-                            inputVal[j] = (byte)(byteArray[k + 1] << 4);
+                            inputVal[j] = (byte)(k + 1 < byteArray.Length ? byteArray[k + 1] << 4 : 0);
                             inputVal[j] += byteArray[k];
                             j++;
                         }
