@@ -215,10 +215,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.PhoneConnection
             //  result not being "1", but "-1",
             //  then check actual connection using
             //  explicit command
-            if (!IsPhoneConnected())
-            {
-                retVal = false;
-            }
+            retVal = IsPhoneConnected();
 
             return retVal;
         }
