@@ -107,8 +107,9 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Targets
 
             IPEndPoint localEndPoint = new IPEndPoint(dmToolsIpAdress, 12347);
 
-            Socket sender = new Socket(AddressFamily.InterNetwork,
-                                       SocketType.Stream, ProtocolType.Tcp);
+            using (Socket sender = new Socket(AddressFamily.InterNetwork,
+                                       SocketType.Stream, ProtocolType.Tcp))
+            {
 
             sender.Connect(localEndPoint); //connect to the dmtool on port 12347
 
@@ -134,6 +135,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Targets
 
             String[] words = respond.Split(new char[] { ' ' });
             interfaceNames = words.ToList<string>();
+            }
         }
 
         private Boolean FindDmToolsProcess()  //returns found or not
