@@ -33,6 +33,19 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
         /// </summary>
         private static StringBuilder commandInputStringBuilder = new StringBuilder();
         private static StringBuilder commandOutputStringBuilder = new StringBuilder();
+        /// <summary>
+        /// Byte arrays queued by address stay pinned until the API call that uses them returns.
+        /// </summary>
+        private static readonly List<GCHandle> pinnedInputHandles = new List<GCHandle>();
+
+        private static void ReleasePinnedInputs()
+        {
+            for (int i = 0; i < pinnedInputHandles.Count; i++)
+            {
+                pinnedInputHandles[i].Free();
+            }
+            pinnedInputHandles.Clear();
+        }
 
         #region QMSL NV API Calls with structure fields
 
@@ -128,6 +141,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
                     // Only status 1 is treated as success. Any other value skips reading outputs
                     // and leaves OutputLog as the caller passed it.
                     status = qmsl_CommandCenter.APICall(ApiName);
+                    ReleasePinnedInputs();
 
                     if (status == 1)
                     {
@@ -195,6 +209,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
                     commandInputStringBuilder.Append(")");
                     InputLog = commandInputStringBuilder.ToString();
                     status = qmsl_CommandCenter.APICall(ApiName);
+                    ReleasePinnedInputs();
                     if (status == 1)
                     {
                         commandOutputStringBuilder.Clear();
@@ -1451,8 +1466,8 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
             string log1;
             string apiName = "QLIB_FTM_WLAN_GEN6_GET_MAC_ADDR_V2";
 
-            // macAddr and temp_macAddr refer to the same array, so the byte-array read below
-            // overwrites the six bytes that were just popped.
+            // macAddr and temp_macAddr refer to the same array, which receives the six popped
+            // bytes.
             byte[] temp_macAddr = new byte[6];
             macAddr = temp_macAddr;
 
@@ -1467,9 +1482,6 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
                 {
                     macAddr[i] = qmsl_CommandCenter.GetParamUnsignedChar();
                 }
-                // After this line, status holds the result of the byte-array read rather than the
-                // result of APICall.
-                status = qmsl_CommandCenter.GetParamByteArray(temp_macAddr, 6);
                 // Each byte is logged in hex without padding, so 0x0A is shown as "A". For example
                 // 00:0A:… is logged as "0:A:…".
                 log1 = apiName + "(" + macAddr[0].ToString("X") + ":" + macAddr[1].ToString("X") + ":" + macAddr[2].ToString("X")
@@ -1841,10 +1853,11 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
                         }
                     }
 
-                    // The array is pinned only inside this block while its address is queued.
-                    fixed (byte* voidPtr = value)
+                    // The array stays pinned until the API call that reads it has returned.
+                    GCHandle pinnedHandle = GCHandle.Alloc(value, GCHandleType.Pinned);
+                    pinnedInputHandles.Add(pinnedHandle);
                     {
-                        void* vptr = voidPtr;
+                        void* vptr = pinnedHandle.AddrOfPinnedObject().ToPointer();
                         qmsl_CommandCenter.AddParamVoidPointer(vptr);
                     }
                 }
@@ -2050,7 +2063,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
             else if (SendSync && size == ApplicationConstants.FTMDATASIZE.QMSL_FTM_RESULT_SIZE_CHAR_SIZE_2COMP.ToString())
             {
                 string value = "";
-                ushort value1 = qmsl_CommandCenter.GetUnsignedCharFromRespPkt(offset);
+                ushort value1 = qmsl_CommandCenter.GetUnsignedShortFromRespPkt(offset);
                 value1 &= 0x7FFF;
                 if (value1 > 0x3FFF)
                 {
@@ -2461,9 +2474,11 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
             // The write level passed to NV_WriteNVsToSource is 1 for normal NV and 0 for TPC.
             byte nFlevel = (byte)(!isTPCNV ? 1 : 0);
             byte result = 0;
+            ELBERIA.QMSL_CommandCenter.QMSL_CommandCenter qmslCmdCenter;
+            if (isTPCNV) { qmslCmdCenter = qmslCmdCtrTPC; } else { qmslCmdCenter = qmsl_CommandCenter; }
 
             // For TPC the bin load is skipped, and the XML is written from whatever
-            // qmsl_CommandCenter already holds.
+            // qmslCmdCtrTPC already holds.
             if (!isTPCNV)
             {
                 result = qmsl_CommandCenter.NV_LoadNVItemsFromBDF(fileName + ".bin", &iNoOfNVItems,
@@ -2494,13 +2509,13 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
             noOfNVItems = iNoOfNVItems;
 
             //write to xml
-            result = qmsl_CommandCenter.NV_WriteNVsToSourceSchema((ushort)1);
+            result = qmslCmdCenter.NV_WriteNVsToSourceSchema((ushort)1);
             if (result == 0)
             {
                 log += "LoadNVFromBDFbin2XML NV_WriteNVsToSourceSchema failed, Error!";
                 return 0;
             }
-            result = qmsl_CommandCenter.NV_WriteNVsToSource(fileName + ".xml", &loadNVFromSrcResCode, nFlevel);
+            result = qmslCmdCenter.NV_WriteNVsToSource(fileName + ".xml", &loadNVFromSrcResCode, nFlevel);
             if (result == 0)
             {
                 log += "LoadNVFromBDFbin2XML NV_WriteNVsToSource failed, please use Dbgview to view the details.";
@@ -2526,14 +2541,24 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Utilities
             if (isTPCNV) { qmslCmdCenter = qmslCmdCtrTPC; } else { qmslCmdCenter = qmsl_CommandCenter; }
 
             // The XML is read from fileName + ".xml" and the binary is written to fileName +
-            // ".binBeforeChecksum". Result codes are not checked, so only an exception returns 0.
+            // ".binBeforeChecksum". A failing result code or an exception returns 0.
             try
             {
                 //load from xml
                 qmslCmdCenter.NV_LoadNVsFromSource(fileName + ".xml", &iNoOfNVItems, &loadNVFromSrcResCode);
+                if (loadNVFromSrcResCode != (int)QMSL_NV_RESULT_CODE.ERROR_FREE && iNoOfNVItems <= 0)
+                {
+                    log += "LoadNVFromBDFXML2bin load failed from:" + ((QMSL_NV_RESULT_CODE)loadNVFromSrcResCode).ToString();
+                    return 0;
+                }
                 noOfNVItems = iNoOfNVItems;
                 //write to bdf
                 qmslCmdCenter.NV_WriteNVsToBDF(fileName + ".binBeforeChecksum", &loadNVFromSrcResCode);
+                if (loadNVFromSrcResCode != (int)QMSL_NV_RESULT_CODE.ERROR_FREE)
+                {
+                    log += "LoadNVFromBDFXML2bin write failed:" + ((QMSL_NV_RESULT_CODE)loadNVFromSrcResCode).ToString();
+                    return 0;
+                }
             }
             catch (Exception ex)
             {
