@@ -355,9 +355,17 @@ namespace RALNOZA.PritaLio.Core
             if (this.IgnoreQueryPluginProcess)
             {
                 // This path skips the query plugin entirely and sends HandleResult with no data;
-                // it assumes a plugin with CanProcessMessages exists, because a null result here
-                // is not checked.
+                // when no plugin has CanProcessMessages the run stops with a message.
                 var resultPlugin = FindSelectedResultPlugin();
+                if (resultPlugin == null)
+                {
+                    ShowMessage("No query or result plugin selected to run report");
+                    if (Constants.PritaLioMode == PritaLioModes.Command)
+                    {
+                        CommonFunctions.ClosePritaLioInCommandLineMode();
+                    }
+                    return;
+                }
                 var msgResult = new PritaLioMessage() { MessageType = PritaLioMessageType.HandleResult };
                 resultPlugin.MessageFromPritaLio(msgResult);
             }
