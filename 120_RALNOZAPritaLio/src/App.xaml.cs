@@ -108,7 +108,8 @@ namespace RALNOZA.PritaLio
         {
             // The status handlers dereference mainWindow, which is assigned only in
             // LoadMainWindow.
-            mainWindow.QueryPluginStatusText = message;
+            if (mainWindow != null)
+                mainWindow.QueryPluginStatusText = message;
         }
 
         /// <summary>
@@ -117,7 +118,8 @@ namespace RALNOZA.PritaLio
         /// <param name="message">The message.</param>
         private void ResultPluginWriteStatus(string message)
         {
-            mainWindow.ResultPluginStatusText = message;
+            if (mainWindow != null)
+                mainWindow.ResultPluginStatusText = message;
         }
 
         /// <summary>
