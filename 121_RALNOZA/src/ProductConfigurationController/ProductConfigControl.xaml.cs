@@ -335,8 +335,11 @@ namespace ProductConfigurationController
                 return true;
             }
 
-            // The contents file is not part of this comparison.
+            // The contents file and the download engine are part of this comparison.
             if (this.XTTTextbox.Text.Equals(productConfigManager.TestTreePath) &&
+                this.ContentTextbox.Text.Equals(productConfigManager.ContentsFile) &&
+                (this.qsprradioButton.IsChecked != true || productConfigManager.DownloadEngine == "QSPR") &&
+                (this.qsprradioButton.IsChecked == true || this.qfilradioButton.IsChecked != true || productConfigManager.DownloadEngine == "QFIL") &&
                 this.QSPRTextbox.Text.Equals(productConfigManager.QSPRExecutablePath) &&
                 this.timeoutComboBox.Text.Equals(productConfigManager.TestTreeTimeoutSeconds.ToString()) &&
                 this.imagetextBox.Text.Equals(productConfigManager.Image) &&
