@@ -1143,35 +1143,29 @@ namespace RALNOZA.QMSCT
 
         private void UpdateVIDPIDGrid()
         {
-            if (vidPidView.Rows.Count - 1 != stationConfiguration.VidPids.Length)
+            // The array is rebuilt from the grid. Rows matching a loaded station entry keep that
+            // entry, so fields such as Ignore keep their loaded values. Other rows get only VID
+            // and PID.
+            VidPidType[] loaded = stationConfiguration.VidPids;
+            List<VidPidType> vidPids = new List<VidPidType>();
+            for (int i = 0; i < vidPidView.Rows.Count - 1; i++)
             {
-                // When the row count differs, the whole array is rebuilt from the grid. The new
-                // entries get only VID and PID, so any other VidPidType field, such as Ignore,
-                // starts at its default.
-                stationConfiguration.VidPids = new VidPidType[vidPidView.Rows.Count - 1];
-                for (int i = 0; i < vidPidView.Rows.Count - 1; i++)
+                string vid = vidPidView[0, i].Value.ToString();
+                string pid = vidPidView[1, i].Value.ToString();
+                int found = Array.FindIndex(loaded, vp => vp.VID == vid && vp.PID == pid);
+                if (found >= 0)
                 {
-                    stationConfiguration.VidPids[i] = new VidPidType();
-                    stationConfiguration.VidPids[i].VID = vidPidView[0, i].Value.ToString();
-                    stationConfiguration.VidPids[i].PID = vidPidView[1, i].Value.ToString();
+                    vidPids.Add(loaded[found]);
+                }
+                else
+                {
+                    VidPidType vidPid = new VidPidType();
+                    vidPid.VID = vid;
+                    vidPid.PID = pid;
+                    vidPids.Add(vidPid);
                 }
             }
-            else
-            {
-                // if the size of the VidPids is equal to grid - 1
-                // we assume that the user didn't add a row or delete a row.
-                for (int i = 0; i < stationConfiguration.VidPids.Length; i++)
-                {
-                    // With equal counts, entries are updated in place, so fields other than VID
-                    // and PID keep their loaded values.
-                    if (stationConfiguration.VidPids[i].VID != vidPidView[0, i].Value.ToString() ||
-                        stationConfiguration.VidPids[i].PID != vidPidView[1, i].Value.ToString())
-                    {
-                        stationConfiguration.VidPids[i].VID = vidPidView[0, i].Value.ToString();
-                        stationConfiguration.VidPids[i].PID = vidPidView[1, i].Value.ToString();
-                    }
-                }
-            }
+            stationConfiguration.VidPids = vidPids.ToArray();
         }
 
         private void button_Save_Click(object sender, EventArgs e)
