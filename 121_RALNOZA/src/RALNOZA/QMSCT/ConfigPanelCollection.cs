@@ -17,7 +17,11 @@ namespace RALNOZA.QMSCT {
         private RALNOZA.QMSCT.Language.QMSCTMultiLanguageManger.Language currentLang;
         public RALNOZA.QMSCT.Language.QMSCTMultiLanguageManger.Language CurrentLanguage {
             get { return currentLang; }
-            set { currentLang = value; }
+            set {
+                currentLang = value;
+                foreach(ConfigPanel panel in configPanels)
+                    panel.CurrentLanguage = value;
+            }
         }
 
         /// <summary>
@@ -140,7 +144,7 @@ namespace RALNOZA.QMSCT {
                         this.configPanels[i].ForeColor = GetForeColor(0);
                     }
                     configPanels[i].ReadOnly = true;
-                    // The language is copied only when a panel is created.
+                    // The language is copied when a panel is created and again when CurrentLanguage changes.
                     configPanels[i].CurrentLanguage = CurrentLanguage;
                     this.Controls.Add(configPanels[i]);
                 }
@@ -179,6 +183,7 @@ namespace RALNOZA.QMSCT {
                             this.configPanels[i].ForeColor = GetForeColor(0);
                         }
                         configPanels[i].ReadOnly = true;
+                        configPanels[i].CurrentLanguage = CurrentLanguage;
                         this.Controls.Add(configPanels[i]);
                         LayoutPanels();
                     }
@@ -187,6 +192,10 @@ namespace RALNOZA.QMSCT {
 
                 else
                 {
+                    for (int i = Count; i < configPanels.Length; i++) {
+                        this.Controls.Remove(configPanels[i]);
+                        configPanels[i].Dispose();
+                    }
                     Array.Resize(ref configPanels, configPanels.Length + newelements);
                     LayoutPanels();
                 }
