@@ -1247,7 +1247,7 @@ namespace RALNOZA.QMSCT
                 foreach (ManagementObject queryObj in searcher.Get())
                 {
                     description = (string)queryObj[WmiDeviceFindSearch];
-                    if (description.Contains(COMPort) && description.Contains(key))
+                    if ((description != null) && description.Contains(COMPort) && description.Contains(key))
                     {
                         return true;
                     }
