@@ -284,7 +284,7 @@ namespace RALNOZA.QMSCT
                         {
                             // After a successful copy, productConfig holds only the cleaned name,
                             // which is the form LoadConfigurationFiles expects.
-                            System.IO.File.Copy(productConfig, targetPcfgFile);
+                            System.IO.File.Copy(productConfig, targetPcfgFile, true);
                             productConfig = outFileName;
                         } 
                     }
