@@ -9,7 +9,7 @@ namespace RALNOZA.QMSCT
         #region Private Data Members
         /// <summary>
         /// Static so the click handlers can set it and ShowBox can read it after the modal loop
-        /// ends. ShowBox does not reset it between calls.
+        /// ends. ShowBox resets it to Cancel at the start of each call.
         /// </summary>
         private static ShortcutOptionResults results = ShortcutOptionResults.Cancel;
         private static FormShortcutOptions newFormShortcutOptions;
@@ -34,6 +34,7 @@ namespace RALNOZA.QMSCT
         {
             // A new instance is needed on each call because every button handler disposes the
             // previous one.
+            results = ShortcutOptionResults.Cancel;
             newFormShortcutOptions = new FormShortcutOptions();
 
             // Localized texts replace the English designer texts, so the dialog follows the
