@@ -133,7 +133,7 @@ namespace RALNOZA.QMSCT
             return 
             (Convert.ToInt32(comboBox_NumOfUnits.SelectedItem) != qmsctStationSetup.NumberOfPanels) ||
             checkBox_DisplayDebugMessages.Checked != qmsctStationSetup.ShowDebugMessagesFromQSPR ||
-            !qmsctStationSetup.AppLanguage.ToUpper().Equals(startup_Language.ToUpper()) ||
+            !(qmsctStationSetup.AppLanguage ?? "").ToUpper().Equals((startup_Language ?? "").ToUpper()) ||
             (checkBox_SameColor.Checked != qmsctStationSetup.ShowSameColor) ||
             (checkBox_GetSNFromEngine.Checked != qmsctStationSetup.GetSNFromEngine);
         }
