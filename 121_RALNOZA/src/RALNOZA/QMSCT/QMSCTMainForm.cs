@@ -154,43 +154,42 @@ namespace RALNOZA.QMSCT
             }
             InitializeComponent();
 
-            try
-            {
-                if (ProductConfigFilePath != "")
-                {
-                    if (File.Exists(ProductConfigFilePath))
-                    {
-                        // When the path is relative, Path.Combine places it under
-                        // ConfigRootFolder. When the path is absolute, Path.Combine returns it
-                        // unchanged, so the destination equals the source.
-                        string DestinationFile = Path.Combine(this.ConfigRootFolder, ProductConfigFilePath);
-                        // The copy runs when the destination is missing, or when the user answers
-                        // anything other than No to the overwrite prompt.
-                        if (!File.Exists(DestinationFile) || MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgProductConfigExist, DestinationFile),
-                                                           MultiLanguageManger.CommonResource.BoxTitleWarning, MessageBoxButtons.YesNo) != DialogResult.No)
-                        {
-                            // File.Copy without the overwrite flag throws if the destination
-                            // exists. The empty catch below swallows that error and every other
-                            // copy failure, and startup continues.
-                            File.Copy(ProductConfigFilePath, DestinationFile);
-                        }
-                    }
-                    else
-                    {
-                        MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgFailToFindPCFGArg, ProductConfigFilePath));
-                    }
-                }
-            }
-            catch
-            {
-            }
-
             // Any failure from here on is fatal. The message is shown and the process exits with
             // code -1, before the form is ever shown.
             try
             {
                 //Load Configuration handler
                 this.appConfiguration = new AppConfiguration(DefaultProduct, DefaultConfiguration);
+
+                try
+                {
+                    if (ProductConfigFilePath != "")
+                    {
+                        if (File.Exists(ProductConfigFilePath))
+                        {
+                            // When the path is relative, Path.Combine places it under
+                            // ConfigRootFolder. When the path is absolute, Path.Combine returns it
+                            // unchanged, so the destination equals the source.
+                            string DestinationFile = Path.Combine(this.ConfigRootFolder, ProductConfigFilePath);
+                            // The copy runs when the destination is missing, or when the user answers
+                            // anything other than No to the overwrite prompt.
+                            if (!File.Exists(DestinationFile) || MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgProductConfigExist, DestinationFile),
+                                                               MultiLanguageManger.CommonResource.BoxTitleWarning, MessageBoxButtons.YesNo) != DialogResult.No)
+                            {
+                                // An existing destination is overwritten. The empty catch below
+                                // swallows every copy failure, and startup continues.
+                                File.Copy(ProductConfigFilePath, DestinationFile, true);
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show(string.Format(MultiLanguageManger.CommonResource.BoxMsgFailToFindPCFGArg, ProductConfigFilePath));
+                        }
+                    }
+                }
+                catch
+                {
+                }
 
             #region QT-TO889-1 Rogue process detection and termination
                 // This must run after appConfiguration is created, because it reads the configured
@@ -548,7 +547,7 @@ namespace RALNOZA.QMSCT
             if (this.qmsctMode == QMSCTUserMode.Engineering && this.stationConfiguration.UseUSBSimulator)
             {
                 //Create DebugUnitDetector for engineering mode when simulator is enabled
-                if (this.unitDetector == null)
+                if (this.unitDetector == null || !(this.unitDetector is DebugUnitDetector))
                 {
                     this.unitDetector = new DebugUnitDetector();
                     this.unitDetector.SetEventMode = DetectionEventMode.Synchronous;
@@ -559,7 +558,8 @@ namespace RALNOZA.QMSCT
             {
                 
                 //Create RealUnitDetector for normal mode or Navigation mode
-                if (this.unitDetector == null)
+                if (this.unitDetector == null || this.unitDetector is DebugUnitDetector
+                    || (stationConfiguration.DetectionInstanceValue == DetectionInstance.NetworkDetection) != (this.unitDetector is NetworkUnitDetector))
                 {
                     // Network detection reports events through OnChangeGV, which also carries
                     // panel-specific variable text. The serial/USB detector reports through plain
