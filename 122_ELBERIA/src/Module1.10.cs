@@ -185,7 +185,7 @@ internal partial class Module1 {
 						chan = isUplink ? ((freqMHz - 698.0) * 10.0 + 134002.0) : ((freqMHz - 728.0) * 10.0 + 70366.0);
 						break;
 					case 85:
-						chan = isUplink ? ((freqMHz - 787.0) * 10.0 + 134182.0) : ((freqMHz - 757.0) * 10.0 + 70546.0);
+						chan = isUplink ? ((freqMHz - 410.0) * 10.0 + 134182.0) : ((freqMHz - 420.0) * 10.0 + 70546.0);
 						break;
 					case 124:
 						chan = (freqMHz - 5159.8) * 10.0 + 64835.0;
