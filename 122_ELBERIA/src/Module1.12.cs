@@ -78,7 +78,7 @@ internal static extern unsafe void DestroyContainerBase(NativeStd._Container_bas
         // Only the right side is resolved to raw text here. The left string is passed whole, with
         // offset 0 and its own length from offset 16, so CompareString handles the left buffer's
         // inline or heap form itself.
-        return CompareString(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), text, length) != 0;
+        return CompareString(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), text, length) == 0;
     }
 
     internal static unsafe NativeStd.ElementPointer* IdentityPair(NativeStd.ElementPointer* _Val) {
