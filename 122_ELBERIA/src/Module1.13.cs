@@ -1052,9 +1052,9 @@ internal partial class Module1
 
 	internal static unsafe void CopyRawSamples(CIQFFT* fft, ushort* rawData, int simultaneousPathPass)
 	{
-		// The copy length is the byte count at offset 112 doubled, so for 1024 samples in 16-bit
-		// format (byte count 2048) it copies 4096 bytes from rawData.
-		int byteCount = *(int*)((nint)fft + 112) << 1;
+		// The copy length is the byte count at offset 112, so for 1024 samples in 16-bit
+		// format (byte count 2048) it copies 2048 bytes from rawData.
+		int byteCount = *(int*)((nint)fft + 112);
 		if (simultaneousPathPass == 1)
 		{
 			memcpy_s((void*)*(int*)((nint)fft + 100), (uint)byteCount, (void*)rawData, (uint)byteCount);
