@@ -579,11 +579,11 @@ internal partial class Module1
     internal static unsafe void ResetSmallWString(NativeStd.WideStringBuffer* self)
     {
         var capacity = (uint*)((nint)self + 20);
-        if (0x10 <= *capacity)
+        if (0x8 <= *capacity)
             delete(*(void**)self);
-        *capacity = 0xF;
+        *capacity = 0x7;
         *(int*)((nint)self + 16) = 0;
-        *(sbyte*)self = 0;
+        *(ushort*)self = 0;
     }
 
     /// <summary>
