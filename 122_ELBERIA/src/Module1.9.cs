@@ -52,10 +52,10 @@ internal partial class Module1
                         }
                         if (isUplink)
                         {
-                            // Uplink and downlink here both subtract 1930.0. Uplink 1850.0 gives
-                            // (1850 - 1930) * 10 + 18600 = 17800. Keep this as it stands; the
-                            // other paired cases use two different start frequencies.
-                            num3 = (freqMHz - 1930.0) * 10.0 + 18600.0;
+                            // Uplink subtracts 1850.0 and downlink 1930.0. Uplink 1850.0 gives
+                            // (1850 - 1850) * 10 + 18600 = 18600, like the other paired cases
+                            // with two different start frequencies.
+                            num3 = (freqMHz - 1850.0) * 10.0 + 18600.0;
                         }
                         else
                         {
@@ -428,10 +428,10 @@ internal partial class Module1
                         }
                         if (isUplink)
                         {
-                            // Both directions share offset 9770 but use different start
-                            // frequencies. For this band code, 2305.0 MHz uplink and 2350.0 MHz
-                            // downlink both map to 9770.
-                            num3 = (freqMHz - 2305.0) * 10.0 + 9770.0;
+                            // The directions use different start frequencies and offsets. For
+                            // this band code, 2305.0 MHz uplink maps to 27660 and 2350.0 MHz
+                            // downlink maps to 9770.
+                            num3 = (freqMHz - 2305.0) * 10.0 + 27660.0;
                         }
                         else
                         {
@@ -705,11 +705,11 @@ internal partial class Module1
                         }
                         if (isUplink)
                         {
-                            num3 = (freqMHz - 787.0) * 10.0 + 134182.0;
+                            num3 = (freqMHz - 410.0) * 10.0 + 134182.0;
                         }
                         else
                         {
-                            num3 = (freqMHz - 757.0) * 10.0 + 70546.0;
+                            num3 = (freqMHz - 420.0) * 10.0 + 70546.0;
                         }
                         num = (int)(float)num3;
                         break;
