@@ -318,7 +318,7 @@ namespace QRCT.GUI
             else
             {
                 command.dataGridString = "SBI_WRITE,,,,,Write operation failed";
-                flag = true;
+                flag = false;
             }
 
             // Stores the struct copy back so the grid row survives.
