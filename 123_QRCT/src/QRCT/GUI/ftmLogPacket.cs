@@ -98,9 +98,9 @@ namespace QRCT.GUI
 
             foreach (ftmLogCondition condition in conditionList)
             {
-                // The check looks only at the start offset. Multi-byte reads still take 2, 4 or 8
-                // bytes from that position onward.
-                if (condition.offset > tmpSize)	//packet is a array so conditionOffset will always be 1+ off.  must use > instead of >=
+                // The check covers the start offset plus the 2, 4 or 8 bytes a multi-byte read
+                // takes from that position onward.
+                if ((long)condition.offset + readWidth(condition.size) > tmpSize)	//the whole read must fit inside the packet
                 {
                     return (0);
                 }
@@ -198,7 +198,7 @@ namespace QRCT.GUI
             //handle the values that we parsed
             foreach (ftmLogData field in fieldList)
             {
-                if (field.offset > tmpSize)
+                if ((long)field.offset + readWidth(field.size) > tmpSize)
                 {
                     return (0);
                 }
@@ -291,6 +291,32 @@ namespace QRCT.GUI
             }
 
             return (1);
+        }
+
+        private static int readWidth(FTMDATASIZE dataSize)
+        {
+            switch (dataSize)
+            {
+                case FTMDATASIZE.FTM_UCHAR:
+                case FTMDATASIZE.FTM_UCHAR_HEX:
+                    return 1;
+                case FTMDATASIZE.FTM_USHORT:
+                case FTMDATASIZE.FTM_USHORT_HEX:
+                case FTMDATASIZE.FTM_SHORT:
+                case FTMDATASIZE.FTM_10BITSIGNED:
+                case FTMDATASIZE.FTM_15BITSIGNED:
+                    return 2;
+                case FTMDATASIZE.FTM_UINT:
+                case FTMDATASIZE.FTM_UINT_HEX:
+                case FTMDATASIZE.FTM_INT:
+                    return 4;
+                case FTMDATASIZE.FTM_ULONG:
+                case FTMDATASIZE.FTM_ULONG_HEX:
+                case FTMDATASIZE.FTM_LONG:
+                    return 8;
+                default:
+                    return 0;
+            }
         }
     }
 
