@@ -70,14 +70,14 @@ namespace QRCT.GUI
 				{
 					paramsString += ",";
 				}
-				// Empty text becomes "0" so the Convert calls below parse zero instead of
-				// throwing.
-				if ( data.data.ToString().Length == 0 )
-				{
-					data.data = "0";
-				}
 				try
 				{
+					// Empty text becomes "0" so the Convert calls below parse zero instead of
+					// throwing.
+					if ( data.data.ToString().Length == 0 )
+					{
+						data.data = "0";
+					}
 					switch( data.size )
 					{
 					case FTMDATASIZE.FTM_CHAR:
@@ -278,7 +278,7 @@ namespace QRCT.GUI
 								size2 = FTMDATASIZE.FTM_UCHAR;
 								break;
 						}
-						offset = streamBitObj.offsetInByte;
+						offset = streamBitObj.offsetInStream;
 					}
 					else
 					{
@@ -1355,8 +1355,8 @@ namespace QRCT.GUI
 				// Extracts the field by shifting left and then right within a byte. For example,
 				// 0xB4 with offset 2 and length 3: shifting left by 3 gives 0xA0 after the byte
 				// truncates, and shifting right by 5 gives 5, which is bits 2 to 4. The incoming
-				// value must be boxed as an int for the cast to succeed.
-				byte inValue = (byte)( (int)value & 255 );
+				// value may be any integer type that fits in an int.
+				byte inValue = (byte)( Convert.ToInt32( value ) & 255 );
 				inValue <<= ( 8 - myOffsetInByte - myLength );
 				inValue>>= (8-myLength);
 				myData = inValue;
