@@ -379,6 +379,8 @@ public class ProductConfigManager
         // GlobalVariables element leaves the array null and also throws.
         foreach (GlobalVariableType g in this.productSetup.QSPRSetup.TestTreeSetup.GlobalVariables)
         {
+            if (g == null)
+                continue;
             globalDict.Add(g.Name, g.Value);
         }
 
