@@ -3716,7 +3716,10 @@ namespace RALNOZA.TILib.WCNTester
             if (delim)
             {
                 sb.Append(")");
-                BlockReturnUntilOperationCompleted(sb);
+                if (!BlockReturnUntilOperationCompleted(sb))
+                {
+                    throw new WCNCustomException("Failed InitiateVsaDutIndexList(): timeout");
+                }
             }
             else
             {

@@ -485,6 +485,7 @@ namespace RALNOZA.TILib.WCNTester
 			if(!BlockReturnUntilOperationCompleted(scpiCommand, (long)_ioTimeoutReadTrace.TotalMilliseconds, 250, ":WLAN"))
 			{
 				streamInterface.IOTimeout = _ioTimeoutDefault;
+				throw new WCNCustomException("VsaInitiateDutIndexList() failed: timeout");
 			}
 			streamInterface.IOTimeout = _ioTimeoutDefault;
         }
