@@ -83,10 +83,11 @@ namespace RALNOZA.WPF.Controls.CustomControls.Common
         }
 
         /// <summary>
-        /// Starts at the enum's default value before any theme is applied, so asking for that value
-        /// first returns early without applying anything.
+        /// Starts at the enum's default value; the first request for any theme is always applied.
         /// </summary>
         internal ThemeName CurrentThemeInternal { get; private set; }
+
+        private bool _themeApplied;
 
         #endregion
 
@@ -114,7 +115,7 @@ namespace RALNOZA.WPF.Controls.CustomControls.Common
         internal void ApplyThemeInternal(ThemeName theme)
         {
             // Asking for the theme already in force does nothing and raises no event.
-            if (theme == CurrentThemeInternal) return;
+            if (_themeApplied && theme == CurrentThemeInternal) return;
 
             ThemeName previous = CurrentThemeInternal;
 
@@ -123,6 +124,7 @@ namespace RALNOZA.WPF.Controls.CustomControls.Common
             SetTheme(theme);
 
             CurrentThemeInternal = theme;
+            _themeApplied = true;
 
             // Copied to a local so that unsubscribing during the raise cannot cause a null call.
             EventHandler<ThemeInternalEventArgs> handler = CurrentThemeChangedInternal;
