@@ -86,8 +86,7 @@ namespace EVNEZO.CustomControls.BeamPlot.Model
             // one segment.
             glDrawArrays(GL_LINES, 0, numberOfVertices);
 
-            glBindVertexArray.Invoke(vbo);
-            glBindVertexArray.Invoke(cbo);
+            glBindBuffer.Invoke(GL_ARRAY_BUFFER, 0);
             glDeleteBuffers.Invoke(2, new[] { vbo, cbo });
         }
 

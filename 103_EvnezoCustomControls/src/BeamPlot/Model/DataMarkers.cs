@@ -103,8 +103,7 @@ namespace EVNEZO.CustomControls.BeamPlot.Model
                 //Draw
                 OpenGL.glDrawArrays(OpenGL.GL_POINTS, 0, vertexCount);
 
-                OpenGL.glBindVertexArray(vbo);
-                OpenGL.glBindVertexArray(cbo);
+                OpenGL.glBindBuffer(OpenGL.GL_ARRAY_BUFFER, 0);
 
                 //Delete Buffers
                 OpenGL.glDeleteBuffers(2, new uint[] { vbo, cbo });
