@@ -30,6 +30,11 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         private static BarChartModel barChartModel;
 
         /// <summary>
+        /// The communicator the bar chart model was built with
+        /// </summary>
+        private static QCommunicatorBase barChartCommunicator;
+
+        /// <summary>
         /// Prevents a default instance of the <see cref="BarChartModelFactory"/> class from being created.
         /// </summary>
         private BarChartModelFactory()
@@ -42,13 +47,14 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         /// <returns></returns>
         public ChartModelBase GetBarChart(QCommunicatorBase communicator)
         {
-            // The bar model is a process-wide singleton, and only the first caller's communicator
-            // is used to build it.
+            // The bar model is reused while callers pass the same communicator; a different
+            // communicator gets a model built with that communicator.
             lock (barChartModelObj)
             {
-                if (barChartModel == null)
+                if (barChartModel == null || !ReferenceEquals(barChartCommunicator, communicator))
                 {
                     barChartModel = new BarChartModel(communicator);
+                    barChartCommunicator = communicator;
                 }
             }
 

@@ -30,6 +30,11 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         private static HeatMapModel heatMapModel;
 
         /// <summary>
+        /// The communicator the heat map model was built with
+        /// </summary>
+        private static QCommunicatorBase heatMapCommunicator;
+
+        /// <summary>
         /// Prevents a default instance of the <see cref="HeatMapModelFactory"/> class from being created.
         /// </summary>
         private HeatMapModelFactory()
@@ -66,11 +71,12 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         {
             lock (heatMapModelObj)
             {
-                // The model is built with the communicator from the first call; later calls get
-                // the same instance whatever communicator they pass.
-                if (heatMapModel == null)
+                // The model is reused while callers pass the same communicator; a different
+                // communicator gets a model built with that communicator.
+                if (heatMapModel == null || !ReferenceEquals(heatMapCommunicator, communicator))
                 {
                     heatMapModel = new HeatMapModel(communicator);
+                    heatMapCommunicator = communicator;
                 }
             }
 

@@ -30,6 +30,11 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         private static LineChartModel lineChartModel;
 
         /// <summary>
+        /// The communicator the line chart model was built with
+        /// </summary>
+        private static QCommunicatorBase lineChartCommunicator;
+
+        /// <summary>
         /// Prevents a default instance of the <see cref="LineChartModelFactory"/> class from being created.
         /// </summary>
         private LineChartModelFactory()
@@ -66,11 +71,12 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
         {
             lock (lineChartModelObj)
             {
-                // The line model is a process-wide singleton, and only the first caller's
-                // communicator is used to build it.
-                if (lineChartModel == null)
+                // The line model is reused while callers pass the same communicator;
+                // a different communicator gets a model built with that communicator.
+                if (lineChartModel == null || !ReferenceEquals(lineChartCommunicator, communicator))
                 {
                     lineChartModel = new LineChartModel(communicator);
+                    lineChartCommunicator = communicator;
                 }
             }
 
