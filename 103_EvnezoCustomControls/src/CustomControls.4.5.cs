@@ -553,8 +553,8 @@ namespace Evnezo.CustomControls.WindowDock
             var screenPoint = PointToScreen(point);
             // Places the window 60 units left of and 10 units above the cursor's screen point, so
             // the cursor lands inside the new window.
-            Canvas.SetLeft(floatingWindow, screenPoint.X - 60d);
-            Canvas.SetTop(floatingWindow, screenPoint.Y - 10d);
+            floatingWindow.Left = screenPoint.X - 60d;
+            floatingWindow.Top = screenPoint.Y - 10d;
             dockingManager.RegisterFloatingWindowEvent(floatingWindow);
             floatingWindow.IsDisableLocationChangedEvent = false;
             AddFloatingWindow(floatingWindow);
