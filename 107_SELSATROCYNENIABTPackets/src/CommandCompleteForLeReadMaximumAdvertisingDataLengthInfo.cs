@@ -36,9 +36,9 @@ namespace SELSATRO.CYNENIA.BT.Packets
             CommandCompleteForLeReadMaximumAdvertisingDataLength curPacket = (CommandCompleteForLeReadMaximumAdvertisingDataLength)packet;
 
             fieldInfoList.Clear();
-            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue(curPacket.UserFields.NumHciCommandPackets, 8, false), "", "", "", true, false, false, DataEntryMode.Signed));
+            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue(curPacket.UserFields.NumHciCommandPackets, 8, false), "", "", "", true, false, false, DataEntryMode.UINT));
             fieldInfoList.Add(new PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue(curPacket.UserFields.CommandOpcode, 16, false), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(curPacket.UserFields.CommandOpcode)), "", "", false, true, false, DataEntryMode.Signed));
-            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(curPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(curPacket.UserFields.Status)), "", "", true, false, false, DataEntryMode.Signed));
+            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(curPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(curPacket.UserFields.Status)), "", "", true, false, false, DataEntryMode.UINT));
             // The hex limits 001F to 0672 equal 31 to 1650 bytes in decimal.
             fieldInfoList.Add(new PacketFieldInfo("Maximum_Advertising_Data_Length", "Maximum supported advertising data length." + "", 16, FormatValue(curPacket.UserFields.MaximumAdvertisingDataLength, 16, false), "", "001F", "0672", true, true, false, DataEntryMode.Signed));
         }

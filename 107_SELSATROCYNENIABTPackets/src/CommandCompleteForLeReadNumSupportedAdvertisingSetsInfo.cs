@@ -36,9 +36,9 @@ namespace SELSATRO.CYNENIA.BT.Packets
             CommandCompleteForLeReadNumSupportedAdvertisingSets curPacket = (CommandCompleteForLeReadNumSupportedAdvertisingSets)packet;
 
             fieldInfoList.Clear();
-            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue(curPacket.UserFields.NumHciCommandPackets, 8, false), "", "", "", true, false, false, DataEntryMode.Signed));
+            fieldInfoList.Add(new PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue(curPacket.UserFields.NumHciCommandPackets, 8, false), "", "", "", true, false, false, DataEntryMode.UINT));
             fieldInfoList.Add(new PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue(curPacket.UserFields.CommandOpcode, 16, false), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(curPacket.UserFields.CommandOpcode)), "", "", false, true, false, DataEntryMode.Signed));
-            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(curPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(curPacket.UserFields.Status)), "", "", true, false, false, DataEntryMode.Signed));
+            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(curPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(curPacket.UserFields.Status)), "", "", true, false, false, DataEntryMode.UINT));
             // The limits 01 to F0 equal 1 to 240 sets in decimal.
             fieldInfoList.Add(new PacketFieldInfo("Num_Supported_Advertising_Sets", "Number of advertising sets supported at the same time." + "", 8, FormatValue(curPacket.UserFields.NumSupportedAdvertisingSets, 8, false), "", "01", "F0", true, false, false, DataEntryMode.Signed));
         }

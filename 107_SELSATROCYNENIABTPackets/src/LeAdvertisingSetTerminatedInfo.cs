@@ -39,7 +39,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
             // Subevent_Code is shown but marked not settable, matching the exception thrown for
             // index 0 below.
             fieldInfoList.Add(new PacketFieldInfo("Subevent_Code", "Subevent code for LE Extended Advertising Ended event" + "", 8, FormatValue(curPacket.UserFields.SubeventCode, 8, false), "", "", "", false, false, false, DataEntryMode.Signed));
-            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(curPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(curPacket.UserFields.Status)), "", "", true, false, false, DataEntryMode.Signed));
+            fieldInfoList.Add(new PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue(curPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(curPacket.UserFields.Status)), "", "", true, false, false, DataEntryMode.UINT));
             fieldInfoList.Add(new PacketFieldInfo("Advertising_Handle", "Advertising_Handle in which advertising has ended" + "", 8, FormatValue(curPacket.UserFields.AdvertisingHandle, 8, false), "", "00", "EF", true, false, false, DataEntryMode.Signed));
             // The limits 0000 to 0EFF keep entries out of the reserved range 0F00 to 0FFF given in
             // the description.
