@@ -13,7 +13,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
             {
                 public static uint CurrentTransmitPowerLevelToValue(CurrentTransmitPowerLevelEnum enumItem)
                 {
-                    if (enumItem == default(CurrentTransmitPowerLevelEnum)) return 0x7E;
+                    if (enumItem == default(CurrentTransmitPowerLevelEnum)) return 0x7F;
                     if (enumItem == CurrentTransmitPowerLevelEnum.minus_128_dbm) return 0x80;
                     if (enumItem == CurrentTransmitPowerLevelEnum.minus_127_dbm) return 0x81;
                     if (enumItem == CurrentTransmitPowerLevelEnum.minus_126_dbm) return 0x82;
