@@ -210,8 +210,28 @@ namespace SELSATRO.CYNENIA.BT
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            // TryParse writes 0 to its out field when parsing fails, so empty or bad text stores
-            // 0, not the previous value.
+            // TryParse writes 0 to its out field when parsing fails, so every field is checked
+            // before any value is copied back.
+            System.Globalization.NumberStyles hex = System.Globalization.NumberStyles.HexNumber;
+            int intCheck;
+            uint uintCheck;
+            if (!Int32.TryParse(l2CAPMaxLengthTextBox.Text, hex, null, out intCheck)
+                || !Int32.TryParse(channelIDTextBox.Text, hex, null, out intCheck)
+                || !Int32.TryParse(maxACLLengthTextBox.Text, hex, null, out intCheck)
+                || !Int32.TryParse(dataPatternTextBox.Text, hex, null, out intCheck)
+                || !Int32.TryParse(numberofL2CAPPacketsTextBox.Text, hex, null, out intCheck)
+                || !Int32.TryParse(packetDelayTextBox.Text, out intCheck)
+                || !Int32.TryParse(startDelayTextBox.Text, out intCheck)
+                || !Int32.TryParse(transmitDelayTextBox.Text, out intCheck)
+                || !Int32.TryParse(receiveDelayTextBox.Text, out intCheck)
+                || !UInt32.TryParse(addressTextBox.Text, hex, null, out uintCheck)
+                || !UInt32.TryParse(dataTextBox.Text, hex, null, out uintCheck))
+            {
+                MessageBox.Show("One or more values are not valid numbers.");
+                DialogResult = DialogResult.None;
+                return;
+            }
+
             Int32.TryParse(l2CAPMaxLengthTextBox.Text, System.Globalization.NumberStyles.HexNumber, null, out l2CAPMaxLength);
             Int32.TryParse(channelIDTextBox.Text, System.Globalization.NumberStyles.HexNumber, null, out channelID);
             Int32.TryParse(maxACLLengthTextBox.Text, System.Globalization.NumberStyles.HexNumber, null, out maxACLLength);
