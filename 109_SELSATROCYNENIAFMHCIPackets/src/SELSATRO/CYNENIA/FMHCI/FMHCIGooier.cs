@@ -252,7 +252,7 @@ namespace SELSATRO.CYNENIA.FMHCI
             openConnectionPortRateForm.Title = "Open FM HCI Connection";
             // These are the rates offered in the dialog; 3000000 and 3200000 are also listed next
             // to the standard rates.
-            openConnectionPortRateForm.DisplayedDataRateList = new List<int> { 300, 1200, 2400, 4800, 9600, 19200, 34800, 57600, 115200,
+            openConnectionPortRateForm.DisplayedDataRateList = new List<int> { 300, 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200,
                                                                  3000000, 3200000};
 
             if (openConnectionPortRateForm.ShowDialog() != DialogResult.OK) return;
