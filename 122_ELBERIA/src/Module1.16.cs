@@ -108,13 +108,13 @@ internal partial class Module1
     }
     internal static unsafe void TidyWideStringStorage(NativeStd.WideStringStorage* self)
     {
-        // The same threshold and offsets as the narrow storage are applied here unchanged.
+        // The inline buffer holds 8 wide characters, so the threshold is 8 and the empty capacity 7.
         NativeStd.WideStringStorage* capacity = (NativeStd.WideStringStorage*)((nint)self + 20);
-        if (16U <= (uint)(*(int*)capacity))
+        if (8U <= (uint)(*(int*)capacity))
             delete(*(int*)self);
-        *(int*)capacity = 15;
+        *(int*)capacity = 7;
         *(int*)((nint)self + 16) = 0;
-        *(sbyte*)self = 0;
+        *(ushort*)self = 0;
     }
     internal static unsafe NativeStd.TreeIterator6* LowerBoundIntoIterator(NativeStd.OrderedTree* self, NativeStd.TreeIterator6* result, NativeStd.BasicString* _Keyval)
     {
