@@ -151,13 +151,12 @@ namespace ServiceProgramming
                     if (baTempWrite.Length >1)
                     {
                         int j = 0;
-                        // With an odd digit count the last digit is skipped, because the loop
-                        // stops before the final index and i advances by two.
-                        for (int i = 0; i < (baTempWrite.Length-1); i++)
+                        // With an odd digit count the last digit goes alone into the low half.
+                        for (int i = 0; i < baTempWrite.Length; i++)
                         {
                             //Take 2nd nibble and shift left 4 bits into the high half.
                             //Example 0x8c -> 0xc8
-                            baToWrite[j] = (byte) (baTempWrite[i + 1] << 4);
+                            baToWrite[j] = (byte) (i + 1 < baTempWrite.Length ? baTempWrite[i + 1] << 4 : 0);
                             //Add 1st nibble into the low half
                             baToWrite[j] += baTempWrite[i];
                             //Increment by 2 because we are swapping 2 bytes at a time

@@ -390,10 +390,10 @@ namespace SwDownload {
                         int j = 0;
                         // Input hex digits are taken in pairs, and the second digit of each pair
                         // becomes the high nibble. For example, digit values {1, 2} give 0x21.
-                        // With an odd count, the last digit is never copied.
-                        for (int i = 0; i < (bTemp.Length - 1); i = i + 2)
+                        // With an odd count, the last digit goes alone into the low nibble.
+                        for (int i = 0; i < bTemp.Length; i = i + 2)
                         {
-                            bNVItem[j] = (Byte)(bTemp[i + 1] << 4);
+                            bNVItem[j] = (Byte)(i + 1 < bTemp.Length ? bTemp[i + 1] << 4 : 0);
                             bNVItem[j] += bTemp[i];
 
                             j++;
