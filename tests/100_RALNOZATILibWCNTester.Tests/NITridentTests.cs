@@ -59,6 +59,26 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Contains("Conflicting chain mask", c.Message);
         }
 
+        [Fact]
+        public void RefusesABlockerOnTheMainSignalsChain()
+        {
+            var tester = Create(true);
+            tester.ConnectToTester(true);
+            tester.BlockerModeOff();
+            tester.SetVSGModulation(WLAN_RATE.RATE_11A_6_MBPS, ChainMask.Chain_1);
+
+            tester.BlockerModeOn();
+            try
+            {
+                var e = Assert.Throws<WCNCustomException>(() => tester.SetVSGModulation(WLAN_RATE.RATE_11A_6_MBPS, ChainMask.Chain_1));
+                Assert.Contains("VSG not available", e.Message);
+            }
+            finally
+            {
+                tester.BlockerModeOff();
+            }
+        }
+
         [Theory]
         [InlineData(WLAN_RATE.RATE_11B_SHORT_5_5_MBPS, NIRate.CCKShortRate5_5M)]
         [InlineData(WLAN_RATE.RATE_11A_24_MBPS, NIRate.OFDMRate24M)]

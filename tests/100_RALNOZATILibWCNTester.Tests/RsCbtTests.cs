@@ -47,6 +47,17 @@ namespace RALNOZATILibWCNTester.Tests
         }
 
         [Fact]
+        public void ABitErrorRateThatIsNoNumberFailsTheMeasurement()
+        {
+            var cbt = Create();
+            Write("2;FETC:RXQ:BER:STAT RDY");
+            Write("2;FETC:RXQ:BER INV,INV,0");   // a bit error rate that is no number
+
+            GFSKSensitivityResults result;
+            Assert.Throws<WCNCustomException>(() => cbt.MeasureGFSK_BER_FER(-70, 100, out result));
+        }
+
+        [Fact]
         public void AMeasurementWithoutAResultFailsOnTheTestersError()
         {
             // The poll ends on any status bit: the error the unanswered query left ends it, and the error check

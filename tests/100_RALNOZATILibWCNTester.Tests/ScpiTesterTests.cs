@@ -132,6 +132,16 @@ namespace RALNOZATILibWCNTester.Tests
         }
 
         [Fact]
+        public void CommonScpiWlanGeneratorTakesOneStreamCountForAllItsPorts()
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN");
+            tester.ConnectToTester(true);
+
+            // one entry each, as for a single port: each array is taken for both ports
+            tester.SetVsgModulationPortMask(0, 3u, new[] { WLAN_STANDARD.RATE_11AC }, new[] { 20.0 }, new uint[] { 0 }, new[] { 7 }, new[] { 1 });
+        }
+
+        [Fact]
         public void CommonScpiBtMeasuresTheLeCarrierOffsetAndDriftInKilohertz()
         {
             var tester = Create<IWCNTesterInterface_BLE>("CommonSCPIBT");
