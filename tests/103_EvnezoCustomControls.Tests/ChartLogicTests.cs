@@ -37,6 +37,31 @@ namespace CustomControls.Tests
         }
     }
 
+    public class SpreadsheetTests
+    {
+        [Fact]
+        public void RedoRepeatsAnUndoneEditOnce()
+        {
+            var types = typeof(QCommunicator).Assembly;
+            object container = System.Activator.CreateInstance(types.GetType("Evnezo.CustomControls.Spreadsheet.CommandContainer"), true);
+            var table = new System.Data.DataTable();
+            table.Columns.Add("A");
+            table.Rows.Add("1");
+            container.GetType().GetProperty("CurrentDataTable").SetValue(container, table);
+            object insert = container.GetType().GetProperty("InsertRowCommand").GetValue(container);
+            insert.GetType().GetMethod("Execute").Invoke(insert, null);
+            object manager = container.GetType().GetProperty("UndoRedoManager").GetValue(container);
+            var rows = new List<int>();
+            foreach (string step in new[] { "Undo", "Redo", "Undo", "Undo" })
+            {
+                manager.GetType().GetMethod(step).Invoke(manager, null);
+                rows.Add(table.Rows.Count);
+            }
+
+            Assert.Equal(new[] { 1, 2, 1, 1 }, rows);
+        }
+    }
+
     public class ColorMapTests
     {
         [Theory]
