@@ -29,5 +29,21 @@ namespace SELSATRO.Framework.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void FieldValueForm_SignedDecimalField_OpensWithItsNegativeValue()
+        {
+            using (PacketFieldValueForm form = new PacketFieldValueForm())
+            {
+                form.Description = "Enter new value for Offset";
+                form.HexValueString = "FB";
+                form.HexValueLengthInBytes = 1;
+                form.DefaultDataEntryMode = DataEntryMode.DecimalSignedInteger;
+                form.Show();
+
+                Assert.Equal("-5", form.Controls.Find("textBox", true).Single().Text);
+                form.Close();
+            }
+        }
     }
 }

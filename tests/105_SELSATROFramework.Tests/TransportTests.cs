@@ -77,6 +77,19 @@ namespace SELSATRO.Framework.Tests
             Assert.Equal(new[] { "COM1" }, ConnectionDiag.GetPortNames(LibraryModeEnum.q2k, 4));
         }
 
+        [Fact]
+        public void Tcp_OpenToAPortNobodyListensOn_FailsAndStaysClosed()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            ConnectionTCP connection = new ConnectionTCP();
+
+            Assert.ThrowsAny<Exception>(() => connection.Open("127.0.0.1", port, false, false));
+            Assert.False(connection.IsOpen());
+        }
+
         private class FtmProtocol : ProtocolDiagBase
         {
             public override ushort FtmCommandCode { get { return 5; } }
@@ -95,11 +108,53 @@ namespace SELSATRO.Framework.Tests
             Assert.Equal(new byte[] { 0x4B, 0x0B, 0x05, 0x00, 0x02, 0x00, 0xAA, 0xBB }, sent.Single().bytes);
         }
 
+        [Fact]
+        public void DiagProtocol_ResponseWithEmptyPayload_CompletesBeforeTheNextOne()
+        {
+            FtmProtocol protocol = new FtmProtocol();
+            List<IncomingPacketData> received = new List<IncomingPacketData>();
+            protocol.RegisterReceiveDataObserverPostProcessing(new GenericObserver<IncomingPacketData>(received.Add));
+
+            protocol.NotifyObserver(new IncomingPacketData(new byte[] { 0x4B, 0x0B, 0x05, 0x00, 0x00, 0x00, 0x4B, 0x0B, 0x05, 0x00, 0x01, 0x00, 0xAA }));
+
+            Assert.Equal(new[] { 6, 7 }, received.Select(r => r.bytes.Length));
+        }
+
         private class DiagApi : APIBase
         {
             public DiagApi() : base(new TestPacketList(), new Logger("Test", "DUT1"), PacketReceiveMode.Asynchronous) { }
             public void Join(string portName) { AddSharedDiagConnectionRoutes(portName, 5, new ushort[] { 6571 }); }
             public void Leave(string portName) { RemoveSharedDiagConnectionRoutes(portName, 5, new ushort[] { 6571 }); }
+        }
+
+        [Fact]
+        public void SendAsync_PacketItsCustomHandlerTook_IsNotSentAgain()
+        {
+            DiagApi api = new DiagApi();
+            List<PacketBase> sent = new List<PacketBase>();
+            api.RegisterSendPacketObserver(new GenericObserver<PacketBase>(sent.Add));
+            api.SetCustomSendPacketHandler(typeof(OpcodePacket), packet => true);
+
+            api.SendAsync(new OpcodePacket());
+
+            Assert.Empty(sent);
+        }
+
+        [Fact]
+        public void SnoopLog_SaveToAMissingFolderFails_AndTheCaptureCanStillBeSavedElsewhere()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "snoop-" + Guid.NewGuid());
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.Directory.CreateDirectory("Logs");    // the capture's own folder, beside the program
+            SnoopLogger snoop = new SnoopLogger(new Logger("Test", "DUT1"));
+            snoop.StartUp();
+            snoop.NotifyObserver(new IncomingPacketData(new byte[] { 0x04, 0x0E, 0x01 }));
+
+            Assert.ThrowsAny<Exception>(() => snoop.SaveLogs(System.IO.Path.Combine(dir, "missing", "a.cfa")));
+            snoop.SaveLogs(System.IO.Path.Combine(dir, "a.cfa"));
+
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dir, "a.cfa")));
+            System.IO.Directory.Delete(dir, true);
         }
 
         [Fact]
