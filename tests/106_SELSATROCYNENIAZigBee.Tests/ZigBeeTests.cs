@@ -84,6 +84,26 @@ namespace SELSATRO.CYNENIA.ZigBee.Tests
         }
 
         [Fact]
+        public void Receive_ACommandAsTheFirstPacketIsFramedAndPassedOn()
+        {
+            // protocol ID 0x01, three bytes, length 5, identifier, one payload byte
+            ProtocolTABI tabi = new ProtocolTABI();
+            List<IncomingPacketData> received = new List<IncomingPacketData>();
+            tabi.RegisterReceiveDataObserver(new GenericObserver<IncomingPacketData>(received.Add));
+            tabi.NotifyObserver(new IncomingPacketData(PacketDataType.ZigBee, new byte[] { 0x01, 0, 0, 0, 0x05, 0, 0, 0, 0x00, 0xAA }));
+            Assert.Equal(ZigBeePacketDataType.Command, ((ZigBeeIncomingPacketData)received.Single()).ZigBeePacketType);
+        }
+
+        [Theory]
+        [InlineData("COM1")]               // no baud rate
+        [InlineData("COM1", "38400", "RTS")] // a handshake other than NONE or HW
+        public void Script_OpenComPortThatOpensNothingIsAnError(params string[] args)
+        {
+            ZigBeeScripter scripter = new ZigBeeScripter(new ZigBeeAPI(new ZigBeePacketList(), new Logger("15.4", "DUT1"), PacketReceiveMode.Asynchronous, false), new ZigBeePacketList());
+            Assert.Equal(JallanorResult.JALLANOR_ERROR, scripter.GetJallanorCommandToDelegateMap()["ZigBee_OpenComPort"](new[] { "ZigBee_OpenComPort" }.Concat(args).ToArray()));
+        }
+
+        [Fact]
         public void RemoteDevices_UpdateByEitherAddressAndFindThem()
         {
             ZigBeeRemoteDeviceInfo devices = new ZigBeeRemoteDeviceInfo();
