@@ -113,5 +113,26 @@ namespace SELSATRO.CYNENIA.BT.Tests
                 api.CloseConnection();
             }
         }
+
+        [Fact]
+        public void Worker_GoesOnAfterAnLeTestCommandFailsToSend()
+        {
+            using (Controller closed = new Controller())
+            using (Controller controller = new Controller())
+            {
+                BTAPI api = OpenApi(closed);
+                api.CloseConnection();
+                BTMainWorkerThread worker = new BTMainWorkerThread(new Logger("BT", "DUT1"), api, new SpecificPacketNotifier());
+                worker.Startup();
+                worker.LeTxTest(2402, 37, 0);   // the link is closed: its Send throws
+                Thread.Sleep(500);
+                api.OpenTCPConnection("127.0.0.1", controller.Port, false, true);
+                worker.LeTestEnd();
+                for (int i = 0; i < 50 && controller.Received.Count < 4; i++) Thread.Sleep(100);
+                lock (controller.Received) Assert.Equal(new byte[] { 0x01, 0x1F, 0x20, 0x00 }, controller.Received);
+                worker.Shutdown();
+                api.CloseConnection();
+            }
+        }
     }
 }

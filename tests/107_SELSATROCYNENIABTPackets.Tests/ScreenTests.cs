@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using SELSATRO.CYNENIA.BT.Packets;
 using SELSATRO.Framework;
 using Xunit;
 
@@ -51,6 +53,52 @@ namespace SELSATRO.CYNENIA.BT.Tests
                 Assert.Contains("SCO over HCI", tabControl.TabPages.Cast<TabPage>().Select(p => p.Text));
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void EnhancedSyncControl_KeepsALatencyStoredInSlots()
+        {
+            EnhancedSynchronousConnectionUserControl control = new EnhancedSynchronousConnectionUserControl { slotMaxLatency = true, msMaxLatency = false, maxLatency = 16 };
+            using (Form form = new Form())
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.UpdateInfoFromUserControl();
+                Assert.Equal(16, control.maxLatency);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void LeOptions_AnIntervalTypedInMsecGoesIntoThePacketInItsUnits()
+        {
+            LeSetExtendedAdvertisingParameters advertising = new LeSetExtendedAdvertisingParameters();
+            using (LocalHostULPOption options = new LocalHostULPOption
+            {
+                LeSetAdvertisingParametersPacket = new LeSetAdvertisingParameters(), LeSetScanParametersPacket = new LeSetScanParameters(),
+                LeSetScanEnabledPacket = new LeSetScanEnabled(), LeCreateConnectionPacket = new LeCreateConnection(),
+                LeSetExtendedAdvertisingParametersPacket = advertising, LeSetExtendedScanParametersPacket = new LeSetExtendedScanParameters(),
+                LeSetExtendedScanEnablePacket = new LeSetExtendedScanEnable(), LeExtendedCreateConnectionPacket = new LeExtendedCreateConnection(),
+                leLongTermKeys = new List<string>(), leRandomNumbers = new List<string>(),
+            })
+            {
+                options.Show();
+                options.Controls.Find("PrimaryAdvertisingIntervalMin", true).Single().Text = "100";
+                Assert.Equal(160u, advertising.UserFields.PrimaryAdvertisingIntervalMin);   // 0.625 ms units
+            }
+        }
+
+        [Fact]
+        public void Gooier_KeepsTheSavedDm3Setting()
+        {
+            BTBuilder builder = new BTBuilder();
+            builder.BuildCYNENIA(PacketReceiveMode.Asynchronous);
+            BTGooier gooier = (BTGooier)builder.Gooier;
+            gooier.Startup();
+            Configuration saved = new Configuration();
+            saved.SetBool("Connection_DM3Enable", false);
+            gooier.SetConfiguration(saved);
+            Assert.False(gooier.GetConfiguration().GetBool("Connection_DM3Enable", true));
         }
     }
 }
