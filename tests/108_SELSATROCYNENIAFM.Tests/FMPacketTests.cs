@@ -54,6 +54,13 @@ namespace SELSATRO.CYNENIA.FM.Tests
         }
 
         [Fact]
+        public void Script_WaitIsrWithATimeoutThatIsNoNumberIsAnError()
+        {
+            FMScripter scripter = new FMScripter(new FMAPI(new FMPacketList(), new Logger("FM", "DUT1"), PacketReceiveMode.Asynchronous));
+            Assert.Equal(JallanorResult.JALLANOR_ERROR, scripter.GetJallanorCommandToDelegateMap()["I2C_FMWaitISR"](new[] { "I2C_FMWaitISR", "five" }));
+        }
+
+        [Fact]
         public void FieldInfo_ListsTheFieldsAndRejectsReadOnlyOnes()
         {
             BlockPeek peek = new BlockPeek();
