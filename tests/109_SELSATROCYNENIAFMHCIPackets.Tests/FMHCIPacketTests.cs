@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using SELSATRO.CYNENIA.FMHCI.Packets;
 using SELSATRO.Framework;
@@ -35,6 +36,17 @@ namespace SELSATRO.CYNENIA.FMHCI.Tests
         public void Decode_CommandComplete_RejectsWrongLengthOrEvent(byte[] bytes)
         {
             Assert.False(new CommandCompleteForSetMuteMode().FromByteArray(bytes));
+        }
+
+        [Fact]
+        public void Script_PokeWordReversesEachFullGroupOfFourAndKeepsTheRestInOrder()
+        {
+            FMHCIAPI api = new FMHCIAPI(new FMHCIPacketList(), new Logger("FM HCI", "DUT1"), PacketReceiveMode.Asynchronous, false);
+            List<PacketBase> sent = new List<PacketBase>();
+            api.RegisterSendPacketObserver(new GenericObserver<PacketBase>(sent.Add));
+            FMHCIScripter scripter = new FMHCIScripter(api, new FMHCIPacketList());
+            Assert.Equal(JallanorResult.JALLANOR_OK, scripter.GetJallanorCommandToDelegateMap()["HciFMPoke"](new[] { "HciFMPoke", "12", "0", "7", "0", "1", "2", "3", "4", "5", "6" }));
+            Assert.Equal(new uint[] { 3, 2, 1, 0, 4, 5, 6 }, ((PokeWord)sent.Single()).UserFields.DataList);
         }
 
         [Fact]
