@@ -108,5 +108,25 @@ namespace SELSATRO.CYNENIA.NFC.Tests
             Assert.Equal(0x01u, cmd.UserFields.NfceeMode);
             Assert.Equal("Enable the connected NFCEE", cmd.Info.FieldInfoList[1].ValueNote);
         }
+
+        private class LastReceived : SELSATRO.Framework.IObserver<IncomingPacketData>
+        {
+            public IncomingPacketData Packet;
+            public void NotifyObserver(IncomingPacketData packet) { Packet = packet; }
+        }
+
+        [Fact]
+        public void Read_ADataReadySignalWhileThePayloadIsAwaitedKeepsTheRead()
+        {
+            // The device's data-ready command (0x01) starts a read: a length query, then the payload.
+            ProtocolNCIReader reader = new ProtocolNCIReader();
+            LastReceived received = new LastReceived();
+            reader.RegisterReceiveDataObserver(received);
+            reader.NotifyObserver(new IncomingPacketData(PacketDataType.PACKET_DATA_TYPE_COMMAND, new byte[] { 0x01 }));
+            reader.NotifyObserver(new IncomingPacketData(PacketDataType.PACKET_DATA_TYPE_RESPONSE, new byte[] { 0x00, 0x00, 0x02 }));
+            reader.NotifyObserver(new IncomingPacketData(PacketDataType.PACKET_DATA_TYPE_COMMAND, new byte[] { 0x01 }));   // signalled again
+            reader.NotifyObserver(new IncomingPacketData(PacketDataType.PACKET_DATA_TYPE_RESPONSE, new byte[] { 0x40, 0x00, 0x02, 0x00, 0x01 }));
+            Assert.Equal(new byte[] { 0x40, 0x00, 0x02, 0x00, 0x01 }, received.Packet.bytes);
+        }
     }
 }
