@@ -123,6 +123,26 @@ namespace MireTor.Tests
         }
 
         [Fact]
+        public void EditFormKeepsTheVisaAddressOfAnInstrumentRow()
+        {
+            DataGridView grid = new DataGridView();
+            foreach (string column in new[] { "ID", "NOTINUSE", "UUT", "Type", "ConfigString" })
+                grid.Columns.Add(column, column);
+            grid.Rows.Add("D2", "false", "False", "CMW500", "CONNECT=CMW500::127.0.0.1|RF_PORT_IDS=MAIN");
+            using (Form host = new Form())
+            {
+                host.Controls.Add(grid);
+                host.Show();
+                using (QSeqPopUpEditForm form = new QSeqPopUpEditForm(Common.EditTypes.DeviceCfg, grid, 0))
+                {
+                    form.Show();
+                    Field<Button>(form, "btnSave").PerformClick();
+                    Assert.Equal("CONNECT=CMW500::127.0.0.1|RF_PORT_IDS=MAIN", ((Dictionary<string, string>)form.Tag)["ConfigString"]);
+                }
+            }
+        }
+
+        [Fact]
         public void LoggingPanelListsTheFlagsOfItsFile()
         {
             string file = Path.Combine(dir, "log.xml");
