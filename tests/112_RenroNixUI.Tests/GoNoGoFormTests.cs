@@ -65,6 +65,10 @@ namespace RenroNixUI.Tests
                     Find<CheckBox>(form, "G_900").Checked = true;
                     Assert.Contains("G900,1,a,b,c,d,e,f;", File.ReadAllText(file));
 
+                    // Start without the station's tree installed: its message, and Start is offered again.
+                    Find<Button>(form, "buttonStart").PerformClick();
+                    Assert.True(Find<Button>(form, "buttonStart").Enabled);
+
                     Find<Button>(form, "btnSwitchLang").PerformClick();
                     Application.DoEvents();
                     Assert.Equal("START", Find<Button>(form, "buttonStart").Text);
@@ -140,6 +144,7 @@ namespace RenroNixUI.Tests
                     Assert.Equal("1", counts.Items[0].SubItems[1].Text);
                     Assert.Equal("0", counts.Items[1].SubItems[1].Text);
                     Assert.Equal("100.00%", counts.Items[2].SubItems[1].Text);
+                    Assert.False(Find<Button>(form, "btnEditConfig").Enabled);   // station cal: no loss editor
                     form.Close();
                 }
             }
