@@ -47,6 +47,12 @@ namespace MFGGoNoGoPlugIn.Tests
                 Assert.Equal("1", status.Items[0].SubItems[1].Text);
                 Assert.Equal("1", status.Items[1].SubItems[1].Text);
                 Assert.Equal("50.00%", status.Items[2].SubItems[1].Text);
+
+                // Retest ticked: the next unit starts the counts anew.
+                Find<CheckBox>(plugin, "checkBoxRetest").Checked = true;
+                Unit(plugin, TestResult.Passed);
+                Assert.Equal("1", status.Items[0].SubItems[1].Text);
+                Assert.Equal("100.00%", status.Items[2].SubItems[1].Text);
                 host.Close();
             }
         }
