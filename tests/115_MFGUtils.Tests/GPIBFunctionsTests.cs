@@ -28,5 +28,22 @@ namespace MFGUtils.Tests
             }
             callBox.CloseCallBox();
         }
+
+        [Fact]
+        public void TheCallBoxIsSetToTheGsm850BandForItsTxPower()
+        {
+            Environment.SetEnvironmentVariable("NIGPIB_FILENAME_OVERRIDE", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NationalInstruments.NI4882.dll"));
+            GPIBFunctions callBox = new GPIBFunctions();
+
+            Assert.True(callBox.OpenCallBox(GPIBFunctions.CALLBOX_TYPE.BOX_AG8960, 14, 0, 10));
+            Assert.True(callBox.InitGsmTxPower(GPIBFunctions.RF_BAND_Enum.BAND_GSM_850, 190, 33, 0.5));
+
+            using (Device instrument = new Device(0, 14, 0))
+            {
+                instrument.Write("CALL:CELL:BAND:SEL?");
+                Assert.Equal("GSM850", instrument.ReadString().TrimEnd());
+            }
+            callBox.CloseCallBox();
+        }
     }
 }

@@ -51,6 +51,7 @@ namespace MFGUtils.Tests
 
         [Theory]
         [InlineData("Hex", "0x1234", "2", "0x1234")]      // digits packed two a byte, least significant first
+        [InlineData("Hex", "0x12345", "3", "0x012345")]   // an odd count: the last digit alone
         [InlineData("Char", "SN-77", "0", "SN-77")]
         public void AnNvItemWrittenIsReadBack(string type, string value, string bytes, string expected)
         {
