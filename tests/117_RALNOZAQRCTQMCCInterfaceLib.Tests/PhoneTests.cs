@@ -190,5 +190,15 @@ namespace QMCCInterfaceLib.Tests
             Assert.Equal(0, QmccCommandManager.LoadNVDefinitionFile(empty, true, out count, false, ref log));
             Assert.Contains("No NV items found", log);
         }
+
+        [Fact]
+        public void ConvertingAMissingXmlFileToBinaryFails()
+        {
+            string name = Path.Combine(Path.GetTempPath(), "nv-" + Guid.NewGuid().ToString("N")), log = "";
+            int count;
+
+            Assert.Equal(0, QmccCommandManager.LoadNVFromBDFXML2bin(name, true, out count, false, ref log));
+            Assert.False(File.Exists(name + ".binBeforeChecksum"));
+        }
     }
 }
