@@ -53,6 +53,15 @@ namespace QMSCT.Tests
             Assert.True(Directory.Exists(Path.Combine(dir, "images")));
         }
 
+        /// <summary>A new product's default setup has an empty globals slot, which the station's panels read.</summary>
+        [Fact]
+        public void DefaultProductConfigurationHasNoGlobals()
+        {
+            ProductConfigManager product = new ProductConfigManager();
+            product.CreateDefaultProductSetupXml(Path.Combine(dir, "PhoneC", "PhoneC.pcfg"));
+            Assert.Empty(product.GetGlobalVariables());
+        }
+
         [Fact]
         public void ProductConfigurationWithoutItsEngineIsRefused()
         {
