@@ -111,5 +111,14 @@ namespace QRCT.Tests
             Assert.Equal(built, action.generateInputParam(new QMSL_CommandCenter()));
             Assert.Equal(shown, box.Text);
         }
+
+        [Fact]
+        public void AListBoxWithNothingSelectedIsAnInvalidInput()
+        {
+            var action = new ftmAction(new genericTestApi()) { apiTestName = "QLIB_FTM_TEST" };
+            action.addInput(new ftmCtrlData(new ListBox(), FTMDATASIZE.FTM_UCHAR));
+
+            Assert.False(action.generateInputParam(new QMSL_CommandCenter()));
+        }
     }
 }
