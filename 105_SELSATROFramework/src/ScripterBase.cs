@@ -76,21 +76,9 @@ namespace SELSATRO.Framework {
       EnsureCommonCommandsAreAdded();
     }
     
-    public void RunScriptAsync(string filename, string workingDirectory = "") {
-      InitializeWrapper();      
-
-      // Generally, the script will use the Wait command instead if it needs to
-      // (QMSL Channel ate.jallanor script doesn't, but QMSL Device wait.jallanor does)      
-      scriptFinishedEvent.Reset();
-      this.StartupReceiver();
-      scriptStartedNotifier.NotifyObservers(new ScriptStartedInfo(filename));     
-
-      if (!System.IO.File.Exists(filename)) {
-        scriptFinishedNotifier.NotifyObservers(new ScriptFinishedInfo(JallanorResult.ERROR, "File not found: " + filename));
-        RemoveCommands();
-        return;
-      }
-
+    // Marks the script running before it starts, since a fast script may finish before
+    // RunScript returns; a failed start clears the marks and removes the commands.
+    private void StartScript(string filename, string workingDirectory) {
       lock (lockObject) {
           scriptRunningFromThisScripter = true;
           scriptRunningFromAnyScripter = true;
@@ -111,6 +99,24 @@ namespace SELSATRO.Framework {
       }
     }
 
+    public void RunScriptAsync(string filename, string workingDirectory = "") {
+      InitializeWrapper();      
+
+      // Generally, the script will use the Wait command instead if it needs to
+      // (QMSL Channel ate.jallanor script doesn't, but QMSL Device wait.jallanor does)      
+      scriptFinishedEvent.Reset();
+      this.StartupReceiver();
+      scriptStartedNotifier.NotifyObservers(new ScriptStartedInfo(filename));     
+
+      if (!System.IO.File.Exists(filename)) {
+        scriptFinishedNotifier.NotifyObservers(new ScriptFinishedInfo(JallanorResult.ERROR, "File not found: " + filename));
+        RemoveCommands();
+        return;
+      }
+
+      StartScript(filename, workingDirectory);
+    }
+
     // Return 'true' if script completes successfully, otherwise 'false'
     public bool RunScriptSync(string filename, string workingDirectory = "") {
       InitializeWrapper();    
@@ -124,24 +130,7 @@ namespace SELSATRO.Framework {
       this.StartupReceiver();
       scriptStartedNotifier.NotifyObservers(new ScriptStartedInfo(filename));
 
-      lock (lockObject) {
-          scriptRunningFromThisScripter = true;
-          scriptRunningFromAnyScripter = true;          
-      }
-
-      try {
-        JallanorWrapper.RunScript(filename, workingDirectory);
-      } catch (Exception e) {
-        // Another scripter's script may still be running
-        bool anyRunning = JallanorWrapper.IsRunning();
-        lock (lockObject) {
-          scriptRunningFromThisScripter = false;
-          scriptRunningFromAnyScripter = anyRunning;
-        }
-        RemoveCommands();
-        // Rethrow
-        throw e;
-      }
+      StartScript(filename, workingDirectory);
 
       scriptFinishedEvent.WaitOne();
       
@@ -172,24 +161,7 @@ namespace SELSATRO.Framework {
 
       scriptStartedNotifier.NotifyObservers(new ScriptStartedInfo(filename));
 
-      lock (lockObject) {
-        scriptRunningFromThisScripter = true;
-        scriptRunningFromAnyScripter = true;
-      }
-
-      try {
-        JallanorWrapper.RunScript(filename, workingDirectory);
-      } catch (Exception e) {
-        // Another scripter's script may still be running
-        bool anyRunning = JallanorWrapper.IsRunning();
-        lock (lockObject) {
-          scriptRunningFromThisScripter = false;
-          scriptRunningFromAnyScripter = anyRunning;
-        }
-        RemoveCommands();
-        // Rethrow
-        throw e;
-      }
+      StartScript(filename, workingDirectory);
 
       if (!scriptFinishedEvent.WaitOne(timeoutMs)) {
         JallanorWrapper.StopCodeOrScript();
