@@ -281,22 +281,7 @@ namespace SELSATRO.Framework
                 {
                     // Assigning Text raises textBox_TextChanged, which writes this value back
                     // through SetField.
-                    if (this.parameterNameToAdditionalInfoMap.ContainsKey(name))
-                    {
-                        tBox.Text = this.parameterNameToAdditionalInfoMap[name].ConvertHexToValue(fieldInfo.Value);
-                    }
-                    else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger)
-                    {
-                        tBox.Text = this.ConvertHexStringToUnsignedDecimal(fieldInfo.Value, fieldInfo.Length);
-                    }
-                    else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
-                    {
-                        tBox.Text = this.ConvertHexStringToSignedDecimal(fieldInfo.Value, fieldInfo.Length);
-                    }
-                    else
-                    {
-                        tBox.Text = fieldInfo.Value;
-                    }
+                    tBox.Text = this.GetTextBoxText(name, fieldInfo);
                 }
             }
         }
@@ -655,22 +640,7 @@ namespace SELSATRO.Framework
             if (fieldInfo != null)
             {
                 textBox.Name = cleanParameterName;
-                if (this.parameterNameToAdditionalInfoMap.ContainsKey(cleanParameterName))
-                {
-                    textBox.Text = this.parameterNameToAdditionalInfoMap[cleanParameterName].ConvertHexToValue(fieldInfo.Value);
-                }
-                else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger)
-                {
-                    textBox.Text = this.ConvertHexStringToUnsignedDecimal(fieldInfo.Value, fieldInfo.Length);
-                }
-                else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
-                {
-                    textBox.Text = this.ConvertHexStringToSignedDecimal(fieldInfo.Value, fieldInfo.Length);
-                }
-                else
-                {
-                    textBox.Text = fieldInfo.Value;
-                }
+                textBox.Text = this.GetTextBoxText(cleanParameterName, fieldInfo);
             }
             textBox.Width = 100;
             // Hooked only after Text is filled, so showing the initial value does not write it
@@ -680,6 +650,27 @@ namespace SELSATRO.Framework
             textBox.Tag = new ParameterInfo(cleanParameterName, parentObj, index: index);
             textBoxList.Add(textBox);
             return textBox;
+        }
+
+        /// <summary>
+        /// The field's value as its text box shows it: in the parameter's own units, as decimal
+        /// for the decimal entry modes, else as hex.
+        /// </summary>
+        private string GetTextBoxText(string cleanParameterName, PacketFieldInfo fieldInfo)
+        {
+            if (this.parameterNameToAdditionalInfoMap.ContainsKey(cleanParameterName))
+            {
+                return this.parameterNameToAdditionalInfoMap[cleanParameterName].ConvertHexToValue(fieldInfo.Value);
+            }
+            else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalInteger)
+            {
+                return this.ConvertHexStringToUnsignedDecimal(fieldInfo.Value, fieldInfo.Length);
+            }
+            else if (fieldInfo.DataEntryMode == DataEntryMode.DecimalSignedInteger)
+            {
+                return this.ConvertHexStringToSignedDecimal(fieldInfo.Value, fieldInfo.Length);
+            }
+            return fieldInfo.Value;
         }
 
         private Button CreateEditButton(string cleanParameterName, object parentObj, Type enumCollectionType)
