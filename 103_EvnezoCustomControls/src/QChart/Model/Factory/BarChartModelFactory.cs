@@ -56,9 +56,9 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
                     barChartModel = new BarChartModel(communicator);
                     barChartCommunicator = communicator;
                 }
-            }
 
-            return barChartModel;
+                return barChartModel;
+            }
         }
 
         /// <summary>

@@ -78,9 +78,9 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
                     heatMapModel = new HeatMapModel(communicator);
                     heatMapCommunicator = communicator;
                 }
-            }
 
-            return heatMapModel;
+                return heatMapModel;
+            }
         }
     }
 }

@@ -78,9 +78,9 @@ namespace EVNEZO.CustomControls.QChart.Model.Factory
                     lineChartModel = new LineChartModel(communicator);
                     lineChartCommunicator = communicator;
                 }
-            }
 
-            return lineChartModel;
+                return lineChartModel;
+            }
         }
     }
 }
