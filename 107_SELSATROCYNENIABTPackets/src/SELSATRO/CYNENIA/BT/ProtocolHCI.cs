@@ -563,23 +563,21 @@ namespace SELSATRO.CYNENIA.BT
                 }
                 else if (receiveState == ReceiveState.GETTING_PAYLOAD)
                 {
+                    incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                     bool gotPayload;
                     if (currentPacketTypeReceived == BTPacketDataType.AclDataPacket && aclDataPacketObserver != null)
                     {
                         currentAclDataReceived._UserFields.DataList.Add(packetData.bytes[i]);
-                        incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                         gotPayload = currentAclDataReceived._UserFields.DataList.Count == payloadLength;
                     }
                     else if (currentPacketTypeReceived == BTPacketDataType.SynchronousDataPacket && scoDataPacketObserver != null)
                     {
                         currentScoDataReceived._UserFields.DataList.Add(packetData.bytes[i]);
-                        incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                         gotPayload = currentScoDataReceived._UserFields.DataList.Count == payloadLength;
                     }
                     else
                     {
                         currentPacketReceived.Add(packetData.bytes[i]);
-                        incomingDataToSendAfterPostProcessing.Add(packetData.bytes[i]);
                         gotPayload = currentPacketReceived.Count == (gotFullHeaderLength + payloadLength);
                     }
                     if (gotPayload != false)
