@@ -349,6 +349,14 @@ namespace RALNOZA.PritaLio.Core
         {
             return resultsPluginColl.FirstOrDefault(rp => rp.CanProcessMessages == true);
         }
+        private void StopReportWithoutPlugins()
+        {
+            ShowMessage("No query or result plugin selected to run report");
+            if (Constants.PritaLioMode == PritaLioModes.Command)
+            {
+                CommonFunctions.ClosePritaLioInCommandLineMode();
+            }
+        }
         public void RunReport()
         {
             WritePritaLioStatus("Starting report generation");
@@ -359,11 +367,7 @@ namespace RALNOZA.PritaLio.Core
                 var resultPlugin = FindSelectedResultPlugin();
                 if (resultPlugin == null)
                 {
-                    ShowMessage("No query or result plugin selected to run report");
-                    if (Constants.PritaLioMode == PritaLioModes.Command)
-                    {
-                        CommonFunctions.ClosePritaLioInCommandLineMode();
-                    }
+                    StopReportWithoutPlugins();
                     return;
                 }
                 var msgResult = new PritaLioMessage() { MessageType = PritaLioMessageType.HandleResult };
@@ -380,11 +384,7 @@ namespace RALNOZA.PritaLio.Core
                 var resultPlugin = FindSelectedResultPlugin();
                 if ((resultPlugin == null) || (queryPlugin == null))
                 {
-                    ShowMessage("No query or result plugin selected to run report");
-                    if (Constants.PritaLioMode == PritaLioModes.Command)
-                    {
-                        CommonFunctions.ClosePritaLioInCommandLineMode();
-                    }
+                    StopReportWithoutPlugins();
                     return;
                 }
                 // A new log is started only after both plugins are found, so a run aborted for a
