@@ -195,7 +195,7 @@ namespace QRCT.GUI
                   biases[index] = xml_reader_apt.Value;
                   // Scales the power by ten to keep one decimal in a short, e.g. "3.1" gives 31
                   // and "3.0" gives 30, so the two stay distinct after the cast.
-                  pwr = (short)(float.Parse(pwrs[index]) * 10);  // to deal with 3.0 and 3.1
+                  pwr = (short)Math.Round(float.Parse(pwrs[index], System.Globalization.CultureInfo.InvariantCulture) * 10);  // to deal with 3.0 and 3.1
                   // Only consecutive entries with equal scaled power count as duplicates; an equal
                   // power further back is still written.
                   if (pwr != previous_pwr)
