@@ -1405,8 +1405,8 @@ namespace QRCT.GUI
 			this.bnTestStats.Click += new System.EventHandler(this.bnTestStats_Click);
 
 			// Runs from the constructor and replaces the designer's placeholder texts with the
-			// zeroed totals. txtPayloadLength must already parse as a number here, and with no
-			// packets the BER is NaN and shown blank.
+			// zeroed totals. With no packets, or a payload length that does not parse, the BER is
+			// NaN and shown blank.
 			this.UpdateBTTestStats();
 		}
 
@@ -1650,7 +1650,12 @@ namespace QRCT.GUI
 			lblTotalRSSIReadingValue.Text = totalRSSIReading.ToString();
 
 			//Bit Error Rate (BER) = (total packet bit errors) / (total packets received * payload length * 8)  <Max bits per byte>
-			double ber = (double)this.totalPacketBitErrors / ((double)this.totalPacketsReceived * double.Parse(this.txtPayloadLength.Text) * 8);
+			double payloadLength;
+			if (!double.TryParse(this.txtPayloadLength.Text, out payloadLength))
+			{
+				payloadLength = double.NaN;
+			}
+			double ber = (double)this.totalPacketBitErrors / ((double)this.totalPacketsReceived * payloadLength * 8);
 			lblBERPercentValue.Text = ber.ToString("P4");
 
             //Eliminates issues with no data Packets receieved (Output "NaN" Otherwise)
