@@ -310,12 +310,25 @@ namespace QRCT.GUI
             if (proc != null)
             {
                 KillBridgeProcess();
+
+                // Gives the previous instance a short time to exit on its own, then ends it, before
+                // a new one starts with the same settings.
+                if (!proc.WaitForExit(200))
+                {
+                    try
+                    {
+                        proc.Kill();
+                        proc.WaitForExit();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
+                }
                 proc.Close();
                 proc = null;
-
-                // Gives the previous instance a short time to exit before a new one starts with
-                // the same settings.
-                Thread.Sleep(200);
             }
 
             string strCommand = null;
