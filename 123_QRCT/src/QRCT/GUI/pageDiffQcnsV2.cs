@@ -132,9 +132,18 @@ namespace QRCT.GUI
 
         protected override void Dispose(bool disposing)
         {
-            // Settings are written on every dispose, so closing the page saves the current field
-            // values.
-            SaveSettings();
+            // Settings are written on dispose once they have been loaded, so closing the page
+            // saves the current field values.
+            if (m_Setting != null)
+            {
+                try
+                {
+                    SaveSettings();
+                }
+                catch (IOException)
+                {
+                }
+            }
 
             if (disposing && components != null)
             {
@@ -489,6 +498,12 @@ namespace QRCT.GUI
           
             
             GenerateNVSourceFile(m_txtNVDefFiles.Text, m_txtOutputDirectory.Text, m_txtQCN1.Text, ref xmlsrc1);
+            if (string.Equals(GetFileName(m_txtQCN1.Text), GetFileName(m_txtQCN2.Text), StringComparison.OrdinalIgnoreCase) && File.Exists(xmlsrc1))
+            {
+                string xmlsrc1Copy = m_txtOutputDirectory.Text + "\\" + GetFileName(xmlsrc1) + "_1.xml";
+                File.Copy(xmlsrc1, xmlsrc1Copy, true);
+                xmlsrc1 = xmlsrc1Copy;
+            }
             WriteLineToMessage("Generated NV Source File XML " + xmlsrc1, false);
 
             GenerateNVSourceFile(m_txtNVDefFiles.Text, m_txtOutputDirectory.Text, m_txtQCN2.Text, ref xmlsrc2);
@@ -682,8 +697,8 @@ namespace QRCT.GUI
                 if ((i < src1.NvItem.Length) && (j < src2.NvItem.Length))
                 {
                     // A pair only counts as the same item when both id and index match. An equal
-                    // id with a different index falls into neither branch below, so i and j do not
-                    // advance.
+                    // id with a different index is ordered by index below, so one side still
+                    // advances.
                     if ((src1.NvItem[i].id == src2.NvItem[j].id) && (src1.NvItem[i].index == src2.NvItem[j].index))
                     {
                         NvItemPresent item = new NvItemPresent();
@@ -710,7 +725,7 @@ namespace QRCT.GUI
                         j++;
                         nvItemPresentList.Add(item);
                     }
-                    else if (src1.NvItem[i].id < src2.NvItem[j].id)
+                    else if ((src1.NvItem[i].id < src2.NvItem[j].id) || ((src1.NvItem[i].id == src2.NvItem[j].id) && (src1.NvItem[i].index < src2.NvItem[j].index)))
                     {
                         NvItemPresent item = new NvItemPresent();
                         item.id = src1.NvItem[i].id;
@@ -725,7 +740,7 @@ namespace QRCT.GUI
                         nvItemPresentList.Add(item);
                         WriteLineToMessage("NV item:  " + item.id + " " + item.name + "NAM:" + item.index + item.name + " SIM:" + item.subscriptionid + " is not in QCN2", false);
                     }
-                    else if (src1.NvItem[i].id > src2.NvItem[j].id)
+                    else
                     {
                         NvItemPresent item = new NvItemPresent();
                         item.id = src2.NvItem[j].id;
@@ -1405,7 +1420,12 @@ namespace QRCT.GUI
                         }
                         else
                         {
+                            int variantStart = nvItemList.Count;
                             AddVariantNVDef(NvSource.NvItem[i].id, NvSource.NvItem[i].index, NvSource.NvItem[i].data, ref nvItemList);
+                            for (int k = variantStart; k < nvItemList.Count; k++)
+                            {
+                                nvItemList[k].subscriptionid = NvSource.NvItem[i].subscriptionid;
+                            }
                         }
                     }
                     else
@@ -1431,8 +1451,8 @@ namespace QRCT.GUI
                     {
                         string[] words = NvSource.NvItem[i].data.Split(new char[] { ',', ' ', '_' }, StringSplitOptions.RemoveEmptyEntries);
                         
-                        // A variant item is added without a subscriptionid, so the lookup matches
-                        // only if the source subscriptionid equals the default.
+                        // A variant item is given the source subscriptionid when added, so the
+                        // lookup matches it as well.
                         NvItemData NvItemData = findNvItemData(NvSource.NvItem[i].id, NvSource.NvItem[i].index, NvSource.NvItem[i].subscriptionid, ref NvData);
                         if (!IsNVItemVariant(NvSource.NvItem[i].id))
                         {
@@ -1482,7 +1502,12 @@ namespace QRCT.GUI
                         }
                         else
                         {
+                            int variantStart = nvItemList.Count;
                             AddVariantNVDef(NvSource.NvItem[i].id, NvSource.NvItem[i].index, NvSource.NvItem[i].data, ref nvItemList);
+                            for (int k = variantStart; k < nvItemList.Count; k++)
+                            {
+                                nvItemList[k].subscriptionid = NvSource.NvItem[i].subscriptionid;
+                            }
                         }
                     }
                     else
@@ -1867,6 +1892,7 @@ namespace QRCT.GUI
             if (m_chShowDiffItemOnly.Checked == false)
             {
                 m_txtRFIDs.Enabled = true;
+                m_bnSearch.Enabled = true;
             }
         }
 
