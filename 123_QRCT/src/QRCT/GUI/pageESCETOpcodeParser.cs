@@ -134,13 +134,13 @@ namespace QRCT.GUI
 		private void bnExecute_Click(object sender, System.EventArgs e)
 		{
             m_FileName = Application.StartupPath + "\\ESC_ET_OpCodeParser.exe";
-            m_Argument = txtLogFileName.Text;
+            m_Argument = "\"" + txtLogFileName.Text + "\"";
 
 			if( ckboxRawBytes.Checked )
 			{
 				// The file name and the raw flag go into one space-separated argument string, and
-				// the path is not quoted, so a path that contains spaces reaches the parser split
-				// into several arguments.
+				// the path is quoted so that a path that contains spaces reaches the parser as a
+				// single argument.
 				m_Argument += " -raw";
 			}
 
@@ -192,7 +192,7 @@ namespace QRCT.GUI
 				{
 					// The folder is taken from the argument string, which can include the appended
 					// " -raw" flag, so this relies on the flag not containing a backslash.
-					dir = m_Argument.Substring(0,idx);
+					dir = m_Argument.Substring(1,idx - 1);
 				}
 				// open explorer
 				System.Diagnostics.Process.Start("explorer", dir);
