@@ -291,8 +291,13 @@ namespace QRCT.GUI
 
             string OutPALowGain, OutPAMidGain, OutPADeltaMidBiasGain;
             OutPALowGain = OutPAMidGain = OutPADeltaMidBiasGain = "";
-            // Each table must split into at least 16 tokens or indexing throws. A token that is
+            // Each table must split into at least 16 tokens, else the run stops here. A token that is
             // not a ushort leaves its slot null.
+            if (PA0Array.Length < 16 || PA1Array.Length < 16 || (xptMode == 105 && PA2Array.Length < 16))
+            {
+                MessageBox.Show("Extracted xPT table has fewer than 16 entries !");
+                return;
+            }
             for(int i=0; i<16; i++)
             {
                 ushort val;
