@@ -81,8 +81,8 @@ namespace QRCT.GUI
             ComboDataBind(cboXoCal_XTAL, xtalArrayList);
 
             // These values are the defaults restored by loadDefaultValues_V2. The centre frequency
-            // is in kHz, so 157542 kHz is 1575.42 MHz.
-            AddControl(txtXoCal_CenterFreq, "157542", "Center Frequency in KHz");
+            // is in kHz, so 1575420 kHz is 1575.42 MHz.
+            AddControl(txtXoCal_CenterFreq, "1575420", "Center Frequency in KHz");
             AddControl(txtXoCal_Offset, "200", "Frequency offset from center, in Hz");
             AddControl(txtXoCal_Power, "-110", "Power level at antenna port, in dBm");
             // The crystal combo defaults to index 0, the first entry added above.
