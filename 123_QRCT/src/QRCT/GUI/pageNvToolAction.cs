@@ -1428,7 +1428,10 @@ namespace QRCT.GUI
         {
             // The command line is built first. m_ShowDOSwindow is set before the thread starts, so
             // the worker sees the current check box value.
+            txtCmdLine.Text = "";
             GenerateCommandLine();
+            if (txtCmdLine.Text.Length == 0)
+                return;
             m_ShowDOSwindow = cbShowDOS.Checked;
 
             listBox1.Items.Clear();
