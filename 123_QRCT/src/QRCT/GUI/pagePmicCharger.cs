@@ -211,7 +211,7 @@ namespace QRCT.GUI
 
             // config the action
             ftmAction action = new ftmAction(this);
-            ftmCtrlData inputCtrl1 = new ftmCtrlData(txtVoltLvl, FTMDATASIZE.FTM_UCHAR);
+            ftmCtrlData inputCtrl1 = new ftmCtrlData(txtVoltLvl, FTMDATASIZE.FTM_USHORT);
             action.addInput(inputCtrl1);
 
             action.apiTestName = "QLIB_FTM_PMIC_CONFIG_WALL_PULSE_CHGR_VBAT_DET";
