@@ -691,9 +691,16 @@ namespace QRCT.GUI
 			for(int i=0;i<sarr.Length;++i)
 			{
                 // Every entry has to parse as a short. A blank entry (for example from a trailing
-                // comma) or a non-number throws before the entries after it are processed, but the
-                // SSIDs already accepted stay in the list.
-                if (IsSSIDAllowed(Int16.Parse(sarr[i])))
+                // comma) is skipped, and a non-number gets a message box; the entries after it are
+                // still processed.
+                short parsedSSID;
+                if (!Int16.TryParse(sarr[i], out parsedSSID))
+                {
+                    if (sarr[i].Trim().Length > 0)
+                        MessageBox.Show("F3 messages for SSID " + sarr[i] + " are not allowed in QRCT");
+                    continue;
+                }
+                if (IsSSIDAllowed(parsedSSID))
                 {
                     ftmAction qmslAction = new ftmAction(this);
                     ftmValueData SSID = new ftmValueData(Int16.Parse(sarr[i]), FTMDATASIZE.FTM_USHORT);
