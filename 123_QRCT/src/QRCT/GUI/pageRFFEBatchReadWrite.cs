@@ -122,8 +122,18 @@ namespace QRCT.GUI
                  if (trvScriptsToRun != node.TreeView)
                  {
                      // A clone is queued, so removing it from the run list leaves the available
-                     // tree untouched.
-                     trvScriptsToRun.Nodes.Add((TreeNode)node.Clone());
+                     // tree untouched. Dropping the root queues each loaded script instead.
+                     if (node == rootAvailableScripts)
+                     {
+                         foreach (TreeNode scriptNode in node.Nodes)
+                         {
+                             trvScriptsToRun.Nodes.Add((TreeNode)scriptNode.Clone());
+                         }
+                     }
+                     else
+                     {
+                         trvScriptsToRun.Nodes.Add((TreeNode)node.Clone());
+                     }
                  }
             }
         }
