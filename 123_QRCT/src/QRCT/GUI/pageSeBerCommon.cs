@@ -104,7 +104,7 @@ namespace QRCT.GUI
 			ctrlTable.Add(txtSeBer_AcqLostThreshold.Name,txtSeBer_AcqLostThreshold);
 			ctrlTable.Add(cboSeBer_Loopback.Name,cboSeBer_Loopback);
 
-			ctrlTable.Add(cboSeBer_MCS.Name, cboSeBer_Loopback);
+			ctrlTable.Add(cboSeBer_MCS.Name, cboSeBer_MCS);
 			
 			
 			// Only digit keys are let through, so the threshold boxes hold unsigned numbers for
