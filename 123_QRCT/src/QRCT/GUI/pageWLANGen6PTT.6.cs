@@ -201,6 +201,7 @@ namespace QRCT.GUI
                 gboxWcn3660NvV3StandAloneFileControl.Visible = false;
                 gboxNvV3GetSetFiles.Visible = false;
                 cbNVV3OfflineModeEnabled.Visible = false;
+                gbox36x0TxMonStatus.Visible = false;
             }
 
             // Binding comes after all chain entries are added, so the combo shows the full list
