@@ -103,6 +103,7 @@ namespace QRCT.GUI
             {
                 System.Collections.ArrayList cbOptions = new System.Collections.ArrayList();
                 cbOptions.Add(new CFtmDataPair("None", 0));
+                this.ComboDataBind(this.cboChannelBonding, cbOptions);
 
                 // Only pbCb0 is listed here, so the selected value must stay 0 on this path.
                 this.channelBondingPics = new System.Collections.ArrayList();
@@ -316,7 +317,7 @@ namespace QRCT.GUI
 			if (prop.type.IsEnum)
 			{
 				object enumVal = Enum.Parse(prop.type, prop.currentValue.ToString(), true);
-				if (enumVal != null) return (int)enumVal; else return 0;
+				if (enumVal != null) return enumVal; else return 0;
 			}
 			else return prop.currentValue;
 		}
