@@ -551,6 +551,11 @@ namespace QRCT.GUI
             // Selection is by value; boxed ints compare equal by value.
             cboPktGenDigGain.SelectedItem = 0;
             cboPktGenRfGain.SelectedItem = 21;
+            // When a default is not in the chip's range, the first entry is selected instead.
+            if (cboPktGenDigGain.SelectedIndex < 0 && cboPktGenDigGain.Items.Count > 0)
+                cboPktGenDigGain.SelectedIndex = 0;
+            if (cboPktGenRfGain.SelectedIndex < 0 && cboPktGenRfGain.Items.Count > 0)
+                cboPktGenRfGain.SelectedIndex = 0;
         }
 
         private void bnSetForcedPktGain_Click(object sender, EventArgs e)
