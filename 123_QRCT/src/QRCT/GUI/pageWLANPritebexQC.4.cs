@@ -439,6 +439,7 @@ namespace QRCT.GUI
             if (bResult == false)
             {
                 MessageBox.Show("SetTxOff failed", "Please check DUT", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                bnSetTxOff.Enabled = true;
                 return;
             }
             else
