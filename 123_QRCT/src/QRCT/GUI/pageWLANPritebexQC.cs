@@ -443,7 +443,8 @@ namespace QRCT.GUI
               saveIdx++;
           }
           // SelectedIndex must be a valid index into the items just added.
-          cbRegDomain.SelectedIndex = currIdx;
+          if (cbRegDomain.Items.Count > 0)
+              cbRegDomain.SelectedIndex = currIdx;
       }
 
       /// <summary>
