@@ -468,8 +468,7 @@ namespace QRCT.GUI
         }
         /// <summary>
         /// Output is read line by line and passed to the page on its UI thread through Invoke. The
-        /// loop stops as soon as Peek sees no buffered data, which can happen before the process
-        /// has finished writing.
+        /// loop runs until the process closes its output.
         /// </summary>
         public void Run()
         {
@@ -486,7 +485,7 @@ namespace QRCT.GUI
             //
             StreamReader stOut = m_p.StandardOutput;
 
-            while (stOut.Peek() >= 0)
+            while (!stOut.EndOfStream)
             {
                 string strBuffer = stOut.ReadLine();
                 System.Threading.Thread.Sleep(1);
@@ -956,7 +955,7 @@ namespace QRCT.GUI
             pProcess.StartInfo.Arguments = sArgument;
 
             // If the tool is not beside the executable the user is asked to pick it; cancelling
-            // the dialog leaves FileName empty and Start then throws.
+            // the dialog abandons the diff.
             if (!File.Exists(pProcess.StartInfo.FileName))
             {
                 MessageBox.Show(pProcess.StartInfo.FileName + " doesn't exist.  Please provide the path");
@@ -964,11 +963,14 @@ namespace QRCT.GUI
 
                 string fileName = "";
                 OpenFileName(ref fileName, "NVTool Exe(*.exe)|*.exe");
+                if (fileName.Length == 0)
+                    return;
 
                 pProcess.StartInfo.FileName = fileName;
             }
             this.txtCmdLine.Text = pProcess.StartInfo.FileName + " " + pProcess.StartInfo.Arguments;
             pProcess.Start();
+            pProcess.StandardOutput.ReadToEnd();
             // Blocks the UI thread until the external tool exits; the page does not repaint
             // meanwhile.
             pProcess.WaitForExit();
