@@ -17,8 +17,14 @@ namespace RALNOZA.QRCT.UI.Controls.Shared
         /// </summary>
         public LogItemTextBlock()
         {
-            // Subscribe to Theme change notification
-            ThemeManager.Instance.CurrentThemeChanged += new System.EventHandler<ThemeEventArgs>(Instance_CurrentThemeChanged);
+            // Subscribe to Theme change notification while loaded
+            Loaded += (s, a) =>
+            {
+                ThemeManager.Instance.CurrentThemeChanged -= new System.EventHandler<ThemeEventArgs>(Instance_CurrentThemeChanged);
+                ThemeManager.Instance.CurrentThemeChanged += new System.EventHandler<ThemeEventArgs>(Instance_CurrentThemeChanged);
+                Instance_CurrentThemeChanged(this, null);
+            };
+            Unloaded += (s, a) => ThemeManager.Instance.CurrentThemeChanged -= new System.EventHandler<ThemeEventArgs>(Instance_CurrentThemeChanged);
         }
 
         /// <summary>
