@@ -366,8 +366,8 @@ namespace RALNOZA.QRCT.UI.Logs
                     m.Groups[5].Value.Length > 0)
                     formatSpecifier = m.Groups[5].Value[0];
 
-                // Decimal and float conversions without precision get 4; for "d" and "u"
-                // FormatNumber ignores it because Int32.MinValue is passed there.
+                // Decimal and float conversions without precision get 4; "d" and "u" ignore it,
+                // as FormatSigned takes none and FormatNumber is passed Int32.MinValue.
                 if (precision == Int32.MinValue &&
                     formatSpecifier != 's' &&
                     formatSpecifier != 'c' &&
@@ -394,7 +394,7 @@ namespace RALNOZA.QRCT.UI.Logs
                         break;
                     case 'd':
                     case 'i':
-                        result = FormatNumber("d", length, Int32.MinValue, arg, padding);
+                        result = FormatSigned(length, (lengthSpecifier == 'h') ? unchecked((Int16)arg) : unchecked((Int32)arg), padding);
                         argCount++;
                         break;
                     case 'o':
@@ -458,6 +458,19 @@ namespace RALNOZA.QRCT.UI.Logs
             // zero padding uses PadLeft. Text longer than the width is never cut.
             result = (padding == ' ') ? String.Format(paddingFormat, result) : ((length != Int32.MinValue) ? result.PadLeft(length, padding) : result);
             return result;
+        }
+
+        /// <summary>
+        /// Formats a signed decimal number with the encoded length and padding.
+        /// </summary>
+        private static string FormatSigned(int length, int arg, char padding)
+        {
+            string result = arg.ToString();
+            if (length == Int32.MinValue)
+                return result;
+            if (padding == '0' && arg < 0)
+                return "-" + result.Substring(1).PadLeft(Math.Max(length - 1, 0), '0');
+            return result.PadLeft(length, padding);
         }
 
         /// <summary>
