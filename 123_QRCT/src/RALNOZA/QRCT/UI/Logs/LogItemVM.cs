@@ -24,8 +24,8 @@ namespace RALNOZA.QRCT.UI.Logs
 
         public string TimeStamp
         {
-            // "hh" is a 12-hour clock without AM/PM, so 1 PM and 1 AM show the same.
-            get { return _logItem.TimeStamp.ToString("hh:mm:ss.fff"); }
+            // "HH" is a 24-hour clock, so 1 PM and 1 AM show differently.
+            get { return _logItem.TimeStamp.ToString("HH:mm:ss.fff"); }
         }
 
         public LogMessageVM LogMessage
