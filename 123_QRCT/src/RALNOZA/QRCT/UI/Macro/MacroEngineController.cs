@@ -177,6 +177,7 @@ namespace RALNOZA.QRCT.UI.Macro
             // or playback state.
             macroEngine = InitializeNewMacroEngine();
             currentMacro = macroEngine.LoadMacro();
+            lastRecordedQRCTControl = null;
         }
 
         internal void SaveLoadedMacro()
