@@ -242,18 +242,26 @@ namespace RALNOZA.QRCT.UI
                 selectedTab = dockedTabs[0];
             }
 
-            // The selection is set before the page is re-added. The old TabPage instance may no
-            // longer be in the container after the clear.
+            // The selection is set after the pages are re-added, on the new page holding the kept
+            // content. The old TabPage instance is no longer in the container after the clear.
             CloseOpenedTabs();
             foreach (var tab in dockedTabs)
             {
-                if (tab == selectedTab)
-                {
-                    DockingManager.DocumentContainer.TabDocuments.SelectedItem = tab;
-                }
-
                 DockPane pane = new DockPane() { Header = tab.HeaderSource, Content = tab.Content };
                 DockingManager.DocumentContainer.AddDocument(pane);
+            }
+
+            if (selectedTab != null && DockingManager.DocumentContainer.TabDocuments?.Items != null)
+            {
+                foreach (var item in DockingManager.DocumentContainer.TabDocuments.Items)
+                {
+                    var page = item as TabPage;
+                    if (page != null && page.Content == selectedTab.Content)
+                    {
+                        DockingManager.DocumentContainer.TabDocuments.SelectedItem = page;
+                        break;
+                    }
+                }
             }
         }
 
