@@ -92,6 +92,7 @@ namespace RALNOZA.QRCT.UI
                 refreshCustomXml.Visibility = Visibility.Collapsed;
             }
             RepopulateCommands(categoryName);
+            chip_selection_changed(null, null);
             UpdateChipSelectionEnabled();
         }
 
@@ -280,13 +281,14 @@ namespace RALNOZA.QRCT.UI
             // Unsubscribing on Unloaded and subscribing again on Loaded keeps chip messages paired
             // with the visual tree lifetime.
             MessageBusFactory.MessageBus.UnsubscribeMessages(this);
+            techContainer.Header.MouseDown -= Header_MouseDown;
         }
 
         private void SelectionControl_Loaded(object sender, RoutedEventArgs e)
         {
             MessageBusFactory.MessageBus.SubscribeMessages(this);
-            // The header handler is attached on every Loaded, so a control that is loaded again
-            // gets it attached again.
+            // The header handler is attached on every Loaded and detached on Unloaded, so it is
+            // attached once at a time.
             techContainer.Header.MouseDown += Header_MouseDown;
         }
 
@@ -626,7 +628,7 @@ namespace RALNOZA.QRCT.UI
 
         public void OnMessage(MessageChipSelectionChanged message)
         {
-            // ALL_CHIPSETS shows every control but leaves group visibility as it was set earlier.
+            // ALL_CHIPSETS shows every control and every group.
             if (message.ChipType == QRCTChipType.ALL_CHIPSETS)
             {
                 foreach (UserControl childCtrl in pnlCommands.Children)
@@ -634,6 +636,7 @@ namespace RALNOZA.QRCT.UI
                     var currTechnologyControl = childCtrl as TechnologyControl;
                     foreach (var paletteCtrl in currTechnologyControl.QRCTControlList)
                         paletteCtrl.Visibility = Visibility.Visible;
+                    currTechnologyControl.Visibility = Visibility.Visible;
                 }
             }
             else
