@@ -89,8 +89,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
             List<string> usbList = new List<string>();
 
             // Each ATH0..ATH63 and QCA0..QCA63 name is probed by opening it; a name is listed only
-            // when CreateFile returns a handle other than -1. The handles opened here are not
-            // closed in this method.
+            // when CreateFile returns a handle other than -1. Each handle opened here is closed
+            // again before the name is listed.
             for (int i = 0; i < 64; i++)
             {
                 string strName = "\\\\.\\ATH" + i.ToString();
@@ -102,6 +102,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 {
                     continue;
                 }
+                new SafeFileHandle(hDevice, true).Dispose();
                 usbList.Add(strName);
             }
             for (int i = 0; i < 64; i++)
@@ -113,6 +114,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 {
                     continue;
                 }
+                new SafeFileHandle(hDevice, true).Dispose();
                 usbList.Add(strName);
             }
             return usbList;
@@ -136,9 +138,13 @@ namespace RALNOZA.QRCT.UI.Toolbar
             foreach (string i in ArrPort)
             {
                 // Serial names are assumed to start with a three-letter prefix such as "COM"; the
-                // rest becomes the key, so "COM12" gives 12. A name with a non-numeric tail makes
-                // int.Parse throw, and nothing here catches it.
-                int pkey = int.Parse(i.Substring(3, i.Length - 3));
+                // rest becomes the key, so "COM12" gives 12. A name with a non-numeric tail is
+                // left out of the list.
+                int pkey;
+                if (!int.TryParse(i.Substring(3, i.Length - 3), out pkey))
+                {
+                    continue;
+                }
                 COMViewModel.AddItem(pkey, i.ToString());
             }
             foreach (string i in usbList)
@@ -235,9 +241,8 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     type = "serial";
 
                     int sleepModeIndex = 0;
-                    // sleepMode stays "0" unless the view model's ToString() parses as an integer.
-                    // The cbSleepMode selection is never read here.
-                    if (int.TryParse(sleepmodeOptionID.ToString(), NumberStyles.Integer, NumberFormatInfo.CurrentInfo, out sleepModeIndex))
+                    // sleepMode stays "0" unless the value selected in cbSleepMode parses as an integer.
+                    if (int.TryParse(sleepmodeOptionID.ValueSelected, NumberStyles.Integer, NumberFormatInfo.CurrentInfo, out sleepModeIndex))
                     {
                         sleepMode = sleepModeIndex.ToString();
                     }
