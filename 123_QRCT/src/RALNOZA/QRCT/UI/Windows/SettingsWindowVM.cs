@@ -661,7 +661,7 @@ namespace RALNOZA.QRCT.UI.Windows
         /// </summary>
         private void Apply_Click()
         {
-            if (ModuleController.IsInternalBuild)
+            if (ModuleController.IsInternalBuild && ModulesDisplayed != null)
             {
                 // Refuses to save when every module is unchecked, so at least one module stays out
                 // of the blacklist.
@@ -709,14 +709,15 @@ namespace RALNOZA.QRCT.UI.Windows
         }
 
         /// <summary>
-        /// Passes false so the NV and log dialogs drop their pending changes; edits held in this
-        /// view model stay until the next load.
+        /// Passes false so the NV and log dialogs drop their pending changes; config table edits
+        /// held in this view model are dropped as well.
         /// </summary>
         private void Cancel_Click(Window window)
         {
             // Reset to secondary original content 
             SecondaryNVFilesContent.WindowClose(false);
             F3LogSetting.WindowClose(false);
+            _appDict.Clear();
 
             window?.Close();
         }
