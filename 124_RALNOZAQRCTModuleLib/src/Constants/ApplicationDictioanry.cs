@@ -39,6 +39,8 @@ namespace RALNOZA.QRCT.ModuleLib.Constants
             // was cleared first.
             if (reader.MoveToContent() == XmlNodeType.Element && reader.LocalName == ELEMENT_APP_DICTIONARY)
             {
+                XmlReader outer = reader;
+                reader = outer.ReadSubtree();
                 // ReadToFollowing also finds Data elements nested at any depth after the current
                 // node, not just direct children.
                 while (reader.ReadToFollowing(ELEMENT_DATA))
@@ -75,6 +77,8 @@ namespace RALNOZA.QRCT.ModuleLib.Constants
                         }
                     }
                 }
+                reader.Close();
+                outer.Read();
             }
         }
 
