@@ -235,8 +235,12 @@ namespace RALNOZA.QRCT.ModuleLib.Controls
             {
                 qCheckBox.SetBinding(QCheckBox.IsCheckedProperty, bindingSource);
             }
-
-            qCheckBox.IsChecked = isChecked;
+            // With a binding, only a true isChecked is written, and it reaches the bound source.
+            // The default false is not written, so the source keeps its value.
+            if (bindingSource == null || isChecked)
+            {
+                qCheckBox.IsChecked = isChecked;
+            }
 
             return qCheckBox;
         }
@@ -273,8 +277,12 @@ namespace RALNOZA.QRCT.ModuleLib.Controls
             {
                 qRadionButton.SetBinding(QRadioButton.IsCheckedProperty, bindingSource);
             }
-
-            qRadionButton.IsChecked = isChecked;
+            // With a binding, only a true isChecked is written, and it reaches the bound source.
+            // The default false is not written, so the source keeps its value.
+            if (bindingSource == null || isChecked)
+            {
+                qRadionButton.IsChecked = isChecked;
+            }
 
             return qRadionButton;
 
@@ -352,12 +360,17 @@ namespace RALNOZA.QRCT.ModuleLib.Controls
                     grid.RowDefinitions.RemoveAt(iRow);
                     // Children are scanned backwards so RemoveAt does not skip the next element.
                     // Only children whose Grid.Row is iRow are removed, and children in later rows
-                    // keep their Grid.Row values.
+                    // move up by one row.
                     for (int index = grid.Children.Count - 1; index >= 0; index--)
                     {
-                        if (Grid.GetRow(grid.Children[index]) == iRow)
+                        int childRow = Grid.GetRow(grid.Children[index]);
+                        if (childRow == iRow)
                         {
                             grid.Children.RemoveAt(index);
+                        }
+                        else if (childRow > iRow)
+                        {
+                            Grid.SetRow(grid.Children[index], childRow - 1);
                         }
                     }
                 }
@@ -380,9 +393,14 @@ namespace RALNOZA.QRCT.ModuleLib.Controls
                     grid.ColumnDefinitions.RemoveAt(iColumn);
                     for (int index = grid.Children.Count - 1; index >= 0; index--)
                     {
-                        if (Grid.GetColumn(grid.Children[index]) == iColumn)
+                        int childColumn = Grid.GetColumn(grid.Children[index]);
+                        if (childColumn == iColumn)
                         {
                             grid.Children.RemoveAt(index);
+                        }
+                        else if (childColumn > iColumn)
+                        {
+                            Grid.SetColumn(grid.Children[index], childColumn - 1);
                         }
                     }
                 }
