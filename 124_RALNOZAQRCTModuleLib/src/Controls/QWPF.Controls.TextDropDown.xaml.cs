@@ -135,6 +135,7 @@ namespace RALNOZA.QRCT.ModuleLib.Controls
             }
             catch (Exception)
             {
+                throw;
             }
 
         }
