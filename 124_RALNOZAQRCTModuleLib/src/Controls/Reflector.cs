@@ -63,7 +63,7 @@ namespace RALNOZA.QRCT.ModuleLib.Controls
 
             for (int i = 1; i < names.Length; ++i)
             {
-                type =  type.GetNestedType(names[i], BindingFlags.NonPublic);
+                type =  type.GetNestedType(names[i], BindingFlags.NonPublic | BindingFlags.Public);
             }
             return type;
         }
