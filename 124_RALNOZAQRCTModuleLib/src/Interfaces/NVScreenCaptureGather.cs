@@ -46,6 +46,7 @@ namespace RALNOZA.QRCT.ModuleLib.Interfaces
             }
             catch
             {
+                return false;
             }
             return true;
         }
@@ -121,8 +122,7 @@ namespace RALNOZA.QRCT.ModuleLib.Interfaces
                 {
                     if (pc != null && pc.Panel != null && pc.Panel.Length > 0)
                     {
-                        pc.SaveToFile(dlg.FileName);
-                        return true;
+                        return pc.SaveToFile(dlg.FileName);
                     }
                     else
                     { return false; }
