@@ -32,9 +32,13 @@ namespace RALNOZA.QRCT.ModuleLib.MessageBus
                 foreach (object subscriber in subscribers.ToList())
                 {
                     // If the runtime type differs from TMessageType, this cast yields null and the
-                    // call throws.
+                    // handler for the runtime type is invoked through reflection.
                     ISubscriber<TMessageType> messageSubscriber = subscriber as ISubscriber<TMessageType>;
-                    messageSubscriber.OnMessage(messageToPublish);
+                    if (messageSubscriber != null)
+                        messageSubscriber.OnMessage(messageToPublish);
+                    else
+                        typeof(ISubscriber<>).MakeGenericType(messageToPublish.GetType())
+                            .GetMethod("OnMessage").Invoke(subscriber, new object[] { messageToPublish });
                 }
             }
         }
