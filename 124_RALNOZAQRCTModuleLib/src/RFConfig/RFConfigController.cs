@@ -88,7 +88,15 @@ namespace RALNOZA.QRCT.ModuleLib.RFConfig
                 {
                     // LoadFile loads each path into its own load context, so the same DLL under
                     // two paths loads twice.
-                    Assembly assembly = Assembly.LoadFile(file);
+                    Assembly assembly;
+                    try
+                    {
+                        assembly = Assembly.LoadFile(file);
+                    }
+                    catch (BadImageFormatException)
+                    {
+                        continue;
+                    }
                     Type[] types;
                     try
                     {
@@ -106,7 +114,7 @@ namespace RALNOZA.QRCT.ModuleLib.RFConfig
                         Type[] interfaces = type.GetInterfaces();
                         // A type implementing several engine interfaces is registered only for the
                         // first matching container in list order.
-                        if (engineContainers.Any(_engineContainer => interfaces.Contains(_engineContainer.GetEngineType())))
+                        if (type.IsClass && !type.IsAbstract && engineContainers.Any(_engineContainer => interfaces.Contains(_engineContainer.GetEngineType())))
                         {
                             var engineContainer = engineContainers.Find(_engineContainer => interfaces.Contains(_engineContainer.GetEngineType()));
                             engineContainer.SetEngineType(type);   
