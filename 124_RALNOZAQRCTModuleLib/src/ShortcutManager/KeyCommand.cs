@@ -19,11 +19,22 @@ namespace RALNOZA.QRCT.ModuleLib.ShortcutManager
             _registeredKeyPressed = registeredKeyPressed;
         }
         public event EventHandler CanExecuteChanged;
+        private bool _raisingCanExecuteChanged;
 
         public bool CanExecute(object parameter)
         {
-            if (CanExecuteChanged != null)
-                CanExecuteChanged(this, new EventArgs());
+            if (CanExecuteChanged != null && !_raisingCanExecuteChanged)
+            {
+                _raisingCanExecuteChanged = true;
+                try
+                {
+                    CanExecuteChanged(this, new EventArgs());
+                }
+                finally
+                {
+                    _raisingCanExecuteChanged = false;
+                }
+            }
             return true;
         }
 
