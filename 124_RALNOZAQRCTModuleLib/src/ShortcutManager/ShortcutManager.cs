@@ -170,7 +170,7 @@ namespace RALNOZA.QRCT.ModuleLib.ShortcutManager
         }
 
         /// <summary>
-        /// Raises the ShortcutPressed event for the configured shortcut if it exists.
+        /// Runs the action or raises the ShortcutPressed event for the configured shortcut if it exists.
         /// </summary>        
         public void InvokeAction(Key key, ModifierKeys modifiers)
         {
@@ -179,10 +179,13 @@ namespace RALNOZA.QRCT.ModuleLib.ShortcutManager
             var d = this.shortcutConfigurations.SingleOrDefault(c => c.Key == key && c.Modifiers == modifiers);
             if (d != null)
             {
-                if (ShortcutPressed != null)
+                if (d.ShortcutAction != null)
                 {
-                    // Only the identifier is raised. ShortcutAction is never invoked here, so
-                    // shortcuts built with an action raise the default ShortcutIds value.
+                    d.ShortcutAction();
+                }
+                else if (ShortcutPressed != null)
+                {
+                    // Shortcuts built with an identifier raise the event with that identifier.
                     ShortcutPressed(this, new ShortcutEventArgs(d.ShortcutIdentifier));
                 }
             }
