@@ -59,12 +59,23 @@ namespace RALNOZA.QRCT.ModuleLib.Targets
             foreach (string dll in m_targetDllList)
             {
                 // A missing DLL is skipped silently. If a DLL exists but cannot be loaded, or its
-                // types cannot be listed, that error is not caught and the constructor throws.
+                // types cannot be listed, an error is shown and that DLL is skipped.
                 if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll)))
                 {
                     Assembly assembly;
-                    assembly = Assembly.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll));
-                    foreach (var file_type in assembly.GetTypes())
+                    Type[] file_types;
+                    try
+                    {
+                        assembly = Assembly.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll));
+                        file_types = assembly.GetTypes();
+                    }
+                    catch (Exception exception)
+                    {
+                        string ErrorMessage = "Error while loading " + dll + "\r\n" + exception.Message + "\r\nQRCT4 will not be able to load targets from " + dll;
+                        MessageBox.Show(ErrorMessage, "Error while loading " + dll, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                        continue;
+                    }
+                    foreach (var file_type in file_types)
                     {
                         foreach (var type in file_type.GetInterfaces())
                         {
