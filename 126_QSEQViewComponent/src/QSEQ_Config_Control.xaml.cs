@@ -67,9 +67,10 @@ namespace QSEQ_View_Component
             catch (Exception lcException)
             {
                 LoggerFactory.Logger.LogMessage("Error: " + lcException.Message, LogCategory.Error);
+                return;
             }
-            // Deserialization errors are caught and logged above, so on the first load a failure
-            // shows up here as a null object and nothing is bound.
+            // Deserialization errors are caught and logged above and end the load, leaving the
+            // previous configuration and file name as they were.
             if (m_configObj == null)
             {
                 LoggerFactory.Logger.LogMessage("File Load Unsuccessful", LogCategory.Info);
@@ -100,6 +101,12 @@ namespace QSEQ_View_Component
             tdscdmabandgrid.ItemsSource = null;
             tdscdmabandgrid.CommitEdit();
             tdscdmabandgrid.Items.Refresh();
+            grid2DL1UL.ItemsSource = null;
+            grid3DL1UL.ItemsSource = null;
+            grid4DL1UL.ItemsSource = null;
+            grid5DL1UL.ItemsSource = null;
+            grid2DL2UL.ItemsSource = null;
+            grid3DL2UL.ItemsSource = null;
 
             //Loading items into datagrids
             techgrid.ItemsSource = m_configObj.Products;
