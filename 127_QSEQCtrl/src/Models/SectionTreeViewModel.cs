@@ -122,11 +122,15 @@ namespace QSEQCtrl.Models
         }
 
         /// <summary>
-        /// Stays identity-based while Equals may compare by ObjectItem.
+        /// Identity-based with no ObjectItem; otherwise the ObjectItem's hash code, matching Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            if (ObjectItem == null)
+            {
+                return base.GetHashCode();
+            }
+            return ObjectItem.GetHashCode();
         }
     }
 }
