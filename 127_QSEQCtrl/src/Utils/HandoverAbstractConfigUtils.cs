@@ -45,7 +45,7 @@ namespace QSEQCtrl.Utils
 
                     // A bandwidth list is created only for LTE, so for NR the single layout has no
                     // ChBandwidth at all.
-                    if (tech.name.Equals(TechName.LTE))
+                    if (tech != null && tech.name.Equals(TechName.LTE))
                     {
                         abstractConfig.HandoverAbstract.ChBandwidth = new AbstractConfigHandoverAbstractChBandwidth();
                         abstractConfig.HandoverAbstract.ChBandwidth.values = ArrayUtils<ChBW>.Add(abstractConfig.HandoverAbstract.ChBandwidth.values, ChBW._5MHz);
@@ -514,7 +514,7 @@ namespace QSEQCtrl.Utils
         {
             try
             {
-                if (handoverAbstract.CarrierDlChannels.Length > handoverAbstract.CarrierChBandwidths.Length)
+                if (handoverAbstract.CarrierChBandwidths != null && handoverAbstract.CarrierDlChannels.Length > handoverAbstract.CarrierChBandwidths.Length)
                 {
                     handoverAbstract.CarrierChBandwidths = HandoverAbstractConfigUtils.AddCarrierChBandwidth(
                         handoverAbstract.CarrierChBandwidths, handoverAbstract.CarrierChBandwidths.Length != 0 ?
