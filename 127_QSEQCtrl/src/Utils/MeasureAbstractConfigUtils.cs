@@ -715,13 +715,17 @@ namespace QSEQCtrl.Utils
                         PropertyInfo propInfo = measureAttributeList[measureAttributeListIndex].GetType().GetProperty(prop);
                         Type propertyType = Nullable.GetUnderlyingType(propInfo.PropertyType) ?? propInfo.PropertyType;
                         // Only null properties get a default, so values already in the cells are
-                        // kept. Every string column gets the modulation text: QPSK when the tech
-                        // is LTE and PI_2BPSK otherwise. This includes the RmcType, OfdmType and
-                        // UlRBAllocation columns. Null decimals become 0 and null bools become
-                        // false.
+                        // kept. The RmcType, OfdmType and UlRBAllocation columns get their own
+                        // enum defaults. Other string columns get the modulation text: QPSK when
+                        // the tech is LTE and PI_2BPSK otherwise. Null decimals become 0 and null
+                        // bools become false.
                         if (propInfo.GetValue(measureAttributeList[measureAttributeListIndex]) == null && propertyType == typeof(string))
                         {
-                            propInfo.SetValue(measureAttributeList[measureAttributeListIndex], Convert.ChangeType(TechName.LTE.Equals(tech?.name) ? EnumUtils.GetStringFromEnum(Mod.QPSK) : EnumUtils.GetStringFromEnum(Mod.PI_2BPSK), propertyType));
+                            string defaultText = prop == "OfdmType" ? EnumUtils.GetStringFromEnum(OFDM.CYCLIC_PREFIX)
+                                : prop == "RmcType" ? EnumUtils.GetStringFromEnum(RmcType.Option1_1)
+                                : prop == "UlRBAllocation" ? EnumUtils.GetStringFromEnum(RBAlloc.Inner_Full)
+                                : (TechName.LTE.Equals(tech?.name) ? EnumUtils.GetStringFromEnum(Mod.QPSK) : EnumUtils.GetStringFromEnum(Mod.PI_2BPSK));
+                            propInfo.SetValue(measureAttributeList[measureAttributeListIndex], Convert.ChangeType(defaultText, propertyType));
                         }
                         else if (propInfo.GetValue(measureAttributeList[measureAttributeListIndex]) == null && propertyType == typeof(decimal))
                         {
@@ -745,14 +749,14 @@ namespace QSEQCtrl.Utils
             try
             {
                 // The value is taken once from the source row and copied into every row of the
-                // list, including the source row. A null value passes through Convert.ChangeType,
-                // which throws for value types such as decimal and bool.
+                // list, including the source row. A null value clears the cells without going
+                // through Convert.ChangeType.
                 object propValue = measureAttributeModel.GetType().GetProperty(property).GetValue(measureAttributeModel, null);
                 for (int measureAttributeListIndex = 0; measureAttributeListIndex < measureAttributeList.Count; measureAttributeListIndex++)
                 {
                     PropertyInfo propInfo = measureAttributeList[measureAttributeListIndex].GetType().GetProperty(property);
                     Type propertyType = Nullable.GetUnderlyingType(propInfo.PropertyType) ?? propInfo.PropertyType;
-                    propInfo.SetValue(measureAttributeList[measureAttributeListIndex], Convert.ChangeType(propValue, propertyType));
+                    propInfo.SetValue(measureAttributeList[measureAttributeListIndex], propValue == null ? null : Convert.ChangeType(propValue, propertyType));
                 }
             }
             catch (Exception ex)
@@ -833,6 +837,8 @@ namespace QSEQCtrl.Utils
                 measureAbstract.MeasureIbe = measureIbeValues == null ? null : new AbstractConfigMeasureAbstractMeasureIbe() { values = measureIbeValues };
                 bool[] measureOrfsValues = ArrayUtils<bool>.ToArrayOrNull(measureAttributeList.Where(measure => measure.MeasureOrfs != null).Select(measure => (bool)measure.MeasureOrfs).ToArray());
                 measureAbstract.MeasureOrfs = measureOrfsValues == null ? null : new AbstractConfigMeasureAbstractMeasureOrfs() { values = measureOrfsValues };
+                bool[] measurePcdeValues = ArrayUtils<bool>.ToArrayOrNull(measureAttributeList.Where(measure => measure.MeasurePcde != null).Select(measure => (bool)measure.MeasurePcde).ToArray());
+                measureAbstract.MeasurePcde = measurePcdeValues == null ? null : new AbstractConfigMeasureAbstractMeasurePcde() { values = measurePcdeValues };
                 bool[] measureRxLevelValues = ArrayUtils<bool>.ToArrayOrNull(measureAttributeList.Where(measure => measure.MeasureRxLevel != null).Select(measure => (bool)measure.MeasureRxLevel).ToArray());
                 measureAbstract.MeasureRxLevel = measureRxLevelValues == null ? null : new AbstractConfigMeasureAbstractMeasureRxLevel() { values = measureRxLevelValues };
                 bool[] measureSensitivityValues = ArrayUtils<bool>.ToArrayOrNull(measureAttributeList.Where(measure => measure.MeasureSensitivity != null).Select(measure => (bool)measure.MeasureSensitivity).ToArray());
