@@ -420,8 +420,8 @@ namespace QSEQCtrl.Utils
             // counts as no match.
             return (handoverAbstract.DlChannel?.values != null ? handoverAbstract.DlChannel.values.Any(value => value.ToLower().Equals(valueToBeSearched.ToLower())) : false) |
                 (handoverAbstract.ChBandwidth?.values != null ? handoverAbstract.ChBandwidth.values.Any(value => EnumUtils.GetStringFromEnum(value).ToString().ToLower().Equals(valueToBeSearched.ToLower())) : false) |
-                (handoverAbstract.CarrierDlChannels != null ? handoverAbstract.CarrierDlChannels.Any(dlChannel => dlChannel.values.Any(value => value.ToLower().Equals(valueToBeSearched.ToLower()))) : false) |
-                (handoverAbstract.CarrierChBandwidths != null ? handoverAbstract.CarrierChBandwidths.Any(chBandwidth => chBandwidth.values.Any(value => EnumUtils.GetStringFromEnum(value).ToString().ToLower().Equals(valueToBeSearched.ToLower()))) : false);
+                (handoverAbstract.CarrierDlChannels != null ? handoverAbstract.CarrierDlChannels.Any(dlChannel => dlChannel.values == null ? false : dlChannel.values.Any(value => value.ToLower().Equals(valueToBeSearched.ToLower()))) : false) |
+                (handoverAbstract.CarrierChBandwidths != null ? handoverAbstract.CarrierChBandwidths.Any(chBandwidth => chBandwidth.values == null ? false : chBandwidth.values.Any(value => EnumUtils.GetStringFromEnum(value).ToString().ToLower().Equals(valueToBeSearched.ToLower()))) : false);
         }
         /// <summary>
         /// Irá procurar uma determinado measureAbstractConfig com base num valor especificado para a procura.
