@@ -102,6 +102,7 @@ namespace QSEQTestRecordComponent
                 ofdmCheckBox.IsChecked = _columnsVisibilityDictionary["OfdmType"];
                 rmcCheckBox.IsChecked = _columnsVisibilityDictionary["RmcType"];
                 ulRBAllocationCheckBox.IsChecked = _columnsVisibilityDictionary["UlRBAllocation"];
+                measurePcdeCheckBox.IsChecked = _columnsVisibilityDictionary["MeasurePcde"];
 
                 // The visibility rules run after the checkbox values are set. Collapsing a panel
                 // only hides it; its checked state is still saved.
