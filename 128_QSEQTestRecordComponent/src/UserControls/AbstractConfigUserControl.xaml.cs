@@ -107,7 +107,7 @@ namespace QSEQTestRecordComponent.UserControls
                     this.UpdateHandoverDataGrids();
                     // Measure abstracts are pre-processed only when there is no
                     // handover-to-measure index map.
-                    if (this.AbstractConfig.HandoverAbstract.useMeasureAbstractIndex == null)
+                    if (this.AbstractConfig.HandoverAbstract?.useMeasureAbstractIndex == null)
                     {
                         MeasureAbstractConfigUtils.ProccessMeasureAbstract(this.AbstractConfig);
                     }
@@ -455,7 +455,7 @@ namespace QSEQTestRecordComponent.UserControls
                     }
                     else
                     {
-                        if (this.AbstractConfig.MeasureAbstract.Length == this.AbstractConfig?.HandoverAbstract?.DlChannel?.values?.Length)
+                        if (this.AbstractConfig.MeasureAbstract?.Length == this.AbstractConfig?.HandoverAbstract?.DlChannel?.values?.Length)
                         {
                             this.SetMeasureAbstract(index);
                         }
@@ -1578,7 +1578,7 @@ namespace QSEQTestRecordComponent.UserControls
         {
             try
             {
-                if (index < this.AbstractConfig.MeasureAbstract.Length)
+                if (index < this.AbstractConfig.MeasureAbstract?.Length)
                 {
                     // Edits in the grid are saved into the measure abstract currently selected
                     // before selectedMeasureAbstract is moved to the new index. Swapping these two
