@@ -18,6 +18,7 @@ namespace QSEQTestRecordComponent.UserControls
 
         public DynamicAttributeValueUserControl()
         {
+            SetCurrentValue(DynamicAttributeValueProperty, new QSEQTestRecordSegmentGroupSegmentAlgorithmDynamicAttributeValue());
             InitializeComponent();
             // Runs after InitializeComponent because the combo boxes are only created there.
             PopulateComboBox();
@@ -33,8 +34,8 @@ namespace QSEQTestRecordComponent.UserControls
         }
 
         /// <summary>
-        /// The default instance in the metadata is shared by every control that never sets
-        /// DynamicAttributeValue, so edits to one would show in the others.
+        /// The default instance in the metadata would be shared by every control that never sets
+        /// DynamicAttributeValue, so each control is given its own instance in the constructor.
         /// </summary>
         public readonly static DependencyProperty DynamicAttributeValueProperty = DependencyProperty.Register(nameof(DynamicAttributeValue), typeof(QSEQTestRecordSegmentGroupSegmentAlgorithmDynamicAttributeValue), typeof(DynamicAttributeValueUserControl), new PropertyMetadata(new QSEQTestRecordSegmentGroupSegmentAlgorithmDynamicAttributeValue()));
         public QSEQTestRecordSegmentGroupSegmentAlgorithmDynamicAttributeValue DynamicAttributeValue
