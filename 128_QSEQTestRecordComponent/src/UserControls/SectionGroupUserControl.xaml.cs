@@ -18,11 +18,11 @@ namespace QSEQTestRecordComponent.UserControls
             DependencyProperty.Register(nameof(CurrentStyle), typeof(StyleEnum), typeof(SectionGroupUserControl), new PropertyMetadata(StyleEnum.ASSIGN));
 
         /// <summary>
-        /// The default group is a single instance created once at registration. Controls that never
-        /// set SectionGroup share it, so SaveSectionGroup writes the ID into that shared object.
+        /// Each control starts with its own group, created in the constructor. Controls that never
+        /// set SectionGroup keep that group, so SaveSectionGroup writes the ID into it alone.
         /// </summary>
         public static readonly DependencyProperty SectionGroupProperty =
-            DependencyProperty.Register(nameof(SectionGroup), typeof(QSEQTestRecordSectionGroup), typeof(SectionGroupUserControl), new PropertyMetadata(new QSEQTestRecordSectionGroup()));
+            DependencyProperty.Register(nameof(SectionGroup), typeof(QSEQTestRecordSectionGroup), typeof(SectionGroupUserControl), new PropertyMetadata(null));
 
         /// <summary>
         /// This holds only one handler, which SaveSectionGroup calls after validation. It is not
@@ -36,6 +36,7 @@ namespace QSEQTestRecordComponent.UserControls
         /// </summary>
         public SectionGroupUserControl()
         {
+            this.SetCurrentValue(SectionGroupProperty, new QSEQTestRecordSectionGroup());
             InitializeComponent();
         }
 
