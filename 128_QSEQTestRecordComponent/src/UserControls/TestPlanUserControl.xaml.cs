@@ -19,14 +19,15 @@ namespace QSEQTestRecordComponent.UserControls
         DependencyProperty.Register("CurrentStyle", typeof(QSEQCtrl.Enums.StyleEnum), typeof(TestPlanUserControl), new PropertyMetadata(default(QSEQCtrl.Enums.StyleEnum)));
 
         /// <summary>
-        /// Controls that never set TestPlan all share this one default instance, so line 81 writes
-        /// the ID into that shared object.
+        /// Each control gives itself its own TestPlan instance in the constructor, so the ID is
+        /// never written into this shared default.
         /// </summary>
         public static readonly DependencyProperty TestPlanProperty =
        DependencyProperty.Register("TestPlan", typeof(QSEQTestRecordTestPlan), typeof(TestPlanUserControl), new PropertyMetadata(new QSEQTestRecordTestPlan()));
 
         public TestPlanUserControl()
         {
+            SetCurrentValue(TestPlanProperty, new QSEQTestRecordTestPlan());
             InitializeComponent();
         }
 
