@@ -25,8 +25,8 @@ namespace RALNOZA.QTMApplication
                     color = System.Drawing.Color.Transparent;
             }
 
-            // This returns a System.Drawing SolidBrush, not a WPF brush.
-            return new SolidBrush(color);
+            // This returns a WPF SolidColorBrush built from the chosen color.
+            return new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
