@@ -88,14 +88,13 @@ namespace RALNOZA.QTMApplication
                     ex.Source + "\n\nInner Exception:" + ex.InnerException);
 
                 // Log the exception...
-                if (!EventLog.SourceExists("ThreadException"))
+                if (!EventLog.SourceExists("QSPR ThreadException"))
                 {
-                    EventLog.CreateEventSource("ThreadException", "Application");
+                    EventLog.CreateEventSource("QSPR ThreadException", "Application");
                 }
 
                 EventLog serverLog = new EventLog();
-                // This source name differs from the one checked above, so writing here depends on
-                // it already existing.
+                // This source name matches the one checked and created above.
                 serverLog.Source = "QSPR ThreadException";
                 serverLog.WriteEntry(message + ex.Message + "\n\nStack Trace:\n" + ex.StackTrace + "\nTargetSite" + ex.TargetSite);
 
