@@ -66,15 +66,15 @@ namespace RALNOZA.QTMApplication
             set { columnSettings = value; }
         }
         /// <summary>
-        /// Applies stored widths by column index. The stored list must have at least as many
-        /// entries as the grid has columns, or the indexer throws.
+        /// Applies stored widths by column index. Columns beyond the stored entries keep their
+        /// current widths.
         /// </summary>
         public void LoadGridSettings(DataGrid dataGrid)
         {
             if (dataGrid != null)
             {
                 var gridLengthConverter = new DataGridLengthConverter();
-                for (int i = 0; i < dataGrid.Columns.Count; i++)
+                for (int i = 0; i < dataGrid.Columns.Count && i < columnSettings.Count; i++)
                 {
                     // Widths are stored as converter strings such as "Auto", "*" or "120", so star
                     // and auto sizing survive a save and load.
