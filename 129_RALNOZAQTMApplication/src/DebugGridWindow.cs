@@ -114,9 +114,15 @@ namespace RALNOZA.QTMApplication
 
             tableGrid.Rows.Add(thisRow);
 
-            // The grid row count is read after the add, so index newIndex - 1 is the last grid
-            // row.
-            int newIndex = ultraSequenceWindow.Rows.Count;
+            // The grid row is found by the data row it shows, since sorting can place it anywhere in
+            // the grid.
+            UltraGridRow newRow = null;
+            foreach (UltraGridRow gridRow in ultraSequenceWindow.Rows)
+            {
+                DataRowView view = gridRow.ListObject as DataRowView;
+                if (view != null && view.Row == thisRow)
+                    newRow = gridRow;
+            }
 
             // FilterColumn must name one of the heading columns, or the indexer throws.
             if (FilterColumn != "")
@@ -132,12 +138,12 @@ namespace RALNOZA.QTMApplication
                 }
 
                 //apply color to row
-                UltraGridRow row = ultraSequenceWindow.Rows[newIndex - 1];
+                UltraGridRow row = newRow;
                 row.Appearance.ForeColor = ColumnColors[valueFilterColumn];
             }
             //move on
-            ultraSequenceWindow.Rows[newIndex - 1].Selected = true;
-            ultraSequenceWindow.Rows[newIndex - 1].Activate();
+            newRow.Selected = true;
+            newRow.Activate();
 
         }
 
@@ -481,7 +487,14 @@ namespace RALNOZA.QTMApplication
             {
                 try
                 {
-                    SaveMessages(saveDialogMe.FileName);
+                    if (appendText) //Append File
+                    {
+                        AppendXmlFile(saveDialogMe.FileName);
+                    }
+                    else //Write File
+                    {
+                        tableGrid.WriteXml(saveDialogMe.FileName, XmlWriteMode.WriteSchema);
+                    }
                 }
                 catch (System.Exception exc)
                 {
