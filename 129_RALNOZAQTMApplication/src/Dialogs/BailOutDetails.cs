@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using RALNOZA.QsprShared.Config;
 
@@ -124,13 +125,13 @@ namespace RALNOZA.QTMApplication.Dialogs
             // Runs on every close, whatever the DialogResult. Text that does not parse, such as an
             // empty box or a lone ".", leaves the earlier field value unchanged.
             double value;
-            if (double.TryParse(this.textBoxFixedNumber.Text, out value))
+            if (double.TryParse(this.textBoxFixedNumber.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 this.BailOutLogicFixedNumber = value;
-            if (double.TryParse(this.textBoxFixedNumberConsective.Text, out value))
+            if (double.TryParse(this.textBoxFixedNumberConsective.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 this.BailOutLogicFixedNumberConsective = value;
-            if (double.TryParse(this.textBoxFixedPercentage.Text, out value))
+            if (double.TryParse(this.textBoxFixedPercentage.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 this.BailOutLogicFixedPercentage = value;
-            if (double.TryParse(this.textBoxFixedPercentageConsective.Text, out value))
+            if (double.TryParse(this.textBoxFixedPercentageConsective.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 this.BailOutLogicFixedPercentageConsective = value;
         }
 
@@ -159,10 +160,10 @@ namespace RALNOZA.QTMApplication.Dialogs
             }
 
             // A value of 2.5 shows as "2.5", and 0 shows as "0".
-            this.textBoxFixedNumber.Text = BailOutLogicFixedNumber.ToString();
-            this.textBoxFixedNumberConsective.Text = BailOutLogicFixedNumberConsective.ToString();
-            this.textBoxFixedPercentage.Text = BailOutLogicFixedPercentage.ToString();
-            this.textBoxFixedPercentageConsective.Text = BailOutLogicFixedPercentageConsective.ToString();
+            this.textBoxFixedNumber.Text = BailOutLogicFixedNumber.ToString(CultureInfo.InvariantCulture);
+            this.textBoxFixedNumberConsective.Text = BailOutLogicFixedNumberConsective.ToString(CultureInfo.InvariantCulture);
+            this.textBoxFixedPercentage.Text = BailOutLogicFixedPercentage.ToString(CultureInfo.InvariantCulture);
+            this.textBoxFixedPercentageConsective.Text = BailOutLogicFixedPercentageConsective.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
