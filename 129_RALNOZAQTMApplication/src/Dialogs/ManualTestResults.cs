@@ -53,6 +53,8 @@ namespace RALNOZA.QTMApplication.Dialogs
             // When several rows are selected, only the first one counts.
             var gridRow = this.ultraGridManualTests.Selected.Rows[0];
             this.selectedTest = (TestCaseTest)gridRow.ListObject;
+            this.txtTestCaseName.DataBindings.Clear();
+            this.txtTestCaseName.DataBindings.Add(new Binding("Text", this.selectedTest, "Index", true, DataSourceUpdateMode.OnPropertyChanged));
         }
 
 
