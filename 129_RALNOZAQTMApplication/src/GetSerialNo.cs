@@ -156,7 +156,7 @@ namespace RALNOZA.QTMApplication
 
             foreach (TesterConfigurationInfo item in list)
             {
-               if (!item.Editable)
+               if (!item.PartOfUnitID && !item.Editable)
                {
                   tmpConfigList.Add(item);
                }
