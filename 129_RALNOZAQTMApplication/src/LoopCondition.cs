@@ -101,6 +101,7 @@ namespace RALNOZA.QTMApplication
                 condition.isNullable = isNullable;
                 condition.scenarioID = scenarioID;
                 condition.LoopDetails = this.LoopDetails;
+                condition.DontRunCond = this.DontRunCond;
                 condition.IgnoreIntermediateResults = ignoreIntermediateResults;
                 return condition;
             }
@@ -175,19 +176,19 @@ namespace RALNOZA.QTMApplication
                                 return false;
                             }
                         }
-                        // When the flag is not "True", resultCount stays 0 and the stored count
-                        // becomes "0".
-                        strOrigValue = resultCount.ToString();
+                        // When the flag is not "True", the stored count is left as entered.
+                        if (string.Compare(isGVUsedCount, "True") == 0)
+                            OriginalValue = resultCount.ToString();
                     }
                 }
                 else if (loopType == LoopTypes.BYTIME)
                 {
                     // Time details put the flag at index 1 and the variable name at index 2; index
-                    // 0 is the time type.
+                    // 0 is the time type, and a typed time stores only that.
                     if (this.LoopDetails.Trim().Length > 0)
                     {
                         string[] details = loopDetails.Split(new string[] { LOOP_DETAILS_SEP }, StringSplitOptions.None);
-                        string isGVUsedLoopTime = details[LOOP_TIME_FROM_GV_INDEX];
+                        string isGVUsedLoopTime = details.Length > LOOP_TIME_FROM_GV_INDEX ? details[LOOP_TIME_FROM_GV_INDEX] : "";
                         int resultLoopTime = 0;
                         if (string.Compare(isGVUsedLoopTime, "True") == 0)
                         {
@@ -200,13 +201,16 @@ namespace RALNOZA.QTMApplication
                                 return false;
                             }
                         }
-                        // Only strOrigValue is set, and LoopValues keeps its earlier contents.
-                        strOrigValue = resultLoopTime.ToString();
+                        // When the flag is not "True", the stored time is left as entered.
+                        if (string.Compare(isGVUsedLoopTime, "True") == 0)
+                            OriginalValue = resultLoopTime.ToString();
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                errorMessage = ex.Message;
+                returnValue = false;
             }
             return returnValue;
         }
@@ -685,13 +689,13 @@ namespace RALNOZA.QTMApplication
                 {
                     step = -step; ;
                 }
-                // Doubles add up rounding error, so with a fraction step the last value can be
-                // missed or printed unrounded, e.g. "0,1,0.1".
-                for (double loop = start; step > 0 ? loop <= stop : loop >= stop; loop += step)
+                // The sum is kept in decimal so a fraction step such as "0,1,0.1" adds up
+                // exactly.
+                for (decimal loop = (decimal)start; step > 0 ? loop <= (decimal)stop : loop >= (decimal)stop; loop += (decimal)step)
                 {
-                    // ToString uses the current culture here, so values may print with a comma
-                    // decimal point and split wrongly when joined.
-                    lsRes.Add(loop.ToString());
+                    // Values are printed with the invariant culture so "." stays the decimal
+                    // point.
+                    lsRes.Add(((double)loop).ToString(CultureInfo.InvariantCulture));
                 }
                 Result = lsRes.ToArray();
                 strResult = string.Join(",", lsRes.ToArray());
