@@ -106,10 +106,11 @@ namespace RALNOZA.QTMApplication
                 // clipBoard is cleared.
                 if (IsExceedMaxLoopCount(loopScenario))
                 {
-                    DataRow dr = gridTable.NewRow();
+                    DataRow dr = gridTable.Rows.Count > 0 ? gridTable.Rows[0] : gridTable.NewRow();
                     dr[1] = "true";
                     dr[paramName] = loop.OriginalValue;
-                    gridTable.Rows.Add(dr);
+                    if (gridTable.Rows.Count == 0)
+                        gridTable.Rows.Add(dr);
                  
                     // Cell 4 is the first loop column.
                     loopGrid.Rows[0].Cells[4].Activate();
