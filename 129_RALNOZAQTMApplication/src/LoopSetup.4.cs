@@ -359,6 +359,11 @@ namespace RALNOZA.QTMApplication
 								return false;
 							}
 						}
+						else
+						{
+							AppMessageDialog.Show("Count Value cannot be empty.", "QSPR - Loop Setup", MessageBoxButtons.OK, MessageBoxIcon.Stop, DialogResult.OK, MessageDialogType.Error);
+							return false;
+						}
 					}
 					else
 					{
@@ -472,6 +477,9 @@ namespace RALNOZA.QTMApplication
 			catch (Exception excep)
 			{
 				TraceMessage.Write(this.ToString(), "ValidateConditions " + excep.Message, TraceMessageType.Exception);
+				AppMessageDialog.Show("Error validating loop condition " + excep.Message, "QSPR - Loop Error",
+					MessageBoxButtons.OK, MessageBoxIcon.Stop, DialogResult.OK, MessageDialogType.Exception);
+				return false;
 			}
 			return true;
 		}
