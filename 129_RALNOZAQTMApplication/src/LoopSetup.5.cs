@@ -317,15 +317,25 @@ namespace RALNOZA.QTMApplication
                             // For start/stop/step input the values are expanded into every step
                             // before checking. "1,5,2" gives 1, 3, 5 and each one must be allowed.
                             // The integer parse is tried first; if any of the three parts is not
-                            // an int, all three are parsed as doubles instead.
+                            // an int, all three are parsed as decimals instead.
                             if (looptype == LoopTypes.STARTSTOPSTEP)
                             {
                                 try
                                 {
                                     //Int
                                     int start = int.Parse(enteredValues[0]), stop = int.Parse(enteredValues[1]), step = int.Parse(enteredValues[2]);
-                                    // The range includes stop. A step of zero or less with start
-                                    // <= stop never ends. An input with fewer than three parts
+                                    // A step of zero falls through to the decimal parse below,
+                                    // which rejects it. A negative step is turned toward stop, as
+                                    // the loop's own expansion does.
+                                    if (step == 0)
+                                    {
+                                        throw new Exception();
+                                    }
+                                    if (step < 0 && start <= stop)
+                                    {
+                                        step = -step;
+                                    }
+                                    // The range includes stop. An input with fewer than three parts
                                     // throws an index error, which becomes the returned error
                                     // message.
                                     for (int loopVal = start; loopVal <= stop; loopVal += step)
@@ -336,13 +346,22 @@ namespace RALNOZA.QTMApplication
                                 catch
                                 {
                                     //Double
-                                    double start = double.Parse(enteredValues[0], CultureInfo.InvariantCulture), stop = double.Parse(enteredValues[1], CultureInfo.InvariantCulture), step = double.Parse(enteredValues[2], CultureInfo.InvariantCulture);
-                                    // Repeated double addition can drift. With a start of 0.1 and
-                                    // a step of 0.1, the last value may land just past stop and be
-                                    // left out, or fail the exact match against the constraints.
-                                    for (double loopVal = start; loopVal <= stop; loopVal += step)
+                                    decimal start = decimal.Parse(enteredValues[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture), stop = decimal.Parse(enteredValues[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture), step = decimal.Parse(enteredValues[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+                                    if (step == 0)
                                     {
-                                        loopValues.Add(loopVal);
+                                        string errorMessage = " - Invalid Value: " + enteredValues[2] + ".\n ";
+                                        errorMessage += "The step cannot be zero.";
+                                        throw new Exception(errorMessage);
+                                    }
+                                    if (step < 0 && start <= stop)
+                                    {
+                                        step = -step;
+                                    }
+                                    // Decimal addition keeps the steps exact, so the values match
+                                    // the constraints and stop is not left out.
+                                    for (decimal loopVal = start; loopVal <= stop; loopVal += step)
+                                    {
+                                        loopValues.Add((double)loopVal);
                                     }
                                 }
                             }
@@ -382,7 +401,7 @@ namespace RALNOZA.QTMApplication
                                         // If any constraint is not numeric, Convert throws here.
                                         // The whole input is then rejected with that conversion
                                         // message.
-                                        if (Convert.ToDouble(loopValues[loopValCount]) == Convert.ToDouble(paramValues[paramCount]))
+                                        if (Convert.ToDouble(loopValues[loopValCount], CultureInfo.InvariantCulture) == Convert.ToDouble(paramValues[paramCount], CultureInfo.InvariantCulture))
                                         {
                                             enteredValIsValid = true;
                                             paramCount = paramValues.Length;
@@ -558,9 +577,8 @@ namespace RALNOZA.QTMApplication
                 }
                 else
                 {
-                    // With empty input the result is only the first character of Constraints, not
-                    // its first full value.
-                    parsedString = tParam.Constraints[0].ToString();
+                    // With empty input the result is the first full value of Constraints.
+                    parsedString = paramValues[0];
                 }
                 return parsedString;
             }
