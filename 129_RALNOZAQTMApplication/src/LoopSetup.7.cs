@@ -658,7 +658,7 @@ namespace RALNOZA.QTMApplication
 
                 #region Check-In: 28-Nov-06
                 //To maintain the names correctly for list type loops
-                if (name.ToUpper().EndsWith("UL") || name.ToUpper().EndsWith("LL"))
+                if ((oldColumnName.EndsWith("UL") || oldColumnName.EndsWith("LL")) && (name.ToUpper().EndsWith("UL") || name.ToUpper().EndsWith("LL")))
                 {
                     name = name.Substring(0, name.Length - 2);
                 }
