@@ -297,7 +297,7 @@ namespace RALNOZA.QTMApplication
                     Copy();
 					DeleteRow();
 				}
-                else if (this.loopGrid.Selected.Cells.Count > 0)
+                else if (this.loopGrid.Selected.Cells.Count == 1)
 				{
 					Copy();
                     // Only the first selected cell is cleared.
@@ -883,7 +883,7 @@ namespace RALNOZA.QTMApplication
 			modified = true;
 			try
 			{
-                if ((object)currentCol != null)
+                if ((object)currentCol != null && currentCol.Index > 4)
 				{
 					int colIndex = currentCol.Index;
 					
