@@ -212,6 +212,14 @@ namespace RALNOZA.QTMApplication
         /// <param name="toolTipText"></param>
         public void SetToolTipText(string key, string toolTipText)
         {
+            if(this.parentWindow.InvokeRequired())
+            {
+                this.parentWindow.Invoke(new Action(() => {
+                SetToolTipText(key, toolTipText);
+                }));
+                return;
+            }
+
             // A single ToolTip object is assigned to every matching control.
             ToolTip sampleMenuToolTip = new ToolTip();
             sampleMenuToolTip.Content = toolTipText;
