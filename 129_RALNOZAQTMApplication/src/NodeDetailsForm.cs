@@ -193,7 +193,11 @@ namespace RALNOZA.QTMApplication
 
             if (exportNodeForm.ShowDialog() == DialogResult.OK)
             {
-                ExportDataToFile(exportNodeForm.FileName);
+                if (!ExportDataToFile(exportNodeForm.FileName))
+                {
+                    MessageBox.Show("Error while exporting node details", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 MessageBox.Show("Node details exported in " + exportNodeForm.FileName,
                                 "Done",
@@ -663,7 +667,10 @@ namespace RALNOZA.QTMApplication
 
             // Stored only when the form closes, so changes made while it is open persist only
             // through closing.
-            WConfig.NodeDetailsChoice = choice;
+            if (WConfig != null)
+            {
+                WConfig.NodeDetailsChoice = choice;
+            }
         }
 
         /// <summary>
