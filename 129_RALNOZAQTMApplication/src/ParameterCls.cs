@@ -1472,8 +1472,7 @@ namespace RALNOZA.QTMApplication
             {
                 return bDataLogging;
             }
-            // Sets every element's logging flag. bDataLogging is always assigned false, so the
-            // getter always returns false.
+            // Sets every element's logging flag. bDataLogging records the value that was set.
             set
             {
                 //assume they are selecting all
@@ -1489,7 +1488,7 @@ namespace RALNOZA.QTMApplication
                         enableDataLogging.Add(value);
                     }
                 }
-                bDataLogging = false;
+                bDataLogging = value;
             }
         }
 
