@@ -230,8 +230,20 @@ namespace RALNOZA.QTMApplication.Plugin.Common
                     System.Console.WriteLine(item);
                     if (PluginShouldLoad(item, exclusionList))
                     {
-                        Assembly asb = Assembly.LoadFrom(item);
-                        Type[] types = asb.GetTypes();
+                        Type[] types;
+                        try
+                        {
+                            Assembly asb = Assembly.LoadFrom(item);
+                            types = asb.GetTypes();
+                        }
+                        catch (BadImageFormatException)
+                        {
+                            continue;
+                        }
+                        catch (ReflectionTypeLoadException)
+                        {
+                            continue;
+                        }
                         foreach (var type in types)
                         {
                             if (TypeShouldBeIncluded(type, pluginTypes))
