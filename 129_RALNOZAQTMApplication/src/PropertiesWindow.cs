@@ -240,6 +240,7 @@ namespace RALNOZA.QTMApplication
 			        // The single tab page is reused for both kinds of test, so its caption is
 			        // rewritten on every set.
 			        tabPropTreeView.Text = "Scenario View";
+			        ttdLoopView.BringToFront();
 			        ttdLoopView.CurrentTest = value;			     
 			        return;
 			    }
