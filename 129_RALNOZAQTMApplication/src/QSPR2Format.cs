@@ -1407,9 +1407,10 @@ namespace RALNOZA.QTMApplication
         }
 
         /// <summary>
-        /// Returns 2 when the hint has bit 131072 set or the value starts with "0x" (in any case),
-        /// and 0 for the second mask. Otherwise it returns 1. The tests are tried in order and the
-        /// first match wins. A failure, such as a null value, is traced and gives 1.
+        /// Returns 2 when the hint has bit 131072 set without the rest of the second mask, or the
+        /// value starts with "0x" (in any case), and 0 for the second mask. Otherwise it returns 1.
+        /// The tests are tried in order and the first match wins. A failure, such as a null value,
+        /// is traced and gives 1.
         /// </summary>
         private int GetIntType(ParameterCls param, BaseTest test)
         {
@@ -1418,7 +1419,7 @@ namespace RALNOZA.QTMApplication
             {
                 int deprecated_DiplayHint = GetOriginalDisplayHint(param, test);
 
-                if ((deprecated_DiplayHint & 131072) == 131072 ||
+                if ((deprecated_DiplayHint & 196608) == 131072 ||
                     param.Value.ToLower().StartsWith("0x") == true)
                 {
                     return 2; //DisplayAsHexOction
