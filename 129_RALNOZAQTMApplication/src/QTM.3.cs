@@ -713,9 +713,11 @@ namespace RALNOZA.QTMApplication
             /// Test Updates adds to queue on top
             /// on multi test run the queue is flushed at CLEARQUEUE.
 
+            bool mutexTaken = false;
             try
             {
                 messageMutex.WaitOne();
+                mutexTaken = true;
                 TraceMessage.Write(ToString(), "HandleTestMessage " + msgType.ToString(), TraceMessageType.Trace);
                 
                 bool processMsgQueue = false;
@@ -950,11 +952,17 @@ namespace RALNOZA.QTMApplication
                 }
 
                 messageMutex.ReleaseMutex();
+                mutexTaken = false;
                 
             }
             catch (Exception e)
             {
                 TraceMessage.Write(ToString(), "HandleTestMessage Outermost" + msgType.ToString() + " " + e.Message, TraceMessageType.Exception);
+            }
+            finally
+            {
+                if (mutexTaken)
+                    messageMutex.ReleaseMutex();
             }
         }
 
