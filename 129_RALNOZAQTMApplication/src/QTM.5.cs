@@ -74,9 +74,8 @@ namespace RALNOZA.QTMApplication
                         #region Tools Menu Items
 
                         // Path.Combine drops the executable directory if ToolsDirectory is
-                        // absolute. The working directory is built from ToolsDirectory alone, so a
-                        // relative ToolsDirectory resolves against the current directory. A failed
-                        // start is only traced.
+                        // absolute. The working directory is built the same way as the file name.
+                        // A failed start is only traced.
                         case "Compare Test Trees":
                             (new Process
                                 {
@@ -84,7 +83,8 @@ namespace RALNOZA.QTMApplication
                                         {
                                             FileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
                                                             Path.Combine(FeatureConfigInfo.ToolsDirectory, "QTMTreeCompare\\QTMTreeCompare.exe")),
-                                            WorkingDirectory = Path.Combine(FeatureConfigInfo.ToolsDirectory, "QTMTreeCompare\\")
+                                            WorkingDirectory = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
+                                                            Path.Combine(FeatureConfigInfo.ToolsDirectory, "QTMTreeCompare\\"))
                                         }
                                 }).Start();
                             break;
