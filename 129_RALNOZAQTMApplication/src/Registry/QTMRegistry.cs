@@ -136,6 +136,7 @@ namespace RALNOZA.QTMApplication.Registry
 				// Add creates an empty target of the same type; the embedded configuration is
 				// copied separately below.
 				QTMTarget target = this.Add(importedTarget.Name, importedTarget.TargetType);
+				bRet=true;
 				if(target.TargetType == QTMTargetType.Embedded)
 				{
 					((QTMEmbeddedTarget)target).Configuration=((QTMEmbeddedTarget)importedTarget).Configuration;
@@ -151,6 +152,7 @@ namespace RALNOZA.QTMApplication.Registry
 				if(!ContainerExists((QTMTarget)hashTargets[container.TargetName],aName[aName.Length-1].ToString() ))
 				{
 					((QTMTarget)hashTargets[importedTarget.Name]).AddContainer(container);
+					bRet=true;
 				}
 			}
             }
@@ -368,6 +370,8 @@ namespace RALNOZA.QTMApplication.Registry
 			// The entry stored under "This PC" is carried over, so after clearing the registry
 			// holds only that target.
 			QTMThisPCTarget thisPCTarget = (QTMThisPCTarget)hashTargets[THISPC];
+			if (thisPCTarget == null)
+				thisPCTarget = new QTMThisPCTarget(THISPC);
 			hashTargets = new Hashtable();
 			hashTargets.Add(THISPC, thisPCTarget);
 			arrayTargets = new ArrayList();
