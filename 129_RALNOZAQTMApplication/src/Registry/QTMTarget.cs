@@ -96,9 +96,8 @@ namespace RALNOZA.QTMApplication.Registry
 				QTMTestContainer testContainer = GetContainer(oldFullPath);
 				if (testContainer != null)
 				{
-					// The old entry is removed under the container's Name, not under oldFullPath.
-					// If the two differ, the old hash entry stays behind.
-					DeleteContainer(testContainer, testContainer.Name);
+					// The old entry is removed under oldFullPath, the key it was found under.
+					DeleteContainer(testContainer, oldFullPath);
 					testContainer.Name = newFullPath;
 					testContainer.IsDllPathUpdated = false;
 					testContainer.UpdatedDllPathName = "";
@@ -108,9 +107,9 @@ namespace RALNOZA.QTMApplication.Registry
 					{
 						test.ContainerName = newFullPath;
 					}
-					// The container is re-added under OriginalName.Trim(), not under newFullPath,
-					// so the new key depends on what OriginalName holds at this point.
-					AddContainer(testContainer);
+					// The container is re-added under newFullPath.
+					hashContainers.Add(newFullPath, testContainer);
+					arrayContainers.Add(testContainer);
 					return(true);
 				}
 			}
