@@ -588,13 +588,16 @@ namespace RALNOZA.QTMApplication.Registry
 
         internal void UpdateDllVersion()
         {
-            // Skipped when Name is not an existing file. A FileVersion that Version cannot parse
-            // throws.
+            // Skipped when Name is not an existing file, or when its FileVersion is missing or is
+            // not a plain version (the registry check reads it the same way).
             if (File.Exists(this.Name))
             {
                 FileVersionInfo version = FileVersionInfo.GetVersionInfo(this.Name);
-                Version v = new Version(version.FileVersion);
-                this.Version = v.ToString();
+                Version v;
+                if (System.Version.TryParse(version.FileVersion, out v))
+                {
+                    this.Version = v.ToString();
+                }
             }
         }
     }
