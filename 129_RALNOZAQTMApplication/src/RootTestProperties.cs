@@ -308,6 +308,7 @@ namespace RALNOZA.QTMApplication
                     if (confirm == DialogResult.OK)
                     {
                         pauseOnTestFailure = false;
+                        GlobalStatus.PauseOnTestFailure = false;
                     }
                     else
                     { 
@@ -338,6 +339,7 @@ namespace RALNOZA.QTMApplication
                     if (confirm == DialogResult.OK)
                     {
                         stopOnFirstTestFailure = false;
+                        GlobalStatus.StopOnFirstTestFailure = false;
                     }
                     else
                     {
