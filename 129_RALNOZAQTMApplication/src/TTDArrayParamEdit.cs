@@ -395,7 +395,7 @@ namespace RALNOZA.QTMApplication
                 {
                     // Rows are only added when missing, so rows that already exist are reused
                     // rather than duplicated.
-                    if (paramGrid.Rows.Count <= i1)
+                    if (paramGrid.Rows.Count - (paramGrid.NewRowIndex >= 0 ? 1 : 0) <= i1)
                     {
                         paramGrid.Rows.Add();
                     }
@@ -734,6 +734,10 @@ namespace RALNOZA.QTMApplication
                             else
                                 val = "";
                             prevVals.Add(val);
+                        }
+                        else
+                        {
+                            prevVals.Add(cellValue.Value != null ? cellValue.Value.ToString() : String.Empty);
                         }
                     }
 
