@@ -605,19 +605,7 @@ namespace RALNOZA.QTMApplication
             if (this.loopGrid.CurrentCell.OwningColumn.HeaderText == "Selection")
             {
                 this.loopGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                // Scenarios are fetched again from the test so the new flags land on the scenarios
-                // object the test currently holds.
-                if (currentTest is FolderTest)
-                {
-                    currScenarios = ((FolderTest)currentTest).FolderProperties.Scenarios;
-                }
-                else
-                {
-                    currScenarios = ((BaseTest)currentTest).Properties.Scenarios;
-                }
-                currScenarios.ConditionCheck = GetCheckedRows();
-
-                GlobalStatus.RegistrationStatus.LoopSelectionChanged = true;
+                StoreCheckedRows();
             }
         }
 
@@ -839,6 +827,26 @@ namespace RALNOZA.QTMApplication
             }
         }
 
+        /// <summary>
+        /// Writes the grid flags to the scenarios the test currently holds, fetched again from the
+        /// test so the new flags land on the scenarios object it holds now, and marks the loop
+        /// selection as changed.
+        /// </summary>
+        private void StoreCheckedRows()
+        {
+            if (currentTest is FolderTest)
+            {
+                currScenarios = ((FolderTest)currentTest).FolderProperties.Scenarios;
+            }
+            else
+            {
+                currScenarios = ((BaseTest)currentTest).Properties.Scenarios;
+            }
+            currScenarios.ConditionCheck = GetCheckedRows();
+
+            GlobalStatus.RegistrationStatus.LoopSelectionChanged = true;
+        }
+
         private void toolStripLoopView_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // A locked group blocks every toolbar action, and only technicians may use them.
@@ -861,7 +869,7 @@ namespace RALNOZA.QTMApplication
                             // The stored flags are rebuilt from the grid after the change, in row
                             // order.
                             loopGrid.Update();
-                            currScenarios.ConditionCheck = GetCheckedRows();
+                            StoreCheckedRows();
 
                             break;
                         case "DeselectAll":
@@ -871,7 +879,7 @@ namespace RALNOZA.QTMApplication
                                 myRow.Cells[1].Value = false;
                             }
                             loopGrid.Update();
-                            currScenarios.ConditionCheck = GetCheckedRows();
+                            StoreCheckedRows();
                             break;
                         case "EditLoops":
                             if(ShowLoopSetupEvent != null)
