@@ -2387,7 +2387,7 @@ namespace RALNOZA.QTMApplication
                             ulong u64 = ulong.Parse(newValue);
                             break;
                         case QTMInterface.DataType.Word:
-                            short l = short.Parse(newValue);
+                            int l = int.Parse(newValue);
                             break;
                         case QTMInterface.DataType.Int64:
                             long n = long.Parse(newValue);
