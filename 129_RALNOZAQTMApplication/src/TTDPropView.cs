@@ -141,7 +141,7 @@ namespace RALNOZA.QTMApplication
                 
 
                 //readonly support, check for engineer, and tech mode
-                if (!QSecurity.IsEngineer || !QSecurity.IsTechnician)
+                if (!QSecurity.IsEngineer && !QSecurity.IsTechnician)
                     gridTTDProp.Enabled = false;
 
                 //special case-set read only for linked folders if link node is set to true
