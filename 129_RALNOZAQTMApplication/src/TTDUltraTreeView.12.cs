@@ -253,6 +253,7 @@ namespace RALNOZA.QTMApplication
 							// This overload walks the model's TestList and includes the root
 							// itself, whereas unlinking marks only the view's child nodes.
 							MarkCurrLinkStatus((BaseTest)DroppedNode.Tag, true, true);
+							((BaseTest)DroppedNode.Tag).Properties.LinkNode = false;
 							RefreshTree(ultraTreeTTDView);
                             ResetTestTree(TTDUltraRootNode);
 						    RefreshTreeViewList(TTDUltraRootNode.Nodes);
