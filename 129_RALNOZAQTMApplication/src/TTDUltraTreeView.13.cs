@@ -557,6 +557,11 @@ namespace RALNOZA.QTMApplication
                     UpdateTreeLinks(tNode, reLink, true, openTree, userChangedLink);
                 }
                 UpdateLinkNode(tNode, reLink);
+                if (Loop >= pNode.Nodes.Count || pNode.Nodes[Loop] != tNode)
+                {
+                    Loop--;
+                    continue;
+                }
                 // The summary appears only in the outermost call (repeat false), after its last
                 // child, and only if no link was updated or prompted about. It is also skipped
                 // when opening a tree or after a user link change. With no children at the top
