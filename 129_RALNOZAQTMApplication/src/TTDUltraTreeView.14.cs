@@ -146,7 +146,7 @@ namespace RALNOZA.QTMApplication
         {
             TraceMessage.Write(ToString(), "SetLoopEnabledFolderNodeState", TraceMessageType.Trace);
             
-            this.ultraToolbarsManager1.Tools["Loop Setup"].SharedProps.Enabled = true;
+            this.ultraToolbarsManager1.Tools["Loop Setup"].SharedProps.Enabled = !QSecurity.LockedQGroup;
         }
 
         /*
