@@ -373,7 +373,7 @@ namespace RALNOZA.QTMApplication
             TraceMessage.Write(this.ToString(), "RunTestNow", TraceMessageType.Trace);
             try
             {
-                if (Root.RootProperties.TreeType == TreeTypes.DVT)
+                if (Root.RootProperties.TreeType != TreeTypes.DVT)
                 {
                     // "Run Test Now" can only execute for DVT trees
                     AppMessageDialog.Show("Invalid request, \"Run Test Now\" can only execute in DVT trees.", "QSPR - Error", DialogResult.OK, MessageDialogType.Error);
