@@ -381,13 +381,13 @@ namespace RALNOZA.QTMApplication
 
         /// <summary>
         /// Copies the folder's ToolTest, FolderMustRun and TreeMustRun flags down to every
-        /// descendant. A flag is only ever set, never cleared. Children are cast to FolderTest, so
-        /// a child of any other type throws.
+        /// descendant. A flag is only ever set, never cleared. Children of any test type are
+        /// handled.
         /// </summary>
         private void ApplyLinkRootProperties(UltraTreeNode pNode)
         {
             FolderTest mlFolder = ((FolderTest)pNode.Tag);
-            foreach (FolderTest cTest in mlFolder.TestList)
+            foreach (BaseTest cTest in mlFolder.TestList)
             {
                 if (mlFolder.Properties.ToolTest)
                 {
@@ -595,6 +595,10 @@ namespace RALNOZA.QTMApplication
             catch (Exception ex)
             {
                 TraceMessage.Write(ToString(), "RunTree " + ex.Message, TraceMessageType.Exception);
+                GlobalStatus.TestRunning = false;
+                GlobalStatus.TestCaseRunning = false;
+                ultraToolbarsManager1.Tools["Run Test"].SharedProps.Enabled = true;
+                ultraToolbarsManager1.Tools["Stop Test"].SharedProps.Enabled = false;
             }
             return false;
         }
@@ -836,6 +840,10 @@ namespace RALNOZA.QTMApplication
         private List<TestCaseTest> GetTestCasesFromNodeAndChildren(UltraTreeNode node)
         {
             List<TestCaseTest> returnedTCs = new List<TestCaseTest>();
+            if (node.Tag != null && node.Tag.GetType() == typeof(TestCaseTest))
+            {
+                returnedTCs.Add((TestCaseTest)node.Tag);
+            }
 
             // The node itself is not included in Descendants. The exact type is compared, so
             // subclasses of TestCaseTest are skipped, and a node with a null Tag throws.
