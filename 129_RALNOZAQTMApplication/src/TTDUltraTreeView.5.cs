@@ -28,6 +28,8 @@ namespace RALNOZA.QTMApplication
         /// </summary>
         private void plugin_OnGetTestCases(object sender, GetTestCasesEventArgs e)
         {
+            UpdatingTestCasesDialog updatingTestCasesDialog = null;
+            bool treeUpdating = false;
             try
             {
                 // Raised off the UI thread, this handler re-posts itself with BeginInvoke and
@@ -108,9 +110,10 @@ namespace RALNOZA.QTMApplication
                         // replacement and one for removing its old node. For example, 10 cases
                         // give a maximum of 20. One master can match several tree nodes, so num
                         // can go past this value.
-                        UpdatingTestCasesDialog updatingTestCasesDialog = new UpdatingTestCasesDialog(this._testCasesUpdatedCount * 2);
+                        updatingTestCasesDialog = new UpdatingTestCasesDialog(this._testCasesUpdatedCount * 2);
                         updatingTestCasesDialog.Show();
                         this.ultraTreeTTDView.BeginUpdate();
+                        treeUpdating = true;
                         int num = 0;
                         // Only nodes whose Tag is exactly TestCaseTest are checked. The exact type
                         // match skips subclasses, and a node with a null Tag would throw here and
@@ -149,14 +152,24 @@ namespace RALNOZA.QTMApplication
                             Thread.Sleep(10);
                         }
                         updatingTestCasesDialog.Close();
-                        // Exceptions are swallowed. If the update fails partway, the progress
-                        // dialog stays open and EndUpdate is not called for this pass.
+                        // If the update fails partway, the catch logs the error, closes the
+                        // progress dialog and ends the tree update.
                         this.ultraTreeTTDView.EndUpdate();
+                        treeUpdating = false;
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                TraceMessage.Write(base.ToString(), "plugin_OnGetTestCases " + ex.Message, TraceMessageType.Exception);
+                if (updatingTestCasesDialog != null)
+                {
+                    updatingTestCasesDialog.Close();
+                }
+                if (treeUpdating)
+                {
+                    this.ultraTreeTTDView.EndUpdate();
+                }
             }
             // This is the single decrement for paths that finish the update or throw.
             this._testCasePluginsWaiting--;
@@ -261,7 +274,7 @@ namespace RALNOZA.QTMApplication
                     // This runs before the explicit-node check, so a null argument with an empty
                     // selection never reaches it. When a node is passed in, that node replaces
                     // this value and the root and link checks apply to it.
-                    UltraTreeNode ultraTreeNode = this.ultraTreeTTDView.SelectedNodes[0];
+                    UltraTreeNode ultraTreeNode = nodeToDelete ?? this.ultraTreeTTDView.SelectedNodes[0];
                     if (nodeToDelete != null)
                     {
                         ultraTreeNode = nodeToDelete;
