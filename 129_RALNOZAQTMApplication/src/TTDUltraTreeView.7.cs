@@ -673,9 +673,8 @@ namespace RALNOZA.QTMApplication
                 }
                 else
                 {
-                    // currentNode is never reset in this branch, so each flat test is added under
-                    // the node created for the test before it, not under the container node.
-                    currentNode = currentNode.Nodes.Add("", test.Name);
+                    // Each flat test is added directly under the container node.
+                    currentNode = containerNode.Nodes.Add("", test.Name);
                 }
                 currentNode.Tag = test;
                 if (testContainer.Loaded)
