@@ -660,7 +660,7 @@ namespace RALNOZA.QTMApplication
             treeNode.Parent.Nodes.Remove(treeNode);
             AddNewNode(rootNode, clonedNode, Position.Last, false);
             RefreshTreeViewList(TTDUltraRootNode.Nodes);
-            treeNode.Selected = true;
+            clonedNode.Selected = true;
             CheckBranchOnTestIndex(baseTest, rootNode);
             ApplyLeftIcons(clonedNode);
         }
@@ -734,6 +734,7 @@ namespace RALNOZA.QTMApplication
                     // Validation runs before the change is applied, and can move the node or reset
                     // IsCleanupFolder.
                     ValidateCleanupFolderProperty(selectedNode);                    
+                    selectedNode = this.ultraTreeTTDView.SelectedNodes[0];
 
                     // A node with children goes through the folder path; a node without children
                     // goes through the leaf path, where errors are shown to the user.
