@@ -56,16 +56,16 @@ namespace RALNOZA.QTMApplication
                 RootTest node = (RootTest)Node;
                 foreach (BaseTest test in node.TestList)
                 {
-                    if (Node is DotNetTest)
+                    if (test is DotNetTest)
                     {
                         QTMTestContainer container = new QTMTestContainer();
-                        RegistryRoot.GetContainerForTest(Node.Properties.RealName, Node.Properties.TargetName, out container);
+                        RegistryRoot.GetContainerForTest(test.Properties.RealName, test.Properties.TargetName, out container);
                         realNames.Add(container);
                     }
-                    else if (Node is ScriptTest)
+                    else if (test is ScriptTest)
                     {
                         QTMTestContainer container = new QTMTestContainer();
-                        RegistryRoot.GetContainerForTest(Node.Properties.RealName, Node.Properties.TargetName, out container);
+                        RegistryRoot.GetContainerForTest(test.Properties.RealName, test.Properties.TargetName, out container);
                         realNames.Add(container);
                     }
                     if (test is FolderTest)
