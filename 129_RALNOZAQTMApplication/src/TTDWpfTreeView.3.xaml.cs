@@ -426,14 +426,13 @@ namespace RALNOZA.QTMApplication
                     
                     // In automation mode without a destination name, the pasted folder takes the
                     // drop target's name. Empty StartUp folders directly under the target are
-                    // deleted through the selection. DeleteNode without an argument asks for
-                    // confirmation first.
+                    // deleted. DeleteNode is given the folder, so no confirmation is asked.
                     if (string.IsNullOrEmpty(destinationName) && QsprShared.GlobalData.GlobalStatus.AutomationMode)
                     {
                         parentFolder.FolderProperties.TestName = DroppedNode.Properties.TestName;
                         if (DroppedNode is RALNOZA.QsprTestObjects.Tests.Base.FolderTest)
                         {
-                            foreach (RALNOZA.QsprTestObjects.Tests.Base.BaseTest chidrenNode in (DroppedNode as RALNOZA.QsprTestObjects.Tests.Base.FolderTest).TestList)
+                            foreach (RALNOZA.QsprTestObjects.Tests.Base.BaseTest chidrenNode in (DroppedNode as RALNOZA.QsprTestObjects.Tests.Base.FolderTest).TestList.ToList())
                             {
                                 if (chidrenNode.Properties.TestName == "StartUp" && chidrenNode is QsprTestObjects.Tests.Base.FolderTest)
                                 {
@@ -441,7 +440,7 @@ namespace RALNOZA.QTMApplication
                                     {
                                         TestTreeSelectionManager.ClearSelections();
                                         TestTreeSelectionManager.SelectTest(chidrenNode, false, false);
-                                        DeleteNode();
+                                        DeleteNode(chidrenNode);
                                     }
                                 }
                             }
@@ -548,7 +547,7 @@ namespace RALNOZA.QTMApplication
             {                
                 if (this.TestTreeSelectionManager.SelectedTests.Count > 0 || nodeToDelete != null)
                 {
-                    foreach (RALNOZA.QsprTestObjects.Tests.Base.BaseTest testToDelete in this.TestTreeSelectionManager.SelectedTests)
+                    foreach (RALNOZA.QsprTestObjects.Tests.Base.BaseTest testToDelete in (nodeToDelete != null ? new RALNOZA.QsprTestObjects.Tests.Base.BaseTest[] { nodeToDelete } : this.TestTreeSelectionManager.SelectedTests.Cast<RALNOZA.QsprTestObjects.Tests.Base.BaseTest>()))
                     {
                         if (testToDelete.IsTestStep && testToDelete.TestCase != null && testToDelete.TestCase.TestCaseProperties != null && testToDelete.TestCase.TestCaseProperties.Status == QTMInterface.Business_Objects.ApprovalStates.Approved)
                         {
@@ -572,13 +571,13 @@ namespace RALNOZA.QTMApplication
                         TestTreeSelectionManager.SelectTest(nodeToDelete);
                     }
 
-                    if (test == this.Root)
+                    if (this.TestTreeSelectionManager.SelectedTests.Cast<RALNOZA.QsprTestObjects.Tests.Base.BaseTest>().Any(t => t == this.Root))
                     {
                         AppMessageDialog.Show("Root node can not be deleted", "QSPR - Message Center", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop, System.Windows.Forms.DialogResult.OK, MessageDialogType.Warning);
                         return false;
                     }
 
-                    if(test.Properties.LinkNode && test.Properties.IsLinkActive == true)
+                    if(this.TestTreeSelectionManager.SelectedTests.Cast<RALNOZA.QsprTestObjects.Tests.Base.BaseTest>().Any(t => t.Properties.LinkNode && t.Properties.IsLinkActive == true))
                     {
                         AppMessageDialog.Show("Linked nodes cannot be modified.", "QSPR - Message Center", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.DialogResult.OK, MessageDialogType.Critical);
                         return false;
