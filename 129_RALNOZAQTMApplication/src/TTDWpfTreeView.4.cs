@@ -279,7 +279,7 @@ namespace RALNOZA.QTMApplication
                             var getClone = getTestDrag.Clone();
                             // An invalid test case move cancels the whole drop before anything is
                             // removed or added.
-                            if (IsInvalidTestCaseDrop(getTestDrag, getTestDrag is TestCaseTest))
+                            if (IsInvalidTestCaseDrop(hitTest, getTestDrag is TestCaseTest))
                             {
                                 return;
                             }
@@ -320,10 +320,6 @@ namespace RALNOZA.QTMApplication
                         }
                     }
 
-                    // Loop references are removed before the move, so declining any later prompt
-                    // leaves them removed while the nodes stay where they were.
-                    RemoveLoopTests(dListGlobal);
-                    RemoveLoopLinkTest(dragedclone);
                     // Only the first selected test's parent is checked for loop descriptions that
                     // need changing; SelectedTests must not be empty here.
                     if (TestTreeSelectionManager.SelectedTests[0].Parent != null)
@@ -358,6 +354,11 @@ namespace RALNOZA.QTMApplication
                         else
                             return;
                     }
+
+                    // Loop references are removed only once every prompt has been accepted, just
+                    // before the move.
+                    RemoveLoopTests(dListGlobal);
+                    RemoveLoopLinkTest(dragedclone);
 
                     // The dragged nodes are walked in reverse because each is inserted directly
                     // after the target, so the final order matches the original.
