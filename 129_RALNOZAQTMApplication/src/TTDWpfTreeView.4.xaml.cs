@@ -544,10 +544,7 @@ namespace RALNOZA.QTMApplication
             else if (bAddOnSameLevel)
             {
                 ParentNode.Parent.TestList.Insert(iIndex, NewNode);
-                if (ParentNode is FolderTest)
-                    NewNode.Parent = (FolderTest)ParentNode;
-                else
-                    NewNode.Parent = ParentNode.Parent;
+                NewNode.Parent = ParentNode.Parent;
             }
             else
             {
