@@ -191,7 +191,10 @@ namespace RALNOZA.QTMApplication
                             ResetQueueStateChild(node);
                             // The skipped icon is not among those kept by a state-0 reset, so it
                             // is set after the reset calls.
-                            node.TestUserInterfaceProperties.StatusImageUri = SKIPPED_IMAGE_URI;
+                            if (InvokeRequired())
+                                BeginInvoke(() => node.TestUserInterfaceProperties.StatusImageUri = SKIPPED_IMAGE_URI);
+                            else
+                                node.TestUserInterfaceProperties.StatusImageUri = SKIPPED_IMAGE_URI;
                             RefreshTree(testTreeView);
                             break;
                         }
