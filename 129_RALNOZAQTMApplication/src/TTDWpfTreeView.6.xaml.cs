@@ -47,7 +47,7 @@ namespace RALNOZA.QTMApplication
 			{
 				target.Key = target.Name;
 
-				RegistryNodesColl[target.Key] = target.Key;
+				RegistryNodesColl[target.Key] = target;
 				foreach (var testContainer in target.TestContainers)
 				{
 					testContainer.Key = target.Name + testContainer.Name;
@@ -206,7 +206,7 @@ namespace RALNOZA.QTMApplication
 				else
 				{
 					key = test.Name;
-					key1 += key;
+					key1 = testContainer.Name + key;
 					var item = containerItems.FirstOrDefault(values => values.Key == key1);
 					if (item == null)
 					{
