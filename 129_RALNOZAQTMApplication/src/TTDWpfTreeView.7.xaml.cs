@@ -132,7 +132,7 @@ namespace RALNOZA.QTMApplication
                     while (SearchNodes(testNode, loopRowInfo.TestName, searchOptions, false))
                     {
                         testNode = TestTreeSelectionManager.SelectedTests[0];
-                        if (testNode is object)
+                        if (testNode is object && testNode.Properties.Scenarios is object && testNode.Properties.Scenarios.LoopConditions is object)
                         {
                             var scenarios = testNode.Properties.Scenarios;
                             foreach (LoopCondition loopcondition in scenarios.LoopConditions)
