@@ -346,6 +346,7 @@ namespace RALNOZA.QTMApplication
 											((QTMTarget) node).AddTestContainer(strDLL, testType);
 											containerToBeReplaced = ((QTMTarget) node).GetContainer(strDLL);
 											containerToBeReplaced.Key = ((QTMTarget) node).Name + strDLL;
+											RegistryNodesColl[containerToBeReplaced.Key] = containerToBeReplaced;
 											LoadContainer(containerToBeReplaced, true);
 
 
