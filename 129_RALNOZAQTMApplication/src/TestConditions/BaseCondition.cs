@@ -673,9 +673,9 @@ namespace RALNOZA.QTMApplication.TestConditions
 
                             case CompareType.LowerLimit:
                             case CompareType.UpperLimit:
-                                // Limits are parsed with the current culture here, while the
-                                // parameter and the constant use the invariant culture.
-                                bWasBlankCondition = !(double.TryParse(strLimit, out dblLimit));
+                                // Limits are parsed with the invariant culture, like the
+                                // parameter and the constant.
+                                bWasBlankCondition = !(double.TryParse(strLimit, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dblLimit));
                                 break;
 
                             default:
@@ -866,9 +866,9 @@ namespace RALNOZA.QTMApplication.TestConditions
                 if (QTMGlobalVariable.GetGlobalVariable(GVToCompareName, out strGVarValue))
                 {
                     double gVarValue = 0;
-                    // The shared variable is parsed with the current culture. If it isn't numeric,
+                    // The shared variable is parsed with the invariant culture. If it isn't numeric,
                     // the parameter is compared to it as text.
-                    if (double.TryParse(strGVarValue, out gVarValue))
+                    if (double.TryParse(strGVarValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out gVarValue))
                     {
 
                         switch (dType)
