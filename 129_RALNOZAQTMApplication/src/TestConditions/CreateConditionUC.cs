@@ -895,6 +895,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                             {
                                 case CompareType.Constant:
                                     this.txtParameterValue.Text = value.ParameterValue;
+                                    radioParamToValue.Checked = true;
                                     break;
                                 case CompareType.GlobalVariable:
                                     txtParamToGlobal.Text = value.GVToCompareName;
@@ -960,6 +961,7 @@ namespace RALNOZA.QTMApplication.TestConditions
                             {
                                 case CompareType.Constant:
                                     this.txtGlobalValue.Text = value.GlobalVariableValue;
+                                    radioGlobalToValue.Checked = true;
                                     break;
                                 case CompareType.GlobalVariable:
                                     txtGlobalToGlobal.Text = value.GVToCompareName;
