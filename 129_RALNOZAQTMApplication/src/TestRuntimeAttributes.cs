@@ -177,6 +177,7 @@ namespace RALNOZA.QTMApplication
             this.rightClickTest = false;
             this.failed = false;
             this.exception = false;
+            this.skipped = false;
             this.tool = false;
             this.stopOnError = StopOnErrorTypes.None;
             this.postConditionAction = PostConditionActions.None;
