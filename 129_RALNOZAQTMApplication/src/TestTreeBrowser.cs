@@ -134,9 +134,9 @@ namespace RALNOZA.QTMApplication
                 }
                 else if(checkParentSiblings)
                 {
-                    // The recursive call uses the default false, so the search climbs only one
-                    // level; a test that is last in a folder that is itself last gives null.
-                    currentTest = GetNextSibling(parent);
+                    // The recursive call passes the flag on, so the search climbs until a later
+                    // sibling is found; null is given only at the end of the tree.
+                    currentTest = GetNextSibling(parent, true);
                 }
             }
 
@@ -206,6 +206,11 @@ namespace RALNOZA.QTMApplication
                     if (index > 0)
                     {
                         currentTest = GetPreviousSibling(baseTest);
+                        while (currentTest is FolderTest && (currentTest as FolderTest).TestList.Count > 0 && currentTest.Properties.Expanded)
+                        {
+                            FolderTest folder = currentTest as FolderTest;
+                            currentTest = (BaseTest)folder.TestList[folder.TestList.Count - 1];
+                        }
                     }
                     else
                     {
