@@ -311,11 +311,11 @@ namespace RALNOZA.QTMApplication
 					var endIndicies = endDisplayID.Split(new string[] { "|" }, StringSplitOptions.None);
 
 					//Walk towards the left until we find an index that the values differ
-					if (startDisplayID.Length > endDisplayID.Length && startDisplayID.Contains(endDisplayID))
+					if (startDisplayID.Length > endDisplayID.Length && startDisplayID.StartsWith(endDisplayID + "|", StringComparison.Ordinal))
 					{
 						direction = TreeTraversalDirection.Up;
 					}
-					else if (startDisplayID.Length < endDisplayID.Length && endDisplayID.Contains(startDisplayID))
+					else if (startDisplayID.Length < endDisplayID.Length && endDisplayID.StartsWith(startDisplayID + "|", StringComparison.Ordinal))
 					{
 						direction = TreeTraversalDirection.Down;
 					}
@@ -348,11 +348,10 @@ namespace RALNOZA.QTMApplication
 											direction = TreeTraversalDirection.Down;
 										}
 									}
-									else
+									else if (i + 1 < lengthToCheck)
 									{
 										// Two differing non-numeric segments are settled by the
-										// following segment, which must exist in both paths or
-										// this index throws.
+										// following segment, when it exists in both paths.
 										startTestSuccess = Int32.TryParse(startIndicies[i+1], out startTestResult);
 										endTestSuccess = Int32.TryParse(endIndicies[i+1], out endTestResult);
 										if (startTestSuccess == endTestSuccess)
