@@ -108,8 +108,8 @@ namespace RALNOZA.QTMApplication
         }
 
         /// <summary>
-        /// Returns a new CallbackResultInfo with its defaults, not the result of
-        /// ProcessSpecialMessage. Run-sequence and plain commands are accepted without doing
+        /// Returns the result of ProcessSpecialMessage for special messages, otherwise a new
+        /// CallbackResultInfo with its defaults. Run-sequence and plain commands are accepted without doing
         /// anything.
         /// </summary>
         private CallbackResultInfo OnUserPluginHandler(object sender, TTDPluginEventArgs e)
@@ -120,7 +120,7 @@ namespace RALNOZA.QTMApplication
                 switch (e.MessageCategory)
                 {
                     case CallbackCategory.SPECIAL_MESSAGE:
-                        ProcessSpecialMessage(e);                        
+                        callbackResult = ProcessSpecialMessage(e);
                         break;
 
                     case CallbackCategory.PLUGIN_RUNSEQUENCE_COMMAND:
