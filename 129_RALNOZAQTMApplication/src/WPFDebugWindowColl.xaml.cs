@@ -131,6 +131,7 @@ namespace RALNOZA.QTMApplication
         public WPFDebugWindowColl()
         {
             InitializeComponent();
+            WPFDebugWinColl_Loaded(this, null);
             // Layout is loaded before ArrangeDebugWindows so the saved grouping picks which
             // container (TabControl or Grid) becomes the first child of DebugWinDockPanel;
             // AddNewDebugWindow and RemoveDebugWindow later cast Children[0] to that container.
@@ -158,8 +159,8 @@ namespace RALNOZA.QTMApplication
 
         private void WPFDebugWinColl_Loaded(object sender, RoutedEventArgs e)
         {
-            // The dispatch delegates are assigned only in the Loaded handler, so any On... message
-            // marshalled before Loaded runs will call a null delegate on the UI thread.
+            // The dispatch delegates are assigned here, which the constructor also calls, so
+            // messages marshalled before Loaded runs find them set.
             del = HandleDebugMsg;
             genericMsgDel = HandleGenericMsg;
             genericParamMsgDel = HandleGenericParamMsg;
@@ -1161,8 +1162,8 @@ namespace RALNOZA.QTMApplication
 
         private void RemoveDebugWindow(DebugWindowPlugIn plugin, string caption)
         {            
-            // Only tabbed mode removes the on-screen container; in the grid groupings the window's
-            // row or column stays in place.
+            // Tabbed mode removes the window's tab; the grid groupings are rebuilt from the
+            // remaining windows.
             switch (currentGrouping)
             {
                 case DebugWindowsGroupings.Tabbed:
@@ -1172,6 +1173,10 @@ namespace RALNOZA.QTMApplication
                     {
                         RemoveDebugWindowInTabbedGrouping(tabControl, plugin, caption);
                     }
+                    break;
+                case DebugWindowsGroupings.Horizontal:
+                case DebugWindowsGroupings.Vertical:
+                    ArrangeDebugWindows();
                     break;
             }
         }
