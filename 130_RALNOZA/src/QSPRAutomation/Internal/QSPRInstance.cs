@@ -1661,11 +1661,12 @@ namespace RALNOZA.QSPRAutomation.Internal
         {
             // Process raises Exited on a thread-pool thread, so the exit delegate runs off the
             // caller's thread.
-            this.AppendToLocalLog("QSPR exited with error code " + this.qsprProcess.ExitCode.ToString());
+            Process exitedProcess = (Process)sender;
+            this.AppendToLocalLog("QSPR exited with error code " + exitedProcess.ExitCode.ToString());
 
             if (this.qsprExitedDelegate != null)
             {
-                this.qsprExitedDelegate(this.instanceIdentifier, this.qsprProcess.ExitCode);
+                this.qsprExitedDelegate(this.instanceIdentifier, exitedProcess.ExitCode);
             }
         }
 
