@@ -452,6 +452,8 @@ namespace AlraDor
                 {
                     // Throw error message in case the xml document could not be created
                     fileCompareStatus.Text = ex.Message;
+                    btnRunCompare.Enabled = true;
+                    return;
                 }
                 // If the xml document is successfully created, then display the file in the browser.
                 if (File.Exists(tempResultFilePath))
