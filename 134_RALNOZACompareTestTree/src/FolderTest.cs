@@ -242,19 +242,20 @@ namespace RALNOZA.CompareTestTree
 
 		public static void InsertNewTest(this FolderTest folder, BaseTest newTest, string deltaTag, ref XmlDocument xmlDoc, ref XmlElement therootNode)
 		{
-			if(newTest.NodeType == "FolderTest")
+			if(newTest.NodeType == FOLDER)
 			{
 				XmlElement folderTestNode = xmlDoc.CreateElement("FolderTest");
 				folderTestNode.SetAttribute("NodeType", FOLDER);
 				folderTestNode.SetAttribute("delta", deltaTag);
 				FolderTest newFolderTest = (FolderTest)newTest;
 				
-				newFolderTest.FolderProperties.CompareProperties("FolderProperties", newFolderTest.FolderProperties, deltaTag, ref xmlDoc, ref therootNode);
+				newFolderTest.FolderProperties.CompareProperties("FolderProperties", newFolderTest.FolderProperties, deltaTag, ref xmlDoc, ref folderTestNode);
 
 				foreach(BaseTest insertTest in newFolderTest.TestList)
 				{
 					newFolderTest.InsertNewTest(insertTest, deltaTag, ref xmlDoc, ref folderTestNode);
 				}
+				therootNode.AppendChild(folderTestNode);
 			}
 				
 			else if(newTest.NodeType == "DotNetTest")
