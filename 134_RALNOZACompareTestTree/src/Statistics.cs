@@ -104,9 +104,9 @@ namespace RALNOZA.CompareTestTree
 
                 try
                 {
-                    // Nodes with no attributes, such as text, give a null Attributes collection;
-                    // indexing it throws and the error is rethrown.
-                    if (childNode[i].Attributes["delta"] != null)
+                    // Nodes with no attributes, such as text, give a null Attributes collection
+                    // and are skipped.
+                    if (childNode[i].Attributes != null && childNode[i].Attributes["delta"] != null)
                     {
                         // Any child with a delta attribute counts toward the total, even if its
                         // value is none of the four known ones. For example, deltas Add, Match and
@@ -220,9 +220,9 @@ namespace RALNOZA.CompareTestTree
             }
             try
             {
-                // Text and other nodes with no attributes give a null collection here, so the
-                // check throws for them and the error is rethrown.
-                if (parentNode.Attributes["delta"] != null)
+                // Text and other nodes with no attributes give a null collection here, so they
+                // are skipped.
+                if (parentNode.Attributes != null && parentNode.Attributes["delta"] != null)
                 {
                     TotalCount++;
 
