@@ -159,6 +159,8 @@ namespace RALNOZA.QTMLabViewKernel
 		public void RunVITest(object stateInfo){
 			if(stateInfo != null){
 				VIData vidata = (VIData)stateInfo;
+				string ViewName = "";
+				try{
 				object[,] parameters = (object[,])vidata.Parameters;
 				int numParam = parameters.GetLength(0);
 				string[] allParamNames = new string[numParam];
@@ -303,7 +305,7 @@ namespace RALNOZA.QTMLabViewKernel
 				// Property slot 0 is the name reported in OnVIDone, slot 2 turns on closing the
 				// front panel after the call, and slot 3 turns on showing it during the call. All
 				// three casts throw if a slot holds the wrong type.
-				string ViewName = (string)thisVIpropertyData[0];
+				ViewName = (string)thisVIpropertyData[0];
 				if((bool)thisVIpropertyData[3]){
 					vidata.viRef.ShowFPOnCall = true;
 				}else{
@@ -331,11 +333,13 @@ namespace RALNOZA.QTMLabViewKernel
 				}
 				catch(Exception e)
 				{
-					// Exceptions thrown before this try block are not caught, so OnVIDone is not
-					// raised for them.
 					if(OnVIDone != null)
 						OnVIDone(ViewName,iException,e);
 				} 
+				}catch(Exception e){
+					if(OnVIDone != null)
+						OnVIDone(ViewName,iException,e);
+				}
 			}
 
 		}
@@ -538,7 +542,8 @@ namespace RALNOZA.QTMLabViewKernel
 				viRef.ExportVIStrings(EXPORTSTRING_FILE_NAME,false,EXPORTSTRING_LOG_FILE_NAME,false,false);
 
 				//Clean up VI export file
-				CleanXmlFile(EXPORTSTRING_FILE_NAME,EXPORTSTRING_FIXED_FILE_NAME);
+				if(!CleanXmlFile(EXPORTSTRING_FILE_NAME,EXPORTSTRING_FIXED_FILE_NAME))
+					return false;
 
 				//Parse XML file
 				ParamArray = new ArrayList();
