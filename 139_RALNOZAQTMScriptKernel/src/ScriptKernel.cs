@@ -179,6 +179,7 @@ namespace RALNOZA.QTMScriptKernel
         /// </summary>
         private void script_Exited(object sender, System.EventArgs e)
         {
+            bool reported = false;
             try
             {
                 mutTest.WaitOne();
@@ -208,12 +209,18 @@ namespace RALNOZA.QTMScriptKernel
 
 
                 // Released only after the result is reported; the catch releases it on failure.
-                ScriptDone(properties.DescriptiveName, ExitCode(pScript.ExitCode), objParameters);
+                int result = ExitCode(pScript.ExitCode);
+                reported = true;
+                ScriptDone(properties.DescriptiveName, result, objParameters);
                 mutTest.ReleaseMutex();
             }
-            catch
+            catch (Exception ex)
             {
                 mutTest.ReleaseMutex();
+                if (!reported)
+                {
+                    ScriptDone(properties.DescriptiveName, iException, ex);
+                }
             }
         }
 
