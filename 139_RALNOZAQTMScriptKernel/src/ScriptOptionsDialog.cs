@@ -366,7 +366,10 @@ namespace RALNOZA.QTMScriptKernel {
         private void ScriptOptionsDialog_Load(object sender, EventArgs e) {
             try {
                 LoadParameters();
-            } catch {}
+            } catch (Exception ex) {
+                btnOk.Enabled = false;
+                MessageBox.Show(this, "ERROR: " + ex.Message, "QTM - Scenario Option Setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
