@@ -120,6 +120,7 @@ namespace RALNOZA.QTMXmlSchema
 
         }
 
+        [System.Xml.Serialization.XmlIgnore]
         public Dictionary<string, string> additionalInfo = new Dictionary<string, string>();
         
         public void AdditionalInfo(String key, String value)
