@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
 using System.Xml;
+using System.Globalization;
 
 namespace RALNOZA.QTMXmlSchema
 {
@@ -165,10 +166,11 @@ namespace RALNOZA.QTMXmlSchema
                             double paramResultValue = 0;
                             if (!string.IsNullOrEmpty(paramResult.V))
                             {
-                                // Parsing uses the current culture, so a log written with a
-                                // different decimal separator may fail here and stop the whole
+                                // Parsing tries the invariant culture first, so the dot decimal
+                                // separator is read on every machine, then the current culture,
+                                // which the writer uses; a non-numeric value stops the whole
                                 // conversion.
-                                if(double.TryParse(paramResult.V,out paramResultValue))
+                                if(double.TryParse(paramResult.V, NumberStyles.Float, CultureInfo.InvariantCulture, out paramResultValue) || double.TryParse(paramResult.V, out paramResultValue))
                                     qtmFormatUnitData.AddParamToCurrentTest(paramResult.N, paramResult.UOM, paramResultValue, paramResult.UL, paramResult.LL);
                                 else
                                     throw new Exception("Parameter " + paramResult.N + " has an value which is not of type double ");
@@ -186,9 +188,12 @@ namespace RALNOZA.QTMXmlSchema
                                 {
                                     if (!string.IsNullOrEmpty(paramArrayResult.V))
                                     {
-                                        // double.Parse throws on a non-numeric value, with no
-                                        // parameter name in the message.
-                                        qtmFormatUnitData.AddArrayItemToCurrParam(paramArrayResult.N, paramArrayResult.I, paramArrayResult.CI, double.Parse(paramArrayResult.V), paramArrayResult.UL, paramArrayResult.LL);
+                                        // Read as the parameter value above; double.Parse throws on
+                                        // a non-numeric value, with no parameter name in the message.
+                                        double arrayValue;
+                                        if (!double.TryParse(paramArrayResult.V, NumberStyles.Float, CultureInfo.InvariantCulture, out arrayValue))
+                                            arrayValue = double.Parse(paramArrayResult.V);
+                                        qtmFormatUnitData.AddArrayItemToCurrParam(paramArrayResult.N, paramArrayResult.I, paramArrayResult.CI, arrayValue, paramArrayResult.UL, paramArrayResult.LL);
                                     }
                                     else
                                     {
