@@ -137,7 +137,9 @@ namespace RALNOZA.TreeRegistration
 			}
 
 			catch
-			{}
+			{
+				throw;
+			}
 			finally
 			{
 				if(textWriter != null)
