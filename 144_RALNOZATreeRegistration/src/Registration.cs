@@ -499,6 +499,7 @@ namespace RALNOZA.TreeRegistration
             }
             catch
             {
+                automationMode = false;
                 return false;
             }
 
@@ -519,13 +520,13 @@ namespace RALNOZA.TreeRegistration
 
                 // A .cxtt tree is compressed, so it is expanded to a temp .xtt first. The name
                 // carries the process id, e.g. id 4120 gives
-                // C:\temp\registrationPlugin_tempTree4120.xtt, so two running instances don't
+                // registrationPlugin_tempTree4120.xtt in the temp folder, so two running instances don't
                 // share one file.
                 if (path.ToLower().EndsWith(".cxtt"))
                 {
                     processID = Process.GetCurrentProcess().Id;
                     cxttFile = true;
-                    path = "C:\\temp\\registrationPlugin_tempTree" + processID + ".xtt";
+                    path = Path.Combine(Path.GetTempPath(), "registrationPlugin_tempTree" + processID + ".xtt");
                     FileCompressionUtility.DecompressFile(XmlTreeName, path);
                 }
 
@@ -711,7 +712,7 @@ namespace RALNOZA.TreeRegistration
                 {
                     processID = Process.GetCurrentProcess().Id;
                     cxttFile = true;
-                    path = "C:\\temp\\registrationPlugin_tempTree" + processID + ".xtt";
+                    path = Path.Combine(Path.GetTempPath(), "registrationPlugin_tempTree" + processID + ".xtt");
                     FileCompressionUtility.DecompressFile(XmlTreeName, path);
                 }
 
