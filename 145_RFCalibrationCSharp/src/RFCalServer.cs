@@ -306,8 +306,8 @@ namespace RFCalibration_CSharp
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         public Int16 ExecuteTestId(int testID)
         {
-            // Stays 0 when the call throws, so a caller cannot tell a thrown call from a test that
-            // returned 0.
+            // Set only when the call returns. A call that throws is rethrown after the error is
+            // shown.
             Int16 status = 0;
 
             try
@@ -331,6 +331,7 @@ namespace RFCalibration_CSharp
                 // Shows the error in a modal box on the calling thread, which blocks that worker
                 // until the box is closed.
                 MessageBox.Show(e.Message);
+                throw;
             }
             return status;
         }

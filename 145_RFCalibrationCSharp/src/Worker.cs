@@ -49,7 +49,19 @@ namespace RFCalibration_CSharp
                             if (_shouldStop)
                                 break;
                             m_form.SetStatusText(m_DUT_Index, m_TestObjects[i].m_testName + "...");
-                            Int16 returnValue = m_rfcal.ExecuteTestId(m_TestObjects[i].m_index);
+                            Int16 returnValue;
+                            try
+                            {
+                                returnValue = m_rfcal.ExecuteTestId(m_TestObjects[i].m_index);
+                            }
+                            catch (Exception e)
+                            {
+                                // A test call that throws ends the run: no later test or
+                                // iteration starts.
+                                m_form.SetStatusText(m_DUT_Index, "Error " + e.Message);
+                                _shouldStop = true;
+                                break;
+                            }
                             m_form.SetStatusText(m_DUT_Index, "Status " + returnValue);
                         }
                         m_form.PrintMemoryUsage(m_DUT_Index, "Iteration " + j + " Stopped");
