@@ -1,6 +1,7 @@
 using RALNOZA.PritaLio.PritaLioInterface;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -542,8 +543,8 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
         {
             string commandLine = string.Empty;
 
-            // Empty groups add nothing. Group names go out unquoted, so a name containing spaces
-            // splits into separate arguments.
+            // Empty groups add nothing. A group name containing a space is quoted, so it stays one
+            // argument.
             foreach (var group in groupingCollection.FileSystemItemsGroupList)
             {
                 if (group.FileSystemItemsList.Count > 0)
@@ -552,14 +553,14 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
                     var itemList = DataMinerItemListToString(group.FileSystemItemsList);
                     if (group.GroupName == defaultGroupName)
                     {
-                        commandLine += DataMinerItemListToString(group.FileSystemItemsList);
+                        commandLine += " " + DataMinerItemListToString(group.FileSystemItemsList);
                     }
                     else
                     {
                         // Each file is prefixed by its own -g, for example " -g A \"c:\\x.dat\" -g
                         // A \"c:\\y.dat\"". Folders here get no -r, even when they include
                         // subfolders.
-                        group.FileSystemItemsList.ForEach(dataMinerItem => commandLine += " -g " + group.GroupName + " " + DataMinerFileItemToCommandLineString(dataMinerItem));
+                        group.FileSystemItemsList.ForEach(dataMinerItem => commandLine += " -g " + (group.GroupName.Contains(" ") ? FormatFilePathString(group.GroupName) : group.GroupName) + " " + DataMinerFileItemToCommandLineString(dataMinerItem));
                     }
                 }
             }
@@ -611,8 +612,7 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
                     }
                 }
             }
-            // Nothing separates this from what was built before, so a second non-empty default
-            // group runs straight into the previous text.
+            // The caller adds the space that separates this from what was built before.
             return string.Join(" ", fileList.ToArray());
         }
 
@@ -697,9 +697,8 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
         {
             if (dateTimeValue != null)
             {
-                // The format is fixed, but the "/" separator follows the current culture, so in
-                // some cultures it is not a slash.
-                return string.Format(" -{0} {1}", option, ((DateTime)dateTimeValue).ToString("MM/dd/yyyy"));
+                // The format is fixed, and the invariant culture keeps the "/" separator a slash.
+                return string.Format(" -{0} {1}", option, ((DateTime)dateTimeValue).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
             }
             else
             {
