@@ -229,7 +229,11 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
 
         private void DumpSheet(Excel.Worksheet targetSheet) {
             this.chartObjects = ((Excel._Worksheet)targetSheet).ChartObjects(System.Reflection.Missing.Value); 
-            foreach (Excel.ChartObject chartObject in chartObjects) {
+            var sheetCharts = new List<Excel.ChartObject>();
+            foreach (Excel.ChartObject sheetChart in chartObjects) {
+                sheetCharts.Add(sheetChart);
+            }
+            foreach (Excel.ChartObject chartObject in sheetCharts) {
                 DumpChart(chartObject);
             }
         }
@@ -318,7 +322,7 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
                     var sheetRange = currentSheet.UsedRange;
                     // The sheet's match name is read from the first cell of its used range, not
                     // from the tab name.
-                    string sheetname = (sheetRange.Cells[1, 1] as Excel.Range).Value;
+                    string sheetname = Convert.ToString((object)(sheetRange.Cells[1, 1] as Excel.Range).Value);
                     OutputGroupSetDescriptor toReturn = null;
                     var isPresentInFD = false;
                     // The search resumes at the last matched format-descriptor group, because
@@ -367,7 +371,11 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
                         if (chartObjects.Count > 0 && !FD.GroupCharts) {
                             toAdd = new Slide(toReturn.ChartsPerSlide);
                         }
-                        foreach (Excel.ChartObject chartObject in chartObjects) {
+                        var sheetCharts = new List<Excel.ChartObject>();
+                        foreach (Excel.ChartObject sheetChart in chartObjects) {
+                            sheetCharts.Add(sheetChart);
+                        }
+                        foreach (Excel.ChartObject chartObject in sheetCharts) {
                             chartcount++;
                             ChartTitle chartTitle = null;
                             if (chartObject.Chart.HasTitle) {
@@ -407,7 +415,11 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
                                 // Charts with no matching descriptor entry are pasted immediately
                                 // onto their own slide, ahead of the matched slides inserted
                                 // later.
+                                var countBeforeDump = chartObjects.Count;
                                 DumpChart(chartObject);
+                                if (chartObjects.Count < countBeforeDump) {
+                                    chartcount--;
+                                }
                             }
                         }
                         if (chartObjects.Count > 0 && !FD.GroupCharts && toAdd.Charts[0] != null) {
