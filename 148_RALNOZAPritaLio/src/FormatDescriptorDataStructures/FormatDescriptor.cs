@@ -346,10 +346,12 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
             FormatDescriptor newFormatDescriptor = new FormatDescriptor(currentFilePath);
             if (discriminatorElement is OutputGroupSetDescriptor)
             {
-                // For a whole sheet, the copy is then trimmed to its selected items, as with
-                // CreateSelectedDescriptorsFormatDescriptor.
+                // For a whole sheet that is checked or partly checked, the copy is then trimmed to
+                // its selected items, as with CreateSelectedDescriptorsFormatDescriptor. An
+                // unchecked sheet is kept whole.
                 newFormatDescriptor.OutputGroupSet.Add((OutputGroupSetDescriptor)ObjectCopier.GetCopy(discriminatorElement));
-                newFormatDescriptor.RemoveNotSelectedDescriptors();
+                if (((OutputGroupSetDescriptor)discriminatorElement).IsChecked != false)
+                    newFormatDescriptor.RemoveNotSelectedDescriptors();
             }
             else if (discriminatorElement is CondensedSummary)
             {
