@@ -691,15 +691,15 @@ namespace RALNOZA.PritaLio.Plugins
                 Directory.CreateDirectory(datafilesPath);
             }
 
-            // This flag is set once and never reset, so after the first group that holds a file,
-            // every later non-empty group also receives the copy folder. That happens even when
-            // the later group has only folders.
+            // This flag is reset for each group, so only a group that holds a file receives its
+            // own copy folder.
             bool isCopied = false;
             FileSystemItemsGroupingCollection reFormatedgroupingCollection = new FileSystemItemsGroupingCollection();
             for (int i = 0; i < groupingCollection.FileSystemItemsGroupList.Count; i++)
             {
                 if (groupingCollection.FileSystemItemsGroupList[i].FileSystemItemsList.Count > 0)
                 {
+                    isCopied = false;
                     //All folder items will be place in reformateGroup
                     //All data files will be placed in the default group in the format of command line args
                     FileSystemItemsGroup reformatedGroup = new FileSystemItemsGroup() { GroupName = groupingCollection.FileSystemItemsGroupList[i].GroupName };
@@ -716,11 +716,13 @@ namespace RALNOZA.PritaLio.Plugins
                         //Process all the data files to copy to new location
                         if (groupingCollection.FileSystemItemsGroupList[i].FileSystemItemsList[j] is FileItem)
                         {
-                            // The name is taken after the last backslash. Files with the same name
-                            // from different source folders overwrite each other in the copy
-                            // folder, and only the last one copied is kept.
+                            // The name is taken after the last backslash. Each file is copied into
+                            // its own subfolder of the group's copy folder, so files with the same
+                            // name from different source folders are all kept.
                             dataFileName = groupingCollection.FileSystemItemsGroupList[i].FileSystemItemsList[j].FullPath.Substring(groupingCollection.FileSystemItemsGroupList[i].FileSystemItemsList[j].FullPath.LastIndexOf('\\') + 1);
-                            dataFileName = Path.Combine(datafilesPath, dataFileName);
+                            string copyFolderPath = Path.Combine(datafilesPath, i.ToString(), j.ToString());
+                            Directory.CreateDirectory(copyFolderPath);
+                            dataFileName = Path.Combine(copyFolderPath, dataFileName);
                             File.Copy(groupingCollection.FileSystemItemsGroupList[i].FileSystemItemsList[j].FullPath, dataFileName, true);
                             isCopied = true;
                         }
@@ -729,7 +731,7 @@ namespace RALNOZA.PritaLio.Plugins
                     if (isCopied)
                     {
                         //Add the new Folder Item which contains all the data files in it.
-                        reformatedGroup.FileSystemItemsList.Add(new FolderItem() { FullPath = datafilesPath, IncludeSubFolders = true });
+                        reformatedGroup.FileSystemItemsList.Add(new FolderItem() { FullPath = Path.Combine(datafilesPath, i.ToString()), IncludeSubFolders = true });
                     }
 
                     // Empty groups are dropped here, which matches GroupFilesToString skipping
@@ -756,9 +758,9 @@ namespace RALNOZA.PritaLio.Plugins
         /// <summary>
         /// Items in the group named defaultGroupName are passed without a group switch and with
         /// duplicate paths removed. Items in any other group are prefixed with "-g &lt;name&gt;",
-        /// and recursive folders also get "-r". Group names are not quoted, so a name with a space
-        /// splits into separate arguments. Example: a group named A holding a recursive folder C:\d
-        /// gives ` -r -g A "C:\d"`.
+        /// and recursive folders also get "-r". A group name with a space is quoted, so it stays
+        /// one argument. Example: a group named A holding a recursive folder C:\d gives
+        /// ` -r -g A "C:\d"`, a group named A B ` -r -g "A B" "C:\d"`.
         /// </summary>
         private string GroupFilesToString(FileSystemItemsGroupingCollection groupingCollection)
         {
@@ -770,10 +772,9 @@ namespace RALNOZA.PritaLio.Plugins
                 {
                     if (tMGroup.GroupName == this.defaultGroupName)
                     {
-                        // This fragment has no leading space, so the first default-group path is
-                        // joined directly onto whatever came before it in arg. It is fine only
-                        // when the default group comes first or stands alone.
-                        arg += DataMinerItemListToString(tMGroup.FileSystemItemsList);
+                        // This fragment gets a leading space after earlier text, so the first
+                        // default-group path is kept apart from whatever came before it in arg.
+                        arg += (arg.Length > 0 ? " " : string.Empty) + DataMinerItemListToString(tMGroup.FileSystemItemsList);
                     }
                     else
                     {
@@ -784,16 +785,16 @@ namespace RALNOZA.PritaLio.Plugins
                                 FolderItem folderItem = (FolderItem)dataMinerItem;
                                 if (folderItem.IncludeSubFolders)
                                 {
-                                    arg += " -r -g " + tMGroup.GroupName + " " + this.DataMinerFileItemToCommandLineString(dataMinerItem);
+                                    arg += " -r -g " + this.FormatGroupNameString(tMGroup.GroupName) + " " + this.DataMinerFileItemToCommandLineString(dataMinerItem);
                                 }
                                 else
                                 {
-                                    arg += " -g " + tMGroup.GroupName + " " + this.DataMinerFileItemToCommandLineString(dataMinerItem);
+                                    arg += " -g " + this.FormatGroupNameString(tMGroup.GroupName) + " " + this.DataMinerFileItemToCommandLineString(dataMinerItem);
                                 }
                             }
                             else
                             {
-                                arg += " -g " + tMGroup.GroupName + " " + this.DataMinerFileItemToCommandLineString(dataMinerItem);
+                                arg += " -g " + this.FormatGroupNameString(tMGroup.GroupName) + " " + this.DataMinerFileItemToCommandLineString(dataMinerItem);
                             }
                         }
                     }
@@ -801,6 +802,11 @@ namespace RALNOZA.PritaLio.Plugins
             }
 
             return arg;
+        }
+
+        private string FormatGroupNameString(string groupName)
+        {
+            return groupName.Contains(" ") ? this.FormatFilePathString(groupName) : groupName;
         }
 
         private string DataMinerFileItemToCommandLineString(FileSystemItem dataMinerItem)
