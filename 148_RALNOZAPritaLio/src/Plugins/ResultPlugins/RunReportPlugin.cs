@@ -445,9 +445,17 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
                 DtdProcessing = System.Xml.DtdProcessing.Ignore,
                 XmlResolver = null
             };
-            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(dataFilePath, readerSettings))
+            try
             {
-                xmlDoc = new System.Xml.XPath.XPathDocument(reader);
+                using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(dataFilePath, readerSettings))
+                {
+                    xmlDoc = new System.Xml.XPath.XPathDocument(reader);
+                }
+            }
+            catch (System.Xml.XmlException exp)
+            {
+                this.WriteLog("Error reading data file " + dataFilePath + ":" + exp.Message, LogType.CommandLevel);
+                return null;
             }
             System.Xml.XPath.XPathNavigator navigatorObject = xmlDoc.CreateNavigator();
 
@@ -1060,7 +1068,8 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
             {
                 // Only the directory is checked, and it is created if missing; the file itself
                 // need not exist. Any exception, such as a null or malformed path, gives false.
-                if (Directory.Exists(Path.GetDirectoryName(filePath)))
+                string directoryName = Path.GetDirectoryName(filePath);
+                if (directoryName == string.Empty || Directory.Exists(directoryName))
                 {
                     value = true;
                 }
