@@ -72,7 +72,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
         }
 
         public RunReportPluginUserInterface()
-            : this(null)
+            : this(new DataMinerCommandLineConfiguration())
         {
         }
 
@@ -83,8 +83,7 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins
             InitializeComponent();
 
             // The setter replaces the field initializer's instance whenever the argument differs.
-            // With the parameterless constructor this is null, so the handlers that use
-            // CommandLineConfiguration need it set again later.
+            // With the parameterless constructor this is a new default configuration.
             CommandLineConfiguration = commandLineConfiguration;
             // DataContext is not refreshed by the property setter. Call this again after replacing
             // the configuration, or the bindings keep the old object.
