@@ -351,6 +351,14 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
             copyOfSource.legendPosition = source.legendPosition;
             copyOfSource.XAxis = copyAxis(source.XAxis);
             copyOfSource.YAxis = copyAxis(source.YAxis);
+            foreach (Axis xAxis in copyOfSource.XAxis)
+            {
+                xAxis.Parent = copyOfSource;
+            }
+            foreach (Axis yAxis in copyOfSource.YAxis)
+            {
+                yAxis.Parent = copyOfSource;
+            }
             return copyOfSource;
         }
        
