@@ -355,7 +355,8 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
             {
                 Discriminator discriminator = e.Parameter as Discriminator;
 
-                discriminator.IsExpanded = false;
+                if (discriminator != null)
+                    discriminator.IsExpanded = false;
             }
         }
 
@@ -416,7 +417,8 @@ namespace RALNOZA.PritaLio.Plugins.ResultPlugins.UserControls
             {
                 Discriminator discriminator = e.Parameter as Discriminator;
 
-                discriminator.IsExpanded = true;
+                if (discriminator != null)
+                    discriminator.IsExpanded = true;
             }
         }
         #endregion // Collapse
