@@ -48,10 +48,12 @@ namespace RALNOZA.PritaLio.Utilities
            catch (Exception Ex)
            {
             
-               // Errors are swallowed; outside GUI mode nothing is reported and qsprXmlFilePath
-               // keeps whatever value it had when the exception was thrown.
+               // In GUI mode errors are reported and swallowed, and qsprXmlFilePath keeps whatever
+               // value it had when the exception was thrown; otherwise they reach the caller.
                if ( Constants.PritaLioMode == PritaLioModes.GUI )
                MessageBox.Show("There was an error converting QtmXml file to Qspr format. --->" + Ex.Message);
+               else
+                   throw;
             
            }
        }
