@@ -204,12 +204,18 @@ namespace BrineLin
 
             System.Console.WriteLine("FM_Is_Device_Provisioned");
             lapStart();
-            // The result here is printed as the provisioned state rather than treated as a
-            // failure, so an unprovisioned chip still lets do_provision return true.
+            // The result here is printed as the provisioned state, and an unprovisioned chip
+            // makes do_provision return false.
             result = MySeq.FM_Is_Device_Provisioned(out Lifecycle_bits, out Error_Str);
             lapPrint("FM_Is_Device_Provisioned");
             System.Console.WriteLine("Is Provisioned: " + result);
             System.Console.WriteLine("Lifecycle Bits: " + Lifecycle_bits);
+            if (!result)
+            {
+                System.Console.WriteLine("FAILED during FM_Is_Device_Provisioned(), error info;");
+                System.Console.WriteLine(Error_Str);
+                return false;
+            }
 
             return true;
         }
