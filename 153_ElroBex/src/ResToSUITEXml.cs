@@ -314,7 +314,7 @@ namespace ElroBex
 		public string[] GetParametersName(string section)
 		{
 			string[] keys = GetKeys(section);
-			string[] params_name = new string[keys.Length - 1];
+			string[] params_name = new string[keys.Length];
 			int j = 0;
 			for (int i = 0; i < keys.Length; i++)
 			{
@@ -329,6 +329,7 @@ namespace ElroBex
 					j++;
 				}
 			}
+			Array.Resize(ref params_name, j);
 			return params_name;
 		}
 
