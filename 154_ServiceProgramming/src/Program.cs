@@ -1159,7 +1159,8 @@ namespace ServiceProgramming
                     }
                     else
                     {
-                        UpdateStatus("");
+                        UpdateStatus("MAC entry was cancelled\r\n");
+                        return false;
                     }
 
                     byte[] MACAddress = new byte[6];
@@ -1571,7 +1572,8 @@ namespace ServiceProgramming
                         }
                         else
                         {
-                            UpdateStatus("");
+                            UpdateStatus("MAC entry was cancelled\r\n");
+                            return false;
                         }
 
                         byte[] MACAddress = new byte[6];
