@@ -257,6 +257,14 @@ namespace ServiceProgramming
             // Set string to larger case
             this.BDAIn = this.BDAIn.ToUpper();
 
+            // ensure the BDA is 12 characters long
+            if (BDAIn.Length < 12)
+            {
+                DebugMessage.Write("Debug", "BDA length needs to be 12 digits long", TraceLevel.Verbose);
+                DebugMessage.Write("Debug", "Please check entry and try again", TraceLevel.Verbose);
+                return false;
+            }
+
             // The current address is read first. This decides whether the write can be skipped, or
             // must be refused because the address may only be written once. The read result is not
             // checked here: a failed read leaves BDA empty, and that counts as already written.
@@ -288,7 +296,7 @@ namespace ServiceProgramming
             }
 
             // If we made it this far, then we should be safe on the write.
-            if (writeOnce == false)
+            if ((writeOnce == false) || (isAlreadyWritten == false))
             {
                 // Convert the value to a byte array and then
                 // Put it into the format the phone wants.
@@ -502,7 +510,7 @@ namespace ServiceProgramming
             }
 
             // If we made it this far, then we should be safe on the write.
-            if (writeOnce == false)
+            if ((writeOnce == false) || (isAlreadyWritten == false))
             {
                 // Convert the value to a byte array and then
                 // Put it into the format the phone wants.
@@ -580,6 +588,24 @@ namespace ServiceProgramming
                     DebugMessage.Write("Error", e.Message, TraceLevel.Verbose);
                     BDA = "";
                     return false;
+                }
+
+                // Validate if needed.
+                if (validate == true)
+                {
+                    if (ReadBDA_ADV(BDADD_location, Retry_Count_For_HCI_RESET_CMD) == false)
+                    {
+                        return false;
+                    }
+                    if (this.BDA != this.BDAIn)
+                    {
+                        DebugMessage.Write("Error", "Desired BDA to be written does not match what is in the phone", System.Diagnostics.TraceLevel.Error);
+                        return false;
+                    }
+                }
+                else
+                {
+                    this.BDA = this.BDAIn;
                 }
             }
             return true;
