@@ -48,8 +48,8 @@ namespace ServiceProgramming
         // compare operations when reading  Efuse Config Reg  values
         bool sDoCompare;
         /// <summary>
-        /// Each expected value is matched as text against the read value, so it must be uppercase
-        /// hex with no leading zeros to match.
+        /// Each expected value is parsed as hex and compared by number with the read value, so case
+        /// and leading zeros do not matter.
         /// </summary>
         string sConfigCompareValue0;
         string sConfigCompareValue1;
@@ -306,8 +306,8 @@ namespace ServiceProgramming
         
         public string ConfigCompareValue0
         {
-            // Compared with a case-sensitive string check against the unpadded uppercase read
-            // value, so "0000001a" never matches a read of 0x1A; only "1A" does.
+            // Parsed as hex and compared by number with the read value, so "0000001a" matches a
+            // read of 0x1A.
             get { return sConfigCompareValue0; }
             set { sConfigCompareValue0 = value; }
         }
@@ -324,7 +324,7 @@ namespace ServiceProgramming
         
         public string ConfigCompareValue1
         {
-            // Same exact text match as ConfigCompareValue0.
+            // Compared the same way as ConfigCompareValue0.
             get { return sConfigCompareValue1; }
 
             set { sConfigCompareValue1 = value; }
@@ -342,7 +342,7 @@ namespace ServiceProgramming
         
         public string ConfigCompareValue2
         {
-            // Same exact text match as ConfigCompareValue0.
+            // Compared the same way as ConfigCompareValue0.
             get { return sConfigCompareValue2; }
 
             set { sConfigCompareValue2 = value; }
@@ -360,7 +360,7 @@ namespace ServiceProgramming
         
         public string ConfigCompareValue3
         {
-            // Same exact text match as ConfigCompareValue0.
+            // Compared the same way as ConfigCompareValue0.
             get { return sConfigCompareValue3; }
             set { sConfigCompareValue3 = value; }
         }
@@ -698,14 +698,14 @@ namespace ServiceProgramming
             
             // Populate output read Hex values to Strings
             this.ConfigRegValue0 = sCfgRegArray[0].ToString("X");
-            // Formatting is the same "X" form the compare values must use.
+            // Unpadded uppercase hex; the compares below parse the expected values as hex.
             this.ConfigRegValue1 = sCfgRegArray[1].ToString("X");
             this.ConfigRegValue2 = sCfgRegArray[2].ToString("X");
             this.ConfigRegValue3 = sCfgRegArray[3].ToString("X");
             this.ConfigRegValue4 = sCfgRegArray[4].ToString("X");
             
             // Check for comparison flag
-            if (String.Compare(ConfigRegValue0, ConfigCompareValue0, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue0, ConfigCompareValue0) && DoCompare)
             {
                 // All checks run even after a mismatch, so subError ends up as the highest
                 // mismatching register index.
@@ -714,7 +714,7 @@ namespace ServiceProgramming
                 subError = "0";
                 result = false;
             }
-            if (String.Compare(ConfigRegValue1, ConfigCompareValue1, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue1, ConfigCompareValue1) && DoCompare)
             {
                 // May overwrite subError "0" from the check above.
                 DebugMessage.Write("Error", "Config Register 1 did not match expected value.", TraceLevel.Verbose);
@@ -722,7 +722,7 @@ namespace ServiceProgramming
                 subError = "1";
                 result = false;
             }
-            if (String.Compare(ConfigRegValue2, ConfigCompareValue2, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue2, ConfigCompareValue2) && DoCompare)
             {
                 // May overwrite a lower index set above.
                 DebugMessage.Write("Error", "Config Register 2 did not match expected value.", TraceLevel.Verbose);
@@ -730,14 +730,14 @@ namespace ServiceProgramming
                 subError = "2";
                 result = false;
             }
-            if (String.Compare(ConfigRegValue3, ConfigCompareValue3, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue3, ConfigCompareValue3) && DoCompare)
             {
                 // May overwrite a lower index set above.
                 DebugMessage.Write("Error", "Config Register 3 did not match expected value.", TraceLevel.Verbose);
                 subError = "3";
                 result = false;
             }
-            if (String.Compare(ConfigRegValue4, ConfigCompareValue4, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue4, ConfigCompareValue4) && DoCompare)
             {
                 // The last check, so if it mismatches subError is "4" whatever else failed.
                 DebugMessage.Write("Error", "Config Register 4 did not match expected value.", TraceLevel.Verbose);
@@ -836,7 +836,7 @@ namespace ServiceProgramming
 
             // Populate output read Hex values to Strings
             this.ConfigRegValue0 = sCfgRegArray[0].ToString("X");
-            // Same unpadded uppercase form as in ReadFuses, so compare values need that form too.
+            // Same unpadded uppercase form as in ReadFuses; the compares below parse the expected values as hex.
             this.ConfigRegValue1 = sCfgRegArray[1].ToString("X");
             this.ConfigRegValue2 = sCfgRegArray[2].ToString("X");
             this.ConfigRegValue3 = sCfgRegArray[3].ToString("X");
@@ -846,44 +846,44 @@ namespace ServiceProgramming
             this.ConfigRegValue7 = sCfgRegArray[7].ToString("X");
 
             // Check for comparison flag
-            if (String.Compare(ConfigRegValue0, ConfigCompareValue0, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue0, ConfigCompareValue0) && DoCompare)
             {
                 // Mismatches are logged at Error level here, and subError is not set, unlike
                 // ReadFuses.
                 DebugMessage.Write("Error", "Config Register 0 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue1, ConfigCompareValue1, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue1, ConfigCompareValue1) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 1 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue2, ConfigCompareValue2, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue2, ConfigCompareValue2) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 2 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue3, ConfigCompareValue3, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue3, ConfigCompareValue3) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 3 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue4, ConfigCompareValue4, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue4, ConfigCompareValue4) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 4 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue5, ConfigCompareValue5, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue5, ConfigCompareValue5) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 5 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue6, ConfigCompareValue6, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue6, ConfigCompareValue6) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 6 did not match expected value.", TraceLevel.Error);
                 result = false;
             }
-            if (String.Compare(ConfigRegValue7, ConfigCompareValue7, false) != 0 && DoCompare)
+            if (!HexValueEquals(ConfigRegValue7, ConfigCompareValue7) && DoCompare)
             {
                 DebugMessage.Write("Error", "Config Register 7 did not match expected value.", TraceLevel.Error);
                 result = false;
@@ -894,6 +894,20 @@ namespace ServiceProgramming
 
             // No errors occurred, return true
             return true;
+        }
+
+        /// <summary>
+        /// Compares a read register value with an expected hex value by number
+        /// </summary>
+        /// <returns>true when both parse as hex and are equal</returns>
+        private static bool HexValueEquals(string readValue, string expectedValue)
+        {
+            uint read, expected;
+            if (!uint.TryParse(readValue, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out read))
+                return false;
+            if (!uint.TryParse(expectedValue, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out expected))
+                return false;
+            return read == expected;
         }
     }
 }
