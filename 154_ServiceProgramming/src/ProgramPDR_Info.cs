@@ -1624,10 +1624,9 @@ namespace ServiceProgramming
                 // ReadNAI on this instance left there, or 0 if none ran.
                 naiInfo.length = this.NAI_LENGTH;
                 naiInfo.nai_domain_prefix = this.NAI_DOMAIN_PREFIX_IN;
-                naiInfo.nai_tethered_domain =  this.nai_tethered_domain_prefix_in;
+                naiInfo.nai_tethered_domain_prefix =  this.nai_tethered_domain_prefix_in;
                 naiInfo.nai_domain = this.NAI_DOMAIN_IN;
-                // This assignment overwrites the one two lines above, so nai_tethered_domain ends
-                // up holding the tethered domain input.
+                // nai_tethered_domain holds the tethered domain input.
                 naiInfo.nai_tethered_domain = this.NAI_TETHERED_DOMAIN_IN;
                 naiInfo.mn_ha_spi_enable = this.MN_HA_SPI_ENABLE_IN;
                 // Convert.ToInt16 with base 16 accepts up to four hex digits, and values 8000 to

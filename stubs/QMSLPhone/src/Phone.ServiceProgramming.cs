@@ -18,6 +18,7 @@ namespace QC.QMSLPhone
         public bool useTetheredPrefix;
         public int length;
         public string nai_domain_prefix = "";
+        public string nai_tethered_domain_prefix = "";
         public string nai_tethered_domain = "";
         public string nai_domain = "";
         public bool mn_ha_spi_enable;
