@@ -86,7 +86,8 @@ namespace ServiceProgramming
 
                 // Copy already overwrites; deleting first only matters when the existing target is
                 // read-only or locked in a way that overwrite would not handle.
-                if (deleteExistingFile && File.Exists(fileToCreate))
+                if (deleteExistingFile && File.Exists(fileToCreate) &&
+                    !string.Equals(Path.GetFullPath(sourceFile), Path.GetFullPath(fileToCreate), StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(fileToCreate);
                 }
@@ -508,15 +509,15 @@ namespace ServiceProgramming
 
             try
             {
-                // The status from the commit is only logged; this method returns true even when
-                // the commit call reports failure.
+                // The status from the commit is logged; this method returns false when the commit
+                // call reports failure.
                 uint wpCommitStatus = 0;
 
                 bool bRet = phoneConnect.WP7_COMMIT_DPP(ref wpCommitStatus);
 
                 if (!bRet)
                 {
-                    UpdateStatus("Failed to committ to DPP: " + wpCommitStatus.ToString());
+                    throw new Exception("Failed to committ to DPP: " + wpCommitStatus.ToString());
                 }
 
                 UpdateStatus("Successfully committed to DPP!");
@@ -540,13 +541,13 @@ namespace ServiceProgramming
             {
                 uint wpCommitStatus = 0;
 
-                // As with the commit, a failed switch-off is logged but the method still returns
-                // true.
+                // As with the commit, a failed switch-off is logged and the method returns
+                // false.
                 bool bRet = phoneConnect.WP7_SWITCH_OFF_FTM(ref wpCommitStatus);
 
                 if (!bRet)
                 {
-                    UpdateStatus("Failed to swich off from FTM mode!" + wpCommitStatus.ToString());
+                    throw new Exception("Failed to swich off from FTM mode!" + wpCommitStatus.ToString());
                 }
 
                 UpdateStatus("Successfully switched FTM mode off!");
