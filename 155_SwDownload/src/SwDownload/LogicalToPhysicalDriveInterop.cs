@@ -9,10 +9,9 @@ namespace SwDownload
         // Open (CreateFile) flags
         public const uint OPEN_EXISTING = 0x00000003;
         /// <summary>
-        /// CreateFile signals failure with -1, not 0, so this check does not catch a failed open
-        /// and the code goes on with the invalid handle.
+        /// CreateFile signals failure with -1 (all bits set), which this value matches.
         /// </summary>
-        public const uint INVALID_HANDLE_VALUE = 0;
+        public const uint INVALID_HANDLE_VALUE = 0xFFFFFFFF;
 
         private struct STORAGE_DEVICE_NUMBER
         {
@@ -65,6 +64,8 @@ namespace SwDownload
             // A trailing backslash would open the root directory instead of the volume device, so
             // it is removed.
             string tmpPath = DevicePath.TrimEnd(new char[] { '\\' });
+            if (!tmpPath.StartsWith("\\\\"))
+                tmpPath = "\\\\.\\" + tmpPath;
             IntPtr pPath;
 
             // Zero access rights are enough to send this query without needing read permission on
@@ -73,7 +74,7 @@ namespace SwDownload
                 OPEN_EXISTING, 0, IntPtr.Zero);
 
             // ToInt32 can overflow on a 64-bit handle value.
-            if (pPath.ToInt32() != (int)INVALID_HANDLE_VALUE)
+            if (pPath.ToInt32() != unchecked((int)INVALID_HANDLE_VALUE))
             {
                 try
                 {
