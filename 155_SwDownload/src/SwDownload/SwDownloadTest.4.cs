@@ -215,8 +215,8 @@ namespace SwDownload
                 String swDownloadErrorInfo = "";
                 uint swDownloadStatus = 0;
                 // time inour function is configured in seconds so we will need to convert it to millisec
-                iSleepTimeToDOWNLOADmode = iSleepTimeToDOWNLOADmode * 1000; 
-                iSleepTimeToGOcommand = iSleepTimeToGOcommand *1000;
+                var sleepTimeToDOWNLOADmodeMs = iSleepTimeToDOWNLOADmode * 1000; 
+                var sleepTimeToGOcommandMs = iSleepTimeToGOcommand *1000;
 
                 // Change all empty strings to null strings
                 if (sARMPRGFileName != null && sARMPRGFileName.Length == 0)
@@ -296,8 +296,8 @@ namespace SwDownload
                                                 (byte)bOverridePrtnTable,
                                                 (byte)bUseTrustedMode,
                                                 (byte)bSkipGoToDownload,
-                                                iSleepTimeToDOWNLOADmode,
-                                                iSleepTimeToGOcommand,
+                                                sleepTimeToDOWNLOADmodeMs,
+                                                sleepTimeToGOcommandMs,
                                                 ref swDownloadStatus);
 
                 if (swDownloadStatus == 0)
@@ -392,8 +392,8 @@ namespace SwDownload
                 String swDownloadErrorInfo = "";
                 uint swDownloadStatus = 0;
                 // time inour function is configured in seconds so we will need to convert it to millisec
-                iSleepTimeToDOWNLOADmode = iSleepTimeToDOWNLOADmode * 1000;
-                iSleepTimeToGOcommand = iSleepTimeToGOcommand * 1000;
+                var sleepTimeToDOWNLOADmodeMs = iSleepTimeToDOWNLOADmode * 1000;
+                var sleepTimeToGOcommandMs = iSleepTimeToGOcommand * 1000;
 
                 phone.QPHONEMS_UploadSB2MultiImage(swDirectoryName,
                                                    sARMPRGFileName,
@@ -417,8 +417,8 @@ namespace SwDownload
                                                    (byte)bOverridePrtnTable,
                                                    (byte)bUseTrustedMode,
                                                    (byte)bSkipGoToDownload,
-                                                   iSleepTimeToDOWNLOADmode,
-                                                   iSleepTimeToGOcommand,
+                                                   sleepTimeToDOWNLOADmodeMs,
+                                                   sleepTimeToGOcommandMs,
                                                    ref swDownloadStatus);
 
                 if (swDownloadStatus == 0)
@@ -497,11 +497,11 @@ namespace SwDownload
             string swDownloadErrorInfo = "";
             uint swDownloadStatus = 0;
             // time inour function is configured in seconds so we will need to convert it to millisec
-            iSleepTimeToDOWNLOADmode = iSleepTimeToDOWNLOADmode * 1000;
+            var sleepTimeToDOWNLOADmodeMs = iSleepTimeToDOWNLOADmode * 1000;
 
             try
             {
-                phone.QPHONEMS_SwitchToDownloadMode( iSleepTimeToDOWNLOADmode,
+                phone.QPHONEMS_SwitchToDownloadMode( sleepTimeToDOWNLOADmodeMs,
                                                     ref swDownloadStatus);
 
                 // Status 0 means the device entered download mode.
@@ -556,12 +556,12 @@ namespace SwDownload
             string swDownloadErrorInfo = "";
             uint swDownloadStatus = 0;
             // time inour function is configured in seconds so we will need to convert it to millisec
-            iSleepTimeToDOWNLOADmode = iSleepTimeToDOWNLOADmode * 1000;
+            var sleepTimeToDOWNLOADmodeMs = iSleepTimeToDOWNLOADmode * 1000;
 
             try
             {
                 // withNopValidation is passed straight through to the DLL.
-                phone.QPHONEMS_SwitchToDownloadMode_OptionalValidation( iSleepTimeToDOWNLOADmode,
+                phone.QPHONEMS_SwitchToDownloadMode_OptionalValidation( sleepTimeToDOWNLOADmodeMs,
                                                                         withNopValidation,
                                                                         ref swDownloadStatus);
 
