@@ -869,10 +869,10 @@ namespace SwDownload
             String sErrorInfo = "";
             UInt32 error = 0;
 
-            // This field is scaled in place before the call; the QTM value is in seconds, so 5
+            // The field is scaled into a local before the call; the QTM value is in seconds, so 5
             // becomes 5000 ms here.
-            iSleepTimeToDOWNLOADmode = iSleepTimeToDOWNLOADmode * 1000; // QTM input is in seconds, convert to milliseconds
-            iSleepTimeToGOcommand = iSleepTimeToGOcommand * 1000;
+            var iSleepTimeToDOWNLOADmodeMs = iSleepTimeToDOWNLOADmode * 1000; // QTM input is in seconds, convert to milliseconds
+            var iSleepTimeToGOcommandMs = iSleepTimeToGOcommand * 1000;
 
             // The library reports failure through the error value, not by throwing, so both
             // outcomes must be checked below.
@@ -880,8 +880,8 @@ namespace SwDownload
                                            sEmmcUserPartitionImage,
                                            (byte)bUseTrustedMode,
                                            (byte)(int)bSkipGoToDownload,
-                                           iSleepTimeToDOWNLOADmode,
-                                           iSleepTimeToGOcommand,
+                                           iSleepTimeToDOWNLOADmodeMs,
+                                           iSleepTimeToGOcommandMs,
                                            ref error);
 
             /////////////////////////////////////////////////////////////
@@ -996,15 +996,15 @@ namespace SwDownload
             String sErrorInfo = "";
             UInt32 error = 0;
 
-            iSleepTimeToDOWNLOADmode = iSleepTimeToDOWNLOADmode * 1000; // QTM input is in seconds, convert to milliseconds
-            iSleepTimeToGOcommand = iSleepTimeToGOcommand * 1000;
+            var iSleepTimeToDOWNLOADmodeMs = iSleepTimeToDOWNLOADmode * 1000; // QTM input is in seconds, convert to milliseconds
+            var iSleepTimeToGOcommandMs = iSleepTimeToGOcommand * 1000;
 
             phone.QPHONEMS_UploadNORImage(sARMPRGFileName,
                                            sMBNFileName,
                                            (byte)(int)SkipGoToDownload,
                                            (byte)(int)bDownloadReset,
-                                           iSleepTimeToDOWNLOADmode,
-                                           iSleepTimeToGOcommand,
+                                           iSleepTimeToDOWNLOADmodeMs,
+                                           iSleepTimeToGOcommandMs,
                                            ref error);
 
             /////////////////////////////////////////////////////////////
