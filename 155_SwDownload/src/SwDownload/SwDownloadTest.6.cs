@@ -129,19 +129,19 @@ namespace SwDownload
                 String sLastSWDownLoadError = "";
                 UInt32 returnCode = 0;
 
-                // Both sleep fields are scaled from seconds to milliseconds in place before being
-                // passed to the library, so their stored values stay in milliseconds after this
+                // Both sleep fields are scaled from seconds to milliseconds into locals before being
+                // passed to the library, so their stored values stay in seconds after this
                 // call.
-                iSleepTimeToDOWNLOADmode = (iSleepTimeToDOWNLOADmode * 1000);
-                iSleepTimeToGOcommand = (iSleepTimeToGOcommand * 1000);
+                var sleepTimeToDownloadModeMs = (iSleepTimeToDOWNLOADmode * 1000);
+                var sleepTimeToGoCommandMs = (iSleepTimeToGOcommand * 1000);
 
                 phone.QPHONEMS_UploadEmmcUserParitionImageWithCDT(sARMPRGFileName,
                                                                   rawProgramFileName,
                                                                   patchFileName,
                                                                   eMMCPartitionImageFileName,
                                                                   (byte)bUseTrustedMode,
-                                                                  iSleepTimeToDOWNLOADmode,
-                                                                  iSleepTimeToGOcommand,
+                                                                  sleepTimeToDownloadModeMs,
+                                                                  sleepTimeToGoCommandMs,
                                                                   ref returnCode);
 
                 // A return code of zero is the only success. Any other value is stored in
@@ -480,19 +480,11 @@ namespace SwDownload
                 ClearCallBackLog();
 
                 UpdateDebugWindow("------------------QPHONEMS_UploadQcnFileToPhone----------------");
-                // These name steps must run in the same order as in the matching download test:
-                // port, then panel, then SN. Otherwise the file name built here will not match the
+                // These name steps must run in the same order as in the matching backup test:
+                // panel, then port, then SN. Otherwise the file name built here will not match the
                 // file written earlier.
-                if (addPortNumToFile == SelectOption.Yes)
-                {
-                    string fileDirectory = Path.GetDirectoryName(qcnFile);
-                    string qcnFileName = Path.GetFileName(qcnFile);
-                    qcnFileName = qcnFileName.Insert(qcnFileName.IndexOf('.'), iPortNumber.ToString());
-                    qcnFile = Path.Combine(fileDirectory, qcnFileName);
-                }
-
-                // The panel number (DUT_INDEX) is inserted after the port number, so it sits ahead
-                // of the port digits in the file name.
+                // The panel number (DUT_INDEX) is inserted before the port number, so it sits
+                // ahead of the port digits in the file name.
                 if (addPanelNumber == SelectOption.Yes)
                 {
                     string fileDirectory = Path.GetDirectoryName(qcnFile);
@@ -510,6 +502,14 @@ namespace SwDownload
                     {
                         UpdateDebugWindow("Failed to find the the Panel (DUT_INDEX)");
                     }
+                }
+
+                if (addPortNumToFile == SelectOption.Yes)
+                {
+                    string fileDirectory = Path.GetDirectoryName(qcnFile);
+                    string qcnFileName = Path.GetFileName(qcnFile);
+                    qcnFileName = qcnFileName.Insert(qcnFileName.IndexOf('.'), iPortNumber.ToString());
+                    qcnFile = Path.Combine(fileDirectory, qcnFileName);
                 }
 
                 if (addSnToFile == SelectOption.Yes)
@@ -757,7 +757,7 @@ namespace SwDownload
                 }
 
                 // In this test the panel number is inserted first, then the port, then SN. That
-                // order differs from the upload test, so names built by the two tests can differ
+                // order matches the upload test, so names built by the two tests agree
                 // for the same settings.
                 if (addPanelNumber == SelectOption.Yes)
                 {
