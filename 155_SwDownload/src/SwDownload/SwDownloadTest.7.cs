@@ -179,6 +179,7 @@ namespace SwDownload
                     else
                     {
                         UpdateDebugWindow("Ignoring the Un-recognized file type " + filesList[i]);
+                        continue;
                     }
 
                     file = Path.Combine(apImageDirectory, filesList[i]);
@@ -341,6 +342,7 @@ namespace SwDownload
                     else
                     {
                         UpdateDebugWindow("Ignoring the Un-recognized file type " + filesList[i]);
+                        continue;
                     }
 
                     file = Path.Combine(apImageDirectory, filesList[i]);
@@ -1243,9 +1245,9 @@ namespace SwDownload
                 {
                     try
                     {
-                        // OpenOrCreate keeps any existing content. The status is written from the
+                        // Create replaces any existing content. The status is written from the
                         // start of the file.
-                        FileStream fs = File.Open(fullFilePath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
+                        FileStream fs = File.Open(fullFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
                         StreamWriter sw = new StreamWriter(fs);
                         sw.WriteLine(status);
                         sw.Flush();
