@@ -527,6 +527,10 @@ namespace SwDownload {
                 bool bRet;
 
                 host_filename = UpdatedHostFileNameBasedOnBackupOption(backup_Option, host_filename);
+                if (!System.IO.File.Exists(host_filename))
+                {
+                    throw new Exception("Host file " + host_filename + " does not exists");
+                }
                 // A true result from the wrapper only means no exception was thrown. Success also
                 // requires the device error code to be zero.
                 bRet = FTM_AP_WRITE_FILE(ref errorcode, file_target_location, host_filename);
@@ -623,13 +627,6 @@ namespace SwDownload {
         {
             string name = "";
 
-            // The host file must already exist under its original name, even for a download, and
-            // even though a different, suffixed name is the one actually used.
-            if (!System.IO.File.Exists(hostFileName))
-            {
-                throw new Exception("Host file " + hostFileName + " does not exists");
-            }
-
             string dirname = System.IO.Path.GetDirectoryName(hostFileName);
             string file = System.IO.Path.GetFileName(hostFileName);
 
@@ -725,8 +722,11 @@ namespace SwDownload {
                     isImageModified = ValidateImageTimeStamps(targetdir);
                 }
                 else {
-                    isImageModified = ValidateImageTimeStamps(targetdir);
-                    // A false result here means the images differ from the logged times. The stale
+                    isImageModified = ValidateImageTimeStamps(targetdir)
+                        && System.IO.File.GetLastWriteTime(ffufile) <= System.IO.File.GetLastWriteTime(fileTime)
+                        && System.IO.File.GetCreationTime(ffufile) <= System.IO.File.GetLastWriteTime(fileTime);
+                    // A false result here means the images differ from the logged times, or the
+                    // FFU file is newer than the timestamp file. The stale
                     // timestamp file is deleted so that the validation after breakdown records
                     // fresh times.
                     if (!isImageModified) {
