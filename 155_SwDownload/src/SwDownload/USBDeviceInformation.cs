@@ -202,9 +202,9 @@ namespace SwDownload
                                     if (modifiedSubKeyName.Equals(mainSubKey.GetValue(PARENT_ID_PREFIX)))
                                     {
                                         string[] parts = mainSubKeyName.Split('&');
-                                        // This only guards against an empty split; fewer than four
-                                        // fields would still fail on parts[3].
-                                        if (parts.Length > 0)
+                                        // Instance names with fewer than four fields have no hub
+                                        // and port, so the search moves on.
+                                        if (parts.Length >= 4)
                                         {
                                             PhysicalUSBAddress addr = new PhysicalUSBAddress(parts[1], parts[3]);
                                             return addr;
@@ -332,8 +332,10 @@ namespace SwDownload
                                             if (modifiedSubKeyName.Equals(mainSubKey.OpenSubKey(keyName).GetValue(PARENT_ID_PREFIX)))
                                             {
                                                 string[] parts = keyName.Split('&');
-                                                // No field-count check here, so a short instance
-                                                // name throws IndexOutOfRangeException.
+                                                // Instance names with fewer than four fields have
+                                                // no hub and port, so the search moves on.
+                                                if (parts.Length < 4)
+                                                    continue;
                                                 PhysicalUSBAddress addr = new PhysicalUSBAddress(parts[1], parts[3]);
                                                 return addr;
                                             }
@@ -344,6 +346,8 @@ namespace SwDownload
                                 {
                                     //if on the default port, or sure that it is the correct port (multi pid+vid case), then process
                                     string[] parts = addressKeyName.Split('&');
+                                    if (parts.Length < 4)
+                                        return null;
                                     PhysicalUSBAddress addr = new PhysicalUSBAddress(parts[1], parts[3]);
                                     return addr;
                                 }
@@ -395,12 +399,12 @@ namespace SwDownload
         }
 
         /// <summary>
-        /// Matches any PnP entity whose name contains "COM" plus the number, so COM1 also matches
-        /// COM10 and COM12; only names containing QDLoader or Diagnostics are accepted.
+        /// Matches any PnP entity whose name contains "(COM" plus the number and ")", so COM1 does
+        /// not match COM10 or COM12; only names containing QDLoader or Diagnostics are accepted.
         /// </summary>
         public static VirtualUSBAddress GetVidPidFromWMI(int virtualPort)
         {
-            string pnpQuery = "SELECT * FROM Win32_PnPEntity WHERE Name LIKE \"%COM" + virtualPort.ToString() +"%\"";
+            string pnpQuery = "SELECT * FROM Win32_PnPEntity WHERE Name LIKE \"%(COM" + virtualPort.ToString() +")%\"";
 
             ManagementObjectSearcher pnpSearcher = new ManagementObjectSearcher(@"root\CIMV2", pnpQuery);
 
@@ -458,7 +462,10 @@ namespace SwDownload
         //oldPort indicates a port that we are going to exclude when calcuating new port number, by default there is no oldPort, indicated by number -1 
         public static int GetNewVirtualPort(int oldPort)
         {
-            return GetNewVirtualPort(GetPhysicalUSBAddress(oldPort), oldPort);
+            PhysicalUSBAddress physicalAddress = GetPhysicalUSBAddress(oldPort);
+            if (physicalAddress == null)
+                return 0;
+            return GetNewVirtualPort(physicalAddress, oldPort);
         }
 
         /// <summary>
