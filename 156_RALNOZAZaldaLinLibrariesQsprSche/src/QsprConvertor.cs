@@ -1335,12 +1335,12 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
         /// <returns>unformatted string</returns>
         private static string RemoveCsvFormatting(string csvFormattedString)
         {
-            csvFormattedString = csvFormattedString.Replace("\"\"", "\"");
-            if (csvFormattedString.StartsWith("\"") && csvFormattedString.EndsWith("\"")) // removes the csv formatting with quotes
+            if (csvFormattedString.Length >= 2 && csvFormattedString.StartsWith("\"") && csvFormattedString.EndsWith("\"")) // removes the csv formatting with quotes
             {
                 csvFormattedString = csvFormattedString.Remove(0, 1);
                 csvFormattedString = csvFormattedString.Remove(csvFormattedString.Length - 1, 1);
             }
+            csvFormattedString = csvFormattedString.Replace("\"\"", "\"");
             return csvFormattedString;
         }
 
@@ -2332,7 +2332,8 @@ namespace RALNOZA.ZaldaLin.Libraries.QsprSchemaLibrary
                     qsprDataSet.Inputs.DI.Add(qsprLoop);
                 }
                 // add the hash key to the table, which indicates the RefInfo id related
-                hashLoopRefID.Add(dataSetRefKey, qsprDataSet.id);
+                if (!hashLoopRefID.ContainsKey(dataSetRefKey))
+                    hashLoopRefID.Add(dataSetRefKey, qsprDataSet.id);
             }
         }
 
