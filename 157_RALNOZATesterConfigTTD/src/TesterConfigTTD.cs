@@ -505,7 +505,7 @@ namespace RALNOZA.TesterConfigTTD
                     System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(temptree);
                     reader.XmlResolver = null;
                     // This loop keeps reading, so the last ConfigFileName element wins. The name
-                    // is then used as stored in the tree.
+                    // is then made absolute against the tree path.
                     while (reader.Read())
                     {
                         if (reader.LocalName == "ConfigFileName")
@@ -523,6 +523,7 @@ namespace RALNOZA.TesterConfigTTD
                     //continue only if ConfigTree info. exist
                     if ((tempFilename != string.Empty))
                     {
+                        tempFilename = RALNOZA.QSPR.PathUtils.ConvertToAbsolute(this.XmlTreeName, tempFilename);
                         if (File.Exists(tempFilename))
                         {
                             bool isTreeOpened = false;
@@ -539,7 +540,11 @@ namespace RALNOZA.TesterConfigTTD
                             }
                             if (!isTreeOpened)
                             {
-                                this.OpenFile(tempFilename);
+                                if (!this.OpenFile(tempFilename))
+                                {
+                                    this.ConfigFileName = "";
+                                    return;
+                                }
                             }
                             ArrayOfSerialConfig tempSerialConfig = this.openFiles[tempFilename];
                             // The file is accepted only if it has no link or its link file exists.
@@ -562,7 +567,9 @@ namespace RALNOZA.TesterConfigTTD
                             {
                                 if (lvi.Name.ToLower() == this.ConfigFileName.ToLower())
                                 {
+                                    lvi.Selected = true;
                                     this.CloseFile();
+                                    break;
                                 }
                             }
                             this.ConfigFileName = "";
@@ -679,6 +686,7 @@ namespace RALNOZA.TesterConfigTTD
                     {
                         this.listViewConfigs.SelectedItems[0].Text = tempFileName;
                         this.listViewConfigs.SelectedItems[0].ToolTipText = this.currentDisplayedFile;
+                        this.listViewConfigs.SelectedItems[0].Name = this.currentDisplayedFile;
                     }
 
                     // Only own rows are written. The link survives through the LinkFile path read
@@ -1091,6 +1099,10 @@ namespace RALNOZA.TesterConfigTTD
 
         private void openLinkFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (this.listViewConfigs.SelectedItems.Count == 0)
+            {
+                return;
+            }
             string file = this.listViewConfigs.SelectedItems[0].ToolTipText;
 
             if (openFiles.ContainsKey(file))
