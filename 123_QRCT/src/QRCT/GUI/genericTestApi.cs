@@ -9,6 +9,7 @@ using ELBERIA.QMSL_CommandCenter;
 
 
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace QRCT.GUI
 {
@@ -278,9 +279,11 @@ namespace QRCT.GUI
                 if (re.IsMatch(ctrl.Text))
                 {
                     int value;
-                    value = Convert.ToInt32(ctrl.Text, 10);
-                    value = -1 * value;
-                    ctrl.Text = value.ToString();
+                    if (Int32.TryParse(ctrl.Text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value))
+                    {
+                        value = -1 * value;
+                        ctrl.Text = value.ToString();
+                    }
                 }
                 else
                 {
