@@ -555,8 +555,7 @@ namespace QRCT.GUI
 
         protected override void logTimer_Tick(object sender, System.EventArgs e)
         {
-            // "hh" is a 12-hour clock, so 1 PM and 1 AM give the same stamp.
-            String Elapsed = System.DateTime.Now.ToString("hh:mm:ss.fff");
+            String Elapsed = System.DateTime.Now.ToString("HH:mm:ss.fff");
 
             // A row is logged only when every item polled successfully.
             if (pollList.pollStatusLog())

@@ -313,10 +313,10 @@ namespace QRCT.GUI
                             }
                         }
                         // The timestamp is the host time at the moment of decoding, not a time
-                        // carried in the packet. The 12-hour "hh" format has no AM/PM marker.
+                        // carried in the packet.
                         DateTime dt = DateTime.Now;
                         {
-                            string currTime = dt.ToString("hh:mm:ss.fff");
+                            string currTime = dt.ToString("HH:mm:ss.fff");
                             // One column per field after the time, as initLogPacket titles them.
                             foreach (ftmLogData field in logPacket.fieldList)
                             {

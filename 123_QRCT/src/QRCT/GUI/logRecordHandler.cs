@@ -308,8 +308,7 @@ namespace QRCT.GUI
             lock (rtxtBoxLog)
             {
                 rtxtBoxLog.SelectionColor = Color.DarkBlue;
-                // "hh" is a 12-hour clock with no AM/PM, so 1 PM and 1 AM both show as 01.
-                rtxtBoxLog.AppendText(curTime.ToString("hh:mm:ss  "));
+                rtxtBoxLog.AppendText(curTime.ToString("HH:mm:ss  "));
                 rtxtBoxLog.SelectionColor = Color.Blue;
                 rtxtBoxLog.AppendText(msg + "\n");
             }
@@ -353,7 +352,7 @@ namespace QRCT.GUI
                 else
                 {
                     rtxtBoxLog.SelectionColor = Color.PaleVioletRed;
-                    rtxtBoxLog.AppendText(curTime.ToString("hh:mm:ss  "));
+                    rtxtBoxLog.AppendText(curTime.ToString("HH:mm:ss  "));
                     rtxtBoxLog.SelectionColor = Color.Red;
                     rtxtBoxLog.AppendText(msg + "\n");
                 }
