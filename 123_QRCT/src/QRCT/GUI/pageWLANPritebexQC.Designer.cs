@@ -686,7 +686,7 @@ namespace QRCT.GUI
             this.Controls.Add(this.txtSSDataLength);
             this.Controls.Add(this.txtSSData);
             this.cbRegDomain.SelectedIndexChanged += new System.EventHandler(this.cbRegDomain_SelectedIndexChanged);
-            this.Controls.Add(this.cbRegDomain);
+            this.gbRegDomain.Controls.Add(this.cbRegDomain);
             this.Controls.Add(this.gbRegDomain);
             this.Name = "pageWLANPritebexQC";
             this.ResumeLayout(false);
