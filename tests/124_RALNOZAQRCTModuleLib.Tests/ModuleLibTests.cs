@@ -35,6 +35,27 @@ namespace ModuleLib.Tests
 
             Assert.Equal(new ApplicationConstants.QRCTTargetType?[] { ApplicationConstants.QRCTTargetType.APQ }, listener.Seen);
         }
+
+        public class Note { }
+        public class Alarm : Note { }
+        class AlarmListener : ISubscriber<Alarm>
+        {
+            public int Seen;
+            public void OnMessage(Alarm message) { Seen++; }
+        }
+
+        [Fact]
+        public void MessagePublishedThroughItsBaseTypeReachesSubscribersOfItsOwnType()
+        {
+            IMessageBus bus = new MessageBus();
+            var listener = new AlarmListener();
+            bus.SubscribeMessages(listener);
+
+            Note note = new Alarm();
+            bus.PublishMessage(note);
+
+            Assert.Equal(1, listener.Seen);
+        }
     }
 
     public class CommandTests
@@ -102,6 +123,26 @@ namespace ModuleLib.Tests
 
             Assert.Equal("/pages/custom", read.AppSettings.CustomXMLFolder);
             Assert.Equal("2600", read.AppSettings.QMSL_IP_Server_Port);
+        }
+
+        public class Holder
+        {
+            public ApplicationDictioanry AppDictionary { get; set; }
+            public string After { get; set; }
+        }
+
+        [Fact]
+        public void AppDictionaryIsReadWithoutTakingTheMembersAfterIt()
+        {
+            var holder = new Holder { AppDictionary = new ApplicationDictioanry(), After = "kept" };
+            holder.AppDictionary.Data["SendSync"] = "0x1F";
+            var serializer = new XmlSerializer(typeof(Holder));
+            var text = new StringWriter();
+            serializer.Serialize(text, holder);
+            var read = (Holder)serializer.Deserialize(new StringReader(text.ToString()));
+
+            Assert.Equal("0x1F", read.AppDictionary.Data["SendSync"]);
+            Assert.Equal("kept", read.After);
         }
 
         [Fact]
