@@ -90,6 +90,68 @@ namespace QSEQCtrl.Tests
         }
 
         [Fact]
+        public void PcdeEditsAndShownEnumColumnsConvertBackToTheMeasureAbstract()
+        {
+            var measure = new AbstractConfigMeasureAbstract
+            {
+                UlPowerLevel = new AbstractConfigMeasureAbstractUlPowerLevel { values = new decimal[] { 23 } },
+                MeasurePcde = new AbstractConfigMeasureAbstractMeasurePcde { values = new[] { true } }
+            };
+            var rows = MeasureAbstractConfigUtils.ProcessMeasureAttributes(measure);
+            rows[0].MeasurePcde = false;
+            var columns = MeasureAbstractConfigUtils.ProcessColumnsVisibility(measure, rows);
+            columns["OfdmType"] = true;           // the user shows the OFDM column
+            MeasureAbstractConfigUtils.ValidateMeasureData(columns, measure, new QSEQTestRecordTestPlanTech { name = TechName.GENERIC }, rows);
+
+            var back = new AbstractConfigMeasureAbstract();
+            MeasureAbstractConfigUtils.ConvertMeasureAbstractList(back, rows);
+            Assert.Equal(new[] { false }, back.MeasurePcde.values);
+            Assert.Equal(new[] { OFDM.CYCLIC_PREFIX }, back.OfdmType.values);
+        }
+
+        [Fact]
+        public void RepeatingAnEmptyNumberCellClearsTheColumn()
+        {
+            var rows = MeasureAbstractConfigUtils.ProcessMeasureAttributes(Load().TestPlans[0].Tech[0].AbstractConfig.MeasureAbstract[0]);
+            rows[1].UlPowerLevel = null;
+            MeasureAbstractConfigUtils.RepeatValue("UlPowerLevel", rows, rows[1]);
+            Assert.All(rows, row => Assert.Null(row.UlPowerLevel));
+        }
+
+        [Fact]
+        public void HandoverListsAreBuiltWithoutATechAndPaddedWithoutCarrierBandwidths()
+        {
+            AbstractConfig plain = new AbstractConfig();
+            HandoverAbstractConfigUtils.AddHandover(plain, null);
+            Assert.Equal(new[] { "" }, plain.HandoverAbstract.DlChannel.values);
+            Assert.Null(plain.HandoverAbstract.ChBandwidth);
+
+            // Per-carrier channels with no per-carrier bandwidths.
+            var carriers = new AbstractConfigHandoverAbstract
+            {
+                CarrierDlChannels = new[] { new AbstractConfigHandoverAbstractDlChannel1 { values = new[] { "1" } }, new AbstractConfigHandoverAbstractDlChannel1 { values = new[] { "1", "2" } } }
+            };
+            HandoverAbstractConfigUtils.PopulateHandoverLists(carriers);
+            Assert.Equal(new[] { "1", "1" }, carriers.CarrierDlChannels[0].values);
+            Assert.Null(carriers.CarrierChBandwidths);
+        }
+
+        [Fact]
+        public void SearchSkipsCarrierEntriesWithoutValues()
+        {
+            AbstractConfig config = new AbstractConfig
+            {
+                HandoverAbstract = new AbstractConfigHandoverAbstract
+                {
+                    CarrierDlChannels = new[] { new AbstractConfigHandoverAbstractDlChannel1(), new AbstractConfigHandoverAbstractDlChannel1 { values = new[] { "300" } } },
+                    CarrierChBandwidths = new[] { new AbstractConfigHandoverAbstractChBandwidth1() }
+                }
+            };
+            Assert.True(SearchUtils.SearchAbstractConfig(config, "300"));
+            Assert.False(SearchUtils.SearchAbstractConfig(config, "5MHz"));
+        }
+
+        [Fact]
         public void CopiedAbstractConfigIsIndependentOfItsSource()
         {
             AbstractConfig source = Load().TestPlans[0].Tech[0].AbstractConfig;
