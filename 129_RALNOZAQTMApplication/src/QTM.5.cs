@@ -1016,7 +1016,7 @@ namespace RALNOZA.QTMApplication
 
         private static void SetLoopEnabledFolderNodeState()
         {
-            UltraToolbarsManager.Tools["Loop Setup"].SharedProps.Enabled = true;
+            UltraToolbarsManager.Tools["Loop Setup"].SharedProps.Enabled = !QSecurity.LockedQGroup;
         }
         #endregion UpdateToolBar
 	    #endregion Commands
