@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -51,15 +52,13 @@ namespace RALNOZA.QTMApplication
                     if (string.IsNullOrEmpty(destinationName) && GlobalStatus.AutomationMode)
                     {
                         tFolder.FolderProperties.TestName = DroppedNode.Text;
-                        foreach (UltraTreeNode pNode in DroppedNode.Nodes)
+                        foreach (UltraTreeNode pNode in DroppedNode.Nodes.Cast<UltraTreeNode>().ToList())
                         {
                             if (pNode.Text == "StartUp" && pNode.Nodes.Count == 0)
                             {
-                                // DeleteNode is called with null after the selection is narrowed
-                                // to this one node.
+                                // DeleteNode is given this one node, so no confirmation is asked.
                                 ultraTreeTTDView.SelectedNodes.Clear();
-                                pNode.Selected = true;
-                                DeleteNode(null);
+                                DeleteNode(pNode);
                             }
                         }
                     }

@@ -125,8 +125,6 @@ namespace RALNOZA.QTMApplication
                         return;
                     }
                 }
-                RemoveLoopTests(dListGlobal);
-                RemoveLoopLinkTest(nList);
                 // Only the first selected node's parent folder is checked for loop descriptions
                 // that the move would invalidate.
                 if (ultraTreeTTDView.SelectedNodes[0].Parent != null)
@@ -168,6 +166,9 @@ namespace RALNOZA.QTMApplication
                         }
                     }
                 }
+                // Loop references are removed only once every prompt has been accepted.
+                RemoveLoopTests(dListGlobal);
+                RemoveLoopLinkTest(nList);
                 for (int i = 0; i < dd.Count; i++)
                 {
                     // Nodes are moved last-to-first because each one is re-added at Position.NextSibling
