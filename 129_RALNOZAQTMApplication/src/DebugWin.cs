@@ -561,8 +561,7 @@ namespace RALNOZA.QTMApplication
 				return "";
 			}
 
-			// hh is the 12-hour clock with no AM/PM marker, for example 03:07:09:042.
-			return DateTime.Now.ToString("hh:mm:ss:fff");
+			return DateTime.Now.ToString("HH:mm:ss:fff");
 		}
 
 		private void ultraBtnSave_Click(object sender, System.EventArgs e)
