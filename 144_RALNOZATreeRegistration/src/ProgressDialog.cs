@@ -296,7 +296,7 @@ namespace RALNOZA.TreeRegistration
 						int currentProcID = Process.GetCurrentProcess().Id;
 						// Suffixing the process ID keeps concurrent instances from decompressing
 						// into the same file.
-						xmlFileName = @"C:\temp\registrationPlugin_tempTree" + currentProcID + ".xtt";
+						xmlFileName = Path.Combine(Path.GetTempPath(), "registrationPlugin_tempTree" + currentProcID + ".xtt");
 						FileCompressionUtility.DecompressFile(XmlTreeName, xmlFileName);
 					}
 
