@@ -86,6 +86,23 @@ namespace QTMLabViewKernel.Tests
         }
 
         [Fact]
+        public void ARunWithoutItsParametersEndsAsAnException()
+        {
+            LabViewKernel kernel = new LabViewKernel();
+            ManualResetEvent done = new ManualResetEvent(false);
+            int result = -1;
+            kernel.OnVIDone += (viName, testResult, objParams) => { result = testResult; done.Set(); };
+            // QTM hands the kernel null where it cannot build a test's parameter array.
+            object parameters = null;
+            object properties = new object[] { "Supply test", "", false, false };
+
+            Assert.True(kernel.RunTest(vi, ref parameters, ref properties));
+
+            Assert.True(done.WaitOne(10000));
+            Assert.Equal(LabViewKernel.iException, result);
+        }
+
+        [Fact]
         public void MissingViIsNoTest()
         {
             LabViewKernel kernel = new LabViewKernel();
