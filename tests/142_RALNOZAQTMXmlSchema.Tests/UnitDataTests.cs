@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using RALNOZA.QTMXmlSchema;
 using RALNOZA.TestDataConvertor;
 using Xunit;
@@ -55,6 +57,31 @@ namespace QTMXmlSchema.Tests
             Assert.Equal(21.5, power.Value);
             Assert.Equal("24", power.UpperLimit);
             Assert.Equal("20", power.LowerLimit);
+        }
+
+        [Fact]
+        public void ALogIsReadWithADotOrThisMachinesDecimalSeparator()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // One log written where the decimal separator is a dot, one written on this
+                // machine, whose separator is a comma.
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                MakeUnit().WriteXml(folder, "dot");
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                MakeUnit().WriteXml(folder, "comma");
+
+                foreach (string log in new[] { "dot", "comma" })
+                {
+                    Test tx = (Test)ROOT.LoadFromFile(folder + "\\" + log + ".xml").ConvertToQtmFormatUnitData().Tests[0];
+                    Assert.Equal(21.5, ((ParamResult)tx.ParamResults[0]).Value);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
