@@ -86,6 +86,32 @@ namespace TreeRegistration.Tests
         }
 
         [Fact]
+        public void ACompressedTreeRegistersWhereThereIsNoCTempFolder()
+        {
+            string treeFile = Path.Combine(folder, "phone.cxtt");
+            string plainFile = Path.Combine(folder, "plain.xtt");
+            File.WriteAllText(plainFile, Tree);
+            FileCompressionUtility.CompressFile(plainFile, treeFile);
+            QSecurity.SetAccessLevel(AccessLevel.Engineer);
+            Registration registration = new Registration();
+            registration.XmlTreeName = treeFile;
+            // A working folder without C:\temp (which Mono maps to a folder of that relative name).
+            string workingFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                Assert.Equal("Registration End", Status(registration, "RegisterTree;NO_DB=true"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+            }
+
+            FileCompressionUtility.DecompressFile(treeFile, plainFile);
+            Assert.NotEqual("-1", RootValue(File.ReadAllText(plainFile), "NodeRID"));
+        }
+
+        [Fact]
         public void OperatorCannotRegister()
         {
             string treeFile = Path.Combine(folder, "phone.xtt");
