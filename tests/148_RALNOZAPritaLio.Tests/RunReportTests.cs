@@ -39,6 +39,19 @@ namespace PritaLioRunReportTests
             Assert.EndsWith(" -f \"/data/fd.xml\"", arguments);
         }
 
+        [Fact]
+        public void ADefaultGroupAfterANamedGroupAndAGroupNameWithASpaceStaySeparateArguments()
+        {
+            DataMinerCommandLineConfiguration config = new DataMinerCommandLineConfiguration { FormatDescriptorFilePath = "/data/fd.xml" };
+            FileSystemItemsGroup golden = new FileSystemItemsGroup { GroupName = "Golden units" };
+            golden.FileSystemItemsList.Add(new FileItem { FullPath = "/data/golden.xml" });
+            config.GroupingCollection.FileSystemItemsGroupList.Add(golden);
+            config.GroupingCollection.AddDefaultGroup();
+            config.GroupingCollection.FileSystemItemsGroupList[1].FileSystemItemsList.Add(new FileItem { FullPath = "/data/unit1.xml" });
+
+            Assert.StartsWith(" -g \"Golden units\" \"/data/golden.xml\" \"/data/unit1.xml\" ", config.CommandLineArguments());
+        }
+
         /// <summary>
         /// With 148 loaded from PritaLioPlugins beside QMinecmd's (118) folder, the run report starts
         /// the DataMiner at ..\bin\Dataminer.exe from there: 009's console, which makes the report
