@@ -452,8 +452,11 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
 
             if (discriminatorElement is OutputGroupSetDescriptor)
             {
+                // An unchecked sheet is kept whole; a checked or partly checked one is trimmed to
+                // its selected items.
                 fd.OutputGroupSet.Add((OutputGroupSetDescriptor)ObjectCopier.GetCopy(discriminatorElement));
-                fd.RemoveNotSelectedDescriptors();
+                if (((OutputGroupSetDescriptor)discriminatorElement).IsChecked != false)
+                    fd.RemoveNotSelectedDescriptors();
             }
             else if (discriminatorElement is CondensedSummary)
             {
