@@ -48,11 +48,15 @@ namespace RALNOZA.PritaLio.Utilities
             }
             catch (Exception ex)
             {
-                // Errors are only shown in Native mode; in every other mode the exception is
-                // swallowed and the ref argument keeps whatever value it held when the error hit.
+                // In Native mode errors are shown and swallowed, and the ref argument keeps whatever
+                // value it held when the error hit; in every other mode they reach the caller.
                 if (PritaLioInterface.Constants.PritaLioMode == PritaLioModes.Native)
                 {
                     System.Windows.MessageBox.Show("There was an error converting QtmXml file to Qspr format. --->" + ex.Message);
+                }
+                else
+                {
+                    throw;
                 }
             }
         }
