@@ -56,6 +56,17 @@ namespace ElroBex.Tests
         }
 
         [Fact]
+        public void ParameterNamesLeaveOutTestNameAndResultWhicheverArePresent()
+        {
+            File.WriteAllText(res, "[Keypad]\nTEST_NAME=keypad\nResult=Passed\nKeys=12\n[Notes]\nOperator=7\n");
+            ResToSUITEXml converter = new ResToSUITEXml();
+            converter.Transform_MMIResIni_To_SuiteXML("UUT-42", res, xml);
+
+            Assert.Equal(new[] { "Keys" }, converter.GetParametersName("Keypad"));
+            Assert.Equal(new[] { "Operator" }, converter.GetParametersName("Notes"));
+        }
+
+        [Fact]
         public void OnlyFailedFailsTheRun()
         {
             XElement collection = Transform("[A]\nTEST_NAME=a\nResult=Error\n");
