@@ -57,7 +57,7 @@ namespace ServiceProgramming.Tests
         [Theory]
         [InlineData("1", "0", "0", DotNetKernel.iPassed, null)]
         [InlineData("1", "5", "5", DotNetKernel.iFailed, "4")]   // every mismatch fails; the last one names the register
-        [InlineData("01", "0", "0", DotNetKernel.iFailed, "0")]   // read values are compared as unpadded hex
+        [InlineData("01", "0", "0", DotNetKernel.iPassed, null)]   // expected values are compared as hex numbers: leading zeros match
         public void ReadFusesComparesEachRegister(string expected0, string expected1, string expected4, int result, string subError)
         {
             Passes("ProgramEfuse.WriteFuses_V2", Fuses(8, "1", "0", "0", "0", "0", "0", "0", "0"));

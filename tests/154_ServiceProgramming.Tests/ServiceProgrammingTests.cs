@@ -178,5 +178,17 @@ namespace ServiceProgramming.Tests
 
             Assert.Equal("00025B00A1B2", Passes("ProgramBDA.ReadBDA_ADV", "BDADD_location", location, "Retry_Count_For_HCI_RESET_CMD", "2")["BDA"]);
         }
+
+        [Theory]
+        [InlineData("ProgramBDA.WriteBDA")]
+        [InlineData("ProgramBDA.WriteBDA_ADV")]
+        public void WriteOnceProgramsABlankBluetoothAddress(string test)
+        {
+            phone.FTM_BT_SET_BD_ADDR(new byte[6]);                             // WriteBDA's address, blank
+            phone.NVWrite(nv_items_enum_type.NV_BD_ADDR_I, new byte[6], 6);    // WriteBDA_ADV's (NV 447), blank
+
+            Assert.Equal("00025B00A1B2", Passes(test, "BDADD_location", "QCN_NV447", "Retry_Count_For_HCI_RESET_CMD", "2",
+                "BDAIn", "00025B00A1B2", "ManualEntry", "False", "Validate", "True", "WriteOnce", "True")["BDA"]);
+        }
     }
 }
