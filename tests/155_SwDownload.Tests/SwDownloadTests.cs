@@ -170,5 +170,31 @@ namespace SwDownload.Tests
                 File.Delete(qcn);
             }
         }
+
+        [Fact]
+        public void QcnBackedUpUnderPanelAndPortIsFoundByTheUpload()
+        {
+            string name = "backup" + Guid.NewGuid().ToString("N");
+            string qcn = Path.Combine(Path.GetTempPath(), name + ".qcn");
+            string[] options = { "enableDebugMessages", "True", "addPortNumToFile", "Yes", "addSnToFile", "No", "addDefaultSnIfSnNotAvailable", "No", "addPanelNumber", "Yes" };
+            GlobalVariable.SetGlobalVariable("DUT_INDEX", "2");
+            try
+            {
+                Passes("ConnectToPhone_Simple");
+                Phone.PhoneInstance.NvItems[2000] = new byte[] { 0x46, 0x41 };
+
+                Passes("QPHONEMS_BackupNVFromMobileToQCN", new[] { "targetFileLocation", qcn }.Concat(options).ToArray());
+                Phone.PhoneInstance.NvItems.Clear();
+                Passes("QPHONEMS_UploadQcnFileToPhone", new[] { "qcnFile", qcn }.Concat(options).ToArray());
+
+                Assert.Equal(new byte[] { 0x46, 0x41 }, Phone.PhoneInstance.NvItems[2000]);
+            }
+            finally
+            {
+                GlobalVariable.SetGlobalVariable("DUT_INDEX", "");
+                foreach (string file in Directory.GetFiles(Path.GetTempPath(), name + "*"))
+                    File.Delete(file);
+            }
+        }
     }
 }
