@@ -43,6 +43,25 @@ namespace QsprSchemaLibrary.Tests
         }
 
         [Fact]
+        public void AliasCsvWithAnEmptyQuotedFieldIsRead()
+        {
+            string csv = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllText(csv, "Name,Alias\nPower,\"\"\n\"Rx \"\"A\"\"\",RxA\n");
+
+                System.Data.DataTable table = QsprConvertor.CsvToDataTable(csv);
+
+                Assert.Equal("", table.Rows[0]["Alias"]);
+                Assert.Equal("Rx \"A\"", table.Rows[1]["Name"]);
+            }
+            finally
+            {
+                System.IO.File.Delete(csv);
+            }
+        }
+
+        [Fact]
         public void LoopConditionEditorAddsRemovesAndSaves()
         {
             using (QSPRLoopConditionsConfigurator editor = new QSPRLoopConditionsConfigurator("Band,,Channel"))
