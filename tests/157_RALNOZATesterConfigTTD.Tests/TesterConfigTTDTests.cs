@@ -123,6 +123,28 @@ public class TesterConfigTTDTests
         Directory.Delete(dir, true);
     }
 
+    // A run asks for the configuration of the open tree: the file the tree names beside it (a name
+    // relative to the tree) is read, with no message.
+    [Fact]
+    public void ARunGetsTheConfigurationTheTreeNamesBesideIt()
+    {
+        string dir = NewFolder();
+        Write(dir, "station.xml", "", "StationID", "Bench7");
+        string tree = Path.Combine(dir, "bench.xtt");
+        File.WriteAllText(tree, "<SerializeComponents><theRootTest><RootProperties><ConfigFileName>station.xml</ConfigFileName></RootProperties></theRootTest></SerializeComponents>");
+        TesterConfigTTD plugin = new TesterConfigTTD();
+        ArrayList list = null;
+        List<string> dialogs = UserDialogs.Run(plugin, () =>
+        {
+            TTDPlugIn host = plugin;
+            host.XmlTreeName = tree;
+            list = host.GetConfiguration();
+        });
+        Assert.Empty(dialogs);
+        Assert.Equal("StationID=Bench7", Entries(list));
+        Directory.Delete(dir, true);
+    }
+
     // A configuration linked to another gets the linked file's entries, whose values win over its
     // own; its own entries stay.
     [Fact]
