@@ -483,8 +483,7 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
             
 
             String[] allKeys = GetKeys(section);
-            // Length-1 assumes exactly one of TEST_NAME and Result is present.
-            String[] parameterNames = new string[allKeys.Length - 1];
+            String[] parameterNames = new string[allKeys.Length];
             int resultIndex = 0;
 
             for (int counter = 0; counter < allKeys.Length; counter++)
@@ -496,6 +495,7 @@ namespace RALNOZA.QRCT.Technologies.MMI.Common
                 }
 
             }
+            Array.Resize(ref parameterNames, resultIndex);
 
             return parameterNames;
         }
