@@ -26,7 +26,7 @@ namespace RALNOZA.TestResultsLite
             if (dataGrid != null)
             {
                 DataGridLengthConverter conv = new DataGridLengthConverter();
-                for (int i = 0; i < dataGrid.Columns.Count; i++)
+                for (int i = 0; i < dataGrid.Columns.Count && i < columnSettings.Count; i++)
                 {
                     dataGrid.Columns[i].Width = (DataGridLength)conv.ConvertFromString(columnSettings[i].ColumnWidth);
                 }
