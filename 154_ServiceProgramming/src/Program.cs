@@ -407,7 +407,7 @@ namespace ServiceProgramming
                     // One comma-separated line is appended per device: IMEI, date and time,
                     // certificate thumbprint, then the id in hex. Earlier lines are kept because
                     // the writer is opened with append set to true.
-                    sw.WriteLine((imeiInfo.imei) + "," + DateTime.Now.ToString("yyyy-MM-dd") + "T" + DateTime.Now.ToString("hh:mm:ss") + "Z," + Device_Certificate_HashString + "," + ovk_hex);                  
+                    sw.WriteLine((imeiInfo.imei) + "," + DateTime.Now.ToString("yyyy-MM-dd") + "T" + DateTime.Now.ToString("HH:mm:ss") + "Z," + Device_Certificate_HashString + "," + ovk_hex);                  
                 }
 
                 //provision File is the the target file name.
@@ -549,7 +549,7 @@ namespace ServiceProgramming
                 //Write OVK and IMEI to the ovk log file
                 using (StreamWriter sw = new StreamWriter(ovk_log_filepath, true))
                 {
-                    sw.WriteLine((imeiInfo.imei) + "," + DateTime.Now.ToString("yyyy-MM-dd") + "T" + DateTime.Now.ToString("hh:mm:ss") + "Z," + Device_Certificate_HashString + "," + ovk_hex);
+                    sw.WriteLine((imeiInfo.imei) + "," + DateTime.Now.ToString("yyyy-MM-dd") + "T" + DateTime.Now.ToString("HH:mm:ss") + "Z," + Device_Certificate_HashString + "," + ovk_hex);
                 }
 
                 //provision File is the the target file name.
