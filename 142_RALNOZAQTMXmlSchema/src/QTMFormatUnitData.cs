@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Collections;                               // ArrayList simple lists, easy to add stuff, never knows how big it will get.
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.IO;
 
 using RALNOZA.TestDataConvertor;
@@ -1300,11 +1299,11 @@ namespace RALNOZA.QTMXmlSchema
 			}
 
 			double dblResult;
-			if (Double.TryParse(arrayParam.UpperLimit, NumberStyles.Float, CultureInfo.InvariantCulture, out dblResult) || Double.TryParse(arrayParam.UpperLimit, out dblResult))
+			if (Utility.TryParseDouble(arrayParam.UpperLimit, out dblResult))
 			{			
 				newRow["ArrayUpperLimit"] = dblResult;				
 			}			
-			if (Double.TryParse(arrayParam.LowerLimit, NumberStyles.Float, CultureInfo.InvariantCulture, out dblResult) || Double.TryParse(arrayParam.LowerLimit, out dblResult))
+			if (Utility.TryParseDouble(arrayParam.LowerLimit, out dblResult))
 			{
 				newRow["ArrayLowerLimit"] = dblResult;				
 			}
@@ -1325,7 +1324,7 @@ namespace RALNOZA.QTMXmlSchema
             // -9999 marks a limit that is missing or not numeric. TryParse sets the out value to 0
             // on failure, so the sentinel is assigned again in the else branch.
             double dblResult = -9999;
-            if (Double.TryParse(paramInfo.UpperLimit, NumberStyles.Float, CultureInfo.InvariantCulture, out dblResult) || Double.TryParse(paramInfo.UpperLimit, out dblResult))
+            if (Utility.TryParseDouble(paramInfo.UpperLimit, out dblResult))
             {
                 newRow["UpperLimit"] = dblResult;
             }
@@ -1334,7 +1333,7 @@ namespace RALNOZA.QTMXmlSchema
                 newRow["UpperLimit"] = -9999;
             }
             dblResult = -9999;
-			if (Double.TryParse(paramInfo.LowerLimit, NumberStyles.Float, CultureInfo.InvariantCulture, out dblResult) || Double.TryParse(paramInfo.LowerLimit, out dblResult))
+			if (Utility.TryParseDouble(paramInfo.LowerLimit, out dblResult))
 			{
 				newRow["LowerLimit"] = dblResult;				
 			}
@@ -1506,11 +1505,11 @@ namespace RALNOZA.QTMXmlSchema
 			double tempValue;
 			double? lowerLimit = null;
 			double? upperLimit = null;
-			if(Double.TryParse(parameter.LowerLimit, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) || Double.TryParse(parameter.LowerLimit, out tempValue))
+			if(Utility.TryParseDouble(parameter.LowerLimit, out tempValue))
 			{
 				lowerLimit = tempValue;
 			}
-			if(Double.TryParse(parameter.UpperLimit, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) || Double.TryParse(parameter.UpperLimit, out tempValue))
+			if(Utility.TryParseDouble(parameter.UpperLimit, out tempValue))
 			{
 				upperLimit = tempValue;
 			}

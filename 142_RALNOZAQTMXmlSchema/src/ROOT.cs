@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
 using System.Xml;
-using System.Globalization;
 
 namespace RALNOZA.QTMXmlSchema
 {
@@ -170,7 +169,7 @@ namespace RALNOZA.QTMXmlSchema
                                 // separator is read on every machine, then the current culture,
                                 // which the writer uses; a non-numeric value stops the whole
                                 // conversion.
-                                if(double.TryParse(paramResult.V, NumberStyles.Float, CultureInfo.InvariantCulture, out paramResultValue) || double.TryParse(paramResult.V, out paramResultValue))
+                                if(Utility.TryParseDouble(paramResult.V, out paramResultValue))
                                     qtmFormatUnitData.AddParamToCurrentTest(paramResult.N, paramResult.UOM, paramResultValue, paramResult.UL, paramResult.LL);
                                 else
                                     throw new Exception("Parameter " + paramResult.N + " has an value which is not of type double ");
@@ -191,7 +190,7 @@ namespace RALNOZA.QTMXmlSchema
                                         // Read as the parameter value above; double.Parse throws on
                                         // a non-numeric value, with no parameter name in the message.
                                         double arrayValue;
-                                        if (!double.TryParse(paramArrayResult.V, NumberStyles.Float, CultureInfo.InvariantCulture, out arrayValue))
+                                        if (!Utility.TryParseDouble(paramArrayResult.V, out arrayValue))
                                             arrayValue = double.Parse(paramArrayResult.V);
                                         qtmFormatUnitData.AddArrayItemToCurrParam(paramArrayResult.N, paramArrayResult.I, paramArrayResult.CI, arrayValue, paramArrayResult.UL, paramArrayResult.LL);
                                     }

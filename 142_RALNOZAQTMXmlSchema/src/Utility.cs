@@ -38,5 +38,14 @@ namespace RALNOZA.QTMXmlSchema
             }
         }
 
+        /// <summary>
+        /// Reads a number written with a dot, or with this machine's own decimal separator, as a
+        /// log written here with the current culture holds it.
+        /// </summary>
+        public static bool TryParseDouble(string text, out double value)
+        {
+            return Double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) || Double.TryParse(text, out value);
+        }
+
     }
 }
