@@ -229,11 +229,7 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
 
         private void DumpSheet(Excel.Worksheet targetSheet) {
             this.chartObjects = ((Excel._Worksheet)targetSheet).ChartObjects(System.Reflection.Missing.Value); 
-            var sheetCharts = new List<Excel.ChartObject>();
-            foreach (Excel.ChartObject sheetChart in chartObjects) {
-                sheetCharts.Add(sheetChart);
-            }
-            foreach (Excel.ChartObject chartObject in sheetCharts) {
+            foreach (Excel.ChartObject chartObject in chartObjects.Cast<Excel.ChartObject>().ToList()) {
                 DumpChart(chartObject);
             }
         }
@@ -371,11 +367,7 @@ namespace RALNOZA.PritaLio.FormatDescriptorDataStructures
                         if (chartObjects.Count > 0 && !FD.GroupCharts) {
                             toAdd = new Slide(toReturn.ChartsPerSlide);
                         }
-                        var sheetCharts = new List<Excel.ChartObject>();
-                        foreach (Excel.ChartObject sheetChart in chartObjects) {
-                            sheetCharts.Add(sheetChart);
-                        }
-                        foreach (Excel.ChartObject chartObject in sheetCharts) {
+                        foreach (Excel.ChartObject chartObject in chartObjects.Cast<Excel.ChartObject>().ToList()) {
                             chartcount++;
                             ChartTitle chartTitle = null;
                             if (chartObject.Chart.HasTitle) {
