@@ -1239,8 +1239,12 @@ namespace RALNOZA.TestResultsLite
         {
             DataRow newRow;
 
-            // tTesterConfig is created by ClearGrid through InitGrid. Before the first clear it is
-            // null and this throws.
+            // tTesterConfig is created by ClearGrid through InitGrid. If the first clear has not
+            // run yet, it is created here.
+            if (tTesterConfig == null)
+            {
+                InitGrid();
+            }
             foreach (TesterConfigurationInfo element in list)
             {
                 newRow = tTesterConfig.NewRow();
