@@ -1292,8 +1292,8 @@ namespace ToneWizard
                                                                  bwSegment[(int)BW.Bw80Index][2],
                                                                  bwSegment[(int)BW.Bw80Index][3]});
                     // Runs InitTp on segment 2 so its userEntries takes the 13+13 count; the
-                    // layout passed is that of the current segment.
-                    InitTp(ruHolder[curPhyIndex].ruInfo[curBwIndex].userIndex, 2u);
+                    // layout passed is segment 2's own.
+                    InitTp(ruHolder[curPhyIndex].ruInfo[2].userIndex, 2u);
                     break;
                 }
                 case (int)BW.Bw160Index:
@@ -1308,8 +1308,8 @@ namespace ToneWizard
                                                                  bwSegment[(int)BW.Bw160Index][6],
                                                                  bwSegment[(int)BW.Bw160Index][7]});
                     // Same for both centre segments at 160 MHz.
-                    InitTp(ruHolder[curPhyIndex].ruInfo[curBwIndex].userIndex, 2u);
-                    InitTp(ruHolder[curPhyIndex].ruInfo[curBwIndex].userIndex, 6u);
+                    InitTp(ruHolder[curPhyIndex].ruInfo[2].userIndex, 2u);
+                    InitTp(ruHolder[curPhyIndex].ruInfo[6].userIndex, 6u);
                     break;
                 }
             }

@@ -101,6 +101,20 @@ namespace ToneWizard.Tests
             }
         }
 
+        // At 80 MHz segment 2 carries the 13+13 column: its count follows its own layout (0: 9
+        // users and 13+13), not segment 0's (code 24: 3 users).
+        [Fact]
+        public void An80MHzPlansCentreSegmentCountsItsOwnLayoutsUsers()
+        {
+            string file = Path.Combine(dir, "plan80.xml");
+            File.WriteAllText(file, "<toneplan Version='200'><Phy Bandwidth='80' PhyNum='0'><USER_DATA0 userEntries='3' userIndex='24'/></Phy></toneplan>");
+
+            AnswerFileDialog(file);
+            Get<Button>("buttonLoadFile").PerformClick();
+
+            Assert.Contains(":bndwth=3:indx=17,0,0,0,0,0,0,0:rus=3,10,10,10,0,", Summary());
+        }
+
         [Fact]
         public void LoadTurnsFileValuesIntoTheTargetEncoding()
         {
