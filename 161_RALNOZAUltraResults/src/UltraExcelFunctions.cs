@@ -387,10 +387,9 @@ namespace RALNOZA.UltraResults
                         #region Highlight Cells
                         if (UltraResults.DataLoggingConfig.EnableExcelCellColoring)
                         {
-                            // The highlighting runs on a thread-pool thread against the same COM
-                            // objects, while this method goes on to save and return without
-                            // waiting for it.
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(XMLMelvaTo.ExcelFunctions.HighlightRowsInLongView), new XMLMelvaTo.ExcelFunctions.HighlightDataLong
+                            // The highlighting runs on this thread against the same COM
+                            // objects and finishes before this method goes on to save.
+                            XMLMelvaTo.ExcelFunctions.HighlightRowsInLongView(new XMLMelvaTo.ExcelFunctions.HighlightDataLong
                                 { DataStartRow = configWriteRow + 1, ValueCol = dataWriteCol, InputSheet = Sh, oExcel = oExcel });
 
                             oExcel.ActiveWorkbook.Save();
