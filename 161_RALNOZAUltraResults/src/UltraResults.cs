@@ -1068,7 +1068,7 @@ namespace RALNOZA.UltraResults
                     {
                         DataView view = tableGrid.DefaultView;
                         bool distinct = true;
-                        DataTable uniqueSN = view.ToTable(distinct, "UUT_SN");
+                        DataTable uniqueSN = tableGrid.Columns.Contains("UUT_SN") ? view.ToTable(distinct, "UUT_SN") : new DataTable();
 
                         if (uniqueSN.Rows.Count > 0)
                         {
@@ -1187,11 +1187,20 @@ namespace RALNOZA.UltraResults
             return fileName;
         }
 
+        private delegate void SaveDataToExcelDelegate();
         /// <summary>
         /// Export data separately for each serial number
         /// </summary>
         private void SaveDataToExcel()
         {
+            // Raise data to main thread
+            if (this.InvokeRequired)
+            {
+                SaveDataToExcelDelegate saveDataToExcelDelegate = new SaveDataToExcelDelegate(SaveDataToExcel);
+                Invoke(saveDataToExcelDelegate);
+                return;
+            }
+
             TraceWriter.WriteLine("SaveDataToExcel : Saving Excel File");
 
             // Skipped entirely when ViewType is NoExcelLogging. Unlike the XML save, every row of
@@ -1202,7 +1211,7 @@ namespace RALNOZA.UltraResults
                 {
                     DataView view = tableGrid.DefaultView;
                     bool distinct = true;
-                    DataTable uniqueSN = view.ToTable(distinct, "UUT_SN");
+                    DataTable uniqueSN = tableGrid.Columns.Contains("UUT_SN") ? view.ToTable(distinct, "UUT_SN") : new DataTable();
 
                     if (uniqueSN.Rows.Count > 0)
                     {
