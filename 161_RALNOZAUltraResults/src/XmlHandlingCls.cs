@@ -261,7 +261,7 @@ namespace RALNOZA.UltraResults
 		public void SaveAndRestart(string FileName)
 		{
 			xmlMainDoc.Save(FileName);
-			xmlMainDoc.RemoveChild(xmlMainDoc.ChildNodes[2]);
+			Restart();
 		}
 		public void Restart()
 		{
