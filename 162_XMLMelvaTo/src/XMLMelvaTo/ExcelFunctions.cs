@@ -92,8 +92,8 @@ namespace XMLMelvaTo
 
             try
             {
-                // If the workbook cannot be opened, nothing is imported, but the method still
-                // returns true.
+                // If the workbook cannot be opened, nothing is imported and the method returns
+                // false.
                 if (ExcelFunctions.OpenExcelWithWorkBook(ref oExcel, WorkBookName, out theWorkBook))
                 {
                     sh = (Excel.Worksheet)(theWorkBook.Sheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing));
@@ -113,6 +113,8 @@ namespace XMLMelvaTo
                     theNewMap.Name = sh.Name;
                     oExcel.ActiveWorkbook.Save();
                 }
+                else
+                    return false;
 
             }
 
@@ -132,7 +134,8 @@ namespace XMLMelvaTo
 
             try
             {
-                ExcelFunctions.OpenExcelWithXmlData(SheetName, WorkBookName, XmlFileName, ref oExcel, ref theWorkBook, ref sh);
+                if (!ExcelFunctions.OpenExcelWithXmlData(SheetName, WorkBookName, XmlFileName, ref oExcel, ref theWorkBook, ref sh))
+                    return false;
 
             }
 
@@ -152,7 +155,8 @@ namespace XMLMelvaTo
 
             try
             {
-                OpenExcelWithXmlData(SheetName, WorkBookName, XmlFileName, ref xlApp, ref theWorkbook, ref Sheet);
+                if (!OpenExcelWithXmlData(SheetName, WorkBookName, XmlFileName, ref xlApp, ref theWorkbook, ref Sheet))
+                    return false;
 
                 ExcelFunctions.HighlightDataLong highLightData;
                 highLightData.DataStartRow = 6;
@@ -163,11 +167,11 @@ namespace XMLMelvaTo
                 highLightData.ValueCol = NumResultCol;
                 highLightData.InputSheet = Sheet;
                 highLightData.oExcel = xlApp;
-                // Highlighting runs on a thread-pool thread, so the Save call below can run before
-                // any formatting is applied. The worker saves again when it finishes, and
-                // OnHighlightingDone marks the end.
-                ThreadPool.QueueUserWorkItem(new WaitCallback(ExcelFunctions.HighlightRowsInLongView), highLightData);
+                // The workbook is saved before highlighting is queued on a thread-pool thread, so
+                // the saved copy holds no formatting yet. The worker saves again when it finishes,
+                // and OnHighlightingDone marks the end.
                 xlApp.ActiveWorkbook.Save();
+                ThreadPool.QueueUserWorkItem(new WaitCallback(ExcelFunctions.HighlightRowsInLongView), highLightData);
             }
             catch (Exception err)
             {
@@ -517,10 +521,13 @@ namespace XMLMelvaTo
                 highLightData.oExcel = oExcel;
                 highLightData.defProperty = defCellProperty;
 
-                // Without charts, highlighting is queued and this method returns before the
-                // formatting is done.
+                // Without charts, the workbook is saved and highlighting is queued, so this method
+                // returns before the formatting is done; the worker saves again when it finishes.
                 if (!IncludeCharts)
+                {
+                    oWB.Save();
                     ThreadPool.QueueUserWorkItem(new WaitCallback(ExcelFunctions.HighlightRowsInWideView), highLightData);
+                }
                 else
                 {
                      HighlightRowsInWideView(highLightData);
@@ -528,8 +535,8 @@ namespace XMLMelvaTo
                      oExcel.Visible = false;
                      oExcel.Visible = true;
                      oExcel.UserControl = true;
+                     oWB.Save();
                 }
-                oWB.Save();
 
                 return true;
 
