@@ -52,6 +52,22 @@ namespace XMLMelvaTo.Tests
             Assert.Equal(new[] { 10.0, 15.0, -1.0, 1.0 }, new[] { limits[0, 0], limits[1, 0], limits[0, 2], limits[1, 2] });
         }
 
+        // The limits hold 250 parameters; a column past them has none, and the report goes on.
+        [Fact]
+        public void AReportWithMoreThan250ParametersKeepsEveryColumn()
+        {
+            DataSet set = Measurements();
+            for (int i = 0; i < 250; i++)
+                Add(set.Tables[0], 3, "SN3", "Sweep", "P" + i, 0, i, 1000, null, "");
+            double[,] limits;
+            int firstParamColumn;
+
+            DataTable table = FormatFunctions.FormatInXml(set, FormatFunctions.FormatOptions.Expanded, out limits, out firstParamColumn);
+
+            Assert.Equal(1 + 3 + 250, table.Columns.Count);
+            Assert.Equal("249", table.Rows[2]["Sweep,P249"]);
+        }
+
         [Fact]
         public void OnlyParamViewKeepsARowASessionAndLoopCondition()
         {

@@ -290,8 +290,11 @@ namespace XMLMelvaTo
                     catch
                     {
                         // A null limit, or a wrong type, gives the wide defaults -99999 and 99999.
-                        LimitsArray[0, dt.Columns[ColName].Ordinal - FirstParamCol] = -99999;
-                        LimitsArray[1, dt.Columns[ColName].Ordinal - FirstParamCol] = 99999;
+                        if (dt.Columns[ColName].Ordinal - FirstParamCol < LimitsArray.GetLength(1))
+                        {
+                            LimitsArray[0, dt.Columns[ColName].Ordinal - FirstParamCol] = -99999;
+                            LimitsArray[1, dt.Columns[ColName].Ordinal - FirstParamCol] = 99999;
+                        }
                     }
                 }
 
@@ -586,8 +589,11 @@ namespace XMLMelvaTo
                     }
                     catch
                     {
-                        LimitsArray[0, dt.Columns[ColName].Ordinal - FirstParamCol] = -99999;
-                        LimitsArray[1, dt.Columns[ColName].Ordinal - FirstParamCol] = 99999;
+                        if (dt.Columns[ColName].Ordinal - FirstParamCol < LimitsArray.GetLength(1))
+                        {
+                            LimitsArray[0, dt.Columns[ColName].Ordinal - FirstParamCol] = -99999;
+                            LimitsArray[1, dt.Columns[ColName].Ordinal - FirstParamCol] = 99999;
+                        }
                     }
                 }
 
