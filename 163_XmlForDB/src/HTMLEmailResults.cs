@@ -210,7 +210,7 @@ namespace XmlForDB
                             // Links the header to the "_1" main log, e.g. "Run_3.xml" becomes
                             // "Run_1.xml"; a main name with no underscore makes Substring throw.
                             string logFileRoot = mainFileName.Substring(0, mainFileName.LastIndexOf("_")) + "_1.xml";
-                            string destinationFileForMainLog = GetRemoteFileName(logFileRoot, _logCopyPath, _xmlFilePath);
+                            string destinationFileForMainLog = _copyLogs ? GetRemoteFileName(logFileRoot, _logCopyPath, _xmlFilePath) : logFileRoot;
 
                             string destinationHTMLFileName = CreateHTMLFileFromXMLUsingStyleSheet(logFile, logData, destinationFileForMainLog);
                             if (!_copyLogs)

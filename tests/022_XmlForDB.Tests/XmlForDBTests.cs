@@ -53,13 +53,16 @@ namespace XmlForDB.Tests
             Assert.Contains(">Done; Pass<", xml);
         }
 
-        [Fact]
-        public void TheResultsPageIsRenderedWithItsHeaderFromTheLog()
+        // Copied pages are linked by their path from the TestCaseLogs folder on; a page that is
+        // not copied may sit in any folder.
+        [Theory]
+        [InlineData("TestCaseLogs")]
+        [InlineData("Logs")]
+        public void TheResultsPageIsRenderedWithItsHeaderFromTheLog(string logFolder)
         {
             string folder = NewFolder();
-            // The pages are linked by their path from the TestCaseLogs folder on.
-            Directory.CreateDirectory(Path.Combine(folder, "TestCaseLogs"));
-            string log = Path.Combine(folder, "TestCaseLogs", "Run_1.xml");
+            Directory.CreateDirectory(Path.Combine(folder, logFolder));
+            string log = Path.Combine(folder, logFolder, "Run_1.xml");
             File.WriteAllText(log, "<Run><Test Name=\"Tx__Power_ _Low\"/></Run>");
             string styleSheet = Path.Combine(folder, "log.xsl");
             File.WriteAllText(styleSheet,
@@ -72,7 +75,7 @@ namespace XmlForDB.Tests
 
             results.CopyAndEmailTestPlanResults(data, false);
 
-            string html = File.ReadAllText(Path.Combine(folder, "TestCaseLogs", "Run_1.html"));
+            string html = File.ReadAllText(Path.Combine(folder, logFolder, "Run_1.html"));
             Assert.Contains("<H2>Plan:Plan A</H2>", html);
             Assert.Contains("<TD>Total</TD><TD>10</TD>", html);
             Assert.Contains("Tx:Power | Low", html);
