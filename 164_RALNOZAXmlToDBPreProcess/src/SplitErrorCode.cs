@@ -23,9 +23,8 @@ namespace RALNOZA.XmlToDBPreProcess
             }
 
             string mainErrorCode = qtmXml.ConfigInfo.ERROR_CODE;
-            // Throws when the code is shorter than four characters; exactly four gives an empty
-            // sub code.
-            string errorCode = mainErrorCode.Substring(ERRORCODE_LENGTH);
+            // A code of four characters or fewer gives an empty sub code.
+            string errorCode = mainErrorCode.Length > ERRORCODE_LENGTH ? mainErrorCode.Substring(ERRORCODE_LENGTH) : string.Empty;
 
             ROOTConfigInfo[] configInfo = qtmXml.ConfigInfo.Information;
             // One slot for the main code, plus one more when a sub code exists, appended after any
@@ -36,7 +35,7 @@ namespace RALNOZA.XmlToDBPreProcess
 
             ROOTConfigInfo mainErrorCodeConfigInfo = new ROOTConfigInfo();
             mainErrorCodeConfigInfo.Key = MAIN_ERRORCODE;
-            mainErrorCodeConfigInfo.Value = mainErrorCode.Substring(0, ERRORCODE_LENGTH);
+            mainErrorCodeConfigInfo.Value = mainErrorCode.Substring(0, Math.Min(ERRORCODE_LENGTH, mainErrorCode.Length));
 
             if (configInfo != null)
             {

@@ -43,6 +43,7 @@ namespace XmlToDBPreProcess.Tests
 
         [Theory]
         [InlineData("AB12", "", "MainErr__AB12_ _", 1)]  // no sub code and no title before it
+        [InlineData("E7", "", "MainErr__E7_ _", 1)]      // shorter than four characters: all of it is the main code
         [InlineData("", "T1", "T1", 0)]                 // no error code: record left as it was
         public void SplitErrorCodeEdges(string errorCode, string runTitle, string expectedTitle, int entries)
         {
