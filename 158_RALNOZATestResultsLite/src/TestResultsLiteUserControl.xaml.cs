@@ -913,10 +913,9 @@ namespace RALNOZA.TestResultsLite
             {
                 try
                 {
-                    // This takes the distinct values of UUT_SN, so the table must have a UUT_SN
-                    // column. When unit-ID columns replace it, ToTable throws and the export
-                    // reports the error in a message box.
-                    DataTable individualSNs = tableGrid.DefaultView.ToTable(true, "UUT_SN");
+                    // This takes the distinct values of UUT_SN. When unit-ID columns replace it,
+                    // the whole table is exported under the unit's name.
+                    DataTable individualSNs = tableGrid.Columns.Contains("UUT_SN") ? tableGrid.DefaultView.ToTable(true, "UUT_SN") : new DataTable();
                     if (individualSNs.Rows.Count > 0)
                     {
                         foreach (DataRow drUUT in individualSNs.Rows)
