@@ -2035,16 +2035,13 @@ namespace MelvaTo
 				tmpDataHighlight.InputSheet = oSheet;
 				tmpDataHighlight.oExcel = oExcel;
 				tmpDataHighlight.defProperty = defProperty;
-				// Without charts, highlighting runs on a thread-pool thread and this method
-				// returns without waiting, so the save below can run while formats are still being
-				// added. With charts, highlighting finishes before any chart reads the sheet.
+				// Highlighting runs on this thread and finishes before the save below. With
+				// charts, it also finishes before any chart reads the sheet.
 				if(!IncludeCharts)
 				{
 					if (DoHiglight)
 					{
-						// The pool thread shares the same COM objects as this thread, so its
-						// progress depends on Excel serving both callers.
-						System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ExcelFunctions.HighlightRowsInWideView),tmpDataHighlight);
+						ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
 					}
 				}
 				else
@@ -2221,7 +2218,7 @@ namespace MelvaTo
                 {
                     if (DoHiglight)
                     {
-                        System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ExcelFunctions.HighlightRowsInWideView), tmpDataHighlight);
+                        ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
                     }
                 }
                 else
