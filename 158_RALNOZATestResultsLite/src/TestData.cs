@@ -338,6 +338,8 @@ namespace RALNOZA.TestResultsLite
 					  }
 					  catch { }
 				  }
+				  // The table has no UUT_SN column here; the unit is named by its unit-ID pairs.
+				  return nameValuePairs;
 			  }
 			  else
 			  {

@@ -143,9 +143,16 @@ namespace UltraResultsTests
             }
         }
 
-        [Fact]
-        public void AtUnitEndTheUnitsResultsAreWrittenAsXml()
+        // A station that names its units by configuration entries (PartOfUnitID) has no UUT_SN
+        // column in the grid; the unit is written all the same.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AtUnitEndTheUnitsResultsAreWrittenAsXml(bool lotIsPartOfUnitId)
         {
+            ArrayList config = new ArrayList();
+            if (lotIsPartOfUnitId)
+                config.Add(new TesterConfigurationInfo("Lot", "7") { PartOfUnitID = true });
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             using (Form form = new Form())
             {
@@ -155,7 +162,7 @@ namespace UltraResultsTests
                 RALNOZA.UltraResults.UltraResults.DataLoggingConfig.WriteXml = true;
                 RALNOZA.UltraResults.UltraResults.DataLoggingConfig.XmlPath = folder;
                 results.OnMsg(new ArrayList {
-                    Message(TestMsgType.OnUnitStart, "SN7", TestResult.Passed, new PhoneStart { configInfo = new ArrayList() }),
+                    Message(TestMsgType.OnUnitStart, "SN7", TestResult.Passed, new PhoneStart { configInfo = config }),
                     Message(TestMsgType.OnTestResult, "Rx", TestResult.Passed, new ArrayList { Param("Rssi", "-70", "-90", "-60") }) });
                 UltraGrid grid = Find<UltraGrid>(results);
                 for (int i = 0; i < 100 && grid.Rows.Count < 1; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
