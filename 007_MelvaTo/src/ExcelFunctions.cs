@@ -2035,21 +2035,14 @@ namespace MelvaTo
 				tmpDataHighlight.InputSheet = oSheet;
 				tmpDataHighlight.oExcel = oExcel;
 				tmpDataHighlight.defProperty = defProperty;
-				// Highlighting runs on this thread and finishes before the save below. With
-				// charts, it also finishes before any chart reads the sheet.
-				if(!IncludeCharts)
+				// Highlighting runs on this thread and finishes before any chart reads the sheet
+				// and before the save below.
+				if (DoHiglight)
 				{
-					if (DoHiglight)
-					{
-						ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
-					}
+					ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
 				}
-				else
+				if(IncludeCharts)
 				{
-					if (DoHiglight)
-					{
-						ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
-					}
 					StartChart(oWB,oSheet);
 				}
 
@@ -2214,20 +2207,12 @@ namespace MelvaTo
                 tmpDataHighlight.InputSheet = oSheet;
                 tmpDataHighlight.oExcel = oExcel;
                 tmpDataHighlight.defProperty = defProperty;
-                if (!IncludeCharts)
+                if (DoHiglight)
                 {
-                    if (DoHiglight)
-                    {
-                        ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
-                    }
+                    ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
                 }
-                else
+                if (IncludeCharts)
                 {
-                    if (DoHiglight)
-                    {
-                        ExcelFunctions.HighlightRowsInWideView(tmpDataHighlight);
-                    }
-
                     StartChart(oWB, oSheet);
                 }
 
