@@ -55,110 +55,110 @@ namespace XtremeReportControl {
 
         public int m_dwCookie;
 
-        public void ValueChanging(ReportRow a, ReportColumn b, ReportRecordItem c, ref object d, ref bool e) {
+        public void ValueChanging(ReportRow row, ReportColumn column, ReportRecordItem item, ref object newValue, ref bool cancel) {
             // Copying the field to a local before the null test means another thread clearing the
             // field between the test and the call cannot cause a NullReferenceException. Every
             // method below follows the same pattern.
             _DReportControlEvents_ValueChangingEventHandler handler = this.m_ValueChangingDelegate;
             if ((handler != null)) {
-                // d and e are passed by reference, so whatever the handler writes goes back to the
+                // newValue and cancel are passed by reference, so whatever the handler writes goes back to the
                 // control. If several handlers are combined into one delegate, each sees the value
                 // left by the one before it, and the last write wins.
-                handler(a, b, c, ref d, ref e);
+                handler(row, column, item, ref newValue, ref cancel);
             }
         }
 
-        public void BeforePaste(ReportRecord a, ref object b) {
+        public void BeforePaste(ReportRecord record, ref object cancelOperation) {
             _DReportControlEvents_BeforePasteEventHandler handler = this.m_BeforePasteDelegate;
             if ((handler != null)) {
-                // b is passed by reference, so a handler can replace the object the control
+                // cancelOperation is passed by reference, so a handler can replace the object the control
                 // pastes.
-                handler(a, ref b);
+                handler(record, ref cancelOperation);
             }
         }
 
-        public void BeforePasteFromText(ReportRecord a, string b, ref object c) {
+        public void BeforePasteFromText(ReportRecord record, string strText, ref object cancelOperation) {
             _DReportControlEvents_BeforePasteFromTextEventHandler handler = this.m_BeforePasteFromTextDelegate;
             if ((handler != null)) {
-                handler(a, b, ref c);
+                handler(record, strText, ref cancelOperation);
             }
         }
 
-        public void BeforeCopyToText(ReportRecord a, ref string b, ref object c) {
+        public void BeforeCopyToText(ReportRecord record, ref string strText, ref object cancelOperation) {
             _DReportControlEvents_BeforeCopyToTextEventHandler handler = this.m_BeforeCopyToTextDelegate;
             if ((handler != null)) {
-                // Both b and c are passed by reference, so a handler can change the text and the
+                // Both strText and cancelOperation are passed by reference, so a handler can change the text and the
                 // object that the control receives back.
-                handler(a, ref b, ref c);
+                handler(record, ref strText, ref cancelOperation);
             }
         }
 
-        public void RequestEdit(ReportRow a, ReportColumn b, ReportRecordItem c, ref bool d) {
+        public void RequestEdit(ReportRow row, ReportColumn column, ReportRecordItem item, ref bool cancel) {
             _DReportControlEvents_RequestEditEventHandler handler = this.m_RequestEditDelegate;
             if ((handler != null)) {
-                // d is passed by reference, so the handler's value of d is what the control sees
+                // cancel is passed by reference, so the handler's value of cancel is what the control sees
                 // after this call.
-                handler(a, b, c, ref d);
+                handler(row, column, item, ref cancel);
             }
         }
 
-        public void RowExpanded(ReportRow a) {
+        public void RowExpanded(ReportRow row) {
             _DReportControlEvents_RowExpandedEventHandler handler = this.m_RowExpandedDelegate;
             if ((handler != null)) {
-                handler(a);
+                handler(row);
             }
         }
 
-        public void MeasureRow(ReportRow a, int b, int c, ref int d) {
+        public void MeasureRow(ReportRow row, int hDC, int width, ref int height) {
             _DReportControlEvents_MeasureRowEventHandler handler = this.m_MeasureRowDelegate;
             if ((handler != null)) {
-                // d is passed by reference. A value the handler writes there is returned to the
+                // height is passed by reference. A value the handler writes there is returned to the
                 // control, and with no handler it keeps the value the control passed in.
-                handler(a, b, c, ref d);
+                handler(row, hDC, width, ref height);
             }
         }
 
-        public void DrawItem(ReportRow a, ReportColumn b, ReportRecordItem c, int d, int e, int f, int g, int h, ref bool i) {
+        public void DrawItem(ReportRow row, ReportColumn column, ReportRecordItem item, int hDC, int left, int top, int right, int bottom, ref bool doDefault) {
             _DReportControlEvents_DrawItemEventHandler handler = this.m_DrawItemDelegate;
             if ((handler != null)) {
-                // i is the only argument the handler can send back to the control. The other
+                // doDefault is the only argument the handler can send back to the control. The other
                 // arguments are passed by value, so changes to them stay local.
-                handler(a, b, c, d, e, f, g, h, ref i);
+                handler(row, column, item, hDC, left, top, right, bottom, ref doDefault);
             }
         }
 
-        public void MouseUp(short a, short b, int c, int d) {
+        public void MouseUp(short button, short shift, int x, int y) {
             _DReportControlEvents_MouseUpEventHandler handler = this.m_MouseUpDelegate;
             if ((handler != null)) {
-                handler(a, b, c, d);
+                handler(button, shift, x, y);
             }
         }
 
-        public void MouseDown(short a, short b, int c, int d) {
+        public void MouseDown(short button, short shift, int x, int y) {
             _DReportControlEvents_MouseDownEventHandler handler = this.m_MouseDownDelegate;
             if ((handler != null)) {
-                handler(a, b, c, d);
+                handler(button, shift, x, y);
             }
         }
 
-        public void MouseMove(short a, short b, int c, int d) {
+        public void MouseMove(short button, short shift, int x, int y) {
             _DReportControlEvents_MouseMoveEventHandler handler = this.m_MouseMoveDelegate;
             if ((handler != null)) {
-                handler(a, b, c, d);
+                handler(button, shift, x, y);
             }
         }
 
-        public void InplaceButtonDown(ReportInplaceButton a) {
+        public void InplaceButtonDown(ReportInplaceButton button) {
             _DReportControlEvents_InplaceButtonDownEventHandler handler = this.m_InplaceButtonDownDelegate;
             if ((handler != null)) {
-                handler(a);
+                handler(button);
             }
         }
 
-        public void ValueChanged(ReportRow a, ReportColumn b, ReportRecordItem c) {
+        public void ValueChanged(ReportRow row, ReportColumn column, ReportRecordItem item) {
             _DReportControlEvents_ValueChangedEventHandler handler = this.m_ValueChangedDelegate;
             if ((handler != null)) {
-                handler(a, b, c);
+                handler(row, column, item);
             }
         }
 
@@ -176,33 +176,33 @@ namespace XtremeReportControl {
             }
         }
 
-        public void BeforeDrawRow(ReportRow a, ReportRecordItem b, ReportRecordItemMetrics c) {
+        public void BeforeDrawRow(ReportRow row, ReportRecordItem item, ReportRecordItemMetrics metrics) {
             _DReportControlEvents_BeforeDrawRowEventHandler handler = this.m_BeforeDrawRowDelegate;
             if ((handler != null)) {
-                handler(a, b, c);
+                handler(row, item, metrics);
             }
         }
 
-        public void ItemCheck(ReportRow a, ReportRecordItem b) {
+        public void ItemCheck(ReportRow row, ReportRecordItem item) {
             _DReportControlEvents_ItemCheckEventHandler handler = this.m_ItemCheckDelegate;
             if ((handler != null)) {
-                handler(a, b);
+                handler(row, item);
             }
         }
 
-        public void KeyUp(ref short a, short b) {
+        public void KeyUp(ref short keyCode, short shift) {
             _DReportControlEvents_KeyUpEventHandler handler = this.m_KeyUpDelegate;
             if ((handler != null)) {
-                // a is passed by reference, so a handler may replace it and the control receives
+                // keyCode is passed by reference, so a handler may replace it and the control receives
                 // the new value. KeyDown behaves the same way.
-                handler(ref a, b);
+                handler(ref keyCode, shift);
             }
         }
 
-        public void KeyDown(ref short a, short b) {
+        public void KeyDown(ref short keyCode, short shift) {
             _DReportControlEvents_KeyDownEventHandler handler = this.m_KeyDownDelegate;
             if ((handler != null)) {
-                handler(ref a, b);
+                handler(ref keyCode, shift);
             }
         }
 
@@ -213,24 +213,24 @@ namespace XtremeReportControl {
             }
         }
 
-        public void RowDblClick(ReportRow a, ReportRecordItem b) {
+        public void RowDblClick(ReportRow row, ReportRecordItem item) {
             _DReportControlEvents_RowDblClickEventHandler handler = this.m_RowDblClickDelegate;
             if ((handler != null)) {
-                handler(a, b);
+                handler(row, item);
             }
         }
 
-        public void RowRClick(ReportRow a, ReportRecordItem b) {
+        public void RowRClick(ReportRow row, ReportRecordItem item) {
             _DReportControlEvents_RowRClickEventHandler handler = this.m_RowRClickDelegate;
             if ((handler != null)) {
-                handler(a, b);
+                handler(row, item);
             }
         }
 
-        public void ColumnClick(ReportColumn a) {
+        public void ColumnClick(ReportColumn column) {
             _DReportControlEvents_ColumnClickEventHandler handler = this.m_ColumnClickDelegate;
             if ((handler != null)) {
-                handler(a);
+                handler(column);
             }
         }
 
