@@ -29,19 +29,19 @@ namespace COMKERNELLib
         /// <summary>
         /// Engine reports a finished test: its name and integer result.
         /// </summary>
-        public void TestDone(string a, int b)
+        public void TestDone(string testName, int testResult)
         {
             if (m_TestDoneDelegate != null)
             {
-                m_TestDoneDelegate(a, b);
+                m_TestDoneDelegate(testName, testResult);
             }
         }
 
-        public void OnTextOut(string a, string b, int c)
+        public void OnTextOut(string windowCaption, string logText, int noEndOfLine)
         {
             if (m_OnTextOutDelegate != null)
             {
-                m_OnTextOutDelegate(a, b, c);
+                m_OnTextOutDelegate(windowCaption, logText, noEndOfLine);
             }
         }
     }
