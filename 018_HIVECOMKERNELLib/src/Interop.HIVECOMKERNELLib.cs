@@ -239,15 +239,15 @@ namespace HIVECOMKERNELLib {
             }
         }
         
-        public void OnPrintMsg(string sender, string message, string level, string details) {
+        public void OnPrintMsg(string windowCaption, string sTime, string filter, string logText) {
             if ((this.m_OnPrintMsgDelegate != null)) {
-                m_OnPrintMsgDelegate(sender, message, level, details);
+                m_OnPrintMsgDelegate(windowCaption, sTime, filter, logText);
             }
         }
         
-        public void OnTPLWindowMsg(int messageType, string text1, string text2, string text3, string text4, string text5) {
+        public void OnTPLWindowMsg(int msgID, string windowCaption, string param1, string param2, string param3, string param4) {
             if ((this.m_OnTPLWindowMsgDelegate != null)) {
-                m_OnTPLWindowMsgDelegate(messageType, text1, text2, text3, text4, text5);
+                m_OnTPLWindowMsgDelegate(msgID, windowCaption, param1, param2, param3, param4);
             }
         }
         
@@ -257,9 +257,9 @@ namespace HIVECOMKERNELLib {
             }
         }
         
-        public void SetSUITETestParamDetails(int index, int paramType, string name, string value, string text1, string text2, string text3) {
+        public void SetSUITETestParamDetails(int dataInfo, int id, string paramName, string value, string units, string minLimit, string maxLimit) {
             if ((this.m_SetSUITETestParamDetailsDelegate != null)) {
-                m_SetSUITETestParamDetailsDelegate(index, paramType, name, value, text1, text2, text3);
+                m_SetSUITETestParamDetailsDelegate(dataInfo, id, paramName, value, units, minLimit, maxLimit);
             }
         }
         
