@@ -11,8 +11,7 @@ namespace RALNOZA.QMSCT
             // match once.
             string pattern = string.Format(@"(^[^{0}]*(?=[{0}]))|((?<=[{0}])[^{0}]*)|(^[^{0}]*)", Delimiters);
             Regex regEx = new Regex(pattern);
-            MatchCollection matches = regEx.Matches(Text);
-            return matches;
+            return regEx.Matches(Text);
         }
     }
 }

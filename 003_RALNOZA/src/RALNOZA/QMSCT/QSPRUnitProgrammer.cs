@@ -70,8 +70,7 @@ namespace RALNOZA.QMSCT
             }
             public int WaitOnHandles(WaitHandle[] waitHandles)
             {
-                int eventIndex = WaitHandle.WaitAny(waitHandles, timeout);
-                return eventIndex;
+                return WaitHandle.WaitAny(waitHandles, timeout);
             }
         }
         private TimeoutWaitHandleManager timeoutWaitHandleManager = new TimeoutWaitHandleManager();
