@@ -1389,8 +1389,7 @@ namespace CustomInstaller
         /// </summary>
         public string get_CW2()
         {
-            string cwLine = @"<Equipment identifier=""Signal_Generator2"" name=""RS SMJ"" type=""DSG"" pad=""28""/>";
-            return cwLine;
+            return @"<Equipment identifier=""Signal_Generator2"" name=""RS SMJ"" type=""DSG"" pad=""28""/>";
         }
 
         /// <summary>
