@@ -2814,7 +2814,7 @@ namespace MelvaTo
 			{
 				myChartSeries = (Excel.Series)oChart.SeriesCollection(i+1);
 				myChartSeries.Border.LineStyle = -4142;
-				myChartSeries.Name = (string)alSeriesNames[i].ToString();
+				myChartSeries.Name = alSeriesNames[i].ToString();
 				// The styling is chosen by the text in column A of each stats row. Names not
 				// listed keep the default look with no line.
 				switch (myChartSeries.Name)

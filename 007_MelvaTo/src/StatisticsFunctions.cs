@@ -88,8 +88,7 @@ namespace MelvaTo
         public static double GetMedian(double[] sourcedataset)
         {
             double[] firsthalf, secondhalf;
-            double retmedian = GetMedian(sourcedataset, out firsthalf, out secondhalf);
-            return retmedian;
+            return GetMedian(sourcedataset, out firsthalf, out secondhalf);
         }
 
         /// <summary>
@@ -100,8 +99,7 @@ namespace MelvaTo
         {
             double[] firsthalf, secondhalf;
             GetMedian(sourcedataset, out firsthalf, out secondhalf);
-            double q1 = GetMedian(firsthalf);
-            return q1;
+            return GetMedian(firsthalf);
         }
 
         /// <summary>
@@ -112,8 +110,7 @@ namespace MelvaTo
         {
             double[] firsthalf, secondhalf;
             GetMedian(sourcedataset, out firsthalf, out secondhalf);
-            double q3 = GetMedian(secondhalf);
-            return q3;
+            return GetMedian(secondhalf);
         }
     }
 }
