@@ -77,8 +77,7 @@ namespace RALNOZA.PritaLio.PritaLioInterface
         public static string GetRunReportTemporaryFilePath()
         {
             string tempDir = GetPritaLioTemporaryDirectoryPath();
-            string filePath = Path.Combine(tempDir, "TempCommandLine.xml");
-            return filePath;
+            return Path.Combine(tempDir, "TempCommandLine.xml");
         }
 
         /// <summary>
