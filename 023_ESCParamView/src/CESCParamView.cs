@@ -948,8 +948,7 @@ namespace ESCParamView
             // Takes everything after the first underscore. Example: "sweep0_gain" gives "gain",
             // which callers prefix with "m_" to find the backing field. With no underscore,
             // IndexOf returns -1 and the whole name is returned.
-            string variablename = node_name.Substring(i + 1, node_name.Length - i - 1);
-            return variablename;
+            return node_name.Substring(i + 1, node_name.Length - i - 1);
         }
 
         private bool HasSweepNumber(string node_name)
