@@ -599,8 +599,7 @@ namespace RALNOZA.QTMInterface
         public virtual bool Closing()
         {
             // By default a plugin never blocks closing; overrides return false to stop the close.
-            bool res = true;
-            return res;
+            return true;
         }
 
 		public virtual ConfigInfo PlugInConfigInfo 
@@ -1115,8 +1114,7 @@ namespace RALNOZA.QTMInterface
 			// persist. Overrides supply the real test list.
 			get 
 			{ 
-				List<string> testList = new List<string>();
-				return testList;
+				return new List<string>();
 			}
 		}
 	}
