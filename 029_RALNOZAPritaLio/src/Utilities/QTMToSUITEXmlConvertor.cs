@@ -84,8 +84,7 @@ namespace RALNOZA.PritaLio.Utilities
         /// </returns>
         public static bool IsQsprFile(string filePath)
         {
-            bool result = QsprConvertor.IsQsprFile(filePath);
-            return result;
+            return QsprConvertor.IsQsprFile(filePath);
         }
 
         /// <summary>

@@ -340,8 +340,7 @@ namespace RALNOZA.PritaLio.Plugins.QueryPlugins
         private static List<FileSystemItem> GetSelectedFileSystemItems(System.Collections.ObjectModel.ObservableCollection<FileSystemItem> fileSystemItemsList)
         {
             var selectedFilesAndFolders = from fileSystemItem in fileSystemItemsList where fileSystemItem.IsSelected select fileSystemItem;
-            var fileSystemItems = new List<FileSystemItem>(selectedFilesAndFolders);
-            return fileSystemItems;
+            return new List<FileSystemItem>(selectedFilesAndFolders);
         }
         private void RemoveDataFilesFolder_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
