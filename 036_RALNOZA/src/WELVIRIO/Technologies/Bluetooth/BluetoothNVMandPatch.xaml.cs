@@ -187,7 +187,7 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
 
             if (!File.Exists(nvmOptions.NVMFileLocation.ToString()))
             {
-                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("NVM File not found @:{0}", (string)nvmOptions.NVMFileLocation.ToString()));
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("NVM File not found @:{0}", nvmOptions.NVMFileLocation.ToString()));
                 return;
             }
 
@@ -221,7 +221,7 @@ namespace RALNOZA.QRCT.Technologies.Bluetooth
 
             if (!File.Exists(patchOptions.PatchFileLocation.ToString()))
             {
-                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("Patch File not found @:{0}", (string)patchOptions.PatchFileLocation.ToString()));
+                this.InitiateMessageSend.Invoke(ControlArea.Log, "ADD_QRCT_ERROR_MESSAGE", string.Format("Patch File not found @:{0}", patchOptions.PatchFileLocation.ToString()));
                 return;
             }
 
