@@ -2901,7 +2901,7 @@ namespace MelvaTo
 			{
 				// The first chart goes two rows below the last filled row of column A, so it does
 				// not cover the data.
-				Excel.Range rngBottom = (Excel.Range)oSheet.Cells[1048576,1];
+				Excel.Range rngBottom = (Excel.Range)oSheet.Cells[maximumExcelRows,1];
 				rngBottom = rngBottom.get_End(Excel.XlDirection.xlUp);
 				int BottomRow=rngBottom.Row;
 				Excel.Range rngLowestChart =  (Excel.Range)oSheet.Rows.get_Item(BottomRow+2,System.Reflection.Missing.Value);
@@ -2935,7 +2935,7 @@ namespace MelvaTo
 			int HeaderRow=0;
 			try
 			{
-				rngMax = (Range) oSheet.Cells[1048576,1];
+				rngMax = (Range) oSheet.Cells[maximumExcelRows,1];
 				rngMax = rngMax.get_End(XlDirection.xlUp);
 				Row = rngMax.Row;
 				rng = oSheet.get_Range(oSheet.Cells[1,1],oSheet.Cells[Row,1]);
