@@ -595,8 +595,7 @@ namespace XmlForDB
             {
                 if (!string.IsNullOrEmpty(lLimit))
                 {
-                    string l = lLimit;
-                    double.TryParse(l, out ldlimit);
+                    double.TryParse(lLimit, out ldlimit);
                 }
             }
             catch
@@ -605,8 +604,7 @@ namespace XmlForDB
             {
                 if (!string.IsNullOrEmpty(uLimit))
                 {
-                    string u = uLimit;
-                    double.TryParse(u, out hdlimit);
+                    double.TryParse(uLimit, out hdlimit);
                 }
             }
             catch
@@ -615,8 +613,7 @@ namespace XmlForDB
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    string v = value;
-                    double.TryParse(v, out val);
+                    double.TryParse(value, out val);
                 }
             }
             catch
@@ -908,8 +905,7 @@ namespace XmlForDB
                             {
                                 if (!string.IsNullOrEmpty(paramResults.LL))
                                 {
-                                    string l = paramResults.LL;
-                                    double.TryParse(l, out ldlimit);
+                                    double.TryParse(paramResults.LL, out ldlimit);
                                 }
                             }
                             catch { }
@@ -917,8 +913,7 @@ namespace XmlForDB
                             {
                                 if (!string.IsNullOrEmpty(paramResults.UL))
                                 {
-                                    string u = paramResults.UL;
-                                    double.TryParse(u, out hdlimit);
+                                    double.TryParse(paramResults.UL, out hdlimit);
                                 }
                             }
                             catch { }
@@ -926,8 +921,7 @@ namespace XmlForDB
                             {
                                 if (!string.IsNullOrEmpty(paramResults.V))
                                 {
-                                    string v = paramResults.V;
-                                    double.TryParse(v, out val);
+                                    double.TryParse(paramResults.V, out val);
                                 }
                             }
                             catch { }
