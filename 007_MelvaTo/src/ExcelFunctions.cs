@@ -2866,7 +2866,7 @@ namespace MelvaTo
 			}
 			// After Location the chart becomes the newest shape. The lookups below assume it is
 			// named "Chart <shape count>", which holds only while the sheet has no other shapes.
-			oChart.Location(Excel.XlChartLocation.xlLocationAsObject,((Excel.Worksheet)oSheet).Name );
+			oChart.Location(Excel.XlChartLocation.xlLocationAsObject,oSheet.Name );
 
 			Excel.Range rngDest;
 
@@ -2877,25 +2877,25 @@ namespace MelvaTo
 				// Odd ones go back to column A under the previous chart.
 				if (ChartCounter % 2 == 0) // even number
 				{
-					((Excel.Worksheet)oSheet).Shapes.Item("Chart " + ((Excel.Worksheet)oSheet).Shapes.Count.ToString()).Left = 
-						((Excel.Worksheet)oSheet).Shapes.Item("Chart " + (((Excel.Worksheet)oSheet).Shapes.Count-1).ToString()).Width;
+					oSheet.Shapes.Item("Chart " + oSheet.Shapes.Count.ToString()).Left = 
+						oSheet.Shapes.Item("Chart " + (oSheet.Shapes.Count-1).ToString()).Width;
 
-					float tmpTop = ((Excel.Worksheet)oSheet).Shapes.Item("Chart " + (((Excel.Worksheet)oSheet).Shapes.Count-1).ToString()).Top;
-					((Excel.Worksheet)oSheet).Shapes.Item("Chart " + ((Excel.Worksheet)oSheet).Shapes.Count.ToString()).Top 
-						= ((Excel.Worksheet)oSheet).Shapes.Item("Chart " + (((Excel.Worksheet)oSheet).Shapes.Count-1).ToString()).Top;
+					float tmpTop = oSheet.Shapes.Item("Chart " + (oSheet.Shapes.Count-1).ToString()).Top;
+					oSheet.Shapes.Item("Chart " + oSheet.Shapes.Count.ToString()).Top 
+						= oSheet.Shapes.Item("Chart " + (oSheet.Shapes.Count-1).ToString()).Top;
 				}
 				else // odd number
 				{
-					rngDest = ((Excel.Worksheet)oSheet).get_Range("A1",System.Reflection.Missing.Value);
-					((Excel.Worksheet)oSheet).Shapes.Item("Chart " + ((Excel.Worksheet)oSheet).Shapes.Count.ToString()).Left = 
+					rngDest = oSheet.get_Range("A1",System.Reflection.Missing.Value);
+					oSheet.Shapes.Item("Chart " + oSheet.Shapes.Count.ToString()).Left = 
 						(float)(double)rngDest.Left;
-					float tmpTop = ((Excel.Worksheet)oSheet).Shapes.Item("Chart " + (((Excel.Worksheet)oSheet).Shapes.Count-1).ToString()).Top;
-					((Excel.Worksheet)oSheet).Shapes.Item("Chart " + ((Excel.Worksheet)oSheet).Shapes.Count.ToString()).Top = 
-						tmpTop + ((Excel.Worksheet)oSheet).Shapes.Item("Chart " + (((Excel.Worksheet)oSheet).Shapes.Count-1).ToString()).Height;
+					float tmpTop = oSheet.Shapes.Item("Chart " + (oSheet.Shapes.Count-1).ToString()).Top;
+					oSheet.Shapes.Item("Chart " + oSheet.Shapes.Count.ToString()).Top = 
+						tmpTop + oSheet.Shapes.Item("Chart " + (oSheet.Shapes.Count-1).ToString()).Height;
 				}
-				((Excel.Worksheet)oSheet).Shapes.Item("Chart " + ((Excel.Worksheet)oSheet).Shapes.Count.ToString()).ScaleHeight(1.03f, 
+				oSheet.Shapes.Item("Chart " + oSheet.Shapes.Count.ToString()).ScaleHeight(1.03f, 
 					Core.MsoTriState.msoFalse,System.Reflection.Missing.Value);
-				rngDest = ((Excel.Worksheet)oSheet).Shapes.Item("Chart " + ((Excel.Worksheet)oSheet).Shapes.Count.ToString()).TopLeftCell;
+				rngDest = oSheet.Shapes.Item("Chart " + oSheet.Shapes.Count.ToString()).TopLeftCell;
 			}
 			else
 			{
@@ -2905,18 +2905,18 @@ namespace MelvaTo
 				rngBottom = rngBottom.get_End(Excel.XlDirection.xlUp);
 				int BottomRow=rngBottom.Row;
 				Excel.Range rngLowestChart =  (Excel.Range)oSheet.Rows.get_Item(BottomRow+2,System.Reflection.Missing.Value);
-				((Excel.Worksheet)oSheet).Shapes.Item(((Excel.Worksheet)oSheet).Shapes.Count).Top = (float)(double)rngLowestChart.Top; 
-				rngDest = ((Excel.Worksheet)oSheet).get_Range("A1",System.Reflection.Missing.Value);
-				((Excel.Worksheet)oSheet).Shapes.Item(((Excel.Worksheet)oSheet).Shapes.Count).Left = (float)(double)rngDest.Left;
-				((Excel.Worksheet)oSheet).Shapes.Item(((Excel.Worksheet)oSheet).Shapes.Count).ScaleHeight(1.03f,Core.MsoTriState.msoFalse,System.Reflection.Missing.Value);
-				rngDest = ((Excel.Worksheet)oSheet).Shapes.Item(((Excel.Worksheet)oSheet).Shapes.Count).TopLeftCell;
+				oSheet.Shapes.Item(oSheet.Shapes.Count).Top = (float)(double)rngLowestChart.Top; 
+				rngDest = oSheet.get_Range("A1",System.Reflection.Missing.Value);
+				oSheet.Shapes.Item(oSheet.Shapes.Count).Left = (float)(double)rngDest.Left;
+				oSheet.Shapes.Item(oSheet.Shapes.Count).ScaleHeight(1.03f,Core.MsoTriState.msoFalse,System.Reflection.Missing.Value);
+				rngDest = oSheet.Shapes.Item(oSheet.Shapes.Count).TopLeftCell;
 			}
 
 			rngStop = (Range) oSheet.get_Range(
 				oSheet.Cells[ColumnHeaderRow,StartCol],oSheet.Cells[ColumnHeaderRow, StopCol]);
 
-			((Excel.Worksheet)oSheet).Hyperlinks.Add(rngStop, "", 
-				"'"+((Excel.Worksheet)oSheet).Name+"'!A"+(rngDest.Row+23).ToString(),System.Reflection.Missing.Value,System.Reflection.Missing.Value);
+			oSheet.Hyperlinks.Add(rngStop, "", 
+				"'"+oSheet.Name+"'!A"+(rngDest.Row+23).ToString(),System.Reflection.Missing.Value,System.Reflection.Missing.Value);
 		}
 
 		/// <summary>
