@@ -2522,49 +2522,49 @@ namespace MelvaTo
 			// Only the first series gets the category labels. The others share the category axis.
 			seriesQ1.XValues = bwData.CategoryXLabels; 
 			seriesQ1.Smooth= false;
-			((Excel.Series)seriesQ1).Border.LineStyle = -4142;
+			seriesQ1.Border.LineStyle = -4142;
 			
 			Excel.Series seriesMin = mySeries.NewSeries();
 			seriesMin.Name = bwData.MinSeries.Name;
 			seriesMin.Values = bwData.MinSeries.Values;
 			seriesMin.Smooth = false;
-			((Excel.Series)seriesMin).Border.LineStyle = -4142;
+			seriesMin.Border.LineStyle = -4142;
 			
 			Excel.Series seriesMedian = mySeries.NewSeries();
 			seriesMedian.Name =bwData.MedianSeries.Name;
 			seriesMedian.Values = bwData.MedianSeries.Values;
 			seriesMedian.Smooth= false;
-			((Excel.Series)seriesMedian).Border.LineStyle = -4142;
-			((Excel.Series)seriesMedian).MarkerBackgroundColorIndex = (Excel.XlColorIndex)1;
-			((Excel.Series)seriesMedian).MarkerForegroundColorIndex = (Excel.XlColorIndex)1;
-			((Excel.Series)seriesMedian).MarkerStyle = Excel.XlMarkerStyle.xlMarkerStyleTriangle;
-			((Excel.Series)seriesMedian).Smooth = false;
-			((Excel.Series)seriesMedian).MarkerSize = 5;
-			((Excel.Series)seriesMedian).Shadow=false;
+			seriesMedian.Border.LineStyle = -4142;
+			seriesMedian.MarkerBackgroundColorIndex = (Excel.XlColorIndex)1;
+			seriesMedian.MarkerForegroundColorIndex = (Excel.XlColorIndex)1;
+			seriesMedian.MarkerStyle = Excel.XlMarkerStyle.xlMarkerStyleTriangle;
+			seriesMedian.Smooth = false;
+			seriesMedian.MarkerSize = 5;
+			seriesMedian.Shadow=false;
 
 			Excel.Series seriesMean = mySeries.NewSeries();
 			seriesMean.Name = bwData.MeanSeries.Name;
 			seriesMean.Values = bwData.MeanSeries.Values;
 			seriesMean.Smooth=false; 
-			((Excel.Series)seriesMean).Border.LineStyle = -4142;
-			((Excel.Series)seriesMean).MarkerBackgroundColorIndex = (Excel.XlColorIndex)10;
-			((Excel.Series)seriesMean).MarkerForegroundColorIndex = (Excel.XlColorIndex)10; 
-			((Excel.Series)seriesMean).MarkerStyle = Excel.XlMarkerStyle.xlMarkerStyleCircle;
-			((Excel.Series)seriesMean).Smooth = false;
-			((Excel.Series)seriesMean).MarkerSize = 5;
-			((Excel.Series)seriesMean).Shadow=false;
+			seriesMean.Border.LineStyle = -4142;
+			seriesMean.MarkerBackgroundColorIndex = (Excel.XlColorIndex)10;
+			seriesMean.MarkerForegroundColorIndex = (Excel.XlColorIndex)10; 
+			seriesMean.MarkerStyle = Excel.XlMarkerStyle.xlMarkerStyleCircle;
+			seriesMean.Smooth = false;
+			seriesMean.MarkerSize = 5;
+			seriesMean.Shadow=false;
 
 			Excel.Series seriesMax = mySeries.NewSeries();
 			seriesMax.Name = bwData.MaxSeries.Name;
 			seriesMax.Values = bwData.MaxSeries.Values;
 			seriesMax.Smooth= false;
-			((Excel.Series)seriesMax).Border.LineStyle = -4142;
+			seriesMax.Border.LineStyle = -4142;
 
 			Excel.Series seriesQ3 = mySeries.NewSeries();
 			seriesQ3.Name = bwData.Quartlie3Series.Name;
 			seriesQ3.Values = bwData.Quartlie3Series.Values;
 			seriesQ3.Smooth= false;
-			((Excel.Series)seriesQ3).Border.LineStyle = -4142;
+			seriesQ3.Border.LineStyle = -4142;
 			
 			//create the Upper Limit and Lower Limit Series
 			Excel.Series seriesUpperLimit = mySeries.NewSeries();
