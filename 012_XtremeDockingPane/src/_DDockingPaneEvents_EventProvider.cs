@@ -32,7 +32,7 @@ namespace XtremeDockingPane
             // match the component's outgoing interface or FindConnectionPoint fails.
             Guid eventsGuid = new Guid(new byte[] { 148, 246, 223, 149, 26, 29, 250, 74, 141, 255, 135, 152, 162, 24, 18, 38 });
             m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-            m_ConnectionPoint = (UCOMIConnectionPoint)connectionPoint;
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
   
