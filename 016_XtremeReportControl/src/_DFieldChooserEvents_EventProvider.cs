@@ -28,7 +28,7 @@ namespace XtremeReportControl
             System.Runtime.InteropServices.UCOMIConnectionPoint tempConnectionPoint = null;
             // These sixteen bytes form the Guid passed to FindConnectionPoint. The Guid(byte[])
             // constructor reads them in a fixed layout, so keep their order.
-            Guid _g1 = new System.Guid(new byte[] {
+            Guid eventsGuid = new System.Guid(new byte[] {
                                         0x5C,
                                         0x18,
                                         0x40,
@@ -46,7 +46,7 @@ namespace XtremeReportControl
                                         0xE0,
                                         0x3A});
             // FindConnectionPoint writes to an out local, which is only then stored in the field.
-            m_ConnectionPointContainer.FindConnectionPoint(ref _g1, out tempConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out tempConnectionPoint);
             m_ConnectionPoint = tempConnectionPoint;
             // The sink-helper list starts empty each time Init runs.
             m_aEventSinkHelpers = new ArrayList();
