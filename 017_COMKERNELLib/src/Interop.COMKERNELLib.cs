@@ -20,7 +20,7 @@ namespace COMKERNELLib
             // This is the IID of the event interface whose connection point is requested.
             System.Guid tmpIID = new System.Guid(new byte[] { 129, 147, 116, 140, 10, 5, 248, 66, 130, 173, 23, 122, 229, 64, 186, 50 });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID,out tmpConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            m_ConnectionPoint = tmpConnectionPoint;
             // A new list is created with each connection point, so cookies always belong to the
             // current one.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
