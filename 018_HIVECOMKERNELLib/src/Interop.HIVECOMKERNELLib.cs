@@ -321,7 +321,7 @@ namespace HIVECOMKERNELLib {
             
             ((IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).
                 FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = ((IConnectionPoint)(tmpConnectionPoint));
+            m_ConnectionPoint = tmpConnectionPoint;
             // Init starts with an empty list. It runs only while m_ConnectionPoint is null, and
             // the remove methods always null both fields together.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
