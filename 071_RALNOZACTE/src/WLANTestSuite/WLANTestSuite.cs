@@ -88,7 +88,7 @@ namespace RALNOZA.CTE.WLANTestSuite
     /// </summary>
     protected double RxWlanGenerationChannel2Offset;
 
-#if false // another version of the four tables; the built ones are filled in by the static constructor in WLANTestSuite.32.cs
+#if false // another version of the four tables; the built ones are filled in by the static constructor in WLANTestSuite.StaticTables.cs
     private static readonly Dictionary<byte, AxRuToneAllocation> AxRuAllocationTable = new Dictionary<byte, AxRuToneAllocation>
     {
         {119, new AxRuToneAllocation(495, 6, 6)},
