@@ -10,28 +10,28 @@ namespace RALNOZA.CTE.WlanDutControl
         public void ResetRxPacketCounts(uint channel, uint channel2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState cbState, int rxChain)
         {
             QC.QMSLPhone.Phone phoneInstance = QC.QMSLPhone.Phone.PhoneInstance;
-            uint num = channel;
-            uint num2 = channel2;
+            uint freqMhz = channel;
+            uint freq2Mhz = channel2;
             // Values below 0x7d0 (2000) are treated as channel numbers and converted to MHz;
             // values of 2000 and above are taken as frequencies already. For example, 2412 passes
             // through unchanged.
             if (channel < 0x7d0)
             {
-                num = (uint) base.getChanFreqMhz(channel);
+                freqMhz = (uint) base.getChanFreqMhz(channel);
             }
             // The second channel gets the same conversion. A value of 0 stays 0, which is below
             // 2000, so it is converted like any other channel number.
             if (channel2 < 0x7d0)
             {
-                num2 = (uint) base.getChanFreqMhz(channel2);
+                freq2Mhz = (uint) base.getChanFreqMhz(channel2);
             }
             // This starts from the current m_rate. The if-chain below reassigns the same value for
             // 2, 3, 4 and 5, so any other rate is also sent unchanged.
             uint rate = base.m_rate;
             // This bit is OR-ed into the flags only when NFECAL is set.
-            uint num4 = 0x20000000;
+            uint nfecalFlag = 0x20000000;
             // This bit is OR-ed into the flags only when DTIM_mode is set.
-            uint num5 = 0x10000000;
+            uint dtimFlag = 0x10000000;
             // Every tlv2AddRspParam call below adds to the TLV2 command opened here. Nothing is
             // sent until FTM_WLAN_TLV2_Complete, so no other TLV2 command may be started in
             // between.
@@ -63,15 +63,15 @@ namespace RALNOZA.CTE.WlanDutControl
                 this.tlv2AddRspParam("staAddr", RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.override_rx_mac_addr, RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.override_rx_mac_addr.Length);
                 this.tlv2AddRspParam("bssid", RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.override_bssid, RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.override_bssid.Length);
             }
-            string str2 = Convert.ToString(this.rxFilterMode);
-            this.tlv2AddRspParam("rxMode", str2);
-            str2 = Convert.ToString(num);
-            this.tlv2AddRspParam("channel", str2);
+            string paramValue = Convert.ToString(this.rxFilterMode);
+            this.tlv2AddRspParam("rxMode", paramValue);
+            paramValue = Convert.ToString(freqMhz);
+            this.tlv2AddRspParam("channel", paramValue);
             // A channel2 of 0 means no second segment, so the parameter is left out entirely.
-            if (num2 != 0)
+            if (freq2Mhz != 0)
             {
-                str2 = Convert.ToString(num2);
-                this.tlv2AddRspParam("channel2", str2);
+                paramValue = Convert.ToString(freq2Mhz);
+                this.tlv2AddRspParam("channel2", paramValue);
             }
             if (base.m_rate == 2)
             {
@@ -91,21 +91,21 @@ namespace RALNOZA.CTE.WlanDutControl
             }
             // The flags start at 0x30. The DTIM bit (0x10000000) and the NFECAL bit (0x20000000)
             // are OR-ed on top, so with both set the result is 0x30000030.
-            uint num6 = 0x30;
+            uint flags = 0x30;
             if (this.DTIM_mode)
             {
-                num6 |= num5;
+                flags |= dtimFlag;
             }
             if (this.NFECAL)
             {
-                num6 |= num4;
+                flags |= nfecalFlag;
             }
-            str2 = Convert.ToString(num6);
-            this.tlv2AddRspParam("flags", str2);
-            str2 = Convert.ToString(rate);
-            this.tlv2AddRspParam("rateMask", str2);
-            str2 = Convert.ToString((uint) rxChain);
-            this.tlv2AddRspParam("rxChain", str2);
+            paramValue = Convert.ToString(flags);
+            this.tlv2AddRspParam("flags", paramValue);
+            paramValue = Convert.ToString(rate);
+            this.tlv2AddRspParam("rateMask", paramValue);
+            paramValue = Convert.ToString((uint) rxChain);
+            this.tlv2AddRspParam("rxChain", paramValue);
             // Sending the command here is the only device action; the method reads no status back.
             // The log text names the receive command, not this method.
             phoneInstance.FTM_WLAN_TLV2_Complete();
@@ -264,15 +264,15 @@ namespace RALNOZA.CTE.WlanDutControl
             // the zero-based SISO chain number, so chain 1 becomes 0.
             RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.PathNameIndex = RALNOZA.CTE.WLANTestSuite.WlanTestSharedInfo.GetSISOChainNumber((QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask) - 1;
             asyncHandlerPMCallBack = new QC.QMSLPhone.Phone.asyncHandlerPMCallBack(this.asyncPMCB);
-            uint num = channel;
+            uint freqMhz = channel;
             if (channel < 0x7d0)
             {
-                num = (uint) base.getChanFreqMhz(channel);
+                freqMhz = (uint) base.getChanFreqMhz(channel);
             }
-            uint num2 = channel2;
+            uint freq2Mhz = channel2;
             if (channel2 < 0x7d0)
             {
-                num2 = (uint) base.getChanFreqMhz(channel2);
+                freq2Mhz = (uint) base.getChanFreqMhz(channel2);
             }
             // m_rate and m_txChainMask are stored on the base class and stay in effect for later
             // calls such as ResetRxPacketCounts.
@@ -312,7 +312,7 @@ namespace RALNOZA.CTE.WlanDutControl
             {
                 ePhyMode = QC.QMSLPhone.Phone.WLAN_TX_Mode.TX_MODE_CWTONE_FINE_GRAIN;
             }
-            base.SetUpTxDefault(num, num2, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_20MHZ, rate, ePhyMode, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask, payloadSize, ack, ofdmTxMode, false, pwrCfg, dpdSetting, hcSetting, desiredTMeasurement, txDataSource, txDataPattern, bTxMacAddress, false, 0, paTempIndexDelta, highPowerMode);
+            base.SetUpTxDefault(freqMhz, freq2Mhz, QC.QMSLPhone.Phone.WLAN_Gen6_ChannelBondingState.WLAN_GEN6_PHY_STATE_20MHZ, rate, ePhyMode, (QC.QMSLPhone.Phone.WLAN_CHAIN_MASK)txChainMask, payloadSize, ack, ofdmTxMode, false, pwrCfg, dpdSetting, hcSetting, desiredTMeasurement, txDataSource, txDataPattern, bTxMacAddress, false, 0, paTempIndexDelta, highPowerMode);
             string parameter = Convert.ToString(4);
             this.tlv2AddRspParam("tpcm", parameter);
             // Each calibration point sends six parameters whose names carry the point index as a
@@ -387,133 +387,133 @@ namespace RALNOZA.CTE.WlanDutControl
             // nonzero status.
             status = 1;
             reason = 0;
-            uint num = this.HexString_UInt(weight_idx0);
-            uint num2 = this.HexString_UInt(weight_idx1);
-            uint num3 = this.HexString_UInt(weight_idx2);
-            uint num4 = this.HexString_UInt(weight_idx3);
-            uint num5 = this.HexString_UInt(weight_idx4);
-            uint num6 = this.HexString_UInt(weight_idx5);
-            uint num7 = this.HexString_UInt(weight_idx6);
-            uint num8 = this.HexString_UInt(weight_idx7);
-            uint num9 = this.HexString_UInt(weight_idx8);
-            uint num10 = this.HexString_UInt(weight_idx9);
-            uint num11 = this.HexString_UInt(weight_idx10);
-            uint[] inArray = new uint[] { num, num2, num3, num4, num5, num6, num7, num8, num9, num10, num11 };
+            uint weight0 = this.HexString_UInt(weight_idx0);
+            uint weight1 = this.HexString_UInt(weight_idx1);
+            uint weight2 = this.HexString_UInt(weight_idx2);
+            uint weight3 = this.HexString_UInt(weight_idx3);
+            uint weight4 = this.HexString_UInt(weight_idx4);
+            uint weight5 = this.HexString_UInt(weight_idx5);
+            uint weight6 = this.HexString_UInt(weight_idx6);
+            uint weight7 = this.HexString_UInt(weight_idx7);
+            uint weight8 = this.HexString_UInt(weight_idx8);
+            uint weight9 = this.HexString_UInt(weight_idx9);
+            uint weight10 = this.HexString_UInt(weight_idx10);
+            uint[] inArray = new uint[] { weight0, weight1, weight2, weight3, weight4, weight5, weight6, weight7, weight8, weight9, weight10 };
             phoneInstance.FTM_WLAN_TLV2_Create(0xea);
             // The blob is 11 weights × 4 bytes = 44 bytes, copied in the machine's byte order.
-            byte[] dest = new byte[(((int) inArray.Length) * 4) * 1];
+            byte[] dest = new byte[(inArray.Length * 4) * 1];
             Buffer.BlockCopy(inArray, 0, dest, 0, dest.Length);
             this.tlv2AddRspParam("wlancoexweight", dest, dest.Length);
-            string str2 = Convert.ToString(sharechainmask);
-            this.tlv2AddRspParam("sharechainmask", str2);
+            string paramValue = Convert.ToString(sharechainmask);
+            this.tlv2AddRspParam("sharechainmask", paramValue);
             if (enabledynamicaggr)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("enabledynamicaggr", str2);
+            this.tlv2AddRspParam("enabledynamicaggr", paramValue);
             if (enableconcurrenttxchain0)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("enableconcurrenttxchain0", str2);
+            this.tlv2AddRspParam("enableconcurrenttxchain0", paramValue);
             if (btrxallowwlantxunshared)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("btrxallowwlantxunshared", str2);
+            this.tlv2AddRspParam("btrxallowwlantxunshared", paramValue);
             if (bttxallowwlantxshared)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("bttxallowwlantxshared", str2);
+            this.tlv2AddRspParam("bttxallowwlantxshared", paramValue);
             if (wlantxallowbtrxshared)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("wlantxallowbtrxshared", str2);
+            this.tlv2AddRspParam("wlantxallowbtrxshared", paramValue);
             if (wlanrxallowbttxshared)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("wlanrxallowbttxshared", str2);
+            this.tlv2AddRspParam("wlanrxallowbttxshared", paramValue);
             if (concurrenttxenable)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("concurrenttxenable", str2);
+            this.tlv2AddRspParam("concurrenttxenable", paramValue);
             if (btrxallowwlanunsharedtx)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("btrxallowwlanunsharedtx", str2);
+            this.tlv2AddRspParam("btrxallowwlanunsharedtx", paramValue);
             if (wlan1srxbttx)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("wlan1srxbttx", str2);
+            this.tlv2AddRspParam("wlan1srxbttx", paramValue);
             if (enable_bt_cont_info)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("enablebtcontinfo", str2);
+            this.tlv2AddRspParam("enablebtcontinfo", paramValue);
             if (enable_bt_sched_info)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("enablebtschedinfo", str2);
+            this.tlv2AddRspParam("enablebtschedinfo", paramValue);
             if (enable_bt_lna_info)
             {
-                str2 = "1";
+                paramValue = "1";
             }
             else
             {
-                str2 = "0";
+                paramValue = "0";
             }
-            this.tlv2AddRspParam("enablebtlnainfo", str2);
+            this.tlv2AddRspParam("enablebtlnainfo", paramValue);
             phoneInstance.FTM_WLAN_TLV2_Complete();
             // Both fields must be present in the response, or the conversion throws.
             status = Convert.ToUInt32(this.tlv2GetRspParam("status"));
