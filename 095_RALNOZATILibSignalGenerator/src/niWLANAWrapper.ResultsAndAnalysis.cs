@@ -18,9 +18,7 @@ namespace RALNOZA.TILib.SignalGenerator
             // The zero is what gets boxed, so its type matters: a double here lets the binder
             // match a toolkit parameter of type double by reference.
             value = 0d;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, value };
             // The member is found by name at run time, so renaming this string or the toolkit
             // method only fails when the call runs. The status code is returned unchanged and is
             // not checked here.
@@ -38,9 +36,7 @@ namespace RALNOZA.TILib.SignalGenerator
             // The zero is boxed as an int, so the slot matches an Int32 parameter and is later
             // unboxed with an int cast.
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, value };
             num = (int) this.wrapperType.InvokeMember("GetOFDMDemodSpectralFlatnessMarginSubcarrierIndex", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -50,9 +46,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, value };
             num = (int) this.wrapperType.InvokeMember("GetOFDMDemodNumberOfOFDMSymbols", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -62,9 +56,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, value };
             num = (int) this.wrapperType.InvokeMember("GetOFDMDemodAggregation", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -74,9 +66,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, value };
             num = (int) this.wrapperType.InvokeMember("GetOFDMDemodShortGuardIntervalB1Bit", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -89,11 +79,9 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetFecCodingType(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
             // The argument order must match the toolkit signature, channel string first and value
             // second, because the binder matches arguments by position and type.
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetFecCodingType", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -102,9 +90,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetFecCodingType", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -113,9 +99,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetStbcIndex(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetStbcIndex", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -124,9 +108,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetStbcIndex", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -135,9 +117,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetOfdmDemodAllTracesEnabled(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetOfdmDemodAllTracesEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -146,9 +126,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetOfdmDemodAllTracesEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -157,9 +135,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetOfdmDemodChannelFrequencyResponseTraceEnabled(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetOfdmDemodChannelFrequencyResponseTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -168,9 +144,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetOfdmDemodChannelFrequencyResponseTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -179,9 +153,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetOfdmDemodSpectralFlatnessTraceEnabled(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetOfdmDemodSpectralFlatnessTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -190,9 +162,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetOfdmDemodSpectralFlatnessTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -201,9 +171,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetOfdmDemodDecodedBitsTraceEnabled(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetOfdmDemodDecodedBitsTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -212,9 +180,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetOfdmDemodDecodedBitsTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -223,9 +189,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetOfdmDemodSymbolTimingAdjustment(string channel, double value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetOfdmDemodSymbolTimingAdjustment", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -234,9 +198,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0d;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetOfdmDemodSymbolTimingAdjustment", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (double) objArray[1];
             return num;
@@ -245,9 +207,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetOfdmDemodCfoEstimationMethod(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetOfdmDemodCfoEstimationMethod", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -256,9 +216,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetOfdmDemodCfoEstimationMethod", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -267,9 +225,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int SetDsssDemodDecodedBitsTraceEnabled(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("SetDsssDemodDecodedBitsTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -278,9 +234,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetDsssDemodDecodedBitsTraceEnabled", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -290,9 +244,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0d;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultDsssDemod80211bPeakEvm2007", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (double) objArray[1];
             return num;
@@ -302,9 +254,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodFecCodingType", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -314,9 +264,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodNotSoundingBit", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -326,9 +274,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodStbcIndex", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -338,9 +284,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodHeaderParityPassed", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -350,9 +294,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodDsssofdmHeaderCrcPassed", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -362,9 +304,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0d;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodEffectiveDataRate", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (double) objArray[1];
             return num;
@@ -374,9 +314,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultOfdmDemodMacFrameCheckSequencePassed", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -386,9 +324,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetResultDsssDemodMacFrameCheckSequencePassed", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -401,9 +337,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int Set_80211nPlcpFrameFormat(string channel, int value)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("Set_80211nPlcpFrameFormat", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -412,9 +346,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("Get_80211nPlcpFrameFormat", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (int) objArray[1];
             return num;
@@ -424,9 +356,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             value = 0d;
-            object[] objArray;
-            object[] objArray1 = new object[] { channel, value };
-            objArray = objArray1;
+            object[] objArray = new object[] { channel, value };
             num = (int) this.wrapperType.InvokeMember("GetAcquisitionLength", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             value = (double) objArray[1];
             return num;
@@ -454,13 +384,11 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object obj2 = MirrorCopy.ToDriverArray(type.GetElementType(), data);
+            object driverArray = MirrorCopy.ToDriverArray(type.GetElementType(), data);
             averagingDone = 0;
-            object[] objArray;
             // The slot positions in this array set which index is read back below: averagingDone
             // is the sixth argument, so it is at index 5.
-            object[] objArray1 = new object[] { t0, dt, obj2, numberofSamples, reset, averagingDone };
-            objArray = objArray1;
+            object[] objArray = new object[] { t0, dt, driverArray, numberofSamples, reset, averagingDone };
             num = (int) this.wrapperType.InvokeMember("AnalyzeIQComplexF64", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             // The index must track the position of averagingDone in the argument array. Moving an
             // argument without changing this index reads the wrong slot or fails the cast.
@@ -472,13 +400,11 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.ModularInstruments.Interop.niComplexNumber[]");
-            object obj2 = MirrorCopy.ToDriverArray(type.GetElementType(), waveforms);
+            object driverArray = MirrorCopy.ToDriverArray(type.GetElementType(), waveforms);
             averagingDone = 0;
-            object[] objArray;
             // The MIMO variant has one more argument than the single-chain form, so averagingDone
             // moves to index 6.
-            object[] objArray1 = new object[] { t0, dt, obj2, numberofRxChains, numberofSamplesInEachWfm, reset, averagingDone };
-            objArray = objArray1;
+            object[] objArray = new object[] { t0, dt, driverArray, numberofRxChains, numberofSamplesInEachWfm, reset, averagingDone };
             num = (int) this.wrapperType.InvokeMember("AnalyzeMIMOIQComplexF64", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             averagingDone = (int) objArray[6];
             return num;
@@ -492,11 +418,9 @@ namespace RALNOZA.TILib.SignalGenerator
         public int AnalyzeMIMOPowerSpectrum(double[] f0, double[] df, double[] powerSpectra, int numberofRxChains, int numofSamplesInEachSpectrum)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { 
+            object[] objArray = new object[] { 
                 f0, df, powerSpectra, numberofRxChains, numofSamplesInEachSpectrum
              };
-            objArray = objArray1;
             num = (int) this.wrapperType.InvokeMember("AnalyzeMIMOPowerSpectrum", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -504,9 +428,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int AnalyzePowerSpectrum(double f0, double df, double[] powerSpectrumData, int dataArraySize)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { f0, df, powerSpectrumData, dataArraySize };
-            objArray = objArray1;
+            object[] objArray = new object[] { f0, df, powerSpectrumData, dataArraySize };
             num = (int) this.wrapperType.InvokeMember("AnalyzePowerSpectrum", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -520,9 +442,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             actualNumDataArrayElements = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, iData, qData, dataArraySize, actualNumDataArrayElements };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, iData, qData, dataArraySize, actualNumDataArrayElements };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationConstellation", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             actualNumDataArrayElements = (int) objArray[4];
             return num;
@@ -535,9 +455,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             actualArraySize = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, eVMperSymbol, eVMperSymbolArraySize, actualArraySize };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, eVMperSymbol, eVMperSymbolArraySize, actualArraySize };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationEVMPerSymbol", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             actualArraySize = (int) objArray[3];
             return num;
@@ -547,9 +465,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             numStreams = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, numStreams };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, numStreams };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationOFDMDemodNumberOfSpatialStreams", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             numStreams = (int) objArray[1];
             return num;
@@ -562,9 +478,7 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             actualArraySize = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, eVMperSubcarrier, eVMperSubcarrierArraySize, actualArraySize };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, eVMperSubcarrier, eVMperSubcarrierArraySize, actualArraySize };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationOFDMEVMPerSubcarrier", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             actualArraySize = (int) objArray[3];
             return num;
@@ -580,9 +494,7 @@ namespace RALNOZA.TILib.SignalGenerator
             eVMTrace = 0d;
             actualNumRows = 0;
             actualNumColumns = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, eVMTrace, numRows, numColumns, actualNumRows, actualNumColumns };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, eVMTrace, numRows, numColumns, actualNumRows, actualNumColumns };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             eVMTrace = (double) objArray[1];
             actualNumRows = (int) objArray[4];
@@ -600,9 +512,7 @@ namespace RALNOZA.TILib.SignalGenerator
             t0 = 0d;
             dt = 0d;
             actualNumDataArrayElements = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, t0, dt, data, dataArraySize, actualNumDataArrayElements };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, t0, dt, data, dataArraySize, actualNumDataArrayElements };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationPvT", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             t0 = (double) objArray[1];
             dt = (double) objArray[2];
@@ -617,9 +527,7 @@ namespace RALNOZA.TILib.SignalGenerator
         public int GetErrorString(int status, StringBuilder msg)
         {
             int num = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { status, msg };
-            objArray = objArray1;
+            object[] objArray = new object[] { status, msg };
             num = (int) this.wrapperType.InvokeMember("GetErrorString", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             return num;
         }
@@ -635,11 +543,9 @@ namespace RALNOZA.TILib.SignalGenerator
             Type type = assembly.GetType("NationalInstruments.RFToolkits.Interop.niWLANAProperties");
             // The parsed value is boxed as the toolkit's own enum type. That lets the binder match
             // the toolkit parameter, which a plain int or mirror value would not.
-            object obj2 = Enum.Parse(type, attributeID.ToString());
+            object toolkitAttributeId = Enum.Parse(type, attributeID.ToString());
             attributeValue = 0d;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, obj2, attributeValue };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, toolkitAttributeId, attributeValue };
             num = (int) this.wrapperType.InvokeMember("GetScalarAttributeF64", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             // The attribute value is the third argument, so it comes back at index 2.
             attributeValue = (double) objArray[2];
@@ -650,11 +556,9 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.RFToolkits.Interop.niWLANAProperties");
-            object obj2 = Enum.Parse(type, attributeID.ToString());
+            object toolkitAttributeId = Enum.Parse(type, attributeID.ToString());
             attributeValue = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, obj2, attributeValue };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, toolkitAttributeId, attributeValue };
             num = (int) this.wrapperType.InvokeMember("GetScalarAttributeI32", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             attributeValue = (int) objArray[2];
             return num;
@@ -670,9 +574,7 @@ namespace RALNOZA.TILib.SignalGenerator
             f0 = 0d;
             df = 0d;
             actualNumDataArrayElements = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, f0, df, spectralMask, spectrum, dataArraySize, actualNumDataArrayElements };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, f0, df, spectralMask, spectrum, dataArraySize, actualNumDataArrayElements };
             num = (int) this.wrapperType.InvokeMember("GetSpectralMask", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             f0 = (double) objArray[1];
             df = (double) objArray[2];
@@ -688,11 +590,9 @@ namespace RALNOZA.TILib.SignalGenerator
         {
             int num = 0;
             Type type = assembly.GetType("NationalInstruments.RFToolkits.Interop.niWLANAProperties");
-            object obj2 = Enum.Parse(type, attributeID.ToString());
+            object toolkitAttributeId = Enum.Parse(type, attributeID.ToString());
             actualNumDataArrayElements = 0;
-            object[] objArray;
-            object[] objArray1 = new object[] { channelString, obj2, data, dataArraySize, actualNumDataArrayElements };
-            objArray = objArray1;
+            object[] objArray = new object[] { channelString, toolkitAttributeId, data, dataArraySize, actualNumDataArrayElements };
             num = (int) this.wrapperType.InvokeMember("GetVectorAttributeF64", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
             actualNumDataArrayElements = (int) objArray[4];
             return num;
