@@ -85,21 +85,21 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         public void ToiSetSweepTime(double time, SATimeUnit units)
         {
-            string str8 = " s";
+            string unitSuffix = " s";
             SATimeUnit unit = units;
             if (unit == SATimeUnit.MSEC)
             {
-                str8 = " ms";
+                unitSuffix = " ms";
             }
             else if (unit == SATimeUnit.SEC)
             {
-                str8 = " s";
+                unitSuffix = " s";
             }
             else if (unit == SATimeUnit.USEC)
             {
-                str8 = " us";
+                unitSuffix = " us";
             }
-            string str = ":TOI:SWEep:TIME " + time + str8;
+            string str = ":TOI:SWEep:TIME " + time + unitSuffix;
             this.WriteString(str);
         }
 
@@ -167,14 +167,14 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
            string str = ":FETCh:TOI2?";
 
            this.WriteString(str);
-           string str2 = this.ReadString();
-           string[] strArray = str2.Split(new char[] { ',' });
+           string response = this.ReadString();
+           string[] strArray = response.Split(new char[] { ',' });
            // The fetch reply must have exactly 13 comma-separated fields, mapped in order to the
            // 13 out parameters below. A reply of any other length throws after every output has
            // been set to -999.99.
            if ((strArray.Length > 13) || (strArray.Length < 13))
            {
-               throw new Exception("ToiMeasure(): Return was not the right length:  \"" + str2 + "\"");
+               throw new Exception("ToiMeasure(): Return was not the right length:  \"" + response + "\"");
            }
            worstCaseOutputIntermodPointHz = ParseMarkerData(strArray[0]);
            worstCaseOutputIntermodPowerDBm = ParseMarkerData(strArray[1]);
@@ -198,7 +198,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
            string str = "MEASure:TOI:IP3?";
            
            this.WriteString(str);
-           string str2 = this.ReadString();
+           string response = this.ReadString();
         }
         #endregion
 
@@ -303,7 +303,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             string str;
             string[] strArray;
             int index;
-            int num2;
+            int offsetIndex;
 
             acpResult = new SAACPResult();
             WriteString(":SWE:TIME?");
@@ -367,12 +367,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 acpResult.negOffsetAbsPwr[0] = Convert.ToDouble(strArray[1]);
                 acpResult.posOffsetAbsPwr[0] = Convert.ToDouble(strArray[2]);
 
-                for (num2 = 1; num2 < 6; num2++)
+                for (offsetIndex = 1; offsetIndex < 6; offsetIndex++)
                 {
-                    acpResult.negOffsetRefPwr[num2] = 0;
-                    acpResult.negOffsetAbsPwr[num2] = 0;
-                    acpResult.posOffsetRefPwr[num2] = 0;
-                    acpResult.posOffsetAbsPwr[num2] = 0;
+                    acpResult.negOffsetRefPwr[offsetIndex] = 0;
+                    acpResult.negOffsetAbsPwr[offsetIndex] = 0;
+                    acpResult.posOffsetRefPwr[offsetIndex] = 0;
+                    acpResult.posOffsetAbsPwr[offsetIndex] = 0;
                 }
             }
          
@@ -422,25 +422,25 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         private string  getUnitsString(SAFrequencyUnit units)
         {
-            string str2 = " Hz";
+            string unitSuffix = " Hz";
 
             SAFrequencyUnit unit = units;
             switch (unit)
             {
                 case SAFrequencyUnit.GHZ:
-                    str2 = " GHz";
+                    unitSuffix = " GHz";
                     break;
                 case SAFrequencyUnit.HZ:
-                    str2 = " Hz";
+                    unitSuffix = " Hz";
                     break;
                 case SAFrequencyUnit.KHZ:
-                    str2 = " kHz";
+                    unitSuffix = " kHz";
                     break;
                 case SAFrequencyUnit.MHZ:
-                    str2 = " MHz";
+                    unitSuffix = " MHz";
                     break;
             }
-            return str2;
+            return unitSuffix;
 
         }
 
