@@ -165,7 +165,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     GetFreq(channel, channel2, rxChainMask, out freqMhz, false);
                 }
 
-                for (int i = 0; i < (int)freqMhz.Length; i++)
+                for (int i = 0; i < freqMhz.Length; i++)
                 {
                     freqMhz[i] += newFreq;
                 }

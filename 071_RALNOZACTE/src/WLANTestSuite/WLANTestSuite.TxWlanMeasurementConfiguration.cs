@@ -122,7 +122,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                 // Contains("EVM").
                 string scpiTestSelect = testSelect.ToString().ToUpper();                // helps detect if EVM is used
                 // convert all the MHz -> Hz
-                int lengthCF = (int)centerFreqMHz.Length;
+                int lengthCF = centerFreqMHz.Length;
                 double[] centerFreqHz = new double[lengthCF];
                 int index;
                 for (index = 0; index < lengthCF; index++)
@@ -145,7 +145,7 @@ namespace RALNOZA.CTE.WLANTestSuite
                     }
                 }
                 // power levels
-                int lengthCPL = (int)channelPowerLevel.Length;
+                int lengthCPL = channelPowerLevel.Length;
                 double[] chPowerLevelDbm = new double[lengthCPL];
                 for (index = 0; index < lengthCPL; index++)
                 {
