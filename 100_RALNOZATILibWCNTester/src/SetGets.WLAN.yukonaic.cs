@@ -17,7 +17,7 @@ namespace RALNOZA.TILib.WCNTester
 
 		private static readonly Dictionary<TxWlanMeasure, TxMeasureWlanTestMethodology> TxMeasureWlanTestMethodologies;
 
-#if false // an older copy: WCNTester_CommonSCPIWLAN.21.cs holds the built WaveformParameter
+#if false // an older copy: WCNTester_CommonSCPIWLAN.NestedTypes.cs holds the built WaveformParameter
 		private struct WaveformParameter
 		{
 			public double PeakToAverageRatioDb;

@@ -1,5 +1,5 @@
 // The CMW form's port tables (_cmwVsaIndices, _cmwVsaPortMask1..3 and their generator twins, declared
-// in WCNTester_CommonSCPICommon.10.cs) are filled in no part. Their readers (the analyzer and generator
+// in WCNTester_CommonSCPICommon.RoutingFieldsAndTraceSmoothing.cs) are filled in no part. Their readers (the analyzer and generator
 // routes of SetVsaPortMask and SetVsgPortMask, MeasureCWFreqErr, the GPRF route of the WLAN test
 // configuration) take _cmwVsaIndices[DUT index - 1] as the table (1 to 3) that serves the DUT, and entry
 // i of that table as the CMW connector (1 to 8: R11..R18, RF1C..RF4C) of the DUT port of mask bit i.

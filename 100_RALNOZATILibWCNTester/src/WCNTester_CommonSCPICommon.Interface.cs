@@ -1,5 +1,5 @@
 // The piece of WCNTester_CommonSCPICommon that held its IWCNTesterInterface_SCPI members between
-// ScpiQueryParseResponse (WCNTester_CommonSCPICommon.cs) and the protected helpers (.2.cs) is in no
+// ScpiQueryParseResponse (WCNTester_CommonSCPICommon.cs) and the protected helpers (.OpcErrorsAndXmlConfig.cs) is in no
 // part. These members are written from the interface's comments and from their callers: the WLAN test
 // suite's Scpi* steps, SetPortMaskRoutingIndex, GetTerminalsXml and GetInstrumentSettingsXml.
 using System;
