@@ -48,7 +48,7 @@ namespace RALNOZA.TILib.WCNTester
             // Read the output back from the args slot; the local samplesPerRecord still holds the
             // zero it was seeded with.
             samplesPerRecord = (Int64)args[2];
-            return (int)result;
+            return result;
         }
 
 
@@ -84,7 +84,7 @@ namespace RALNOZA.TILib.WCNTester
             // The unboxing cast requires the toolkit to return a double in this slot; any other
             // boxed type throws InvalidCastException.
             value = (double)args[1];
-            return (int)result;
+            return result;
 
         }
 
@@ -130,7 +130,7 @@ namespace RALNOZA.TILib.WCNTester
             // The element count sits in the last slot; the index follows the order of the args
             // array, so reordering args means updating this index too.
             actualNumDataArrayElements = (int)args[3];
-            return (int)result;
+            return result;
 
         }
 
@@ -175,7 +175,7 @@ namespace RALNOZA.TILib.WCNTester
             // The count returned here is what the caller should use to read dataArray, not the
             // array's own length.
             actualNumDataArrayElements = (int)args[3];
-            return (int)result;
+            return result;
         }
 
 
@@ -218,7 +218,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             actualNumDataArrayElements = (int)args[3];
-            return (int)result;
+            return result;
 
         }
 
@@ -273,7 +273,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             actualNumDataArrayElements = (int)args[3];
-            return (int)result;
+            return result;
 
         }
 
@@ -311,7 +311,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             value = (double)args[1];
-            return (int)result;
+            return result;
 
         }
 
@@ -353,7 +353,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             actualNumDataArrayElements = (int)args[3];
-            return (int)result;
+            return result;
 
         }
 
@@ -400,7 +400,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // actualArraySize is the fifth argument, hence index 4.
             actualArraySize = (int)args[4];
-            return (int)result;
+            return result;
 
         }
 
@@ -457,7 +457,7 @@ namespace RALNOZA.TILib.WCNTester
 
             // actualArraySize is the sixth argument, hence index 5.
             actualArraySize = (int)args[5];
-            return (int)result;
+            return result;
 
         }
 
@@ -513,7 +513,7 @@ namespace RALNOZA.TILib.WCNTester
             df = (double)args[2];
             actualArraySize = (int)args[5];
 
-            return (int)result;
+            return result;
 
         }
 
@@ -548,7 +548,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             value = (int)args[1];
-            return (int)result;
+            return result;
 
         }
 
@@ -581,7 +581,7 @@ namespace RALNOZA.TILib.WCNTester
                 wrapperObject,
                 args);
 
-            return (int)result;
+            return result;
 
         }
 
@@ -616,7 +616,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             value = (int)args[1];
-            return (int)result;
+            return result;
 
         }
 
@@ -649,7 +649,7 @@ namespace RALNOZA.TILib.WCNTester
                 wrapperObject,
                 args);
 
-            return (int)result;
+            return result;
 
         }
 
@@ -682,7 +682,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             value = (int)args[1];
-            return (int)result;
+            return result;
 
         }
 
@@ -713,7 +713,7 @@ namespace RALNOZA.TILib.WCNTester
                 wrapperObject,
                 args);
 
-            return (int)result;
+            return result;
 
         }
 
@@ -747,7 +747,7 @@ namespace RALNOZA.TILib.WCNTester
                 args);
 
             value = (int)args[1];
-            return (int)result;
+            return result;
 
         }
 
@@ -779,7 +779,7 @@ namespace RALNOZA.TILib.WCNTester
                 wrapperObject,
                 args);
 
-            return (int)result;
+            return result;
 
         }
 
