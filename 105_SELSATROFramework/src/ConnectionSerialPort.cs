@@ -237,9 +237,9 @@ namespace SELSATRO.Framework
 		/// </summary>
 		public override bool Equals( object obj )
 		{
-			ConnectionSerialPort obj2 = obj as ConnectionSerialPort;
-			if ( (object)obj2 == null ) return false;
-			return base.Equals( (ConnectionSerialPort)obj ) || PortName == obj2.PortName;
+			ConnectionSerialPort other = obj as ConnectionSerialPort;
+			if ( (object)other == null ) return false;
+			return base.Equals( (ConnectionSerialPort)obj ) || PortName == other.PortName;
 		}
 
 		public override int GetHashCode()

@@ -116,9 +116,9 @@ namespace SELSATRO.Framework
 
 		public override bool Equals( object obj )
 		{
-			ConnectionTCP obj2 = obj as ConnectionTCP;
-			if ( (object)obj2 == null ) return false;
-			return base.Equals( (ConnectionTCP)obj ) || ipAddressAndPort == obj2.ipAddressAndPort;
+			ConnectionTCP other = obj as ConnectionTCP;
+			if ( (object)other == null ) return false;
+			return base.Equals( (ConnectionTCP)obj ) || ipAddressAndPort == other.ipAddressAndPort;
 		}
 
 		public override int GetHashCode()
