@@ -498,7 +498,7 @@ namespace SELSATRO.Framework
             if (tableLayoutPanel != null)
             {
                 // A single row always stands for one field; subfield groups carry their own count.
-                tableLayoutPanel.Tag = (int)1; // 1 field created
+                tableLayoutPanel.Tag = 1; // 1 field created
             }
             return tableLayoutPanel;
         }
