@@ -217,46 +217,46 @@ namespace SELSATRO.CYNENIA.BT
         private void btMainWorkerThread_GetRxStatsEventHandler(object sender, List<PacketBase> packet)
         {
             DateTime now = DateTime.Now;
-            double num = (now - this.timeRecord).TotalMilliseconds;
+            double elapsedMs = (now - this.timeRecord).TotalMilliseconds;
             // Field index where channel data starts: 2 normally, 5 for a
             // CommandCompleteForProdTestStats packet. Each of the five channels then takes eight
             // consecutive fields in the order below, so the packet needs at least start + 40
             // fields (fields 5 to 44 in the second case).
-            int num2 = 2;
+            int fieldIndex = 2;
             if (packet[0] is CommandCompleteForProdTestStats)
             {
-                num2 = 5;
+                fieldIndex = 5;
             }
-            ProdTestUserControl.BTRxStatsChannel[] array = new ProdTestUserControl.BTRxStatsChannel[5];
+            ProdTestUserControl.BTRxStatsChannel[] channelStats = new ProdTestUserControl.BTRxStatsChannel[5];
             for (int i = 0; i < 5; i++)
             {
                 // Every field is parsed as hexadecimal. A non-hex value throws FormatException
                 // here and nothing from this poll is shown.
-                array[i].packetReceived = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].packetAccessError = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].hecError = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].crcError = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].totalPacketBitErrors = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].firstHalfBitErrors = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].lastHalfBitErrors = uint.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
-                array[i].rssiReading = int.Parse(packet[0].Info.FieldInfoList[num2].Value, System.Globalization.NumberStyles.HexNumber);
-                num2++;
+                channelStats[i].packetReceived = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].packetAccessError = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].hecError = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].crcError = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].totalPacketBitErrors = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].firstHalfBitErrors = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].lastHalfBitErrors = uint.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
+                channelStats[i].rssiReading = int.Parse(packet[0].Info.FieldInfoList[fieldIndex].Value, System.Globalization.NumberStyles.HexNumber);
+                fieldIndex++;
             }
             // On the first poll there is no previous timestamp. The interval is forced to 0 so
             // UpdateView shows a rate of "0" and does not divide by the time since
             // DateTime.MinValue.
             if (this.timeRecord == DateTime.MinValue)
             {
-                num = 0.0;
+                elapsedMs = 0.0;
             }
-            this.UpdateView(this.infoListView, this.dataRateTextBox, array, num);
+            this.UpdateView(this.infoListView, this.dataRateTextBox, channelStats, elapsedMs);
             // Recorded after UpdateView so the next poll measures its interval from this one.
             this.timeRecord = now;
         }
@@ -410,34 +410,34 @@ namespace SELSATRO.CYNENIA.BT
             // throws here and no mode starts, even continuous transmit, which does not use the
             // address.
             byte[] btADDR = this.ParseBluetoothAddress(this.BDAddress);
-            int num = this.PacketTypeValueExchange(this.PacketType);
-            int num2 = this.TransmitPatternValueExchange(this.TransmitPattern);
-            int num3 = this.TransmitTypeValueExchange(this.TransmitType);
-            long num4 = this.TransmitPatternValueExchange(this.Pattern);
+            int packetTypeValue = this.PacketTypeValueExchange(this.PacketType);
+            int transmitPatternValue = this.TransmitPatternValueExchange(this.TransmitPattern);
+            int transmitTypeValue = this.TransmitTypeValueExchange(this.TransmitType);
+            long patternValue = this.TransmitPatternValueExchange(this.Pattern);
             this.optionButton.Enabled = true;
             // Slave and master leave the Start, Stop and Get Stats buttons as they are.
             if (this.slaveRadioButton.Checked)
             {
-                this.btMainWorkerThread.Slave(btADDR, this.Channel, num, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, num2);
+                this.btMainWorkerThread.Slave(btADDR, this.Channel, packetTypeValue, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, transmitPatternValue);
                 return;
             }
             if (this.masterRadioButton.Checked)
             {
-                this.btMainWorkerThread.Master(btADDR, this.Channel, num, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, num2);
+                this.btMainWorkerThread.Master(btADDR, this.Channel, packetTypeValue, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, transmitPatternValue);
                 return;
             }
             if (this.txBurstRadioButton.Checked)
             {
                 this.startButton.Enabled = false;
                 this.stopButton.Enabled = true;
-                this.btMainWorkerThread.TxBurst(btADDR, this.Channel, num, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, num2, this.HopChannel, this.ConnectionChannel);
+                this.btMainWorkerThread.TxBurst(btADDR, this.Channel, packetTypeValue, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, transmitPatternValue, this.HopChannel, this.ConnectionChannel);
                 return;
             }
             if (this.txContRadioButton.Checked)
             {
                 this.startButton.Enabled = false;
                 this.stopButton.Enabled = true;
-                this.btMainWorkerThread.TxContinuous(this.ContinuousPower, this.ContinuousChannel, num3, this.PatternLength, num4);
+                this.btMainWorkerThread.TxContinuous(this.ContinuousPower, this.ContinuousChannel, transmitTypeValue, this.PatternLength, patternValue);
                 return;
             }
             if (this.rxBurstRadioButton.Checked)
@@ -445,7 +445,7 @@ namespace SELSATRO.CYNENIA.BT
                 this.startButton.Enabled = false;
                 this.stopButton.Enabled = true;
                 this.getStatsButton.Enabled = true;
-                this.btMainWorkerThread.RxBurst(btADDR, this.Channel, num, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, num2, this.HopChannel, this.ConnectionChannel);
+                this.btMainWorkerThread.RxBurst(btADDR, this.Channel, packetTypeValue, this.PayloadLength, this.LTAddress, this.Power, this.WhiteningEnable, transmitPatternValue, this.HopChannel, this.ConnectionChannel);
                 // Connection notifications are switched on after the receive burst starts. RXReady
                 // stays false until a matching ConnectionComplete arrives.
                 this.specificPacketNotifier.SetPacketNotification(typeof(ConnectionComplete), new SpecificPacketNotifier.PacketNotifier(ProdTest_UpdateProdTestInfo), true);
@@ -463,20 +463,20 @@ namespace SELSATRO.CYNENIA.BT
             {
                 throw new Exception("Failed to find Bluetooth address from the config file");
             }
-            string[] array = btAddress.Split(new char[]
+            string[] addressParts = btAddress.Split(new char[]
 			{
 				','
 			});
-            if (array.Length != 6)
+            if (addressParts.Length != 6)
             {
                 throw new Exception("Bluetooth address listed in the waveform file is not in correct format, Sample : BD,35,9C,BD,35,9C");
             }
-            byte[] array2 = new byte[6];
+            byte[] addressBytes = new byte[6];
             for (int i = 0; i < 6; i++)
             {
-                array2[i] = byte.Parse(array[i], System.Globalization.NumberStyles.HexNumber);
+                addressBytes[i] = byte.Parse(addressParts[i], System.Globalization.NumberStyles.HexNumber);
             }
-            return array2;
+            return addressBytes;
         }
 
         /// <summary>
@@ -729,15 +729,15 @@ namespace SELSATRO.CYNENIA.BT
                 }));
                 return;
             }
-            int num = 0;
+            int rssiSum = 0;
             // Snapshot the good-packet totals before this poll is added, so the data rate below
             // uses only this poll's increase and not the whole run.
-            uint num2 = RxStatsTotal.GoodPacketTotal;
-            uint num3 = RxStatsTotal.GoodPacketCRCTotal;
+            uint previousGoodPacketTotal = RxStatsTotal.GoodPacketTotal;
+            uint previousGoodPacketCRCTotal = RxStatsTotal.GoodPacketCRCTotal;
             for (int i = 0; i < 5; i++)
             {
                 RxStatsTotal.packetReceivedTotal += RxStatistics[i].packetReceived;
-                num += RxStatistics[i].rssiReading;
+                rssiSum += RxStatistics[i].rssiReading;
                 RxStatsTotal.totalPacketBitErrorsTotal += RxStatistics[i].totalPacketBitErrors;
                 // A good packet has no access-code, CRC or HEC error, so it is received minus all
                 // three error counts.
@@ -757,21 +757,21 @@ namespace SELSATRO.CYNENIA.BT
             }
             else
             {
-                uint num4 = 0u;
+                uint newGoodPackets = 0u;
                 if (this.drwithCRCCheckBox.Checked)
                 {
-                    num4 = RxStatsTotal.GoodPacketCRCTotal - num3;
+                    newGoodPackets = RxStatsTotal.GoodPacketCRCTotal - previousGoodPacketCRCTotal;
                 }
                 else
                 {
-                    num4 = RxStatsTotal.GoodPacketTotal - num2;
+                    newGoodPackets = RxStatsTotal.GoodPacketTotal - previousGoodPacketTotal;
                 }
                 // Data rate in kbps: good packets gained since the previous poll, times payload
                 // bytes, times 8 gives bits, and bits per millisecond equals kilobits per second.
                 // Example: 100 new good packets with PayloadLength 339 over 2000 ms give 100 * 339
                 // * 8 / 2000 = 135.600.
-                double num5 = (double)((long)num4 * PayloadLength * 8.0) / timeElapse;
-                textbox.Text = num5.ToString("F3");
+                double dataRate = (double)((long)newGoodPackets * PayloadLength * 8.0) / timeElapse;
+                textbox.Text = dataRate.ToString("F3");
             }
             if (!this.percentCheckBox.Checked)
             {
@@ -780,8 +780,8 @@ namespace SELSATRO.CYNENIA.BT
                 listViewItem.SubItems.Add(RxStatsTotal.packetReceivedTotal.ToString());
                 // Average RSSI over the five channels. Integer division truncates toward zero, so
                 // readings summing to -203 give -40.
-                num /= 5;
-                listViewItem.SubItems.Add(num.ToString());
+                rssiSum /= 5;
+                listViewItem.SubItems.Add(rssiSum.ToString());
                 listViewItem.SubItems.Add(RxStatsTotal.totalPacketBitErrorsTotal.ToString());
                 listViewItem.SubItems.Add(RxStatsTotal.GoodPacketTotal.ToString());
                 listViewItem.SubItems.Add(RxStatsTotal.packetAccessErrorTotal.ToString());
@@ -804,8 +804,8 @@ namespace SELSATRO.CYNENIA.BT
                     listViewItem2.SubItems.Add(RxStatistics[j].rssiReading.ToString());
                     this.RXStatsChanTotal[j].totalPacketBitErrorsTotal += RxStatistics[j].totalPacketBitErrors;
                     listViewItem2.SubItems.Add(this.RXStatsChanTotal[j].totalPacketBitErrorsTotal.ToString());
-                    uint num6 = RxStatistics[j].packetReceived - RxStatistics[j].packetAccessError - RxStatistics[j].crcError - RxStatistics[j].hecError;
-                    this.RXStatsChanTotal[j].GoodPacketTotal += num6;
+                    uint goodPackets = RxStatistics[j].packetReceived - RxStatistics[j].packetAccessError - RxStatistics[j].crcError - RxStatistics[j].hecError;
+                    this.RXStatsChanTotal[j].GoodPacketTotal += goodPackets;
                     listViewItem2.SubItems.Add(this.RXStatsChanTotal[j].GoodPacketTotal.ToString());
                     this.RXStatsChanTotal[j].packetAccessErrorTotal += RxStatistics[j].packetAccessError;
                     listViewItem2.SubItems.Add(this.RXStatsChanTotal[j].packetAccessErrorTotal.ToString());
@@ -825,32 +825,32 @@ namespace SELSATRO.CYNENIA.BT
             ListViewItem listViewItem3 = new ListViewItem();
             listViewItem3.Text = "Total";
             listViewItem3.SubItems.Add(RxStatsTotal.packetReceivedTotal.ToString());
-            num /= 5;
-            listViewItem3.SubItems.Add(num.ToString());
+            rssiSum /= 5;
+            listViewItem3.SubItems.Add(rssiSum.ToString());
             // Bit error percentage is bit errors over bits sent, which is packets times payload
             // bytes times 8. Example: 2 bit errors over 1000 packets of 339 bytes give 200 /
             // 2,712,000 = 0.000074 at six decimals.
-            double num7 = RxStatsTotal.totalPacketBitErrorsTotal * 100.0 / ((long)RxStatsTotal.packetReceivedTotal * this.PayloadLength * 8L);
-            text = num7.ToString("F6");
+            double bitErrorPercent = RxStatsTotal.totalPacketBitErrorsTotal * 100.0 / ((long)RxStatsTotal.packetReceivedTotal * this.PayloadLength * 8L);
+            text = bitErrorPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
             // Packet-level percentages divide by the packets received, not by bits.
-            double num8 = RxStatsTotal.GoodPacketTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
-            text = num8.ToString("F6");
+            double goodPacketPercent = RxStatsTotal.GoodPacketTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
+            text = goodPacketPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
-            double num9 = RxStatsTotal.packetAccessErrorTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
-            text = num9.ToString("F6");
+            double accessErrorPercent = RxStatsTotal.packetAccessErrorTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
+            text = accessErrorPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
-            double num10 = RxStatsTotal.hecErrorTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
-            text = num10.ToString("F6");
+            double hecErrorPercent = RxStatsTotal.hecErrorTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
+            text = hecErrorPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
-            double num11 = RxStatsTotal.crcErrorTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
-            text = num11.ToString("F6");
+            double crcErrorPercent = RxStatsTotal.crcErrorTotal * 100.0 / RxStatsTotal.packetReceivedTotal;
+            text = crcErrorPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
-            double num12 = RxStatsTotal.firstHalfBitErrorsTotal * 100.0 / ((long)RxStatsTotal.packetReceivedTotal * this.PayloadLength * 8L);
-            text = num12.ToString("F6");
+            double firstHalfBitErrorPercent = RxStatsTotal.firstHalfBitErrorsTotal * 100.0 / ((long)RxStatsTotal.packetReceivedTotal * this.PayloadLength * 8L);
+            text = firstHalfBitErrorPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
-            double num13 = RxStatsTotal.lastHalfBitErrorsTotal * 100.0 / ((long)RxStatsTotal.packetReceivedTotal * this.PayloadLength * 8L);
-            text = num13.ToString("F6");
+            double lastHalfBitErrorPercent = RxStatsTotal.lastHalfBitErrorsTotal * 100.0 / ((long)RxStatsTotal.packetReceivedTotal * this.PayloadLength * 8L);
+            text = lastHalfBitErrorPercent.ToString("F6");
             listViewItem3.SubItems.Add(text);
             listview.Items.Add(listViewItem3);
             listview.Items.Add(new ListViewItem());
@@ -863,33 +863,33 @@ namespace SELSATRO.CYNENIA.BT
                 listViewItem4.SubItems.Add(RxStatistics[j].rssiReading.ToString());
                 this.RXStatsChanTotal[j].totalPacketBitErrorsTotal += RxStatistics[j].totalPacketBitErrors;
                 // Per-channel percentages use that channel's running totals, this poll included.
-                double num14 = this.RXStatsChanTotal[j].totalPacketBitErrorsTotal * 100.0 / ((long)this.RXStatsChanTotal[j].packetReceivedTotal * this.PayloadLength * 8L);
-                text = num14.ToString("F6");
+                double percent = this.RXStatsChanTotal[j].totalPacketBitErrorsTotal * 100.0 / ((long)this.RXStatsChanTotal[j].packetReceivedTotal * this.PayloadLength * 8L);
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
-                uint num15 = RxStatistics[j].packetReceived - RxStatistics[j].packetAccessError - RxStatistics[j].crcError - RxStatistics[j].hecError;
-                this.RXStatsChanTotal[j].GoodPacketTotal += num15;
-                num14 = this.RXStatsChanTotal[j].GoodPacketTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
-                text = num14.ToString("F6");
+                uint goodPackets = RxStatistics[j].packetReceived - RxStatistics[j].packetAccessError - RxStatistics[j].crcError - RxStatistics[j].hecError;
+                this.RXStatsChanTotal[j].GoodPacketTotal += goodPackets;
+                percent = this.RXStatsChanTotal[j].GoodPacketTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
                 this.RXStatsChanTotal[j].packetAccessErrorTotal += RxStatistics[j].packetAccessError;
-                num14 = this.RXStatsChanTotal[j].packetAccessErrorTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
-                text = num14.ToString("F6");
+                percent = this.RXStatsChanTotal[j].packetAccessErrorTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
                 this.RXStatsChanTotal[j].hecErrorTotal += RxStatistics[j].hecError;
-                num14 = this.RXStatsChanTotal[j].hecErrorTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
-                text = num14.ToString("F6");
+                percent = this.RXStatsChanTotal[j].hecErrorTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
                 this.RXStatsChanTotal[j].crcErrorTotal += RxStatistics[j].crcError;
-                num14 = this.RXStatsChanTotal[j].crcErrorTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
-                text = num14.ToString("F6");
+                percent = this.RXStatsChanTotal[j].crcErrorTotal * 100.0 / this.RXStatsChanTotal[j].packetReceivedTotal;
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
                 this.RXStatsChanTotal[j].firstHalfBitErrorsTotal += RxStatistics[j].firstHalfBitErrors;
-                num14 = this.RXStatsChanTotal[j].firstHalfBitErrorsTotal * 100.0 / ((long)this.RXStatsChanTotal[j].packetReceivedTotal * this.PayloadLength * 8L);
-                text = num14.ToString("F6");
+                percent = this.RXStatsChanTotal[j].firstHalfBitErrorsTotal * 100.0 / ((long)this.RXStatsChanTotal[j].packetReceivedTotal * this.PayloadLength * 8L);
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
                 this.RXStatsChanTotal[j].lastHalfBitErrorsTotal += RxStatistics[j].lastHalfBitErrors;
-                num14 = this.RXStatsChanTotal[j].lastHalfBitErrorsTotal * 100.0 / ((long)this.RXStatsChanTotal[j].packetReceivedTotal * this.PayloadLength * 8L);
-                text = num14.ToString("F6");
+                percent = this.RXStatsChanTotal[j].lastHalfBitErrorsTotal * 100.0 / ((long)this.RXStatsChanTotal[j].packetReceivedTotal * this.PayloadLength * 8L);
+                text = percent.ToString("F6");
                 listViewItem4.SubItems.Add(text);
                 listview.Items.Add(listViewItem4);
             }
