@@ -21,10 +21,10 @@ namespace SELSATRO.CYNENIA.BT.Packets
             CommandCompleteForRemoteOobExtendedDataRequestReply thisPacket = (CommandCompleteForRemoteOobExtendedDataRequestReply)(this.packet);
 
             fieldInfoList.Clear();
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Num HCI Command Packets", "", (int)8, FormatValue((ulong)thisPacket.UserFields.NumHciCommandPackets, (int)8, false), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
-            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), (int)16, FormatValue((ulong)thisPacket.UserFields.CommandOpcode, (int)16, false), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(thisPacket.UserFields.CommandOpcode)), "", "", false, true, false, SELSATRO.Framework.DataEntryMode.InputField));
-            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), (int)8, FormatValue((ulong)thisPacket.UserFields.Status, (int)8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(thisPacket.UserFields.Status)), "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
-            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("BD_ADDR", "", (int)48, FormatValue((ulong)thisPacket.UserFields.BdAddr, (int)48, false), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue((ulong)thisPacket.UserFields.NumHciCommandPackets, 8, false), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
+            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue((ulong)thisPacket.UserFields.CommandOpcode, 16, false), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(thisPacket.UserFields.CommandOpcode)), "", "", false, true, false, SELSATRO.Framework.DataEntryMode.InputField));
+            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue((ulong)thisPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(thisPacket.UserFields.Status)), "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
+            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("BD_ADDR", "", 48, FormatValue((ulong)thisPacket.UserFields.BdAddr, 48, false), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
         }
         
         override public void UpdatePacketFromFieldInfo(int index, string value)

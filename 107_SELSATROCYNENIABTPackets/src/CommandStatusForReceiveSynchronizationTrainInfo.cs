@@ -25,20 +25,20 @@ namespace SELSATRO.CYNENIA.BT.Packets
 			// so it shows the raw value with no meaning.
 			if(thisPacket.UserFields.Status == 0u)
 			{
-	            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", CommandStatusInfo.CommandStatusToDescription(), (int)8, FormatValue((ulong)thisPacket.UserFields.Status, (int)8, false), CommandStatusInfo.CommandStatusToString(CommandStatusInfo.ValueToCommandStatus(thisPacket.UserFields.Status)), "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
+	            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", CommandStatusInfo.CommandStatusToDescription(), 8, FormatValue((ulong)thisPacket.UserFields.Status, 8, false), CommandStatusInfo.CommandStatusToString(CommandStatusInfo.ValueToCommandStatus(thisPacket.UserFields.Status)), "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
 			}
 			else if(thisPacket.UserFields.Status >= 1u && thisPacket.UserFields.Status <= 255u)
 			{
-	            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), (int)8, FormatValue((ulong)thisPacket.UserFields.Status, (int)8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(thisPacket.UserFields.Status)), "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
+	            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", ErrorCodeInfo.ErrorCodeToDescription(), 8, FormatValue((ulong)thisPacket.UserFields.Status, 8, false), ErrorCodeInfo.ErrorCodeToString(ErrorCodeInfo.ValueToErrorCode(thisPacket.UserFields.Status)), "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
 			}
 			else
 			{
-	            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", "", (int)8, FormatValue((ulong)thisPacket.UserFields.Status, (int)8, false), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
+	            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Status", "", 8, FormatValue((ulong)thisPacket.UserFields.Status, 8, false), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
 			}
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Num HCI Command Packets", "", (int)8, FormatValue((ulong)thisPacket.UserFields.NumHciCommandPackets, (int)8, false), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Num HCI Command Packets", "", 8, FormatValue((ulong)thisPacket.UserFields.NumHciCommandPackets, 8, false), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.InputField));
             // The opcode is listed like the other fields but cannot be set from text; editing it
             // throws in UpdatePacketFromFieldInfo.
-            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), (int)16, FormatValue((ulong)thisPacket.UserFields.CommandOpcode, (int)16, false), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(thisPacket.UserFields.CommandOpcode)), "", "", false, true, false, SELSATRO.Framework.DataEntryMode.InputField));
+            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Command OpCode", CommandOpcodeInfo.CommandOpcodeToDescription(), 16, FormatValue((ulong)thisPacket.UserFields.CommandOpcode, 16, false), CommandOpcodeInfo.CommandOpcodeToString(CommandOpcodeInfo.ValueToCommandOpcode(thisPacket.UserFields.CommandOpcode)), "", "", false, true, false, SELSATRO.Framework.DataEntryMode.InputField));
         }
         
         override public void UpdatePacketFromFieldInfo(int index, string value)

@@ -22,7 +22,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
             RemoteOobExtendedDataRequestReply thisPacket = (RemoteOobExtendedDataRequestReply)(this.packet);
 
             fieldInfoList.Clear();
-            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("BD_ADDR", "BD_ADDR of remote device from which the C and R values were received.", (int)48, FormatValue((ulong)thisPacket.UserFields.BdAddr, (int)48, false), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
+            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("BD_ADDR", "BD_ADDR of remote device from which the C and R values were received.", 48, FormatValue((ulong)thisPacket.UserFields.BdAddr, 48, false), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
             // Bit width follows the list length, so a 16-entry list is shown as 128 bits.
             fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("C_192", "Simple Pairing Hash C derived from the P-192 public key.", thisPacket.UserFields.C192List.Count * 8, FormatValue((List<uint>)thisPacket.UserFields.C192List, thisPacket.UserFields.C192List.Count * 8, false), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
             fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("R_192", "Simple Pairing Randomizer associated with the P-192 public key.", thisPacket.UserFields.R192List.Count * 8, FormatValue((List<uint>)thisPacket.UserFields.R192List, thisPacket.UserFields.R192List.Count * 8, false), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));

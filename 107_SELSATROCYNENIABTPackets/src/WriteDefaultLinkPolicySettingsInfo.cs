@@ -21,7 +21,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
             WriteDefaultLinkPolicySettings thisPacket = (WriteDefaultLinkPolicySettings)(this.packet);
 
             fieldInfoList.Clear();
-            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Link Policy Settings", LinkPolicySettingsInfo.LinkPolicySettingsToDescription(), (int)16, FormatValue((ulong)thisPacket.UserFields.LinkPolicySettings, (int)16, false), LinkPolicySettingsInfo.LinkPolicySettingsToString(LinkPolicySettingsInfo.ValueToLinkPolicySettings(thisPacket.UserFields.LinkPolicySettings)), "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
+            fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Link Policy Settings", LinkPolicySettingsInfo.LinkPolicySettingsToDescription(), 16, FormatValue((ulong)thisPacket.UserFields.LinkPolicySettings, 16, false), LinkPolicySettingsInfo.LinkPolicySettingsToString(LinkPolicySettingsInfo.ValueToLinkPolicySettings(thisPacket.UserFields.LinkPolicySettings)), "", "", true, true, false, SELSATRO.Framework.DataEntryMode.InputField));
         }
         
         override public void UpdatePacketFromFieldInfo(int index, string value)
