@@ -119,15 +119,15 @@ namespace SELSATRO.CYNENIA.BT.Packets
                 // splitting; the helper also checks its length, so a pair count different from the
                 // list size is not written.
                 value = AddLeadingZerosAndCheckValueStringLength(value, headlessSetLeAdvertisingData.UserFields.AdvertisingDataList.Count);
-                int num2 = 0;
+                int dataIndex = 0;
                 // Two hex characters are taken per loop, filling the existing list in order;
                 // "0A1B" puts 0x0A in slot 0 and 0x1B in slot 1.
                 while (value.Length > 0)
                 {
-                    string value2 = value.Substring(0, 2);
+                    string bytePair = value.Substring(0, 2);
                     value = value.Remove(0, 2);
-                    headlessSetLeAdvertisingData.UserFields.AdvertisingDataList[num2] = Convert.ToUInt32(value2, 16);
-                    num2++;
+                    headlessSetLeAdvertisingData.UserFields.AdvertisingDataList[dataIndex] = Convert.ToUInt32(bytePair, 16);
+                    dataIndex++;
                 }
             }
         }
