@@ -17,8 +17,7 @@ namespace SELSATRO.CYNENIA.BT.Packets
         {
             // Bit 0 maps to channel 37, bit 1 to 38 and bit 2 to 39; any higher bits are ignored.
             // For example 0x05 gives channels 37 and 39 on and 38 off.
-            AdvertisingChannelMapEnumCollection enumCollection = new AdvertisingChannelMapEnumCollection() { Channel37ShallBeUsed = EnableBitInfo.ValueToEnableBit((value & 0x01)), Channel38ShallBeUsed = EnableBitInfo.ValueToEnableBit((value & 0x02) >> 1), Channel39ShallBeUsed = EnableBitInfo.ValueToEnableBit((value & 0x04) >> 2) };
-            return enumCollection;
+            return new AdvertisingChannelMapEnumCollection() { Channel37ShallBeUsed = EnableBitInfo.ValueToEnableBit((value & 0x01)), Channel38ShallBeUsed = EnableBitInfo.ValueToEnableBit((value & 0x02) >> 1), Channel39ShallBeUsed = EnableBitInfo.ValueToEnableBit((value & 0x04) >> 2) };
         }
 
         /// <summary>
