@@ -1651,8 +1651,7 @@ namespace MFG_Utils
             data = InsertCommonEscapeSequences(data);
             // The reply's newline has already been turned into the text "\n", which is removed
             // here so the string parses. A bare CR would leave "\r" and make the parse fail.
-            double value = double.Parse(data.Replace("\\n", ""));
-            return value;
+            return double.Parse(data.Replace("\\n", ""));
         }
 
         public string ReadString(int count)
