@@ -36,8 +36,7 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Targets
 
         public override string ToString()
         {
-            string s = ResourceID + " (UDT " + technology + ")";
-            return s;
+            return ResourceID + " (UDT " + technology + ")";
         }
     }
 
