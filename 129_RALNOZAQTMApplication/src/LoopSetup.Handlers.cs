@@ -8,7 +8,7 @@ using RALNOZA.GlobalVariableManager;
 namespace RALNOZA.QTMApplication
 {
     /// <summary>
-    /// Handlers InitializeComponent (LoopSetup.2.cs) attaches to the loop dialog's global-variable,
+    /// Handlers InitializeComponent (LoopSetup.InitializeComponent.cs) attaches to the loop dialog's global-variable,
     /// file-list, break-condition, all-tests and warning options: a "from GV" box enables its variable
     /// picker; a list read from a file enables the file's controls in place of the typed list.
     /// </summary>

@@ -1,6 +1,6 @@
 namespace RALNOZA.QTMApplication
 {
-    // The controls InitializeComponent (QTM.2.cs) creates; the first commit holds no declaration of them.
+    // The controls InitializeComponent (QTM.InitializeComponent.cs) creates; the first commit holds no declaration of them.
     public partial class QTM
     {
         private System.ComponentModel.IContainer components;
