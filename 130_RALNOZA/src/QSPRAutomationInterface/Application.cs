@@ -1197,26 +1197,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 EventQsprStarted eventQsprStarted = this.qsprStartedDelegate;
-                EventQsprStarted obj2;
+                EventQsprStarted previous;
                 do
                 {
-                    obj2 = eventQsprStarted;
-                    EventQsprStarted value2 = (EventQsprStarted) Delegate.Combine(obj2, value);
-                    eventQsprStarted = Interlocked.CompareExchange(ref this.qsprStartedDelegate, value2, obj2);
+                    previous = eventQsprStarted;
+                    EventQsprStarted updated = (EventQsprStarted) Delegate.Combine(previous, value);
+                    eventQsprStarted = Interlocked.CompareExchange(ref this.qsprStartedDelegate, updated, previous);
                 }
-                while (eventQsprStarted != obj2);
+                while (eventQsprStarted != previous);
             }
             remove
             {
                 EventQsprStarted eventQsprStarted = this.qsprStartedDelegate;
-                EventQsprStarted obj2;
+                EventQsprStarted previous;
                 do
                 {
-                    obj2 = eventQsprStarted;
-                    EventQsprStarted value2 = (EventQsprStarted) Delegate.Remove(obj2, value);
-                    eventQsprStarted = Interlocked.CompareExchange(ref this.qsprStartedDelegate, value2, obj2);
+                    previous = eventQsprStarted;
+                    EventQsprStarted updated = (EventQsprStarted) Delegate.Remove(previous, value);
+                    eventQsprStarted = Interlocked.CompareExchange(ref this.qsprStartedDelegate, updated, previous);
                 }
-                while (eventQsprStarted != obj2);
+                while (eventQsprStarted != previous);
             }
         }
 
@@ -1225,26 +1225,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 EventQsprExited eventQsprExited = this.qsprExitedDelegate;
-                EventQsprExited obj2;
+                EventQsprExited previous;
                 do
                 {
-                    obj2 = eventQsprExited;
-                    EventQsprExited value2 = (EventQsprExited)Delegate.Combine(obj2, value);
-                    eventQsprExited = Interlocked.CompareExchange(ref this.qsprExitedDelegate, value2, obj2);
+                    previous = eventQsprExited;
+                    EventQsprExited updated = (EventQsprExited)Delegate.Combine(previous, value);
+                    eventQsprExited = Interlocked.CompareExchange(ref this.qsprExitedDelegate, updated, previous);
                 }
-                while (eventQsprExited != obj2);
+                while (eventQsprExited != previous);
             }
             remove
             {
                 EventQsprExited eventQsprExited = this.qsprExitedDelegate;
-                EventQsprExited obj2;
+                EventQsprExited previous;
                 do
                 {
-                    obj2 = eventQsprExited;
-                    EventQsprExited value2 = (EventQsprExited)Delegate.Remove(obj2, value);
-                    eventQsprExited = Interlocked.CompareExchange(ref this.qsprExitedDelegate, value2, obj2);
+                    previous = eventQsprExited;
+                    EventQsprExited updated = (EventQsprExited)Delegate.Remove(previous, value);
+                    eventQsprExited = Interlocked.CompareExchange(ref this.qsprExitedDelegate, updated, previous);
                 }
-                while (eventQsprExited != obj2);
+                while (eventQsprExited != previous);
             }
         }
 
@@ -1253,26 +1253,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 EventQsprHidden eventQsprHidden = this.qsprHiddenDelegate;
-                EventQsprHidden obj2;
+                EventQsprHidden previous;
                 do
                 {
-                    obj2 = eventQsprHidden;
-                    EventQsprHidden value2 = (EventQsprHidden)Delegate.Combine(obj2, value);
-                    eventQsprHidden = Interlocked.CompareExchange(ref this.qsprHiddenDelegate, value2, obj2);
+                    previous = eventQsprHidden;
+                    EventQsprHidden updated = (EventQsprHidden)Delegate.Combine(previous, value);
+                    eventQsprHidden = Interlocked.CompareExchange(ref this.qsprHiddenDelegate, updated, previous);
                 }
-                while (eventQsprHidden != obj2);
+                while (eventQsprHidden != previous);
             }
             remove
             {
                 EventQsprHidden eventQsprHidden = this.qsprHiddenDelegate;
-                EventQsprHidden obj2;
+                EventQsprHidden previous;
                 do
                 {
-                    obj2 = eventQsprHidden;
-                    EventQsprHidden value2 = (EventQsprHidden)Delegate.Remove(obj2, value);
-                    eventQsprHidden = Interlocked.CompareExchange(ref this.qsprHiddenDelegate, value2, obj2);
+                    previous = eventQsprHidden;
+                    EventQsprHidden updated = (EventQsprHidden)Delegate.Remove(previous, value);
+                    eventQsprHidden = Interlocked.CompareExchange(ref this.qsprHiddenDelegate, updated, previous);
                 }
-                while (eventQsprHidden != obj2);
+                while (eventQsprHidden != previous);
             }
         }
 
@@ -1281,26 +1281,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 EventQsprShown eventQsprShown = this.qsprShownDelegate;
-                EventQsprShown obj2;
+                EventQsprShown previous;
                 do
                 {
-                    obj2 = eventQsprShown;
-                    EventQsprShown value2 = (EventQsprShown)Delegate.Combine(obj2, value);
-                    eventQsprShown = Interlocked.CompareExchange(ref this.qsprShownDelegate, value2, obj2);
+                    previous = eventQsprShown;
+                    EventQsprShown updated = (EventQsprShown)Delegate.Combine(previous, value);
+                    eventQsprShown = Interlocked.CompareExchange(ref this.qsprShownDelegate, updated, previous);
                 }
-                while (eventQsprShown != obj2);
+                while (eventQsprShown != previous);
             }
             remove
             {
                 EventQsprShown eventQsprShown = this.qsprShownDelegate;
-                EventQsprShown obj2;
+                EventQsprShown previous;
                 do
                 {
-                    obj2 = eventQsprShown;
-                    EventQsprShown value2 = (EventQsprShown)Delegate.Remove(obj2, value);
-                    eventQsprShown = Interlocked.CompareExchange(ref this.qsprShownDelegate, value2, obj2);
+                    previous = eventQsprShown;
+                    EventQsprShown updated = (EventQsprShown)Delegate.Remove(previous, value);
+                    eventQsprShown = Interlocked.CompareExchange(ref this.qsprShownDelegate, updated, previous);
                 }
-                while (eventQsprShown != obj2);
+                while (eventQsprShown != previous);
             }
         }
 
@@ -1309,26 +1309,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 EventGlobalVariableModified eventGlobalVariableModified = this.globalVariableModifiedDelegate;
-                EventGlobalVariableModified obj2;
+                EventGlobalVariableModified previous;
                 do
                 {
-                    obj2 = eventGlobalVariableModified;
-                    EventGlobalVariableModified value2 = (EventGlobalVariableModified)Delegate.Combine(obj2, value);
-                    eventGlobalVariableModified = Interlocked.CompareExchange(ref this.globalVariableModifiedDelegate, value2, obj2);
+                    previous = eventGlobalVariableModified;
+                    EventGlobalVariableModified updated = (EventGlobalVariableModified)Delegate.Combine(previous, value);
+                    eventGlobalVariableModified = Interlocked.CompareExchange(ref this.globalVariableModifiedDelegate, updated, previous);
                 }
-                while (eventGlobalVariableModified != obj2);
+                while (eventGlobalVariableModified != previous);
             }
             remove
             {
                 EventGlobalVariableModified eventGlobalVariableModified = this.globalVariableModifiedDelegate;
-                EventGlobalVariableModified obj2;
+                EventGlobalVariableModified previous;
                 do
                 {
-                    obj2 = eventGlobalVariableModified;
-                    EventGlobalVariableModified value2 = (EventGlobalVariableModified)Delegate.Remove(obj2, value);
-                    eventGlobalVariableModified = Interlocked.CompareExchange(ref this.globalVariableModifiedDelegate, value2, obj2);
+                    previous = eventGlobalVariableModified;
+                    EventGlobalVariableModified updated = (EventGlobalVariableModified)Delegate.Remove(previous, value);
+                    eventGlobalVariableModified = Interlocked.CompareExchange(ref this.globalVariableModifiedDelegate, updated, previous);
                 }
-                while (eventGlobalVariableModified != obj2);
+                while (eventGlobalVariableModified != previous);
             }
         }
 
@@ -1337,26 +1337,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 EventDebugMessage eventDebugMessage = this.debugMessageDelegate;
-                EventDebugMessage obj2;
+                EventDebugMessage previous;
                 do
                 {
-                    obj2 = eventDebugMessage;
-                    EventDebugMessage value2 = (EventDebugMessage)Delegate.Combine(obj2, value);
-                    eventDebugMessage = Interlocked.CompareExchange(ref this.debugMessageDelegate, value2, obj2);
+                    previous = eventDebugMessage;
+                    EventDebugMessage updated = (EventDebugMessage)Delegate.Combine(previous, value);
+                    eventDebugMessage = Interlocked.CompareExchange(ref this.debugMessageDelegate, updated, previous);
                 }
-                while (eventDebugMessage != obj2);
+                while (eventDebugMessage != previous);
             }
             remove
             {
                 EventDebugMessage eventDebugMessage = this.debugMessageDelegate;
-                EventDebugMessage obj2;
+                EventDebugMessage previous;
                 do
                 {
-                    obj2 = eventDebugMessage;
-                    EventDebugMessage value2 = (EventDebugMessage)Delegate.Remove(obj2, value);
-                    eventDebugMessage = Interlocked.CompareExchange(ref this.debugMessageDelegate, value2, obj2);
+                    previous = eventDebugMessage;
+                    EventDebugMessage updated = (EventDebugMessage)Delegate.Remove(previous, value);
+                    eventDebugMessage = Interlocked.CompareExchange(ref this.debugMessageDelegate, updated, previous);
                 }
-                while (eventDebugMessage != obj2);
+                while (eventDebugMessage != previous);
             }
         }
 
@@ -1365,26 +1365,26 @@ namespace RALNOZA.QSPRAutomationInterface
             add
             {
                 TestMessageReceivedDelegate eventTestMessageReceived = this.testMessageReceivedDelegate;
-                TestMessageReceivedDelegate obj2;
+                TestMessageReceivedDelegate previous;
                 do
                 {
-                    obj2 = eventTestMessageReceived;
-                    TestMessageReceivedDelegate value2 = (TestMessageReceivedDelegate)Delegate.Combine(obj2, value);
-                    eventTestMessageReceived = Interlocked.CompareExchange(ref this.testMessageReceivedDelegate, value2, obj2);
+                    previous = eventTestMessageReceived;
+                    TestMessageReceivedDelegate updated = (TestMessageReceivedDelegate)Delegate.Combine(previous, value);
+                    eventTestMessageReceived = Interlocked.CompareExchange(ref this.testMessageReceivedDelegate, updated, previous);
                 }
-                while (eventTestMessageReceived != obj2);
+                while (eventTestMessageReceived != previous);
             }
             remove
             {
                 TestMessageReceivedDelegate eventTestMessageReceived = this.testMessageReceivedDelegate;
-                TestMessageReceivedDelegate obj2;
+                TestMessageReceivedDelegate previous;
                 do
                 {
-                    obj2 = eventTestMessageReceived;
-                    TestMessageReceivedDelegate value2 = (TestMessageReceivedDelegate)Delegate.Remove(obj2, value);
-                    eventTestMessageReceived = Interlocked.CompareExchange(ref this.testMessageReceivedDelegate, value2, obj2);
+                    previous = eventTestMessageReceived;
+                    TestMessageReceivedDelegate updated = (TestMessageReceivedDelegate)Delegate.Remove(previous, value);
+                    eventTestMessageReceived = Interlocked.CompareExchange(ref this.testMessageReceivedDelegate, updated, previous);
                 }
-                while (eventTestMessageReceived != obj2);
+                while (eventTestMessageReceived != previous);
             }
         }
 
@@ -1395,26 +1395,26 @@ namespace RALNOZA.QSPRAutomationInterface
                 // This local variable hides the field of the same name, so the field has to be
                 // reached through this. inside the loop.
                 EventTMSPluginInitialized TMSPluginInitializedDelegate = this.TMSPluginInitializedDelegate;
-                EventTMSPluginInitialized obj2;
+                EventTMSPluginInitialized previous;
                 do
                 {
-                    obj2 = TMSPluginInitializedDelegate;
-                    EventTMSPluginInitialized value2 = (EventTMSPluginInitialized)Delegate.Combine(obj2, value);
-                    TMSPluginInitializedDelegate = Interlocked.CompareExchange(ref this.TMSPluginInitializedDelegate, value2, obj2);
+                    previous = TMSPluginInitializedDelegate;
+                    EventTMSPluginInitialized updated = (EventTMSPluginInitialized)Delegate.Combine(previous, value);
+                    TMSPluginInitializedDelegate = Interlocked.CompareExchange(ref this.TMSPluginInitializedDelegate, updated, previous);
                 }
-                while (TMSPluginInitializedDelegate != obj2);
+                while (TMSPluginInitializedDelegate != previous);
             }
             remove
             {
                 EventTMSPluginInitialized TMSPluginInitializedDelegate = this.TMSPluginInitializedDelegate;
-                EventTMSPluginInitialized obj2;
+                EventTMSPluginInitialized previous;
                 do
                 {
-                    obj2 = TMSPluginInitializedDelegate;
-                    EventTMSPluginInitialized value2 = (EventTMSPluginInitialized)Delegate.Remove(obj2, value);
-                    TMSPluginInitializedDelegate = Interlocked.CompareExchange(ref this.TMSPluginInitializedDelegate, value2, obj2);
+                    previous = TMSPluginInitializedDelegate;
+                    EventTMSPluginInitialized updated = (EventTMSPluginInitialized)Delegate.Remove(previous, value);
+                    TMSPluginInitializedDelegate = Interlocked.CompareExchange(ref this.TMSPluginInitializedDelegate, updated, previous);
                 }
-                while (TMSPluginInitializedDelegate != obj2);
+                while (TMSPluginInitializedDelegate != previous);
             }
         }
 
