@@ -327,8 +327,7 @@ namespace QRCT.GUI
             double y = System.Math.Round ( series[lineSegment].Y, 2);
             double val = series[lineSegment].X;
             // "E" gives six decimals, e.g. X 0.00125 and Y -3.456 give "1.250000E-003sec -3.46dB".
-            string result =  val.ToString("E") + "sec " + y.ToString() + "dB";
-            return result;
+            return val.ToString("E") + "sec " + y.ToString() + "dB";
         }
 
         // Find nearest point 
@@ -553,8 +552,7 @@ namespace QRCT.GUI
             double y = System.Math.Round ( points1[point].Y, 1);
             // Both values rounded to one decimal, e.g. 2.345 becomes 2.3.
             double val = System.Math.Round ( points1[point].X, 1);
-            string result = "X = " + val.ToString() + "   Y = " + y.ToString();
-            return result;
+            return "X = " + val.ToString() + "   Y = " + y.ToString();
         }
 
         // Find nearest point 

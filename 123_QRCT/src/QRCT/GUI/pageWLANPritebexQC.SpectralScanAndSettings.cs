@@ -505,8 +505,7 @@ namespace QRCT.GUI
             {
                 // Returns null when the key exists but the value was never saved, and an empty
                 // string only when the key is missing; callers see both cases.
-                String s = (String)key.GetValue(WlanRegKeyRegDomain);
-                return s;
+                return (String)key.GetValue(WlanRegKeyRegDomain);
             }
             else
             {
@@ -534,8 +533,7 @@ namespace QRCT.GUI
             key = Registry.CurrentUser.OpenSubKey(WlanRegKey, true);
             if (key != null)
             {
-                String s = (String)key.GetValue(WlanRegKeyChipSelect);
-                return s;
+                return (String)key.GetValue(WlanRegKeyChipSelect);
             }
             else
             {
@@ -564,8 +562,7 @@ namespace QRCT.GUI
             key = Registry.CurrentUser.OpenSubKey(WlanRegKey, true);
             if (key != null)
             {
-                String s = (String)key.GetValue(WlanRegKeyLoadDutConfigFilePath);
-                return s;
+                return (String)key.GetValue(WlanRegKeyLoadDutConfigFilePath);
             }
             else
             {

@@ -385,8 +385,7 @@ namespace QRCT.GUI
 			//Difference between each instance of frequency and amplitude
 			double r2 = Math.Round(xValue1 - xValue2, 2);
 			double magr2 = Math.Round(yValue1 - yValue2, 2);
-			string r3 = magr2.ToString() +"dB " + r2.ToString() + "KHz";
-			return r3;
+			return magr2.ToString() +"dB " + r2.ToString() + "KHz";
 		}
 
 		/// <summary>
