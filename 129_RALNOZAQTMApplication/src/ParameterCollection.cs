@@ -1604,8 +1604,7 @@ namespace RALNOZA.QTMApplication
                 this.Clear();
                 this.ClearOnAdd = false;
                     }
-            int retVal = List.Add(value);
-            return retVal;
+            return List.Add(value);
                 }
 
         public void AddRange(ParameterCls[] value)

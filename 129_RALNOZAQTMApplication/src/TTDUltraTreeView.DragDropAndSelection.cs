@@ -374,8 +374,7 @@ namespace RALNOZA.QTMApplication
 
         private static bool IsTestCaseDrop(DragEventArgs e)
         {
-            bool test = !e.Data.GetDataPresent(typeof(SelectedNodesCollection));
-            return test;
+            return !e.Data.GetDataPresent(typeof(SelectedNodesCollection));
         }
 
         //DXT BUG 153 START
