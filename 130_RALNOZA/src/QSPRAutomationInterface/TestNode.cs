@@ -1472,8 +1472,7 @@ namespace RALNOZA.QSPRAutomationInterface
       }
       // The instance's int is returned unchanged, so its own values, not just 0 or 1, reach the
       // script. A 0 from the guard cannot be told apart from "not a folder" without lastError.
-      int ret = qsprInstance.IsFolder(testIndex);
-      return ret;
+      return qsprInstance.IsFolder(testIndex);
     }
 
     /// <summary>

@@ -329,8 +329,7 @@ namespace RALNOZA.QSPRAutomation.Internal
                 // getter uncaught.
                 object res = SendSpecialMessageToQSPRAndReceiveData("Get Close Hides UI", "");
                 string resStr = res as string;
-                bool result = bool.Parse(resStr);
-                return result;
+                return bool.Parse(resStr);
             }
             set
             {
@@ -2447,8 +2446,7 @@ namespace RALNOZA.QSPRAutomation.Internal
             string strOutput;
             strOutput = string.Join(messageArgSeparator, output);
 
-            var ret = SendSpecialMessageToQSPR("Set Parameter Limit", strOutput);
-            return ret;
+            return SendSpecialMessageToQSPR("Set Parameter Limit", strOutput);
 
         }
 
