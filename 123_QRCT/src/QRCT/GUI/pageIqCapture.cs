@@ -660,11 +660,11 @@ namespace QRCT.GUI
                 this.GetTimeDomain(ref IData, ref QData, ref time, size, out Imean, out IstDev, out Qmean, out QstDev);
                 frameMain.ftmDebugMsg.GUILog("T-Domain Stats:");
                 frameMain.ftmDebugMsg.GUILog(
-                    "   I mean: " + ((double)Math.Round(Imean, 4)).ToString() + 
-                    " I sdev: " + ((double)Math.Round(IstDev, 2)).ToString());
+                    "   I mean: " + Math.Round(Imean, 4).ToString() + 
+                    " I sdev: " + Math.Round(IstDev, 2).ToString());
                 frameMain.ftmDebugMsg.GUILog(
-                    "   Q mean: " + ((double)Math.Round(Qmean, 4)).ToString() +
-                    " Q sdev: " + ((double)Math.Round(QstDev, 2)).ToString());
+                    "   Q mean: " + Math.Round(Qmean, 4).ToString() +
+                    " Q sdev: " + Math.Round(QstDev, 2).ToString());
             }
             else if (graphType == IQ_CAPTURE_GRAPH_TYPE.POLAR)
             {
