@@ -582,9 +582,9 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 string[] ArrFW = FW.Split('.');
                 // The version "a.b.c" is packed as a·2^24 + b·2^16 + c. For example, 3.2.100 gives
                 // 3·16777216 + 2·65536 + 100 = 50462820.
-                double num1 = Convert.ToDouble(ArrFW[0]) * Math.Pow(2, 24);
-                double num2 = Convert.ToDouble(ArrFW[1]) * Math.Pow(2, 16);
-                double num3 = Convert.ToDouble(ArrFW[2]);
+                double fwMajorPart = Convert.ToDouble(ArrFW[0]) * Math.Pow(2, 24);
+                double fwMinorPart = Convert.ToDouble(ArrFW[1]) * Math.Pow(2, 16);
+                double fwBuildPart = Convert.ToDouble(ArrFW[2]);
 
                 // FW and board ids are added to the OTP write table only for RF chips whose name
                 // does not contain "SPR". With the "-1" name from a failed connection they are
@@ -593,7 +593,7 @@ namespace RALNOZA.CTE.WiGigTestSuite
                 {
                     // Convert.ToInt32 throws on overflow if a ≥ 128, because the packed value then
                     // exceeds int range.
-                    int FWnum = Convert.ToInt32(num1 + num2 + num3);
+                    int FWnum = Convert.ToInt32(fwMajorPart + fwMinorPart + fwBuildPart);
                     // The board id is taken as the hex text after the first "0x". For example,
                     // "rev 0x1A" gives 26. If there is no "0x", IndexOf returns -1 and Substring
                     // throws.
