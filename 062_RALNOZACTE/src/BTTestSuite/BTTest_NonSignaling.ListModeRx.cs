@@ -94,7 +94,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 }
 
                 // A further pause lets the DUT finish counting before its statistics are read.
-                System.Threading.Thread.Sleep((int)(50)); // wait to let DUT receive in background
+                System.Threading.Thread.Sleep(50); // wait to let DUT receive in background
 
                 BTListModeRxStats[] stats = new BTListModeRxStats[5];
                 try
@@ -105,7 +105,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 {
                     // One retry after 100 ms is made. If the second read also fails, the exception
                     // goes to the outer catch and the test returns false.
-                    System.Threading.Thread.Sleep((int)(100));
+                    System.Threading.Thread.Sleep(100);
                     dutInterface.PROD_TEST_ListMode_RxStats(out stats);
                 }
                 
