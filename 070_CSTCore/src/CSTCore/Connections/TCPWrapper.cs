@@ -92,7 +92,7 @@ namespace CSTCore.Connections
 
                 // Polls 20 times within the timeout; for example, 5000 ms gives 250 ms sleeps. A
                 // timeout under 20 ms makes the sleep 0.
-                Thread.Sleep((int)TimeOutMsecToReceiveFirstCharacter / 20);
+                Thread.Sleep(TimeOutMsecToReceiveFirstCharacter / 20);
             }
 
             if (dataAvailable)

@@ -477,10 +477,10 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
         Common_Helper.spectrumAnalyzer.SetSingleSweep();
         // The sweep time is read before and after the analyser is configured. The second value,
         // which reflects the new settings, paces the later waits.
-        this.waitSA_SweepTime = (double) Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
+        this.waitSA_SweepTime = Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, MethodBase.GetCurrentMethod().Name, this.LO_Freq);
         Thread.Sleep((int) this.waitSA_SweepTime);
-        this.waitSA_SweepTime = (double) Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
+        this.waitSA_SweepTime = Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
         // The path loss is not used here, because PPM depends only on frequency.
         QTAStationCalMgr.GetPathLoss(this.calTxIFpath, this.LO_Freq * 1000.0);
         this.calibrateLOPPM_NEW(0, 63, this.LO_Freq * 1000000000.0, out Zero_ppm, out LO_PPM, out oscCtrl);
@@ -534,10 +534,10 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite
       try
       {
         Common_Helper.spectrumAnalyzer.SetSingleSweep();
-        this.waitSA_SweepTime = (double) Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
+        this.waitSA_SweepTime = Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
         this.miscCommand.SA_AccrodingTest(Common_Helper.spectrumAnalyzer, "TX_LO", this.LO_Freq);
         Thread.Sleep((int) this.waitSA_SweepTime);
-        this.waitSA_SweepTime = (double) Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
+        this.waitSA_SweepTime = Common_Helper.spectrumAnalyzer.GetSweepTimeMS();
         QTAStationCalMgr.GetPathLoss(this.calTxIFpath, this.LO_Freq * 1000.0);
         // When FreqCal is No, oscCtrl stays 0, so the later burn or report uses control 0 and
         // Zero_ppm stays -999.
