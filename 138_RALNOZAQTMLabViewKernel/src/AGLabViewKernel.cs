@@ -271,7 +271,7 @@ namespace RALNOZA.QTMLabViewKernel
 									for(int d = 0; d < valueSplit.Length;d++){
 										splitObj[d] = valueSplit[d];
 									}
-									clusterValues[j] = (Object)splitObj;
+									clusterValues[j] = splitObj;
 								}else{
 									clusterValues[j] = tstObj;
 								}
@@ -285,7 +285,7 @@ namespace RALNOZA.QTMLabViewKernel
 								for(int d = 0; d < valueSplit.Length;d++){
 									splitObj[d] = valueSplit[d];
 								}
-								itemTypes[i] = (object)splitObj;
+								itemTypes[i] = splitObj;
 							}else{
 								itemTypes[i] = inputParam[i];
 							}
