@@ -169,8 +169,7 @@ namespace RALNOZA.PritaLio.Utilities
                 data.Add(str);
             }
             // An empty sequence gives an empty string, which the caller then leaves out.
-            string tempString = String.Join(" OR ", data.ToArray());
-            return tempString;
+            return String.Join(" OR ", data.ToArray());
         }
         /// <summary>
         /// Only OneWay multibindings are refreshed; single bindings and other modes are ignored.

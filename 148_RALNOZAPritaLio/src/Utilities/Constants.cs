@@ -33,8 +33,7 @@ namespace RALNOZA.PritaLio.Utilities
             get
             {
                 // Resolves one folder above the application folder.
-                string str = Path.Combine(ApplicationFolderPath, @"..\PritaLioHelp.pdf");
-                return str;
+                return Path.Combine(ApplicationFolderPath, @"..\PritaLioHelp.pdf");
             }
 
         }
@@ -45,8 +44,7 @@ namespace RALNOZA.PritaLio.Utilities
         {
             get
             {
-                string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                return str;
+                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             }
         }
         /// <summary>
