@@ -187,8 +187,7 @@ namespace ElroBex
             char[] symbol = {'[', ']'};
             string[] subs = line.Split(symbol);
             // Only one leading '[' and one trailing ']' are trimmed, so "[A] ;x" becomes "A] ;x".
-            string ret = (line.TrimStart('[')).TrimEnd(']');
-            return ret;
+            return (line.TrimStart('[')).TrimEnd(']');
         }
 
         private string GetNameFromNameValue(string line, int NameOrValue)
@@ -197,8 +196,7 @@ namespace ElroBex
             // The split is on every '=', so "K=a=b" yields the value "a" and drops "=b". Only
             // spaces are trimmed, not tabs.
             string[] subs = line.Split(symbol);
-            string ret = (subs[NameOrValue].TrimStart(' ')).TrimEnd(' ');
-            return ret;
+            return (subs[NameOrValue].TrimStart(' ')).TrimEnd(' ');
         }
 
         private ResFile.TestResult[] ParseResFile(string sFileName)
