@@ -84,8 +84,7 @@ namespace MetaBuildParser
                                 // build.
                                 flash_programmer_path = System.IO.Path.Combine(windows_root_path, flash_programmer_path);
                                
-                                string MyNewString = flash_programmer_path;
-                                return MyNewString;
+                                return flash_programmer_path;
                             }
 
                         }
