@@ -382,8 +382,7 @@ namespace RALNOZA.TestResultsLite
                         tempStr = tempStr + conf.Name + ConstantNames.CONFIG_NAME_VALUE_SEP + conf.Value;
 								}
 					  }
-					  string retStr = tempStr;
-					  return retStr;
+					  return tempStr;
 				}
 				catch(Exception e)
 				{
