@@ -1323,23 +1323,23 @@ namespace RALNOZA.QTMXmlSchema
 
             // -9999 marks a limit that is missing or not numeric. TryParse sets the out value to 0
             // on failure, so the sentinel is assigned again in the else branch.
-            double dblResult = -9999;
+            double dblResult = ParamResult.ERROR_VALUE;
             if (Utility.TryParseDouble(paramInfo.UpperLimit, out dblResult))
             {
                 newRow["UpperLimit"] = dblResult;
             }
             else
             {
-                newRow["UpperLimit"] = -9999;
+                newRow["UpperLimit"] = ParamResult.ERROR_VALUE;
             }
-            dblResult = -9999;
+            dblResult = ParamResult.ERROR_VALUE;
 			if (Utility.TryParseDouble(paramInfo.LowerLimit, out dblResult))
 			{
 				newRow["LowerLimit"] = dblResult;				
 			}
             else
             {
-                newRow["LowerLimit"] = -9999;
+                newRow["LowerLimit"] = ParamResult.ERROR_VALUE;
             }
 
 			if(paramInfo.ExtHyperLink != null && paramInfo.ExtHyperLink != "")			
