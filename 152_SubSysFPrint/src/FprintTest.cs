@@ -90,7 +90,7 @@ namespace SubSysFPrint
                         DebugMessage.Write("Log", "Start command failed (" + ex.Message + ") Command will be resent until timeout is reached");
                         // A thrown call is counted as a non-zero status. The loop then retries
                         // instead of leaving, and the timeout still applies.
-                        ftmStatus = 9999;
+                        ftmStatus = (ushort)FTMStatus.FAILED;
                     }
 
                     if (ftmStatus != 0)
@@ -197,7 +197,7 @@ namespace SubSysFPrint
         {
 
             ErrorMsg = "";
-            ushort ftmStatus = 9999;
+            ushort ftmStatus = (ushort)FTMStatus.FAILED;
 
             try
             {
