@@ -732,7 +732,7 @@ namespace Sequencer
                         // The FMAC file name is written as ASCII starting at offset 120, right
                         // after the record. The file is therefore 120 bytes plus the length of the
                         // name.
-                        outStream.Seek(120, System.IO.SeekOrigin.Begin);
+                        outStream.Seek(EXPECTED_TOTAL_SIZE_FD_RECORD, System.IO.SeekOrigin.Begin);
                         outStream.Write(ascii_fmacFilename, 0, ascii_fmacFilename.Length);
 
                         outStream.Close();
