@@ -1547,9 +1547,9 @@ namespace RALNOZA.TestResultsLite
                 }
                 // Excel sheet names are limited to 31 characters, so the serial and timestamp name
                 // is truncated.
-                if (SheetName.Length > 31)
+                if (SheetName.Length > ConstantNames.EXCEL_SHEETNAME_LENGTH)
                 {
-                    SheetName = SheetName.Substring(0, 31);
+                    SheetName = SheetName.Substring(0, ConstantNames.EXCEL_SHEETNAME_LENGTH);
                 }
                 return true;
             }
