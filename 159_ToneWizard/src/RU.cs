@@ -196,7 +196,7 @@ namespace ToneWizard
         /// Users per RU layout, in comboBoxTPIndex order. Each count equals the non-"00" entries of
         /// the matching ruTones row, e.g. layout 16 (52_52_106) has 3.
         /// </summary>
-        private static uint[] userEntries = new uint[36]
+        private static uint[] userEntries = new uint[Constants.MaxRuIndex]
         {
             9, 8, 8, 7, 8, 7, 7, 6, 8,  7,  7,  6,  7,  6,  6,  5,  3,  3, 
             6, 5, 5, 4, 6, 5, 5, 4, 2,  4,  1,  1,  1,  3,  1,  1,  1,  1
@@ -207,7 +207,7 @@ namespace ToneWizard
         /// with every y and z bit 0. Position 17, b00011y2y1y0, gives 24; position 26,
         /// b0110y1y0z1z0, gives 96. Files store these codes; RuIndexToSeq and ruDef map them back.
         /// </summary>
-        private static uint[] ruIndices = new uint[36]
+        private static uint[] ruIndices = new uint[Constants.MaxRuIndex]
         {
                0,  1,  2,  3,  4,  5,  6,  7,  8,  9,  10, 11, 12, 13, 14, 15, 16, 24, 32, 40, 48, 56,
               64, 72, 80, 88, 96, 112,113,114,115,128,192,200,208,216
@@ -216,7 +216,7 @@ namespace ToneWizard
         /// <summary>
         /// Tone size per user column for each layout, padded with "00" to nine entries.
         /// </summary>
-        static string[][] ruTones = new string[36][]
+        static string[][] ruTones = new string[Constants.MaxRuIndex][]
         {
             new string[9] { "26", "26", "26", "26", "26", "26", "26", "26", "26" },
             new string[9] { "26", "26", "26", "26", "26", "26", "26", "52", "00" },
@@ -257,7 +257,7 @@ namespace ToneWizard
         };
 
         // 13 + 13 MHz tone plans
-        static string[][] ruTones13 = new string[36][]
+        static string[][] ruTones13 = new string[Constants.MaxRuIndex][]
         {
             new string[10] { "13+13", "26", "26", "26", "26", "26", "26", "26", "26", "26" },
             new string[10] { "13+13", "26", "26", "26", "26", "26", "26", "26", "52", "00" },
@@ -384,7 +384,7 @@ namespace ToneWizard
         {
             richTextBox1.AppendText(DateTime.Now.ToString("yyyy-MM-dd h:mm:ss tt") + "\r\n");
             richTextBox1.AppendText("File: " + fileName + "\r\n");
-            ofdmaHolder.version = 200; // For 802.11ax OFDMA
+            ofdmaHolder.version = Constants.Version; // For 802.11ax OFDMA
             ofdmaHolder.bandWidth = 0;
             ofdmaHolder.AllocIndx = new byte[Toneplan.SizeOf_ALLOCINDX];
             ofdmaHolder.AllocRUs = new byte[Toneplan.SizeOf_ALLOCINDX];
@@ -692,7 +692,7 @@ namespace ToneWizard
         /// <summary>
         /// One more user than userEntries for every layout, for the leading 13+13 column.
         /// </summary>
-        private static uint[] userEntries13 = new uint[36]
+        private static uint[] userEntries13 = new uint[Constants.MaxRuIndex]
         {
                       10, 9, 9, 8, 9, 8, 8, 7, 9, 8,  8,  7,  8,  7,  7,  6,  4,  4, 
                       7,  6, 6, 5, 7, 6, 6, 5, 3, 5,  2,  2,  2,  4,  2,  2,  2,  2
