@@ -18,12 +18,12 @@ namespace ServiceProgramming
         {
             byte[] ByteArray = new byte[numBytes];
             int[] IntArray = new int[numBytes];
-            string[] str1 = new string[numBytes];
+            string[] hexDigits = new string[numBytes];
             char[] charArray = InStr.ToCharArray();
             for (int i = 0; i < InStr.Length; i++)
             {
-                str1[i] = InStr[i].ToString();
-                IntArray[i] = int.Parse(str1[i], NumberStyles.HexNumber);
+                hexDigits[i] = InStr[i].ToString();
+                IntArray[i] = int.Parse(hexDigits[i], NumberStyles.HexNumber);
             }
 
 
@@ -40,11 +40,11 @@ namespace ServiceProgramming
         {
             byte[] ByteArray = new byte[numBytes];
             int[] IntArray = new int[numBytes];
-            string[] str1 = new string[numBytes];
+            string[] hexDigits = new string[numBytes];
             for (int i = 0; i < InStr.Length; i++)
             {
-                str1[i] = InStr[i].ToString();
-                IntArray[i] = int.Parse(str1[i], NumberStyles.HexNumber);
+                hexDigits[i] = InStr[i].ToString();
+                IntArray[i] = int.Parse(hexDigits[i], NumberStyles.HexNumber);
             }
 
 
@@ -65,11 +65,11 @@ namespace ServiceProgramming
         {
             byte[] ByteArray = new byte[numBytes];
             int[] IntArray = new int[numBytes];
-            string[] str1 = new string[numBytes];
+            string[] hexDigits = new string[numBytes];
             for (int i = 0; i < InStr.Length; i++)
             {
-                str1[i] = InStr[i].ToString();
-                IntArray[i] = int.Parse(str1[i], NumberStyles.HexNumber);
+                hexDigits[i] = InStr[i].ToString();
+                IntArray[i] = int.Parse(hexDigits[i], NumberStyles.HexNumber);
                 IntArray[i] += 48;
             }
 
@@ -87,12 +87,12 @@ namespace ServiceProgramming
         public Int64 ConvertStringToInt64(string InStr, int numBytes)
         {
             int[] IntArray = new int[numBytes];
-            string[] str1 = new string[numBytes];
+            string[] hexDigits = new string[numBytes];
             Int64 TempInt = 0;
             for (int i = 0; i < InStr.Length; i++)
             {
-                str1[i] = InStr[i].ToString();
-                IntArray[i] = int.Parse(str1[i], NumberStyles.HexNumber);
+                hexDigits[i] = InStr[i].ToString();
+                IntArray[i] = int.Parse(hexDigits[i], NumberStyles.HexNumber);
             }
 
             TempInt = 0;
