@@ -127,14 +127,12 @@ namespace SwDownload
                     // If Throughput should be calculated
                     if (calculateThroughput == SelectOption.Yes)
                     {
-                        // Despite the names, these are the 1024 bytes-per-KB and 1000
-                        // ms-per-second divisors.
-                        double fileSizeMB = 1024;
-                        double timeConvMilliSec = 1000;
+                        double bytesPerKB = 1024;
+                        double milliSecsPerSec = 1000;
                         // For example, 2,097,152 bytes / 1024 = 2048 KB. 4000 ms / 1000 = 4 s, so
                         // the throughput is 512 KB/s.
-                        double totalFileSizeKB = totalFilesSizeBytes / fileSizeMB;
-                        double totalTimeInSecs = totalTimeSpentInMilliSecs / timeConvMilliSec;
+                        double totalFileSizeKB = totalFilesSizeBytes / bytesPerKB;
+                        double totalTimeInSecs = totalTimeSpentInMilliSecs / milliSecsPerSec;
                         // There is no zero check here. With no recorded time, the double division
                         // yields Infinity or NaN rather than throwing.
                         SwDownloadThroughput = totalFileSizeKB / totalTimeInSecs;
@@ -310,13 +308,13 @@ namespace SwDownload
                     // If Throughput should be calculated
                     if(calculateThroughput == SelectOption.Yes)
                     {
-                        double fileSizeMB = 1024;
-                        double timeConvMilliSec = 1000;
+                        double bytesPerKB = 1024;
+                        double milliSecsPerSec = 1000;
                         // The casts make the division run in floating point. For example,
                         // 3,145,728 bytes / 1024 = 3072 KB. 6000 ms / 1000 = 6 s, so the
                         // throughput is 512 KB/s.
-                        double totalFileSizeKB = (double)totalFilesSizeBytes / fileSizeMB;
-                        double totalTimeInSecs = (double)totalTimeSpentInMilliSecs / timeConvMilliSec;
+                        double totalFileSizeKB = (double)totalFilesSizeBytes / bytesPerKB;
+                        double totalTimeInSecs = (double)totalTimeSpentInMilliSecs / milliSecsPerSec;
                         SwDownloadThroughput = totalFileSizeKB / totalTimeInSecs;
 
                         UpdateDebugWindow("TotalNumOfFiles: " + totalNumOfFiles);
@@ -431,10 +429,10 @@ namespace SwDownload
                     // callback data never divides by zero.
                     if(calculateThroughput == SelectOption.Yes && totalFilesSizeBytes > 0 && totalTimeSpentInMilliSecs > 0)
                     {
-                        double fileSizeMB = 1024;
-                        double timeConvMilliSec = 1000;
-                        double totalFileSizeKB = (double)totalFilesSizeBytes / fileSizeMB;
-                        double totalTimeInSecs = (double)totalTimeSpentInMilliSecs / timeConvMilliSec;
+                        double bytesPerKB = 1024;
+                        double milliSecsPerSec = 1000;
+                        double totalFileSizeKB = (double)totalFilesSizeBytes / bytesPerKB;
+                        double totalTimeInSecs = (double)totalTimeSpentInMilliSecs / milliSecsPerSec;
                         // This writes the backing field, not the property used by the SB1 tests.
                         swDownloadThroughput = totalFileSizeKB / totalTimeInSecs;
 
