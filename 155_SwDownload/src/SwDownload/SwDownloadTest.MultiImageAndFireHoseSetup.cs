@@ -310,11 +310,11 @@ namespace SwDownload
                     {
                         double bytesPerKB = 1024;
                         double milliSecsPerSec = 1000;
-                        // The casts make the division run in floating point. For example,
+                        // The divisors are doubles, so the division runs in floating point. For example,
                         // 3,145,728 bytes / 1024 = 3072 KB. 6000 ms / 1000 = 6 s, so the
                         // throughput is 512 KB/s.
-                        double totalFileSizeKB = (double)totalFilesSizeBytes / bytesPerKB;
-                        double totalTimeInSecs = (double)totalTimeSpentInMilliSecs / milliSecsPerSec;
+                        double totalFileSizeKB = totalFilesSizeBytes / bytesPerKB;
+                        double totalTimeInSecs = totalTimeSpentInMilliSecs / milliSecsPerSec;
                         SwDownloadThroughput = totalFileSizeKB / totalTimeInSecs;
 
                         UpdateDebugWindow("TotalNumOfFiles: " + totalNumOfFiles);
@@ -431,8 +431,8 @@ namespace SwDownload
                     {
                         double bytesPerKB = 1024;
                         double milliSecsPerSec = 1000;
-                        double totalFileSizeKB = (double)totalFilesSizeBytes / bytesPerKB;
-                        double totalTimeInSecs = (double)totalTimeSpentInMilliSecs / milliSecsPerSec;
+                        double totalFileSizeKB = totalFilesSizeBytes / bytesPerKB;
+                        double totalTimeInSecs = totalTimeSpentInMilliSecs / milliSecsPerSec;
                         // This writes the backing field, not the property used by the SB1 tests.
                         swDownloadThroughput = totalFileSizeKB / totalTimeInSecs;
 
