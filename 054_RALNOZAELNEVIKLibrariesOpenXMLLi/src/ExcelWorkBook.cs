@@ -312,7 +312,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
 
             // Sheet ids start at 1 and follow list order, so deleting a sheet renumbers the ones
             // after it.
-            uint sheetId = (uint)1;
+            uint sheetId = 1;
             //Write list of all created sheets
             foreach (var sh in oxWspList)
             {
@@ -1888,7 +1888,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary
                 modulo = (dividend - 1) % 26;
                 char temp = System.Convert.ToChar(65 + modulo);
                 columnName = String.Concat(temp.ToString(), columnName);
-                dividend = (int)((dividend - modulo) / 26);
+                dividend = (dividend - modulo) / 26;
             }
             return columnName;
         }

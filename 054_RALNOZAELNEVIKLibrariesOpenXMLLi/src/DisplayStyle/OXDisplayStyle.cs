@@ -59,7 +59,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.DisplayStyle
             }
 
             // If one is null, but not both, return false.
-            if (((object)obj) == null)
+            if (obj == null)
             {
                 return false;
             }
