@@ -159,7 +159,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                     }
                     else
                     {
-                        openXMLwriter.WriteToCell(workSheetName, (string)null, rowPosition - 1, colPos + i, disProp, true);
+                        openXMLwriter.WriteToCell(workSheetName, null, rowPosition - 1, colPos + i, disProp, true);
                     }
                 }
                 // colStartIndex tracks the sheet row of each table row, so the cell keys built

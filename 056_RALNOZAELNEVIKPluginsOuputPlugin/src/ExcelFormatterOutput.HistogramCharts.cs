@@ -51,7 +51,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             };
 
             // The series name goes one row above the data table's header row.
-            openXMLwriter.WriteToCell(workSheetName, ((OutputData)hd).Name, rowPosition - 1,
+            openXMLwriter.WriteToCell(workSheetName, hd.Name, rowPosition - 1,
                 colPos, defaultDisplayStyle, true);
 
             openXMLwriter.WriteDataTableToWorkSheet(workSheetName, hd.DataTbl, rowPosition, colPos,
@@ -228,13 +228,13 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
                null, defaultDisplayStyle, null);
             rowPosition = rowPosition + hd.DistributionTbl.Rows.Count + 3;
 
-            OxHistogramChart ochart = new OxHistogramChart(((OutputData)hd).Name);
+            OxHistogramChart ochart = new OxHistogramChart(hd.Name);
 
             //Create a histogram chart
             ochart.CreateHistogramChart(OXHistogramChartStyles.StandardNormalDistribution, new OXChartPosition() { rowStartPos = 0, colStartPos = 0, rowEndPos = 0, colEndPos = 0 }, ochart);
 
             //Set Chart Title
-            ((OXChart)ochart).ChartTitle = ((OutputData)hd).Name;
+            ochart.ChartTitle = hd.Name;
             ochart.ChartXAxis = new OXCategoryAxis();
             ochart.BarChartSeriesList = new List<OXBarChartSeries>();
             ochart.LineChartSeriesList = new List<OXLineChartSeries>();

@@ -578,7 +578,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
             OXLegendPositionValues liChartLegPos = OXLegendPositionValues.Bottom;
             if (dispProp != null)
             {
-                dispPropLegPos = ((int)dispProp.legendPosition).ToString();
+                dispPropLegPos = dispProp.legendPosition.ToString();
             }
 
             // SuppressLegends overrides any configured position.
