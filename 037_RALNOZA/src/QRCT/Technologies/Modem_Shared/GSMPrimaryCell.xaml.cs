@@ -318,7 +318,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // checked.
             this.ModeIn.Mode = Convert.ToUInt16(this.ChainOn.IsChecked);
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
                 CommandObjectParser.GetSortedListFromCommandObject(this.ModeIn), this.ModeIn);
 
             SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -358,7 +358,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 this.FreqIn.Channel = Convert.ToInt64(this.ULChannelIn.Channel);
 
 
-                rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
+                rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
                      CommandObjectParser.GetSortedListFromCommandObject(this.FreqIn), this.FreqIn,
                      CommandObjectParser.GetSortedListFromCommandObject(this.FreqOut), this.FreqOut);
 
@@ -383,7 +383,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
                 apiName = "QLIB_FTM_SET_CHAN";
 
-                rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+                rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                     ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.ULChannelIn),
                     this.ULChannelIn);
 
@@ -401,7 +401,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // check is only logged; the channel has already been sent and stays set.
                 apiName = "Helper_IsValidULChannel";
 
-                rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
+                rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName, ref strCommandSent, ref strResponse,
                      CommandObjectParser.GetSortedListFromCommandObject(this.FreqIn), this.FreqIn);
 
                 SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -439,7 +439,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // The same string variables from the mode call are passed straight on without being
             // cleared first.
             string apiName = "QLIB_FTM_SET_TX_ON";
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse);
 
             SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -462,7 +462,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "REC: " + strResponse);
 
             string apiName = "QLIB_FTM_SET_TX_OFF";
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse);
 
             SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -494,7 +494,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // throws before the transmit command goes out.
             this.TransmitIn.DataSource = Convert.ToInt16(DataSource.ToString());
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.TransmitIn),
                 this.TransmitIn);
 
@@ -525,7 +525,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
                 // The API name comes from the button's Tag in the XAML, set to
                 // QLIB_FTM_SET_FREQ_ADJUST. Changing the Tag changes both the command sent and the
                 // name shown in failure lines.
-                rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(((Button)sender).Tag.ToString(),
+                rc = TargetFactory.Target.MSMMDMTarget.CallAPI(((Button)sender).Tag.ToString(),
                     ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.FreqAdjustmentIn),
                     this.FreqAdjustmentIn,
                     CommandObjectParser.GetSortedListFromCommandObject(this.FreqAdjustmentOut), this.FreqAdjustmentOut);
@@ -570,7 +570,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             this.TransmitIn.DataSource = Convert.ToInt16(DataSource.ToString());
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.TransmitIn),
                 this.TransmitIn);
 
@@ -609,7 +609,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             else
                 this.BurstRxIn.Func = 2;
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.BurstRxIn),
                 this.BurstRxIn);
 
@@ -641,7 +641,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             string apiName = "QLIB_FTM_GSM_SETUP_RX_BURST_FOR_EXPECTED_PWR";
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.LNAStateIn),
                  this.LNAStateIn, CommandObjectParser.GetSortedListFromCommandObject(this.LNAStateOut), this.LNAStateOut);
 
@@ -671,7 +671,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             // This API takes no input, so the input list and object are null. The reply fills
             // MeasurePowerOut, which tblDLPower and tblRSSI display.
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.MeasurePowerOut), this.MeasurePowerOut);
 
             SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -700,7 +700,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             // Also takes no input. The reply fills PrxDrxRSSIOut, which the PRX and DRX boxes both
             // display.
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, null, null, CommandObjectParser.GetSortedListFromCommandObject(this.PrxDrxRSSIOut), this.PrxDrxRSSIOut);
 
             SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -775,7 +775,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             foreach (MatrixIn item in MatrixInList)
             {
-                rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+                rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                     ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(item), item);
 
                 SendMessage(ControlArea.Log, Constants.ADD_QRCT_MESSAGE, "SEND: " + strCommandSent);
@@ -814,7 +814,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             // for the frequency calculation.
             this.RFModeIn.RFMode = Convert.ToInt16(RfMode.ToString());
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.RFModeIn),
                 this.RFModeIn);
 
@@ -855,7 +855,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             else
                 this.BurstRxIn.Func = 4;
 
-            rc = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
+            rc = TargetFactory.Target.MSMMDMTarget.CallAPI(apiName,
                 ref strCommandSent, ref strResponse, CommandObjectParser.GetSortedListFromCommandObject(this.BurstRxIn),
                 this.BurstRxIn);
 

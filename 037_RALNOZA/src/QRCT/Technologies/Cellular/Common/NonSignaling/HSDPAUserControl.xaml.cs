@@ -534,7 +534,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 {
                     if (item.IsChecked)
                     {
-                        HSDPAChannel channel = item.Item as HSDPAChannel;
+                        HSDPAChannel channel = item.Item;
                         // Only checked entries contribute, and each adds its bit once per pass
                         // because the list holds each channel once.
                         HsdpaReconfigureIn.ReconfigureChannel += channel.BitValue;

@@ -247,7 +247,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryARA
                 // column decides the technology sent by SetUpARA and DisableARA.
                 QComboBoxViewModel qccbvm = (QComboBoxViewModel)cb.DataContext;
                 /*find selected technology*/
-                SelectedTech = (Constants.Technology)Enum.Parse(typeof(Constants.Technology), ((QComboBoxViewModel)qccbvm).ToString());
+                SelectedTech = (Constants.Technology)Enum.Parse(typeof(Constants.Technology), qccbvm.ToString());
                 /*find selected technology row,column*/
                 int Row = (int)cb.GetValue(Grid.RowProperty);
                 // The band combo is found at the next row in the same column. This depends on

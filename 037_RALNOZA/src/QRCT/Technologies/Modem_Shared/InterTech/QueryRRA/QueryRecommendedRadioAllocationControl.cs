@@ -222,12 +222,12 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryRRA
             var pc = new PanelCollection();
             var properties = new List<List<PropertySet>>();
             RFTestUtilities.PrepareRfDebugCommandByteArray_V2(properties, RRAPropertiesPerCarrier, ref numProperties);
-            for (var loop = 0; loop < (int)properties.Count; ++loop)
+            for (var loop = 0; loop < properties.Count; ++loop)
             {
                 var p = new panel(PANEL_NAME + loop.ToString());
                 var ps = properties[loop];
 
-                for (var i = 0; i < (int)ps.Count; ++i)
+                for (var i = 0; i < ps.Count; ++i)
                 {
                     p.Add_UIData(ps[i].PropType.ToString(), ps[i].PropValue.ToString());
                 }

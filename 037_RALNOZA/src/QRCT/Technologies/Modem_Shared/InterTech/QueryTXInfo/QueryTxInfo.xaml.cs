@@ -490,9 +490,9 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared.InterTech.QueryTxInfo
                     ((grdTXInfoProperties.GetControlFromGrid(11, column)) as CheckBox).IsChecked = false;
                     ((grdTXInfoProperties.GetControlFromGrid(12, column)) as TextBlock).Opacity = 0.5;
                     ((grdTXInfoProperties.GetControlFromGrid(14, column)) as TextBlock).Opacity = 0.5;
-                    (((((grdTXInfoProperties.GetControlFromGrid(13, column))) as CheckBox)) as CheckBox).Opacity = 0.50;
-                    (((((grdTXInfoProperties.GetControlFromGrid(13, column))) as CheckBox)) as CheckBox).IsEnabled = false;
-                    (((((grdTXInfoProperties.GetControlFromGrid(13, column))) as CheckBox)) as CheckBox).IsChecked = false;
+                    (grdTXInfoProperties.GetControlFromGrid(13, column) as CheckBox).Opacity = 0.50;
+                    (grdTXInfoProperties.GetControlFromGrid(13, column) as CheckBox).IsEnabled = false;
+                    (grdTXInfoProperties.GetControlFromGrid(13, column) as CheckBox).IsChecked = false;
                     ((grdTXInfoProperties.GetControlFromGrid(18, column)) as CheckBox).Opacity = 1;
                     ((grdTXInfoProperties.GetControlFromGrid(18, column)) as CheckBox).IsEnabled = true;
                     (((((grdTXInfoProperties.GetControlFromGrid(19, column))) as Grid).GetControlFromGrid(0, 0)) as TextBlock).Opacity = 1.0;

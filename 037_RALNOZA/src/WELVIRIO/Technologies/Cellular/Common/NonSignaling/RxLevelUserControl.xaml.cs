@@ -34,7 +34,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Common.NonSignaling
                 // Any delegate can be stored here, but InitiateMessageSend calls it with three
                 // arguments (ControlArea, string, object), so a delegate with any other signature
                 // fails when the next message is logged.
-                messageSendDelegate = (Delegate)value;
+                messageSendDelegate = value;
             }
         }
 

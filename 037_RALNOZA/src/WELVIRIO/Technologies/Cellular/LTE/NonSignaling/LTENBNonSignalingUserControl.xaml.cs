@@ -939,7 +939,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
                 // the command fails.
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -980,7 +980,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1023,7 +1023,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1066,7 +1066,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1104,7 +1104,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1140,7 +1140,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1178,7 +1178,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1221,7 +1221,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1258,7 +1258,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }
@@ -1294,7 +1294,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.LTE.NonSignaling
 
                 this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sendDataFrame);
 
-                if (response == (byte)1)
+                if (response == 1)
                 {
                     this.InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + recvDataFrame);
                 }

@@ -317,7 +317,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
                 // The button's Tag is the command name, so editing the Tag in the XAML changes
                 // which command is sent. The result is narrowed to a byte before it is compared
                 // with MSMResponse.
-                rspPacketReceived = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetupRmc.Tag.ToString(), ref command, ref response,
+                rspPacketReceived = TargetFactory.Target.MSMMDMTarget.CallAPI(btnSetupRmc.Tag.ToString(), ref command, ref response,
                     CommandObjectParser.GetSortedListFromCommandObject(SetupRmcIn)
                     , SetupRmcIn);
                 // The sent command is logged whatever the outcome; the response is logged only
@@ -373,7 +373,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.WCDMA.NonSignaling
                 string command = string.Empty;
                 string response = string.Empty;
 
-                rspPacketReceived = (byte)TargetFactory.Target.MSMMDMTarget.CallAPI(btnWCDMAHandover.Tag.ToString(), ref command, ref response,
+                rspPacketReceived = TargetFactory.Target.MSMMDMTarget.CallAPI(btnWCDMAHandover.Tag.ToString(), ref command, ref response,
                     CommandObjectParser.GetSortedListFromCommandObject(WCDMAHandoverIn)
                     , WCDMAHandoverIn);
                 this.InitiateMessageSend(ControlArea.Log, Constants.ADD_WELVIRIO_MESSAGE_LOGPANEL, (Constants.MESSAGETYPE_SEND + command));

@@ -130,7 +130,7 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.RFTest.Common
             {
                 // Each record is written at its own offset, so the byte order follows the order of
                 // propertySetList.
-                System.Runtime.InteropServices.Marshal.StructureToPtr((PropertySet)propertySetList[j], PtrParamPropertyCmd + j * strct_size, true);
+                System.Runtime.InteropServices.Marshal.StructureToPtr(propertySetList[j], PtrParamPropertyCmd + j * strct_size, true);
             }
 
             // The managed copy must be taken before FreeHGlobal. After the free, the pointer is no
