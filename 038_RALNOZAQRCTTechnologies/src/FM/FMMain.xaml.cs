@@ -521,7 +521,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                     // value above uint.MaxValue throws and is reported through the catch.
                     this.enableReceiverLegacyOptions.BandFreqMin = Convert.ToUInt32(this.tbBandFreqMin.Text.ToString());
                     this.enableReceiverLegacyOptions.BandFreqMax = Convert.ToUInt32(this.tbBandFreqMax.Text.ToString());
-                    this.CallAPI(this.buttonEnableReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), (object)this.enableReceiverLegacyOptions, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, false, false, false);
+                    this.CallAPI(this.buttonEnableReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), this.enableReceiverLegacyOptions, null, null, false, false, false);
                 }
                 catch(Exception ex)
                 {
@@ -532,7 +532,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             {
                 // In pass-through mode enable is a query. Only output parameters are passed, and
                 // the returned settings are then copied into the controls.
-                this.CallAPI(this.buttonEnableReceiver.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverOptions), (object)this.enableReceiverOptions, false, false, false);
+                this.CallAPI(this.buttonEnableReceiver.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverOptions), this.enableReceiverOptions, false, false, false);
                 // The returned bytes are used directly as combo box indices, so returned value n
                 // selects the n-th list entry.
                 this.cbDeEmphasis.SelectedIndex = this.enableReceiverOptions.DeEmphasis;
@@ -554,10 +554,10 @@ namespace RALNOZA.QRCT.Technologies.FM
                 this.enableReceiverOptions.DeEmphasis = Convert.ToByte(this.rxDeEmphasisOptions.ToString());
                 this.enableReceiverOptions.ChSpacing = Convert.ToByte(this.rxChSpacingOptions.ToString());
                 this.enableReceiverOptions.RdsStd = Convert.ToByte(this.rxRdsStdOptions.ToString());
-                this.enableReceiverOptions.Hlsi = (byte)0;
+                this.enableReceiverOptions.Hlsi = 0;
                 this.enableReceiverOptions.BandFreqMin = Convert.ToUInt32(this.tbBandFreqMin.Text.ToString());
                 this.enableReceiverOptions.BandFreqMax = Convert.ToUInt32(this.tbBandFreqMax.Text.ToString());
-                this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverOptions), (object)this.enableReceiverOptions, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, false, false, false);
+                this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverOptions), this.enableReceiverOptions, null, null, false, false, false);
             }
             else
             {
@@ -569,7 +569,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                     this.enableReceiverLegacyOptions.RdsStd = Convert.ToByte(this.rxRdsStdOptions.ToString());
                     this.enableReceiverLegacyOptions.BandFreqMin = Convert.ToUInt32(this.tbBandFreqMin.Text.ToString());
                     this.enableReceiverLegacyOptions.BandFreqMax = Convert.ToUInt32(this.tbBandFreqMax.Text.ToString());
-                    this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), (object)this.enableReceiverLegacyOptions, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, false, false, false);
+                    this.CallAPI(this.buttonConfigReceiver.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableReceiverLegacyOptions), this.enableReceiverLegacyOptions, null, null, false, false, false);
                 }
                 catch (Exception ex)
                 {
@@ -590,7 +590,7 @@ namespace RALNOZA.QRCT.Technologies.FM
         {
             // antenna type
             this.setAntennaOptions.AntennaType = Convert.ToByte(this.antennaOptions.ToString());
-            this.CallAPI(this.buttonSetAntenna.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setAntennaOptions), (object)this.setAntennaOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonSetAntenna.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setAntennaOptions), this.setAntennaOptions, null, null, false, false, false);
         }
         // M4) Set soft mute method
         private void buttonSetSoftMute_Click(object sender, RoutedEventArgs e)
@@ -600,7 +600,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             {
                 // soft mute mode
                 this.setSoftMuteOptions.SoftMuteMode = Convert.ToByte(this.softMuteOptions.ToString());
-                this.CallAPI(this.buttonSetSoftMute.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setSoftMuteOptions), (object)this.setSoftMuteOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonSetSoftMute.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setSoftMuteOptions), this.setSoftMuteOptions, null, null, false, false, false);
             }
             else
             {
@@ -608,7 +608,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                 this.setMuteModeOptions.HardMuteMode = Convert.ToByte(this.muteModeOptions.ToString());
                 // soft mute value
                 this.setMuteModeOptions.SoftMuteMode = Convert.ToByte(this.softMuteOptions.ToString());
-                this.CallAPI(this.buttonSetMuteMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setMuteModeOptions), (object)this.setMuteModeOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonSetMuteMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setMuteModeOptions), this.setMuteModeOptions, null, null, false, false, false);
             }
         }
         // Set Hlsi method
@@ -616,14 +616,14 @@ namespace RALNOZA.QRCT.Technologies.FM
         {
             // HLSI control
             this.setHlsiOptions.Hlsi = (byte)this.cbHlsi.SelectedIndex;
-            this.CallAPI(this.buttonSetHlsi.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setHlsiOptions), (object)this.setHlsiOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonSetHlsi.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setHlsiOptions), this.setHlsiOptions, null, null, false, false, false);
         }
         // M6) Set notch control method
         private void buttonSetNotchControl_Click(object sender, RoutedEventArgs e)
         {
             // notch control 
             this.setNotchControlOptions.NotchType = Convert.ToByte(this.notchControlOptions.ToString());
-            this.CallAPI(this.buttonSetNotchControl.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setNotchControlOptions), (object)this.setNotchControlOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonSetNotchControl.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setNotchControlOptions), this.setNotchControlOptions, null, null, false, false, false);
         }
 
         private void buttonSetMuteMode_Click(object sender, RoutedEventArgs e)
@@ -634,14 +634,14 @@ namespace RALNOZA.QRCT.Technologies.FM
             {
                 // mute mode
                 setMuteModeOptionsLegacy.MuteMode = Convert.ToByte(this.muteModeOptions.ToString());
-                this.CallAPI(this.buttonSetMuteMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setMuteModeOptionsLegacy), (object)this.setMuteModeOptionsLegacy, null, null, false, false, false);
+                this.CallAPI(this.buttonSetMuteMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setMuteModeOptionsLegacy), this.setMuteModeOptionsLegacy, null, null, false, false, false);
             }
             else
             {
                 // mute mode
                 this.setMuteModeOptions.HardMuteMode = Convert.ToByte(this.muteModeOptions.ToString());
                 this.setMuteModeOptions.SoftMuteMode = Convert.ToByte(this.softMuteOptions.ToString());
-                this.CallAPI(this.buttonSetMuteMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setMuteModeOptions), (object)this.setMuteModeOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonSetMuteMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setMuteModeOptions), this.setMuteModeOptions, null, null, false, false, false);
             }
         }
 
@@ -652,17 +652,17 @@ namespace RALNOZA.QRCT.Technologies.FM
             {
                 // stereo mode
                 setStereoModeLegacyOptions.StereoMode = Convert.ToByte(this.stereoModeOptions.ToString());
-                this.CallAPI(this.buttonSetStereoMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setStereoModeLegacyOptions), (object)this.setStereoModeLegacyOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonSetStereoMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setStereoModeLegacyOptions), this.setStereoModeLegacyOptions, null, null, false, false, false);
             }
             else
             {
                 setStereoModeOptions.StereoMode = Convert.ToByte(this.stereoModeOptions.ToString());
                 // Convert.ToByte on a boxed bool gives 1 for checked and 0 for unchecked. An
                 // indeterminate (null) IsChecked boxes to null, which converts to 0.
-                this.setStereoModeOptions.EnableSignalBlending = Convert.ToByte((object)this.cbEnableSignalBlending.IsChecked);
-                this.setStereoModeOptions.EnableInterferenceBlending = Convert.ToByte((object)this.cbEnableInterferenceBlending.IsChecked);
-                this.setStereoModeOptions.EnableMonoStereoSwitch = Convert.ToByte((object)this.cbEnableMonoStereoSwitch.IsChecked);
-                this.CallAPI(this.buttonSetStereoMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setStereoModeOptions), (object)this.setStereoModeOptions, null, null, false, false, false);
+                this.setStereoModeOptions.EnableSignalBlending = Convert.ToByte(this.cbEnableSignalBlending.IsChecked);
+                this.setStereoModeOptions.EnableInterferenceBlending = Convert.ToByte(this.cbEnableInterferenceBlending.IsChecked);
+                this.setStereoModeOptions.EnableMonoStereoSwitch = Convert.ToByte(this.cbEnableMonoStereoSwitch.IsChecked);
+                this.CallAPI(this.buttonSetStereoMode.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setStereoModeOptions), this.setStereoModeOptions, null, null, false, false, false);
             }
         }
         // M9) Tune station method
@@ -679,7 +679,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                 // Negative or non-numeric text throws, and the catch below reports it as an error
                 // message.
                 this.setStationOptions.StationFrequency = (long)Convert.ToUInt64(this.tbStationFreq.Text.ToString());
-                this.CallAPI(this.buttonSetStation.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setStationOptions), (object)this.setStationOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonSetStation.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setStationOptions), this.setStationOptions, null, null, false, false, false);
             }
             catch (Exception ex)
             {
@@ -690,7 +690,7 @@ namespace RALNOZA.QRCT.Technologies.FM
         private void buttonEnableFmAudio_Click(object sender, RoutedEventArgs e)
         {
             this.enableFMAudioOptions.AudioOutputType = Convert.ToByte(this.audioOutputOptions.ToString());
-            this.CallAPI(buttonEnableFmAudio.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableFMAudioOptions), (object)this.enableFMAudioOptions, null, null, false, false, false);
+            this.CallAPI(buttonEnableFmAudio.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.enableFMAudioOptions), this.enableFMAudioOptions, null, null, false, false, false);
         }
 
         // M28: disable FM audio
@@ -710,7 +710,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             try
             {
                 this.audioVolumeOptions.Volume = Convert.ToInt16(this.tbAudioVolume.Text.ToString());
-                this.CallAPI(this.buttonSetAudioVolume.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.audioVolumeOptions), (object)this.audioVolumeOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonSetAudioVolume.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.audioVolumeOptions), this.audioVolumeOptions, null, null, false, false, false);
             }
             catch (Exception ex)
             {
@@ -725,7 +725,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             if (isPassThroughEnabled)
             {
                 // Output-only call. The labels are filled from the object after CallAPI returns.
-                this.CallAPI(buttonGetStationParameters.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.getStationParamsOptions), (object)this.getStationParamsOptions, false, false, false);
+                this.CallAPI(buttonGetStationParameters.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.getStationParamsOptions), this.getStationParamsOptions, false, false, false);
                 this.labelStationParametersFreqValue.Text = this.getStationParamsOptions.StationFreq.ToString();
                 this.labelStationParametersMuteModeValue.Text = this.getStationParamsOptions.MuteMode.ToString();
                 this.labelStationParametersRDSSyncValue.Text = this.getStationParamsOptions.RdsSync.ToString();
@@ -738,7 +738,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             }
             else
             {
-                this.CallAPI(buttonGetStationParameters.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.getStationParamsLegacyOptions), (object)this.getStationParamsLegacyOptions, false, false, false);
+                this.CallAPI(buttonGetStationParameters.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.getStationParamsLegacyOptions), this.getStationParamsLegacyOptions, false, false, false);
                 this.labelStationParametersFreqValue.Text = this.getStationParamsLegacyOptions.StationFreq.ToString();
                 this.labelStationParametersMuteModeValue.Text = this.getStationParamsLegacyOptions.MuteMode.ToString();
                 this.labelStationParametersRDSSyncValue.Text = this.getStationParamsLegacyOptions.RdsSync.ToString();
@@ -757,7 +757,7 @@ namespace RALNOZA.QRCT.Technologies.FM
 
         private void buttonRDSGetProgramService_Click(object sender, RoutedEventArgs e)
         {
-            this.CallAPI(this.buttonRDSGetProgramService.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsGetProgramServiceOptions), (object)this.rdsGetProgramServiceOptions, false, false, false);
+            this.CallAPI(this.buttonRDSGetProgramService.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsGetProgramServiceOptions), this.rdsGetProgramServiceOptions, false, false, false);
             // A null or empty program service name is shown as "---" rather than as blank text.
             if (this.rdsGetProgramServiceOptions.RdsProgramService != null && this.rdsGetProgramServiceOptions.RdsProgramService != "")
             {
@@ -772,14 +772,14 @@ namespace RALNOZA.QRCT.Technologies.FM
         private void buttonRDSSetSignalThreshold_Click(object sender, RoutedEventArgs e)
         {
             this.rdsSetSignalThresholdOptions.RdsSignalThreshold = Convert.ToByte(this.rdsSignalThresholdOptions.ToString());
-            this.CallAPI(this.buttonRDSSetSignalThreshold.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetSignalThresholdOptions), (object)this.rdsSetSignalThresholdOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonRDSSetSignalThreshold.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetSignalThresholdOptions), this.rdsSetSignalThresholdOptions, null, null, false, false, false);
         }
 
         private void buttonRDSGetSignalThreshold_Click(object sender, RoutedEventArgs e)
         {
             // The set-options object also serves as the output of the get call, so reading
             // replaces the last value sent.
-            this.CallAPI(this.buttonRDSGetSignalThreshold.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetSignalThresholdOptions), (object)this.rdsSetSignalThresholdOptions, false, false, false);
+            this.CallAPI(this.buttonRDSGetSignalThreshold.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetSignalThresholdOptions), this.rdsSetSignalThresholdOptions, false, false, false);
             this.labelRDSSignalThreshold.Text = this.rdsSetSignalThresholdOptions.RdsSignalThreshold.ToString();
         }
 
@@ -788,14 +788,14 @@ namespace RALNOZA.QRCT.Technologies.FM
             // The AF threshold is taken from the selected value, not from the view model's
             // ToString as most combos are.
             this.rdsSetAFThresholdOptions.RdsAFThreshold = Convert.ToInt16(rdsAFThresholdOptions.ValueSelected);
-            this.CallAPI(this.buttonRDSSetAFThreshold.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetAFThresholdOptions), (object)this.rdsSetAFThresholdOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonRDSSetAFThreshold.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetAFThresholdOptions), this.rdsSetAFThresholdOptions, null, null, false, false, false);
         }
 
         private void buttonRDSGetAFThreshold_Click(object sender, RoutedEventArgs e)
         {
             // Like the signal threshold, the get call writes into the same object used for
             // setting.
-            this.CallAPI(this.buttonRDSGetAFThreshold.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetAFThresholdOptions), (object)this.rdsSetAFThresholdOptions, false, false, false);
+            this.CallAPI(this.buttonRDSGetAFThreshold.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetAFThresholdOptions), this.rdsSetAFThresholdOptions, false, false, false);
             this.labelRDSAFThreshold.Text = this.rdsSetAFThresholdOptions.RdsAFThreshold.ToString();
         }
 
@@ -806,7 +806,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                 // The timer text must be a whole number from 0 to 255 for Convert.ToByte. Anything
                 // else is reported by the catch and nothing is sent.
                 this.rdsSetRssiCheckTimerOptions.RdsRssiCheckTimer = Convert.ToByte(tbRDSRSSISetTimer.Text);
-                this.CallAPI(this.buttonRDSSetRSSITimer.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetRssiCheckTimerOptions), (object)this.rdsSetRssiCheckTimerOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonRDSSetRSSITimer.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetRssiCheckTimerOptions), this.rdsSetRssiCheckTimerOptions, null, null, false, false, false);
             }
             catch(Exception ex)
             {
@@ -817,7 +817,7 @@ namespace RALNOZA.QRCT.Technologies.FM
 
         private void buttonRDSGetRSSITimer_Click(object sender, RoutedEventArgs e)
         {
-            this.CallAPI(this.buttonRDSGetRSSITimer.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetRssiCheckTimerOptions), (object)this.rdsSetRssiCheckTimerOptions, false, false, false);
+            this.CallAPI(this.buttonRDSGetRSSITimer.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsSetRssiCheckTimerOptions), this.rdsSetRssiCheckTimerOptions, false, false, false);
             this.labelRDSRSSIGetTimer.Text = this.rdsSetRssiCheckTimerOptions.RdsRssiCheckTimer.ToString();
         }
 
@@ -827,7 +827,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             {
                 // Same 0 to 255 range rule as the RSSI timer.
                 this.rdsPiTimerOptions.RdsPiTimer = Convert.ToByte(tbRDSPISetTimer.Text);
-                this.CallAPI(this.buttonRDSSetPITimer.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsPiTimerOptions), (object)this.rdsPiTimerOptions, null, null, false, false, false);
+                this.CallAPI(this.buttonRDSSetPITimer.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.rdsPiTimerOptions), this.rdsPiTimerOptions, null, null, false, false, false);
             }
             catch(Exception ex)
             {
@@ -837,7 +837,7 @@ namespace RALNOZA.QRCT.Technologies.FM
 
         private void buttonRDSGetPITimer_Click(object sender, RoutedEventArgs e)
         {
-            this.CallAPI(this.buttonRDSGetPITimer.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsPiTimerOptions), (object)this.rdsPiTimerOptions, false, false, false);
+            this.CallAPI(this.buttonRDSGetPITimer.Tag.ToString(), null, null, CommandObjectParser.GetSortedListFromCommandObject(this.rdsPiTimerOptions), this.rdsPiTimerOptions, false, false, false);
             // The value read back is shown in the input box rather than in labelRDSPIGetTimer, so
             // a following set sends the value that was read.
             this.tbRDSPISetTimer.Text = this.rdsPiTimerOptions.RdsPiTimer.ToString();
@@ -857,7 +857,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             }
             // Both an input list and an output list are passed. The labels read the output object
             // after the call.
-            this.CallAPI(this.buttonReadGroupCounters.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersInputOptions), (object)this.readGroupCountersInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersOutputOptions), (object)this.readGroupCountersOutputOptions, false, false, false);
+            this.CallAPI(this.buttonReadGroupCounters.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersInputOptions), this.readGroupCountersInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersOutputOptions), this.readGroupCountersOutputOptions, false, false, false);
             this.labelRDSBlockErrorsValue.Text = this.readGroupCountersOutputOptions.TotalRdsBlockErrors.ToString();
             this.labelRDSGroupsValue.Text = this.readGroupCountersOutputOptions.TotalRdsGroups.ToString();
             this.labelRDSGroups0Value.Text = this.readGroupCountersOutputOptions.TotalRdsGroup0.ToString();
@@ -878,7 +878,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             // state and three earlier gain states fill the labels.
             this.setGetResetAgcInputOptions.ControlType = Convert.ToByte(this.agcControlOptions.ToString());
             this.setGetResetAgcInputOptions.GainState = Convert.ToByte(this.agcGainStateOptions.ToString());
-            this.CallAPI(this.buttonSetGetResetAgc.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setGetResetAgcInputOptions), (object)this.setGetResetAgcInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.setGetResetAgcOutputOptions), (object)this.setGetResetAgcOutputOptions, false, false, false);
+            this.CallAPI(this.buttonSetGetResetAgc.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setGetResetAgcInputOptions), this.setGetResetAgcInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.setGetResetAgcOutputOptions), this.setGetResetAgcOutputOptions, false, false, false);
             // Status is shown as two hex digits; for example 10 is shown as "0A".
             this.labelAgcStatusValue.Text = this.setGetResetAgcOutputOptions.Status.ToString("X2");
             this.labelAgcCurrentValue.Text = this.setGetResetAgcOutputOptions.CurrentGainState.ToString();
@@ -908,7 +908,7 @@ namespace RALNOZA.QRCT.Technologies.FM
                 {
                     this.wcnssAudioCaptureInputOptions.Filename = this.tbAudioFileName.Text;
                     this.wcnssAudioCaptureInputOptions.Duration = Convert.ToInt32(this.tbAudioDuration.Text);
-                    this.CallAPI(this.buttonCaptureAudio.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.wcnssAudioCaptureInputOptions), (object)this.wcnssAudioCaptureInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.wcnssAudioCaptureOutputOptions), (object)this.wcnssAudioCaptureOutputOptions, false, false, false);
+                    this.CallAPI(this.buttonCaptureAudio.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.wcnssAudioCaptureInputOptions), this.wcnssAudioCaptureInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.wcnssAudioCaptureOutputOptions), this.wcnssAudioCaptureOutputOptions, false, false, false);
                     this.labelCapturedPacketsValue.Text = this.wcnssAudioCaptureOutputOptions.TotalPackets.ToString();
                     this.labelMissedPacketsValue.Text = this.wcnssAudioCaptureOutputOptions.MissedPackets.ToString();
                 }
@@ -931,7 +931,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             // view model's ToString.
             this.searchStationsOptions.DwellTime = Convert.ToByte(this.searchDwellTimeOptions.ValueSelected.ToString());
             this.searchStationsOptions.SearchDirection = Convert.ToByte(this.searchDirectionOptions.ToString());
-            this.CallAPI(this.buttonSearchStations.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.searchStationsOptions), (object)this.searchStationsOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonSearchStations.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.searchStationsOptions), this.searchStationsOptions, null, null, false, false, false);
         }
 
         private void buttonSetRdsGroupProcOptions_Click(object sender, RoutedEventArgs e)
@@ -939,7 +939,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             // Sends the checkbox bitmask. For example, Radio Text (1) plus Alternate Frequency (8)
             // gives 9, shown as "09", and all eight boxes give 255, shown as "FF".
             this.setRdsGroupProcOptions.Groups = Convert.ToUInt32(rdsProcOptionsValue);
-            this.CallAPI(this.buttonSetRdsGroupProcOptions.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setRdsGroupProcOptions), (object)this.setRdsGroupProcOptions, null, null, false, false, false);
+            this.CallAPI(this.buttonSetRdsGroupProcOptions.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.setRdsGroupProcOptions), this.setRdsGroupProcOptions, null, null, false, false, false);
         }
 
         private void buttonReadExtGroupCounters_Click(object sender, RoutedEventArgs e)
@@ -954,7 +954,7 @@ namespace RALNOZA.QRCT.Technologies.FM
             {
                 this.readGroupCountersInputOptions.ResetGroupCounters = 0;
             }
-            this.CallAPI(this.buttonReadExtGroupCounters.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersInputOptions), (object)this.readGroupCountersInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersExtOutputOptions), (object)this.readGroupCountersExtOutputOptions, false, false, false);
+            this.CallAPI(this.buttonReadExtGroupCounters.Tag.ToString(), CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersInputOptions), this.readGroupCountersInputOptions, CommandObjectParser.GetSortedListFromCommandObject(this.readGroupCountersExtOutputOptions), this.readGroupCountersExtOutputOptions, false, false, false);
             this.labelRdsBlockSyncValue.Text = this.readGroupCountersExtOutputOptions.TotalRdsGroupSyncIntr.ToString();
             this.labelRdsBlockLostSyncValue.Text = this.readGroupCountersExtOutputOptions.TotalRdsGroupLostSync.ToString();
             this.labelRdsBlockNoSyncValue.Text = this.readGroupCountersExtOutputOptions.TotalRdsGroupNoSync.ToString();
