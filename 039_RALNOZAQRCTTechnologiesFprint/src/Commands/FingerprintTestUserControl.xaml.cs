@@ -264,13 +264,13 @@ namespace RALNOZA.QRCT.Technologies.Fprint.Commands
         {
             // This reads the button field's Tag rather than the sender's, and ToString throws if
             // that Tag is null. No output object is passed, so nothing is shown after a set.
-            QMCCHelper.ExecuteQMCCCommand(((FrameworkElement)this.btnSetTestParameter).Tag.ToString(),
+            QMCCHelper.ExecuteQMCCCommand(this.btnSetTestParameter.Tag.ToString(),
                                                     this.set_test_parameter_input, null, this.InitiateMessageSend);
         }
 
         private void btnGetTestParameter_Click(object sender, RoutedEventArgs e)
         {
-            QMCCHelper.ExecuteQMCCCommand(((FrameworkElement)this.btnGetTestParameter).Tag.ToString(),
+            QMCCHelper.ExecuteQMCCCommand(this.btnGetTestParameter.Tag.ToString(),
                                                     this.get_test_parameter_input, this.get_test_parameter_output, this.InitiateMessageSend);
         }
 
