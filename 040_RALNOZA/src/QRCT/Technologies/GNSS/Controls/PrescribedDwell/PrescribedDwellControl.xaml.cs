@@ -26,7 +26,7 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.PrescribedDwell
         #region Variables and Properties
 
         public static readonly DependencyProperty TechnologyProperty = DependencyProperty.Register("Technology", typeof(Constants.Technology), typeof(PrescribedDwellControl), new PropertyMetadata(Constants.Technology.GPS));
-        public static readonly DependencyProperty SubscriptionProperty = DependencyProperty.Register("Subscription", typeof(int), typeof(PrescribedDwellControl), new PropertyMetadata((int)0));
+        public static readonly DependencyProperty SubscriptionProperty = DependencyProperty.Register("Subscription", typeof(int), typeof(PrescribedDwellControl), new PropertyMetadata(0));
         Delegate logMessageDelegate;
 
         private PrescribedDwellProperties PrescribedDwellProperties

@@ -46,8 +46,8 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SpecAn
         {
             object[] args = new object[3]
         {
-                (object) controlArea,
-                (object) messageType,
+                controlArea,
+                messageType,
                 suppliedData
         };
             // The arguments are built first, but when no delegate has been assigned every log
@@ -99,18 +99,18 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SpecAn
                 string sentMessage = string.Empty;
                 string responseMessage = string.Empty;
 
-                byte status = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.CallAPI(cmdName, ref sentMessage, ref responseMessage, Common.CommandObjectParser.GetSortedListFromCommandObject((object)inputData), (object)inputData, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, true, true, false);
-                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("SEND: " + sentMessage));
+                byte status = RALNOZA.QRCT.ModuleLib.Targets.TargetFactory.Target.MSMMDMTarget.CallAPI(cmdName, ref sentMessage, ref responseMessage, Common.CommandObjectParser.GetSortedListFromCommandObject(inputData), inputData, null, null, true, true, false);
+                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentMessage);
                 // Only a status of 1 counts as success. Any other value is logged as a failure,
                 // but the "SEND:" line is logged either way.
-                if ((int)status != 1)
-                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                if (status != 1)
+                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + cmdName + "()");
             }
             catch (Exception ex)
             {
-                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + cmdName + "()");
                 if (ex.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", (object)ex.Message);
+                    InitiateMessageSend(RALNOZA.QRCT.ModuleLib.Interfaces.ControlArea.Log, "ADD_QRCT_MESSAGE", ex.Message);
             }
             
         }
@@ -153,16 +153,16 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SpecAn
                 string sentMessage = string.Empty;
                 string responseMessage = string.Empty;
 
-                byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(cmdName, ref sentMessage, ref responseMessage, Common.CommandObjectParser.GetSortedListFromCommandObject((object)inputData), (object)inputData, (System.Collections.Generic.IList<System.Reflection.PropertyInfo>)null, (object)null, true, true, false);
-                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("SEND: " + sentMessage));
-                if ((int)status != 1)
-                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                byte status = TargetFactory.Target.MSMMDMTarget.CallAPI(cmdName, ref sentMessage, ref responseMessage, Common.CommandObjectParser.GetSortedListFromCommandObject(inputData), inputData, null, null, true, true, false);
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "SEND: " + sentMessage);
+                if (status != 1)
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + cmdName + "()");
             }
             catch (Exception e)
             {
-                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)("Failed: " + cmdName + "()"));
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: " + cmdName + "()");
                 if (e.Source.Equals("QMSL_CommandCenter"))
-                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", (object)e.Message);
+                    InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", e.Message);
             }
         }
 
