@@ -192,7 +192,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             // Changing the MCS list resets the send-tone button to its OFF look and state, so the
             // button matches a tone that is no longer running.
             this.BbPage.BbPage1.SendTone.On_Off.Content = "OFF";
-            this.BbPage.BbPage1.SendTone.On_Off.Background = (Brush)ButtonColor("default");
+            this.BbPage.BbPage1.SendTone.On_Off.Background = ButtonColor("default");
             this.BbPage.BbPage1.SendTone.ButtonSendTone = false;
             BbPageFillChannels();
             BbPageFillMcs();

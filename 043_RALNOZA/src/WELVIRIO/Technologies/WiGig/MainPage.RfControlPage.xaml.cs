@@ -202,7 +202,7 @@ namespace RALNOZA.QRCT.Technologies.WiGig
         {
             try
             {
-                SetRFSelectUserControl((string)this.rfPage.SelectedModuleType);
+                SetRFSelectUserControl(this.rfPage.SelectedModuleType);
             }
             catch (Exception ex)
             {
