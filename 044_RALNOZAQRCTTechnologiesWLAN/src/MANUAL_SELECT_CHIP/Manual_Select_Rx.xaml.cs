@@ -67,7 +67,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.MANUAL_SELECT_CHIP
         /// </summary>
         private void SavePanel_Click(object sender, RoutedEventArgs e)
         {
-        	PanelCollection currentPanelStatus = (PanelCollection)rxControlUserCtl.SavePanelState();
+        	PanelCollection currentPanelStatus = rxControlUserCtl.SavePanelState();
             PanelCollection pnl =new PanelCollection();
             pnl = currentPanelStatus;
             // Writes "MANUAL SELECT CHIP_RX_WLAN_Panel_State.xml", and every save from this panel

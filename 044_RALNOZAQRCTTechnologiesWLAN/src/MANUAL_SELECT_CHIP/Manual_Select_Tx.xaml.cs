@@ -69,7 +69,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.MANUAL_SELECT_CHIP
         /// </summary>
         private void SavePanel_Click(object sender, RoutedEventArgs e)
         {
-            PanelCollection currentPanelStatus = (PanelCollection)txControlUserCtl.SavePanelState();
+            PanelCollection currentPanelStatus = txControlUserCtl.SavePanelState();
             PanelCollection pnl = new PanelCollection();
             pnl = currentPanelStatus;
             // Writes "MANUAL SELECT CHIP_TX_WLAN_Panel_State.xml", a name that is fixed for this

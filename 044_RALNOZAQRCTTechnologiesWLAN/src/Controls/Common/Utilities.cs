@@ -187,7 +187,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.Common
                     if (GetPropertyValue(property, properties, out propertySet.PropValue) == true)
                     {
                         //Get Property Type in the order it appears
-                        var attribs = Attribute.GetCustomAttributes((MemberInfo)property);
+                        var attribs = Attribute.GetCustomAttributes(property);
                         foreach (var customAttrib in attribs)
                         {
                             if (customAttrib is OrderAttribute)

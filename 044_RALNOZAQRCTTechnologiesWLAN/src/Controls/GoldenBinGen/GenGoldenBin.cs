@@ -4178,7 +4178,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.GoldenBinGen
                                     }
                                     else if (intPwr > 208)
                                     {
-                                        intPwr = intPwr - (double)256; //for last point
+                                        intPwr = intPwr - 256; //for last point
                                     }
                                  
                                     fixPDADCTable[iPhy, fileIdx].PLUTTables[iChann][iChain].PDADC[iCalPointConst] = PDADCs[iPhy, iCalPointConst];

@@ -412,7 +412,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
 
                 // The cast assumes ShowDialog returns a value. A null result throws and lands in
                 // the fallback below.
-                if ((bool)FileBrowserDialog.ShowDialog())
+                if (FileBrowserDialog.ShowDialog())
                 {
                     FileSaveLocations.RxIqCaptureCsvSaveLocation =
                         TestUtilities.ValidateAndGetParentDirectory(FileBrowserDialog.FileName);
@@ -552,7 +552,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.IQ_Capture
 
             ControlFactory.AddControlInGrid(ControlFactory.GetQTextBlock(@"Properties", ControlFactory.ControlColor.Dark, null),
                         this.grdIqCaptureProperties, 0, grdLastIndex);
-            for (int iter = 1; (int)iter <= 15; iter++)
+            for (int iter = 1; iter <= 15; iter++)
             {
                 switch (iter)
                 {

@@ -136,9 +136,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.LoadDUT
         {
             ArrayList WlanID_list = new ArrayList();
 
-            WlanID_list.Add(new CFtmDataPair(strWcn3620, (Object)3620));
-            WlanID_list.Add(new CFtmDataPair(strWcn3660, (Object)3660));
-            WlanID_list.Add(new CFtmDataPair(strWcn3680, (Object)3680));
+            WlanID_list.Add(new CFtmDataPair(strWcn3620, 3620));
+            WlanID_list.Add(new CFtmDataPair(strWcn3660, 3660));
+            WlanID_list.Add(new CFtmDataPair(strWcn3680, 3680));
 
             ControlFactory.ComboDataBind(cboWlanID, WlanID_list);
         }

@@ -69,7 +69,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                     WlanCommand.rxPhyID2 = (RxPropertiesPerPHY[1].PhyID).ToString();
                 }
                 // The RF mode is always taken from the first PHY, even in DBS mode.
-                WlanCommand.AddTLV2Create((byte)169, ref cmd[cmdStep++]);
+                WlanCommand.AddTLV2Create(169, ref cmd[cmdStep++]);
                 WlanCommand.AddTLV2Param("phyRFMode", RxPropertiesPerPHY[0].RFMode.ValueSelected, ref cmd[cmdStep++]);
                 retVal = WlanCommand.AddTLV2Complete(ref cmd[cmdStep++]);
                 // The RF-mode strings stay in the buffer and are logged together with the first
@@ -138,7 +138,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
 
 
 
-                    WlanCommand.AddTLV2Create((byte)117, ref cmd[cmdStep++]);
+                    WlanCommand.AddTLV2Create(117, ref cmd[cmdStep++]);
                     WlanCommand.AddTLV2Param("phyId", (RxPropertiesPerPHY[j].PhyID).ToString(), ref cmd[cmdStep++]);
                     // The channel box holds a dictionary value, so it is mapped back to its key.
                     // If no entry matches, null is passed as the channel.

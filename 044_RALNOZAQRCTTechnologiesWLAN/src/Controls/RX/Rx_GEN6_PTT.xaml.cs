@@ -61,7 +61,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
         private void disableDPD()
         {
             String strLogMessage = String.Empty;
-            TargetFactory.Target.AccessPoint.GEN6_ENABLE_DPD((Byte)(0x00), ref strLogMessage);
+            TargetFactory.Target.AccessPoint.GEN6_ENABLE_DPD(0x00, ref strLogMessage);
             this.InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", strLogMessage);
         }
 

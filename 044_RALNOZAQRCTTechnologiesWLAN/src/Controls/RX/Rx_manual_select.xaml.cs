@@ -902,10 +902,10 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
             for (int i = 2; i < configFile.Length; i += 2)
             {
                 UInt16 b = configFile[i];
-                b = (ushort)(b + ((UInt16)configFile[i + 1] << 8));
+                b = (ushort)(b + (configFile[i + 1] << 8));
                 csSum ^= b;
             }
-            csSum ^= (UInt16)0XFFFF;
+            csSum ^= 0XFFFF;
             return (UInt16)(csSum & 0xffff);
         }
 

@@ -1040,7 +1040,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 else
                     digGainToSend = System.Convert.ToUInt32(bbGain);
 
-                UInt32 combinedGains = ((rfGain << 16) | ((uint)digGainToSend & 0x00FFFF));
+                UInt32 combinedGains = ((rfGain << 16) | (digGainToSend & 0x00FFFF));
                 TargetFactory.Target.AccessPoint.GEN6_SET_TX_WAVEFORM_GAIN_V2(combinedGains, ref resultsPayLoad);
                 InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", resultsPayLoad);
             }
@@ -1520,7 +1520,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             
             // The rate code comes from the DataRate view model's ToString, which must parse as an
             // unsigned integer.
-            uint  GEN6rateVal = Convert.ToUInt32(((object)txControlProperties.DataRate).ToString());    // capture wlan rate passed from REG SETS
+            uint  GEN6rateVal = Convert.ToUInt32(txControlProperties.DataRate.ToString());    // capture wlan rate passed from REG SETS
             uint opts;
             try
             {

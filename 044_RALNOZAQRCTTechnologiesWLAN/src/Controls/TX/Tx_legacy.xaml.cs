@@ -75,11 +75,11 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 // Only the exact chip text "AR6004" takes the call that carries TxChain. Every
                 // other chip goes to TxPritebex_V4, which gets no chain argument.
                 if (cmbChip.Text == "AR6004")
-                    TargetFactory.Target.AccessPoint.TxPritebex((uint)txMode, (uint)channel, (uint)dataRate, (uint)powerCtl, (uint)antenna,
-                        (uint)antiNoise, (uint)scramblerOff, (uint)aifsn, (uint)length, (uint)pattern, (uint)shortGuard, (uint)iterationCount, (uint)htType, (uint)powerCtlMode, (uint)TxChain);
+                    TargetFactory.Target.AccessPoint.TxPritebex(txMode, channel, dataRate, powerCtl, antenna,
+                        antiNoise, scramblerOff, aifsn, length, pattern, shortGuard, iterationCount, htType, powerCtlMode, TxChain);
                 else
-                    TargetFactory.Target.AccessPoint.TxPritebex_V4((uint)txMode, (uint)channel, (uint)dataRate, (uint)powerCtl, (uint)antenna,
-                        (uint)antiNoise, (uint)scramblerOff, (uint)aifsn, (uint)length, (uint)pattern, (uint)shortGuard, (uint)iterationCount, (uint)htType, (uint)powerCtlMode);
+                    TargetFactory.Target.AccessPoint.TxPritebex_V4(txMode, channel, dataRate, powerCtl, antenna,
+                        antiNoise, scramblerOff, aifsn, length, pattern, shortGuard, iterationCount, htType, powerCtlMode);
 
                 // The selection is saved only after the transmit call returns without throwing. A
                 // failed start leaves the last saved settings as they were.
@@ -172,17 +172,17 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     // combos are restored by SelectedIndex, so the stored text must parse as an
                     // integer for them.
                     if (Rk_WlanTx.GetValue("TXMode") != null)
-                        cmbTXMode.SelectedValue = (int)Convert.ToInt32(Rk_WlanTx.GetValue("TXMode"));
+                        cmbTXMode.SelectedValue = Convert.ToInt32(Rk_WlanTx.GetValue("TXMode"));
                     if (Rk_WlanTx.GetValue("HTMode") != null)
-                        cmbHTMode.SelectedIndex = (int)Convert.ToInt32(Rk_WlanTx.GetValue("HTMode"));
+                        cmbHTMode.SelectedIndex = Convert.ToInt32(Rk_WlanTx.GetValue("HTMode"));
                     if (Rk_WlanTx.GetValue("AntiNoise") != null)
-                        cmbAntiNoise.SelectedIndex = (int)Convert.ToInt32(Rk_WlanTx.GetValue("AntiNoise"));
+                        cmbAntiNoise.SelectedIndex = Convert.ToInt32(Rk_WlanTx.GetValue("AntiNoise"));
                     if (Rk_WlanTx.GetValue("Antenna") != null)
-                        cmbAntenna.SelectedIndex = (int)Convert.ToInt32(Rk_WlanTx.GetValue("Antenna"));
+                        cmbAntenna.SelectedIndex = Convert.ToInt32(Rk_WlanTx.GetValue("Antenna"));
                     // The stored chain value is turned into a list index by subtracting one. For
                     // example, a saved value of 2 selects index 1.
                     if (Rk_WlanTx.GetValue("TxChain") != null)
-                        cmbTxChain.SelectedIndex = (int)Convert.ToInt32(Rk_WlanTx.GetValue("TxChain"))-1;
+                        cmbTxChain.SelectedIndex = Convert.ToInt32(Rk_WlanTx.GetValue("TxChain"))-1;
                     if (Rk_WlanTx.GetValue("NumPackets") != null)
                         txbNumPackets.Text = (string)Rk_WlanTx.GetValue("NumPackets");
                     if (Rk_WlanTx.GetValue("PacketSize") != null)
@@ -192,9 +192,9 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     if (Rk_WlanTx.GetValue("TxPower") != null)
                         txbTxPower.Text = (string)Rk_WlanTx.GetValue("TxPower");
                     if (Rk_WlanTx.GetValue("ShortGuard") != null)
-                        cmbShortGuard.SelectedIndex = (int)Convert.ToInt32(Rk_WlanTx.GetValue("ShortGuard"));
+                        cmbShortGuard.SelectedIndex = Convert.ToInt32(Rk_WlanTx.GetValue("ShortGuard"));
                     if (Rk_WlanTx.GetValue("ScramblerOff") != null)
-                        cmbScramblerOff.SelectedIndex = (int)Convert.ToInt32(Rk_WlanTx.GetValue("ScramblerOff"));
+                        cmbScramblerOff.SelectedIndex = Convert.ToInt32(Rk_WlanTx.GetValue("ScramblerOff"));
                     if (Rk_WlanTx.GetValue("AIFSN") != null)
                         txbAIFSN.Text = (string)Rk_WlanTx.GetValue("AIFSN");
                     if (Rk_WlanTx.GetValue("TPCM") != null)

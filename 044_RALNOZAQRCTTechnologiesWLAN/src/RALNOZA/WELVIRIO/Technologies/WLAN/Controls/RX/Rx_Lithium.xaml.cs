@@ -126,7 +126,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 // The first chain mask fills the low nibble and the second is shifted into bits 4
                 // to 7. For example, masks 3 and 1 give 3 | (1 << 4) = 19. If a mask is above 15
                 // it spills into the higher field.
-                UInt32 chain_mask = (UInt32)Convert.ToUInt32(cm0_3) | ((UInt32)Convert.ToUInt32(cm4_7) << 4);
+                UInt32 chain_mask = Convert.ToUInt32(cm0_3) | (Convert.ToUInt32(cm4_7) << 4);
 
                 // On this chipset an extra command carrying RF mode and PHY id is completed before
                 // the receive command, with the instance forced to "0". Its result is overwritten
@@ -134,7 +134,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 if (WlanCommand.Chipset == "QC6390")
                 {
                     WlanCommand.SetWLANInstance("0");
-                    WlanCommand.AddTLV2Create((byte)169, ref sendCommand[numCommands++]);
+                    WlanCommand.AddTLV2Create(169, ref sendCommand[numCommands++]);
                     WlanCommand.AddTLV2Param("phyRFMode", RxPropertiesPerPHY[i].RFMode.ToString(), ref sendCommand[numCommands++]);
                     WlanCommand.AddTLV2Param("phyId", RxPropertiesPerPHY[i].PhyID.ToString(), ref sendCommand[numCommands++]);
                     REC_RESULT = WlanCommand.AddTLV2Complete(ref sendCommand[numCommands++]);
@@ -152,7 +152,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 }
 
                 WlanCommand.rxWifiStandard = RxPropertiesPerPHY[i].WiFiStandard.ToString();
-                WlanCommand.AddTLV2Create((byte)0x75, ref sendCommand[numCommands++]);
+                WlanCommand.AddTLV2Create(0x75, ref sendCommand[numCommands++]);
                 WlanCommand.AddTLV2Param("wifiStandard", RxPropertiesPerPHY[i].WiFiStandard.ToString(), ref sendCommand[numCommands++]);
                 WlanCommand.AddTLV2Param("phyId", RxPropertiesPerPHY[i].PhyID.ToString(), ref sendCommand[numCommands++]);
                 WlanCommand.rxPhyID = RxPropertiesPerPHY[i].PhyID.ToString();
@@ -748,7 +748,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.RX
                 // set to "0". Its completion result is not checked.
                 if (WlanCommand.Chipset == "QC6390")
                 {
-                    WlanCommand.AddTLV2Create((byte)169, ref sendCommand[numCommands++]);
+                    WlanCommand.AddTLV2Create(169, ref sendCommand[numCommands++]);
                     WlanCommand.AddTLV2Param("phyRFMode", RxPropertiesPerPHY[0].RFMode.ToString(), ref sendCommand[numCommands++]);
                     WlanCommand.AddTLV2Param("phyId", RxPropertiesPerPHY[0].PhyID.ToString(), ref sendCommand[numCommands++]);
                     WlanCommand.AddTLV2Complete(ref sendCommand[numCommands++]);

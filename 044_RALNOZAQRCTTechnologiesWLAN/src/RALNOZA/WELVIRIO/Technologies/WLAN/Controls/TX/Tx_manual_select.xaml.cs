@@ -149,7 +149,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
             // Store my local data in the panel - get configuration on test for storage
             for (int i = 0; i<TestList.Count; i++)
             {
-                List<PropertySet> Items = (List<PropertySet>)TestList[i];
+                List<PropertySet> Items = TestList[i];
 
                 panel p = new panel(PANEL_NAME + i.ToString());
 
@@ -862,13 +862,13 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                     switch (bandwidthName)
                     {
                     case "BW20":
-                        channelList20MHz.Add((int)channel);
+                        channelList20MHz.Add(channel);
                         break;
                     case "BW40":
-                        channelList40MHz.Add((int)channel);
+                        channelList40MHz.Add(channel);
                         break;
                     case "BW80":
-                        channelList80MHz.Add((int)channel);
+                        channelList80MHz.Add(channel);
                         break;
                     }
                     parseState = rdConfigParseState.GetChannelLowByte;
@@ -894,7 +894,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
 
         private UInt16 calcChecksum(byte[] configFile)
         {
-            ushort checksum = (ushort)0;
+            ushort checksum = 0;
             // Pairs start at offset 2 so the stored checksum is left out of its own sum. An
             // odd-length file reads one byte past the end on the last pair and throws
             // IndexOutOfRangeException.
