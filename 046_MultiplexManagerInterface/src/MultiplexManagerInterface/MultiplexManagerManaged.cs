@@ -72,7 +72,7 @@ namespace MultiplexManagerInterface
                 sbyte* valueOutForPinvoke = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(stringValueOut);
                 // The return code of strcpy_s is ignored, so callers cannot distinguish a
                 // truncation failure from success.
-                MultiplexManagerExports.strcpy_s(valueOut, (uint)(int)valueSize, valueOutForPinvoke);
+                MultiplexManagerExports.strcpy_s(valueOut, (uint)valueSize, valueOutForPinvoke);
 
                 IntPtr valueOutForDealloc = new IntPtr(valueOutForPinvoke);
                 // Frees the temporary copy only. valueOut still belongs to the caller.
