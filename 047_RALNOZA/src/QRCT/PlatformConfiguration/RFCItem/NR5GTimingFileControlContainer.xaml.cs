@@ -65,7 +65,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.RFCItem
       get
       {
         // Tabs are matched by this file instance, so each file object gets its own tab.
-        return (object) this._NR5GTimingFile;
+        return this._NR5GTimingFile;
       }
     }
 
@@ -76,7 +76,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.RFCItem
       get
       {
         // A fresh icon on each get, since one WPF element cannot sit in two visual trees.
-        return (UserControl) new RFC();
+        return new RFC();
       }
     }
 
@@ -92,7 +92,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.RFCItem
       {
         this._NR5GTimingFileControl = value;
         // Setting this swaps out the previous editor. Null leaves the tab empty.
-        this.NR5GTimingFileContentControl.Content = (object) value;
+        this.NR5GTimingFileContentControl.Content = value;
       }
     }
   }

@@ -14,7 +14,7 @@ namespace RALNOZA.QRCT.PlatformConfigurationControl.Mvvm
       if (eventHandler == null)
         return;
       PropertyChangedEventArgs changedEventArgs = new PropertyChangedEventArgs(name);
-      eventHandler((object) this, changedEventArgs);
+      eventHandler(this, changedEventArgs);
     }
   }
 }

@@ -80,7 +80,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.Second
         {
             // The cast throws if the engine's item collection is not exactly a List<object>, and a
             // null collection makes the loop throw.
-            var nvdefList = (List<object>)_nvEngine.NVDefinition_NVItems;
+            var nvdefList = _nvEngine.NVDefinition_NVItems;
 
             foreach (var nvItem in nvdefList)
             {

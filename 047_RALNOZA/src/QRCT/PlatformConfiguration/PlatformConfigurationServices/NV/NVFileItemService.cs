@@ -134,17 +134,17 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
                 // The tech value is stored as the integer text of the member at index 1. A member
                 // with fewer than two children, or with non-numeric text, throws here. An integer
                 // with no enum name gives null.
-                return Enum.GetName(typeof(NodeTreeNodeTechLegacy), Convert.ToInt32(((NVItemMemberBarebones)nvItemMemberBase.Members[1]).ValueString));
+                return Enum.GetName(typeof(NodeTreeNodeTechLegacy), Convert.ToInt32(nvItemMemberBase.Members[1].ValueString));
             }
 
-            return Enum.GetName(typeof(NodeTreeNodeTechTreeNV), Convert.ToInt32(((NVItemMemberBarebones)nvItemMemberBase.Members[1]).ValueString));
+            return Enum.GetName(typeof(NodeTreeNodeTechTreeNV), Convert.ToInt32(nvItemMemberBase.Members[1].ValueString));
         }
 
         public void SetTechName(TreeNvItem treeNvItem, NVItemMember nvItemMemberBase, string value)
         {
             if (IsLegacyTreeNV(treeNvItem))
             {
-                string techName = Enum.GetName(typeof(NodeTreeNodeTechLegacy), Convert.ToInt32(((NVItemMemberBarebones)nvItemMemberBase.Members[1]).ValueString));
+                string techName = Enum.GetName(typeof(NodeTreeNodeTechLegacy), Convert.ToInt32(nvItemMemberBase.Members[1].ValueString));
 
                 // Returns early when the name is unchanged, so the stored text is not rewritten.
                 if (value == techName)
@@ -155,11 +155,11 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
                 // Enum.Parse is case-sensitive here, and an unknown name throws ArgumentException.
                 // The new value is stored as its integer text.
                 NodeTreeNodeTechLegacy techEnum = (NodeTreeNodeTechLegacy)Enum.Parse(typeof(NodeTreeNodeTechLegacy), value);
-                ((NVItemMemberBarebones)nvItemMemberBase.Members[1]).ValueString = ((int)techEnum).ToString();
+                nvItemMemberBase.Members[1].ValueString = ((int)techEnum).ToString();
                 return;
             }
 
-            string tempTechName = Enum.GetName(typeof(NodeTreeNodeTechTreeNV), Convert.ToInt32(((NVItemMemberBarebones)nvItemMemberBase.Members[1]).ValueString));
+            string tempTechName = Enum.GetName(typeof(NodeTreeNodeTechTreeNV), Convert.ToInt32(nvItemMemberBase.Members[1].ValueString));
 
             if (value == tempTechName)
             {
@@ -167,7 +167,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
             }
 
             NodeTreeNodeTechTreeNV tempTechEnum = (NodeTreeNodeTechTreeNV)Enum.Parse(typeof(NodeTreeNodeTechTreeNV), value);
-            ((NVItemMemberBarebones)nvItemMemberBase.Members[1]).ValueString = ((int)tempTechEnum).ToString();
+            nvItemMemberBase.Members[1].ValueString = ((int)tempTechEnum).ToString();
 
         }
 

@@ -232,7 +232,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
 
             try
             {
-                ((IRFConfig)engine).SaveAs(filePath);
+                engine.SaveAs(filePath);
                 PlatformConfigurationLogger.Instance.LogMessage(string.Format("New NV File created: {0}", filePath));
             }
             catch (Exception )

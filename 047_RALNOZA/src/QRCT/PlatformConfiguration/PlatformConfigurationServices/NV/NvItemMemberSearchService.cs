@@ -76,7 +76,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
             if (!string.IsNullOrWhiteSpace(name) &&
                 string.IsNullOrWhiteSpace(value))
             {
-                if (((NVItemMemberBarebones) member).Name.ToLower().Contains(name.ToLower()))
+                if (member.Name.ToLower().Contains(name.ToLower()))
                 {
                     return true;
                 }
@@ -84,13 +84,13 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationServices.NV
             else if (string.IsNullOrWhiteSpace(name) &&
                      !string.IsNullOrWhiteSpace(value))
             {
-                if (((NVItemMemberBarebones) member).ValueString.ToLower().Contains(value.ToLower()))
+                if (member.ValueString.ToLower().Contains(value.ToLower()))
                 {
                     return true;
                 }
             }
-            else if (((NVItemMemberBarebones) member).Name.ToLower().Contains(name.ToLower()) &&
-                     ((NVItemMemberBarebones) member).ValueString.ToLower().Contains(value.ToLower()))
+            else if (member.Name.ToLower().Contains(name.ToLower()) &&
+                     member.ValueString.ToLower().Contains(value.ToLower()))
             {
                 return true;
             }

@@ -62,7 +62,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.Platfo
                     };
                     // The view is cast to IRFConfigControl because the launch message takes that
                     // interface.
-                    QRCT_LaunchRFConfigControl _launchPAParamControlMessage = new QRCT_LaunchRFConfigControl((IRFConfigControl)_pAParamControlView, _pAParamFile);
+                    QRCT_LaunchRFConfigControl _launchPAParamControlMessage = new QRCT_LaunchRFConfigControl(_pAParamControlView, _pAParamFile);
                     _centralMessageBus.PublishMessage(_launchPAParamControlMessage);
                 }
                 else

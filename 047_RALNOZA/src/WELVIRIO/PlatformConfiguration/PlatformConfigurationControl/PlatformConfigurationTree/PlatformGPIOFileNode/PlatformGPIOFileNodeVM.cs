@@ -61,7 +61,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.Platfo
                     {
                         PlatformGPIOControl = _rfConfigController.GetEngineInstance<IPlatformGPIOEngine>().GetControlForFile(_platformGPIOFile.FilePath)
                     };
-                    QRCT_LaunchRFConfigControl _launchPlatformGPIOControlMessage = new QRCT_LaunchRFConfigControl((IRFConfigControl)_rfCopyFromControl, _platformGPIOFile);
+                    QRCT_LaunchRFConfigControl _launchPlatformGPIOControlMessage = new QRCT_LaunchRFConfigControl(_rfCopyFromControl, _platformGPIOFile);
                     _centralMessageBus.PublishMessage(_launchPlatformGPIOControlMessage);
                 }
                 else

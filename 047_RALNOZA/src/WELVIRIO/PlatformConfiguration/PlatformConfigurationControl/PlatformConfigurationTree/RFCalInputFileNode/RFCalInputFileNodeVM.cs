@@ -87,7 +87,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationControl.Platfo
                     {
                         RFCalInputFileControl = _rfConfigController.GetEngineInstance<IRFCalInputEngine>().GetControlForFile(_rfCalinputFile.FilePath)
                     };
-                    QRCT_LaunchRFConfigControl _launchRFCalInputControlMessage = new QRCT_LaunchRFConfigControl((IRFConfigControl)_rfCalInputFileControl, _rfCalinputFile);
+                    QRCT_LaunchRFConfigControl _launchRFCalInputControlMessage = new QRCT_LaunchRFConfigControl(_rfCalInputFileControl, _rfCalinputFile);
                     // The editor is opened by publishing on the central message bus rather than by
                     // this node opening it directly.
                     _centralMessageBus.PublishMessage(_launchRFCalInputControlMessage);

@@ -116,7 +116,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
                 // Save is reached through IRFConfig, so the engine object must also implement that
                 // interface. A failed cast throws here and ends up in the catch, which returns
                 // false.
-                if (((IRFConfig)_nvEngine).Save())
+                if (_nvEngine.Save())
                 {
                     PlatformConfigurationLogger.Instance.LogMessage(String.Format("NV File saved : {0} ", Path.GetFileName(filePath)));
                     return true;
@@ -531,11 +531,11 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
             {
                 Load();
             }
-            if ((List<object>)_nvEngine.NVDefinition_NVItems == null)
+            if (_nvEngine.NVDefinition_NVItems == null)
             {
                 return new List<object>();
             }
-            return (List<object>)_nvEngine.NVDefinition_NVItems;
+            return _nvEngine.NVDefinition_NVItems;
         }
 
         public ICollection<Object> GetLegacyNvItems()
@@ -590,9 +590,9 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
             }
             // The same cast caveat as in GetNvItemsToAdd applies to the variant data type
             // definitions.
-            if ((List<Object>)_nvEngine.NVDefinition_VariantDataTypes != null)
+            if (_nvEngine.NVDefinition_VariantDataTypes != null)
             {
-                return (List<Object>)_nvEngine.NVDefinition_VariantDataTypes;
+                return _nvEngine.NVDefinition_VariantDataTypes;
             }
             return new List<Object>();
         }
@@ -661,7 +661,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
                     // The cast to NVItemMemberBarebones throws if a member is of another type. In
                     // the success path that exception is caught and reported as a removal failure,
                     // after the engine has already run.
-                    PlatformConfigurationLogger.Instance.LogMessage(String.Format("Removed Variant NV Member: {0} - {1}",variantNv.TypeId, ((NVItemMemberBarebones)variantNv).Name));
+                    PlatformConfigurationLogger.Instance.LogMessage(String.Format("Removed Variant NV Member: {0} - {1}",variantNv.TypeId, variantNv.Name));
                 });
 
                 return result;
@@ -670,7 +670,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
             {
                 list.ForEach(delegate(NVItemMember variantNv)
                 {
-                    PlatformConfigurationLogger.Instance.LogErrorMessage(String.Format("Remove failed for Variant NV member: {0} - {1} \n {2}", variantNv.TypeId, ((NVItemMemberBarebones)variantNv).Name, ex.Message));
+                    PlatformConfigurationLogger.Instance.LogErrorMessage(String.Format("Remove failed for Variant NV member: {0} - {1} \n {2}", variantNv.TypeId, variantNv.Name, ex.Message));
                 });
 
                 return false;
@@ -766,7 +766,7 @@ namespace RALNOZA.QRCT.PlatformConfiguration.PlatformConfigurationDomain.Nodes.N
             {
                 bool result = _nvEngine.TreeNV_RemoveVariantTypes(toRemove);
                 // Logged as removed whatever the engine returned.
-                PlatformConfigurationLogger.Instance.LogMessage(String.Format("Removed Tree NV member: {0} - {1}", member.TypeId, ((NVItemMemberBarebones)member).Name));
+                PlatformConfigurationLogger.Instance.LogMessage(String.Format("Removed Tree NV member: {0} - {1}", member.TypeId, member.Name));
                 return result;
             }
             catch (Exception ex)
