@@ -76,7 +76,7 @@ namespace RALNOZA.ELNEVIK.DM.SharedLibrary
             PropertyInfo[] propInfo = objType.GetProperties();
             // CreateInstance with no arguments needs a public parameterless constructor, or the
             // call throws MissingMethodException.
-            var returnObj = (object)objType.InvokeMember("", BindingFlags.CreateInstance, null, objObject, null);
+            var returnObj = objType.InvokeMember("", BindingFlags.CreateInstance, null, objObject, null);
 
             foreach (PropertyInfo info in propInfo)
             {
