@@ -325,7 +325,7 @@ namespace RALNOZA.ELNEVIK.Plugins.OuputPlugins
 
                     List<string> dataViolations = null;
                     SerializedStatisticsSeries statsSeries = new SerializedStatisticsSeries();
-                    statsSeries.NameOfSeriesGroup = ((OutputData)lineChart).Name + ":" + lineChart.SeriesGroupList[z].SeriesName + " : Stats";
+                    statsSeries.NameOfSeriesGroup = lineChart.Name + ":" + lineChart.SeriesGroupList[z].SeriesName + " : Stats";
                     statsSeries.AutoStatsMaxYAxis = lineChart.SeriesGroupList[z].AutoStatsMaxYAxis.ToString();
                     statsSeries.AutoStatsMinYAxis = lineChart.SeriesGroupList[z].AutoStatsMinYAxis.ToString();
                     List<ChartSeries> statsData = new List<ChartSeries>();
