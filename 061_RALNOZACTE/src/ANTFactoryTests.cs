@@ -298,7 +298,7 @@ namespace RALNOZA.CTE
                 }
                 // Port 65535 is passed to ConnectToServer. The phone instance is created once and
                 // reused across connects.
-                phone.ConnectToServer((UInt16)65535, targetType);
+                phone.ConnectToServer(65535, targetType);
                 DebugMessage.Write(LogWindowName, "Connected to Phone.");
                 return true;
             }
@@ -439,7 +439,7 @@ namespace RALNOZA.CTE
                     // Hz wait 5000 ms. Integer division happens after the multiply, so the
                     // fraction of a millisecond is dropped. When Packets is 0 (continuous), the
                     // wait is zero.
-                    Thread.Sleep((int)(1000 * packetNumber / PacketRate));
+                    Thread.Sleep(1000 * packetNumber / PacketRate);
                     // Polls with no delay and no timeout until the phone reports the test is no
                     // longer running.
                     do
