@@ -273,7 +273,30 @@ namespace RALNOZA.QTM.Plugins.TPL2Plugin
             using (System.IO.Stream myFile = new FileStream(fileName, FileMode.Open))
             {
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new PluginTypesBinder();
                 return formatter.Deserialize(myFile);
+            }
+        }
+
+        // Admits only what SerializeBinObject writes of this plug-in: its own types, and lists of them or of strings
+        private sealed class PluginTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != null && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+                {
+                    Type item = type.GetGenericArguments()[0];
+                    if (item == typeof(string) || item.Assembly == typeof(Utility).Assembly)
+                    {
+                        return type;
+                    }
+                }
+                else if (type != null && type.Assembly == typeof(Utility).Assembly)
+                {
+                    return type;
+                }
+                throw new SerializationException("Unexpected type in binary file: " + typeName);
             }
         }
 

@@ -70,6 +70,32 @@ public class Tpl2PluginTests
         }
     }
 
+    // A binary file reads back the plug-in's own data as SerializeBinObject wrote it; a file of
+    // another program's types is refused.
+    [Fact]
+    public void BinaryFileReadsThePluginsDataAndRefusesForeignTypes()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "tpl_" + Guid.NewGuid().ToString("N") + ".bin");
+        try
+        {
+            TPLDetails details = new TPLDetails { message = "hello phone", timeStamp = DateTime.Now };
+            // A filter's cell style is no serializable type, so the data goes without filters.
+            Tpl2SerializeData saved = new Tpl2SerializeData(new List<TPLDetails> { details }, null);
+            saved.LinkedTplFiles.Add("SN42.tpl3");
+            Utility.SerializeBinObject(saved, file);
+            Tpl2SerializeData data = (Tpl2SerializeData)Utility.DeserializeBinObject(new Tpl2SerializeData(), file);
+            Assert.Equal("hello phone", Assert.Single(data.Tpl2Data).message);
+            Assert.Equal("SN42.tpl3", Assert.Single(data.LinkedTplFiles));
+
+            Utility.SerializeBinObject(new System.Collections.ArrayList { "hello phone" }, file);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Utility.DeserializeBinObject(new Tpl2SerializeData(), file));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
     static T Find<T>(Control parent) where T : Control
     {
         foreach (Control child in parent.Controls)
