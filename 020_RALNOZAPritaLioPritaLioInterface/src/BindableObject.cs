@@ -64,14 +64,14 @@ namespace RALNOZA.PritaLio.PritaLioInterface
             // the object changed. propertyName must not be null.
             if (VerifyProperty(propertyName))
             {
+                // Runs before the handlers, so listeners already see HasObjectChanged as true, and
+                // with or without a PropertyChanged subscriber, so an object no view is bound to
+                // still marks itself and its parents dirty.
+                this.Changed(propertyName);
                 PropertyChangedEventHandler handler = this.propertyChanged;
-                // Changed only runs when PropertyChanged has a subscriber, so an object with no
-                // listeners is never marked dirty through this path.
                 if (handler != null)
                 {
                     PropertyChangedEventArgs e = new PropertyChangedEventArgs(propertyName);
-                    // Runs before the handlers, so listeners already see HasObjectChanged as true.
-                    this.Changed(propertyName);
                     handler(this, e);
                 }
             }
