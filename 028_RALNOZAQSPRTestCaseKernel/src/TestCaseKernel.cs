@@ -137,23 +137,23 @@ namespace RALNOZA.QSPRTestCaseKernel
         // Initialization count
         private static int initializationCount = 0;
 
-        private DotNetKernel dotNetKernel = null;
-        private ScriptKernel scriptKernel = null;
-        private LabViewKernel labViewKernel = null;
-        private HKernel hiveKernel = null;
-        private Kernel ctsKernel = null;
+        private static DotNetKernel dotNetKernel = null;
+        private static ScriptKernel scriptKernel = null;
+        private static LabViewKernel labViewKernel = null;
+        private static HKernel hiveKernel = null;
+        private static Kernel ctsKernel = null;
 
         /// <summary>
         /// One flag per engine, set only after its constructor returned; LoadTests checks the flag
         /// before touching the matching field, which stays null when the flag is false.
         /// </summary>
-        private SupportedKernels Kernels;
+        private static SupportedKernels Kernels;
 
         public TestCaseKernel()
         {
             // Engines are probed only while the static count is zero, so only the first instance
-            // ever created fills Kernels; every later instance keeps all flags false and LoadTests
-            // then skips every engine type.
+            // ever created fills Kernels; the engines and flags are static, so every later
+            // instance uses the ones the first instance found.
             if (initializationCount == 0)
             {
                 Kernels = new SupportedKernels();

@@ -46,6 +46,18 @@ namespace QSPRTestCaseKernel.Tests
             Assert.Single(tests, "calibrate.sh");   // skipped engines add nothing
         }
 
+        [Fact]
+        public void ALaterKernelLoadsThroughTheEnginesTheFirstFound()
+        {
+            string listOfTests = "";
+            bool hideTests = false;
+            new TestCaseKernel();
+            TestCaseKernel later = new TestCaseKernel();
+
+            Assert.True(later.LoadTests(new List<TestCaseKernel.TestContainer> { Container(TestCaseKernel.ContainerType.DotNet, SampleDll) }, ref listOfTests, ref hideTests));
+            Assert.Contains("SampleDotNet.Sample.TestA", listOfTests.Split(','));
+        }
+
         [Theory]
         [InlineData(TestCaseKernel.ContainerType.LabVIEW)]  // no LabVIEW case in the test-case kernel
         [InlineData(TestCaseKernel.ContainerType.None)]
