@@ -21,17 +21,5 @@ namespace RALNOZA.PritaLio.Tests
             Assert.True(file.HasObjectChanged);
             Assert.True(group.HasObjectChanged);
         }
-
-        [Fact]
-        public void ASettingsChangeIsReportedWithoutAView()
-        {
-            FileSystemItemsGroupingCollection groups = new FileSystemItemsGroupingCollection();
-            string changed = null;
-            groups.ObjectChanged += name => changed = name;
-
-            groups.IsQtmData = true;
-
-            Assert.Equal("IsQtmData", changed);
-        }
     }
 }

@@ -28,6 +28,18 @@ namespace DataStructures.Tests
         }
 
         [Fact]
+        public void AnAxisChangedWithNoViewBoundMarksItselfAndItsParentChanged()
+        {
+            var graph = new OuputGraphDisplayProperties();
+            var axis = new Axis { Parent = graph };
+
+            axis.min = "-10";
+
+            Assert.True(axis.HasObjectChanged);
+            Assert.True(graph.HasObjectChanged);
+        }
+
+        [Fact]
         public void FormatDescriptorNamesTheTestsAndParametersOfCheckedSheetsOnly()
         {
             string path = Path.Combine(Path.GetTempPath(), "fd_" + Guid.NewGuid().ToString("N") + ".xml");

@@ -58,13 +58,13 @@ namespace RALNOZA.ELNEVIK.DM.DataStructures.FormatDescriptorStructure
             // name makes GetProperty throw ArgumentNullException.
             if (VerifyProperty(propertyName))
             {
+                // The modified flag and the parent chain are updated with or without a
+                // PropertyChanged subscriber.
+                Changed(propertyName);
                 var handler = propertyChanged;
-                // The modified flag and the parent chain are updated only when at least one
-                // PropertyChanged subscriber exists.
                 if (null != handler)
                 {
                     var e = new PropertyChangedEventArgs(propertyName);
-                    Changed(propertyName);
                     handler(this, e);
                 }
             }
