@@ -167,6 +167,7 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
 
             RFModeIn = new RFModeIn();
             ULChannelIn = new ULChannelIn();
+            txbUlChannel.DataContext = ULChannelIn;
 
             // Second chain transmit on/off combobox
             SecChain = new QComboBoxViewModel();
