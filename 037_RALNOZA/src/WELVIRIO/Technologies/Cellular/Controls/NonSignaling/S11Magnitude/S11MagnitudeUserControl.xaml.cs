@@ -155,11 +155,10 @@ namespace RALNOZA.QRCT.Technologies.Cellular.Controls.NonSignaling.S11Magnitude
                 InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "SEND: " + sent);
 
                 // The raw magnitude is in hundredths of a dB. For example, a raw 1234 is shown as
-                // 12.34. The display is always written in dB, even if the drop-down currently
-                // shows dB100.
+                // 12.34 in dB, and as 1,234.00 while the drop-down shows dB100.
                 if (1 == flag)
                 {
-                    ((ControlFactory.GetControlFromGrid(this.grdS11MagProperties, 3, 1) as TextBlock).Text) = string.Format("{0:n}", Convert.ToDouble(this.S11MagOut.Mag) * 0.01);
+                    ((ControlFactory.GetControlFromGrid(this.grdS11MagProperties, 3, 1) as TextBlock).Text) = string.Format("{0:n}", Convert.ToDouble(this.S11MagOut.Mag) * (((TextBlock)this.unitConvS11Mag.FindName("txbDisplay")).Text == "dB100" ? 1 : 0.01));
 
                     InitiateMessageSend(ControlArea.Log, "ADD_WELVIRIO_MESSAGE", "REC: " + received);
                 }
