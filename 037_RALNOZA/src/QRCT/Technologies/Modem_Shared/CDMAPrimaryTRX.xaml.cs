@@ -135,6 +135,10 @@ namespace RALNOZA.QRCT.Technologies.Modem_Shared
             this.SecondaryChainMode = new QComboBoxViewModel();
             this.SecondaryChainMode.SetComboBoxDataContext<Constants.FTM_CDMA_SCND_CHAIN_MODE>();
             this.cmbChainMode.DataContext = this.SecondaryChainMode;
+
+            //Secondary chain on/off, sent by btnSetSecondaryChain_Click
+            this.SecChain = new QComboBoxViewModel();
+            this.SecChain.SetComboBoxDataContext<Constants.TxAction>();
         }
 
         /// <summary>
