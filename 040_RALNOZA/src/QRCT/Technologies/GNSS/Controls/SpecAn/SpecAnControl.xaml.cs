@@ -246,38 +246,46 @@ namespace RALNOZA.QRCT.Technologies.GNSS.Controls.SpecAn
 
         private void ComputeTimeout_Click(object sender, RoutedEventArgs e)
         {
-            // Convert.ToInt32 treats null as 0, but it throws on non-numeric text, and nothing
-            // here catches that.
-            int lSampleCount = Convert.ToInt32(SpecAnStartIQProperties.KiloSample);
-            long lIteration = Convert.ToInt32(SpecAnStartIQProperties.Integrations);
-            long lNewTimeout;
-
-            switch (byte.Parse(SpecAnStartIQProperties.cmbCollectMode.ValueSelected))
+            try
             {
-                case 5:
-                case 8:
-                case 27:
-                case 28:
-                    // The mode 5/8/27/28 rule ignores Integrations. With a KiloSample of 60 it
-                    // gives 60*1000 + 5000 = 65000 ms.
-                    lNewTimeout = (lSampleCount * 1000) + 5000;
-                    break;
+                // Convert.ToInt32 treats null as 0, but it throws on non-numeric or out-of-range
+                // text. That lands in the catch below, which logs the failure and leaves the
+                // timeout as it was.
+                int lSampleCount = Convert.ToInt32(SpecAnStartIQProperties.KiloSample);
+                long lIteration = Convert.ToInt32(SpecAnStartIQProperties.Integrations);
+                long lNewTimeout;
 
-                case 16:
-                case 26:
-                    // Modes 16 and 26 use a fixed 25000 ms whatever the sample count.
-                    lNewTimeout = 25000;
-                    break;
+                switch (byte.Parse(SpecAnStartIQProperties.cmbCollectMode.ValueSelected))
+                {
+                    case 5:
+                    case 8:
+                    case 27:
+                    case 28:
+                        // The mode 5/8/27/28 rule ignores Integrations. With a KiloSample of 60 it
+                        // gives 60*1000 + 5000 = 65000 ms.
+                        lNewTimeout = (lSampleCount * 1000) + 5000;
+                        break;
 
-                default:
-                    // The arithmetic is done in long with integer division. Taking 256 and 10:
-                    // 256*10*1500/256 = 15000, plus 10*1000, gives 25000 ms.
-                    lNewTimeout = (lSampleCount * lIteration * 1500 / 256) + (lIteration * 1000);
-                    break;
+                    case 16:
+                    case 26:
+                        // Modes 16 and 26 use a fixed 25000 ms whatever the sample count.
+                        lNewTimeout = 25000;
+                        break;
+
+                    default:
+                        // The arithmetic is done in long with integer division. Taking 256 and 10:
+                        // 256*10*1500/256 = 15000, plus 10*1000, gives 25000 ms.
+                        lNewTimeout = (lSampleCount * lIteration * 1500 / 256) + (lIteration * 1000);
+                        break;
+                }
+
+                // The result is written back as text, so it is only sent when Start or Stop parses it.
+                SpecAnStartIQProperties.TestTimeout = Convert.ToString(lNewTimeout);
             }
-
-            // The result is written back as text, so it is only sent when Start or Stop parses it.
-            SpecAnStartIQProperties.TestTimeout = Convert.ToString(lNewTimeout);
+            catch (Exception)
+            {
+                InitiateMessageSend(ControlArea.Log, "ADD_QRCT_MESSAGE", "Failed: ComputeTimeout()");
+            }
         }
 
         private void Start_Click(object sender, RoutedEventArgs e)
