@@ -80,6 +80,7 @@ namespace RALNOZA.QRCT.Technologies.WLAN.Controls.TX
                 else
                     TargetFactory.Target.AccessPoint.TxPritebex_V4(txMode, channel, dataRate, powerCtl, antenna,
                         antiNoise, scramblerOff, aifsn, length, pattern, shortGuard, iterationCount, htType, powerCtlMode);
+                status = 1;
 
                 // The selection is saved only after the transmit call returns without throwing. A
                 // failed start leaves the last saved settings as they were.
