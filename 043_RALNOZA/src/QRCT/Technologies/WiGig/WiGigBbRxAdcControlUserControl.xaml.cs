@@ -120,9 +120,8 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             }
             else
             {
-                // A cancelled dialog clears the stored path to an empty string rather than keeping
-                // the earlier choice.
-                FileNameText = "";
+                // A cancelled dialog keeps the earlier choice.
+                return;
             }
         }
 
