@@ -275,9 +275,9 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
         SearchVM searchToolBarControl;
         public SearchVM SearchToolBarControl
         {
-            // Created lazily the first time GridData is non-null and then kept, so it stays bound
-            // to the first table seen even after the type changes; the same holds for the filter,
-            // import and add bars below.
+            // Created lazily the first time GridData is non-null; OnMessage drops it, and the
+            // import and add bars below, when the type changes, so each is built on the shown
+            // table. The filter bar is kept and follows the type change itself.
             get
             {
                 if ((searchToolBarControl == null) && (GridData != null))
@@ -595,8 +595,8 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
         private void OnOpenSearchBar()
         {
             // The handler is added on every click, including clicks that close the bar, so after n
-            // clicks OnSearchComplete calls SearchToolBarControl_OnSearchComplete n times; the
-            // repeated calls set the same index.
+            // clicks on one search bar OnSearchComplete calls SearchToolBarControl_OnSearchComplete
+            // n times; the repeated calls set the same index.
             SearchToolBarControl.OnSearchComplete += SearchToolBarControl_OnSearchComplete;
 
             // Each open command toggles: clicking the bar that is already shown closes it, while
@@ -841,6 +841,20 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
             UI.SetBusy();
 
             GridData = message.GridData;
+            FrozenColumnCount = new NVFileItemService().GetFrozenColumnCount(_treeNvItem, GridData);
+
+            searchToolBarControl = null;
+            importCSVToolBarControl = null;
+            addToolBarControl = null;
+            if (SecondaryToolBarControlVM is SearchVM)
+            {
+                SearchToolBarControl.OnSearchComplete += SearchToolBarControl_OnSearchComplete;
+                SecondaryToolBarControlVM = SearchToolBarControl;
+            }
+            else if (SecondaryToolBarControlVM is ImportCSVVM)
+                SecondaryToolBarControlVM = ImportCSVToolBarControl;
+            else if (SecondaryToolBarControlVM is AddVM)
+                SecondaryToolBarControlVM = AddToolBarControl;
 
             GridData.ColumnChanged += GridData_ColumnChanged;
             GridData.RowChanged += GridData_RowChanged;
@@ -912,8 +926,8 @@ namespace RALNOZA.QRCT.PlatformConfiguration.NVItemControls.TreeNVItemControl.Gr
             GridData.RowChanged += GridData_RowChanged;
 
             NVFileItemService nvFileItemService = new NVFileItemService();
-            // FrozenColumnCount is read once from the first type's table and is not recomputed
-            // when the type changes; ImportCSVToolBarControl captures this value when it is first
+            // FrozenColumnCount is read from the first type's table here and again from each
+            // table OnMessage shows; ImportCSVToolBarControl captures this value when it is
             // created.
             FrozenColumnCount = nvFileItemService.GetFrozenColumnCount(_treeNvItem, GridData);
         }
