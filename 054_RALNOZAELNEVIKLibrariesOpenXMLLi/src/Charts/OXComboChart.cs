@@ -79,7 +79,7 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                     //bottom axis
                     pieObj.ChartXAxis.IsNoMajorGridLineTrue = true;
                     barChartObj.ChartXAxis = pieObj.ChartXAxis;
-                    string styleString = String.Empty;
+                    string styleString = OXBarChartStyles.ClusteredColumn.ToString();
                     if (barChartObj.ChartSeriesList != null)
                     {
                         IEnumerable<OXBarChartSeries> brs = barChartObj.ChartSeriesList.Where(brChrt => brChrt.ChartSeriesType != null);
@@ -93,8 +93,8 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
 
                         }
                     }
-                    // Enum.Parse throws when no bar series has a ChartSeriesType, because
-                    // styleString stays empty. The first bar series with a type sets the style for
+                    // With no bar series carrying a ChartSeriesType, styleString keeps the
+                    // ClusteredColumn default. The first bar series with a type sets the style for
                     // every bar series.
                     barChartObj.BarChartStyle = (OXBarChartStyles)Enum.Parse(typeof(OXBarChartStyles), styleString);
                     barChartObj.ConstructChartPart(ow, barChartObj, false);
