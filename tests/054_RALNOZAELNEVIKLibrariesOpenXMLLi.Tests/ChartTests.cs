@@ -56,5 +56,21 @@ namespace OpenXMLLibrary.Tests
             Assert.Equal(BarGroupingValues.Clustered, bars.BarGrouping.Val.Value);
         }
 
+        [Fact]
+        public void HistogramPrimaryLinesAreWrittenOnAxesThatExist()
+        {
+            var chart = new OxHistogramChart("Histogram");
+            chart.CreateHistogramChart(OXHistogramChartStyles.StandardNormalDistribution, new OXChartPosition(), chart);
+            chart.ChartXAxis = XAxis();
+            chart.PrimaryYAxis = new OXValueAxis { PrimaryYAxisTitle = "Count" };
+            chart.BarChartSeriesList = new List<OXBarChartSeries> { Series<OXBarChartSeries>(OXSeriesTypes.Primary) };
+            chart.LineChartSeriesList = new List<OXLineChartSeries> { Series<OXLineChartSeries>(OXSeriesTypes.Primary) };
+
+            PlotArea plot = SaveAndReadPlotArea(chart);
+            LineChart line = plot.Elements<LineChart>().Single();
+            Assert.Single(line.Elements<LineChartSeries>());
+            var written = plot.Elements<CategoryAxis>().Select(a => a.AxisId.Val.Value).Concat(plot.Elements<ValueAxis>().Select(a => a.AxisId.Val.Value));
+            Assert.All(line.Elements<AxisId>(), id => Assert.Contains(id.Val.Value, written));
+        }
     }
 }

@@ -100,9 +100,11 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                 imLineChart.ChartSeriesList = LineChartSeriesList;
                 imLineChart.ChartXAxis = iChartObj.ChartXAxis;
                 
-                // These two IDs must match the secondary value axis set below (22 crossing 11).
-                uint iBarChartAxisId = 11;
-                uint iLineChartAxisId = 22;
+                // With any line series on the secondary axis, the line chart takes the secondary
+                // pair (22 crossing 11, set below); otherwise the primary pair 1 and 2.
+                var isecondarySeriesLine = imLineChart.ChartSeriesList.Exists(c => c.SeriesType == OXSeriesTypes.Secondary);
+                uint iBarChartAxisId = isecondarySeriesLine ? 11u : 1u;
+                uint iLineChartAxisId = isecondarySeriesLine ? 22u : 2u;
 
                 var attributes = new List<OpenXmlAttribute>();
                 // Insert the LineChart
@@ -124,9 +126,9 @@ namespace RALNOZA.ELNEVIK.Libraries.OpenXMLLibrary.Charts
                 var alreadyDrawnBarseries = imBarChart.ChartSeriesList.Count;
                 for (int i = 0; i < imLineChart.ChartSeriesList.Count; i++)
                 {
-                    // Only secondary line series are written; primary ones in the list never reach
-                    // the output.
-                    if (imLineChart.ChartSeriesList[i].SeriesType == OXSeriesTypes.Secondary)
+                    // Only the line series on the axis pair chosen above are written; with both
+                    // kinds in the list, the primary ones never reach the output.
+                    if (imLineChart.ChartSeriesList[i].SeriesType == (isecondarySeriesLine ? OXSeriesTypes.Secondary : OXSeriesTypes.Primary))
                     {
                         // The category reference is written only for the first line series,
                         // because seriesTypeCountFirst is 0 only on that call.
