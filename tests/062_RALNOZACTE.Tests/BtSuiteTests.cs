@@ -149,6 +149,34 @@ namespace RALNOZA.CTE.BTTestSuite.Tests
         }
 
         [Fact]
+        public void ListModeRxBerIsAPercentOfTheBitsReceived()
+        {
+            File.Copy(typeof(WCNTester_CMW500BT).Assembly.Location, Path.Combine(Bench.Folder, "100_ralnozatilibwcntester.dll"), true);
+            Bench.Load(Bench.Visa32Instrument("BT_TESTER", "CommonSCPIBT", "100_ralnozatilibwcntester.dll", Bench.NewResource(),
+                "<OptionalConfigInfoList><InfoItem Name=\"DUT_PORT1_VSA_TERM\" Value=\"2\" /><InfoItem Name=\"DUT_PORT1_VSG_TERM\" Value=\"3\" />"
+                + "<InfoItem Name=\"WaveformBluetoothAddress\" Value=\"BD,35,9C,BD,35,9C\" /></OptionalConfigInfoList>"));
+            const string Suite = "RALNOZA.CTE.BTTestSuite.BTTest_NonSignaling.";
+            object[,] results;
+            Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "InitializeBTTester_NonSignaling", out results, "ResourceID", "BT_TESTER"));
+            RALNOZA.TILib.ResourceManager.ResourceManager.WriteString("BT_TESTER", ":OBVIRO:BT:SOUR:COMP:PMAS1 1,1\n", this);   // the burst is sent
+            ConnectInTestMode();
+            // 1 dB below the sensitivity, at once: the phone hears 100 packets of each rate, 10 of them with 8 bit errors each
+            Phone.PhoneInstance.BtSignalMHz = 2412;
+            Phone.PhoneInstance.BtSignalDbm = -91;
+            Phone.PhoneInstance.BtPacketsPerSecond = 1e9;
+            try
+            {
+                Assert.Equal(DotNetKernel.iPassed, RunQualified(Suite + "MeasureListMode_Rx", out results, "RxChannel", "10", "NumberOfPackets", "500"));
+            }
+            finally
+            {
+                Phone.PhoneInstance.BtPacketsPerSecond = 800;
+            }
+            Assert.Equal(80 * 100 / (100 * 27 * 8.0), double.Parse(Value(results, "DH1_BER")), 6);    // 0.37 %, over the 0.1 % limit
+            Assert.Equal(80 * 100 / (100 * 339 * 8.0), double.Parse(Value(results, "DH5_BER")), 6);   // 0.03 %, within it
+        }
+
+        [Fact]
         public void PowerAndInitialCarrierFrequencyToleranceAreTheTestersMeasuredResults()
         {
             File.Copy(typeof(WCNTester_CMW500BT).Assembly.Location, Path.Combine(Bench.Folder, "100_ralnozatilibwcntester.dll"), true);

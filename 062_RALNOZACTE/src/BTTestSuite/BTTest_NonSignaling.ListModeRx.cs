@@ -162,6 +162,8 @@ namespace RALNOZA.CTE.BTTestSuite
             // more than five entries, indexing past the fifth throws. If it holds fewer, the
             // remaining entries keep their default values.
             RxListModePerRateResults[] perRateResults = new RxListModePerRateResults[5];
+            // Payload bytes of each packet in the list: DH1, DH5, 2DH5, 3DH5 and LE.
+            UInt16[] payloadBytes = { 27, 339, 679, 1021, 37 };
             
             for (Int32 i = 0; i < stats.Length; i++)
             {
@@ -174,9 +176,11 @@ namespace RALNOZA.CTE.BTTestSuite
                 statsToCheck.Add(stats[i].packetReceivedPayloadOk);
                 statsToCheck.Add(stats[i].packetReceivedPktTypeOk);
 
-                // BER is the raw bitErrors count from the device, copied with no scaling by bits
-                // sent.
-                perRateResults[(Int32)i].BER = stats[i].bitErrors;
+                // BER is the bitErrors count in percent of the payload bits received, as the
+                // single-rate RX statistics give it: 80 errors in 100 DH1 packets of 27 bytes are
+                // 80 * 100 / (100 * 27 * 8) = 0.37 %. With no packet received it is NaN or
+                // infinity.
+                perRateResults[(Int32)i].BER = stats[i].bitErrors * 100.0 / ((double)stats[i].packetReceived * payloadBytes[i] * 8);
                 // PER takes the lowest of the six receive counters, so a packet counts as lost if
                 // any one check failed. With 100 sent and a lowest counter of 93, PER is (100 -
                 // 93) * 100 / 100 = 7. The subtraction is done in Int64, so a counter above
