@@ -273,11 +273,8 @@ namespace RALNOZA.CTE.BTTestSuite
                         // log line and VSGEnableRF also use 10000.
                         NUMBER_OF_PACKETS = 10000;
                         SendLE_RxCommand(RX_CHANNEL);
-                        // In this loop the tester burst is started and waited on before the
-                        // interferer generator is set up and enabled, which is the reverse of the
-                        // single-burst branch above.
-                        BTTestBox_LE.VSGEnableRF(true, NUMBER_OF_PACKETS);
-                        BTTestBox_LE.VSGSentDone();
+                        // As in the single-burst branch above, the interferer is set up and
+                        // enabled before the tester burst starts, so every packet meets it.
                         if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance || signalingrxTestType == SignalingRxTestType.IntermodulationPerformance)
                         {
                             SGDevice.SetFrequency(CW_INTERFERER_FREQUENCY, SGFrequencyUnits.MHz);
@@ -294,6 +291,8 @@ namespace RALNOZA.CTE.BTTestSuite
                             SGModDevice.EnableRFOutput(true);
                         }
 
+                        BTTestBox_LE.VSGEnableRF(true, NUMBER_OF_PACKETS);
+                        BTTestBox_LE.VSGSentDone();
                         ushort totalPacketsReceived = 0;
                         dutInterface.BT_LE_Test_End(out totalPacketsReceived);
 
