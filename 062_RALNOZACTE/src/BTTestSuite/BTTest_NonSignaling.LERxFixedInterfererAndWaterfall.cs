@@ -157,7 +157,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
 
         [QTMTest(Description = "Measure_LE_Rx_SensitivityWaterfall")]
-        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-78),only even channels in BLE", DefaultValue = "0", IOType = ParameterIOType.Input)]
+        [QTMParameter(ArgumentName = "RX_CHANNEL", Description = "RX channel (0-39),BLE channels (0=2402 MHZ, 39=2480MHz)", DefaultValue = "0", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "SWITCHBOX_PATH", Description = "RF Switch Path Type", DefaultValue = "NONE", IOType = ParameterIOType.Input, DisplayHint = DisplayHints.NORMAL)]
         [QTMParameter(ArgumentName = "SEARCH_POWER_START", Description = "Start Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
         [QTMParameter(ArgumentName = "SEARCH_POWER_STOP", Description = "Stop Test RX power from VSG, if Start and Stop are same it acts like GoNoGo", DefaultValue = "-70", UnitOfMeasure = "dBm", IOType = ParameterIOType.Input)]
