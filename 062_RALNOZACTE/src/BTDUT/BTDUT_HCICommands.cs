@@ -395,7 +395,7 @@ namespace RALNOZA.CTE.BTDUT
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Retransmission_Effort", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
         IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "1", UnitOfMeasure = "NA", Description = "0x00 = No retransmissions, 0x01 = At least one retransmission, optimize for power consumption. 0x02 = At least one retransmission, optimize for link quality, 0xFF = Don't care, 0x03 to 0xFE = Reserved")]
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "Packet_Type", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL,
-        IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "63", UnitOfMeasure = "NA", Description = "0x0001 = HV1 may be used. 0x0002 = HV2 may be used. 0x0004 = HV3 may be used. 0x0008 = EV3 may be used. 0x0010 = EV4 may be used. 0x0020 = EV5 may be used. 0x0040 = 2-EV3 may not be used. 0x0080 = 3-EV3 may not be used. 0x0100 = 2-V5 may not be used. 0x0200 = 3-EV5 may not be used. 0x0400 = Reserved for future use. 0x0800 = Reserved for future use. 0x1000 = Reserved for future use. 0x2000 = Reserved for future. use0x4000 = Reserved for future use. 0x8000 = Reserved for future use.")]
+        IOType = QTMDotNetKernelInterface.ParameterIOType.Input, DefaultValue = "3F", UnitOfMeasure = "NA", Description = "0x0001 = HV1 may be used. 0x0002 = HV2 may be used. 0x0004 = HV3 may be used. 0x0008 = EV3 may be used. 0x0010 = EV4 may be used. 0x0020 = EV5 may be used. 0x0040 = 2-EV3 may not be used. 0x0080 = 3-EV3 may not be used. 0x0100 = 2-V5 may not be used. 0x0200 = 3-EV5 may not be used. 0x0400 = Reserved for future use. 0x0800 = Reserved for future use. 0x1000 = Reserved for future use. 0x2000 = Reserved for future. use0x4000 = Reserved for future use. 0x8000 = Reserved for future use.")]
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "errorMessage", DisplayHint = QTMDotNetKernelInterface.DisplayHints.NORMAL, DefaultValue = "",
       IOType = QTMDotNetKernelInterface.ParameterIOType.Output, UnitOfMeasure = "NA", UpperLimit = "NA", LowerLimit = "NA", Description = "error message from test")]
         public bool SetupSynchronousConnection(out String errorMessage, int Connection_Handle, int Transmit_Bandwidth, int Receive_Bandwidth, int Max_Latency, int Voice_Setting, byte Retransmission_Effort, string Packet_Type)
@@ -404,8 +404,8 @@ namespace RALNOZA.CTE.BTDUT
             try
             {
                 CheckForNullDUTInterface();
-                // Packet_Type is read as hex, not decimal. The default "63" therefore becomes 0x63
-                // = 99, which sets the HV1, HV2, EV4 and 2-EV3 bits rather than the value 63.
+                // Packet_Type is read as hex, as in ChangeConnectionPacketType. The default "3F"
+                // allows HV1, HV2, HV3, EV3, EV4 and EV5 and leaves every EDR type allowed.
                 int packetTypeInt = Convert.ToInt32(Packet_Type, 16);
                 dutInterface.SetupSynchronousConnection(Connection_Handle, Transmit_Bandwidth, Receive_Bandwidth, Max_Latency, Voice_Setting, Retransmission_Effort, packetTypeInt);
                 return true;
