@@ -456,7 +456,7 @@ namespace RALNOZA.CTE.BTTestSuite
                         // On success the reported rates come from the search result at goodPower.
                         BIT_ERROR_RATE = Math.Round(interference_res.measuredBER, 5);
                         PACKET_ERROR_RATE = Math.Round(interference_res.measuredFER, 5);
-                        LOST_PACKET_RATE = Math.Round(gfsk_res.LPR, 5);
+                        LOST_PACKET_RATE = Math.Round(berLoopGoodLPR, 5);
                         if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
                         {
                             InterferenLevel = interference_res.goodPower;
@@ -502,7 +502,7 @@ namespace RALNOZA.CTE.BTTestSuite
                             // point's rates and level, yet still returns false.
                             BIT_ERROR_RATE = Math.Round(interference_res.measuredBER, 5);
                             PACKET_ERROR_RATE = Math.Round(interference_res.measuredFER, 5);
-                            LOST_PACKET_RATE = Math.Round(gfsk_res.LPR, 5);
+                            LOST_PACKET_RATE = Math.Round(berLoopGoodLPR, 5);
                             InterferenLevel = interference_res.goodPower;
                             berLoopEarlyExit = false;
                             return false;

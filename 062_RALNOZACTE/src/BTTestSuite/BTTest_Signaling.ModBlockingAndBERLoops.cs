@@ -164,7 +164,8 @@ namespace RALNOZA.CTE.BTTestSuite
 
         #region Helper Methods
         /// <summary>
-        /// The lost packet rate measured at the good power of the last BER_loop search.
+        /// The lost packet rate measured at the good power of the last BER_loop or
+        /// BlockingBER_loop search.
         /// </summary>
         private double berLoopGoodLPR = 0;
 
@@ -312,6 +313,7 @@ namespace RALNOZA.CTE.BTTestSuite
         {
             BER_SearchResults results = new BER_SearchResults();
             results.pass = false;
+            berLoopGoodLPR = 0;
 
             double earlyExitLimit = -999;
 
@@ -466,6 +468,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     results.goodPower = power;
                     results.measuredBER = gresults.OverallBER;
                     results.measuredFER = gresults.OverallFER;
+                    berLoopGoodLPR = gresults.LPR;
                     results.pass = true;
                     
                     // If a fail point hasen't been found yet, keep looping upwards in power
