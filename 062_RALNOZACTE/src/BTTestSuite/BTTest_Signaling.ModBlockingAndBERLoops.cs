@@ -317,7 +317,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             double earlyExitLimit = -999;
 
-            if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
+            if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
             {
                 // All four interference types share the same limit, startPower minus the delta.
                 // The search therefore gives up once power falls more than that delta below the
@@ -349,7 +349,7 @@ namespace RALNOZA.CTE.BTTestSuite
 
             // Frequencies and RF output are set once, before the loop. Inside the loop only
             // amplitude is changed per step.
-            if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
+            if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
             {
                 BTTestSuiteCommon.SGDevice.SetFrequency(frequency, SGFrequencyUnits.MHz);
                 BTTestSuiteCommon.SGDevice.EnableRFOutput(true);
@@ -385,7 +385,7 @@ namespace RALNOZA.CTE.BTTestSuite
                 // cleanup after the loop.
                 if (QTMInfo.CheckForAnyStopAbortMsg)
                 {
-                    if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
+                    if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
                     {
                         BTTestSuiteCommon.SGDevice.SetAmplitude(sigGenTurnOffAmplitudeLevel);
                         BTTestSuiteCommon.SGDevice.EnableRFOutput(false);
@@ -412,7 +412,7 @@ namespace RALNOZA.CTE.BTTestSuite
                     }
                     throw new BTException("User aborted the test");
                 }
-                if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
+                if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
                 {
                     // Only the interferer level is stepped here. The tester's wanted signal stays
                     // at testerpower for the whole loop. The generator is set to power plus the
@@ -518,7 +518,7 @@ namespace RALNOZA.CTE.BTTestSuite
             }
             // This is reached only through the break, when both a pass and a fail point were
             // found. It turns off RF output but leaves amplitude and ARB state as they are.
-            if (signalingrxTestType == SignalingRxTestType.C2IPerformance)
+            if (signalingrxTestType == SignalingRxTestType.CWBlockingPerformance)
             {
                 BTTestSuiteCommon.SGDevice.EnableRFOutput(false);
             }
