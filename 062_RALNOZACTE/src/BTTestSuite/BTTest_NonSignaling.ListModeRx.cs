@@ -162,8 +162,9 @@ namespace RALNOZA.CTE.BTTestSuite
             // more than five entries, indexing past the fifth throws. If it holds fewer, the
             // remaining entries keep their default values.
             RxListModePerRateResults[] perRateResults = new RxListModePerRateResults[5];
-            // Payload bytes of each packet in the list: DH1, DH5, 2DH5, 3DH5 and LE.
-            UInt16[] payloadBytes = { 27, 339, 679, 1021, 37 };
+            // Payload bytes of each packet in the list: DH1, DH5, 2DH5, 3DH5 and the LE packet's 37.
+            UInt16[] payloadBytes = { GetPacketLength(BlueTooth_PacketType.BT_DH1), GetPacketLength(BlueTooth_PacketType.BT_DH5),
+                GetPacketLength(BlueTooth_PacketType.BT_2_DH5), GetPacketLength(BlueTooth_PacketType.BT_3_DH5), 37 };
             
             for (Int32 i = 0; i < stats.Length; i++)
             {

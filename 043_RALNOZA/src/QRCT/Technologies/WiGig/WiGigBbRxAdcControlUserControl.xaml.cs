@@ -113,15 +113,10 @@ namespace RALNOZA.QRCT.Technologies.WiGig
             Nullable<bool> result = dlg.ShowDialog();
 
             // ShowDialog returns a nullable bool, so comparing with true treats both false and
-            // null as a cancel.
+            // null as a cancel, which keeps the earlier choice.
             if (result == true)
             {
                 FileNameText = dlg.FileName;
-            }
-            else
-            {
-                // A cancelled dialog keeps the earlier choice.
-                return;
             }
         }
 
