@@ -28,6 +28,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
             "uci set wireless.@wifi-iface[0].mode=ap",
             "uci set wireless.@wifi-iface[0].encryption=none",
             "uci set wireless.@wifi-iface[0].ssid=$SSID$",
+            "uci set wireless.radio0.channel=$CHANNEL$",
+            "uci set wireless.@wifi-iface[0].hidden=$HIDDEN$",
             "uci commit wireless"
         };
 
@@ -48,7 +50,8 @@ namespace RALNOZA.CTE.WLAN_11adTestSuite.SLT.Devices
             {
                 if (!cmd.Contains("$SSID$"))
                 {
-                    cliResults = ExecuteCommand(cmd);
+                    // Channel 0 (AUTO) falls back to channel 2, as on the other 11ad APs.
+                    cliResults = ExecuteCommand(cmd.Replace("$CHANNEL$", (wlanChannel == WLAN_11AD_Channel.AUTO ? 2 : (int)wlanChannel).ToString()).Replace("$HIDDEN$", hiddenSsid ? "1" : "0"));
                 }
                 else
                 {
