@@ -1132,8 +1132,9 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
                 // duration is not checked to be at least 1 here. With a zero duration and a float
                 // numerator, the result becomes infinity or NaN rather than throwing.
                 BfSeqRate = (float)(finalBFSeq - initialBFSeq) / duration;
-                // MCS is the only list tested, but all lists are filled in the same try block. A
-                // sample that throws partway through can leave the later lists one entry shorter.
+                // MCS is the only list tested, but all lists are filled in the same try block
+                // (SNR, whose register no read names, stays empty). A sample that throws partway
+                // through can leave the later lists one entry shorter.
                 // The lists are allocated by the polling thread, so they are null if polling never
                 // started.
                 if (MCS.Count > 0)
@@ -1438,6 +1439,8 @@ namespace RALNOZA.CYSAVO.WLAN_11adTestSuite
                         BB_Temp.Add(phone.FTM_WIGIG_MnemonicRead("WDelegate-0", "FW.g_dbg_dashboard.system_dashboard_s.system_dashboard_s.dashboard_sys_and_calib.sys_and_calib_s.sys_and_calib_s.baseband_temperature"));
                         RF_Temp.Add(phone.FTM_WIGIG_MnemonicRead("WDelegate-0", "FW.g_dbg_dashboard.system_dashboard_s.system_dashboard_s.dashboard_sys_and_calib.sys_and_calib_s.sys_and_calib_s.rf_temperature"));
                         PER.Add(phone.FTM_WIGIG_MnemonicRead("WDelegate-0", "FW.g_fw_dedicated_registers.fw_dedicated_registers_s.fw_dedicated_registers_s.per"));
+                        RSSI.Add((Int32)phone.FTM_WIGIG_MnemonicRead("WDelegate-0", "PHY_RX.PHY_RX_OBSERVE.PHY_RX_INA_RSSI_ADC_DB.ina_rssi_adc_db"));
+                        RF_GAIN.Add(phone.FTM_WIGIG_MnemonicRead("WDelegate-0", agc3));
                     }
                     catch (Exception)
                     {
