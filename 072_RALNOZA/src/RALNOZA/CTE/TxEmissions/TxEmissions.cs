@@ -80,7 +80,7 @@ namespace RALNOZA.CTE.TxEmissions
         [QTMDotNetKernelInterface.QTMParameter(ArgumentName = "SpecANPathname", DisplayHint = DisplayHints.NORMAL,
                                              Description = "Pathname in station calibration file from DUT to spectrum analyzer",
                                                 DefaultValue = "DUTSpecANAmplifiedPath",
-                                                IOType = ParameterIOType.Output)]
+                                                IOType = ParameterIOType.Input)]
         public bool SetSpecANPathname(out string errorMessage,
                                       string SpecANPathname)
         {
