@@ -373,10 +373,9 @@ namespace RALNOZA.TILib.ArbitraryWaveformGenerator
 		int ControlGetClockDividerRate();
 		double ControlGetDcOutputLevelOffsetVolts();
 		/// <summary>
-		/// Although its name starts with Get, this member takes a bool and returns nothing, so it
-		/// cannot report the DC state; use a different way to read it.
+		/// Returns true if the DC output that ControlSetDcState switches is on.
 		/// </summary>
-		void ControlGetDcState(bool on);
+		bool ControlGetDcState();
 
 		/// <summary>
 		/// Determines whether data is or isn't outputted as two 64 bit words. When the interleave state
