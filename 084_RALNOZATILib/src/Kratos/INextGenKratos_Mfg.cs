@@ -78,10 +78,9 @@ namespace RALNOZA.TILib.Kratos
 
         void SetUsbSystemName(string module, string usb_system_name);
         /// <summary>
-        /// Unlike the other getters, the name is passed in and no out parameter is declared, so
-        /// nothing is returned to the caller.
+        /// Reads back the name that SetUsbSystemName gave the module.
         /// </summary>
-        void GetUsbSystemName(string module, string usb_system_name);
+        void GetUsbSystemName(string module, out string usb_system_name);
 
         void ReadHpsApplicationInfo(string module, out HpsApplicationInfo bhps_application_info);
     }
