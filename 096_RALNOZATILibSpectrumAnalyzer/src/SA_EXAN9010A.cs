@@ -2136,22 +2136,22 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             }
         }
 
-        public void GetCodeDomainPower(CodeDomainPowerResults cdpResults)
+        public void GetCodeDomainPower(out CodeDomainPowerResults cdpResults)
         {
             throw new NotImplementedException();
         }
 
-        public void GetInterModulation(InterModulationResults imResults)
+        public void GetInterModulation(out InterModulationResults imResults)
         {
             throw new NotImplementedException();
         }
 
-        public void GetModulationAccuracy(ModulationAccuracyResults maResults)
+        public void GetModulationAccuracy(out ModulationAccuracyResults maResults)
         {
             throw new NotImplementedException();
         }
 
-        public void GetOccupiedBandwidth(OccupiedBandwidthResults obResults)
+        public void GetOccupiedBandwidth(out OccupiedBandwidthResults obResults)
         {
             throw new NotImplementedException();
         }
@@ -2166,7 +2166,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             throw new NotImplementedException();
         }
 
-        public void GetPowerVsTime(PowerVsTimeResults pvtResults)
+        public void GetPowerVsTime(out PowerVsTimeResults pvtResults)
         {
             throw new NotImplementedException();
         }

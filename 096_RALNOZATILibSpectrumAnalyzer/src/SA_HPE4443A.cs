@@ -701,10 +701,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// Reading and parsing PVT PVT measurement data.
         /// </summary>
         /// <param name="pvtResults">Structure for storing PVT measurement data.</param>
-        public void GetPowerVsTime(PowerVsTimeResults pvtResults)
+        public void GetPowerVsTime(out PowerVsTimeResults pvtResults)
         {
             try
             {
+                pvtResults = new PowerVsTimeResults();
                 string[] arrayResults = new string[50];
                 // Fields are split on a comma followed by a newline, so a response separated by
                 // bare commas stays as one field.
@@ -715,7 +716,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 string rawResult = ReadString().Replace("\\n", "");
 
                 // Results are parsed only when numberOfTest is 1 or 10; otherwise pvtResults is
-                // left unchanged.
+                // left at its defaults.
                 if (numberOfTest == 1 || numberOfTest == 10)
                 {
                     arrayResults = rawResult.Split(para, StringSplitOptions.None);
@@ -842,10 +843,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// Sending commands to HPE4443A and query for the measurement results.
         /// </summary>
         /// <param name="maResults"></param>
-        public void GetModulationAccuracy(ModulationAccuracyResults maResults)
+        public void GetModulationAccuracy(out ModulationAccuracyResults maResults)
         {
             try
             {
+                maResults = new ModulationAccuracyResults();
                 string[] para = { ",\n" };
                 string command = string.Format(":READ:RHO?");
                 WriteString(command);
@@ -884,7 +886,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         #endregion
 
         #region Methods for getting occupied bandwidth results
-        public void GetOccupiedBandwidth(OccupiedBandwidthResults obResults)
+        public void GetOccupiedBandwidth(out OccupiedBandwidthResults obResults)
         {
             try
             {
@@ -912,7 +914,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         #endregion
 
         #region Get Code Domain Power Results
-        public void GetCodeDomainPower(CodeDomainPowerResults cdpResults)
+        public void GetCodeDomainPower(out CodeDomainPowerResults cdpResults)
         {
             try
             {
@@ -946,7 +948,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         #endregion
 
         #region Get Inter Modulation Results
-        public void GetInterModulation(InterModulationResults imResults)
+        public void GetInterModulation(out InterModulationResults imResults)
         {
             try
             {

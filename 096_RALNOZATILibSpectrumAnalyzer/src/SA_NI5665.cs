@@ -294,7 +294,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// <summary>
         /// Code domain measurements
         /// </summary>
-        public void GetCodeDomainPower(CodeDomainPowerResults cdpResults)
+        public void GetCodeDomainPower(out CodeDomainPowerResults cdpResults)
         {
             throw new InstrumentException("GetCodeDomainPower() is not implemented.");
         }
@@ -302,7 +302,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// <summary>
         /// Inter modulation measurements
         /// </summary>
-        public void GetInterModulation(InterModulationResults imResults)
+        public void GetInterModulation(out InterModulationResults imResults)
         {
             throw new InstrumentException("GetInterModulation() is not implemented.");
         }
@@ -311,7 +311,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// Modulation Accuracy Measurement in case of WCDMA
         /// </summary>
         /// <param name="maResults"></param>
-        public void GetModulationAccuracy(ModulationAccuracyResults maResults)
+        public void GetModulationAccuracy(out ModulationAccuracyResults maResults)
         {
             throw new InstrumentException("GetModulationAccuracy() is not implemented.");
         }
@@ -319,7 +319,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// <summary>
         /// Returns the occupied bandwidth
         /// </summary>
-        public void GetOccupiedBandwidth(OccupiedBandwidthResults obResults)
+        public void GetOccupiedBandwidth(out OccupiedBandwidthResults obResults)
         {
             throw new InstrumentException("GetOccupiedBandwidth() is not implemented.");
         }
@@ -340,7 +340,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         /// <summary>
         ///  Power vs time measurements
         /// </summary>
-        public void GetPowerVsTime(PowerVsTimeResults pvtResults)
+        public void GetPowerVsTime(out PowerVsTimeResults pvtResults)
         {
             throw new InstrumentException("GetPowerVsTime() is not implemented.");
         }

@@ -2903,10 +2903,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             this.SetSweepTimeMS(time);
         }
 
-        public void GetPowerVsTime(RALNOZA.TILib.SpectrumAnalyzer.PowerVsTimeResults pvtResults)
+        public void GetPowerVsTime(out RALNOZA.TILib.SpectrumAnalyzer.PowerVsTimeResults pvtResults)
         {
             try
             {
+                pvtResults = new RALNOZA.TILib.SpectrumAnalyzer.PowerVsTimeResults();
                 string[] results = new string[50];
                 string[] splitDelimiter = new string[1];
                 // Results are split on comma followed by newline, so a reply separated by commas
@@ -2917,7 +2918,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 string stringResult = this.ReadString().Replace("\\n", "");
 
                 // Only values 1 and 10 are parsed, and numberOfTest is a fixed 1 in this class.
-                // For any other value pvtResults is left unchanged.
+                // For any other value pvtResults is left at its defaults.
                 if (numberOfTest == 1 || numberOfTest == 10)
                 {
                     results = stringResult.Split(splitDelimiter, System.StringSplitOptions.None);
@@ -3020,10 +3021,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             }
         }
 
-        public void GetModulationAccuracy(RALNOZA.TILib.SpectrumAnalyzer.ModulationAccuracyResults maResults)
+        public void GetModulationAccuracy(out RALNOZA.TILib.SpectrumAnalyzer.ModulationAccuracyResults maResults)
         {
             try
             {
+                maResults = new RALNOZA.TILib.SpectrumAnalyzer.ModulationAccuracyResults();
                 string[] splitDelimiter = new string[1];
                 splitDelimiter[0] = ",\n";
 
@@ -3060,7 +3062,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             }
         }
 
-        public void GetOccupiedBandwidth(RALNOZA.TILib.SpectrumAnalyzer.OccupiedBandwidthResults obResults)
+        public void GetOccupiedBandwidth(out RALNOZA.TILib.SpectrumAnalyzer.OccupiedBandwidthResults obResults)
         {
             try
             {
@@ -3087,7 +3089,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             }
         }
 
-        public void GetCodeDomainPower(RALNOZA.TILib.SpectrumAnalyzer.CodeDomainPowerResults cdpResults)
+        public void GetCodeDomainPower(out RALNOZA.TILib.SpectrumAnalyzer.CodeDomainPowerResults cdpResults)
         {
             try
             {
@@ -3116,7 +3118,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 throw ex;
             }
         }
-        public void GetInterModulation(RALNOZA.TILib.SpectrumAnalyzer.InterModulationResults imResults)
+        public void GetInterModulation(out RALNOZA.TILib.SpectrumAnalyzer.InterModulationResults imResults)
         {
             try
             {

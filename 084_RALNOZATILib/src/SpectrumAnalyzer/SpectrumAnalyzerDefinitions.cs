@@ -313,13 +313,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         void ConfigureCodeDomainPower(CodeDomainPowerParams cdpParams);
         void ConfigureInterModulation(InterModulationParams imParams);
         void ConfigureChannelPowerSweepTimeMS(double time);
-        void GetPowerVsTime(PowerVsTimeResults pvtResults);
+        void GetPowerVsTime(out PowerVsTimeResults pvtResults);
         ChannelPowerResults GetChannelPower();
         ChannelPowerResults GetChannelPowerUpperBand1Ghz();
-        void GetModulationAccuracy(ModulationAccuracyResults maResults);
-        void GetOccupiedBandwidth(OccupiedBandwidthResults obResults);
-        void GetCodeDomainPower(CodeDomainPowerResults cdpResults);
-        void GetInterModulation(InterModulationResults imResults);
+        void GetModulationAccuracy(out ModulationAccuracyResults maResults);
+        void GetOccupiedBandwidth(out OccupiedBandwidthResults obResults);
+        void GetCodeDomainPower(out CodeDomainPowerResults cdpResults);
+        void GetInterModulation(out InterModulationResults imResults);
 
         void ConfigureOneButtonACP(SAACPConfig configParam);
         void SetOneButtonACPNoiseCorrection(bool onOff);
