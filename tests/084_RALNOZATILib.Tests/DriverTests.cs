@@ -193,6 +193,19 @@ namespace RALNOZATILib.Tests
         }
 
         [Theory]
+        [InlineData("RSNRPZ11", "SENS:FREQ?")]
+        public void RSNRPZMeterPassesAClearErrorQueueAndReportsAQueuedError(string model, string query)
+        {
+            var pm = Create<IPowerMeter>(model, "087_ralnozatilibpowermeter.dll");
+            pm.SetFrequency(2412);   // the meter answers 0,"No error"
+            Assert.Equal("2412000000", Query(query));
+
+            Write("NOSUCH:HEADER?");   // the meter queues a command error
+            var e = Assert.Throws<InstrumentException>(() => pm.SetFrequency(2437));
+            Assert.Contains("-113", e.Message);
+        }
+
+        [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void HP437BTriggersAReadingAndReadsIt(bool gpib)
