@@ -224,8 +224,8 @@ namespace RALNOZA.TILib.PowerMeter
 		}
 
         /// <summary>
-        /// The return sense is the reverse of the name: true when the reply contains "NO ERROR",
-        /// false otherwise.
+        /// True when the reply lacks "No error" (in any case), so a queued error is reported;
+        /// false for the clean queue's 0,"No error".
         /// </summary>
         private bool IsError(out string errMsg)
         {
@@ -234,13 +234,13 @@ namespace RALNOZA.TILib.PowerMeter
             {
                 WriteString("SYST:ERR?\n");
                 errMsg = ReadString();
-                if (errMsg.Contains("NO ERROR"))
+                if (errMsg.ToUpperInvariant().Contains("NO ERROR"))
                 {
-                    return true;
+                    return false;
                 }
                 else
                 {
-                    return false;
+                    return true;
                 }
             }
             catch (Exception ex)

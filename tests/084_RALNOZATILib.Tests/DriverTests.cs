@@ -194,6 +194,7 @@ namespace RALNOZATILib.Tests
 
         [Theory]
         [InlineData("RSNRPZ11", "SENS:FREQ?")]
+        [InlineData("RSNRPZ21", "SENS2:FREQ?")]
         public void RSNRPZMeterPassesAClearErrorQueueAndReportsAQueuedError(string model, string query)
         {
             var pm = Create<IPowerMeter>(model, "087_ralnozatilibpowermeter.dll");
