@@ -155,17 +155,23 @@ namespace RALNOZA.TILib.PowerSupply
 		}
 		
 		/// <summary>
-		/// Both branches send the same level command, so the enabled flag has no effect on what the
-		/// instrument receives.
+		/// As SetOverCurrentProtection: enabling writes the level before turning protection on;
+		/// disabling switches protection off first and still stores the level.
 		/// </summary>
 		public void SetOverVoltageProtection(double thresholdVolts, bool enabled)
 		{
 			try
 			{
 				if(enabled)
+				{
 					SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
+					SendCommand("VOLTAGE:PROTECTION:STATE ON");
+				}
 				else
+				{
+					SendCommand("VOLTAGE:PROTECTION:STATE OFF");
 					SendCommand("VOLTAGE:PROTECTION:LEVEL " + thresholdVolts.ToString(CultureInfo.InvariantCulture));
+				}
 			}
 			catch(Exception e)
 			{

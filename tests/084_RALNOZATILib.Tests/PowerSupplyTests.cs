@@ -87,6 +87,19 @@ namespace RALNOZATILib.Tests
         }
 
         [Fact]
+        public void HMP4040SwitchesTheOverVoltageProtectionOnAndOff()
+        {
+            var ps = (IMultiChannelPS)Create("RohdeSchwarzHMP4040");
+
+            ps.SetOverVoltageProtection(1, 30, true);
+            Assert.Equal("ON", Query("VOLT:PROT:STAT?"));
+
+            ps.SetOverVoltageProtection(1, 30, false);
+            Assert.Equal("OFF", Query("VOLT:PROT:STAT?"));
+            Assert.Equal(30, ps.GetOverVoltageThreshold(1));
+        }
+
+        [Fact]
         public void PSW3036ReadsTheProtectionTrip()
         {
             var ps = (IPowerSupply)Create("PSW3036");
