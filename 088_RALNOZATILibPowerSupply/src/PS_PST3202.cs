@@ -394,9 +394,9 @@ namespace RALNOZA.TILib.PowerSupply
         {
             try
             {
-                // The query reads the same protection state that SetOverCurrentProtection writes
-                // as 1 or 0.
-                var writeCommand = string.Format(":CHAN{0}:PROT:CURR?", Channel);
+                // The query reads the protection trip that ClearTripCondition clears, not the
+                // on/off state that SetOverCurrentProtection writes as 1 or 0.
+                var writeCommand = "OUTPUT:PROTECTION:TRIPPED?";
                 WriteString(writeCommand);
                 var result = ReadInteger();
                 // Only a reply of exactly 1 counts as tripped; any other integer returns false.

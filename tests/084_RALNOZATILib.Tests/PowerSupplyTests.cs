@@ -100,6 +100,18 @@ namespace RALNOZATILib.Tests
         }
 
         [Fact]
+        public void PST3202ReportsNoTripWhileTheOverCurrentProtectionIsOnlyEnabled()
+        {
+            var ps = (IMultiChannelPS)Create("PST3202");
+            Write("OUTP:PROT:TRIP 0");   // the supply has not tripped
+
+            ps.SetOverCurrentProtection(1, 1.5, true);
+
+            Assert.Equal("1", Query(":CHAN1:PROT:CURR?"));
+            Assert.False(ps.IsOverCurrentTripped(1));
+        }
+
+        [Fact]
         public void PSW3036ReadsTheProtectionTrip()
         {
             var ps = (IPowerSupply)Create("PSW3036");
