@@ -614,12 +614,10 @@ namespace RALNOZA.TILib.SignalGenerator{
             try
             {
                 base.WriteString("CFRQ:MODE FIXED");
-                // Both branches also select PM mode, so disabling leaves PM as the current mode
-                // with modulation switched off.
                 if(onOff)
-                    base.WriteString("MODE PM\nMOD:ON\n");
+                    base.WriteString("PULSE:ON");
                 else
-                    base.WriteString("MODE PM\nMOD:OFF\n");
+                    base.WriteString("PULSE:OFF");
                 checkForErrors();
             }
             catch (Exception e)

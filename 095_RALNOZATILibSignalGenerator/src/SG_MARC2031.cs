@@ -559,13 +559,12 @@ namespace RALNOZA.TILib.SignalGenerator
 
                 if (onOff == true)
                 {
-                    // Sends the same MODE PM command as phase modulation in SetModulationType.
-                    this.WriteString("MODE PM\nMOD:ON\n");
+                    this.WriteString("PULSE:ON");
 
                 }
                 else
                 {
-                    this.WriteString("MODE PM\nMOD:OFF\n");
+                    this.WriteString("PULSE:OFF");
                 }
 
             }

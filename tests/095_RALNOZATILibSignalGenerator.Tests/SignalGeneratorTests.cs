@@ -149,6 +149,24 @@ namespace RALNOZATILibSignalGenerator.Tests
             Assert.False(sg.IsRFOutputEnabled());
         }
 
+        // Pulse modulation is switched on and off by itself (PULSE:ON, PULSE:OFF), leaving the modulation mode and its state.
+        [Theory]
+        [InlineData("MARC2025", "IFR,2025,1234,1.0")]
+        [InlineData("MARC2031", "MARCONI INSTRUMENTS,2031,1234,1.0")]
+        public void SwitchesPulseModulationWithoutChangingTheModulationMode(string model, string idn)
+        {
+            var sg = Create(model, "");
+            Write("*IDN " + idn);
+            sg.SetModulationType(SGModulationType.FM);
+
+            sg.EnablePulseModulation(true);
+            Assert.Equal(SGModulationType.FM, sg.GetModulationType());
+            Assert.Equal(":PULSE:ON", Query("PULSE?"));
+            sg.EnablePulseModulation(false);
+            Assert.Equal(":PULSE:OFF", Query("PULSE?"));
+            Assert.True(sg.IsModulationEnabled());
+        }
+
         [Fact]
         public void E8257DReadsItsOutputStateAsTheNumberTheInstrumentAnswers()
         {
