@@ -65,14 +65,14 @@ namespace RALNOZA.TILib.SignalGenerator
             return returnVal;		
 		}
 		
-		public int GetAttributeViString(IntPtr Handle, string channelName, int attributeId, int bufSize, string value)
+		public int GetAttributeViString(IntPtr Handle, string channelName, int attributeId, int bufSize, StringBuilder value)
 		{
 			 int returnVal = 0;
 			object[] argArray;
 			object[] arr ={Handle, channelName, attributeId, bufSize, value};
 			argArray = arr;
-			// The string is not read back from the argument array after the call, so the caller's
-			// value is unchanged by it.
+			// The StringBuilder is passed as a reference, so the text the library writes into it
+			// reaches the caller.
 			returnVal = (int)wrapperType.InvokeMember("GetAttributeViString", BindingFlags.InvokeMethod, null, null, argArray);
             return returnVal;		
 		}
