@@ -363,18 +363,16 @@ namespace RALNOZA.TILib.SignalGenerator
 
             return result;
         }
-        public int GetCurrentIterationOFDMDemodEVMPerSymbolPerSubcarrierTrace(string channelString, int[] index, out double eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
+        public int GetCurrentIterationOFDMDemodEVMPerSymbolPerSubcarrierTrace(string channelString, int[] index, double[] eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
         {
             int result = 0;
-            eVMTrace = 0;
             actualNumRows = 0;
             actualNumColumns = 0;
             object[] paramsWrapper = { channelString, index, eVMTrace, numRows, numColumns, actualNumRows, actualNumColumns};
 
             result = (int)wrapperType.InvokeMember("GetCurrentIterationOFDMDemodEVMPerSymbolPerSubcarrierTrace", System.Reflection.BindingFlags.InvokeMethod, null, wrapperObject, paramsWrapper);
-            // The value read back here is a single double, the same type as the out parameter;
-            // numRows and numColumns are forwarded to the library as given.
-            eVMTrace = (double)paramsWrapper[2];
+            // eVMTrace is a caller buffer of numRows * numColumns values filled in place; the
+            // rows and columns it holds come back in slots 5 and 6.
             actualNumRows = (int)paramsWrapper[5];
             actualNumColumns = (int)paramsWrapper[6];
 

@@ -485,18 +485,17 @@ namespace RALNOZA.TILib.SignalGenerator
         }
 
         /// <summary>
-        /// Three out values are read back from indices 1, 4 and 5. Each index must follow the
-        /// argument order in the array below.
+        /// eVMTrace is a caller buffer of numRows * numColumns values filled in place; two out
+        /// values are read back from indices 4 and 5. Each index must follow the argument order
+        /// in the array below.
         /// </summary>
-        public int GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier(string channelString, out double eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
+        public int GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier(string channelString, double[] eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
         {
             int num = 0;
-            eVMTrace = 0d;
             actualNumRows = 0;
             actualNumColumns = 0;
             object[] objArray = new object[] { channelString, eVMTrace, numRows, numColumns, actualNumRows, actualNumColumns };
             num = (int) this.wrapperType.InvokeMember("GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier", BindingFlags.InvokeMethod, null, this.wrapperObject, objArray);
-            eVMTrace = (double) objArray[1];
             actualNumRows = (int) objArray[4];
             actualNumColumns = (int) objArray[5];
             return num;
