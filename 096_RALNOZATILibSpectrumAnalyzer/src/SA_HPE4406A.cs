@@ -294,9 +294,6 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
       {
         return false;
       }
-      // Like the WCDMA check, this resets the device to MS whenever GSM mode is active. A BTS
-      // setting from ConfigGSMMode_Device is lost on the next GSM config call or on SetRefLevel.
-      this.WriteString(":RAD:DEV MS");  
       return true;
     }
     public void ConfigGSMMode_Band(SA_GSM_BAND_TYPE band)
@@ -542,6 +539,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             throw new InstrumentException("GSM option is not available");
           }
         }
+        // Entering GSM mode sets the device to MS; a later ConfigGSMMode_Device choice is kept.
+        this.WriteString(":RAD:DEV MS");
       }
       if (!IsInGSMMode())
       {
@@ -1103,7 +1102,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
     {
       string cmd = ":DISP:SPEC:WIND:TRAC:Y:RLEV " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
       // In WCDMA or GSM mode the reference level is set through the input range command instead of
-      // the spectrum display. Both checks query the instrument and reset the device to MS.
+      // the spectrum display. Both checks query the instrument; the WCDMA one resets the device to MS.
       if((this.IsInWCDMAMode())||IsInGSMMode())
       {
         cmd = ":POW:RANG " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);

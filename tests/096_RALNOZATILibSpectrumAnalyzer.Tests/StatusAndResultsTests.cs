@@ -182,5 +182,20 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             Assert.Equal("RMS", Query("AVER:TYPE?"));
             Assert.Equal(SAAverageType.RMS, sa.GetAverageType());
         }
+
+        [Fact]
+        public void E4406AKeepsTheBaseStationDeviceChosenForGsm()
+        {
+            var sa = Create<SA_HPE4406A>("HPE4406A");
+            Write("INST:CAT SA,GSM");
+            Write("INST:SEL SA");
+
+            sa.SetIntoGSMMode();
+            sa.ConfigGSMMode_Device(SA_GSM_DEVICE_TYPE.BaseStation_Normal);
+            sa.GSMConfigORFS(new GSMORFSConfig { averageBurstNum = 20, averageOn = true });
+            sa.SetRefLevel(10);
+
+            Assert.Equal("BTS", Query("RAD:DEV?"));
+        }
     }
 }
