@@ -502,10 +502,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
         #region Methods for configuring/measuring occupied bandwidth
         /// <summary>
-        /// All types of FFT Window  which can be supported by HPE4443A.
+        /// All types of FFT Window  which can be supported by HPE4443A, in the order of ObFFTWindow.
         /// </summary>
         public string[] obFFTWindowStr = new string[10]
-        { "UNIF", "FLAT", "HANN", "HAMM", "GAUSS", "BLACKMANH", "BLACK", "KSR70", "KSR90", "FLATTOP2" };
+        { "BH4T", "BLAC", "FLAT", "GAUS", "HAMM", "HANN", "KB70", "KB90", "KB110", "UNIF" };
 
         /// <summary>
         /// Configure the HPE4443A for occupied bandwidth measurement
@@ -537,7 +537,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 command = string.Format(":OBW:BAND:RES {0} kHZ", obParams.resolutionBandwidth);
                 WriteString(command);
 
-                command = string.Format(":OBW:FFT:WIND {0}", obFFTWindowStr[Convert.ToInt32(obParams.triggerSource)]);
+                command = string.Format(":OBW:FFT:WIND {0}", obFFTWindowStr[Convert.ToInt32(obParams.fftWindow)]);
                 WriteString(command);
 
                 command = string.Format(":OBW:FREQ:SPAN {0} MHZ", obParams.span);

@@ -95,5 +95,16 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             var e = Assert.Throws<InstrumentException>(() => sa.ConfigureMeasureOff());
             Assert.Contains("-113", e.Message);
         }
+
+        [Fact]
+        public void E4443AConfiguresTheOccupiedBandwidthWithTheFftWindowAskedFor()
+        {
+            var sa = (ISpectrumAnalyzer_OneButtonMeasurement)Create("HPE4443A");
+
+            sa.ConfigureOccupiedBandwidth(new OccupiedBandwidthParams { fftWindow = ObFFTWindow.HANNING,
+                triggerSource = TriggerSource.IMMEDIATE, span = 5, resolutionBandwidth = 30, averageCount = 10 });
+
+            Assert.Equal("HANN", Query("OBW:FFT:WIND?"));
+        }
     }
 }
