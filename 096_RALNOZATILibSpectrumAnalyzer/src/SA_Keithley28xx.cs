@@ -626,9 +626,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
             set
             {
-                // The setter sends the upper-cased enum name, so the enum member names must match
-                // the instrument's accepted tokens, for example SignalType.OFDM sends "OFDM".
-                WriteString(":WLAN:SIGNAL " + value.ToString().ToUpper());
+                // The setter sends the instrument codes the getter reads: AUT for AutoDetect, BG for NDSSS
+                // and AG for OFDM; any other value sends its upper-cased enum name, for example J.
+                string stdType = value.ToString().ToUpper();
+                if (value == SignalType.AutoDetect)
+                    stdType = "AUT";
+                else if (value == SignalType.NDSSS)
+                    stdType = "BG";
+                else if (value == SignalType.OFDM)
+                    stdType = "AG";
+                WriteString(":WLAN:SIGNAL " + stdType);
             }
         }
 

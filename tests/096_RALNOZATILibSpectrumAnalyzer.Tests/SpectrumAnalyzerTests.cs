@@ -106,5 +106,15 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 
             Assert.Equal("HANN", Query("OBW:FFT:WIND?"));
         }
+
+        [Fact]
+        public void Keithley28xxSetsTheOfdmBandByTheCodeItReportsItIn()
+        {
+            var sa = (ISpectrumAnalyzer_WLAN)Create("Keithley2810");
+
+            sa.Band = SignalType.OFDM;
+
+            Assert.Equal("AG", Query(":WLAN:SIGNAL?"));
+        }
     }
 }
