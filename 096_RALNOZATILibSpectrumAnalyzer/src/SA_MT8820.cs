@@ -434,6 +434,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     return RadioStandard.IS95;                    
                 case "GSM":
                     return RadioStandard.GSM;                    
+                case "WCDMA":
                 case "W3GPP":
                     return RadioStandard.W3GPP;                    
                 case "CDMA2000MC1":

@@ -127,5 +127,16 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
                 generator.Abort();
             }
         }
+
+        [Fact]
+        public void MT8820ReportsTheWcdmaStandardItSelected()
+        {
+            var sa = Create<ISpectrumAnalyzer>("MT8820");
+            Write("STDSEL GSM");
+
+            sa.SetRadioStandard(RadioStandard.W3GPP);
+
+            Assert.Equal(RadioStandard.W3GPP, sa.GetRadioStandard());
+        }
     }
 }
