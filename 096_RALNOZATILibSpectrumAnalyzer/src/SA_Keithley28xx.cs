@@ -599,15 +599,16 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
 
         /// <summary>
-        /// The query reply is compared exactly, with no trimming. A reply that still has a trailing
-        /// terminator will not match any code and ends up in the unknown-band exception.
+        /// The query reply is compared exactly once its line-feed terminator is removed. A reply
+        /// with any other extra text will not match any code and ends up in the unknown-band
+        /// exception.
         /// </summary>
         public SignalType Band
         {
             get
             {               
                 WriteString(":WLAN:SIGNAL?");
-                string stdType = ReadString();
+                string stdType = ReadString().Replace("\\n", "");
                 // The instrument codes map to the enum as follows: AUT to AUTO, BG to NDSSS, AG to
                 // OFDM, J to J and NDR to NDR. Any other reply throws.
                 if (stdType == "AUT")
@@ -835,22 +836,22 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         }
 
         /// <summary>
-        /// Unlike the getters above, the reply is only trimmed of whitespace rather than shortened
-        /// by two characters. The reply format for this query therefore must not carry a unit
-        /// suffix.
+        /// Unlike the getters above, the reply only loses its line-feed terminator and whitespace
+        /// rather than two characters. The reply format for this query therefore must not carry a
+        /// unit suffix.
         /// </summary>
         public double MeasureBandwidth()
         {
             WriteString(":CALC:WLAN:BANDWIDTH?");
-            return Convert.ToDouble(ReadString().Trim());
+            return Convert.ToDouble(ReadString().Replace("\\n", "").Trim());
         }
 
         public OFDMType MeasureOFDMType()
         {
             WriteString(":CALC:WLAN:CONSTELLATION?");
-            string type = ReadString();
-            // The reply is compared untrimmed. BPSK, QPSK, QAM16 and QAM64 are the only replies
-            // accepted; anything else throws.
+            string type = ReadString().Replace("\\n", "");
+            // The reply is compared without its line-feed terminator. BPSK, QPSK, QAM16 and QAM64
+            // are the only replies accepted; anything else throws.
             if (type == "BPSK")
                 return OFDMType.BPSK;
             else if (type == "QPSK")
@@ -871,7 +872,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public SignalType MeasureSignalType()
         {
             WriteString(":CALC:WLAN:SIGNAL?");
-            string type = ReadString();
+            string type = ReadString().Replace("\\n", "");
             if (type == "BG")
                 return SignalType.NDSSS;
             else if (type == "AG")
@@ -885,13 +886,13 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         }
 
         /// <summary>
-        /// The reply is whitespace-trimmed and then parsed, using the same culture-dependent rule
-        /// as MeasureBandwidth.
+        /// The reply loses its line-feed terminator and whitespace and is then parsed, using the
+        /// same culture-dependent rule as MeasureBandwidth.
         /// </summary>
         public double MeasureDataRate()
         {
             WriteString(":CALC:WLAN:DRATE?");
-            return Convert.ToDouble(ReadString().Trim());
+            return Convert.ToDouble(ReadString().Replace("\\n", "").Trim());
         }
 
         /// <summary>
@@ -901,7 +902,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public double MeasureNumberOfSymbols()
         {
             WriteString(":CALC:WLAN:NSYMBOLS?");
-            return Convert.ToDouble(ReadString().Trim());
+            return Convert.ToDouble(ReadString().Replace("\\n", "").Trim());
         }
 
 

@@ -116,5 +116,21 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 
             Assert.Equal("AG", Query(":WLAN:SIGNAL?"));
         }
+
+        [Fact]
+        public void Keithley28xxReadsTheBandAndWlanResultsItIsSent()
+        {
+            var sa = (ISpectrumAnalyzer_WLAN)Create("Keithley2810");
+            Write(":CALC:WLAN:SIGNAL J");
+            Write(":CALC:WLAN:CONSTELLATION QAM64");
+            Write(":CALC:WLAN:DRATE 54");
+
+            sa.Band = SignalType.NDSSS;
+
+            Assert.Equal(SignalType.NDSSS, sa.Band);
+            Assert.Equal(SignalType.J, sa.MeasureSignalType());
+            Assert.Equal(OFDMType.QAM64, sa.MeasureOFDMType());
+            Assert.Equal(54, sa.MeasureDataRate());
+        }
     }
 }
