@@ -86,10 +86,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
         public string[] pvtMaskReferencePointStr = new string[3]
         { "ACQ", "ACQ25", "TRIG" };
         /// <summary>
-        /// All types of PVT trigger source which can be supported by HPE4443A.
+        /// All types of PVT trigger source which can be supported by HPE4443A, in the order of TriggerSource.
         /// </summary>
         public string[] triggerSourceStr = new string[7]
-        { "FREE", "VID", "IMM", "EXT1EDGE", "EXT1LEVEL", "EXT2EDGE", "EXT2LEVEL" };
+        { "EXT1", "EXT2", "FRAM", "IF", "LINE", "IMM", "RFB" };
         /// <summary>
         /// All types of PVT averaging type which can be supported by HPE4443A.
         /// </summary>

@@ -97,7 +97,7 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
         }
 
         [Fact]
-        public void E4443AConfiguresTheOccupiedBandwidthWithTheFftWindowAskedFor()
+        public void E4443AConfiguresTheOccupiedBandwidthWithTheFftWindowAndTriggerAskedFor()
         {
             var sa = (ISpectrumAnalyzer_OneButtonMeasurement)Create("HPE4443A");
 
@@ -105,6 +105,7 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
                 triggerSource = TriggerSource.IMMEDIATE, span = 5, resolutionBandwidth = 30, averageCount = 10 });
 
             Assert.Equal("HANN", Query("OBW:FFT:WIND?"));
+            Assert.Equal("IMM", Query("OBW:TRIG:SOUR?"));
         }
 
         [Fact]
