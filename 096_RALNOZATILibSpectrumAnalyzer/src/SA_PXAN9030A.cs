@@ -317,14 +317,12 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 number = 1;
             }
 
-            // Wait time covers one sweep per average plus one extra. For example, a 0.05 s sweep
-            // with 10 averages gives 0.05 * 11 = 0.55 before the 200 is added.
-            delayTime = delayTime * (number + 1); // averaging number + 1 sweep
+            // Wait time covers one sweep per average plus one extra, in ms. For example, a 0.05 s
+            // sweep with 10 averages gives 0.05 * 11 * 1000 = 550 ms before the 200 is added.
+            delayTime = delayTime * (number + 1) * 1000; // averaging number + 1 sweep
 
             WriteString("READ:ACP?");
 
-            // The 200 is added to the sweep-time product in the same units, and the sum is then
-            // passed to Sleep as milliseconds.
             delayTime += 200;  // plus 200ms for buffer
 
             System.Threading.Thread.Sleep((int)delayTime);

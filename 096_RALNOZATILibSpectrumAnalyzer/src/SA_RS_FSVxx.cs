@@ -3258,7 +3258,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             try
             {
                 this.WriteString(":SWE:TIME?");
-                // The wait is sweep time × (averages + 1) plus 200, treated as milliseconds.
+                // The wait is sweep time × (averages + 1) in milliseconds, plus 200 ms.
                 // Averaging off counts as 1 average, so the sweep time is doubled.
                 double sweepTime = this.ReadDouble();
 
@@ -3266,7 +3266,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 int avgNum;
                 this.GetOneButtonACPAvgNum(out avgOn, out avgNum);
                 if (!avgOn) avgNum = 1;
-                sweepTime *= (avgNum + 1);
+                sweepTime *= (avgNum + 1) * 1000;
 
                 this.WriteString("READ:ACP?");
 

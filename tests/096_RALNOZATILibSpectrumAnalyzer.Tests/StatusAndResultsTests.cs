@@ -197,5 +197,25 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 
             Assert.Equal("BTS", Query("RAD:DEV?"));
         }
+
+        [Theory]
+        [InlineData("PXAN9030A")]
+        [InlineData("RS_FSV30")]
+        public void WaitsOutTheAdjacentChannelSweepsInSecondsBeforeReadingThem(string model)
+        {
+            var sa = Create<ISpectrumAnalyzer_OneButtonMeasurement>(model);
+            Write("SWE:TIME 0.5");   // the analyzer answers its sweep time in seconds
+            Write("ACP:AVER 0");
+            Write("ACP:AVER:COUN 10");
+            Write("READ:ACP -3.5,-40,-43.5");
+            SAACPResult acp;
+
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            sa.GetOneButtonACP(out acp);
+
+            // averaging off: two sweeps of 0.5 s, 1 s, before the reply is read
+            Assert.True(watch.ElapsedMilliseconds >= 1000, watch.ElapsedMilliseconds + " ms");
+            Assert.Equal(-3.5, acp.mainChannelPower);
+        }
     }
 }
