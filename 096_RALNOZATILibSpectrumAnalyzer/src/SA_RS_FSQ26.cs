@@ -1929,17 +1929,11 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             byte[] bytearray = ReceiveByteArray();
             List<double> ival = new List<double>();
             List<double> qval = new List<double>();
+            // IQP sends each sample as an I, Q pair: I0, Q0, I1, Q1, ...
             for (int i = 0; i < numSamples; i++)
             {
-                float value = BitConverter.ToSingle(bytearray, (i * sizeof(float)));
-                if (i < numSamples / 2)
-                {
-                    ival.Add(Convert.ToDouble(value));   //Idata 
-                }
-                else
-                {
-                    qval.Add(Convert.ToDouble(value));   //Qdata  
-                }
+                ival.Add(Convert.ToDouble(BitConverter.ToSingle(bytearray, (2 * i * sizeof(float)))));   //Idata
+                qval.Add(Convert.ToDouble(BitConverter.ToSingle(bytearray, ((2 * i + 1) * sizeof(float)))));   //Qdata
             }
 
             Idata = ival.ToArray();

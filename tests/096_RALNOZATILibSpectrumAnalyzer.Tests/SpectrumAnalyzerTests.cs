@@ -35,13 +35,14 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
         public void CapturesIqDataAsTheAnalyzerHoldsIt()
         {
             var sa = (ISpectrumAnalyzer_IqCapture)Create();
-            // what the analyzer captured: I then Q, 32-bit floats (bytes under 0x80, as a string carries them)
-            byte[] capture = new[] { 0.5f, 2f, 0.75f, 3f }.SelectMany(BitConverter.GetBytes).ToArray();
+            // what the analyzer captured: two samples as I, Q pairs (the IQP form the driver selects), 32-bit floats
+            // (bytes under 0x80, as a string carries them)
+            byte[] capture = new[] { 0.5f, 0.75f, 2f, 3f }.SelectMany(BitConverter.GetBytes).ToArray();
             Write("TRAC:IQ:DATA:MEM #216" + new string(capture.Select(b => (char)b).ToArray()));
             double[] i, q;
 
             sa.SetIqCaptureTriggerMode(SA_IQ_CAPTURE_TRIGGER_MODE.Immediate);
-            sa.GetIqCaptureData(10e6, 4, false, 10, -5, out i, out q);
+            sa.GetIqCaptureData(10e6, 2, false, 10, -5, out i, out q);
 
             Assert.Equal(new[] { 0.5, 2 }, i);
             Assert.Equal(new[] { 0.75, 3 }, q);
