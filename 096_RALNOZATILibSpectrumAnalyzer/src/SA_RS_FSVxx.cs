@@ -1344,8 +1344,8 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 command = string.Format(":CALC:MARK:X:SPAN {0} MHz", markerSpan);
                 this.WriteString(command);
 
-                // The current RBW and VBW are read in Hz so they can be put back at the end; the
-                // restore divides them by 1e6 because it sends them in MHz.
+                // The current RBW and VBW are read in Hz so they can be put back; each restore
+                // divides them by 1e6 because it sends them in MHz.
                 double orgRBW = this.GetResBW();//in Hz
                 double orgVBW = this.GetVidBW();//in Hz
 
@@ -1361,7 +1361,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
 
                 this.WriteString(":CALC:MARK:MODE POS");
 
-                this.SetResBW(orgRBW, SAFrequencyUnit.MHZ);
+                this.SetResBW(orgRBW / 1e6, SAFrequencyUnit.MHZ);
                 this.SetVidBW(newValVBW, SAFrequencyUnit.MHZ);
 
                 this.WriteString(":CALC:MARK:Y?");
