@@ -379,7 +379,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                         }
                     case DetectionTypeOption.NEG:
                         {
-                            strDetector = "SAMP";
+                            strDetector = "NEG";
                             break;
                         }
                     case DetectionTypeOption.NegativePeakDetector2:

@@ -236,5 +236,15 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 
             Assert.Equal("2412500000", Query("FREQ:CENT?"));
         }
+
+        [Fact]
+        public void UxaSetsTheChannelPowerDetectorItIsGiven()
+        {
+            var sa = Create<SA_UXAN9040B>("UXAN9040B");
+
+            sa.ConfigureChannelPowerDetectorTraceType(new ChannelPowerDTParams { detector = DetectionTypeOption.NEG, trace = TraceTypeOption.AVER });
+
+            Assert.Equal("NEG", Query("CHP:DET?"));
+        }
     }
 }
