@@ -364,7 +364,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 {
                     case DetectionTypeOption.SMP:
                         {
-                            strDetector = "NORM";
+                            strDetector = "SAMP";
                             break;
                         }
                     case DetectionTypeOption.RMSDetector:

@@ -237,14 +237,16 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             Assert.Equal("2412500000", Query("FREQ:CENT?"));
         }
 
-        [Fact]
-        public void UxaSetsTheChannelPowerDetectorItIsGiven()
+        [Theory]
+        [InlineData(DetectionTypeOption.NEG, "NEG")]
+        [InlineData(DetectionTypeOption.SMP, "SAMP")]
+        public void UxaSetsTheChannelPowerDetectorItIsGiven(DetectionTypeOption detector, string sent)
         {
             var sa = Create<SA_UXAN9040B>("UXAN9040B");
 
-            sa.ConfigureChannelPowerDetectorTraceType(new ChannelPowerDTParams { detector = DetectionTypeOption.NEG, trace = TraceTypeOption.AVER });
+            sa.ConfigureChannelPowerDetectorTraceType(new ChannelPowerDTParams { detector = detector, trace = TraceTypeOption.AVER });
 
-            Assert.Equal("NEG", Query("CHP:DET?"));
+            Assert.Equal(sent, Query("CHP:DET?"));
         }
     }
 }
