@@ -199,6 +199,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
            
            this.WriteString(str);
            string response = this.ReadString();
+           worstCaseOutputInterceptPowerDBm = ParseMarkerData(response);
         }
         #endregion
 

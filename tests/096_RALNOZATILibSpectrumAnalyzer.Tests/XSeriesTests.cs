@@ -248,5 +248,17 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
 
             Assert.Equal(sent, Query("CHP:DET?"));
         }
+
+        [Fact]
+        public void PxaMeasuresTheWorstCaseThirdOrderIntercept()
+        {
+            var sa = Create<SA_PXAN9030A>("PXAN9030A");
+            Write("MEAS:TOI:IP3 +2.05E+001");
+            double ip3;
+
+            sa.ToiMeasureIP3(out ip3);
+
+            Assert.Equal(20.5, ip3);
+        }
     }
 }
