@@ -441,7 +441,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             {
                 WriteString("SWE:TIME?");
 
-                return ReadDouble();
+                return ReadDouble() * 1000;
 
             }
             catch (Exception e)

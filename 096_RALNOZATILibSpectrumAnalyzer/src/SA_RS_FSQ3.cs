@@ -358,7 +358,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
             try
             {
                 this.WriteString("SWE:TIME ?");
-                return this.ReadDouble();
+                return this.ReadDouble() * 1000;
             }
             catch (Exception ex) { ex.Source = Header + "GetSweepTimeMS " + ex.Source; throw ex; }
         }

@@ -134,5 +134,17 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
             Assert.Equal(OFDMType.QAM64, sa.MeasureOFDMType());
             Assert.Equal(54, sa.MeasureDataRate());
         }
+
+        [Theory]
+        [InlineData("RS_FSQ3")]
+        [InlineData("RS_FSQ26")]
+        public void ReadsBackTheSweepTimeInTheMillisecondsItSet(string model)
+        {
+            var sa = Create(model);
+
+            sa.SetSweepTimeMS(50);   // 062's BT steps then wait GetSweepTimeMS() * 1.2 ms for the sweep
+
+            Assert.Equal(50, sa.GetSweepTimeMS(), 6);
+        }
     }
 }
