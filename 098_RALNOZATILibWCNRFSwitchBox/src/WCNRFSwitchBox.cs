@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 
 using RALNOZA.TILib.Instrument;
 using RALNOZA.TILib.RFSwitch;
@@ -554,21 +555,23 @@ namespace RALNOZA.TILib.WCNRFSwitchBox
         {
             
             Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "WaitForProcessToExit", (process.StartInfo.FileName + " wait for exit with timeout " + timeout + "ms")));
+            // Both streams are read while the process runs, so a tool that writes more than a pipe
+            // holds is never left blocked on its write.
+            Task<string> errText = process.StandardError.ReadToEndAsync();
+            Task<string> outText = process.StandardOutput.ReadToEndAsync();
             // WaitForExit returns false when the timeout elapses and that result is dropped, so a
-            // process still running is read as if it had finished. ReadToEnd on its streams then
-            // blocks until the process closes them.
+            // process still running is read as if it had finished. The reads of its streams then
+            // wait until the process closes them.
             process.WaitForExit(timeout);
             // Any text at all on standard error raises an exception, even when the process exits
             // normally. A tool that prints warnings to stderr therefore fails every call.
-            StreamReader errStream = process.StandardError;
             //Check if if there is any error from stream            
-            if (errStream.EndOfStream == false)
+            if (errText.Result.Length > 0)
             {
-                throw new WCNCustomException("Process indicated error; Error message = " + errStream.ReadToEnd());
+                throw new WCNCustomException("Process indicated error; Error message = " + errText.Result);
             }
             //All Ok! .. lets continue            
-            StreamReader stRdr = process.StandardOutput;
-            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "WaitForProcessToExit", "Output data from process" + (stRdr.ReadToEnd())));            
+            Log.Add(new Message(MessageType.DRIVER_USER_MESSAGE, "WaitForProcessToExit", "Output data from process" + (outText.Result)));            
         }
         #endregion
     }

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using RALNOZA.TILib.AgilentAttenuatorSwitchDriver;
 using RALNOZA.TILib.Attenuator;
 using RALNOZA.TILib.CustomException;
@@ -367,6 +368,24 @@ namespace RALNOZATILib.Tests
             Assert.Equal("WLAN 2 2 1\nFM 2\n", File.ReadAllText(Path.Combine(folder, "switch.log")));
             var e = Assert.Throws<WCNCustomException>(() => box.ResetPaths());
             Assert.Contains("no reset wired", e.Message);
+        }
+
+        [Fact]
+        public void ScriptedSwitchBoxFinishesAToolWhoseOutputFillsThePipe()
+        {
+            string folder = Path.Combine(Bench.Folder, Guid.NewGuid().ToString("N"));
+            string script = Path.Combine(folder, "switch.sh");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> switch.log\nseq 1 100000\nexit 0\n");   // about 600 kB of output
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            var box = new WCNSWBox_CLI();
+            box.OptionalConfigureInfoList = new Dictionary<string, string> { { "ExeOrScriptFileName", script } };
+            box.ConnectToSwitch();
+
+            var call = Task.Run(() => box.SetBTPath());
+
+            Assert.True(call.Wait(TimeSpan.FromSeconds(60)), "SetBTPath still waits on its tool");
+            Assert.Equal("BT\n", File.ReadAllText(Path.Combine(folder, "switch.log")));
         }
 
         [Theory]
