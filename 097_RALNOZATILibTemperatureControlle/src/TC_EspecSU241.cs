@@ -24,9 +24,9 @@ namespace RALNOZA.TILib.TemperatureController
         public void SetTargetTemp(double Temp)
         {
             // These thresholds are sent along with every set point, so the chamber's alarm band is
-            // always reset to 75 and -35 whatever target is asked for.
-            double tH = 75.0; //Threshold high
-            double tL = -35.0; //Threshold low
+            // reset to 75 and -35, or to the advertised limit on the side of a target beyond them.
+            double tH = Temp < 75.0 ? 75.0 : GetMaxTemp(); //Threshold high
+            double tL = Temp > -35.0 ? -35.0 : GetMinTemp(); //Threshold low
 
             string str = "";
             string rcv = "";
