@@ -1122,10 +1122,10 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                     avgNum = 1;
                 }
 
-                // The wait covers one sweep per average plus one extra sweep. For example, a
-                // sweep-time reading of 50 with an average count of 10 gives 50 * 11 = 550, and
+                // The wait covers one sweep per average plus one extra sweep, in ms. For example, a
+                // sweep time of 0.05 s with an average count of 10 gives 0.05 * 11 * 1000 = 550, and
                 // 200 more makes a 750 ms sleep before the response is read.
-                sweepTime *= (avgNum + 1);
+                sweepTime *= (avgNum + 1) * 1000;
                 WriteString("READ:ACP?");
 
                 //wait for the sweep time

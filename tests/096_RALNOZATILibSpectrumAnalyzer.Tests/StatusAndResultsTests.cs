@@ -201,6 +201,7 @@ namespace RALNOZATILibSpectrumAnalyzer.Tests
         [Theory]
         [InlineData("PXAN9030A")]
         [InlineData("RS_FSV30")]
+        [InlineData("HPE4443A")]
         public void WaitsOutTheAdjacentChannelSweepsInSecondsBeforeReadingThem(string model)
         {
             var sa = Create<ISpectrumAnalyzer_OneButtonMeasurement>(model);
