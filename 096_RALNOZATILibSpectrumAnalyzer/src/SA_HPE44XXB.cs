@@ -1676,7 +1676,7 @@ namespace RALNOZA.TILib.SpectrumAnalyzer
                 this.WriteString(":CALC:MARK:MODE POS");
 
                 //restore RBW
-                this.SetResBW(rbw, SAFrequencyUnit.MHZ);
+                this.SetResBW(rbw / 1000000, SAFrequencyUnit.MHZ);
                 this.SetVidBW(vbw_small, SAFrequencyUnit.MHZ);
 
                 this.WriteString(":CALC:MARK:Y?");
