@@ -577,21 +577,19 @@ namespace RALNOZA.TILib.WCNTester
             return retValue;
         }
 
-        public Int32 GetCurrentIterationOFDMDemodEVMPerSymbolPerSubcarrierTrace(string channelString, int[] index, out double eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
+        public Int32 GetCurrentIterationOFDMDemodEVMPerSymbolPerSubcarrierTrace(string channelString, int[] index, double[] eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
         {
             int retValue = 0;
 
-            eVMTrace = 0;
             actualNumRows = 0;
             actualNumColumns = 0;
 
-            // The rows and columns returned at slots 5 and 6 report the toolkit's actual
-            // dimensions. numRows and numColumns are the requested sizes.
+            // eVMTrace is a caller buffer of numRows * numColumns values filled in place. The rows
+            // and columns returned at slots 5 and 6 report the toolkit's actual dimensions.
             object[] parameters = new Object[] { channelString, index, eVMTrace, numRows, numColumns, actualNumRows, actualNumColumns };
             retValue = (Int32)wrapperType.InvokeMember("GetCurrentIterationOFDMDemodEVMPerSymbolPerSubcarrierTrace", BindingFlags.InvokeMethod, null, this.wrapperObject, parameters);
 
             // Marshalling
-            eVMTrace = (double)parameters[2];
             actualNumRows = (int)parameters[5];
             actualNumColumns = (int)parameters[6];
 

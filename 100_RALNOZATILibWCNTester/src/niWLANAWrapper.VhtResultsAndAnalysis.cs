@@ -631,18 +631,16 @@ namespace RALNOZA.TILib.WCNTester
         }
 
         /// <summary>
-        /// The trace comes back as a single double in args[1], and the actual row and column counts
-        /// come from args[4] and args[5].
+        /// The trace fills the caller's buffer of numRows * numColumns values in place, and the
+        /// actual row and column counts come from args[4] and args[5].
         /// </summary>
-        public int GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier(string channelString, out double eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
+        public int GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier(string channelString, double[] eVMTrace, int numRows, int numColumns, out int actualNumRows, out int actualNumColumns)
         {
             int status = 0;
-            eVMTrace = 0.0;
             actualNumRows = (int) 0;
             actualNumColumns = (int) 0;
             object[] args = new object[] { channelString, eVMTrace, numRows, numColumns, actualNumRows, actualNumColumns };
             status = (int) this.wrapperType.InvokeMember("GetCurrentIterationOFDMEVMPerSymbolPerSubcarrier", BindingFlags.InvokeMethod, null, this.wrapperObject, args);
-            eVMTrace = (double) args[1];
             actualNumRows = (int) args[4];
             actualNumColumns = (int) args[5];
             return status;
