@@ -116,17 +116,26 @@ namespace SELSATRO.Framework
         {
             // Loop over the incoming data bytes (some of which might be hidden from upper layers)
             int byteIndex = 0;
-            // Each pass either lets the sleep protocol consume one or more bytes or steps past a
-            // single byte, so the loop always advances and ends; bytes are never forwarded upwards
-            // here.
+            List<byte> payload = new List<byte>();
+            // Each pass either lets the sleep protocol consume one or more bytes or keeps a
+            // single payload byte, so the loop always advances and ends; the payload goes upwards
+            // afterwards as one packet.
             while (byteIndex < packetData.bytes.Length)
             {
                 // Check and handle in-band Sleep protocol command if relevant
                 // (ProcessSleepProtocolBytes() advances byteIndex for the bytes it consumes)
                 if (!ProcessSleepProtocolBytes(packetData, ref byteIndex))
                 {
+                    payload.Add(packetData.bytes[byteIndex]);
                     ++byteIndex;
                 }
+            }
+            if (payload.Count > 0)
+            {
+                IncomingPacketData payloadData = packetData.DeepCopy();
+                payloadData.bytes = payload.ToArray();
+                receiveDataNotifierPostProcessing.NotifyObservers(payloadData);
+                receiveDataNotifier.NotifyObservers(payloadData);
             }
         }
 
@@ -258,8 +267,8 @@ namespace SELSATRO.Framework
                     return true;
                 }
             }
-            // False means the byte is not part of the sleep protocol, and the caller steps past
-            // it.
+            // False means the byte is not part of the sleep protocol, and the caller keeps it as
+            // payload.
             return false;
         }
 

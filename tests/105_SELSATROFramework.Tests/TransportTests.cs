@@ -120,6 +120,24 @@ namespace SELSATRO.Framework.Tests
             Assert.Equal(new[] { 6, 7 }, received.Select(r => r.bytes.Length));
         }
 
+        private class OpenConnection : ConnectionBase
+        {
+            public override bool IsOpen() { return true; }
+        }
+
+        [Fact]
+        public void CommonProtocol_PassesThePayloadUpwards_WithoutTheWakeByte()
+        {
+            ProtocolCommon protocol = new ProtocolCommon();
+            protocol.addConnectionSpecificInfo(new OpenConnection(), new ConnectionSpecificProtocolInfo { SleepMode = ConnectionSpecificProtocolInfo.SleepModeState.IN_BAND_NORMAL_HANDLING });
+            List<IncomingPacketData> received = new List<IncomingPacketData>();
+            protocol.RegisterReceiveDataObserver(new GenericObserver<IncomingPacketData>(received.Add));
+
+            protocol.NotifyObserver(new IncomingPacketData(new byte[] { 0x04, 0xFD, 0x0E }));
+
+            Assert.Equal(new byte[] { 0x04, 0x0E }, received.Single(r => r.type == PacketDataType.Data).bytes);
+        }
+
         private class DiagApi : APIBase
         {
             public DiagApi() : base(new TestPacketList(), new Logger("Test", "DUT1"), PacketReceiveMode.Asynchronous) { }
