@@ -241,11 +241,11 @@ namespace SELSATRO.Framework
 			// to the protocols receive...
 			this.setSkipReceiveEnqueueFlag = setSkipReceiveEnqueueFlag;
 
+			// Reset before the read is sent, so a response that arrives before the wait still
+			// counts.
+			this.receivedI2CReadResponsePacketEvent.Reset();
 			this.SendI2CRead(length);
 
-			// Reset happens after the read was sent, so a response that arrives before this line
-			// is lost and the wait times out.
-			this.receivedI2CReadResponsePacketEvent.Reset();
 			if (this.receivedI2CReadResponsePacketEvent.WaitOne(this.i2cReadResponseTimeoutMs))
 			{
 				IncomingPacketData incomingData;

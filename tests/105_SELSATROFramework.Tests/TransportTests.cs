@@ -138,6 +138,15 @@ namespace SELSATRO.Framework.Tests
             Assert.Equal(new byte[] { 0x04, 0x0E }, received.Single(r => r.type == PacketDataType.Data).bytes);
         }
 
+        [Fact]
+        public void UartToI2C_ReadAnsweredBeforeTheSendReturns_GivesTheResponse()
+        {
+            ProtocolUARTToI2C protocol = new ProtocolUARTToI2C { I2CReadResponseTimeoutMs = 200 };
+            protocol.RegisterSendDataObserver(new GenericObserver<OutgoingPacketData>(sent => protocol.NotifyObserver(new IncomingPacketData(System.Text.Encoding.ASCII.GetBytes("A1FF\n")))));
+
+            Assert.Equal(new byte[] { 0xA1, 0xFF }, protocol.SendI2CReadAndGetResponse(2).bytes);
+        }
+
         private class DiagApi : APIBase
         {
             public DiagApi() : base(new TestPacketList(), new Logger("Test", "DUT1"), PacketReceiveMode.Asynchronous) { }
