@@ -89,6 +89,18 @@ namespace SELSATRO.CYNENIA.BT.Tests
         }
 
         [Fact]
+        public void LocalHostOptions_KeepTheSuspendChoicesWhilePowerIsMaintained()
+        {
+            using (LocalHostDefaultOption options = new LocalHostDefaultOption { maintainCurrentPower = true, suspendPageScan = false })
+            {
+                options.Show();
+                Assert.False(((CheckBox)options.Controls.Find("suspendPageScanCheckBox", true).Single()).Checked);
+                ((CheckBox)options.Controls.Find("maintainCurrentPowerCheckBox", true).Single()).Checked = false;
+                Assert.False(options.suspendPageScan);
+            }
+        }
+
+        [Fact]
         public void Gooier_KeepsTheSavedDm3Setting()
         {
             BTBuilder builder = new BTBuilder();

@@ -1104,15 +1104,15 @@ namespace SELSATRO.CYNENIA.BT
             sniffModeCheckBox.Checked = SniffMode;
             parkModeCheckBox.Checked = ParkMode;
 
-            // If this differs from the designer state (unchecked),
-            // maintainCurrentPowerCheckBox_CheckedChanged runs here. It saves the box states into
-            // the Suspend fields, clears the boxes and disables them.
-            maintainCurrentPowerCheckBox.Checked = MaintainCurrentPower;
             // These boxes are wired to holdModeActivityCheckBox_CheckedChanged. A stored value
             // that differs from the box's current state sets WriteHoldModeActivity during load.
             suspendPageScanCheckBox.Checked = SuspendPageScan;
             suspendInquiryScanCheckBox.Checked = SuspendInquiryScan;
             suspendPeriodicInquiriesCheckBox.Checked = SuspendPeriodicInquiries;
+            // If this differs from the designer state (unchecked),
+            // maintainCurrentPowerCheckBox_CheckedChanged runs here. It saves the box states into
+            // the Suspend fields, clears the boxes and disables them.
+            maintainCurrentPowerCheckBox.Checked = MaintainCurrentPower;
 
             // Called directly because the radios only react to Click. This puts the control that
             // matches the current radio into the panel before its values are filled in.
