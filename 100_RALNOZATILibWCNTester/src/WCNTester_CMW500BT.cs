@@ -684,178 +684,183 @@ namespace RALNOZA.TILib.WCNTester
         {
             BTListMode_TXResults resultOut = new BTListMode_TXResults();
 
-            string fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:PVTime:AVERage?";
-
-            // Segment numbers in these fetches must match the order configured in SetupBTListMode:
-            // 1 DH1, 2 DH5, 3 DH5 P44, 4 DH5 P11, 5 2-DH5, 6 3-DH5, 7–9 LE.
-            string[] results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[3], out resultOut.AveragePower_DH1))
+            try
             {
-                throw new WCNCustomException("Failed to parse result for Segment 1 - DH1 Average power");
+                string fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:PVTime:AVERage?";
+
+                // Segment numbers in these fetches must match the order configured in SetupBTListMode:
+                // 1 DH1, 2 DH5, 3 DH5 P44, 4 DH5 P11, 5 2-DH5, 6 3-DH5, 7–9 LE.
+                string[] results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[3], out resultOut.AveragePower_DH1))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 1 - DH1 Average power");
+                }
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[4], out resultOut.FreqOffset_GFSK))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 1 - DH1 Frequency Accuracy");
+                }
+
+                // Frequency values come back in Hz and are stored in kHz, e.g. 12500 becomes 12.5.
+                resultOut.FreqOffset_GFSK = resultOut.FreqOffset_GFSK / 1000.0;
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:SOBW:MAXimum?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[7], out resultOut.Bandwidth_20dB))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 1 - DH1 20dB bandwidth");
+                }
+
+                resultOut.Bandwidth_20dB = resultOut.Bandwidth_20dB / 1000000.0;
+
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent2:PVTime:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[3], out resultOut.AveragePower_DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 2 - DH5 Average power");
+                }
+
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent3:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[7], out resultOut.DeltaF1_GFSK))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 3 - DH5 Delta F1");
+                }
+
+                resultOut.DeltaF1_GFSK = resultOut.DeltaF1_GFSK / 1000.0;
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent4:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[12], out resultOut.DeltaF2Max_GFSK))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 Delta F2 Max");
+                }
+                resultOut.DeltaF2Max_GFSK = resultOut.DeltaF2Max_GFSK / 1000.0;
+
+                if (!double.TryParse(results[10], out resultOut.DeltaF2AVG_GFSK))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 Delta F2 AVG");
+                }
+                resultOut.DeltaF2AVG_GFSK = resultOut.DeltaF2AVG_GFSK / 1000.0;
+
+                if (!double.TryParse(results[5], out resultOut.FreqDrift_GFSK))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 GFSK Freq Drift");
+                }
+                resultOut.FreqDrift_GFSK = resultOut.FreqDrift_GFSK / 1000.0;
+
+                if (!double.TryParse(results[6], out resultOut.MaxDriftRate_GFSK))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 GFSK Drift rate");
+                }
+                resultOut.MaxDriftRate_GFSK = resultOut.MaxDriftRate_GFSK / 1000.0;
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent5:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                // Segments 5 and 6 read power from the MOD reply at field 3, not from a PVT query as
+                // the basic-rate segments do.
+                if (!double.TryParse(results[3], out resultOut.AveragePower_2DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 5 - 2-DH5 Power");
+                }
+                if (!double.TryParse(results[15], out resultOut.DEVM_AVG_2DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 5 - 2-DH5 RMS DEVM");
+                }
+                if (!double.TryParse(results[16], out resultOut.DEVM_Peak_2DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 5 - 2-DH5 PEAK DEVM");
+                }
+
+                 fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent6:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[3], out resultOut.AveragePower_3DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 6 - 2-DH5 Power");
+                }
+
+                if (!double.TryParse(results[15], out resultOut.DEVM_AVG_3DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 6 - 2-DH5 RMS DEVM");
+                }
+                if (!double.TryParse(results[16], out resultOut.DEVM_Peak_3DH5))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 6 - 2-DH5 PEAK DEVM");
+                }
+
+
+                fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent7:PVTime:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand); 
+
+               if (!double.TryParse(results[3], out resultOut.AveragePower_LE1M))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 7 - LE Power");
+                }
+
+               fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent8:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[7], out resultOut.DeltaF1_LE1M))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 8 - LE Delta F1 AVG");
+                }
+
+                resultOut.DeltaF1_LE1M = resultOut.DeltaF1_LE1M / 1000.0;
+
+                 fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent9:MOD:AVERage?";
+
+                results = FetchAndParseResults(fetchCommand);
+
+                if (!double.TryParse(results[12], out resultOut.DeltaF2_LE1M))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 9 - LE Delta F2");
+                }
+                resultOut.DeltaF2_LE1M = resultOut.DeltaF2_LE1M / 1000.0;
+
+                if (!double.TryParse(results[6], out resultOut.MaxDriftRate_LE1M))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 9 - LE Max Drift Rate");
+                }
+                resultOut.MaxDriftRate_LE1M = resultOut.MaxDriftRate_LE1M / 1000.0;
+
+                if (!double.TryParse(results[17], out resultOut.FreqOffset_LE1M))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 9 - LE Freq Offset");
+                }
+                resultOut.FreqOffset_LE1M = resultOut.FreqOffset_LE1M / 1000.0;
+
+                if (!double.TryParse(results[5], out resultOut.FreqDrift_LE1M))
+                {
+                    throw new WCNCustomException("Failed to parse result for Segment 9 - LE Freq Drift");
+                }
+                resultOut.FreqDrift_LE1M = resultOut.FreqDrift_LE1M / 1000.0;
             }
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[4], out resultOut.FreqOffset_GFSK))
+            finally
             {
-                throw new WCNCustomException("Failed to parse result for Segment 1 - DH1 Frequency Accuracy");
+                // Turn off the list mode for future tests, also when a fetch or parse above throws
+                WriteString("CONFigure:BLUetooth:MEAS:MEValuation:LIST OFF");
             }
-
-            // Frequency values come back in Hz and are stored in kHz, e.g. 12500 becomes 12.5.
-            resultOut.FreqOffset_GFSK = resultOut.FreqOffset_GFSK / 1000.0;
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent1:SOBW:MAXimum?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[7], out resultOut.Bandwidth_20dB))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 1 - DH1 20dB bandwidth");
-            }
-
-            resultOut.Bandwidth_20dB = resultOut.Bandwidth_20dB / 1000000.0;
-
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent2:PVTime:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[3], out resultOut.AveragePower_DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 2 - DH5 Average power");
-            }
-
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent3:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[7], out resultOut.DeltaF1_GFSK))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 3 - DH5 Delta F1");
-            }
-
-            resultOut.DeltaF1_GFSK = resultOut.DeltaF1_GFSK / 1000.0;
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent4:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[12], out resultOut.DeltaF2Max_GFSK))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 Delta F2 Max");
-            }
-            resultOut.DeltaF2Max_GFSK = resultOut.DeltaF2Max_GFSK / 1000.0;
-
-            if (!double.TryParse(results[10], out resultOut.DeltaF2AVG_GFSK))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 Delta F2 AVG");
-            }
-            resultOut.DeltaF2AVG_GFSK = resultOut.DeltaF2AVG_GFSK / 1000.0;
-
-            if (!double.TryParse(results[5], out resultOut.FreqDrift_GFSK))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 GFSK Freq Drift");
-            }
-            resultOut.FreqDrift_GFSK = resultOut.FreqDrift_GFSK / 1000.0;
-
-            if (!double.TryParse(results[6], out resultOut.MaxDriftRate_GFSK))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 4 - DH5 GFSK Drift rate");
-            }
-            resultOut.MaxDriftRate_GFSK = resultOut.MaxDriftRate_GFSK / 1000.0;
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent5:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            // Segments 5 and 6 read power from the MOD reply at field 3, not from a PVT query as
-            // the basic-rate segments do.
-            if (!double.TryParse(results[3], out resultOut.AveragePower_2DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 5 - 2-DH5 Power");
-            }
-            if (!double.TryParse(results[15], out resultOut.DEVM_AVG_2DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 5 - 2-DH5 RMS DEVM");
-            }
-            if (!double.TryParse(results[16], out resultOut.DEVM_Peak_2DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 5 - 2-DH5 PEAK DEVM");
-            }
-
-             fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent6:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[3], out resultOut.AveragePower_3DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 6 - 2-DH5 Power");
-            }
-
-            if (!double.TryParse(results[15], out resultOut.DEVM_AVG_3DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 6 - 2-DH5 RMS DEVM");
-            }
-            if (!double.TryParse(results[16], out resultOut.DEVM_Peak_3DH5))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 6 - 2-DH5 PEAK DEVM");
-            }
-
-
-            fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent7:PVTime:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand); 
-
-           if (!double.TryParse(results[3], out resultOut.AveragePower_LE1M))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 7 - LE Power");
-            }
-
-           fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent8:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[7], out resultOut.DeltaF1_LE1M))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 8 - LE Delta F1 AVG");
-            }
-
-            resultOut.DeltaF1_LE1M = resultOut.DeltaF1_LE1M / 1000.0;
-
-             fetchCommand = "FETCh:BLUetooth:MEAS:MEValuation:LIST:SEGMent9:MOD:AVERage?";
-
-            results = FetchAndParseResults(fetchCommand);
-
-            if (!double.TryParse(results[12], out resultOut.DeltaF2_LE1M))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 9 - LE Delta F2");
-            }
-            resultOut.DeltaF2_LE1M = resultOut.DeltaF2_LE1M / 1000.0;
-
-            if (!double.TryParse(results[6], out resultOut.MaxDriftRate_LE1M))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 9 - LE Max Drift Rate");
-            }
-            resultOut.MaxDriftRate_LE1M = resultOut.MaxDriftRate_LE1M / 1000.0;
-
-            if (!double.TryParse(results[17], out resultOut.FreqOffset_LE1M))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 9 - LE Freq Offset");
-            }
-            resultOut.FreqOffset_LE1M = resultOut.FreqOffset_LE1M / 1000.0;
-
-            if (!double.TryParse(results[5], out resultOut.FreqDrift_LE1M))
-            {
-                throw new WCNCustomException("Failed to parse result for Segment 9 - LE Freq Drift");
-            }
-            resultOut.FreqDrift_LE1M = resultOut.FreqDrift_LE1M / 1000.0;
-
-            // Turn off the list mode for future tests
-            WriteString("CONFigure:BLUetooth:MEAS:MEValuation:LIST OFF");
 
             return resultOut;
         }

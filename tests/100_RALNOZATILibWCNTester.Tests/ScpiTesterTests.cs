@@ -160,6 +160,19 @@ namespace RALNOZATILibWCNTester.Tests
         }
 
         [Fact]
+        public void Cmw500BtListModeIsSwitchedOffWhenAFetchFails()
+        {
+            var tester = Create<IWCNTesterInterface_BT_ListMode>("CMW500BT");
+            ((IWCNTester)tester).ConnectToTester();
+            ResourceManager.WriteString("WCN", "CONF:BLU:MEAS:MEV:LIST ON\n", this);
+            // the first segment's reply is unreliable
+            ResourceManager.WriteString("WCN", "FETC:BLU:MEAS:MEV:LIST:SEGM1:PVT:AVER 1,0,0,-5\n", this);
+
+            Assert.Throws<WCNCustomException>(() => tester.MeasureBTTXListMode(BTTxListModeType.BR_EDR_LE1M));
+            Assert.Equal("OFF", Query("CONF:BLU:MEAS:MEV:LIST?"));
+        }
+
+        [Fact]
         public void CommonScpiWpanSetsTheGenerator()
         {
             var tester = Create<IWCNTesterInterface_WPAN_15p4>("CommonSCPIWPAN15p4");
