@@ -1155,28 +1155,33 @@ namespace RALNOZA.TILib.WCNTester
             MaskTotalCount(invalidMask);
 
             // LE2M returns 13 ACP values instead of 7. The field is temporarily widened for this
-            // parse and set back afterwards, because the other ACP parsers share it.
+            // parse and set back afterwards, even when it throws, because the other ACP parsers share it.
             if (phyType == LePhyTypeOptions.LE_2M_PHY)
             {
                 ThreeChannelACPResultLength = 13;
             }
 
-            if (errorCode == 0)
+            try
             {
-                double[] ACP = new double[ThreeChannelACPResultLength];
-                for (int i = 0; i < ThreeChannelACPResultLength; i++)
+                if (errorCode == 0)
                 {
-                    string strACPValue = resultArr[i + 2];
-                    ACP[i] = double.Parse(strACPValue, System.Globalization.NumberStyles.Any);
+                    double[] ACP = new double[ThreeChannelACPResultLength];
+                    for (int i = 0; i < ThreeChannelACPResultLength; i++)
+                    {
+                        string strACPValue = resultArr[i + 2];
+                        ACP[i] = double.Parse(strACPValue, System.Globalization.NumberStyles.Any);
+                    }
+
+                    results = ACP;
                 }
-
-                ThreeChannelACPResultLength = 7; // Set back to initial value
-
-                results = ACP;
+                else
+                {
+                    throw new WCNCustomException("Result value is invalid.");
+                }
             }
-            else
+            finally
             {
-                throw new WCNCustomException("Result value is invalid.");
+                ThreeChannelACPResultLength = 7; // Set back to initial value
             }
         }
 

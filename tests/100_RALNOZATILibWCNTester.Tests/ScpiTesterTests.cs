@@ -160,6 +160,21 @@ namespace RALNOZATILibWCNTester.Tests
         }
 
         [Fact]
+        public void CommonScpiBtLe2mInbandEmissionThatFailsLeavesTheOtherAcpParsersAtSevenValues()
+        {
+            var tester = Create<IWCNTesterInterface_BLE>("CommonSCPIBT");
+            ((IWCNTester)tester).ConnectToTester();
+            double[] acp;
+            // the analyzer reports an error code for the LE2M measurement
+            ResourceManager.WriteString("WCN", ":OBVIRO:BT:CALC:SPEC:ACP 1,0\n", this);
+            Assert.Throws<WCNCustomException>(() => tester.LE_MeasureInbandEmission(19, out acp, LePhyTypeOptions.LE_2M_PHY));
+
+            ResourceManager.WriteString("WCN", ":OBVIRO:BT:CALC:SPEC:ACP 0,0,-50,-40,-30,0,-30,-40,-50\n", this);
+            tester.LE_MeasureInbandEmission(19, out acp);
+            Assert.Equal(new double[] { -50, -40, -30, 0, -30, -40, -50 }, acp);
+        }
+
+        [Fact]
         public void Cmw500BtListModeIsSwitchedOffWhenAFetchFails()
         {
             var tester = Create<IWCNTesterInterface_BT_ListMode>("CMW500BT");
