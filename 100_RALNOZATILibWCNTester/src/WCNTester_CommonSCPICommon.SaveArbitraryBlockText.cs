@@ -160,8 +160,8 @@ namespace RALNOZA.TILib.WCNTester
                 }
                 streamInterface.IOTimeout = _ioTimeoutDefault;
 
-                // LeastSignificantByteFirst selects the branch that reverses each element's bytes
-                // before BitConverter reads them. The other order is read as stored.
+                // Network_BigEndian selects the branch that reverses each element's bytes before
+                // BitConverter reads them (least significant first). The other order is read as stored.
                 bool isLittleEndian = (arbitraryBlockByteOrder == ArbitraryBlockByteOrder.Windows_LittleEndian);
 
                 string fileRowSeparatorString = Char.ToString(fileRowSeparatorCharacter);
@@ -178,7 +178,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         if (fileXaxisStartValue == 0.0 && fileXaxisStopValue == 0.0)
                         {
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -202,7 +202,7 @@ namespace RALNOZA.TILib.WCNTester
                             // This uses the same x spacing as the character variant: (stop -
                             // start) / (count - 1) per step.
                             int indexSubOne = indexUpperBound - 1;
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -231,7 +231,7 @@ namespace RALNOZA.TILib.WCNTester
                             writer.WriteLine();
                         }
 
-                        if (isLittleEndian)
+                        if (!isLittleEndian)
                         {
                             int responseIndex = -typeSize;
                             // The first element is reversed at offset 0 outside the loop. The loop
@@ -410,7 +410,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         if (fileXaxisStartValue == 0.0 && fileXaxisStopValue == 0.0)
                         {
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -431,7 +431,7 @@ namespace RALNOZA.TILib.WCNTester
                         else
                         {
                             int indexSubOne = indexUpperBound - 1;
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -460,7 +460,7 @@ namespace RALNOZA.TILib.WCNTester
                             writer.WriteLine();
                         }
 
-                        if (isLittleEndian)
+                        if (!isLittleEndian)
                         {
                             int responseIndex = -typeSize;
                             Array.Reverse(binaryResponse, 0, typeSize);
@@ -527,7 +527,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         if (fileXaxisStartValue == 0.0 && fileXaxisStopValue == 0.0)
                         {
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -546,7 +546,7 @@ namespace RALNOZA.TILib.WCNTester
                         else
                         {
                             int indexSubOne = indexUpperBound - 1;
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -575,7 +575,7 @@ namespace RALNOZA.TILib.WCNTester
                             writer.WriteLine();
                         }
 
-                        if (isLittleEndian)
+                        if (!isLittleEndian)
                         {
                             int responseIndex = -typeSize;
                             // The first element is reversed here and the loop covers elements 1
@@ -644,7 +644,7 @@ namespace RALNOZA.TILib.WCNTester
                     {
                         if (fileXaxisStartValue == 0.0 && fileXaxisStopValue == 0.0)
                         {
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -663,7 +663,7 @@ namespace RALNOZA.TILib.WCNTester
                         else
                         {
                             int indexSubOne = indexUpperBound - 1;
-                            if (isLittleEndian)
+                            if (!isLittleEndian)
                             {
                                 int i = 0, responseIndex = -typeSize;
                                 for (; i < indexUpperBound; i++)
@@ -692,7 +692,7 @@ namespace RALNOZA.TILib.WCNTester
                             writer.WriteLine();
                         }
 
-                        if (isLittleEndian)
+                        if (!isLittleEndian)
                         {
                             int responseIndex = -typeSize;
                             // The first element is reversed here and the loop covers elements 1

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
+using RALNOZA.TILib.HWInterface;
 using RALNOZA.TILib.ResourceManager;
 using RALNOZA.TILib.WCNTester;
 using RALNOZATILib.Tests;
@@ -197,6 +200,30 @@ namespace RALNOZATILibWCNTester.Tests
 
             Assert.Equal("1,2405000000", Query(":QCOM:ZIGB:SOUR:FREQ:PMAS?"));
             Assert.Equal("1,-70.5", Query(":QCOM:ZIGB:SOUR:POW:LEV:PMAS?"));
+        }
+
+        [Theory]
+        [InlineData(DataResultsType.doublePrecision_64bit, 8, ArbitraryBlockByteOrder.Windows_LittleEndian)]
+        [InlineData(DataResultsType.doublePrecision_64bit, 8, ArbitraryBlockByteOrder.Network_BigEndian)]
+        [InlineData(DataResultsType.integer_16bit, 2, ArbitraryBlockByteOrder.Windows_LittleEndian)]
+        [InlineData(DataResultsType.integer_32bit, 4, ArbitraryBlockByteOrder.Network_BigEndian)]
+        [InlineData(DataResultsType.integer_64bit, 8, ArbitraryBlockByteOrder.Windows_LittleEndian)]
+        public void CommonScpiSavesTheValuesOfABlockInItsByteOrder(DataResultsType type, int size, ArbitraryBlockByteOrder order)
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN");
+            tester.ConnectToTester(true);
+            // the trace 3, -2 as the instrument sends it, each value in the block's byte order
+            byte[] block = new[] { 3.0, -2.0 }.SelectMany(v =>
+            {
+                byte[] bytes = type == DataResultsType.doublePrecision_64bit ? BitConverter.GetBytes(v) : BitConverter.GetBytes((long)v).Take(size).ToArray();
+                return order == ArbitraryBlockByteOrder.Network_BigEndian ? bytes.Reverse() : bytes;
+            }).ToArray();
+            ((IHWStream)ResourceManager.GetHWInterface("WCN")).Write(Encoding.ASCII.GetBytes("TRAC:DATA #2" + block.Length.ToString("00")).Concat(block).ToArray());
+
+            string resultsQuery;
+            string file = tester.ScpiQuerySaveFile("TRAC:DATA?", type, out resultsQuery, ',', order, Path.Combine(Bench.Folder, "trace" + type + order), false);
+
+            Assert.Equal("3,-2", File.ReadAllText(file).Trim());
         }
     }
 }
