@@ -251,8 +251,8 @@ namespace RALNOZA.TILib.WCNTester
                 // in the cast.
                 streamInterface.IOTimeout = new TimeSpan(0, 0, 0, 0, (int)Math.Max(timeoutMsec, 1));
     
-                // read definite length arbitrary block
-                byte[] ab = streamInterface.Read(2);
+                // check the header of the definite length arbitrary block to write
+                byte[] ab = byteData;
 
                 // Definite-length block header: '#', one digit giving how many length digits
                 // follow, then those digits giving the byte count. Example: "#3512" means 3 length
@@ -281,7 +281,7 @@ namespace RALNOZA.TILib.WCNTester
                         "SendArbitraryBlock() failed: #0 indicates an INdefinite Length Arbitrary Block transfer");
                 }
 
-                if (!int.TryParse(Encoding.ASCII.GetString(streamInterface.Read(count)), _numberStyleInt,
+                if (!int.TryParse(Encoding.ASCII.GetString(ab, 2, count), _numberStyleInt,
                     _formatProvider, out count))
                     count = 0;
                 
@@ -295,9 +295,8 @@ namespace RALNOZA.TILib.WCNTester
 
                 }
 
-                // The parameter is passed by value, so the bytes read here are not returned to the
-                // caller.
-                byteData = streamInterface.Read(count);
+                // The caller's block is written whole, header and data bytes as given.
+                streamInterface.Write(byteData);
                 streamInterface.IOTimeout = _ioTimeoutDefault;
             }
             catch (Exception e)

@@ -225,5 +225,25 @@ namespace RALNOZATILibWCNTester.Tests
 
             Assert.Equal("3,-2", File.ReadAllText(file).Trim());
         }
+
+        /// <summary>The common SCPI driver with its block write in reach.</summary>
+        private class BlockWriter : WCNTester_CommonSCPICommon
+        {
+            public void Write(byte[] block) { SendArbitraryBlock(block); }
+        }
+
+        [Fact]
+        public void CommonScpiWritesTheCallersBlock()
+        {
+            Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN").ConnectToTester(true);
+            var visa = (IVisa32)ResourceManager.GetHWInterface("WCN");
+            // one message: the command's header, the block, then its line end
+            visa.SetAttribute(0x3FFF0016, 0);   // VI_ATTR_SEND_END_EN off
+            visa.Write(Encoding.ASCII.GetBytes("TRAC:DATA "));
+            new BlockWriter { HWInterface = visa }.Write(Encoding.ASCII.GetBytes("#15hello"));
+            visa.Write(new[] { (byte)'\n' });
+
+            Assert.Equal("#15hello", Query("TRAC:DATA?"));
+        }
     }
 }
