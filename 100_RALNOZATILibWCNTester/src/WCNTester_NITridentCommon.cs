@@ -289,8 +289,8 @@ namespace RALNOZA.TILib.WCNTester
         }
 
         /// <summary>
-        /// Receive-side counterpart of niRateEnum with a smaller case set: the 160 MHz VHT values,
-        /// RATE_11N_HT20_MCS1 and RATE_11AC_HT80_MCS26 reach the default.
+        /// Receive-side counterpart of niRateEnum with a smaller case set: the 160 MHz VHT values
+        /// and RATE_11AC_HT80_MCS26 reach the default.
         /// </summary>
         public MainForm.WLAN_RATE niRxRateEnum(WLAN_RATE rate)
         {
@@ -314,8 +314,8 @@ namespace RALNOZA.TILib.WCNTester
                 case WLAN_RATE.RATE_11A_48_MBPS: return MainForm.WLAN_RATE.OFDMRate48M;
                 case WLAN_RATE.RATE_11A_54_MBPS: return MainForm.WLAN_RATE.OFDMRate54M;
 
-                // RATE_11N_HT20_MCS1 has no case in this list, so it resolves to OFDMRate12M.
                 case WLAN_RATE.RATE_11N_HT20_MCS0: return MainForm.WLAN_RATE.HT20MCS0;
+                case WLAN_RATE.RATE_11N_HT20_MCS1: return MainForm.WLAN_RATE.HT20MCS1;
                 case WLAN_RATE.RATE_11N_HT20_MCS2: return MainForm.WLAN_RATE.HT20MCS2;
                 case WLAN_RATE.RATE_11N_HT20_MCS3: return MainForm.WLAN_RATE.HT20MCS3;
                 case WLAN_RATE.RATE_11N_HT20_MCS4: return MainForm.WLAN_RATE.HT20MCS4;

@@ -91,6 +91,12 @@ namespace RALNOZATILibWCNTester.Tests
             Assert.Equal(expected, Create(true).niRateEnum(rate));
         }
 
+        [Fact]
+        public void MapsTheReceiveRateHt20Mcs1ToTheTestersHt20Mcs1()
+        {
+            Assert.Equal(NIRate.HT20MCS1, Create(true).niRxRateEnum(WLAN_RATE.RATE_11N_HT20_MCS1));
+        }
+
         private WCNTester_NITridentBT CreateBT(string address = "")
         {
             Bench.Load(Bench.Visa32Instrument("WCN", "NITridentBT", "100_ralnozatilibwcntester.dll", Bench.NewResource(),
