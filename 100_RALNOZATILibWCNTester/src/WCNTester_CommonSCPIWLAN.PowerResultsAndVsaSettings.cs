@@ -56,11 +56,10 @@ namespace RALNOZA.TILib.WCNTester
                         // carriers can ever be flagged; later carriers take the error markers.
                         if (i < 32 && ((corrMask >> i) & 0x1) != 0x0)
                         {
-                            // Each pair is read here as dB first, then subcarrier number. The
-                            // sample response in the comment above lists subcarrier numbers before
-                            // the dB values, so the field order matters if the parse is changed.
-                            spectralFlatnessDb[i] = double.Parse(list[++indexInArgs], _numberStyleFloat, _formatProvider);
+                            // Each pair is read as the response lists it: subcarrier number first,
+                            // then its dB value.
                             spectralFlatnessSubcarrierNumber[i] = int.Parse(list[++indexInArgs], _numberStyleInt, _formatProvider);
+                            spectralFlatnessDb[i] = double.Parse(list[++indexInArgs], _numberStyleFloat, _formatProvider);
                         }
                         else
                         {
