@@ -18,6 +18,7 @@ namespace RALNOZA.TILib.WCNTester
         protected bool                  _scpi2Cmw = false;                                  
         protected RFPortRouting         _scpiRfPortRouting;
         protected double                _wlan80p80PowerOffsetDb = 0.0;
+        protected uint                  _waveformChainMask = 1;
  
         /// <summary>
         /// Opens the interface only when it is closed, so repeat calls are allowed. The timeout and
@@ -203,7 +204,7 @@ namespace RALNOZA.TILib.WCNTester
         {
             double[] frequenciesHz = { frequencyHz };
             double[] signalLevelsdBm = { signalLeveldBm };
-            uint chainMask = CheckZeroMaskError((UInt32)CHAIN_MASK);
+            uint chainMask = _waveformChainMask = CheckZeroMaskError((UInt32)CHAIN_MASK);
 
             SetVsgFreqLevel(chainMask, frequenciesHz, signalLevelsdBm,":WLAN");
             SetVsgRfEnable(chainMask, true, numOfFramesZeroForContinuous, ":WLAN");
@@ -211,7 +212,7 @@ namespace RALNOZA.TILib.WCNTester
 
         public bool WaveformGenerationStop(bool forceStop)
         {
-            VSGEnableRF(forceStop, 1);
+            SetVsgRfEnable(_waveformChainMask, false, 0, ":WLAN");
         
             return (forceStop);
         }

@@ -52,6 +52,18 @@ namespace RALNOZATILibWCNTester.Tests
         }
 
         [Fact]
+        public void CommonScpiWlanStopsTheWaveformGenerationOnThePortsItStarted()
+        {
+            var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN");
+            tester.ConnectToTester(true);
+
+            tester.WaveformGenerationStart(null, 3, -60.5, 2412e6, 0);
+            tester.WaveformGenerationStop(true);
+
+            Assert.Equal("3,0,0", Query(":OBVIRO:WLAN:SOUR:STAT?"));   // both ports off
+        }
+
+        [Fact]
         public void CommonScpiWlanRefusesARoutingWithoutDutTerminals()
         {
             var tester = Create<WCNTester_CommonSCPIWLAN>("CommonSCPIWLAN",
