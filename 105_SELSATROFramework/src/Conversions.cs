@@ -397,19 +397,19 @@ namespace SELSATRO.Framework {
         if (length == 0) {
           return ui;
         }
-        // MSB-first puts the first byte in the top bits, so fewer than four bytes are
-        // left-aligned: {0x12, 0x34} gives 0x12340000, not 0x1234.
+        // MSB-first puts the first byte in the top bits; fewer than four bytes are shifted
+        // down so the last byte is the LSB: {0x12, 0x34} gives 0x1234.
         ui |= (((uint)byteArray[start]) << 24);
         if (length == 1) {
-          return ui;
+          return ui >> 24;
         }
         ui |= (((uint)byteArray[start + 1]) << 16);
         if (length == 2) {
-          return ui;
+          return ui >> 16;
         }
         ui |= (((uint)byteArray[start + 2]) << 8);
         if (length == 3) {
-          return ui;
+          return ui >> 8;
         }
         ui |= ((uint)byteArray[start + 3]);
         return ui;

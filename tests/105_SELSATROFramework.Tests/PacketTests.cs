@@ -42,6 +42,15 @@ namespace SELSATRO.Framework.Tests
         }
 
         [Theory]
+        [InlineData(new uint[] { 0x12 }, 0x12u)]
+        [InlineData(new uint[] { 0x12, 0x34 }, 0x1234u)]
+        [InlineData(new uint[] { 0x12, 0x34, 0x56 }, 0x123456u)]
+        public void UintListToUint_MsbFirst_EndsOnTheLastElementAsLsb(uint[] bytes, uint expected)
+        {
+            Assert.Equal(expected, Conversions.UintListToUint(bytes.ToList()));
+        }
+
+        [Theory]
         [InlineData("0A FF", new byte[] { 0x0A, 0xFF })]
         [InlineData("", new byte[0])]
         public void PacketData_DecodesHexAscii(string hex, byte[] expected)
