@@ -62,6 +62,20 @@ namespace CustomControls.Tests
         }
     }
 
+    public class WindowDockMouseCommandsTests
+    {
+        [Fact]
+        public void ButtonUpParametersReadBackAsSet()
+        {
+            var element = new System.Windows.DependencyObject();
+            Evnezo.CustomControls.WindowDock.MouseCommands.SetLeftButtonUpParameter(element, "Tab1");
+            Evnezo.CustomControls.WindowDock.MouseCommands.SetRightButtonUpParameter(element, 2);
+
+            Assert.Equal<object>("Tab1", Evnezo.CustomControls.WindowDock.MouseCommands.GetLeftButtonUpParameter(element));
+            Assert.Equal<object>(2, Evnezo.CustomControls.WindowDock.MouseCommands.GetRightButtonUpParameter(element));
+        }
+    }
+
     public class ColorMapTests
     {
         [Theory]

@@ -18,13 +18,9 @@ namespace Evnezo.CustomControls.WindowDock
         public static void SetLeftButtonUp(DependencyObject dObj, ICommand value) { dObj.SetValue(LeftButtonUpProperty, value); }
         public static ICommand GetRightButtonUp(DependencyObject dObj) { return (ICommand)dObj.GetValue(RightButtonUpProperty); }
         public static void SetRightButtonUp(DependencyObject dObj, ICommand value) { dObj.SetValue(RightButtonUpProperty, value); }
-        /// <summary>
-        /// The parameter getters cast to ICommand, so reading a parameter that is not a command
-        /// throws.
-        /// </summary>
-        public static ICommand GetLeftButtonUpParameter(DependencyObject dObj) { return (ICommand)dObj.GetValue(LeftButtonUpParameterProperty); }
+        public static object GetLeftButtonUpParameter(DependencyObject dObj) { return dObj.GetValue(LeftButtonUpParameterProperty); }
         public static void SetLeftButtonUpParameter(DependencyObject dObj, object value) { dObj.SetValue(LeftButtonUpParameterProperty, value); }
-        public static ICommand GetRightButtonUpParameter(DependencyObject dObj) { return (ICommand)dObj.GetValue(RightButtonUpParameterProperty); }
+        public static object GetRightButtonUpParameter(DependencyObject dObj) { return dObj.GetValue(RightButtonUpParameterProperty); }
         public static void SetRightButtonUpParameter(DependencyObject dObj, object value) { dObj.SetValue(RightButtonUpParameterProperty, value); }
 
         private static void OnLeftButtonUp(DependencyObject dObj, DependencyPropertyChangedEventArgs e)
