@@ -430,14 +430,15 @@ namespace SELSATRO.Framework
         public void NotifyObserver(PacketBase packet)
         {
             // This absorbs the single echo produced when a hybrid packet that was returned to the
-            // caller is drained from the API queue; the flag is read and cleared outside the lock.
-            if (skipNextPacket)
+            // caller is drained from the API queue; the flag is read and cleared under the lock the
+            // draining Receive holds, so a packet from another thread waits until the echo is past.
+            lock (receivedPacketQueue)
             {
-                skipNextPacket = false;
-            }
-            else
-            {
-                lock (receivedPacketQueue)
+                if (skipNextPacket)
+                {
+                    skipNextPacket = false;
+                }
+                else
                 {
                     receivedPacketQueue.Enqueue(packet);
                     // The event is set inside the lock so a Receive call cannot reset it between
