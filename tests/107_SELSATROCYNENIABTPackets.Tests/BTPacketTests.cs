@@ -36,6 +36,15 @@ namespace SELSATRO.CYNENIA.BT.Tests
         }
 
         [Theory]
+        [InlineData(0x81u)] // -127 dBm
+        [InlineData(0xF6u)] // -10 dBm
+        [InlineData(0xFFu)] // -1 dBm
+        public void ExtendedAdvertisingTxPower_NegativeLevelIsItsSignedByte(uint code)
+        {
+            Assert.Equal(ExtendedAdvertisingTxPowerInfo.ValueToExtendedAdvertisingTxPower(code), (ExtendedAdvertisingTxPowerEnum)code);
+        }
+
+        [Theory]
         [InlineData(new byte[] { 0x0E, 0x05, 0x01, 0x03, 0x0C, 0x00 })] // length says 5, 4 follow
         [InlineData(new byte[] { 0x0E, 0x04, 0x01, 0x01, 0x04, 0x00 })] // answers Inquiry, not Reset
         public void Decode_CommandComplete_RejectsWrongLengthOrOpcode(byte[] bytes)
