@@ -56,7 +56,7 @@ namespace SELSATRO.CYNENIA.ZigBee.Packets
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("DevicePANId", "PAN ID", 16, FormatValue(p.UserFields.Devicepanid,  16), "", "0000", "0xFFFF", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
 			// The address is displayed at full width regardless of DeviceAddrMode, so a short
 			// address appears in the low bits of the 64-bit value.
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("DeviceAddress", "The address of the device to which to send the disassociation command", 64, FormatValue(p.UserFields.Deviceaddress,  64), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("DeviceAddress", "The address of the device to which to send the disassociation command", 64, FormatValue(p.UserFields.Deviceaddress,  64), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Hexadecimal));
 		}
 
 		/// <summary>
