@@ -33,6 +33,10 @@ namespace SELSATRO.CYNENIA.ZigBee.Tests
         [Theory]
         [InlineData(typeof(MlmeAssociateConfirmation), "KeySource")]
         [InlineData(typeof(MlmeDisassociateConfirmation), "DeviceAddress")]
+        [InlineData(typeof(MlmeGetConfirmationMacDeviceTable), "ExtAddress")]
+        [InlineData(typeof(MlmeGetConfirmationMacKeyTable), "Source")]
+        [InlineData(typeof(MlmeGetConfirmationMacKeyTable), "Key")]
+        [InlineData(typeof(MlmeGetConfirmationBeaconPayload), "PIBAttributeValue")]
         public void FieldValueForm_EightByteField_OpensAndWritesBackTheTypedValue(Type packetType, string fieldName)
         {
             PacketInfoBase info = ((PacketBase)Activator.CreateInstance(packetType)).Info;

@@ -61,14 +61,14 @@ namespace SELSATRO.CYNENIA.ZigBee.Packets
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("PIBAttributeLength", "The index within the table of the specified PIB attribute to write. This parameter is valid only for MAC PIB attributes that are tables; it is ignored when accessing PHY PIB attributes", 8, FormatValue(p.UserFields.Pibattributelength,  8), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.Decimal));
 			// The width follows the list length, one byte per element: 4 entries give a 32-bit
 			// field. An empty list yields a zero-width field.
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("PIBAttributeValue", "", (p.UserFields.PibattributevalueList.Count * 8), FormatValue(p.UserFields.PibattributevalueList, p.UserFields.PibattributevalueList.Count * 8), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.Decimal));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("PIBAttributeValue", "", (p.UserFields.PibattributevalueList.Count * 8), FormatValue(p.UserFields.PibattributevalueList, p.UserFields.PibattributevalueList.Count * 8), "", "", "", true, false, false, SELSATRO.Framework.DataEntryMode.Hexadecimal));
 		}
 
 		/// <summary>
 		/// The index is the position in fieldInfoList. Each ++packetIndex advances one position, so
 		/// adding, removing or reordering a branch here without doing the same above misroutes
-		/// every later edit. Values are parsed as hex even though the entry mode says Decimal, and
-		/// Convert throws FormatException on non-hex text.
+		/// every later edit. Values arrive as hex (the field editor turns a Decimal entry into hex),
+		/// and Convert throws FormatException on non-hex text.
 		/// </summary>
 		public override void UpdatePacketFromFieldInfo(int index, string value)
 		{

@@ -60,7 +60,7 @@ namespace SELSATRO.CYNENIA.ZigBee.Packets
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("ShortAddress", "", 16, FormatValue(p.UserFields.Shortaddress,  16), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
 			// ExtAddress is the only 64-bit field in this packet, so it is the only one parsed
 			// with ToUInt64 below.
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("ExtAddress", "", 64, FormatValue(p.UserFields.Extaddress,  64), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("ExtAddress", "", 64, FormatValue(p.UserFields.Extaddress,  64), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Hexadecimal));
 			// FrameCounter uses the full 32 bits, so an entry like "FFFFFFFF" still fits the
 			// UInt32 parse.
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("FrameCounter", "", 32, FormatValue(p.UserFields.Framecounter,  32), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));

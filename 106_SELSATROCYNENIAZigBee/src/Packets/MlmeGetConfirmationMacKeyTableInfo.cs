@@ -60,12 +60,12 @@ namespace SELSATRO.CYNENIA.ZigBee.Packets
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("IdMode", "", 8, FormatValue(p.UserFields.Idmode,  8), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
 			// Source is 64 bits wide, so its setter below parses with ToUInt64. The other fields
 			// fit in ToUInt32.
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Source", "", 64, FormatValue(p.UserFields.Source,  64), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Source", "", 64, FormatValue(p.UserFields.Source,  64), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Hexadecimal));
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Index", "", 8, FormatValue(p.UserFields.Index,  8), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
 			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("FrameUsage", "", 16, FormatValue(p.UserFields.Frameusage,  16), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
 			// Key width is eight bits per list element, so a 16-entry list shows as 128 bits. The
 			// list length sets the width, so the length can only come from the packet itself.
-			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Key", "", (p.UserFields.KeyList.Count * 8), FormatValue(p.UserFields.KeyList, p.UserFields.KeyList.Count * 8), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Decimal));
+			fieldInfoList.Add(new SELSATRO.Framework.PacketFieldInfo("Key", "", (p.UserFields.KeyList.Count * 8), FormatValue(p.UserFields.KeyList, p.UserFields.KeyList.Count * 8), "", "", "", true, true, false, SELSATRO.Framework.DataEntryMode.Hexadecimal));
 		}
 
 		/// <summary>
