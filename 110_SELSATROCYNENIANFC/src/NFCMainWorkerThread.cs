@@ -79,15 +79,16 @@ namespace SELSATRO.CYNENIA.NFC
 		{
 			if (manualResetEvent == this.initDeviceEvent)
 			{
-				this.InitDeviceHandler(nfcConfigSettings);
 				// A manual reset event stays signalled until Reset, so without it WaitAny would
-				// return this event again at once.
+				// return this event again at once. It is reset before the handler, so a request
+				// made while the handler runs is kept and handled next.
 				this.initDeviceEvent.Reset();
+				this.InitDeviceHandler(nfcConfigSettings);
 			}
 			else if (manualResetEvent == this.patchFirmwareEvent)
 			{
-				this.PatchFirmwareHandler(this.patchFilename);
 				this.patchFirmwareEvent.Reset();
+				this.PatchFirmwareHandler(this.patchFilename);
 			}
 		}
 		

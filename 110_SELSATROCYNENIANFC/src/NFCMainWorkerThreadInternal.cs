@@ -78,22 +78,22 @@ namespace SELSATRO.CYNENIA.NFC
 
         protected override void HandleEvent(ManualResetEvent manualResetEvent)
         {
-            // Each event is reset only after its handler returns, so a new Set during the handler
-            // is lost.
+            // Each event is reset before its handler runs, so a new Set during the handler is
+            // kept and handled next.
             if (manualResetEvent == writeNvmEvent)
             {
-                WriteNvmHandler(nvmFilename);
                 writeNvmEvent.Reset();
+                WriteNvmHandler(nvmFilename);
             }
             else if (manualResetEvent == pokeValueEvent)
             {
-                PokeValueHandler(address, value);
                 pokeValueEvent.Reset();
+                PokeValueHandler(address, value);
             }
             else if (manualResetEvent == peekValueEvent)
             {
-                PeekValueHandler(peekAddress);
                 peekValueEvent.Reset();
+                PeekValueHandler(peekAddress);
             }
         }
 
