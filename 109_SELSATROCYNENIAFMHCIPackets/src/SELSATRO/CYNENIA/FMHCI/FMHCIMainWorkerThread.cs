@@ -64,20 +64,20 @@ namespace SELSATRO.CYNENIA.FMHCI
 
 				if(waitHandles[waitHandleId] == this.writeNvmEvent)
 				{
-					this.WriteNvmHandler(this.nvmFilename);
-					// Reset comes after the handler, so a request for the same job made while it
-					// runs is cleared and never executed.
+					// Reset comes before the handler, so a request for the same job made while it
+					// runs is kept and executed next.
 					this.writeNvmEvent.Reset();
+					this.WriteNvmHandler(this.nvmFilename);
 				}
 				else if(waitHandles[waitHandleId] == this.patchFirmwareEvent)
 				{
-					this.PatchFirmwareHandler(this.patchFilename);
 					this.patchFirmwareEvent.Reset();
+					this.PatchFirmwareHandler(this.patchFilename);
 				}
 				else if(waitHandles[waitHandleId] == this.loadSpurTableEvent)
 				{
-					this.LoadSpurTableHandler(this.spurTableFilename);
 					this.loadSpurTableEvent.Reset();
+					this.LoadSpurTableHandler(this.spurTableFilename);
 				}
 				else if(waitHandles[waitHandleId] == this.shutdownThreadEvent)
 				{
