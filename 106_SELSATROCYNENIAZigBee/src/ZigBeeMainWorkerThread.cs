@@ -86,8 +86,9 @@ namespace SELSATRO.CYNENIA.ZigBee
 
             while (true)
             {
-                // The events are manual-reset, so each branch must Reset its event after the
-                // handler, or WaitAny would return the same index again immediately.
+                // The events are manual-reset, so each branch must Reset its event, or WaitAny
+                // would return the same index again immediately. It does so before the handler,
+                // so a request made while the handler runs is kept and handled next.
                 int eventIndex = WaitHandle.WaitAny(eventHandles);
 
                 if (eventHandles[eventIndex] == shutdownThreadEvent)
@@ -96,13 +97,13 @@ namespace SELSATRO.CYNENIA.ZigBee
                 }
                 else if (eventHandles[eventIndex] == sendRawBytesEvent)
                 {
-                    SendRawBytesHandler(sendRawBytes);
                     sendRawBytesEvent.Reset();
+                    SendRawBytesHandler(sendRawBytes);
                 }
                 else if (eventHandles[eventIndex] == writeNvmEvent)
                 {
-                    WriteNvmHandler(nvmFilename);
                     writeNvmEvent.Reset();
+                    WriteNvmHandler(nvmFilename);
                 }
                 else if (eventHandles[eventIndex] == dataTransferStartEvent)
                 {
@@ -110,30 +111,30 @@ namespace SELSATRO.CYNENIA.ZigBee
                     // start does not cancel the new transfer.
                     bStart = true;
                     bSendLastPacket = true;
+                    dataTransferStartEvent.Reset();
                     // Blocks this thread until the transfer ends, so no other queued request is
                     // handled while data is being sent.
                     StartDataTransferHandler();
-                    dataTransferStartEvent.Reset();
                 }
                 else if (eventHandles[eventIndex] == enableRxIdleEvent)
                 {
-                    ZigBeeEnableRxIdleHandler();
                     enableRxIdleEvent.Reset();
+                    ZigBeeEnableRxIdleHandler();
                 }
                 else if (eventHandles[eventIndex] == setDecodePacketEvent)
                 {
-                    SetDecodePacketHandler(decodePacket, packetResponse, conciseLog);
                     setDecodePacketEvent.Reset();
+                    SetDecodePacketHandler(decodePacket, packetResponse, conciseLog);
                 }
                 else if (eventHandles[eventIndex] == stopRemoteDataTransferEvent)
                 {
-                    StopRemoteDataTransferHandler();
                     stopRemoteDataTransferEvent.Reset();
+                    StopRemoteDataTransferHandler();
                 }
                 else if (eventHandles[eventIndex] == writeAddressEvent)
                 {
-                    ZigBeeWriteLocalAddressHandler(localAddrMode, localAddr);
                     writeAddressEvent.Reset();
+                    ZigBeeWriteLocalAddressHandler(localAddrMode, localAddr);
                 }
             }
 
@@ -667,7 +668,7 @@ namespace SELSATRO.CYNENIA.ZigBee
             // Raised without a null check, so EndDataTransferEventHandler needs a subscriber.
             EndDataTransferEventHandler(this);
             // Called from the worker thread, this only queues the decode change. It runs after
-            // this handler returns and Run resets the transfer event.
+            // this handler returns, and after any transfer requested while this one ran.
             SetDecodePacket(true, true, false);
             // True after StopDataTransfer or a counted run that finished, and false after
             // StopRemoteDataTransfer, which sends its own abort packet.
