@@ -911,18 +911,18 @@ namespace SELSATRO.CYNENIA.BT
                 {
                     // Handlers read the shared fields at dispatch time. If a request method is
                     // called again before dispatch, only the latest parameters are used.
-                    WriteNvmHandler(nvmFilename, skipNVMResponseChecks, bringupSleepMode, convertNvmToBin);
-                    // The reset comes after the handler, so a Set made while the handler runs is
-                    // cleared and that second request is dropped. This applies to every branch
+                    // The reset comes before the handler, so a Set made while the handler runs is
+                    // kept and that second request is handled next. This applies to every branch
                     // below.
                     writeNvmEvent.Reset();
+                    WriteNvmHandler(nvmFilename, skipNVMResponseChecks, bringupSleepMode, convertNvmToBin);
                 }
                 else if (events[eventIndex] == patchFirmwareEvent)
                 {
+                    patchFirmwareEvent.Reset();
                     // The third argument is the elfDebugDownload flag; the handler uses it to
                     // decide whether the ELF patch config is sent.
                     PatchFirmwareHandler(patchFilename, skipPatchResponseChecks, elfDebugDownload);
-                    patchFirmwareEvent.Reset();
                 }
                 else if (events[eventIndex] == shutdownThreadEvent)
                 {
@@ -933,181 +933,181 @@ namespace SELSATRO.CYNENIA.BT
                 }
                 else if (events[eventIndex] == this.prodTest_TxBurstEvent)
                 {
-                    StartTxBurstHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern, this.prodTest_hoppingMode, this.prodTest_connectionChannel);
                     this.prodTest_TxBurstEvent.Reset();
+                    StartTxBurstHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern, this.prodTest_hoppingMode, this.prodTest_connectionChannel);
                 }
                 else if (events[eventIndex] == this.prodTest_SlaveEvent)
                 {
-                    StartSlaveHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern);
                     this.prodTest_SlaveEvent.Reset();
+                    StartSlaveHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern);
                 }
                 else if (events[eventIndex] == this.prodTest_MasterEvent)
                 {
-                    StartMasterHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern);
                     this.prodTest_MasterEvent.Reset();
+                    StartMasterHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern);
                 }
                 else if (events[eventIndex] == this.prodTest_TXContinuousEvent)
                 {
-                    StartTxContinuousHandler(this.prodTest_continuouspower, this.prodTest_continuouschannel, this.prodTest_tranmitType, this.prodTest_patternlength, this.prodTest_pattern);
                     this.prodTest_TXContinuousEvent.Reset();
+                    StartTxContinuousHandler(this.prodTest_continuouspower, this.prodTest_continuouschannel, this.prodTest_tranmitType, this.prodTest_patternlength, this.prodTest_pattern);
                 }
                 else if (events[eventIndex] == this.prodTest_RxBurstEvent)
                 {
-                    StartRxBurstHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern, this.prodTest_hoppingMode, this.prodTest_connectionChannel);
                     this.prodTest_RxBurstEvent.Reset();
+                    StartRxBurstHandler(this.prodTest_bluetoothAddress, this.prodTest_channel, this.prodTest_packetType, this.prodTest_payloadLength, this.prodTest_lTAddress, this.prodTest_powerLevel, this.prodTest_whitening, this.prodTest_transmitPattern, this.prodTest_hoppingMode, this.prodTest_connectionChannel);
                 }
                 else if (events[eventIndex] == this.hciResetEvent)
                 {
-                    ResetHandler();
                     this.hciResetEvent.Reset();
+                    ResetHandler();
                 }
                 else if (events[eventIndex] == this.prodTest_GetRxStatsEvent)
                 {
-                    GetRxStatsHandler();
                     this.prodTest_GetRxStatsEvent.Reset();
+                    GetRxStatsHandler();
                 }
                 else if (events[eventIndex] == this.ACLDataPacketTransferViaFileEvent)
                 {
-                    ACLDataPacketTransferViaFileHandler();
                     this.ACLDataPacketTransferViaFileEvent.Reset();
+                    ACLDataPacketTransferViaFileHandler();
                 }
                 else if (events[eventIndex] == this.dataTransferStartEvent)
                 {
-                    StartDataTransferHandler();
                     this.dataTransferStartEvent.Reset();
+                    StartDataTransferHandler();
                 }
                 else if (events[eventIndex] == isoDataTransferStartEvent)
                 {
-                    StartISODataTransferHandler();
                     this.isoDataTransferStartEvent.Reset();
+                    StartISODataTransferHandler();
                 }
                 else if (events[eventIndex] == isoDataReceiveStartEvent)
                 {
-                    StartISOReceiveDataHandler();
                     this.isoDataReceiveStartEvent.Reset();
+                    StartISOReceiveDataHandler();
                 }
                 else if (events[eventIndex] == startupCommandsEvent)
                 {
-                    StartupCommandsHandler();
                     startupCommandsEvent.Reset();
+                    StartupCommandsHandler();
                 }
                 else if (events[eventIndex] == startupCommandsLEOnlyEvent)
                 {
-                    StartupCommandsLEOnlyHandler();
                     startupCommandsLEOnlyEvent.Reset();
+                    StartupCommandsLEOnlyHandler();
                 }
                 else if (events[eventIndex] == bdAddressAndVersionEvent)
                 {
-                    BDAddrssAndVersionHandler();
                     bdAddressAndVersionEvent.Reset();
+                    BDAddrssAndVersionHandler();
                 }
                 else if (events[eventIndex] == bdAddressEvent)
                 {
-                    BDAddressHandler();
                     bdAddressEvent.Reset();
+                    BDAddressHandler();
                 }
                 else if (events[eventIndex] == localSupportedFeaturesEvent)
                 {
-                    LocalSupportedFeaturesHandler();
                     localSupportedFeaturesEvent.Reset();
+                    LocalSupportedFeaturesHandler();
                 }
                 else if (events[eventIndex] == readAllBufferSizesEvent)
                 {
-                    ReadAllBufferSizesHandler();
                     readAllBufferSizesEvent.Reset();
+                    ReadAllBufferSizesHandler();
                 }
                 else if (events[eventIndex] == scriptEvent)
                 {
-                    RunScriptHandler();
                     scriptEvent.Reset();
+                    RunScriptHandler();
                 }
                 else if (events[eventIndex] == ACLDataFileTransferEvent)
                 {
-                    StartFileTransferHandler();
                     ACLDataFileTransferEvent.Reset();
+                    StartFileTransferHandler();
                 }
                 else if (events[eventIndex] == remoteDataTransferStopEvent)
                 {
-                    StopRemoteDataTransferHandler();
                     remoteDataTransferStopEvent.Reset();
+                    StopRemoteDataTransferHandler();
                 }
                 else if (events[eventIndex] == remoteIsoDataTransferStopEvent)
                 {
-                    StopRemoteIsoDataTransferHandler();
                     remoteIsoDataTransferStopEvent.Reset();
+                    StopRemoteIsoDataTransferHandler();
                 }
                 else if (events[eventIndex] == sendRawBytesEvent)
                 {
-                    SendRawBytesHandler(sendRawBytes);
                     sendRawBytesEvent.Reset();
+                    SendRawBytesHandler(sendRawBytes);
                 }
                 else if (events[eventIndex] == extendedInquiryResponseEvent)
                 {
-                    ExtendedInquiryResponseHandler(fecRequired, extendedInquiryResponse);
                     extendedInquiryResponseEvent.Reset();
+                    ExtendedInquiryResponseHandler(fecRequired, extendedInquiryResponse);
                 }
                 else if (events[eventIndex] == authenticationAndEncryptionEvent)
                 {
-                    AuthenticationAndEncryptionHandler(authenticationEnable, encryptionMode, simplePairingMode, simplePairingDebugMode, secureConnectionsHostSupport);
                     authenticationAndEncryptionEvent.Reset();
+                    AuthenticationAndEncryptionHandler(authenticationEnable, encryptionMode, simplePairingMode, simplePairingDebugMode, secureConnectionsHostSupport);
                 }
                 else if (events[eventIndex] == sendPasskeyEvent)
                 {
-                    SendPasskeyHandler(simplePairingBdAddr);
                     sendPasskeyEvent.Reset();
+                    SendPasskeyHandler(simplePairingBdAddr);
                 }
                 else if (events[eventIndex] == holdModeActivityEvent)
                 {
-                    HoldModeActivityHandler(holdModeActivity);
                     holdModeActivityEvent.Reset();
+                    HoldModeActivityHandler(holdModeActivity);
                 }
                 else if (events[eventIndex] == setDecodePacketEvent)
                 {
-                    SetDecodePacketHandler(decodePacket, packetResponse, conciseLog);
                     setDecodePacketEvent.Reset();
+                    SetDecodePacketHandler(decodePacket, packetResponse, conciseLog);
                 }
                 else if (events[eventIndex] == hostBringupEvent)
                 {
+                    hostBringupEvent.Reset();
                     // Patch and NVM file names here are the ones HostBringup stored. A later
                     // PatchFirmware or WriteNvm call before dispatch replaces them, because both
                     // share the same fields.
                     HostBringupHandler(hostBringupPortName, hostBringupInitialDataRate, hostBringupFinalDataRate, hostBringupInitialFlowControl, hostBringupFinalFlowControl, hostBringupSendWakeByte, patchFilename, nvmFilename, hostBringupSleepMode, hostBringupLoadNVMasBIN);
-                    hostBringupEvent.Reset();
                 }
                 else if (events[eventIndex] == setAclLogModeEvent)
                 {
-                    SetAclLogModeHandler();
                     setAclLogModeEvent.Reset();
+                    SetAclLogModeHandler();
                 }
                 else if (events[eventIndex] == leProdTest_TranmitterTestEvent)
                 {
-                    StartLeTransmitterTest();
                     leProdTest_TranmitterTestEvent.Reset();
+                    StartLeTransmitterTest();
                 }
                 else if (events[eventIndex] == leProdTest_EnhancedTranmitterTestEvent)
                 {
-                    StartLeEnhancedTransmitterTest();
                     leProdTest_EnhancedTranmitterTestEvent.Reset();
+                    StartLeEnhancedTransmitterTest();
                 }
                 else if (events[eventIndex] == leProdTest_ReceiverTestEvent)
                 {
-                    StartLeReceiverTest();
                     leProdTest_ReceiverTestEvent.Reset();
+                    StartLeReceiverTest();
                 }
                 else if (events[eventIndex] == leProdTest_EnhancedReceiverTestEvent)
                 {
-                    StartLeEnhancedReceiverTest();
                     leProdTest_EnhancedReceiverTestEvent.Reset();
+                    StartLeEnhancedReceiverTest();
                 }
                 else if (events[eventIndex] == leProdTest_LETestEndEvent)
                 {
-                    StartLeTestEnd();
                     leProdTest_LETestEndEvent.Reset();
+                    StartLeTestEnd();
                 }
                 else if (events[eventIndex] == leProdTest_ContinuousTxTestEvent)
                 {
-                    StartProdTestLeTxContinuous();
                     leProdTest_ContinuousTxTestEvent.Reset();
+                    StartProdTestLeTxContinuous();
                 }
             }
 
