@@ -665,8 +665,7 @@ namespace SELSATRO.CYNENIA.ZigBee
                 }
                 SendData(counter);
             }
-            // Raised without a null check, so EndDataTransferEventHandler needs a subscriber.
-            EndDataTransferEventHandler(this);
+            EndDataTransferEventHandler?.Invoke(this);
             // Called from the worker thread, this only queues the decode change. It runs after
             // this handler returns, and after any transfer requested while this one ran.
             SetDecodePacket(true, true, false);
@@ -750,7 +749,7 @@ namespace SELSATRO.CYNENIA.ZigBee
             {
                 msduPacketsSent ++;
                 bytesSent += (int)packetLength;
-                TransmitDataTransferHandler(this, bytesSent, msduPacketsSent);
+                TransmitDataTransferHandler?.Invoke(this, bytesSent, msduPacketsSent);
             }
         }
 
