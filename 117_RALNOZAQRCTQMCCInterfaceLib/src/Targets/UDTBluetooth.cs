@@ -31,13 +31,13 @@ namespace RALNOZA.QRCT.QMCCInterfaceLib.Targets
         #region IQMCCTarget implementation
 
         /// <summary>
-        /// This reports UartSensor, not a Bluetooth type. Hosts choose the target by this value.
+        /// Hosts choose the target by this value.
         /// </summary>
         public ApplicationConstants.QRCTTargetType TargetType
         {
             get
             {
-                return (ApplicationConstants.QRCTTargetType.UartSensor);
+                return (ApplicationConstants.QRCTTargetType.BLUETOOTH);
             }
         }
 
