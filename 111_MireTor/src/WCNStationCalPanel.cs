@@ -75,13 +75,13 @@ namespace MireTor
                         {
                             // Dictionary.Add throws ArgumentException if two InfoItem entries
                             // share a Name.
-                            sgInstlist.Add(it.Name, it.Value);
+                            pmInstlist.Add(it.Name, it.Value);
                         }
                         break;
                     case "WCNStationCalSG":
                         foreach (var it in item.InfoItem)
                         {
-                            pmInstlist.Add(it.Name, it.Value);
+                            sgInstlist.Add(it.Name, it.Value);
                         }
                         break;
                     default:

@@ -165,9 +165,14 @@ namespace MireTor.Tests
         {
             File.WriteAllText(Path.Combine(dir, "wcn.xml"),
                 "<root><InstrumentConfList><Instruments><Instrument Model=\"SG_1\"/><Instrument Model=\"PM_1\"/></Instruments></InstrumentConfList></root>");
-            RootConfigAllInstList sg = new RootConfigAllInstList { Name = "WCN", InfoItem = new[] { new InfoItem { Name = "SigGen A", Value = "SG_1" } } };
-            WCNStationCalPanel panel = new WCNStationCalPanel(Config("WCN", "wcn.xml", sg));
-            Shown(panel, () => Assert.Equal(new[] { "SigGen A" }, panel.cb_sg_name.Items.Cast<string>().ToArray()));
+            RootConfigAllInstList sg = new RootConfigAllInstList { Name = "WCNStationCalSG", InfoItem = new[] { new InfoItem { Name = "SigGen A", Value = "SG_1" } } };
+            RootConfigAllInstList wcn = new RootConfigAllInstList { Name = "WCN", InfoItem = new[] { new InfoItem { Name = "Tester A", Value = "PM_1" } } };
+            WCNStationCalPanel panel = new WCNStationCalPanel(Config("WCN", "wcn.xml", sg, wcn));
+            Shown(panel, () =>
+            {
+                Assert.Equal(new[] { "SigGen A" }, panel.cb_sg_name.Items.Cast<string>().ToArray());
+                Assert.Equal(new[] { "Tester A" }, panel.cb_pm_name.Items.Cast<string>().ToArray());
+            });
         }
     
         [Fact]
