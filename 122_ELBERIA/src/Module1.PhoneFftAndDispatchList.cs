@@ -1036,12 +1036,12 @@ internal sealed partial class Module1
 
     internal static unsafe uint GetDispatchCount(CommandVector* self)
     {
-        return (uint)((*(int*)((ulong)self + 8u) - *(int*)self) >> 2);
+        return (uint)((*(int*)((ulong)self + 4u) - *(int*)self) >> 2);
     }
 
     internal static unsafe uint GetDispatchCapacity(CommandVector* self)
     {
-        return (uint)((*(int*)((ulong)self + 4u) - *(int*)self) >> 2);
+        return (uint)((*(int*)((ulong)self + 8u) - *(int*)self) >> 2);
     }
 
     /// <summary>
