@@ -934,9 +934,9 @@ internal partial class Module1 {
         return (NativeStd.StringBuffer*)(*(int*)self + 12);
     }
     internal static unsafe uint GetBpAgcCount(NativeStd.BpAgcVector* self) {
-        return (uint)((*(int*)((nint)self + 8) - *(int*)self) / 248);
+        return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 248);
     }
     internal static unsafe uint GetBpAgcCapacity(NativeStd.BpAgcVector* self) {
-        return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 248);
+        return (uint)((*(int*)((nint)self + 8) - *(int*)self) / 248);
     }
 }
