@@ -517,7 +517,7 @@ namespace QRCT.GUI
 
         public void initStatusLog(QRCTStatusLogAPI logStruct)
         {
-            statusLogList theApi = new statusLogList(logStruct.apiTitle, logStruct.leftAxis, logStruct.rightAxis, logStruct.topLeftAxis, logStruct.topLeftAxis);
+            statusLogList theApi = new statusLogList(logStruct.apiTitle, logStruct.leftAxis, logStruct.rightAxis, logStruct.topLeftAxis, logStruct.topRightAxis);
             foreach (QRCTStatusLogItem item in logStruct.items)
             {
                 statusLogListItem theItem = new statusLogListItem(item);
