@@ -90,5 +90,20 @@ namespace QTMCodingSample.Tests
             Assert.Equal(DotNetKernel.iPassed, Run(kernel, "QTMCodingSample.AttributeTests.TestWithPropertyAndArgAsParameter", out outputs));
             Assert.Equal(DotNetKernel.iFailed, Run(kernel, "QTMCodingSample.AttributeTests.TestWithPropertyAndArgAsParameter", out outputs, "inArgument", "99"));
         }
+
+        [Fact]
+        public void TheDataTableInputReachesItsTest()
+        {
+            object parameters = null, results = null;
+            Assert.True(kernel.GetAllParamInfo("QTMCodingSample.DataTypeTests.TestDataTableDataTypesInput", ref parameters));
+            object[,] p = (object[,])parameters;
+            var table = new System.Data.DataTable();
+            table.Columns.Add("A");
+            table.Rows.Add("1");
+            for (int i = 0; i < p.GetLength(1); i++)
+                if ((string)p[0, i] == "DataTableDataTypeInput")
+                    p[3, i] = table;
+            Assert.Equal(DotNetKernel.iPassed, kernel.RunTest("QTMCodingSample.DataTypeTests.TestDataTableDataTypesInput", ref parameters, ref results));
+        }
     }
 }

@@ -111,7 +111,7 @@ namespace QTMCodingSample
   public char CharDataTypeOutput { get { return charDataTypeOutput; } set { charDataTypeOutput = value; } }
 
   DataTable dataTableDataTypeInput;
-  [QTMParameter(ParameterIOType.Input,TestList = "TestDataTableDataTypes")]
+  [QTMParameter(ParameterIOType.Input,TestList = "TestDataTableDataTypesInput")]
   public DataTable DataTableDataTypeInput { get { return dataTableDataTypeInput; } set { dataTableDataTypeInput = value; } }
 
   int rows;
