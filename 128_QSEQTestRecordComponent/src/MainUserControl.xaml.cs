@@ -3437,11 +3437,11 @@ namespace QSEQTestRecordComponent
             {
                 try
                 {
-                    // The static field is assigned before validation, so a file that parses but
-                    // fails ValidateSectionGroups still replaces the shared record, even though
-                    // the UI is not refreshed.
-                    qSEQTestRecord = SerializerUtils.Deserialize(fileName);
-                    GeneralUtils.ValidateSectionGroups(qSEQTestRecord);                    
+                    // The static field is assigned only after validation, so a file that parses
+                    // but fails ValidateSectionGroups leaves the shared record as it was.
+                    var loadedRecord = SerializerUtils.Deserialize(fileName);
+                    GeneralUtils.ValidateSectionGroups(loadedRecord);
+                    qSEQTestRecord = loadedRecord;
                     // Set only after a successful load and validation, so Save never writes to a
                     // path that failed to load.
                     filePath = fileName;
