@@ -269,11 +269,11 @@ namespace RALNOZA.QTMTreeXMLHandler
                 command.Parameters[Arg2Name].Direction = ParameterDirection.Output;
 
                 rdr = command.ExecuteReader();
-                // The output values can only be read after the procedure has run. A NULL output
+                // The output values are filled only once the reader is closed. A NULL output
                 // comes back as DBNull and the cast throws, which aborts the registration.
+                rdr.Close();
                 Arg1Value = (Int64)(command.Parameters[Arg1Name].Value);
                 Arg2Value = (Int64)(command.Parameters[Arg2Name].Value);
-                rdr.Close();
 
                 return true;
             }
