@@ -162,6 +162,22 @@ namespace QRCT.Tests
             Assert.Equal(2 * 1024 * 2, new FileInfo(file).Length);
         }
 
+        // The Gen8A GLO BP3 mode (code 15) takes at most 512 kilo-samples.
+        [Fact]
+        public void Gen8IqCapturePageLimitsTheSamplesOfTheGloBp3Mode()
+        {
+            var page = new pageGpsOneGen8IqCaptWB();
+            Shown(page, () =>
+            {
+                var mode = Field<ComboBox>(page, "cboCollectMode");
+                mode.SelectedIndex = mode.FindStringExact("GLO BP3 FBIQ for Gen8A");
+                var samples = Field<TextBox>(page, "txtSamples");
+                samples.Text = "1000";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(samples, new object[] { EventArgs.Empty });
+                Assert.Equal("512", samples.Text);
+            });
+        }
+
         [Fact]
         public void TxSweepPageShowsTheHdetOfTheStepAsked()
         {

@@ -571,19 +571,19 @@ namespace QRCT.GUI
         private void txtSamples_Leave(object sender, EventArgs e)
         {
             long min, max;
-            // Indexes 0-4 need at least one kilo-sample. Indexes 5-9 reach the second branch,
-            // which also accepts 0.
-            if (cboCollectMode.SelectedIndex <= 4)
+            // The limits go by the mode's code, not its combo index. The wideband modes (codes 1-4)
+            // need at least one kilo-sample, the narrowband modes (codes 5-10) also accept 0.
+            if (Convert.ToInt32(cboCollectMode.SelectedValue) <= 4)
             {
                 min = 1; max = 1024; //The value passed in is checked to be between 1-n where n is 1024 for this test
                 textBoxRangeCheck_OnLeave(sender, e, min, max);
             }
-            else if (cboCollectMode.SelectedIndex <= 11)
+            else if (Convert.ToInt32(cboCollectMode.SelectedValue) <= 11)
             {
                 min = 0; max = 1024; //The value passed in is checked to be between 0-n where n is 1024 for this test
                 textBoxRangeCheck_OnLeave(sender, e, min, max);
             }
-            else if (cboCollectMode.SelectedIndex == 15)
+            else if (Convert.ToInt32(cboCollectMode.SelectedValue) == 15)
             {
                 min = 1; max = 512; //The value passed in is checked to be between 1-n where n is 512 for this test
                 textBoxRangeCheck_OnLeave(sender, e, min, max);
@@ -595,11 +595,11 @@ namespace QRCT.GUI
             // The default upper bound is the UInt32 maximum, although the field is sent as
             // FTM_UCHAR.
             long min = 1, max = 4294967295;
-            if (cboCollectMode.SelectedIndex == 15)
+            if (Convert.ToInt32(cboCollectMode.SelectedValue) == 15)
             {
                 max = 15;
             }
-            else if (cboCollectMode.SelectedIndex == 16)
+            else if (Convert.ToInt32(cboCollectMode.SelectedValue) == 16)
             {
                 max = 20;
             }
@@ -610,17 +610,17 @@ namespace QRCT.GUI
         private void txtCenterFreq_Leave(object sender, EventArgs e)
         {
             long min, max;
-            if ((cboCollectMode.SelectedIndex == 8) || (cboCollectMode.SelectedIndex == 9))
+            if ((Convert.ToInt32(cboCollectMode.SelectedValue) == 8) || (Convert.ToInt32(cboCollectMode.SelectedValue) == 9))
             {
                 min = -1023000; max = 1023000; //The value passed in is checked to be between -1023000 to 1023000 for this test
                 textBoxRangeCheck_OnLeave(sender, e, min, max);
             }
-            else if (cboCollectMode.SelectedIndex == 10)
+            else if (Convert.ToInt32(cboCollectMode.SelectedValue) == 10)
             {
                 min = -511000; max = 511000; //The value passed in is checked to be between -511000 to 511000 for this test
                 textBoxRangeCheck_OnLeave(sender, e, min, max);
             }
-            else if (cboCollectMode.SelectedIndex == 11)
+            else if (Convert.ToInt32(cboCollectMode.SelectedValue) == 11)
             {
                 min = -10230000; max = 10230000; //The value passed in is checked to be between -10230000 to 10230000 for this test
                 textBoxRangeCheck_OnLeave(sender, e, min, max);
