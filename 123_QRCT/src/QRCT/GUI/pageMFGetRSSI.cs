@@ -36,9 +36,9 @@ namespace QRCT.GUI
 				// Builds a single output-only action. It sends no inputs and fills one read-only
 				// box with the value returned.
 				ftmAction action0=new ftmAction(this);
-                // The result box is declared with size FTM_DOUBLE; this size decides how the
-                // returned value is read into the box.
-                ftmCtrlData outputData0 = new ftmCtrlData(txtRxRSSI, FTMDATASIZE.FTM_DOUBLE);
+                // The result box is declared with size FTM_SHORT, the 16-bit signed RSSI; this size
+                // decides how the returned value is read into the box.
+                ftmCtrlData outputData0 = new ftmCtrlData(txtRxRSSI, FTMDATASIZE.FTM_SHORT);
                 action0.addOutput(outputData0);
 
                 action0.apiTestName = "QLIB_FTM_MF_GET_RX_RSSI";
