@@ -105,25 +105,29 @@ namespace RALNOZA.QRCT.UI.Toolbar
             {
                 try
                 {
-                    // With nothing selected, no connect is attempted. The connected icon and the
-                    // "Disconnect" text are still set below.
+                    // With nothing selected, no connect is attempted, and the connected icon and
+                    // the "Disconnect" text are set below only when the connect succeeds.
+                    bool connected = false;
                     if (cmbCom.SelectedValue != null)
                     {
                         if (TargetFactory.Target.APQTarget.LibraryMode == QmslLibraryMode.NORTENIX)
                         {
-                            ConnectServerUsingNORTENIX();
+                            connected = ConnectServerUsingNORTENIX();
                         }
                         else
                         {
-                            SetSelectedComPort();
+                            connected = SetSelectedComPort();
                         }
                     }
 
                     // The button text doubles as the connection state. LibraryModeChange reads it
                     // as well, so any change to these strings must be matched there.
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
+                    if (connected)
+                    {
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
 
-                    btnConnection.Text = "Disconnect";
+                        btnConnection.Text = "Disconnect";
+                    }
                 }
                 catch (Exception)
                 {
@@ -318,7 +322,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
         /**
          * Method to connect to COM port
          */
-        private void SetSelectedComPort()
+        private bool SetSelectedComPort()
         {
             bool status = false;
             try
@@ -364,6 +368,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", Ex.Message);
                 }
             }
+            return status;
         }       
 
         /**

@@ -87,23 +87,27 @@ namespace RALNOZA.QRCT.UI.Toolbar
         {
             try
             {
+                bool connected = false;
                 if (cmbCom.SelectedValue != null)
                 {
                     if (TargetFactory.Target.QDLTarget.LibraryMode == QmslLibraryMode.NORTENIX)
                     {
-                        ConnectServerUsingNORTENIX();
+                        connected = ConnectServerUsingNORTENIX();
                     }
                     else
                     {
-                        SetSelectedComPort();
+                        connected = SetSelectedComPort();
                     }
                 }
-                // Runs even when no port is selected or the connect attempt reports failure. The
+                // Skipped when no port is selected or the connect attempt reports failure. The
                 // two connect paths catch their own exceptions, so this block rarely reaches the
                 // catch below.
-                m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
-                this.btnConnect.Visibility = Visibility.Collapsed;
-                this.btnDisconnect.Visibility = Visibility.Visible;
+                if (connected)
+                {
+                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar, "SHOW_TARGET_CONNECTED_ICON", null);
+                    this.btnConnect.Visibility = Visibility.Collapsed;
+                    this.btnDisconnect.Visibility = Visibility.Visible;
+                }
             }
             catch (Exception ex)
             {
@@ -111,7 +115,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
             }
         }
-        private void SetSelectedComPort()
+        private bool SetSelectedComPort()
         {
             bool result = false;
             try
@@ -152,6 +156,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                     m_parentToolbar.InitiateMessageSend(ControlArea.Activity, "ADD_QRCT_MESSAGE", ex.Message);
                 }
             }
+            return result;
         }
         /// <summary>
         /// Marks the phone connected in the header before asking for the build. If the version

@@ -90,21 +90,25 @@ namespace RALNOZA.QRCT.UI.Toolbar
                 try
                 {
                     // With no port selected the connect helpers are skipped entirely.
+                    var connected = false;
                     if (cmbCom.SelectedValue != null)
                     {
                         if (TargetFactory.Target.MSMMDMTarget.LibraryMode == QmslLibraryMode.NORTENIX)
                         {
-                            ConnectServerUsingNORTENIX();
+                            connected = ConnectServerUsingNORTENIX();
                         }
                         else
                         {
-                            SetSelectedComPort();
+                            connected = SetSelectedComPort();
                         }
                     }
-                    m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar,
-                                                        "SHOW_TARGET_CONNECTED_ICON",
-                                                        null);
-                    btnConnection.Text = "Disconnect";
+                    if (connected)
+                    {
+                        m_parentToolbar.InitiateMessageSend(ControlArea.Toolbar,
+                                                            "SHOW_TARGET_CONNECTED_ICON",
+                                                            null);
+                        btnConnection.Text = "Disconnect";
+                    }
                 }
                 catch (Exception)
                 {
@@ -330,7 +334,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
             }
         }
 
-        private void SetSelectedComPort()
+        private bool SetSelectedComPort()
         {
             var success = false;
 
@@ -382,6 +386,7 @@ namespace RALNOZA.QRCT.UI.Toolbar
                                                         ex.Message);
                 }
             }
+            return success;
         }
 
         private void ConnectStatusUpdate(string device)
