@@ -257,10 +257,9 @@ namespace RALNOZA.QRCT.UI.Windows
         {
             Microsoft.Win32.OpenFileDialog fileOpenDialog = new Microsoft.Win32.OpenFileDialog();
             fileOpenDialog.Filter = "QSR files (*.qsr4)|*.qsr4";
-            // If the dialog is cancelled, FileName is an empty string and the QSR path is set to
-            // empty.
-            fileOpenDialog.ShowDialog(System.Windows.Application.Current.MainWindow);
-            QsrFile = fileOpenDialog.FileName;
+            // If the dialog is cancelled, the QSR path is left as it was.
+            if (fileOpenDialog.ShowDialog(System.Windows.Application.Current.MainWindow) == true)
+                QsrFile = fileOpenDialog.FileName;
         }
 
         #endregion
