@@ -674,8 +674,6 @@ namespace RALNOZA.QTMApplication
 
                     GlobalStatus.SavingTree = false;
 
-                    TreeChanged = false;
-
                     QTM.WConfig.AddRecentFile(TreeDisplayName);
 
                     // We need to pull the file in with inline stylesheet process instructions
@@ -719,6 +717,10 @@ namespace RALNOZA.QTMApplication
                     GlobalStatus.RegistrationStatus.Reset();
 
                     File.Copy(TEMP_TREE_FILE, XmlTreeName, true);
+
+                    // Cleared only once the target is written, so a failed copy leaves the tree
+                    // marked changed.
+                    TreeChanged = false;
 
                     HiveTest.SetTreeName(TreeDisplayName);
 

@@ -196,9 +196,6 @@ namespace RALNOZA.QTMApplication
                     serializer.Serialize(tw, st);
 
                     GlobalStatus.SavingTree = false;
-                    // TreeChanged is cleared before the temp file is copied to its target. If a
-                    // later step throws, the tree is still reported as unchanged.
-                    TreeChanged = false;
 
 
                     AddRecentFile.Invoke(this.TreeDisplayName);
@@ -259,6 +256,9 @@ namespace RALNOZA.QTMApplication
                     {
                         File.Copy(TEMP_TREE_FILE, XmlTreeName, true);
                     }
+                    // TreeChanged is cleared only once the target is written. If the copy or the
+                    // compression throws, the tree is still reported as changed.
+                    TreeChanged = false;
 
                     // The kernel and the TreeFileName global are only updated after the file is
                     // written, so a failed save keeps the previous name in both.

@@ -274,6 +274,27 @@ namespace QTMApplication.Tests
             Assert.Equal("True", results.PlugInConfigValues[results.PlugInConfigNames.IndexOf("EnableGrid")]);
         }
 
+        /// <summary>A Save that cannot write the tree's file (its folder gone) leaves the edited tree marked changed.</summary>
+        [Fact]
+        public void ASaveThatCannotWriteTheFileKeepsTheTreeChanged()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Folder(), "Gone")).FullName, file = Path.Combine(folder, "Bench.xtt");
+            File.Copy(WriteTree(), file, true);
+            bool changed = false;
+            RunQtm(qtm =>
+            {
+                Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
+                Click(qtm, "New Folder");
+                Directory.Delete(folder, true);
+                Click(qtm, "Save");
+                changed = TestTreeWindow.TTDView.TreeChanged;
+            }, dialog =>
+            {
+                if (Text(dialog).Contains("Program Files")) dialog.DialogResult = DialogResult.No; else dialog.Close();
+            }, file, "/nosplashscreen");
+            Assert.True(changed);
+        }
+
         /// <summary>Edit > Copy or Cut and Paste: the selected test goes after the test selected for Paste; Delete (confirmed) removes it.</summary>
         [Theory]
         [InlineData("Copy", "Power,Gain,Power")]
