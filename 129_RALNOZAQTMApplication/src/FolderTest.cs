@@ -2024,7 +2024,7 @@ namespace RALNOZA.QTMApplication
       } 
       /// <summary>
       /// A plain test with scenarios is wrapped in a TempFolder that carries them and takes over
-      /// the parent's runtime levels. A test already inside such a folder is returned unchanged, so
+      /// the parent's runtime levels. A test that this TempFolder runs is returned unchanged, so
       /// it is not wrapped twice.
       /// </summary>
       private BaseTest CheckForLoops(BaseTest test)
@@ -2033,8 +2033,8 @@ namespace RALNOZA.QTMApplication
          {
             if (test.Properties.Scenarios != null)
             {
-               if (test.Parent != null && test.Parent != null && test.Parent.Properties.TestName == "TempFolder"
-                  && (test.Parent.FolderProperties.FolderForTestLoop == true))
+               if (Properties.TestName == "TempFolder"
+                  && (FolderProperties.FolderForTestLoop == true))
                {
                   return test;
                }
@@ -2045,8 +2045,8 @@ namespace RALNOZA.QTMApplication
                   folder.FolderProperties.FolderForTestLoop = true;
                   folder.FolderProperties.RefreshLoopValuesAtLoopStart = test.Properties.RefreshLoopValuesAtLoopStart;
                   folder.Parent = test.Parent;
-                  // Add sets the test's Parent to the temporary folder.
-                  folder.Add(test);
+                  // The test keeps its Parent in the tree; only the temporary folder lists it.
+                  folder.AddDummyTest(test);
                   folder.Properties.Scenarios = test.Properties.Scenarios;
                   folder.Properties.LinkNode = test.Properties.LinkNode;
                   folder.Properties.IsLinkActive = test.Properties.IsLinkActive;

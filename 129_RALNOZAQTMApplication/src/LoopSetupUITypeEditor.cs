@@ -55,7 +55,7 @@ namespace RALNOZA.QTMApplication
             {
                 isTempLoop = true;
                 loop = new FolderTest("TempFolder");
-                loop.Add(customized);
+                loop.AddDummyTest(customized);
                 // The wrapper starts with the test's own scenarios, so the dialog shows the
                 // existing loop setup.
                 loop.Properties.Scenarios = customized.Properties.Scenarios;

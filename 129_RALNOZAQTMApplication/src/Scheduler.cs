@@ -1188,8 +1188,8 @@ namespace RALNOZA.QTMApplication
                 }
 
                 // A folder made only to loop a single test copies its runtime state and scenarios
-                // back to that test and re-parents it, so results are counted against the real
-                // parent and not the wrapper folder.
+                // back to that test, whose Parent stays the real parent, so results are counted
+                // against the real parent and not the wrapper folder.
                 if (ParentFolder.FolderProperties.FolderForTestLoop)
                 {
                     // Assumes the loop folder holds at least one test; an empty list throws into

@@ -403,7 +403,7 @@ namespace RALNOZA.QTMApplication
                                 tempLoopFolder.Properties.LinkNode = true;
                             }
 
-                            tempLoopFolder.Add(singleSelectedTest);
+                            tempLoopFolder.AddDummyTest(singleSelectedTest);
                             tempLoopFolder.Properties.Scenarios = singleSelectedTest.Properties.Scenarios;
 
                             loopSetup.LoopFolder = tempLoopFolder;

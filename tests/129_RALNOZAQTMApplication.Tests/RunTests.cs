@@ -321,6 +321,26 @@ namespace QTMApplication.Tests
             Assert.Equal(exitCode, RunTree(WriteTree(Loop(values, ignore, TestLimits()))));
         }
 
+        /// <summary>Clicks Stop Tree on the window's thread half a second from now, while a run waits there at a breakpoint.</summary>
+        private static void StopTreeSoon(QTM qtm)
+        {
+            System.Threading.Timer stop = null;
+            stop = new System.Threading.Timer(state => qtm.BeginInvoke((MethodInvoker)delegate { stop.Dispose(); MainWindowTests.Click(qtm, "Stop Tree"); }), null, 500, System.Threading.Timeout.Infinite);
+        }
+
+        /// <summary>A tree must-run test looping over its own input, run after Stop Tree at its breakpoint, is still its folder's test.</summary>
+        [Fact]
+        public void ALoopingMustRunTestRunAfterAStopStaysInItsFolder()
+        {
+            BaseTest limits = TestLimits();
+            limits.Properties.Scenarios = Loop("7,8", false, limits).FolderProperties.Scenarios;
+            limits.Properties.TreeMustRun = true;
+            limits.Properties.BreakPoint = BreakPointTypes.Enable;
+            string parent = null;
+            Run(WriteTree(limits), qtm => parent = ((BaseTest)MainWindowTests.Node(MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx"), "TestLimits").Tag).Parent.Properties.TestName, StopTreeSoon);
+            Assert.Equal("Tx", parent);
+        }
+
         /// <summary>A script test ends when its script ends: the script writes its input to a file after a second.</summary>
         [Fact]
         public void AScriptTestEndsWhenItsScriptEnds()
