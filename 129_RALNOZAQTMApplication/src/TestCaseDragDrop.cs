@@ -304,9 +304,9 @@ namespace RALNOZA.QTMApplication
             else
             {
 
-                // Automatic cases need serialized XML to build their steps. Manual cases may come
-                // without it.
-                if (testCaseMaster.LatestVersion.TestCaseType == TestCaseTypes.Auto && string.IsNullOrWhiteSpace(testCaseMaster.LatestVersion.XmlData))
+                // Automatic and manual cases alike need serialized XML to build their folder and
+                // steps.
+                if (string.IsNullOrWhiteSpace(testCaseMaster.LatestVersion.XmlData))
                 {
                     MessageBox.Show("Invalid TestCase being added.  Data is NULL\nTestcase Name: " + testCaseMaster.Name);
                     return null;

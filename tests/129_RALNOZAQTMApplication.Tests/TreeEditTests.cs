@@ -89,6 +89,23 @@ namespace QTMApplication.Tests
             }
         }
 
+        /// <summary>A manual test case whose latest version holds no XML, added on a folder (as a drop adds it), is refused before a folder is made for it.</summary>
+        [Fact]
+        public void AManualTestCaseWithoutXmlAddsNothing()
+        {
+            FolderTest added = null;
+            int count = -1;
+            MainWindowTests.RunQtm(qtm =>
+            {
+                UltraTreeNode tx = MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx");
+                TestCaseMaster manual = new TestCaseMaster { Name = "Manual", LatestVersion = new TestCaseVersion { TestCaseType = TestCaseTypes.Manual } };
+                added = new TestCaseDragDrop(TestTreeWindow.TTDView).AddTestCase(manual, (BaseTest)tx.Tag);
+                count = tx.Nodes.Count;
+            }, null, MainWindowTests.WriteTree(), "/nosplashscreen");
+            Assert.Null(added);
+            Assert.Equal(2, count);
+        }
+
         private static List<string> Leaves(UltraTreeNode node)
         {
             return node.Nodes.Count == 0 ? new List<string> { node.Text } : node.Nodes.Cast<UltraTreeNode>().SelectMany(Leaves).ToList();
