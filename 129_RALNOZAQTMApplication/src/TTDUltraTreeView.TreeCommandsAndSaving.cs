@@ -310,7 +310,7 @@ namespace RALNOZA.QTMApplication
                         currBreakPointNode.Override.NodeAppearance.BackColor = Color.White;
                     }
                     GlobalStatus.Stop = true;
-                    GlobalStatus.GlobalTestResult = TestResult.Passed;
+                    GlobalStatus.GlobalTestResult = TestResult.Stop;
 
                     ((RootTest)TTDUltraRootNode.Tag).FolderProperties.Failed = true;
                     TTDUltraRootNode.Override.NodeAppearance.Image = ROOT_FAILED_IMAGE;

@@ -357,6 +357,23 @@ namespace QTMApplication.Tests
             });
         }
 
+        /// <summary>Stop Tree while Run Test of a folder waits at its test's breakpoint leaves the run's result stopped, not passed.</summary>
+        [Fact]
+        public void StoppingARunAtABreakpointLeavesItsResultStopped()
+        {
+            ScriptTest test = Logged("A", Path.Combine(MainWindowTests.Folder(), "Stop.log"), 5);
+            test.Properties.BreakPoint = BreakPointTypes.Enable;
+            TestResult result = TestResult.Passed;
+            MainWindowTests.RunQtm(qtm =>
+            {
+                MainWindowTests.Node(TestTreeWindow.TTDView.TestTree.Nodes[0], "Tx").Selected = true;
+                StopTreeSoon(qtm);
+                TestTreeWindow.TTDView.MenuMessages("Run Test");
+                result = GlobalStatus.GlobalTestResult;
+            }, Answer, WriteTree(LogScript(), QTMTestTypes.ScriptTest, test), "/nosplashscreen");
+            Assert.Equal(TestResult.Stop, result);
+        }
+
         /// <summary>A script's output line ".Level.42" sets its output parameter, which fails the test outside its limits 0..10.</summary>
         [Fact]
         public void AScriptTestsOutputOutsideItsLimitsFailsIt()
