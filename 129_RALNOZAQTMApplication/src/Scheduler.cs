@@ -323,7 +323,7 @@ namespace RALNOZA.QTMApplication
                 }
             }
             
-            if (LinkedFolder.FolderProperties.LinkTreeStringID == "-1")
+            if (LinkedFolder.FolderProperties.LinkTreeStringID != "-1")
             {
                 tInfo = new TesterConfigurationInfo();
                 tInfo.IncludeInTestResults = false;

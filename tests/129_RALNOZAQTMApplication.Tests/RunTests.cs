@@ -341,6 +341,22 @@ namespace QTMApplication.Tests
             Assert.Equal("Tx", parent);
         }
 
+        /// <summary>A linked registered tree's start carries its site key, as its end does.</summary>
+        [Fact]
+        public void ALinkedRegisteredTreesStartAndEndCarryItsSite()
+        {
+            var sites = new System.Collections.Generic.List<string>();
+            Scheduler.SetMessageDelegate((type, message) => sites.Add(type + ":" + string.Join(",",
+                (message.Object is PhoneStart ? ((PhoneStart)message.Object).configInfo : ((UnitEndData)message.Object).TesterConfiguration.Values)
+                .Cast<TesterConfigurationInfo>().Where(c => c.Name == "SiteKey").Select(c => c.Value))));
+            FolderTest link = new FolderTest("Link");
+            link.FolderProperties.LinkTreeStringID = "7";
+            link.FolderProperties.LinkSiteKey = "Site7";
+            Scheduler.StartOfLinkedTesting(link);
+            Scheduler.EndOfLinkedTesting(link, TestResult.Passed);
+            Assert.Equal(new[] { "OnLinkedTreeStart:Site7", "OnLinkedTreeEnd:Site7" }, sites);
+        }
+
         /// <summary>A script test ends when its script ends: the script writes its input to a file after a second.</summary>
         [Fact]
         public void AScriptTestEndsWhenItsScriptEnds()
