@@ -28,14 +28,14 @@ namespace QTMCodingSample.Tests
             tests = list.Split(',');
         }
 
-        internal static int Run(DotNetKernel kernel, string test, out Dictionary<string, string> outputs, params string[] nameValues)
+        internal static int Run(DotNetKernel kernel, string test, out Dictionary<string, string> outputs, params object[] nameValues)
         {
             object parameters = null;
             Assert.True(kernel.GetAllParamInfo(test, ref parameters));
             object[,] p = (object[,])parameters;
             for (int n = 0; n < nameValues.Length; n += 2)
                 for (int i = 0; i < p.GetLength(1); i++)
-                    if ((string)p[0, i] == nameValues[n])
+                    if ((string)p[0, i] == (string)nameValues[n])
                         p[3, i] = nameValues[n + 1];
             object results = null;
             int result = kernel.RunTest(test, ref parameters, ref results);
@@ -94,16 +94,11 @@ namespace QTMCodingSample.Tests
         [Fact]
         public void TheDataTableInputReachesItsTest()
         {
-            object parameters = null, results = null;
-            Assert.True(kernel.GetAllParamInfo("QTMCodingSample.DataTypeTests.TestDataTableDataTypesInput", ref parameters));
-            object[,] p = (object[,])parameters;
             var table = new System.Data.DataTable();
             table.Columns.Add("A");
             table.Rows.Add("1");
-            for (int i = 0; i < p.GetLength(1); i++)
-                if ((string)p[0, i] == "DataTableDataTypeInput")
-                    p[3, i] = table;
-            Assert.Equal(DotNetKernel.iPassed, kernel.RunTest("QTMCodingSample.DataTypeTests.TestDataTableDataTypesInput", ref parameters, ref results));
+            Dictionary<string, string> outputs;
+            Assert.Equal(DotNetKernel.iPassed, Run(kernel, "QTMCodingSample.DataTypeTests.TestDataTableDataTypesInput", out outputs, "DataTableDataTypeInput", table));
         }
     }
 }
